@@ -1,0 +1,9 @@
+namespace DRAVAVEX.DorriNia
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    internal class CSupportDataNatureInfo
+    {
+    }
+}

@@ -1,0 +1,570 @@
+using System;
+using System.Drawing;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using DRAVAVEX.DRAVAVEXCore;
+
+namespace DRAVAVEX.DorriNia
+{
+	public partial class CNarrowCndDataSetDlg : Form
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		public delegate bool GetHitRecCountByFile(string A_0, string A_1, ulong A_2, string A_3, ref uint A_4);
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe delegate bool GetHitRecCountByObject(string A_0, string A_1, CNarrowCndData* A_2, ref uint A_3);
+
+		private Label lblComment;
+
+		private CCustomTextBox txtComment;
+
+		private GroupBox gbNarrowCndData;
+
+		private Button btnOK;
+
+		private Button btnCancel;
+
+		private Button btnClear;
+
+		private CheckBox chkRecLimit;
+
+		private NumericUpDown nudRecLimit;
+
+		private Label lblRecLimit;
+
+		private Button btnCheckRec;
+
+		private static uint TMPFILE_CREATE_RETRY_CNT = 256u;
+
+		private System.ComponentModel.Container components;
+
+		private string m_pstrDataFilePath;
+
+		private string m_pstrDataFilePassword;
+
+		private ulong m_ullGroupID;
+
+		private string m_pstrNarrowCndTmpFilePath;
+
+		private string m_pstrHistoryFilePath;
+
+		private string m_pstrTmpDirPath;
+
+		private CNarrowCndDataSetCtrl m_pNarrowCndDataSetCtrl;
+
+		private GetHitRecCountByFile m_dpGetHitRecCountByFile;
+
+		private GetHitRecCountByObject m_dpGetHitRecCountByObject;
+
+		public string HistoryFilePath
+		{
+			get
+			{
+				return m_pstrHistoryFilePath;
+			}
+		}
+
+		public GetHitRecCountByFile GetHitRecCountByFileHandler
+		{
+			set
+			{
+				m_dpGetHitRecCountByFile = value;
+			}
+		}
+
+		public GetHitRecCountByObject GetHitRecCountByObjectHandler
+		{
+			set
+			{
+				m_dpGetHitRecCountByObject = value;
+			}
+		}
+
+		private void InitializeComponent()
+		{
+			this.lblComment = new System.Windows.Forms.Label();
+			this.gbNarrowCndData = new System.Windows.Forms.GroupBox();
+			this.btnOK = new System.Windows.Forms.Button();
+			this.btnCancel = new System.Windows.Forms.Button();
+			this.btnClear = new System.Windows.Forms.Button();
+			this.chkRecLimit = new System.Windows.Forms.CheckBox();
+			this.nudRecLimit = new System.Windows.Forms.NumericUpDown();
+			this.lblRecLimit = new System.Windows.Forms.Label();
+			this.btnCheckRec = new System.Windows.Forms.Button();
+			this.txtComment = new CCustomTextBox();
+			((System.ComponentModel.ISupportInitialize)(this.nudRecLimit)).BeginInit();
+			this.SuspendLayout();
+			this.lblComment.AutoSize = true;
+			this.lblComment.Location = new System.Drawing.Point(12, 15);
+			this.lblComment.Name = "lblComment";
+			this.lblComment.Size = new System.Drawing.Size(52, 15);
+			this.lblComment.TabIndex = 98;
+			this.lblComment.Text = "コメント：";
+			this.gbNarrowCndData.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
+			this.gbNarrowCndData.Location = new System.Drawing.Point(12, 85);
+			this.gbNarrowCndData.Name = "gbNarrowCndData";
+			this.gbNarrowCndData.Size = new System.Drawing.Size(488, 249);
+			this.gbNarrowCndData.TabIndex = 1;
+			this.gbNarrowCndData.TabStop = false;
+			this.gbNarrowCndData.Text = "フィルター条件の指定";
+			this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnOK.Location = new System.Drawing.Point(344, 373);
+			this.btnOK.Name = "btnOK";
+			this.btnOK.Size = new System.Drawing.Size(75, 23);
+			this.btnOK.TabIndex = 7;
+			this.btnOK.Text = "OK";
+			this.btnOK.UseVisualStyleBackColor = true;
+			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btnCancel.Location = new System.Drawing.Point(425, 373);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Size = new System.Drawing.Size(75, 23);
+			this.btnCancel.TabIndex = 8;
+			this.btnCancel.Text = "キャンセル";
+			this.btnCancel.UseVisualStyleBackColor = true;
+			this.btnClear.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnClear.Location = new System.Drawing.Point(437, 340);
+			this.btnClear.Name = "btnClear";
+			this.btnClear.Size = new System.Drawing.Size(63, 23);
+			this.btnClear.TabIndex = 6;
+			this.btnClear.Text = "クリア";
+			this.btnClear.UseVisualStyleBackColor = true;
+			this.btnClear.Click += new System.EventHandler(btnClear_Click);
+			this.chkRecLimit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.chkRecLimit.AutoSize = true;
+			this.chkRecLimit.Location = new System.Drawing.Point(14, 344);
+			this.chkRecLimit.Name = "chkRecLimit";
+			this.chkRecLimit.Size = new System.Drawing.Size(144, 19);
+			this.chkRecLimit.TabIndex = 2;
+			this.chkRecLimit.Text = "件数を制限して実行する";
+			this.chkRecLimit.UseVisualStyleBackColor = true;
+			this.chkRecLimit.Click += new System.EventHandler(chkRecLimit_Click);
+			this.nudRecLimit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.nudRecLimit.Enabled = false;
+			this.nudRecLimit.Location = new System.Drawing.Point(211, 344);
+			this.nudRecLimit.Maximum = new decimal( new int[] { 10000, 0, 0, 0 });
+			this.nudRecLimit.Minimum = new decimal( new int[] { 1, 0, 0, 0 });
+			this.nudRecLimit.Name = "nudRecLimit";
+			this.nudRecLimit.Size = new System.Drawing.Size(58, 23);
+			this.nudRecLimit.TabIndex = 4;
+			this.nudRecLimit.Value = new decimal( new int[] { 1, 0, 0, 0 });
+			this.lblRecLimit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.lblRecLimit.AutoSize = true;
+			this.lblRecLimit.Enabled = false;
+			this.lblRecLimit.Location = new System.Drawing.Point(181, 348);
+			this.lblRecLimit.Name = "lblRecLimit";
+			this.lblRecLimit.Size = new System.Drawing.Size(111, 15);
+			this.lblRecLimit.TabIndex = 3;
+			this.lblRecLimit.Text = "最大 \u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000件";
+			this.btnCheckRec.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnCheckRec.Location = new System.Drawing.Point(14, 373);
+			this.btnCheckRec.Name = "btnCheckRec";
+			this.btnCheckRec.Size = new System.Drawing.Size(110, 23);
+			this.btnCheckRec.TabIndex = 5;
+			this.btnCheckRec.Text = "該当件数を確認";
+			this.btnCheckRec.UseVisualStyleBackColor = true;
+			this.btnCheckRec.Click += new System.EventHandler(btnCheckRec_Click);
+			this.txtComment.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			this.txtComment.ImeMode = System.Windows.Forms.ImeMode.On;
+			this.txtComment.IntegralByteLength = 256;
+			this.txtComment.Location = new System.Drawing.Point(62, 12);
+			this.txtComment.MaxLength = 500;
+			this.txtComment.Multiline = true;
+			this.txtComment.Name = "txtComment";
+			this.txtComment.ReadOnly = true;
+			this.txtComment.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.txtComment.Size = new System.Drawing.Size(438, 67);
+			this.txtComment.TabIndex = 99;
+			base.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
+			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			base.ClientSize = new System.Drawing.Size(512, 408);
+			base.Controls.Add(this.btnCheckRec);
+			base.Controls.Add(this.nudRecLimit);
+			base.Controls.Add(this.lblRecLimit);
+			base.Controls.Add(this.chkRecLimit);
+			base.Controls.Add(this.btnClear);
+			base.Controls.Add(this.btnCancel);
+			base.Controls.Add(this.btnOK);
+			base.Controls.Add(this.gbNarrowCndData);
+			base.Controls.Add(this.txtComment);
+			base.Controls.Add(this.lblComment);
+			base.Font = new System.Drawing.Font("Meiryo UI", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+			base.HelpButton = true;
+			base.MaximizeBox = false;
+			base.MinimizeBox = false;
+			base.Name = "CNarrowCndDataSetDlg";
+			base.ShowIcon = false;
+			base.ShowInTaskbar = false;
+			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "CNarrowCndDataSetDlg";
+			base.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(CNarrowCndDataSetDlg_HelpButtonClicked);
+			base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(CNarrowCndDataSetDlg_FormClosing);
+			((System.ComponentModel.ISupportInitialize)(this.nudRecLimit)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern void* AllocateNativeObject(ulong A_0);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern void FreeNativeObject(void* A_0, ulong A_1);
+
+		[DllImport("dneFilter.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+		private unsafe static extern CNarrowCndTmp* NarrowCndTmpNew_CNarrowCndDataSetDlg(CNarrowCndTmp* A_0);
+
+		[DllImport("dneFilter.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+		private unsafe static extern CNarrowCndSpp* NarrowCndSppNew_CNarrowCndDataSetDlg(CNarrowCndSpp* A_0);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern uint ImportNarrowCndSpp(CNarrowCndSpp* A_0, sbyte* A_1);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern CImportHelper.EMthRetOfReadXML ImportNarrowCndTmp(CNarrowCndTmp* A_0, sbyte* A_1);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern void ClearNarrowCndTmpData(CNarrowCndTmp* A_0);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern void ClearNarrowCndSppData(CNarrowCndSpp* A_0);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern uint WriteNarrowCndDataFile(CNarrowCndData* A_0, sbyte* A_1);
+
+		[DllImport("dneFilter.dll", SetLastError = true)]
+		private unsafe static extern void FinalizeNarrowCndData(CNarrowCndData* A_0);
+
+		/// <summary>
+		/// On disposing, the components and the condition controls are released first; base
+		/// disposal runs even if that cleanup throws.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					CleanUpComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		private void CleanUpComponents()
+		{
+			if (components != null)
+			{
+				((IDisposable)components).Dispose();
+				components = null;
+			}
+			// The field is nulled even when it already held null, so a second dispose does
+			// nothing.
+			CNarrowCndDataSetCtrl pNarrowCndDataSetCtrl = m_pNarrowCndDataSetCtrl;
+			if (pNarrowCndDataSetCtrl != null)
+			{
+				((IDisposable)pNarrowCndDataSetCtrl).Dispose();
+			}
+			m_pNarrowCndDataSetCtrl = null;
+		}
+
+		public CNarrowCndDataSetDlg(string A_0, ulong A_1, string A_2, string A_3)
+		{
+			// If Initialize throws, the half-built form is disposed before the exception leaves
+			// the constructor, so no window handle or native state is left behind.
+			bool flag = false;
+			try
+			{
+				string A_4 = string.Empty;
+				// The data file path is resolved from the name and group ID before Initialize sees
+				// it.
+				CCommonFile.GetPublicFileUniVirPath(A_0, A_1, false, out A_4);
+				Initialize(A_4, A_2, A_3, 0uL);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public CNarrowCndDataSetDlg(string A_0, string A_1, string A_2)
+		{
+			bool flag = false;
+			try
+			{
+				Initialize(A_0, A_1, A_2, 0uL);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public CNarrowCndDataSetDlg(string A_0, string A_1, ulong A_2)
+		{
+			bool flag = false;
+			try
+			{
+				string A_3 = string.Empty;
+				CCommonFile.GetPublicFileUniVirPath(A_0, A_2, false, out A_3);
+				Initialize(A_3, A_0, A_1, A_2);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Here A_0 serves as both the data file path and the second Initialize argument.
+		/// </summary>
+		public CNarrowCndDataSetDlg(string A_0, string A_1)
+		{
+			bool flag = false;
+			try
+			{
+				Initialize(A_0, A_0, A_1, 0uL);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool BuildNarrowCndDataSetCtrls(string A_0, string A_1, ref CImportHelper.EMthRetOfReadXML A_2, ref uint A_3)
+		{
+			bool result = false;
+			IntPtr intPtr = IntPtr.Zero;
+			IntPtr intPtr2 = IntPtr.Zero;
+			CNarrowCndTmp* ptr = null;
+			CNarrowCndSpp* ptr2 = null;
+			// Any controls from a previous build are disposed first, so calling this again
+			// replaces the old condition set instead of leaking it.
+			CNarrowCndDataSetCtrl pNarrowCndDataSetCtrl = m_pNarrowCndDataSetCtrl;
+			if (pNarrowCndDataSetCtrl != null)
+			{
+				((IDisposable)pNarrowCndDataSetCtrl).Dispose();
+			}
+			m_pstrNarrowCndTmpFilePath = null;
+			m_pNarrowCndDataSetCtrl = null;
+			try
+			{
+				// Each native object is allocated raw and then constructed in place; if the
+				// constructor throws, the finally frees the raw block, because ptr is still null
+				// and the outer finally would not release it.
+				CNarrowCndTmp* pTmpMem = (CNarrowCndTmp*)AllocateNativeObject(88uL);
+				CNarrowCndTmp* ptr3;
+				bool tmpCreated = false;
+				try
+				{
+					ptr3 = (pTmpMem != null) ? NarrowCndTmpNew_CNarrowCndDataSetDlg(pTmpMem) : null;
+					tmpCreated = true;
+				}
+				finally
+				{
+					if (!tmpCreated)
+					{
+						FreeNativeObject((void*)pTmpMem, 88uL);
+					}
+				}
+				// Assigned only after construction succeeds, so the outer finally clears and frees
+				// exactly the objects that were built, and nothing else.
+				ptr = ptr3;
+				CNarrowCndSpp* pSppMem = (CNarrowCndSpp*)AllocateNativeObject(56uL);
+				CNarrowCndSpp* ptr4;
+				bool sppCreated = false;
+				try
+				{
+					ptr4 = (pSppMem != null) ? NarrowCndSppNew_CNarrowCndDataSetDlg(pSppMem) : null;
+					sppCreated = true;
+				}
+				finally
+				{
+					if (!sppCreated)
+					{
+						FreeNativeObject((void*)pSppMem, 56uL);
+					}
+				}
+				ptr2 = ptr4;
+				intPtr = Marshal.StringToHGlobalAnsi(A_0);
+				intPtr2 = Marshal.StringToHGlobalAnsi(A_1);
+				A_2 = ImportNarrowCndTmp(ptr3, (sbyte*)(void*)intPtr);
+				if (A_2 == CImportHelper.EMthRetOfReadXML.mrrOK)
+				{
+					// The settings file is imported only when the template imported with mrrOK.
+					// A_3 receives the settings result; a nonzero value leaves the dialog without
+					// controls and returns false.
+					uint num2 = A_3 = ImportNarrowCndSpp(ptr4, (sbyte*)(void*)intPtr2);
+					if (num2 == 0)
+					{
+						// The template path is recorded only when both imports succeed, so after
+						// any failure it stays null, because it was reset above.
+						m_pstrNarrowCndTmpFilePath = A_0;
+						result = BuildNarrowCndDataSetCtrls(ptr3, ptr4);
+					}
+				}
+			}
+			finally
+			{
+				// FreeHGlobal accepts IntPtr.Zero, so this is correct even when
+				// StringToHGlobalAnsi never ran or threw.
+				Marshal.FreeHGlobal(intPtr);
+				Marshal.FreeHGlobal(intPtr2);
+				// Each native object is cleared before its memory is freed, and freed with the
+				// same size it was allocated with (88 for the template, 56 for the settings); the
+				// sizes must stay paired with the AllocateNativeObject calls.
+				if (ptr != null)
+				{
+					ClearNarrowCndTmpData(ptr);
+					FreeNativeObject((void*)ptr, 88uL);
+				}
+				if (ptr2 != null)
+				{
+					ClearNarrowCndSppData(ptr2);
+					FreeNativeObject((void*)ptr2, 56uL);
+				}
+			}
+			// Keeps the form reachable until the native calls above have returned.
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
+		/// Writes the current conditions to the file at A_0 and returns the native result code.
+		/// When the condition object cannot be created, 13 is returned without calling the native
+		/// writer.
+		/// </summary>
+		public unsafe uint WriteNarrowCndDataFile(string A_0)
+		{
+			uint result = 0u;
+			IntPtr intPtr = IntPtr.Zero;
+			CNarrowCndData* ptr = null;
+			try
+			{
+				intPtr = Marshal.StringToHGlobalAnsi(A_0);
+				ptr = CreateNarrowCndDataObject();
+				if (ptr != null)
+				{
+					result = WriteNarrowCndDataFile(ptr, (sbyte*)(void*)intPtr);
+				}
+				else
+				{
+					result = 13u;
+				}
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(intPtr);
+				if (ptr != null)
+				{
+					FinalizeNarrowCndData(ptr);
+					// The size 40 must match the allocation made in CreateNarrowCndDataObject.
+					FreeNativeObject((void*)ptr, 40uL);
+				}
+			}
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
+		/// Clears only after the user answers Yes. The record limit is reset to unchecked and
+		/// disabled, and its value returns to CCommonData.MIN_REC_LIMIT, which must lie inside the
+		/// updown range of 1 to 10000 or setting Value throws.
+		/// </summary>
+		private unsafe void btnClear_Click(object A_0, EventArgs A_1)
+		{
+			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
+			string text = Marshal.PtrToStringAnsi(intPtr);
+			IntPtr intPtr2 = new IntPtr((void*)CMessageInfo.QUES_INITIALIZE_NARROW_CND_LIST);
+			if (MessageBox.Show(Marshal.PtrToStringAnsi(intPtr2), text, MessageBoxButtons.YesNo, MessageBoxIcon.None) != DialogResult.Yes)
+			{
+				return;
+			}
+			m_pNarrowCndDataSetCtrl.ClearData();
+			chkRecLimit.Checked = false;
+			lblRecLimit.Enabled = false;
+			nudRecLimit.Enabled = false;
+			nudRecLimit.Value = CCommonData.MIN_REC_LIMIT;
+		}
+
+		/// <summary>
+		/// The label and updown follow the checkbox, so the limit can only be edited while it is
+		/// checked.
+		/// </summary>
+		private void chkRecLimit_Click(object A_0, EventArgs A_1)
+		{
+			lblRecLimit.Enabled = chkRecLimit.Checked;
+			nudRecLimit.Enabled = chkRecLimit.Checked;
+		}
+
+		private void CNarrowCndDataSetDlg_HelpButtonClicked(object A_0, System.ComponentModel.CancelEventArgs A_1)
+		{
+			SCServerHelp.ShowHelp(15, 45);
+		}
+
+		/// <summary>
+		/// OK is held back while IsValidData fails, so the dialog stays open; Cancel always closes.
+		/// </summary>
+		private void CNarrowCndDataSetDlg_FormClosing(object A_0, FormClosingEventArgs A_1)
+		{
+			if (DialogResult == DialogResult.OK && !IsValidData())
+			{
+				A_1.Cancel = true;
+			}
+		}
+
+		/// <summary>
+		/// A_1 receives the shared caption and A_0 the message body, both read as ANSI strings from
+		/// native message storage.
+		/// </summary>
+		public static unsafe void GetRetryFilterMessageString(ref string A_0, ref string A_1)
+		{
+			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
+			A_1 = Marshal.PtrToStringAnsi(intPtr);
+			intPtr = new IntPtr((void*)CMessageInfo.BODY_RETRY_FILTER);
+			A_0 = Marshal.PtrToStringAnsi(intPtr);
+		}
+
+		public static unsafe void GetStartFilterErrorMessageString(ref string A_0, ref string A_1)
+		{
+			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
+			A_1 = Marshal.PtrToStringAnsi(intPtr);
+			intPtr = new IntPtr((void*)CMessageInfo.BODY_START_FILTER);
+			A_0 = Marshal.PtrToStringAnsi(intPtr);
+		}
+
+		public static unsafe void GetExecuteFilterErrorMessageString(ref string A_0, ref string A_1)
+		{
+			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
+			A_1 = Marshal.PtrToStringAnsi(intPtr);
+			intPtr = new IntPtr((void*)CMessageInfo.BODY_EXECUTE_FILTER);
+			A_0 = Marshal.PtrToStringAnsi(intPtr);
+		}
+	}
+}

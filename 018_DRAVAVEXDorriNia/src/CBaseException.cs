@@ -1,0 +1,12 @@
+using System;
+
+namespace DRAVAVEX.DorriNia
+{
+	internal class CBaseException: Exception
+	{
+		public CBaseException()
+		{
+
+		}
+	}
+}

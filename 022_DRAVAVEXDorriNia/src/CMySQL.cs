@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+using dnCommon;
+
+namespace DRAVAVEX.DorriNia
+{
+    /// <summary>
+    /// MySQL用のVCDBMSの実装
+    /// </summary>
+    class CMySQL : COtherDB
+    {
+        #region CMySQL のコンストラクタ
+        /// <summary>
+        /// CMySQL のコンストラクタ
+        /// </summary>
+        public CMySQL()
+		{
+            // 引用符の修正
+            // MySQLの引用符は標準SQLと異なり、「`」バッククオートで囲むらしい
+            m_Quotation = "`";
+        }
+        #endregion
+    }
+}
