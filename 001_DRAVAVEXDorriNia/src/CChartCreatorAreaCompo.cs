@@ -8,7 +8,6 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Shared.Events;
 
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -5,14 +5,9 @@ using System.Drawing.Drawing2D;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Serializers;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Data.Graph;
-using Infragistics.UltraChart.Data.Table;
-using Infragistics.UltraChart.Data.Framework;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Shared.Events;
 

@@ -9,16 +9,11 @@ using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Shared;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win;
-using DNA.DNAApp;
-using DNA.DNAMethod;
-using DRAVAVEX.DRAVAVEXMethod;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,6 +1,4 @@
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Render;
-using Infragistics.UltraChart.Layout.Style;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;

@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Util;

@@ -1,10 +1,7 @@
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Render;
-using Infragistics.UltraChart.Layout.Style;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.Win.UltraWinChart;
 using System.Drawing;

@@ -1,8 +1,5 @@
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Render;
 using Infragistics.UltraChart.Core.Util;
-using Infragistics.UltraChart.Layout.Style;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;

@@ -7,7 +7,6 @@ using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Util;
 

@@ -4,7 +4,6 @@ using Infragistics.UltraChart.Shared.Events;
 using System.Drawing;
 using Infragistics.UltraChart.Core.Primitives;
 using System.Drawing.Drawing2D;
-using Infragistics.UltraChart.Core.Render;
 
 namespace DRAVAVEX.DorriNia
 {

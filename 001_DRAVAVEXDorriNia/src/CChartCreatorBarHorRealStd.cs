@@ -1,6 +1,4 @@
-using DNAChart;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.UltraChart.Core.Graphics;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data.Series;

@@ -6,17 +6,12 @@ namespace DRAVAVEX.DorriNia {
     using System.Windows.Forms;
     using Infragistics.Win.UltraWinChart;
     using Infragistics.UltraChart.Data;
-    using Infragistics.UltraChart.Data.SoftData;
     using Infragistics.UltraChart.Data.Series;
     using Infragistics.UltraChart.Core.Primitives;
     using Infragistics.UltraChart.Core.Layers;
-    using Infragistics.UltraChart.Shared.Interfaces;
     using Infragistics.UltraChart.Resources.Appearance;
     using Infragistics.UltraChart.Shared.Styles;
     using Infragistics.UltraChart.Shared.Events;
-    using Infragistics.UltraChart.Shared.Charting;
-    using Infragistics.UltraChart.Shared.CollectionsBase;
-    using dnaCommon;
 
     /// <summary>
     /// バブルチャート作成機のクラスです

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;

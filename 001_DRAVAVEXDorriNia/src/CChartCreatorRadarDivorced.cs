@@ -4,11 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Data;
-using dnaCommon;
-using DRAVAVEXCommon;
-using Infragistics.UltraChart.Util;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data.Series;
 

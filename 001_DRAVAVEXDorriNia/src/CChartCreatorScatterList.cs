@@ -11,7 +11,6 @@ using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Shared.Styles;
-using DRAVAVEXDataIF.DRAVAVEXData;
 
 namespace DRAVAVEX.DorriNia
 {

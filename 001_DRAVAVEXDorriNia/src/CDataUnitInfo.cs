@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DRAVAVEX.CommonLib;
 using Infragistics.Win.UltraWinChart;
 
 namespace DRAVAVEX.DorriNia

@@ -8,9 +8,7 @@ using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.Win;
-using dnaCommon;
 using Infragistics.Win.UltraWinChart.InteractionToolsDef;
-using Infragistics.Shared;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace DRAVAVEX.DorriNia

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -8,7 +8,6 @@ using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.Win.UltraWinChart;
-using csCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.ComponentModel;
 
-using DRAVAVEX.dnaCommon;
 
 using Resource = DRAVAVEX.DorriNia.Properties.Resources;
 

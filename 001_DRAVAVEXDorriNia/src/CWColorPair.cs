@@ -1,7 +1,6 @@
 namespace DRAVAVEX.DorriNia
 {
     using Infragistics.UltraChart.Shared.Styles;
-    using DRAVAVEX.NSApp;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using NSCommonNano;
 using DRAVAVEX.DorriNia.Properties;
 
 namespace DRAVAVEX.DorriNia

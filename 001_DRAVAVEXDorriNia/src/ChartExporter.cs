@@ -8,8 +8,6 @@ using System.Drawing.Text;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Layout;
-using Infragistics.UltraChart.Core.Events;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared;
 using Infragistics.UltraChart.Shared.Styles;

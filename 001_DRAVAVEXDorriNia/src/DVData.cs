@@ -3,19 +3,12 @@ using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Axis;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Graphics;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Layout.Core;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Settings;
-using Infragistics.Shared;
-using Infragistics.Win.UltraWinStatusBar;
-using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinChart;
 
 namespace DRAVAVEX.DorriNia

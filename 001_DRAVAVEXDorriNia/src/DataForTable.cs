@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
-using dnaCommon;
-using DataBaseAccess;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -6,9 +6,7 @@ using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Data.SQL;
 using Infragistics.UltraChart.Core.Layers;
-using Infragistics.UltraChart.Core.Graphics;
 
 namespace DRAVAVEX.DorriNia
 {

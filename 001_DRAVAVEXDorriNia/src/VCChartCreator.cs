@@ -1,4 +1,3 @@
-using Velrotro.Common;
 using System;
 using System.Data;
 using System.Drawing;

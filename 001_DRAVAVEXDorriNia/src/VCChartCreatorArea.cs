@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 
-using DRAVAVEX.DRAVAVEXCommon;
 
 namespace DRAVAVEX.DorriNia
 {

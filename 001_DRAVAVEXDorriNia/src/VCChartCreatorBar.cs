@@ -11,7 +11,6 @@ using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Core.Layout;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Core;
 

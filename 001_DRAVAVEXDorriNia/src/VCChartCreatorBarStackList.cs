@@ -1,6 +1,5 @@
 using System.Collections;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources.Appearance;
 using System.Drawing;

@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data.Series;
-using DRAVAVEX.Data;
 
 namespace DRAVAVEX.DorriNia
 {

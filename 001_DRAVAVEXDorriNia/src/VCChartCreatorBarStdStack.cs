@@ -6,7 +6,6 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 using System.Windows.Forms;
-using DRAVAVEX.Common;
 
 namespace DRAVAVEX.DorriNia{
 	/// <summary>

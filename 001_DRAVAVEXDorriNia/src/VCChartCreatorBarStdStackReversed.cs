@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml.Serialization;
-using VDataSheet;
 namespace DRAVAVEX.DorriNia {
     /// <summary>
     /// Builds the value and ranking tables for a reversed stacked bar chart from the cross table.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Infragistics.Shared;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinChart;
 

@@ -9,7 +9,6 @@ using Infragistics.UltraChart.Data.Series;
 
 using Infragistics.UltraChart.Shared.Events;
 
-using DRAVAVEX.NSChartFrm;
 
 
 namespace DRAVAVEX.DorriNia

@@ -12,7 +12,6 @@ namespace DRAVAVEX.DorriNia
     using Cor = Infragistics.UltraChart.Core;
     using Lyr = Infragistics.UltraChart.Core.Layers;
     using Apr = Infragistics.UltraChart.Resources.Appearance;
-    using Prm = Infragistics.UltraChart.Resources.Primitives;
     using Exc = Infragistics.UltraChart.Shared.Events;
     using Cpc = Infragistics.Win.UltraWinChart;
 

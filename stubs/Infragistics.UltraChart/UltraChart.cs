@@ -1,0 +1,542 @@
+// Stands in for Infragistics UltraChart (Infragistics4.Win.UltraWinChart): the UltraChart control.
+// A plain stand-in written from 001's callers: it keeps what it is given, paints its area plainly
+// (titles, legend and the data as simple shapes), SaveTo writes that image, and the events fire: ChartDrawItem
+// for each shape, FillSceneGraph with an empty scene and the plot's axes, the data events on the mouse.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Data.Series;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Events;
+using Infragistics.UltraChart.Shared.Styles;
+
+namespace Infragistics.Win.UltraWinChart
+{
+    public class UltraChart : Control
+    {
+        private readonly List<InteractionTool> m_mouseDownTools = new List<InteractionTool>();
+        private InteractionTool m_activeTool;
+        private List<Primitive> m_dataShapes = new List<Primitive>();
+        private Primitive m_overShape;
+
+        public UltraChart()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            BackColor = Color.White;
+            ResetAll();
+        }
+
+        #region settings
+
+        public ChartType ChartType { get; set; } = ChartType.ColumnChart;
+        public AxisAppearances Axis { get; private set; }
+        public DataAppearance Data { get; private set; }
+        public LegendAppearance Legend { get; private set; }
+        public ColorAppearance ColorModel { get; private set; } = new ColorAppearance();
+        public BorderAppearance Border { get; } = new BorderAppearance();
+        public TitleAppearance TitleTop { get; } = new TitleAppearance();
+        public TitleAppearance TitleBottom { get; } = new TitleAppearance();
+        public TitleAppearance TitleLeft { get; } = new TitleAppearance();
+        public TitleAppearance TitleRight { get; } = new TitleAppearance();
+        public TooltipsAppearance Tooltips { get; } = new TooltipsAppearance();
+        public Transform3DAppearance Transform3D { get; } = new Transform3DAppearance();
+        public AnnotationsAppearance Annotations { get; } = new AnnotationsAppearance();
+        public CompositeChartAppearance CompositeChart { get; } = new CompositeChartAppearance();
+        public SeriesCollection Series { get; } = new SeriesCollection();
+        public StackAppearance StackChart { get; } = new StackAppearance();
+
+        public ColumnChartAppearance ColumnChart { get; } = new ColumnChartAppearance();
+        public ColumnChart3DAppearance ColumnChart3D { get; } = new ColumnChart3DAppearance();
+        public BarChartAppearance BarChart { get; private set; } = new BarChartAppearance();
+        public BarChart3DAppearance BarChart3D { get; } = new BarChart3DAppearance();
+        public AreaChartAppearance AreaChart { get; } = new AreaChartAppearance();
+        public LineChartAppearance LineChart { get; } = new LineChartAppearance();
+        public PieChartAppearance PieChart { get; } = new PieChartAppearance();
+        public PieChartAppearance PieChart3D { get; } = new PieChartAppearance();
+        public DoughnutChartAppearance DoughnutChart { get; set; } = new DoughnutChartAppearance();
+        public DoughnutChartAppearance DoughnutChart3D { get; } = new DoughnutChartAppearance();
+        public RadarChartAppearance RadarChart { get; } = new RadarChartAppearance();
+        public ParetoChartAppearance ParetoChart { get; } = new ParetoChartAppearance();
+
+        /// <summary>Renderers of the format keys ("LEGEND_ITEM"...) found in label format strings.</summary>
+        public Hashtable LabelHash { get; set; } = new Hashtable();
+
+        public void ResetAxis() { Axis = new AxisAppearances(); }
+        public void ResetLegend() { Legend = new LegendAppearance(); }
+        public void ResetData() { Data = new DataAppearance(); }
+        public void ResetDataMember() { }
+        public void ResetDataSource() { Data.DataSource = null; }
+        public void ResetBarChart() { BarChart = new BarChartAppearance(); }
+
+        private void ResetAll()
+        {
+            ResetAxis();
+            ResetLegend();
+            ResetData();
+        }
+
+        /// <summary>Takes the data source as it now stands and paints again.</summary>
+        public void DataBind()
+        {
+            Invalidate();
+        }
+
+        public void AddMouseDownTool(InteractionTool tool)
+        {
+            m_mouseDownTools.Add(tool);
+        }
+
+        internal void InvalidateLayers()
+        {
+            Invalidate();
+        }
+
+        #endregion
+
+        #region events
+
+        public event FillSceneGraphEventHandler FillSceneGraph;
+        public event ChartDrawItemEventHandler ChartDrawItem;
+        public event ChartDataEventHandler ChartDataClicked;
+        public event ChartDataEventHandler DataItemOver;
+        public event ChartDataEventHandler DataItemOut;
+        public event ChartTransform3DEventHandler Chart3DTransformed;
+        public event ChartScrollScaleEventHandler Scrolling;
+        public event ChartScrollScaleEventHandler Scaling;
+
+        #endregion
+
+        #region output
+
+        /// <summary>Writes the chart as painted, at the control's size, to a file.</summary>
+        public void SaveTo(string fileName, ImageFormat format)
+        {
+            using (Bitmap bmp = RenderBitmap()) bmp.Save(fileName, format);
+        }
+
+        /// <summary>Writes the chart as painted, at the control's size, to a stream.</summary>
+        public void SaveTo(Stream stream, ImageFormat format)
+        {
+            using (Bitmap bmp = RenderBitmap()) bmp.Save(stream, format);
+        }
+
+        private Bitmap RenderBitmap()
+        {
+            Bitmap bmp = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp)) Render(g);
+            return bmp;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Render(e.Graphics);
+            base.OnPaint(e);
+        }
+
+        #endregion
+
+        #region mouse
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            foreach (InteractionTool tool in m_mouseDownTools)
+            {
+                tool.LastInput.ViewPoint = e.Location;
+                tool.LastInput.Buttons = e.Button;
+                if (tool.CanStart())
+                {
+                    m_activeTool = tool;
+                    tool.Start();
+                    break;
+                }
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (m_activeTool != null)
+            {
+                m_activeTool.LastInput.ViewPoint = e.Location;
+                m_activeTool.LastInput.Buttons = e.Button;
+                m_activeTool.MouseMove();
+            }
+            else
+            {
+                Primitive hit = HitTest(e.Location);
+                if (hit != m_overShape)
+                {
+                    if (m_overShape != null) DataItemOut?.Invoke(this, DataArgs(m_overShape));
+                    m_overShape = hit;
+                    if (hit != null) DataItemOver?.Invoke(this, DataArgs(hit));
+                }
+            }
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (m_activeTool != null)
+            {
+                InteractionTool tool = m_activeTool;
+                m_activeTool = null;
+                tool.LastInput.ViewPoint = e.Location;
+                tool.LastInput.Buttons = e.Button;
+                tool.Stop();
+            }
+            else if (e.Button == MouseButtons.Left)
+            {
+                Primitive hit = HitTest(e.Location);
+                if (hit != null) ChartDataClicked?.Invoke(this, DataArgs(hit));
+            }
+            base.OnMouseUp(e);
+        }
+
+        private Primitive HitTest(Point p)
+        {
+            for (int i = m_dataShapes.Count - 1; i >= 0; i--)
+            {
+                Box box = m_dataShapes[i] as Box;
+                if (box != null && box.rect.Contains(p)) return box;
+            }
+            return null;
+        }
+
+        private ChartDataEventArgs DataArgs(Primitive p)
+        {
+            return new ChartDataEventArgs(p, p.Row, p.Column, "chartLayer" + (p.Series == null ? 1 : 1));
+        }
+
+        #endregion
+
+        #region painting
+
+        private static readonly Color[] s_defaultPalette =
+        {
+            Color.SteelBlue, Color.IndianRed, Color.SeaGreen, Color.Goldenrod, Color.MediumPurple,
+            Color.DarkOrange, Color.Teal, Color.SlateGray,
+        };
+
+        private Color SeriesColor(int index, SeriesBase series)
+        {
+            if (series != null && series.PEs.Count > 0) return series.PEs[0].Fill;
+            if (ColorModel.CustomPalette != null && ColorModel.CustomPalette.Length > 0)
+            {
+                Color c = ColorModel.CustomPalette[index % ColorModel.CustomPalette.Length];
+                if (!c.IsEmpty && c.A > 0) return c;
+            }
+            if (ColorModel.Skin.PEs.Count > 0) return ColorModel.Skin.PEs[index % ColorModel.Skin.PEs.Count].Fill;
+            return s_defaultPalette[index % s_defaultPalette.Length];
+        }
+
+        /// <summary>Rows and numeric columns of a data source.</summary>
+        private sealed class PlotData
+        {
+            internal List<string> Items = new List<string>();
+            internal List<string> SeriesNames = new List<string>();
+            internal List<double[]> Values = new List<double[]>();   // per series, per item
+            internal List<SeriesBase> Series = new List<SeriesBase>();
+        }
+
+        private static PlotData ReadTable(DataTable table, PlotData into, SeriesBase series, string labelColumn = null, string valueColumn = null)
+        {
+            if (table == null) return into;
+            int labelCol = labelColumn != null ? table.Columns.IndexOf(labelColumn) : -1;
+            List<int> numCols = new List<int>();
+            if (valueColumn != null)
+            {
+                if (table.Columns.IndexOf(valueColumn) >= 0) numCols.Add(table.Columns.IndexOf(valueColumn));
+            }
+            else for (int c = 0; c < table.Columns.Count; c++)
+            {
+                Type t = table.Columns[c].DataType;
+                bool numeric = t == typeof(double) || t == typeof(int) || t == typeof(float) || t == typeof(decimal) || t == typeof(long) || t == typeof(short);
+                if (numeric) numCols.Add(c);
+                else if (labelCol < 0) labelCol = c;
+            }
+            if (into.Items.Count == 0)
+                for (int r = 0; r < table.Rows.Count; r++)
+                    into.Items.Add(labelCol >= 0 ? Convert.ToString(table.Rows[r][labelCol]) : (r + 1).ToString());
+            foreach (int c in numCols)
+            {
+                double[] v = new double[table.Rows.Count];
+                for (int r = 0; r < table.Rows.Count; r++)
+                {
+                    object o = table.Rows[r][c];
+                    double d;
+                    v[r] = o == null || o == DBNull.Value || !double.TryParse(Convert.ToString(o), out d) ? 0 : d;
+                }
+                into.SeriesNames.Add(series != null && !string.IsNullOrEmpty(series.Label) ? series.Label : table.Columns[c].ColumnName);
+                into.Values.Add(v);
+                into.Series.Add(series);
+            }
+            return into;
+        }
+
+        private PlotData CollectData()
+        {
+            PlotData data = new PlotData();
+            if (ChartType == ChartType.Composite || ChartType == ChartType.CompositeChart)
+            {
+                IEnumerable<SeriesBase> all = CompositeChart.ChartLayers.SelectMany(l => l.Series).Concat(CompositeChart.Series).Distinct();
+                foreach (SeriesBase s in all)
+                {
+                    NumericSeries ns = s as NumericSeries;
+                    XYZSeries xyz = s as XYZSeries;
+                    SeriesDataAppearance d = ns != null ? ns.Data : xyz?.Data;
+                    if (d == null) continue;
+                    ReadTable(d.DataSource as DataTable, data, s, d.LabelColumn, d.ValueColumn ?? d.ValueYColumn);
+                }
+            }
+            else
+            {
+                ReadTable(Data.DataSource as DataTable, data, null);
+            }
+            return data;
+        }
+
+        private string LegendText(string name)
+        {
+            object o = LabelHash?["LEGEND_ITEM"];
+            if (o is Infragistics.UltraChart.Resources.IRenderLabel r)
+            {
+                Hashtable context = new Hashtable { { "ITEM_LABEL", name }, { "SERIES_LABEL", name }, { "DATA_VALUE", 0 } };
+                try { return r.ToString(context); } catch (Exception) { return name; }
+            }
+            return name;
+        }
+
+
+        /// <summary>Paints the whole chart: background, titles, legend, data shapes, scene and annotations.</summary>
+        private void Render(System.Drawing.Graphics g)
+        {
+            Rectangle area = new Rectangle(0, 0, Math.Max(1, Width), Math.Max(1, Height));
+            g.Clear(BackColor.A == 0 ? Color.White : BackColor);
+
+            Rectangle plot = area;
+            plot.Inflate(-8, -8);
+
+            // titles
+            if (TitleTop.Visible && !string.IsNullOrWhiteSpace(TitleTop.Text))
+            {
+                using (Brush b = new SolidBrush(TitleTop.FontColor))
+                using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center })
+                    g.DrawString(TitleTop.Text, TitleTop.Font, b, new RectangleF(area.X, area.Y + 4, area.Width, TitleTop.Extent), f);
+            }
+            if (TitleTop.Visible) { plot.Y += TitleTop.Extent; plot.Height -= TitleTop.Extent; }
+            if (!string.IsNullOrWhiteSpace(TitleBottom.Text))
+            {
+                plot.Height -= TitleBottom.Extent;
+                using (Brush b = new SolidBrush(TitleBottom.FontColor))
+                using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center })
+                    g.DrawString(TitleBottom.Text, TitleBottom.Font, b, new RectangleF(area.X, plot.Bottom + 2, area.Width, TitleBottom.Extent), f);
+            }
+
+            PlotData data = CollectData();
+
+            // legend
+            if (Legend.Visible && data.SeriesNames.Count > 0)
+            {
+                int span = Math.Max(10, Legend.SpanPercentage);
+                Rectangle lr;
+                switch (Legend.Location)
+                {
+                    case LegendLocation.Left: lr = new Rectangle(plot.X, plot.Y, plot.Width * span / 100, plot.Height); plot.X += lr.Width; plot.Width -= lr.Width; break;
+                    case LegendLocation.Top: lr = new Rectangle(plot.X, plot.Y, plot.Width, plot.Height * span / 100); plot.Y += lr.Height; plot.Height -= lr.Height; break;
+                    case LegendLocation.Bottom: lr = new Rectangle(plot.X, plot.Bottom - plot.Height * span / 100, plot.Width, plot.Height * span / 100); plot.Height -= lr.Height; break;
+                    default: lr = new Rectangle(plot.Right - plot.Width * span / 100, plot.Y, plot.Width * span / 100, plot.Height); plot.Width -= lr.Width; break;
+                }
+                using (Brush back = new SolidBrush(Legend.BackgroundColor.A == 0 ? BackColor : Legend.BackgroundColor)) g.FillRectangle(back, lr);
+                if (Legend.BorderThickness > 0 && Legend.BorderStyle != LineDrawStyle.None && Legend.BorderStyle != LineDrawStyle.Null)
+                    g.DrawRectangle(Pens.Gray, lr);
+                int y = lr.Y + 4;
+                int lineH = Legend.Font.Height + 2;
+                using (Brush fb = new SolidBrush(Legend.FontColor))
+                    for (int i = 0; i < data.SeriesNames.Count && y + lineH <= lr.Bottom; i++, y += lineH)
+                    {
+                        using (Brush sb = new SolidBrush(SeriesColor(i, data.Series[i]))) g.FillRectangle(sb, lr.X + 4, y + 2, lineH - 4, lineH - 4);
+                        g.DrawString(LegendText(data.SeriesNames[i]), Legend.Font, fb, lr.X + lineH + 4, y);
+                    }
+            }
+
+            plot.Inflate(-Math.Min(30, plot.Width / 10), -Math.Min(20, plot.Height / 10));
+            if (plot.Width < 2 || plot.Height < 2) return;
+
+            List<Primitive> shapes = BuildDataShapes(data, plot, out double min, out double max);
+
+            foreach (Primitive p in shapes)
+                ChartDrawItem?.Invoke(this, new ChartDrawItemEventArgs(p, p.Row >= 0));
+
+            // axes lines
+            using (Pen axisPen = new Pen(Color.DimGray, Math.Max(1, Axis.X.LineThickness)))
+            {
+                if (!IsRound) { g.DrawLine(axisPen, plot.Left, plot.Bottom, plot.Right, plot.Bottom); g.DrawLine(axisPen, plot.Left, plot.Top, plot.Left, plot.Bottom); }
+            }
+
+            foreach (Primitive p in shapes) p.Paint(g);
+            m_dataShapes = shapes;
+
+            // item labels under the plot
+            if (!IsRound && data.Items.Count > 0 && Axis.X.Labels.Visible)
+            {
+                using (Brush b = new SolidBrush(Axis.X.Labels.FontColor))
+                using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center })
+                {
+                    float w = plot.Width / (float)data.Items.Count;
+                    for (int i = 0; i < data.Items.Count; i++)
+                        g.DrawString(data.Items[i], Axis.X.Labels.Font, b, new RectangleF(plot.X + i * w, plot.Bottom + 2, w, Axis.X.Labels.Font.Height + 2), f);
+                }
+            }
+
+            // the scene: empty, with the plot's axes, for the handlers to add to
+            SceneGraph scene = new SceneGraph();
+            Hashtable grid = new Hashtable();
+            if (!IsRound)
+            {
+                grid["X"] = new LinearAxis(0, Math.Max(1, data.Items.Count), plot.Left, plot.Right);
+                grid["Y"] = new LinearAxis(min, max, plot.Bottom, plot.Top);
+            }
+            FillSceneGraph?.Invoke(this, new FillSceneGraphEventArgs(scene, grid, new ChartCore(plot)));
+
+            // annotations
+            foreach (Annotation a in Annotations.Annotations)
+            {
+                BoxAnnotation box = a as BoxAnnotation;
+                if (box == null) continue;
+                Point c = a.Location.Type == LocationType.Pixels
+                    ? new Point((int)a.Location.LocationX, (int)a.Location.LocationY)
+                    : new Point((int)(a.Location.LocationX * area.Width / 100.0), (int)(a.Location.LocationY * area.Height / 100.0));
+                box.RenderAnnotation(scene, c);
+            }
+
+            foreach (Primitive p in scene) p.Paint(g);
+
+            if (Border.Thickness > 0 && Border.DrawStyle != LineDrawStyle.None)
+                using (Pen bp = new Pen(Border.Color, Border.Thickness)) g.DrawRectangle(bp, 0, 0, area.Width - 1, area.Height - 1);
+        }
+
+        private bool IsRound
+        {
+            get
+            {
+                switch (ChartType)
+                {
+                    case ChartType.PieChart: case ChartType.PieChart3D: case ChartType.DoughnutChart: case ChartType.DoughnutChart3D: return true;
+                    default: return false;
+                }
+            }
+        }
+
+        /// <summary>The data as simple shapes: slices for pie and doughnut, bars across for bar charts,
+        /// lines for line, area and radar charts, columns for the rest.</summary>
+        private List<Primitive> BuildDataShapes(PlotData data, Rectangle plot, out double min, out double max)
+        {
+            List<Primitive> shapes = new List<Primitive>();
+            min = 0; max = 1;
+            int items = data.Items.Count, series = data.Values.Count;
+            if (items == 0 || series == 0) return shapes;
+            bool stacked = ChartType == ChartType.StackColumnChart || ChartType == ChartType.StackBarChart || ChartType == ChartType.StackAreaChart
+                || ChartType == ChartType.Stack3DColumnChart || ChartType == ChartType.Stack3DBarChart;
+            for (int i = 0; i < items; i++)
+            {
+                double pos = 0, neg = 0;
+                for (int s = 0; s < series; s++)
+                {
+                    double v = data.Values[s][i];
+                    if (stacked) { if (v >= 0) pos += v; else neg += v; }
+                    else { pos = Math.Max(pos, v); neg = Math.Min(neg, v); }
+                }
+                max = Math.Max(max, pos); min = Math.Min(min, neg);
+            }
+            if (Axis.Y.RangeType == AxisRangeType.Custom && Axis.Y.RangeMax > Axis.Y.RangeMin) { min = Axis.Y.RangeMin; max = Axis.Y.RangeMax; }
+            double lo = min, hi = max;
+            Func<double, int> mapY = v => plot.Bottom - (int)((v - lo) * plot.Height / (hi - lo));
+            Func<double, int> mapX = v => plot.Left + (int)((v - lo) * plot.Width / (hi - lo));
+
+            if (IsRound)
+            {
+                double[] v = data.Values[0];
+                double total = v.Where(x => x > 0).Sum();
+                if (total <= 0) return shapes;
+                int radius = Math.Min(plot.Width, plot.Height) / 2;
+                float angle = (float)PieChart.StartAngle;
+                for (int i = 0; i < items; i++)
+                {
+                    if (v[i] <= 0) continue;
+                    float sweep = (float)(v[i] * 360.0 / total);
+                    shapes.Add(new Wedge
+                    {
+                        center = new Point(plot.X + plot.Width / 2, plot.Y + plot.Height / 2), Radius = radius, StartAngle = angle, SweepAngle = sweep,
+                        PE = new PaintElement(SeriesColor(i, null)) { Stroke = Color.White }, Row = i, Column = 0, Series = data.Series[0],
+                    });
+                    angle += sweep;
+                }
+                return shapes;
+            }
+
+            bool lines = ChartType == ChartType.LineChart || ChartType == ChartType.LineChart3D || ChartType == ChartType.AreaChart
+                || ChartType == ChartType.StackAreaChart || ChartType == ChartType.RadarChart;
+            bool across = ChartType == ChartType.BarChart || ChartType == ChartType.StackBarChart || ChartType == ChartType.BarChart3D || ChartType == ChartType.Stack3DBarChart;
+            float slot = (across ? plot.Height : plot.Width) / (float)items;
+            if (lines)
+            {
+                for (int s = 0; s < series; s++)
+                {
+                    Polyline pl = new Polyline { PE = new PaintElement(SeriesColor(s, data.Series[s])) { Stroke = SeriesColor(s, data.Series[s]), StrokeWidth = 2 }, Row = -1, Column = s, Series = data.Series[s] };
+                    for (int i = 0; i < items; i++) pl.points.Add(new Point(plot.Left + (int)(slot * (i + 0.5f)), mapY(data.Values[s][i])));
+                    shapes.Add(pl);
+                    for (int i = 0; i < items; i++)
+                    {
+                        Point p = pl.points[i];
+                        shapes.Add(new Box(new Rectangle(p.X - 3, p.Y - 3, 6, 6)) { PE = new PaintElement(SeriesColor(s, data.Series[s])), Row = s, Column = i, Series = data.Series[s] });
+                    }
+                }
+                return shapes;
+            }
+
+            for (int i = 0; i < items; i++)
+            {
+                double pos = 0, neg = 0;
+                for (int s = 0; s < series; s++)
+                {
+                    double v = data.Values[s][i];
+                    Rectangle r;
+                    if (stacked)
+                    {
+                        double from = v >= 0 ? pos : neg, to = from + v;
+                        if (v >= 0) pos = to; else neg = to;
+                        r = across
+                            ? RectBetween(mapX(from), plot.Top + (int)(slot * i + slot * 0.15f), mapX(to), plot.Top + (int)(slot * (i + 1) - slot * 0.15f))
+                            : RectBetween(plot.Left + (int)(slot * i + slot * 0.15f), mapY(from), plot.Left + (int)(slot * (i + 1) - slot * 0.15f), mapY(to));
+                    }
+                    else
+                    {
+                        float w = slot * 0.7f / series;
+                        float start = slot * i + slot * 0.15f + w * s;
+                        r = across
+                            ? RectBetween(mapX(0 < lo ? lo : 0), plot.Top + (int)start, mapX(v), plot.Top + (int)(start + w))
+                            : RectBetween(plot.Left + (int)start, mapY(0 < lo ? lo : 0), plot.Left + (int)(start + w), mapY(v));
+                    }
+                    Color c = SeriesColor(s, data.Series[s]);
+                    shapes.Add(new Box(r) { PE = new PaintElement(c) { Stroke = Color.FromArgb(80, Color.Black) }, Row = s, Column = i, Series = data.Series[s] });
+                }
+            }
+            return shapes;
+        }
+
+        private static Rectangle RectBetween(int x1, int y1, int x2, int y2)
+        {
+            return new Rectangle(Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(1, Math.Abs(x2 - x1)), Math.Max(1, Math.Abs(y2 - y1)));
+        }
+
+        #endregion
+    }
+}
