@@ -399,11 +399,8 @@ namespace Infragistics.Win.UltraWinChart
             // the scene: empty, with the plot's axes, for the handlers to add to
             SceneGraph scene = new SceneGraph();
             Hashtable grid = new Hashtable();
-            if (!IsRound)
-            {
-                grid["X"] = new LinearAxis(0, Math.Max(1, data.Items.Count), plot.Left, plot.Right);
-                grid["Y"] = new LinearAxis(min, max, plot.Bottom, plot.Top);
-            }
+            grid["X"] = new LinearAxis(0, Math.Max(1, data.Items.Count), plot.Left, plot.Right);
+            grid["Y"] = new LinearAxis(min, max, plot.Bottom, plot.Top);
             FillSceneGraph?.Invoke(this, new FillSceneGraphEventArgs(scene, grid, new ChartCore(plot)));
 
             // annotations
