@@ -58,6 +58,8 @@ namespace DRAVAVEX.DorriNia {
 
         // クリップボードサイズは、データを落とすのに十分な大きさが良い
         public const int CLIPBOARD_WIDTH = 1280;
+        // グラフ領域の枠線幅 (枠線なし)
+        public const int LINEWIDTH_0 = 0;
         /// <summary>
         /// The clipboard image is drawn at this fixed size, whatever the size of the on-screen
         /// chart.

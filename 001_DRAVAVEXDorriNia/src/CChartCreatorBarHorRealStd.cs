@@ -47,7 +47,7 @@ namespace DRAVAVEX.DorriNia
         protected override void ProcessValueTextForNum()
         {
             Infragistics.UltraChart.Resources.Appearance.ChartTextCollection chartTextCollection = GetChartTextCollection();
-            List<CNumDataItem> listNum = m_crossContents.NumDataValues;
+            List<CNumDataItem> listNum = m_crossContents.NumDataItems;
             EChartCategoryFromSpec eChartCategoryFromSpec =
                     IdentChartCategory();
 
@@ -331,7 +331,7 @@ namespace DRAVAVEX.DorriNia
         protected override void ProcessValueTextForName()
         {
             Infragistics.UltraChart.Resources.Appearance.ChartTextCollection chartTextCollection = GetChartTextCollection();
-            List<CNumDataItem> listNum = m_crossContents.NumDataValues;
+            List<CNumDataItem> listNum = m_crossContents.NumDataItems;
             EChartCategoryFromSpec eChartCategoryFromSpec = IdentChartCategory();
             switch (eChartCategoryFromSpec)
             {
@@ -948,7 +948,7 @@ namespace DRAVAVEX.DorriNia
                 crossSource.CrossTable.CrossSpec.Row.Name :
                 crossSource.CrossTable.CrossSpec.Column.Name;
 
-            if (m_spec.ItemAxis.LabelKind != CSpecItemAxis.ELabelKind.LK_NONE)
+            if (m_spec.ItemAxis.LabelKind != CSpecItemAxis.ELabelKind.LK_STANDARD)
             {
                 ciName = "【" + ciName + "】";
 
@@ -957,7 +957,7 @@ namespace DRAVAVEX.DorriNia
                 // The native call hands back an ANSI string pointer. The pointer is used only when
                 // the call succeeds and the pointer is non-zero.
                 if (CImportHelper.hsmCrossGetDrillDownRouteString(
-                    m_spec.RowColSwitched ? CImportHelper.ECrossDir.ROW : CImportHelper.ECrossDir.COL,
+                    m_spec.RowColSwitched ? CImportHelper.ECrossDir.HSM_ROW : CImportHelper.ECrossDir.HSM_COL,
                     out sbRet, ref strlen) && sbRet != IntPtr.Zero)
                 {
                     string strTmp = Marshal.PtrToStringAnsi(sbRet);
@@ -2244,7 +2244,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>
         /// Left empty, so no reordering is done for this chart.
         /// </summary>
-        protected override void ProcessOrder()
+        protected void ProcessOrder()
         {
         }
 

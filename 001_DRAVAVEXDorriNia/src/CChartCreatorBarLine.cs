@@ -1756,7 +1756,7 @@ namespace DRAVAVEX.DorriNia
 			chartTextColl1.Clear();
 			chartTextColl2.Clear();
 
-			if(CSpecNumAxis.EShowValueType.SV_NOTVISIBLE == m_spec.NumAxis.ShowValueType)
+			if(CSpecNumAxis.EShowValueType.SV_HIDE == m_spec.NumAxis.ShowValueType)
 			{
 				return;
 			}

@@ -119,7 +119,7 @@ namespace DRAVAVEX.DorriNia
 				// 属性の系列		ex: 数量1, 数量2, 数量3, 数量4...
 				// レコードの系列	ex: サポートページ, 顧客からの情報, 社員日誌...
 				CListTableContents listTable = ((CChartSourceList)m_source).ListTable;
-				List<CSelectedState> itemSelection = m_spec.ItemSelection;
+				int itemSelection = m_spec.ItemSelection;
 				CSpecForBubbleChart forBubbleChart = m_spec.ForOwnChartTypes.ForBubbleChart;
 
 				int ixAttrForXAxis = forBubbleChart.ForX;

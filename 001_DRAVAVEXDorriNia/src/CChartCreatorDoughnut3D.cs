@@ -35,9 +35,9 @@ namespace DRAVAVEX.DorriNia
 
         protected override ChartTextCollection GetChartTextCollection()
         {
-            // Labels turn on for every display type except SV_NONE, which is broader than the
+            // Labels turn on for every display type except SV_HIDE, which is broader than the
             // other creators' three-type check.
-            if (m_spec.NumAxis.ShowValueType != CSpecNumAxis.EShowValueType.SV_NONE)
+            if (m_spec.NumAxis.ShowValueType != CSpecNumAxis.EShowValueType.SV_HIDE)
             {
                 m_chart.DoughnutChart.Labels.LeaderLinesVisible = true;
                 m_chart.DoughnutChart.Labels.Visible = true;

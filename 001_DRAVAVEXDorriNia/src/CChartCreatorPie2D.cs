@@ -406,19 +406,14 @@ namespace DRAVAVEX.DorriNia
                         wChartTypeAppearance = wDoughnutChartAppearance;
                         break;
 
-                    case EChartType.CT_2D_BAR:
-                    case EChartType.CT_2D_DOT:
+                    case EChartType.CT_2D_BAR_HOR:
                     case EChartType.CT_2D_LINE:
-                    case EChartType.CT_2D_PYRAMID:
                     case EChartType.CT_2D_RADAR:
-                    case EChartType.CT_AREA:
-                    case EChartType.CT_COLUMN:
-                    case EChartType.CT_GANTT:
-                    case EChartType.CT_SCATTER:
-                    case EChartType.CT_STACKBAR:
-                    case EChartType.CT_STACKCOLUMN:
-                    case EChartType.CT_STEPAREA:
-                    case EChartType.CT_STEPLINE:
+                    case EChartType.CT_2D_AREA:
+                    case EChartType.CT_2D_BAR_VER:
+                    case EChartType.CT_2D_SCATTER:
+                    case EChartType.CT_2D_BAR_HOR_STACK:
+                    case EChartType.CT_2D_BAR_VER_STACK:
                     default:
                         // NOP
                         break;
@@ -663,7 +658,7 @@ namespace DRAVAVEX.DorriNia
             // No text is added when values are hidden, or when the library's own slice labels
             // already show them. These returns leave the flag unset, so the check runs again on
             // the next call.
-            if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NONE ||
+            if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_HIDE ||
                 (m_spec.NumAxis.ValuePosition == CSpecNumAxis.EValuePosition.Far &&
                 (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_VALUE ||
                 m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_RATE ||

@@ -470,7 +470,7 @@ namespace DRAVAVEX.DorriNia
             // Nothing is added when values are off, or when value, rate and name are shown as Far
             // labels; DrawChart already turned on the wedges' own labels for that case. Only the
             // remaining cases add chart text here.
-            if ((m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NONE) ||
+            if ((m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_HIDE) ||
                 ((m_spec.NumAxis.ValuePosition == CSpecNumAxis.EValuePosition.Far) &&
                 ((m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_VALUE) ||
                     (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_RATE) ||

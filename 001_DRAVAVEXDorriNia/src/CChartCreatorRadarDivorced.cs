@@ -672,7 +672,7 @@ return retVal;
 			//チャートの種類
 			SCSpecElement.SetChartType( chart, ChartType.Composite );
 
-			CSpecForRadar forRadarAxisChart = m_spec.ForOwnChartTypes.ForRadarChart;
+			CSpecForRadarChart forRadarAxisChart = m_spec.ForOwnChartTypes.ForRadarChart;
 
 			chart.ColorModel.ModelStyle = ColorModels.CustomSkin;
 

@@ -105,7 +105,7 @@ namespace DRAVAVEX.DorriNia
             get
             {
                 CListTableContents ls = ((CChartSourceList)m_source).ListTable;
-                bool[] selectedList = m_spec.ItemSelection;  // 項目名の選択状況
+                int selectedList = m_spec.ItemSelection;  // 項目名の選択状況
                 int xSelectId = m_spec.ForOwnChartTypes.ForScatterChart.ForX;
                 int ySelectId = m_spec.ForOwnChartTypes.ForScatterChart.ForY;
                 int xNumId = m_spec.NumSelection.GetSelectedNumId(xSelectId);

@@ -1496,7 +1496,7 @@ namespace DRAVAVEX.DorriNia
         //		戻り値　：	無し
         //
         //		Parameter	: type			グラフタイプ
-        //					SumTableType	SUM_CROSS:クロス集計  それ以外:一覧表
+        //					SumTableType	SS_CROSS:クロス集計  それ以外:一覧表
         //
         //		機能説明：	
         //
@@ -1505,9 +1505,9 @@ namespace DRAVAVEX.DorriNia
         //==============================================================================
         public void mainBase_ChartDesignSetChartType(EChartType type, ESumTableType SumTableType)
         {
-            // Only SUM_CROSS goes to the cross table chart. Every other table type is routed to
+            // Only SS_CROSS goes to the cross table chart. Every other table type is routed to
             // the list chart.
-            if (SumTableType == ESumTableType.SUM_CROSS)
+            if (SumTableType == ESumTableType.SS_CROSS)
             {
                 m_mainBaseCross.ChartDesignSetChartType(type);
             }
@@ -1624,7 +1624,7 @@ namespace DRAVAVEX.DorriNia
         public void	mainBase_ChartDesignChangeNenuItem(ESumTableType SumTableType,bool bEnabled)
         {
             //クロス集計の場合
-            if (SumTableType == ESumTableType.SUM_CROSS)
+            if (SumTableType == ESumTableType.SS_CROSS)
             {
                 // Only SUM_CROSS reaches the cross table chart. Any other table type changes the
                 // list chart's menu. True adds the menu item and false removes it.

@@ -21,7 +21,7 @@ namespace DRAVAVEX.DorriNia
 
             // Ranking mode is what marks the spec as a summed view; every other view mode gives
             // false.
-            listTableSpec.IsSumView = (accessorList.Type == CImportHelper.EViewMode.Ranking) ? true : false;
+            listTableSpec.IsSumView = (accessorList.Type == CImportHelper.EViewMode.HSM_MODE_SUMVIEW) ? true : false;
 
             if (listTableSpec.IsSumView == true)
             {
@@ -30,7 +30,7 @@ namespace DRAVAVEX.DorriNia
                 listTableSpec.CurrentLayer = (int)accessorList.CurrentLayer;
                 listTableSpec.RankEnabled = accessorList.RankingEnabled;
 
-                int tableCount = accessorList.DataCount;
+                int tableCount = (int)accessorList.DataCount;
             }
             else
             {
@@ -39,7 +39,7 @@ namespace DRAVAVEX.DorriNia
                 listTableSpec.CurrentLayer = (int)accessorList.CurrentLayer;
                 listTableSpec.RankEnabled = accessorList.RankingEnabled;
 
-                int tableCount = accessorList.DataCount;
+                int tableCount = (int)accessorList.DataCount;
             }
 
             return listTableSpec;

@@ -593,6 +593,7 @@ namespace DRAVAVEX.DorriNia
 		private bool					m_spline;				//曲線ﾌﾗｸﾞ
 		private bool					m_fill;					//内側を塗りつぶすか
 		private int						m_thickness;			//太さ(3D無し)
+		private bool					m_swap;					//行列(軸)の入替え (No19)
 		/// <summary>ｺﾝｽﾄﾗｸﾀ</summary>
 		public CSpecForRadarChart()
 		{
@@ -608,6 +609,13 @@ namespace DRAVAVEX.DorriNia
 			m_spline = src.m_spline;
 			m_fill = src.m_fill;
 			m_thickness = src.m_thickness;
+			m_swap = src.m_swap;
+		}
+		/// <summary>ﾌﾟﾛﾊﾟﾃｨ 軸の入替え (No19)</summary>
+		public bool Swap
+		{
+			get { return m_swap; }
+			set { m_swap = value; }
 		}
 		/// <summary>ﾌﾟﾛﾊﾟﾃｨ 全て個別表示</summary>
 		public bool DivorcedChart

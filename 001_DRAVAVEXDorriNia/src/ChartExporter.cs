@@ -23,7 +23,7 @@ namespace DRAVAVEX.DorriNia {
         public override EWhichUltraChart CategoryOfUltraChart { get { return EWhichUltraChart.WUC_3D; } }
 
         protected override ChartTextCollection GetChartTextCollection() {
-          if (m_spec.NumAxis.ShowValueType != CSpecNumAxis.EShowValueType.SV_NOTHING) {
+          if (m_spec.NumAxis.ShowValueType != CSpecNumAxis.EShowValueType.SV_HIDE) {
             // Configures m_chart.DoughnutChart, while DrawChart renders with DoughnutChart3D, so
             // these label settings sit on the appearance that DrawChart does not select.
             PieChartAppearance ap = m_chart.DoughnutChart;
@@ -48,7 +48,7 @@ namespace DRAVAVEX.DorriNia {
 
           // No value text when nothing is to be shown, or when value, rate or name text is placed
           // Far; ranking text is still produced for Far.
-          if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NOTHING || 
+          if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_HIDE || 
             ((m_spec.NumAxis.ValuePosition == CSpecNumAxis.EValuePosition.Far) && 
             ((m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_VALUE) ||
             (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_RATE) ||

@@ -66,7 +66,16 @@ namespace DRAVAVEX.DorriNia
         CFS_COLNUM_SINGLENUM_RCSWOFF,
         CFS_COLNUM_SINGLENUM_RCSWON,
         CFS_COLNUM_MULTINUM_RCSWOFF,
-        CFS_COLNUM_MULTINUM_RCSWON
+        CFS_COLNUM_MULTINUM_RCSWON,
+        // 元データの種類 (CChartSpec が項目の選択を探す向きを決める)
+        SPEC_UNKOWN,
+        SPEC_DATA,
+        SPEC_LIST,
+        SPEC_MLIST,
+        SPEC_CROSS_COLUMN,
+        SPEC_CROSS_ROW,
+        SPEC_CROSS_COLUMN_T,
+        SPEC_CROSS_ROW_T
     };
 
     public enum EChartElementType

@@ -26,7 +26,7 @@ namespace DRAVAVEX.DorriNia
             VCChartCreator chartTypeCreator;
             // The two switches must list the same chart types; a case added to only one makes that
             // style fall to the bar default for the other table shape.
-            if( tableType == ESumTableType.STD ) {
+            if( tableType == ESumTableType.SS_CROSS ) {
                 switch( chartType ) {
                     // The standard default is CChartCreatorBar2DVer, a different class from the
                     // one this case picks, so an unknown type and an explicit vertical 2D bar may
@@ -102,7 +102,7 @@ namespace DRAVAVEX.DorriNia
             } else {
                 switch( chartType ) {
                     case EChartType.CT_2D_BAR_VER: chartTypeCreator = new CChartCreatorBarVerStdList(); break;
-                    case EChartType.CT_2D_BAR_HOR: chartTypeCreator = new CChartCreatorBarHorStdList(); break;
+                    case EChartType.CT_2D_BAR_HOR: chartTypeCreator = new CChartCreatorBar2DHorList(); break;
 
                     case EChartType.CT_3D_BAR_VER: chartTypeCreator = new CChartCreatorBar3DVerList(); break;
                     case EChartType.CT_3D_BAR_HOR: chartTypeCreator = new CChartCreatorBar3DHorList(); break;

@@ -36,6 +36,10 @@ namespace DRAVAVEX.DorriNia
 
         protected System.Collections.Hashtable m_labelHash;
 
+        // X・Y軸の線の太さ
+        protected const int CURSER_FOR_X_THICKNESS_1 = 1;
+        protected const int CURSER_FOR_Y_THICKNESS_1 = 1;
+
 
         /// <summary>
         /// チャートの種類
@@ -400,12 +404,12 @@ namespace DRAVAVEX.DorriNia
                 // as ANSI, replaces the title when it is not empty. Row or column direction
                 // follows RowColSwitched.
                 if (specSubtitle.AutoDetermine &&
-                    specSubtitle.TitleKind != CSpecTitle.ETitleKind.TK_NONE)
+                    specSubtitle.TitleKind != CSpecTitle.ETitleKind.TK_STANDARD)
                 {
                     strTitle = "【" + strTitle + "】";
                     int nLength = 0;
                     IntPtr ptr = IntPtr.Zero;
-                    if (CImportHelper.hsmCrossGetDrillDownRouteString(m_spec.RowColSwitched ? CImportHelper.ECrossDir.ROW_DIR : CImportHelper.ECrossDir.COLUMN_DIR, out ptr, ref nLength))
+                    if (CImportHelper.hsmCrossGetDrillDownRouteString(m_spec.RowColSwitched ? CImportHelper.ECrossDir.HSM_ROW : CImportHelper.ECrossDir.HSM_COL, out ptr, ref nLength))
                     {
                         if (ptr != IntPtr.Zero && System.Runtime.InteropServices.Marshal.PtrToStringAnsi(ptr).Length > 0)
                         {
@@ -639,7 +643,7 @@ namespace DRAVAVEX.DorriNia
                 return;
             }
 
-            if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NONE) return;
+            if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_HIDE) return;
 
             else if (m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NAME)
             {

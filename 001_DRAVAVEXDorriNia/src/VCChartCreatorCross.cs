@@ -1914,7 +1914,7 @@ namespace DRAVAVEX.DorriNia
                 source.CrossTable.CrossSpec.Column.Name;
             // Every label kind except name-only wraps the name in 【】 and may then replace it with
             // the drill route.
-            if (m_spec.ItemAxis.LabelKind != CSpecItemAxis.ELabelKind.LK_NAME_ONLY) {
+            if (m_spec.ItemAxis.LabelKind != CSpecItemAxis.ELabelKind.LK_STANDARD) {
                 rowColName = "【" + rowColName + "】";
                 int drillPassLen = 0;
                 IntPtr drillPassPtr = System.IntPtr.Zero;
@@ -1923,7 +1923,7 @@ namespace DRAVAVEX.DorriNia
                 // ANSI string. A false return or a zero pointer leaves the bracketed axis name
                 // from the spec in place.
                 if (CImportHelper.hsmCrossGetDrillDownRouteString(
-                  m_spec.RowColSwitched ? CImportHelper.ECrossDir.CD_COL : CImportHelper.ECrossDir.CD_ROW, out drillPassPtr, ref drillPassLen) == true) {
+                  m_spec.RowColSwitched ? CImportHelper.ECrossDir.HSM_COL : CImportHelper.ECrossDir.HSM_ROW, out drillPassPtr, ref drillPassLen) == true) {
                     if (drillPassPtr != System.IntPtr.Zero) {
                         // 正常処理
                         string drillPass = System.

@@ -1217,7 +1217,7 @@ namespace DRAVAVEX
 				lineText.Clear() ;
 
 				// Text is cleared first so switching to "none" removes any old labels.
-				if( m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NONE )
+				if( m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_HIDE )
 				{
 					return ;
 				}
