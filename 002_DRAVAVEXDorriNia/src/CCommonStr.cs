@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using Microsoft.WindowsAPICodePack.Shell;
 
 namespace DRAVAVEX.DorriNia {
 	/// <summary>

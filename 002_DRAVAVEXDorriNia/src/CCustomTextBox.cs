@@ -359,7 +359,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // WM_CHAR is filtered here, before the base class inserts the character. Returning
                 // early drops the keystroke, so the Handled flag has no further effect.
-                case (int)(Win32API.WM.WM_CHAR):
+                case CCommonNum.WM_CHAR:
                     //文字入力処理
 
                     //1文字取り出し↓
@@ -371,7 +371,7 @@ namespace DRAVAVEX.DorriNia
                         return; //基本クラスのWndProcによる入力は出来なくなる
                     }
                     break;
-                case (int)(Win32API.WM.WM_COPY):
+                case CCommonNum.WM_COPY:
                     // Returning without calling base swallows WM_COPY, so both Ctrl+C and
                     // programmatic copy are blocked.
                     if (!m_fEnableCopy)
@@ -381,7 +381,7 @@ namespace DRAVAVEX.DorriNia
                         return;
                     }
                     break;
-                case (int)Win32API.WM.WM_PASTE:
+                case CCommonNum.WM_PASTE:
                     if (!m_fEnablePaste)
                     {
                         return;

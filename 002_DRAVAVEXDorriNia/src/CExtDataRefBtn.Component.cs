@@ -125,7 +125,7 @@ namespace DRAVAVEX.DorriNia
 
 				private void CExtDataRefBtn_Click(object sender, EventArgs e)
 				{
-						Checked = false;	// ドロップダウンで判定しているので常にfalseにする
+						ButtonSelect = EButtonSelect.None;	// ドロップダウンで判定しているので常にfalseにする
 						ShowPrivateFileOpenDlg();
 				}
 

@@ -209,7 +209,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // 遠隔オブジェクトのデータトランスファーメソッドを呼び出す
                 // 先方のデータ種別には、ログ情報を指定
-                m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.LOGGING, Value);
+                m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.WRITE_LOG, Value);
             }
             catch (Exception e)
             {
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public void RenewCDneLoged()
         {
-            m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.RENEW_CDNE);
+            m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.RENEW_CDNELOGD);
         }
 
 

@@ -213,48 +213,48 @@ namespace DRAVAVEX.DorriNia
         //-------------------------------------------------------------------------
         private void OnTrance(CLogRemoteTrance.CLogRemoteTranceEventArg eEvent)
         {
-            if (((short)eEvent.DataKind) == (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.NONE)
+            if (((short)eEvent.DataKind) == (short)CLogRemoteTrance.EDataKind.INVALID)
             {
                 CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Warning, "無効なイベントが送信されました。", 0, 0);
                 return;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.PUT_LOG) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.WRITE_LOG) != 0)
             {
                 PutLog(eEvent);
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_USER_ACCESS) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_USER_ACCESS) != 0)
             {
                 m_UserAccessLogMngr.MaxSize = eEvent.MaxLogSizeUserAccess;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_SYSTEM) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_SYSTEM) != 0)
             {
                 m_SystemLogMngr.MaxSize = eEvent.MaxLogSizeSystem;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_JOB) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_JOB) != 0)
             {
                 m_JobLogMngr.MaxSize = eEvent.MaxLogSizeJob;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_OPERATION) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_OPERATION) != 0)
             {
                 m_OperationLogMngr.MaxSize = eEvent.MaxLogSizeOperation;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_FILE_ACCESS) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_FILE_ACCESS) != 0)
             {
                 m_FileAccessLogMngr.MaxSize = eEvent.MaxLogSizeFileAccess;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_WEB_ACCESS) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_WEB_ACCESS) != 0)
             {
                 m_WebAccessLogMngr.MaxSize = eEvent.MaxLogSizeWebAccess;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.CHANGE_LOG_FOLDER) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_FOLDER) != 0)
             {
                 if (!ChangeLogFolder(eEvent.LogFolder))
                 {
@@ -268,7 +268,7 @@ namespace DRAVAVEX.DorriNia
                 }
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.DNELOGED_RENEW) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.RENEW_CDNELOGD) != 0)
             {
                 OnCDneLogedRenew();
             }

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using DRAVAVEX.UIEvidence;
-using DRAVAVEX.DataIO;
-using DRAVAVEX.ADO;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -260,7 +260,6 @@ namespace DRAVAVEX.DorriNia
             // 
             // ddbtnTemplateFile
             // 
-            this.ddbtnTemplateFile.Appearance = System.Windows.Forms.Appearance.Button;
             this.ddbtnTemplateFile.AutoSize = true;
             this.ddbtnTemplateFile.DropDownBackColor = System.Drawing.SystemColors.ControlLightLight;
             this.ddbtnTemplateFile.Font = new System.Drawing.Font("Meiryo UI", 9F);
@@ -270,7 +269,6 @@ namespace DRAVAVEX.DorriNia
             this.ddbtnTemplateFile.Name = "ddbtnTemplateFile";
             this.ddbtnTemplateFile.Size = new System.Drawing.Size(40, 23);
             this.ddbtnTemplateFile.TabIndex = 32;
-            this.ddbtnTemplateFile.UseVisualStyleBackColor = true;
             // 
             // lblAutoExeExplanation
             // 
@@ -342,7 +340,6 @@ namespace DRAVAVEX.DorriNia
             // 
             // ddbtnSourceFile
             // 
-            this.ddbtnSourceFile.Appearance = System.Windows.Forms.Appearance.Button;
             this.ddbtnSourceFile.AutoSize = true;
             this.ddbtnSourceFile.DropDownBackColor = System.Drawing.SystemColors.ControlLightLight;
             this.ddbtnSourceFile.Font = new System.Drawing.Font("Meiryo UI", 9F);
@@ -352,7 +349,6 @@ namespace DRAVAVEX.DorriNia
             this.ddbtnSourceFile.Name = "ddbtnSourceFile";
             this.ddbtnSourceFile.Size = new System.Drawing.Size(40, 23);
             this.ddbtnSourceFile.TabIndex = 13;
-            this.ddbtnSourceFile.UseVisualStyleBackColor = true;
             // 
             // gbData
             // 

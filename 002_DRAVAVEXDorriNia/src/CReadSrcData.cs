@@ -13,8 +13,6 @@ using System.Threading;
 using System.IO;
 
 // dnaCommonから参照
-using NSCommon;
-using DRAVAVEXDataIO;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -43,9 +43,9 @@ namespace DRAVAVEX.DorriNia
 				try
 				{
 					VCFileSort cFileSort = null;
-					// RECORD_SIZE selects the per-key split sorter. Every other divide type uses
+					// ITEM selects the per-key split sorter. Every other divide type uses
 					// the run-based merge sort.
-					if (EDividType.RECORD_SIZE == cFileSortCondition.DividType)
+					if (CFileSortCondition.EDividType.ITEM == cFileSortCondition.DividType)
 					{
 						cFileSort = new CItemFileSort(m_TargetFilePath, 0, m_SortedFilePath);
 					}

@@ -83,7 +83,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private Color m_ButtonTextColor = Color.FromArgb(0, 0, 0, 0);           //ボタンの文字色
         private string m_strButtonText = "";                                    //ボタンに表示する文字
-        private CImportHelper.EStrDispCtrl m_EStrDispCtrl = CImportHelper.EStrDispCtrl.STRDISPCTRL_NORMAL; //文字の表示制御
+        private CImportHelper.EStrDispCtrl m_EStrDispCtrl = CImportHelper.EStrDispCtrl.STRDISPCTRL_NONE; //文字の表示制御
         private ContentAlignment m_TextAlign = ContentAlignment.MiddleLeft; //ボタンに表示する文字位置
         private EButtonSelect m_ButtonSelect = EButtonSelect.None;          //ボタンの選択状態
         private EButtonSearch m_ButtonSearch = EButtonSearch.None;          //検索

@@ -25,14 +25,7 @@ namespace DRAVAVEX.DorriNia
         void MoveBegin();
     }
 
-    //HTML本文要素の出力インタフェース
-    public interface ICBodyElement
-    {
-        /// <summary>
-        /// The caller supplies the writer; the bool result reports how writing this element went.
-        /// </summary>
-        bool WriteHTML(StreamWriter cWriter);
-    }
+    //HTML本文要素の出力インタフェース ICBodyElement: CDataHtmlTag.cs
 
     //フォームの入力インタフェース
     public interface IActionFrm

@@ -11,19 +11,7 @@ using System.Security.Cryptography;
 
 namespace DRAVAVEX.DorriNia
 {
-    #region ソート列の昇順降順列挙型
-    public static class SCFileSortDefine
-    {
-        /// <summary>
-        /// The numbers are fixed at 0 and 1, so they can be stored or cast as ints.
-        /// </summary>
-        public enum EOrder
-        {
-            Ascending   = 0,       // 昇順
-            Descending  = 1,       // 降順
-        }
-    }
-    #endregion
+    // ソート列の昇順降順列挙型 SCFileSortDefine.EOrder: SCFileSortDefine.cs
 
     #region  文字列の比較
     // ==========================================

@@ -5,7 +5,6 @@ using System.Web;
 using System.Text.RegularExpressions;
 using System.Text;
 
-using NSCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using DRAVAVEX.CommonCS;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.Win32;
 namespace DRAVAVEX.DorriNia {
     /// <summary>

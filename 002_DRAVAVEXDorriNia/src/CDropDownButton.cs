@@ -11,7 +11,7 @@ namespace DRAVAVEX.DorriNia
     /// A button that hosts one control inside a ToolStripDropDown and opens it from the arrow area
     /// or from the whole button, depending on DropDownOpenStyle.
     /// </summary>
-    public class CVisualDropDownButton : CVisualButton
+    public class CDropDownButton : CVisualButton
     {
 
         #region "イベント引数"
@@ -222,7 +222,7 @@ namespace DRAVAVEX.DorriNia
         /// コンストラクタ
         /// </summary>
         /// <remarks></remarks>
-        public CVisualDropDownButton()
+        public CDropDownButton()
         {
             InitializeComponent();
             
@@ -604,10 +604,10 @@ namespace DRAVAVEX.DorriNia
         {
             this.SuspendLayout();
             // 
-            // CVisualDropDownButton
+            // CDropDownButton
             // 
             this.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0x80)));
-            this.Name = "CVisualDropDownButton";
+            this.Name = "CDropDownButton";
             this.ResumeLayout(false);
         }
     }

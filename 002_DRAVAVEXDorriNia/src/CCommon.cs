@@ -1,0 +1,386 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+
+namespace DRAVAVEX.DorriNia
+{
+    /// <summary>
+    /// 共通処理 (static helpers shared by every part; each part adds the members it calls)
+    /// </summary>
+    public static class CCommon
+    {
+        /// <summary>共有フォルダのファイル種別</summary>
+        public enum EPublicFileType
+        {
+            DATA_FILE = 0,      // データファイル
+            THEME_FILE = 1,     // 集計パターンファイル
+        }
+
+        /// <summary>機能ボタン情報</summary>
+        public struct SFuncButtonInfo
+        {
+            /** 機能ボタン=true/通常ボタン=false */
+            public bool fControlFuncButton;
+            /** 項目構成のツールバーの設定文字列 */
+            public string strToolBarSetting_Struct;
+            /** 一覧表示のツールバーの設定文字列 */
+            public string strToolBarSetting_Button;
+            /** 調査表表示のツールバーの設定文字列 */
+            public string strToolBarSetting_Cross;
+            /** リスト表示のツールバーの設定文字列 */
+            public string strToolBarSetting_List;
+
+            /// <summary>既定値 (通常ボタン、設定文字列は空)</summary>
+            public void Init()
+            {
+                fControlFuncButton = false;
+                strToolBarSetting_Struct = string.Empty;
+                strToolBarSetting_Button = string.Empty;
+                strToolBarSetting_Cross = string.Empty;
+                strToolBarSetting_List = string.Empty;
+            }
+        }
+
+        /// <summary>実行中のアプリケーション</summary>
+        public enum EExecuteApp
+        {
+            XDANAE = 0,     // クライアント
+            SVRMNGR = 1,    // サーバーマネージャー
+        }
+
+        private static EExecuteApp s_eExecuteApp = EExecuteApp.XDANAE;
+
+        /// <summary>実行中のアプリケーションを返す (SetExecuteMode で設定した値)</summary>
+        public static EExecuteApp GetExecuteMode()
+        {
+            return s_eExecuteApp;
+        }
+
+        /// <summary>実行中のアプリケーションを設定する</summary>
+        public static void SetExecuteMode(EExecuteApp eExecuteApp)
+        {
+            s_eExecuteApp = eExecuteApp;
+        }
+
+        #region 変換
+        /// <summary>列挙値の表示名 (EnumDisplayName 属性、なければ名前)</summary>
+        public static string GetEnumMessage(Enum enValue, Type type)
+        {
+            return EnumDisplayNameConverter.GetDisplayName(type, enValue);
+        }
+
+        /// <summary>表示名・名前・数値の文字列を列挙値にする。変換できないときは既定値</summary>
+        public static Enum ConvertString2Enum(string strValue, Enum enDefault)
+        {
+            if (string.IsNullOrEmpty(strValue))
+            {
+                return enDefault;
+            }
+            Type type = enDefault.GetType();
+            object value = EnumDisplayNameConverter.GetValue(type, strValue);
+            if (value == null)
+            {
+                long lValue;
+                if (long.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out lValue) && Enum.IsDefined(type, Enum.ToObject(type, lValue)))
+                {
+                    value = Enum.ToObject(type, lValue);
+                }
+            }
+            return (value != null) ? (Enum)value : enDefault;
+        }
+
+        /// <summary>bool を 1/0 にする</summary>
+        public static int ConvertBool2Int(bool fValue)
+        {
+            return fValue ? 1 : 0;
+        }
+
+        /// <summary>文字列を int にする。変換できないときは既定値</summary>
+        public static int ConvertString2int(string strValue, int nDefault)
+        {
+            int nValue;
+            return int.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out nValue) ? nValue : nDefault;
+        }
+
+        /// <summary>文字列を uint にする。変換できないときは既定値</summary>
+        public static uint ConvertString2uint(string strValue, uint unDefault)
+        {
+            uint unValue;
+            return uint.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out unValue) ? unValue : unDefault;
+        }
+
+        /// <summary>文字列を ulong にする。変換できないときは既定値</summary>
+        public static ulong ConvertString2ulong(string strValue, ulong ulDefault)
+        {
+            ulong ulValue;
+            return ulong.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out ulValue) ? ulValue : ulDefault;
+        }
+
+        /// <summary>文字列 ("True"/"False"、"1"/"0") を bool にする。変換できないときは既定値</summary>
+        public static bool ConvertString2Bool(string strValue, bool fDefault)
+        {
+            bool fValue;
+            if (bool.TryParse(strValue, out fValue))
+            {
+                return fValue;
+            }
+            int nValue;
+            if (int.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out nValue))
+            {
+                return nValue != 0;
+            }
+            return fDefault;
+        }
+
+        /// <summary>文字列を日時にする。変換できないときは既定値</summary>
+        public static DateTime ConvertString2DateTime(string strValue, DateTime dtDefault)
+        {
+            DateTime dtValue;
+            if (DateTime.TryParse(strValue, CultureInfo.CurrentCulture, DateTimeStyles.None, out dtValue)
+                || DateTime.TryParse(strValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out dtValue))
+            {
+                return dtValue;
+            }
+            return dtDefault;
+        }
+        #endregion
+
+        #region 文字列
+        /// <summary>Shift_JIS でのバイト数</summary>
+        public static int GetByteCount(string strValue)
+        {
+            if (string.IsNullOrEmpty(strValue))
+            {
+                return 0;
+            }
+            return Encoding.GetEncoding(932).GetByteCount(strValue);
+        }
+
+        /// <summary>Shift_JIS で 1 バイトの文字だけか</summary>
+        public static bool IsOneByteChar(string strValue)
+        {
+            return GetByteCount(strValue) == (strValue ?? string.Empty).Length;
+        }
+
+        /// <summary>Shift_JIS のバイト位置とバイト数で文字列を切り出す</summary>
+        public static string MidB(string strValue, int nStartByte, int nByteCount)
+        {
+            Encoding enc = Encoding.GetEncoding(932);
+            byte[] bytes = enc.GetBytes(strValue ?? string.Empty);
+            if (nStartByte < 0 || nStartByte >= bytes.Length || nByteCount <= 0)
+            {
+                return string.Empty;
+            }
+            nByteCount = Math.Min(nByteCount, bytes.Length - nStartByte);
+            return enc.GetString(bytes, nStartByte, nByteCount);
+        }
+
+        /// <summary>数値 (符号・小数点付き可) の文字列か</summary>
+        public static bool IsNumeric(string strValue)
+        {
+            decimal dValue;
+            return !string.IsNullOrEmpty(strValue)
+                && decimal.TryParse(strValue, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out dValue);
+        }
+
+        /// <summary>数値文字列の前ゼロを除く ("007" → "7"、"-0.5" はそのまま、"000" → "0")</summary>
+        public static void CutMaeZero(ref string strValue)
+        {
+            if (string.IsNullOrEmpty(strValue))
+            {
+                return;
+            }
+            string strSign = string.Empty;
+            string strBody = strValue;
+            if (strBody[0] == '-' || strBody[0] == '+')
+            {
+                strSign = strBody.Substring(0, 1);
+                strBody = strBody.Substring(1);
+            }
+            strBody = strBody.TrimStart('0');
+            if (strBody.Length == 0 || strBody[0] == '.')
+            {
+                strBody = "0" + strBody;
+            }
+            strValue = strSign + strBody;
+        }
+
+        /// <summary>ファイルパスとして使える文字列か (不正な文字を含まず、ファイルが存在する)</summary>
+        public static bool CheckFilePath(string strPath)
+        {
+            if (string.IsNullOrEmpty(strPath) || strPath.IndexOfAny(System.IO.Path.GetInvalidPathChars()) >= 0)
+            {
+                return false;
+            }
+            return System.IO.File.Exists(strPath);
+        }
+        #endregion
+
+        #region 暗号化
+        /// <summary>AES で暗号化する (SCEncryptionencrypt)。失敗したときは false</summary>
+        public static bool EncryptStringOfAES(string strClearText, string strKeyWord, ref string strResult)
+        {
+            try
+            {
+                strResult = SCEncryptionencrypt.EncryptStringOfAES(strClearText, strKeyWord);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>AES で復号する (SCEncryptionencrypt)。失敗したときは false</summary>
+        public static bool DecryptStringOfAES(string strEncryptText, string strKeyWord, ref string strResult)
+        {
+            try
+            {
+                strResult = SCEncryptionencrypt.DecryptStringOfAES(strEncryptText, strKeyWord);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        #endregion
+
+        #region 例外
+        /// <summary>不正な処理の例外をエラーメッセージで表示する</summary>
+        public static void GetLastExceptionMessage(Exception ex)
+        {
+            string strMessage = (ex is SEHException)
+                ? "システム上の問題が検出されました。\r\n" + ex.Message
+                : ex.Message;
+            SCMessageBoxWrapper.ShowMsgBoxError(strMessage, string.Empty, ex);
+        }
+        #endregion
+
+        #region 環境
+        /// <summary>64bit OS か</summary>
+        public static bool Is64BitOS()
+        {
+            return Environment.Is64BitOperatingSystem;
+        }
+
+        /// <summary>64bit OS 上の 32bit プロセス (WOW64) か</summary>
+        public static bool IsWow64()
+        {
+            return Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess;
+        }
+
+        /// <summary>64bit プロセスか</summary>
+        public static bool IsX64Process()
+        {
+            return Environment.Is64BitProcess;
+        }
+
+        /// <summary>32bit プロセスか</summary>
+        public static bool IsX86Process()
+        {
+            return !Environment.Is64BitProcess;
+        }
+        #endregion
+
+        #region 描画
+        private static float s_fDpiX = 0;
+
+        /// <summary>ズーム率 (%) を掛けたピクセル数</summary>
+        public static int CalcZoomPixel(int nPixel, int nZoomValue)
+        {
+            return (int)Math.Round((double)nPixel * nZoomValue / 100);
+        }
+
+        /// <summary>ズーム率 (%) を掛けたフォント</summary>
+        public static Font CalcZoomFont(Font font, int nZoomValue)
+        {
+            float fSize = font.Size * nZoomValue / 100f;
+            if (fSize <= 0)
+            {
+                fSize = 1;
+            }
+            return new Font(font.FontFamily, fSize, font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+        }
+
+        /// <summary>文字列が領域に収まるまで縮小したフォント</summary>
+        public static Font CalcReduceFont(Graphics g, Font font, Size size, string strText)
+        {
+            Font cFont = font;
+            if (string.IsNullOrEmpty(strText) || size.Width <= 0 || size.Height <= 0)
+            {
+                return cFont;
+            }
+            while (cFont.Size > 1)
+            {
+                SizeF sz = g.MeasureString(strText, cFont, size.Width);
+                if (sz.Height <= size.Height && sz.Width <= size.Width)
+                {
+                    break;
+                }
+                Font cNext = new Font(cFont.FontFamily, Math.Max(1f, cFont.Size - 0.5f), cFont.Style, cFont.Unit, cFont.GdiCharSet, cFont.GdiVerticalFont);
+                if (!object.ReferenceEquals(cFont, font))
+                {
+                    cFont.Dispose();
+                }
+                cFont = cNext;
+            }
+            return cFont;
+        }
+
+        /// <summary>96dpi 基準のピクセル数を画面の DPI に合わせる</summary>
+        public static int CalcDpiPixel(int nPixel)
+        {
+            if (s_fDpiX <= 0)
+            {
+                try
+                {
+                    using (Bitmap bmp = new Bitmap(1, 1))
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        s_fDpiX = g.DpiX;
+                    }
+                }
+                catch (Exception)
+                {
+                    s_fDpiX = 96;
+                }
+            }
+            return (int)Math.Round(nPixel * s_fDpiX / 96f);
+        }
+
+        /// <summary>角丸四角形のパス (各角の半径: 左上, 右上, 右下, 左下)</summary>
+        public static GraphicsPath RoundRect(RectangleF rect, float fRadiusLT, float fRadiusRT, float fRadiusRB, float fRadiusLB)
+        {
+            GraphicsPath path = new GraphicsPath();
+            path.AddLine(rect.Left + fRadiusLT, rect.Top, rect.Right - fRadiusRT, rect.Top);
+            if (fRadiusRT > 0) path.AddArc(rect.Right - fRadiusRT * 2, rect.Top, fRadiusRT * 2, fRadiusRT * 2, 270, 90);
+            path.AddLine(rect.Right, rect.Top + fRadiusRT, rect.Right, rect.Bottom - fRadiusRB);
+            if (fRadiusRB > 0) path.AddArc(rect.Right - fRadiusRB * 2, rect.Bottom - fRadiusRB * 2, fRadiusRB * 2, fRadiusRB * 2, 0, 90);
+            path.AddLine(rect.Right - fRadiusRB, rect.Bottom, rect.Left + fRadiusLB, rect.Bottom);
+            if (fRadiusLB > 0) path.AddArc(rect.Left, rect.Bottom - fRadiusLB * 2, fRadiusLB * 2, fRadiusLB * 2, 90, 90);
+            path.AddLine(rect.Left, rect.Bottom - fRadiusLB, rect.Left, rect.Top + fRadiusLT);
+            if (fRadiusLT > 0) path.AddArc(rect.Left, rect.Top, fRadiusLT * 2, fRadiusLT * 2, 180, 90);
+            path.CloseFigure();
+            return path;
+        }
+
+        /// <summary>背景色に対して読める文字・線の色 (無効時は灰色)</summary>
+        public static Color ColorFromBackColor(Color backColor, bool fEnabled)
+        {
+            if (!fEnabled)
+            {
+                return SystemColors.GrayText;
+            }
+            // 輝度が高い背景は黒、低い背景は白
+            double dLuminance = (0.299 * backColor.R + 0.587 * backColor.G + 0.114 * backColor.B) / 255;
+            return (dLuminance > 0.5) ? Color.Black : Color.White;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DRAVAVEX.DorriNia
+{
+    /// <summary>
+    /// 進行状況フォーム (CProgressDialog が別スレッドで表示する)
+    /// </summary>
+    public class CProgressFrm : Form
+    {
+        public ProgressBar ProgressBar;
+        public Label lblProcessContents;
+        public Label lblProgressString;
+        public Button btnCancel;
+
+        private readonly Stopwatch m_cStopwatch = new Stopwatch();
+        private bool m_fActivated;
+
+        /// <summary>最前面に表示するか (表示時に TopMost へ反映)</summary>
+        public bool IsTopMost { get; set; }
+
+        /// <summary>表示開始からの経過時間 (hh:mm:ss)</summary>
+        public string PassTime
+        {
+            get
+            {
+                TimeSpan ts = m_cStopwatch.Elapsed;
+                return string.Format("{0:00}:{1:00}:{2:00}", (int)ts.TotalHours, ts.Minutes, ts.Seconds);
+            }
+        }
+
+        public CProgressFrm()
+        {
+            this.lblProcessContents = new Label();
+            this.ProgressBar = new ProgressBar();
+            this.lblProgressString = new Label();
+            this.btnCancel = new Button();
+            this.SuspendLayout();
+
+            this.lblProcessContents.Location = new Point(12, 12);
+            this.lblProcessContents.Size = new Size(360, 20);
+            this.lblProcessContents.Name = "lblProcessContents";
+
+            this.ProgressBar.Location = new Point(12, 38);
+            this.ProgressBar.Size = new Size(310, 20);
+            this.ProgressBar.Name = "ProgressBar";
+
+            this.lblProgressString.Location = new Point(328, 40);
+            this.lblProgressString.Size = new Size(44, 18);
+            this.lblProgressString.TextAlign = ContentAlignment.MiddleRight;
+            this.lblProgressString.Name = "lblProgressString";
+
+            this.btnCancel.Location = new Point(297, 68);
+            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Text = "キャンセル";
+            this.btnCancel.Name = "btnCancel";
+
+            this.ClientSize = new Size(384, 100);
+            this.Controls.Add(this.lblProcessContents);
+            this.Controls.Add(this.ProgressBar);
+            this.Controls.Add(this.lblProgressString);
+            this.Controls.Add(this.btnCancel);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Name = "CProgressFrm";
+            this.ResumeLayout(false);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            this.TopMost = this.IsTopMost;
+            m_cStopwatch.Start();
+            base.OnLoad(e);
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            m_fActivated = true;
+            base.OnActivated(e);
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            // Without a window manager (X server alone) the window is never activated; the owner
+            // waits for Activated, so it is raised once here when the system gave none.
+            if (!m_fActivated)
+            {
+                OnActivated(EventArgs.Empty);
+            }
+        }
+    }
+}
