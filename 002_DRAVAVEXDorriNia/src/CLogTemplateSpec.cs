@@ -759,7 +759,7 @@ namespace DRAVAVEX.DorriNia
                 // エラー出力
                 CEventLog.WriteDataNatureApplicationLog(CEventLog.EVENT_SOURCE_CLogTemplateSpec,
                     null, EventLogEntryType.Error, string.Format(@"テンプレートログの書き込みに失敗しました。{0}{0}{1}",
-                    Environment.NewLine, CEventLog.MakeExceptionMessage(e)));
+                    Environment.NewLine, CEventLog.MakeExceptionMessage(e)), 0, 0);
             }
         }
 
@@ -825,13 +825,13 @@ namespace DRAVAVEX.DorriNia
 
                         CEventLog.WriteDataNatureApplicationLog(CEventLog.MakeSourceName(CCommon.GetEnumMessage(
                             CLogInfo.EClientModuleName.dnaCommon, typeof(CLogInfo.EClientModuleName))), null,
-                            EventLogEntryType.Information, "パフォーマンス情報（テンプレート）を送信しました。");
+                            EventLogEntryType.Information, "パフォーマンス情報（テンプレート）を送信しました。", 0, 0);
                     }
                     else
                     {
                         CEventLog.WriteDataNatureApplicationLog(CEventLog.MakeSourceName(CCommon.GetEnumMessage(
                             CLogInfo.EClientModuleName.dnaCommon, typeof(CLogInfo.EClientModuleName))), null,
-                            EventLogEntryType.Warning, "パフォーマンス情報（テンプレート）の送信に失敗しました。");
+                            EventLogEntryType.Warning, "パフォーマンス情報（テンプレート）の送信に失敗しました。", 0, 0);
                     }
                 }
             }
@@ -840,7 +840,7 @@ namespace DRAVAVEX.DorriNia
                 // エラー出力
                 CEventLog.WriteDataNatureApplicationLog(CEventLog.EVENT_SOURCE_CLogTemplateSpec,
                     null, EventLogEntryType.Warning, string.Format(@"ログのアップロード時に例外が発生しました。{0}{0}{1}",
-                    Environment.NewLine, CEventLog.MakeExceptionMessage(e)));
+                    Environment.NewLine, CEventLog.MakeExceptionMessage(e)), 0, 0);
                 return false;
             }
 

@@ -42,7 +42,19 @@ namespace DRAVAVEX.DorriNia
 			int nCommand, 
 			int nData)
 		{
-			return HtmlHelp(Handle, strFile, nCommand, nData);
+			try
+			{
+				return HtmlHelp(Handle, strFile, nCommand, nData);
+			}
+			catch (System.DllNotFoundException)
+			{
+				// No HTML Help (hhctrl.ocx) on this system (Mono): the help is not shown.
+				return false;
+			}
+			catch (System.EntryPointNotFoundException)
+			{
+				return false;
+			}
 		}
 	}
 }

@@ -1,6 +1,9 @@
 // Stands in for the native analysis engine: the CImportHelper static functions that 002 (dnaCommon) calls.
 // Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found.
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace DRAVAVEX.DorriNia
@@ -18,5 +21,1458 @@ namespace DRAVAVEX.DorriNia
         {
             return EngineStore.Get("PrivateFolder", IntPtr.Zero);
         }
+
+        #region 区切りテキストの読込 (ReadCSV_*, GetCellData_*, GetFieldItemsOfTargetRecord_*)
+        // The engine read the caller's delimited text file itself; the stand-in does the same with a plain parser:
+        // CSV or tab text, UTF-8 (with or without BOM) or else Shift_JIS, fields quoted by the pre/post delimiters.
+
+        private static readonly object s_CsvLock = new object();
+        private static List<List<string>> s_CsvRecords;
+        private static int s_nCsvNext;
+
+        /// <summary>区切りテキストを読んでレコードのリストにする。読めないときは null</summary>
+        private static List<List<string>> ReadDelimitedFile(ESourceFileType eSourceFileType, char cSeparator, char cPreDelimiter, char cPostDelimiter, string strPath)
+        {
+            if (string.IsNullOrEmpty(strPath) || !File.Exists(strPath)) return null;
+            if (eSourceFileType == ESourceFileType.SRCFILE_TYPE_TABTXT) cSeparator = '\t';
+            if (cSeparator == '\0') cSeparator = ',';
+            byte[] bytes = File.ReadAllBytes(strPath);
+            string strText;
+            try
+            {
+                strText = new UTF8Encoding(false, true).GetString(bytes);
+                if (strText.Length > 0 && strText[0] == '\uFEFF') strText = strText.Substring(1);
+            }
+            catch (DecoderFallbackException)
+            {
+                strText = Encoding.GetEncoding(932).GetString(bytes);
+            }
+            List<List<string>> records = new List<List<string>>();
+            List<string> fields = new List<string>();
+            StringBuilder sb = new StringBuilder();
+            bool fQuoted = false;
+            bool fAny = false;
+            for (int i = 0; i < strText.Length; i++)
+            {
+                char c = strText[i];
+                if (fQuoted)
+                {
+                    if (c == cPostDelimiter && cPostDelimiter != '\0')
+                    {
+                        if (i + 1 < strText.Length && strText[i + 1] == cPostDelimiter) { sb.Append(c); i++; }
+                        else fQuoted = false;
+                    }
+                    else sb.Append(c);
+                    continue;
+                }
+                if (c == cPreDelimiter && cPreDelimiter != '\0' && sb.Length == 0) { fQuoted = true; fAny = true; continue; }
+                if (c == cSeparator) { fields.Add(sb.ToString()); sb.Length = 0; fAny = true; continue; }
+                if (c == '\r' || c == '\n')
+                {
+                    if (c == '\r' && i + 1 < strText.Length && strText[i + 1] == '\n') i++;
+                    fields.Add(sb.ToString()); sb.Length = 0;
+                    records.Add(fields); fields = new List<string>(); fAny = false;
+                    continue;
+                }
+                sb.Append(c); fAny = true;
+            }
+            if (fAny || sb.Length > 0) { fields.Add(sb.ToString()); records.Add(fields); }
+            return records;
+        }
+
+        /// <summary>区切りテキストの読込開始</summary>
+        public static ECsvManipulationErrorCode ReadCSV_Prologue(ESourceFileType eSourceFileType, char cSeparator, char cPreDelimiter, char cPostDelimiter, string strPathSourceData)
+        {
+            if (eSourceFileType != ESourceFileType.SRCFILE_TYPE_CSV && eSourceFileType != ESourceFileType.SRCFILE_TYPE_TABTXT)
+            {
+                return ECsvManipulationErrorCode.INVALID_SourceFileType;
+            }
+            List<List<string>> records = ReadDelimitedFile(eSourceFileType, cSeparator, cPreDelimiter, cPostDelimiter, strPathSourceData);
+            if (records == null) return ECsvManipulationErrorCode.FAILED_FileOpen;
+            lock (s_CsvLock)
+            {
+                s_CsvRecords = records;
+                s_nCsvNext = 0;
+            }
+            return ECsvManipulationErrorCode.SUCCESS;
+        }
+
+        /// <summary>次のレコードのセル (ネイティブ文字列) を cells に置く。unFieldCount: 入力は上限、出力はフィールド数</summary>
+        public static int GetCellData_Prologue(IntPtr[] cells, ref uint unFieldCount)
+        {
+            List<string> record;
+            lock (s_CsvLock)
+            {
+                if (s_CsvRecords == null) return (int)ECsvManipulationErrorCode.FAILED_FileOpen;
+                if (s_nCsvNext >= s_CsvRecords.Count) return (int)ECsvManipulationErrorCode.EndOfFile;
+                record = s_CsvRecords[s_nCsvNext++];
+            }
+            if (record.Count > unFieldCount || record.Count > cells.Length) return (int)ECsvManipulationErrorCode.INVALID_FieldCount;
+            for (int i = 0; i < record.Count; i++) cells[i] = Marshal.StringToHGlobalAnsi(record[i]);
+            unFieldCount = (uint)record.Count;
+            return (int)ECsvManipulationErrorCode.SUCCESS;
+        }
+
+        /// <summary>GetCellData_Prologue が置いたセルを解放する</summary>
+        public static bool GetCellData_Epilogue(IntPtr[] cells, uint unFieldCount)
+        {
+            if (cells == null) return true;
+            for (int i = 0; i < cells.Length; i++)
+            {
+                if (cells[i] != IntPtr.Zero) { Marshal.FreeHGlobal(cells[i]); cells[i] = IntPtr.Zero; }
+            }
+            return true;
+        }
+
+        /// <summary>区切りテキストの読込終了</summary>
+        public static bool ReadCSV_Epilogue()
+        {
+            lock (s_CsvLock)
+            {
+                s_CsvRecords = null;
+                s_nCsvNext = 0;
+            }
+            return true;
+        }
+
+        /// <summary>指定レコード (1 始まり) の項目を itemNames に置く。unFieldCount: 入力は上限、出力はフィールド数</summary>
+        public static bool GetFieldItemsOfTargetRecord_Prologue(ESourceFileType eSourceFileType, char cSeparator, char cPreDelimiter, char cPostDelimiter, string strPathSourceData, uint unTargetRecord, IntPtr[] itemNames, ref uint unFieldCount)
+        {
+            List<List<string>> records = ReadDelimitedFile(eSourceFileType, cSeparator, cPreDelimiter, cPostDelimiter, strPathSourceData);
+            int nIndex = (unTargetRecord == 0) ? 0 : (int)unTargetRecord - 1;
+            if (records == null || nIndex >= records.Count) return false;
+            List<string> record = records[nIndex];
+            int n = Math.Min(record.Count, Math.Min((int)unFieldCount, itemNames.Length));
+            for (int i = 0; i < n; i++) itemNames[i] = Marshal.StringToHGlobalAnsi(record[i]);
+            unFieldCount = (uint)n;
+            return true;
+        }
+
+        /// <summary>GetFieldItemsOfTargetRecord_Prologue が置いた項目を解放する</summary>
+        public static bool GetFieldItemsOfTargetRecord_Epilogue(IntPtr[] itemNames, uint unFieldCount)
+        {
+            return GetCellData_Epilogue(itemNames, unFieldCount);
+        }
+        #endregion
+
+        /// <summary>ボタン情報の作成 (CReadSrcData.cs:109, 非同期で呼ばれる)</summary>
+        public static bool BuildBtnInfo(bool fValue)
+        {
+            object[] v;
+            return EngineStore.TryGet("BuildBtnInfo", out v, fValue);
+        }
+
+        /// <summary>IsLimitOverColumnPreview (CCommonMessageBox.cs:13)</summary>
+        public static bool IsLimitOverColumnPreview()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("IsLimitOverColumnPreview", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>IsLimitOverRow (CCommonMessageBox.cs:27)</summary>
+        public static bool IsLimitOverRow()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("IsLimitOverRow", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>SetFixedFileInfo (CFixFileDlg.cs:34)</summary>
+        public static bool SetFixedFileInfo(uint lRowNum, ushort[] pusCellData)
+        {
+            EngineStore.Set("SetFixedFileInfo", new object[] { lRowNum, pusCellData });
+            return true;
+        }
+
+        /// <summary>GetSourceDataColNum (CFixFileDlg.cs:454)</summary>
+        public static bool GetSourceDataColNum(ref uint pulColNum)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetSourceDataColNum", out v);
+            if (!f) return false;
+            pulColNum = (uint)v[0];
+            return true;
+        }
+
+        /// <summary>GetColumnName (CFixFileDlg.cs:468)</summary>
+        public static bool GetColumnName(uint cnt, StringBuilder pulColName)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetColumnName", out v, cnt);
+            if (!f) return false;
+            pulColName.Clear().Append((string)v[1]);
+            return true;
+        }
+
+        /// <summary>GetFixedFileInfo (CFixFileDlg.cs:487)</summary>
+        public static bool GetFixedFileInfo(ref uint pulCellNum, ushort[] pusCellData)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetFixedFileInfo", out v);
+            if (!f) return false;
+            pulCellNum = (uint)v[0];
+            EngineStore.CopyTo(v[1], pusCellData);
+            return true;
+        }
+
+        /// <summary>GetFixFileDataSize (CFixFileDlg.cs:513)</summary>
+        public static bool GetFixFileDataSize(ref uint pulSourceDataByte)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetFixFileDataSize", out v);
+            if (!f) return false;
+            pulSourceDataByte = (uint)v[0];
+            return true;
+        }
+
+        /// <summary>GetFixFileData (CFixFileDlg.cs:546)</summary>
+        public static bool GetFixFileData(StringBuilder strSourceData, uint a1)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetFixFileData", out v, a1);
+            if (!f) return false;
+            strSourceData.Clear().Append((string)v[0]);
+            return true;
+        }
+
+        /// <summary>GetSourceDataFileType (CLogFiileLoad.cs:336)</summary>
+        public static bool GetSourceDataFileType(ref CImportHelper.ESourceFileType eFileType)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetSourceDataFileType", out v);
+            if (!f) return false;
+            eFileType = (CImportHelper.ESourceFileType)v[0];
+            return true;
+        }
+
+        /// <summary>GetRecCountOfSrcData (CLogFiileLoad.cs:390)</summary>
+        public static uint GetRecCountOfSrcData()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetRecCountOfSrcData", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>GetProcessDataColNum (CLogFiileLoad.cs:398)</summary>
+        public static bool GetProcessDataColNum(ref uint unProcessDataColNum)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetProcessDataColNum", out v);
+            if (!f) return false;
+            unProcessDataColNum = (uint)v[0];
+            return true;
+        }
+
+        /// <summary>GetClockFileLoad (CLogFiileLoad.cs:409)</summary>
+        public static double GetClockFileLoad()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockFileLoad", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetClockCreateCoreSumMngr (CLogFiileLoad.cs:413)</summary>
+        public static double GetClockCreateCoreSumMngr()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockCreateCoreSumMngr", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetClockAdjstAccordingToChangeSrcDataMngrCoreSumMngr (CLogFiileLoad.cs:417)</summary>
+        public static double GetClockAdjstAccordingToChangeSrcDataMngrCoreSumMngr()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockAdjstAccordingToChangeSrcDataMngrCoreSumMngr", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetClockAdjstAccordingToChangeSrcDataMngrBUIDataMngr (CLogFiileLoad.cs:421)</summary>
+        public static double GetClockAdjstAccordingToChangeSrcDataMngrBUIDataMngr()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockAdjstAccordingToChangeSrcDataMngrBUIDataMngr", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetClockBuildBtnInfo (CLogFiileLoad.cs:425)</summary>
+        public static double GetClockBuildBtnInfo()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockBuildBtnInfo", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetClockSumMngrAdjstAccordingToChangeDataMngr (CLogFiileLoad.cs:433)</summary>
+        public static double GetClockSumMngrAdjstAccordingToChangeDataMngr()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockSumMngrAdjstAccordingToChangeDataMngr", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetClockSumMngrStartUp (CLogFiileLoad.cs:437)</summary>
+        public static double GetClockSumMngrStartUp()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetClockSumMngrStartUp", out v);
+            if (!f) return default(double);
+            return (double)v[0];
+        }
+
+        /// <summary>GetDataSpecMemberCount (CLogFiileLoad.cs:461)</summary>
+        public static bool GetDataSpecMemberCount(CImportHelper.EDataSpecMenber a0, ref uint unTypeSringCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetDataSpecMemberCount", out v, a0);
+            if (!f) return false;
+            unTypeSringCount = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetDataAttribute (CLogFiileLoad.cs:506)</summary>
+        public static CImportHelper.EDataAttribute GetDataAttribute(uint ii)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetDataAttribute", out v, ii);
+            if (!f) return default(CImportHelper.EDataAttribute);
+            return (CImportHelper.EDataAttribute)v[1];
+        }
+
+        /// <summary>GetDataType (CLogFiileLoad.cs:507)</summary>
+        public static CImportHelper.EDataType GetDataType(uint ii)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetDataType", out v, ii);
+            if (!f) return default(CImportHelper.EDataType);
+            return (CImportHelper.EDataType)v[1];
+        }
+
+        /// <summary>GetBtnClassCount (CLogFiileLoad.cs:606)</summary>
+        public static bool GetBtnClassCount(ref uint unBtnClassCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetBtnClassCount", out v);
+            if (!f) return false;
+            unBtnClassCount = (uint)v[0];
+            return true;
+        }
+
+        /// <summary>GetAllBtnClassIDList (CLogFiileLoad.cs:612)</summary>
+        public static bool GetAllBtnClassIDList(uint[] aunAllBtnClassID, uint unBtnClassCount, ref uint a2)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetAllBtnClassIDList", out v, unBtnClassCount);
+            if (!f) return false;
+            a2 = (uint)v[2];
+            EngineStore.CopyTo(v[0], aunAllBtnClassID);
+            return true;
+        }
+
+        /// <summary>GetTypeOfBtnClass (CLogFiileLoad.cs:630)</summary>
+        public static bool GetTypeOfBtnClass(uint a0, ref CImportHelper.EBtnClassType eType)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetTypeOfBtnClass", out v, a0);
+            if (!f) return false;
+            eType = (CImportHelper.EBtnClassType)v[1];
+            return true;
+        }
+
+        /// <summary>GetDispBtnCountOfBtnClass (CLogFiileLoad.cs:646)</summary>
+        public static bool GetDispBtnCountOfBtnClass(uint a0, ref uint unBtnCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetDispBtnCountOfBtnClass", out v, a0);
+            if (!f) return false;
+            unBtnCount = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetActiveForm (CLogTemplateSpec.cs:660)</summary>
+        public static CImportHelper.EAvtiveForm GetActiveForm()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetActiveForm", out v);
+            if (!f) return default(CImportHelper.EAvtiveForm);
+            return (CImportHelper.EAvtiveForm)v[0];
+        }
+
+        /// <summary>hsmGetViewMode (CLogTemplateSpec.cs:682)</summary>
+        public static CImportHelper.EViewMode hsmGetViewMode(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetViewMode", out v, eSumTable);
+            if (!f) return default(CImportHelper.EViewMode);
+            return (CImportHelper.EViewMode)v[1];
+        }
+
+        /// <summary>GetTeikeiType (CLogTemplateSpec.cs:858)</summary>
+        public static CImportHelper.ETeikeiType GetTeikeiType(uint unExecuteTemplateID)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetTeikeiType", out v, unExecuteTemplateID);
+            if (!f) return default(CImportHelper.ETeikeiType);
+            return (CImportHelper.ETeikeiType)v[1];
+        }
+
+        /// <summary>RetTk_TkgCnt (CLogTemplateSpec.cs:862)</summary>
+        public static bool RetTk_TkgCnt(ref uint unTemplateCount, ref uint unTemplateGroupCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetTk_TkgCnt", out v);
+            if (!f) return false;
+            unTemplateCount = (uint)v[0];
+            unTemplateGroupCount = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>hsmCrossGetLimitedItemsStatus (CLogTemplateSpec.cs:943)</summary>
+        public static bool hsmCrossGetLimitedItemsStatus(ref bool fLimited, ref bool fLocked)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetLimitedItemsStatus", out v);
+            if (!f) return false;
+            fLimited = (bool)v[0];
+            fLocked = (bool)v[1];
+            return true;
+        }
+
+        /// <summary>hsmGetVisibleStateOfComment (CLogTemplateSpec.cs:948)</summary>
+        public static bool hsmGetVisibleStateOfComment(CImportHelper.ESumTable eSumTable, ref bool fCommentVisible)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetVisibleStateOfComment", out v, eSumTable);
+            if (!f) return false;
+            fCommentVisible = (bool)v[1];
+            return true;
+        }
+
+        /// <summary>hsmGetCountConditionalFormat (CLogTemplateSpec.cs:953)</summary>
+        public static uint hsmGetCountConditionalFormat(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetCountConditionalFormat", out v, eSumTable);
+            if (!f) return default(uint);
+            return (uint)v[1];
+        }
+
+        /// <summary>hsmGetFormulaIdList (CLogTemplateSpec.cs:957)</summary>
+        public static uint hsmGetFormulaIdList(uint[] a0, int a1)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetFormulaIdList", out v, a1);
+            if (!f) return default(uint);
+            EngineStore.CopyTo(v[0], a0);
+            return (uint)v[2];
+        }
+
+        /// <summary>hsmIsCompSumExecuting (CLogTemplateSpec.cs:961)</summary>
+        public static bool hsmIsCompSumExecuting(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmIsCompSumExecuting", out v, eSumTable);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmGetCompSumType (CLogTemplateSpec.cs:965)</summary>
+        public static CImportHelper.ECompSumType hsmGetCompSumType(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetCompSumType", out v, eSumTable);
+            if (!f) return default(CImportHelper.ECompSumType);
+            return (CImportHelper.ECompSumType)v[1];
+        }
+
+        /// <summary>hsmIsShowRanking (CLogTemplateSpec.cs:969)</summary>
+        public static bool hsmIsShowRanking(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmIsShowRanking", out v, eSumTable);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmGetHierarchyIdListCount (CLogTemplateSpec.cs:973)</summary>
+        public static uint hsmGetHierarchyIdListCount()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetHierarchyIdListCount", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>hsmGetManyRefItemCnt (CLogTemplateSpec.cs:977)</summary>
+        public static uint hsmGetManyRefItemCnt(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetManyRefItemCnt", out v, eSumTable);
+            if (!f) return default(uint);
+            return (uint)v[1];
+        }
+
+        /// <summary>hsmIsUseCondenseCondition (CLogTemplateSpec.cs:981)</summary>
+        public static bool hsmIsUseCondenseCondition(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmIsUseCondenseCondition", out v, eSumTable);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>ListGetFlagShowDetail (CLogTemplateSpec.cs:985)</summary>
+        public static bool ListGetFlagShowDetail()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetFlagShowDetail", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmCrossGetFlagDoExpandCell (CLogTemplateSpec.cs:989)</summary>
+        public static bool hsmCrossGetFlagDoExpandCell()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetFlagDoExpandCell", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmIsShowSelector (CLogTemplateSpec.cs:993)</summary>
+        public static bool hsmIsShowSelector(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmIsShowSelector", out v, eSumTable);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmIsRecCndEnableOfDataSelector (CLogTemplateSpec.cs:997)</summary>
+        public static bool hsmIsRecCndEnableOfDataSelector(CImportHelper.ESumTable eSumTable)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmIsRecCndEnableOfDataSelector", out v, eSumTable);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>CrossGetRowHierarchyCount (CLogTemplateSpec.cs:1001)</summary>
+        public static uint CrossGetRowHierarchyCount()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("CrossGetRowHierarchyCount", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>CrossGetColumnHierarchyCount (CLogTemplateSpec.cs:1005)</summary>
+        public static uint CrossGetColumnHierarchyCount()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("CrossGetColumnHierarchyCount", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>hsmCrossGetPatternExpandHierarcyOnSide (CLogTemplateSpec.cs:1009)</summary>
+        public static CImportHelper.EPatCross hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetPatternExpandHierarcyOnSide", out v, a0);
+            if (!f) return default(CImportHelper.EPatCross);
+            return (CImportHelper.EPatCross)v[1];
+        }
+
+        /// <summary>hsmCrossGetSumItemViewArrange (CLogTemplateSpec.cs:1017)</summary>
+        public static bool hsmCrossGetSumItemViewArrange(ref CImportHelper.EArrangeSum eArrangeType)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetSumItemViewArrange", out v);
+            if (!f) return false;
+            eArrangeType = (CImportHelper.EArrangeSum)v[0];
+            return true;
+        }
+
+        /// <summary>hsmCrossGetFlagShowTotal (CLogTemplateSpec.cs:1021)</summary>
+        public static bool hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetFlagShowTotal", out v, a0);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmCrossGetFixedShowTotal (CLogTemplateSpec.cs:1029)</summary>
+        public static bool hsmCrossGetFixedShowTotal(CImportHelper.ECrossDir a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetFixedShowTotal", out v, a0);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmCrossGetFlagAutoWidth (CLogTemplateSpec.cs:1036)</summary>
+        public static bool hsmCrossGetFlagAutoWidth()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetFlagAutoWidth", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>ListGetHierarchy (CLogTemplateSpec.cs:1040)</summary>
+        public static uint ListGetHierarchy(uint[] unHBtnCls, uint unHierarchyCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetHierarchy", out v, unHierarchyCount);
+            if (!f) return default(uint);
+            EngineStore.CopyTo(v[0], unHBtnCls);
+            return (uint)v[2];
+        }
+
+        /// <summary>ListGetFlagAutoWidth (CLogTemplateSpec.cs:1044)</summary>
+        public static bool ListGetFlagAutoWidth()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetFlagAutoWidth", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>CrossGetSumItemIdList (CLogTemplateSpec.cs:1054)</summary>
+        public static uint CrossGetSumItemIdList(uint[] perunSumItemIdList, uint unSumItemCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("CrossGetSumItemIdList", out v, unSumItemCount);
+            if (!f) return default(uint);
+            EngineStore.CopyTo(v[0], perunSumItemIdList);
+            return (uint)v[2];
+        }
+
+        /// <summary>ListGetSumItemIdList (CLogTemplateSpec.cs:1063)</summary>
+        public static uint ListGetSumItemIdList(uint[] perunSumItemIdList, uint unSumItemCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetSumItemIdList", out v, unSumItemCount);
+            if (!f) return default(uint);
+            EngineStore.CopyTo(v[0], perunSumItemIdList);
+            return (uint)v[2];
+        }
+
+        /// <summary>hsmGetSumIDsSumKind (CLogTemplateSpec.cs:1081)</summary>
+        public static CImportHelper.EKindofSum hsmGetSumIDsSumKind(uint unSumItemId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetSumIDsSumKind", out v, unSumItemId);
+            if (!f) return default(CImportHelper.EKindofSum);
+            return (CImportHelper.EKindofSum)v[1];
+        }
+
+        /// <summary>hsmIsShowChart (CLogTemplateSpec.cs:1204)</summary>
+        public static bool hsmIsShowChart(CImportHelper.ESumTable a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmIsShowChart", out v, a0);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>GetChartType (CLogTemplateSpec.cs:1208)</summary>
+        public static bool GetChartType(ref CImportHelper.EChartType eChartType)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetChartType", out v);
+            if (!f) return false;
+            eChartType = (CImportHelper.EChartType)v[0];
+            return true;
+        }
+
+        /// <summary>hsmGetChartArrangeMode (CLogTemplateSpec.cs:1212)</summary>
+        public static CImportHelper.EArrangeChart hsmGetChartArrangeMode(CImportHelper.ESumTable a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetChartArrangeMode", out v, a0);
+            if (!f) return default(CImportHelper.EArrangeChart);
+            return (CImportHelper.EArrangeChart)v[1];
+        }
+
+        /// <summary>GetFilterString (CParameterFileForm.Case.cs:204)</summary>
+        public static string GetFilterString(CImportHelper.EFileFilterType a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetFilterString", out v, a0);
+            if (!f) return null;
+            return (string)v[1];
+        }
+
+        /// <summary>CheckhStructureInfo (CReadSrcData.cs:93)</summary>
+        public static CImportHelper.EChkStructInfoError CheckhStructureInfo(ref uint nConst)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("CheckhStructureInfo", out v);
+            if (!f) return default(CImportHelper.EChkStructInfoError);
+            nConst = (uint)v[0];
+            return (CImportHelper.EChkStructInfoError)v[1];
+        }
+
+        /// <summary>GetProgressStatus (CReadSrcData.cs:126)</summary>
+        public static uint GetProgressStatus()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetProgressStatus", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>GetNameOfPresentProc (CReadSrcData.cs:133)</summary>
+        public static IntPtr GetNameOfPresentProc()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetNameOfPresentProc", out v);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[0]);
+        }
+
+        /// <summary>GetFinishStructureErr (CReadSrcData.cs:161)</summary>
+        public static CImportHelper.ECreateTmpFileErr GetFinishStructureErr()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetFinishStructureErr", out v);
+            if (!f) return default(CImportHelper.ECreateTmpFileErr);
+            return (CImportHelper.ECreateTmpFileErr)v[0];
+        }
+
+        /// <summary>GetBuildBtnErr (CReadSrcData.cs:162)</summary>
+        public static CImportHelper.EMthRetOfBuildBtnInfo GetBuildBtnErr()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetBuildBtnErr", out v);
+            if (!f) return default(CImportHelper.EMthRetOfBuildBtnInfo);
+            return (CImportHelper.EMthRetOfBuildBtnInfo)v[0];
+        }
+
+        /// <summary>SetPathSourceDataFile (CReadSrcData.cs:464)</summary>
+        public static bool SetPathSourceDataFile(string a0, CImportHelper.ESourceFileType eSourceFileType, CImportHelper.EReadCharSet eReadCharSet)
+        {
+            EngineStore.Set("SetPathSourceDataFile", new object[] { a0, eSourceFileType, eReadCharSet });
+            return true;
+        }
+
+        /// <summary>PrologueReadTheSourceData (CReadSrcData.cs:477)</summary>
+        public static CImportHelper.ESourceDataOpen PrologueReadTheSourceData(bool a0)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("PrologueReadTheSourceData", out v, a0);
+            if (!f) return default(CImportHelper.ESourceDataOpen);
+            return (CImportHelper.ESourceDataOpen)v[1];
+        }
+
+        /// <summary>SetSourceDataPassword (CReadSrcData.cs:527)</summary>
+        public static bool SetSourceDataPassword(string strPassWord)
+        {
+            EngineStore.Set("SetSourceDataPassword", new object[] { strPassWord });
+            return true;
+        }
+
+        /// <summary>GetFixedFileInfoCount (CReadSrcData.cs:584)</summary>
+        public static uint GetFixedFileInfoCount()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetFixedFileInfoCount", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>GetSchemaCount (CReadSrcData.cs:621)</summary>
+        public static uint GetSchemaCount()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetSchemaCount", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>GetSchemaInfo (CReadSrcData.cs:633)</summary>
+        public static bool GetSchemaInfo(uint nSchema, StringBuilder sbName)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetSchemaInfo", out v, nSchema);
+            if (!f) return false;
+            sbName.Clear().Append((string)v[1]);
+            return true;
+        }
+
+        /// <summary>SetSelectSchemaIndex (CReadSrcData.cs:657)</summary>
+        public static bool SetSelectSchemaIndex(uint i)
+        {
+            EngineStore.Set("SetSelectSchemaIndex", new object[] { i });
+            return true;
+        }
+
+        /// <summary>OpenThemeFile (CTemplateMngr.cs:145)</summary>
+        public static bool OpenThemeFile(string strThemeFilePath)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("OpenThemeFile", out v, strThemeFilePath);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>GetThemeCountInfo (CTemplateMngr.cs:155)</summary>
+        public static bool GetThemeCountInfo(ref uint unThemeGroupCnt, ref uint unThemeCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeCountInfo", out v);
+            if (!f) return false;
+            unThemeGroupCnt = (uint)v[0];
+            unThemeCnt = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetThemeIdInfo (CTemplateMngr.cs:173)</summary>
+        public static bool GetThemeIdInfo(uint[] punThemeGroupIDs, uint[] punThemeIDs)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeIdInfo", out v);
+            if (!f) return false;
+            EngineStore.CopyTo(v[0], punThemeGroupIDs);
+            EngineStore.CopyTo(v[1], punThemeIDs);
+            return true;
+        }
+
+        /// <summary>GetThemeGroupInfo (CTemplateMngr.cs:190)</summary>
+        public static bool GetThemeGroupInfo(uint a0, ref uint unThemeGroupIDByID, StringBuilder objThemeGroupName, ref int nThemeGroupTypeIDByID, ref int nThemeTypeIDByID, ref uint unThemeTypeCntByID)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeGroupInfo", out v, a0);
+            if (!f) return false;
+            unThemeGroupIDByID = (uint)v[1];
+            nThemeGroupTypeIDByID = (int)v[3];
+            nThemeTypeIDByID = (int)v[4];
+            unThemeTypeCntByID = (uint)v[5];
+            objThemeGroupName.Clear().Append((string)v[2]);
+            return true;
+        }
+
+        /// <summary>GetThemeGroupIdInfoByID (CTemplateMngr.cs:194)</summary>
+        public static bool GetThemeGroupIdInfoByID(uint a0, uint[] punThemeIDByID)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeGroupIdInfoByID", out v, a0);
+            if (!f) return false;
+            EngineStore.CopyTo(v[1], punThemeIDByID);
+            return true;
+        }
+
+        /// <summary>GetThemeDetailedInfo (CTemplateMngr.cs:247)</summary>
+        public static bool GetThemeDetailedInfo(uint a0, StringBuilder objThemeGroupName, ref int nThemeGroupTypeIDByID, ref int nThemeTypeIDByID, StringBuilder sbCreateDatetime, StringBuilder sbUpdateDatetime, StringBuilder objThemeComment)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeDetailedInfo", out v, a0);
+            if (!f) return false;
+            nThemeGroupTypeIDByID = (int)v[2];
+            nThemeTypeIDByID = (int)v[3];
+            objThemeGroupName.Clear().Append((string)v[1]);
+            sbCreateDatetime.Clear().Append((string)v[4]);
+            sbUpdateDatetime.Clear().Append((string)v[5]);
+            objThemeComment.Clear().Append((string)v[6]);
+            return true;
+        }
+
+        /// <summary>GetThemeRowHierarchyCnt (CTemplateMngr.cs:272)</summary>
+        public static bool GetThemeRowHierarchyCnt(uint a0, ref uint unRow)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeRowHierarchyCnt", out v, a0);
+            if (!f) return false;
+            unRow = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetThemeColHierarchyCnt (CTemplateMngr.cs:278)</summary>
+        public static bool GetThemeColHierarchyCnt(uint a0, ref uint unCol)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeColHierarchyCnt", out v, a0);
+            if (!f) return false;
+            unCol = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetThemeGraphLayout (CTemplateMngr.cs:284)</summary>
+        public static bool GetThemeGraphLayout(uint a0, ref CImportHelper.EGraphDisp eEraphDisp)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeGraphLayout", out v, a0);
+            if (!f) return false;
+            eEraphDisp = (CImportHelper.EGraphDisp)v[1];
+            return true;
+        }
+
+        /// <summary>GetThemeSelectorCnt (CTemplateMngr.cs:294)</summary>
+        public static bool GetThemeSelectorCnt(uint a0, ref uint unSelectorCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeSelectorCnt", out v, a0);
+            if (!f) return false;
+            unSelectorCnt = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetThemeSelectorItem (CTemplateMngr.cs:305)</summary>
+        public static bool GetThemeSelectorItem(uint a0, uint j, ref uint unBtnClsId, StringBuilder strBtnName, ref uint unPartsId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetThemeSelectorItem", out v, a0, j);
+            if (!f) return false;
+            unBtnClsId = (uint)v[2];
+            unPartsId = (uint)v[4];
+            strBtnName.Clear().Append((string)v[3]);
+            return true;
+        }
+
+        /// <summary>CloseThemeFile (CTemplateMngr.cs:339)</summary>
+        public static bool CloseThemeFile()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("CloseThemeFile", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>ThemeFileOpen (CTemplateMngr.cs:369)</summary>
+        public static bool ThemeFileOpen(string strPathTemplate, out CImportHelper.EStageErr eStageErr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ThemeFileOpen", out v, strPathTemplate);
+            eStageErr = f ? (CImportHelper.EStageErr)v[1] : default(CImportHelper.EStageErr);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>RetIdTblIncludeTkg (CTemplateMngr.cs:384)</summary>
+        public static bool RetIdTblIncludeTkg(int a0, uint[] punIDs)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetIdTblIncludeTkg", out v, a0);
+            if (!f) return false;
+            EngineStore.CopyTo(v[1], punIDs);
+            return true;
+        }
+
+        /// <summary>RetTkInfo (CTemplateMngr.cs:412)</summary>
+        public static bool RetTkInfo(uint unID, StringBuilder sbName, ref uint unType, ref uint unGroup, StringBuilder sbCreateDatetime, StringBuilder sbUpdateDatetime, StringBuilder sbComment)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetTkInfo", out v, unID);
+            if (!f) return false;
+            unType = (uint)v[2];
+            unGroup = (uint)v[3];
+            sbName.Clear().Append((string)v[1]);
+            sbCreateDatetime.Clear().Append((string)v[4]);
+            sbUpdateDatetime.Clear().Append((string)v[5]);
+            sbComment.Clear().Append((string)v[6]);
+            return true;
+        }
+
+        /// <summary>RetRowHierarchyCnt (CTemplateMngr.cs:434)</summary>
+        public static bool RetRowHierarchyCnt(uint unID, ref uint unRowCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetRowHierarchyCnt", out v, unID);
+            if (!f) return false;
+            unRowCnt = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>RetColHierarchyCnt (CTemplateMngr.cs:441)</summary>
+        public static bool RetColHierarchyCnt(uint unID, ref uint unColCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetColHierarchyCnt", out v, unID);
+            if (!f) return false;
+            unColCnt = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>RetGraphLayout (CTemplateMngr.cs:448)</summary>
+        public static bool RetGraphLayout(uint unID, ref CImportHelper.EGraphDisp eGraphLayout)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetGraphLayout", out v, unID);
+            if (!f) return false;
+            eGraphLayout = (CImportHelper.EGraphDisp)v[1];
+            return true;
+        }
+
+        /// <summary>RetSelectorCnt (CTemplateMngr.cs:456)</summary>
+        public static bool RetSelectorCnt(uint unID, ref uint unSelectorCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetSelectorCnt", out v, unID);
+            if (!f) return false;
+            unSelectorCnt = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>RetSelectorItem_PartsID (CTemplateMngr.cs:463)</summary>
+        public static bool RetSelectorItem_PartsID(uint unID, uint k, ref uint unBtnClsId, StringBuilder sbSelectorName, ref uint unPartsId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("RetSelectorItem_PartsID", out v, unID, k);
+            if (!f) return false;
+            unBtnClsId = (uint)v[2];
+            unPartsId = (uint)v[4];
+            sbSelectorName.Clear().Append((string)v[3]);
+            return true;
+        }
+
+        /// <summary>GetHitCndWatchesOfBtn (CVisualButton.cs:764)</summary>
+        public static bool GetHitCndWatchesOfBtn(uint unBtnClsID, uint unBtnID, uint[] CndWatchIDs, int a3, ref uint ListSize)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetHitCndWatchesOfBtn", out v, unBtnClsID, unBtnID, a3);
+            if (!f) return false;
+            ListSize = (uint)v[4];
+            EngineStore.CopyTo(v[2], CndWatchIDs);
+            return true;
+        }
+
+        /// <summary>GetNameOfBtnCndWatch (CVisualButton.cs:784)</summary>
+        public static bool GetNameOfBtnCndWatch(uint a0, out IntPtr pString)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetNameOfBtnCndWatch", out v, a0);
+            pString = f ? EngineStore.NativeString(v[1]) : IntPtr.Zero;
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>GetBtnSelModeOfBtnClass (CVisualButton.cs:1016)</summary>
+        public static bool GetBtnSelModeOfBtnClass(uint unBtnClsID, ref CImportHelper.EBtnSelMode eBtnSelMode)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetBtnSelModeOfBtnClass", out v, unBtnClsID);
+            if (!f) return false;
+            eBtnSelMode = (CImportHelper.EBtnSelMode)v[1];
+            return true;
+        }
+
+        /// <summary>hsmCrossGetManyRefItemDataString (SCOutputCommon.cs:49)</summary>
+        public static bool hsmCrossGetManyRefItemDataString(CImportHelper.ECrossDir eCrossDir, uint unCellNo, uint unFloor, int a3, out IntPtr ptr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetManyRefItemDataString", out v, eCrossDir, unCellNo, unFloor, a3);
+            ptr = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmCrossExpGetManyRefItemDataString (SCOutputCommon.cs:79)</summary>
+        public static bool hsmCrossExpGetManyRefItemDataString(CImportHelper.ECrossDir eCrossDir, uint unCellNo, uint unFloor, int a3, out IntPtr ptr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossExpGetManyRefItemDataString", out v, eCrossDir, unCellNo, unFloor, a3);
+            ptr = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>hsmCrossGetItemDataString (SCOutputCommon.cs:219)</summary>
+        public static IntPtr hsmCrossGetItemDataString(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unFloor)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetItemDataString", out v, eCrossDir, unNum, unFloor);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[3]);
+        }
+
+        /// <summary>hsmCrossExpGetItemDataString (SCOutputCommon.cs:233)</summary>
+        public static IntPtr hsmCrossExpGetItemDataString(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unFloor)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossExpGetItemDataString", out v, eCrossDir, unNum, unFloor);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[3]);
+        }
+
+        /// <summary>hsmCrossGetSumItemString (SCOutputCommon.cs:266)</summary>
+        public static IntPtr hsmCrossGetSumItemString(CImportHelper.ECrossDir eCrossDir, uint unCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetSumItemString", out v, eCrossDir, unCount);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[2]);
+        }
+
+        /// <summary>hsmCrossGetRowTotalSumItemString (SCOutputCommon.cs:296)</summary>
+        public static IntPtr hsmCrossGetRowTotalSumItemString(CImportHelper.ECrossDir eCrossDir, uint unCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetRowTotalSumItemString", out v, eCrossDir, unCount);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[2]);
+        }
+
+        /// <summary>hsmCrossGetColTotalSumItemString (SCOutputCommon.cs:299)</summary>
+        public static IntPtr hsmCrossGetColTotalSumItemString(CImportHelper.ECrossDir eCrossDir, uint unCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetColTotalSumItemString", out v, eCrossDir, unCount);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[2]);
+        }
+
+        /// <summary>hsmCrossGetSumValueStringAndColor (SCOutputCommon.cs:332)</summary>
+        public static bool hsmCrossGetSumValueStringAndColor(uint unRowNum, uint unColNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHAlign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetSumValueStringAndColor", out v, unRowNum, unColNum, unRowNumericCnt, unColNumericCnt);
+            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
+            if (!f) return false;
+            eHAlign = (CImportHelper.EHorizontalAlign)v[5];
+            iColorAttr = (int)v[6];
+            return true;
+        }
+
+        /// <summary>hsmCrossExpGetSumValueStringAndColor (SCOutputCommon.cs:354)</summary>
+        public static bool hsmCrossExpGetSumValueStringAndColor(uint unRowNum, uint unColNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHAlign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossExpGetSumValueStringAndColor", out v, unRowNum, unColNum, unRowNumericCnt, unColNumericCnt);
+            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
+            if (!f) return false;
+            eHAlign = (CImportHelper.EHorizontalAlign)v[5];
+            iColorAttr = (int)v[6];
+            return true;
+        }
+
+        /// <summary>ListGetColDataStringAndColor (SCOutputCommon.cs:373)</summary>
+        public static bool ListGetColDataStringAndColor(uint unRowNo, uint unColNo, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetColDataStringAndColor", out v, unRowNo, unColNo);
+            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
+            if (!f) return false;
+            eHalign = (CImportHelper.EHorizontalAlign)v[3];
+            iColorAttr = (int)v[4];
+            return true;
+        }
+
+        /// <summary>hsmCrossGetTotalValueStringAndColor (SCOutputCommon.cs:393)</summary>
+        public static bool hsmCrossGetTotalValueStringAndColor(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetTotalValueStringAndColor", out v, eCrossDir, unNum, unRowNumericCnt, unColNumericCnt);
+            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
+            if (!f) return false;
+            eHalign = (CImportHelper.EHorizontalAlign)v[5];
+            iColorAttr = (int)v[6];
+            return true;
+        }
+
+        /// <summary>hsmCrossExpGetTotalValueStringAndColor (SCOutputCommon.cs:413)</summary>
+        public static bool hsmCrossExpGetTotalValueStringAndColor(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossExpGetTotalValueStringAndColor", out v, eCrossDir, unNum, unRowNumericCnt, unColNumericCnt);
+            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
+            if (!f) return false;
+            eHalign = (CImportHelper.EHorizontalAlign)v[5];
+            iColorAttr = (int)v[6];
+            return true;
+        }
+
+        /// <summary>hsmCrossGetAllTotalValueStringAndColor (SCOutputCommon.cs:431)</summary>
+        public static bool hsmCrossGetAllTotalValueStringAndColor(uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossGetAllTotalValueStringAndColor", out v, unRowNumericCnt, unColNumericCnt);
+            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
+            if (!f) return false;
+            eHalign = (CImportHelper.EHorizontalAlign)v[3];
+            iColorAttr = (int)v[4];
+            return true;
+        }
+
+        /// <summary>hsmCrossExpGetAllTotalValueStringAndColor (SCOutputCommon.cs:449)</summary>
+        public static bool hsmCrossExpGetAllTotalValueStringAndColor(uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmCrossExpGetAllTotalValueStringAndColor", out v, unRowNumericCnt, unColNumericCnt);
+            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
+            if (!f) return false;
+            eHalign = (CImportHelper.EHorizontalAlign)v[3];
+            iColorAttr = (int)v[4];
+            return true;
+        }
+
+        /// <summary>ListGetColManyRefDataString (SCOutputCommon.cs:503)</summary>
+        public static bool ListGetColManyRefDataString(uint unRowNo, uint unColNo, int a2, out IntPtr ptr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetColManyRefDataString", out v, unRowNo, unColNo, a2);
+            ptr = f ? EngineStore.NativeString(v[3]) : IntPtr.Zero;
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>ListGetDisplayItemsCount (SCOutputCommon.cs:531)</summary>
+        public static bool ListGetDisplayItemsCount(ref uint unDisplayColCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetDisplayItemsCount", out v);
+            if (!f) return false;
+            unDisplayColCount = (uint)v[0];
+            return true;
+        }
+
+        /// <summary>ListGetColItemId (SCOutputCommon.cs:537)</summary>
+        public static bool ListGetColItemId(uint unDisplayColIndex, ref uint unBtnClsId, ref CImportHelper.EItemAtrb eItemAtrb)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetColItemId", out v, unDisplayColIndex);
+            if (!f) return false;
+            unBtnClsId = (uint)v[1];
+            eItemAtrb = (CImportHelper.EItemAtrb)v[2];
+            return true;
+        }
+
+        /// <summary>ListGetHierarchyCount (SCOutputCommon.cs:541)</summary>
+        public static uint ListGetHierarchyCount()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetHierarchyCount", out v);
+            if (!f) return default(uint);
+            return (uint)v[0];
+        }
+
+        /// <summary>ListGetCountTotalLinesNoCheck (SCOutputCommon.cs:565)</summary>
+        public static bool ListGetCountTotalLinesNoCheck(uint unHierarchyIndex, ref uint TotalLinesCount, ref uint checkCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetCountTotalLinesNoCheck", out v, unHierarchyIndex);
+            if (!f) return false;
+            TotalLinesCount = (uint)v[1];
+            checkCount = (uint)v[2];
+            return true;
+        }
+
+        /// <summary>ListGetTotalLinesPos (SCOutputCommon.cs:570)</summary>
+        public static bool ListGetTotalLinesPos(uint unHierarchyIndex, uint[] unTotalRowList, uint TotalLinesCount)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetTotalLinesPos", out v, unHierarchyIndex, TotalLinesCount);
+            if (!f) return false;
+            EngineStore.CopyTo(v[1], unTotalRowList);
+            return true;
+        }
+
+        /// <summary>ListGetRowType (SCOutputCommon.cs:613)</summary>
+        public static bool ListGetRowType(uint unRowNo, ref CImportHelper.ELinesType eLinesType, ref uint unCellIndex)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetRowType", out v, unRowNo);
+            if (!f) return false;
+            eLinesType = (CImportHelper.ELinesType)v[1];
+            unCellIndex = (uint)v[2];
+            return true;
+        }
+
+        /// <summary>ListIsExpandableCell (SCOutputCommon.cs:628)</summary>
+        public static bool ListIsExpandableCell(uint unRowNo, uint unRowOrder, ref uint unFloor, ref bool flgExpanableCell, ref bool flgManyChilds)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListIsExpandableCell", out v, unRowNo, unRowOrder);
+            if (!f) return false;
+            unFloor = (uint)v[2];
+            flgExpanableCell = (bool)v[3];
+            flgManyChilds = (bool)v[4];
+            return true;
+        }
+
+        /// <summary>ListGetFlagEnableExpandView (SCOutputCommon.cs:665)</summary>
+        public static bool ListGetFlagEnableExpandView()
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetFlagEnableExpandView", out v);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>ListGetRowTypePlus (SCOutputCommon.cs:704)</summary>
+        public static bool ListGetRowTypePlus(uint a0, ref CImportHelper.ELinesType eLinesType, ref uint unCellIndex, ref uint unFloor)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetRowTypePlus", out v, a0);
+            if (!f) return false;
+            eLinesType = (CImportHelper.ELinesType)v[1];
+            unCellIndex = (uint)v[2];
+            unFloor = (uint)v[3];
+            return true;
+        }
+
+        /// <summary>ListIsExpandableCellAtFloor (SCOutputCommon.cs:719)</summary>
+        public static bool ListIsExpandableCellAtFloor(uint a0, uint unFloor, ref bool flgExpanableCell, ref bool flgManyChilds)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListIsExpandableCellAtFloor", out v, a0, unFloor);
+            if (!f) return false;
+            flgExpanableCell = (bool)v[2];
+            flgManyChilds = (bool)v[3];
+            return true;
+        }
+
+        /// <summary>ListGetColItemAtrb (SCOutputCommon.cs:767)</summary>
+        public static bool ListGetColItemAtrb(uint unColNo, ref CImportHelper.EItemAtrb eItemAtrb)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetColItemAtrb", out v, unColNo);
+            if (!f) return false;
+            eItemAtrb = (CImportHelper.EItemAtrb)v[1];
+            return true;
+        }
+
+        /// <summary>ListGetTotalLineInfo (SCOutputCommon.cs:778)</summary>
+        public static bool ListGetTotalLineInfo(uint unRowNo, ref uint unTotalBtnCells, out IntPtr ptrCellData)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetTotalLineInfo", out v, unRowNo);
+            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
+            if (!f) return false;
+            unTotalBtnCells = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>ListGetTotalColDataString (SCOutputCommon.cs:783)</summary>
+        public static bool ListGetTotalColDataString(uint unColNo, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListGetTotalColDataString", out v, unColNo);
+            ptrCellData = f ? EngineStore.NativeString(v[1]) : IntPtr.Zero;
+            if (!f) return false;
+            eHalign = (CImportHelper.EHorizontalAlign)v[2];
+            iColorAttr = (int)v[3];
+            return true;
+        }
+
+        /// <summary>ListIsSameDataOverheadCell (SCOutputCommon.cs:829)</summary>
+        public static bool ListIsSameDataOverheadCell(uint unRowNo, uint unColNo)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("ListIsSameDataOverheadCell", out v, unRowNo, unColNo);
+            if (!f) return false;
+            return true;
+        }
+
+        /// <summary>GetDataItemName (SCOutputCommon.cs:937)</summary>
+        public static IntPtr GetDataItemName(uint unSelectorTargetBtnClsId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetDataItemName", out v, unSelectorTargetBtnClsId);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[1]);
+        }
+
+        /// <summary>GetDataItemType (SCOutputCommon.cs:943)</summary>
+        public static CImportHelper.EDataItemType GetDataItemType(uint unSelectorTargetBtnClsId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetDataItemType", out v, unSelectorTargetBtnClsId);
+            if (!f) return default(CImportHelper.EDataItemType);
+            return (CImportHelper.EDataItemType)v[1];
+        }
+
+        /// <summary>hsmGetDispBtnCountOfDataSelector (SCOutputCommon.cs:952)</summary>
+        public static bool hsmGetDispBtnCountOfDataSelector(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, ref uint unBtnCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetDispBtnCountOfDataSelector", out v, eSumTable, unSelectorTargetBtnClsId);
+            if (!f) return false;
+            unBtnCnt = (uint)v[2];
+            return true;
+        }
+
+        /// <summary>hsmGetBtnOrdListOfDataSelector (SCOutputCommon.cs:956)</summary>
+        public static bool hsmGetBtnOrdListOfDataSelector(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint[] unBtnClsIDList, uint unBtnCnt, ref uint a4)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetBtnOrdListOfDataSelector", out v, eSumTable, unSelectorTargetBtnClsId, unBtnCnt);
+            if (!f) return false;
+            a4 = (uint)v[4];
+            EngineStore.CopyTo(v[2], unBtnClsIDList);
+            return true;
+        }
+
+        /// <summary>hsmGetBtnDataName (SCOutputCommon.cs:960)</summary>
+        public static IntPtr hsmGetBtnDataName(uint unSelectorTargetBtnClsId, uint a1)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetBtnDataName", out v, unSelectorTargetBtnClsId, a1);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[2]);
+        }
+
+        /// <summary>hsmGetDispPartsBtnCount (SCOutputCommon.cs:969)</summary>
+        public static bool hsmGetDispPartsBtnCount(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint unPartsId, ref uint unBtnCnt)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetDispPartsBtnCount", out v, eSumTable, unSelectorTargetBtnClsId, unPartsId);
+            if (!f) return false;
+            unBtnCnt = (uint)v[3];
+            return true;
+        }
+
+        /// <summary>hsmGetPartsBtnOrdList (SCOutputCommon.cs:971)</summary>
+        public static bool hsmGetPartsBtnOrdList(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint unPartsId, uint[] unBtnClsIDList, uint unBtnCnt, ref uint a5)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetPartsBtnOrdList", out v, eSumTable, unSelectorTargetBtnClsId, unPartsId, unBtnCnt);
+            if (!f) return false;
+            a5 = (uint)v[5];
+            EngineStore.CopyTo(v[3], unBtnClsIDList);
+            return true;
+        }
+
+        /// <summary>GetRefBtnClsIDOfDateVirBtnClass (SCOutputCommon.cs:1008)</summary>
+        public static bool GetRefBtnClsIDOfDateVirBtnClass(uint unSelectorTargetBtnClsId, ref uint unOriginalBtnClsId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetRefBtnClsIDOfDateVirBtnClass", out v, unSelectorTargetBtnClsId);
+            if (!f) return false;
+            unOriginalBtnClsId = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>GetRefBtnClsIDOfTimeVirBtnClass (SCOutputCommon.cs:1012)</summary>
+        public static bool GetRefBtnClsIDOfTimeVirBtnClass(uint unSelectorTargetBtnClsId, ref uint unOriginalBtnClsId)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetRefBtnClsIDOfTimeVirBtnClass", out v, unSelectorTargetBtnClsId);
+            if (!f) return false;
+            unOriginalBtnClsId = (uint)v[1];
+            return true;
+        }
+
+        /// <summary>hsmGetPartsBtnNameInSelector (SCOutputCommon.cs:1023)</summary>
+        public static IntPtr hsmGetPartsBtnNameInSelector(CImportHelper.ESumTable eSumTable, uint unOriginalBtnClsId, uint unPartsId, uint a3)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("hsmGetPartsBtnNameInSelector", out v, eSumTable, unOriginalBtnClsId, unPartsId, a3);
+            if (!f) return IntPtr.Zero;
+            return EngineStore.NativeString(v[4]);
+        }
+
     }
 }

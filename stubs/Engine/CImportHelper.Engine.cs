@@ -51,6 +51,39 @@ namespace DRAVAVEX.DorriNia
                 return TryGet(strName, out value, keys) ? value : defaultValue;
             }
 
+            private static readonly Dictionary<string, IntPtr> s_NativeStrings = new Dictionary<string, IntPtr>();
+
+            /// <summary>保持した文字列をネイティブ文字列 (ANSI) で返す。同じ文字列は同じポインタ (解放しない)</summary>
+            public static IntPtr NativeString(object value)
+            {
+                string str = value as string;
+                if (str == null) return IntPtr.Zero;
+                lock (s_Lock)
+                {
+                    IntPtr ptr;
+                    if (!s_NativeStrings.TryGetValue(str, out ptr))
+                    {
+                        ptr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(str);
+                        s_NativeStrings[str] = ptr;
+                    }
+                    return ptr;
+                }
+            }
+
+            /// <summary>保持した配列を呼び出し元のバッファへ写す (収まる分だけ)。文字列はネイティブ文字列にする</summary>
+            public static void CopyTo(object value, Array target)
+            {
+                Array source = value as Array;
+                if (source == null || target == null) return;
+                int n = Math.Min(source.Length, target.Length);
+                for (int i = 0; i < n; i++)
+                {
+                    object o = source.GetValue(i);
+                    if (target is IntPtr[] && o is string) o = NativeString(o);
+                    target.SetValue(o, i);
+                }
+            }
+
             /// <summary>すべて忘れる (データの読み直し)</summary>
             public static void Clear()
             {

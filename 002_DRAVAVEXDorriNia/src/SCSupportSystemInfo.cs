@@ -1,0 +1,171 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using Microsoft.Win32;
+
+namespace DRAVAVEX.DorriNia
+{
+    /// <summary>
+    /// システム情報の取得 (static; the members the parts call)
+    /// </summary>
+    public static class SCSupportSystemInfo
+    {
+        private const string STR_UNKNOWN = "不明";
+
+        /// <summary>稼働中のネットワークアダプターの物理アドレス (MAC)。見つからないときは false</summary>
+        public static bool GetPhysicalAddress(out string strPhysicalAddress)
+        {
+            strPhysicalAddress = string.Empty;
+            try
+            {
+                foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    if (nic.NetworkInterfaceType == NetworkInterfaceType.Loopback || nic.OperationalStatus != OperationalStatus.Up)
+                    {
+                        continue;
+                    }
+                    string strAddress = nic.GetPhysicalAddress().ToString();
+                    if (!string.IsNullOrEmpty(strAddress))
+                    {
+                        strPhysicalAddress = strAddress;
+                        return true;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return false;
+        }
+
+        /// <summary>このプロセスのセッション ID</summary>
+        public static int GetSessionID()
+        {
+            try
+            {
+                return Process.GetCurrentProcess().SessionId;
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>このプロセスの開始時刻</summary>
+        public static DateTime GetSessionStartTime()
+        {
+            try
+            {
+                return Process.GetCurrentProcess().StartTime;
+            }
+            catch (Exception)
+            {
+                return DateTime.MinValue;
+            }
+        }
+
+        /// <summary>OS のバージョン文字列</summary>
+        public static string GetOSVersionString()
+        {
+            return Environment.OSVersion.VersionString;
+        }
+
+        /// <summary>
+        /// メモリ容量 (MB): 物理、空き物理、仮想、空き仮想、ページファイル、空きページファイル。
+        /// 読めない値は 0
+        /// </summary>
+        public static void GetMemorySize(out int nPhysicalMemorySize, out int nFreePhysicalMemorySize,
+            out int nVirtualMemorySize, out int nFreeVirtualMemorySize, out int nPagingFileSize, out int nFreePagingFileSize)
+        {
+            nPhysicalMemorySize = nFreePhysicalMemorySize = nVirtualMemorySize = nFreeVirtualMemorySize = nPagingFileSize = nFreePagingFileSize = 0;
+            try
+            {
+                // Linux (Mono): /proc/meminfo (kB)
+                if (File.Exists("/proc/meminfo"))
+                {
+                    foreach (string strLine in File.ReadAllLines("/proc/meminfo"))
+                    {
+                        string[] astr = strLine.Split(new[] { ':', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        long lKb;
+                        if (astr.Length < 2 || !long.TryParse(astr[1], out lKb)) continue;
+                        int nMb = (int)(lKb / 1024);
+                        switch (astr[0])
+                        {
+                            case "MemTotal": nPhysicalMemorySize = nMb; break;
+                            case "MemAvailable": nFreePhysicalMemorySize = nMb; break;
+                            case "SwapTotal": nPagingFileSize = nMb; break;
+                            case "SwapFree": nFreePagingFileSize = nMb; break;
+                            case "VmallocTotal": nVirtualMemorySize = (int)Math.Min(int.MaxValue, lKb / 1024); break;
+                        }
+                    }
+                    nFreeVirtualMemorySize = nVirtualMemorySize;
+                }
+                else
+                {
+                    Microsoft.VisualBasic.Devices.ComputerInfo ci = new Microsoft.VisualBasic.Devices.ComputerInfo();
+                    nPhysicalMemorySize = (int)(ci.TotalPhysicalMemory / (1024 * 1024));
+                    nFreePhysicalMemorySize = (int)(ci.AvailablePhysicalMemory / (1024 * 1024));
+                    nVirtualMemorySize = (int)Math.Min(int.MaxValue, ci.TotalVirtualMemory / (1024 * 1024));
+                    nFreeVirtualMemorySize = (int)Math.Min(int.MaxValue, ci.AvailableVirtualMemory / (1024 * 1024));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>MDAC のバージョン (HKLM\SOFTWARE\Microsoft\DataAccess\FullInstallVer)。なければ「不明」</summary>
+        public static string GetMDACVersion()
+        {
+            return ReadLocalMachineString(@"SOFTWARE\Microsoft\DataAccess", "FullInstallVer");
+        }
+
+        /// <summary>MDAC のファイルバージョン (HKLM\SOFTWARE\Microsoft\DataAccess\Version)。なければ「不明」</summary>
+        public static string GetMDACFileVersion()
+        {
+            return ReadLocalMachineString(@"SOFTWARE\Microsoft\DataAccess", "Version");
+        }
+
+        /// <summary>Word, Excel, Access のバージョン (HKCR\&lt;App&gt;.Application\CurVer)。なければ「不明」</summary>
+        public static void GetOfficeVersionString(out string strWordVersion, out string strExcelVersion, out string strAccessVersion)
+        {
+            strWordVersion = ReadClassesRootCurVer("Word.Application");
+            strExcelVersion = ReadClassesRootCurVer("Excel.Application");
+            strAccessVersion = ReadClassesRootCurVer("Access.Application");
+        }
+
+        private static string ReadLocalMachineString(string strKey, string strName)
+        {
+            try
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(strKey))
+                {
+                    object value = (key != null) ? key.GetValue(strName) : null;
+                    if (value != null) return value.ToString();
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return STR_UNKNOWN;
+        }
+
+        private static string ReadClassesRootCurVer(string strProgId)
+        {
+            try
+            {
+                using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(strProgId + @"\CurVer"))
+                {
+                    object value = (key != null) ? key.GetValue(string.Empty) : null;
+                    if (value != null) return value.ToString();
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return STR_UNKNOWN;
+        }
+    }
+}
