@@ -4,7 +4,7 @@ namespace DRAVAVEX.DorriNia {
   using System.IO;
 
   public class CFenvivexLogd : IDisposable {
-    private static readonly string EVENT_SOURCE_NAME = CEventLog.EVENT_SOURCE_CFenvivexLogd;
+    private static readonly string EVENT_SOURCE_NAME = CEventLog.EVENT_SOURCE_CDneLogd;
 
     private bool m_fDisposed = false;
     private string[] m_strParams = null;
@@ -17,13 +17,13 @@ namespace DRAVAVEX.DorriNia {
     private CLogServer m_LogServer = null;
 
     /// <summary>
-    /// Returns enEnd when the IPC server was never created, so the wait loop in Main ends instead
+    /// Returns STOP when the IPC server was never created, so the wait loop in Main ends instead
     /// of polling forever.
     /// </summary>
     public CIpcRemoteTrance.EProcessMode ProcessMode {
       get {
         if (m_IpcServer == null) {
-          return CIpcRemoteTrance.EProcessMode.enEnd;
+          return CIpcRemoteTrance.EProcessMode.STOP;
         }
         return m_IpcServer.ProcessMode;
       }
@@ -54,11 +54,11 @@ namespace DRAVAVEX.DorriNia {
       // nothing is created and false is returned.
       if (0 < strParams.Length) {
         m_strFolderLog = CCommonFile.CutDoubleQuotation(strParams[0]);
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, string.Format("ログファイル出力フォルダー：{0}", m_strFolderLog));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, string.Format("ログファイル出力フォルダー：{0}", m_strFolderLog), 0, 0);
         CheckFolder();
         fRC = true;
       } else {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "パラメーターが指定されていません。");
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "パラメーターが指定されていません。", 0, 0);
       }
 
       return fRC;
@@ -66,19 +66,19 @@ namespace DRAVAVEX.DorriNia {
 
     public void CheckFolder() {
       if (!CCommonFile.DirectoryExists(m_strFolderLog)) {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, string.Format("{0} は存在しないので作成する", m_strFolderLog));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, string.Format("{0} は存在しないので作成する", m_strFolderLog), 0, 0);
         try {
           System.IO.Directory.CreateDirectory(m_strFolderLog);
         } catch (System.Exception Exception) {
           string strFolder = "";
           // If the folder cannot be created, logging falls back to the application data folder,
           // and the job-detail subfolder is placed under that instead.
-          CCommonFile.GetFenvivexSpecialFolder(CCommonFile.EFenvivexSpecialFolder.enFenvivexAppData, out strFolder);
+          CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.AppDataDataNature, out strFolder);
           m_strFolderLog = strFolder;
-          CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, CEventLog.MakeExceptionMessage(string.Format("ログ出力先の設定時に例外が発生しました。\r\n{0} に出力します。", m_strFolderLog), Exception));
+          CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, CEventLog.MakeExceptionMessage(string.Format("ログ出力先の設定時に例外が発生しました。\r\n{0} に出力します。", m_strFolderLog), Exception), 0, 0);
         }
       } else {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Warning, string.Format("{0} は存在するので作成しません。", m_strFolderLog));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Warning, string.Format("{0} は存在するので作成しません。", m_strFolderLog), 0, 0);
       }
 
       // ジョブ詳細ログ出力フォルダー設定
@@ -90,11 +90,11 @@ namespace DRAVAVEX.DorriNia {
 
       string strLog = "";
       strLog = string.Format("■ログ出力出力フォルダー\r\n{0}\r\n■ジョブ詳細ログ出力フォルダー\r\n{1}", m_strFolderLog, m_strFolderJobDetailedLog);
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, strLog);
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, strLog, 0, 0);
     }
 
     public bool StartLogging() {
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "Start StartLogging");
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "Start StartLogging", 0, 0);
 
       // IPCサーバーの起動
       try {
@@ -105,8 +105,8 @@ namespace DRAVAVEX.DorriNia {
         m_IpcServer = new CIpcServer("ipc", CCommonFile.IPC_PORT_NAME, strLoggingIpcURI, "Users");
         m_IpcServer.Start();
       } catch (Exception Exception) {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
-          string.Format("IpcServer のインスタンス生成に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
+          string.Format("IpcServer のインスタンス生成に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)), 0, 0);
       }
 
       // TCPサーバーの起動
@@ -115,52 +115,52 @@ namespace DRAVAVEX.DorriNia {
         // Only missing port or URI settings make this method return false. An exception while
         // creating or starting the log server is only logged, and true is returned.
         if (!CCommonFile.GetLoggingTcpPort(out iTcpPort)) {
-          CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, "ログ出力用ポート番号の取得に失敗しました。");
+          CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, "ログ出力用ポート番号の取得に失敗しました。", 0, 0);
           return false;
         }
         string strTcpURI = "";
         if (!CCommonFile.GetLoggingTcpURI(out strTcpURI)) {
-          CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, "ログ出力用URIの取得に失敗しました。");
+          CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, "ログ出力用URIの取得に失敗しました。", 0, 0);
           return false;
         }
         m_LogServer = new CLogServer(iTcpPort, strTcpURI, "IdentifyCallers", m_strFolderLog);
         m_LogServer.FolderJobDetailedLog = m_strFolderJobDetailedLog;
         // A renew request arriving through the log server runs Reboot, which stops both servers
         // and builds new ones; each new CLogServer gets its own subscription here.
-        m_LogServer.OnCFenvivexLogedRenew += new CLogRemoteTrance.DCFenvivexLogedRenew(Reboot);
+        m_LogServer.OnCDneLogedRenew += new CLogRemoteTrance.DCDneLogedRenew(Reboot);
         m_LogServer.Start();
       } catch (Exception Exception) {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
-          string.Format("TcpServer のインスタンス生成に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
+          string.Format("TcpServer のインスタンス生成に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)), 0, 0);
       }
 
 
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "End StartLogging");
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "End StartLogging", 0, 0);
       return true;
     }
     public void EndLogging() {
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "Start EndLogging");
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "Start EndLogging", 0, 0);
 
       try {
         // Each End call is guarded separately, so one failure still lets the other server stop.
         m_LogServer.End();
       } catch (Exception Exception) {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
-          string.Format("CLogServer のインスタンス破棄に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
+          string.Format("CLogServer のインスタンス破棄に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)), 0, 0);
       }
 
       try {
         m_IpcServer.End();
       } catch (Exception Exception) {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
-          string.Format("IpcServer のインスタンス破棄に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
+          string.Format("IpcServer のインスタンス破棄に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)), 0, 0);
       }
 
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "End EndLogging");
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "End EndLogging", 0, 0);
     }
 
     public bool Reboot() {
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "Start Reboot");
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "Start Reboot", 0, 0);
 
       bool fRC = false;
       try {
@@ -174,25 +174,25 @@ namespace DRAVAVEX.DorriNia {
         fRC = StartLogging();
       } catch (Exception Exception) {
         fRC = false;
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
-          string.Format("再起動に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
+          string.Format("再起動に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)), 0, 0);
       } finally {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "End Reboot");
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, "End Reboot", 0, 0);
       }
 
       return fRC;
     }
 
     public bool WriteLog(string strValue) {
-      CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, strValue);
+      CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Information, strValue, 0, 0);
 
       // Always returns true; the event log entry is written even if forwarding to the IPC server
       // fails.
       try {
         m_IpcServer.WriteLog(strValue);
       } catch (Exception Exception) {
-        CEventLog.WriteZendeZaApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
-          string.Format("IpcServer のログ出力に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)));
+        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error,
+          string.Format("IpcServer のログ出力に失敗しました。\r\n\r\n{0}", CEventLog.MakeExceptionMessage(Exception)), 0, 0);
       }
 
       return true;

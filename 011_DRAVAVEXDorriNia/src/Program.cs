@@ -24,11 +24,11 @@ namespace DRAVAVEX.DorriNia {
         if (FenvivexLogd.CheckParams(args)) {
           if (FenvivexLogd.StartLogging()) {
             FenvivexLogd.WriteLog(string.Format("{0} が起動しました。", Application.ExecutablePath));
-            // Polls every 100 ms until the IPC server leaves enRun; the process exit code is
+            // Polls every 100 ms until the IPC server leaves RUN; the process exit code is
             // always 0.
             do {
               System.Threading.Thread.Sleep(100);
-            } while (FenvivexLogd.ProcessMode == CIpcRemoteTrance.EProcessMode.enRun);
+            } while (FenvivexLogd.ProcessMode == CIpcRemoteTrance.EProcessMode.RUN);
             FenvivexLogd.WriteLog(string.Format("{0} が終了しました。\r\n\r\n", Application.ExecutablePath));
             FenvivexLogd.EndLogging();
           }
