@@ -35,10 +35,11 @@ namespace DRAVAVEX.DorriNia
         {
             // IPCポートを登録する
             IpcClientChannel clientChannel = new IpcClientChannel();
-            // ensureSecurity is true, so the logging process must register its server channel with
-            // security enabled. A second instance in the same process would register another
-            // channel with the default name, which RegisterChannel rejects.
-            ChannelServices.RegisterChannel(clientChannel, true);
+            // ensureSecurity is true on .NET, so the logging process must register its server channel
+            // with security enabled; Mono's channels are not securable (RegisterChannel throws), so
+            // there it is false on both sides. A second instance in the same process would register
+            // another channel with the default name, which RegisterChannel rejects.
+            ChannelServices.RegisterChannel(clientChannel, Type.GetType("Mono.Runtime") == null);
 
             // クライアントインスタンスの生成
             m_IpcRemoteTranceMessage = (CIpcRemoteTrance)Activator.GetObject(typeof(CIpcRemoteTrance), strURL);

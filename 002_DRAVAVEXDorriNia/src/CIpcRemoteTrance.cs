@@ -60,6 +60,14 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public event CallEventHandler OnTrance;
 
+        // Never expires: dneLogdV4 sets LifetimeServices.LeaseTime to zero, which .NET reads as an
+        // infinite lease but Mono as one already over, dropping the object at once. A null lease
+        // is infinite on both.
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         #endregion イベントソース
 
         #region イベント引数の構造体

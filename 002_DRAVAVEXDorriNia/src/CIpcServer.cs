@@ -103,8 +103,8 @@ namespace DRAVAVEX.DorriNia
             // 通信チャネルを生成
             m_IpcServerChannel = new IpcServerChannel(m_dicProperties, null);
 
-            // 通信チャネルの登録
-            ChannelServices.RegisterChannel(m_IpcServerChannel, true);
+            // 通信チャネルの登録 (Mono's channels are not securable: security on .NET only)
+            ChannelServices.RegisterChannel(m_IpcServerChannel, Type.GetType("Mono.Runtime") == null);
 
             // プロセス間通信チャネルのURIを確認
             Console.WriteLine(m_IpcServerChannel.GetChannelUri());

@@ -135,8 +135,8 @@ namespace DRAVAVEX.DorriNia
                 // 通信チャネルを生成
                 m_ClientChannel = new TcpClientChannel();
 
-                // 通信チャネルの登録
-                ChannelServices.RegisterChannel(m_ClientChannel, true);
+                // 通信チャネルの登録 (Mono's channels are not securable: security on .NET only)
+                ChannelServices.RegisterChannel(m_ClientChannel, Type.GetType("Mono.Runtime") == null);
 
                 // ＵＲＬを指定して遠隔オブジェクトに接続
                 m_LogRemoteTrance = (CLogRemoteTrance)Activator.GetObject(

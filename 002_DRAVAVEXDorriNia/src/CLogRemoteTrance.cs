@@ -96,6 +96,14 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public event CallEventHandler OnTrance;
 
+        // Never expires: dneLogdV4 sets LifetimeServices.LeaseTime to zero, which .NET reads as an
+        // infinite lease but Mono as one already over, dropping the object at once. A null lease
+        // is infinite on both.
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         /// <summary>
         /// コンストラクタ
         /// </summary>

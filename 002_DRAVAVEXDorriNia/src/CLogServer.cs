@@ -144,7 +144,8 @@ namespace DRAVAVEX.DorriNia
 				m_dicProperties["authenticationMode"] = m_strAuthenticationMode;
 
 				m_TcpServerChannel = new TcpChannel(m_dicProperties, null, null);// TCPサーバーチャネル(ドメイン認証付き)の定義
-                ChannelServices.RegisterChannel(m_TcpServerChannel, true); //　リモートオブジェクトを公開するのに使われる登録済みチャネルのうち、
+                // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
+                ChannelServices.RegisterChannel(m_TcpServerChannel, Type.GetType("Mono.Runtime") == null); //　リモートオブジェクトを公開するのに使われる登録済みチャネルのうち、
                                                                             //TCP リモートオブジェクトのみを使用するように指定します。
 
                 foreach (string strChannelURI in ((ChannelDataStore)m_TcpServerChannel.ChannelData).ChannelUris)
@@ -270,6 +271,11 @@ namespace DRAVAVEX.DorriNia
 
             if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.RENEW_CDNELOGD) != 0)
             {
+                // Mono aborts the threads serving a TCP channel when it is unregistered, as the renew
+                // does, so there the renew runs on a thread of its own.
+                if (Type.GetType("Mono.Runtime") != null)
+                    new Thread(() => OnCDneLogedRenew()).Start();
+                else
                 OnCDneLogedRenew();
             }
         }
