@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Infragistics.Documents.Excel;
 
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -920,7 +919,7 @@ namespace DRAVAVEX.DorriNia
 				using (CExcelObject cSCExcel = new CExcelObject())
 				{
 					CExcelObject.ERetCode cReturn = cSCExcel.SetPassword(strPath, strPassword);
-					if (cReturn != CExcelObject.ERetCode.SCC_OK)
+					if (cReturn != CExcelObject.ERetCode.SUCCESS)
 					{
 						// The failure message includes the return code and the exception message
 						// from the Excel object.

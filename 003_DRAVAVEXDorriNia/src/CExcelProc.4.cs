@@ -1,5 +1,4 @@
 using Infragistics.Documents.Excel;
-using Infragistics.Documents.Excel.Serialization;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -125,7 +125,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // set column name wrap format
                     uint unCrossExpSaveLoop = unColLoop;
-                    uint unColSpan =
+                    unColSpan =
                         CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref unCrossExpSaveLoop, unColFloor);
 
                     // set column bold format for different level

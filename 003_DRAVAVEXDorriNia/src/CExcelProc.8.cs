@@ -5,11 +5,7 @@
 // ----------------------------------------------------------------------
 using System.Windows.Forms;
 using System.Drawing;
-using SPREADCORE;
 using Infragistics.Documents.Excel;
-using Infragistics.Shared;
-using dnaExcelProc;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

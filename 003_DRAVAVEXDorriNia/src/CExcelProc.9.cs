@@ -6,7 +6,6 @@ using System.Linq;
 using Infragistics.Documents.Excel;
 using Inf = Infragistics.Documents.Excel;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

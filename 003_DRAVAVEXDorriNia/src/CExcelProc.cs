@@ -12,9 +12,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Documents.Excel;
 
-using SCMessageBox;
-using SCOutputCommon;
-using CHierarkySettingControl = NSHierarkySettingControl.CHierarkySettingControl;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
 
 
 namespace DRAVAVEX.DorriNia
