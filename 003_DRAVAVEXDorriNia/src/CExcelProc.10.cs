@@ -297,8 +297,8 @@ namespace DRAVAVEX.DorriNia
 				this.FontSize = 0;
 				this.WrapText = false;
 				this.FormatString = string.Empty;
-				this.HorizontalAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_NON;
-				this.VirticalAlign = CImportHelper.EVirticalAlign.VIRTICAL_ALIGN_NONE;
+				this.HorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
+				this.VirticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_DEFAULT;
 
 				SpecialNumericDisplayForm = SCExcelCommon.ESpecialNumericDisplayForm.NONE;
 			}
@@ -322,7 +322,7 @@ namespace DRAVAVEX.DorriNia
 						format += "0";
 					}
 
-					if (eDisplayCamma == CImportHelper.EDisplayCamma.DISPLAY_CAMMA_SEPARATE)
+					if (eDisplayCamma == CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO)
 					{
 						format = "#,##" + format;
 					}
@@ -348,7 +348,7 @@ namespace DRAVAVEX.DorriNia
 
 					// With zero decimals the format strings are fixed literals. Here the marks are
 					// quoted, while the decimal branch above leaves them unquoted.
-					if (eDisplayCamma == CImportHelper.EDisplayCamma.DISPLAY_CAMMA_SEPARATE)
+					if (eDisplayCamma == CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO)
 					{
 						switch (SpecialNumericDisplayForm)
 						{
@@ -439,13 +439,13 @@ namespace DRAVAVEX.DorriNia
 			CrossPrepare(cCrossSetting.ExportExcelKind);
 			// The cross export always forces vertical hierarchy output, whatever the caller set.
 			// The layered export below forces horizontal.
-			cCrossSetting.CrossMethod = CHierarkySettingControl.EExportHierarkyKind.VERTICAL;
+			cCrossSetting.CrossMethod = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
 			#endregion
 
 			#region ワークブックを開く
 			if (!OpenWorkbook(cCrossSetting, out oWBCross, out wsHierarky))
 			{
-				return SCOutputCommon.ERet.ERR_OTHER;
+				return SCOutputCommon.ERet.ERR_OUTPUT;
 			}
 			// The save format follows the output path, so the cell-count limits read below match
 			// the file actually saved.
@@ -462,7 +462,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				wsHierarky.Rows[m_StartCell.RowIndex].Cells[m_StartCell.ColumnIndex].Value = "データが0件です";
 				oWBCross.Save(cCrossSetting.PathOutput);
-				return SCOutputCommon.ERet.ERR_NODATA;
+				return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 			}
 
 
@@ -481,7 +481,7 @@ namespace DRAVAVEX.DorriNia
 				// saved before returning.
 				wsHierarky.Rows[0].Cells[0].Value = "表のサイズがEXCELの上限を超えました。";
 				oWBCross.Save(cCrossSetting.PathOutput);
-				return SCOutputCommon.ERet.SCC_NG;
+				return SCOutputCommon.ERet.ERR_OVER_LIMIT;
 			}
 			#endregion
 
@@ -501,7 +501,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (cProgressDialog.IsCancel)
 				{
-					return SCOutputCommon.ERet.SCC_CANCEL;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 				cProgressDialog.Style = ProgressBarStyle.Blocks;
 				cProgressDialog.ProgressMaxValue = (int)cCrossSetting.RowCount;
@@ -518,7 +518,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					cProgressDialog.Style = ProgressBarStyle.Marquee;
 					cProgressDialog.ProcessContents = "合計行の出力";
@@ -536,7 +536,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					// Progress uses the zero-based index, so the bar shows RowCount-1 at the end.
 					// The maximum was set to RowCount.
@@ -553,7 +553,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					cProgressDialog.Style = ProgressBarStyle.Marquee;
 					cProgressDialog.ProcessContents = "合計行の出力";
@@ -568,7 +568,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (cProgressDialog.IsCancel)
 				{
-					return SCOutputCommon.ERet.SCC_CANCEL;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 				cProgressDialog.Style = ProgressBarStyle.Marquee;
 				cProgressDialog.ProcessContents = "列幅調整中";
@@ -588,7 +588,7 @@ namespace DRAVAVEX.DorriNia
 			oWBCross.Save(cCrossSetting.PathOutput);
 			#endregion
 
-			return SCOutputCommon.ERet.SCC_OK;
+			return SCOutputCommon.ERet.ERR_NONE;
 		}
 		#endregion
 
@@ -603,13 +603,13 @@ namespace DRAVAVEX.DorriNia
 
 			#region 事前準備
 			CrossPrepare(cCrossSetting.ExportExcelKind);
-			cCrossSetting.CrossMethod = CHierarkySettingControl.EExportHierarkyKind.HORIZONTAL;
+			cCrossSetting.CrossMethod = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
 			#endregion
 	
 			#region ワークブックを開く
 			if (!OpenWorkbook(cCrossSetting, out oWBCross, out wsHierarky))
 			{
-				return SCOutputCommon.ERet.ERR_OTHER;
+				return SCOutputCommon.ERet.ERR_OUTPUT;
 			}
 			oWBCross.SetCurrentFormat(GetWorkbookFormat(cCrossSetting.PathOutput));
 			#endregion
@@ -624,7 +624,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				wsHierarky.Rows[m_StartCell.RowIndex].Cells[m_StartCell.ColumnIndex].Value = "データが0件です";
 				oWBCross.Save(cCrossSetting.PathOutput);
-				return SCOutputCommon.ERet.ERR_NODATA;
+				return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 			}
 
 			#region Excelの列行設定
@@ -640,7 +640,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				wsHierarky.Rows[0].Cells[0].Value = "表のサイズがEXCELの上限を超えました。";
 				oWBCross.Save(cCrossSetting.PathOutput);
-				return SCOutputCommon.ERet.SCC_NG;
+				return SCOutputCommon.ERet.ERR_OVER_LIMIT;
 			}
 			#endregion
 
@@ -658,7 +658,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (cProgressDialog.IsCancel)
 				{
-					return SCOutputCommon.ERet.SCC_CANCEL;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 				cProgressDialog.Style = ProgressBarStyle.Blocks;
 				cProgressDialog.ProgressMaxValue = (int)cCrossSetting.RowCount;
@@ -675,7 +675,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					cProgressDialog.Style = ProgressBarStyle.Marquee;
 					cProgressDialog.ProcessContents = "合計行の出力";
@@ -693,7 +693,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					cProgressDialog.ProgressValue = (int)i;
 					// The layered export alone pumps the message loop per row, so the dialog stays
@@ -724,7 +724,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					cProgressDialog.Style = ProgressBarStyle.Marquee;
 					cProgressDialog.ProcessContents = "合計行の出力";
@@ -739,7 +739,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (cProgressDialog.IsCancel)
 				{
-					return SCOutputCommon.ERet.SCC_CANCEL;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 				cProgressDialog.Style = ProgressBarStyle.Marquee;
 				cProgressDialog.ProcessContents = "列幅調整中";
@@ -759,7 +759,7 @@ namespace DRAVAVEX.DorriNia
 			oWBCross.Save(cCrossSetting.PathOutput);
 			#endregion
 
-			return SCOutputCommon.ERet.SCC_OK;
+			return SCOutputCommon.ERet.ERR_NONE;
 		}
 		#endregion
 
@@ -780,7 +780,7 @@ namespace DRAVAVEX.DorriNia
 			#region ワークブックを開く
 			if (!OpenWorkbook(cListSetting, out oWBList, out wsList))
 			{
-				return SCOutputCommon.ERet.ERR_OTHER;
+				return SCOutputCommon.ERet.ERR_OUTPUT;
 			}
 			wsList.Workbook.SetCurrentFormat(GetWorkbookFormat(cListSetting.PathOutput));
 			#endregion
@@ -795,7 +795,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				wsList.Rows[m_StartCell.RowIndex].Cells[m_StartCell.ColumnIndex].Value = "データが0件です";
 				oWBList.Save(cListSetting.PathOutput);
-				return SCOutputCommon.ERet.ERR_NODATA;
+				return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 			}
 
 			#region Excelの列行設定
@@ -821,7 +821,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				wsList.Rows[0].Cells[0].Value = "表のサイズがEXCELの上限を超えました。";
 				oWBList.Save(cListSetting.PathOutput);
-				return SCOutputCommon.ERet.SCC_NG;
+				return SCOutputCommon.ERet.ERR_OVER_LIMIT;
 			}
 			#endregion
 
@@ -841,7 +841,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (cProgressDialog.IsCancel)
 				{
-					return SCOutputCommon.ERet.SCC_CANCEL;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 				cProgressDialog.Style = ProgressBarStyle.Blocks;
 				cProgressDialog.ProgressMaxValue = (int)cListSetting.RowCount;
@@ -859,7 +859,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if (cProgressDialog.IsCancel)
 					{
-						return SCOutputCommon.ERet.SCC_CANCEL;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					cProgressDialog.ProgressValue = (int)i;
 				}
@@ -867,7 +867,7 @@ namespace DRAVAVEX.DorriNia
 			#endregion
 			#region 最下行に黒線を引く
 			// Gridの最下行に黒線を引く
-			if (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.CONTENTS)
+			if (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
 			{
 				// n points one past the last written row, so the border goes on the final data
 				// row. This assumes at least one data row was written.
@@ -886,7 +886,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (cProgressDialog.IsCancel)
 				{
-					return SCOutputCommon.ERet.SCC_CANCEL;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 				cProgressDialog.Style = ProgressBarStyle.Marquee;
 				cProgressDialog.ProcessContents = "列幅調整中";
@@ -905,7 +905,7 @@ namespace DRAVAVEX.DorriNia
 			oWBList.Save(cListSetting.PathOutput);
 			#endregion
 
-			return SCOutputCommon.ERet.SCC_OK;
+			return SCOutputCommon.ERet.ERR_NONE;
 		}
 		#endregion
 
@@ -959,14 +959,14 @@ namespace DRAVAVEX.DorriNia
 				int nDecimalPoint = 0;
 				Boolean fPercent = false;
 				Boolean fCamma = false;
-				CImportHelper.EDecimalPoint eDecimalPoint = CImportHelper.EDecimalPoint.DECIMAL_POINT_SET0;
-				CImportHelper.EMinusMarkType eMinusMarkType = CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_HIFUN;
+				CImportHelper.EDecimalPoint eDecimalPoint = CImportHelper.EDecimalPoint.DECIMAL_POINT_ZERO;
+				CImportHelper.EMinusMarkType eMinusMarkType = CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_NONE;
 				CImportHelper.EAddWordHandle eAddWordHandle = CImportHelper.EAddWordHandle.ADD_WORD_HANDLE_ADD_TO_NONE;
 
 				// Ratio and share items take their decimal places and minus style from the shared
 				// composition-ratio setting. They are always shown as percent, with no commas and
 				// no added word.
-				if (eCompSumKind == CImportHelper.ECompSumKind.ECSK_RATIO || eCompSumKind == CImportHelper.ECompSumKind.ECSK_SHOARE)
+				if (eCompSumKind == CImportHelper.ECompSumKind.HSM_KINDSUM_GAPRATIO || eCompSumKind == CImportHelper.ECompSumKind.HSM_KINDSUM_GAP)
 				{
 					// 構成比の場合
 					CImportHelper.hsmGetCompSumRatioForm(ref eDecimalPoint, ref eMinusMarkType);
@@ -981,8 +981,8 @@ namespace DRAVAVEX.DorriNia
 					// 通常計算（通常集計、計算式）の場合
 					nDecimalPoint = (int)CImportHelper.hsmGetSumItemDecimalPoint(idSumItem2);
 					eMinusMarkType = CImportHelper.hsmGetSumItemMinusMarkType(idSumItem2);
-					fCamma = (CImportHelper.hsmGetSumItemDisplayCamma(idSumItem2) == CImportHelper.EDisplayCamma.DISPLAY_CAMMA_SEPARATE) ? true : false;
-					fPercent = (CImportHelper.hsmGetSumItemDisplayPercent(idSumItem2) == CImportHelper.EDisplayPercent.DISPLAY_PERCENT_PBEFORE) ? true : false;
+					fCamma = (CImportHelper.hsmGetSumItemDisplayCamma(idSumItem2) == CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO) ? true : false;
+					fPercent = (CImportHelper.hsmGetSumItemDisplayPercent(idSumItem2) == CImportHelper.EDisplayPercent.DISPLAY_PERCENT_DO) ? true : false;
 					eAddWordHandle = CImportHelper.hsmGetSumItemAddWordHandle(idSumItem2);
 					IntPtr strWord = IntPtr.Zero;
 					// This looks up the added word by the original id, not by the converted
@@ -1013,13 +1013,13 @@ namespace DRAVAVEX.DorriNia
 
 				switch (eMinusMarkType)
 				{
-					case CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_HIFUN:			// ハイフン
+					case CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_NONE:			// ハイフン
 						strMarkFormat[1] = "-";
 						break;
 					case CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_RED:				// 赤字
 						strMarkFormat[1] = "[Red]-";
 						break;
-					case CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_KAKKO:			// 括弧
+					case CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_PARENTHESIS:			// 括弧
 						strMarkFormat[1] = "(";
 						break;
 					case CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_TRIANGLE_WHITE:	// △
@@ -1086,7 +1086,7 @@ namespace DRAVAVEX.DorriNia
 							strFormat += strMarkFormat[k];
 							// For the bracket minus style the closing ")" goes right after the
 							// number part of the negative section, e.g. "#,##0;(#,##0)".
-							if (k == 2 && j == 1 && eMinusMarkType == CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_KAKKO)
+							if (k == 2 && j == 1 && eMinusMarkType == CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_PARENTHESIS)
 							{
 								strFormat += ")";
 							}
@@ -1125,7 +1125,7 @@ namespace DRAVAVEX.DorriNia
 			double dblData = 0;
 			UInt32 unIDSumItem = 0;
 			string strFormat = "";
-			CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_RIGHT;
+			CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT;
 			// The caller's format is replaced by a fresh clone of the shared value format every
 			// time, so nothing set on an earlier cell carries over.
 			cValueFormat = m_cValueFormat.Clone();
@@ -1168,7 +1168,7 @@ namespace DRAVAVEX.DorriNia
 			double dblData = 0;
 			UInt32 unIDSumItem = 0;
 			string strFormat = "";
-			CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_RIGHT;
+			CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT;
 			cValueFormat = m_cValueFormat.Clone();
 			if (CImportHelper.hsmCrossExpGetSumValueAndID(unRowNo, unColNo, unRowElem, unColElem, ref dblData, ref unIDSumItem, ref eHorizontalAlign))
 			{
@@ -1203,7 +1203,7 @@ namespace DRAVAVEX.DorriNia
 			double dblData = 0;
 			UInt32 unIDSumItem = 0;
 			string strFormat = "";
-			CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_RIGHT;
+			CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT;
 			// Each list column starts from its own per-column format. unColNo must therefore be a
 			// valid index into m_ListColumnFormat.
 			cValueFormat = m_ListColumnFormat[(int)unColNo].Clone();
@@ -1246,10 +1246,10 @@ namespace DRAVAVEX.DorriNia
 				// 書式
 				UInt32 unIDFormat = 0;
 				Boolean bolMatch = false;
-				CImportHelper.ESumTable eSumTable = CImportHelper.ESumTable.PRINT;
+				CImportHelper.ESumTable eSumTable = CImportHelper.ESumTable.SUMTABLE_LIST;
 
 				// 条件書式のチェック（キューブ上では印刷用のみ実現する)
-				if (CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.PRINT) == CImportHelper.EViewMode.LIST)
+				if (CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST) == CImportHelper.EViewMode.HSM_MODE_DATAVIEW)
 				{
 					// 行合致
 					if ((CImportHelper.ListGetHitConditionalFormatForRow(unRowNo, ref unIDFormat)) || (CImportHelper.ListGetHitConditionalFormatForSumValueCell(unRowNo, unColNo, ref unIDFormat)))
@@ -1275,7 +1275,7 @@ namespace DRAVAVEX.DorriNia
 
 				if (!(bolMatch))
 				{
-					if (eRowType == CImportHelper.ELinesType.EXIST_TOTAL)
+					if (eRowType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL)
 					{
 						// 中計行
 						if (!(fExpandClosed))
@@ -1284,14 +1284,14 @@ namespace DRAVAVEX.DorriNia
 							cValueFormat.BackColor = CCommon.GetTotalColor(Color.White);
 						}
 					}
-					else if (eRowType == CImportHelper.ELinesType.S_EXIST_SUMTOTAL)
+					else if (eRowType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
 					{
 						cValueFormat.BackColor = CCommon.GetALLTotalColor(Color.White);
 					}
 				}
 				// Writing the cell format happens only when fApplyFormat is true. Otherwise the
 				// method changes nothing.
-				SetCellFormat(SCOutputCommon.EExportExcelKind.CONTENTS, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, cValueFormat);
+				SetCellFormat(SCOutputCommon.EExportExcelKind.DATA_FORMAT, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, cValueFormat);
 			}
 		}
 		#endregion

@@ -42,7 +42,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Column fitting is done only for the 2007 export kind. For any other kind the sheet's
             // column widths are left as they are.
-            if (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能でサポート
                 int __nWidthMax = 0;
@@ -178,7 +178,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Borders are set only for the 2007 kind. For any other kind the cell format is
             // returned unchanged, and every border helper below follows the same rule.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTopBottomLeftRight(WorksheetCellFormat,
@@ -208,7 +208,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Only the top edge is set. The other edges of the format are not touched by this
             // call.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTop(WorksheetCellFormat, TopBorderColor, TopBorderStyle);
@@ -235,7 +235,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Only the bottom edge is set. The other edges of the format are not touched by this
             // call.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderBottom(WorksheetCellFormat, BottomBorderColor, BottomBorderStyle);
@@ -261,7 +261,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Only the left edge is set. The other edges of the format are not touched by this
             // call.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderLeft(WorksheetCellFormat, LeftBorderColor, LeftBorderStyle);
@@ -288,7 +288,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Only the right edge is set. The other edges of the format are not touched by this
             // call.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderRight(WorksheetCellFormat, RightBorderColor, RightBorderStyle);
@@ -318,7 +318,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The top and left edges are set together. Bottom and right keep whatever the format
             // already holds.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTopLeft(WorksheetCellFormat,
@@ -350,7 +350,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The bottom and left edges are set together. Top and right keep whatever the format
             // already holds.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderBottomLeft(WorksheetCellFormat,
@@ -382,7 +382,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The top and bottom edges are set together. Left and right keep whatever the format
             // already holds.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTopBottom(WorksheetCellFormat,
@@ -417,7 +417,7 @@ namespace DRAVAVEX.DorriNia
             Color RightBorderColor, CellBorderLineStyle RightBorderStyle)
         {
             // The top, left and right edges are set. The bottom edge is left open.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTopLeftRight(WorksheetCellFormat,
@@ -450,7 +450,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The left and right edges are set. Top and bottom keep whatever the format already
             // holds.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderLeftRight(WorksheetCellFormat,
@@ -482,7 +482,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The top and right edges are set together. Bottom and left keep whatever the format
             // already holds.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTopRight(WorksheetCellFormat, 
@@ -516,7 +516,7 @@ namespace DRAVAVEX.DorriNia
                                                Color LeftBorderColor, CellBorderLineStyle LeftBorderStyle)
         {
             // The top, bottom and left edges are set. The right edge is left open.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書き込むため、ここでは出力しない
                 SCExcelCommon.WriteBorderTopBottomLeft(WorksheetCellFormat,
@@ -548,7 +548,7 @@ namespace DRAVAVEX.DorriNia
         {
             // All of the formatting below applies only to the 2007 kind. For any other kind the
             // cell format is not modified at all.
-            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.Kind_ExportExcel2007)
+            if (eExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
             {
                 // 2003の場合はアノテーション機能で書くため、ここでは出力しない
                 // 塗りつぶし書式
@@ -642,9 +642,9 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Only left, center and right are mapped. Any other value leaves the
                     // horizontal alignment unchanged.
-                    case CImportHelper.EHorizontalAlign.Left: WorksheetCellFormat.Alignment = HorizontalCellAlignment.Left; break;
-                    case CImportHelper.EHorizontalAlign.Center: WorksheetCellFormat.Alignment = HorizontalCellAlignment.Center; break;
-                    case CImportHelper.EHorizontalAlign.Right: WorksheetCellFormat.Alignment = HorizontalCellAlignment.Right; break;
+                    case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT: WorksheetCellFormat.Alignment = HorizontalCellAlignment.Left; break;
+                    case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER: WorksheetCellFormat.Alignment = HorizontalCellAlignment.Center; break;
+                    case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT: WorksheetCellFormat.Alignment = HorizontalCellAlignment.Right; break;
                 }
 
                 // 縦位置
@@ -652,9 +652,9 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Only top, center and bottom are mapped. Any other value leaves the vertical
                     // alignment unchanged.
-                    case CImportHelper.EVirticalAlign.Top: WorksheetCellFormat.VerticalAlignment = VerticalCellAlignment.Top; break;
-                    case CImportHelper.EVirticalAlign.Center: WorksheetCellFormat.VerticalAlignment = VerticalCellAlignment.Center; break;
-                    case CImportHelper.EVirticalAlign.Bottom: WorksheetCellFormat.VerticalAlignment = VerticalCellAlignment.Bottom; break;
+                    case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP: WorksheetCellFormat.VerticalAlignment = VerticalCellAlignment.Top; break;
+                    case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER: WorksheetCellFormat.VerticalAlignment = VerticalCellAlignment.Center; break;
+                    case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM: WorksheetCellFormat.VerticalAlignment = VerticalCellAlignment.Bottom; break;
                 }
             }
         }

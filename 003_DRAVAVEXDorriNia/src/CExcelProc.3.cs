@@ -149,7 +149,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Sets unSetRowCount to the heading level of this column; that level chooses
                     // the name, background colour and border rules below.
-                    CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.COL, unCol, ref unSetRowCount, ref bFirstRow, ref bFirstCol);
+                    CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unSetRowCount, ref bFirstRow, ref bFirstCol);
                     CFormat cColumnFormat = m_cColumnFormat.Clone();
                     str = SCOutputCommon.CrossGetColumnName(unCol, unSetRowCount);
 
@@ -161,7 +161,7 @@ namespace DRAVAVEX.DorriNia
                         uint unParentCol  = unCol;
                         // Finds the start and span of the parent group one level up; CROSS4 shows
                         // the parent on its first column, CROSS5 on its last.
-                        uint unParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.COL, ref unParentCol, unSetRowCount - 1);
+                        uint unParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unParentCol, unSetRowCount - 1);
                         switch (cCrossSetting.PatCrossCol)
                         {
                             case CImportHelper.EPatCross.CROSS4:
@@ -183,15 +183,15 @@ namespace DRAVAVEX.DorriNia
                     // related-item joins and name resolution.
                     if (!bParentCell)
                     {
-                        cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.COL, unSetRowCount));
-                        cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.COL, unSetRowCount));
-                        DrawRefItemName(CImportHelper.ECrossDir.COL, str, unCol, unSetRowCount, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cColumnFormat, out str);
+                        cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unSetRowCount));
+                        cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unSetRowCount));
+                        DrawRefItemName(CImportHelper.ECrossDir.HSM_COL, str, unCol, unSetRowCount, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cColumnFormat, out str);
                     }
 
                     bool bTopLine = true;
                     // Only cells reported as expandable are written with name and format;
                     // otherwise the column is left for the spacing loop.
-                    if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.COL, unCol, ref unCellFloor, ref bExpandable, ref bExpanded))
+                    if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unCellFloor, ref bExpandable, ref bExpanded))
                     {
                         if (unSetRowCount == 1)
                         {
@@ -203,17 +203,17 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         uint unFormatIndex = 0;
-                        if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.COL, unCol, ref unFormatIndex))
+                        if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unFormatIndex))
                         {
                             // For CROSS1 and CROSS2 the conditional style applies only to
                             // single-width cells so that spanning group headings stay plain.
                             if ((cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS2 && cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS1) || 1 == unCrossDisplayMax)
                             {
-                                cColumnFormat.Bold   = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex);
-                                cColumnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex);
-                                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex))
+                                cColumnFormat.Bold   = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
+                                cColumnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
+                                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex))
                                 {
-                                    cColumnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex));
+                                    cColumnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex));
                                 }
                             }
                         }
@@ -372,7 +372,7 @@ namespace DRAVAVEX.DorriNia
                         uint unSpanCol = unCol;
                         // unSpan is the number of data columns this heading covers at this level;
                         // the loop skips the covered columns at the end.
-                        uint unSpan    = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.COL, ref unSpanCol, unSetRowCount);
+                        uint unSpan    = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unSpanCol, unSetRowCount);
 
                         bool bParentCell = false;
                         // Only single-width cells below the top level can share a column with
@@ -380,7 +380,7 @@ namespace DRAVAVEX.DorriNia
                         if (1 == unSpan && 0 < unSetRowCount)
                         {
                             uint unParentCol  = unCol;
-                            uint unParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.COL, ref unParentCol, unSetRowCount - 1);
+                            uint unParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unParentCol, unSetRowCount - 1);
                             switch (cCrossSetting.PatCrossCol)
                             {
                                 // CROSS1 shows the parent on the first column of its group, CROSS2
@@ -402,14 +402,14 @@ namespace DRAVAVEX.DorriNia
 
                         if (!bParentCell)
                         {
-                            cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.COL, unSetRowCount));
-                            cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.COL, unSetRowCount));
-                            DrawRefItemName(CImportHelper.ECrossDir.COL, str, unCol, unSetRowCount, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cColumnFormat, out str);
+                            cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unSetRowCount));
+                            cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unSetRowCount));
+                            DrawRefItemName(CImportHelper.ECrossDir.HSM_COL, str, unCol, unSetRowCount, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cColumnFormat, out str);
                         }
 
                         bool bTopLine = true;
                         uint unTopCol = unCol;
-                        if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.COL, unCol, ref unCellFloor, ref bExpandable, ref bExpanded))
+                        if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unCellFloor, ref bExpandable, ref bExpanded))
                         {
                             // Top-level headings keep the base colour; lower levels are blanked or
                             // coloured per pattern.
@@ -427,7 +427,7 @@ namespace DRAVAVEX.DorriNia
                                             str = string.Empty;
                                             bTopLine = false;
                                             uint unPrevFloor = unSetRowCount - 1;
-                                            if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.COL, unCol, ref unPrevFloor, ref bExpandable, ref bExpanded))
+                                            if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unPrevFloor, ref bExpandable, ref bExpanded))
                                             {
                                                 if (unPrevFloor == 1)
                                                 {
@@ -448,7 +448,7 @@ namespace DRAVAVEX.DorriNia
                                     case CImportHelper.EPatCross.CROSS1:
                                         // Called for its ref side effect: unTopCol becomes the
                                         // first column of the top-level group.
-                                        CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.COL, ref unTopCol, 0);
+                                        CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTopCol, 0);
                                         // Level 2 on the first column of the top group is left
                                         // blank because the group name is already shown there in
                                         // CROSS1.
@@ -477,7 +477,7 @@ namespace DRAVAVEX.DorriNia
                                         break;
 
                                     case CImportHelper.EPatCross.CROSS2:
-                                        unTopSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.COL, ref unTopCol, 0);
+                                        unTopSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTopCol, 0);
                                         // Same rule as CROSS1, mirrored to the last column of the
                                         // top-level group.
                                         if ((2 == unSetRowCount && unCol == unTopCol + unTopSpan - 1) || (unSetRowCount != unCellFloor && !bExpanded && 2 != unCellFloor))
@@ -524,17 +524,17 @@ namespace DRAVAVEX.DorriNia
                             }
 
                             uint unFormatIndex = 0;
-                            if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.COL, unCol, ref unFormatIndex))
+                            if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unFormatIndex))
                             {
                                 // Conditional styling is kept off spanning CROSS1 and CROSS2
                                 // headings, as in the single-row branch.
                                 if ((cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS2 && cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS1) || 1 == unSpan)
                                 {
-                                    cColumnFormat.Bold   = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex);
-                                    cColumnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex);
-                                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex))
+                                    cColumnFormat.Bold   = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
+                                    cColumnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
+                                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex))
                                     {
-                                        cColumnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS, unFormatIndex));
+                                        cColumnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex));
                                     }
                                 }
                             }
@@ -632,7 +632,7 @@ namespace DRAVAVEX.DorriNia
                                                 break;
 
                                             case CImportHelper.EPatCross.CROSS2:
-                                                uint unTopSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.COL, ref unTopCol, 0);
+                                                uint unTopSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTopCol, 0);
                                                 // CROSS2 mirror: no top line under the last column
                                                 // of the top group.
                                                 if (unTopCol + unTopSpan - 1 != unCol && (unCellFloor == 2 || (bExpandable && bExpanded)))

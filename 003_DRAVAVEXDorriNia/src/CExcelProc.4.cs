@@ -23,7 +23,7 @@ namespace DRAVAVEX.DorriNia
 			if (cCrossSetting.ShowColSum && unCellCol < m_nMaxCol && unColFloor == 0)
 			{
 				/// <<合計項目名の取得>>
-				this.GetTotalItemName( CImportHelper.ECrossDir.kCross,
+				this.GetTotalItemName( CImportHelper.ECrossDir.HSM_COL,
 									   unColFloor,
 									   out strTotalItemName);
 				/// <<合計項目名の書き込み>>
@@ -69,19 +69,19 @@ namespace DRAVAVEX.DorriNia
 				cFormat.BackColor = CCommon.GetTotalColor(m_colCol);
 				// A matching conditional format overrides bold and italic. It replaces the total
 				// colour only when that format asks for its own back colour.
-				if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.kCross,
+				if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 																			ref unFormatID))
 				{
-					cFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+					cFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID);
 
-					cFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+					cFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID);
 
-					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID))
 					{
-						cFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+						cFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID));
 					}
 				}

@@ -31,7 +31,7 @@ namespace DRAVAVEX.DorriNia {
 			uint unSpanInCellForColumn = 0;
 			bool bIsMainItemSpanningCellForColumn = false;
 			bool bTailInExpandableCellForColumn = false;
-			if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.Dir_Row, unTargetRow, ref unSpanInCell, 
+			if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unSpanInCell, 
 				ref bIsMainItemSpanningCell, ref bTailInExpandableCell))
 			{
 				// 自セルが拡張項目の先頭の内訳（unSpanInCell==0）で，
@@ -53,7 +53,7 @@ namespace DRAVAVEX.DorriNia {
 			uint unDstC = 0;
 			uint unDstR = 0;
 			Color colRow = this.m_colRow;
-			bool bCalcPivot = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EE_Pivot ? true : false);
+			bool bCalcPivot = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT ? true : false);
 
 			for(unR = 0; unR < unSumItemNameList; ++unR)
 			{
@@ -101,7 +101,7 @@ namespace DRAVAVEX.DorriNia {
 					{
             strItemName = SCOutputCommon.CrossGetRowName(unTargetRow, i);
 						unOrgTargetRow = unTargetRow;
-						unThisSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unOrgTargetRow, i);
+						unThisSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRow, i);
 					}
         
 					bool bBigTitleRow = false;
@@ -110,7 +110,7 @@ namespace DRAVAVEX.DorriNia {
 					if (1 == unThisSpanInCell && 0 < i)
 					{
 						uint unBeforeOrgTargetRow = unTargetRow;
-						uint unBeforeSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unBeforeOrgTargetRow, i - 1);
+						uint unBeforeSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unBeforeOrgTargetRow, i - 1);
 						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
 						switch (kind)
 						{
@@ -138,9 +138,9 @@ namespace DRAVAVEX.DorriNia {
 					{
 						// RefJoin1 and RefJoin2 are stored on the setting before DrawRefItemName
 						// uses them, and are overwritten for every floor.
-						cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.TABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.Dir_Row, i));
-						cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.TABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.Dir_Row, i));
-						DrawRefItemName(CImportHelper.ECrossDir.Dir_Row, strItemName, unTargetRow, i, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, format, out strItemName);
+						cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, i));
+						cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, i));
+						DrawRefItemName(CImportHelper.ECrossDir.HSM_ROW, strItemName, unTargetRow, i, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, format, out strItemName);
 					}
 
 					if (0 != i)
@@ -173,7 +173,7 @@ namespace DRAVAVEX.DorriNia {
 							break;
 						case CImportHelper.EPatCross.CSS:
 							//縦棒．
-							CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unOrgTargetRowBefore, 0);
+							CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRowBefore, 0);
 							// The span query here only updates unOrgTargetRowBefore; its return
 							// value is not needed for CSS.
 							if ((2 == i && (unTargetRow == unOrgTargetRowBefore))
@@ -203,7 +203,7 @@ namespace DRAVAVEX.DorriNia {
 							break;
 						case CImportHelper.EPatCross.QS:
 							// 四隅縦項目上．
-							uint unSpanInCellBefore = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unOrgTargetRowBefore, 0);
+							uint unSpanInCellBefore = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRowBefore, 0);
 							// A third-floor cell is blanked when the target row is the last row of
 							// the span found at floor 0, e.g. span start 8 with length 2 blanks
 							// row 9.
@@ -315,13 +315,13 @@ namespace DRAVAVEX.DorriNia {
 					if (bRowCondition)
 					{
 						uint unCfsClsId = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.Dir_Row, unTargetRow, ref unCfsClsId))
+						if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unCfsClsId))
 						{
-							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId))
+							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId))
 							{
-								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId));
+								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId));
 							}
 						}
 					}
@@ -390,7 +390,7 @@ namespace DRAVAVEX.DorriNia {
 						SetCellDataForCross(wsSheet, unDstR, unC, unTargetRow, unLoopCountCol, unR,
 							unRowSumLoop, ref format, bCalcPivot);
 
-						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.Dir_Column, unLoopCountCol, ref unSpanInCellForColumn, 
+						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unLoopCountCol, ref unSpanInCellForColumn, 
 							ref bIsMainItemSpanningCellForColumn, ref bTailInExpandableCellForColumn))
 						{
 							// 自セルが拡張項目の先頭の内訳（unSpanInCellForColumn==0）で，
@@ -401,18 +401,18 @@ namespace DRAVAVEX.DorriNia {
 						// the first breakdown that is also the tail of an expandable item.
 						if (bThickBorderLeft || bThickBorderTopForColumn)
 						{
-							format.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.DispCrossSum));
+							format.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE));
 						}
 						//当該セルが集計値に対する条件付き書式適用セルか判断し、
 						//適用セルであったら、条件付き書式のスタイルを利用する.
 						uint unCfsClsId = 0;
 						if (CImportHelper.CrossGetHitConditionalFormatForSumValueCell(unTargetRow, unLoopCountCol, unR, unRowSumLoop, ref unCfsClsId))
 						{
-							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId))
+							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId))
 							{
-								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId));
+								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId));
 
 								//赤字以外または背景色と同じ文字色の場合は背景色から文字色を決める．
 								if ((format.TextColor.ToArgb() != Color.Red.ToArgb()) || (format.TextColor.ToArgb() == format.BackColor.ToArgb()))
@@ -424,7 +424,7 @@ namespace DRAVAVEX.DorriNia {
 
 						SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, format);
 
-						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EE_Normal)
+						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
 						{
 							wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat.Alignment = HorizontalCellAlignment.Right;
 						}
@@ -459,14 +459,14 @@ namespace DRAVAVEX.DorriNia {
 						//当該セルが集計値に対する条件付き書式適用セルか判断し、
 						//適用セルであったら、条件付き書式のスタイルを利用する.
 						uint unCfsClsId = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.Dir_Column,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL,
 							unTargetRow, unR, unLoopCountCol, ref unCfsClsId))
 						{
-							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId))
+							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId))
 							{
-								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId));
+								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId));
 								if ((format.TextColor.ToArgb() != Color.Red.ToArgb()) || (format.TextColor.ToArgb() == format.BackColor.ToArgb()))
 								{
 									format.TextColor = CCommon.ColorFromBackColor(format.BackColor, true);
@@ -476,7 +476,7 @@ namespace DRAVAVEX.DorriNia {
 
 						SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, format);
 
-						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EE_Normal)
+						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
 						{
 							wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat.Alignment = HorizontalCellAlignment.Right;
 						}

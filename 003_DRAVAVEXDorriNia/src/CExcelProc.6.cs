@@ -28,7 +28,7 @@ namespace DRAVAVEX.DorriNia
             string strItemName;
             uint unMaxFloor = cCrossSetting.MaxRowFloor;
             uint unSaveCol = 0;
-            bool blnExportEMF = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EMF);
+            bool blnExportEMF = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT);
             for (uint i = 0; i < nRowTotalSumItemCount && unCol < m_nMaxCol; ++i)
             {
                 unCurRow = unStartRow + i + 1;
@@ -52,7 +52,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // $A6594 for 出力ｴﾘｱ対応  End 101109
                     // $A6639 for 出力ｴﾘｱ対応  End 101109
-                    GetTotalItemName(CImportHelper.ECrossDir.ROW, i, out strItemName);
+                    GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, i, out strItemName);
 
                     // $A6594 for 出力ｴﾘｱ対応 Start 101109
                     // $A6650  連続的に表示する場合、第一属性が写記だと第一属性も写記が表示されてしまう
@@ -72,13 +72,13 @@ namespace DRAVAVEX.DorriNia
                 // overwrites it before it is read.
                 uint CFNo = 0; // Conditional Format Number 要素指定番号
 
-                if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.ROW, ref CFNo))
+                if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_ROW, ref CFNo))
                 {
-                    cStyle.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                    cStyle.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo))
+                    cStyle.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                    cStyle.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo))
                     {
-                        cStyle.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo));
+                        cStyle.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo));
                     }
                 }
 
@@ -216,13 +216,13 @@ namespace DRAVAVEX.DorriNia
                         //----------------------------------------
                         // Start D11494 201506
                         // ｺﾝﾃﾞｨｼｮﾅﾙ書式
-                        if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.ROW, j, i, n, ref CFNo))
+                        if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_ROW, j, i, n, ref CFNo))
                         {
-                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo))
+                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo))
                             {
-                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo));
+                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo));
 
                                 // 通背の場合表示文字色赤の場合無効、通背と同じ表示文字色の場合無効、D12238 Deactive、また、☆黒になる
                                 if (format.TextColor.ToArgb() != Color.Red.ToArgb() || format.TextColor.ToArgb() == format.BackColor.ToArgb())
@@ -237,7 +237,7 @@ namespace DRAVAVEX.DorriNia
                         SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, format);
 
                         // 出力方法限定：Excel
-                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EXCEL) // $5017 for CYOUTPUT10 写真＋比率＋記述
+                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT) // $5017 for CYOUTPUT10 写真＋比率＋記述
                         {
                             // This is set after SetCellFormat so the right alignment is what the
                             // cell keeps.
@@ -290,11 +290,11 @@ namespace DRAVAVEX.DorriNia
                         // ｺﾝﾃﾞｨｼｮﾅﾙ書式
                         if (CImportHelper.CrossGetHitConditionalFormatForAllTotalValueCell(i, k, ref CFNo))
                         {
-                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo))
+                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo))
                             {
-                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo));
+                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo));
 
                                 // 通背の場合表示文字色赤の場合無効、通背と同じ表示文字色の場合無効、D12238 Deactive、また、☆黒になる
                                 if (format.TextColor.ToArgb() != Color.Red.ToArgb() || format.TextColor.ToArgb() == format.BackColor.ToArgb())
@@ -310,7 +310,7 @@ namespace DRAVAVEX.DorriNia
                         SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, format);
 
                         // 出力方法限定：Excel
-                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EXCEL) // $5017 for CYOUTPUT10 写真＋比率＋記述
+                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT) // $5017 for CYOUTPUT10 写真＋比率＋記述
                         {
                             wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat.Alignment = Infragistics.Documents.Excel.HorizontalCellAlignment.Right; // WriteExcel.OutputExcelで邪魔されているのでここで右詰ります
                         }
@@ -449,19 +449,19 @@ namespace DRAVAVEX.DorriNia
 
                 switch (Join)
                 {
-                    case CImportHelper.EJoinRefItem.PREFIX://前
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT://前
                         sw = 0x01;
                         break;
 
-                    case CImportHelper.EJoinRefItem.POSTFIX://後
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT://後
                         sw = 0x04;
                         break;
 
-                    case CImportHelper.EJoinRefItem.APPEND://続
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM://続
                         sw = 0x10;
                         break;
 
-                    case CImportHelper.EJoinRefItem.CONTINUE://連
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP://連
                         sw = 0x40;
                         break;
                 }

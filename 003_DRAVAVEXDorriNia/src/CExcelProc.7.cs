@@ -58,7 +58,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     m_unColNum = unColLoop;
                     unColSpan = 
-                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref m_unColNum, unColFlr );
+                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref m_unColNum, unColFlr );
                     if (1 < unColSpan && unColFlr + 1 < nColDepth && unColLoop == m_unColNum)
                     {
                         // Example: a group starting at column 3 with span 4 adds 6.
@@ -126,7 +126,7 @@ namespace DRAVAVEX.DorriNia
                     // set column name wrap format
                     uint unCrossExpSaveLoop = unColLoop;
                     unColSpan =
-                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref unCrossExpSaveLoop, unColFloor);
+                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unCrossExpSaveLoop, unColFloor);
 
                     // set column bold format for different level
                     CFormat columnFormat = m_cColumnFormat.Clone();
@@ -135,13 +135,13 @@ namespace DRAVAVEX.DorriNia
                     // or cells that don't span. Spanning group cells keep the base column format.
                     if (unColFloor == (nColDepth - 1) || unColSpan == 1)
                     {
-                        if (CImportHelper.CrossExpGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.CROSSDIR_COL, unColLoop, ref unSetFormatRow))
+                        if (CImportHelper.CrossExpGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, unColLoop, ref unSetFormatRow))
                         {
-                            columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                            columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow))
+                            columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                            columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow))
                             {
-                                columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow));
+                                columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow));
                             }
                         }
                     }
@@ -181,7 +181,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             uint unCrossExpSaveLoop2 = unColLoop;
                             uint unColSpan2 = 
-                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref unCrossExpSaveLoop2, unColFloor - 1);
+                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unCrossExpSaveLoop2, unColFloor - 1);
 							if (unColLoop == ( unCrossExpSaveLoop2 + unColSpan2 - 1) )
 							{
 								bSubTotal = true;
@@ -201,16 +201,16 @@ namespace DRAVAVEX.DorriNia
                             // DrawExpRefItemName. They are recomputed for every labelled cell, so
                             // the values from the last cell remain afterwards.
                             cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem
-                                                        (CImportHelper.ESumTable.SUMTABLE_MAIN
+                                                        (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                          , 0
-                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.CROSSDIR_COL, unColFloor));
+                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unColFloor));
 
                             cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem
-                                                        (CImportHelper.ESumTable.SUMTABLE_MAIN
+                                                        (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                          , 1
-                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.CROSSDIR_COL, unColFloor));
+                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unColFloor));
 
-                            DrawExpRefItemName(CImportHelper.ECrossDir.CROSSDIR_COL, szColumnItemName, unColLoop, unColFloor, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cFormatMerge, out szColumnItemName);
+                            DrawExpRefItemName(CImportHelper.ECrossDir.HSM_COL, szColumnItemName, unColLoop, unColFloor, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cFormatMerge, out szColumnItemName);
                         }
 
                         if (cFormatMerge.WrapText) {
@@ -334,7 +334,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             uint m_unColNum2 = unColLoop;
                             uint unColSpan2 =
-                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref m_unColNum2, unColFloor - 1);
+                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref m_unColNum2, unColFloor - 1);
                             if (1 == unColSpan2)
                             {
                                 unCellCol--;
@@ -500,20 +500,20 @@ namespace DRAVAVEX.DorriNia
                 columnFormat.BackColor = CCommon.GetTotalColor(columnFormat.BackColor);
 
                 uint unSetFormatRow = 0;
-                if (CImportHelper.CrossExpGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.CROSSDIR_COL, ref unSetFormatRow))
+                if (CImportHelper.CrossExpGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL, ref unSetFormatRow))
                 {
-                    columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                    columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow))
+                    columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                    columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow))
                     {
-                        columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow));
+                        columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow));
                     }
                 }
 
                 SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, columnFormat);
                 if (unColFloor == 0)
                 {
-                    GetTotalItemName(CImportHelper.ECrossDir.CROSSDIR_COL, unColFloor, out szColumnItemName);
+                    GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, unColFloor, out szColumnItemName);
                     wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].Value = szColumnItemName;
                    
                     // A single-level header with no grand-total names closes the cell on all four

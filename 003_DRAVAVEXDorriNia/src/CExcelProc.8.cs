@@ -41,7 +41,7 @@ namespace DRAVAVEX.DorriNia
             bool bIsLastValue = false;
             //行の開閉状態取得
             if (CImportHelper.hsmCrossExpIsExpandableCellEx(
-                    CImportHelper.ECrossDir.eCrossDir_Row
+                    CImportHelper.ECrossDir.HSM_ROW
                     , unTargetRow
                     , ref nColCnt
                     , ref bIsFirstValue
@@ -70,8 +70,8 @@ namespace DRAVAVEX.DorriNia
             // unTargetTotalRow is passed by reference and becomes the first row of the outermost
             // span, so unTargetTotalRow + CellSpan - 1 is the last row of that span; for example,
             // a start of 4 with a span of 3 ends at row 6.
-            uint CellSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.eCrossDir_Row, ref unTargetTotalRow, 0);
-            bool bIsExcelCSV = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel_CSV;
+            uint CellSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unTargetTotalRow, 0);
+            bool bIsExcelCSV = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT;
             
             // The check on unCol stops output once the column limit is reached. unCol starts at 0,
             // so the first pass always runs.
@@ -106,7 +106,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         uint parentRow = unTargetRow;
                         uint span = CImportHelper.hsmCrossExpGetCellSpan(
-                                        CImportHelper.ECrossDir.eCrossDir_Row
+                                        CImportHelper.ECrossDir.HSM_ROW
                                         , ref parentRow
                                         , (uint)unRowHeaderIdx - 1
                                     );
@@ -121,23 +121,23 @@ namespace DRAVAVEX.DorriNia
                     if (!string.IsNullOrEmpty(sValue) && !bTheSameValue)
                     {
                         cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(
-                                                        CImportHelper.ESumTable.eSumTable_Cross
+                                                        CImportHelper.ESumTable.SUMTABLE_CROSS
                                                         , 0
                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(
-                                                            CImportHelper.ECrossDir.eCrossDir_Row
+                                                            CImportHelper.ECrossDir.HSM_ROW
                                                             , unRowHeaderIdx
                                                             )
                                                         );
                         cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(
-                                                        CImportHelper.ESumTable.eSumTable_Cross
+                                                        CImportHelper.ESumTable.SUMTABLE_CROSS
                                                         , 1
                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(
-                                                             CImportHelper.ECrossDir.eCrossDir_Row
+                                                             CImportHelper.ECrossDir.HSM_ROW
                                                            , unRowHeaderIdx
                                                            )
                                                     );
                         this.DrawExpRefItemName(
-                              CImportHelper.ECrossDir.eCrossDir_Row
+                              CImportHelper.ECrossDir.HSM_ROW
                             , sValue
                             , unTargetRow
                             , unRowHeaderIdx
@@ -151,7 +151,7 @@ namespace DRAVAVEX.DorriNia
                     // 結合範囲の取得
                     uint Row = unTargetRow;
                     uint spanLoc = CImportHelper.hsmCrossExpGetCellSpan(
-                                        CImportHelper.ECrossDir.eCrossDir_Row
+                                        CImportHelper.ECrossDir.HSM_ROW
                                         , ref Row
                                         , unRowHeaderIdx
                                     );
@@ -182,13 +182,13 @@ namespace DRAVAVEX.DorriNia
                     uint ConditionalId = 0;
                     //下層の行とセルの結合幅が1の時には最下層と同じように条件付書式設定する
                     if (((unRowHeaderIdx == cCrossSetting.MaxRowFloor) || bLastRowSpanInWithinSpan)
-                        && CImportHelper.CrossExpGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.eCrossDir_Row, unTargetRow, ref ConditionalId))
+                        && CImportHelper.CrossExpGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref ConditionalId))
                     {
-                        rowHeadHitFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId);
-                        rowHeadHitFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId);
-                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId))
+                        rowHeadHitFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId);
+                        rowHeadHitFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId);
+                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId))
                         {
-                            rowHeadHitFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId));
+                            rowHeadHitFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId));
                         }
                     }
                     this.SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat, rowHeadHitFormat);
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
 
                             // 列の開閉状態取得
                             if (CImportHelper.hsmCrossExpIsExpandableCellEx(
-                                   CImportHelper.ECrossDir.eCrossDir_Col
+                                   CImportHelper.ECrossDir.HSM_COL
                                     , unColHitIdx
                                     , ref nColCnt
                                     , ref bIsFirstValue
@@ -301,7 +301,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 //小計行列のセルの背景色を設定
                                 eachformat.BackColor = System.Drawing.Color.FromArgb(
-                                    CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eKindDispForm_SubTotalRowColTitle)
+                                    CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE)
                                 );
                             }
 
@@ -309,11 +309,11 @@ namespace DRAVAVEX.DorriNia
                             uint ConditionalId = 0;
                             if (CImportHelper.CrossExpGetHitConditionalFormatForSumValueCell(unTargetRow, unColHitIdx, unRowSumItemIdx, unColSumItemIdx, ref ConditionalId))
                             {
-                                eachformat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId);
-                                eachformat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId);
-                                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId))
+                                eachformat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId);
+                                eachformat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId);
+                                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId))
                                 {
-                                    eachformat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId));
+                                    eachformat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId));
                                     // The text colour is replaced by one derived from the new
                                     // background, unless it is red and differs from the
                                     // background. This keeps red values red while keeping the text
@@ -326,7 +326,7 @@ namespace DRAVAVEX.DorriNia
                             }
 
                             this.SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat, eachformat);
-                            if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel_Preview)
+                            if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
                             {// プレビュー
                                 wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.Alignment = HorizontalCellAlignment.Right;
                             }
@@ -358,13 +358,13 @@ namespace DRAVAVEX.DorriNia
 
                         //条件付きフォント(総計用)
                         uint ConditionalId = 0;
-                        if (CImportHelper.CrossExpGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.eCrossDir_Col, unTargetRow, unRowSumItemIdx, unInnerTotal, ref ConditionalId))
+                        if (CImportHelper.CrossExpGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL, unTargetRow, unRowSumItemIdx, unInnerTotal, ref ConditionalId))
                         {
-                            sumAndTotalFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId);
-                            sumAndTotalFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId))
+                            sumAndTotalFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId);
+                            sumAndTotalFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId))
                             {
-                                sumAndTotalFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eSumTable_Cross, ConditionalId));
+                                sumAndTotalFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, ConditionalId));
                                 if (sumAndTotalFormat.TextColor.ToArgb() != System.Drawing.Color.Red.ToArgb() || (sumAndTotalFormat.TextColor.ToArgb() == sumAndTotalFormat.BackColor.ToArgb()))
                                 {
                                     sumAndTotalFormat.TextColor = CCommon.ColorFromBackColor(sumAndTotalFormat.BackColor,true);
@@ -373,7 +373,7 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         this.SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat, sumAndTotalFormat);
-                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel_Preview)
+                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
                         {// プレビュー
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.Alignment = HorizontalCellAlignment.Right;
                         }

@@ -43,7 +43,7 @@ namespace DRAVAVEX.DorriNia
             uint unRightBottomTotalCol = 0;
             //クロス集計表 集計出力関数
             string strOutputStrings;
-            bool bLogicalValueData = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later;
+            bool bLogicalValueData = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT;
             for(uint unTotalItemNameLoop=0;unTotalItemNameLoop<unTotalItemTop;++unTotalItemNameLoop)
             {
                 // Total rows start one below unStartRow. With unStartRow 10 and three total items,
@@ -53,7 +53,7 @@ namespace DRAVAVEX.DorriNia
                 strOutputStrings = string.Empty;
                 // Only the first total row gets the item name unless Continuation is set. With
                 // Continuation off, the later rows stay blank so they read as one block.
-                if (0 == unTotalItemNameLoop || cCrossSetting.Continuation) GetTotalItemName(CImportHelper.ECrossDir.Y, unTotalItemNameLoop, out strOutputStrings);
+                if (0 == unTotalItemNameLoop || cCrossSetting.Continuation) GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, unTotalItemNameLoop, out strOutputStrings);
                 for (uint unRowDepthLoop = 0; unRowDepthLoop < (cCrossSetting.MaxRowFloor+1) && unCol < m_nMaxCol; unRowDepthLoop++)
                 {
                     wsSheet.Rows[ (int)unRow ].Cells[ (int)unCol ].Value = strOutputStrings;
@@ -67,21 +67,21 @@ namespace DRAVAVEX.DorriNia
                     // Conditional formatting runs after the total colour is set, so a matching
                     // condition's back colour replaces the total colour.
                     if( CImportHelper.CrossExpGetHitConditionalFormatForTotalItemNameCell(
-                                    CImportHelper.ECrossDir.Y,
+                                    CImportHelper.ECrossDir.HSM_ROW,
                                     ref unConditionalCondition) )
                     {
                         cRowFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(
-                            CImportHelper.ESumTable.CrossCell,
+                            CImportHelper.ESumTable.SUMTABLE_CROSS,
                             unConditionalCondition);
                         cRowFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(
-                            CImportHelper.ESumTable.CrossCell,
+                            CImportHelper.ESumTable.SUMTABLE_CROSS,
                             unConditionalCondition);
                         if( CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                            CImportHelper.ESumTable.CrossCell,
+                            CImportHelper.ESumTable.SUMTABLE_CROSS,
                             unConditionalCondition) )
                         {
                             cRowFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition));
                         }
                     }
@@ -341,24 +341,24 @@ namespace DRAVAVEX.DorriNia
                             cCrossFormat.BackColor = CCommon.GetTotalColor(cCrossFormat.BackColor);
                             uint unConditionalCondition = 0;
                             if( CImportHelper.CrossExpGetHitConditionalFormatForTotalValueCell(
-                                        CImportHelper.ECrossDir.Y,
+                                        CImportHelper.ECrossDir.HSM_ROW,
                                         unCrossColLoop,
                                         unTotalItemNameLoop,
                                         itemcol,
                                         ref unConditionalCondition) )
                             {
                                 cCrossFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition);
                                 cCrossFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition);
                                 if( CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition) )
                                 {
                                     cCrossFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                        CImportHelper.ESumTable.CrossCell,
+                                        CImportHelper.ESumTable.SUMTABLE_CROSS,
                                         unConditionalCondition));
                                     // After a conditional back colour is set, the text colour is
                                     // recomputed from it. The one exception is red text that
@@ -377,7 +377,7 @@ namespace DRAVAVEX.DorriNia
                                 cCrossFormat );
                             // For the Excel95 output, alignment is forced to Right after
                             // SetCellFormat, overriding the centring it may have applied.
-                            if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel95)
+                            if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
                             {
                                 // ダウンレベルの場合は中央揃えリセット
                                 wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.Alignment = HorizontalCellAlignment.Right;
@@ -469,17 +469,17 @@ namespace DRAVAVEX.DorriNia
                                     ref unConditionalCondition) )
                         {
                             cCrossFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition);
                             cCrossFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition);
                             if( CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition) )
                             {
                                 cCrossFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition));
                                 if( cCrossFormat.TextColor.ToArgb() != Color.Red.ToArgb() ||
                                     cCrossFormat.TextColor.ToArgb() == cCrossFormat.BackColor.ToArgb() )
@@ -573,7 +573,7 @@ namespace DRAVAVEX.DorriNia
                 // ColumnItemName must hold at least ColCount entries.
                 wsSheet.Rows[ (int)unRow ].Cells[ (int)unCol ].Value = cListSetting.ColumnItemName[ (int)unColNameLoop ];
                 //リストの列見出しの色をセット
-                CImportHelper.EItemAtrb eAtrb = CImportHelper.EItemAtrb.NONE;
+                CImportHelper.EItemAtrb eAtrb = CImportHelper.EItemAtrb.HSM_ATRB_NONE;
                 uint unColId = uint.MaxValue;
                 // The column attribute decides both the heading colour and whether the column is
                 // treated as numeric below.
@@ -582,7 +582,7 @@ namespace DRAVAVEX.DorriNia
                     ref unColId,
                     ref eAtrb );
                 // excel出力時切替対応
-                if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later )
+                if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT )
                 {
                     wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.Font.Name = "Meiryo UI";
                     // Font height is in twentieths of a point, so 180 gives a 9-point font.
@@ -591,21 +591,21 @@ namespace DRAVAVEX.DorriNia
                     wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.VerticalAlignment = VerticalCellAlignment.Center;
                     switch( eAtrb )
                     {
-                    case CImportHelper.EItemAtrb.BUTTON_ITEM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
                         // Background and foreground fill are set to the same colour so the fill
                         // shows solid whatever pattern is in use.
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListButtomItemColor;
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListButtomItemColor;
                         break;
-                    case CImportHelper.EItemAtrb.TOTAL_ITEM:
-                    case CImportHelper.EItemAtrb.SUM_ITEM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListSumItemColor;
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListSumItemColor;
                         break;
-                    case CImportHelper.EItemAtrb.NONE:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_NONE:
                         // Columns with no attribute take the button colour in Column view mode and
                         // the reference colour otherwise.
-                        if( CImportHelper.EViewMode.Column == cListSetting.ViewMode )
+                        if( CImportHelper.EViewMode.HSM_MODE_DATAVIEW == cListSetting.ViewMode )
                         {
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListButtomItemColor;
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListButtomItemColor;
@@ -616,7 +616,7 @@ namespace DRAVAVEX.DorriNia
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListRefItemColor;
                         }
                         break;
-                    case CImportHelper.EItemAtrb.LINK_ITEM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListRefItemColor;
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListRefItemColor;
                         break;
@@ -630,16 +630,16 @@ namespace DRAVAVEX.DorriNia
                 // SetCellDataForList. All others are written as text.
                 switch( eAtrb )
                 {
-                case CImportHelper.EItemAtrb.NONE:
-                case CImportHelper.EItemAtrb.BUTTON_ITEM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_NONE:
+                case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
                     NumericList.Add(false);
                     break;
-                case CImportHelper.EItemAtrb.SUM_ITEM:
-                case CImportHelper.EItemAtrb.TOTAL_ITEM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
                     NumericList.Add(true);
                     break;
-                case CImportHelper.EItemAtrb.REFER_ITEM:
-                case CImportHelper.EItemAtrb.LINK_ITEM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_REF:
+                case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
                     NumericList.Add(false);
                     break;
                 default:
@@ -677,12 +677,12 @@ namespace DRAVAVEX.DorriNia
             List<bool> NumericList    )
         {
             uint unRow, unCol;
-            CImportHelper.EHorizontalAlign eHorAlign = CImportHelper.EHorizontalAlign.Left;
+            CImportHelper.EHorizontalAlign eHorAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
             string strColData = string.Empty;
             Color cRowColor = Color.White;
             
             // excel出力時切替対応
-            bool dataTypeRefresh = (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later);
+            bool dataTypeRefresh = (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT);
             //バーティカル参照省略ON対応
             bool bSameVertical = false;
             //リストデータの描画開始
@@ -715,7 +715,7 @@ namespace DRAVAVEX.DorriNia
             bool bIsRowTotal = cListSetting.RowTotalList.Contains(unTargetRow);
             // The line type is passed by ref through every column, so each column sees the value
             // left by the one before.
-            CImportHelper.ELinesType eMasterLinesType = CImportHelper.ELinesType.Normal;
+            CImportHelper.ELinesType eMasterLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
             for( uint unColLoop = 0; unColLoop < cListSetting.ColCount; unColLoop++ )
             {
                 unRow = unStartRow;
@@ -783,7 +783,7 @@ namespace DRAVAVEX.DorriNia
                             bSameVertical = true;
                             // Only normal lines are blanked. If text is still present afterwards,
                             // the top line is kept because the cell is not treated as a repeat.
-                            if(CImportHelper.ELinesType.Normal == eMasterLinesType)
+                            if(CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL == eMasterLinesType)
                             {
                                 strColData = string.Empty;
                             }
@@ -795,11 +795,11 @@ namespace DRAVAVEX.DorriNia
                         cListSetting.RefColumnIndex = m_ColumnIDList.IndexOf(unRefBtnClsId);
                         //リストの明細設定の取得
                         cListSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(
-                            CImportHelper.ESumTable.ListCell,
+                            CImportHelper.ESumTable.SUMTABLE_LIST,
                             (uint)CImportHelper.EManyRefColumn.REFITEM1,
                             unRefBtnClsId);
                         cListSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(
-                            CImportHelper.ESumTable.ListCell,
+                            CImportHelper.ESumTable.SUMTABLE_LIST,
                             (uint)CImportHelper.EManyRefColumn.REFITEM2,
                             unRefBtnClsId);
 
@@ -815,7 +815,7 @@ namespace DRAVAVEX.DorriNia
                                 string strRefCode;
                                 string strRefName;
                                 // 空行でないなら参照追記
-                                if (eMasterLinesType != CImportHelper.ELinesType.EmptyLine &&
+                                if (eMasterLinesType != CImportHelper.ELinesType.HSM_ELINETYPE_EMPTY &&
                                     SCOutputCommon.ListGetColRefDataString(
                                         unTargetRow,
                                         unColLoop,
@@ -856,7 +856,7 @@ namespace DRAVAVEX.DorriNia
                         CFormat cFormat = m_ListColumnFormat[ (int)unColLoop ].Clone();
                         // When no text was obtained, the cell gets no value. For 2007 and later,
                         // whatever text came back is used as the format string instead.
-                        if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later )
+                        if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT )
                         {
                             cFormat.SetFormatString(strColData);
                         }

@@ -173,7 +173,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private DialogResult ShowMsgBoxError(EExecuteMode eExecuteMode, string strMessage, string strCaption)
         {
-            if (EExecuteMode.FORM == eExecuteMode)
+            if (EExecuteMode.CLIENT == eExecuteMode)
             {
                 return SCMessageBoxWrapper.ShowMsgBoxError(strMessage, strCaption);
             }
@@ -197,10 +197,10 @@ namespace DRAVAVEX.DorriNia
             // 集計項目の配置タイプを取得する
             CImportHelper.hsmCrossGetSumItemViewArrange(ref m_eArrangeType);
 
-            if (EExportExcelKind.DEFAULT == eExportExcelKind)
+            if (EExportExcelKind.DATA_FORMAT == eExportExcelKind)
             {
                 // 行見出しの背景色
-                nCode = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eROW);
+                nCode = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
                 // The 2nd and 3rd header levels each apply GetGradeUpperColor once more to the
                 // previous level, giving a chain of three shades.
                 m_colRow = Color.FromArgb(nCode);
@@ -208,13 +208,13 @@ namespace DRAVAVEX.DorriNia
                 m_RowItemBackColor_3rdItem = CCommon.GetGradeUpperColor(m_RowItemBackColor_2ndItem);
 
                 // 列見出しの背景色を取得
-                nCode = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eCOL);
+                nCode = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
                 m_colCol = Color.FromArgb(nCode);
                 m_ColumnItemBackColor_2ndItem = CCommon.GetGradeUpperColor(m_colCol);
                 m_ColumnItemBackColor_3rdItem = CCommon.GetGradeUpperColor(m_ColumnItemBackColor_2ndItem);
 
                 // 集計の背景色を取得
-                nCode = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eSUM);
+                nCode = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
                 m_colSum = Color.FromArgb(nCode);
 
 
@@ -222,42 +222,42 @@ namespace DRAVAVEX.DorriNia
                 m_cRowFormat.BackColor = m_colRow;
                 // A null pointer means no font name was returned, and the format keeps its
                 // existing name. Non-null text is read as ANSI.
-                IntPtr pFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.eROW);
+                IntPtr pFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
                 if (pFontName != IntPtr.Zero)
                 {
                     m_cRowFormat.FontName = Marshal.PtrToStringAnsi(pFontName);
                 }
                 // The font size is truncated to a whole number, so a fractional screen size such
                 // as 10.5 becomes 10.
-                m_cRowFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.eROW);
-                m_cRowFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.eROW);
-                m_cRowFormat.VirticalAlign = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.eROW);
+                m_cRowFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
+                m_cRowFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
+                m_cRowFormat.VirticalAlign = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 
                 m_cColumnFormat.BackColor = m_colCol;
-                IntPtr pFontNamea = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.eCOL);
+                IntPtr pFontNamea = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
                 if (pFontNamea != IntPtr.Zero)
                 {
                     m_cColumnFormat.FontName = Marshal.PtrToStringAnsi(pFontNamea);
                 }
-                m_cColumnFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.eCOL);
-                m_cColumnFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.eCOL);
-                m_cColumnFormat.VirticalAlign = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.eCOL);
+                m_cColumnFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+                m_cColumnFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+                m_cColumnFormat.VirticalAlign = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
 
                 // オプション明細、項目情報等に使用します。
                 m_cColumnNameFormat.FontName = m_cColumnFormat.FontName;
                 m_cColumnNameFormat.FontSize = m_cColumnFormat.FontSize;
-                m_cColumnNameFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.eRIGHT;
-                m_cColumnNameFormat.VirticalAlign = CImportHelper.EVirticalAlign.eCENTER;
+                m_cColumnNameFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT;
+                m_cColumnNameFormat.VirticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER;
 
                 m_cSumFormat.BackColor = m_colSum;
-                IntPtr pFontNameb = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.eSUM);
+                IntPtr pFontNameb = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
                 if (pFontNameb != IntPtr.Zero)
                 {
                     m_cSumFormat.FontName = Marshal.PtrToStringAnsi(pFontNameb);
                 }
-                m_cSumFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.eSUM);
-                m_cSumFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.eSUM);
-                m_cSumFormat.VirticalAlign = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.eSUM);
+                m_cSumFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
+                m_cSumFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
+                m_cSumFormat.VirticalAlign = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
 
                 // The value cells always get a white background. Their alignment is not taken from
                 // the screen here.
@@ -272,7 +272,7 @@ namespace DRAVAVEX.DorriNia
 
 
             // 行軸の集計項目表示条件を取得
-            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.eROW) == CImportHelper.EPatCross.eCross)
+            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW) == CImportHelper.EPatCross.eCross)
             {
                 m_fShowInnerRowSum = false;
             }
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
             {
                 m_fShowInnerRowSum = true;
             }
-            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.eCOL) == CImportHelper.EPatCross.eCross)
+            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL) == CImportHelper.EPatCross.eCross)
             {
                 m_fShowInnerColSum = false;
             }
@@ -289,8 +289,8 @@ namespace DRAVAVEX.DorriNia
                 m_fShowInnerColSum = true;
             }
 
-            m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.eROW);
-            m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.eCOL);
+            m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_ROW);
+            m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_COL);
         }
         #endregion
 
@@ -305,7 +305,7 @@ namespace DRAVAVEX.DorriNia
             // what remains if the call does not set it.
             CImportHelper.EItemAtrb nItemATRB = 0;
             CFormat cCFormat = null;
-            CImportHelper.EDataAttribute eCellDataType = CImportHelper.EDataAttribute.NONE;
+            CImportHelper.EDataAttribute eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_DEFAULT;
 
             CImportHelper.hsmCrossGetSumItemViewArrange(ref m_eArrangeType);
 
@@ -324,33 +324,33 @@ namespace DRAVAVEX.DorriNia
             for (uint i = 0; i < unCount; i++)
             {
                 // 列幅と列の書式のベースとなるItemIDと属性を取得
-                nItemATRB = CImportHelper.EItemAtrb.eON_STOCK_COLUMN;
+                nItemATRB = CImportHelper.EItemAtrb.HSM_ATRB_BTN;
                 // Max value is the placeholder ID in case ListGetColItemId leaves it unchanged.
                 unColID = uint.MaxValue;
 
                 CImportHelper.ListGetColItemId(i, ref unColID, ref nItemATRB);
 
                 cCFormat = new CFormat();
-                eCellDataType = CImportHelper.EDataAttribute.NONE;
+                eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_DEFAULT;
                 // Only the update case sets a sum ID. The later alignment lookup for SUM columns
                 // reads it, so every other case passes 0.
                 unSumID = 0;
                 // 通常カラムかの更新対象フラグ以外は必ず通常カラムとなる
                 switch (nItemATRB)
                 {
-                    case CImportHelper.EItemAtrb.eON_STOCK_COLUMN:
-                    case CImportHelper.EItemAtrb.eON_SCREEN:
-                        eCellDataType = CImportHelper.EDataAttribute.TEXT;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_REF:
+                        eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
                         break;
-                    case CImportHelper.EItemAtrb.eSUM:
-                        eCellDataType = CImportHelper.EDataAttribute.SUM;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+                        eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
                         // A sum column maps its numeric ID to a cross sum ID to get the comma and
                         // decimal settings for the number format.
-                        cCFormat.SetFormatString(CImportHelper.hsmGetSumItemDisplayCamma((CImportHelper.hsmNumIDtoSumID(unColID, CImportHelper.EKindofSum.eKOUSA))),
-                                                   CImportHelper.hsmGetSumItemDecimalPoint((CImportHelper.hsmNumIDtoSumID(unColID, CImportHelper.EKindofSum.eKOUSA))));
+                        cCFormat.SetFormatString(CImportHelper.hsmGetSumItemDisplayCamma((CImportHelper.hsmNumIDtoSumID(unColID, CImportHelper.EKindofSum.KINDSUM_TOTAL))),
+                                                   CImportHelper.hsmGetSumItemDecimalPoint((CImportHelper.hsmNumIDtoSumID(unColID, CImportHelper.EKindofSum.KINDSUM_TOTAL))));
                         break;
-                    case CImportHelper.EItemAtrb.eUPDATE:
-                        eCellDataType = CImportHelper.EDataAttribute.SUM;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
+                        eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
                         cCFormat.SetFormatString(CImportHelper.hsmGetSumItemDisplayCamma(unColID), CImportHelper.hsmGetSumItemDecimalPoint(unColID));
                         // The original ID is kept for the alignment lookup. The column ID is then
                         // switched to its numeric form, which the font, size and width lookups
@@ -358,11 +358,11 @@ namespace DRAVAVEX.DorriNia
                         unSumID = unColID;
                         unColID = CImportHelper.hsmSumIDtoNumID(unColID);
                         break;
-                    case CImportHelper.EItemAtrb.eVIRTUAL:
-                        eCellDataType = CImportHelper.EDataAttribute.CHARACTER_STRING;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
+                        eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_REFERENCE;
                         break;
                     default:
-                        eCellDataType = CImportHelper.EDataAttribute.NONE;
+                        eCellDataType = CImportHelper.EDataAttribute.DATA_ATR_DEFAULT;
                         break;
                 }
 
@@ -384,10 +384,10 @@ namespace DRAVAVEX.DorriNia
                 {
                     cCFormat.FontSize = (int)dFontSize;
                 }
-                CImportHelper.EHorizontalAlign eEHorizontalAlign = CImportHelper.EHorizontalAlign.eUNDEFINE;
+                CImportHelper.EHorizontalAlign eEHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
                 // Text columns take alignment from the display form; sum columns take it from the
                 // sum item setting.
-                if (CImportHelper.EDataAttribute.SUM != eCellDataType)
+                if (CImportHelper.EDataAttribute.DATA_ATR_NUMBER != eCellDataType)
                 {
                     // 文字列部分の処理
                     if (CImportHelper.ListGetDispFormHAlign(unColID, eCellDataType, ref eEHorizontalAlign))
@@ -400,7 +400,7 @@ namespace DRAVAVEX.DorriNia
                     // 数値部分のセルの書式を取得
                     cCFormat.HorizontalAlign = CImportHelper.hsmGetSumItemHorizontalAlign(unSumID);
                 }
-                CImportHelper.EVirticalAlign eEVirticalAlign = CImportHelper.EVirticalAlign.eUNDEFINE;
+                CImportHelper.EVirticalAlign eEVirticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_DEFAULT;
                 if (CImportHelper.ListGetDispFormVAlign(unColID, eCellDataType, ref eEVirticalAlign))
                 {
                     cCFormat.VirticalAlign = eEVirticalAlign;
@@ -530,7 +530,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                if (EExecuteMode.BATCH == cCommonSetting.ExecuteMode)
+                if (EExecuteMode.SERVER == cCommonSetting.ExecuteMode)
                 {
 
                     // 出力ブックの種類を選択
@@ -557,7 +557,7 @@ namespace DRAVAVEX.DorriNia
                             wsSheet = wbExport.Worksheets.Add(cCommonSetting.ExcelSheetName);
                         }
                     }
-                    else if (EExportExcelKind.SPECIFIED_FORMAT == cCommonSetting.ExportExcelKind)
+                    else if (EExportExcelKind.TEMPLATE == cCommonSetting.ExportExcelKind)
                     {
                         wbExport = Workbook.Load(cCommonSetting.ExcelTemplatePath);
                         // Output goes to whatever sheet is selected in the template, not to a
@@ -574,7 +574,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     wbExport = new Workbook();
 
-                    if (EExportExcelKind.SPECIFIED_FORMAT == cCommonSetting.ExportExcelKind)
+                    if (EExportExcelKind.TEMPLATE == cCommonSetting.ExportExcelKind)
                     {
                         // 指定したテンプレートのブックを読み込み、選択中のシートに出力します。
                         wbExport = Workbook.Load(cCommonSetting.ExcelTemplatePath);
@@ -642,15 +642,15 @@ namespace DRAVAVEX.DorriNia
         {
             int nResult = 0;
             // パターン展開時、もしくは交差展開以外の時はアイテム数をそのまま使用します。
-            if (eDirection == CImportHelper.ECrossDir.eROW &&
-                (cCrossSetting.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.eExpand_Pattern ||
+            if (eDirection == CImportHelper.ECrossDir.HSM_ROW &&
+                (cCrossSetting.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING ||
                 cCrossSetting.PatCrossRow != CImportHelper.EPatCross.eCross))
             {
                 // 行:アイテム数
                 nResult = (int)cCrossSetting.RowCount;
             }
-            else if (eDirection == CImportHelper.ECrossDir.eCOL &&
-                     (cCrossSetting.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.eExpand_Pattern ||
+            else if (eDirection == CImportHelper.ECrossDir.HSM_COL &&
+                     (cCrossSetting.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING ||
                       cCrossSetting.PatCrossCol != CImportHelper.EPatCross.eCross))
             {
                 // 列:アイテム数
@@ -662,7 +662,7 @@ namespace DRAVAVEX.DorriNia
                 int nMergeCount = 0;
                 Boolean fExpValue = false;
                 Boolean fOpValue = false;
-                for (int i = 0; i < (int)((eDirection == CImportHelper.ECrossDir.eROW) ? cCrossSetting.RowCount : cCrossSetting.ColCount); i++)
+                for (int i = 0; i < (int)((eDirection == CImportHelper.ECrossDir.HSM_ROW) ? cCrossSetting.RowCount : cCrossSetting.ColCount); i++)
                 {
                     // Reset before every call so a stale merge count from the previous index is
                     // never reused.
@@ -725,11 +725,11 @@ namespace DRAVAVEX.DorriNia
                 nSumItemTotalSetting = cCrossSetting.ColTotalSumItemNameList.Count;
             }
             // When totals are hidden on this axis, no total cells are counted.
-            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eCOL) == false)
+            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_COL) == false)
             {
                 nSumItemTotalSetting = 0;
             }
-            nSumColSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.eCOL);
+            nSumColSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.HSM_COL);
             // Example: 4 expandable items times 2 sum items plus 1 total gives 9 cells.
             nSumColSetCnt = (nSumColSetCnt * nSumItemCnt) + nSumItemTotalSetting;
             nSumItemCnt = cCrossSetting.RowSumItemNameList.Count;
@@ -743,11 +743,11 @@ namespace DRAVAVEX.DorriNia
             {
                 nSumItemTotalSetting = cCrossSetting.RowTotalSumItemNameList.Count;
             }
-            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eROW) == false)
+            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_ROW) == false)
             {
                 nSumItemTotalSetting = 0;
             }
-            nSumRowSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.eROW);
+            nSumRowSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.HSM_ROW);
             nSumRowSetCnt = (nSumRowSetCnt * nSumItemCnt) + nSumItemTotalSetting;
 
             // This is the column extent despite the name: row header levels, plus data columns,
@@ -785,7 +785,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cCrossSetting">交差出力の設定</param>
         private void AutofitColumnsCross(Worksheet wsSheet, CCrossSetting cCrossSetting)
         {
-            if (EExportExcelKind.DEFAULT != cCrossSetting.ExportExcelKind)
+            if (EExportExcelKind.DATA_FORMAT != cCrossSetting.ExportExcelKind)
             {
                 return;
             }
@@ -813,11 +813,11 @@ namespace DRAVAVEX.DorriNia
             {
                 nSumItemTotalSetting = cCrossSetting.ColTotalSumItemNameList.Count;
             }
-            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eCOL) == false)
+            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_COL) == false)
             {
                 nSumItemTotalSetting = 0;
             }
-            nSumColSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.eCOL);
+            nSumColSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.HSM_COL);
             nSumColSetCnt = (nSumColSetCnt * nSumItemCnt) + nSumItemTotalSetting;
             nSumItemCnt = cCrossSetting.RowSumItemNameList.Count;
             if (nSumItemCnt == 0)
@@ -830,11 +830,11 @@ namespace DRAVAVEX.DorriNia
             {
                 nSumItemTotalSetting = cCrossSetting.RowTotalSumItemNameList.Count;
             }
-            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eROW) == false)
+            if (CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_ROW) == false)
             {
                 nSumItemTotalSetting = 0;
             }
-            nSumRowSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.eROW);
+            nSumRowSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.HSM_ROW);
             nSumRowSetCnt = (nSumRowSetCnt * nSumItemCnt) + nSumItemTotalSetting;
 
             int nMaxError = nMaxRowCount + nSumColSetCnt + ((fRowOutputFlag == true) ? 1 : 0);

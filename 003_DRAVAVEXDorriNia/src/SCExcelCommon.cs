@@ -309,15 +309,15 @@ namespace DRAVAVEX.DorriNia
             // silently come out as Right.
             switch (eHorizontalAlign)
             {
-                case CImportHelper.EHorizontalAlign.Automatic:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT:
                     break;
-                case CImportHelper.EHorizontalAlign.Left:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     eHorizontalCellAlignment = HorizontalCellAlignment.Left;
                     break;
-                case CImportHelper.EHorizontalAlign.Center:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     eHorizontalCellAlignment = HorizontalCellAlignment.Center;
                     break;
-                case CImportHelper.EHorizontalAlign.Right:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     eHorizontalCellAlignment = HorizontalCellAlignment.Right;
                     break;
             }

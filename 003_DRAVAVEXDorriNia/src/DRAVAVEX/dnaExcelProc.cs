@@ -42,10 +42,10 @@ namespace DRAVAVEX
 
                     // A comma at index 0 is not counted, because the test is 0 < IndexOf, not 0 <=
                     // IndexOf.
-                    dc = 0 < CellData.IndexOf(',') ? CImportHelper.EDisplayCamma.kDisplayCamma : CImportHelper.EDisplayCamma.kNoDisplayCamma; //カンマ有無を得る。
+                    dc = 0 < CellData.IndexOf(',') ? CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO : CImportHelper.EDisplayCamma.DISPLAY_CAMMA_NONE; //カンマ有無を得る。
 
                     int decimalPointInfo = CellData.IndexOf('.'); //指定された文字の最初のインデックスを返す。
-                    dp = CImportHelper.EDecimalPoint.k0;
+                    dp = CImportHelper.EDecimalPoint.DECIMAL_POINT_ZERO;
 
                     // A '.' at index 0 (such as ".5") or no '.' at all (-1) both fail this test,
                     // so those inputs are treated as having no decimal part.
