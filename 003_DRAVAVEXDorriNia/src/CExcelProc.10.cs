@@ -512,7 +512,7 @@ namespace DRAVAVEX.DorriNia
 
 			#region 行合計 前行算出
 			// 行合計　前行算出
-			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.Before)
+			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 			{
 				if (cProgressDialog != null)
 				{
@@ -547,7 +547,7 @@ namespace DRAVAVEX.DorriNia
 
 			#region 行合計 後行算出
 			// 行合計　後行算出
-			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.After)
+			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 			{
 				if (cProgressDialog != null)
 				{
@@ -669,7 +669,7 @@ namespace DRAVAVEX.DorriNia
 
 			#region 行合計 前行算出
 			// 行合計　前行算出
-			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.Before)
+			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 			{
 				if (cProgressDialog != null)
 				{
@@ -705,7 +705,7 @@ namespace DRAVAVEX.DorriNia
 
 			#region 階層が明細の場合は下に黒線を引く
 			// 横階層で明細行の場合は下に黒線を引く
-			if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.DETAIL)
+			if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
 			{
 				int nColIndex = m_StartCell.ColumnIndex;   //各列１つ目の列に
 				//階層数分ループして、各セルに黒線を引く
@@ -718,7 +718,7 @@ namespace DRAVAVEX.DorriNia
 
 			#region 行合計 後行算出
 			// 行合計　後行算出
-			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.After)
+			if (cCrossSetting.ShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 			{
 				if (cProgressDialog != null)
 				{

@@ -28,7 +28,7 @@ namespace DRAVAVEX.DorriNia
             uint unRowSumMax = 1;                               // 集計指定の数
 
             //パターンがクロス集計がたて+横の場合　行指定の階層数を1へ
-            if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS5)
+            if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
             {
                 // CROSS4 and CROSS5 row patterns stack all row levels in one column, so only one
                 // heading column is reserved for them.
@@ -91,10 +91,10 @@ namespace DRAVAVEX.DorriNia
 
             // When either direction uses CROSS4 or CROSS5, the corner caption is written through
             // the single-total-space variant instead of the normal corner writer.
-            if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS4 ||
-                cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS5 ||
-                cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS4 ||
-                cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS5)
+            if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT ||
+                cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT ||
+                cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT ||
+                cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
             {
                 WriteColumnName_SingleTotalSpace(cCrossSetting, wsSheet, unY, unX);
             }
@@ -106,7 +106,7 @@ namespace DRAVAVEX.DorriNia
             // Column pattern CROSS4 or CROSS5 puts every column level in a single sheet row, so
             // one pass writes all columns; other patterns write one row per level in the else
             // branch.
-            if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS5)
+            if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
             {
                 uint unSetRowCount     = 0;             // 行指定の行数
                 bool bFirstRow         = true;          // 先頭行か
@@ -114,8 +114,8 @@ namespace DRAVAVEX.DorriNia
                 uint unCrossDisplayMax = 1;             // クロス集計の表示数
 
                 unX = (uint)m_StartCell.ColumnIndex;
-                if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS4 ||
-                    cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS5)
+                if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT ||
+                    cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                 {
                     // Zeroing this makes the shift loop below a no-op; the column offset is then
                     // computed directly on the next line.
@@ -134,7 +134,7 @@ namespace DRAVAVEX.DorriNia
 
                 // LIST1 places the column totals before the data, so they are written first and
                 // the cursor moves past them.
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LIST1)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     // 列集計が左側
                     GetColumnItemNameBlock_ColumnTotoal(ref cCrossSetting, wsSheet, unX, ref unY, ref unSetRowCount, ref unColSetMax);
@@ -164,13 +164,13 @@ namespace DRAVAVEX.DorriNia
                         uint unParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unParentCol, unSetRowCount - 1);
                         switch (cCrossSetting.PatCrossCol)
                         {
-                            case CImportHelper.EPatCross.CROSS4:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                 if (unCol == unParentCol)
                                 {
                                     bParentCell = true;
                                 }
                                 break;
-                            case CImportHelper.EPatCross.CROSS5:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                 if (unCol == unParentCol + unParentSpan - 1)
                                 {
                                     bParentCell = true;
@@ -207,7 +207,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             // For CROSS1 and CROSS2 the conditional style applies only to
                             // single-width cells so that spanning group headings stay plain.
-                            if ((cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS2 && cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS1) || 1 == unCrossDisplayMax)
+                            if ((cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_AFTER && cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_BEFORE) || 1 == unCrossDisplayMax)
                             {
                                 cColumnFormat.Bold   = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
                                 cColumnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
@@ -274,7 +274,7 @@ namespace DRAVAVEX.DorriNia
                                     break;
 
                                 case 1:
-                                    if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS5)
+                                    if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                                     {
                                         if (1 <= unCellFloor || (bExpandable && bExpanded))
                                         {
@@ -284,7 +284,7 @@ namespace DRAVAVEX.DorriNia
                                     break;
 
                                 case 2:
-                                    if ((cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossCol == CImportHelper.EPatCross.CROSS5) && unCellFloor == 2)
+                                    if ((cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT) && unCellFloor == 2)
                                     {
                                         WriteBorderTop(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unY].Cells[(int)unX].CellFormat, Color.Black, CellBorderLineStyle.Default);
                                     }
@@ -307,7 +307,7 @@ namespace DRAVAVEX.DorriNia
                     // follows on the right.
                     if (cCrossSetting.ColCount - 1 == unCol)
                     {
-                        if (!cCrossSetting.ShowColSum || m_eColTotalPosition == CImportHelper.EPatList.LIST1)
+                        if (!cCrossSetting.ShowColSum || m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                         {
                             // unX already points one past the last written cell, so the border
                             // goes to unX - 1.
@@ -318,7 +318,7 @@ namespace DRAVAVEX.DorriNia
 
                 // LIST0 places totals after the data; unSetRowCount is reset so the total block
                 // starts from the top heading level.
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LIST0 && unX < m_nMaxCol)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && unX < m_nMaxCol)
                 {
                     // 列集計が右側
                     unSetRowCount = 0;
@@ -327,7 +327,7 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS5)
+                if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                 {
                     unRowSetMax = 1;
                 }
@@ -345,7 +345,7 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     unX = (uint)m_StartCell.ColumnIndex;
-                    if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS5)
+                    if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         // Unlike the single-row branch, no extra +1 here, because the loop below
                         // adds unRowSetMax, which was set to 1 above.
@@ -357,7 +357,7 @@ namespace DRAVAVEX.DorriNia
                         unX++;
                     }
 
-                    if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LIST1)
+                    if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         // 列集計が左側
                         GetColumnItemNameBlock_ColumnTotoal(ref cCrossSetting, wsSheet, unX, ref unY, ref unSetRowCount, ref unColSetMax);
@@ -385,13 +385,13 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // CROSS1 shows the parent on the first column of its group, CROSS2
                                 // on the last.
-                                case CImportHelper.EPatCross.CROSS1:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
                                     if (unCol == unParentCol)
                                     {
                                         bParentCell = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.CROSS2:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                     if (unCol == unParentCol + unParentSpan - 1)
                                     {
                                         bParentCell = true;
@@ -418,7 +418,7 @@ namespace DRAVAVEX.DorriNia
                                 uint unTopSpan;
                                 switch (cCrossSetting.PatCrossCol)
                                 {
-                                    case CImportHelper.EPatCross.CROSS0:
+                                    case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                         // A cell below its own level is a continuation of an upper
                                         // heading, so it is blank, has no top line and takes the
                                         // colour of the level above.
@@ -445,7 +445,7 @@ namespace DRAVAVEX.DorriNia
                                         if (unCellFloor == 2) cColumnFormat.BackColor = m_ColumnItemBackColor_3rdItem;//3rd item背景色
                                         break;
 
-                                    case CImportHelper.EPatCross.CROSS1:
+                                    case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
                                         // Called for its ref side effect: unTopCol becomes the
                                         // first column of the top-level group.
                                         CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTopCol, 0);
@@ -476,7 +476,7 @@ namespace DRAVAVEX.DorriNia
                                         }
                                         break;
 
-                                    case CImportHelper.EPatCross.CROSS2:
+                                    case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                         unTopSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTopCol, 0);
                                         // Same rule as CROSS1, mirrored to the last column of the
                                         // top-level group.
@@ -504,7 +504,7 @@ namespace DRAVAVEX.DorriNia
                                         }
                                         break;
 
-                                    case CImportHelper.EPatCross.CROSS3:
+                                    case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
                                         if (unSetRowCount != unCellFloor && !bExpanded && 2 != unCellFloor)
                                         {
                                             str = string.Empty;
@@ -528,7 +528,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // Conditional styling is kept off spanning CROSS1 and CROSS2
                                 // headings, as in the single-row branch.
-                                if ((cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS2 && cCrossSetting.PatCrossCol != CImportHelper.EPatCross.CROSS1) || 1 == unSpan)
+                                if ((cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_AFTER && cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_BEFORE) || 1 == unSpan)
                                 {
                                     cColumnFormat.Bold   = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
                                     cColumnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unFormatIndex);
@@ -594,16 +594,16 @@ namespace DRAVAVEX.DorriNia
                                     case 1:
                                         switch (cCrossSetting.PatCrossCol)
                                         {
-                                            case CImportHelper.EPatCross.CROSS0:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                                 if (unCellFloor == 1)
                                                 {
                                                     WriteBorderTop(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unY].Cells[(int)unX].CellFormat, Color.Black, CellBorderLineStyle.Default);
                                                 }
                                                 break;
 
-                                            case CImportHelper.EPatCross.CROSS1:
-                                            case CImportHelper.EPatCross.CROSS2:
-                                            case CImportHelper.EPatCross.CROSS3:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
                                                 if (1 <= unCellFloor || (bExpandable && bExpanded))
                                                 {
                                                     WriteBorderTop(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unY].Cells[(int)unX].CellFormat, Color.Black, CellBorderLineStyle.Default);
@@ -615,14 +615,14 @@ namespace DRAVAVEX.DorriNia
                                     case 2:
                                         switch (cCrossSetting.PatCrossCol)
                                         {
-                                            case CImportHelper.EPatCross.CROSS0:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                                 if (unCellFloor == 2)
                                                 {
                                                     WriteBorderTop(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unY].Cells[(int)unX].CellFormat, Color.Black, CellBorderLineStyle.Default);
                                                 }
                                                 break;
 
-                                            case CImportHelper.EPatCross.CROSS1:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
                                                 // No top line under the top group's first column,
                                                 // where the parent name already sits in CROSS1.
                                                 if (unTopCol != unCol && (unCellFloor == 2 || (bExpandable && bExpanded)))
@@ -631,7 +631,7 @@ namespace DRAVAVEX.DorriNia
                                                 }
                                                 break;
 
-                                            case CImportHelper.EPatCross.CROSS2:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                                 uint unTopSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTopCol, 0);
                                                 // CROSS2 mirror: no top line under the last column
                                                 // of the top group.
@@ -641,7 +641,7 @@ namespace DRAVAVEX.DorriNia
                                                 }
                                                 break;
 
-                                            case CImportHelper.EPatCross.CROSS3:
+                                            case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
                                                 if (unCellFloor == 2 || (bExpandable && bExpanded))
                                                 {
                                                     WriteBorderTop(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unY].Cells[(int)unX].CellFormat, Color.Black, CellBorderLineStyle.Default);
@@ -681,7 +681,7 @@ namespace DRAVAVEX.DorriNia
                         }
                     }
 
-                    if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LIST0 && unX < m_nMaxCol)
+                    if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && unX < m_nMaxCol)
                     {
                         // 列集計が右側
                         GetColumnItemNameBlock_ColumnTotoal(ref cCrossSetting, wsSheet, unX, ref unY, ref unSetRowCount, ref unColSetMax);
@@ -701,7 +701,7 @@ namespace DRAVAVEX.DorriNia
                 // Recomputed because unRowSetMax was changed by the branches above.
                 unRowSetMax = cCrossSetting.MaxRowFloor + 1;  //行指定の階層数
 
-                if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS4 || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CROSS5) {
+                if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT) {
                     unRowSetMax = 1;
                 }
                 
@@ -711,7 +711,7 @@ namespace DRAVAVEX.DorriNia
                 uint unCell = unRowSetMax + (uint)m_StartCell.ColumnIndex;//集計開始セル
 
                 // Left-side totals come first, so data summary names start after them.
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LIST1)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     //列集計が左側
                     unCell += (uint)cCrossSetting.ColTotalSumItemNameList.Count;
@@ -744,7 +744,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Left-side totals go back to the first data position; right-side totals carry
                     // on from where the summary names ended.
-                    if (m_eColTotalPosition == CImportHelper.EPatList.LIST1)
+                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         //列集計が左側
                         unCell = unRowSetMax + (uint)m_StartCell.ColumnIndex;
@@ -764,7 +764,7 @@ namespace DRAVAVEX.DorriNia
                         var linekindLeft = CellBorderLineStyle.Default; //左
                         // A double line marks the edge between totals and data: the right side of
                         // the last left total, or the left side of the first right total.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.LIST1)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                         {
                             //左
                             if (_nCol == (cCrossSetting.ColTotalSumItemNameList.Count > 0 ? cCrossSetting.ColTotalSumItemNameList.Count - 1 : 0))

@@ -32,8 +32,8 @@ namespace DRAVAVEX.DorriNia
 				int loopMaxY = (int)unColLoop;
 				// Multi and multi-percent column patterns use a single header row, whatever
 				// unColLoop holds.
-				if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMulti
-					|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMultiPercent)
+				if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+					|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 				{
 					loopMaxY = 1;
 				}
@@ -111,7 +111,7 @@ namespace DRAVAVEX.DorriNia
 				// otherwise.
 				for (nCellRow = (int)unCellRow; nCellRow < nTotalItemNameRow; nCellRow++)
 				{
-					if (this.m_eColTotalPosition == CImportHelper.EPatList.kfront)
+					if (this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 					{
 						borderTop = CellBorderLineStyle.Double;
 					}
@@ -128,7 +128,7 @@ namespace DRAVAVEX.DorriNia
 						// totals are placed at the end.
 						if (nCellCol == nTotalItemNameCol - 1)
 						{
-							if (this.m_eColTotalPosition == CImportHelper.EPatList.kend)
+							if (this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 							{
 								borderRight = CellBorderLineStyle.Double;
 							}
@@ -393,12 +393,12 @@ namespace DRAVAVEX.DorriNia
 						// For a multi column pattern, the joined column name goes in one cell. It
 						// is offset right by the row sum column and, unless rows are also multi,
 						// by the row levels.
-						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMulti
-							|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMultiPercent)
+						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+							|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 						{
 							if (cCrossSetting.RowSumItemNameList.Count > 0) nCellT++;
-							if (cCrossSetting.PatCrossRow != CImportHelper.EPatCross.kMulti
-								&& cCrossSetting.PatCrossRow != CImportHelper.EPatCross.kMultiPercent)
+							if (cCrossSetting.PatCrossRow != CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+								&& cCrossSetting.PatCrossRow != CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 							{
 								nCellT += (int)cCrossSetting.MaxRowFloor;
 							}
@@ -422,12 +422,12 @@ namespace DRAVAVEX.DorriNia
 							}
 						}
 
-						if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.kMulti
-							|| cCrossSetting.PatCrossRow == CImportHelper.EPatCross.kMultiPercent)
+						if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+							|| cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 						{
 							if (cCrossSetting.ColSumItemNameList.Count > 0) nCellRow++;
-							if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.kMulti
-								&& cCrossSetting.PatCrossCol != CImportHelper.EPatCross.kMultiPercent)
+							if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+								&& cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 							{
 								nCellRow += (int)cCrossSetting.MaxColFloor;
 							}

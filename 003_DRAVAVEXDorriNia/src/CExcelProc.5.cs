@@ -69,7 +69,7 @@ namespace DRAVAVEX.DorriNia {
 				unC = (uint)this.m_StartCell.ColumnIndex;
 
 				uint unBreakCountForRow;
-				if (CImportHelper.EPatCross.TBLEX == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.CMS == cCrossSetting.PatCrossRow)
+				if (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == cCrossSetting.PatCrossRow)
 				{
 					unBreakCountForRow = 1;
 				}
@@ -88,7 +88,7 @@ namespace DRAVAVEX.DorriNia {
 					uint unOrgTargetRow = unTargetRow;
 					uint unThisSpanInCell;
 
-					if (CImportHelper.EPatCross.TBLEX == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.CMS == cCrossSetting.PatCrossRow)
+					if (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == cCrossSetting.PatCrossRow)
 					{
 						strItemName = SCOutputCommon.CrossGetRowName(unTargetRow, unSpanInCell);
 						unThisSpanInCell = 1;
@@ -114,15 +114,15 @@ namespace DRAVAVEX.DorriNia {
 						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
 						switch (kind)
 						{
-						case CImportHelper.EPatCross.CSS:
-						case CImportHelper.EPatCross.TBLEX:
+						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 							if (unTargetRow == unBeforeOrgTargetRow)
 							{
 								bBigTitleRow = true;
 							}
 							break;
-						case CImportHelper.EPatCross.QS:
-						case CImportHelper.EPatCross.CMS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+						case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 							// For QS and CMS the title belongs to the last row of the previous
 							// span; a span starting at row 4 with length 3 matches target row 6.
 							if (unTargetRow == unBeforeOrgTargetRow + unBeforeSpanInCell - 1)
@@ -149,7 +149,7 @@ namespace DRAVAVEX.DorriNia {
 						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
 						switch (kind)
 						{
-						case CImportHelper.EPatCross.TB:
+						case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 							//斜棒．
 							if ((i != unSpanInCell) && (unOrgTargetRow == unTargetRow))
 							{							
@@ -171,7 +171,7 @@ namespace DRAVAVEX.DorriNia {
 								colRow = format.BackColor;
 							}
 							break;
-						case CImportHelper.EPatCross.CSS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 							//縦棒．
 							CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRowBefore, 0);
 							// The span query here only updates unOrgTargetRowBefore; its return
@@ -201,7 +201,7 @@ namespace DRAVAVEX.DorriNia {
 								colRow = format.BackColor;
 							}
 							break;
-						case CImportHelper.EPatCross.QS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
 							// 四隅縦項目上．
 							uint unSpanInCellBefore = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRowBefore, 0);
 							// A third-floor cell is blanked when the target row is the last row of
@@ -232,7 +232,7 @@ namespace DRAVAVEX.DorriNia {
 								colRow = format.BackColor;
 							}
 							break;
-						case CImportHelper.EPatCross.CMCS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
 							//結合．
 							if ((i != unSpanInCell) && (2 != unSpanInCell) && (false == bTailInExpandableCell))
 							{
@@ -259,7 +259,7 @@ namespace DRAVAVEX.DorriNia {
 					}
 					// TBLEX and CMS write a single header cell, so its colour depends on the
 					// breakdown position instead of the floor index.
-					if (CImportHelper.EPatCross.TBLEX == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.CMS == cCrossSetting.PatCrossRow)
+					if (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == cCrossSetting.PatCrossRow)
 					{
 						//内訳の位置に応じて背景色を決める．
 						if (1 == unSpanInCell)
@@ -297,16 +297,16 @@ namespace DRAVAVEX.DorriNia {
 					CImportHelper.EPatCross kind2 = cCrossSetting.PatCrossRow;
 					switch (kind2)
 					{
-					case CImportHelper.EPatCross.TB:
+					case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 						bRowCondition = (unOrgTargetRow == unTargetRow);
 						break;
-					case CImportHelper.EPatCross.CSS:
-					case CImportHelper.EPatCross.QS:
-					case CImportHelper.EPatCross.TBLEX:
-					case CImportHelper.EPatCross.CMS:
+					case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+					case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+					case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
+					case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 						bRowCondition = (1 == unThisSpanInCell);
 						break;
-					case CImportHelper.EPatCross.CMCS:
+					case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
 						// For CMCS the lowest level is any floor at or past the breakdown position
 						// of the target row.
 						bRowCondition = (unSpanInCell <= i);
@@ -345,9 +345,9 @@ namespace DRAVAVEX.DorriNia {
 					}
 					//集計値の直下にセルが来ないようにする．
 					if (
-						(CImportHelper.EPatList.TotalAfter == this.m_eRowTotalPosition && false == cCrossSetting.ShowRowSum && (cCrossSetting.RowCount - 1) == unTargetRow && ((unR + 1) == unSumItemNameList))
+						(CImportHelper.EPatList.HSM_PATLIST_REGULAR == this.m_eRowTotalPosition && false == cCrossSetting.ShowRowSum && (cCrossSetting.RowCount - 1) == unTargetRow && ((unR + 1) == unSumItemNameList))
                         ||
-                        (CImportHelper.EPatList.TotalBefore == this.m_eRowTotalPosition && ((cCrossSetting.RowCount - 1) == unTargetRow) && ((unR + 1) == unSumItemNameList))
+                        (CImportHelper.EPatList.HSM_PATLIST_TOP == this.m_eRowTotalPosition && ((cCrossSetting.RowCount - 1) == unTargetRow) && ((unR + 1) == unSumItemNameList))
                         )
                     {
 						WriteBorderBottom(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, Color.Black, CellBorderLineStyle.Default);
@@ -368,7 +368,7 @@ namespace DRAVAVEX.DorriNia {
         // Saving the column here lets totals placed before the values be written back into the
         // space reserved below.
         unDstC = unC;   //先に列集計を記録しておく
-				if (cCrossSetting.ShowColSum && CImportHelper.EPatList.TotalBefore == m_eColTotalPosition)
+				if (cCrossSetting.ShowColSum && CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
 				{
 					// 列項目数分，項目名ブランクを作成しておく
 					unDstC = unC;//先に列集計を記録しておく
@@ -437,7 +437,7 @@ namespace DRAVAVEX.DorriNia {
         if (cCrossSetting.ShowColSum)
 				{
 
-					if (CImportHelper.EPatList.TotalBefore == m_eColTotalPosition)
+					if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
 					{
 						// For totals placed before the values, output jumps back to the reserved
 						// columns; otherwise it continues after the last value cell.
@@ -483,7 +483,7 @@ namespace DRAVAVEX.DorriNia {
 
 						CellBorderLineStyle bdstyleleft = CellBorderLineStyle.Default;
 						CellBorderLineStyle bdstyleright = CellBorderLineStyle.Default;
-						if (CImportHelper.EPatList.TotalBefore == m_eColTotalPosition)
+						if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
 						{
 							// A double border marks the edge between totals and values: right edge
 							// of the last total when totals come first, left edge of the first

@@ -56,7 +56,7 @@ namespace DRAVAVEX.DorriNia
 
                     // $A6594 for 出力ｴﾘｱ対応 Start 101109
                     // $A6650  連続的に表示する場合、第一属性が写記だと第一属性も写記が表示されてしまう
-                    if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CYOUTPUT3 || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CYOUTPUT4)
+                    if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         // For these row patterns the caption spans one cell only. Since unMaxFloor
                         // is not reset, later rows stay at one cell too.
@@ -100,11 +100,11 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle nStyleTop;
                         CellBorderLineStyle nStyleBottom;
                         nStyleTop = nStyleBottom = CellBorderLineStyle.Default;
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE && nRowTotalSumItemCount == 1)
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && nRowTotalSumItemCount == 1)
                         {
                             nStyleBottom = CellBorderLineStyle.Double;
                         }
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_REAR)
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                         {
                             nStyleTop = CellBorderLineStyle.Double;
                         }
@@ -134,7 +134,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else if (i == nRowTotalSumItemCount - 1)
                     {
-                        CellBorderLineStyle nStyleBottom = m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE ? CellBorderLineStyle.Double : CellBorderLineStyle.Default;
+                        CellBorderLineStyle nStyleBottom = m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP ? CellBorderLineStyle.Double : CellBorderLineStyle.Default;
 
                         if (p == 0)
                         {
@@ -180,12 +180,12 @@ namespace DRAVAVEX.DorriNia
 
                     if (i == 0)
                     {
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE && nRowTotalSumItemCount == 1) { nStyleBottom = CellBorderLineStyle.Double; }
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_REAR) { nStyleTop = CellBorderLineStyle.Double; }
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && nRowTotalSumItemCount == 1) { nStyleBottom = CellBorderLineStyle.Double; }
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR) { nStyleTop = CellBorderLineStyle.Double; }
                     }
                     else if (i == nRowTotalSumItemCount - 1)
                     {
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE) { nStyleBottom = CellBorderLineStyle.Double; }
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) { nStyleBottom = CellBorderLineStyle.Double; }
                     }
 
                     WriteBorderTopBottomLeftRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, Color.Black, nStyleTop, Color.Black, nStyleBottom, Color.Black, CellBorderLineStyle.Default, Color.Black, CellBorderLineStyle.Default);
@@ -194,7 +194,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 縦列集計が前出力の場合、縦列集計・縦列集計の比率項目を出力する
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.POS_FORE)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     unSaveCol = unCol;
                     unCol = unCol + (uint)(cCrossSetting.ColTotalSumItemNameList.Count <= 0 ? 1 : cCrossSetting.ColTotalSumItemNameList.Count);
@@ -251,7 +251,7 @@ namespace DRAVAVEX.DorriNia
                         // value cell also gets plain left and right lines.
                         if (i == 0)
                         {
-                            if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE)
+                            if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                             {
                                 if (nRowTotalSumItemCount == 1) { nStyleBottom = CellBorderLineStyle.Double; }// 外集計
                             }
@@ -262,7 +262,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         else if (i == nRowTotalSumItemCount - 1)
                         {
-                            nStyleBottom = (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE ? CellBorderLineStyle.Double : CellBorderLineStyle.Default);
+                            nStyleBottom = (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP ? CellBorderLineStyle.Double : CellBorderLineStyle.Default);
                         }
 
                         WriteBorderTopBottomLeftRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, Color.Black, nStyleTop, Color.Black, nStyleBottom,
@@ -276,7 +276,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Goes back to the gap left before the column loop. With POS_REAR the grand
                     // totals simply follow the last column.
-                    if (m_eColTotalPosition == CImportHelper.EPatList.POS_FORE) { unCol = unSaveCol; }    // $5017 for CYOUTPUT10 写真＋比率＋記述
+                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) { unCol = unSaveCol; }    // $5017 for CYOUTPUT10 写真＋比率＋記述
                     for (uint k = 0; k < nColTotalSumItemCount && unCol < m_nMaxCol; ++unCol, ++k)
                     {
                         CFormat format = new CFormat();
@@ -320,14 +320,14 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle nStyleLeft = CellBorderLineStyle.Default;
                         CellBorderLineStyle nStyleRight = CellBorderLineStyle.Default;
 
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE) //外集計
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) //外集計
                         {
                             // Under POS_FORE the bottom double line goes on the last ratio row.
                             // With no ratio captions that is row 0.
                             if (i == (cCrossSetting.RowTotalSumItemNameList.Count <= 0 ? 0 : cCrossSetting.RowTotalSumItemNameList.Count - 1))// $5017 for CYOUTPUT10 写真＋比率＋記述
                                 nStyleBottom = CellBorderLineStyle.Double;
                         }
-                        else if (m_eRowTotalPosition == CImportHelper.EPatList.POS_REAR && i == 0) //内集計
+                        else if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && i == 0) //内集計
                         {
                             nStyleTop = CellBorderLineStyle.Double;
                         }
@@ -335,12 +335,12 @@ namespace DRAVAVEX.DorriNia
                         // On the column side the same rule applies: front totals get a double
                         // right edge on their last cell, and rear totals get a double left edge on
                         // their first cell.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.POS_FORE) //外集計
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) //外集計
                         {
                             if (k == (cCrossSetting.ColTotalSumItemNameList.Count <= 0 ? 0 : cCrossSetting.ColTotalSumItemNameList.Count - 1)) //ブロック右向きの揃合左揃えに合わせる
                                 nStyleRight = CellBorderLineStyle.Double;
                         }
-                        else if (m_eColTotalPosition == CImportHelper.EPatList.POS_REAR && k == 0) //内集計
+                        else if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && k == 0) //内集計
                         {
                             nStyleLeft = CellBorderLineStyle.Double;
                         }

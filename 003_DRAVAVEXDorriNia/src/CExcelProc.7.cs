@@ -102,7 +102,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 補總計
-                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                 {
                     // nColDepth goes in as the callee's unColLoop argument. The callee reads it
                     // only to decide whether the total cell is closed at the bottom.
@@ -148,7 +148,7 @@ namespace DRAVAVEX.DorriNia
 
                     // In merge mode the format is applied further down, and only to cells that are
                     // not subtotals.
-                    if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.EPAT_MergeColName)
+                    if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                     {
                         SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, columnFormat);
                     }
@@ -188,7 +188,7 @@ namespace DRAVAVEX.DorriNia
 							}
                         }
 
-						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.EPAT_MergeColName && ! bSubTotal) 
+						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR && ! bSubTotal) 
                         {
                             SetCellFormat(cCrossSetting.ExportExcelKind
                                             , wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, columnFormat);
@@ -355,14 +355,14 @@ namespace DRAVAVEX.DorriNia
 
                 // In merge mode, the last written header cell of each level gets a right border to
                 // close the block.
-                if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.EPAT_MergeColName)
+                if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                 {
                     WriteBorderRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol - 1].CellFormat, Color.Black, CellBorderLineStyle.Default);
                 }
 
                 // Head-position totals go after the data columns. The check against m_nMaxCol
                 // keeps them within the sheet.
-                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.EPAT_HEAD && unCellCol < m_nMaxCol)
+                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && unCellCol < m_nMaxCol)
                 {
                     GetLayerColumnItemNameBlock_ColumnTotoal(ref cCrossSetting, wsSheet, unCellCol, ref unCellRow, ref unColFloor, ref nColDepth);
                 }
@@ -381,7 +381,7 @@ namespace DRAVAVEX.DorriNia
                 unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
                 // With tail totals, the subtotal names start after the grand-total columns, which
                 // sit first.
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                 {
                     unCellCol += (uint)cCrossSetting.ColTotalSumItemNameList.Count;
                 }
@@ -413,7 +413,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Tail totals go back to the first data column, into the columns left free for
                     // them. Head totals carry on from where the subtotal names ended.
-                    if (m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                     {
                         unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
                     }
@@ -433,7 +433,7 @@ namespace DRAVAVEX.DorriNia
 
                         // A double border sets the totals apart from the data: on the right of the
                         // last tail total, or on the left of the first head total.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                         {
                             if (size == (cCrossSetting.ColTotalSumItemNameList.Count > 0 ? (cCrossSetting.ColTotalSumItemNameList.Count - 1) : 0)) 
                             {
@@ -485,7 +485,7 @@ namespace DRAVAVEX.DorriNia
 
             // The double border faces the data columns: on the left when totals come first, on the
             // right when they come last.
-            if (m_eColTotalPosition == CImportHelper.EPatList.EPAT_HEAD)
+            if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
             {
                 left = CellBorderLineStyle.Double;
             }

@@ -260,7 +260,7 @@ namespace DRAVAVEX.DorriNia
                 unInnerTotal = unCol;
                 // When the column grand total is placed at the start, its columns are reserved
                 // here. The column is remembered in unInnerTotal and filled after the data cells.
-                if (cCrossSetting.ShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.ePat_Start)
+                if (cCrossSetting.ShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     //列見出しを作成したあと列に項目を用意する
                     unInnerTotal = unCol;
@@ -340,7 +340,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // For a start position, unCol is moved back to the reserved columns. Otherwise
                     // the totals follow directly after the data cells.
-                    if (this.m_eColTotalPosition == CImportHelper.EPatList.ePat_Start)
+                    if (this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         unCol = unInnerTotal;
                     }
@@ -381,7 +381,7 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle left = CellBorderLineStyle.Default;
                         CellBorderLineStyle right = CellBorderLineStyle.Default;
 
-                        if (this.m_eColTotalPosition == CImportHelper.EPatList.ePat_Start)
+                        if (this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                         {
                             // 右側に罫線を記述
                             if (unInnerTotal == ((0 >= cCrossSetting.ColTotalSumItemNameList.Count) ? 0 : cCrossSetting.ColTotalSumItemNameList.Count - 1))

@@ -97,7 +97,7 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
                         // When totals sit on the Left, the block is closed by a double line
                         // underneath. Otherwise (Right) it is opened by a double line on top.
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             eTopLineColor = CellBorderLineStyle.Default;
                             eBottomLineColor = CellBorderLineStyle.Double;
@@ -160,7 +160,7 @@ namespace DRAVAVEX.DorriNia
                         // double only when totals are on the Left.
                         CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             eBottomLineColor = CellBorderLineStyle.Double;
                         }
@@ -258,11 +258,11 @@ namespace DRAVAVEX.DorriNia
                     {
                         CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                        if (CImportHelper.EPatList.Right == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eRowTotalPosition)
                         {
                             eTopLineColor = CellBorderLineStyle.Double;
                         }
-                        else if (CImportHelper.EPatList.Left == m_eColTotalPosition &&
+                        else if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition &&
                                 unTotalItemNameLoop == unTotalItemTop - 1)
                         {
                             eBottomLineColor = CellBorderLineStyle.Double;
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             eTopLineColor = CellBorderLineStyle.Default;
                             eBottomLineColor = CellBorderLineStyle.Double;
@@ -307,7 +307,7 @@ namespace DRAVAVEX.DorriNia
                     ++unCol;
                 }
                 //開始時点のカラム記憶
-                if (cCrossSetting.ShowColSum && CImportHelper.EPatList.Left == m_eColTotalPosition)
+                if (cCrossSetting.ShowColSum && CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
                 {
                     unRightBottomTotalCol = unCol;
                     unCol += (uint)(0 >= cCrossSetting.ColTotalSumItemNameList.Count ? 1 : cCrossSetting.ColTotalSumItemNameList.Count);
@@ -389,13 +389,13 @@ namespace DRAVAVEX.DorriNia
                                 CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
                                 // With Left totals, a single-row block also ends here, so the
                                 // first row takes the double bottom line.
-                                if (CImportHelper.EPatList.Left == m_eRowTotalPosition && 1 == unTotalItemTop)
+                                if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition && 1 == unTotalItemTop)
                                 {
                                     eBottomLineColor = CellBorderLineStyle.Double;
                                 }
                                 // With Right totals, the first row always takes the double top
                                 // line, whatever the block height.
-                                if (CImportHelper.EPatList.Right == m_eRowTotalPosition)
+                                if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eRowTotalPosition)
                                 {
                                     eTopLineColor = CellBorderLineStyle.Double;
                                 }
@@ -411,7 +411,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                                 CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                                if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                                if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                                 {
                                     eTopLineColor = CellBorderLineStyle.Default;
                                     eBottomLineColor = CellBorderLineStyle.Double;
@@ -442,7 +442,7 @@ namespace DRAVAVEX.DorriNia
                 // written.
                 if (cCrossSetting.ShowColSum)
                 {
-                    if (CImportHelper.EPatList.Left == m_eColTotalPosition)
+                    if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
                         unCol = unRightBottomTotalCol;
                     for (uint unSumLoop = 0; unSumLoop < unTotalSumItemCount && unCol < m_nMaxCol; ++unSumLoop, ++unCol)
                     {
@@ -501,26 +501,26 @@ namespace DRAVAVEX.DorriNia
                         // The double line marks the outer edge facing the data. With Left totals
                         // that is the bottom of the last total row; with Right totals, the top of
                         // the first.
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             // The last index is taken from the list. An empty list compares with
                             // 0, which matches the single row drawn when the list is empty.
                             if ((ulong)unTotalItemNameLoop == (cCrossSetting.RowTotalSumItemNameList.Count <= 0 ? 0 : (ulong)(cCrossSetting.RowTotalSumItemNameList.Count - 1)))
                                 eBottomLineColor = CellBorderLineStyle.Double;
                         }
-                        else if (CImportHelper.EPatList.Right == m_eRowTotalPosition)
+                        else if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eRowTotalPosition)
                         {
                             if (0 == unTotalItemNameLoop) eTopLineColor = CellBorderLineStyle.Double;
                         }
                         // The same rule applies across columns. With Left column totals, the last
                         // grand-total column gets a double right line. With Right column totals,
                         // the first one gets a double left line.
-                        if (CImportHelper.EPatList.Left == m_eColTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
                         {
                             if ((ulong)unSumLoop == (cCrossSetting.ColTotalSumItemNameList.Count <= 0 ? 0 : (ulong)(cCrossSetting.ColTotalSumItemNameList.Count - 1)))
                                 eRightLineColor = CellBorderLineStyle.Double;
                         }
-                        else if (CImportHelper.EPatList.Right == m_eColTotalPosition)
+                        else if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eColTotalPosition)
                         {
                             if (0 == unSumLoop) eLeftLineColor = CellBorderLineStyle.Double;
                         }
@@ -731,7 +731,7 @@ namespace DRAVAVEX.DorriNia
                 //#78564対応4 行集計行等であって合計が非表示の場合、列合計非表示指定列とそれ以外の列で対応が変わる
                 // false:指定列ではない、true:指定列である
                 bool IsRModeRTReferVS = true;
-                if (cListSetting.RowTotalVisibleList.ContainsKey((int)unColLoop) && CImportHelper.EPatList.Left == cListSetting.PatList)
+                if (cListSetting.RowTotalVisibleList.ContainsKey((int)unColLoop) && CImportHelper.EPatList.HSM_PATLIST_TOP == cListSetting.PatList)
                 {
                     IsRModeRTReferVS = cListSetting.RowTotalVisibleList[(int)unColLoop];
                 }
@@ -810,7 +810,7 @@ namespace DRAVAVEX.DorriNia
                             // On total rows, reference text is added only with the Left list
                             // pattern.
                             if (!bIsRowTotal ||
-                                CImportHelper.EPatList.Left == cListSetting.PatList)
+                                CImportHelper.EPatList.HSM_PATLIST_TOP == cListSetting.PatList)
                             {
                                 string strRefCode;
                                 string strRefName;

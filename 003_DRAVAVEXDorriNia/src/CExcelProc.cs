@@ -272,7 +272,7 @@ namespace DRAVAVEX.DorriNia
 
 
             // 行軸の集計項目表示条件を取得
-            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW) == CImportHelper.EPatCross.eCross)
+            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW) == CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER)
             {
                 m_fShowInnerRowSum = false;
             }
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
             {
                 m_fShowInnerRowSum = true;
             }
-            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL) == CImportHelper.EPatCross.eCross)
+            if (CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL) == CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER)
             {
                 m_fShowInnerColSum = false;
             }
@@ -644,14 +644,14 @@ namespace DRAVAVEX.DorriNia
             // パターン展開時、もしくは交差展開以外の時はアイテム数をそのまま使用します。
             if (eDirection == CImportHelper.ECrossDir.HSM_ROW &&
                 (cCrossSetting.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING ||
-                cCrossSetting.PatCrossRow != CImportHelper.EPatCross.eCross))
+                cCrossSetting.PatCrossRow != CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER))
             {
                 // 行:アイテム数
                 nResult = (int)cCrossSetting.RowCount;
             }
             else if (eDirection == CImportHelper.ECrossDir.HSM_COL &&
                      (cCrossSetting.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING ||
-                      cCrossSetting.PatCrossCol != CImportHelper.EPatCross.eCross))
+                      cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER))
             {
                 // 列:アイテム数
                 nResult = (int)cCrossSetting.ColCount;
