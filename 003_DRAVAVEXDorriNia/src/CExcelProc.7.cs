@@ -58,7 +58,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     m_unColNum = unColLoop;
                     unColSpan = 
-                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref m_unColNum, unColFlr );
+                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref m_unColNum, unColFlr );
                     if (1 < unColSpan && unColFlr + 1 < nColDepth && unColLoop == m_unColNum)
                     {
                         // Example: a group starting at column 3 with span 4 adds 6.
@@ -102,7 +102,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 補總計
-                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                 {
                     // nColDepth goes in as the callee's unColLoop argument. The callee reads it
                     // only to decide whether the total cell is closed at the bottom.
@@ -125,8 +125,8 @@ namespace DRAVAVEX.DorriNia
                 {
                     // set column name wrap format
                     uint unCrossExpSaveLoop = unColLoop;
-                    uint unColSpan =
-                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref unCrossExpSaveLoop, unColFloor);
+                    unColSpan =
+                        CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unCrossExpSaveLoop, unColFloor);
 
                     // set column bold format for different level
                     CFormat columnFormat = m_cColumnFormat.Clone();
@@ -135,20 +135,20 @@ namespace DRAVAVEX.DorriNia
                     // or cells that don't span. Spanning group cells keep the base column format.
                     if (unColFloor == (nColDepth - 1) || unColSpan == 1)
                     {
-                        if (CImportHelper.CrossExpGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.CROSSDIR_COL, unColLoop, ref unSetFormatRow))
+                        if (CImportHelper.CrossExpGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, unColLoop, ref unSetFormatRow))
                         {
-                            columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                            columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow))
+                            columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                            columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow))
                             {
-                                columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow));
+                                columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow));
                             }
                         }
                     }
 
                     // In merge mode the format is applied further down, and only to cells that are
                     // not subtotals.
-                    if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.EPAT_MergeColName)
+                    if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                     {
                         SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, columnFormat);
                     }
@@ -181,14 +181,14 @@ namespace DRAVAVEX.DorriNia
                         {
                             uint unCrossExpSaveLoop2 = unColLoop;
                             uint unColSpan2 = 
-                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref unCrossExpSaveLoop2, unColFloor - 1);
+                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unCrossExpSaveLoop2, unColFloor - 1);
 							if (unColLoop == ( unCrossExpSaveLoop2 + unColSpan2 - 1) )
 							{
 								bSubTotal = true;
 							}
                         }
 
-						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.EPAT_MergeColName && ! bSubTotal) 
+						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR && ! bSubTotal) 
                         {
                             SetCellFormat(cCrossSetting.ExportExcelKind
                                             , wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, columnFormat);
@@ -201,16 +201,16 @@ namespace DRAVAVEX.DorriNia
                             // DrawExpRefItemName. They are recomputed for every labelled cell, so
                             // the values from the last cell remain afterwards.
                             cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem
-                                                        (CImportHelper.ESumTable.SUMTABLE_MAIN
+                                                        (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                          , 0
-                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.CROSSDIR_COL, unColFloor));
+                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unColFloor));
 
                             cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem
-                                                        (CImportHelper.ESumTable.SUMTABLE_MAIN
+                                                        (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                          , 1
-                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.CROSSDIR_COL, unColFloor));
+                                                         , CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unColFloor));
 
-                            DrawExpRefItemName(CImportHelper.ECrossDir.CROSSDIR_COL, szColumnItemName, unColLoop, unColFloor, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cFormatMerge, out szColumnItemName);
+                            DrawExpRefItemName(CImportHelper.ECrossDir.HSM_COL, szColumnItemName, unColLoop, unColFloor, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, cFormatMerge, out szColumnItemName);
                         }
 
                         if (cFormatMerge.WrapText) {
@@ -334,7 +334,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             uint m_unColNum2 = unColLoop;
                             uint unColSpan2 =
-                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.CROSSDIR_COL, ref m_unColNum2, unColFloor - 1);
+                                CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref m_unColNum2, unColFloor - 1);
                             if (1 == unColSpan2)
                             {
                                 unCellCol--;
@@ -355,14 +355,14 @@ namespace DRAVAVEX.DorriNia
 
                 // In merge mode, the last written header cell of each level gets a right border to
                 // close the block.
-                if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.EPAT_MergeColName)
+                if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                 {
                     WriteBorderRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol - 1].CellFormat, Color.Black, CellBorderLineStyle.Default);
                 }
 
                 // Head-position totals go after the data columns. The check against m_nMaxCol
                 // keeps them within the sheet.
-                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.EPAT_HEAD && unCellCol < m_nMaxCol)
+                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && unCellCol < m_nMaxCol)
                 {
                     GetLayerColumnItemNameBlock_ColumnTotoal(ref cCrossSetting, wsSheet, unCellCol, ref unCellRow, ref unColFloor, ref nColDepth);
                 }
@@ -381,7 +381,7 @@ namespace DRAVAVEX.DorriNia
                 unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
                 // With tail totals, the subtotal names start after the grand-total columns, which
                 // sit first.
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                 {
                     unCellCol += (uint)cCrossSetting.ColTotalSumItemNameList.Count;
                 }
@@ -413,7 +413,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Tail totals go back to the first data column, into the columns left free for
                     // them. Head totals carry on from where the subtotal names ended.
-                    if (m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                     {
                         unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
                     }
@@ -433,7 +433,7 @@ namespace DRAVAVEX.DorriNia
 
                         // A double border sets the totals apart from the data: on the right of the
                         // last tail total, or on the left of the first head total.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.EPAT_TAIL)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                         {
                             if (size == (cCrossSetting.ColTotalSumItemNameList.Count > 0 ? (cCrossSetting.ColTotalSumItemNameList.Count - 1) : 0)) 
                             {
@@ -485,7 +485,7 @@ namespace DRAVAVEX.DorriNia
 
             // The double border faces the data columns: on the left when totals come first, on the
             // right when they come last.
-            if (m_eColTotalPosition == CImportHelper.EPatList.EPAT_HEAD)
+            if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
             {
                 left = CellBorderLineStyle.Double;
             }
@@ -500,20 +500,20 @@ namespace DRAVAVEX.DorriNia
                 columnFormat.BackColor = CCommon.GetTotalColor(columnFormat.BackColor);
 
                 uint unSetFormatRow = 0;
-                if (CImportHelper.CrossExpGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.CROSSDIR_COL, ref unSetFormatRow))
+                if (CImportHelper.CrossExpGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL, ref unSetFormatRow))
                 {
-                    columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                    columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow);
-                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow))
+                    columnFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                    columnFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow);
+                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow))
                     {
-                        columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_MAIN, unSetFormatRow));
+                        columnFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unSetFormatRow));
                     }
                 }
 
                 SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].CellFormat, columnFormat);
                 if (unColFloor == 0)
                 {
-                    GetTotalItemName(CImportHelper.ECrossDir.CROSSDIR_COL, unColFloor, out szColumnItemName);
+                    GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, unColFloor, out szColumnItemName);
                     wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].Value = szColumnItemName;
                    
                     // A single-level header with no grand-total names closes the cell on all four
