@@ -239,7 +239,7 @@ namespace DRAVAVEX.DorriNia
                     cnText.Frame = this.CellEmphasisVisible;
                     cnText.LineWidth = this.CellEmphasisWidth;
                     cnText.LineColor = this.CellEmphasisLineColor;
-                    cnText.LineStyle = ConLineStyle.lsSolid;
+                    cnText.LineStyle = ConLineStyle.Solid;
                     cnText.BackColor = this.CellEmphasisBackColor;
                     cnText.FillPattern = ConFillPattern.fpNoneColor;
 

@@ -5,10 +5,10 @@ using System.Runtime.InteropServices;
 
 using Hos.CnDraw;
 
-using COMMON_VALUE = dnaCommon.CommonValue;
+using COMMON_VALUE = DRAVAVEX.DorriNia.SCPrintCommon;
 using System.Windows.Forms;
 
-using SCdnaHOSCommon;
+using static DRAVAVEX.DorriNia.SCdnaHOSCommon;
 
 namespace DRAVAVEX.DorriNia
 {

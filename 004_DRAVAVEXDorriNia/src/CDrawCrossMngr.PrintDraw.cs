@@ -1,12 +1,11 @@
-using SCdnaHOSCommon;
-using SCOutputCommon;
+using static DRAVAVEX.DorriNia.SCdnaHOSCommon;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
 using Hos.CnDraw;
 
-using NSComCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing.Printing;
-using dnCommon;
 
 namespace DRAVAVEX.DorriNia
 {
