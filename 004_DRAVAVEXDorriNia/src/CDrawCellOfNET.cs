@@ -108,39 +108,39 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 標準データ設定
-                CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.NULL;
+                CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
                 switch (Alignment)
                 {
                     case SCdnaHOSCommon.EAlignment.CENTER:
-                        eHorizontalAlign = CImportHelper.EHorizontalAlign.CENTER;
+                        eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
                         break;
                     case SCdnaHOSCommon.EAlignment.LEFT:
-                        eHorizontalAlign = CImportHelper.EHorizontalAlign.LEFT;
+                        eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
                         break;
                     case SCdnaHOSCommon.EAlignment.RIGHT:
-                        eHorizontalAlign = CImportHelper.EHorizontalAlign.RIGHT;
+                        eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT;
                         break;
                     // Unlisted alignments map to NULL, which is left for DrawString_Custom to
                     // interpret.
                     default:
-                        eHorizontalAlign = CImportHelper.EHorizontalAlign.NULL;
+                        eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
                         break;
                 }
 
-                CImportHelper.EVirticalAlign eVerticalAlign = CImportHelper.EVirticalAlign.NULL;
+                CImportHelper.EVirticalAlign eVerticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_DEFAULT;
                 switch (VerticalAlignment)
                 {
                     case SCdnaHOSCommon.EVerticalAlignment.BOTTOM:
-                        eVerticalAlign = CImportHelper.EVirticalAlign.BOTTOM;
+                        eVerticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM;
                         break;
                     case SCdnaHOSCommon.EVerticalAlignment.CENTER:
-                        eVerticalAlign = CImportHelper.EVirticalAlign.CENTER;
+                        eVerticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER;
                         break;
                     case SCdnaHOSCommon.EVerticalAlignment.TOP:
-                        eVerticalAlign = CImportHelper.EVirticalAlign.TOP;
+                        eVerticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_TOP;
                         break;
                     default:
-                        eVerticalAlign = CImportHelper.EVirticalAlign.NULL;
+                        eVerticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_DEFAULT;
                         break;
                 }
 

@@ -279,14 +279,14 @@ namespace DRAVAVEX.DorriNia
             {
                 switch (this.m_cPrintSettingInfo.FooterKind)
                 {
-                    case EPrintHeaderKind.COMMONALITY:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL:
                         break;
 
-                    case EPrintHeaderKind.EACH:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND:
                         cPrintHeaderPageInfo = this.m_cPrintSettingInfo.FooterInfo[1];
                         break;
 
-                    case EPrintHeaderKind.EACH_SPECIAL:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE:
                         if (nPage == (this.ViewPageCount - 1))
                         {
                             cPrintHeaderPageInfo = this.m_cPrintSettingInfo.FooterInfo[2];
@@ -338,14 +338,14 @@ namespace DRAVAVEX.DorriNia
             {
                 switch (this.m_cPrintSettingInfo.FooterKind)
                 {
-                    case EPrintHeaderKind.COMMONALITY:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL:
                         break;
 
-                    case EPrintHeaderKind.EACH:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND:
                         cPrintHeaderPageInfo = this.m_cPrintSettingInfo.FooterInfo[1];
                         break;
 
-                    case EPrintHeaderKind.EACH_SPECIAL:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE:
                         if (nPage == (this.ViewPageCount - 1))
                         {
                             cPrintHeaderPageInfo = this.m_cPrintSettingInfo.FooterInfo[2];
@@ -398,14 +398,14 @@ namespace DRAVAVEX.DorriNia
             {
                 switch (this.m_cPrintSettingInfo.HeaderKind)
                 {
-                    case EPrintHeaderKind.COMMONALITY:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL:
                         break;
 
-                    case EPrintHeaderKind.EACH:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND:
                         cPrintHeaderPageInfo = this.m_cPrintSettingInfo.HeaderInfo[1];
                         break;
 
-                    case EPrintHeaderKind.EACH_SPECIAL:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE:
                         if (!fLastPage)
                         {
                             cPrintHeaderPageInfo = this.m_cPrintSettingInfo.HeaderInfo[1];
@@ -455,18 +455,18 @@ namespace DRAVAVEX.DorriNia
             eOfNET.Rectangle = cRectangle;
             switch (cPrintHeaderInfo.TextAlign)
             {
-                case ETextAlign.CENTER:
+                case ETextAlign.TEXT_ALIGN_CENTER:
                     eOfNET.Alignment = EAlignment.CENTER;
                     break;
 
-                case ETextAlign.LEFT:
+                case ETextAlign.TEXT_ALIGN_LEFT:
                     eOfNET.Alignment = EAlignment.LEFT;
                     // Only left-aligned text wraps automatically. Centered and right-aligned text
                     // stays on a single line.
                     eOfNET.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
-                case ETextAlign.RIGHT:
+                case ETextAlign.TEXT_ALIGN_RIGHT:
                     eOfNET.Alignment = EAlignment.RIGHT;
                     break;
 
@@ -498,14 +498,14 @@ namespace DRAVAVEX.DorriNia
             {
                 switch (this.m_cPrintSettingInfo.HeaderKind)
                 {
-                    case EPrintHeaderKind.COMMONALITY:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL:
                         break;
 
-                    case EPrintHeaderKind.EACH:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND:
                         cPrintHeaderPageInfo = this.m_cPrintSettingInfo.HeaderInfo[1];
                         break;
 
-                    case EPrintHeaderKind.EACH_SPECIAL:
+                    case EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE:
                         if (!fLastPage)
                         {
                             cPrintHeaderPageInfo = this.m_cPrintSettingInfo.HeaderInfo[1];
@@ -552,16 +552,16 @@ namespace DRAVAVEX.DorriNia
             eOfHOS.Rectangle = cRectangle;
             switch (cPrintHeaderInfo.TextAlign)
             {
-                case ETextAlign.CENTER:
+                case ETextAlign.TEXT_ALIGN_CENTER:
                     eOfHOS.Alignment = EAlignment.CENTER;
                     break;
 
-                case ETextAlign.LEFT:
+                case ETextAlign.TEXT_ALIGN_LEFT:
                     eOfHOS.Alignment = EAlignment.LEFT;
                     eOfHOS.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
-                case ETextAlign.RIGHT:
+                case ETextAlign.TEXT_ALIGN_RIGHT:
                     eOfHOS.Alignment = EAlignment.RIGHT;
                     break;
 
@@ -624,13 +624,13 @@ namespace DRAVAVEX.DorriNia
             int num = 0;
             bool flag = false;
             bool flag2 = false;
-            // A kind of NONE draws on every page. UPPER_LEFT draws only on the page that starts
+            // SAME_ALL draws on every page. START_ONLY draws only on the page that starts
             // both a row and a column. The & is used on bools and gives the same result as &&.
-            if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.NONE) || ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.UPPER_LEFT) & (fIsRowStart && fIsColumnStart)))
+            if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
                 flag = true;
             }
-            if ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.NONE) || ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.UPPER_LEFT) & (fIsRowStart && fIsColumnStart)))
+            if ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
                 flag2 = true;
             }
@@ -644,7 +644,7 @@ namespace DRAVAVEX.DorriNia
                 this.DrawTitle(cnForm, cRectangle, flag, flag2);
                 num = this.m_nPdfTitleHeight;
             }
-            else if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.BLANK) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.BLANK))
+            else if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE))
             {
                 if (fIsRowStart || this.m_cPrintSettingInfo.PrintPosition)
                 {
@@ -660,11 +660,11 @@ namespace DRAVAVEX.DorriNia
             int num = 0;
             bool flag = false;
             bool flag2 = false;
-            if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.NONE) || ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.UPPER_LEFT) & (fIsRowStart && fIsColumnStart)))
+            if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
                 flag = true;
             }
-            if ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.NONE) || ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.UPPER_LEFT) & (fIsRowStart && fIsColumnStart)))
+            if ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
                 flag2 = true;
             }
@@ -682,7 +682,7 @@ namespace DRAVAVEX.DorriNia
                 num = this.m_nTitleHeight;
                 this.m_nIsShowTitle = true;
             }
-            else if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.BLANK) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.BLANK))
+            else if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE))
             {
                 if (fIsRowStart || this.m_cPrintSettingInfo.PrintPosition)
                 {
@@ -699,29 +699,29 @@ namespace DRAVAVEX.DorriNia
             eOfNET.CellFont = new System.Drawing.Font(cPrintTitleInfo.FontName, (float) cPrintTitleInfo.FontSize);
             switch (cPrintTitleInfo.TextAlign)
             {
-                case ETextAlign.CENTER:
+                case ETextAlign.TEXT_ALIGN_CENTER:
                     eOfNET.Alignment = EAlignment.CENTER;
                     break;
 
-                case ETextAlign.LEFT:
+                case ETextAlign.TEXT_ALIGN_LEFT:
                     eOfNET.Alignment = EAlignment.LEFT;
                     break;
 
-                case ETextAlign.RIGHT:
+                case ETextAlign.TEXT_ALIGN_RIGHT:
                     eOfNET.Alignment = EAlignment.RIGHT;
                     break;
             }
             switch (cPrintTitleInfo.TitleFormat)
             {
-                case EPrintTitleFormat.GENERAL:
+                case EPrintTitleFormat.PRINT_TITLE_FORMAT_REDUCES:
                     eOfNET.ShrinkToFit = EShrinkToFit.TRUE;
                     break;
 
-                case EPrintTitleFormat.THROW:
+                case EPrintTitleFormat.PRINT_TITLE_FORMAT_RETURN:
                     eOfNET.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
-                case EPrintTitleFormat.CLIP:
+                case EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR:
                     break;
             }
             eOfNET.CellText = cPrintTitleInfo.TitleConverted;
@@ -748,29 +748,29 @@ namespace DRAVAVEX.DorriNia
             eOfHOS.CellFont = new System.Drawing.Font(cPrintTitleInfo.FontName, (float) cPrintTitleInfo.FontSize);
             switch (cPrintTitleInfo.TextAlign)
             {
-                case ETextAlign.CENTER:
+                case ETextAlign.TEXT_ALIGN_CENTER:
                     eOfHOS.Alignment = EAlignment.CENTER;
                     break;
 
-                case ETextAlign.LEFT:
+                case ETextAlign.TEXT_ALIGN_LEFT:
                     eOfHOS.Alignment = EAlignment.LEFT;
                     break;
 
-                case ETextAlign.RIGHT:
+                case ETextAlign.TEXT_ALIGN_RIGHT:
                     eOfHOS.Alignment = EAlignment.RIGHT;
                     break;
             }
             switch (cPrintTitleInfo.TitleFormat)
             {
-                case EPrintTitleFormat.GENERAL:
+                case EPrintTitleFormat.PRINT_TITLE_FORMAT_REDUCES:
                     eOfHOS.ShrinkToFit = EShrinkToFit.TRUE;
                     break;
 
-                case EPrintTitleFormat.THROW:
+                case EPrintTitleFormat.PRINT_TITLE_FORMAT_RETURN:
                     eOfHOS.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
-                case EPrintTitleFormat.CLIP:
+                case EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR:
                     break;
             }
             eOfHOS.CellText = cPrintTitleInfo.TitleConverted;
@@ -815,12 +815,12 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected CnForm GetCnForm(CnDraw cnDraw)
         {
-            CCommonFile.EDneSpecialFolder common = CCommonFile.EDneSpecialFolder.COMMON;
-            // Execute mode 0 reads templates from the PP special folder. Every other mode uses the
-            // common folder.
+            CCommonFile.EDneSpecialFolder common = CCommonFile.EDneSpecialFolder.ClientSystem;
+            // Execute mode 0 (the server) reads templates from the server system folder. Every other
+            // mode uses the client system folder.
             if (CImportHelper.GetExecuteMode() == 0)
             {
-                common = CCommonFile.EDneSpecialFolder.PP;
+                common = CCommonFile.EDneSpecialFolder.ServerSystem;
             }
             CCommonFile.GetDneSpecialFolder(common, out string specialFolderPath);
             cnDraw.FormPath = Path.Combine(specialFolderPath, "Hos");
@@ -1012,7 +1012,7 @@ namespace DRAVAVEX.DorriNia
             get
             {
                 bool flag = false;
-                if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == EProcessKind.PRINT))
+                if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PRINT))
                 {
                     flag = true;
                 }
@@ -1081,8 +1081,8 @@ namespace DRAVAVEX.DorriNia
             }
             decimal num14 = 0M;
             // Title space is reserved only when the title or the subtitle is something other than
-            // BLANK. This mirrors the reservation rule in DrawTitle.
-            if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.BLANK) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.BLANK))
+            // NONE. This mirrors the reservation rule in DrawTitle.
+            if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE))
             {
                 num14 += this.m_cPrintSettingInfo.TitleHeight;
             }
@@ -1747,10 +1747,10 @@ namespace DRAVAVEX.DorriNia
             this.m_nPdfRowDataItemlHeight = (int) SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_nRowDataItemlHeight * 100);
             // The total flags and positions are read again on every conversion, so they follow the
             // current cross-tab settings.
-            this.m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(ECrossDir.COLUMN);
-            this.m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(ECrossDir.ROW);
-            this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(ECrossDir.ROW);
-            this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(ECrossDir.COLUMN);
+            this.m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(ECrossDir.HSM_COL);
+            this.m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(ECrossDir.HSM_ROW);
+            this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(ECrossDir.HSM_ROW);
+            this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(ECrossDir.HSM_COL);
         }
 
         public Form OwnerForm

@@ -182,7 +182,7 @@ namespace DRAVAVEX.DorriNia
 
             FontName  = "Meiryo UI";
             FontSize  = 9f;
-            TextAlign = CImportHelper.ETextAlign.CENTER;
+            TextAlign = CImportHelper.ETextAlign.TEXT_ALIGN_CENTER;
         }
 
     }
@@ -862,7 +862,7 @@ namespace DRAVAVEX.DorriNia
         {
             // cPrintSettingInfo and cboxTarget are used without a null check, so null makes this
             // method throw before the try block.
-            if (CImportHelper.EExpressKind.CROSS == cPrintSettingInfo.ExpressKind)
+            if (CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == cPrintSettingInfo.ExpressKind)
             {
                 // Old items are removed before refilling, so calling this again does not duplicate
                 // entries. DisplayMember "Value" shows the string half of each KeyValuePair while
@@ -914,11 +914,11 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //クロス集計であること
-                if (CImportHelper.EExpressKind.CROSS == cPrintSettingInfo.ExpressKind)
+                if (CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == cPrintSettingInfo.ExpressKind)
                 {
                     //項目なしを選択以外であること
-                    if ((CImportHelper.EFeedPageGroupKind.SELECT == cPrintSettingInfo.FeedPageGroupKind)
-                    && (CImportHelper.EFeedPageColumnKind.SELECT == cPrintSettingInfo.FeedPageColumnKind))
+                    if ((CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == cPrintSettingInfo.FeedPageGroupKind)
+                    && (CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO == cPrintSettingInfo.FeedPageColumnKind))
                     {
                         //フィードページの参照は、どちらも設定されているかつ、フィードページの参照コンボボックスのINDEXが参照コンボボックスのINDEXより小さいであること
                         int nGroupIndex = -1;

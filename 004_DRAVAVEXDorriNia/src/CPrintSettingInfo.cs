@@ -59,13 +59,13 @@ namespace DRAVAVEX.DorriNia
             set
             {
                 m_eExpressKind = value;
-                if (m_eExpressKind == CImportHelper.EExpressKind.Cross)
+                if (m_eExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
-                    this.ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.Cross);
+                    this.ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_CROSS);
                 }
                 else 
                 {
-                    this.ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.ListCode);
+                    this.ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
                 }
             }
         }
@@ -723,7 +723,7 @@ namespace DRAVAVEX.DorriNia
             this.MarginLineVisible = false;
             this.Landscape = false;
             this.PrintDirection = false;
-            this.ZoomKind = CImportHelper.EZoomKind.None;
+            this.ZoomKind = CImportHelper.EZoomKind.ZOOM_KIND_RATIO;
             this.PrintScale = 100;
             this.SizeV = 1;
             this.SizeH = 1;
@@ -747,14 +747,14 @@ namespace DRAVAVEX.DorriNia
             this.HeightTotal = -1;
             this.HeightColumnItemName = -1;
             this.HeightRowDataItemCell = -1;
-            this.HeaderKind = CImportHelper.EPrintHeaderKind.Simple;
+            this.HeaderKind = CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL;
             // Clearing before adding keeps exactly three header pages even when Init is called
             // again. Load and save index pages 0 to 2 and depend on that count.
             this.HeaderInfo.Clear();
             this.m_Header.Add(new CPrintHeaderPageInfo());
             this.m_Header.Add(new CPrintHeaderPageInfo());
             this.m_Header.Add(new CPrintHeaderPageInfo());
-            this.FooterKind = CImportHelper.EPrintHeaderKind.Simple;
+            this.FooterKind = CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL;
             // Footers follow the same rule as headers: exactly three pages.
             this.FooterInfo.Clear();
             this.m_Footer.Add(new CPrintHeaderPageInfo());
@@ -826,11 +826,11 @@ namespace DRAVAVEX.DorriNia
             cPrintSettingInfo.TitleHeight = (decimal)CImportHelper.hpmGetTitleHeight();
 
             //印刷ヘッダー種類
-            cPrintSettingInfo.HeaderKind = CImportHelper.hpmGetPrintHeaderKind(CImportHelper.EPrintHeaderType.Header);
+            cPrintSettingInfo.HeaderKind = CImportHelper.hpmGetPrintHeaderKind(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER);
 
             IntPtr prm_pcHeaderString = IntPtr.Zero;
             double prm_dHeaderFontSize = 0;
-            CImportHelper.ETextAlign prm_eHeaderAlign = CImportHelper.ETextAlign.Left;
+            CImportHelper.ETextAlign prm_eHeaderAlign = CImportHelper.ETextAlign.TEXT_ALIGN_LEFT;
 
             // Pages 0 to 2 match the three header pages that Init creates.
             for (int intPageIndex = 0; intPageIndex <= 2; intPageIndex++)
@@ -838,11 +838,11 @@ namespace DRAVAVEX.DorriNia
                 LoadHeaderInfo(intPageIndex, cPrintSettingInfo);
             }
             //ヘッダー日時種類
-            cPrintSettingInfo.HeaderDateType = CImportHelper.hpmGetPrintDateType(CImportHelper.EPrintHeaderType.Header);
+            cPrintSettingInfo.HeaderDateType = CImportHelper.hpmGetPrintDateType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER);
             //ヘッダー時刻種類
-            cPrintSettingInfo.HeaderTimeType = CImportHelper.hpmGetPrintTimeType(CImportHelper.EPrintHeaderType.Header);
+            cPrintSettingInfo.HeaderTimeType = CImportHelper.hpmGetPrintTimeType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER);
             //印刷フッター種類
-            cPrintSettingInfo.FooterKind = CImportHelper.hpmGetPrintHeaderKind(CImportHelper.EPrintHeaderType.Footer);
+            cPrintSettingInfo.FooterKind = CImportHelper.hpmGetPrintHeaderKind(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER);
             int prm_nTabIndex;
             for (int intPageIndex = 0; intPageIndex <= 2; intPageIndex++)
             {
@@ -853,12 +853,12 @@ namespace DRAVAVEX.DorriNia
                 LoadFooterInfo(prm_nTabIndex, cPrintSettingInfo);
             }
             //フッター日時種類
-            cPrintSettingInfo.FooterDateType = CImportHelper.hpmGetPrintDateType(CImportHelper.EPrintHeaderType.Footer);
+            cPrintSettingInfo.FooterDateType = CImportHelper.hpmGetPrintDateType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER);
             //フッター時刻種類
-            cPrintSettingInfo.FooterTimeType = CImportHelper.hpmGetPrintTimeType(CImportHelper.EPrintHeaderType.Footer);
+            cPrintSettingInfo.FooterTimeType = CImportHelper.hpmGetPrintTimeType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER);
 
-            CImportHelper.EPrintTitleKind prm_eTitleKind = CImportHelper.EPrintTitleKind.MainTable;
-            CImportHelper.EPrintTitleFormat prm_eTitleFormat = CImportHelper.EPrintTitleFormat.Normal;
+            CImportHelper.EPrintTitleKind prm_eTitleKind = CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
+            CImportHelper.EPrintTitleFormat prm_eTitleFormat = CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
             IntPtr prm_pcTitle = IntPtr.Zero;
             prm_pcTitle = IntPtr.Zero;
             prm_pcHeaderString = IntPtr.Zero;
@@ -911,7 +911,7 @@ namespace DRAVAVEX.DorriNia
 
 
             //クロス集計
-            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
             {
                 //ﾛｳﾍｯﾀﾞ-を繰返し省略
                 cPrintSettingInfo.IsFixRowItemName = CImportHelper.hpmGetIsFixRowItemName();
@@ -1066,7 +1066,7 @@ namespace DRAVAVEX.DorriNia
             IntPtr prm_pcHeaderString = IntPtr.Zero;
             IntPtr prm_pcHeaderFont = IntPtr.Zero;
             double prm_dFontSize = 0;
-            CImportHelper.ETextAlign prm_eAlign = CImportHelper.ETextAlign.Left;
+            CImportHelper.ETextAlign prm_eAlign = CImportHelper.ETextAlign.TEXT_ALIGN_LEFT;
 
             // The tab index is cast directly to the tab enum, so indexes 0 to 2 must line up with
             // its first three values, and HeaderInfo must hold at least nTabIndex + 1 entries.
@@ -1079,13 +1079,13 @@ namespace DRAVAVEX.DorriNia
                 CPrintHeaderInfo prm_cPageHeader = null;
                 switch (prm_ePositionKind)
                 {
-                    case CImportHelper.EPrintHeaderPosition.Left:
+                    case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_LEFT:
                         prm_cPageHeader = cPrintSettingInfo.HeaderInfo[nTabIndex].Left;
                         break;
-                    case CImportHelper.EPrintHeaderPosition.Center:
+                    case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_CENTER:
                         prm_cPageHeader = cPrintSettingInfo.HeaderInfo[nTabIndex].Center;
                         break;
-                    case CImportHelper.EPrintHeaderPosition.Right:
+                    case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_RIGHT:
                         prm_cPageHeader = cPrintSettingInfo.HeaderInfo[nTabIndex].Right;
                         break;
                     default:
@@ -1102,13 +1102,13 @@ namespace DRAVAVEX.DorriNia
                 for (int nLineIndex = 0; nLineIndex < 5; nLineIndex++)
                 {
                     prm_pcHeaderString = IntPtr.Zero;
-                    if (CImportHelper.hpmGetPrintHeaderString(CImportHelper.EPrintHeaderType.Header, prm_eTabKind
+                    if (CImportHelper.hpmGetPrintHeaderString(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                             , prm_ePositionKind, nLineIndex, out prm_pcHeaderString))
                     {
                         prm_cPageHeader.HeaderList.Add(CCommon.ConvertIntPtr2String(prm_pcHeaderString, ""));
 
                         prm_pcHeaderString = IntPtr.Zero;
-                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.Header, prm_eTabKind
+                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                                         , prm_ePositionKind, nLineIndex, out prm_pcHeaderString))
                         {
                             prm_cPageHeader.HeaderListConverted.Add(CCommon.ConvertIntPtr2String(prm_pcHeaderString, ""));
@@ -1119,7 +1119,7 @@ namespace DRAVAVEX.DorriNia
                 prm_pcHeaderFont = IntPtr.Zero;
                 // Font name, size and alignment are changed only when the engine returns them.
                 // Otherwise the slot keeps whatever values it had before this load.
-                if (CImportHelper.hpmGetPrintHeaderFont(CImportHelper.EPrintHeaderType.Header, prm_eTabKind
+                if (CImportHelper.hpmGetPrintHeaderFont(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                     , prm_ePositionKind, out prm_pcHeaderFont, ref prm_dFontSize, ref prm_eAlign))
                 {
                     prm_cPageHeader.FontName = CCommon.ConvertIntPtr2String(prm_pcHeaderFont, "");
@@ -1141,7 +1141,7 @@ namespace DRAVAVEX.DorriNia
             IntPtr prm_pcHeaderString = IntPtr.Zero;
             IntPtr prm_pcHeaderFont = IntPtr.Zero;
             double prm_dFontSize = 0;
-            CImportHelper.ETextAlign prm_eAlign = CImportHelper.ETextAlign.Left;
+            CImportHelper.ETextAlign prm_eAlign = CImportHelper.ETextAlign.TEXT_ALIGN_LEFT;
 
             // Same rule as for headers: the index maps straight onto the tab enum and must be
             // within FooterInfo, which Init fills with three entries.
@@ -1151,13 +1151,13 @@ namespace DRAVAVEX.DorriNia
                 CPrintHeaderInfo prm_cPageHeader = null;
                 switch (prm_ePositionKind)
                 {
-                    case CImportHelper.EPrintHeaderPosition.Left:
+                    case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_LEFT:
                         prm_cPageHeader = cPrintSettingInfo.FooterInfo[nTabIndex].Left;
                         break;
-                    case CImportHelper.EPrintHeaderPosition.Center:
+                    case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_CENTER:
                         prm_cPageHeader = cPrintSettingInfo.FooterInfo[nTabIndex].Center;
                         break;
-                    case CImportHelper.EPrintHeaderPosition.Right:
+                    case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_RIGHT:
                         prm_cPageHeader = cPrintSettingInfo.FooterInfo[nTabIndex].Right;
                         break;
                     default:
@@ -1169,13 +1169,13 @@ namespace DRAVAVEX.DorriNia
                 for (int nLineIndex = 0; nLineIndex < 5; nLineIndex++)
                 {
                     prm_pcHeaderString = IntPtr.Zero;
-                    if (CImportHelper.hpmGetPrintHeaderString(CImportHelper.EPrintHeaderType.Footer, prm_eTabKind
+                    if (CImportHelper.hpmGetPrintHeaderString(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                             , prm_ePositionKind, nLineIndex
                                                             , out prm_pcHeaderString))
                     {
                         prm_cPageHeader.HeaderList.Add(CCommon.ConvertIntPtr2String(prm_pcHeaderString, ""));
 
-                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.Footer, prm_eTabKind
+                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                                         , prm_ePositionKind, nLineIndex
                                                                         , out prm_pcHeaderString))
                         {
@@ -1185,7 +1185,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 prm_pcHeaderFont = IntPtr.Zero;
-                if (CImportHelper.hpmGetPrintHeaderFont(CImportHelper.EPrintHeaderType.Footer, prm_eTabKind
+                if (CImportHelper.hpmGetPrintHeaderFont(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                     , prm_ePositionKind, out prm_pcHeaderFont, ref prm_dFontSize, ref prm_eAlign))
                 {
                     prm_cPageHeader.FontName = CCommon.ConvertIntPtr2String(prm_pcHeaderFont, "");
@@ -1244,7 +1244,7 @@ namespace DRAVAVEX.DorriNia
             CImportHelper.hpmSetTitleHeight((double)cPrintSettingInfo.TitleHeight);
 
             //印刷ヘッダー種類
-            CImportHelper.hpmSetPrintHeaderKind(CImportHelper.EPrintHeaderType.Header, cPrintSettingInfo.HeaderKind);
+            CImportHelper.hpmSetPrintHeaderKind(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, cPrintSettingInfo.HeaderKind);
             //背面ヘッダーの情報を設定するために変数を定義
             IntPtr prm_pszCacheHeader = IntPtr.Zero;
             for (int prm_nPageIndex = 0; prm_nPageIndex <= 2; prm_nPageIndex++)
@@ -1255,13 +1255,13 @@ namespace DRAVAVEX.DorriNia
                     CPrintHeaderInfo prm_cPageHeader = null;
                     switch (prm_ePositionKind)
                     {
-                        case CImportHelper.EPrintHeaderPosition.Left:
+                        case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_LEFT:
                             prm_cPageHeader = cPrintSettingInfo.HeaderInfo[prm_nPageIndex].Left;
                             break;
-                        case CImportHelper.EPrintHeaderPosition.Center:
+                        case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_CENTER:
                             prm_cPageHeader = cPrintSettingInfo.HeaderInfo[prm_nPageIndex].Center;
                             break;
-                        case CImportHelper.EPrintHeaderPosition.Right:
+                        case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_RIGHT:
                             prm_cPageHeader = cPrintSettingInfo.HeaderInfo[prm_nPageIndex].Right;
                             break;
                         default:
@@ -1283,7 +1283,7 @@ namespace DRAVAVEX.DorriNia
 
                     for (int prm_nLineIndex = 0; prm_nLineIndex < prm_cPageHeader.HeaderList.Count; prm_nLineIndex++)
                     {
-                        CImportHelper.hpmSetPrintHeaderString(CImportHelper.EPrintHeaderType.Header, prm_eTabKind
+                        CImportHelper.hpmSetPrintHeaderString(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                             , prm_ePositionKind, prm_nLineIndex, prm_cPageHeader.HeaderList[prm_nLineIndex]);
 
                         // Reset before each call so a failed query cannot leave the previous
@@ -1291,23 +1291,23 @@ namespace DRAVAVEX.DorriNia
                         // converted list, so that list can end up shorter than the five source
                         // lines.
                         prm_pszCacheHeader = IntPtr.Zero;
-                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.Header, prm_eTabKind
+                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                                         , prm_ePositionKind, prm_nLineIndex, out prm_pszCacheHeader))
                         {
                             prm_cPageHeader.HeaderListConverted.Add(CCommon.ConvertIntPtr2String(prm_pszCacheHeader, ""));
                         }
                     }
-                    CImportHelper.hpmSetPrintHeaderFont(CImportHelper.EPrintHeaderType.Header, prm_eTabKind
+                    CImportHelper.hpmSetPrintHeaderFont(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                         , prm_ePositionKind, prm_cPageHeader.FontName, (double)prm_cPageHeader.FontSize
                                                         , (CImportHelper.ETextAlign)prm_cPageHeader.TextAlign);
                 }
             }
             //ヘッダー日時種類
-            CImportHelper.hpmSetPrintDateType(CImportHelper.EPrintHeaderType.Header, cPrintSettingInfo.HeaderDateType);
+            CImportHelper.hpmSetPrintDateType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, cPrintSettingInfo.HeaderDateType);
             //ヘッダー時刻種類
-            CImportHelper.hpmSetPrintTimeType(CImportHelper.EPrintHeaderType.Header, cPrintSettingInfo.HeaderTimeType);
+            CImportHelper.hpmSetPrintTimeType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, cPrintSettingInfo.HeaderTimeType);
             //印刷フッター種類
-            CImportHelper.hpmSetPrintHeaderKind(CImportHelper.EPrintHeaderType.Footer, cPrintSettingInfo.FooterKind);
+            CImportHelper.hpmSetPrintHeaderKind(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, cPrintSettingInfo.FooterKind);
             for (int prm_nPageIndex = 0; prm_nPageIndex <= 2; prm_nPageIndex++)
             {
                 CImportHelper.EPrintHeaderTabKind prm_eTabKind = (CImportHelper.EPrintHeaderTabKind)prm_nPageIndex;
@@ -1316,13 +1316,13 @@ namespace DRAVAVEX.DorriNia
                     CPrintHeaderInfo prm_cPageHeader = null;
                     switch (prm_ePositionKind)
                     {
-                        case CImportHelper.EPrintHeaderPosition.Left:
+                        case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_LEFT:
                             prm_cPageHeader = cPrintSettingInfo.FooterInfo[prm_nPageIndex].Left;
                             break;
-                        case CImportHelper.EPrintHeaderPosition.Center:
+                        case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_CENTER:
                             prm_cPageHeader = cPrintSettingInfo.FooterInfo[prm_nPageIndex].Center;
                             break;
-                        case CImportHelper.EPrintHeaderPosition.Right:
+                        case CImportHelper.EPrintHeaderPosition.PRINT_HEADER_POSITION_RIGHT:
                             prm_cPageHeader = cPrintSettingInfo.FooterInfo[prm_nPageIndex].Right;
                             break;
                         default:
@@ -1337,25 +1337,25 @@ namespace DRAVAVEX.DorriNia
 
                     for (int prm_nLineIndex = 0; prm_nLineIndex < prm_cPageHeader.HeaderList.Count; prm_nLineIndex++)
                     {
-                        CImportHelper.hpmSetPrintHeaderString(CImportHelper.EPrintHeaderType.Footer, prm_eTabKind
+                        CImportHelper.hpmSetPrintHeaderString(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                             , prm_ePositionKind, prm_nLineIndex, prm_cPageHeader.HeaderList[prm_nLineIndex]);
 
                         prm_pszCacheHeader = IntPtr.Zero;
-                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.Footer, prm_eTabKind
+                        if (CImportHelper.hpmGetPrintHeaderStringConverted(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                                         , prm_ePositionKind, prm_nLineIndex, out prm_pszCacheHeader))
                         {
                             prm_cPageHeader.HeaderListConverted.Add(CCommon.ConvertIntPtr2String(prm_pszCacheHeader, ""));
                         }
                     }
-                    CImportHelper.hpmSetPrintHeaderFont(CImportHelper.EPrintHeaderType.Footer, prm_eTabKind
+                    CImportHelper.hpmSetPrintHeaderFont(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                         , prm_ePositionKind, prm_cPageHeader.FontName, (double)prm_cPageHeader.FontSize
                                                         , (CImportHelper.ETextAlign)prm_cPageHeader.TextAlign);
                 }
             }
             //フッター日時種類
-            CImportHelper.hpmSetPrintDateType(CImportHelper.EPrintHeaderType.Footer, cPrintSettingInfo.FooterDateType);
+            CImportHelper.hpmSetPrintDateType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, cPrintSettingInfo.FooterDateType);
             //フッター時刻種類
-            CImportHelper.hpmSetPrintTimeType(CImportHelper.EPrintHeaderType.Footer, cPrintSettingInfo.FooterTimeType);
+            CImportHelper.hpmSetPrintTimeType(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, cPrintSettingInfo.FooterTimeType);
 
             //タイトルをミドルウェアに設定する
             CImportHelper.hpmSetTitleInfo(cPrintSettingInfo.TitleInfo.Title, cPrintSettingInfo.TitleInfo.FontName, cPrintSettingInfo.TitleInfo.FontSize
@@ -1388,7 +1388,7 @@ namespace DRAVAVEX.DorriNia
             CImportHelper.hpmSetPrintPosition(cPrintSettingInfo.PrintPosition);
 
 
-            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)//クロス集計
+            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)//クロス集計
             {
                 //列幅情報をミドルウェアに設定する
                 //ﾛｳﾍｯﾀﾞ-を繰返し省略
@@ -1474,10 +1474,10 @@ namespace DRAVAVEX.DorriNia
 			// Page, max page and the combined "now / max" label are all pushed as strings. For
 			// example, 3 and 10 give "3", "10" and "3 / 10".
 			string sPage = nNowPage.ToString();
-			CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.Page, sPage);
+			CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_NUMBER, sPage);
 			string sMaxPage = nMaxPage.ToString();
-			CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.MaxPage, sMaxPage);
-			CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.PageNo, string.Format("{0} / {1}", sPage, sMaxPage));
+			CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_COUNT, sMaxPage);
+			CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_NUMBER_COUNT, string.Format("{0} / {1}", sPage, sMaxPage));
 		}
 
 		#endregion
@@ -1490,7 +1490,7 @@ namespace DRAVAVEX.DorriNia
         public static string GetFeedPageColum(CPrintSettingInfo cPrintSettingInfo)
         {
             string prm_sColumnName = "";
-            if (cPrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.Column)
+            if (cPrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO)
             {
                 // An ID of 0 is taken to mean not yet loaded and is filled from the engine. That
                 // updates the passed object as a side effect.
@@ -1519,7 +1519,7 @@ namespace DRAVAVEX.DorriNia
             uint prm_nCount = 0;
             uint[] prm_rnIDList = null;
             // For any kind other than List, this returns false and leaves the map unchanged.
-            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.List)
+            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_LIST)
             {
                 try
                 {

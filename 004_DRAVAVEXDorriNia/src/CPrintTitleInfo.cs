@@ -66,15 +66,15 @@ namespace DRAVAVEX.DorriNia {
 		/// 初期化
 		/// </summary>
 		public void Init() {
-			// Init doubles as a reset, so it assigns every property; TitleKind and TitleFormat
-			// both start as HOSEIHON_FILENAME.
-			TitleKind = CImportHelper.EPrintTitleKind.HOSEIHON_FILENAME;
+			// Init doubles as a reset, so it assigns every property; TitleKind, TextAlign and
+			// TitleFormat start as the first member of their enums.
+			TitleKind = CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
 			Title = "";
 			TitleConverted = "";
 			FontName = "Meiryo UI";
 			FontSize = 9;
-			TextAlign = CImportHelper.ETextAlign.NONE;
-			this.TitleFormat = CImportHelper.EPrintTitleFormat.HOSEIHON_FILENAME;
+			TextAlign = CImportHelper.ETextAlign.TEXT_ALIGN_CENTER;
+			this.TitleFormat = CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
 		}
 	}		
 }

@@ -1,0 +1,464 @@
+// Stands in for the native analysis engine: the CImportHelper static functions that 004 (dnaHOS) calls
+// (print parameters hpm*, cross and list display queries), and the engine's width classes.
+// Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace DRAVAVEX.DorriNia
+{
+    public partial class CImportHelper
+    {
+        #region 列幅管理 (width classes)
+
+        /// <summary>クロス集計表の列幅 (ボタンの並びと集計項目ごと)</summary>
+        public class CColumnWidth
+        {
+            public List<uint> ButtonIDList = new List<uint>();
+            public int Width;
+            public List<uint> SumItemIDList = new List<uint>();
+        }
+
+        /// <summary>クロス集計表の列幅管理</summary>
+        public class CCrossColumnWidthMngr
+        {
+            public List<uint> LayerButtonClassID = new List<uint>();
+            public List<CColumnWidth> WidthList = new List<CColumnWidth>();
+
+            public int Count { get { return WidthList.Count; } }
+
+            public void Clear()
+            {
+                LayerButtonClassID.Clear();
+                WidthList.Clear();
+            }
+        }
+
+        /// <summary>クロス集計表の行幅管理 (階層ごとの幅と集計項目の幅)</summary>
+        public class CCrossRowWidthMngr
+        {
+            public List<uint> LayerButtonClassID = new List<uint>();
+            public List<int> WidthList = new List<int>();
+            public List<int> SumItemWidth = new List<int>();
+
+            public void Clear()
+            {
+                LayerButtonClassID.Clear();
+                WidthList.Clear();
+                SumItemWidth.Clear();
+            }
+        }
+
+        /// <summary>一覧表の列幅 (項目IDの並び)</summary>
+        public class CListWidth
+        {
+            public List<uint> IDList = new List<uint>();
+            public int Width;
+        }
+
+        /// <summary>一覧表の列幅管理</summary>
+        public class CListWidthMngr
+        {
+            public List<CListWidth> ListWidth = new List<CListWidth>();
+
+            public int Count { get { return ListWidth.Count; } }
+
+            /// <summary>同じ項目IDの並びを持つ列の幅を、与えられた管理の幅で上書きする</summary>
+            public void OverWrite(CListWidthMngr cSource)
+            {
+                if (cSource == null) return;
+                foreach (CListWidth src in cSource.ListWidth)
+                {
+                    foreach (CListWidth dst in ListWidth)
+                    {
+                        if (dst.IDList.Count == src.IDList.Count && !dst.IDList.Exists(id => !src.IDList.Contains(id)))
+                        {
+                            dst.Width = src.Width;
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region 印刷パラメータ (hpm*)
+
+        /// <summary>保持した文字列をネイティブ文字列で返す (キーごとに1つ、次の設定で解放)</summary>
+        private static IntPtr Hpm004NativeString(string strName, params object[] keys)
+        {
+            string value;
+            if (!EngineStore.TryGet("hpm." + strName, out value, keys) || value == null) return IntPtr.Zero;
+            IntPtr ptr;
+            string cached;
+            if (EngineStore.TryGet("hpm.native." + strName, out ptr, keys)
+                && EngineStore.TryGet("hpm.nativeText." + strName, out cached, keys) && cached == value)
+            {
+                return ptr;
+            }
+            if (ptr != IntPtr.Zero) Marshal.FreeHGlobal(ptr);
+            ptr = Marshal.StringToHGlobalAnsi(value);
+            EngineStore.Set("hpm.native." + strName, ptr, keys);
+            EngineStore.Set("hpm.nativeText." + strName, value, keys);
+            return ptr;
+        }
+
+        private static T HpmGet<T>(string strName, T defaultValue, params object[] keys) { return EngineStore.Get("hpm." + strName, defaultValue, keys); }
+        private static void HpmSet(string strName, object value, params object[] keys) { EngineStore.Set("hpm." + strName, value, keys); }
+
+        public static int hpmGetAutoSize() { return HpmGet("AutoSize", 0); }
+        public static void hpmSetAutoSize(int nValue) { HpmSet("AutoSize", nValue); }
+        public static bool hpmGetMarginLineVisible() { return HpmGet("MarginLineVisible", false); }
+        public static void hpmSetMarginLineVisible(bool fValue) { HpmSet("MarginLineVisible", fValue); }
+        public static IntPtr hpmGetPaperName() { return Hpm004NativeString("PaperName"); }
+        public static void hpmSetPaperName(string strValue) { HpmSet("PaperName", strValue); }
+        public static void hpmSetPaperKind(int nValue) { HpmSet("PaperKind", nValue); }
+        public static int hpmGetPaperRawKind() { return HpmGet("PaperRawKind", 0); }
+        public static void hpmSetPaperRawKind(int nValue) { HpmSet("PaperRawKind", nValue); }
+        public static int hpmGetPaperHeight() { return HpmGet("PaperHeight", 0); }
+        public static void hpmSetPaperHeight(int nValue) { HpmSet("PaperHeight", nValue); }
+        public static int hpmGetPaperWidth() { return HpmGet("PaperWidth", 0); }
+        public static void hpmSetPaperWidth(int nValue) { HpmSet("PaperWidth", nValue); }
+        public static bool hpmGetLandscape() { return HpmGet("Landscape", false); }
+        public static void hpmSetLandscape(bool fValue) { HpmSet("Landscape", fValue); }
+        public static bool hpmGetPrintDirection() { return HpmGet("PrintDirection", false); }
+        public static void hpmSetPrintDirection(bool fValue) { HpmSet("PrintDirection", fValue); }
+        public static EZoomKind hpmGetZoomKind() { return HpmGet("ZoomKind", default(EZoomKind)); }
+        public static void hpmSetZoomKind(EZoomKind eValue) { HpmSet("ZoomKind", eValue); }
+        public static int hpmGetPrintScale() { return HpmGet("PrintScale", 100); }
+        public static void hpmSetPrintScale(int nValue) { HpmSet("PrintScale", nValue); }
+        public static int hpmGetSizeV() { return HpmGet("SizeV", 1); }
+        public static void hpmSetSizeV(int nValue) { HpmSet("SizeV", nValue); }
+        public static int hpmGetSizeH() { return HpmGet("SizeH", 1); }
+        public static void hpmSetSizeH(int nValue) { HpmSet("SizeH", nValue); }
+        public static bool hpmGetCenteringV() { return HpmGet("CenteringV", false); }
+        public static void hpmSetCenteringV(bool fValue) { HpmSet("CenteringV", fValue); }
+        public static bool hpmGetCenteringH() { return HpmGet("CenteringH", false); }
+        public static void hpmSetCenteringH(bool fValue) { HpmSet("CenteringH", fValue); }
+        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 0.0); }
+        public static void hpmSetBlankTop(double dValue) { HpmSet("BlankTop", dValue); }
+        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 0.0); }
+        public static void hpmSetBlankBottom(double dValue) { HpmSet("BlankBottom", dValue); }
+        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 0.0); }
+        public static void hpmSetBlankLeft(double dValue) { HpmSet("BlankLeft", dValue); }
+        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 0.0); }
+        public static void hpmSetBlankRight(double dValue) { HpmSet("BlankRight", dValue); }
+        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 0.0); }
+        public static void hpmSetTitleHeight(double dValue) { HpmSet("TitleHeight", dValue); }
+        public static bool hpmGetPrintPosition() { return HpmGet("PrintPosition", false); }
+        public static void hpmSetPrintPosition(bool fValue) { HpmSet("PrintPosition", fValue); }
+
+        public static EPrintHeaderKind hpmGetPrintHeaderKind(EPrintHeaderType eType) { return HpmGet("PrintHeaderKind", default(EPrintHeaderKind), eType); }
+        public static void hpmSetPrintHeaderKind(EPrintHeaderType eType, EPrintHeaderKind eValue) { HpmSet("PrintHeaderKind", eValue, eType); }
+        public static EPrintDateType hpmGetPrintDateType(EPrintHeaderType eType) { return HpmGet("PrintDateType", default(EPrintDateType), eType); }
+        public static void hpmSetPrintDateType(EPrintHeaderType eType, EPrintDateType eValue) { HpmSet("PrintDateType", eValue, eType); }
+        public static EPrintTimeType hpmGetPrintTimeType(EPrintHeaderType eType) { return HpmGet("PrintTimeType", default(EPrintTimeType), eType); }
+        public static void hpmSetPrintTimeType(EPrintHeaderType eType, EPrintTimeType eValue) { HpmSet("PrintTimeType", eValue, eType); }
+
+        /// <summary>ヘッダ・フッタの行の文字列。設定されていない行は false</summary>
+        public static bool hpmGetPrintHeaderString(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, int nLine, out IntPtr pcString)
+        {
+            pcString = Hpm004NativeString("PrintHeaderString", eType, eTab, ePosition, nLine);
+            return pcString != IntPtr.Zero;
+        }
+
+        public static void hpmSetPrintHeaderString(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, int nLine, string strValue)
+        {
+            HpmSet("PrintHeaderString", strValue, eType, eTab, ePosition, nLine);
+        }
+
+        /// <summary>ヘッダ・フッタの行の文字列で、&lt;定型文&gt; を設定された値 (hpmSetTemplateInfo) に置き換えたもの</summary>
+        public static bool hpmGetPrintHeaderStringConverted(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, int nLine, out IntPtr pcString)
+        {
+            string value;
+            pcString = IntPtr.Zero;
+            if (!EngineStore.TryGet("hpm.PrintHeaderString", out value, eType, eTab, ePosition, nLine) || value == null) return false;
+            HpmSet("PrintHeaderStringConverted", Hpm004Convert(value), eType, eTab, ePosition, nLine);
+            pcString = Hpm004NativeString("PrintHeaderStringConverted", eType, eTab, ePosition, nLine);
+            return pcString != IntPtr.Zero;
+        }
+
+        public static bool hpmGetPrintHeaderFont(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign)
+        {
+            pcFontName = Hpm004NativeString("PrintHeaderFontName", eType, eTab, ePosition);
+            if (pcFontName == IntPtr.Zero) return false;
+            dFontSize = HpmGet("PrintHeaderFontSize", dFontSize, eType, eTab, ePosition);
+            eAlign = HpmGet("PrintHeaderAlign", eAlign, eType, eTab, ePosition);
+            return true;
+        }
+
+        public static void hpmSetPrintHeaderFont(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, string strFontName, double dFontSize, ETextAlign eAlign)
+        {
+            HpmSet("PrintHeaderFontName", strFontName, eType, eTab, ePosition);
+            HpmSet("PrintHeaderFontSize", dFontSize, eType, eTab, ePosition);
+            HpmSet("PrintHeaderAlign", eAlign, eType, eTab, ePosition);
+        }
+
+        /// <summary>定型文の値 (ページ番号など)</summary>
+        public static void hpmSetTemplateInfo(ETemplateInfoKind eKind, string strValue)
+        {
+            HpmSet("TemplateInfo", strValue, eKind);
+        }
+
+        /// <summary>定型文の名前 (画面の「定型文の挿入」と同じ) と値の種類</summary>
+        private static readonly KeyValuePair<string, ETemplateInfoKind>[] s_Hpm004Templates =
+        {
+            new KeyValuePair<string, ETemplateInfoKind>("ページ番号 / 総ページ数", ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_NUMBER_COUNT),
+            new KeyValuePair<string, ETemplateInfoKind>("ページ番号", ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_NUMBER),
+            new KeyValuePair<string, ETemplateInfoKind>("総ページ数", ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_COUNT),
+            new KeyValuePair<string, ETemplateInfoKind>("テンプレート名称", ETemplateInfoKind.TEMPLATE_INFO_KIND_TEMPLATE_NAME),
+            new KeyValuePair<string, ETemplateInfoKind>("集計表のコメント", ETemplateInfoKind.TEMPLATE_INFO_KIND_SUM_FORM_COMMENT),
+            new KeyValuePair<string, ETemplateInfoKind>("集計表の表題", ETemplateInfoKind.TEMPLATE_INFO_KIND_SUM_FORM_TITLE),
+            new KeyValuePair<string, ETemplateInfoKind>("集計表表題", ETemplateInfoKind.TEMPLATE_INFO_KIND_SUM_FORM_TITLE),
+            new KeyValuePair<string, ETemplateInfoKind>("対象データ", ETemplateInfoKind.TEMPLATE_INFO_KIND_TARGET_DATA),
+            new KeyValuePair<string, ETemplateInfoKind>("単位", ETemplateInfoKind.TEMPLATE_INFO_KIND_UNIT),
+            new KeyValuePair<string, ETemplateInfoKind>("数値項目一覧", ETemplateInfoKind.TEMPLATE_INFO_KIND_CALC_COLUMNS_LIST),
+            new KeyValuePair<string, ETemplateInfoKind>("改ページ対象項目", ETemplateInfoKind.TEMPLATE_INFO_KIND_FEED_COLUMN),
+            new KeyValuePair<string, ETemplateInfoKind>("階層名称", ETemplateInfoKind.TEMPLATE_INFO_KIND_HIERARCHY_NAME),
+            new KeyValuePair<string, ETemplateInfoKind>("階層名", ETemplateInfoKind.TEMPLATE_INFO_KIND_HIERARCHY_NAME),
+            new KeyValuePair<string, ETemplateInfoKind>("印刷日付 印刷時刻", ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATETIME),
+            new KeyValuePair<string, ETemplateInfoKind>("印刷日付", ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATE),
+            new KeyValuePair<string, ETemplateInfoKind>("印刷時刻", ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_TIME),
+            new KeyValuePair<string, ETemplateInfoKind>("ファイル更新日 ファイル更新時刻", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_DATETIME),
+            new KeyValuePair<string, ETemplateInfoKind>("ファイル更新日付 ファイル更新時刻", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_DATETIME),
+            new KeyValuePair<string, ETemplateInfoKind>("ファイル更新日付", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_DATE),
+            new KeyValuePair<string, ETemplateInfoKind>("ファイル更新日", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_DATE),
+            new KeyValuePair<string, ETemplateInfoKind>("ファイル更新時刻", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_TIME),
+            new KeyValuePair<string, ETemplateInfoKind>("ソースデータファイルパス", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_PATH),
+            new KeyValuePair<string, ETemplateInfoKind>("データファイルパス", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_PATH),
+            new KeyValuePair<string, ETemplateInfoKind>("ソースデータファイル名", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_NAME),
+            new KeyValuePair<string, ETemplateInfoKind>("データファイル", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_NAME),
+        };
+
+        /// <summary>&lt;定型文&gt; のうち値が設定されたものを置き換える (値のないものはそのまま)</summary>
+        private static string Hpm004Convert(string strText)
+        {
+            foreach (KeyValuePair<string, ETemplateInfoKind> template in s_Hpm004Templates)
+            {
+                string value;
+                string token = "<" + template.Key + ">";
+                if (strText.Contains(token) && EngineStore.TryGet("hpm.TemplateInfo", out value, template.Value) && value != null)
+                {
+                    strText = strText.Replace(token, value);
+                }
+            }
+            return strText;
+        }
+
+        private static bool Hpm004GetTitle(string strName, out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
+        {
+            pcTitle = Hpm004NativeString(strName);
+            pcFontName = Hpm004NativeString(strName + "FontName");
+            if (pcTitle == IntPtr.Zero) return false;
+            dFontSize = HpmGet(strName + "FontSize", dFontSize);
+            eAlign = HpmGet(strName + "Align", eAlign);
+            eKind = HpmGet(strName + "Kind", eKind);
+            eFormat = HpmGet(strName + "Format", eFormat);
+            return true;
+        }
+
+        private static void Hpm004SetTitle(string strName, string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
+        {
+            HpmSet(strName, strTitle);
+            HpmSet(strName + "FontName", strFontName);
+            HpmSet(strName + "FontSize", dFontSize);
+            HpmSet(strName + "Align", eAlign);
+            HpmSet(strName + "Kind", eKind);
+            HpmSet(strName + "Format", eFormat);
+        }
+
+        private static bool Hpm004GetConverted(string strName, out IntPtr pcConverted)
+        {
+            string value;
+            pcConverted = IntPtr.Zero;
+            if (!EngineStore.TryGet("hpm." + strName, out value) || value == null) return false;
+            HpmSet(strName + "Converted", Hpm004Convert(value));
+            pcConverted = Hpm004NativeString(strName + "Converted");
+            return pcConverted != IntPtr.Zero;
+        }
+
+        public static bool hpmGetTitleInfo(out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
+        {
+            return Hpm004GetTitle("Title", out pcTitle, out pcFontName, ref dFontSize, ref eAlign, ref eKind, ref eFormat);
+        }
+
+        public static void hpmSetTitleInfo(string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
+        {
+            Hpm004SetTitle("Title", strTitle, strFontName, dFontSize, eAlign, eKind, eFormat);
+        }
+
+        public static bool hpmGetTitleConverted(out IntPtr pcConverted) { return Hpm004GetConverted("Title", out pcConverted); }
+
+        public static bool hpmGetSubTitleInfo(out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
+        {
+            return Hpm004GetTitle("SubTitle", out pcTitle, out pcFontName, ref dFontSize, ref eAlign, ref eKind, ref eFormat);
+        }
+
+        public static void hpmSetSubTitleInfo(string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
+        {
+            Hpm004SetTitle("SubTitle", strTitle, strFontName, dFontSize, eAlign, eKind, eFormat);
+        }
+
+        public static bool hpmGetSubTitleConverted(out IntPtr pcConverted) { return Hpm004GetConverted("SubTitle", out pcConverted); }
+
+        // クロス集計表
+        public static bool hpmGetIsFixRowItemName() { return HpmGet("IsFixRowItemName", false); }
+        public static void hpmSetIsFixRowItemName(bool fValue) { HpmSet("IsFixRowItemName", fValue); }
+        public static bool hpmGetIsFixColItemName() { return HpmGet("IsFixColItemName", false); }
+        public static void hpmSetIsFixColItemName(bool fValue) { HpmSet("IsFixColItemName", fValue); }
+        public static EPrintChartType hpmGetPrintChartType() { return HpmGet("PrintChartType", default(EPrintChartType)); }
+        public static void hpmSetPrintChartType(EPrintChartType eValue) { HpmSet("PrintChartType", eValue); }
+        public static bool hpmGetIsColoringTotalRow() { return HpmGet("IsColoringTotalRow", false); }
+        public static void hpmSetIsColoringTotalRow(bool fValue) { HpmSet("IsColoringTotalRow", fValue); }
+        public static bool hpmGetIsColoringTotalCol() { return HpmGet("IsColoringTotalCol", false); }
+        public static void hpmSetIsColoringTotalCol(bool fValue) { HpmSet("IsColoringTotalCol", fValue); }
+        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", 0.0); }
+        public static void hpmSetHeightFirst(double dValue) { HpmSet("HeightFirst", dValue); }
+        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", 0.0); }
+        public static void hpmSetHeightSecond(double dValue) { HpmSet("HeightSecond", dValue); }
+        public static double hpmGetHeightThird() { return HpmGet("HeightThird", 0.0); }
+        public static void hpmSetHeightThird(double dValue) { HpmSet("HeightThird", dValue); }
+        public static double hpmGetHeightSum() { return HpmGet("HeightSum", 0.0); }
+        public static void hpmSetHeightSum(double dValue) { HpmSet("HeightSum", dValue); }
+        public static double hpmGetHeightCell() { return HpmGet("HeightCell", 0.0); }
+        public static void hpmSetHeightCell(double dValue) { HpmSet("HeightCell", dValue); }
+        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", 0.0); }
+        public static void hpmSetHeightTotal(double dValue) { HpmSet("HeightTotal", dValue); }
+
+        /// <summary>クロス集計表の列幅管理 (与えられたものを保持)</summary>
+        private static CCrossColumnWidthMngr Hpm004CrossColumnWidthMngr()
+        {
+            CCrossColumnWidthMngr cMngr;
+            if (!EngineStore.TryGet("hpm.CrossColumnWidthMngr", out cMngr))
+            {
+                cMngr = new CCrossColumnWidthMngr();
+                EngineStore.Set("hpm.CrossColumnWidthMngr", cMngr);
+            }
+            return cMngr;
+        }
+
+        public static void hpmInitCrossColumnWidthMngr() { Hpm004CrossColumnWidthMngr().Clear(); }
+
+        public static void hpmSetCrossColumnWidthMngr_LayerButtonClassID(uint[] pnIDList, uint nCount)
+        {
+            List<uint> list = Hpm004CrossColumnWidthMngr().LayerButtonClassID;
+            list.Clear();
+            for (uint i = 0; i < nCount && i < pnIDList.Length; i++) list.Add(pnIDList[i]);
+        }
+
+        public static bool hpmGetCrossColumnWidthMngr_LayerButtonClassID(uint[] pnIDList, uint nDim, ref uint nCount)
+        {
+            List<uint> list = Hpm004CrossColumnWidthMngr().LayerButtonClassID;
+            nCount = 0;
+            for (int i = 0; i < list.Count && i < nDim; i++) pnIDList[nCount++] = list[i];
+            return true;
+        }
+
+        public static void hpmSetCrossColumnWidthMngr_WidthList(uint[] pnButtonIDList, uint nButtonCount, int nWidth, uint[] pnSumItemIDList, uint nSumItemCount)
+        {
+            CColumnWidth cWidth = new CColumnWidth();
+            for (uint i = 0; i < nButtonCount && i < pnButtonIDList.Length; i++) cWidth.ButtonIDList.Add(pnButtonIDList[i]);
+            cWidth.Width = nWidth;
+            for (uint i = 0; i < nSumItemCount && i < pnSumItemIDList.Length; i++) cWidth.SumItemIDList.Add(pnSumItemIDList[i]);
+            Hpm004CrossColumnWidthMngr().WidthList.Add(cWidth);
+        }
+
+        public static uint hpmGetCrossColumnWidthMngr_WidthListCount() { return (uint)Hpm004CrossColumnWidthMngr().WidthList.Count; }
+
+        public static bool hpmGetCrossColumnWidthMngr_WidthList(uint nIndex, uint[] pnButtonIDList, uint nButtonDim, ref uint nButtonCount, ref int nWidth, uint[] pnSumItemIDList, uint nSumItemDim, ref uint nSumItemCount)
+        {
+            List<CColumnWidth> list = Hpm004CrossColumnWidthMngr().WidthList;
+            if (nIndex >= list.Count) return false;
+            CColumnWidth cWidth = list[(int)nIndex];
+            nButtonCount = 0;
+            for (int i = 0; i < cWidth.ButtonIDList.Count && i < nButtonDim; i++) pnButtonIDList[nButtonCount++] = cWidth.ButtonIDList[i];
+            nWidth = cWidth.Width;
+            nSumItemCount = 0;
+            for (int i = 0; i < cWidth.SumItemIDList.Count && i < nSumItemDim; i++) pnSumItemIDList[nSumItemCount++] = cWidth.SumItemIDList[i];
+            return true;
+        }
+
+        public static void hpmSetCrossRowWidthMngr(uint[] pnButtonIDList, uint nButtonCount, int[] pnWidth, int nWidthCount, int[] pnSumItemWidth, int nSumItemWidthCount)
+        {
+            CCrossRowWidthMngr cMngr = new CCrossRowWidthMngr();
+            for (uint i = 0; i < nButtonCount && i < pnButtonIDList.Length; i++) cMngr.LayerButtonClassID.Add(pnButtonIDList[i]);
+            for (int i = 0; i < nWidthCount && i < pnWidth.Length; i++) cMngr.WidthList.Add(pnWidth[i]);
+            for (int i = 0; i < nSumItemWidthCount && i < pnSumItemWidth.Length; i++) cMngr.SumItemWidth.Add(pnSumItemWidth[i]);
+            EngineStore.Set("hpm.CrossRowWidthMngr", cMngr);
+        }
+
+        public static bool hpmGetCrossRowWidthMngr(uint[] pnButtonIDList, uint nButtonDim, ref uint nButtonCount, int[] pnWidth, int nWidthDim, ref int nWidthCount, int[] pnSumItemWidth, int nSumItemWidthDim, ref int nSumItemWidthCount)
+        {
+            CCrossRowWidthMngr cMngr;
+            if (!EngineStore.TryGet("hpm.CrossRowWidthMngr", out cMngr)) return false;
+            nButtonCount = 0;
+            for (int i = 0; i < cMngr.LayerButtonClassID.Count && i < nButtonDim; i++) pnButtonIDList[nButtonCount++] = cMngr.LayerButtonClassID[i];
+            nWidthCount = 0;
+            for (int i = 0; i < cMngr.WidthList.Count && i < nWidthDim; i++) pnWidth[nWidthCount++] = cMngr.WidthList[i];
+            nSumItemWidthCount = 0;
+            for (int i = 0; i < cMngr.SumItemWidth.Count && i < nSumItemWidthDim; i++) pnSumItemWidth[nSumItemWidthCount++] = cMngr.SumItemWidth[i];
+            return true;
+        }
+
+        // 一覧表
+        public static EOmitRepeatedDataListKind hpmGetOmitRepeatedDataListKind() { return HpmGet("OmitRepeatedDataListKind", default(EOmitRepeatedDataListKind)); }
+        public static void hpmSetOmitRepeatedDataListKind(EOmitRepeatedDataListKind eValue) { HpmSet("OmitRepeatedDataListKind", eValue); }
+        public static EFeedPageGroupKind hpmGetFeedPageGroupKind() { return HpmGet("FeedPageGroupKind", default(EFeedPageGroupKind)); }
+        public static void hpmSetFeedPageGroupKind(EFeedPageGroupKind eValue) { HpmSet("FeedPageGroupKind", eValue); }
+        public static uint hpmGetFeedPageGroupKindID() { return HpmGet("FeedPageGroupKindID", 0u); }
+        public static void hpmSetFeedPageGroupKindID(uint nValue) { HpmSet("FeedPageGroupKindID", nValue); }
+        public static EFeedPageColumnKind hpmGetFeedPageColumnKind() { return HpmGet("FeedPageColumnKind", default(EFeedPageColumnKind)); }
+        public static void hpmSetFeedPageColumnKind(EFeedPageColumnKind eValue) { HpmSet("FeedPageColumnKind", eValue); }
+        public static uint hpmGetFeedPageColumnKindID() { return HpmGet("FeedPageColumnKindID", 0u); }
+        public static void hpmSetFeedPageColumnKindID(uint nValue) { HpmSet("FeedPageColumnKindID", nValue); }
+        public static double hpmGetHeightColumnItemName() { return HpmGet("HeightColumnItemName", 0.0); }
+        public static void hpmSetHeightColumnItemName(double dValue) { HpmSet("HeightColumnItemName", dValue); }
+        public static double hpmGetHeightRowDataItemCell() { return HpmGet("HeightRowDataItemCell", 0.0); }
+        public static void hpmSetHeightRowDataItemCell(double dValue) { HpmSet("HeightRowDataItemCell", dValue); }
+
+        /// <summary>一覧表の列幅管理 (与えられたものを保持)</summary>
+        private static CListWidthMngr Hpm004ListWidthMngr()
+        {
+            CListWidthMngr cMngr;
+            if (!EngineStore.TryGet("hpm.ListWidthMngr", out cMngr))
+            {
+                cMngr = new CListWidthMngr();
+                EngineStore.Set("hpm.ListWidthMngr", cMngr);
+            }
+            return cMngr;
+        }
+
+        public static void hpmInitListWidthMngr() { Hpm004ListWidthMngr().ListWidth.Clear(); }
+
+        public static void hpmSetListWidthMngr_WidthList(uint[] pnIDList, uint nCount, int nWidth)
+        {
+            CListWidth cWidth = new CListWidth();
+            for (uint i = 0; i < nCount && i < pnIDList.Length; i++) cWidth.IDList.Add(pnIDList[i]);
+            cWidth.Width = nWidth;
+            Hpm004ListWidthMngr().ListWidth.Add(cWidth);
+        }
+
+        public static uint hpmGetListWidthMngr_WidthListCount() { return (uint)Hpm004ListWidthMngr().ListWidth.Count; }
+
+        public static bool hpmGetListWidthMngr_WidthList(uint nIndex, uint[] pnIDList, uint nDim, ref uint nCount, ref int nWidth)
+        {
+            List<CListWidth> list = Hpm004ListWidthMngr().ListWidth;
+            if (nIndex >= list.Count) return false;
+            nCount = 0;
+            for (int i = 0; i < list[(int)nIndex].IDList.Count && i < nDim; i++) pnIDList[nCount++] = list[(int)nIndex].IDList[i];
+            nWidth = list[(int)nIndex].Width;
+            return true;
+        }
+
+        #endregion
+        #region 実行モード・集計表の表示 (cross and list display queries)
+
+        /// <summary>実行モード (0: サーバー)。与えられていなければ -1</summary>
+        public static int GetExecuteMode() { return EngineStore.Get("ExecuteMode", -1); }
+
+        /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
+        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return EngineStore.Get("CrossTotalPosition", EPatList.HSM_PATLIST_REGULAR, eDir); }
+
+        #endregion
+    }
+}
