@@ -43,6 +43,14 @@ namespace DRAVAVEX.DorriNia {
       return m_pfOptions;
     }
 
+    /// <summary>
+    /// Turns every option off (nothing to do once the array is released).
+    /// </summary>
+    public unsafe void Clear() {
+      if (m_pfOptions == null)return;
+      for (uint i = 0; i < LICENSE_OPTION_CNT; i++)m_pfOptions[i] = false;
+    }
+
     public unsafe CLicenseOptions() {
       bool* pLocalOptions = null;
       // The native array is stored in the field before Clear runs, so Clear works on this array.
@@ -276,6 +284,20 @@ namespace DRAVAVEX.DorriNia {
     }
 
     /// <summary>
+    /// Rows a client may handle under the limit type; CLNTRECLIMITTYP_NONE (no limit) gives 0.
+    /// </summary>
+    public static uint GetClientRecLimitCount(EClientRecLimitType venClientRecLimitType) {
+      switch (venClientRecLimitType) {
+        case EClientRecLimitType.CLNTRECLIMITTYP_ONE_MILLION_TWO_HUNDRED_THOUSAND:
+          return 1200000;
+        case EClientRecLimitType.CLNTRECLIMITTYP_TEN_MILLION:
+          return 10000000;
+        default:
+          return 0;
+      }
+    }
+
+    /// <summary>
     /// m_pOptions and m_plstLicenseKey must already exist, or the last two calls throw
     /// NullReferenceException. The dates go back to default(DateTime), boxed.
     /// </summary>
@@ -350,6 +372,37 @@ namespace DRAVAVEX.DorriNia {
       return fDecryption;
     }
 
+    /// <summary>
+    /// Decodes the key list in one product generation, in the client or the server form. Every key
+    /// must decode; on any refusal the licence is cleared (no options) and false is returned.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    private unsafe bool DecodeLicenseKey(EProductNum venProductNum, [MarshalAs(UnmanagedType.U1)] bool vfServer, List<string> vlstLicenseKey) {
+      Clear();
+      if (vlstLicenseKey == null || vlstLicenseKey.Count == 0)return false;
+      foreach (string strLicenseKey in vlstLicenseKey) {
+        if (string.IsNullOrEmpty(strLicenseKey) || !NativeModule.DecodeLicenseKey(m_pLicenseConversion, (int)venProductNum, vfServer, strLicenseKey)) {
+          Clear();
+          return false;
+        }
+      }
+
+      m_enProductNum = venProductNum;
+      m_plstLicenseKey.AddRange(vlstLicenseKey);
+      return true;
+    }
+
+    /// <summary>
+    /// The registry section is not used here: CRegistryParameterInf keeps the licence keys at fixed places.
+    /// </summary>
+    private unsafe void Initialize(string vstrSection) {
+      m_pRegistry = new CRegistryParameterInf(new string[0]);
+      m_pOptions = new CLicenseOptions();
+      m_plstLicenseKey = new List<string>();
+      m_pLicenseConversion = NativeModule.CreateLicenseConversion();
+      Clear();
+    }
+
     public CLicense(string vstrSection) {
       this.Initialize(vstrSection);
     }
@@ -416,6 +469,24 @@ namespace DRAVAVEX.DorriNia {
       REGLICENSE_ERR_NOT_VALID_LICENSETYPE,
       REGLICENSE_ERR_REGISTRATION
     };
+
+    /// <summary>
+    /// Checks a new key against the registered ones: a server holds up to LICENSE_KEY_MAXCNT keys, a
+    /// client one (a new key replaces it). The key must decode in the newest generation and form.
+    /// </summary>
+    private ERegLicenseKeyError CheckLicenseKey([MarshalAs(UnmanagedType.U1)] bool vfServer, List<string> vlstLicenseKey, string vstrLicenseKey) {
+      if (string.IsNullOrEmpty(vstrLicenseKey))return ERegLicenseKeyError.REGLICENSE_ERR_NOT_WELLFORMED;
+      if (vlstLicenseKey.Contains(vstrLicenseKey))return ERegLicenseKeyError.REGLICENSE_ERR_ALREADY_REGISTERED;
+      if (vfServer && vlstLicenseKey.Count >= LICENSE_KEY_MAXCNT)return ERegLicenseKeyError.REGLICENSE_ERR_OVER_COUNT;
+
+      List<string> plstNewKey = new List<string>();
+      plstNewKey.Add(vstrLicenseKey);
+      if (DecodeLicenseKey(LATEST_PRODUCT_NUM, vfServer, plstNewKey))return ERegLicenseKeyError.REGLICENSE_ERR_NONE;
+      // A key of the other form, or of an older generation, is named as such.
+      if (DecodeLicenseKey(LATEST_PRODUCT_NUM, !vfServer, plstNewKey))return ERegLicenseKeyError.REGLICENSE_ERR_NOT_VALID_LICENSETYPE;
+      if (DecodeLicenseKey(vstrLicenseKey, false))return ERegLicenseKeyError.REGLICENSE_ERR_NOT_VALID_PRODUCTNUM;
+      return ERegLicenseKeyError.REGLICENSE_ERR_NOT_WELLFORMED;
+    }
 
     public ERegLicenseKeyError RegLicenseKeyForClient(string vstrLicenseKey) {
       ERegLicenseKeyError enRegLicenseKeyError = ERegLicenseKeyError.REGLICENSE_ERR_NONE;
