@@ -7,7 +7,7 @@ namespace DRAVAVEX.DorriNia
     /// holds no state or logic, so every rule below lives in the numeric values themselves, which
     /// are stored in files or passed across call boundaries and must not be renumbered.
     /// </summary>
-    public class CImportHelper
+    public partial class CImportHelper
     {
         public enum ELineDrawStyle : uint
         {

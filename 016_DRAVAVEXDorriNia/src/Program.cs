@@ -115,7 +115,7 @@ namespace DRAVAVEX.DorriNia
 						// フィルター条件を作成
 						enRetOfReadXML = clsFilter.BuildFilterTmp();
 						// - 作成に失敗したか
-						if ( enRetOfReadXML != CImportHelper.EMthRetOfReadXML.SUCCESS ) {
+						if ( enRetOfReadXML != CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE ) {
 							// The failing file's path replaces the argument line as the log
 							// detail, so the log shows which input could not be read.
 							strMsg			= ( CCommon.GetEnumMessage( enRetOfReadXML,
@@ -128,7 +128,7 @@ namespace DRAVAVEX.DorriNia
 							// フィルター条件を作成
 							enRetOfReadXML = clsFilter.BuildFilterData();
 							// - 作成に失敗したか
-							if ( enRetOfReadXML != CImportHelper.EMthRetOfReadXML.SUCCESS ) {
+							if ( enRetOfReadXML != CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE ) {
 								strMsg			= ( CCommon.GetEnumMessage( enRetOfReadXML,
 																		  typeof (CImportHelper.EMthRetOfReadXML) ) );
 								strArgument	= ( clsFilter.NarrowCndDataFilePath );
@@ -138,11 +138,11 @@ namespace DRAVAVEX.DorriNia
 					}
 					else {
 						// 何もしない
-						enRetOfReadXML	= CImportHelper.EMthRetOfReadXML.SUCCESS;
+						enRetOfReadXML	= CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE;
 					}
 					
 					// フィルター条件が作成された
-					if ( enRetOfReadXML == CImportHelper.EMthRetOfReadXML.SUCCESS ) {
+					if ( enRetOfReadXML == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE ) {
 						// 自動フィルターファイルの出力モードか
 						if ( (!string.IsNullOrEmpty( clsFilter.AutoFilterFilePath ) ) &&
 							 ( clsFilter.GroupIDList != null ) ) {
@@ -150,7 +150,7 @@ namespace DRAVAVEX.DorriNia
 							// - 自動フィルターファイルを作成
 							enRetOfReadXML = clsFilter.BuildAutoFilter();
 							// - 作成に失敗したか
-							if ( enRetOfReadXML != CImportHelper.EMthRetOfReadXML.SUCCESS ) {
+							if ( enRetOfReadXML != CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE ) {
 								// The log detail joins the group IDs with commas, e.g. "1,2,3" for
 								// a three-entry list.
 								strMsg			= ( CCommon.GetEnumMessage( enRetOfReadXML,
@@ -169,12 +169,12 @@ namespace DRAVAVEX.DorriNia
 						}
 						else {
 							// 何もしない
-							enRetOfReadXML = CImportHelper.EMthRetOfReadXML.SUCCESS;
+							enRetOfReadXML = CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE;
 						}
 					}
 
 					// 解析に成功したか
-					if ( enRetOfReadXML == CImportHelper.EMthRetOfReadXML.SUCCESS ) {
+					if ( enRetOfReadXML == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE ) {
 						// フィルター処理を実施して該当件数ファイル(*.xdnf)を出力
 						if ( clsFilter.ExecFilter(  ref unHitRecCnt,
 													ref unTargetDataFileRet,

@@ -102,6 +102,23 @@ namespace DRAVAVEX.DorriNia
       public Dictionary<UInt64, bool> pdicUnknownDataPermission;
       public Dictionary<UInt64, List<SAutoFilterData>> pdicAutoFilterData;
 
+      /// <summary>
+      /// The dictionaries and their lists are rebuilt, and every data entry is copied, so the copy
+      /// shares nothing mutable with its source.
+      /// </summary>
+      public SAutoFilterPart(SAutoFilterPart pAutoFilterPart)
+      {
+        fnTargetFldNum = pAutoFilterPart.fnTargetFldNum;
+        pstrTargetFldName = pAutoFilterPart.pstrTargetFldName;
+        fExecAutoFilter = pAutoFilterPart.fExecAutoFilter;
+        pdicUnknownDataPermission = new Dictionary<UInt64, bool>(pAutoFilterPart.pdicUnknownDataPermission);
+        pdicAutoFilterData = new Dictionary<UInt64, List<SAutoFilterData>>();
+        foreach (KeyValuePair<UInt64, List<SAutoFilterData>> pair in pAutoFilterPart.pdicAutoFilterData)
+        {
+          pdicAutoFilterData[pair.Key] = pair.Value.ConvertAll(delegate (SAutoFilterData d) { return new SAutoFilterData(d); });
+        }
+      }
+
       public SAutoFilterPart()
       {
         fnTargetFldNum = 0;
@@ -113,6 +130,22 @@ namespace DRAVAVEX.DorriNia
     }
 
 
+
+    /// <summary>
+    /// 自動フィルターファイルを読み込みます。
+    /// </summary>
+    public CImportHelper.EMthRetOfReadXML ReadSpecByXML(string pstrFilePath)
+    {
+      return CFilterEngine.ReadAutoFilter(pstrFilePath, this);
+    }
+
+    /// <summary>
+    /// 自動フィルターファイルを書き込みます(0 = 成功, 0以外 = Windowsシステムコード)。
+    /// </summary>
+    public uint WriteSpecByXML(string pstrFilePath)
+    {
+      return CFilterEngine.WriteAutoFilter(pstrFilePath, this);
+    }
 
     private string m_pstrName;
     private string m_pstrComment;

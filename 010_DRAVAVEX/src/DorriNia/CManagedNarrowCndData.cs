@@ -93,6 +93,22 @@ namespace DRAVAVEX.DorriNia
     }
 
 
+    /// <summary>
+    /// 条件値ファイルを読み込みます。
+    /// </summary>
+    public CImportHelper.EMthRetOfReadXML ReadSpecByXML(string pstrFilePath)
+    {
+      return CFilterEngine.ReadNarrowCndData(pstrFilePath, this);
+    }
+
+    /// <summary>
+    /// 条件値ファイルを書き込みます(0 = 成功, 0以外 = Windowsシステムコード)。
+    /// </summary>
+    public uint WriteSpecByXML(string pstrFilePath)
+    {
+      return CFilterEngine.WriteNarrowCndData(pstrFilePath, this);
+    }
+
     private bool m_fRecLimit;
     private uint m_rcRecLimitCnt;
     private List<SNarrowCndData> m_plstNarrowCndData;

@@ -187,6 +187,22 @@ namespace DRAVAVEX.DorriNia
     }
 
 
+    /// <summary>
+    /// ひな形ファイルを読み込みます。
+    /// </summary>
+    public CImportHelper.EMthRetOfReadXML ReadSpecByXML(string pstrFilePath)
+    {
+      return CFilterEngine.ReadNarrowCndTmp(pstrFilePath, this);
+    }
+
+    /// <summary>
+    /// ひな形ファイルを書き込みます(0 = 成功, 0以外 = Windowsシステムコード)。
+    /// </summary>
+    public uint WriteSpecByXML(string pstrFilePath)
+    {
+      return CFilterEngine.WriteNarrowCndTmp(pstrFilePath, this);
+    }
+
     public static string STR_DATATYP_STR;
     public static string STR_DATATYP_NUM;
     public static string STR_DATATYP_DATE_YYYYMMDD_SLASH;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DRAVAVEX.DRAVAVEXCore;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -206,35 +205,26 @@ namespace DRAVAVEX.DorriNia
 			this.PerformLayout();
 		}
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern void* AllocateNativeObject(ulong A_0);
+		// dneFilter.dll: the native half of this assembly (stand-in in stubs/dneFilterNative)
+		private unsafe static void* AllocateNativeObject(ulong A_0) => CNativeFilterExports.AllocateNativeObject(A_0);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern void FreeNativeObject(void* A_0, ulong A_1);
+		private unsafe static void FreeNativeObject(void* A_0, ulong A_1) => CNativeFilterExports.FreeNativeObject(A_0, A_1);
 
-		[DllImport("dneFilter.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-		private unsafe static extern CNarrowCndTmp* NarrowCndTmpNew_CNarrowCndDataSetDlg(CNarrowCndTmp* A_0);
+		private unsafe static CNarrowCndTmp* NarrowCndTmpNew_CNarrowCndDataSetDlg(CNarrowCndTmp* A_0) => CNativeFilterExports.NarrowCndTmpNew(A_0);
 
-		[DllImport("dneFilter.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-		private unsafe static extern CNarrowCndSpp* NarrowCndSppNew_CNarrowCndDataSetDlg(CNarrowCndSpp* A_0);
+		private unsafe static CNarrowCndSpp* NarrowCndSppNew_CNarrowCndDataSetDlg(CNarrowCndSpp* A_0) => CNativeFilterExports.NarrowCndSppNew(A_0);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern uint ImportNarrowCndSpp(CNarrowCndSpp* A_0, sbyte* A_1);
+		private unsafe static uint ImportNarrowCndSpp(CNarrowCndSpp* A_0, sbyte* A_1) => CNativeFilterExports.ImportNarrowCndSpp(A_0, A_1);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern CImportHelper.EMthRetOfReadXML ImportNarrowCndTmp(CNarrowCndTmp* A_0, sbyte* A_1);
+		private unsafe static CImportHelper.EMthRetOfReadXML ImportNarrowCndTmp(CNarrowCndTmp* A_0, sbyte* A_1) => CNativeFilterExports.ImportNarrowCndTmp(A_0, A_1);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern void ClearNarrowCndTmpData(CNarrowCndTmp* A_0);
+		private unsafe static void ClearNarrowCndTmpData(CNarrowCndTmp* A_0) => CNativeFilterExports.ClearNarrowCndTmpData(A_0);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern void ClearNarrowCndSppData(CNarrowCndSpp* A_0);
+		private unsafe static void ClearNarrowCndSppData(CNarrowCndSpp* A_0) => CNativeFilterExports.ClearNarrowCndSppData(A_0);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern uint WriteNarrowCndDataFile(CNarrowCndData* A_0, sbyte* A_1);
+		private unsafe static uint WriteNarrowCndDataFile(CNarrowCndData* A_0, sbyte* A_1) => CNativeFilterExports.WriteNarrowCndDataFile(A_0, A_1);
 
-		[DllImport("dneFilter.dll", SetLastError = true)]
-		private unsafe static extern void FinalizeNarrowCndData(CNarrowCndData* A_0);
+		private unsafe static void FinalizeNarrowCndData(CNarrowCndData* A_0) => CNativeFilterExports.FinalizeNarrowCndData(A_0);
 
 		/// <summary>
 		/// On disposing, the components and the condition controls are released first; base
@@ -415,9 +405,9 @@ namespace DRAVAVEX.DorriNia
 				intPtr = Marshal.StringToHGlobalAnsi(A_0);
 				intPtr2 = Marshal.StringToHGlobalAnsi(A_1);
 				A_2 = ImportNarrowCndTmp(ptr3, (sbyte*)(void*)intPtr);
-				if (A_2 == CImportHelper.EMthRetOfReadXML.mrrOK)
+				if (A_2 == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
 				{
-					// The settings file is imported only when the template imported with mrrOK.
+					// The settings file is imported only when the template imported with MRRX_ERR_NONE.
 					// A_3 receives the settings result; a nonzero value leaves the dialog without
 					// controls and returns false.
 					uint num2 = A_3 = ImportNarrowCndSpp(ptr4, (sbyte*)(void*)intPtr2);
