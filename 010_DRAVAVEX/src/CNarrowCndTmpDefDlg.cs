@@ -6,9 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
-using SCDN;
-using SCFilterCom;
-using XDnaCtrl;
+using static DRAVAVEX.DorriNia.SCFilterCom;
 
 
 namespace DRAVAVEX

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
-using NDnaCommon;  // CCommonFile, SCServerHelp
 
 namespace DRAVAVEX.DorriNia
 {

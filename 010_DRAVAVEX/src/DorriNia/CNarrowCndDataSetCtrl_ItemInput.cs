@@ -3,7 +3,7 @@ using System.Collections.Generic; //List<>
 using System.Data; //DataRow
 using System.Drawing; //Size
 using System.Windows.Forms;
-using SCFilterCom;
+using static DRAVAVEX.DorriNia.SCFilterCom;
 
 namespace DRAVAVEX.DorriNia {
     /// <summary>

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DRAVAVEX.DorriNia;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>010 (dneFilter) and 016 (dnepFilter): filter files, the filter run and its condition rules.</summary>
+    public class Part010Tests : IDisposable
+    {
+        private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "p010_" + Guid.NewGuid().ToString("N"));
+        private const string STR_DATA = "id,name,price,date\n1,apple,120,2024/01/05\n2,banana,80,2024/02/10\n3,cherry,300,2023/12/31\n4,apple,9,2024/03/01\n";
+
+        public Part010Tests()
+        {
+            Directory.CreateDirectory(m_strDir);
+            File.WriteAllText(P("data.csv"), STR_DATA);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_strDir, true);
+        }
+
+        private string P(string name) { return Path.Combine(m_strDir, name); }
+
+        private static CManagedNarrowCndTmp.SNarrowCndPart Part(uint fld, string type, string method, string op, uint open = 0, uint close = 0)
+        {
+            CManagedNarrowCndTmp.SNarrowCndPart p = new CManagedNarrowCndTmp.SNarrowCndPart();
+            p.fnTargetFldNum = fld; p.pstrDataType = type; p.pstrCndAppMethod = method; p.pstrBoolOperator = op;
+            p.ulOpenParenthesisCnt = open; p.ulCloseParenthesisCnt = close;
+            return p;
+        }
+
+        private static CManagedNarrowCndData.SNarrowCndData Data(params string[] values)
+        {
+            CManagedNarrowCndData.SNarrowCndData d = new CManagedNarrowCndData.SNarrowCndData();
+            d.plstData.AddRange(values);
+            return d;
+        }
+
+        /// <summary>Writes the template and values files through the wrappers.</summary>
+        private void WriteFilter(List<CManagedNarrowCndTmp.SNarrowCndPart> parts, List<CManagedNarrowCndData.SNarrowCndData> datas, bool fForbid = false)
+        {
+            CManagedNarrowCndTmp tmp = new CManagedNarrowCndTmp();
+            if (fForbid) parts[0].fForbidAllData = true;
+            tmp.Name = "t"; tmp.Comment = "c"; tmp.NarrowCndPartList = parts;
+            Assert.Equal(0u, tmp.WriteSpecByXML(P("tmp.xml")));
+            for (int i = 0; i < datas.Count; i++) { datas[i].pstrDataType = parts[i].pstrDataType; datas[i].pstrCndAppMethod = parts[i].pstrCndAppMethod; }
+            CManagedNarrowCndData data = new CManagedNarrowCndData();
+            data.NarrowCndDataList = datas;
+            Assert.Equal(0u, data.WriteSpecByXML(P("val.xml")));
+        }
+
+        /// <summary>Counts the hits of the written filter on the data file (the engine's count-only run).</summary>
+        private uint Count()
+        {
+            using (CManagedFilterMngr mngr = new CManagedFilterMngr())
+            {
+                Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE, mngr.BuildFilterTmp(P("tmp.xml")));
+                Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE, mngr.BuildFilterData(P("val.xml")));
+                uint hits = 0;
+                Assert.Equal(0u, mngr.ExecFilter(P("data.csv"), null, ref hits));
+                return hits;
+            }
+        }
+
+        // ---- condition rules ----
+
+        [Fact]
+        public void NumberRangeComparesNumerically()
+        {
+            // 9 would pass as text ("9" > "10"); as numbers 10..200 hits 120 and 80 only.
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> { Part(2, CManagedNarrowCndTmp.STR_DATATYP_NUM, "範囲-入力", null) },
+                        new List<CManagedNarrowCndData.SNarrowCndData> { Data("10", "200") });
+            Assert.Equal(2u, Count());
+        }
+
+        [Fact]
+        public void OpenRangeBoundAndDateDelimiters()
+        {
+            // Dates given with hyphens and no upper bound still compare as dates against slashes.
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> { Part(3, CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMMDD_SLASH, "範囲-選択", null) },
+                        new List<CManagedNarrowCndData.SNarrowCndData> { Data("2024-01-06", "") });
+            Assert.Equal(2u, Count());
+        }
+
+        [Fact]
+        public void ItemSelectMatchesAnyListedItem()
+        {
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> { Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-選択", null) },
+                        new List<CManagedNarrowCndData.SNarrowCndData> { Data("apple, cherry") });
+            Assert.Equal(3u, Count());
+        }
+
+        [Fact]
+        public void AndBindsTighterThanOrAndParenthesesRegroup()
+        {
+            // name=apple OR name=banana AND price>=100  -> apple(2) + none = 2
+            List<CManagedNarrowCndData.SNarrowCndData> datas = new List<CManagedNarrowCndData.SNarrowCndData> { Data("apple"), Data("banana"), Data("100", "") };
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> {
+                Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-入力", CManagedNarrowCndTmp.STR_OR),
+                Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-入力", CManagedNarrowCndTmp.STR_AND),
+                Part(2, CManagedNarrowCndTmp.STR_DATATYP_NUM, "範囲-入力", null) }, datas);
+            Assert.Equal(2u, Count());
+            // (name=apple OR name=banana) AND price>=100 -> apple 120 only
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> {
+                Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-入力", CManagedNarrowCndTmp.STR_OR, 1, 0),
+                Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-入力", CManagedNarrowCndTmp.STR_AND, 0, 1),
+                Part(2, CManagedNarrowCndTmp.STR_DATATYP_NUM, "範囲-入力", null) },
+                new List<CManagedNarrowCndData.SNarrowCndData> { Data("apple"), Data("banana"), Data("100", "") });
+            Assert.Equal(1u, Count());
+        }
+
+        [Fact]
+        public void ConditionWithoutValuesDoesNotNarrowUnlessForbidden()
+        {
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> { Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-入力", null) },
+                        new List<CManagedNarrowCndData.SNarrowCndData> { Data("") });
+            Assert.Equal(4u, Count());
+
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> { Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-入力", null) },
+                        new List<CManagedNarrowCndData.SNarrowCndData> { Data("") }, true);
+            using (CManagedFilterMngr mngr = new CManagedFilterMngr())
+            {
+                mngr.BuildFilterTmp(P("tmp.xml"));
+                mngr.BuildFilterData(P("val.xml"));
+                uint hits = 0;
+                Assert.Equal((uint)CManagedFilterMngr.ERR_INVALID_FILTER_DATA, mngr.ExecFilter(P("data.csv"), null, ref hits));
+            }
+        }
+
+        [Fact]
+        public void MissingOrMalformedFilterFileIsReported()
+        {
+            File.WriteAllText(P("bad.xml"), "<NarrowCndTmp><Part");
+            using (CManagedFilterMngr mngr = new CManagedFilterMngr())
+            {
+                Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_OPENFILE, mngr.BuildFilterTmp(P("none.xml")));
+                Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_NOT_WELLFORMEDXML, mngr.BuildFilterTmp(P("bad.xml")));
+            }
+        }
+    }
+}
