@@ -7,6 +7,35 @@ namespace DRAVAVEX.DorriNia
     /// </summary>
     public static class SCLog
     {
+        /// <summary>
+        /// システムログを書き込みます。(ログ番号・処理・結果・概要・メッセージ・詳細)
+        /// A null client writes nothing.
+        /// </summary>
+        public static void WriteSystemLog(CLogClient LogClient, int nLevel, string strModule, string strFunction,
+                                          string strStatus, string strSummary, string strDetailMessage, Exception exException)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.SYSTEM, CLogInfo.ELogCommand.WRITE);
+            LogInfo.SystemLogInfo.DateTime = DateTime.Now;
+            LogInfo.SystemLogInfo.Level = nLevel;
+            LogInfo.SystemLogInfo.Module = strModule;
+            LogInfo.SystemLogInfo.Function = strFunction;
+            LogInfo.SystemLogInfo.Status = strStatus;
+            LogInfo.SystemLogInfo.Summary = strSummary;
+            LogInfo.SystemLogInfo.DetailMessage = strDetailMessage;
+            if (exException != null)
+            {
+                LogInfo.SystemLogInfo.ExceptionString = new CExceptionString();
+                LogInfo.SystemLogInfo.ExceptionString.Source = exException.Source;
+                LogInfo.SystemLogInfo.ExceptionString.Message = exException.Message;
+                LogInfo.SystemLogInfo.ExceptionString.StackTrace = exException.StackTrace;
+            }
+            LogClient.PutLog(LogInfo);
+        }
+
         /// <summary>操作種別</summary>
         public enum EOperationType
         {

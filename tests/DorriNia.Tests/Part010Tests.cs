@@ -66,6 +66,73 @@ namespace DorriNia.Tests
             }
         }
 
+        // ---- 016 dnepFilter.exe jobs (Program.Main as the exe runs it) ----
+
+        private static int RunFilterExe(params string[] args)
+        {
+            Type program = Type.GetType("DRAVAVEX.DorriNia.Program, dnepFilter", true);
+            return (int)program.GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { args });
+        }
+
+        private void WriteTwoConditionFilter()
+        {
+            // name is apple AND price >= 100
+            WriteFilter(new List<CManagedNarrowCndTmp.SNarrowCndPart> {
+                Part(1, CManagedNarrowCndTmp.STR_DATATYP_STR, "直接-選択", CManagedNarrowCndTmp.STR_AND),
+                Part(2, CManagedNarrowCndTmp.STR_DATATYP_NUM, "範囲-入力", null) },
+                new List<CManagedNarrowCndData.SNarrowCndData> { Data("apple"), Data("100", "") });
+        }
+
+        [Fact]
+        public void Mode0WritesHitFileAndReturnsHitCount()
+        {
+            WriteTwoConditionFilter();
+            int code = RunFilterExe(P("data.csv"), "-FLTTMPFILE", P("tmp.xml"), "-FLTDATAFILE", P("val.xml"), "-MODE", "0", "-OUTPUT", P("out.xdnf"), "-TMPDIR", m_strDir);
+            Assert.Equal(1, code);
+            Assert.Equal(new[] { "id,name,price,date", "1,apple,120,2024/01/05" }, File.ReadAllLines(P("out.xdnf")));
+        }
+
+        [Fact]
+        public void Mode1CountsOnly()
+        {
+            WriteTwoConditionFilter();
+            Assert.Equal(1, RunFilterExe(P("data.csv"), "-FLTTMPFILE", P("tmp.xml"), "-FLTDATAFILE", P("val.xml"), "-MODE", "1"));
+            Assert.False(File.Exists(P("out.xdnf")));
+        }
+
+        [Fact]
+        public void AutoFilterFileForGroupList()
+        {
+            CManagedAutoFilter af = new CManagedAutoFilter();
+            CManagedAutoFilter.SAutoFilterPart part = new CManagedAutoFilter.SAutoFilterPart();
+            part.fnTargetFldNum = 1;
+            part.fExecAutoFilter = true;
+            CManagedAutoFilter.SAutoFilterData apple = new CManagedAutoFilter.SAutoFilterData();
+            apple.pstrData = "apple"; apple.fPermission = true;
+            CManagedAutoFilter.SAutoFilterData cherry = new CManagedAutoFilter.SAutoFilterData();
+            cherry.pstrData = "cherry"; cherry.fPermission = true;
+            part.pdicAutoFilterData[1] = new List<CManagedAutoFilter.SAutoFilterData> { apple };
+            part.pdicAutoFilterData[2] = new List<CManagedAutoFilter.SAutoFilterData> { cherry };
+            part.pdicUnknownDataPermission[3] = true;
+            af.AutoFilterPartList = new List<CManagedAutoFilter.SAutoFilterPart> { part };
+            Assert.Equal(0u, af.WriteSpecByXML(P("auto.xml")));
+
+            // groups 1 and 2 see apple (2) and cherry (1); group 3 would see everything
+            Assert.Equal(3, RunFilterExe(P("data.csv"), "-AUTOFLTFILE", P("auto.xml"), "-GRPIDLIST", "1,2", "-MODE", "0", "-OUTPUT", P("out.xdnf")));
+            Assert.Equal(4, File.ReadAllLines(P("out.xdnf")).Length);
+        }
+
+        [Fact]
+        public void MissingDataFileOrWrongOptionGivesErrorCode()
+        {
+            WriteTwoConditionFilter();
+            Assert.Equal(unchecked((int)0x80000000), RunFilterExe(P("none.csv"), "-FLTTMPFILE", P("tmp.xml"), "-FLTDATAFILE", P("val.xml"), "-MODE", "1"));
+            // the template without its values file is an incomplete option pair
+            Assert.Equal(unchecked((int)0x80000000), RunFilterExe(P("data.csv"), "-FLTTMPFILE", P("tmp.xml"), "-MODE", "1"));
+            // a template that is not there
+            Assert.Equal(-100, RunFilterExe(P("data.csv"), "-FLTTMPFILE", P("no.xml"), "-FLTDATAFILE", P("val.xml"), "-MODE", "1"));
+        }
+
         // ---- condition rules ----
 
         [Fact]
