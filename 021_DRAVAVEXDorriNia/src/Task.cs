@@ -186,7 +186,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			finally
 			{
-				if (iTaskTrigger != null)
+				if (iTaskTrigger != null && Marshal.IsComObject(iTaskTrigger))
 					Marshal.ReleaseComObject(iTaskTrigger);
 			}
 
@@ -230,7 +230,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			finally
 			{
-				if (iTaskTrigger != null)
+				if (iTaskTrigger != null && Marshal.IsComObject(iTaskTrigger))
 					Marshal.ReleaseComObject(iTaskTrigger);
 			}
 		}
@@ -262,7 +262,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			finally
 			{
-				if (iTaskTrigger != null)
+				if (iTaskTrigger != null && Marshal.IsComObject(iTaskTrigger))
 					Marshal.ReleaseComObject(iTaskTrigger);
 			}
 		}
