@@ -135,8 +135,8 @@ namespace DRAVAVEX.DorriNia
                 // 通信チャネルを生成
                 m_ClientChannel = new TcpClientChannel();
 
-                // 通信チャネルの登録
-                ChannelServices.RegisterChannel(m_ClientChannel, true);
+                // 通信チャネルの登録 (Mono's channels are not securable: security on .NET only)
+                ChannelServices.RegisterChannel(m_ClientChannel, Type.GetType("Mono.Runtime") == null);
 
                 // ＵＲＬを指定して遠隔オブジェクトに接続
                 m_LogRemoteTrance = (CLogRemoteTrance)Activator.GetObject(
@@ -209,7 +209,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // 遠隔オブジェクトのデータトランスファーメソッドを呼び出す
                 // 先方のデータ種別には、ログ情報を指定
-                m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.LOGGING, Value);
+                m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.WRITE_LOG, Value);
             }
             catch (Exception e)
             {
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public void RenewCDneLoged()
         {
-            m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.RENEW_CDNE);
+            m_LogRemoteTrance.DataTrance(CLogRemoteTrance.EDataKind.RENEW_CDNELOGD);
         }
 
 

@@ -31,7 +31,7 @@ namespace DRAVAVEX.DorriNia {
 			uint unSpanInCellForColumn = 0;
 			bool bIsMainItemSpanningCellForColumn = false;
 			bool bTailInExpandableCellForColumn = false;
-			if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.Dir_Row, unTargetRow, ref unSpanInCell, 
+			if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unSpanInCell, 
 				ref bIsMainItemSpanningCell, ref bTailInExpandableCell))
 			{
 				// 自セルが拡張項目の先頭の内訳（unSpanInCell==0）で，
@@ -53,7 +53,7 @@ namespace DRAVAVEX.DorriNia {
 			uint unDstC = 0;
 			uint unDstR = 0;
 			Color colRow = this.m_colRow;
-			bool bCalcPivot = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EE_Pivot ? true : false);
+			bool bCalcPivot = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT ? true : false);
 
 			for(unR = 0; unR < unSumItemNameList; ++unR)
 			{
@@ -69,7 +69,7 @@ namespace DRAVAVEX.DorriNia {
 				unC = (uint)this.m_StartCell.ColumnIndex;
 
 				uint unBreakCountForRow;
-				if (CImportHelper.EPatCross.TBLEX == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.CMS == cCrossSetting.PatCrossRow)
+				if (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == cCrossSetting.PatCrossRow)
 				{
 					unBreakCountForRow = 1;
 				}
@@ -88,7 +88,7 @@ namespace DRAVAVEX.DorriNia {
 					uint unOrgTargetRow = unTargetRow;
 					uint unThisSpanInCell;
 
-					if (CImportHelper.EPatCross.TBLEX == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.CMS == cCrossSetting.PatCrossRow)
+					if (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == cCrossSetting.PatCrossRow)
 					{
 						strItemName = SCOutputCommon.CrossGetRowName(unTargetRow, unSpanInCell);
 						unThisSpanInCell = 1;
@@ -101,7 +101,7 @@ namespace DRAVAVEX.DorriNia {
 					{
             strItemName = SCOutputCommon.CrossGetRowName(unTargetRow, i);
 						unOrgTargetRow = unTargetRow;
-						unThisSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unOrgTargetRow, i);
+						unThisSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRow, i);
 					}
         
 					bool bBigTitleRow = false;
@@ -110,19 +110,19 @@ namespace DRAVAVEX.DorriNia {
 					if (1 == unThisSpanInCell && 0 < i)
 					{
 						uint unBeforeOrgTargetRow = unTargetRow;
-						uint unBeforeSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unBeforeOrgTargetRow, i - 1);
+						uint unBeforeSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unBeforeOrgTargetRow, i - 1);
 						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
 						switch (kind)
 						{
-						case CImportHelper.EPatCross.CSS:
-						case CImportHelper.EPatCross.TBLEX:
+						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 							if (unTargetRow == unBeforeOrgTargetRow)
 							{
 								bBigTitleRow = true;
 							}
 							break;
-						case CImportHelper.EPatCross.QS:
-						case CImportHelper.EPatCross.CMS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+						case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 							// For QS and CMS the title belongs to the last row of the previous
 							// span; a span starting at row 4 with length 3 matches target row 6.
 							if (unTargetRow == unBeforeOrgTargetRow + unBeforeSpanInCell - 1)
@@ -138,9 +138,9 @@ namespace DRAVAVEX.DorriNia {
 					{
 						// RefJoin1 and RefJoin2 are stored on the setting before DrawRefItemName
 						// uses them, and are overwritten for every floor.
-						cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.TABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.Dir_Row, i));
-						cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.TABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.Dir_Row, i));
-						DrawRefItemName(CImportHelper.ECrossDir.Dir_Row, strItemName, unTargetRow, i, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, format, out strItemName);
+						cCrossSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, i));
+						cCrossSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, i));
+						DrawRefItemName(CImportHelper.ECrossDir.HSM_ROW, strItemName, unTargetRow, i, cCrossSetting.RefJoin1, cCrossSetting.RefJoin2, format, out strItemName);
 					}
 
 					if (0 != i)
@@ -149,7 +149,7 @@ namespace DRAVAVEX.DorriNia {
 						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
 						switch (kind)
 						{
-						case CImportHelper.EPatCross.TB:
+						case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 							//斜棒．
 							if ((i != unSpanInCell) && (unOrgTargetRow == unTargetRow))
 							{							
@@ -171,9 +171,9 @@ namespace DRAVAVEX.DorriNia {
 								colRow = format.BackColor;
 							}
 							break;
-						case CImportHelper.EPatCross.CSS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 							//縦棒．
-							CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unOrgTargetRowBefore, 0);
+							CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRowBefore, 0);
 							// The span query here only updates unOrgTargetRowBefore; its return
 							// value is not needed for CSS.
 							if ((2 == i && (unTargetRow == unOrgTargetRowBefore))
@@ -201,9 +201,9 @@ namespace DRAVAVEX.DorriNia {
 								colRow = format.BackColor;
 							}
 							break;
-						case CImportHelper.EPatCross.QS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
 							// 四隅縦項目上．
-							uint unSpanInCellBefore = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.Dir_Row, ref unOrgTargetRowBefore, 0);
+							uint unSpanInCellBefore = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unOrgTargetRowBefore, 0);
 							// A third-floor cell is blanked when the target row is the last row of
 							// the span found at floor 0, e.g. span start 8 with length 2 blanks
 							// row 9.
@@ -232,7 +232,7 @@ namespace DRAVAVEX.DorriNia {
 								colRow = format.BackColor;
 							}
 							break;
-						case CImportHelper.EPatCross.CMCS:
+						case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
 							//結合．
 							if ((i != unSpanInCell) && (2 != unSpanInCell) && (false == bTailInExpandableCell))
 							{
@@ -259,7 +259,7 @@ namespace DRAVAVEX.DorriNia {
 					}
 					// TBLEX and CMS write a single header cell, so its colour depends on the
 					// breakdown position instead of the floor index.
-					if (CImportHelper.EPatCross.TBLEX == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.CMS == cCrossSetting.PatCrossRow)
+					if (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == cCrossSetting.PatCrossRow || CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == cCrossSetting.PatCrossRow)
 					{
 						//内訳の位置に応じて背景色を決める．
 						if (1 == unSpanInCell)
@@ -297,16 +297,16 @@ namespace DRAVAVEX.DorriNia {
 					CImportHelper.EPatCross kind2 = cCrossSetting.PatCrossRow;
 					switch (kind2)
 					{
-					case CImportHelper.EPatCross.TB:
+					case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 						bRowCondition = (unOrgTargetRow == unTargetRow);
 						break;
-					case CImportHelper.EPatCross.CSS:
-					case CImportHelper.EPatCross.QS:
-					case CImportHelper.EPatCross.TBLEX:
-					case CImportHelper.EPatCross.CMS:
+					case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+					case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+					case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
+					case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 						bRowCondition = (1 == unThisSpanInCell);
 						break;
-					case CImportHelper.EPatCross.CMCS:
+					case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
 						// For CMCS the lowest level is any floor at or past the breakdown position
 						// of the target row.
 						bRowCondition = (unSpanInCell <= i);
@@ -315,13 +315,13 @@ namespace DRAVAVEX.DorriNia {
 					if (bRowCondition)
 					{
 						uint unCfsClsId = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.Dir_Row, unTargetRow, ref unCfsClsId))
+						if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unCfsClsId))
 						{
-							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId))
+							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId))
 							{
-								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId));
+								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId));
 							}
 						}
 					}
@@ -345,9 +345,9 @@ namespace DRAVAVEX.DorriNia {
 					}
 					//集計値の直下にセルが来ないようにする．
 					if (
-						(CImportHelper.EPatList.TotalAfter == this.m_eRowTotalPosition && false == cCrossSetting.ShowRowSum && (cCrossSetting.RowCount - 1) == unTargetRow && ((unR + 1) == unSumItemNameList))
+						(CImportHelper.EPatList.HSM_PATLIST_REGULAR == this.m_eRowTotalPosition && false == cCrossSetting.ShowRowSum && (cCrossSetting.RowCount - 1) == unTargetRow && ((unR + 1) == unSumItemNameList))
                         ||
-                        (CImportHelper.EPatList.TotalBefore == this.m_eRowTotalPosition && ((cCrossSetting.RowCount - 1) == unTargetRow) && ((unR + 1) == unSumItemNameList))
+                        (CImportHelper.EPatList.HSM_PATLIST_TOP == this.m_eRowTotalPosition && ((cCrossSetting.RowCount - 1) == unTargetRow) && ((unR + 1) == unSumItemNameList))
                         )
                     {
 						WriteBorderBottom(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, Color.Black, CellBorderLineStyle.Default);
@@ -368,7 +368,7 @@ namespace DRAVAVEX.DorriNia {
         // Saving the column here lets totals placed before the values be written back into the
         // space reserved below.
         unDstC = unC;   //先に列集計を記録しておく
-				if (cCrossSetting.ShowColSum && CImportHelper.EPatList.TotalBefore == m_eColTotalPosition)
+				if (cCrossSetting.ShowColSum && CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
 				{
 					// 列項目数分，項目名ブランクを作成しておく
 					unDstC = unC;//先に列集計を記録しておく
@@ -390,7 +390,7 @@ namespace DRAVAVEX.DorriNia {
 						SetCellDataForCross(wsSheet, unDstR, unC, unTargetRow, unLoopCountCol, unR,
 							unRowSumLoop, ref format, bCalcPivot);
 
-						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.Dir_Column, unLoopCountCol, ref unSpanInCellForColumn, 
+						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unLoopCountCol, ref unSpanInCellForColumn, 
 							ref bIsMainItemSpanningCellForColumn, ref bTailInExpandableCellForColumn))
 						{
 							// 自セルが拡張項目の先頭の内訳（unSpanInCellForColumn==0）で，
@@ -401,18 +401,18 @@ namespace DRAVAVEX.DorriNia {
 						// the first breakdown that is also the tail of an expandable item.
 						if (bThickBorderLeft || bThickBorderTopForColumn)
 						{
-							format.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.DispCrossSum));
+							format.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE));
 						}
 						//当該セルが集計値に対する条件付き書式適用セルか判断し、
 						//適用セルであったら、条件付き書式のスタイルを利用する.
 						uint unCfsClsId = 0;
 						if (CImportHelper.CrossGetHitConditionalFormatForSumValueCell(unTargetRow, unLoopCountCol, unR, unRowSumLoop, ref unCfsClsId))
 						{
-							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId))
+							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId))
 							{
-								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId));
+								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId));
 
 								//赤字以外または背景色と同じ文字色の場合は背景色から文字色を決める．
 								if ((format.TextColor.ToArgb() != Color.Red.ToArgb()) || (format.TextColor.ToArgb() == format.BackColor.ToArgb()))
@@ -424,7 +424,7 @@ namespace DRAVAVEX.DorriNia {
 
 						SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, format);
 
-						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EE_Normal)
+						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
 						{
 							wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat.Alignment = HorizontalCellAlignment.Right;
 						}
@@ -437,7 +437,7 @@ namespace DRAVAVEX.DorriNia {
         if (cCrossSetting.ShowColSum)
 				{
 
-					if (CImportHelper.EPatList.TotalBefore == m_eColTotalPosition)
+					if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
 					{
 						// For totals placed before the values, output jumps back to the reserved
 						// columns; otherwise it continues after the last value cell.
@@ -459,14 +459,14 @@ namespace DRAVAVEX.DorriNia {
 						//当該セルが集計値に対する条件付き書式適用セルか判断し、
 						//適用セルであったら、条件付き書式のスタイルを利用する.
 						uint unCfsClsId = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.Dir_Column,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL,
 							unTargetRow, unR, unLoopCountCol, ref unCfsClsId))
 						{
-							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId);
-							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId))
+							format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId);
+							if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId))
 							{
-								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.TABLE_CROSS, unCfsClsId));
+								format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unCfsClsId));
 								if ((format.TextColor.ToArgb() != Color.Red.ToArgb()) || (format.TextColor.ToArgb() == format.BackColor.ToArgb()))
 								{
 									format.TextColor = CCommon.ColorFromBackColor(format.BackColor, true);
@@ -476,14 +476,14 @@ namespace DRAVAVEX.DorriNia {
 
 						SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, format);
 
-						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EE_Normal)
+						if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
 						{
 							wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat.Alignment = HorizontalCellAlignment.Right;
 						}
 
 						CellBorderLineStyle bdstyleleft = CellBorderLineStyle.Default;
 						CellBorderLineStyle bdstyleright = CellBorderLineStyle.Default;
-						if (CImportHelper.EPatList.TotalBefore == m_eColTotalPosition)
+						if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
 						{
 							// A double border marks the edge between totals and values: right edge
 							// of the last total when totals come first, left edge of the first

@@ -28,7 +28,7 @@ namespace DRAVAVEX.DorriNia
             string strItemName;
             uint unMaxFloor = cCrossSetting.MaxRowFloor;
             uint unSaveCol = 0;
-            bool blnExportEMF = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EMF);
+            bool blnExportEMF = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT);
             for (uint i = 0; i < nRowTotalSumItemCount && unCol < m_nMaxCol; ++i)
             {
                 unCurRow = unStartRow + i + 1;
@@ -52,11 +52,11 @@ namespace DRAVAVEX.DorriNia
                 {
                     // $A6594 for 出力ｴﾘｱ対応  End 101109
                     // $A6639 for 出力ｴﾘｱ対応  End 101109
-                    GetTotalItemName(CImportHelper.ECrossDir.ROW, i, out strItemName);
+                    GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, i, out strItemName);
 
                     // $A6594 for 出力ｴﾘｱ対応 Start 101109
                     // $A6650  連続的に表示する場合、第一属性が写記だと第一属性も写記が表示されてしまう
-                    if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CYOUTPUT3 || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.CYOUTPUT4)
+                    if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         // For these row patterns the caption spans one cell only. Since unMaxFloor
                         // is not reset, later rows stay at one cell too.
@@ -72,13 +72,13 @@ namespace DRAVAVEX.DorriNia
                 // overwrites it before it is read.
                 uint CFNo = 0; // Conditional Format Number 要素指定番号
 
-                if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.ROW, ref CFNo))
+                if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_ROW, ref CFNo))
                 {
-                    cStyle.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                    cStyle.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo))
+                    cStyle.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                    cStyle.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                    if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo))
                     {
-                        cStyle.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo));
+                        cStyle.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo));
                     }
                 }
 
@@ -100,11 +100,11 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle nStyleTop;
                         CellBorderLineStyle nStyleBottom;
                         nStyleTop = nStyleBottom = CellBorderLineStyle.Default;
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE && nRowTotalSumItemCount == 1)
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && nRowTotalSumItemCount == 1)
                         {
                             nStyleBottom = CellBorderLineStyle.Double;
                         }
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_REAR)
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                         {
                             nStyleTop = CellBorderLineStyle.Double;
                         }
@@ -134,7 +134,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else if (i == nRowTotalSumItemCount - 1)
                     {
-                        CellBorderLineStyle nStyleBottom = m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE ? CellBorderLineStyle.Double : CellBorderLineStyle.Default;
+                        CellBorderLineStyle nStyleBottom = m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP ? CellBorderLineStyle.Double : CellBorderLineStyle.Default;
 
                         if (p == 0)
                         {
@@ -180,12 +180,12 @@ namespace DRAVAVEX.DorriNia
 
                     if (i == 0)
                     {
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE && nRowTotalSumItemCount == 1) { nStyleBottom = CellBorderLineStyle.Double; }
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_REAR) { nStyleTop = CellBorderLineStyle.Double; }
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && nRowTotalSumItemCount == 1) { nStyleBottom = CellBorderLineStyle.Double; }
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR) { nStyleTop = CellBorderLineStyle.Double; }
                     }
                     else if (i == nRowTotalSumItemCount - 1)
                     {
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE) { nStyleBottom = CellBorderLineStyle.Double; }
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) { nStyleBottom = CellBorderLineStyle.Double; }
                     }
 
                     WriteBorderTopBottomLeftRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, Color.Black, nStyleTop, Color.Black, nStyleBottom, Color.Black, CellBorderLineStyle.Default, Color.Black, CellBorderLineStyle.Default);
@@ -194,7 +194,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 縦列集計が前出力の場合、縦列集計・縦列集計の比率項目を出力する
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.POS_FORE)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     unSaveCol = unCol;
                     unCol = unCol + (uint)(cCrossSetting.ColTotalSumItemNameList.Count <= 0 ? 1 : cCrossSetting.ColTotalSumItemNameList.Count);
@@ -216,13 +216,13 @@ namespace DRAVAVEX.DorriNia
                         //----------------------------------------
                         // Start D11494 201506
                         // ｺﾝﾃﾞｨｼｮﾅﾙ書式
-                        if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.ROW, j, i, n, ref CFNo))
+                        if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_ROW, j, i, n, ref CFNo))
                         {
-                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo))
+                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo))
                             {
-                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo));
+                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo));
 
                                 // 通背の場合表示文字色赤の場合無効、通背と同じ表示文字色の場合無効、D12238 Deactive、また、☆黒になる
                                 if (format.TextColor.ToArgb() != Color.Red.ToArgb() || format.TextColor.ToArgb() == format.BackColor.ToArgb())
@@ -237,7 +237,7 @@ namespace DRAVAVEX.DorriNia
                         SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, format);
 
                         // 出力方法限定：Excel
-                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EXCEL) // $5017 for CYOUTPUT10 写真＋比率＋記述
+                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT) // $5017 for CYOUTPUT10 写真＋比率＋記述
                         {
                             // This is set after SetCellFormat so the right alignment is what the
                             // cell keeps.
@@ -251,7 +251,7 @@ namespace DRAVAVEX.DorriNia
                         // value cell also gets plain left and right lines.
                         if (i == 0)
                         {
-                            if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE)
+                            if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                             {
                                 if (nRowTotalSumItemCount == 1) { nStyleBottom = CellBorderLineStyle.Double; }// 外集計
                             }
@@ -262,7 +262,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         else if (i == nRowTotalSumItemCount - 1)
                         {
-                            nStyleBottom = (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE ? CellBorderLineStyle.Double : CellBorderLineStyle.Default);
+                            nStyleBottom = (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP ? CellBorderLineStyle.Double : CellBorderLineStyle.Default);
                         }
 
                         WriteBorderTopBottomLeftRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, Color.Black, nStyleTop, Color.Black, nStyleBottom,
@@ -276,7 +276,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Goes back to the gap left before the column loop. With POS_REAR the grand
                     // totals simply follow the last column.
-                    if (m_eColTotalPosition == CImportHelper.EPatList.POS_FORE) { unCol = unSaveCol; }    // $5017 for CYOUTPUT10 写真＋比率＋記述
+                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) { unCol = unSaveCol; }    // $5017 for CYOUTPUT10 写真＋比率＋記述
                     for (uint k = 0; k < nColTotalSumItemCount && unCol < m_nMaxCol; ++unCol, ++k)
                     {
                         CFormat format = new CFormat();
@@ -290,11 +290,11 @@ namespace DRAVAVEX.DorriNia
                         // ｺﾝﾃﾞｨｼｮﾅﾙ書式
                         if (CImportHelper.CrossGetHitConditionalFormatForAllTotalValueCell(i, k, ref CFNo))
                         {
-                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo);
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo))
+                            format.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            format.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo);
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo))
                             {
-                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CALC2, CFNo));
+                                format.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, CFNo));
 
                                 // 通背の場合表示文字色赤の場合無効、通背と同じ表示文字色の場合無効、D12238 Deactive、また、☆黒になる
                                 if (format.TextColor.ToArgb() != Color.Red.ToArgb() || format.TextColor.ToArgb() == format.BackColor.ToArgb())
@@ -310,7 +310,7 @@ namespace DRAVAVEX.DorriNia
                         SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat, format);
 
                         // 出力方法限定：Excel
-                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.EXCEL) // $5017 for CYOUTPUT10 写真＋比率＋記述
+                        if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT) // $5017 for CYOUTPUT10 写真＋比率＋記述
                         {
                             wsSheet.Rows[(int)unCurRow].Cells[(int)unCol].CellFormat.Alignment = Infragistics.Documents.Excel.HorizontalCellAlignment.Right; // WriteExcel.OutputExcelで邪魔されているのでここで右詰ります
                         }
@@ -320,14 +320,14 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle nStyleLeft = CellBorderLineStyle.Default;
                         CellBorderLineStyle nStyleRight = CellBorderLineStyle.Default;
 
-                        if (m_eRowTotalPosition == CImportHelper.EPatList.POS_FORE) //外集計
+                        if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) //外集計
                         {
                             // Under POS_FORE the bottom double line goes on the last ratio row.
                             // With no ratio captions that is row 0.
                             if (i == (cCrossSetting.RowTotalSumItemNameList.Count <= 0 ? 0 : cCrossSetting.RowTotalSumItemNameList.Count - 1))// $5017 for CYOUTPUT10 写真＋比率＋記述
                                 nStyleBottom = CellBorderLineStyle.Double;
                         }
-                        else if (m_eRowTotalPosition == CImportHelper.EPatList.POS_REAR && i == 0) //内集計
+                        else if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && i == 0) //内集計
                         {
                             nStyleTop = CellBorderLineStyle.Double;
                         }
@@ -335,12 +335,12 @@ namespace DRAVAVEX.DorriNia
                         // On the column side the same rule applies: front totals get a double
                         // right edge on their last cell, and rear totals get a double left edge on
                         // their first cell.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.POS_FORE) //外集計
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) //外集計
                         {
                             if (k == (cCrossSetting.ColTotalSumItemNameList.Count <= 0 ? 0 : cCrossSetting.ColTotalSumItemNameList.Count - 1)) //ブロック右向きの揃合左揃えに合わせる
                                 nStyleRight = CellBorderLineStyle.Double;
                         }
-                        else if (m_eColTotalPosition == CImportHelper.EPatList.POS_REAR && k == 0) //内集計
+                        else if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && k == 0) //内集計
                         {
                             nStyleLeft = CellBorderLineStyle.Double;
                         }
@@ -449,19 +449,19 @@ namespace DRAVAVEX.DorriNia
 
                 switch (Join)
                 {
-                    case CImportHelper.EJoinRefItem.PREFIX://前
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT://前
                         sw = 0x01;
                         break;
 
-                    case CImportHelper.EJoinRefItem.POSTFIX://後
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT://後
                         sw = 0x04;
                         break;
 
-                    case CImportHelper.EJoinRefItem.APPEND://続
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM://続
                         sw = 0x10;
                         break;
 
-                    case CImportHelper.EJoinRefItem.CONTINUE://連
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP://連
                         sw = 0x40;
                         break;
                 }

@@ -6,7 +6,6 @@ using System.Linq;
 using Infragistics.Documents.Excel;
 using Inf = Infragistics.Documents.Excel;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -44,7 +43,7 @@ namespace DRAVAVEX.DorriNia
             uint unRightBottomTotalCol = 0;
             //クロス集計表 集計出力関数
             string strOutputStrings;
-            bool bLogicalValueData = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later;
+            bool bLogicalValueData = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT;
             for(uint unTotalItemNameLoop=0;unTotalItemNameLoop<unTotalItemTop;++unTotalItemNameLoop)
             {
                 // Total rows start one below unStartRow. With unStartRow 10 and three total items,
@@ -54,7 +53,7 @@ namespace DRAVAVEX.DorriNia
                 strOutputStrings = string.Empty;
                 // Only the first total row gets the item name unless Continuation is set. With
                 // Continuation off, the later rows stay blank so they read as one block.
-                if (0 == unTotalItemNameLoop || cCrossSetting.Continuation) GetTotalItemName(CImportHelper.ECrossDir.Y, unTotalItemNameLoop, out strOutputStrings);
+                if (0 == unTotalItemNameLoop || cCrossSetting.Continuation) GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, unTotalItemNameLoop, out strOutputStrings);
                 for (uint unRowDepthLoop = 0; unRowDepthLoop < (cCrossSetting.MaxRowFloor+1) && unCol < m_nMaxCol; unRowDepthLoop++)
                 {
                     wsSheet.Rows[ (int)unRow ].Cells[ (int)unCol ].Value = strOutputStrings;
@@ -68,21 +67,21 @@ namespace DRAVAVEX.DorriNia
                     // Conditional formatting runs after the total colour is set, so a matching
                     // condition's back colour replaces the total colour.
                     if( CImportHelper.CrossExpGetHitConditionalFormatForTotalItemNameCell(
-                                    CImportHelper.ECrossDir.Y,
+                                    CImportHelper.ECrossDir.HSM_ROW,
                                     ref unConditionalCondition) )
                     {
                         cRowFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(
-                            CImportHelper.ESumTable.CrossCell,
+                            CImportHelper.ESumTable.SUMTABLE_CROSS,
                             unConditionalCondition);
                         cRowFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(
-                            CImportHelper.ESumTable.CrossCell,
+                            CImportHelper.ESumTable.SUMTABLE_CROSS,
                             unConditionalCondition);
                         if( CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                            CImportHelper.ESumTable.CrossCell,
+                            CImportHelper.ESumTable.SUMTABLE_CROSS,
                             unConditionalCondition) )
                         {
                             cRowFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition));
                         }
                     }
@@ -98,7 +97,7 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
                         // When totals sit on the Left, the block is closed by a double line
                         // underneath. Otherwise (Right) it is opened by a double line on top.
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             eTopLineColor = CellBorderLineStyle.Default;
                             eBottomLineColor = CellBorderLineStyle.Double;
@@ -161,7 +160,7 @@ namespace DRAVAVEX.DorriNia
                         // double only when totals are on the Left.
                         CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             eBottomLineColor = CellBorderLineStyle.Double;
                         }
@@ -259,11 +258,11 @@ namespace DRAVAVEX.DorriNia
                     {
                         CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                        if (CImportHelper.EPatList.Right == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eRowTotalPosition)
                         {
                             eTopLineColor = CellBorderLineStyle.Double;
                         }
-                        else if (CImportHelper.EPatList.Left == m_eColTotalPosition &&
+                        else if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition &&
                                 unTotalItemNameLoop == unTotalItemTop - 1)
                         {
                             eBottomLineColor = CellBorderLineStyle.Double;
@@ -281,7 +280,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                         CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             eTopLineColor = CellBorderLineStyle.Default;
                             eBottomLineColor = CellBorderLineStyle.Double;
@@ -308,7 +307,7 @@ namespace DRAVAVEX.DorriNia
                     ++unCol;
                 }
                 //開始時点のカラム記憶
-                if (cCrossSetting.ShowColSum && CImportHelper.EPatList.Left == m_eColTotalPosition)
+                if (cCrossSetting.ShowColSum && CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
                 {
                     unRightBottomTotalCol = unCol;
                     unCol += (uint)(0 >= cCrossSetting.ColTotalSumItemNameList.Count ? 1 : cCrossSetting.ColTotalSumItemNameList.Count);
@@ -342,24 +341,24 @@ namespace DRAVAVEX.DorriNia
                             cCrossFormat.BackColor = CCommon.GetTotalColor(cCrossFormat.BackColor);
                             uint unConditionalCondition = 0;
                             if( CImportHelper.CrossExpGetHitConditionalFormatForTotalValueCell(
-                                        CImportHelper.ECrossDir.Y,
+                                        CImportHelper.ECrossDir.HSM_ROW,
                                         unCrossColLoop,
                                         unTotalItemNameLoop,
                                         itemcol,
                                         ref unConditionalCondition) )
                             {
                                 cCrossFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition);
                                 cCrossFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition);
                                 if( CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition) )
                                 {
                                     cCrossFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                        CImportHelper.ESumTable.CrossCell,
+                                        CImportHelper.ESumTable.SUMTABLE_CROSS,
                                         unConditionalCondition));
                                     // After a conditional back colour is set, the text colour is
                                     // recomputed from it. The one exception is red text that
@@ -378,7 +377,7 @@ namespace DRAVAVEX.DorriNia
                                 cCrossFormat );
                             // For the Excel95 output, alignment is forced to Right after
                             // SetCellFormat, overriding the centring it may have applied.
-                            if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel95)
+                            if (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT)
                             {
                                 // ダウンレベルの場合は中央揃えリセット
                                 wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.Alignment = HorizontalCellAlignment.Right;
@@ -390,13 +389,13 @@ namespace DRAVAVEX.DorriNia
                                 CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
                                 // With Left totals, a single-row block also ends here, so the
                                 // first row takes the double bottom line.
-                                if (CImportHelper.EPatList.Left == m_eRowTotalPosition && 1 == unTotalItemTop)
+                                if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition && 1 == unTotalItemTop)
                                 {
                                     eBottomLineColor = CellBorderLineStyle.Double;
                                 }
                                 // With Right totals, the first row always takes the double top
                                 // line, whatever the block height.
-                                if (CImportHelper.EPatList.Right == m_eRowTotalPosition)
+                                if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eRowTotalPosition)
                                 {
                                     eTopLineColor = CellBorderLineStyle.Double;
                                 }
@@ -412,7 +411,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 CellBorderLineStyle eTopLineColor = CellBorderLineStyle.Default;
                                 CellBorderLineStyle eBottomLineColor = CellBorderLineStyle.Default;
-                                if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                                if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                                 {
                                     eTopLineColor = CellBorderLineStyle.Default;
                                     eBottomLineColor = CellBorderLineStyle.Double;
@@ -443,7 +442,7 @@ namespace DRAVAVEX.DorriNia
                 // written.
                 if (cCrossSetting.ShowColSum)
                 {
-                    if (CImportHelper.EPatList.Left == m_eColTotalPosition)
+                    if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
                         unCol = unRightBottomTotalCol;
                     for (uint unSumLoop = 0; unSumLoop < unTotalSumItemCount && unCol < m_nMaxCol; ++unSumLoop, ++unCol)
                     {
@@ -470,17 +469,17 @@ namespace DRAVAVEX.DorriNia
                                     ref unConditionalCondition) )
                         {
                             cCrossFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition);
                             cCrossFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition);
                             if( CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.CrossCell,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS,
                                 unConditionalCondition) )
                             {
                                 cCrossFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.CrossCell,
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS,
                                     unConditionalCondition));
                                 if( cCrossFormat.TextColor.ToArgb() != Color.Red.ToArgb() ||
                                     cCrossFormat.TextColor.ToArgb() == cCrossFormat.BackColor.ToArgb() )
@@ -502,26 +501,26 @@ namespace DRAVAVEX.DorriNia
                         // The double line marks the outer edge facing the data. With Left totals
                         // that is the bottom of the last total row; with Right totals, the top of
                         // the first.
-                        if (CImportHelper.EPatList.Left == m_eRowTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eRowTotalPosition)
                         {
                             // The last index is taken from the list. An empty list compares with
                             // 0, which matches the single row drawn when the list is empty.
                             if ((ulong)unTotalItemNameLoop == (cCrossSetting.RowTotalSumItemNameList.Count <= 0 ? 0 : (ulong)(cCrossSetting.RowTotalSumItemNameList.Count - 1)))
                                 eBottomLineColor = CellBorderLineStyle.Double;
                         }
-                        else if (CImportHelper.EPatList.Right == m_eRowTotalPosition)
+                        else if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eRowTotalPosition)
                         {
                             if (0 == unTotalItemNameLoop) eTopLineColor = CellBorderLineStyle.Double;
                         }
                         // The same rule applies across columns. With Left column totals, the last
                         // grand-total column gets a double right line. With Right column totals,
                         // the first one gets a double left line.
-                        if (CImportHelper.EPatList.Left == m_eColTotalPosition)
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_eColTotalPosition)
                         {
                             if ((ulong)unSumLoop == (cCrossSetting.ColTotalSumItemNameList.Count <= 0 ? 0 : (ulong)(cCrossSetting.ColTotalSumItemNameList.Count - 1)))
                                 eRightLineColor = CellBorderLineStyle.Double;
                         }
-                        else if (CImportHelper.EPatList.Right == m_eColTotalPosition)
+                        else if (CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_eColTotalPosition)
                         {
                             if (0 == unSumLoop) eLeftLineColor = CellBorderLineStyle.Double;
                         }
@@ -574,7 +573,7 @@ namespace DRAVAVEX.DorriNia
                 // ColumnItemName must hold at least ColCount entries.
                 wsSheet.Rows[ (int)unRow ].Cells[ (int)unCol ].Value = cListSetting.ColumnItemName[ (int)unColNameLoop ];
                 //リストの列見出しの色をセット
-                CImportHelper.EItemAtrb eAtrb = CImportHelper.EItemAtrb.NONE;
+                CImportHelper.EItemAtrb eAtrb = CImportHelper.EItemAtrb.HSM_ATRB_NONE;
                 uint unColId = uint.MaxValue;
                 // The column attribute decides both the heading colour and whether the column is
                 // treated as numeric below.
@@ -583,7 +582,7 @@ namespace DRAVAVEX.DorriNia
                     ref unColId,
                     ref eAtrb );
                 // excel出力時切替対応
-                if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later )
+                if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT )
                 {
                     wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.Font.Name = "Meiryo UI";
                     // Font height is in twentieths of a point, so 180 gives a 9-point font.
@@ -592,21 +591,21 @@ namespace DRAVAVEX.DorriNia
                     wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.VerticalAlignment = VerticalCellAlignment.Center;
                     switch( eAtrb )
                     {
-                    case CImportHelper.EItemAtrb.BUTTON_ITEM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
                         // Background and foreground fill are set to the same colour so the fill
                         // shows solid whatever pattern is in use.
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListButtomItemColor;
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListButtomItemColor;
                         break;
-                    case CImportHelper.EItemAtrb.TOTAL_ITEM:
-                    case CImportHelper.EItemAtrb.SUM_ITEM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListSumItemColor;
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListSumItemColor;
                         break;
-                    case CImportHelper.EItemAtrb.NONE:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_NONE:
                         // Columns with no attribute take the button colour in Column view mode and
                         // the reference colour otherwise.
-                        if( CImportHelper.EViewMode.Column == cListSetting.ViewMode )
+                        if( CImportHelper.EViewMode.HSM_MODE_DATAVIEW == cListSetting.ViewMode )
                         {
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListButtomItemColor;
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListButtomItemColor;
@@ -617,7 +616,7 @@ namespace DRAVAVEX.DorriNia
                             wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListRefItemColor;
                         }
                         break;
-                    case CImportHelper.EItemAtrb.LINK_ITEM:
+                    case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternBackgroundColor = SCOutputCommon.ListRefItemColor;
                         wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat.FillPatternForegroundColor = SCOutputCommon.ListRefItemColor;
                         break;
@@ -631,16 +630,16 @@ namespace DRAVAVEX.DorriNia
                 // SetCellDataForList. All others are written as text.
                 switch( eAtrb )
                 {
-                case CImportHelper.EItemAtrb.NONE:
-                case CImportHelper.EItemAtrb.BUTTON_ITEM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_NONE:
+                case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
                     NumericList.Add(false);
                     break;
-                case CImportHelper.EItemAtrb.SUM_ITEM:
-                case CImportHelper.EItemAtrb.TOTAL_ITEM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
                     NumericList.Add(true);
                     break;
-                case CImportHelper.EItemAtrb.REFER_ITEM:
-                case CImportHelper.EItemAtrb.LINK_ITEM:
+                case CImportHelper.EItemAtrb.HSM_ATRB_REF:
+                case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
                     NumericList.Add(false);
                     break;
                 default:
@@ -678,12 +677,12 @@ namespace DRAVAVEX.DorriNia
             List<bool> NumericList    )
         {
             uint unRow, unCol;
-            CImportHelper.EHorizontalAlign eHorAlign = CImportHelper.EHorizontalAlign.Left;
+            CImportHelper.EHorizontalAlign eHorAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
             string strColData = string.Empty;
             Color cRowColor = Color.White;
             
             // excel出力時切替対応
-            bool dataTypeRefresh = (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later);
+            bool dataTypeRefresh = (cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT);
             //バーティカル参照省略ON対応
             bool bSameVertical = false;
             //リストデータの描画開始
@@ -716,7 +715,7 @@ namespace DRAVAVEX.DorriNia
             bool bIsRowTotal = cListSetting.RowTotalList.Contains(unTargetRow);
             // The line type is passed by ref through every column, so each column sees the value
             // left by the one before.
-            CImportHelper.ELinesType eMasterLinesType = CImportHelper.ELinesType.Normal;
+            CImportHelper.ELinesType eMasterLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
             for( uint unColLoop = 0; unColLoop < cListSetting.ColCount; unColLoop++ )
             {
                 unRow = unStartRow;
@@ -732,7 +731,7 @@ namespace DRAVAVEX.DorriNia
                 //#78564対応4 行集計行等であって合計が非表示の場合、列合計非表示指定列とそれ以外の列で対応が変わる
                 // false:指定列ではない、true:指定列である
                 bool IsRModeRTReferVS = true;
-                if (cListSetting.RowTotalVisibleList.ContainsKey((int)unColLoop) && CImportHelper.EPatList.Left == cListSetting.PatList)
+                if (cListSetting.RowTotalVisibleList.ContainsKey((int)unColLoop) && CImportHelper.EPatList.HSM_PATLIST_TOP == cListSetting.PatList)
                 {
                     IsRModeRTReferVS = cListSetting.RowTotalVisibleList[(int)unColLoop];
                 }
@@ -784,7 +783,7 @@ namespace DRAVAVEX.DorriNia
                             bSameVertical = true;
                             // Only normal lines are blanked. If text is still present afterwards,
                             // the top line is kept because the cell is not treated as a repeat.
-                            if(CImportHelper.ELinesType.Normal == eMasterLinesType)
+                            if(CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL == eMasterLinesType)
                             {
                                 strColData = string.Empty;
                             }
@@ -796,11 +795,11 @@ namespace DRAVAVEX.DorriNia
                         cListSetting.RefColumnIndex = m_ColumnIDList.IndexOf(unRefBtnClsId);
                         //リストの明細設定の取得
                         cListSetting.RefJoin1 = CImportHelper.hsmGetJointPosManyRefItem(
-                            CImportHelper.ESumTable.ListCell,
+                            CImportHelper.ESumTable.SUMTABLE_LIST,
                             (uint)CImportHelper.EManyRefColumn.REFITEM1,
                             unRefBtnClsId);
                         cListSetting.RefJoin2 = CImportHelper.hsmGetJointPosManyRefItem(
-                            CImportHelper.ESumTable.ListCell,
+                            CImportHelper.ESumTable.SUMTABLE_LIST,
                             (uint)CImportHelper.EManyRefColumn.REFITEM2,
                             unRefBtnClsId);
 
@@ -811,12 +810,12 @@ namespace DRAVAVEX.DorriNia
                             // On total rows, reference text is added only with the Left list
                             // pattern.
                             if (!bIsRowTotal ||
-                                CImportHelper.EPatList.Left == cListSetting.PatList)
+                                CImportHelper.EPatList.HSM_PATLIST_TOP == cListSetting.PatList)
                             {
                                 string strRefCode;
                                 string strRefName;
                                 // 空行でないなら参照追記
-                                if (eMasterLinesType != CImportHelper.ELinesType.EmptyLine &&
+                                if (eMasterLinesType != CImportHelper.ELinesType.HSM_ELINETYPE_EMPTY &&
                                     SCOutputCommon.ListGetColRefDataString(
                                         unTargetRow,
                                         unColLoop,
@@ -857,7 +856,7 @@ namespace DRAVAVEX.DorriNia
                         CFormat cFormat = m_ListColumnFormat[ (int)unColLoop ].Clone();
                         // When no text was obtained, the cell gets no value. For 2007 and later,
                         // whatever text came back is used as the format string instead.
-                        if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.Excel2007Later )
+                        if( cListSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT )
                         {
                             cFormat.SetFormatString(strColData);
                         }
