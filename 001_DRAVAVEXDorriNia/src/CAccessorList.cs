@@ -30,7 +30,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private static CAccessorList m_instance = null;
 
-        private CImportHelper.EViewMode m_type = CImportHelper.EViewMode.MODE_BLOCK;//表示形式
+        private CImportHelper.EViewMode m_type = CImportHelper.EViewMode.HSM_MODE_SUMVIEW;//表示形式
 
         private string m_currentItemName = null;//表示名
 
@@ -119,7 +119,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Read from the library on every access, so a mode change there is seen even
                 // without SetDirty.
-                m_type = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.ST_SUMMARY);
+                m_type = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
                 return m_type;
             }
         }
@@ -258,7 +258,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     UInt32 dataCount = 0;
 
-                    if (Type == CImportHelper.EViewMode.MODE_BLOCK)//ブロック型のDataCount取得
+                    if (Type == CImportHelper.EViewMode.HSM_MODE_SUMVIEW)//ブロック型のDataCount取得
                     {
                         CImportHelper.ListGetCurrentFloorCellCount(ref dataCount);
                         m_dataCount = dataCount;
@@ -289,7 +289,7 @@ namespace DRAVAVEX.DorriNia
             {
                 if (m_currentItemName == null)
                 {
-                    if (Type == CImportHelper.EViewMode.MODE_BLOCK)//ブロック型のItemName取得
+                    if (Type == CImportHelper.EViewMode.HSM_MODE_SUMVIEW)//ブロック型のItemName取得
                     {
                         IntPtr pItemName;
                         // When the library call fails, "不明" is cached and stays until SetDirty
@@ -318,7 +318,7 @@ namespace DRAVAVEX.DorriNia
                         for (UInt32 i = 0; i < columnCount; i++)
                         {
                             IntPtr pItemName;
-                            CImportHelper.EItemAtrb itemAtrib = CImportHelper.EItemAtrb.ITEM_BRANCH;
+                            CImportHelper.EItemAtrb itemAtrib = CImportHelper.EItemAtrb.HSM_ATRB_NUM;
 
                             if (!CImportHelper.ListGetColItemName((UInt32)i, out pItemName, ref itemAtrib))
                             {
@@ -326,7 +326,7 @@ namespace DRAVAVEX.DorriNia
                                 return m_currentItemName;
                             }
 
-                            if (itemAtrib == CImportHelper.EItemAtrb.ITEM_NORMAL)
+                            if (itemAtrib == CImportHelper.EItemAtrb.HSM_ATRB_BTN)
                             {
                                 if (pItemName != IntPtr.Zero)
                                 {
@@ -353,7 +353,7 @@ namespace DRAVAVEX.DorriNia
                 if ((m_lRecords == null) || m_lRecords.Count == 0)
                 {
                     //m_type等は内部で適宜不正値をチェックして値を更新する
-                    if (Type == CImportHelper.EViewMode.MODE_BLOCK)
+                    if (Type == CImportHelper.EViewMode.HSM_MODE_SUMVIEW)
                     {
                         m_lRecords = new List<CListTableRecord>();
 
@@ -513,7 +513,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             IntPtr pTmp = IntPtr.Zero;
                             //pattern1 ブロック型と pattern2 マルチブロック型に対する処理
-                            CImportHelper.EHorizontalAlign valueAlign = CImportHelper.EHorizontalAlign.RIGHT | CImportHelper.EHorizontalAlign.UNKNOWN;
+                            CImportHelper.EHorizontalAlign valueAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT | CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
 
                             //表示行リストの項目i　列項目の0列　アイテム名を得る
                             CImportHelper.ListGetColDataString(i, 0, out pTmp, ref valueAlign);
@@ -584,19 +584,19 @@ namespace DRAVAVEX.DorriNia
                     m_rankingColNos = new List<int>();
                     UInt32 itemCount = 0;//集計項目及びリストモードの場合0列目のリスト項目の数
                     // Items are always read in block mode, whatever the current view mode is.
-                    itemCount = CImportHelper.ListGetCountItemsListOnMode(CImportHelper.EViewMode.MODE_BLOCK);
+                    itemCount = CImportHelper.ListGetCountItemsListOnMode(CImportHelper.EViewMode.HSM_MODE_SUMVIEW);
                     UInt32[] pSumItemIds = new UInt32[itemCount];
                     CImportHelper.EItemAtrb[] pSumItemAtr = new CImportHelper.EItemAtrb[itemCount];
                     // itemCount is passed by ref and may come back smaller, so the loops below use
                     // the returned count.
-                    CImportHelper.ListGetItemsListOnMode(CImportHelper.EViewMode.MODE_BLOCK, pSumItemIds, pSumItemAtr, ref itemCount);
+                    CImportHelper.ListGetItemsListOnMode(CImportHelper.EViewMode.HSM_MODE_SUMVIEW, pSumItemIds, pSumItemAtr, ref itemCount);
 
                     int rankingNum = 0;
                     for (int i = 0; i < itemCount; ++i)
                     {
                         // Only summary and branch items count. Ranking items are skipped here and
                         // mapped to their sum item in the second pass.
-                        if (pSumItemAtr[i] == CImportHelper.EItemAtrb.ITEM_SUMMARY || pSumItemAtr[i] == CImportHelper.EItemAtrb.ITEM_BRANCH)
+                        if (pSumItemAtr[i] == CImportHelper.EItemAtrb.HSM_ATRB_SUM || pSumItemAtr[i] == CImportHelper.EItemAtrb.HSM_ATRB_NUM)
                         {
                             if (CImportHelper.hsmIsRanking(pSumItemIds[i]))
                             {
@@ -622,7 +622,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         //表示名称
                         IntPtr summaryItemNameIntPtr = IntPtr.Zero;
-                        summaryItemNameIntPtr = CImportHelper.hsmGetExtSumItemName(CImportHelper.ESumTable.ST_SUMMARY, pSumItemIds[m_sumItemColNos[i]]);
+                        summaryItemNameIntPtr = CImportHelper.hsmGetExtSumItemName(CImportHelper.ESumTable.SUMTABLE_LIST, pSumItemIds[m_sumItemColNos[i]]);
                         string summaryItemName = "";
                         if (summaryItemNameIntPtr != IntPtr.Zero)
                         {
@@ -669,7 +669,7 @@ namespace DRAVAVEX.DorriNia
                     //注：合計アイテム毎に、ランキング項目が存在する必然性はない
                     for (int i = 0; i < itemCount; ++i)
                     {
-                        if (pSumItemAtr[i] == CImportHelper.EItemAtrb.ITEM_SUMMARY || pSumItemAtr[i] == CImportHelper.EItemAtrb.ITEM_BRANCH)
+                        if (pSumItemAtr[i] == CImportHelper.EItemAtrb.HSM_ATRB_SUM || pSumItemAtr[i] == CImportHelper.EItemAtrb.HSM_ATRB_NUM)
                         {
                             if (CImportHelper.hsmIsRanking(pSumItemIds[i]))
                             {
@@ -744,19 +744,19 @@ namespace DRAVAVEX.DorriNia
         {
             get
             {
-                return CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.ST_SUMMARY);
+                return CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_LIST);
             }
             set
             {
-                CImportHelper.EArrangeChart currentMode = CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.ST_SUMMARY);
+                CImportHelper.EArrangeChart currentMode = CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_LIST);
                 // The placement from before is saved only when switching into maximized, so a
                 // later restore can return to it.
-                if (value == CImportHelper.EArrangeChart.ARC_MAXC)
+                if (value == CImportHelper.EArrangeChart.EC_FULL)
                 {
                     //最大化前の表示モードを記憶しておく
                     m_posModeBeforeMaximize = currentMode;
                 }
-                CImportHelper.hsmSetChartArrangeMode(CImportHelper.ESumTable.ST_SUMMARY, value);
+                CImportHelper.hsmSetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_LIST, value);
             }
         }
 

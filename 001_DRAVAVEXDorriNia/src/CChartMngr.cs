@@ -174,7 +174,7 @@ namespace DRAVAVEX.DorriNia
             // The cross table handler is loaded and made the current one before the chart's state
             // is loaded below.
             CImportHelper.LoadChartMngrHandlerCross();
-            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.SUM_CROSS);
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
 
             // The chart is attached to the host control first. The colors and the saved state are
             // then applied to the attached chart.
@@ -209,7 +209,7 @@ namespace DRAVAVEX.DorriNia
 
             // The list handler is loaded and made the current one before the list state is loaded.
             CImportHelper.LoadChartMngrHandlerList();
-            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.SUM_LIST);
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
 
             // The chart is attached to the host control first, then colors and the saved state are
             // applied.
@@ -1612,7 +1612,7 @@ namespace DRAVAVEX.DorriNia
         //
         //		戻り値　：	無し
         //
-        //		パラメータ：	SumTableType	SUM_CROSS:クロス集計  それ以外:一覧表
+        //		パラメータ：	SumTableType	SS_CROSS:クロス集計  それ以外:一覧表
         //					bEnabled	メニュー項目の抹消	false
         //									メニュー項目の追加	true
         //
@@ -1626,7 +1626,7 @@ namespace DRAVAVEX.DorriNia
             //クロス集計の場合
             if (SumTableType == ESumTableType.SS_CROSS)
             {
-                // Only SUM_CROSS reaches the cross table chart. Any other table type changes the
+                // Only SS_CROSS reaches the cross table chart. Any other table type changes the
                 // list chart's menu. True adds the menu item and false removes it.
                 m_mainBaseCross.ChartDesignChangeNenuItem(bEnabled);
             }

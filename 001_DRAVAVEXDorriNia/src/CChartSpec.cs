@@ -327,7 +327,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Auto-arrange mode always disables axis scrolling, whatever EnabledAxisScroll
                 // holds.
-                if (CAccessorCross.GetInstance().ChartPosMode == CImportHelper.EArrangeChart.CAC_AUTO)
+                if (CAccessorCross.GetInstance().ChartPosMode == CImportHelper.EArrangeChart.EC_NORMAL)
                 {
                     return false;
                 }

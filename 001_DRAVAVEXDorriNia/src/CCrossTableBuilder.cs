@@ -29,12 +29,12 @@ namespace DRAVAVEX.DorriNia
             // horizontal to column direction; any other value leaves the spec default, ND_ROW.
             switch (theAccessor.ArrangeSumType)
             {
-                case CImportHelper.EArrangeSum.ASP_SUM_ROW:
-                case CImportHelper.EArrangeSum.ASP_VERTICAL:
+                case CImportHelper.EArrangeSum.eSumRowAndColumn:
+                case CImportHelper.EArrangeSum.eSentenceSumRowAndColumn:
                     theCrossTableSpec.NumDirection = CCrossTableSpec.ENumDirection.ND_ROW;
                     break;
-                case CImportHelper.EArrangeSum.ASP_SUM_COL:
-                case CImportHelper.EArrangeSum.ASP_HORIZONTAL:
+                case CImportHelper.EArrangeSum.eSumColumnAndRow:
+                case CImportHelper.EArrangeSum.eSentenceSumColumnAndRow:
                     theCrossTableSpec.NumDirection = CCrossTableSpec.ENumDirection.ND_COL;
                     break;
             }

@@ -619,7 +619,7 @@ namespace DRAVAVEX.DorriNia
 			// on-item cursor is not overridden during a resize.
 			if (m_currentChart.Cursor == m_cursorCanMove || m_currentChart.Cursor == System.Windows.Forms.Cursors.Default)
 			{
-				if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SMSUMTBL_CROSS) == CImportHelper.EArrangeChart.MOVE)
+				if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_CROSS) == CImportHelper.EArrangeChart.EC_FLOATING)
 				{
 					m_currentChart.Cursor = m_cursorCanMove;
 				}
@@ -716,7 +716,7 @@ namespace DRAVAVEX.DorriNia
 		private void mainChart_DataItemOut(object sender, ChartDataEventArgs e)
 		{
 			if (m_stdChart == null || m_compoChart == null || m_3dChart == null) { return; }
-			if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SMSUMTBL_CROSS) == CImportHelper.EArrangeChart.MOVE)
+			if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_CROSS) == CImportHelper.EArrangeChart.EC_FLOATING)
 			{
 				m_currentChart.Cursor = m_cursorCanMove;
 			}
@@ -768,7 +768,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				return;
 			}
-			if (CAccessorCross.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.MOVE)
+			if (CAccessorCross.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FLOATING)
 			{
 				return;
 			}
@@ -792,7 +792,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			if (m_chartCreator == null) return;
 			// 注釈のドラッグと、グラフの移動（回転）を処理しないようにする。
-			if (CAccessorCross.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.MOVE)
+			if (CAccessorCross.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FLOATING)
 			{
 				return;
 			}
@@ -827,7 +827,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				return;
 			}
-			if (CAccessorCross.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.MOVE)
+			if (CAccessorCross.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FLOATING)
 			{
 				return;
 			}

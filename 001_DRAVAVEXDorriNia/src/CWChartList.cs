@@ -613,7 +613,7 @@ namespace DRAVAVEX.DorriNia
             // move cursor, and any other mode the default.
             if (m_currentChart.Cursor == m_cursorCanMove || m_currentChart.Cursor==System.Windows.Forms.Cursors.Default)
             {
-                if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SumList) == CImportHelper.EArrangeChart.Page)
+                if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_LIST) == CImportHelper.EArrangeChart.EC_FLOATING)
                 {
                     m_currentChart.Cursor = m_cursorCanMove;
                 }
@@ -734,7 +734,7 @@ namespace DRAVAVEX.DorriNia
 
             // Leaving an item restores the idle cursor for the arrange mode and clears the flag
             // that blocks chart moving.
-            if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SumList) == CImportHelper.EArrangeChart.Page)
+            if (CImportHelper.hsmGetChartArrangeMode(CImportHelper.ESumTable.SUMTABLE_LIST) == CImportHelper.EArrangeChart.EC_FLOATING)
                 m_currentChart.Cursor = m_cursorCanMove;
             else
                 m_currentChart.Cursor = Cursors.Default;
@@ -793,7 +793,7 @@ namespace DRAVAVEX.DorriNia
             if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)//alt+左クリックの場合
                 return;
             // Moving the chart by mouse is only possible in Page arrange mode.
-            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.Page)
+            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FLOATING)
                 return;
             m_leftClicked = false;
 
@@ -813,7 +813,7 @@ namespace DRAVAVEX.DorriNia
         {
             if (m_chartCreator == null)
                 return;
-            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.Page)
+            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FLOATING)
                 return;
 
             if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left)
@@ -838,7 +838,7 @@ namespace DRAVAVEX.DorriNia
             if (!m_leftClicked)
                 return;
 
-            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.Page)
+            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FLOATING)
                 return;
 
             if (m_movingCursorOnItem)

@@ -346,7 +346,7 @@ namespace DRAVAVEX.DorriNia
             m_initializing = false;
 
             // 編集専用
-            this.ChartDesignChangeNenuItem(CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.ESUMTABLE_CROSS) == false);
+            this.ChartDesignChangeNenuItem(CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS) == false);
         }
 
         // ドリルダウンボタン用のメニューを動的に設定
@@ -968,17 +968,17 @@ namespace DRAVAVEX.DorriNia
             // Toggles the chart design page for the cross table. The shared flag in CImportHelper
             // is updated before the host callback is raised, so the host sees the new state. The
             // callbacks are optional.
-            if (CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.ESUMTABLE_CROSS))
+            if (CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS))
             {
                 //非表示になる時、デザインモードはキャンセルする処理を通る
-                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.ESUMTABLE_CROSS, false);
+                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS, false);
                 // コールバックあれば呼び声をあげる
                 if (CloseChartDesignPanel != null)
                     CloseChartDesignPanel();
             }
             else
             {
-                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.ESUMTABLE_CROSS, true);
+                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS, true);
 
                 // コールバックあれば呼び声をあげる
                 if (ShowChartDesignPanel != null)
@@ -1722,7 +1722,7 @@ namespace DRAVAVEX.DorriNia
         private void buttonClose_Click(object sender, EventArgs e)
         {
             // Closing is blocked while design mode is active and when no callback has been set.
-            if (null == this.CloseCallback || CImportHelper.hsmGetDesignMode(CImportHelper.ESumTable.ESUMTABLE_CROSS) == true)
+            if (null == this.CloseCallback || CImportHelper.hsmGetDesignMode(CImportHelper.ESumTable.SUMTABLE_CROSS) == true)
             {
                 return;
             }
@@ -1953,7 +1953,7 @@ namespace DRAVAVEX.DorriNia
             // While the design page is showing, every listed control is disabled whatever bEnabled
             // says. Otherwise the design button is always enabled and the rest follow bEnabled.
             toolStripButtonChartSpec.Enabled = true;
-            if (CImportHelper.hsmIsShowDesignPage(CImportHelper.ESumTable.ESUMTABLE_CROSS) == true)
+            if (CImportHelper.hsmIsShowDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS) == true)
             {
                 // ボタン無効
                 bEnabled = false;

@@ -345,7 +345,7 @@ namespace DRAVAVEX.DorriNia
             m_initializing = false;
 
             // ページコントロールの表示状態でアイテムの有効状態を制御。
-            ChartDesignChangeNenuItem(!CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.EST_LIST));
+            ChartDesignChangeNenuItem(!CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_LIST));
 
             //行列切替のチェックボックスの可否
             if (spec.ChartType == EChartType.CT_2D_SCATTER)
@@ -562,7 +562,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // 表示
                     toolTipClose.SetToolTip(buttonClose, "閉じる\nグラフ画面を閉じて、元の集計画面を表示します。");
-                    if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EAC_FULL_SCREEN)
+                    if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_FULL)
                     {
                         toolTipMaximize.SetToolTip(buttonSizeSwitcher, "全画面表示");
                     }
@@ -724,9 +724,9 @@ namespace DRAVAVEX.DorriNia
         {
             // This acts as a toggle. The shared page flag is updated first, then the host is asked
             // to show or close the panel. Either callback may be null.
-            if (CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.EST_LIST) == true)
+            if (CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_LIST) == true)
             {
-                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.EST_LIST, false);
+                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_LIST, false);
                 if (CloseChartDesignPanel != null)
                 {
                     CloseChartDesignPanel();
@@ -734,7 +734,7 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.EST_LIST, true);
+                CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_LIST, true);
                 if (ShowChartDesignPanel != null)
                 {
                     ShowChartDesignPanel();
@@ -996,7 +996,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void MainBaseMouseDown(object sender, MouseEventArgs e)
         {
-            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EAC_NORMAL) return;
+            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_NORMAL) return;
             // Control.MouseButtons reads the live button state, not e.Button.
             if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left)
             {
@@ -1007,7 +1007,7 @@ namespace DRAVAVEX.DorriNia
 
         private void MainBaseMouseMove(object sender, MouseEventArgs e)
         {
-            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EAC_NORMAL) return;
+            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_NORMAL) return;
             if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left)
             {
                 if (!m_leftClicked) return;
@@ -1017,7 +1017,7 @@ namespace DRAVAVEX.DorriNia
 
         private void MainBaseMouseUp(object sender, MouseEventArgs e)
         {
-            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EAC_NORMAL) return;
+            if (CAccessorList.GetInstance().ChartPosMode != CImportHelper.EArrangeChart.EC_NORMAL) return;
             // An Up event without a recorded press is ignored, and the flag is reset after
             // forwarding.
             if (!m_leftClicked) return;
@@ -1585,7 +1585,7 @@ namespace DRAVAVEX.DorriNia
 
         public void UpdateSizeSwitcherIcon()
         {
-            if (CAccessorList.GetInstance().ChartPosMode == CImportHelper.EArrangeChart.EAC_FULL_SCREEN)
+            if (CAccessorList.GetInstance().ChartPosMode == CImportHelper.EArrangeChart.EC_FULL)
             {
                 buttonSizeSwitcher.BackgroundImage = global::DRAVAVEX.DorriNia.Properties.Resources.C108_16px;
             }
@@ -1609,7 +1609,7 @@ namespace DRAVAVEX.DorriNia
         private void buttonClose_Click(object sender, EventArgs e)
         {
             // Closing is blocked while the list design mode is on.
-            if (CloseCallback == null || CImportHelper.hsmGetDesignMode(CImportHelper.ESumTable.EST_LIST) == true)
+            if (CloseCallback == null || CImportHelper.hsmGetDesignMode(CImportHelper.ESumTable.SUMTABLE_LIST) == true)
             {
                 return;
             }
@@ -1634,9 +1634,9 @@ namespace DRAVAVEX.DorriNia
             // On entering full screen, the edge panels are hidden, since resizing applies only in
             // normal placement. On leaving, the placement used before maximizing is restored and
             // the edges return.
-            if (accessor.ChartPosMode != CImportHelper.EArrangeChart.EAC_FULL_SCREEN)
+            if (accessor.ChartPosMode != CImportHelper.EArrangeChart.EC_FULL)
             {
-                accessor.ChartPosMode = CImportHelper.EArrangeChart.EAC_FULL_SCREEN;
+                accessor.ChartPosMode = CImportHelper.EArrangeChart.EC_FULL;
                 if (m_toolTipVisible) toolTipMaximize.SetToolTip(buttonSizeSwitcher, "フローティング表示に戻る");
 
                 panelTopEdge.Visible = false;
@@ -1765,7 +1765,7 @@ namespace DRAVAVEX.DorriNia
             this.toolStripButtonChartSpec.Enabled = true;
             // While the list design page is shown, everything is disabled, including the design
             // button, whatever bEnabled was passed. Otherwise the design button is always enabled.
-            if (CImportHelper.hsmIsShowDesignPage(CImportHelper.ESumTable.EST_LIST) == true)
+            if (CImportHelper.hsmIsShowDesignPage(CImportHelper.ESumTable.SUMTABLE_LIST) == true)
             {
                 bEnabled = false;
                 this.toolStripButtonChartSpec.Enabled = bEnabled;

@@ -23,7 +23,7 @@ namespace DRAVAVEX.DorriNia {
 			// 予め切り替えておく
 			CImportHelper.ESumType enType
 			= (isCross) ?
-				CImportHelper.ESumType.SFC_CROSS : CImportHelper.ESumType.SFC_LIST;
+				CImportHelper.ESumType.ST_CROSS : CImportHelper.ESumType.ST_LIST;
 
 			// Every CImportHelper call after this one reads from the manager picked here, so the
 			// cross-tab/list switch has to come before the first read.
@@ -378,7 +378,7 @@ namespace DRAVAVEX.DorriNia {
 			//（リスト集計だったらいらない。再描画処理で毎回同じ事をするので）
 			// ----------------------
 			CAccessorCross ac = null;
-			if (enType == CImportHelper.ESumType.SFC_CROSS) {
+			if (enType == CImportHelper.ESumType.ST_CROSS) {
 				ac = CAccessorCross.GetInstance();
 
 				// Both current layer indexes must fall inside their hierarchy lists. Otherwise the
@@ -444,7 +444,7 @@ namespace DRAVAVEX.DorriNia {
 			}
 
 			// 種類は「ペイントタイプ」
-			CImportHelper.EPaintType type = CImportHelper.EPaintType.NI_PNT_PLAIN;
+			CImportHelper.EPaintType type = CImportHelper.EPaintType.PT_PLAIN;
 
 			// ペイントタイプ以下の情報　４つ	プレーン
 			uint color1 = 0;
@@ -475,14 +475,14 @@ namespace DRAVAVEX.DorriNia {
 
 				// A paint type not listed here loads as plain.
 				switch (type) {
-					case CImportHelper.EPaintType.NI_PNT_PLAIN:
+					case CImportHelper.EPaintType.PT_PLAIN:
 						enType2 = CSpecColor.EPaintType.PT_PLAIN;
 						break;
-					case CImportHelper.EPaintType.NI_PNT_GRAD:
+					case CImportHelper.EPaintType.PT_GRADIATION:
 						enType2
 						= CSpecColor.EPaintType.PT_GRADIATION;
 						break;
-					case CImportHelper.EPaintType.NI_PNT_PATN:
+					case CImportHelper.EPaintType.PT_HATCH:
 						enType2 = CSpecColor.EPaintType.PT_HATCH;
 						break;
 				}
@@ -533,7 +533,7 @@ namespace DRAVAVEX.DorriNia {
 			int thick = 1;
 
 			CImportHelper.ELineDrawStyle enLineDrawStyle
-			= CImportHelper.ELineDrawStyle.LS_SOLID;
+			= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 			string fn2 = "";
 			float fs2 = 8.0F;
@@ -582,19 +582,19 @@ namespace DRAVAVEX.DorriNia {
 			LineDrawStyle enSLineDrawStyle
 				= LineDrawStyle.Solid;
 			switch (enLineDrawStyle) {
-				case CImportHelper.ELineDrawStyle.LS_SOLID:
+				case CImportHelper.ELineDrawStyle.LDS_SOLID:
 					enSLineDrawStyle = LineDrawStyle.Solid;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DOT:
+				case CImportHelper.ELineDrawStyle.LDS_DOT:
 					enSLineDrawStyle = LineDrawStyle.Dot;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DASH:
+				case CImportHelper.ELineDrawStyle.LDS_DASH:
 					enSLineDrawStyle = LineDrawStyle.Dash;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_ALTERNATE:
+				case CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT:
 					enSLineDrawStyle = LineDrawStyle.DashDotDot;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DASH_DOT:
+				case CImportHelper.ELineDrawStyle.LDS_DASH_DOT:
 					enSLineDrawStyle = LineDrawStyle.DashDot;
 					break;
 			}
@@ -649,10 +649,10 @@ namespace DRAVAVEX.DorriNia {
 			// チャート部分の値軸の情報
 			// ----------------------
 			CImportHelper.EShowValueType enShowValType
-			= CImportHelper.EShowValueType.NI_SV_HIDE;
+			= CImportHelper.EShowValueType.SV_HIDE;
 
 			CImportHelper.EValuePosition enScaleValuePos
-			= CImportHelper.EValuePosition.NI_NEAR;
+			= CImportHelper.EValuePosition.Near;
 
 			visible = true;
 			frame = false;
@@ -665,7 +665,7 @@ namespace DRAVAVEX.DorriNia {
 			thick = 1;
 
 			enLineDrawStyle
-			= CImportHelper.ELineDrawStyle.LS_SOLID;
+			= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 			fn2 = "";
 			fs2 = 8.0F;
@@ -697,19 +697,19 @@ namespace DRAVAVEX.DorriNia {
 			= CSpecNumAxis.EShowValueType.SV_HIDE;
 
 			switch (enShowValType) {
-				case CImportHelper.EShowValueType.NI_SV_HIDE:
+				case CImportHelper.EShowValueType.SV_HIDE:
 					enSShowValueType = CSpecNumAxis.EShowValueType.SV_HIDE;
 					break;
-				case CImportHelper.EShowValueType.NI_SV_VALUE:
+				case CImportHelper.EShowValueType.SV_VALUE:
 					enSShowValueType = CSpecNumAxis.EShowValueType.SV_VALUE;
 					break;
-				case CImportHelper.EShowValueType.NI_SV_RANK:
+				case CImportHelper.EShowValueType.SV_RANK:
 					enSShowValueType = CSpecNumAxis.EShowValueType.SV_RANK;
 					break;
-				case CImportHelper.EShowValueType.NI_SV_NAME:
+				case CImportHelper.EShowValueType.SV_NAME:
 					enSShowValueType = CSpecNumAxis.EShowValueType.SV_NAME;
 					break;
-				case CImportHelper.EShowValueType.NI_SV_RATE:
+				case CImportHelper.EShowValueType.SV_RATE:
 					enSShowValueType = CSpecNumAxis.EShowValueType.SV_RATE;
 					break;
 			}
@@ -718,13 +718,13 @@ namespace DRAVAVEX.DorriNia {
 			= CSpecNumAxis.EValuePosition.Near;
 
 			switch (enScaleValuePos) {
-				case CImportHelper.EValuePosition.NI_NEAR:
+				case CImportHelper.EValuePosition.Near:
 					enSScaleValuePos = CSpecNumAxis.EValuePosition.Near;
 					break;
-				case CImportHelper.EValuePosition.NI_CENTER:
+				case CImportHelper.EValuePosition.Center:
 					enSScaleValuePos = CSpecNumAxis.EValuePosition.Center;
 					break;
-				case CImportHelper.EValuePosition.NI_FAR:
+				case CImportHelper.EValuePosition.Far:
 					enSScaleValuePos = CSpecNumAxis.EValuePosition.Far;
 					break;
 			}
@@ -732,19 +732,19 @@ namespace DRAVAVEX.DorriNia {
 			enSLineDrawStyle = LineDrawStyle.Solid;
 
 			switch (enLineDrawStyle) {
-				case CImportHelper.ELineDrawStyle.LS_SOLID:
+				case CImportHelper.ELineDrawStyle.LDS_SOLID:
 					enSLineDrawStyle = LineDrawStyle.Solid;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DOT:
+				case CImportHelper.ELineDrawStyle.LDS_DOT:
 					enSLineDrawStyle = LineDrawStyle.Dot;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DASH:
+				case CImportHelper.ELineDrawStyle.LDS_DASH:
 					enSLineDrawStyle = LineDrawStyle.Dash;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_ALTERNATE:
+				case CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT:
 					enSLineDrawStyle = LineDrawStyle.DashDotDot;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DASH_DOT:
+				case CImportHelper.ELineDrawStyle.LDS_DASH_DOT:
 					enSLineDrawStyle = LineDrawStyle.DashDot;
 					break;
 			}
@@ -814,7 +814,7 @@ namespace DRAVAVEX.DorriNia {
 			int targetThick = 1;
 
 			CImportHelper.ELineDrawStyle enTargetlineDrawStyle
-			= CImportHelper.ELineDrawStyle.LS_SOLID;
+			= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 			// 「値軸の罫線の最上部の目盛り線の表示」
 			bool showTop = false;
@@ -843,19 +843,19 @@ namespace DRAVAVEX.DorriNia {
 			enSLineDrawStyle = LineDrawStyle.Solid;
 
 			switch (enTargetlineDrawStyle) {
-				case CImportHelper.ELineDrawStyle.LS_SOLID:
+				case CImportHelper.ELineDrawStyle.LDS_SOLID:
 					enSLineDrawStyle = LineDrawStyle.Solid;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DOT:
+				case CImportHelper.ELineDrawStyle.LDS_DOT:
 					enSLineDrawStyle = LineDrawStyle.Dot;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DASH:
+				case CImportHelper.ELineDrawStyle.LDS_DASH:
 					enSLineDrawStyle = LineDrawStyle.Dash;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_ALTERNATE:
+				case CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT:
 					enSLineDrawStyle = LineDrawStyle.DashDotDot;
 					break;
-				case CImportHelper.ELineDrawStyle.LS_DASH_DOT:
+				case CImportHelper.ELineDrawStyle.LDS_DASH_DOT:
 					enSLineDrawStyle = LineDrawStyle.DashDot;
 					break;
 			}
@@ -894,8 +894,8 @@ namespace DRAVAVEX.DorriNia {
 			//  基本・・・集計表の行か列どちらのドリルを展開するか
 			// ----------------------
 			CImportHelper.EDrillDownDir enDrillDownDir
-			= CImportHelper.EDrillDownDir.LP_LIST;
-			// The LP_LIST initial value is overwritten. A direction not listed here loads as
+			= CImportHelper.EDrillDownDir.DD_ROWCOL;
+			// The DD_ROWCOL initial value is overwritten. A direction not listed here loads as
 			// DD_ROWCOL.
 			enDrillDownDir = CImportHelper.GetDrillDownDirection();
 
@@ -903,13 +903,13 @@ namespace DRAVAVEX.DorriNia {
 			= EDrillDownDir.DD_ROWCOL;
 
 			switch (enDrillDownDir) {
-				case CImportHelper.EDrillDownDir.LP_LIST:
+				case CImportHelper.EDrillDownDir.DD_ROWCOL:
 					enSDrillDownDir = EDrillDownDir.DD_ROWCOL;
 					break;
-				case CImportHelper.EDrillDownDir.LP_ROW:
+				case CImportHelper.EDrillDownDir.DD_ROW:
 					enSDrillDownDir = EDrillDownDir.DD_ROW;
 					break;
-				case CImportHelper.EDrillDownDir.LP_COLUMN:
+				case CImportHelper.EDrillDownDir.DD_COL:
 					enSDrillDownDir = EDrillDownDir.DD_COL;
 					break;
 			}
@@ -936,11 +936,11 @@ namespace DRAVAVEX.DorriNia {
 
 				// アイコンの形状
 				CImportHelper.EIconType enIconType
-				= CImportHelper.EIconType.IC_NONE;
+				= CImportHelper.EIconType.IT_NONE;
 
 				// 線の種類
 				CImportHelper.ELineDrawStyle enLineDType
-				= CImportHelper.ELineDrawStyle.LS_SOLID;
+				= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 				// lineThick starts at 3 and is then overwritten by the native getter.
 				CImportHelper.GetLineChartElement(i, ref lineThick,
@@ -952,46 +952,46 @@ namespace DRAVAVEX.DorriNia {
 				sLI.LineAppearance.Thickness = lineThick;
 
 				switch (enIconType) {
-					case CImportHelper.EIconType.IC_NONE:
+					case CImportHelper.EIconType.IT_NONE:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.None;
 						break;
-					case CImportHelper.EIconType.IC_TRIANGLE:
+					case CImportHelper.EIconType.IT_TRIANGLE:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Triangle;
 						break;
-					case CImportHelper.EIconType.IC_SQUARE:
+					case CImportHelper.EIconType.IT_SQUARE:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Square;
 						break;
-					case CImportHelper.EIconType.IC_DIAMOND:
+					case CImportHelper.EIconType.IT_DIAMOND:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Diamond;
 						break;
-					case CImportHelper.EIconType.IC_CIRCLE:
+					case CImportHelper.EIconType.IT_CIRCLE:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Circle;
 						break;
-					case CImportHelper.EIconType.IC_PENTAGON:
+					case CImportHelper.EIconType.IT_PENTAGON:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Pentagon;
 						break;
-					case CImportHelper.EIconType.IC_HEXAGON:
+					case CImportHelper.EIconType.IT_HEXAGON:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Hexagon;
 						break;
-					case CImportHelper.EIconType.IC_STAR:
+					case CImportHelper.EIconType.IT_STAR:
 						sLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Star;
 						break;
 				}
 
 				switch (enLineDType) {
-					case CImportHelper.ELineDrawStyle.LS_SOLID:
+					case CImportHelper.ELineDrawStyle.LDS_SOLID:
 						sLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.Solid;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_DOT:
+					case CImportHelper.ELineDrawStyle.LDS_DOT:
 						sLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.Dot;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_DASH:
+					case CImportHelper.ELineDrawStyle.LDS_DASH:
 						sLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.Dash;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_ALTERNATE:
+					case CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT:
 						sLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.DashDotDot;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_DASH_DOT:
+					case CImportHelper.ELineDrawStyle.LDS_DASH_DOT:
 						sLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.DashDot;
 						break;
 				}
@@ -1017,7 +1017,7 @@ namespace DRAVAVEX.DorriNia {
 
 			// BarLineChartの線の軸の設定
 			CImportHelper.ELineNumAxisType enMyLNType
-				= CImportHelper.ELineNumAxisType.LINE_AUTO;
+				= CImportHelper.ELineNumAxisType.LNAT_AUTO;
 
 			double blRangeMin = 0.0;
 			double blRangeMax = 0.0;
@@ -1031,13 +1031,13 @@ namespace DRAVAVEX.DorriNia {
 				ref blIntervalValue, ref blComma);
 
 			switch (enMyLNType) {
-				case CImportHelper.ELineNumAxisType.LINE_AUTO:
+				case CImportHelper.ELineNumAxisType.LNAT_AUTO:
 					sBLSpec.LineNumAxisType = CSpecForBarLineChart.ELineNumAxisType.LNAT_AUTO;
 					break;
-				case CImportHelper.ELineNumAxisType.LINE_MANUAL:
+				case CImportHelper.ELineNumAxisType.LNAT_MANUAL:
 					sBLSpec.LineNumAxisType = CSpecForBarLineChart.ELineNumAxisType.LNAT_MANUAL;
 					break;
-				case CImportHelper.ELineNumAxisType.LINE_SAMEASBAR:
+				case CImportHelper.ELineNumAxisType.LNAT_SAMEASBAR:
 					sBLSpec.LineNumAxisType = CSpecForBarLineChart.ELineNumAxisType.LNAT_SAMEASBAR;
 					break;
 			}
@@ -1063,11 +1063,11 @@ namespace DRAVAVEX.DorriNia {
 
 				// アイコンの形状
 				CImportHelper.EIconType enIconType
-				= CImportHelper.EIconType.IC_NONE;
+				= CImportHelper.EIconType.IT_NONE;
 
 				// 線の種類
 				CImportHelper.ELineDrawStyle enLineDType
-				= CImportHelper.ELineDrawStyle.LS_SOLID;
+				= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 				CImportHelper.GetBarLineChartElement(i, ref isLine, ref barLineThick,
 					ref enIconType, ref enLineDType);
@@ -1080,46 +1080,46 @@ namespace DRAVAVEX.DorriNia {
 				sBLI.LineAppearance.Thickness = barLineThick;
 
 				switch (enIconType) {
-					case CImportHelper.EIconType.IC_NONE:
+					case CImportHelper.EIconType.IT_NONE:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.None;
 						break;
-					case CImportHelper.EIconType.IC_TRIANGLE:
+					case CImportHelper.EIconType.IT_TRIANGLE:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Triangle;
 						break;
-					case CImportHelper.EIconType.IC_SQUARE:
+					case CImportHelper.EIconType.IT_SQUARE:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Square;
 						break;
-					case CImportHelper.EIconType.IC_DIAMOND:
+					case CImportHelper.EIconType.IT_DIAMOND:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Diamond;
 						break;
-					case CImportHelper.EIconType.IC_CIRCLE:
+					case CImportHelper.EIconType.IT_CIRCLE:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Circle;
 						break;
-					case CImportHelper.EIconType.IC_PENTAGON:
+					case CImportHelper.EIconType.IT_PENTAGON:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Pentagon;
 						break;
-					case CImportHelper.EIconType.IC_HEXAGON:
+					case CImportHelper.EIconType.IT_HEXAGON:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Hexagon;
 						break;
-					case CImportHelper.EIconType.IC_STAR:
+					case CImportHelper.EIconType.IT_STAR:
 						sBLI.LineAppearance.IconAppearance.Icon = SymbolIcon.Star;
 						break;
 				}
 
 				switch (enLineDType) {
-					case CImportHelper.ELineDrawStyle.LS_SOLID:
+					case CImportHelper.ELineDrawStyle.LDS_SOLID:
 						sBLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.Solid;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_DOT:
+					case CImportHelper.ELineDrawStyle.LDS_DOT:
 						sBLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.Dot;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_DASH:
+					case CImportHelper.ELineDrawStyle.LDS_DASH:
 						sBLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.Dash;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_ALTERNATE:
+					case CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT:
 						sBLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.DashDotDot;
 						break;
-					case CImportHelper.ELineDrawStyle.LS_DASH_DOT:
+					case CImportHelper.ELineDrawStyle.LDS_DASH_DOT:
 						sBLI.LineAppearance.LineStyle.DrawStyle = LineDrawStyle.DashDot;
 						break;
 				}
@@ -1555,7 +1555,7 @@ namespace DRAVAVEX.DorriNia {
 			//またはリスト集計　なのかで違うマネージャハンドルを取得しているので切り替えておく
 			// --------------------------------
 			CImportHelper.SetCurrentChartMngrHandler((fIsCross) ?
-					CImportHelper.ESumType.SFC_CROSS : CImportHelper.ESumType.SFC_LIST);
+					CImportHelper.ESumType.ST_CROSS : CImportHelper.ESumType.ST_LIST);
 
 			// ----------------------
 			// チャート種類
@@ -1849,17 +1849,17 @@ namespace DRAVAVEX.DorriNia {
 			foreach (CSpecColor pieceColor in sEC.ElementColors) {
 				// 種類は「ペイントタイプ」
 				CImportHelper.EPaintType enPntType
-				= CImportHelper.EPaintType.NI_PNT_PLAIN;
+				= CImportHelper.EPaintType.PT_PLAIN;
 
 				switch (pieceColor.PaintType) {
 					case CSpecColor.EPaintType.PT_PLAIN:
-						enPntType = CImportHelper.EPaintType.NI_PNT_PLAIN;
+						enPntType = CImportHelper.EPaintType.PT_PLAIN;
 						break;
 					case CSpecColor.EPaintType.PT_GRADIATION:
-						enPntType = CImportHelper.EPaintType.NI_PNT_GRAD;
+						enPntType = CImportHelper.EPaintType.PT_GRADIATION;
 						break;
 					case CSpecColor.EPaintType.PT_HATCH:
-						enPntType = CImportHelper.EPaintType.NI_PNT_PATN;
+						enPntType = CImportHelper.EPaintType.PT_HATCH;
 						break;
 				}
 
@@ -1913,24 +1913,24 @@ namespace DRAVAVEX.DorriNia {
 			}
 
 			CImportHelper.ELineDrawStyle enLineDrawStyle
-			= CImportHelper.ELineDrawStyle.LS_SOLID;
+			= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 			switch (spec_ItemAxis.Grid.LineAppearance.LineStyle.DrawStyle) {
 				case LineDrawStyle.Solid:
-					enLineDrawStyle = CImportHelper.ELineDrawStyle.LS_SOLID;
+					enLineDrawStyle = CImportHelper.ELineDrawStyle.LDS_SOLID;
 					break;
 				case LineDrawStyle.Dot:
-					enLineDrawStyle = CImportHelper.ELineDrawStyle.LS_DOT;
+					enLineDrawStyle = CImportHelper.ELineDrawStyle.LDS_DOT;
 					break;
 				case LineDrawStyle.Dash:
-					enLineDrawStyle = CImportHelper.ELineDrawStyle.LS_DASH;
+					enLineDrawStyle = CImportHelper.ELineDrawStyle.LDS_DASH;
 					break;
 				case LineDrawStyle.DashDotDot:
-					enLineDrawStyle = CImportHelper.ELineDrawStyle.LS_ALTERNATE;
+					enLineDrawStyle = CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT;
 					break;
 				case LineDrawStyle.DashDot:
 					enLineDrawStyle
-						= CImportHelper.ELineDrawStyle.LS_DASH_DOT;
+						= CImportHelper.ELineDrawStyle.LDS_DASH_DOT;
 					break;
 			}
 
@@ -1980,76 +1980,76 @@ namespace DRAVAVEX.DorriNia {
 			CSpecNumAxis spec_NumAxis = spec.NumAxis;
 
 			CImportHelper.EShowValueType enShowValType
-			= CImportHelper.EShowValueType.NI_SV_VALUE;
+			= CImportHelper.EShowValueType.SV_VALUE;
 
 			switch (spec_NumAxis.ShowValueType) {
 				case CSpecNumAxis.EShowValueType.SV_HIDE:
 					enShowValType
-						= CImportHelper.EShowValueType.NI_SV_HIDE;
+						= CImportHelper.EShowValueType.SV_HIDE;
 					break;
 
 				case CSpecNumAxis.EShowValueType.SV_VALUE:
 					enShowValType
-						= CImportHelper.EShowValueType.NI_SV_VALUE;
+						= CImportHelper.EShowValueType.SV_VALUE;
 					break;
 
 				case CSpecNumAxis.EShowValueType.SV_RANK:
 					enShowValType
-						= CImportHelper.EShowValueType.NI_SV_RANK;
+						= CImportHelper.EShowValueType.SV_RANK;
 					break;
 
 				case CSpecNumAxis.EShowValueType.SV_NAME:
 					enShowValType
-						= CImportHelper.EShowValueType.NI_SV_NAME;
+						= CImportHelper.EShowValueType.SV_NAME;
 					break;
 
 				case CSpecNumAxis.EShowValueType.SV_RATE:
 					enShowValType
-						= CImportHelper.EShowValueType.NI_SV_RATE;
+						= CImportHelper.EShowValueType.SV_RATE;
 					break;
 			}
 
 			CImportHelper.EValuePosition enScaleValuePos
-			= CImportHelper.EValuePosition.NI_NEAR;
+			= CImportHelper.EValuePosition.Near;
 
 			switch (spec_NumAxis.ValuePosition) {
 				case CSpecNumAxis.EValuePosition.Near:
 					enScaleValuePos
-						= CImportHelper.EValuePosition.NI_NEAR;
+						= CImportHelper.EValuePosition.Near;
 					break;
 				case CSpecNumAxis.EValuePosition.Center:
 					enScaleValuePos
-						= CImportHelper.EValuePosition.NI_CENTER;
+						= CImportHelper.EValuePosition.Center;
 					break;
 				case CSpecNumAxis.EValuePosition.Far:
 					enScaleValuePos
-						= CImportHelper.EValuePosition.NI_FAR;
+						= CImportHelper.EValuePosition.Far;
 					break;
 			}
 
 			CImportHelper.ELineDrawStyle enLineDrawStyle1
-			= CImportHelper.ELineDrawStyle.LS_SOLID;
+			= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 			switch (spec_NumAxis.Grid.LineAppearance.LineStyle.DrawStyle) {
 				case LineDrawStyle.Solid:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_SOLID;
+						= CImportHelper.ELineDrawStyle.LDS_SOLID;
 					break;
 				case LineDrawStyle.Dot:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_DOT;
+						= CImportHelper.ELineDrawStyle.LDS_DOT;
 					break;
 				case LineDrawStyle.Dash:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_DASH;
+						= CImportHelper.ELineDrawStyle.LDS_DASH;
 					break;
 				case LineDrawStyle.DashDotDot:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_ALTERNATE;
+						= CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT;
 					break;
 				case LineDrawStyle.DashDot:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_DASH_DOT;
+						= CImportHelper.ELineDrawStyle.LDS_DASH_DOT;
 					break;
 			}
 			
@@ -2091,23 +2091,23 @@ namespace DRAVAVEX.DorriNia {
 				// matches none of these cases, the grid style is sent for the target line.
 				case LineDrawStyle.Solid:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_SOLID;
+						= CImportHelper.ELineDrawStyle.LDS_SOLID;
 					break;
 				case LineDrawStyle.Dot:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_DOT;
+						= CImportHelper.ELineDrawStyle.LDS_DOT;
 					break;
 				case LineDrawStyle.Dash:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_DASH;
+						= CImportHelper.ELineDrawStyle.LDS_DASH;
 					break;
 				case LineDrawStyle.DashDotDot:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_ALTERNATE;
+						= CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT;
 					break;
 				case LineDrawStyle.DashDot:
 					enLineDrawStyle1
-						= CImportHelper.ELineDrawStyle.LS_DASH_DOT;
+						= CImportHelper.ELineDrawStyle.LDS_DASH_DOT;
 					break;
 			}
 
@@ -2133,18 +2133,18 @@ namespace DRAVAVEX.DorriNia {
 			// 集計表ドリルダウン方向
 			// ----------------------
 			CImportHelper.EDrillDownDir enDrillDD
-			= CImportHelper.EDrillDownDir.LP_LIST;
+			= CImportHelper.EDrillDownDir.DD_ROWCOL;
 			switch (spec.DrillDownDir) {
 				case EDrillDownDir.DD_ROWCOL:
-					enDrillDD = CImportHelper.EDrillDownDir.LP_LIST;
+					enDrillDD = CImportHelper.EDrillDownDir.DD_ROWCOL;
 					break;
 
 				case EDrillDownDir.DD_ROW:
-					enDrillDD = CImportHelper.EDrillDownDir.LP_ROW;
+					enDrillDD = CImportHelper.EDrillDownDir.DD_ROW;
 					break;
 
 				case EDrillDownDir.DD_COL:
-					enDrillDD = CImportHelper.EDrillDownDir.LP_COLUMN;
+					enDrillDD = CImportHelper.EDrillDownDir.DD_COL;
 					break;
 			}
 			CImportHelper.SetDrillDownDirection(enDrillDD);
@@ -2185,57 +2185,57 @@ namespace DRAVAVEX.DorriNia {
 
 						// アイコンの形状
 						CImportHelper.EIconType enIconType
-						= CImportHelper.EIconType.IC_NONE;
+						= CImportHelper.EIconType.IT_NONE;
 
 						switch (sLI.LineAppearance.IconAppearance.Icon) {
 							case SymbolIcon.None:
-								enIconType = CImportHelper.EIconType.IC_NONE;
+								enIconType = CImportHelper.EIconType.IT_NONE;
 								break;
 							case SymbolIcon.Triangle:
-								enIconType = CImportHelper.EIconType.IC_TRIANGLE;
+								enIconType = CImportHelper.EIconType.IT_TRIANGLE;
 								break;
 							case SymbolIcon.Square:
-								enIconType = CImportHelper.EIconType.IC_SQUARE;
+								enIconType = CImportHelper.EIconType.IT_SQUARE;
 								break;
 							case SymbolIcon.Diamond:
-								enIconType = CImportHelper.EIconType.IC_DIAMOND;
+								enIconType = CImportHelper.EIconType.IT_DIAMOND;
 								break;
 							case SymbolIcon.Circle:
-								enIconType = CImportHelper.EIconType.IC_CIRCLE;
+								enIconType = CImportHelper.EIconType.IT_CIRCLE;
 								break;
 							case SymbolIcon.Pentagon:
-								enIconType = CImportHelper.EIconType.IC_PENTAGON;
+								enIconType = CImportHelper.EIconType.IT_PENTAGON;
 								break;
 							case SymbolIcon.Hexagon:
-								enIconType = CImportHelper.EIconType.IC_HEXAGON;
+								enIconType = CImportHelper.EIconType.IT_HEXAGON;
 								break;
 							case SymbolIcon.Star:
-								enIconType = CImportHelper.EIconType.IC_STAR;
+								enIconType = CImportHelper.EIconType.IT_STAR;
 								break;
 						}
 
 						// 線の種類
 						CImportHelper.ELineDrawStyle enLineDType
-						= CImportHelper.ELineDrawStyle.LS_SOLID;
+						= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 						switch (sLI.LineAppearance.LineStyle.DrawStyle) {
 							case LineDrawStyle.Solid:
 								enLineDType
-									= CImportHelper.ELineDrawStyle.LS_SOLID;
+									= CImportHelper.ELineDrawStyle.LDS_SOLID;
 								break;
 							case LineDrawStyle.Dot:
-								enLineDType = CImportHelper.ELineDrawStyle.LS_DOT;
+								enLineDType = CImportHelper.ELineDrawStyle.LDS_DOT;
 								break;
 							case LineDrawStyle.Dash:
-								enLineDType = CImportHelper.ELineDrawStyle.LS_DASH;
+								enLineDType = CImportHelper.ELineDrawStyle.LDS_DASH;
 								break;
 							case LineDrawStyle.DashDotDot:
 								enLineDType
-								= CImportHelper.ELineDrawStyle.LS_ALTERNATE;
+								= CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT;
 								break;
 							case LineDrawStyle.DashDot:
 								enLineDType
-								= CImportHelper.ELineDrawStyle.LS_DASH_DOT;
+								= CImportHelper.ELineDrawStyle.LDS_DASH_DOT;
 								break;
 						}
 
@@ -2294,57 +2294,57 @@ namespace DRAVAVEX.DorriNia {
 
 						// アイコンの形状
 						CImportHelper.EIconType enIconType
-						= CImportHelper.EIconType.IC_NONE;
+						= CImportHelper.EIconType.IT_NONE;
 
 						switch (sLI.LineAppearance.IconAppearance.Icon) {
 							case SymbolIcon.None:
-								enIconType = CImportHelper.EIconType.IC_NONE;
+								enIconType = CImportHelper.EIconType.IT_NONE;
 								break;
 							case SymbolIcon.Triangle:
-								enIconType = CImportHelper.EIconType.IC_TRIANGLE;
+								enIconType = CImportHelper.EIconType.IT_TRIANGLE;
 								break;
 							case SymbolIcon.Square:
-								enIconType = CImportHelper.EIconType.IC_SQUARE;
+								enIconType = CImportHelper.EIconType.IT_SQUARE;
 								break;
 							case SymbolIcon.Diamond:
-								enIconType = CImportHelper.EIconType.IC_DIAMOND;
+								enIconType = CImportHelper.EIconType.IT_DIAMOND;
 								break;
 							case SymbolIcon.Circle:
-								enIconType = CImportHelper.EIconType.IC_CIRCLE;
+								enIconType = CImportHelper.EIconType.IT_CIRCLE;
 								break;
 							case SymbolIcon.Pentagon:
-								enIconType = CImportHelper.EIconType.IC_PENTAGON;
+								enIconType = CImportHelper.EIconType.IT_PENTAGON;
 								break;
 							case SymbolIcon.Hexagon:
-								enIconType = CImportHelper.EIconType.IC_HEXAGON;
+								enIconType = CImportHelper.EIconType.IT_HEXAGON;
 								break;
 							case SymbolIcon.Star:
-								enIconType = CImportHelper.EIconType.IC_STAR;
+								enIconType = CImportHelper.EIconType.IT_STAR;
 								break;
 						}
 
 						// 線の種類
 						CImportHelper.ELineDrawStyle enLineDType
-						= CImportHelper.ELineDrawStyle.LS_SOLID;
+						= CImportHelper.ELineDrawStyle.LDS_SOLID;
 
 						switch (sLI.LineAppearance.LineStyle.DrawStyle) {
 							case LineDrawStyle.Solid:
 								enLineDType
-									= CImportHelper.ELineDrawStyle.LS_SOLID;
+									= CImportHelper.ELineDrawStyle.LDS_SOLID;
 								break;
 							case LineDrawStyle.Dot:
-								enLineDType = CImportHelper.ELineDrawStyle.LS_DOT;
+								enLineDType = CImportHelper.ELineDrawStyle.LDS_DOT;
 								break;
 							case LineDrawStyle.Dash:
-								enLineDType = CImportHelper.ELineDrawStyle.LS_DASH;
+								enLineDType = CImportHelper.ELineDrawStyle.LDS_DASH;
 								break;
 							case LineDrawStyle.DashDotDot:
 								enLineDType
-								= CImportHelper.ELineDrawStyle.LS_ALTERNATE;
+								= CImportHelper.ELineDrawStyle.LDS_DASH_DOT_DOT;
 								break;
 							case LineDrawStyle.DashDot:
 								enLineDType
-								= CImportHelper.ELineDrawStyle.LS_DASH_DOT;
+								= CImportHelper.ELineDrawStyle.LDS_DASH_DOT;
 								break;
 						}
 
@@ -2357,17 +2357,17 @@ namespace DRAVAVEX.DorriNia {
 
 					// BarLineChartの線の軸の設定
 					CImportHelper.ELineNumAxisType enMyLNType
-						= CImportHelper.ELineNumAxisType.LINE_AUTO;
+						= CImportHelper.ELineNumAxisType.LNAT_AUTO;
 
 					switch (sBLSpec.LineNumAxisType) {
 						case CSpecForBarLineChart.ELineNumAxisType.LNAT_AUTO:
-							enMyLNType = CImportHelper.ELineNumAxisType.LINE_AUTO;
+							enMyLNType = CImportHelper.ELineNumAxisType.LNAT_AUTO;
 							break;
 						case CSpecForBarLineChart.ELineNumAxisType.LNAT_MANUAL:
-							enMyLNType = CImportHelper.ELineNumAxisType.LINE_MANUAL;
+							enMyLNType = CImportHelper.ELineNumAxisType.LNAT_MANUAL;
 							break;
 						case CSpecForBarLineChart.ELineNumAxisType.LNAT_SAMEASBAR:
-							enMyLNType = CImportHelper.ELineNumAxisType.LINE_SAMEASBAR;
+							enMyLNType = CImportHelper.ELineNumAxisType.LNAT_SAMEASBAR;
 							break;
 					}
 

@@ -999,7 +999,10 @@ namespace DRAVAVEX.DorriNia
             IT_SQUARE,  // 四角形
             IT_CIRCLE,  // 丸
             IT_DIAMOND,  // 菱型
-            IT_UPSIDEDOWNTRIANGLE  // 逆三角形
+            IT_UPSIDEDOWNTRIANGLE,  // 逆三角形
+            IT_PENTAGON,  // 五角形
+            IT_HEXAGON,  // 六角形
+            IT_STAR  // 星
         };
 
 
