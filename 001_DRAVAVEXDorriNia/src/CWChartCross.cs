@@ -202,7 +202,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			if (m_ipOnItem != System.IntPtr.Zero)
 			{
-				csCommon.CCommon.DestroyIcon(m_ipOnItem);
+				CCommon.DestroyIcon(m_ipOnItem);
 				m_ipOnItem = System.IntPtr.Zero;
 			}
 		}

@@ -498,10 +498,10 @@ namespace DRAVAVEX.DorriNia {
 				sColor.TransparentPercent = bycntTrans;
 
 				// グラデーション
-				sColor.FillGradientStyle = gradationDir;
+				sColor.FillGradientStyle = (GradientStyle)gradationDir;
 
 				// ハッチ
-				sColor.Hatch = hatch;
+				sColor.Hatch = (FillHatchStyle)hatch;
 				sColor.FrameColor = Color.FromArgb((int)frameColor);
 				sColor.DrawFrame = drawFrame;
 

@@ -354,6 +354,35 @@ namespace DRAVAVEX.DorriNia
             return (int)Math.Round(nPixel * s_fDpiX / 96f);
         }
 
+        /// <summary>フォントを作る (ファミリー名, ポイント)</summary>
+        public static Font CreateFont(string strFamily, double dSize)
+        {
+            return new Font(strFamily, (float)dSize);
+        }
+
+        /// <summary>アイコンの情報 (ICONINFO)</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct IconInfo
+        {
+            public bool fIcon;
+            public int xHotspot;
+            public int yHotspot;
+            public IntPtr hbmMask;
+            public IntPtr hbmColor;
+        }
+
+        [DllImport("user32.dll")]
+        public static extern bool GetIconInfo(IntPtr hIcon, ref IconInfo pIconInfo);
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr CreateIconIndirect(ref IconInfo icon);
+
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
+
+        [DllImport("gdi32.dll")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>角丸四角形のパス (各角の半径: 左上, 右上, 右下, 左下)</summary>
         public static GraphicsPath RoundRect(RectangleF rect, float fRadiusLT, float fRadiusRT, float fRadiusRB, float fRadiusLB)
         {
