@@ -75,8 +75,8 @@ namespace DRAVAVEX.DorriNia
                 // The row and column item ids come from the hierarchy entry at the current layer
                 // of each axis.
                 CDataUnitInfo dataInfo = new CDataUnitInfo(
-                    acsCross.HierarchyRow[acsCross.CurrentLayerRow].ItemId, acsCross.DataListRow,
-                    acsCross.HierarchyCol[acsCross.CurrentLayerCol].ItemId, acsCross.DataListCol,
+                    acsCross.HierarchyRow[(int)acsCross.CurrentLayerRow].ItemId, acsCross.DataListRow,
+                    acsCross.HierarchyCol[(int)acsCross.CurrentLayerCol].ItemId, acsCross.DataListCol,
                     acsCross.NumDataItems, ESumTableType.SS_CROSS);
                 m_specCross = new CChartSpec(acsCross.SumItemID, dataInfo);
                 m_specCross.ChartType = EChartType.CT_2D_PIE;

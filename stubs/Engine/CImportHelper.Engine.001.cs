@@ -1399,5 +1399,106 @@ namespace DRAVAVEX.DorriNia
         }
 
         #endregion
+
+        #region cross table (CAccessorCross)
+
+        /// <summary>方向ごとのドリルダウンした項目の並び (深さ = 現在の階層)</summary>
+        private static List<uint> CrossDrillPath(CImportHelper.ECrossDir eCrossDir)
+        {
+            List<uint> path;
+            if (!EngineStore.TryGet("Cross.DrillPath", out path, eCrossDir))
+            {
+                path = new List<uint>();
+                EngineStore.Set("Cross.DrillPath", path, eCrossDir);
+            }
+            return path;
+        }
+
+        private static string CrossFloorKey()
+        {
+            return string.Join("/", CrossDrillPath(CImportHelper.ECrossDir.HSM_ROW)) + "|" + string.Join("/", CrossDrillPath(CImportHelper.ECrossDir.HSM_COL));
+        }
+
+        /// <summary>階層の段数 (行/列)</summary>
+        public static uint hsmCrossGetHierarchyDepth(CImportHelper.ECrossDir eCrossDir)
+        {
+            object[] v;
+            return EngineStore.TryGet("hsmCrossGetHierarchy", out v, eCrossDir) ? (uint)v.Length : 0u;
+        }
+
+        /// <summary>layer 段目の階層の項目 (ID と名前)。なければ false</summary>
+        public static bool hsmCrossGetHierarchyItem(CImportHelper.ECrossDir eCrossDir, uint unLayer, ref uint unItemId, out IntPtr pName)
+        {
+            object[] v;
+            pName = IntPtr.Zero;
+            if (!EngineStore.TryGet("hsmCrossGetHierarchy", out v, eCrossDir) || unLayer >= v.Length) return false;
+            object[] item = (object[])v[unLayer];
+            unItemId = (uint)item[0];
+            pName = EngineStore.NativeString(item[1]);
+            return true;
+        }
+
+        /// <summary>現在の階層 (0 が最上位)</summary>
+        public static uint hsmCrossGetCurrentFloor(CImportHelper.ECrossDir eCrossDir)
+        {
+            return (uint)CrossDrillPath(eCrossDir).Count;
+        }
+
+        /// <summary>order 番目の項目で一段下の階層へ</summary>
+        public static void hsmCrossDrillDown(CImportHelper.ECrossDir eCrossDir, uint unOrder)
+        {
+            CrossDrillPath(eCrossDir).Add(unOrder);
+        }
+
+        /// <summary>一段上の階層へ (最上位ではそのまま)</summary>
+        public static void hsmCrossDrillUp(CImportHelper.ECrossDir eCrossDir)
+        {
+            List<uint> path = CrossDrillPath(eCrossDir);
+            if (path.Count > 0) path.RemoveAt(path.Count - 1);
+        }
+
+        /// <summary>現在の階層の見出しの数 (行/列)</summary>
+        public static uint hsmCrossGetCellCount(CImportHelper.ECrossDir eCrossDir)
+        {
+            string[] names = EngineStore.Get<string[]>("hsmCrossGetCells", null, eCrossDir, CrossFloorKey());
+            return names == null ? 0u : (uint)names.Length;
+        }
+
+        /// <summary>現在の階層の n 番目の見出し</summary>
+        public static IntPtr hsmCrossGetCellName(CImportHelper.ECrossDir eCrossDir, uint unNum)
+        {
+            string[] names = EngineStore.Get<string[]>("hsmCrossGetCells", null, eCrossDir, CrossFloorKey());
+            return names == null || unNum >= names.Length ? IntPtr.Zero : EngineStore.NativeString(names[unNum]);
+        }
+
+        /// <summary>集計項目の数</summary>
+        public static uint hsmCrossGetSumItemCount()
+        {
+            object[] v;
+            return EngineStore.TryGet("hsmCrossGetSumItems", out v) ? (uint)v.Length : 0u;
+        }
+
+        /// <summary>n 番目の集計項目 (ID と名前)</summary>
+        public static bool hsmCrossGetSumItem(uint unNum, ref uint unSumItemId, out IntPtr pName)
+        {
+            object[] v;
+            pName = IntPtr.Zero;
+            if (!EngineStore.TryGet("hsmCrossGetSumItems", out v) || unNum >= v.Length) return false;
+            object[] item = (object[])v[unNum];
+            unSumItemId = (uint)item[0];
+            pName = EngineStore.NativeString(item[1]);
+            return true;
+        }
+
+        /// <summary>現在の階層のセルの集計値。値がなければ false (NULL)</summary>
+        public static bool hsmCrossGetCellValue(uint unSumItemId, uint unRow, uint unCol, ref double dValue)
+        {
+            double[,] values = EngineStore.Get<double[,]>("hsmCrossGetCellValues", null, unSumItemId, CrossFloorKey());
+            if (values == null || unRow >= values.GetLength(0) || unCol >= values.GetLength(1) || double.IsNaN(values[unRow, unCol])) return false;
+            dValue = values[unRow, unCol];
+            return true;
+        }
+
+        #endregion
     }
 }
