@@ -1005,12 +1005,12 @@ namespace DRAVAVEX.DorriNia
             if (DrawProcessing || null == m_chart) return;
 
             if (m_spec.ItemAxis.AxisVisibleTop)
-                FillSceneGraphItemAxisTop(sender, e);
+                FillSceneGraphItemAxisYStdTop(sender, e);
             else
-                FillSceneGraphItemAxis(sender, e);
+                FillSceneGraphItemAxisYStd(sender, e);
 
 
-            FillSceneGraphNumAxis(sender, e);
+            FillSceneGraphNumAxisXStd(sender, e);
 
             CSpecNumAxis numAxis = m_spec.NumAxis;
             if (numAxis.ShowTargetLine)

@@ -2271,12 +2271,12 @@ namespace DRAVAVEX.DorriNia
 			if((CChartSourceCross)m_source == null)
 				return;
 
-			FillSceneGraphItemAxis(sender, e);
+			FillSceneGraphItemAxisXStd(sender, e);
 
 			if(m_spec.NumAxis.AxisVisibleTop)
-				FillSceneGraphNumAxisTop(sender, e);
+				FillSceneGraphNumAxisYStdTop(sender, e);
 			else
-				FillSceneGraphNumAxis(sender, e);
+				FillSceneGraphNumAxisYStd(sender, e);
 
 			CSpecNumAxis na = m_spec.NumAxis;
 

@@ -1311,15 +1311,15 @@ namespace DRAVAVEX.DorriNia
                 return;
             }
 
-            FillSceneGraphItemAxis(sender, e);
+            FillSceneGraphItemAxisXStd(sender, e);
 
             if (m_spec.NumAxis.AxisVisibleTop)
             {
-                FillSceneGraphNumAxisTop(sender, e);
+                FillSceneGraphNumAxisYStdTop(sender, e);
             }
             else
             {
-                FillSceneGraphNumAxis(sender, e);
+                FillSceneGraphNumAxisYStd(sender, e);
             }
 
             CSpecNumAxis na = m_spec.NumAxis;

@@ -1330,7 +1330,7 @@ namespace DRAVAVEX.DorriNia
             {
                 return;
             }
-            FillSceneGraphNumAxis(sender, e);
+            FillSceneGraphNumAxisYStd(sender, e);
         }
     }
 }

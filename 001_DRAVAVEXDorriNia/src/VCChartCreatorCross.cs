@@ -1899,6 +1899,45 @@ namespace DRAVAVEX.DorriNia
                 e.SceneGraph,
                 new Point(leftX, cliHeight - defaultOffsetY));
         }
+        /// <summary>
+        /// 散布図/バブルチャートの軸の見出し: X に使う数値項目名をグリッドの下中央に、
+        /// Y に使う数値項目名を縦書きでグリッドの左に描く (numIdX, numIdY は数値項目のID)
+        /// </summary>
+        protected void FillSceneGraphScBb(object sender,
+            global::Infragistics.UltraChart.Shared.Events.FillSceneGraphEventArgs e, int numIdX, int numIdY)
+        {
+            if (e.Grid.Count == 0 || m_chart is null || !m_spec.IsVisibleNumericAxis()) {
+                return;
+            }
+            CChartSourceCross source = (CChartSourceCross)m_source;
+            if (source is null) {
+                return;
+            }
+            List<CNumDataItem> items = source.CrossTable.NumDataItems;
+            Rectangle gridLayerBounds = e.ChartCore.GridLayerBounds;
+            Color fontColor = CChartConst.GetReverseColor(m_spec.MainBackColor);
+
+            if (numIdX >= 0 && numIdX < items.Count) {
+                BoxAnnotation bx = new BoxAnnotation();
+                bx.Text = items[numIdX].Name;
+                bx.TextStyle.Font = m_spec.NumAxis.Font;
+                bx.TextStyle.FontColor = fontColor;
+                bx.Border.Color = Color.Transparent;
+                Size sx = bx.GetBoxSize();
+                bx.RenderAnnotation(e.SceneGraph,
+                    new Point(gridLayerBounds.X + gridLayerBounds.Width / 2, gridLayerBounds.Bottom + GetItemAxisExtent() - sx.Height / 2));
+            }
+            if (numIdY >= 0 && numIdY < items.Count) {
+                BoxAnnotation by = new BoxAnnotation();
+                by.Text = CSHorizontalStringToColumnar.Convert(items[numIdY].Name);
+                by.TextStyle.Font = m_spec.NumAxis.Font;
+                by.TextStyle.FontColor = fontColor;
+                by.Border.Color = Color.Transparent;
+                Size sy = by.GetBoxSize();
+                by.RenderAnnotation(e.SceneGraph, new Point(sy.Width / 2 + 10, gridLayerBounds.Y + gridLayerBounds.Height / 2));
+            }
+        }
+
         private string SetItemName()
         {
             // 項目軸への適用する文字（行列名）をセットする。
