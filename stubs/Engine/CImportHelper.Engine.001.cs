@@ -1402,6 +1402,51 @@ namespace DRAVAVEX.DorriNia
 
         #region cross table (CAccessorCross)
 
+        /// <summary>
+        /// 読み込んだ元データ (SetPathSourceDataFile のファイル) のクロス集計。
+        /// 1 行目は見出し。数値だけの列が集計項目、ほかの列が項目 (偶数番目が行の階層、奇数番目が列の階層)。
+        /// </summary>
+        private sealed class CrossModel
+        {
+            internal List<string> Header;
+            internal List<List<string>> Rows;
+            internal List<int> RowCols = new List<int>();
+            internal List<int> ColCols = new List<int>();
+            internal List<int> NumCols = new List<int>();
+        }
+
+        private static CrossModel LoadCrossModel()
+        {
+            object[] v;
+            if (!EngineStore.TryGet("SetPathSourceDataFile", out v)) return null;
+            string strPath = v[0] as string;
+            if (string.IsNullOrEmpty(strPath) || !System.IO.File.Exists(strPath)) return null;
+            string strStamp = strPath + "|" + System.IO.File.GetLastWriteTimeUtc(strPath).Ticks;
+            object[] cached;
+            if (EngineStore.TryGet("Cross.Model", out cached) && (string)cached[0] == strStamp) return (CrossModel)cached[1];
+
+            List<List<string>> records = ReadDelimitedFile((CImportHelper.ESourceFileType)v[1], ',', '"', '"', strPath);
+            if (records == null || records.Count < 2) return null;
+            CrossModel model = new CrossModel();
+            model.Header = records[0];
+            model.Rows = records.GetRange(1, records.Count - 1).FindAll(r => r.Count == model.Header.Count);
+            List<int> textCols = new List<int>();
+            for (int c = 0; c < model.Header.Count; c++)
+            {
+                double d;
+                bool numeric = model.Rows.Count > 0 && model.Rows.TrueForAll(r => r[c].Length == 0 || double.TryParse(r[c], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d));
+                if (numeric) model.NumCols.Add(c); else textCols.Add(c);
+            }
+            for (int i = 0; i < textCols.Count; i++) (i % 2 == 0 ? model.RowCols : model.ColCols).Add(textCols[i]);
+            EngineStore.Set("Cross.Model", new object[] { strStamp, model });
+            return model;
+        }
+
+        private static List<int> HierarchyCols(CrossModel model, CImportHelper.ECrossDir eCrossDir)
+        {
+            return eCrossDir == CImportHelper.ECrossDir.HSM_COL ? model.ColCols : model.RowCols;
+        }
+
         /// <summary>方向ごとのドリルダウンした項目の並び (深さ = 現在の階層)</summary>
         private static List<uint> CrossDrillPath(CImportHelper.ECrossDir eCrossDir)
         {
@@ -1414,27 +1459,75 @@ namespace DRAVAVEX.DorriNia
             return path;
         }
 
-        private static string CrossFloorKey()
+        private static List<string> Distinct(IEnumerable<List<string>> rows, int col)
         {
-            return string.Join("/", CrossDrillPath(CImportHelper.ECrossDir.HSM_ROW)) + "|" + string.Join("/", CrossDrillPath(CImportHelper.ECrossDir.HSM_COL));
+            List<string> labels = new List<string>();
+            foreach (List<string> r in rows) if (!labels.Contains(r[col])) labels.Add(r[col]);
+            return labels;
+        }
+
+        /// <summary>ドリルダウンで絞り込んだレコード</summary>
+        private static List<List<string>> CrossCurrentRows(CrossModel model)
+        {
+            List<List<string>> rows = model.Rows;
+            foreach (CImportHelper.ECrossDir dir in new[] { CImportHelper.ECrossDir.HSM_ROW, CImportHelper.ECrossDir.HSM_COL })
+            {
+                List<int> cols = HierarchyCols(model, dir);
+                List<uint> path = CrossDrillPath(dir);
+                for (int level = 0; level < path.Count && level < cols.Count; level++)
+                {
+                    List<string> labels = Distinct(rows, cols[level]);
+                    if (path[level] >= labels.Count) break;
+                    string label = labels[(int)path[level]];
+                    int c = cols[level];
+                    rows = rows.FindAll(r => r[c] == label);
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>現在の階層の見出しの列 (-1: その方向に項目がない)</summary>
+        private static int CurrentCol(CrossModel model, CImportHelper.ECrossDir eCrossDir)
+        {
+            List<int> cols = HierarchyCols(model, eCrossDir);
+            if (cols.Count == 0) return -1;
+            return cols[Math.Min(CrossDrillPath(eCrossDir).Count, cols.Count - 1)];
+        }
+
+        private static List<string> CrossCells(CImportHelper.ECrossDir eCrossDir)
+        {
+            CrossModel model = LoadCrossModel();
+            if (model == null) return new List<string>();
+            int col = CurrentCol(model, eCrossDir);
+            if (col < 0) return new List<string> { "合計" };
+            return Distinct(CrossCurrentRows(model), col);
         }
 
         /// <summary>階層の段数 (行/列)</summary>
         public static uint hsmCrossGetHierarchyDepth(CImportHelper.ECrossDir eCrossDir)
         {
-            object[] v;
-            return EngineStore.TryGet("hsmCrossGetHierarchy", out v, eCrossDir) ? (uint)v.Length : 0u;
+            CrossModel model = LoadCrossModel();
+            if (model == null) return 0u;
+            List<int> cols = HierarchyCols(model, eCrossDir);
+            return cols.Count == 0 ? 1u : (uint)cols.Count;
         }
 
-        /// <summary>layer 段目の階層の項目 (ID と名前)。なければ false</summary>
+        /// <summary>layer 段目の階層の項目 (ID は元データの列番号, 名前は見出し)。なければ false</summary>
         public static bool hsmCrossGetHierarchyItem(CImportHelper.ECrossDir eCrossDir, uint unLayer, ref uint unItemId, out IntPtr pName)
         {
-            object[] v;
             pName = IntPtr.Zero;
-            if (!EngineStore.TryGet("hsmCrossGetHierarchy", out v, eCrossDir) || unLayer >= v.Length) return false;
-            object[] item = (object[])v[unLayer];
-            unItemId = (uint)item[0];
-            pName = EngineStore.NativeString(item[1]);
+            CrossModel model = LoadCrossModel();
+            if (model == null) return false;
+            List<int> cols = HierarchyCols(model, eCrossDir);
+            if (cols.Count == 0 && unLayer == 0)
+            {
+                unItemId = uint.MaxValue;
+                pName = EngineStore.NativeString("合計");
+                return true;
+            }
+            if (unLayer >= cols.Count) return false;
+            unItemId = (uint)cols[(int)unLayer];
+            pName = EngineStore.NativeString(model.Header[cols[(int)unLayer]]);
             return true;
         }
 
@@ -1444,9 +1537,10 @@ namespace DRAVAVEX.DorriNia
             return (uint)CrossDrillPath(eCrossDir).Count;
         }
 
-        /// <summary>order 番目の項目で一段下の階層へ</summary>
+        /// <summary>order 番目の見出しで一段下の階層へ (最下層ではそのまま)</summary>
         public static void hsmCrossDrillDown(CImportHelper.ECrossDir eCrossDir, uint unOrder)
         {
+            if (hsmCrossGetCurrentFloor(eCrossDir) + 1 >= hsmCrossGetHierarchyDepth(eCrossDir)) return;
             CrossDrillPath(eCrossDir).Add(unOrder);
         }
 
@@ -1460,43 +1554,54 @@ namespace DRAVAVEX.DorriNia
         /// <summary>現在の階層の見出しの数 (行/列)</summary>
         public static uint hsmCrossGetCellCount(CImportHelper.ECrossDir eCrossDir)
         {
-            string[] names = EngineStore.Get<string[]>("hsmCrossGetCells", null, eCrossDir, CrossFloorKey());
-            return names == null ? 0u : (uint)names.Length;
+            return (uint)CrossCells(eCrossDir).Count;
         }
 
         /// <summary>現在の階層の n 番目の見出し</summary>
         public static IntPtr hsmCrossGetCellName(CImportHelper.ECrossDir eCrossDir, uint unNum)
         {
-            string[] names = EngineStore.Get<string[]>("hsmCrossGetCells", null, eCrossDir, CrossFloorKey());
-            return names == null || unNum >= names.Length ? IntPtr.Zero : EngineStore.NativeString(names[unNum]);
+            List<string> cells = CrossCells(eCrossDir);
+            return unNum < cells.Count ? EngineStore.NativeString(cells[(int)unNum]) : IntPtr.Zero;
         }
 
-        /// <summary>集計項目の数</summary>
+        /// <summary>集計項目 (数値の列) の数</summary>
         public static uint hsmCrossGetSumItemCount()
         {
-            object[] v;
-            return EngineStore.TryGet("hsmCrossGetSumItems", out v) ? (uint)v.Length : 0u;
+            CrossModel model = LoadCrossModel();
+            return model == null ? 0u : (uint)model.NumCols.Count;
         }
 
-        /// <summary>n 番目の集計項目 (ID と名前)</summary>
+        /// <summary>n 番目の集計項目 (ID は元データの列番号, 名前は見出し)</summary>
         public static bool hsmCrossGetSumItem(uint unNum, ref uint unSumItemId, out IntPtr pName)
         {
-            object[] v;
             pName = IntPtr.Zero;
-            if (!EngineStore.TryGet("hsmCrossGetSumItems", out v) || unNum >= v.Length) return false;
-            object[] item = (object[])v[unNum];
-            unSumItemId = (uint)item[0];
-            pName = EngineStore.NativeString(item[1]);
+            CrossModel model = LoadCrossModel();
+            if (model == null || unNum >= model.NumCols.Count) return false;
+            unSumItemId = (uint)model.NumCols[(int)unNum];
+            pName = EngineStore.NativeString(model.Header[model.NumCols[(int)unNum]]);
             return true;
         }
 
-        /// <summary>現在の階層のセルの集計値。値がなければ false (NULL)</summary>
+        /// <summary>現在の階層のセル (行 unRow, 列 unCol) の集計値 (合計)。該当するレコードがなければ false (NULL)</summary>
         public static bool hsmCrossGetCellValue(uint unSumItemId, uint unRow, uint unCol, ref double dValue)
         {
-            double[,] values = EngineStore.Get<double[,]>("hsmCrossGetCellValues", null, unSumItemId, CrossFloorKey());
-            if (values == null || unRow >= values.GetLength(0) || unCol >= values.GetLength(1) || double.IsNaN(values[unRow, unCol])) return false;
-            dValue = values[unRow, unCol];
-            return true;
+            CrossModel model = LoadCrossModel();
+            if (model == null || !model.NumCols.Contains((int)unSumItemId)) return false;
+            List<string> rowCells = CrossCells(CImportHelper.ECrossDir.HSM_ROW);
+            List<string> colCells = CrossCells(CImportHelper.ECrossDir.HSM_COL);
+            if (unRow >= rowCells.Count || unCol >= colCells.Count) return false;
+            int rc = CurrentCol(model, CImportHelper.ECrossDir.HSM_ROW), cc = CurrentCol(model, CImportHelper.ECrossDir.HSM_COL);
+            double sum = 0;
+            bool found = false;
+            foreach (List<string> r in CrossCurrentRows(model))
+            {
+                if ((rc >= 0 && r[rc] != rowCells[(int)unRow]) || (cc >= 0 && r[cc] != colCells[(int)unCol])) continue;
+                double d;
+                if (double.TryParse(r[(int)unSumItemId], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)) sum += d;
+                found = true;
+            }
+            if (found) dValue = sum;
+            return found;
         }
 
         #endregion
