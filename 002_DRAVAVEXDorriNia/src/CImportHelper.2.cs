@@ -27,7 +27,8 @@ namespace DRAVAVEX.DorriNia
         {
             HSM_ELINETYPE_NORMAL = 0,
             HSM_ELINETYPE_TOTAL = 1,
-            HSM_ELINETYPE_TOTALALL = 2
+            HSM_ELINETYPE_TOTALALL = 2,
+            HSM_ELINETYPE_EMPTY = 3     // 空行
         }
         public enum ELinkTableVerType : int
         {

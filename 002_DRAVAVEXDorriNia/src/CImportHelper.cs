@@ -1014,7 +1014,8 @@ namespace DRAVAVEX.DorriNia
             HSM_ATRB_NUM = 1,  // 数値項目
             HSM_ATRB_REF = 2,  // 参照項目
             HSM_ATRB_KEY = 4,  // キー項目
-            HSM_ATRB_SUM = 5  // 集計側ユーザー任意
+            HSM_ATRB_SUM = 5,  // 集計側ユーザー任意
+            HSM_ATRB_NONE = 0xFFFFFFFF  // 属性なし（未取得）
         }
 
 
