@@ -276,7 +276,7 @@ namespace DRAVAVEX.DorriNia
                 if (Type.GetType("Mono.Runtime") != null)
                     new Thread(() => OnCDneLogedRenew()).Start();
                 else
-                OnCDneLogedRenew();
+                    OnCDneLogedRenew();
             }
         }
 
