@@ -144,7 +144,8 @@ namespace DRAVAVEX.DorriNia
 				m_dicProperties["authenticationMode"] = m_strAuthenticationMode;
 
 				m_TcpServerChannel = new TcpChannel(m_dicProperties, null, null);// TCPサーバーチャネル(ドメイン認証付き)の定義
-                ChannelServices.RegisterChannel(m_TcpServerChannel, true); //　リモートオブジェクトを公開するのに使われる登録済みチャネルのうち、
+                // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
+                ChannelServices.RegisterChannel(m_TcpServerChannel, Type.GetType("Mono.Runtime") == null); //　リモートオブジェクトを公開するのに使われる登録済みチャネルのうち、
                                                                             //TCP リモートオブジェクトのみを使用するように指定します。
 
                 foreach (string strChannelURI in ((ChannelDataStore)m_TcpServerChannel.ChannelData).ChannelUris)
@@ -213,48 +214,48 @@ namespace DRAVAVEX.DorriNia
         //-------------------------------------------------------------------------
         private void OnTrance(CLogRemoteTrance.CLogRemoteTranceEventArg eEvent)
         {
-            if (((short)eEvent.DataKind) == (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.NONE)
+            if (((short)eEvent.DataKind) == (short)CLogRemoteTrance.EDataKind.INVALID)
             {
                 CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Warning, "無効なイベントが送信されました。", 0, 0);
                 return;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.PUT_LOG) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.WRITE_LOG) != 0)
             {
                 PutLog(eEvent);
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_USER_ACCESS) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_USER_ACCESS) != 0)
             {
                 m_UserAccessLogMngr.MaxSize = eEvent.MaxLogSizeUserAccess;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_SYSTEM) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_SYSTEM) != 0)
             {
                 m_SystemLogMngr.MaxSize = eEvent.MaxLogSizeSystem;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_JOB) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_JOB) != 0)
             {
                 m_JobLogMngr.MaxSize = eEvent.MaxLogSizeJob;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_OPERATION) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_OPERATION) != 0)
             {
                 m_OperationLogMngr.MaxSize = eEvent.MaxLogSizeOperation;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_FILE_ACCESS) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_FILE_ACCESS) != 0)
             {
                 m_FileAccessLogMngr.MaxSize = eEvent.MaxLogSizeFileAccess;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.MAX_LOG_SIZE_WEB_ACCESS) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_MAXSIZE_WEB_ACCESS) != 0)
             {
                 m_WebAccessLogMngr.MaxSize = eEvent.MaxLogSizeWebAccess;
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.CHANGE_LOG_FOLDER) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.SET_LOG_FOLDER) != 0)
             {
                 if (!ChangeLogFolder(eEvent.LogFolder))
                 {
@@ -268,9 +269,14 @@ namespace DRAVAVEX.DorriNia
                 }
             }
 
-            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.CLogRemoteTranceEventArg.EDataKind.DNELOGED_RENEW) != 0)
+            if ((((short)eEvent.DataKind) & (short)CLogRemoteTrance.EDataKind.RENEW_CDNELOGD) != 0)
             {
-                OnCDneLogedRenew();
+                // Mono aborts the threads serving a TCP channel when it is unregistered, as the renew
+                // does, so there the renew runs on a thread of its own.
+                if (Type.GetType("Mono.Runtime") != null)
+                    new Thread(() => OnCDneLogedRenew()).Start();
+                else
+                    OnCDneLogedRenew();
             }
         }
 
