@@ -125,7 +125,6 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         #region クロス集計表の構造と値
-        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return Answer("CrossGetTotalPosition", 1, EPatList.HSM_PATLIST_REGULAR, eDir); }
 
 
         public static bool hsmCrossGetCurrentFloor(ref uint unRowFloor, ref uint unColFloor)
