@@ -121,6 +121,13 @@ namespace DRAVAVEX.DorriNia
             return ulong.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out ulValue) ? ulValue : ulDefault;
         }
 
+        /// <summary>文字列 ("1,234.5" のような桁区切りも可) を double にする。変換できないときは既定値</summary>
+        public static double ConvertString2double(string strValue, double dDefault)
+        {
+            double dValue;
+            return double.TryParse(strValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dValue) ? dValue : dDefault;
+        }
+
         /// <summary>文字列 ("True"/"False"、"1"/"0") を bool にする。変換できないときは既定値</summary>
         public static bool ConvertString2Bool(string strValue, bool fDefault)
         {
@@ -380,6 +387,24 @@ namespace DRAVAVEX.DorriNia
             // 輝度が高い背景は黒、低い背景は白
             double dLuminance = (0.299 * backColor.R + 0.587 * backColor.G + 0.114 * backColor.B) / 255;
             return (dLuminance > 0.5) ? Color.Black : Color.White;
+        }
+
+        /// <summary>集計 (小計・合計) 行列の背景色: 元の色を一段暗くする (白なら薄い灰色)</summary>
+        public static Color GetTotalColor(Color color)
+        {
+            return Color.FromArgb(color.A, color.R * 9 / 10, color.G * 9 / 10, color.B * 9 / 10);
+        }
+
+        /// <summary>総合計行の背景色: 集計行よりさらに一段暗くする</summary>
+        public static Color GetALLTotalColor(Color color)
+        {
+            return GetTotalColor(GetTotalColor(color));
+        }
+
+        /// <summary>一段下の階層の見出し色: 元の色を白の方へ半分寄せる</summary>
+        public static Color GetGradeUpperColor(Color color)
+        {
+            return Color.FromArgb(color.A, (color.R + 255) / 2, (color.G + 255) / 2, (color.B + 255) / 2);
         }
         #endregion
     }
