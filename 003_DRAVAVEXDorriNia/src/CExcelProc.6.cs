@@ -449,19 +449,19 @@ namespace DRAVAVEX.DorriNia
 
                 switch (Join)
                 {
-                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT://前
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP://前
                         sw = 0x01;
                         break;
 
-                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT://後
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT://後
                         sw = 0x04;
                         break;
 
-                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM://続
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT://続
                         sw = 0x10;
                         break;
 
-                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP://連
+                    case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM://連
                         sw = 0x40;
                         break;
                 }

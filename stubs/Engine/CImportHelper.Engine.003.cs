@@ -197,7 +197,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         public static uint hsmGetCrossManyRefBtnClsId(ECrossDir eDir, uint unFloor) { return Answer("hsmGetCrossManyRefBtnClsId", 2, uint.MaxValue, eDir, unFloor); }
-        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eSumTable, uint unRefColumn, uint unBtnClsId) { return Answer("hsmGetJointPosManyRefItem", 3, EJoinRefItem.HSM_REFJOIN_RIGHT, eSumTable, unRefColumn, unBtnClsId); }
+        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eSumTable, uint unRefColumn, uint unBtnClsId) { return Answer("hsmGetJointPosManyRefItem", 3, EJoinRefItem.HSM_REFJOIN_TOP, eSumTable, unRefColumn, unBtnClsId); }
         #endregion
 
         #region リスト集計表の値

@@ -225,5 +225,120 @@ namespace DorriNia.Tests
 
             Assert.Equal(strExpected, cFormat.FormatString);
         }
+
+        /// <summary>A cross table of two rows (regions) by two columns (years), one floor each, one sum item.</summary>
+        private static void LoadCross()
+        {
+            foreach (CImportHelper.EKindDispForm eKind in new[] { CImportHelper.EKindDispForm.HSM_KDF_ROWITEM, CImportHelper.EKindDispForm.HSM_KDF_COLITEM, CImportHelper.EKindDispForm.HSM_KDF_SUMITEM })
+            {
+                Give("CrossGetDispFormFontName", new object[] { eKind, "Meiryo UI" }, eKind);
+                Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
+            }
+            Give("CrossGetValuesCellFontName", new object[] { "Meiryo UI" });
+            Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
+            string[] astrRow = { "北海道", "九州" };
+            string[] astrCol = { "2023年", "2024年" };
+            for (uint i = 0; i < 2; i++)
+            {
+                Give("hsmCrossGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_ROW, i, 0u, astrRow[i] }, CImportHelper.ECrossDir.HSM_ROW, i, 0u);
+                Give("hsmCrossGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_COL, i, 0u, astrCol[i] }, CImportHelper.ECrossDir.HSM_COL, i, 0u);
+                Give("hsmCrossIsExpandableCell", new object[] { CImportHelper.ECrossDir.HSM_COL, i, 0u, false, false }, CImportHelper.ECrossDir.HSM_COL, i);
+                for (uint j = 0; j < 2; j++)
+                {
+                    Give("hsmCrossGetSumValueAndID", new object[] { i, j, 0u, 0u, 100.0 * (i + 1) + j, 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT }, i, j, 0u, 0u);
+                }
+            }
+        }
+
+        private static CExcelProc.CCrossSetting CrossSetting(string strPath)
+        {
+            CExcelProc.CCrossSetting s = new CExcelProc.CCrossSetting();
+            s.RowCount = 2;
+            s.ColCount = 2;
+            s.PathOutput = strPath;
+            s.ExcelSheetName = "クロス";
+            s.StartCell = "A1";
+            s.RowSumItemNameList = new List<string>();
+            s.ColSumItemNameList = new List<string>();
+            s.RowTotalSumItemNameList = new List<string>();
+            s.ColTotalSumItemNameList = new List<string>();
+            s.OutputTargetData = new List<string>();
+            s.ExportExcelKind = SCOutputCommon.EExportExcelKind.DATA_FORMAT;
+            s.ExecuteMode = SCOutputCommon.EExecuteMode.SERVER;
+            s.OptionDictionary = new Dictionary<string, string>();
+            return s;
+        }
+
+        /// <summary>The grand total row of the cross table: its name and one value per column.</summary>
+        private static void LoadCrossTotalRow()
+        {
+            Give("hsmCrossGetTotalItemName", new object[] { CImportHelper.ECrossDir.HSM_ROW, 0u, "合計" }, CImportHelper.ECrossDir.HSM_ROW, 0u);
+            for (uint j = 0; j < 2; j++)
+            {
+                Give("hsmCrossGetSumValueAndID", new object[] { uint.MaxValue, j, 0u, 0u, 300.0 + 2 * j, 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT }, uint.MaxValue, j, 0u, 0u);
+            }
+        }
+
+        [Fact]
+        public void CrossExport_WritesHeadingsValuesAndTheTotalRowBelow()
+        {
+            LoadCross();
+            LoadCrossTotalRow();
+            CExcelProc.CCrossSetting s = CrossSetting(P("cross.xlsx"));
+            s.ShowRowSum = true;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CExcelProc().ExportExcel(s, null));
+
+            ISheet sheet = Open(P("cross.xlsx")).GetSheet("クロス");
+            Assert.Equal("2024年", Cell(sheet, "C1").StringCellValue);
+            Assert.Equal("九州", Cell(sheet, "A3").StringCellValue);
+            Assert.Equal(201, Cell(sheet, "C3").NumericCellValue);
+            Assert.Equal("合計", Cell(sheet, "A4").StringCellValue);
+            Assert.Equal(302, Cell(sheet, "C4").NumericCellValue);
+            Assert.Equal(BorderStyle.Double, Cell(sheet, "B4").CellStyle.BorderTop);
+        }
+
+        [Fact]
+        public void CrossExport_WithTotalsFirst_PutsTheTotalRowAboveTheData()
+        {
+            LoadCross();
+            LoadCrossTotalRow();
+            Engine("Set", "CrossTotalPosition", CImportHelper.EPatList.HSM_PATLIST_TOP, new object[] { CImportHelper.ECrossDir.HSM_ROW });
+            CExcelProc.CCrossSetting s = CrossSetting(P("cross.xlsx"));
+            s.ShowRowSum = true;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CExcelProc().ExportExcel(s, null));
+
+            ISheet sheet = Open(P("cross.xlsx")).GetSheet("クロス");
+            Assert.Equal("合計", Cell(sheet, "A2").StringCellValue);
+            Assert.Equal(300, Cell(sheet, "B2").NumericCellValue);
+            Assert.Equal(BorderStyle.Double, Cell(sheet, "B2").CellStyle.BorderBottom);
+            Assert.Equal("北海道", Cell(sheet, "A3").StringCellValue);
+        }
+
+        [Fact]
+        public void LayerExport_WritesTheTableExpandedToTheGivenDepth()
+        {
+            LoadCross();
+            for (uint i = 0; i < 2; i++)
+            {
+                Give("hsmCrossExpGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_ROW, i, 0u, i == 0 ? "北海道" : "九州" }, CImportHelper.ECrossDir.HSM_ROW, i, 0u);
+                Give("hsmCrossExpGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_COL, i, 0u, i == 0 ? "2023年" : "2024年" }, CImportHelper.ECrossDir.HSM_COL, i, 0u);
+                for (uint j = 0; j < 2; j++)
+                {
+                    Give("hsmCrossExpGetSumValueAndID", new object[] { i, j, 0u, 0u, 10.0 * (i + 1) + j, 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT }, i, j, 0u, 0u);
+                }
+            }
+            CExcelProc.CCrossSetting s = CrossSetting(P("layer.xls"));
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CExcelProc().LayerExportExcel(s, 1, 1, null));
+
+            IWorkbook book = Open(P("layer.xls"));
+            Assert.IsType<NPOI.HSSF.UserModel.HSSFWorkbook>(book);
+            ISheet sheet = book.GetSheet("クロス");
+            Assert.Equal("2023年", Cell(sheet, "B1").StringCellValue);
+            Assert.Equal("九州", Cell(sheet, "A3").StringCellValue);
+            Assert.Equal(21, Cell(sheet, "C3").NumericCellValue);
+        }
     }
 }
