@@ -22,7 +22,7 @@ namespace DRAVAVEX.DorriNia
     /// MSDN
     /// http://msdn.microsoft.com/ja-jp/library/cc644913.aspx
     /// </summary>
-    public class CCrypt : IDisposable
+    public partial class CCrypt : IDisposable
     {
         /// <summary>
         /// エラーコード
@@ -348,6 +348,10 @@ namespace DRAVAVEX.DorriNia
 			// state between non-final calls, so one message's blocks must go in order.
 			lock (m_lockObj)
 			{
+				if (m_cManagedAes != null)
+				{
+					return ManagedTransform(true, fFinal, byDataArr, ref unDataLen);
+				}
 				// The whole array length is passed as the buffer size. With fFinal true, PKCS5
 				// padding can add up to one 16-byte block. For example, 20 bytes of plaintext
 				// become 32 and 16 bytes become 32, so the array must have that room or the call
@@ -378,6 +382,10 @@ namespace DRAVAVEX.DorriNia
 			// as encryption.
 			lock(m_lockObj)
 			{
+                if (m_cManagedAes != null)
+                {
+                    return ManagedTransform(false, fFinal, byDataArr, ref unDataLen);
+                }
                 // When the final block is decrypted, unDataLen comes back reduced by the padding
                 // length. The padding bytes stay in the array past that length.
                 if (!CryptDecrypt(m_phKey, IntPtr.Zero, fFinal, 0, byDataArr, ref unDataLen))
@@ -408,6 +416,11 @@ namespace DRAVAVEX.DorriNia
 			// Any earlier handles are released first so that re-creating a key does not leak them.
 			// This also resets IVLen to 0.
 			DestroyCryptKey();
+			// No advapi32 CryptoAPI on Mono: the same key is derived in managed code (CreateManagedAES).
+			if (IsMonoRuntime)
+			{
+				return CreateManagedAES(byKeyArr, byIVArr);
+			}
 			try
 			{
 				//[1. 鍵コンテナハンドルの取得]
@@ -519,6 +532,7 @@ namespace DRAVAVEX.DorriNia
 
 			// This is reset first so that IVLen reads 0 whenever no AES key is fully set up.
 			m_unIVLen		= 0;
+			DestroyManagedAES();
 
 			// The key and hash belong to the provider context, so both are destroyed before the
 			// context is released.
