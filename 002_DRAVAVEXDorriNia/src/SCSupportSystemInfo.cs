@@ -72,6 +72,17 @@ namespace DRAVAVEX.DorriNia
             return Environment.OSVersion.VersionString;
         }
 
+        /// <summary>.NET Framework 4 (Client) のバージョン。レジストリになければ「未インストール」</summary>
+        public static string GetDotNetFramewordkVersion40ClientString()
+        {
+            string strVersion;
+            if (!CRegistry.GetLocalMachineValue(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Client", "Version", out strVersion))
+            {
+                strVersion = "未インストール";
+            }
+            return strVersion;
+        }
+
         /// <summary>
         /// メモリ容量 (MB): 物理、空き物理、仮想、空き仮想、ページファイル、空きページファイル。
         /// 読めない値は 0
