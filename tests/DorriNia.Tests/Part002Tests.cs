@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using DRAVAVEX.DorriNia;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>
+    /// The shared library dnaCommon (002): sort, CSV, HTML writer, registry settings, CCrypt,
+    /// enum display names, progress dialog.
+    /// </summary>
+    public class Part002Tests : IDisposable
+    {
+        private readonly string m_strWork = Path.Combine(Path.GetTempPath(), "Part002Tests_" + Guid.NewGuid().ToString("N"));
+
+        public Part002Tests()
+        {
+            Directory.CreateDirectory(m_strWork);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(m_strWork, true); } catch (IOException) { }
+        }
+
+        private string PathOf(string strName) => Path.Combine(m_strWork, strName);
+
+        private static List<List<string>> ReadAll(string strPath, SCFileDifine.EEncodeType eEncode = SCFileDifine.EEncodeType.SHIFT_JIS)
+        {
+            List<List<string>> rows = new List<List<string>>();
+            CReadFileInfo cInfo = new CReadFileInfo(strPath);
+            cInfo.EncodeType = eEncode;
+            using (CCsvRead cRead = new CCsvRead(cInfo))
+            {
+                while (cRead.Peek)
+                {
+                    List<string> cells = new List<string>();
+                    cRead.GetCellData(ref cells);
+                    rows.Add(cells);
+                }
+            }
+            return rows;
+        }
+
+        private static bool Sort(string strIn, string strOut, int nColumn, CColumnBaseSortCondition cCondition, int nMemoryMB)
+        {
+            CFileSortCondition cFileSortCondition = new CFileSortCondition();
+            cFileSortCondition.AddCondition(nColumn, cCondition);
+            cFileSortCondition.UseMemorySize = nMemoryMB;
+            CSortMngr cSortMngr = new CSortMngr(strIn, strOut);
+            cSortMngr.ProgressDialogVisible = false;
+            return cSortMngr.Sort(cFileSortCondition, Path.GetDirectoryName(strOut));
+        }
+
+        [Fact]
+        public void SortInMemoryOrdersRowsByNumericKeyDescending()
+        {
+            File.WriteAllText(PathOf("in.csv"), "b,2\r\na,10\r\nc,1\r\n", Encoding.GetEncoding(932));
+            Assert.True(Sort(PathOf("in.csv"), PathOf("out.csv"), 1, new CNumericColumnSortCondition(SCFileSortDefine.EOrder.Descending), 300));
+            Assert.Equal(new[] { "a", "b", "c" }, ReadAll(PathOf("out.csv")).Select(r => r[0]));
+        }
+
+        [Fact]
+        public void SortSplitToDiskKeepsEveryRowInStringOrder()
+        {
+            // About 2 MB with 1 MB of sort memory: the file is sorted in several runs and merged.
+            Random rnd = new Random(2);
+            List<string> keys = Enumerable.Range(0, 40000).Select(i => rnd.Next(1000000).ToString("D7") + "_" + i).ToList();
+            File.WriteAllLines(PathOf("big.csv"), keys.Select(k => k + ",データ" + new string('x', 30)), Encoding.GetEncoding(932));
+            Assert.True(Sort(PathOf("big.csv"), PathOf("sorted.csv"), 0, new CStringColumnSortCondition(SCFileSortDefine.EOrder.Ascending), 1));
+            keys.Sort(StringComparer.CurrentCulture);
+            Assert.Equal(keys, ReadAll(PathOf("sorted.csv")).Select(r => r[0]));
+        }
+
+        [Fact]
+        public void CsvWriteQuotesAndReadsBackShiftJis()
+        {
+            List<string> row = new List<string> { "漢字", "a,b", "say \"hi\"", "" };
+            using (CCsvWrite cWrite = new CCsvWrite(PathOf("q.csv")))
+            {
+                cWrite.WriteCellData(row);
+            }
+            byte[] bytes = File.ReadAllBytes(PathOf("q.csv"));
+            Assert.Equal("漢字,\"a,b\",\"say \"\"hi\"\"\",", Encoding.GetEncoding(932).GetString(bytes).TrimEnd('\r', '\n'));
+            Assert.Equal(row, ReadAll(PathOf("q.csv")).Single());
+        }
+
+        [Fact]
+        public void CsvReadsUtf8()
+        {
+            File.WriteAllText(PathOf("u.csv"), "名前,値\r\n東京,\"1,5\"\r\n", new UTF8Encoding(false));
+            List<List<string>> rows = ReadAll(PathOf("u.csv"), SCFileDifine.EEncodeType.UTF8);
+            Assert.Equal(new[] { "東京", "1,5" }, rows[1]);
+        }
+
+        [Fact]
+        public void HtmlWriterWritesHeadLineTableListAndLink()
+        {
+            CHtml cHtml = new CHtml();
+            cHtml.SetTitle("報告");
+            cHtml.AddBody(new CHeadLine(CHeadLine.EHeadLineType.H1, "ジョブ一覧"));
+            CTable cTable = new CTable();
+            CTableRow cRow = new CTableRow();
+            cRow.AddHeader("名前");
+            cRow.AddData("a<b");
+            cTable.Add(cRow);
+            cHtml.AddBody(cTable);
+            CList cList = new CList(CList.EListType.UL);
+            cList.Add("項目1");
+            cHtml.AddBody(cList);
+            cHtml.AddBody(new CAHref("detail.htm", "詳細"));
+            cHtml.WriteHTML(PathOf("r.htm"));
+
+            string strHtml = File.ReadAllText(PathOf("r.htm"));
+            Assert.Contains("<title>報告</title>", strHtml);
+            Assert.Contains("ジョブ一覧</h1>", strHtml);
+            Assert.Contains("<th", strHtml);
+            Assert.Contains("a&lt;b", strHtml);
+            Assert.Contains("<li>項目1</li>", strHtml.Replace(" ", ""));
+            Assert.Contains("href=\"detail.htm\"", strHtml.Replace(" = ", "="));
+        }
+
+        [Fact]
+        public void RegistryValueSetIsValueRead()
+        {
+            string strKey = @"SOFTWARE\DorriNiaTests\Part002";
+            Assert.True(CRegistry.SetCurrentUserValue(strKey, "Name", "値1"));
+            string strValue;
+            Assert.True(CRegistry.GetCurrentUserValue(strKey, "Name", out strValue));
+            Assert.Equal("値1", strValue);
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\DorriNiaTests", false);
+        }
+
+        [Fact]
+        public void RegistryParameterSetIsValueRead()
+        {
+            CRegistryParameterInf cInf = new CRegistryParameterInf(new string[0]);
+            int nOld;
+            bool fHadOld = cInf.GetBundleDay(out nOld);
+            Assert.True(cInf.SetBundleDay(17));
+            int nDay;
+            Assert.True(cInf.GetBundleDay(out nDay));
+            Assert.Equal(17, nDay);
+            if (fHadOld) cInf.SetBundleDay(nOld);
+        }
+
+        [Fact]
+        public void CryptDecryptsWhatItEncrypted()
+        {
+            byte[] byKey = Encoding.ASCII.GetBytes("key-word");
+            byte[] byIV = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
+            byte[] byPlain = Encoding.Unicode.GetBytes("サーバーへの要求 message");
+            byte[] byBuf = new byte[byPlain.Length + 16];
+            Array.Copy(byPlain, byBuf, byPlain.Length);
+            uint unLen = (uint)byPlain.Length;
+            using (CCrypt cCrypt = new CCrypt())
+            {
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, cCrypt.CreateCryptKeyByAES(byKey, byIV));
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, cCrypt.EncryptData(true, byBuf, ref unLen));
+            }
+            Assert.Equal(0u, unLen % 16);
+            Assert.NotEqual(byPlain, byBuf.Take(byPlain.Length).ToArray());
+            using (CCrypt cCrypt = new CCrypt())
+            {
+                cCrypt.CreateCryptKeyByAES(byKey, byIV);
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, cCrypt.DecryptData(true, byBuf, ref unLen));
+            }
+            Assert.Equal(byPlain, byBuf.Take((int)unLen).ToArray());
+        }
+
+        [Fact]
+        public void EnumDisplayNamesBothWaysThroughCCommon()
+        {
+            Assert.Equal("シフトJIS", CCommon.GetEnumMessage(SCFileDifine.EEncodeType.SHIFT_JIS, typeof(SCFileDifine.EEncodeType)));
+            Assert.Equal(SCFileDifine.EEncodeType.UTF8, CCommon.ConvertString2Enum("UTF-8", SCFileDifine.EEncodeType.SHIFT_JIS));
+            Assert.Equal(SCFileDifine.EEncodeType.JIS, CCommon.ConvertString2Enum("JIS", SCFileDifine.EEncodeType.SHIFT_JIS));
+            Assert.Equal(SCFileDifine.EEncodeType.SHIFT_JIS, CCommon.ConvertString2Enum("不明", SCFileDifine.EEncodeType.SHIFT_JIS));
+        }
+
+        [Fact]
+        public void ProgressDialogShowsAndCloses()
+        {
+            using (CProgressDialog cDlg = new CProgressDialog())
+            {
+                cDlg.ProgressMaxValue = 10;
+                cDlg.Show();
+                for (int i = 0; i <= 10; i++)
+                {
+                    cDlg.ProgressValue = i;
+                }
+                Assert.False(cDlg.IsCancel);
+                cDlg.Close();
+            }
+        }
+    }
+}
