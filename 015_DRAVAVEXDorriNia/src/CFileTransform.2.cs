@@ -27,7 +27,7 @@ namespace DRAVAVEX.DorriNia
         {
             EJOINOP_TYPE_NOTDEFINE = 0,
             /// <summary>
-            /// APPEND and APPEND_JOIN merge before the joins, and APPEND alone gets no sort step.
+            /// APPEND and APPEND_JOIN merge before the joins.
             /// FRONT_APPEND and REAR_APPEND merge after the sort.
             /// </summary>
             EJOINOP_TYPE_APPEND,
@@ -71,13 +71,6 @@ namespace DRAVAVEX.DorriNia
             EMERGE_TYPE_BYCUSTOM,
             EMERGE_TYPE_BOTTOM
         }
-        public enum ENameRecord
-        {
-            ENMREC_NOTDEFINE = 0,
-            ENMREC_HAVE_NAME,
-            ENMREC_NOTHAVE_NAME,
-            ENMREC_BOTTOM
-        }
         public enum EOuterJobType
         {
             EOTJOB_TYPE_NOTDEFINE = 0,
@@ -99,13 +92,6 @@ namespace DRAVAVEX.DorriNia
             ERECORD_TYPE_MASTER,
             ERECORD_TYPE_BOTTOM
         }
-        public enum ESeparatorType
-        {
-            ESEPATYPE_NOTDEFINE = 0,//csvのみ対応
-            ESEPATYPE_COMMA,
-            ESEPATYPE_TAB,
-            ESEPATYPE_BOTTOM
-        }
         public enum ESwitchRead
         {
             /// <summary>
@@ -116,14 +102,6 @@ namespace DRAVAVEX.DorriNia
             ESW_READ_DO,
             ESW_READ_EOF,
             ESW_READ_BOTTOM
-        }
-        public enum ETerminatorType
-        {
-            ETERMTYPE_NOTDEFINE = 0,//csvのみ対応
-            ETERMTYPE_CRLF,
-            ETERMTYPE_LF,
-            ETERMTYPE_CR,
-            ETERMTYPE_BOTTOM
         }
     }
 }

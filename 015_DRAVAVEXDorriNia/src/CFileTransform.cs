@@ -305,13 +305,9 @@ namespace DRAVAVEX.DorriNia
                             }
                             if (fOK)
                             {
-                                // Only a plain APPEND gets no sort step. Because the sort step is
-                                // also what writes the output file, every other operation writes
-                                // there.
-                                if (eJoinOp != CFileTransform.EJoinOperation.EJOINOP_TYPE_APPEND)
-                                {
-                                    m_vProcFlow.Add(new CSortProc(CFileTransform.INT_BASEFILE_ID, eInRecOrder));
-                                }
+                                // The sort step is also what writes the output file, so every
+                                // operation gets one; a plain APPEND has no order and only writes.
+                                m_vProcFlow.Add(new CSortProc(CFileTransform.INT_BASEFILE_ID, eInRecOrder));
                                 if (idMerge != 0)
                                 {
                                     if (eJoinOp == CFileTransform.EJoinOperation.EJOINOP_TYPE_FRONT_APPEND || eJoinOp == CFileTransform.EJoinOperation.EJOINOP_TYPE_REAR_APPEND)

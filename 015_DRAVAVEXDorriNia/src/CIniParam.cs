@@ -244,9 +244,9 @@ namespace DRAVAVEX.DorriNia
       Skeywd[] keyword= new Skeywd[]{
         new Skeywd( STR_VAL_APPEND,       (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_APPEND      ),
         new Skeywd( STR_VAL_JOIN,         (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_JOIN        ),
-        new Skeywd( STR_VAL_PLUS_APPEND,  (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_PLUS_APPEND ),
-        new Skeywd( STR_VAL_APPEND_PLUS,  (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_APPEND_PLUS ),
-        new Skeywd( STR_VAL_JOIN_PLUS,    (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_PLUS_JOIN   )
+        new Skeywd( STR_VAL_PLUS_APPEND,  (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_FRONT_APPEND),
+        new Skeywd( STR_VAL_APPEND_PLUS,  (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_REAR_APPEND ),
+        new Skeywd( STR_VAL_JOIN_PLUS,    (int)CFileTransform.EJoinOperation.EJOINOP_TYPE_APPEND_JOIN )
       };
 
       // デフォルト値
@@ -315,7 +315,7 @@ namespace DRAVAVEX.DorriNia
       Skeywd[] keyword= new Skeywd[]{
         new Skeywd( STR_VAL_LEFT,   (int)CFileTransform.EJoinType.EJOIN_TYPE_LEFT  ),
 	new Skeywd( STR_VAL_EQUAL,  (int)CFileTransform.EJoinType.EJOIN_TYPE_EQUAL ),
-	new Skeywd( STR_VAL_NOTEQ,  (int)CFileTransform.EJoinType.EJOIN_TYPE_NOTEQ )
+	new Skeywd( STR_VAL_NOTEQ,  (int)CFileTransform.EJoinType.EJOIN_TYPE_NOT_EQUAL )
       };
 
       // デフォルト値
@@ -521,7 +521,7 @@ namespace DRAVAVEX.DorriNia
           strValue = m_objParam.GetString( strSectionName, STR_KEY_VALUETYPE, STR_VAL_TXT );
           // Only the exact string NUM selects a numeric comparison; anything else compares as
           // text.
-          eFilterType = ( strValue == STR_VAL_NUM ? CFileTransform.ECompareType.ECOMP_TYPE_NUMERIC : CFileTransform.ECompareType.ECOMP_TYPE_TEXT );
+          eFilterType = ( strValue == STR_VAL_NUM ? CFileTransform.ECompareType.ECOMP_TYPE_NUMBER : CFileTransform.ECompareType.ECOMP_TYPE_TEXT );
           strFilterValue = m_objParam.GetString( strSectionName, STR_KEY_FILTERVALUE, STR_VAL_NODATA );
           sFilter = new CFileTransform.SFilterInfo( unColumnFilter, eFilterOpe,
                                                       strFilterValue, eFilterType );

@@ -213,6 +213,119 @@ namespace DRAVAVEX.DorriNia
 
                 return fOK;
             }
+            private bool _ExecuteByPositionMerge(CFileTransform objFTMngr)
+            {
+                // Appends the records of the merge file, or of every file of the merge folder that
+                // matches the wildcard, column by column. While the output is not written yet
+                // (APPEND, APPEND_JOIN) they are added to the base file's replica, so the joins and
+                // the sort step that follow see them. Once the sort step has written the output
+                // (FRONT_APPEND, REAR_APPEND) they are written after the base records, or before
+                // them for BEFOREBASE, with the master and "NF" columns left empty.
+                bool fOK = true;
+
+                try
+                {
+                    float sfPstep = 0;
+                    CDeputyFile objBaseFile = null;
+                    CDeputyFile objMergeFile = null;
+                    COutputFile objOutputFile = null;
+
+                    List<string> vMergeFiles = new List<string>();
+                    string strSourceFolder = "";
+
+                    CFileTransform.NotifyMessage(sfPstep, "\r\n【ファイル連結】開始");
+                    objFTMngr.GetDeputyFile(BaseFileID, ref objBaseFile);
+                    objFTMngr.GetDeputyFile(MergeFileID, ref objMergeFile);
+                    objFTMngr.GetOutputFile(ref objOutputFile);
+
+                    strSourceFolder = objMergeFile.Path;
+                    if (objMergeFile.IsFolder == true)
+                    {
+                        CFileTransform.NotifyMessage(sfPstep, string.Format("\r\n対象：{0}", strSourceFolder));
+                        CFileTransform.NotifyProcessMessage("\r\nファイル一覧作成 ");
+                        if (!_CollectFilesInTheFolder(strSourceFolder, m_strWildCard, ref vMergeFiles)) return false;
+                        vMergeFiles.Sort(StringComparer.Ordinal);
+                        CFileTransform.NotifyProcessMessage("終了");
+                    }
+                    else
+                    {
+                        vMergeFiles.Add(Path.GetFileName(strSourceFolder));
+                        strSourceFolder = Path.GetDirectoryName(strSourceFolder);
+                    }
+                    float sfPstepNow = 100f / (vMergeFiles.Count + 1);
+
+                    if (!objOutputFile.IsWritten)
+                    {
+                        foreach (string strFileName in vMergeFiles)
+                        {
+                            CTextFileInfo objInFileInfo = new CTextFileInfo(objMergeFile.SourceInfo) { Path = Path.Combine(strSourceFolder, strFileName) };
+                            CFileTransform.NotifyProcessMessage(string.Format("\r\n対象：{0}", strFileName));
+                            CFileTransform.NotifyMessage(sfPstep, "\r\nファイルの読み込み ");
+                            fOK = objBaseFile.AppendToReplica(objInFileInfo);
+                            if (!fOK) break;
+                            CFileTransform.NotifyProcessMessage("終了");
+                            CFileTransform.StepupProgress(ref sfPstep, sfPstepNow);
+                        }
+                    }
+                    else
+                    {
+                        // An appended file has no master links, so master columns come out empty.
+                        List<COutputFile.SoutItem> vItems = new List<COutputFile.SoutItem>();
+                        foreach (COutputFile.SoutItem item in objOutputFile.GetPrimaryItems())
+                        {
+                            CDeputyFile objItemFile = null;
+                            if (objFTMngr.GetDeputyFile(item.FileID, ref objItemFile) && objItemFile.FileType != CDeputyFile.EInFileType.EINFILE_TYPE_MASTER)
+                            {
+                                vItems.Add(item);
+                            }
+                            else
+                            {
+                                vItems.Add(new COutputFile.SoutItem(CFileTransform.INT_PROVISIONAL_ID, 0));
+                            }
+                        }
+                        fOK = objOutputFile.SetSecondaryItems(ref vItems);
+                        if (fOK && m_eMergeDirection == CFileTransform.EMergeDirection.EMERGE_DIRECT_BEFOREBASE)
+                        {
+                            // The appended records go first, so the output is written again
+                            // from its start and the base records follow them.
+                            objOutputFile.Rewind();
+                        }
+                        CFileTransform.NotifyProcessMessage(string.Format("\r\n出力先：{0}", objOutputFile.Path));
+                        foreach (string strFileName in vMergeFiles)
+                        {
+                            if (!fOK) break;
+                            CDeputyFile objInFile = new CDeputyFile(new CTextFileInfo(objMergeFile.SourceInfo) { Path = Path.Combine(strSourceFolder, strFileName) },
+                                                                    CDeputyFile.EInFileType.EINFILE_TYPE_APPEND);
+                            CFileTransform.NotifyProcessMessage(string.Format("\r\n対象：{0}", strFileName));
+                            CFileTransform.NotifyMessage(sfPstep, "\r\nファイルの読み込み ");
+                            fOK = objInFile.BuildReplica();
+                            if (!fOK) break;
+                            CFileTransform.NotifyProcessMessage("終了");
+                            CFileTransform.NotifyMessage(sfPstep, "\r\nファイルへ書き込み ");
+                            fOK = objOutputFile.WriteFile(objInFile);
+                            objInFile.Dispose();
+                            if (!fOK) break;
+                            CFileTransform.NotifyProcessMessage("終了");
+                            CFileTransform.StepupProgress(ref sfPstep, sfPstepNow);
+                        }
+                        objOutputFile.DisposeSecondaryItems();
+                        if (fOK && m_eMergeDirection == CFileTransform.EMergeDirection.EMERGE_DIRECT_BEFOREBASE)
+                        {
+                            CFileTransform.NotifyMessage(sfPstep, "\r\nファイルへ書き込み ");
+                            fOK = objOutputFile.WriteFile(BaseFileID);
+                            CFileTransform.NotifyProcessMessage("終了");
+                        }
+                    }
+                    CFileTransform.NotifyProcessMessage("\r\n【ファイル連結】終了");
+                }
+                catch (Exception e)
+                {
+                    CFileTransform.SCErrorInfo.NotifyException(e);
+                    fOK = false;
+                }
+
+                return fOK;
+            }
             public void SetRelationInfo(List<CFileTransform.COutputFile.SItemRelation> vRelations)
             {
                 m_vRelationInfo = vRelations;
@@ -225,7 +338,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     case CFileTransform.EMergeType.EMERGE_TYPE_BYNAME: fOK = _ExecuteByNamedMerge(objFTMngr); break;
                     case CFileTransform.EMergeType.EMERGE_TYPE_BYCUSTOM: fOK = _ExecuteCustomMerge(objFTMngr); break;
-                    case CFileTransform.EMergeType.EMERGE_TYPE_BYPOSITION: break;
+                    case CFileTransform.EMergeType.EMERGE_TYPE_BYPOSITION: fOK = _ExecuteByPositionMerge(objFTMngr); break;
                 }
 
                 return fOK;

@@ -55,6 +55,14 @@ namespace DRAVAVEX.DorriNia
             private int m_cnWriteRecords;
 
             public string Path { get { return m_objOutFileInfo.Path; } }
+            /// <summary>
+            /// True once a write has created the output file; later writes append to it.
+            /// </summary>
+            public bool IsWritten { get { return m_cnWriteRecords > 0; } }
+            /// <summary>
+            /// The next write creates the output file again.
+            /// </summary>
+            public void Rewind() { m_cnWriteRecords = 0; }
 
             public COutputFile(CTextFileInfo objOutputInfo, ref List<CDeputyFile> vInFiles, List<string> vItemNames, List<SoutItem> vOutItems)
             {

@@ -183,19 +183,19 @@ namespace DRAVAVEX.DorriNia
       CReadFileInfo objReadFileInfo = new CReadFileInfo();
       objReadFileInfo.FilePath = m_strFilePath;
       // Files are always read as Shift_JIS with lines of up to 8 KB, regardless of the parameters.
-      objReadFileInfo.EncodeType = SCFileDifine.EEncodeType.ENCTYPE_SHIFT_JIS;
+      objReadFileInfo.EncodeType = SCFileDifine.EEncodeType.SHIFT_JIS;
       objReadFileInfo.LineMaxSize = 8 * 1024;
       // NOTDEFINE terminator or separator values match no case, leaving the CReadFileInfo defaults
       // in place.
       switch ( m_eTerminator ) {
       case ETerminatorType.ETERMTYPE_CRLF:
-        objReadFileInfo.NewLineCode = SCFileDifine.ENewLineCode.ENCODE_CRLF;
+        objReadFileInfo.NewLineCode = SCFileDifine.ENewLineCode.CRLF;
         break;
       case ETerminatorType.ETERMTYPE_LF :
-        objReadFileInfo.NewLineCode = SCFileDifine.ENewLineCode.ENCODE_LF;
+        objReadFileInfo.NewLineCode = SCFileDifine.ENewLineCode.LF;
         break;
       case ETerminatorType.ETERMTYPE_CR :
-        objReadFileInfo.NewLineCode = SCFileDifine.ENewLineCode.ENCODE_CR;
+        objReadFileInfo.NewLineCode = SCFileDifine.ENewLineCode.CR;
         break;
       }
       switch ( m_eSeparator ) {
