@@ -122,8 +122,8 @@ namespace DRAVAVEX.DorriNia
                 fTmpInit = false;
             }
 
-            // Environment.NewLine is CRLF on Windows, so rows always end in CRLF.
-            m_sbWriteData.Append(Environment.NewLine);
+            // Rows always end in CRLF, as Environment.NewLine gives on Windows (on Mono it is LF).
+            m_sbWriteData.Append("\r\n");
 
             if (32000 < m_sbWriteData.Length)
             {

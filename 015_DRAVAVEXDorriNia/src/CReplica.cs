@@ -432,6 +432,9 @@ namespace DRAVAVEX.DorriNia
             {
                 // Any open reader or writer is closed first.
                 Close(); // 事故OPEN汚染を防ぐためにCloeするくせ
+                // In memory mode the records go on into the array, so no file is opened (and none
+                // is left behind in the work folder).
+                if (m_eModeSwitch == CReplica.EReplicaMode.EREPLICA_ON_MEMORY) return true;
                 try
                 {
                     m_objWriter = new BinaryWriter((Stream)File.Open(m_strMyPath, FileMode.Append));

@@ -94,6 +94,7 @@ namespace DorriNia.Tests
             string strIni = Ini(JoinIni("JOIN", "BASE", "EQUAL"));
             Assert.Equal(0, Run(strIni));
             Assert.Equal(new[] { "コード,名前,分類", "3,佐藤,名古屋", "1,鈴木,東京", "2,高橋,大阪" }, ReadOut());
+            Assert.EndsWith("大阪\r\n", File.ReadAllText(Out, SJIS));   // CRLF rows, readable as input again
             Assert.Equal("0", ErrorValue(strIni, "ERRNO"));
             Assert.Equal("", ErrorValue(strIni, "FUNC"));
         }
