@@ -151,6 +151,28 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         #region 文字列
+        /// <summary>最初に現れる区切り文字の位置(null や見つからない場合は -1)</summary>
+        public static int GetIndexOfAny(string strValue, char[] chDelimiters)
+        {
+            return (strValue == null) ? -1 : strValue.IndexOfAny(chDelimiters);
+        }
+
+        /// <summary>部分文字列(範囲外は切り詰める)</summary>
+        public static string GetSubString(string strValue, int nStartIndex, int nLength)
+        {
+            if (strValue == null || nStartIndex >= strValue.Length)
+            {
+                return string.Empty;
+            }
+            return strValue.Substring(nStartIndex, Math.Min(nLength, strValue.Length - nStartIndex));
+        }
+
+        /// <summary>文字列の分割(null は要素なし)</summary>
+        public static string[] SplitString(string strValue, string[] strSeparators, StringSplitOptions options)
+        {
+            return (strValue == null) ? new string[0] : strValue.Split(strSeparators, options);
+        }
+
         /// <summary>Shift_JIS でのバイト数</summary>
         public static int GetByteCount(string strValue)
         {

@@ -1132,7 +1132,7 @@ namespace DRAVAVEX
                     object row3cell0 = this.dgvNarrowCndTmp.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                     if (row3cell0 != null)
                     {
-                        IsNotInputtableMasterFilePath = CCommon.MST_PFCSFL_IsNotInputtableMasterFilePath((ECndAppMethod)(int)row3cell0);
+                        IsNotInputtableMasterFilePath = SCFilterCom.MST_PFCSFL_IsNotInputtableMasterFilePath((ECndAppMethod)(int)row3cell0);
                     }
 
                     this.dgvNarrowCndTmp.Rows[e.RowIndex].Cells[this.clmnMasterFilePath.Index].ReadOnly = IsNotInputtableMasterFilePath;

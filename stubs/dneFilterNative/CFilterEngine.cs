@@ -480,6 +480,19 @@ namespace DRAVAVEX.DorriNia
             return (a is string) ? string.CompareOrdinal((string)a, (string)b) : a.CompareTo(b);
         }
 
+        /// <summary>Whether a text is a value of the data type (empty counts as given no value).</summary>
+        public static bool IsValueOfType(string strDataType, string strValue)
+        {
+            return string.IsNullOrEmpty(strValue) || KeyOf(KindOf(strDataType), strValue) != null;
+        }
+
+        /// <summary>Compares two values of a data type (both must be values of it).</summary>
+        public static int CompareValues(string strDataType, string strValue1, string strValue2)
+        {
+            EKind kind = KindOf(strDataType);
+            return Compare(KeyOf(kind, strValue1), KeyOf(kind, strValue2));
+        }
+
         /// <summary>The values a condition was given, or an empty list when it was given none.</summary>
         public static List<string> ValuesOf(CManagedNarrowCndData.SNarrowCndData data)
         {

@@ -36,6 +36,18 @@ namespace DRAVAVEX.DorriNia
             return p;
         }
 
+        /// <summary>A new supplement object holding only the condition ulIndex of pSpp (the caller frees it).</summary>
+        public static CNarrowCndSpp* NarrowCndSppPart(CNarrowCndSpp* pSpp, uint ulIndex)
+        {
+            CNarrowCndSpp* p = NarrowCndSppNew((CNarrowCndSpp*)AllocateNativeObject(56uL));
+            CNarrowCndSppState src = Spp(pSpp);
+            if (src != null && ulIndex < src.Parts.Count)
+            {
+                Spp(p).Parts.Add(src.Parts[(int)ulIndex]);
+            }
+            return p;
+        }
+
         /// <summary>Reads the supplement file; 0 or a Windows system error code.</summary>
         public static uint ImportNarrowCndSpp(CNarrowCndSpp* p, sbyte* pszFilePath)
         {

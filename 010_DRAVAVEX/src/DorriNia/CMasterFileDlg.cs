@@ -307,7 +307,7 @@ public class CMasterFileDlg : Form
     {
         var folPath = default(String);
         // Without the special folder, the dialog keeps its default start directory.
-        if ( CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.Master, out folPath ) ) {
+        if ( CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.ServerSystem, out folPath ) ) {
             dlgOpenFile.InitialDirectory = Path.Combine( folPath, "Master" );
         }
         dlgOpenFile.FileName = txtFilePath.Text;

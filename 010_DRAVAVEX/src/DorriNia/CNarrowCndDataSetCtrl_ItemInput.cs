@@ -47,7 +47,7 @@ namespace DRAVAVEX.DorriNia {
             }
             else {
                 //固定長文字列の設定
-                this.txtItem.TextBoxType = CCustomTextBox.ETextBoxType.BYTE;
+                this.txtItem.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_STRING;
                 // Only non-number types get a byte limit here; number input keeps the designer
                 // settings.
                 this.txtItem.MaxByteLength = (int)MyDef.VALUE_MAX_LENGTH; //アプリ仕様から決まる最大値

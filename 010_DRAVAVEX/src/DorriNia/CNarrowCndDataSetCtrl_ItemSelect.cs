@@ -56,6 +56,18 @@ namespace DRAVAVEX.DorriNia {
             //--------------------------------------------------
             //ドロップダウンリストのリサイズ時に後始末する設定値、及び初期化
             //--------------------------------------------------
+            //--------------------------------------------------
+            //選択肢(先頭は（すべて選択）)をドロップダウンリストへ設定
+            //--------------------------------------------------
+            clbDropDown.Items.Add(STR_DROPDOWNBTN_ALLSEL);
+            CNarrowCndSppState pSpp = CNativeFilterExports.Spp(a_pspp);
+            if (pSpp != null && pSpp.Parts.Count > 0) {
+                foreach (string strValue in pSpp.Parts[0].lstValues) {
+                    clbDropDown.Items.Add(strValue);
+                }
+            }
+            this.Controls.Remove(clbDropDown);
+            dbtnItem.SetDropDownControl(clbDropDown);
             nclbDropDownWidth = clbDropDown.Width;
             int diff = (int)((uint)(this.Width - m_ulDefUserCtrlWidth) >> 1);
             m_ulDefUserCtrlWidth = (uint)this.Width;               //絞り込み条件ユーザコントロールの幅
@@ -74,17 +86,15 @@ namespace DRAVAVEX.DorriNia {
             //
             // dbtnItem
             //
-            this.dbtnItem.Appearance = Appearance.Button;
             this.dbtnItem.AutoSize = true;
             this.dbtnItem.DropDownBackColor = SystemColors.ControlLightLight;
-            this.dbtnItem.DropDownOpenStyle = CDropDownButton.EDropDownOpenStyle.LEFT_ALIGN;
+            this.dbtnItem.DropDownOpenStyle = CDropDownButton.EDropDownOpenStyle.BUTTON_CLICK;
             this.dbtnItem.Font = new Font("Meiryo UI", 9F);
             this.dbtnItem.Location = new Point(4, 3);
             this.dbtnItem.Name = "dbtnItem";
             this.dbtnItem.Size = new Size(160, 23);
             this.dbtnItem.TabIndex = 0;
-            this.dbtnItem.TriangleStyle = CDropDownButton.ETriangleStyle.DOWN;
-            this.dbtnItem.UseVisualStyleBackColor = true;
+            this.dbtnItem.TriangleStyle = CDropDownButton.ETriangleStyle.DEFAULT;
             this.dbtnItem.DropDownClosed += new CDropDownButton.DropDownClosedHandler(this.dbtnItem_DropDownClosed);
             //
             // clbDropDown

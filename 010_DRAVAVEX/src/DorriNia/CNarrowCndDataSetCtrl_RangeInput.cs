@@ -21,21 +21,21 @@ namespace DRAVAVEX.DorriNia {
       // 入力テキスト制限
       if (eDataType == SCFilterCom.EDataType.CHG_SQity) {
         // 以下で符号ありのn.mに
-        this.txtOrMore.TextBoxType = CCustomTextBox.ETextBoxType.ttFloat;
+        this.txtOrMore.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMERIC;
         this.txtOrMore.MinusValueFlg = true;
         // Integral, decimal and total lengths all come from the same value.
         this.txtOrMore.MaxByteLength = (int)(*Module1.cac);
         this.txtOrMore.IntegralByteLength = (int)(*Module1.cac);
         this.txtOrMore.DecimalByteLength = (int)(*Module1.cac);
-        this.txtOrLess.TextBoxType = CCustomTextBox.ETextBoxType.ttFloat;
+        this.txtOrLess.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMERIC;
         this.txtOrLess.MinusValueFlg = true;
         this.txtOrLess.MaxByteLength = (int)(*Module1.cac);
         this.txtOrLess.IntegralByteLength = (int)(*Module1.cac);
         this.txtOrLess.DecimalByteLength = (int)(*Module1.cac);
       } else {
-        this.txtOrMore.TextBoxType = CCustomTextBox.ETextBoxType.ttNumeric;
+        this.txtOrMore.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMBER;
         this.txtOrMore.MaxByteLength = (int)Module1.bob;
-        this.txtOrLess.TextBoxType = CCustomTextBox.ETextBoxType.ttNumeric;
+        this.txtOrLess.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMBER;
         this.txtOrLess.MaxByteLength = (int)Module1.bob;
 
         // 該当するデータ種別の場合IMEを強制OFF

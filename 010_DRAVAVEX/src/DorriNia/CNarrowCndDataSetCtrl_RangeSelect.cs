@@ -11,6 +11,26 @@ namespace DRAVAVEX.DorriNia {
     private uint m_ulDefUserCtrlWidth;
     private uint m_ulDefInputCtrlWidth;
 
+    /// <summary>
+    /// Both lists offer an empty entry (open bound) and the condition's candidate values.
+    /// </summary>
+    public unsafe CNarrowCndDataSetCtrl_RangeSelect(uint ulCtrlNo, CNarrowCndSpp* pNarrowCnd) {
+      InitializeComponent();
+
+      m_ulDefUserCtrlWidth = (uint)this.Width;
+      m_ulDefInputCtrlWidth = (uint)this.cmbOrMore.Width;
+
+      this.cmbOrMore.Items.Add(string.Empty);
+      this.cmbOrLess.Items.Add(string.Empty);
+      CNarrowCndSppState pSpp = CNativeFilterExports.Spp(pNarrowCnd);
+      if (pSpp != null && pSpp.Parts.Count > 0) {
+        foreach (string strValue in pSpp.Parts[0].lstValues) {
+          this.cmbOrMore.Items.Add(strValue);
+          this.cmbOrLess.Items.Add(strValue);
+        }
+      }
+    }
+
     protected override void Dispose(bool disposing) {
       if (disposing) {
         try {

@@ -109,6 +109,37 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
+        /// 選択条件ファイル(マスターファイル)を指定できない指定方法か(選択肢を使う「選択」の方法だけが指定できる)
+        /// </summary>
+        public static bool MST_PFCSFL_IsNotInputtableMasterFilePath(ECndAppMethod enCndAppMethod)
+        {
+            return enCndAppMethod != ECndAppMethod.ECAM_RANGE_SELECT && enCndAppMethod != ECndAppMethod.ECAM_ITEM_SELECT;
+        }
+
+        /// <summary>
+        /// フリガナのデータ種別か
+        /// </summary>
+        public static bool IsFurigana(EDataType enDataType)
+        {
+            return enDataType == EDataType.FURIGANA;
+        }
+
+        /// <summary>
+        /// ひな形・条件値ファイルの指定方法の文字列から指定方法を求めます(不明は ECAM_NONE)。
+        /// </summary>
+        public static ECndAppMethod ToECndAppMethod(string strCndAppMethod)
+        {
+            foreach (ECndAppMethod en in Enum.GetValues(typeof(ECndAppMethod)))
+            {
+                if (en != ECndAppMethod.ECAM_NONE && CCommon.GetEnumMessage(en, typeof(ECndAppMethod)) == strCndAppMethod)
+                {
+                    return en;
+                }
+            }
+            return ECndAppMethod.ECAM_NONE;
+        }
+
+        /// <summary>
         /// ひな形のデータ型の文字列から入力コントロールのデータ種別を求めます。
         /// </summary>
         public static EDataType ToEDataType(string strDataType)
