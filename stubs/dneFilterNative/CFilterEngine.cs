@@ -1,7 +1,8 @@
 // Stand-in for the native filter engine inside dneFilter.dll (the C++ half of the mixed assembly,
 // not in the repo). A plain stand-in: it keeps what it is given and answers from it.
 // - The engine's own data-file format is not in the repo: a data file is read as CSV with a
-//   header row (UTF-8, or Shift_JIS when not valid UTF-8); field numbers count from 0.
+//   header row (UTF-8, or Shift_JIS when not valid UTF-8); field numbers count from 0. A master
+//   (選択条件) file has no header; its column and start record numbers count from 1.
 // - A condition (template part + its values) applies its method to one field:
 //   範囲-入力 / 範囲-選択 : lower <= value <= upper (an empty bound is open);
 //   直接-入力 : value equals the entry;  直接-選択 : value equals one of the entries joined by ", ".
@@ -677,7 +678,7 @@ namespace DRAVAVEX.DorriNia
                     if (ret != 0) return ret;
                     int skip = (int)Math.Min((uint)master.Rows.Count, (p.rnMasterFileStartRecNum > 0) ? p.rnMasterFileStartRecNum - 1 : 0);
                     rows = master.Rows.GetRange(skip, master.Rows.Count - skip);
-                    fld = p.fnMasterFileFldNum;
+                    fld = (p.fnMasterFileFldNum > 0) ? p.fnMasterFileFldNum - 1 : 0;
                 }
                 foreach (string[] r in rows)
                 {

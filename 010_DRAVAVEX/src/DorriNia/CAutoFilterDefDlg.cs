@@ -1147,8 +1147,8 @@ namespace DRAVAVEX.DorriNia
                 // アイテム、データを読み込む
                 if (dgvItem.RowCount <= 0)
                 {
-                    if ((CImportHelper.ESourceFileType.SRCFILTYP_AUTO == CReadSrcData.ReadSourceFileType(targetDataFile.strFilePath)) 
-                        || (CImportHelper.ESourceFileType.SRCFILTYP_NDJ == CReadSrcData.ReadSourceFileType(targetDataFile.strFilePath)))
+                    if ((CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV == CReadSrcData.ReadSourceFileType(targetDataFile.strFilePath)) 
+                        || (CImportHelper.ESourceFileType.SRCFILE_TYPE_XDSF == CReadSrcData.ReadSourceFileType(targetDataFile.strFilePath)))
                     {
                         ReadItemAndData(targetDataFile.strFilePath, targetDataFile.ullGroupID, 0, 1, CItemAndDataReadDlg.EReadType.READTYP_ITEM);
                     }
