@@ -120,7 +120,7 @@ namespace DRAVAVEX.DorriNia
                 // end when it is enabled in the print settings and the list shows a chart. For
                 // example, 2 × 3 = 6 grid pages plus the chart gives 7.
                 int totalCount = m_nColPageCount * m_nRowPageCount;
-                if (CImportHelper.EPrintChartType.OUTPUT_NO != m_cPrintSettingInfo.PrintChartType_List && m_fIsShowChart)
+                if (CImportHelper.EPrintChartType.PRINT_CHART_TYPE_NONE != m_cPrintSettingInfo.PrintChartType_List && m_fIsShowChart)
                 {
                     totalCount++;
                 }
@@ -151,7 +151,7 @@ namespace DRAVAVEX.DorriNia
             for (uint unColNum = 0; unColNum < m_unListColCount; unColNum++)
             {
                 // 列データセルのアイテム属性
-                CImportHelper.EItemAtrb eColDataItemAtrb = CImportHelper.EItemAtrb.I_TEXT;
+                CImportHelper.EItemAtrb eColDataItemAtrb = CImportHelper.EItemAtrb.HSM_ATRB_KEY;
                 // 列データセルのアイテムID
                 uint unColDataItemId = TOTAL_ITEM_ID;
                 // 列データセルのアイテムIDと属性を取得
@@ -161,7 +161,7 @@ namespace DRAVAVEX.DorriNia
                 m_unColumnIDList.Add(unColDataItemId);
 
                 // 列データセルの属性
-                CImportHelper.EDataAttribute eDataAttribute = CImportHelper.EDataAttribute.Else;
+                CImportHelper.EDataAttribute eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_DEFAULT;
                 uint SumId = 0;
                 switch (eColDataItemAtrb)
                 {
@@ -169,33 +169,33 @@ namespace DRAVAVEX.DorriNia
                     // their sum ID is swapped for the matching number ID for the format lookups
                     // below. The original sum ID is kept in SumId for the horizontal alignment
                     // lookup.
-                    case CImportHelper.EItemAtrb.N_TEXT:
-                        eDataAttribute = CImportHelper.EDataAttribute.NORMAL;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+                        eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
                         break;
-                    case CImportHelper.EItemAtrb.G_TEXT:
-                        eDataAttribute = CImportHelper.EDataAttribute.GROUP;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
+                        eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
                         break;
-                    case CImportHelper.EItemAtrb.H_TEXT:
-                        eDataAttribute = CImportHelper.EDataAttribute.GROUP;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
+                        eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
                         SumId = unColDataItemId;
                         unColDataItemId = CImportHelper.hsmSumIDtoNumID(unColDataItemId);
                         break;
-                    case CImportHelper.EItemAtrb.I_TEXT:
-                        eDataAttribute = CImportHelper.EDataAttribute.NORMAL;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
+                        eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
                         break;
-                    case CImportHelper.EItemAtrb.R_TEXT:
-                        eDataAttribute = CImportHelper.EDataAttribute.REFERENCE;
+                    case CImportHelper.EItemAtrb.HSM_ATRB_REF:
+                        eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_REFERENCE;
                         break;
                     default:
-                        eDataAttribute = CImportHelper.EDataAttribute.Else;
+                        eDataAttribute = CImportHelper.EDataAttribute.DATA_ATR_DEFAULT;
                         break;
                 }
                 // Outside DETAIL view, I_TEXT columns are recorded as REFERENCE, which only
                 // affects the caption colour. The format lookups below still use the unchanged
                 // attribute.
-                if (CImportHelper.EItemAtrb.I_TEXT == eColDataItemAtrb && CImportHelper.EViewMode.DETAIL != m_cPrintSettingInfo.ViewMode)
+                if (CImportHelper.EItemAtrb.HSM_ATRB_KEY == eColDataItemAtrb && CImportHelper.EViewMode.HSM_MODE_DATAVIEW != m_cPrintSettingInfo.ViewMode)
                 {
-                    this.m_unColumnAttrList.Add(CImportHelper.EDataAttribute.REFERENCE);
+                    this.m_unColumnAttrList.Add(CImportHelper.EDataAttribute.DATA_ATR_REFERENCE);
                 }
                 else
                 {
@@ -216,11 +216,11 @@ namespace DRAVAVEX.DorriNia
                 cellNET.CellFont = new System.Drawing.Font(fontName, (float)(dFontSize * (double)m_nPrintScale / 100));
                 cellHOS.CellFont = new System.Drawing.Font(fontName, (float)(dFontSize * (double)m_nPrintScale / 100));
 
-                CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.NULL;
+                CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
                 // GROUP columns take their horizontal alignment from the sum item. Other columns
                 // read it from the display form. Any value that is not matched keeps the cell's
                 // own default.
-                if (eDataAttribute != CImportHelper.EDataAttribute.GROUP)
+                if (eDataAttribute != CImportHelper.EDataAttribute.DATA_ATR_BUTTON)
                 {
                     CImportHelper.ListGetDispFormHAlign(unColDataItemId, eDataAttribute, ref eHorizontalAlign);
                 }
@@ -231,52 +231,52 @@ namespace DRAVAVEX.DorriNia
                  
                 switch (eHorizontalAlign)
                 {
-                    case CImportHelper.EHorizontalAlign.CENTER:
+                    case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                         cellNET.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                         cellHOS.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                         break;
-                    case CImportHelper.EHorizontalAlign.LEFT:
+                    case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                         cellNET.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                         cellHOS.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                         break;
-                    case CImportHelper.EHorizontalAlign.RIGHT:
+                    case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                         cellNET.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                         cellHOS.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                         break;
                 }
 
-                CImportHelper.EVirticalAlign eVirticalAlign = CImportHelper.EVirticalAlign.NULL;
+                CImportHelper.EVirticalAlign eVirticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_DEFAULT;
                 // Vertical alignment and wrap/shrink are applied only when the lookup succeeds.
                 // Otherwise the cell defaults stay.
                 if (CImportHelper.ListGetDispFormVAlign(unColDataItemId, eDataAttribute, ref eVirticalAlign))
                 {
                     switch (eVirticalAlign)
                     {
-                        case CImportHelper.EVirticalAlign.BOTTOM:
+                        case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM:
                             cellNET.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                             cellHOS.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                             break;
-                        case CImportHelper.EVirticalAlign.CENTER:
+                        case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER:
                             cellNET.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                             cellHOS.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                             break;
-                        case CImportHelper.EVirticalAlign.TOP:
+                        case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP:
                             cellNET.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                             cellHOS.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                             break;
                     }
                 }
 
-                CImportHelper.EShowWordCtrl eShowWordCtrl = CImportHelper.EShowWordCtrl.NULL;
+                CImportHelper.EShowWordCtrl eShowWordCtrl = CImportHelper.EShowWordCtrl.HSM_SWDC_DEFAULT;
                 if (CImportHelper.ListGetDispFormWordCtrl(unColDataItemId, eDataAttribute, ref eShowWordCtrl))
                 {
                     switch (eShowWordCtrl)
                     {
-                        case CImportHelper.EShowWordCtrl.AUTO_SHRINK:
+                        case CImportHelper.EShowWordCtrl.HSM_SWDC_REDUCE:
                             cellNET.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
                             cellHOS.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
                             break;
-                        case CImportHelper.EShowWordCtrl.WRAP:
+                        case CImportHelper.EShowWordCtrl.HSM_SWDC_TURNUP:
                             cellNET.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
                             cellHOS.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
                             break;
@@ -306,7 +306,7 @@ namespace DRAVAVEX.DorriNia
             this.m_ColumnItemNameList.Clear();
 
             // アイテム追加属性
-            CImportHelper.EItemAtrb eItemAtrb = CImportHelper.EItemAtrb.I_TEXT;
+            CImportHelper.EItemAtrb eItemAtrb = CImportHelper.EItemAtrb.HSM_ATRB_KEY;
             // アイテム文字列
             IntPtr ptrItemName = IntPtr.Zero;
 
@@ -334,7 +334,7 @@ namespace DRAVAVEX.DorriNia
             {
                 for (uint i = 0; i < m_unListColCount; i++)
                 {
-                    CImportHelper.EItemAtrb ItemAtrb = CImportHelper.EItemAtrb.I_TEXT;
+                    CImportHelper.EItemAtrb ItemAtrb = CImportHelper.EItemAtrb.HSM_ATRB_KEY;
                     uint itemId = TOTAL_ITEM_ID;
                     CImportHelper.ListGetColItemId(i, ref itemId, ref ItemAtrb);
                     unColumnItemId.Add(itemId);
@@ -364,7 +364,7 @@ namespace DRAVAVEX.DorriNia
             //全社計表示方向
             m_ePatListAllTotal = CImportHelper.ListGetAllTotalPosition();
             //グラフの印刷オンオフ時のフラグ
-            m_fIsShowChart = CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.LIST);
+            m_fIsShowChart = CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_LIST);
 
             // 印刷設定情報のデータ表示一覧に列項目幹とＩＤのコンバート情報を追加
             CImportHelper.CListWidthMngr cListWidthMngr = new CImportHelper.CListWidthMngr();
@@ -388,7 +388,7 @@ namespace DRAVAVEX.DorriNia
 
             // Total rows are only collected in LIST view. In other views the list stays empty, and
             // no row is treated as a total row.
-            if (CImportHelper.EViewMode.LIST == m_cPrintSettingInfo.ViewMode)
+            if (CImportHelper.EViewMode.HSM_MODE_SUMVIEW == m_cPrintSettingInfo.ViewMode)
             {
                 // 計の行の情報を取得
                 m_RowTotalList = SCOutputCommon.GetRowTotalList();
@@ -441,7 +441,7 @@ namespace DRAVAVEX.DorriNia
             m_cPrintSettingInfo.PageBreakList.Clear();
 
             #region 翌ページ印刷する列が設定されている場合
-            if (CImportHelper.EFeedPageColumnKind.YES == m_cPrintSettingInfo.FeedPageColumnKind && hierarchyIdList.Contains(m_cPrintSettingInfo.FeedPageColumnKindID))
+            if (CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO == m_cPrintSettingInfo.FeedPageColumnKind && hierarchyIdList.Contains(m_cPrintSettingInfo.FeedPageColumnKindID))
             {
                 // 列データのアイテムIDリストの作成
                 {
@@ -468,8 +468,8 @@ namespace DRAVAVEX.DorriNia
                                 // Scanning starts below the header rows. That means row 2 when the
                                 // overall total is on top and row 1 otherwise. In the TOP layout
                                 // one more row is skipped for each hierarchy level past the first.
-                                uint row = (uint)(CImportHelper.EPatList.TOP == m_ePatListAllTotal ? 2 : 1);
-                                if (CImportHelper.EPatList.TOP == m_ePatList)//換算表示
+                                uint row = (uint)(CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatListAllTotal ? 2 : 1);
+                                if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)//換算表示
                                 {
                                     row += (uint)(HierarchyItemId.Count - 1);
                                 }
@@ -481,9 +481,9 @@ namespace DRAVAVEX.DorriNia
                                     {
                                         // セルのレイアウト種別
                                         uint row_level = 0;
-                                        CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.NORMAL;
+                                        CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
                                         // 行のタイプ・行のレベルを取得
-                                        if (true == CImportHelper.ListGetRowType(row, ref CellDataType, ref row_level) && CImportHelper.ELinesType.TOTAL == CellDataType)
+                                        if (true == CImportHelper.ListGetRowType(row, ref CellDataType, ref row_level) && CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL == CellDataType)
                                         {
                                             // 計の行の場合
                                             uint Ortherhierarchy = 0;
@@ -494,7 +494,7 @@ namespace DRAVAVEX.DorriNia
                                             // Expandableでないか、Expandableしている場合
                                             if (!isExpanable || isOpened)
                                             {
-                                                if (CImportHelper.EPatList.TOP == m_ePatList)//換算表示
+                                                if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)//換算表示
                                                 {
                                                     FeedPageColumnKindIDRows.Add(row - 1);
                                                     row++;//換算行を飛ばす
@@ -531,7 +531,7 @@ namespace DRAVAVEX.DorriNia
             // Every hierarchy item down to the chosen group item becomes an ignored column. These
             // columns are not drawn in the grid, and their values are shown in the group header
             // line of each page instead.
-            if (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind && hierarchyIdList.Contains(m_cPrintSettingInfo.FeedPageGroupKindID))
+            if (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind && hierarchyIdList.Contains(m_cPrintSettingInfo.FeedPageGroupKindID))
             {
                 // 全行リスト・改頁対象行リスト
                 bool Nextflag = false;
@@ -564,8 +564,8 @@ namespace DRAVAVEX.DorriNia
                         // 改頁する項目の全行リスト
                         List<uint> WriteNextPageall = new List<uint>();
 
-                        uint row = (uint)(CImportHelper.EPatList.TOP == m_ePatListAllTotal ? 2 : 1);
-                        if (CImportHelper.EPatList.TOP == m_ePatList)//換算表示
+                        uint row = (uint)(CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatListAllTotal ? 2 : 1);
+                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)//換算表示
                         {
                             row += (uint)(m_IgnoreColumnList.Count - 1);
                         }
@@ -577,9 +577,9 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // セルのレイアウト種別
                                 uint row_level = 0;
-                                CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.NORMAL;
+                                CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
                                 // 行のタイプ・行のレベルを取得
-                                if (true == CImportHelper.ListGetRowType(row, ref CellDataType, ref row_level) && CImportHelper.ELinesType.TOTAL == CellDataType)
+                                if (true == CImportHelper.ListGetRowType(row, ref CellDataType, ref row_level) && CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL == CellDataType)
                                 {
                                     // 計の行の場合
                                     uint Ortherhierarchy = 0;
@@ -590,7 +590,7 @@ namespace DRAVAVEX.DorriNia
                                     // Expandableでないか、Expandableしている場合
                                     if (!isExpanable || isOpened)
                                     {
-                                        if (CImportHelper.EPatList.TOP == m_ePatList)
+                                        if (CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                                         {
                                             WriteNextPageall.Add(row - 1);
                                             row++;//換算行を飛ばす
@@ -637,18 +637,18 @@ namespace DRAVAVEX.DorriNia
             // With either page feed on, the overall total row is left out of the paged rows. That
             // row is the last one when the total is at the bottom and row 0 otherwise. It is
             // dropped only if its row type really is OVERALL_TOTAL.
-            if ((CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind ||
-                CImportHelper.EFeedPageColumnKind.YES == m_cPrintSettingInfo.FeedPageColumnKind))
+            if ((CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind ||
+                CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO == m_cPrintSettingInfo.FeedPageColumnKind))
             {
                 // セルのレイアウト種別
                 uint row_level = 0;
-                CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.NORMAL;
-                uint row = (uint)(CImportHelper.EPatList.BOTTOM == m_ePatListAllTotal ? m_unListRowCount - 1 : 0);
+                CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
+                uint row = (uint)(CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatListAllTotal ? m_unListRowCount - 1 : 0);
                 // 行のタイプ・行のレベルを取得
                 if (true == CImportHelper.ListGetRowType(row, ref CellDataType, ref row_level))
                 {
                     // 全社計の行の場合
-                    if (CImportHelper.ELinesType.OVERALL_TOTAL == CellDataType)
+                    if (CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL == CellDataType)
                     {
                         m_IgnoreRowList.Add(row);
                     }
@@ -662,13 +662,13 @@ namespace DRAVAVEX.DorriNia
             // 参照項目が存在し、結合されているかぎりはセルのデータ行が１行多くなる
             for (int i = 0; i < 2; i++)
             {
-                if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.LIST, i) != 0)
+                if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, i) != 0)
                 {
-                    int TargetItemOrder = m_unColumnIDList.IndexOf(CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.LIST));
+                    int TargetItemOrder = m_unColumnIDList.IndexOf(CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.SUMTABLE_LIST));
                     if (0 <= TargetItemOrder && !m_IgnoreColumnList.Contains((uint)TargetItemOrder))
                     {
-                        CImportHelper.EJoinRefItem iPos = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.LIST, i);
-                        if ((uint)iPos <= (uint)CImportHelper.EJoinRefItem.RIGHT)
+                        CImportHelper.EJoinRefItem iPos = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, i);
+                        if ((uint)iPos <= (uint)CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT)
                         {
                             m_cPrintSettingInfo.CellHeight += m_nRowDataItemlHeight;
                         }
@@ -877,7 +877,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         {
                             uint itemid = 0;
-                            CImportHelper.EItemAtrb atrb = CImportHelper.EItemAtrb.I_TEXT;
+                            CImportHelper.EItemAtrb atrb = CImportHelper.EItemAtrb.HSM_ATRB_KEY;
                             IntPtr IntPtrTemp = IntPtr.Zero;
                             for (uint col = 0; col < m_unListColCount; col++)
                             {
@@ -887,7 +887,7 @@ namespace DRAVAVEX.DorriNia
                                     // Reference columns get a fixed 100. Other columns take the
                                     // measured width of their longest string plus 15 pixels of
                                     // padding.
-                                    if (atrb == CImportHelper.EItemAtrb.R_TEXT)
+                                    if (atrb == CImportHelper.EItemAtrb.HSM_ATRB_REF)
                                     {
                                         unColumnLengthNoMargin[(int)col] = 100;//参照項目の場合、４XXX分確保する。
                                     }
@@ -998,8 +998,8 @@ namespace DRAVAVEX.DorriNia
             m_RowCountOfPage.Clear();
             // 行の範囲を格納
             //上部全社計かつ改行
-            m_RowCountOfPage.Add(new CListDataPosition((((CImportHelper.EPatList.TOP == m_ePatListAllTotal) &&
-                (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind)) ? 1 : 0)));
+            m_RowCountOfPage.Add(new CListDataPosition((((CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatListAllTotal) &&
+                (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind)) ? 1 : 0)));
 
             m_cPrintSettingInfo.ColumnWidthList.Clear();
 
@@ -1022,7 +1022,7 @@ namespace DRAVAVEX.DorriNia
             m_nChartPage = -1;
             // Chart-only output has no grid pages at all. Both counts and boundary lists are
             // emptied, and page 0 is the chart.
-            if (CImportHelper.EPrintChartType.OUTPUT_ONLY == m_cPrintSettingInfo.PrintChartType_List && m_fIsShowChart)
+            if (CImportHelper.EPrintChartType.PRINT_CHART_TYPE_CHART_ONLY == m_cPrintSettingInfo.PrintChartType_List && m_fIsShowChart)
             {
                 m_nColPageCount = 0;
                 m_nRowPageCount = 0;
@@ -1078,8 +1078,8 @@ namespace DRAVAVEX.DorriNia
             // データ一覧表のセルのサイズ
             decimal unCellDataHeight = (m_nRowDataItemlHeight * m_nPrintScale / 100);
             // 表題がある場合
-            if (m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.YES || m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.JOYLIVE
-                || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.YES || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.JOYLIVE)
+            if (m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL || m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY
+                || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY)
             {
                 nCurrentPageHeight += unTitleHeight;
             }
@@ -1091,9 +1091,9 @@ namespace DRAVAVEX.DorriNia
             nCurrentPageHeight += unColumnItemHeight;
 
             // 用紙サイズで次ページに移るようにセットする
-            uint unRow = (CImportHelper.EPatList.TOP == m_ePatListAllTotal &&
-                (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind ||
-                 CImportHelper.EFeedPageColumnKind.YES == m_cPrintSettingInfo.FeedPageColumnKind)) ? 1u : 0u;
+            uint unRow = (CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatListAllTotal &&
+                (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind ||
+                 CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO == m_cPrintSettingInfo.FeedPageColumnKind)) ? 1u : 0u;
             while (unRow < m_unListRowCount)
             {
                 // 次ページに移る場合
@@ -1114,8 +1114,8 @@ namespace DRAVAVEX.DorriNia
                     m_RowCountOfPage.Add(new CListDataPosition((int)unRow));
 
                     // 表題の高さを再度使用して、現ページの行のエリアを区切る
-                    if (m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.YES || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.YES
-                        || ((m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.JOYLIVE || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.JOYLIVE)
+                    if (m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+                        || ((m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY)
                             && m_cPrintSettingInfo.PrintPosition))
                     {
                         // 表題がある場合
@@ -1154,7 +1154,7 @@ namespace DRAVAVEX.DorriNia
 
             // With OUTPUT the chart page comes right after the grid pages. For example, a 2 × 3
             // grid puts the chart at index 6.
-            if (CImportHelper.EPrintChartType.OUTPUT == m_cPrintSettingInfo.PrintChartType_List && m_fIsShowChart)
+            if (CImportHelper.EPrintChartType.PRINT_CHART_TYPE_EXPORT == m_cPrintSettingInfo.PrintChartType_List && m_fIsShowChart)
             {
                 m_nChartPage = m_nColPageCount * m_nRowPageCount;
             }
@@ -1208,13 +1208,13 @@ namespace DRAVAVEX.DorriNia
                 // 描画色
                 switch (this.m_unColumnAttrList[(int)colIdx])
                 {
-                    case CImportHelper.EDataAttribute.NORMAL:
+                    case CImportHelper.EDataAttribute.DATA_ATR_NUMBER:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListButtomItemColor;
                         break;
-                    case CImportHelper.EDataAttribute.GROUP:
+                    case CImportHelper.EDataAttribute.DATA_ATR_BUTTON:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListSumItemColor;
                         break;
-                    case CImportHelper.EDataAttribute.REFERENCE:
+                    case CImportHelper.EDataAttribute.DATA_ATR_REFERENCE:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListRefItemColor;
                         break;
                 }
@@ -1282,13 +1282,13 @@ namespace DRAVAVEX.DorriNia
                 // 描画色
                 switch (this.m_unColumnAttrList[(int)colIdx])
                 {
-                    case CImportHelper.EDataAttribute.NORMAL:
+                    case CImportHelper.EDataAttribute.DATA_ATR_NUMBER:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListButtomItemColor;
                         break;
-                    case CImportHelper.EDataAttribute.GROUP:
+                    case CImportHelper.EDataAttribute.DATA_ATR_BUTTON:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListSumItemColor;
                         break;
-                    case CImportHelper.EDataAttribute.REFERENCE:
+                    case CImportHelper.EDataAttribute.DATA_ATR_REFERENCE:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListRefItemColor;
                         break;
                 }
@@ -1340,7 +1340,7 @@ namespace DRAVAVEX.DorriNia
                 // In normal preview the printer hard margin becomes a drawing offset. In the print
                 // process the top and left blanks are moved back by it and the bottom and right
                 // blanks forward, shifting the layout instead.
-                if (EProcessKind.NORMAL == m_cPrintSettingInfo.ProcessKind)
+                if (SCPrintCommon.EProcessKind.PREVIEW == m_cPrintSettingInfo.ProcessKind)
                 {
                     // 印刷オフセット情報の追加
                     HardMarginX = m_cPrintSettingInfo.HardMarginX;
@@ -1448,13 +1448,13 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     //文字探し用
-                    CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.CENTER;//不明な値や、取得に失敗した時は中央
+                    CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;//不明な値や、取得に失敗した時は中央
                     string linedata = string.Empty;
                     Color backcolor = Color.White;
-                    CImportHelper.ELinesType LineType = CImportHelper.ELinesType.NORMAL;
+                    CImportHelper.ELinesType LineType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 
                     // 改頁ヘッダ描画
-                    if (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind)
+                    if (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind)
                     {
                         //概念毎の集計フラグ
                         bool isTotalCpt = m_RowTotalList.Contains((uint)cStartRowPosition.StartIndex);
@@ -1470,7 +1470,7 @@ namespace DRAVAVEX.DorriNia
                                 }
 
                                 bool hitRowTotalVisible = true;
-                                if (m_RowTotalVisibleList.ContainsKey((int)cItem) && CImportHelper.EPatList.TOP == m_ePatList)
+                                if (m_RowTotalVisibleList.ContainsKey((int)cItem) && CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                                 {
                                     hitRowTotalVisible = m_RowTotalVisibleList[(int)cItem];
                                 }
@@ -1503,15 +1503,15 @@ namespace DRAVAVEX.DorriNia
                     // データ一覧行のセルサイズの高さを調整
                     cdrawArea.Y = m_nBlankTop + unCenterPrintPosition + unCenterPrintY + unColumnItemHeight;
                     // 省略印刷の文字ならば表示しない
-                    bool fOmitMove = (m_cPrintSettingInfo.OmitRepeatedDataListKind == CImportHelper.EOmitRepeatedDataListKind.YES) ? true : false;
+                    bool fOmitMove = (m_cPrintSettingInfo.OmitRepeatedDataListKind == CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_DO) ? true : false;
 
                     int DrawColumnCnt = 0;
                     // 開始行から終了行までの行を見ていく
                     for (uint rowIdx = (uint)cStartRowPosition.StartIndex; rowIdx < cEndRowPosition.StartIndex; ++rowIdx)
                     {
                         //「列、行で分けて印刷」か「列、行でまとめて印刷」改頁行のタイトルを見て折り返しを行わない
-                        if ((CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind ||
-                            CImportHelper.EFeedPageColumnKind.YES == m_cPrintSettingInfo.FeedPageColumnKind) && m_IgnoreRowList.Contains(rowIdx))
+                        if ((CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind ||
+                            CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO == m_cPrintSettingInfo.FeedPageColumnKind) && m_IgnoreRowList.Contains(rowIdx))
                         {
                             continue;
                         }
@@ -1549,18 +1549,18 @@ namespace DRAVAVEX.DorriNia
                             columnCellData.Rectangle = EmphasisArea;
 
                             //条件付き網掛け。見つかっていたらスタイルセット
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo))
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo))
                             {
-                                columnCellData.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo));
+                                columnCellData.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo));
                                 //網掛け背景色で文字色を自動補正
                                 if (columnCellData.CellTextColor.ToArgb() != Color.Red.ToArgb() || columnCellData.CellTextColor.ToArgb() == columnCellData.CellEmphasisBackColor.ToArgb())
                                 {
                                     columnCellData.CellTextColor = CCommon.ColorFromBackColor(columnCellData.CellEmphasisBackColor, true);
                                 }
                             }
-                            if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo))
+                            if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo))
                             {
-                                columnCellData.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo));
+                                columnCellData.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo));
                             }
 
                             columnCellData.CellEmphasisVisible = true;
@@ -1619,7 +1619,7 @@ namespace DRAVAVEX.DorriNia
                             cell.Rectangle = cdrawArea;
 
                             bool hitRowTotalVisible = true;
-                            if (m_RowTotalVisibleList.ContainsKey((int)colIdx) && CImportHelper.EPatList.TOP == m_ePatList)
+                            if (m_RowTotalVisibleList.ContainsKey((int)colIdx) && CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                             {
                                 hitRowTotalVisible = m_RowTotalVisibleList[(int)colIdx];
                             }
@@ -1627,13 +1627,13 @@ namespace DRAVAVEX.DorriNia
                             // 描画情報取得
                             uint refSumId = CImportHelper.hsmGetListManyRefBtnClsId(colIdx);
                             int reftargetID = m_unColumnIDList.IndexOf(refSumId);
-                            CImportHelper.EJoinRefItem reflinePos0 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.LIST, 0, refSumId);
-                            CImportHelper.EJoinRefItem reflinePos1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.LIST, 1, refSumId);
+                            CImportHelper.EJoinRefItem reflinePos0 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 0, refSumId);
+                            CImportHelper.EJoinRefItem reflinePos1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 1, refSumId);
 
                             if (SCOutputCommon.ListGetColDataStringAndColor(rowIdx, colIdx, isTotalRow && hitRowTotalVisible, (int)rowIdx == cStartRowPosition.StartIndex ? false : fOmitMove, out linedata, ref eAlign, ref backcolor, ref LineType))
                             {
                                 //並列計表示盛りだくさんモードで
-                                if (CImportHelper.ListIsSameDataOverheadCell(rowIdx, colIdx) && CImportHelper.EPatList.TOP == m_ePatList
+                                if (CImportHelper.ListIsSameDataOverheadCell(rowIdx, colIdx) && CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList
                                     && isTotalRow && !hitRowTotalVisible)
                                 {
                                     linedata = string.Empty;
@@ -1643,11 +1643,11 @@ namespace DRAVAVEX.DorriNia
                                 if (reftargetID == colIdx && linedata != string.Empty)
                                 {
                                     //非集合か換算表示ならば
-                                    if (!isTotalRow || CImportHelper.EPatList.TOP == m_ePatList)
+                                    if (!isTotalRow || CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                                     {
                                         string strToPrevItemValue, strToBeforeItemValue;
                                         //全計以外で前後の項目の集合行が非換算ならば
-                                        if (LineType != CImportHelper.ELinesType.OVERALL_TOTAL && SCOutputCommon.ListGetColRefDataString(rowIdx, colIdx, out strToPrevItemValue, out strToBeforeItemValue))
+                                        if (LineType != CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL && SCOutputCommon.ListGetColRefDataString(rowIdx, colIdx, out strToPrevItemValue, out strToBeforeItemValue))
                                         {
                                             //前方文字付加
                                             linedata = SCOutputCommon.GetReferAddString(linedata, strToPrevItemValue, strToBeforeItemValue, reflinePos0, reflinePos1);
@@ -1657,7 +1657,7 @@ namespace DRAVAVEX.DorriNia
                                 }
 
                                 //改行を行う時
-                                if (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind)
+                                if (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind)
                                 {
                                     // The column whose index equals the number of hidden columns
                                     // is the first one after them, when the hidden columns lead
@@ -1701,32 +1701,32 @@ namespace DRAVAVEX.DorriNia
                             {
 
                                 //条件付き網掛け。見つかっていたらスタイルセット
-                                cell.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
-                                cell.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
+                                cell.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
+                                cell.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
 
                                 //塗りつぶしが無ければ
                                 //全体
-                                if (!isEmphasis && CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_))
+                                if (!isEmphasis && CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_))
                                 {
-                                    cell.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_));
+                                    cell.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_));
                                     //網掛け背景色で文字色を自動補正
                                     if (cell.CellTextColor.ToArgb() != Color.Red.ToArgb() || cell.CellTextColor.ToArgb() == cell.CellEmphasisBackColor.ToArgb())
                                     {
                                         cell.CellTextColor = CCommon.ColorFromBackColor(cell.CellEmphasisBackColor, true);
                                     }
                                 }
-                                if (!isEmphasis && CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_))
+                                if (!isEmphasis && CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_))
                                 {
-                                    cell.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_));
+                                    cell.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_));
                                 }
                                 cell.CellEmphasisVisible = true;
                             }
-                            else if ((!isRowEmphasize && LineType == CImportHelper.ELinesType.TOTAL) || isTotalRow)
+                            else if ((!isRowEmphasize && LineType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL) || isTotalRow)
                             {
                                 //文字色が取得できているか、計の文字色
                                 cell.CellBackColor = CCommon.GetTotalColor(Color.White);
                             }
-                            else if (LineType == CImportHelper.ELinesType.OVERALL_TOTAL)
+                            else if (LineType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
                             {
                                 //全計の文字色
                                 cell.CellBackColor = CCommon.GetALLTotalColor(Color.White);
@@ -1774,7 +1774,7 @@ namespace DRAVAVEX.DorriNia
             finally
             {
                 // プリント時は画面補正前を戻す。
-                if (EProcessKind.NORMAL != m_cPrintSettingInfo.ProcessKind)
+                if (SCPrintCommon.EProcessKind.PREVIEW != m_cPrintSettingInfo.ProcessKind)
                 {
                     m_nHeaderHeight = BackupCopyHeadHeight;
                     m_nFooterHeight = BackupCopyFootHeight;
@@ -1798,7 +1798,7 @@ namespace DRAVAVEX.DorriNia
         {
             // 補助罫線表示をして
             // プリントプロセス時ではない
-            if (IsDrawBlankLine && EProcessKind.NORMAL == m_cPrintSettingInfo.ProcessKind)
+            if (IsDrawBlankLine && SCPrintCommon.EProcessKind.PREVIEW == m_cPrintSettingInfo.ProcessKind)
             {
                 // 補助罫線座標記憶
                 m_HorizentalAssistLinePosition.Clear();
@@ -1906,7 +1906,7 @@ namespace DRAVAVEX.DorriNia
         {
             // 補助罫線表示をして
             // プリントプロセス時ではない
-            if (IsDrawBlankLine && EProcessKind.NORMAL == m_cPrintSettingInfo.ProcessKind)
+            if (IsDrawBlankLine && SCPrintCommon.EProcessKind.PREVIEW == m_cPrintSettingInfo.ProcessKind)
             {
                 // 列項目、行項目の補助罫線座標記憶をリセット
                 m_ColumnItemNameAssistLinePosition.Clear();
@@ -2070,7 +2070,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns>SCOutputCommon.ERet : 正常終了　正常終了</returns>
         public SCOutputCommon.ERet OutputPdf()
         {
-            SCOutputCommon.ERet nRet = SCOutputCommon.ERet.NOMAL_END;
+            SCOutputCommon.ERet nRet = SCOutputCommon.ERet.ERR_NONE;
 
             using (Hos.CnDraw.CnDraw cnDraw = new Hos.CnDraw.CnDraw())
             {
@@ -2139,7 +2139,7 @@ namespace DRAVAVEX.DorriNia
                             // from here still runs Abort in finally.
                             if (cProg.IsCancel)
                             {
-                                return SCOutputCommon.ERet.ABORT;
+                                return SCOutputCommon.ERet.ERR_CANCEL;
                             }
 
                             cProg.ProgressValue = page + 1;
@@ -2147,7 +2147,7 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         // 印刷
-                        if (m_cPrintSettingInfo.PrintChartType_List != CImportHelper.EPrintChartType.OUTPUT_NO)
+                        if (m_cPrintSettingInfo.PrintChartType_List != CImportHelper.EPrintChartType.PRINT_CHART_TYPE_NONE)
                         {
                             //レポートタイトルなどの置き換える文字を設定
                             CPrintSettingInfo.SetPageInfo(page + 1, totalPage);
@@ -2176,7 +2176,7 @@ namespace DRAVAVEX.DorriNia
 
                                 if (0 == m_unListColCount && 0 == m_unListRowCount)
                                 {
-                                    nRet = SCOutputCommon.ERet.TEST_NODATA_END;
+                                    nRet = SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
                                 }
                             }
                         }
@@ -2221,7 +2221,7 @@ namespace DRAVAVEX.DorriNia
                 cell.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                 cell.DrawFront(cnForm);
 
-                return SCOutputCommon.ERet.TEST_NODATA_END;
+                return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
             }
 
             // データ一覧表の印刷を行うＸ軸の範囲と印刷を行うＹ軸の範囲を取得
@@ -2289,13 +2289,13 @@ namespace DRAVAVEX.DorriNia
                 DrawColumnItemName(cnForm, m_nPdfBlankLeft + unStartX, cdrawArea.Y + unCenterPrintPosition + unCenterPrintY, cStartColumnPosition, cEndColumnPosition);
 
                 //文字探し用
-                CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.CENTER;//不明な値や、取得に失敗した時は中央
+                CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;//不明な値や、取得に失敗した時は中央
                 string linedata = string.Empty;
                 Color backcolor = Color.White;
-                CImportHelper.ELinesType LineType = CImportHelper.ELinesType.NORMAL;
+                CImportHelper.ELinesType LineType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 
                 // 改頁ヘッダ
-                if (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind)
+                if (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind)
                 {
                     // 概念毎の集計フラグ
                     bool isTotalCpt = m_RowTotalList.Contains((uint)cStartRowPosition.StartIndex);
@@ -2311,7 +2311,7 @@ namespace DRAVAVEX.DorriNia
                             }
 
                             bool hitRowTotalVisible = true;
-                            if (m_RowTotalVisibleList.ContainsKey((int)cItem) && CImportHelper.EPatList.TOP == m_ePatList)
+                            if (m_RowTotalVisibleList.ContainsKey((int)cItem) && CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                             {
                                 hitRowTotalVisible = m_RowTotalVisibleList[(int)cItem];
                             }
@@ -2354,13 +2354,13 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 //省略印刷の文字ならば表示しない
-                bool fOmitMove = (m_cPrintSettingInfo.OmitRepeatedDataListKind == CImportHelper.EOmitRepeatedDataListKind.YES) ? true : false;
+                bool fOmitMove = (m_cPrintSettingInfo.OmitRepeatedDataListKind == CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_DO) ? true : false;
                 // 開始行から終了行までの行を見ていく
                 for (uint rowIdx = (uint)cStartRowPosition.StartIndex; rowIdx < cEndRowPosition.StartIndex; ++rowIdx)
                 {
                     //「列、行で分けて印刷」か「列、行でまとめて印刷」改頁行のタイトルを見て折り返しを行わない
-                    if ((CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind ||
-                        CImportHelper.EFeedPageColumnKind.YES == m_cPrintSettingInfo.FeedPageColumnKind) && m_IgnoreRowList.Contains(rowIdx))
+                    if ((CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind ||
+                        CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO == m_cPrintSettingInfo.FeedPageColumnKind) && m_IgnoreRowList.Contains(rowIdx))
                     {
                         continue;
                     }
@@ -2395,18 +2395,18 @@ namespace DRAVAVEX.DorriNia
                         columnCellData.Rectangle = EmphasisArea;
 
                         //条件付き網掛け。見つかっていたらスタイルセット
-                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo))
+                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo))
                         {
-                            columnCellData.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo));
+                            columnCellData.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo));
                             //網掛け背景色で文字色を自動補正
                             if (columnCellData.CellTextColor.ToArgb() != Color.Red.ToArgb() || columnCellData.CellTextColor.ToArgb() == columnCellData.CellEmphasisBackColor.ToArgb())
                             {
                                 columnCellData.CellTextColor = CCommon.ColorFromBackColor(columnCellData.CellEmphasisBackColor, true);
                             }
                         }
-                        if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo))
+                        if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo))
                         {
-                            columnCellData.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo));
+                            columnCellData.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo));
                         }
                         columnCellData.CellEmphasisVisible = true;
                         columnCellData.DrawRowEmphasis(cnForm);
@@ -2458,7 +2458,7 @@ namespace DRAVAVEX.DorriNia
 
                         //概念毎の集計フラグ
                         bool hitRowTotalVisible = true;
-                        if (m_RowTotalVisibleList.ContainsKey((int)colIdx) && CImportHelper.EPatList.TOP == m_ePatList)
+                        if (m_RowTotalVisibleList.ContainsKey((int)colIdx) && CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                         {
                             hitRowTotalVisible = m_RowTotalVisibleList[(int)colIdx];
                         }
@@ -2467,14 +2467,14 @@ namespace DRAVAVEX.DorriNia
                         //参照項目の捜索
                         uint refSumId = CImportHelper.hsmGetListManyRefBtnClsId(colIdx);
                         int reftargetID = m_unColumnIDList.IndexOf(refSumId);
-                        CImportHelper.EJoinRefItem reflinePos0 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.LIST, 0, refSumId);
-                        CImportHelper.EJoinRefItem reflinePos1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.LIST, 1, refSumId);
+                        CImportHelper.EJoinRefItem reflinePos0 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 0, refSumId);
+                        CImportHelper.EJoinRefItem reflinePos1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 1, refSumId);
 
                         // 描画情報取得
                         if (SCOutputCommon.ListGetColDataStringAndColor(rowIdx, colIdx, isTotalRow && hitRowTotalVisible, (int)rowIdx == cStartRowPosition.StartIndex ? false : fOmitMove, out linedata, ref eAlign, ref backcolor, ref LineType))
                         {
                             //並列計表示盛りだくさんモードで
-                            if (CImportHelper.ListIsSameDataOverheadCell(rowIdx, colIdx) && CImportHelper.EPatList.TOP == m_ePatList
+                            if (CImportHelper.ListIsSameDataOverheadCell(rowIdx, colIdx) && CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList
                                 && isTotalRow && !hitRowTotalVisible)
                             {
                                 linedata = string.Empty;
@@ -2484,11 +2484,11 @@ namespace DRAVAVEX.DorriNia
                             if (reftargetID == colIdx && linedata != string.Empty)
                             {
                                 //非集合か換算表示ならば
-                                if (!isTotalRow || CImportHelper.EPatList.TOP == m_ePatList)
+                                if (!isTotalRow || CImportHelper.EPatList.HSM_PATLIST_TOP == m_ePatList)
                                 {
                                     string strToPrevItemValue, strToBeforeItemValue;
                                     //全計以外で前後の項目の集合行が非換算ならば
-                                    if (LineType != CImportHelper.ELinesType.OVERALL_TOTAL && SCOutputCommon.ListGetColRefDataString(rowIdx, colIdx, out strToPrevItemValue, out strToBeforeItemValue))
+                                    if (LineType != CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL && SCOutputCommon.ListGetColRefDataString(rowIdx, colIdx, out strToPrevItemValue, out strToBeforeItemValue))
                                     {
                                         //前方文字付加
                                         linedata = SCOutputCommon.GetReferAddString(linedata, strToPrevItemValue, strToBeforeItemValue, reflinePos0, reflinePos1);
@@ -2498,7 +2498,7 @@ namespace DRAVAVEX.DorriNia
                             }
 
                             //改行を行う時
-                            if (CImportHelper.EFeedPageGroupKind.YES == m_cPrintSettingInfo.FeedPageGroupKind)
+                            if (CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO == m_cPrintSettingInfo.FeedPageGroupKind)
                             {
                                 if (m_IgnoreColumnList.Count == colIdx)
                                 {
@@ -2534,32 +2534,32 @@ namespace DRAVAVEX.DorriNia
                         {
 
                             //条件付き網掛け。見つかっていたらスタイルセット
-                            cell.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
-                            cell.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
+                            cell.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
+                            cell.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
 
                             //塗りつぶしが無ければ
                             //全体
-                            if (!isEmphasis && CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_))
+                            if (!isEmphasis && CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_))
                             {
-                                cell.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_));
+                                cell.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_));
                                 //網掛け背景色で文字色を自動補正
                                 if (cell.CellTextColor.ToArgb() != Color.Red.ToArgb() || cell.CellTextColor.ToArgb() == cell.CellEmphasisBackColor.ToArgb())
                                 {
                                     cell.CellTextColor = CCommon.ColorFromBackColor(cell.CellEmphasisBackColor, true);
                                 }
                             }
-                            if (!isEmphasis && CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_))
+                            if (!isEmphasis && CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_))
                             {
-                                cell.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.LIST, EmphasisDataNo_));
+                                cell.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, EmphasisDataNo_));
                             }
                             cell.CellEmphasisVisible = true;
                         }
-                        else if ((!isRowEmphasize && LineType == CImportHelper.ELinesType.TOTAL) || isTotalRow)
+                        else if ((!isRowEmphasize && LineType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL) || isTotalRow)
                         {
                             //文字色が取得できているか、計の文字色
                             cell.CellBackColor = CCommon.GetTotalColor(Color.White);
                         }
-                        else if (LineType == CImportHelper.ELinesType.OVERALL_TOTAL)
+                        else if (LineType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
                         {
                             //全計の文字色
                             cell.CellBackColor = CCommon.GetALLTotalColor(Color.White); 
@@ -2591,7 +2591,7 @@ namespace DRAVAVEX.DorriNia
             }
             
 
-            return SCOutputCommon.ERet.NOMAL_END;
+            return SCOutputCommon.ERet.ERR_NONE;
         }
         #endregion
 

@@ -459,6 +459,85 @@ namespace DRAVAVEX.DorriNia
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
         public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return EngineStore.Get("CrossTotalPosition", EPatList.HSM_PATLIST_REGULAR, eDir); }
 
+        /// <summary>保持した文字列をネイティブ文字列で返す (hpm と同じ仕組み、名前は "Data." から)</summary>
+        private static IntPtr Data004NativeString(string strName, params object[] keys)
+        {
+            string value;
+            if (!EngineStore.TryGet("Data." + strName, out value, keys) || value == null) return IntPtr.Zero;
+            HpmSet("Data." + strName, value, keys);
+            return Hpm004NativeString("Data." + strName, keys);
+        }
+
+        /// <summary>与えられた値を ref に返す。なければ ref はそのままで false</summary>
+        private static bool Data004Get<T>(string strName, ref T value, params object[] keys)
+        {
+            T given;
+            if (!EngineStore.TryGet("Data." + strName, out given, keys)) return false;
+            value = given;
+            return true;
+        }
+
+        // 条件付き書式 (集計表の種類と書式番号ごと)
+        public static bool hsmGetBoldConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfBold", false, eTable, nStyleNo); }
+        public static bool hsmGetItalicConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfItalic", false, eTable, nStyleNo); }
+        public static bool hsmGetUseBackColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfUseBackColor", false, eTable, nStyleNo); }
+        public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfUseFrameColor", false, eTable, nStyleNo); }
+        /// <summary>背景色 (ARGB)</summary>
+        public static int hsmGetBackColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfBackColor", 0, eTable, nStyleNo); }
+        /// <summary>枠の色 (ARGB)</summary>
+        public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfFrameColor", 0, eTable, nStyleNo); }
+
+        // 参照項目
+        public static uint hsmGetRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.RefItem", 0u, eTable, nIndex); }
+        public static uint hsmGetRefTargetItem(ESumTable eTable) { return EngineStore.Get("Data.RefTargetItem", 0u, eTable); }
+        public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.JointPosRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex); }
+        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return EngineStore.Get("Data.JointPosManyRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex, nBtnClsId); }
+        public static uint hsmGetListManyRefBtnClsId(uint nCol) { return EngineStore.Get("Data.ListManyRefBtnClsId", 0u, nCol); }
+        public static uint hsmGetCrossManyRefBtnClsId(ECrossDir eDir, uint nFloor) { return EngineStore.Get("Data.CrossManyRefBtnClsId", 0u, eDir, nFloor); }
+
+        // 集計項目
+        /// <summary>集計項目IDに対応する数値項目ID (与えられていなければ同じID)</summary>
+        public static uint hsmSumIDtoNumID(uint nSumId) { return EngineStore.Get("Data.SumIDtoNumID", nSumId, nSumId); }
+        public static EHorizontalAlign hsmGetSumItemHorizontalAlign(uint nSumId) { return EngineStore.Get("Data.SumItemHAlign", EHorizontalAlign.HSM_HALIGN_DEFAULT, nSumId); }
+
+        // 一覧表 (リスト集計表)
+        public static EPatList ListGetTotalPosition() { return EngineStore.Get("Data.ListTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
+        public static EPatList ListGetAllTotalPosition() { return EngineStore.Get("Data.ListAllTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
+        public static bool ListGetDisplayRowCount(ref uint nCount) { return Data004Get("ListRowCount", ref nCount); }
+        public static bool ListGetFlagDisplayTotal(uint nLevel) { return EngineStore.Get("Data.ListFlagDisplayTotal", true, nLevel); }
+        public static bool ListGetFlagShowItemDoubleLine() { return EngineStore.Get("Data.ListFlagShowItemDoubleLine", false); }
+
+        /// <summary>列の項目名と属性。列が与えられていなければ false</summary>
+        public static bool ListGetColItemName(uint nCol, out IntPtr pcName, ref EItemAtrb eAtrb)
+        {
+            pcName = Data004NativeString("ListColItemName", nCol);
+            if (pcName == IntPtr.Zero) return false;
+            Data004Get("ListColItemAtrb", ref eAtrb, nCol);
+            return true;
+        }
+
+        public static bool ListGetDispFormFontName(uint nItemId, EDataAttribute eAttr, out IntPtr pcFontName)
+        {
+            pcFontName = Data004NativeString("ListDispFormFontName", nItemId, eAttr);
+            return pcFontName != IntPtr.Zero;
+        }
+
+        public static bool ListGetDispFormFontSize(uint nItemId, EDataAttribute eAttr, ref double dFontSize) { return Data004Get("ListDispFormFontSize", ref dFontSize, nItemId, eAttr); }
+        public static bool ListGetDispFormHAlign(uint nItemId, EDataAttribute eAttr, ref EHorizontalAlign eAlign) { return Data004Get("ListDispFormHAlign", ref eAlign, nItemId, eAttr); }
+        public static bool ListGetDispFormVAlign(uint nItemId, EDataAttribute eAttr, ref EVirticalAlign eAlign) { return Data004Get("ListDispFormVAlign", ref eAlign, nItemId, eAttr); }
+        public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl) { return Data004Get("ListDispFormWordCtrl", ref eCtrl, nItemId, eAttr); }
+
+        /// <summary>行に当たる条件付き書式の番号。当たらなければ false</summary>
+        public static bool ListGetHitConditionalFormatForRow(uint nRow, ref uint nStyleNo) { return Data004Get("ListCfRow", ref nStyleNo, nRow); }
+        public static bool ListGetHitConditionalFormatForSumValueCell(uint nRow, uint nCol, ref uint nStyleNo) { return Data004Get("ListCfCell", ref nStyleNo, nRow, nCol); }
+
+        /// <summary>列で最も長い表示文字列</summary>
+        public static bool hsmListGetMaxLengthString(uint nCol, out IntPtr pcString)
+        {
+            pcString = Data004NativeString("ListMaxLengthString", nCol);
+            return pcString != IntPtr.Zero;
+        }
+
         #endregion
     }
 }
