@@ -24,7 +24,7 @@ namespace DRAVAVEX.DorriNia
                                              int nRowIndex, int nRowSumIndex,
                                              int nColIndex, int nColSumIndex)
         {
-            CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_INVALID;
+            CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
             Color color = Color.Black;
 
             // The cell object is reused across cells, so it is reset first to keep styles from the
@@ -48,20 +48,20 @@ namespace DRAVAVEX.DorriNia
             uint unConditionalFormatID = 0;
             // Emphasis is applied only when a conditional format matches this total cell.
             // Otherwise the defaults from SetDefault remain.
-            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.E_CROSS_DIR_ROW,
+            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_ROW,
                                                               (uint)nColIndex, (uint)nRowSumIndex,
                                                               (uint)nColSumIndex, ref unConditionalFormatID))
             {
                 // フォント太字
-                cDrawCellOfNET.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
+                cDrawCellOfNET.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                 // フォント斜体
-                cDrawCellOfNET.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
+                cDrawCellOfNET.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                 // 背景色
-                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                 {
                     // The stored style colour is an ARGB value cast to int, so the alpha byte
                     // comes from the stored value.
-                    cDrawCellOfNET.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                    cDrawCellOfNET.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                     // 文字色と背景色が同じになる時は、補色にする(ただし、文字色が赤色の場合は元の文字色にする)
                     if ((cDrawCellOfNET.CellTextColor.ToArgb() != Color.Red.ToArgb()) || (cDrawCellOfNET.CellTextColor.ToArgb() == cDrawCellOfNET.CellEmphasisBackColor.ToArgb()))
                     {
@@ -69,9 +69,9 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
                 // 罫線色
-                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                 {
-                    cDrawCellOfNET.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                    cDrawCellOfNET.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                 }
                 
                 // The emphasis colours take effect only once this flag is set.
@@ -80,13 +80,13 @@ namespace DRAVAVEX.DorriNia
             // Any alignment other than centre or right, including INVALID, is drawn left-aligned.
             switch (eHorizontalAlign)
             {
-                case CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_CENTER:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_LEFT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_RIGHT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
                 default:
@@ -112,7 +112,7 @@ namespace DRAVAVEX.DorriNia
                                              int nRowIndex, int nRowSumIndex,
                                              int nColIndex, int nColSumIndex)
         {
-            CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_INVALID;
+            CImportHelper.EHorizontalAlign eHorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
             Color color = Color.Black;
 
             // The cell object is reused across cells, so it is reset first to keep styles from the
@@ -137,13 +137,13 @@ namespace DRAVAVEX.DorriNia
             if (CImportHelper.CrossGetHitConditionalFormatForAllTotalValueCell( (uint)nRowSumIndex, (uint)nColSumIndex, ref unConditionalFormatID))
             {
                 // フォント太字
-                cDrawCellOfNET.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
+                cDrawCellOfNET.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                 // フォント斜体
-                cDrawCellOfNET.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
+                cDrawCellOfNET.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                 // 背景色
-                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                 {
-                    cDrawCellOfNET.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                    cDrawCellOfNET.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                     // 文字色と背景色が同じになる時は、補色にする(ただし、文字色が赤色の場合は元の文字色にする)
                     if ((cDrawCellOfNET.CellTextColor.ToArgb() != Color.Red.ToArgb()) || (cDrawCellOfNET.CellTextColor.ToArgb() == cDrawCellOfNET.CellEmphasisBackColor.ToArgb()))
                     {
@@ -151,9 +151,9 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
                 // 罫線色
-                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                 {
-                    cDrawCellOfNET.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                    cDrawCellOfNET.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                 }
                 
                 cDrawCellOfNET.CellEmphasisVisible = true;
@@ -161,13 +161,13 @@ namespace DRAVAVEX.DorriNia
             // Any alignment other than centre or right, including INVALID, is drawn left-aligned.
             switch (eHorizontalAlign)
             {
-                case CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_CENTER:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_LEFT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.E_HORIZONTAL_ALIGN_RIGHT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
                 default:
@@ -253,7 +253,7 @@ namespace DRAVAVEX.DorriNia
                         wy = nStartY + (int)((decimal)count * dRowHeght);
 
                         // 「縦方向総合計配置が「一番上」かつ「横方向総合計出力有り」かつ「縦方向開始位置（始端）」の時、縦方向総合計分ずらす
-                        if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP && cStartRowPosition.ItemNameIndex == 0)
+                        if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                         {
                             // With the grand total drawn at the top of the first page, every item
                             // cell moves down by the total block. The block height is one
@@ -263,17 +263,17 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         // Cross囲み判定
-                        CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, (uint)CurPosition.ItemNameIndex, ref unOwnerFloor, ref bOwnerCross, ref bOwnerCrossbottom);
+                        CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, (uint)CurPosition.ItemNameIndex, ref unOwnerFloor, ref bOwnerCross, ref bOwnerCrossbottom);
                         // 集計名 → 参照項目名 → 段数連動 → 階層 → 表示中止
                         string psItemName = SCOutputCommon.CrossGetRowName((uint)CurPosition.ItemNameIndex,unCrossFloor);
                         uint unCrossIndex = (uint)CurPosition.ItemNameIndex;
-                        uint unJointCellCount = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.E_CROSS_DIR_ROW,
+                        uint unJointCellCount = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW,
                                                                        ref unCrossIndex, unCrossFloor);
 
                         // クロス上下が「標準」の場合、出力する項目番号をメモしていく　（モードが「標準」と「枠連結」の場合は一度しかクロス項目名の出力はしない）
                         switch (m_ePatCrossRow)
                         {
-                            case CImportHelper.EPatCross.E_PAT_CROSS_HYOUJUN:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                 // In this mode the item is marked as drawn only when it is the
                                 // first index of its span, so later items of the same span are
                                 // still drawn on deeper floors.
@@ -282,8 +282,8 @@ namespace DRAVAVEX.DorriNia
                                     nOutputItemNumber.Add(CurPosition.ItemNameIndex); 
                                 }
                                 break;
-                            case CImportHelper.EPatCross.E_PAT_CROSS_RENKETU:
-                            case CImportHelper.EPatCross.E_PAT_CROSS_RENMADO:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                 // In joined modes an item counts as drawn only when its span
                                 // covers a single index on this floor.
                                 if (1 == unJointCellCount) 
@@ -291,19 +291,19 @@ namespace DRAVAVEX.DorriNia
                                     nOutputItemNumber.Add(CurPosition.ItemNameIndex); 
                                 }
                                 break;
-                            case CImportHelper.EPatCross.E_PAT_CROSS_CYOUKEI:    // 子合計は１回出力のものを省く仕様にする
+                            case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:    // 子合計は１回出力のものを省く仕様にする
                                 if ((bOwnerCrossbottom == false) && (unCrossFloor == unOwnerFloor) || (unCrossFloor == m_unMaxRowFloor)) 
                                 { 
                                     nOutputItemNumber.Add(CurPosition.ItemNameIndex); 
                                 }
                                 break;
-                            case CImportHelper.EPatCross.E_PAT_CROSS_OYAKEI:     // 親合計は１回出力のものを省く仕様にする
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:     // 親合計は１回出力のものを省く仕様にする
                                 if (CurPosition.ItemNameIndex == unCrossIndex) 
                                 { 
                                     nOutputItemNumber.Add(CurPosition.ItemNameIndex); 
                                 }
                                 break;
-                            case CImportHelper.EPatCross.E_PAT_CROSS_TYOURENMADO:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                 if (1 == unJointCellCount) 
                                 { 
                                     nOutputItemNumber.Add(CurPosition.ItemNameIndex); 
@@ -323,17 +323,17 @@ namespace DRAVAVEX.DorriNia
                         {
                             uint unSubCrossIndex = (uint)CurPosition.ItemNameIndex;
 
-                            uint unSubJointCellCount = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, ref unSubCrossIndex, unCrossFloor - 1);
+                            uint unSubJointCellCount = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unSubCrossIndex, unCrossFloor - 1);
                             switch (m_ePatCrossRow)
                             {
-                                case CImportHelper.EPatCross.E_PAT_CROSS_RENKETU:
-                                case CImportHelper.EPatCross.E_PAT_CROSS_OYAKEI:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                     if (CurPosition.ItemNameIndex == unSubCrossIndex)
                                     {
                                         bSpecial = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.E_PAT_CROSS_RENMADO:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                     // This marks the last index of the span on the floor above,
                                     // which unSubCrossIndex now holds as the span start.
                                     if (CurPosition.ItemNameIndex == (unSubCrossIndex + unSubJointCellCount - 1))
@@ -341,7 +341,7 @@ namespace DRAVAVEX.DorriNia
                                         bSpecial = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.E_PAT_CROSS_TYOURENMADO:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                     if (CurPosition.ItemNameIndex == (unSubCrossIndex + unSubJointCellCount - 1))
                                     {
                                         // In this mode the continuing cell shows the name from the
@@ -360,11 +360,11 @@ namespace DRAVAVEX.DorriNia
                         if (!bSpecial)
                         {
                             // 先頭参照判定
-                            CImportHelper.EJoinRefItem psJoinRefItem = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, (int)CImportHelper.EListPos.E_LIST_LEFT, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, unCrossFloor));
+                            CImportHelper.EJoinRefItem psJoinRefItem = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, unCrossFloor));
                             // 末尾参照判定
-                            CImportHelper.EJoinRefItem peJoinRefItem = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, (int)CImportHelper.EListPos.E_LIST_RIGHT, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, unCrossFloor));
+                            CImportHelper.EJoinRefItem peJoinRefItem = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, unCrossFloor));
                             // 参照項目名取得
-                            DrawRefItemName(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, psItemName, (uint)CurPosition.ItemNameIndex, unCrossFloor, psJoinRefItem, peJoinRefItem, out psItemName);
+                            DrawRefItemName(CImportHelper.ECrossDir.HSM_ROW, psItemName, (uint)CurPosition.ItemNameIndex, unCrossFloor, psJoinRefItem, peJoinRefItem, out psItemName);
                         }
                         
                         
@@ -400,7 +400,7 @@ namespace DRAVAVEX.DorriNia
                         int wcy = (int)dRowHeght * nOuterCrossNumOfCell;
 
                         // クロス上下が「枠連結」の場合は強制的に高さヘッダ幅で固定にして左座標も固定にしてある（1行ずつ出力）
-                        if (m_ePatCrossRow == CImportHelper.EPatCross.E_PAT_CROSS_OYAKEI || m_ePatCrossRow == CImportHelper.EPatCross.E_PAT_CROSS_TYOURENMADO)
+                        if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                         {
                             // These modes pin every cell to the first floor's column, which
                             // overrides both the X and the width computed above.
@@ -450,20 +450,20 @@ namespace DRAVAVEX.DorriNia
                         uint unConditionalFormatID = 0;
                         // Conditional emphasis is checked only for items that are marked as drawn,
                         // so other item name cells never receive it.
-                        if (nOutputItemNumber.Contains(cx) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, (uint)cx, ref unConditionalFormatID))
+                        if (nOutputItemNumber.Contains(cx) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, (uint)cx, ref unConditionalFormatID))
                         {
-                            m_cRowItemOfNet.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
-                            m_cRowItemOfNet.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                            m_cRowItemOfNet.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
+                            m_cRowItemOfNet.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                             {
-                                m_cRowItemOfNet.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                                m_cRowItemOfNet.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                                 // The text colour is always derived from the emphasis background
                                 // here, with no red exception as in the value cells.
                                 m_cRowItemOfNet.CellTextColor = CCommon.ColorFromBackColor(this.m_cRowItemOfNet.CellEmphasisBackColor, true);
                             }
-                            if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                            if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                             {
-                                m_cRowItemOfNet.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                                m_cRowItemOfNet.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                             }
                             m_cRowItemOfNet.CellEmphasisVisible = true;
                         }
@@ -489,13 +489,13 @@ namespace DRAVAVEX.DorriNia
             {
                 // 縦方向総合計出力場合
                 // 「縦方向総合計配置が上で始端」か「縦方向総合計配置が下で、かつ縦方向開始位置が「始端」以外」かつ「総合計を行う段数を越えない」
-                if ((m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP) && (cStartRowPosition.ItemNameIndex == 0) ||
-                   ((m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_BOTTOM) && m_fShowRowSum && ((cEndRowPosition.ItemNameIndex == m_unCrossRowCount) && (0 < cEndRowPosition.SumItemIndex)
+                if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (cStartRowPosition.ItemNameIndex == 0) ||
+                   ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR) && m_fShowRowSum && ((cEndRowPosition.ItemNameIndex == m_unCrossRowCount) && (0 < cEndRowPosition.SumItemIndex)
                                                                                   || (m_unCrossRowCount < cEndRowPosition.ItemNameIndex))))
                 {
                     int wx = nStartX;       // X位置
                     int wy = 0;
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_BOTTOM) && (m_unCrossRowCount != cStartRowPosition.ItemNameIndex))
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR) && (m_unCrossRowCount != cStartRowPosition.ItemNameIndex))
                     {
                         // With the total at the bottom, the total block starts after the remaining
                         // item rows. This uses the same formula as the item Y offset, applied to
@@ -536,7 +536,7 @@ namespace DRAVAVEX.DorriNia
                     else { nOuterTotalNumOfCell = (int)m_unRowTotalSumItemCount; }
 
                     // 横方向が総合計上配置、かつクロス項目開始位置が「始端」ではない場合
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         // With the total at the top, the height always counts from the start
                         // summary index to the end of the total rows, which replaces the value
@@ -547,7 +547,7 @@ namespace DRAVAVEX.DorriNia
                     // 表示高さ
                     int wcy = m_nTotalItemCellHeight * m_nPrintScale / 100 * nOuterTotalNumOfCell;
                     // クロス上下が「枠連結」の場合は強制的に横幅を先頭段の幅で固定にして左座標も固定にしてある
-                    if (m_ePatCrossRow == CImportHelper.EPatCross.E_PAT_CROSS_OYAKEI || m_ePatCrossRow == CImportHelper.EPatCross.E_PAT_CROSS_TYOURENMADO)
+                    if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         wx = nStartX;
                         nBdrColCount = m_RowWidthList[0] * m_nPrintScale / 100;
@@ -565,7 +565,7 @@ namespace DRAVAVEX.DorriNia
                     // 横総合計名描画
                     String psTotalItemName;
                     // The total name for the row direction is fetched with index 0.
-                    GetTotalItemName(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, 0, out psTotalItemName);
+                    GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, 0, out psTotalItemName);
                     m_cRowItemOfNet.CellText = psTotalItemName;
 
                     m_cRowItemOfNet.CellBackColor = m_TotalRowItemBackColor;
@@ -575,18 +575,18 @@ namespace DRAVAVEX.DorriNia
                     uint unConditionalFormatID = 0;
                     // The emphasis text colour is derived from the emphasis background whenever a
                     // background style applies.
-                    if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.E_CROSS_DIR_ROW, ref unConditionalFormatID))
+                    if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_ROW, ref unConditionalFormatID))
                     {
-                        m_cRowItemOfNet.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
-                        m_cRowItemOfNet.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
-                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                        m_cRowItemOfNet.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
+                        m_cRowItemOfNet.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
+                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                         {
-                            m_cRowItemOfNet.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                            m_cRowItemOfNet.CellEmphasisBackColor = Color.FromArgb((int)(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                             m_cRowItemOfNet.CellTextColor = CCommon.ColorFromBackColor(m_cRowItemOfNet.CellEmphasisBackColor, true);
                         }
-                        if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID))
+                        if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID))
                         {
-                            m_cRowItemOfNet.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.E_SUM_TABLE_FIRST, unConditionalFormatID)));
+                            m_cRowItemOfNet.CellEmphasisLineColor = Color.FromArgb((int)(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalFormatID)));
                         }
                         m_cRowItemOfNet.CellEmphasisVisible = true;
                     }
@@ -603,7 +603,7 @@ namespace DRAVAVEX.DorriNia
                 DrawPosition.SumItemIndex = cStartRowPosition.SumItemIndex;
                 // When no total is drawn but the top layout applies, index 0 holds the total rows,
                 // so the summary name walk starts at item 1.
-                if (m_fShowRowSum == false && m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP && cStartRowPosition.ItemNameIndex == 0)
+                if (m_fShowRowSum == false && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                 {
                     // 一番上に総合計描く場合で、Startが０スタートのときは飛ばす
                     DrawPosition.ItemNameIndex += 1;
@@ -614,7 +614,7 @@ namespace DRAVAVEX.DorriNia
                 int StartItemCellY = nStartY;
 
                 // 表示横幅
-                if (m_ePatCrossRow == CImportHelper.EPatCross.E_PAT_CROSS_OYAKEI || m_ePatCrossRow == CImportHelper.EPatCross.E_PAT_CROSS_TYOURENMADO)
+                if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                 {
                     // In these modes the item names use only the first column, so the summary
                     // names start right after it.
@@ -636,7 +636,7 @@ namespace DRAVAVEX.DorriNia
                 int MaxX = cEndRowPosition.ItemNameIndex;      // 最大位置取得
                 // With the top layout the total occupies index 0, so each item index moves down by
                 // one and the end bound moves by one as well.
-                if (m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP && cStartRowPosition.ItemNameIndex == 0)
+                if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                 {
                     // 一番上に総合計描く場合で、Startが０スタートのときは終わりにプラス
                     MaxX += 1;
@@ -653,7 +653,7 @@ namespace DRAVAVEX.DorriNia
                     m_cSumItemOfNet.Rectangle.Height = add;               // 高さ
 
                     // 集計合計名出力は、別のインタフェースを使う（縦横、総合計の種別混ぜるのはまずい）
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP && DrawPosition.ItemNameIndex == 0) || (m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_BOTTOM && DrawPosition.ItemNameIndex == m_unCrossRowCount))
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && DrawPosition.ItemNameIndex == 0) || (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && DrawPosition.ItemNameIndex == m_unCrossRowCount))
                     {
                         m_cSumItemOfNet.Rectangle.Height = (int)dRowTotalHeight;
                         // SumItemIndex must stay below the count of the list that applies here,
@@ -681,8 +681,8 @@ namespace DRAVAVEX.DorriNia
                     int limit = 0; // 変数初期化
                     // The wrap limit is the length of the list matching the row kind, because the
                     // total and ordinary lists can have different lengths.
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_TOP && DrawPosition.ItemNameIndex == 0) ||
-                        (m_eRowTotalPosition == CImportHelper.EPatList.E_LIST_BOTTOM && DrawPosition.ItemNameIndex == m_unCrossRowCount))
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && DrawPosition.ItemNameIndex == 0) ||
+                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && DrawPosition.ItemNameIndex == m_unCrossRowCount))
                     { limit = m_RowTotalSumItemNameList.Count; }
                     else
                     { limit = m_RowSumItemNameList.Count; }

@@ -76,7 +76,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 // In Both and ColOn modes every floor's cell starts at the top of the header,
                 // ignoring the floor offset just computed.
-                if (m_ePatCrossCol == CImportHelper.EPatCross.Both || m_ePatCrossCol == CImportHelper.EPatCross.ColOn)
+                if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                 {
                     iY = nStartY;
                 }
@@ -101,7 +101,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             // nSumItemCount is kept after this branch and added to the offsets of
                             // the later items, so they shift right past the total block.
-                            if ((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.Start) && (cStartColumnPosition.ItemNameIndex == 0))
+                            if ((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (cStartColumnPosition.ItemNameIndex == 0))
                             {
                                 // If no total sum-item names exist, the total block is assumed to
                                 // be as wide as a normal item's sum items.
@@ -139,7 +139,7 @@ namespace DRAVAVEX.DorriNia
                         //要素が列データだった場合の処理
 
                         //組み合わせ要素チェック
-                        CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir_t_COLUMN_DIR, (uint)cCrossDataPosition.ItemNameIndex
+                        CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, (uint)cCrossDataPosition.ItemNameIndex
                                                                 , ref unStartColFloor, ref bfRedText, ref bfRedLine);
                         //クロスの項目名を取得する
                         string szCrossItemName = SCOutputCommon.CrossGetColumnName((uint)cCrossDataPosition.ItemNameIndex, unColFloor);
@@ -150,7 +150,7 @@ namespace DRAVAVEX.DorriNia
                         unStartItemIndex = (uint)cCrossDataPosition.ItemNameIndex;
 
                         //要素のスパンを取得
-                        uint unRowSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir_t_COLUMN_DIR,
+                        uint unRowSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL,
                                                                                   ref unStartItemIndex, unColFloor);
 
                         //縦両端がONのとき、一度描く要素の場合は、印刷済みのリストに格納する
@@ -159,7 +159,7 @@ namespace DRAVAVEX.DorriNia
                             // The branches of this switch decide when a cell counts as finished
                             // and must not be redrawn on lower floors; each mode marks it under a
                             // different condition.
-                            case CImportHelper.EPatCross.Off:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                 // Off and Both: only the item that opens a merged span is marked,
                                 // so the following items of the span stay eligible on this floor.
                                 if (cCrossDataPosition.ItemNameIndex == unStartItemIndex)
@@ -167,8 +167,8 @@ namespace DRAVAVEX.DorriNia
                                     aoDrawedRowItemList.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.RowOff:
-                            case CImportHelper.EPatCross.On:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                 // On, RowOff and ColOn: only unmerged cells, with span 1, are
                                 // marked finished.
                                 if (1 == unRowSpan)
@@ -176,7 +176,7 @@ namespace DRAVAVEX.DorriNia
                                     aoDrawedRowItemList.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.ColOff:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
                                 // ColOff: marks when the cell is not underlined and this is the
                                 // item's own starting floor, or when this is the last floor.
                                 if ((false == bfRedLine && unColFloor == unStartColFloor) || unColFloor == m_unMaxColFloor)
@@ -185,13 +185,13 @@ namespace DRAVAVEX.DorriNia
                                 }
 
                                 break;
-                            case CImportHelper.EPatCross.Both:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                 if (cCrossDataPosition.ItemNameIndex == unStartItemIndex)
                                 {
                                     aoDrawedRowItemList.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.ColOn:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                 if (1 == unRowSpan)
                                 {
                                     aoDrawedRowItemList.Add(cCrossDataPosition.ItemNameIndex);
@@ -202,7 +202,7 @@ namespace DRAVAVEX.DorriNia
                         // Number of total columns placed before the data columns. It is non-zero
                         // only when the total sits at the start and printing begins at item 0.
                         int iTotalColumn = 0;
-                        if ((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.Start) && (cStartColumnPosition.ItemNameIndex == 0))
+                        if ((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (cStartColumnPosition.ItemNameIndex == 0))
                         {
                             iTotalColumn = (int)m_unColTotalSumItemCount;
                         }
@@ -218,13 +218,13 @@ namespace DRAVAVEX.DorriNia
                             uint unPreStartItemIndex = (uint)cCrossDataPosition.ItemNameIndex;
 
                             //要素のスパンを取得
-                            uint unPreRowSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir_t_COLUMN_DIR,
+                            uint unPreRowSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL,
                                                                                       ref unPreStartItemIndex, unColFloor - 1);
 
                             switch (m_ePatCrossCol)
                             {
-                                case CImportHelper.EPatCross.RowOff:
-                                case CImportHelper.EPatCross.Both:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                     // RowOff and Both join when this item opens the span above; On
                                     // and ColOn join when it closes it.
                                     if (cCrossDataPosition.ItemNameIndex == unPreStartItemIndex)
@@ -232,13 +232,13 @@ namespace DRAVAVEX.DorriNia
                                         bUnifiedType = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.On:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                     if (cCrossDataPosition.ItemNameIndex == (unPreStartItemIndex + unPreRowSpan - 1))
                                     {
                                         bUnifiedType = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.ColOn:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                     if (cCrossDataPosition.ItemNameIndex == (unPreStartItemIndex + unPreRowSpan - 1))
                                     {
                                         //１階層前の要素を取得
@@ -256,20 +256,20 @@ namespace DRAVAVEX.DorriNia
                         {
                             ///結合指定されている場合は
                             ///参照先項目情報（table 0;行参照、1;列参照）を取得する
-                            JPReftemRow = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable_t_SUM_TABLE_A
+                            JPReftemRow = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                                     , 0
                                                                                     , CImportHelper.hsmGetCrossManyRefBtnClsId
-                                                                                                   (CImportHelper.ECrossDir_t_COLUMN_DIR
+                                                                                                   (CImportHelper.ECrossDir.HSM_COL
                                                                                                     , unColFloor
                                                                                                     ));
-                            JPReftemCol = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable_t_SUM_TABLE_A
+                            JPReftemCol = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                                     , 1
                                                                                     , CImportHelper.hsmGetCrossManyRefBtnClsId
-                                                                                                   (CImportHelper.ECrossDir_t_COLUMN_DIR
+                                                                                                   (CImportHelper.ECrossDir.HSM_COL
                                                                                                     , unColFloor
                                                                                                     ));
                             /// 印刷文字列を結合印刷対応文字列へ変換する
-                            DrawRefItemName(CImportHelper.ECrossDir_t_COLUMN_DIR
+                            DrawRefItemName(CImportHelper.ECrossDir.HSM_COL
                                             , szCrossItemName
                                             , (uint)cCrossDataPosition.ItemNameIndex
                                             , unColFloor
@@ -322,7 +322,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         // Both and ColOn always use the full header height, to match their shared
                         // top Y.
-                        if (m_ePatCrossCol == CImportHelper.EPatCross.Both || m_ePatCrossCol == CImportHelper.EPatCross.ColOn)
+                        if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                         {
                             nDataLineHeight = m_nFirstColumnCellHeight + m_nSecondColumnCellHeight + m_nThirdColumnCellHeight;
                         }
@@ -396,8 +396,8 @@ namespace DRAVAVEX.DorriNia
 
                             // In Both and ColOn the open cell's text band is the first floor's
                             // height, because their cells share the top Y.
-                            if (m_ePatCrossCol == CImportHelper.EPatCross.Both ||
-                        m_ePatCrossCol == CImportHelper.EPatCross.ColOn)
+                            if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT ||
+                        m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                             {
                                 m_cColumnItemOfNet.Rectangle.Height = m_nFirstColumnCellHeight * m_nPrintScale / 100;
                             }
@@ -409,21 +409,21 @@ namespace DRAVAVEX.DorriNia
                         // is decorated once.
                         if (aoDrawedRowItemList.Contains(iRowIndex))
                         {
-                            if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir_t_COLUMN_DIR
+                            if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL
                                                                                                 , (uint)iRowIndex, ref unStyleNo))
                             {
                                 m_cColumnItemOfNet.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle
-                                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo)
-                                                        ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
+                                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo)
+                                                        ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                                 m_cColumnItemOfNet.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle
-                                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo)
-                                                        ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
+                                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo)
+                                                        ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                                 if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle
-                                                                (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo))
+                                                                (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo))
                                 {
                                     m_cColumnItemOfNet.CellEmphasisBackColor = Color.FromArgb
                                                                          (CImportHelper.hsmGetBackColorConditionalFormatStyle
-                                                                                   (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                                   (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                                     , unStyleNo)
                                                                          );
                                     // Text colour is derived from the emphasis background so it
@@ -432,11 +432,11 @@ namespace DRAVAVEX.DorriNia
 
                                 }
                                 if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle
-                                                                (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo))
+                                                                (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo))
                                 {
                                     m_cColumnItemOfNet.CellEmphasisLineColor = Color.FromArgb
                                                                          (CImportHelper.hsmGetFrameColorConditionalFormatStyle
-                                                                                   (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                                   (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                                     , unStyleNo)
                                                                          );
 
@@ -457,8 +457,8 @@ namespace DRAVAVEX.DorriNia
             }
 
             ///クロスの列項目と列項目の間に列合計を印刷する
-            if (((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.Start) && (cStartColumnPosition.ItemNameIndex == 0)) ||
-                ((m_eColTotalPosition == CImportHelper.EPatList.End) && ((cEndColumnPosition.ItemNameIndex == m_unCrossColCount && 0 < cEndColumnPosition.SumItemIndex) ||
+            if (((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (cStartColumnPosition.ItemNameIndex == 0)) ||
+                ((m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR) && ((cEndColumnPosition.ItemNameIndex == m_unCrossColCount && 0 < cEndColumnPosition.SumItemIndex) ||
                                                   (m_unCrossColCount < cEndColumnPosition.ItemNameIndex))))
             {
                 int iX = nStartX;
@@ -466,7 +466,7 @@ namespace DRAVAVEX.DorriNia
 
                 // With a trailing total, X moves past every data column from the start to the last
                 // item. This is skipped when the page starts inside the total itself.
-                if (m_eColTotalPosition == CImportHelper.EPatList.End && m_unCrossColCount != cStartColumnPosition.ItemNameIndex)
+                if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_unCrossColCount != cStartColumnPosition.ItemNameIndex)
                 {
                     // For example, 5 items, start (3,1) and 4 sum items give (5-3-1)*4 + (4-1) = 7
                     // columns.
@@ -483,7 +483,7 @@ namespace DRAVAVEX.DorriNia
                 int iY = nStartY;
                 int nCount2 = 0;
                 //列の集計項目の総計がすべて印刷できない場合
-                if (m_eColTotalPosition == CImportHelper.EPatList.End && cEndColumnPosition.ItemNameIndex == m_unCrossColCount &&
+                if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cEndColumnPosition.ItemNameIndex == m_unCrossColCount &&
                     m_unColTotalSumItemCount != m_unColSumItemCount)
                 {
                     //列の集計項目の総計が印刷できない場合(X座標の開始と終端は同じ)
@@ -569,7 +569,7 @@ namespace DRAVAVEX.DorriNia
                 //計のテキストを取得
                 string szTotal;
                 // Index 0 selects the column-direction total label.
-                GetTotalItemName(CImportHelper.ECrossDir_t_COLUMN_DIR, (uint)0, out szTotal );
+                GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, (uint)0, out szTotal );
                 
                 m_cColumnItemOfNet.CellText = szTotal;
 
@@ -578,32 +578,32 @@ namespace DRAVAVEX.DorriNia
 
                 //強調設定
                 uint unStyleNo = 0;
-                if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir_t_COLUMN_DIR
+                if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL
                                                                                     , ref unStyleNo))
                 {
                     m_cColumnItemOfNet.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle
-                                                            (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo)
-                                            ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
+                                                            (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo)
+                                            ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                     m_cColumnItemOfNet.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle
-                                                            (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo)
-                                            ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
+                                                            (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo)
+                                            ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                     if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle
-                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo))
+                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo))
                     {
                         m_cColumnItemOfNet.CellEmphasisBackColor = Color.FromArgb
                                                              (CImportHelper.hsmGetBackColorConditionalFormatStyle
-                                                                       (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                       (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                         , unStyleNo)
                                                               );
                         m_cColumnItemOfNet.CellTextColor = CCommon.ColorFromBackColor(m_cColumnItemOfNet.CellEmphasisBackColor, true);
 
                     }
                     if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle
-                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unStyleNo))
+                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unStyleNo))
                     {
                         m_cColumnItemOfNet.CellEmphasisLineColor = Color.FromArgb
                                                              (CImportHelper.hsmGetFrameColorConditionalFormatStyle
-                                                                       (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                       (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                         , unStyleNo)
                                                               );
 
@@ -650,7 +650,7 @@ namespace DRAVAVEX.DorriNia
 
                 //列の中では一つの列ごとに集計項目の塊を印刷するため
                 //項目名単位のループで制御
-                if ((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.Start) && (cStartColumnPosition.ItemNameIndex == 0))
+                if ((m_fShowColSum == true) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (cStartColumnPosition.ItemNameIndex == 0))
                 {
                     // Upper item bound for the loop below. It is one past the end item because the
                     // total block occupies item 0 here.
@@ -699,8 +699,8 @@ namespace DRAVAVEX.DorriNia
                         // Total labels are used at item 0 when the total leads, or at index
                         // m_unCrossColCount when it trails. The data item indexes lie between
                         // them.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.Start && cCrossDataPosition.ItemNameIndex == 0 ||
-                            m_eColTotalPosition == CImportHelper.EPatList.End && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == 0 ||
+                            m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
                         {
                             m_cSumItemOfNet.CellText = m_ColumnTotalSumItemNameList[cCrossDataPosition.SumItemIndex];
                             m_cSumItemOfNet.CellBackColor = m_TotalSumItemBackColor;
@@ -723,8 +723,8 @@ namespace DRAVAVEX.DorriNia
                         int nLastSumCnt = 0;
                         // Wrap length depends on the block just advanced through, because total
                         // and normal blocks may hold different numbers of sum items.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.Start && cCrossDataPosition.ItemNameIndex == 0 ||
-                            m_eColTotalPosition == CImportHelper.EPatList.End && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == 0 ||
+                            m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
                         {
                             nLastSumCnt = m_ColumnTotalSumItemNameList.Count;
                         }
@@ -759,8 +759,8 @@ namespace DRAVAVEX.DorriNia
                         m_cSumItemOfNet.Rectangle.Height = iHeight;
 
 
-                        if (m_eColTotalPosition == CImportHelper.EPatList.Start && cCrossDataPosition.ItemNameIndex == 0 ||
-                            m_eColTotalPosition == CImportHelper.EPatList.End && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == 0 ||
+                            m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
                         {
                             m_cSumItemOfNet.CellText = m_ColumnTotalSumItemNameList[cCrossDataPosition.SumItemIndex];
                             m_cSumItemOfNet.CellBackColor = m_TotalSumItemBackColor;
@@ -780,8 +780,8 @@ namespace DRAVAVEX.DorriNia
                         cCrossDataPosition.SumItemIndex++;
 
                         int nLastSumCnt = 0;
-                        if (m_eColTotalPosition == CImportHelper.EPatList.Start && cCrossDataPosition.ItemNameIndex == 0 ||
-                            m_eColTotalPosition == CImportHelper.EPatList.End && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == 0 ||
+                            m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == m_unCrossColCount)
                         {
                             nLastSumCnt = m_ColumnTotalSumItemNameList.Count;
                         }
@@ -842,14 +842,14 @@ namespace DRAVAVEX.DorriNia
             if (m_cPrintSettingInfo.IsColoringTotalRow || m_cPrintSettingInfo.IsColoringTotalCol)
             {
                 int iBackColor = 0;
-                CImportHelper.ECrossDir eDir = CImportHelper.ECrossDir_t_CROSSBOTH_DIR;
+                CImportHelper.ECrossDir eDir = CImportHelper.ECrossDir.HSM_ROWCOL;
                 if (!m_cPrintSettingInfo.IsColoringTotalRow)
                 {
-                    eDir = CImportHelper.ECrossDir_t_COLUMN_DIR;
+                    eDir = CImportHelper.ECrossDir.HSM_COL;
                 }
                 else if (!m_cPrintSettingInfo.IsColoringTotalCol)
                 {
-                    eDir = CImportHelper.ECrossDir_t_ROW_DIR;
+                    eDir = CImportHelper.ECrossDir.HSM_ROW;
                 }
 
                 // The background changes only when the call reports a colour for this cell.
@@ -866,17 +866,17 @@ namespace DRAVAVEX.DorriNia
                                                                           , ref unHitStyleNo))
             {
                 cDrawCellOfHOS.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle
-                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo)
-                                    ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
+                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo)
+                                    ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                 cDrawCellOfHOS.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle
-                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo)
-                                    ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
+                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo)
+                                    ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                 if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle
-                                                (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo))
+                                                (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo))
                 {
                     cDrawCellOfHOS.CellEmphasisBackColor = Color.FromArgb
                                                          (CImportHelper.hsmGetBackColorConditionalFormatStyle
-                                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                      , unHitStyleNo)
                                                           );
                     // Red value text is kept under an emphasis background unless the background is
@@ -890,11 +890,11 @@ namespace DRAVAVEX.DorriNia
 
                 }
                 if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle
-                                                (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo))
+                                                (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo))
                 {
                     cDrawCellOfHOS.CellEmphasisLineColor = Color.FromArgb
                                                          (CImportHelper.hsmGetFrameColorConditionalFormatStyle
-                                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                      , unHitStyleNo));
 
                 }
@@ -904,13 +904,13 @@ namespace DRAVAVEX.DorriNia
             // Maps the alignment returned with the value; any unmatched value falls back to left.
             switch (eAlignClass)
             {
-                case CImportHelper.EHorizontalAlign.center:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfHOS.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.left:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfHOS.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.right:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfHOS.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
                 default:
@@ -953,24 +953,24 @@ namespace DRAVAVEX.DorriNia
 
             //強調設定を取得
             uint unHitStyleNo = 0;
-            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir_t_COLUMN_DIR
+            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL
                                                                                 , (uint)nRowIndex
                                                                                 , (uint)nRowSumIndex
                                                                                 , (uint)nColSumIndex
                                                                                 , ref unHitStyleNo))
             {
                 cDrawCellOfHOS.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle
-                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo)
-                                    ? SCdnaHOSCommon.EBold.ON : SCdnaHOSCommon.EBold.OFF;
+                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo)
+                                    ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                 cDrawCellOfHOS.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle
-                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo)
-                                    ? SCdnaHOSCommon.EItalic.ON : SCdnaHOSCommon.EItalic.OFF;
+                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo)
+                                    ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                 if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle
-                                                (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo))
+                                                (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo))
                 {
                     cDrawCellOfHOS.CellEmphasisBackColor = Color.FromArgb
                                                          (CImportHelper.hsmGetBackColorConditionalFormatStyle
-                                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                      , unHitStyleNo)
                                                           );
                     // Same rule as the detail cells: red is kept unless it would vanish into an
@@ -983,11 +983,11 @@ namespace DRAVAVEX.DorriNia
 
                 }
                 if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle
-                                                (CImportHelper.ESumTable_t_SUM_TABLE_A, unHitStyleNo))
+                                                (CImportHelper.ESumTable.SUMTABLE_CROSS, unHitStyleNo))
                 {
                     cDrawCellOfHOS.CellEmphasisLineColor = Color.FromArgb
                                                          (CImportHelper.hsmGetFrameColorConditionalFormatStyle
-                                                                    (CImportHelper.ESumTable_t_SUM_TABLE_A
+                                                                    (CImportHelper.ESumTable.SUMTABLE_CROSS
                                                                      , unHitStyleNo));
 
                 }
@@ -996,13 +996,13 @@ namespace DRAVAVEX.DorriNia
 
             switch (eAlignClass)
             {
-                case CImportHelper.EHorizontalAlign.center:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfHOS.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.left:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfHOS.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.right:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfHOS.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
                 default:

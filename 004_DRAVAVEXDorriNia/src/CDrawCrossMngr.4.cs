@@ -60,8 +60,8 @@ namespace DRAVAVEX.DorriNia
                 // floor's height.
                 switch (m_ePatCrossCol)
                 {
-                    case CImportHelper.EPatCross.PAT_CROSS_LEFTIN:
-                    case CImportHelper.EPatCross.PAT_CROSS_RIGHTIN:
+                    case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
+                    case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                         nY = nStartY;
                         break;
 
@@ -86,7 +86,7 @@ namespace DRAVAVEX.DorriNia
                             // the total's summary columns come before the first item name. Their
                             // count becomes the offset for this and all later items.
                             if (m_fShowColSum == true
-                                && m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST
+                                && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP
                                 && cStartColumnPosition.ItemNameIndex == 0)
                             {
                                 // 始端が先頭の場合の集計名行
@@ -130,7 +130,7 @@ namespace DRAVAVEX.DorriNia
                         // Fills i, bHatch and bNextIsNull for this item. Only i and bNextIsNull
                         // are read afterwards, by the ITEMDIR_REV case.
                         CImportHelper.hsmCrossIsExpandableCell(
-                            CImportHelper.ECrossDir.CROSS_DIR_COLUMN,
+                            CImportHelper.ECrossDir.HSM_COL,
                             (uint)cPosition.ItemNameIndex,
                             ref i,
                             ref bHatch,
@@ -142,7 +142,7 @@ namespace DRAVAVEX.DorriNia
                         // the merged cell. A copy is passed so cPosition is not changed.
                         uint nColumnIndex = (uint)cPosition.ItemNameIndex;
                         uint nCellSpan = CImportHelper.hsmCrossGetCellSpan(
-                            CImportHelper.ECrossDir.CROSS_DIR_COLUMN, ref nColumnIndex,
+                            CImportHelper.ECrossDir.HSM_COL, ref nColumnIndex,
                             unFloorIndex);
                         // Records the items whose cell on this floor is final. The rule depends on
                         // the pattern: FIX and LEFTIN need the merged cell to start at this item,
@@ -150,33 +150,33 @@ namespace DRAVAVEX.DorriNia
                         // the level to match i with a following entry present.
                         switch (m_ePatCrossCol)
                         {
-                            case CImportHelper.EPatCross.PAT_CROSS_FIX:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                 if (cPosition.ItemNameIndex == (int)nColumnIndex)
                                 {
                                     lstIndexItmNameHitted.Add(cPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.PAT_CROSS_LEFTOUT:
-                            case CImportHelper.EPatCross.PAT_CROSS_RIGHTOUT:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                 if (1 == nCellSpan)
                                 {
                                     lstIndexItmNameHitted.Add(cPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.PAT_CROSS_ITEMDIR_REV:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
                                 if (false == bNextIsNull && unFloorIndex == i)
                                 {
                                     //情報がないレベルでなく、かつ、項目を出力
                                     lstIndexItmNameHitted.Add(cPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.PAT_CROSS_LEFTIN:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                 if (cPosition.ItemNameIndex == (int)nColumnIndex)
                                 {
                                     lstIndexItmNameHitted.Add(cPosition.ItemNameIndex);
                                 }
                                 break;
-                            case CImportHelper.EPatCross.PAT_CROSS_RIGHTIN:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                 if (1 == nCellSpan)
                                 {
                                     lstIndexItmNameHitted.Add(cPosition.ItemNameIndex);
@@ -187,7 +187,7 @@ namespace DRAVAVEX.DorriNia
                         // width lookup below is shifted past the total's leading columns.
                         int nAddWidthIndex = 0;
                         if (m_fShowColSum == true
-                            && m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST
+                            && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP
                             && cStartColumnPosition.ItemNameIndex == 0)
                         {
                             nAddWidthIndex = (int)m_unColTotalSumItemCount;
@@ -202,20 +202,20 @@ namespace DRAVAVEX.DorriNia
                         {
                             uint nPreColumIndex = (uint)cPosition.ItemNameIndex;
                             uint nPreCellSpan = CImportHelper.hsmCrossGetCellSpan(
-                                CImportHelper.ECrossDir.CROSS_DIR_COLUMN, ref nPreColumIndex,
+                                CImportHelper.ECrossDir.HSM_COL, ref nPreColumIndex,
                                 unFloorIndex - 1);
 
                             switch (m_ePatCrossCol)
                             {
-                                case CImportHelper.EPatCross.PAT_CROSS_LEFTOUT:
-                                case CImportHelper.EPatCross.PAT_CROSS_LEFTIN:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                     if (cPosition.ItemNameIndex == nPreColumIndex)
                                     {
                                         bFlgSimpleMnRef = true;
                                     }
                                     break;
 
-                                case CImportHelper.EPatCross.PAT_CROSS_RIGHTOUT:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                     // The last item of the parent span is its first index plus
                                     // span minus 1. For example, a start of 4 with a span of 3
                                     // gives 6.
@@ -225,7 +225,7 @@ namespace DRAVAVEX.DorriNia
                                     }
                                     break;
 
-                                case CImportHelper.EPatCross.PAT_CROSS_RIGHTIN:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                     if (cPosition.ItemNameIndex == nPreColumIndex + nPreCellSpan - 1)
                                     {
                                         // RIGHTIN takes the name from the parent floor, so the
@@ -242,17 +242,17 @@ namespace DRAVAVEX.DorriNia
                         if (bFlgSimpleMnRef == false)
                         {
                             eJoinJointPosItemA = CImportHelper.hsmGetJointPosManyRefItem(
-                                CImportHelper.ESumTable.SUMTABLE_KIND_LIST, 0,
+                                CImportHelper.ESumTable.SUMTABLE_LIST, 0,
                                 CImportHelper.hsmGetCrossManyRefBtnClsId(
-                                    CImportHelper.ECrossDir.CROSS_DIR_COLUMN, unFloorIndex));
+                                    CImportHelper.ECrossDir.HSM_COL, unFloorIndex));
 
                             eJoinJointPosMnRefA = CImportHelper.hsmGetJointPosManyRefItem(
-                                CImportHelper.ESumTable.SUMTABLE_KIND_LIST, 1,
+                                CImportHelper.ESumTable.SUMTABLE_LIST, 1,
                                 CImportHelper.hsmGetCrossManyRefBtnClsId(
-                                    CImportHelper.ECrossDir.CROSS_DIR_COLUMN, unFloorIndex));
+                                    CImportHelper.ECrossDir.HSM_COL, unFloorIndex));
 
                             DrawRefItemName(
-                                CImportHelper.ECrossDir.CROSS_DIR_COLUMN, strItemName,
+                                CImportHelper.ECrossDir.HSM_COL, strItemName,
                                 (uint)cPosition.ItemNameIndex, unFloorIndex,
                                 eJoinJointPosItemA, eJoinJointPosMnRefA, out strItemName);
                         }
@@ -295,8 +295,8 @@ namespace DRAVAVEX.DorriNia
                         // reset above.
                         switch (m_ePatCrossCol)
                         {
-                            case CImportHelper.EPatCross.PAT_CROSS_LEFTIN:
-                            case CImportHelper.EPatCross.PAT_CROSS_RIGHTIN:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                 nH = m_nPdfFirstColumnCellHeight + m_nPdfSecondColumnCellHeight + m_nPdfThirdColumnCellHeight;
                                 break;
                         }
@@ -363,8 +363,8 @@ namespace DRAVAVEX.DorriNia
 
                             switch (m_ePatCrossCol)
                             {
-                                case CImportHelper.EPatCross.PAT_CROSS_LEFTIN:
-                                case CImportHelper.EPatCross.PAT_CROSS_RIGHTIN:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                     m_cColumnItemOfHos.Rectangle.Height = m_nPdfFirstColumnCellHeight * m_nPrintScale / 100;
                                     break;
                             }
@@ -378,29 +378,29 @@ namespace DRAVAVEX.DorriNia
                         // lookup.
                         if (lstIndexItmNameHitted.Contains(nIndex) == true
                             && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(
-                               CImportHelper.ECrossDir.CROSS_DIR_COLUMN, (uint)nIndex, ref unFormIndex))
+                               CImportHelper.ECrossDir.HSM_COL, (uint)nIndex, ref unFormIndex))
                         {
                             m_cColumnItemOfHos.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EBold.FALSE : SCdnaHOSCommon.EBold.TRUE;
+                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EBold.FALSE : SCdnaHOSCommon.EBold.TRUE;
                             m_cColumnItemOfHos.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.FALSE : SCdnaHOSCommon.EItalic.TRUE;
+                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.FALSE : SCdnaHOSCommon.EItalic.TRUE;
                             if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true)
+                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
                             {
                                 m_cColumnItemOfHos.CellEmphasisBackColor = Color.FromArgb(
                                     CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex));
+                                    CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
                                 // With an emphasis background the text colour is derived from it,
                                 // so the text contrasts with the new background.
                                 m_cColumnItemOfHos.CellTextColor = CCommon.ColorFromBackColor(m_cColumnItemOfHos.CellEmphasisBackColor, true);
                             }
 
                             if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true)
+                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
                             {
                                 m_cColumnItemOfHos.CellEmphasisLineColor = Color.FromArgb(
                                     CImportHelper.hsmGetFrameColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex));
+                                    CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
                             }
                             m_cColumnItemOfHos.CellEmphasisVisible = true;
                         }
@@ -421,9 +421,9 @@ namespace DRAVAVEX.DorriNia
             // The total heading is drawn when it comes first and the page starts at item 0. It is
             // also drawn when it comes last and the page end reaches into or past the total
             // column, which sits at index m_unCrossColCount.
-            if ((m_fShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST
+            if ((m_fShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP
                && cStartColumnPosition.ItemNameIndex == 0)
-                || (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST
+                || (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR
                && ((cEndColumnPosition.ItemNameIndex == m_unCrossColCount && 0 < cEndColumnPosition.SumItemIndex)
                || (m_unCrossColCount < cEndColumnPosition.ItemNameIndex))))
             {
@@ -431,7 +431,7 @@ namespace DRAVAVEX.DorriNia
                 int nWoutTotalItemCount = 0;
                 // When the total comes last, X is pushed past the remaining regular columns. With
                 // 4 items, a start of (1,2) and 3 per item, that is (4-1-1)*3+(3-2) = 7 columns.
-                if (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST
+                if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR
                     && m_unCrossColCount != cStartColumnPosition.ItemNameIndex)
                 {
                     // トータル集計項目を除いていて縦の合計位置が最終端の場合、
@@ -453,7 +453,7 @@ namespace DRAVAVEX.DorriNia
                 int nTotalItemCount = 0;
                 // When the page ends partway through the total columns, only the part that is on
                 // this page is counted.
-                if (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST //'合計が最終行で定義時セットした
+                if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR //'合計が最終行で定義時セットした
                     && cEndColumnPosition.ItemNameIndex == m_unCrossColCount
                     && m_unColTotalSumItemCount != m_unColSumItemCount)
                 {
@@ -517,7 +517,7 @@ namespace DRAVAVEX.DorriNia
                 string strCrossName;
                 // Index 0 selects the single column total name.
                 GetTotalItemName(
-                    CImportHelper.ECrossDir.CROSS_DIR_COLUMN, 0,
+                    CImportHelper.ECrossDir.HSM_COL, 0,
                     out strCrossName);
                 m_cColumnItemOfHos.CellText = strCrossName;
                 m_cColumnItemOfHos.CellBackColor = m_TotalColumnItemBackColor;
@@ -529,27 +529,27 @@ namespace DRAVAVEX.DorriNia
                 // The total name cell uses its own conditional format hit test, separate from the
                 // item name cells.
                 if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(
-                       CImportHelper.ECrossDir.CROSS_DIR_COLUMN, ref unFormIndex))
+                       CImportHelper.ECrossDir.HSM_COL, ref unFormIndex))
                 {
                     m_cColumnItemOfHos.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EBold.FALSE : SCdnaHOSCommon.EBold.TRUE;
+                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EBold.FALSE : SCdnaHOSCommon.EBold.TRUE;
                     m_cColumnItemOfHos.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.FALSE : SCdnaHOSCommon.EItalic.TRUE;
+                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.FALSE : SCdnaHOSCommon.EItalic.TRUE;
                     if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true)
+                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
                     {
                         m_cColumnItemOfHos.CellEmphasisBackColor = Color.FromArgb(
                             CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                            CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex));
+                            CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
                         m_cColumnItemOfHos.CellTextColor = CCommon.ColorFromBackColor(m_cColumnItemOfHos.CellEmphasisBackColor, true);
                     }
 
                     if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex) == true)
+                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
                     {
                         m_cColumnItemOfHos.CellEmphasisLineColor = Color.FromArgb(
                             CImportHelper.hsmGetFrameColorConditionalFormatStyle(
-                            CImportHelper.ESumTable.SUMTABLE_KIND_LIST, unFormIndex));
+                            CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
                     }
                     m_cColumnItemOfHos.CellEmphasisVisible = true;
                 }
@@ -594,7 +594,7 @@ namespace DRAVAVEX.DorriNia
                 // When the total comes first, its summary names are drawn before the regular ones,
                 // using m_ColumnTotalSumItemNameList.
                 if (m_fShowColSum == true
-                    && m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST
+                    && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP
                     && cStartColumnPosition.ItemNameIndex == 0)
                 {
                     // lastItemNameIndex is one more than the end item, because the leading total
@@ -638,8 +638,8 @@ namespace DRAVAVEX.DorriNia
                         // Total cells are item 0 when the total comes first, or item
                         // m_unCrossColCount when it comes last. They use the total name list and
                         // total colours.
-                        if ((m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST && cPosition.ItemNameIndex == 0)
-                            || (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST && cPosition.ItemNameIndex == m_unCrossColCount))
+                        if ((m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cPosition.ItemNameIndex == 0)
+                            || (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cPosition.ItemNameIndex == m_unCrossColCount))
                         {
                             m_cSumItemOfHos.CellText = m_ColumnTotalSumItemNameList[cPosition.SumItemIndex];
                             m_cSumItemOfHos.CellBackColor = m_TotalSumItemBackColor;
@@ -658,8 +658,8 @@ namespace DRAVAVEX.DorriNia
                         // The wrap limit depends on which list the current item uses, because the
                         // total and regular item lists can differ in length.
                         int nTotalItemCount = 0;
-                        if ((m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST && cPosition.ItemNameIndex == 0)
-                            || (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST && cPosition.ItemNameIndex == m_unCrossColCount))
+                        if ((m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cPosition.ItemNameIndex == 0)
+                            || (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cPosition.ItemNameIndex == m_unCrossColCount))
                         {
                             nTotalItemCount = m_ColumnTotalSumItemNameList.Count;
                         }
@@ -690,8 +690,8 @@ namespace DRAVAVEX.DorriNia
                         m_cSumItemOfHos.Rectangle.Width = m_PdfColumnWidthList[nSIndex] * m_nPrintScale / 100;
                         m_cSumItemOfHos.Rectangle.Height = nH;
 
-                        if ((m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST && cPosition.ItemNameIndex == 0)
-                            || (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST && cPosition.ItemNameIndex == m_unCrossColCount))
+                        if ((m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cPosition.ItemNameIndex == 0)
+                            || (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cPosition.ItemNameIndex == m_unCrossColCount))
                         {
                             m_cSumItemOfHos.CellText = m_ColumnTotalSumItemNameList[cPosition.SumItemIndex];
                             m_cSumItemOfHos.CellBackColor = m_TotalSumItemBackColor;
@@ -708,8 +708,8 @@ namespace DRAVAVEX.DorriNia
                         nX = nX + m_cSumItemOfHos.Rectangle.Width;
                         cPosition.SumItemIndex = cPosition.SumItemIndex + 1;
                         int nTotalItemCount = 0;
-                        if ((m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_FIRST && cPosition.ItemNameIndex == 0)
-                            || (m_eColTotalPosition == CImportHelper.EPatList.PAT_LIST_POSITION_LAST && cPosition.ItemNameIndex == m_unCrossColCount))
+                        if ((m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cPosition.ItemNameIndex == 0)
+                            || (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cPosition.ItemNameIndex == m_unCrossColCount))
                         {
                             nTotalItemCount = m_ColumnTotalSumItemNameList.Count;
                         }
@@ -741,7 +741,7 @@ namespace DRAVAVEX.DorriNia
             // The row item background comes from the display settings. The total, text and level 2
             // and 3 colours are all derived from it.
             int nReferDispFormRowItemBgColor = CImportHelper.CrossGetDispFormBgcolor(
-                CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM);
+                CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 
 
             m_RowItemBackColor = Color.FromArgb(nReferDispFormRowItemBgColor);
@@ -759,7 +759,7 @@ namespace DRAVAVEX.DorriNia
             m_cRowItemOfNet = new CDrawCellOfNET();
             m_cRowItemOfHos = new CDrawCellOfHOS();
             IntPtr implbRowFontName = CImportHelper.CrossGetDispFormFontName(
-                CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM);
+                CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 
             string strRowItemFontName;
             // A null pointer means no font name is set, so the default font of a new
@@ -773,7 +773,7 @@ namespace DRAVAVEX.DorriNia
                 strRowItemFontName = m_cRowItemOfNet.CellFont.Name;
             }
             double dblRowItemFontSize = CImportHelper.CrossGetDispFormFontSize(
-                CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM);
+                CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 
             // The font size is scaled by m_nPrintScale percent. For example, 10 at scale 80 gives
             // 8.
@@ -781,20 +781,20 @@ namespace DRAVAVEX.DorriNia
             m_cRowItemOfHos.CellFont = new Font(strRowItemFontName, (float)dblRowItemFontSize * m_nPrintScale / 100);
             #endregion
             var halrowItem = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(
-                                                    CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM);
+                                                    CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 
             // Unknown horizontal values fall back to left alignment.
             switch (halrowItem)
             {
-                case CImportHelper.EHorizontalAlign.Left:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     m_cRowItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     m_cRowItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.Middle:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     m_cRowItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     m_cRowItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.Right:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     m_cRowItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     m_cRowItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
@@ -804,20 +804,20 @@ namespace DRAVAVEX.DorriNia
                     break;
             }
             var halrowItem2 = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(
-                                        CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM);
+                                        CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 
             // Unknown vertical values fall back to centre alignment.
             switch (halrowItem2)
             {
-                case CImportHelper.EVirticalAlign.Top:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP:
                     m_cRowItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                     m_cRowItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                     break;
-                case CImportHelper.EVirticalAlign.Center:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER:
                     m_cRowItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                     m_cRowItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                     break;
-                case CImportHelper.EVirticalAlign.Bottom:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM:
                     m_cRowItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                     m_cRowItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                     break;
@@ -829,14 +829,14 @@ namespace DRAVAVEX.DorriNia
             // Wrapping and shrinking are only ever switched on here, never off, so any value
             // already set on the cells is kept.
             if (CImportHelper.CrossGetDispFormStringTurn(
-                                    CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM))
+                                    CImportHelper.EKindDispForm.HSM_KDF_ROWITEM))
             {
                 m_cRowItemOfNet.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
                 m_cRowItemOfHos.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
             }
 
             if (CImportHelper.CrossGetDispFormStringReduce(
-                                        CImportHelper.EKindDispForm.DISP_FORM_ROW_ITEM))
+                                        CImportHelper.EKindDispForm.HSM_KDF_ROWITEM))
             {
                 m_cRowItemOfNet.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
                 m_cRowItemOfHos.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;

@@ -20,7 +20,7 @@ namespace DRAVAVEX.DorriNia
         private void CreateColumnItemDrawCell()
         {
             //列方向項目背景色の設定
-            int nBackColor = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.CROSS_ITEM);
+            int nBackColor = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
             // The stored setting is an integer ARGB value, so its alpha byte is taken as given.
             // Text colours are then derived from each back colour, so the back colours must be set
             // first.
@@ -41,7 +41,7 @@ namespace DRAVAVEX.DorriNia
             m_ColumnItemBackColor_3rdItem = CCommon.GetGradeUpperColor(m_ColumnItemBackColor_2ndItem);
 
             //フォント名を設定
-            IntPtr ptrFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.CROSS_ITEM);
+            IntPtr ptrFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
             string strFontName;
             if (ptrFontName == IntPtr.Zero)
             {
@@ -55,27 +55,27 @@ namespace DRAVAVEX.DorriNia
             }
 
             //フォントサイズを設定
-            double dfFontSize = CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_ITEM);//拡縮率適応前
+            double dfFontSize = CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);//拡縮率適応前
 
             //フォントとサイズを設定反映
             m_cColumnItemOfNet.CellFont = new Font(strFontName, (float)(dfFontSize * m_nPrintScale / 100));
             m_cColumnItemOfHos.CellFont = new Font(strFontName, (float)(dfFontSize * m_nPrintScale / 100));
 
             //左右位置を設定
-            CImportHelper.EHorizontalAlign eHPos = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.CROSS_ITEM);
+            CImportHelper.EHorizontalAlign eHPos = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
             // Both the .NET and HOS cells get the same setting, so preview and print line up. An
             // unknown value falls back to left alignment.
             switch (eHPos)
             {
-                case CImportHelper.EHorizontalAlign.HOS_ALIGN_LEFT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     m_cColumnItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     m_cColumnItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.HOS_ALIGN_CENTER:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     m_cColumnItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     m_cColumnItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.HOS_ALIGN_RIGHT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     m_cColumnItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     m_cColumnItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
@@ -86,19 +86,19 @@ namespace DRAVAVEX.DorriNia
             }
 
             //上下位置を設定
-            CImportHelper.EVirticalAlign eVPos = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.CROSS_ITEM);
+            CImportHelper.EVirticalAlign eVPos = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
             // An unknown value falls back to vertical centring, the same as the middle setting.
             switch (eVPos)
             {
-                case CImportHelper.EVirticalAlign.HOS_V_ALGIN_TOP:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP:
                     m_cColumnItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                     m_cColumnItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                     break;
-                case CImportHelper.EVirticalAlign.HOS_V_ALGIN_MIDDLE:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER:
                     m_cColumnItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                     m_cColumnItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                     break;
-                case CImportHelper.EVirticalAlign.HOS_V_ALGIN_BOTTOM:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM:
                     m_cColumnItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                     m_cColumnItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                     break;
@@ -109,14 +109,14 @@ namespace DRAVAVEX.DorriNia
             }
 
             //文字列の折返し
-            if (CImportHelper.CrossGetDispFormStringTurn(CImportHelper.EKindDispForm.CROSS_ITEM) == true)
+            if (CImportHelper.CrossGetDispFormStringTurn(CImportHelper.EKindDispForm.HSM_KDF_COLITEM) == true)
             {
                 m_cColumnItemOfNet.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
                 m_cColumnItemOfHos.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
             }
 
             //文字列の縮小
-            if (CImportHelper.CrossGetDispFormStringReduce(CImportHelper.EKindDispForm.CROSS_ITEM) == true)
+            if (CImportHelper.CrossGetDispFormStringReduce(CImportHelper.EKindDispForm.HSM_KDF_COLITEM) == true)
             {
                 m_cColumnItemOfNet.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
                 m_cColumnItemOfHos.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
@@ -129,7 +129,7 @@ namespace DRAVAVEX.DorriNia
         private void CreateSumItemDrawCell()
         {
             //集計項目背景色の設定
-            int nBackColor = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            int nBackColor = CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
             // Total cells use a colour derived from the sum item colour, and each back colour gets
             // a matching text colour.
             m_SumItemBackColor = Color.FromArgb(nBackColor);
@@ -141,7 +141,7 @@ namespace DRAVAVEX.DorriNia
             m_cSumItemOfHos = new CDrawCellOfHOS();
 
             //フォント名を設定
-            IntPtr ptrFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            IntPtr ptrFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
             string strFontName;
             if (ptrFontName == IntPtr.Zero)
             {
@@ -153,26 +153,26 @@ namespace DRAVAVEX.DorriNia
             }
 
             //フォントサイズを設定
-            double dfFontSize = CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);//拡縮率適応前
+            double dfFontSize = CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);//拡縮率適応前
 
             //フォントとサイズを設定反映
             m_cSumItemOfNet.CellFont = new Font(strFontName, (float)(dfFontSize * m_nPrintScale / 100));
             m_cSumItemOfHos.CellFont = new Font(strFontName, (float)(dfFontSize * m_nPrintScale / 100));
 
             //左右位置を設定
-            CImportHelper.EHorizontalAlign eHPos = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            CImportHelper.EHorizontalAlign eHPos = (CImportHelper.EHorizontalAlign)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
             // The same mapping as for column items: an unknown value becomes left alignment.
             switch (eHPos)
             {
-                case CImportHelper.EHorizontalAlign.HOS_ALIGN_LEFT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     m_cSumItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     m_cSumItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
-                case CImportHelper.EHorizontalAlign.HOS_ALIGN_CENTER:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     m_cSumItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     m_cSumItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
-                case CImportHelper.EHorizontalAlign.HOS_ALIGN_RIGHT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     m_cSumItemOfNet.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     m_cSumItemOfHos.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
@@ -183,19 +183,19 @@ namespace DRAVAVEX.DorriNia
             }
 
             //上下位置を設定
-            CImportHelper.EVirticalAlign eVPos = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            CImportHelper.EVirticalAlign eVPos = (CImportHelper.EVirticalAlign)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
             // An unknown value becomes vertical centring.
             switch (eVPos)
             {
-                case CImportHelper.EVirticalAlign.HOS_V_ALGIN_TOP:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP:
                     m_cSumItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                     m_cSumItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.TOP;
                     break;
-                case CImportHelper.EVirticalAlign.HOS_V_ALGIN_MIDDLE:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER:
                     m_cSumItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                     m_cSumItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.CENTER;
                     break;
-                case CImportHelper.EVirticalAlign.HOS_V_ALGIN_BOTTOM:
+                case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM:
                     m_cSumItemOfNet.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                     m_cSumItemOfHos.VerticalAlignment = SCdnaHOSCommon.EVerticalAlignment.BOTTOM;
                     break;
@@ -206,14 +206,14 @@ namespace DRAVAVEX.DorriNia
             }
 
             //文字列の折返し
-            if (CImportHelper.CrossGetDispFormStringTurn(CImportHelper.EKindDispForm.CROSS_SUM_ITEM) == true)
+            if (CImportHelper.CrossGetDispFormStringTurn(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM) == true)
             {
                 m_cSumItemOfNet.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
                 m_cSumItemOfHos.AutoLineFeed = SCdnaHOSCommon.EAutoLineFeed.TRUE;
             }
 
             //文字列の縮小
-            if (CImportHelper.CrossGetDispFormStringReduce(CImportHelper.EKindDispForm.CROSS_SUM_ITEM) == true)
+            if (CImportHelper.CrossGetDispFormStringReduce(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM) == true)
             {
                 m_cSumItemOfNet.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
                 m_cSumItemOfHos.ShrinkToFit = SCdnaHOSCommon.EShrinkToFit.TRUE;
@@ -331,7 +331,7 @@ namespace DRAVAVEX.DorriNia
             Int32 npxWidthRest = npxPrintAreaWidth;
             Int32 npxMaxWidth = 0;
             Size size;
-            double dfSmFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            double dfSmFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
             if (true == m_bfRowDrawSumItem)
             {
                 // 115 pixels are held back so the sum item name column cannot take the whole print
@@ -451,8 +451,8 @@ namespace DRAVAVEX.DorriNia
         {
             Size size;
             Int32 cnOneRowElems = 1;
-            double dfFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_ITEM);
-            double dfSumFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            double dfFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+            double dfSumFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
             List<Int32> lstCellWidth = new List<Int32>();
             // Each sum item name starts as the minimum width of its slot in every cross column,
             // capped at nWidthLimit.
@@ -502,9 +502,9 @@ namespace DRAVAVEX.DorriNia
 
                 // Under these ordering patterns, repeated cells keep their own category number
                 // instead of the next one.
-                if (m_ePatCrossCol == CImportHelper.EPatCross.CROSS_ORDER_360
-                    || m_ePatCrossCol == CImportHelper.EPatCross.CROSS_ORDER_630
-                    || m_ePatCrossCol == CImportHelper.EPatCross.CROSS_ORDER_NOT_SPEC)
+                if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR
+                    || m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE
+                    || m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER)
                 {
                     fNoRepCell = true;
                 }
@@ -515,7 +515,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Only expandable cells are measured. The others keep the widths from the sum
                     // item names.
-                    if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.CROSS_DIR_COLUMN, unCellNo, ref unCellCatCount, ref fIsExpNew, ref fIsRepeat))
+                    if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unCellNo, ref unCellCatCount, ref fIsExpNew, ref fIsRepeat))
                     {
                         string strColName = "";
                         if (fIsRepeat && !fNoRepCell)
@@ -651,8 +651,8 @@ namespace DRAVAVEX.DorriNia
             {
                 Size size;
                 Int32 cnOneRowElems = 1;
-                double dfFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_ITEM);
-                double dfSmFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+                double dfFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+                double dfSmFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
                 if (m_ColumnTotalSumItemNameList.Count != 0)
                 {
                     using (Font font = new Font(m_cSumItemOfNet.CellFont.Name, (float)dfSmFontSize))
@@ -715,7 +715,7 @@ namespace DRAVAVEX.DorriNia
                 string strColOndecidedText;
                 // The total header text spans every total slot, so it is spread over all of them,
                 // starting at 0.
-                GetTotalItemName(CImportHelper.ECrossDir.CROSS_DIR_COLUMN, 0, out strColOndecidedText);
+                GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, 0, out strColOndecidedText);
                 using (Font font = new Font(m_cColumnItemOfNet.CellFont.Name, (float)dfFontSize))
                 {
                     size = Size.Ceiling(objGrph.MeasureString(strColOndecidedText, font));
@@ -738,8 +738,8 @@ namespace DRAVAVEX.DorriNia
             // the end.
             Form form = new Form();
             Graphics grph = form.CreateGraphics();
-            double dfFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_ITEM);
-            double dfSmFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.CROSS_SUM_ITEM);
+            double dfFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+            double dfSmFontSize = (double)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
 
             //プリントエリアの一行あたりのWidthを計算 - (プリントエリアのWidth) - （二行目の表側幅）
             Int32 npxPrintAreaWidth = m_cPrintSettingInfo.PaperSize.Width;
@@ -765,7 +765,7 @@ namespace DRAVAVEX.DorriNia
             int nColumnNumber = 0;
             // Total columns sit before or after the cross columns, depending on
             // m_eColTotalPosition. WidthList has to have a slot for each width written.
-            if ((lstTotalItemWidth.Count != (int)0) && (m_eColTotalPosition == CImportHelper.EPatList.LIST_HEAD))
+            if ((lstTotalItemWidth.Count != (int)0) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP))
             {
                 for (int nDataCount = 0; nDataCount < lstTotalItemWidth.Count; nDataCount++)
                 {
@@ -781,7 +781,7 @@ namespace DRAVAVEX.DorriNia
                 nColumnNumber++;
             }
 
-            if ((lstTotalItemWidth.Count != (int)0) && (m_eColTotalPosition == CImportHelper.EPatList.LIST_END))
+            if ((lstTotalItemWidth.Count != (int)0) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR))
             {
                 for (int nDataCount = 0; nDataCount < lstTotalItemWidth.Count; nDataCount++)
                 {
@@ -797,7 +797,7 @@ namespace DRAVAVEX.DorriNia
         public void AdjustWidth()
         {
             // Any other setting leaves the widths as they are.
-            if (m_cPrintSettingInfo.AutoSize == SCPrintCommon.EColumnWidthType.MANUAL)
+            if (m_cPrintSettingInfo.AutoSize == SCPrintCommon.EColumnWidthType.OPTION)
             {//手動
                 SetDefaultWidth();
             }

@@ -80,7 +80,7 @@ namespace DRAVAVEX.DorriNia
             CrossUnitConvert();
 
             m_nChartPage = -1;  //通常のクロス帳票の場合
-            if( CImportHelper.EPrintChartType.ONLY_CHART == m_cPrintSettingInfo.PrintChartType_Crosss && m_fIsShowChart )
+            if( CImportHelper.EPrintChartType.PRINT_CHART_TYPE_CHART_ONLY == m_cPrintSettingInfo.PrintChartType_Crosss && m_fIsShowChart )
             {
                 m_nColPageCount = 0;
                 m_nRowPageCount = 0;
@@ -106,8 +106,8 @@ namespace DRAVAVEX.DorriNia
             }
             // For these two row patterns only the first row heading width counts, plus the second
             // when sum items are drawn, replacing the total built above.
-            if( m_ePatCrossRow == CImportHelper.EPatCross.hdPhhPLghWMD5
-             || m_ePatCrossRow == CImportHelper.EPatCross.hdPhhPLghPRN1 )
+            if( m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+             || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT )
             {
                 dblHeight = m_RowWidthList[0] * m_nPrintScale / 100;
                 if( m_bfRowDrawSumItem )
@@ -126,7 +126,7 @@ namespace DRAVAVEX.DorriNia
             // Totals placed at the end are laid out first, taking the first
             // m_unColTotalSumItemCount slots of m_ColumnWidthList; nColTotalStartPos shifts the
             // data columns past them.
-            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.End )
+            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
             {
                 nColTotalStartPos = (int)m_unColTotalSumItemCount;
                 for( uint i = 0; i < m_unColTotalSumItemCount; ++i )
@@ -177,7 +177,7 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
             }
-            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.Head )
+            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
             {
                 // With head-positioned totals, unDataNumber goes one past m_unCrossColCount; that
                 // extra block index holds the column total entries.
@@ -212,11 +212,11 @@ namespace DRAVAVEX.DorriNia
             decimal dblMergin = m_nCellHeight * m_nPrintScale / 100;
             m_cPrintSettingInfo.MaxCellHeight = m_nCellHeight;
             // Title height is counted on the first page only when the main title or subtitle kind
-            // is N_CHO or N_CO.
-            if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CHO
-             || m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CO
-             || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CHO
-             || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CO )
+            // is SAME_ALL or START_ONLY.
+            if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+             || m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY
+             || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+             || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY )
             {
                 dblWidth += dblTitleHeight;
             }
@@ -227,7 +227,7 @@ namespace DRAVAVEX.DorriNia
             m_cPrintSettingInfo.MaxColumnItemHeight = ( m_nFirstColumnCellHeight + m_nSecondColumnCellHeight + m_nThirdColumnCellHeight + ( nDataCount <= 1 ? 0 : m_nSumItemCellHeight ) );
             dblWidth += dblHeight;
             unDataNumber = 0;
-            if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.End )
+            if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
             {
                 // Total rows at the end are laid out first at the total cell height, at least one
                 // row even when no total names exist.
@@ -240,10 +240,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         dblWidth = 0;
                         m_RowCountOfPage.Add( new CCrossDataPosition( (int)unDataNumber, (int)i ) );
-                        // On later pages the title space is reserved again only for N_CHO, or for
-                        // N_CO when PrintPosition is set.
-                        if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CHO
-                         || ( CImportHelper.EPrintTitleKind.N_CO == m_cPrintSettingInfo.TitleInfo.TitleKind && m_cPrintSettingInfo.PrintPosition ) )
+                        // On later pages the title space is reserved again only for SAME_ALL, or for
+                        // START_ONLY when PrintPosition is set.
+                        if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+                         || ( CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY == m_cPrintSettingInfo.TitleInfo.TitleKind && m_cPrintSettingInfo.PrintPosition ) )
                         {
                             //指定タイトル文字列を改頁時に表示する設定が有効化されている
                             dblWidth += dblTitleHeight;
@@ -267,9 +267,9 @@ namespace DRAVAVEX.DorriNia
                     {
                         dblWidth = 0;
                         m_RowCountOfPage.Add( new CCrossDataPosition( (int)unDataNumber, (int)j ) );
-                        if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CHO
-                         || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CHO
-                         || ( ( CImportHelper.EPrintTitleKind.N_CO == m_cPrintSettingInfo.TitleInfo.TitleKind || CImportHelper.EPrintTitleKind.N_CO == m_cPrintSettingInfo.SubTitleInfo.TitleKind )
+                        if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+                         || m_cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+                         || ( ( CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY == m_cPrintSettingInfo.TitleInfo.TitleKind || CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY == m_cPrintSettingInfo.SubTitleInfo.TitleKind )
                               && m_cPrintSettingInfo.PrintPosition ) )
                         {
                             //指定タイトル文字列を改頁時に表示する設定が有効化されている
@@ -284,7 +284,7 @@ namespace DRAVAVEX.DorriNia
                     dblWidth += dblMergin;
                 }
             }
-            if( m_eRowTotalPosition == CImportHelper.EPatList.Head )
+            if( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
             {
                 dblMergin = m_nTotalItemCellHeight * m_nPrintScale / 100;
                 // The extra block at index m_unCrossRowCount stands for the row total, added only
@@ -297,8 +297,8 @@ namespace DRAVAVEX.DorriNia
                         {
                             dblWidth = 0;
                             m_RowCountOfPage.Add( new CCrossDataPosition( (int)unDataNumber, (int)i ) );
-                            if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.N_CHO
-                             || ( CImportHelper.EPrintTitleKind.N_CO == m_cPrintSettingInfo.TitleInfo.TitleKind && m_cPrintSettingInfo.PrintPosition ) )
+                            if( m_cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL
+                             || ( CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY == m_cPrintSettingInfo.TitleInfo.TitleKind && m_cPrintSettingInfo.PrintPosition ) )
                             {
                                 //指定タイトル文字列を改頁時に表示する設定が有効化されている
                                 dblWidth += dblTitleHeight;
@@ -319,12 +319,12 @@ namespace DRAVAVEX.DorriNia
             m_nRowPageCount = nRowPageCount;
             // Closing sentinels mark one past the last block, counting the extra total block when
             // totals come first, so each page range is between two neighbouring entries.
-            m_RowCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossRowCount + ( m_eRowTotalPosition == CImportHelper.EPatList.Head && m_fShowRowSum ? 1 : 0 ) ), 0 ) );
-            m_ColomnCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossColCount + ( m_eColTotalPosition == CImportHelper.EPatList.Head && m_fShowColSum ? 1 : 0 ) ), 0 ) );
+            m_RowCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossRowCount + ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_fShowRowSum ? 1 : 0 ) ), 0 ) );
+            m_ColomnCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossColCount + ( m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_fShowColSum ? 1 : 0 ) ), 0 ) );
 
             // The chart page follows all table pages; with 2 column pages and 3 row pages it is
             // page index 6.
-            if( CImportHelper.EPrintChartType.ADD_TO_LAST == m_cPrintSettingInfo.PrintChartType_Crosss && m_fIsShowChart )
+            if( CImportHelper.EPrintChartType.PRINT_CHART_TYPE_EXPORT == m_cPrintSettingInfo.PrintChartType_Crosss && m_fIsShowChart )
             {
                 m_nChartPage = nColPageCount * nRowPageCount;
             }
@@ -472,8 +472,8 @@ namespace DRAVAVEX.DorriNia
                     {
                         nRowItemWidth += nWidth * m_nPrintScale / 100;
                     }
-                    if( m_ePatCrossRow == CImportHelper.EPatCross.hdPhhPLghWMD5
-                     || m_ePatCrossRow == CImportHelper.EPatCross.hdPhhPLghPRN1 )
+                    if( m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+                     || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT )
                     {
                         nRowItemWidth = m_RowWidthList[0] * m_nPrintScale / 100;
                         if( m_bfRowDrawSumItem )
@@ -592,7 +592,7 @@ namespace DRAVAVEX.DorriNia
                 tmpRec.Y += nPageHeight + nColItemHeight + nVerticalCentering;
                 // When total rows sit at the end and this page has the first row block, data rows
                 // are pushed down to leave room for the totals drawn afterwards at the top.
-                if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.End && stDataMin.ItemNameIndex == 0 )
+                if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stDataMin.ItemNameIndex == 0 )
                 {//印刷データ　下の総合計
                     for( uint i = 0; i < ( m_RowTotalSumItemNameList.Count == 0 ? 1 : m_RowTotalSumItemNameList.Count ); i++ )
                     {
@@ -610,7 +610,7 @@ namespace DRAVAVEX.DorriNia
                         // End-positioned column totals come before the data on the first column
                         // page, so X skips their widths and data indexes skip nColumnTotalSumCount
                         // slots.
-                        if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.End && stTargetRangeMin.ItemNameIndex == 0 ) //印刷データ　左の横計を指定
+                        if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stTargetRangeMin.ItemNameIndex == 0 ) //印刷データ　左の横計を指定
                         {//印刷データ　左の横計
                             nColumnTotalSumCount = (int)m_unColTotalSumItemCount;
                             tmpRec.X += m_ColumnWidthList[0] * m_nPrintScale / 100;
@@ -640,10 +640,10 @@ namespace DRAVAVEX.DorriNia
                         // Column totals are drawn after the data when they come at the head and
                         // this page reaches the extra block, or at the start of the first column
                         // page when they are at the end.
-                        if( ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.Head && nColNum <= stTargetRangeMax.ItemNameIndex && nColNum == m_unCrossColCount )
-                            || ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.End && stTargetRangeMin.ItemNameIndex == 0 ) )
+                        if( ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && nColNum <= stTargetRangeMax.ItemNameIndex && nColNum == m_unCrossColCount )
+                            || ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stTargetRangeMin.ItemNameIndex == 0 ) )
                         {
-                            if( m_eColTotalPosition == CImportHelper.EPatList.Head )
+                            if( m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
                             {
                                 while( nColNum <= stTargetRangeMax.ItemNameIndex )
                                 {
@@ -689,7 +689,7 @@ namespace DRAVAVEX.DorriNia
                 if( m_fShowRowSum )
                 {
                     tmpRec.Height = m_nTotalItemCellHeight * m_nPrintScale / 100;
-                    if( m_eRowTotalPosition == CImportHelper.EPatList.End )
+                    if( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
                     {
                         nRowSum = stDataMin.SumItemIndex;
                         nRowNum = stDataMin.ItemNameIndex;
@@ -701,10 +701,10 @@ namespace DRAVAVEX.DorriNia
                         tmpRec.X = nExtraWidth;
                         // Total cells are drawn only on a page holding the first row block for end
                         // totals, or the extra block for head totals.
-                        if( ( m_eRowTotalPosition == CImportHelper.EPatList.End && stDataMin.ItemNameIndex == 0 ) //印刷データ
-                         || ( m_eRowTotalPosition == CImportHelper.EPatList.Head && m_unCrossRowCount == nRowNum ) )
+                        if( ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stDataMin.ItemNameIndex == 0 ) //印刷データ
+                         || ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_unCrossRowCount == nRowNum ) )
                         {
-                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.End && stTargetRangeMin.ItemNameIndex == 0 )
+                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stTargetRangeMin.ItemNameIndex == 0 )
                             {
                                 nColumnTotalSumCount = (int)m_unColTotalSumItemCount;
                                 while( nColNum < stTargetRangeMax.ItemNameIndex )
@@ -735,7 +735,7 @@ namespace DRAVAVEX.DorriNia
                                 nColSum = 0;
                                 nColNum++;
                             }
-                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.Head && m_unCrossColCount == nColNum )
+                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_unCrossColCount == nColNum )
                             {
                                 while( nColNum <= stTargetRangeMax.ItemNameIndex )
                                 {

@@ -21,7 +21,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Guide lines are drawn only for print processing with guide display on. The position
             // lists then keep the values from the last drawn page.
-            if (!IsDrawBlankLine || m_cPrintSettingInfo.ProcessKind != SCdnaHOSCommon.EProcKind.PRINT)
+            if (!IsDrawBlankLine || m_cPrintSettingInfo.ProcessKind != SCPrintCommon.EProcessKind.PRINT)
             {
                 return;
             }
@@ -47,8 +47,8 @@ namespace DRAVAVEX.DorriNia
 
                 if (fIsDrawRowItemName == true)
                 {
-                    if (m_ePatCrossRow == CImportHelper.EPatCross.ALL_COMMON_MULTI_HIGH_MULTI_LEADER ||
-                        m_ePatCrossRow == CImportHelper.EPatCross.ALL_COMMON_MULTI_LOW_MULTI_LEADER)
+                    if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT ||
+                        m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         // In the multi-leader patterns, the first row line uses the first width
                         // entry. Every later line uses the last entry of the row width list, which
@@ -183,7 +183,7 @@ namespace DRAVAVEX.DorriNia
             CCrossDataPosition tBottomBeyondPagePostion = new CCrossDataPosition();
             CCrossDataPosition tRightBeyondPagePostion = new CCrossDataPosition();
 
-            if (IsDrawBlankLine && m_cPrintSettingInfo.ProcessKind == SCdnaHOSCommon.EProcKind.PRINT)
+            if (IsDrawBlankLine && m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PRINT)
             {
                 m_FloorItemAssistLinePosition.Clear();
                 m_SumItemAssistLinePosition.Clear();
@@ -273,7 +273,7 @@ namespace DRAVAVEX.DorriNia
                     long nTopBeyondPostion = tTopBeyondPagePostion.ItemNameIndex * m_unRowSumItemCount + tTopBeyondPagePostion.SumItemIndex;
                     long nBottomBeyondPostion = tBottomBeyondPagePostion.ItemNameIndex * m_unRowSumItemCount + tBottomBeyondPagePostion.SumItemIndex;
 
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.UPPER)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     //行トータル指定がTOPの場合
                     {
                         for (long i = nTopBeyondPostion; i < nBottomBeyondPostion; i++)
@@ -317,7 +317,7 @@ namespace DRAVAVEX.DorriNia
                         }
                     }
 
-                    else if (m_eRowTotalPosition == CImportHelper.EPatList.LOWER)
+                    else if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                         //行トータル指定がBOTTOMの場合
                     {
                         // With totals at the bottom setting, the total block is drawn above the
@@ -390,8 +390,8 @@ namespace DRAVAVEX.DorriNia
                     break;
                 //見出し行
                 case SCdnaHOSCommon.EAssistType.ROW:
-                    if (m_ePatCrossRow == CImportHelper.EPatCross.ALL_COMMON_MULTI_HIGH_MULTI_LEADER ||
-                        m_ePatCrossRow == CImportHelper.EPatCross.ALL_COMMON_MULTI_LOW_MULTI_LEADER)
+                    if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT ||
+                        m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         if (m_RowSumItemNameList.Count > 0 && nAssistLineOrder > 0)
                         {
@@ -571,7 +571,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public new SCOutputCommon.ERet OutputPdf()
         {
-            SCOutputCommon.ERet eRet = SCOutputCommon.ERet.SUCCESS;
+            SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
             CnDraw draw = new CnDraw();
             draw.Initialize();
@@ -635,7 +635,7 @@ namespace DRAVAVEX.DorriNia
                         // aborts the job and disposes the drawer.
                         if (dialog.IsCancel == true)
                         {
-                            return SCOutputCommon.ERet.STOP;
+                            return SCOutputCommon.ERet.ERR_CANCEL;
                         }
 
                         dialog.ProgressValue = i + 1;
@@ -645,7 +645,7 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     // 印刷タイプが使用されていたなら
-                    if (m_cPrintSettingInfo.PrintChartType_Crosss != CImportHelper.EPrintChartType.NONE)
+                    if (m_cPrintSettingInfo.PrintChartType_Crosss != CImportHelper.EPrintChartType.PRINT_CHART_TYPE_NONE)
                     {
                         // チャート描画
                         CPrintSettingInfo.SetPageInfo(i + 1, nTotalCount);
@@ -683,7 +683,7 @@ namespace DRAVAVEX.DorriNia
                             // reported instead of SUCCESS.
                             if (m_unCrossRowCount == 0 && m_unCrossColCount == 0)
                             {
-                                eRet = SCOutputCommon.ERet.SUCCESS_NO_CHART;
+                                eRet = SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
                             }
                         }
                     }

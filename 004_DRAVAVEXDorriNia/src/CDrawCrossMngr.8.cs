@@ -14,15 +14,15 @@ namespace DRAVAVEX.DorriNia
          * 機能説明：HOS-PDFファイルを出力します。
          * 引    数：[IN] cnForm   : HOS-PDFドキュメント
          *           [IN] nPage   : ページ
-         * 戻 り 値：ERet.SUCCESS  : 成功
-         *           ERet.F_NODATA : データなし
+         * 戻 り 値：ERet.ERR_NONE  : 成功
+         *           ERet.ERR_NOT_EXIST_DATA : データなし
          * 補    足：なし
          *============================================================================*/
         private SCOutputCommon.ERet DrawPdf(CnForm cnForm, int nPage)
         {
             // Stays SUCCESS on every path past the no-data check, including when
             // GetTargetRangeOfPage returns false and nothing is drawn.
-            SCOutputCommon.ERet eRet = SCOutputCommon.ERet.SUCCESS;
+            SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
             // With neither rows nor columns there is nothing to tabulate. A centred message fills
             // the area inside the margins and F_NODATA is returned. No header, title or footer is
@@ -45,7 +45,7 @@ namespace DRAVAVEX.DorriNia
                 cDrawCell.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                 cDrawCell.DrawFront(cnForm);
 
-                return SCOutputCommon.ERet.F_NODATA;
+                return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
             }
 
             CCrossDataPosition StartPosition = new CCrossDataPosition();
@@ -116,7 +116,7 @@ namespace DRAVAVEX.DorriNia
                     // In the LEFT/RIGHT layout the headings share one column, so the summed width
                     // is replaced by the first width. It is doubled when the sum-item name column
                     // is also drawn.
-                    if ((CImportHelper.EPatCross.RIGHT == m_ePatCrossRow) || (CImportHelper.EPatCross.LEFT == m_ePatCrossRow))
+                    if ((CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT == m_ePatCrossRow) || (CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT == m_ePatCrossRow))
                     {
                         nColHeaderLength = m_PdfRowWidthList[0] * m_nPrintScale / 100;
                         if (m_bfRowDrawSumItem)
@@ -256,7 +256,7 @@ namespace DRAVAVEX.DorriNia
                     // With row totals first, their rows take the top of the data area on the first
                     // row page. Space is reserved here and the rows are filled after the data
                     // loop. At least one row is reserved even with no sum item names.
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.FIRST) && (RowStartPosition.ItemNameIndex == 0))
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (RowStartPosition.ItemNameIndex == 0))
                     {
                         int n = (m_RowTotalSumItemNameList.Count == 0) ? 1 : m_RowTotalSumItemNameList.Count;
                         for (var i = 0; i < n; i++)
@@ -280,7 +280,7 @@ namespace DRAVAVEX.DorriNia
                         // With column totals first, their widths are skipped so data starts after
                         // them. nInitValue then offsets every width lookup by the number of total
                         // columns.
-                        if ((m_fShowColSum) && (m_eColTotalPosition == CImportHelper.EPatList.FIRST) && (StartPosition.ItemNameIndex == 0))
+                        if ((m_fShowColSum) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (StartPosition.ItemNameIndex == 0))
                         {
                             nInitValue = (int)m_unColTotalSumItemCount;
                             cRect.X = cRect.X + (m_PdfColumnWidthList[0] * m_nPrintScale / 100);
@@ -307,10 +307,10 @@ namespace DRAVAVEX.DorriNia
                         // Column totals are drawn after the data when they come last and the page
                         // reaches the totals column, or into the space skipped at the left when
                         // they come first.
-                        if ((m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LAST && (nColumnIndex <= EndPosition.ItemNameIndex) && (m_unCrossColCount == nColumnIndex)) ||
-                          (m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.FIRST && StartPosition.ItemNameIndex == 0))
+                        if ((m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && (nColumnIndex <= EndPosition.ItemNameIndex) && (m_unCrossColCount == nColumnIndex)) ||
+                          (m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && StartPosition.ItemNameIndex == 0))
                         {
-                            if ((m_eColTotalPosition == CImportHelper.EPatList.LAST))
+                            if ((m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR))
                             {
                                 for (; nColumnIndex <= EndPosition.ItemNameIndex; nColumnIndex++)
                                 {
@@ -353,7 +353,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     cRect.Height = (m_nPdfTotalItemCellHeight * m_nPrintScale / 100);
 
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.FIRST)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         nRowSumItemIndex = RowStartPosition.SumItemIndex;
                         nRowIndex = RowStartPosition.ItemNameIndex;
@@ -368,11 +368,11 @@ namespace DRAVAVEX.DorriNia
                     {
                         cRect.X = nStartRowHeader;
 
-                        if ((m_eRowTotalPosition == CImportHelper.EPatList.FIRST && RowStartPosition.ItemNameIndex == 0) || (m_eRowTotalPosition == CImportHelper.EPatList.LAST && m_unCrossRowCount == nRowIndex))
+                        if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && RowStartPosition.ItemNameIndex == 0) || (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_unCrossRowCount == nRowIndex))
                         {
                             // The grand-total cells at the column-totals-first position come
                             // before the row-total cells.
-                            if ((m_fShowColSum && (m_eColTotalPosition == CImportHelper.EPatList.FIRST) && (StartPosition.ItemNameIndex == 0)))
+                            if ((m_fShowColSum && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (StartPosition.ItemNameIndex == 0)))
                             {
                                 nInitValue = (int)m_unColTotalSumItemCount;
                                 for (; nColumnIndex < EndPosition.ItemNameIndex; nColumnIndex++)
@@ -403,7 +403,7 @@ namespace DRAVAVEX.DorriNia
                             }
                             // Grand-total cells for the column-totals-last layout follow the row
                             // totals when this page reaches the totals column.
-                            if ((m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.LAST && m_unCrossColCount == nColumnIndex))
+                            if ((m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_unCrossColCount == nColumnIndex))
                             {
                                 for (; nColumnIndex <= EndPosition.ItemNameIndex; nColumnIndex++)
                                 {

@@ -17,7 +17,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         void DrawRowTotalValueString(CnForm cnForm, CDrawCellOfHOS cDrawCellOfHOS, CRectangle cRectangle, int nRowIndex, int nRowSumIndex, int nColIndex, int nColSumIndex)
         {
-            CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HALIGN_DEFAULT;
+            CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
             Color Color = Color.Black;
             cDrawCellOfHOS.SetDefault();
             cDrawCellOfHOS.Rectangle = cRectangle;
@@ -28,13 +28,13 @@ namespace DRAVAVEX.DorriNia
 
             // 書式パターンがマッチしたらその書式で描画する。
             uint nHitConditionsFormatNo = 0;
-            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.CROSS_ROW_DIR, (uint)nColIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref nHitConditionsFormatNo))
+            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_ROW, (uint)nColIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref nHitConditionsFormatNo))
             {
-                cDrawCellOfHOS.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EBold.BOLD : EBold.NORMAL;
-                cDrawCellOfHOS.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EItalic.ITALIC : EItalic.NORMAL;
-                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                cDrawCellOfHOS.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EBold.TRUE : EBold.FALSE;
+                cDrawCellOfHOS.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EItalic.TRUE : EItalic.FALSE;
+                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                 {
-                    cDrawCellOfHOS.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                    cDrawCellOfHOS.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                     // A red text colour returned for the value is kept on the emphasis background
                     // unless it equals that background exactly; any other colour is replaced by
                     // one chosen to read against the emphasis background.
@@ -43,24 +43,24 @@ namespace DRAVAVEX.DorriNia
                         cDrawCellOfHOS.CellTextColor = CCommon.ColorFromBackColor(cDrawCellOfHOS.CellEmphasisBackColor, true);
                     }
                 }
-                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                 {
-                    cDrawCellOfHOS.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                    cDrawCellOfHOS.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                 }
                 cDrawCellOfHOS.CellEmphasisVisible = true;
             }
 
             switch (eAlign)
             {
-                case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfHOS.Alignment = EAlignment.CENTER;
                     break;
 
-                case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfHOS.Alignment = EAlignment.LEFT;
                     break;
 
-                case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfHOS.Alignment = EAlignment.RIGHT;
                     break;
 
@@ -78,7 +78,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         void DrawAllTotalValueString(CnForm cnForm, CDrawCellOfHOS cDrawCellOfHOS, CRectangle cRectangle, int nRowIndex, int nRowSumIndex, int nColIndex, int nColSumIndex)
         {
-            CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HALIGN_DEFAULT;
+            CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
             Color Color = Color.Black;
             cDrawCellOfHOS.SetDefault();
             cDrawCellOfHOS.Rectangle = cRectangle;
@@ -89,11 +89,11 @@ namespace DRAVAVEX.DorriNia
             uint nHitConditionsFormatNo = 0;
             if (CImportHelper.CrossGetHitConditionalFormatForAllTotalValueCell((uint)nRowSumIndex, (uint)nColSumIndex, ref nHitConditionsFormatNo))
             {
-                cDrawCellOfHOS.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EBold.BOLD : EBold.NORMAL;
-                cDrawCellOfHOS.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EItalic.ITALIC : EItalic.NORMAL;
-                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                cDrawCellOfHOS.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EBold.TRUE : EBold.FALSE;
+                cDrawCellOfHOS.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EItalic.TRUE : EItalic.FALSE;
+                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                 {
-                    cDrawCellOfHOS.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                    cDrawCellOfHOS.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                     // A red text colour returned for the value is kept on the emphasis background
                     // unless it equals that background exactly; any other colour is replaced by
                     // one chosen to read against the emphasis background.
@@ -102,24 +102,24 @@ namespace DRAVAVEX.DorriNia
                         cDrawCellOfHOS.CellTextColor = CCommon.ColorFromBackColor(cDrawCellOfHOS.CellEmphasisBackColor, true);
                     }
                 }
-                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                 {
-                    cDrawCellOfHOS.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                    cDrawCellOfHOS.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                 }
                 cDrawCellOfHOS.CellEmphasisVisible = true;
             }
 
             switch (eAlign)
             {
-                case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfHOS.Alignment = EAlignment.CENTER;
                     break;
 
-                case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfHOS.Alignment = EAlignment.LEFT;
                     break;
 
-                case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfHOS.Alignment = EAlignment.RIGHT;
                     break;
 
@@ -200,47 +200,47 @@ namespace DRAVAVEX.DorriNia
                         // block is drawn at the top, so the headers move down by its height. With
                         // no total label list, the ordinary sum item count is used as its row
                         // count.
-                        if (m_fShowRowSum == true && m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER && cStartRowPosition.ItemNameIndex == 0)
+                        if (m_fShowRowSum == true && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
                         {
                             // 縦集計を表示する場合はさらに縦集計計見出し分下げる
                             nY = nStartY + (int)(nRowCount * nPdfCellHeight) + (int)(nPdfTotalItemCellHeight * (m_RowTotalSumItemNameList.Count == 0 ? (int)m_unRowSumItemCount : m_RowTotalSumItemNameList.Count));
                         }
 
                         // Only the expand pattern below uses the values returned here.
-                        CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.CROSS_ROW_DIR, (uint)cCrossDataPosition.ItemNameIndex, ref unMinFloorCompositeItemPointer, ref bfExpanded, ref bfSummarized);
+                        CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, (uint)cCrossDataPosition.ItemNameIndex, ref unMinFloorCompositeItemPointer, ref bfExpanded, ref bfSummarized);
                         String strTextValue = SCOutputCommon.CrossGetRowName((uint)cCrossDataPosition.ItemNameIndex, unLoop1);
                         uint unRefItemPointer = (uint)cCrossDataPosition.ItemNameIndex;
                         // unRefItemPointer comes back as the first item of the span this item
                         // belongs to at this floor.
-                        uint unCellSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.CROSS_ROW_DIR, ref unRefItemPointer, unLoop1);
+                        uint unCellSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unRefItemPointer, unLoop1);
 
                         // Marks the item as finished at this floor, which makes its cell run from
                         // this floor to the last one. The rule that decides this depends on the
                         // grouping pattern.
                         switch (m_ePatCrossRow)
                         {
-                            case CImportHelper.EPatCross.CROSS_GROUP:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
                                 if (cCrossDataPosition.ItemNameIndex == unRefItemPointer)
                                 {
                                     lstDrawedItemNameIndex.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
 
-                            case CImportHelper.EPatCross.CROSS_GROUP_ASCEND:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
                                 if (1 == unCellSpan)
                                 {
                                     lstDrawedItemNameIndex.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
 
-                            case CImportHelper.EPatCross.CROSS_GROUP_DESCEND:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                 if (1 == unCellSpan)
                                 {
                                     lstDrawedItemNameIndex.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
 
-                            case CImportHelper.EPatCross.CROSS_GROUP_EXPAND:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
                                 // For the expand pattern the cell is only widened when the item is
                                 // not summarized and this floor is the lowest one of its composite
                                 // item.
@@ -250,14 +250,14 @@ namespace DRAVAVEX.DorriNia
                                 }
                                 break;
 
-                            case CImportHelper.EPatCross.CROSS_GROUP_UNSHARED:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                 if (cCrossDataPosition.ItemNameIndex == unRefItemPointer)
                                 {
                                     lstDrawedItemNameIndex.Add(cCrossDataPosition.ItemNameIndex);
                                 }
                                 break;
 
-                            case CImportHelper.EPatCross.CROSS_GROUP_ASCEND_UNSHARED:
+                            case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                 if (1 == unCellSpan)
                                 {
                                     lstDrawedItemNameIndex.Add(cCrossDataPosition.ItemNameIndex);
@@ -274,23 +274,23 @@ namespace DRAVAVEX.DorriNia
 
                             // 上に1段上げてチェックする
                             uint referRefItemPointer = (uint)cCrossDataPosition.ItemNameIndex;
-                            uint referunCellSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.CROSS_ROW_DIR, ref referRefItemPointer, unLoop1 - 1);
+                            uint referunCellSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref referRefItemPointer, unLoop1 - 1);
                             switch (m_ePatCrossRow)
                             {
-                                case CImportHelper.EPatCross.CROSS_GROUP_ASCEND:
-                                case CImportHelper.EPatCross.CROSS_GROUP_UNSHARED:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
                                     if (cCrossDataPosition.ItemNameIndex == referRefItemPointer)
                                     {
                                         isMerge = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.CROSS_GROUP_DESCEND:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
                                     if (cCrossDataPosition.ItemNameIndex == referRefItemPointer + referunCellSpan - 1)
                                     {
                                         isMerge = true;
                                     }
                                     break;
-                                case CImportHelper.EPatCross.CROSS_GROUP_ASCEND_UNSHARED:
+                                case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
                                     if (cCrossDataPosition.ItemNameIndex == referRefItemPointer + referunCellSpan - 1)
                                     {
                                         // For this pattern the merged cell shows the name from the
@@ -308,9 +308,9 @@ namespace DRAVAVEX.DorriNia
                         // new header, not into merged continuations.
                         if (isMerge == false)
                         {
-                            CImportHelper.EJoinRefItem eFrom = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.CROSS_SUMTABLE, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.CROSS_ROW_DIR, unLoop1));
-                            CImportHelper.EJoinRefItem eTo = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.CROSS_SUMTABLE, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.CROSS_ROW_DIR, unLoop1));
-                            DrawRefItemName(CImportHelper.ECrossDir.CROSS_ROW_DIR, strTextValue, (uint)cCrossDataPosition.ItemNameIndex, unLoop1, eFrom, eTo, out strTextValue);
+                            CImportHelper.EJoinRefItem eFrom = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, unLoop1));
+                            CImportHelper.EJoinRefItem eTo = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, unLoop1));
+                            DrawRefItemName(CImportHelper.ECrossDir.HSM_ROW, strTextValue, (uint)cCrossDataPosition.ItemNameIndex, unLoop1, eFrom, eTo, out strTextValue);
                         }
 
                         int nItemNameIndex = cCrossDataPosition.ItemNameIndex;
@@ -336,7 +336,7 @@ namespace DRAVAVEX.DorriNia
 
                         // With the unshared patterns every header cell is put in the first column
                         // only.
-                        if (m_ePatCrossRow == CImportHelper.EPatCross.CROSS_GROUP_UNSHARED || m_ePatCrossRow == CImportHelper.EPatCross.CROSS_GROUP_ASCEND_UNSHARED)
+                        if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                         {
                             // 済みは矢印などと重なるため、Xを初期値から、先頭の項目列の幅にする
                             nX = nStartX;
@@ -393,18 +393,18 @@ namespace DRAVAVEX.DorriNia
                         uint nHitConditionsFormatNo = 0;
                         // The matching format only highlights cells that run to the right edge of
                         // the header.
-                        if (lstDrawedItemNameIndex.Contains(nItemNameIndex) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.CROSS_ROW_DIR, (uint)nItemNameIndex, ref nHitConditionsFormatNo))
+                        if (lstDrawedItemNameIndex.Contains(nItemNameIndex) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, (uint)nItemNameIndex, ref nHitConditionsFormatNo))
                         {
-                            m_cRowItemOfHos.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EBold.BOLD : EBold.NORMAL;
-                            m_cRowItemOfHos.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EItalic.ITALIC : EItalic.NORMAL;
-                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                            m_cRowItemOfHos.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EBold.TRUE : EBold.FALSE;
+                            m_cRowItemOfHos.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EItalic.TRUE : EItalic.FALSE;
+                            if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                             {
-                                m_cRowItemOfHos.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                                m_cRowItemOfHos.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                                 m_cRowItemOfHos.CellTextColor = CCommon.ColorFromBackColor(m_cRowItemOfHos.CellEmphasisBackColor, true);
                             }
-                            if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                            if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                             {
-                                m_cRowItemOfHos.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                                m_cRowItemOfHos.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                             }
                             m_cRowItemOfHos.CellEmphasisVisible = true;
                         }
@@ -421,9 +421,9 @@ namespace DRAVAVEX.DorriNia
             if (m_fShowRowSum == true)
             {
                 // 縦集計の表示は上は合計軸なしで且つ第１行目の時か、合計軸が下で最終列の時か
-                if ((m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER && cStartRowPosition.ItemNameIndex == 0)
+                if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
                     ||
-                    (m_eRowTotalPosition == CImportHelper.EPatList.LIST_BEFORE && m_fShowRowSum && (cEndRowPosition.ItemNameIndex == m_unCrossRowCount && 0 < cEndRowPosition.SumItemIndex || m_unCrossRowCount < cEndRowPosition.ItemNameIndex)))
+                    (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_fShowRowSum && (cEndRowPosition.ItemNameIndex == m_unCrossRowCount && 0 < cEndRowPosition.SumItemIndex || m_unCrossRowCount < cEndRowPosition.ItemNameIndex)))
                 {
                     // 上の場合は常にXは最初
                     int nX = nStartX;
@@ -431,7 +431,7 @@ namespace DRAVAVEX.DorriNia
                     // 一なのでYもここ
                     int nRowCount = 0;
 
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.LIST_BEFORE && m_unCrossRowCount != cStartRowPosition.ItemNameIndex)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_unCrossRowCount != cStartRowPosition.ItemNameIndex)
                     {
                         // Places the total header after the remaining detail rows of the page.
                         // Worked the same way as the detail header rows above.
@@ -473,7 +473,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     // When totals come after the details, the page starts with the total block, so
                     // its remaining rows are counted from the start sum index.
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
                     {
                         nRowSumCount = (int)m_unRowTotalSumItemCount - (int)cStartRowPosition.SumItemIndex;
                     }
@@ -481,7 +481,7 @@ namespace DRAVAVEX.DorriNia
                     // 37, and 2 rows give 74.
                     int nHeight = m_nPdfTotalItemCellHeight * m_nPrintScale / 100 * nRowSumCount;
 
-                    if (m_ePatCrossRow == CImportHelper.EPatCross.CROSS_GROUP_UNSHARED || m_ePatCrossRow == CImportHelper.EPatCross.CROSS_GROUP_ASCEND_UNSHARED)
+                    if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                     {
                         // 済みは矢印などと重なるため、Xを初期値から、先頭の項目列の幅にする
                         nX = nStartX;
@@ -493,24 +493,24 @@ namespace DRAVAVEX.DorriNia
                     m_cRowItemOfHos.Rectangle.Y = nY;
                     m_cRowItemOfHos.Rectangle.Width = nWidth;
                     m_cRowItemOfHos.Rectangle.Height = nHeight;
-                    GetTotalItemName(CImportHelper.ECrossDir.CROSS_ROW_DIR, 0, out string strCellText);   // 縦計「計」を取得するために、列番号は本来不要だが 0を設定
+                    GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, 0, out string strCellText);   // 縦計「計」を取得するために、列番号は本来不要だが 0を設定
                     m_cRowItemOfHos.CellText = strCellText;
                     m_cRowItemOfHos.CellBackColor = m_TotalRowItemBackColor;
                     m_cRowItemOfHos.CellTextColor = m_TotalRowItemTextColor;
 
                     uint nHitConditionsFormatNo = 0;
-                    if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.CROSS_ROW_DIR, ref nHitConditionsFormatNo))
+                    if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_ROW, ref nHitConditionsFormatNo))
                     {
-                        m_cRowItemOfHos.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EBold.BOLD : EBold.NORMAL;
-                        m_cRowItemOfHos.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo) ? EItalic.ITALIC : EItalic.NORMAL;
-                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                        m_cRowItemOfHos.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EBold.TRUE : EBold.FALSE;
+                        m_cRowItemOfHos.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo) ? EItalic.TRUE : EItalic.FALSE;
+                        if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                         {
-                            m_cRowItemOfHos.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                            m_cRowItemOfHos.CellEmphasisBackColor = Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                             m_cRowItemOfHos.CellTextColor = CCommon.ColorFromBackColor(m_cRowItemOfHos.CellEmphasisBackColor, true);
                         }
-                        if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo))
+                        if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo))
                         {
-                            m_cRowItemOfHos.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.CROSS_SUMTABLE, nHitConditionsFormatNo));
+                            m_cRowItemOfHos.CellEmphasisLineColor = Color.FromArgb((int)CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, nHitConditionsFormatNo));
                         }
                         m_cRowItemOfHos.CellEmphasisVisible = true;
                     }
@@ -529,7 +529,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Without a total header, the labels of the first item are skipped. Labelling
                 // starts at the next item.
-                if (m_fShowRowSum == false && m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER && cStartRowPosition.ItemNameIndex == 0)
+                if (m_fShowRowSum == false && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
                 {
                     // 縦計見出し表示なしで且つ縦計見出しが後の場合は第1大分類の集計項目見出しは表示しないため、次の大分類から
                     cCrossDataPosition.ItemNameIndex++;
@@ -539,7 +539,7 @@ namespace DRAVAVEX.DorriNia
                 int nSumItemX = nStartX;
                 int nSumItemY = nStartY;
 
-                if (m_ePatCrossRow == CImportHelper.EPatCross.CROSS_GROUP_UNSHARED || m_ePatCrossRow == CImportHelper.EPatCross.CROSS_GROUP_ASCEND_UNSHARED)
+                if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
                 {
                     // 済みは矢印などと重なるため、Xを初期値から、先頭の項目列の幅にする
                     nSumItemX += m_PdfRowWidthList[0] * m_nPrintScale / 100;
@@ -560,7 +560,7 @@ namespace DRAVAVEX.DorriNia
 
                 // The loop limit is raised by one, because the total block on the first page takes
                 // up one item index.
-                if (m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER && cStartRowPosition.ItemNameIndex == 0)
+                if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
                 {
                     // 後合計で大分類最大時の場合は描画しない
                     nLimitLoopCount++;
@@ -576,9 +576,9 @@ namespace DRAVAVEX.DorriNia
 
                     // Total rows use the total label list and the total cell height. Other rows
                     // use the ordinary labels and the cell height.
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER && cCrossDataPosition.ItemNameIndex == 0)
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == 0)
                         ||
-                        (m_eRowTotalPosition == CImportHelper.EPatList.LIST_BEFORE && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
+                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
                     {
                         m_cSumItemOfHos.Rectangle.Height = (int)nPdfTotalItemCellHeight;
 
@@ -598,9 +598,9 @@ namespace DRAVAVEX.DorriNia
                     cCrossDataPosition.SumItemIndex++;
 
                     int nItemNameMaxIndex = 0;
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.LIST_AFTER && cCrossDataPosition.ItemNameIndex == 0)
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == 0)
                         ||
-                        (m_eRowTotalPosition == CImportHelper.EPatList.LIST_BEFORE && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
+                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
                     {
                         nItemNameMaxIndex = m_RowTotalSumItemNameList.Count;
                     }

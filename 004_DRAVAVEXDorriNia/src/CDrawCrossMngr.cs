@@ -84,7 +84,7 @@ namespace DRAVAVEX.DorriNia
             get
             {
                 int num = this.m_nColPageCount * this.m_nRowPageCount;
-                if ((this.m_cPrintSettingInfo.PrintChartType_Crosss != CImportHelper.EPrintChartType.ePCT_NoPrint) && this.m_fIsShowChart)
+                if ((this.m_cPrintSettingInfo.PrintChartType_Crosss != CImportHelper.EPrintChartType.PRINT_CHART_TYPE_NONE) && this.m_fIsShowChart)
                 {
                     num++;
                 }
@@ -124,7 +124,7 @@ namespace DRAVAVEX.DorriNia
             }
             else if ((1 == this.m_unRowSumItemCount) || (1 == this.m_unRowTotalSumItemCount))
             {
-                this.m_bfRowDrawSumItem = !CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.eCRS_DIR_ROW);
+                this.m_bfRowDrawSumItem = !CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.HSM_ROW);
             }
             this.m_bfColDrawSumItem = false;
             if ((this.m_unColSumItemCount > 1) || (this.m_unColTotalSumItemCount > 1))
@@ -133,7 +133,7 @@ namespace DRAVAVEX.DorriNia
             }
             else if ((1 == this.m_unColSumItemCount) || (1 == this.m_unColTotalSumItemCount))
             {
-                this.m_bfColDrawSumItem = !CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.eCRS_DIR_COL);
+                this.m_bfColDrawSumItem = !CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.HSM_COL);
             }
             uint unCount = 0;
             this.m_RowSumItemNameList.Clear();
@@ -167,10 +167,10 @@ namespace DRAVAVEX.DorriNia
                 this.m_ColumnTotalSumItemNameList.Add(item);
                 unCount++;
             }
-            CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.eCRS_DIR_COL, ref this.m_unMaxColFloor);
-            CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.eCRS_DIR_ROW, ref this.m_unMaxRowFloor);
-            this.m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eCRS_DIR_ROW);
-            this.m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eCRS_DIR_COL);
+            CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.HSM_COL, ref this.m_unMaxColFloor);
+            CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.HSM_ROW, ref this.m_unMaxRowFloor);
+            this.m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_ROW);
+            this.m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_COL);
             // With no output focus all sum item names are dropped. With exactly one, a direction
             // whose cell and total blocks each hold a single name loses its names too, since one
             // name per block adds no heading.
@@ -267,7 +267,7 @@ namespace DRAVAVEX.DorriNia
             {
                 for (uint q = 0; q < this.m_unColSumItemCount; q++)
                 {
-                    list.Add(CImportHelper.hsmCrossGetSumItemTypeId(CImportHelper.ECrossDir.eCRS_DIR_COL, q));
+                    list.Add(CImportHelper.hsmCrossGetSumItemTypeId(CImportHelper.ECrossDir.HSM_COL, q));
                 }
             }
             uint[] numArray4 = new uint[8];
@@ -312,7 +312,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     for (uint n = 0; n < this.m_unColTotalSumItemCount; n++)
                     {
-                        list3.Add(CImportHelper.hsmCrossGetColTotalSumItemTypeId(CImportHelper.ECrossDir.eCRS_DIR_COL, n));
+                        list3.Add(CImportHelper.hsmCrossGetColTotalSumItemTypeId(CImportHelper.ECrossDir.HSM_COL, n));
                     }
                     foreach (uint num12 in list3)
                     {
@@ -338,9 +338,9 @@ namespace DRAVAVEX.DorriNia
             // Sets a default of 18 pixels here; the final cell height is written back near the end
             // of this method.
             this.m_cPrintSettingInfo.CellHeight = 0x12;
-            this.m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.eCRS_DIR_ROW);
-            this.m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.eCRS_DIR_COL);
-            this.m_fIsShowChart = CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.eST_ST);
+            this.m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW);
+            this.m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL);
+            this.m_fIsShowChart = CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_CROSS);
             // Only floors that exist read a saved height. A negative saved value marks an unset
             // height and is reset to 18 pixels, with the millimetre setting rewritten to match.
             for (int num13 = 0; num13 < (this.m_unMaxColFloor + 1); num13++)
@@ -399,7 +399,7 @@ namespace DRAVAVEX.DorriNia
             }
             // For these two column patterns only the first heading floor is kept; the second and
             // third are flattened to zero and reset.
-            if ((this.m_ePatCrossCol == CImportHelper.EPatCross.eObraCross) || (this.m_ePatCrossCol == CImportHelper.EPatCross.eDaiCross))
+            if ((this.m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT) || (this.m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT))
             {
                 this.m_nSecondColumnCellHeight = 0;
                 this.m_nThirdColumnCellHeight = 0;
@@ -436,7 +436,7 @@ namespace DRAVAVEX.DorriNia
             // Each reference item line adds 80 percent of an 18 pixel line. For example, two extra
             // lines add (int)(18 × 0.8 × 2) = 28 pixels.
             double num15 = 0.80000000000000004;
-            uint originalItem = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.eST_ST);
+            uint originalItem = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.SUMTABLE_CROSS);
             // Extra height is added only when the reference target is one of the expanded column
             // floors, and only to that floor's heading.
             int index = Array.IndexOf<uint>(collection, originalItem);
@@ -445,13 +445,13 @@ namespace DRAVAVEX.DorriNia
                 CImportHelper.EJoinRefItem item4;
                 int num18 = 0;
                 // Counts the two reference slots that are set and whose join position is at or
-                // below eAliasRefItem.
+                // below HSM_REFJOIN_BOTTOM.
                 for (int num20 = 0; num20 < 2; num20++)
                 {
-                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.eST_ST, num20) != 0)
+                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num20) != 0)
                     {
-                        item4 = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.eST_ST, num20);
-                        if (item4 <= CImportHelper.EJoinRefItem.eAliasRefItem)
+                        item4 = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num20);
+                        if (item4 <= CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM)
                         {
                             num18++;
                         }
@@ -461,7 +461,7 @@ namespace DRAVAVEX.DorriNia
                 // In the normal pattern the extra lines are reduced by the floors below the
                 // target. For example, target at index 0, 2 reference lines and 1 maximum floor
                 // give 0 + 2 − 1 = 1 extra line.
-                if (this.m_ePatCrossRow == CImportHelper.EPatCross.eNormalCross)
+                if (this.m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                 {
                     num19 = (index + num18) - ((int)this.m_unMaxColFloor);
                 }
@@ -489,10 +489,10 @@ namespace DRAVAVEX.DorriNia
                 int num22 = 0;
                 for (int num24 = 0; num24 < 2; num24++)
                 {
-                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.eST_ST, num24) != 0)
+                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num24) != 0)
                     {
-                        CImportHelper.EJoinRefItem item5 = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.eST_ST, num24);
-                        if (item5 <= CImportHelper.EJoinRefItem.eAliasRefItem)
+                        CImportHelper.EJoinRefItem item5 = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num24);
+                        if (item5 <= CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM)
                         {
                             num22++;
                         }
@@ -507,8 +507,8 @@ namespace DRAVAVEX.DorriNia
             this.m_cPrintSettingInfo.CellHeight = this.m_nCellHeight;
             this.m_cPrintSettingInfo.SumItemCellHeight = this.m_nSumItemCellHeight;
             this.m_cPrintSettingInfo.TotalItemCellHeight = this.m_nTotalItemCellHeight;
-            this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.eCRS_DIR_ROW);
-            this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.eCRS_DIR_COL);
+            this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_ROW);
+            this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_COL);
             return true;
         }
 
@@ -640,16 +640,16 @@ namespace DRAVAVEX.DorriNia
             if (this.m_cPrintSettingInfo.IsColoringTotalRow || this.m_cPrintSettingInfo.IsColoringTotalCol)
             {
                 int num = 0;
-                CImportHelper.ECrossDir eCrossDir = CImportHelper.ECrossDir.eCRS_DIR_NONE;
+                CImportHelper.ECrossDir eCrossDir = CImportHelper.ECrossDir.HSM_ROWCOL;
                 // When only one total direction is coloured, the lookup is limited to that
                 // direction. When both are coloured, it asks with no direction.
                 if (!this.m_cPrintSettingInfo.IsColoringTotalRow)
                 {
-                    eCrossDir = CImportHelper.ECrossDir.eCRS_DIR_COL;
+                    eCrossDir = CImportHelper.ECrossDir.HSM_COL;
                 }
                 else if (!this.m_cPrintSettingInfo.IsColoringTotalCol)
                 {
-                    eCrossDir = CImportHelper.ECrossDir.eCRS_DIR_ROW;
+                    eCrossDir = CImportHelper.ECrossDir.HSM_ROW;
                 }
                 if (CImportHelper.hsmCrossGetBackColorOfTotalValue(eCrossDir, (uint)nRowIndex, (uint)nColIndex, ref num))
                 {
@@ -661,11 +661,11 @@ namespace DRAVAVEX.DorriNia
             // take precedence.
             if (CImportHelper.CrossGetHitConditionalFormatForSumValueCell((uint)nRowIndex, (uint)nColIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref unConditionalStyleId))
             {
-                cDrawCellOfNET.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId) ? SCdnaHOSCommon.EBold.eBold_Flag_ON : SCdnaHOSCommon.EBold.eBold_Normal;
-                cDrawCellOfNET.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId) ? SCdnaHOSCommon.EItalic.eItalic_ON : SCdnaHOSCommon.EItalic.eItalic_OFF;
-                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId))
+                cDrawCellOfNET.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
+                cDrawCellOfNET.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
+                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId))
                 {
-                    cDrawCellOfNET.CellEmphasisBackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId));
+                    cDrawCellOfNET.CellEmphasisBackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId));
                     // When an emphasis background is set, the text colour is recomputed from that
                     // background unless it is red and differs from the background.
                     if ((cDrawCellOfNET.CellTextColor.ToArgb() != System.Drawing.Color.Red.ToArgb()) || (cDrawCellOfNET.CellTextColor.ToArgb() == cDrawCellOfNET.CellEmphasisBackColor.ToArgb()))
@@ -673,23 +673,23 @@ namespace DRAVAVEX.DorriNia
                         cDrawCellOfNET.CellTextColor = CCommon.ColorFromBackColor(cDrawCellOfNET.CellEmphasisBackColor, true);
                     }
                 }
-                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId))
+                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId))
                 {
-                    cDrawCellOfNET.CellEmphasisLineColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId));
+                    cDrawCellOfNET.CellEmphasisLineColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId));
                 }
                 cDrawCellOfNET.CellEmphasisVisible = true;
             }
             switch (eHAlign)
             {
-                case CImportHelper.EHorizontalAlign.eCenter:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
 
-                case CImportHelper.EHorizontalAlign.eLeft:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
 
-                case CImportHelper.EHorizontalAlign.eRight:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
 
@@ -714,35 +714,35 @@ namespace DRAVAVEX.DorriNia
             cDrawCellOfNET.CellBackColor = CCommon.GetTotalColor(COL_BRUSH_DETAIL);
             cDrawCellOfNET.CellTextColor = black;
             uint unConditionalStyleId = 0;
-            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.eCRS_DIR_COL, (uint)nRowIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref unConditionalStyleId))
+            if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL, (uint)nRowIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref unConditionalStyleId))
             {
-                cDrawCellOfNET.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId) ? SCdnaHOSCommon.EBold.eBold_Flag_ON : SCdnaHOSCommon.EBold.eBold_Normal;
-                cDrawCellOfNET.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId) ? SCdnaHOSCommon.EItalic.eItalic_ON : SCdnaHOSCommon.EItalic.eItalic_OFF;
-                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId))
+                cDrawCellOfNET.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
+                cDrawCellOfNET.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
+                if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId))
                 {
-                    cDrawCellOfNET.CellEmphasisBackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId));
+                    cDrawCellOfNET.CellEmphasisBackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId));
                     if ((cDrawCellOfNET.CellTextColor.ToArgb() != System.Drawing.Color.Red.ToArgb()) || (cDrawCellOfNET.CellTextColor.ToArgb() == cDrawCellOfNET.CellEmphasisBackColor.ToArgb()))
                     {
                         cDrawCellOfNET.CellTextColor = CCommon.ColorFromBackColor(cDrawCellOfNET.CellEmphasisBackColor, true);
                     }
                 }
-                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId))
+                if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId))
                 {
-                    cDrawCellOfNET.CellEmphasisLineColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.eST_ST, unConditionalStyleId));
+                    cDrawCellOfNET.CellEmphasisLineColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetFrameColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionalStyleId));
                 }
                 cDrawCellOfNET.CellEmphasisVisible = true;
             }
             switch (eHAlign)
             {
-                case CImportHelper.EHorizontalAlign.eCenter:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.CENTER;
                     break;
 
-                case CImportHelper.EHorizontalAlign.eLeft:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.LEFT;
                     break;
 
-                case CImportHelper.EHorizontalAlign.eRight:
+                case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
                     cDrawCellOfNET.Alignment = SCdnaHOSCommon.EAlignment.RIGHT;
                     break;
 

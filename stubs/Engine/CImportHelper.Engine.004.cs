@@ -32,6 +32,30 @@ namespace DRAVAVEX.DorriNia
                 LayerButtonClassID.Clear();
                 WidthList.Clear();
             }
+
+            /// <summary>同じボタンIDと集計項目IDの並びを持つ列の幅を、与えられた管理の幅で上書きする</summary>
+            public void OverWrite(CCrossColumnWidthMngr cSource)
+            {
+                if (cSource == null) return;
+                foreach (CColumnWidth src in cSource.WidthList)
+                {
+                    foreach (CColumnWidth dst in WidthList)
+                    {
+                        if (Hpm004SameIds(dst.ButtonIDList, src.ButtonIDList) && Hpm004SameIds(dst.SumItemIDList, src.SumItemIDList))
+                        {
+                            dst.Width = src.Width;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>IDの並びが同じか</summary>
+        private static bool Hpm004SameIds(List<uint> a, List<uint> b)
+        {
+            if (a.Count != b.Count) return false;
+            for (int i = 0; i < a.Count; i++) if (a[i] != b[i]) return false;
+            return true;
         }
 
         /// <summary>クロス集計表の行幅管理 (階層ごとの幅と集計項目の幅)</summary>
@@ -71,7 +95,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     foreach (CListWidth dst in ListWidth)
                     {
-                        if (dst.IDList.Count == src.IDList.Count && !dst.IDList.Exists(id => !src.IDList.Contains(id)))
+                        if (Hpm004SameIds(dst.IDList, src.IDList))
                         {
                             dst.Width = src.Width;
                         }
@@ -537,6 +561,146 @@ namespace DRAVAVEX.DorriNia
             pcString = Data004NativeString("ListMaxLengthString", nCol);
             return pcString != IntPtr.Zero;
         }
+
+        // クロス集計表
+        /// <summary>表示する行数と列数。集計表が与えられていなければ false</summary>
+        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            uint nRows = 0, nCols = 0;
+            if (!Data004Get("CrossRowCount", ref nRows) || !Data004Get("CrossColCount", ref nCols)) return false;
+            nRowCount = nRows;
+            nColCount = nCols;
+            return true;
+        }
+
+        /// <summary>1セルの集計項目の数 (行方向・列方向)</summary>
+        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            bool fRow = Data004Get("CrossRowSumItemCount", ref nRowCount);
+            bool fCol = Data004Get("CrossColSumItemCount", ref nColCount);
+            return fRow && fCol;
+        }
+
+        /// <summary>総合計の集計項目の数 (行方向・列方向)</summary>
+        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            uint nRows = 0, nCols = 0;
+            if (!Data004Get("CrossRowTotalSumItemCount", ref nRows) || !Data004Get("CrossColTotalSumItemCount", ref nCols)) return false;
+            nRowCount = nRows;
+            nColCount = nCols;
+            return true;
+        }
+
+        /// <summary>展開した階層の最大段 (0 から)</summary>
+        public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor) { return Data004Get("CrossMaxFloor", ref nMaxFloor, eDir); }
+
+        public static bool hsmCrossGetCurrentFloor(ref uint nRowFloor, ref uint nColFloor)
+        {
+            bool fRow = Data004Get("CrossCurrentFloor", ref nRowFloor, ECrossDir.HSM_ROW);
+            bool fCol = Data004Get("CrossCurrentFloor", ref nColFloor, ECrossDir.HSM_COL);
+            return fRow && fCol;
+        }
+
+        /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
+        private static int Cross004CopyIds(string strName, uint[] pnIds, int nDim, params object[] keys)
+        {
+            uint[] ids = null;
+            if (!EngineStore.TryGet("Data." + strName, out ids, keys) || ids == null) return 0;
+            int n = 0;
+            for (; n < ids.Length && pnIds != null && n < nDim && n < pnIds.Length; n++) pnIds[n] = ids[n];
+            return n;
+        }
+
+        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim) { return Cross004CopyIds("CrossHierarchy", pnIds, nDim, ECrossDir.HSM_ROW); }
+        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim) { return Cross004CopyIds("CrossHierarchy", pnIds, nDim, ECrossDir.HSM_COL); }
+
+        /// <summary>列の各段のデータ項目ID</summary>
+        public static bool hsmCrossGetCurrentColDataItemId(uint nCol, uint[] pnIds, ref uint nCount)
+        {
+            uint[] ids;
+            if (!EngineStore.TryGet("Data.CrossColDataItemId", out ids, nCol) || ids == null) return false;
+            nCount = 0;
+            for (int i = 0; i < ids.Length && i < pnIds.Length; i++) pnIds[nCount++] = ids[i];
+            return true;
+        }
+
+        public static uint hsmCrossGetSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossSumItemTypeId", 0u, eDir, nIndex); }
+        public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossTotalSumItemTypeId", 0u, eDir, nIndex); }
+        public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return EngineStore.Get("Data.CrossSameSumItemAtEachList", true, eDir); }
+
+        /// <summary>
+        /// 段 nFloor で項目 nIndex を含むセルの項目数。nIndex はそのセルの先頭に置き換える。
+        /// 与えられていなければセルは項目ひとつ分
+        /// </summary>
+        public static uint hsmCrossGetCellSpan(ECrossDir eDir, ref uint nIndex, uint nFloor)
+        {
+            uint[] startAndSpan;
+            if (EngineStore.TryGet("Data.CrossCellSpan", out startAndSpan, eDir, nFloor, nIndex) && startAndSpan != null && startAndSpan.Length == 2)
+            {
+                nIndex = startAndSpan[0];
+                return startAndSpan[1];
+            }
+            return 1;
+        }
+
+        /// <summary>展開できるセルか (最初の段、展開中か、繰り返しか)</summary>
+        public static bool hsmCrossIsExpandableCell(ECrossDir eDir, uint nIndex, ref uint nFloor, ref bool fExpanded, ref bool fRepeat)
+        {
+            object[] cell;
+            if (!EngineStore.TryGet("Data.CrossExpandableCell", out cell, eDir, nIndex) || cell == null || cell.Length != 3) return false;
+            nFloor = (uint)cell[0];
+            fExpanded = (bool)cell[1];
+            fRepeat = (bool)cell[2];
+            return true;
+        }
+
+        public static bool hsmCrossGetTotalItemName(ECrossDir eDir, uint nLevel, out IntPtr pcName)
+        {
+            pcName = Data004NativeString("CrossTotalItemName", eDir, nLevel);
+            return pcName != IntPtr.Zero;
+        }
+
+        public static bool hsmCrossGetMaxLengthString(uint nCol, uint nElem, out IntPtr pcString)
+        {
+            pcString = Data004NativeString("CrossMaxLengthString", nCol, nElem);
+            return pcString != IntPtr.Zero;
+        }
+
+        public static bool hsmCrossGetMaxLengthStringAtTotal(uint nCol, uint nElem, out IntPtr pcString)
+        {
+            pcString = Data004NativeString("CrossMaxLengthStringAtTotal", nCol, nElem);
+            return pcString != IntPtr.Zero;
+        }
+
+        /// <summary>合計値セルの背景色 (ARGB)。色付けがなければ false</summary>
+        public static bool hsmCrossGetBackColorOfTotalValue(ECrossDir eDir, uint nRow, uint nCol, ref int nColor) { return Data004Get("CrossTotalBackColor", ref nColor, eDir, nRow, nCol); }
+
+        // 表示書式 (行・列・集計項目のラベルごと)
+        public static int CrossGetDispFormBgcolor(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormBgcolor", System.Drawing.Color.White.ToArgb(), eKind); }
+        public static IntPtr CrossGetDispFormFontName(EKindDispForm eKind) { return Data004NativeString("CrossDispFormFontName", eKind); }
+        public static double CrossGetDispFormFontSize(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormFontSize", 9.0, eKind); }
+        public static int CrossGetDispFormHAlign(EKindDispForm eKind) { return (int)EngineStore.Get("Data.CrossDispFormHAlign", EHorizontalAlign.HSM_HALIGN_DEFAULT, eKind); }
+        public static int CrossGetDispFormVAlign(EKindDispForm eKind) { return (int)EngineStore.Get("Data.CrossDispFormVAlign", EVirticalAlign.HSM_VALIGN_DEFAULT, eKind); }
+        public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringTurn", false, eKind); }
+        public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringReduce", false, eKind); }
+        public static IntPtr CrossGetValuesCellFontName() { return Data004NativeString("CrossValuesCellFontName"); }
+        public static double CrossGetValuesCellFontSize() { return EngineStore.Get("Data.CrossValuesCellFontSize", 9.0); }
+
+        // 出力対象 (フォーカス)
+        /// <summary>フォーカスIDを配列に入れ、その数を返す (配列が null なら数だけ)</summary>
+        public static uint CrossGetFocusIdList(uint[] pnIds, uint nDim)
+        {
+            if (pnIds == null) return (uint)EngineStore.Get("Data.CrossFocusIdList", new uint[0]).Length;
+            return (uint)Cross004CopyIds("CrossFocusIdList", pnIds, (int)nDim);
+        }
+        public static bool CrossGetFocusStatus(uint nFocusId) { return EngineStore.Get("Data.CrossFocusStatus", false, nFocusId); }
+
+        // 条件付き書式の当たり (書式番号を返す)
+        public static bool CrossGetHitConditionalFormatForSumValueCell(uint nRow, uint nCol, uint nRowSum, uint nColSum, ref uint nStyleNo) { return Data004Get("CrossCfSumValue", ref nStyleNo, nRow, nCol, nRowSum, nColSum); }
+        public static bool CrossGetHitConditionalFormatForTotalValueCell(ECrossDir eDir, uint nIndex, uint nRowSum, uint nColSum, ref uint nStyleNo) { return Data004Get("CrossCfTotalValue", ref nStyleNo, eDir, nIndex, nRowSum, nColSum); }
+        public static bool CrossGetHitConditionalFormatForAllTotalValueCell(uint nRowSum, uint nColSum, ref uint nStyleNo) { return Data004Get("CrossCfAllTotalValue", ref nStyleNo, nRowSum, nColSum); }
+        public static bool CrossGetHitConditionalFormatForRowColItemNameCell(ECrossDir eDir, uint nIndex, ref uint nStyleNo) { return Data004Get("CrossCfItemName", ref nStyleNo, eDir, nIndex); }
+        public static bool CrossGetHitConditionalFormatForTotalItemNameCell(ECrossDir eDir, ref uint nStyleNo) { return Data004Get("CrossCfTotalItemName", ref nStyleNo, eDir); }
 
         #endregion
     }
