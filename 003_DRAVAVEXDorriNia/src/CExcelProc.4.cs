@@ -1,5 +1,4 @@
 using Infragistics.Documents.Excel;
-using Infragistics.Documents.Excel.Serialization;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -24,7 +23,7 @@ namespace DRAVAVEX.DorriNia
 			if (cCrossSetting.ShowColSum && unCellCol < m_nMaxCol && unColFloor == 0)
 			{
 				/// <<合計項目名の取得>>
-				this.GetTotalItemName( CImportHelper.ECrossDir.kCross,
+				this.GetTotalItemName( CImportHelper.ECrossDir.HSM_COL,
 									   unColFloor,
 									   out strTotalItemName);
 				/// <<合計項目名の書き込み>>
@@ -33,8 +32,8 @@ namespace DRAVAVEX.DorriNia
 				int loopMaxY = (int)unColLoop;
 				// Multi and multi-percent column patterns use a single header row, whatever
 				// unColLoop holds.
-				if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMulti
-					|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMultiPercent)
+				if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+					|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 				{
 					loopMaxY = 1;
 				}
@@ -70,19 +69,19 @@ namespace DRAVAVEX.DorriNia
 				cFormat.BackColor = CCommon.GetTotalColor(m_colCol);
 				// A matching conditional format overrides bold and italic. It replaces the total
 				// colour only when that format asks for its own back colour.
-				if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.kCross,
+				if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 																			ref unFormatID))
 				{
-					cFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+					cFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID);
 
-					cFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+					cFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID);
 
-					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID))
 					{
-						cFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.kSumRow,
+						cFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS,
 																						unFormatID));
 					}
 				}
@@ -112,7 +111,7 @@ namespace DRAVAVEX.DorriNia
 				// otherwise.
 				for (nCellRow = (int)unCellRow; nCellRow < nTotalItemNameRow; nCellRow++)
 				{
-					if (this.m_eColTotalPosition == CImportHelper.EPatList.kfront)
+					if (this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 					{
 						borderTop = CellBorderLineStyle.Double;
 					}
@@ -129,7 +128,7 @@ namespace DRAVAVEX.DorriNia
 						// totals are placed at the end.
 						if (nCellCol == nTotalItemNameCol - 1)
 						{
-							if (this.m_eColTotalPosition == CImportHelper.EPatList.kend)
+							if (this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 							{
 								borderRight = CellBorderLineStyle.Double;
 							}
@@ -394,12 +393,12 @@ namespace DRAVAVEX.DorriNia
 						// For a multi column pattern, the joined column name goes in one cell. It
 						// is offset right by the row sum column and, unless rows are also multi,
 						// by the row levels.
-						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMulti
-							|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.kMultiPercent)
+						if (cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+							|| cCrossSetting.PatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 						{
 							if (cCrossSetting.RowSumItemNameList.Count > 0) nCellT++;
-							if (cCrossSetting.PatCrossRow != CImportHelper.EPatCross.kMulti
-								&& cCrossSetting.PatCrossRow != CImportHelper.EPatCross.kMultiPercent)
+							if (cCrossSetting.PatCrossRow != CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+								&& cCrossSetting.PatCrossRow != CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 							{
 								nCellT += (int)cCrossSetting.MaxRowFloor;
 							}
@@ -423,12 +422,12 @@ namespace DRAVAVEX.DorriNia
 							}
 						}
 
-						if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.kMulti
-							|| cCrossSetting.PatCrossRow == CImportHelper.EPatCross.kMultiPercent)
+						if (cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+							|| cCrossSetting.PatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 						{
 							if (cCrossSetting.ColSumItemNameList.Count > 0) nCellRow++;
-							if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.kMulti
-								&& cCrossSetting.PatCrossCol != CImportHelper.EPatCross.kMultiPercent)
+							if (cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT
+								&& cCrossSetting.PatCrossCol != CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT)
 							{
 								nCellRow += (int)cCrossSetting.MaxColFloor;
 							}
