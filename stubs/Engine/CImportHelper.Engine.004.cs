@@ -502,12 +502,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         // 条件付き書式 (集計表の種類と書式番号ごと)
-        public static bool hsmGetBoldConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfBold", false, eTable, nStyleNo); }
-        public static bool hsmGetItalicConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfItalic", false, eTable, nStyleNo); }
-        public static bool hsmGetUseBackColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfUseBackColor", false, eTable, nStyleNo); }
         public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfUseFrameColor", false, eTable, nStyleNo); }
-        /// <summary>背景色 (ARGB)</summary>
-        public static int hsmGetBackColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfBackColor", 0, eTable, nStyleNo); }
         /// <summary>枠の色 (ARGB)</summary>
         public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfFrameColor", 0, eTable, nStyleNo); }
 
@@ -516,13 +511,8 @@ namespace DRAVAVEX.DorriNia
         public static uint hsmGetRefTargetItem(ESumTable eTable) { return EngineStore.Get("Data.RefTargetItem", 0u, eTable); }
         public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.JointPosRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex); }
         public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return EngineStore.Get("Data.JointPosManyRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex, nBtnClsId); }
-        public static uint hsmGetListManyRefBtnClsId(uint nCol) { return EngineStore.Get("Data.ListManyRefBtnClsId", 0u, nCol); }
-        public static uint hsmGetCrossManyRefBtnClsId(ECrossDir eDir, uint nFloor) { return EngineStore.Get("Data.CrossManyRefBtnClsId", 0u, eDir, nFloor); }
 
         // 集計項目
-        /// <summary>集計項目IDに対応する数値項目ID (与えられていなければ同じID)</summary>
-        public static uint hsmSumIDtoNumID(uint nSumId) { return EngineStore.Get("Data.SumIDtoNumID", nSumId, nSumId); }
-        public static EHorizontalAlign hsmGetSumItemHorizontalAlign(uint nSumId) { return EngineStore.Get("Data.SumItemHAlign", EHorizontalAlign.HSM_HALIGN_DEFAULT, nSumId); }
 
         // 一覧表 (リスト集計表)
         public static EPatList ListGetTotalPosition() { return EngineStore.Get("Data.ListTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
@@ -540,20 +530,9 @@ namespace DRAVAVEX.DorriNia
             return true;
         }
 
-        public static bool ListGetDispFormFontName(uint nItemId, EDataAttribute eAttr, out IntPtr pcFontName)
-        {
-            pcFontName = Data004NativeString("ListDispFormFontName", nItemId, eAttr);
-            return pcFontName != IntPtr.Zero;
-        }
 
-        public static bool ListGetDispFormFontSize(uint nItemId, EDataAttribute eAttr, ref double dFontSize) { return Data004Get("ListDispFormFontSize", ref dFontSize, nItemId, eAttr); }
-        public static bool ListGetDispFormHAlign(uint nItemId, EDataAttribute eAttr, ref EHorizontalAlign eAlign) { return Data004Get("ListDispFormHAlign", ref eAlign, nItemId, eAttr); }
-        public static bool ListGetDispFormVAlign(uint nItemId, EDataAttribute eAttr, ref EVirticalAlign eAlign) { return Data004Get("ListDispFormVAlign", ref eAlign, nItemId, eAttr); }
         public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl) { return Data004Get("ListDispFormWordCtrl", ref eCtrl, nItemId, eAttr); }
 
-        /// <summary>行に当たる条件付き書式の番号。当たらなければ false</summary>
-        public static bool ListGetHitConditionalFormatForRow(uint nRow, ref uint nStyleNo) { return Data004Get("ListCfRow", ref nStyleNo, nRow); }
-        public static bool ListGetHitConditionalFormatForSumValueCell(uint nRow, uint nCol, ref uint nStyleNo) { return Data004Get("ListCfCell", ref nStyleNo, nRow, nCol); }
 
         /// <summary>列で最も長い表示文字列</summary>
         public static bool hsmListGetMaxLengthString(uint nCol, out IntPtr pcString)
@@ -594,12 +573,6 @@ namespace DRAVAVEX.DorriNia
         /// <summary>展開した階層の最大段 (0 から)</summary>
         public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor) { return Data004Get("CrossMaxFloor", ref nMaxFloor, eDir); }
 
-        public static bool hsmCrossGetCurrentFloor(ref uint nRowFloor, ref uint nColFloor)
-        {
-            bool fRow = Data004Get("CrossCurrentFloor", ref nRowFloor, ECrossDir.HSM_ROW);
-            bool fCol = Data004Get("CrossCurrentFloor", ref nColFloor, ECrossDir.HSM_COL);
-            return fRow && fCol;
-        }
 
         /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
         private static int Cross004CopyIds(string strName, uint[] pnIds, int nDim, params object[] keys)
@@ -628,37 +601,8 @@ namespace DRAVAVEX.DorriNia
         public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossTotalSumItemTypeId", 0u, eDir, nIndex); }
         public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return EngineStore.Get("Data.CrossSameSumItemAtEachList", true, eDir); }
 
-        /// <summary>
-        /// 段 nFloor で項目 nIndex を含むセルの項目数。nIndex はそのセルの先頭に置き換える。
-        /// 与えられていなければセルは項目ひとつ分
-        /// </summary>
-        public static uint hsmCrossGetCellSpan(ECrossDir eDir, ref uint nIndex, uint nFloor)
-        {
-            uint[] startAndSpan;
-            if (EngineStore.TryGet("Data.CrossCellSpan", out startAndSpan, eDir, nFloor, nIndex) && startAndSpan != null && startAndSpan.Length == 2)
-            {
-                nIndex = startAndSpan[0];
-                return startAndSpan[1];
-            }
-            return 1;
-        }
 
-        /// <summary>展開できるセルか (最初の段、展開中か、繰り返しか)</summary>
-        public static bool hsmCrossIsExpandableCell(ECrossDir eDir, uint nIndex, ref uint nFloor, ref bool fExpanded, ref bool fRepeat)
-        {
-            object[] cell;
-            if (!EngineStore.TryGet("Data.CrossExpandableCell", out cell, eDir, nIndex) || cell == null || cell.Length != 3) return false;
-            nFloor = (uint)cell[0];
-            fExpanded = (bool)cell[1];
-            fRepeat = (bool)cell[2];
-            return true;
-        }
 
-        public static bool hsmCrossGetTotalItemName(ECrossDir eDir, uint nLevel, out IntPtr pcName)
-        {
-            pcName = Data004NativeString("CrossTotalItemName", eDir, nLevel);
-            return pcName != IntPtr.Zero;
-        }
 
         public static bool hsmCrossGetMaxLengthString(uint nCol, uint nElem, out IntPtr pcString)
         {
@@ -676,15 +620,8 @@ namespace DRAVAVEX.DorriNia
         public static bool hsmCrossGetBackColorOfTotalValue(ECrossDir eDir, uint nRow, uint nCol, ref int nColor) { return Data004Get("CrossTotalBackColor", ref nColor, eDir, nRow, nCol); }
 
         // 表示書式 (行・列・集計項目のラベルごと)
-        public static int CrossGetDispFormBgcolor(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormBgcolor", System.Drawing.Color.White.ToArgb(), eKind); }
-        public static IntPtr CrossGetDispFormFontName(EKindDispForm eKind) { return Data004NativeString("CrossDispFormFontName", eKind); }
-        public static double CrossGetDispFormFontSize(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormFontSize", 9.0, eKind); }
-        public static int CrossGetDispFormHAlign(EKindDispForm eKind) { return (int)EngineStore.Get("Data.CrossDispFormHAlign", EHorizontalAlign.HSM_HALIGN_DEFAULT, eKind); }
-        public static int CrossGetDispFormVAlign(EKindDispForm eKind) { return (int)EngineStore.Get("Data.CrossDispFormVAlign", EVirticalAlign.HSM_VALIGN_DEFAULT, eKind); }
         public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringTurn", false, eKind); }
         public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringReduce", false, eKind); }
-        public static IntPtr CrossGetValuesCellFontName() { return Data004NativeString("CrossValuesCellFontName"); }
-        public static double CrossGetValuesCellFontSize() { return EngineStore.Get("Data.CrossValuesCellFontSize", 9.0); }
 
         // 出力対象 (フォーカス)
         /// <summary>フォーカスIDを配列に入れ、その数を返す (配列が null なら数だけ)</summary>
@@ -696,11 +633,6 @@ namespace DRAVAVEX.DorriNia
         public static bool CrossGetFocusStatus(uint nFocusId) { return EngineStore.Get("Data.CrossFocusStatus", false, nFocusId); }
 
         // 条件付き書式の当たり (書式番号を返す)
-        public static bool CrossGetHitConditionalFormatForSumValueCell(uint nRow, uint nCol, uint nRowSum, uint nColSum, ref uint nStyleNo) { return Data004Get("CrossCfSumValue", ref nStyleNo, nRow, nCol, nRowSum, nColSum); }
-        public static bool CrossGetHitConditionalFormatForTotalValueCell(ECrossDir eDir, uint nIndex, uint nRowSum, uint nColSum, ref uint nStyleNo) { return Data004Get("CrossCfTotalValue", ref nStyleNo, eDir, nIndex, nRowSum, nColSum); }
-        public static bool CrossGetHitConditionalFormatForAllTotalValueCell(uint nRowSum, uint nColSum, ref uint nStyleNo) { return Data004Get("CrossCfAllTotalValue", ref nStyleNo, nRowSum, nColSum); }
-        public static bool CrossGetHitConditionalFormatForRowColItemNameCell(ECrossDir eDir, uint nIndex, ref uint nStyleNo) { return Data004Get("CrossCfItemName", ref nStyleNo, eDir, nIndex); }
-        public static bool CrossGetHitConditionalFormatForTotalItemNameCell(ECrossDir eDir, ref uint nStyleNo) { return Data004Get("CrossCfTotalItemName", ref nStyleNo, eDir); }
 
         #endregion
     }
