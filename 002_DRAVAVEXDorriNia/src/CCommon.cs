@@ -148,6 +148,16 @@ namespace DRAVAVEX.DorriNia
             }
             return dtDefault;
         }
+
+        /// <summary>ネイティブ文字列 (ANSI) を文字列にする。IntPtr.Zero なら既定値</summary>
+        public static string ConvertIntPtr2String(IntPtr pValue, string strDefault)
+        {
+            if (pValue == IntPtr.Zero)
+            {
+                return strDefault;
+            }
+            return Marshal.PtrToStringAnsi(pValue) ?? strDefault;
+        }
         #endregion
 
         #region 文字列
@@ -380,6 +390,76 @@ namespace DRAVAVEX.DorriNia
             // 輝度が高い背景は黒、低い背景は白
             double dLuminance = (0.299 * backColor.R + 0.587 * backColor.G + 0.114 * backColor.B) / 255;
             return (dLuminance > 0.5) ? Color.Black : Color.White;
+        }
+
+        /// <summary>色を一段濃くする (割合 dRate を掛ける。透明度はそのまま)</summary>
+        private static Color DarkenColor(Color color, double dRate)
+        {
+            return Color.FromArgb(color.A, (int)(color.R * dRate), (int)(color.G * dRate), (int)(color.B * dRate));
+        }
+
+        /// <summary>階層の見出しの色 (上の段より一段濃い色)</summary>
+        public static Color GetGradeUpperColor(Color color)
+        {
+            return DarkenColor(color, 0.95);
+        }
+
+        /// <summary>合計の背景色 (元の色より濃い色。白なら薄い灰色)</summary>
+        public static Color GetTotalColor(Color color)
+        {
+            return DarkenColor(color, 0.9);
+        }
+
+        /// <summary>総合計の背景色 (合計よりさらに濃い色)</summary>
+        public static Color GetALLTotalColor(Color color)
+        {
+            return DarkenColor(color, 0.8);
+        }
+
+        /// <summary>
+        /// 領域に文字列を描く。配置は水平・垂直位置 (既定は左・中央)、fAutoLineFeed で折り返し、
+        /// fShrinkToFit で幅に収まるまで縮小 (折り返さないとき)。ptOffset だけずらして描く。領域の外は切る
+        /// </summary>
+        public static void DrawString_Custom(Graphics g, string strText, Font font, Brush brush, Rectangle rect,
+                                             CImportHelper.EHorizontalAlign eHAlign, CImportHelper.EVirticalAlign eVAlign,
+                                             bool fAutoLineFeed = false, bool fShrinkToFit = false, Point ptOffset = default(Point))
+        {
+            if (string.IsNullOrEmpty(strText) || rect.Width <= 0 || rect.Height <= 0)
+            {
+                return;
+            }
+            rect.Offset(ptOffset);
+            using (StringFormat sf = new StringFormat())
+            {
+                sf.Alignment = (eHAlign == CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER) ? StringAlignment.Center
+                             : (eHAlign == CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT) ? StringAlignment.Far : StringAlignment.Near;
+                sf.LineAlignment = (eVAlign == CImportHelper.EVirticalAlign.HSM_VALIGN_TOP) ? StringAlignment.Near
+                                 : (eVAlign == CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM) ? StringAlignment.Far : StringAlignment.Center;
+                if (!fAutoLineFeed)
+                {
+                    sf.FormatFlags |= StringFormatFlags.NoWrap;
+                }
+                Font cFont = font;
+                if (fShrinkToFit && !fAutoLineFeed)
+                {
+                    SizeF size = g.MeasureString(strText, font, PointF.Empty, sf);
+                    if (size.Width > rect.Width)
+                    {
+                        cFont = new Font(font.FontFamily, Math.Max(1f, font.Size * rect.Width / size.Width), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+                    }
+                }
+                try
+                {
+                    g.DrawString(strText, cFont, brush, rect, sf);
+                }
+                finally
+                {
+                    if (!object.ReferenceEquals(cFont, font))
+                    {
+                        cFont.Dispose();
+                    }
+                }
+            }
         }
         #endregion
     }
