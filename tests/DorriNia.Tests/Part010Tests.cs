@@ -133,6 +133,47 @@ namespace DorriNia.Tests
             Assert.Equal(-100, RunFilterExe(P("data.csv"), "-FLTTMPFILE", P("no.xml"), "-FLTDATAFILE", P("val.xml"), "-MODE", "1"));
         }
 
+        // ---- 010 template editor (the example's job) ----
+
+        [Fact]
+        public void TemplateEditorDefinesSavesAndReopens()
+        {
+            CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath conv = (string v, ulong g, ref string phy) => { phy = P("data.csv"); return true; };
+            CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
+            file.strFilePath = "g\\data.csv";
+            using (CNarrowCndTmpDefDlg dlg = new CNarrowCndTmpDefDlg(null, m_strDir, P("t.xml"), null, null, conv))
+            {
+                dlg.TargetDataFileList = new List<CNarrowCndTmpDefDlg.STargetDataFile> { file };
+                dlg.FilterName = "apples";
+                System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)dlg.Controls["dgvNarrowCndTmp"];
+                // choosing an item on the empty last row unlocks it and adds the next empty row
+                grid.Rows[0].Cells["clmnTargetItem"].Value = 1;
+                grid.Rows[0].Cells["clmnDataType"].Value = (int)SCFilterCom.ECndDataType.CDT_STR;
+                grid.Rows[0].Cells["clmnCndAppMethod"].Value = (int)SCFilterCom.ECndAppMethod.ECAM_ITEM_SELECT;
+                grid.Rows[0].Cells["clmnBoolOperator"].Value = (int)SCFilterCom.EBoolOperator.EBOPE_AND;
+                grid.Rows[1].Cells["clmnTargetItem"].Value = 2;
+                grid.Rows[1].Cells["clmnDataType"].Value = (int)SCFilterCom.ECndDataType.CDT_NUM;
+                grid.Rows[1].Cells["clmnCndAppMethod"].Value = (int)SCFilterCom.ECndAppMethod.ECAM_RANGE_INPUT;
+                Assert.Equal(3, grid.RowCount);
+                // the item names come from the target data file's header row
+                System.Data.DataTable items = (System.Data.DataTable)((System.Windows.Forms.DataGridViewComboBoxColumn)grid.Columns["clmnTargetItem"]).DataSource;
+                Assert.Equal("price", items.Rows[2]["Display"]);
+                Assert.Equal(0u, dlg.WriteNarrowCndTmpFile(P("t.xml")));
+            }
+            using (CNarrowCndTmpDefDlg dlg = new CNarrowCndTmpDefDlg(null, m_strDir, P("t.xml"), null, null, conv))
+            {
+                System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)dlg.Controls["dgvNarrowCndTmp"];
+                Assert.Equal("apples", dlg.FilterName);
+                Assert.Equal(3, grid.RowCount);
+                Assert.Equal(2, grid.Rows[1].Cells["clmnTargetItem"].Value);
+                Assert.Equal((int)SCFilterCom.ECndAppMethod.ECAM_RANGE_INPUT, grid.Rows[1].Cells["clmnCndAppMethod"].Value);
+            }
+            CManagedNarrowCndTmp tmp = new CManagedNarrowCndTmp();
+            Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE, tmp.ReadSpecByXML(P("t.xml")));
+            Assert.Equal(CManagedNarrowCndTmp.STR_AND, tmp.NarrowCndPartList[0].pstrBoolOperator);
+            Assert.Equal("範囲-入力", tmp.NarrowCndPartList[1].pstrCndAppMethod);
+        }
+
         // ---- condition rules ----
 
         [Fact]
