@@ -517,18 +517,9 @@ namespace DRAVAVEX.DorriNia
         // 一覧表 (リスト集計表)
         public static EPatList ListGetTotalPosition() { return EngineStore.Get("Data.ListTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
         public static EPatList ListGetAllTotalPosition() { return EngineStore.Get("Data.ListAllTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
-        public static bool ListGetDisplayRowCount(ref uint nCount) { return Data004Get("ListRowCount", ref nCount); }
         public static bool ListGetFlagDisplayTotal(uint nLevel) { return EngineStore.Get("Data.ListFlagDisplayTotal", true, nLevel); }
         public static bool ListGetFlagShowItemDoubleLine() { return EngineStore.Get("Data.ListFlagShowItemDoubleLine", false); }
 
-        /// <summary>列の項目名と属性。列が与えられていなければ false</summary>
-        public static bool ListGetColItemName(uint nCol, out IntPtr pcName, ref EItemAtrb eAtrb)
-        {
-            pcName = Data004NativeString("ListColItemName", nCol);
-            if (pcName == IntPtr.Zero) return false;
-            Data004Get("ListColItemAtrb", ref eAtrb, nCol);
-            return true;
-        }
 
 
         public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl) { return Data004Get("ListDispFormWordCtrl", ref eCtrl, nItemId, eAttr); }
