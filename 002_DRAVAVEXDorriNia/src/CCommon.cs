@@ -121,6 +121,13 @@ namespace DRAVAVEX.DorriNia
             return ulong.TryParse(strValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out ulValue) ? ulValue : ulDefault;
         }
 
+        /// <summary>文字列 ("1,234.5" のような桁区切りも可) を double にする。変換できないときは既定値</summary>
+        public static double ConvertString2double(string strValue, double dDefault)
+        {
+            double dValue;
+            return double.TryParse(strValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dValue) ? dValue : dDefault;
+        }
+
         /// <summary>文字列 ("True"/"False"、"1"/"0") を bool にする。変換できないときは既定値</summary>
         public static bool ConvertString2Bool(string strValue, bool fDefault)
         {
@@ -148,9 +155,41 @@ namespace DRAVAVEX.DorriNia
             }
             return dtDefault;
         }
+
+        /// <summary>ネイティブ文字列 (ANSI) を文字列にする。IntPtr.Zero なら既定値</summary>
+        public static string ConvertIntPtr2String(IntPtr pValue, string strDefault)
+        {
+            if (pValue == IntPtr.Zero)
+            {
+                return strDefault;
+            }
+            return Marshal.PtrToStringAnsi(pValue) ?? strDefault;
+        }
         #endregion
 
         #region 文字列
+        /// <summary>最初に現れる区切り文字の位置(null や見つからない場合は -1)</summary>
+        public static int GetIndexOfAny(string strValue, char[] chDelimiters)
+        {
+            return (strValue == null) ? -1 : strValue.IndexOfAny(chDelimiters);
+        }
+
+        /// <summary>部分文字列(範囲外は切り詰める)</summary>
+        public static string GetSubString(string strValue, int nStartIndex, int nLength)
+        {
+            if (strValue == null || nStartIndex >= strValue.Length)
+            {
+                return string.Empty;
+            }
+            return strValue.Substring(nStartIndex, Math.Min(nLength, strValue.Length - nStartIndex));
+        }
+
+        /// <summary>文字列の分割(null は要素なし)</summary>
+        public static string[] SplitString(string strValue, string[] strSeparators, StringSplitOptions options)
+        {
+            return (strValue == null) ? new string[0] : strValue.Split(strSeparators, options);
+        }
+
         /// <summary>Shift_JIS でのバイト数</summary>
         public static int GetByteCount(string strValue)
         {
@@ -409,6 +448,70 @@ namespace DRAVAVEX.DorriNia
             // 輝度が高い背景は黒、低い背景は白
             double dLuminance = (0.299 * backColor.R + 0.587 * backColor.G + 0.114 * backColor.B) / 255;
             return (dLuminance > 0.5) ? Color.Black : Color.White;
+        }
+
+        /// <summary>集計 (小計・合計) 行列の背景色: 元の色を一段暗くする (白なら薄い灰色)</summary>
+        public static Color GetTotalColor(Color color)
+        {
+            return Color.FromArgb(color.A, color.R * 9 / 10, color.G * 9 / 10, color.B * 9 / 10);
+        }
+
+        /// <summary>総合計行の背景色: 集計行よりさらに一段暗くする</summary>
+        public static Color GetALLTotalColor(Color color)
+        {
+            return GetTotalColor(GetTotalColor(color));
+        }
+
+        /// <summary>一段下の階層の見出し色: 元の色を白の方へ半分寄せる</summary>
+        public static Color GetGradeUpperColor(Color color)
+        {
+            return Color.FromArgb(color.A, (color.R + 255) / 2, (color.G + 255) / 2, (color.B + 255) / 2);
+        }
+
+        /// <summary>
+        /// 領域に文字列を描く。配置は水平・垂直位置 (既定は左・中央)、fAutoLineFeed で折り返し、
+        /// fShrinkToFit で幅に収まるまで縮小 (折り返さないとき)。ptOffset だけずらして描く。領域の外は切る
+        /// </summary>
+        public static void DrawString_Custom(Graphics g, string strText, Font font, Brush brush, Rectangle rect,
+                                             CImportHelper.EHorizontalAlign eHAlign, CImportHelper.EVirticalAlign eVAlign,
+                                             bool fAutoLineFeed = false, bool fShrinkToFit = false, Point ptOffset = default(Point))
+        {
+            if (string.IsNullOrEmpty(strText) || rect.Width <= 0 || rect.Height <= 0)
+            {
+                return;
+            }
+            rect.Offset(ptOffset);
+            using (StringFormat sf = new StringFormat())
+            {
+                sf.Alignment = (eHAlign == CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER) ? StringAlignment.Center
+                             : (eHAlign == CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT) ? StringAlignment.Far : StringAlignment.Near;
+                sf.LineAlignment = (eVAlign == CImportHelper.EVirticalAlign.HSM_VALIGN_TOP) ? StringAlignment.Near
+                                 : (eVAlign == CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM) ? StringAlignment.Far : StringAlignment.Center;
+                if (!fAutoLineFeed)
+                {
+                    sf.FormatFlags |= StringFormatFlags.NoWrap;
+                }
+                Font cFont = font;
+                if (fShrinkToFit && !fAutoLineFeed)
+                {
+                    SizeF size = g.MeasureString(strText, font, PointF.Empty, sf);
+                    if (size.Width > rect.Width)
+                    {
+                        cFont = new Font(font.FontFamily, Math.Max(1f, font.Size * rect.Width / size.Width), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+                    }
+                }
+                try
+                {
+                    g.DrawString(strText, cFont, brush, rect, sf);
+                }
+                finally
+                {
+                    if (!object.ReferenceEquals(cFont, font))
+                    {
+                        cFont.Dispose();
+                    }
+                }
+            }
         }
         #endregion
     }

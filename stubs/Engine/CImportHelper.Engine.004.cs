@@ -32,6 +32,30 @@ namespace DRAVAVEX.DorriNia
                 LayerButtonClassID.Clear();
                 WidthList.Clear();
             }
+
+            /// <summary>同じボタンIDと集計項目IDの並びを持つ列の幅を、与えられた管理の幅で上書きする</summary>
+            public void OverWrite(CCrossColumnWidthMngr cSource)
+            {
+                if (cSource == null) return;
+                foreach (CColumnWidth src in cSource.WidthList)
+                {
+                    foreach (CColumnWidth dst in WidthList)
+                    {
+                        if (Hpm004SameIds(dst.ButtonIDList, src.ButtonIDList) && Hpm004SameIds(dst.SumItemIDList, src.SumItemIDList))
+                        {
+                            dst.Width = src.Width;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>IDの並びが同じか</summary>
+        private static bool Hpm004SameIds(List<uint> a, List<uint> b)
+        {
+            if (a.Count != b.Count) return false;
+            for (int i = 0; i < a.Count; i++) if (a[i] != b[i]) return false;
+            return true;
         }
 
         /// <summary>クロス集計表の行幅管理 (階層ごとの幅と集計項目の幅)</summary>
@@ -71,7 +95,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     foreach (CListWidth dst in ListWidth)
                     {
-                        if (dst.IDList.Count == src.IDList.Count && !dst.IDList.Exists(id => !src.IDList.Contains(id)))
+                        if (Hpm004SameIds(dst.IDList, src.IDList))
                         {
                             dst.Width = src.Width;
                         }
@@ -458,6 +482,148 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
         public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return EngineStore.Get("CrossTotalPosition", EPatList.HSM_PATLIST_REGULAR, eDir); }
+
+        /// <summary>保持した文字列をネイティブ文字列で返す (hpm と同じ仕組み、名前は "Data." から)</summary>
+        private static IntPtr Data004NativeString(string strName, params object[] keys)
+        {
+            string value;
+            if (!EngineStore.TryGet("Data." + strName, out value, keys) || value == null) return IntPtr.Zero;
+            HpmSet("Data." + strName, value, keys);
+            return Hpm004NativeString("Data." + strName, keys);
+        }
+
+        /// <summary>与えられた値を ref に返す。なければ ref はそのままで false</summary>
+        private static bool Data004Get<T>(string strName, ref T value, params object[] keys)
+        {
+            T given;
+            if (!EngineStore.TryGet("Data." + strName, out given, keys)) return false;
+            value = given;
+            return true;
+        }
+
+        // 条件付き書式 (集計表の種類と書式番号ごと)
+        public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfUseFrameColor", false, eTable, nStyleNo); }
+        /// <summary>枠の色 (ARGB)</summary>
+        public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfFrameColor", 0, eTable, nStyleNo); }
+
+        // 参照項目
+        public static uint hsmGetRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.RefItem", 0u, eTable, nIndex); }
+        public static uint hsmGetRefTargetItem(ESumTable eTable) { return EngineStore.Get("Data.RefTargetItem", 0u, eTable); }
+        public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.JointPosRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex); }
+        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return EngineStore.Get("Data.JointPosManyRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex, nBtnClsId); }
+
+        // 集計項目
+
+        // 一覧表 (リスト集計表)
+        public static EPatList ListGetTotalPosition() { return EngineStore.Get("Data.ListTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
+        public static EPatList ListGetAllTotalPosition() { return EngineStore.Get("Data.ListAllTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
+        public static bool ListGetFlagDisplayTotal(uint nLevel) { return EngineStore.Get("Data.ListFlagDisplayTotal", true, nLevel); }
+        public static bool ListGetFlagShowItemDoubleLine() { return EngineStore.Get("Data.ListFlagShowItemDoubleLine", false); }
+
+
+
+        public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl) { return Data004Get("ListDispFormWordCtrl", ref eCtrl, nItemId, eAttr); }
+
+
+        /// <summary>列で最も長い表示文字列</summary>
+        public static bool hsmListGetMaxLengthString(uint nCol, out IntPtr pcString)
+        {
+            pcString = Data004NativeString("ListMaxLengthString", nCol);
+            return pcString != IntPtr.Zero;
+        }
+
+        // クロス集計表
+        /// <summary>表示する行数と列数。集計表が与えられていなければ false</summary>
+        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            uint nRows = 0, nCols = 0;
+            if (!Data004Get("CrossRowCount", ref nRows) || !Data004Get("CrossColCount", ref nCols)) return false;
+            nRowCount = nRows;
+            nColCount = nCols;
+            return true;
+        }
+
+        /// <summary>1セルの集計項目の数 (行方向・列方向)</summary>
+        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            bool fRow = Data004Get("CrossRowSumItemCount", ref nRowCount);
+            bool fCol = Data004Get("CrossColSumItemCount", ref nColCount);
+            return fRow && fCol;
+        }
+
+        /// <summary>総合計の集計項目の数 (行方向・列方向)</summary>
+        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            uint nRows = 0, nCols = 0;
+            if (!Data004Get("CrossRowTotalSumItemCount", ref nRows) || !Data004Get("CrossColTotalSumItemCount", ref nCols)) return false;
+            nRowCount = nRows;
+            nColCount = nCols;
+            return true;
+        }
+
+        /// <summary>展開した階層の最大段 (0 から)</summary>
+        public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor) { return Data004Get("CrossMaxFloor", ref nMaxFloor, eDir); }
+
+
+        /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
+        private static int Cross004CopyIds(string strName, uint[] pnIds, int nDim, params object[] keys)
+        {
+            uint[] ids = null;
+            if (!EngineStore.TryGet("Data." + strName, out ids, keys) || ids == null) return 0;
+            int n = 0;
+            for (; n < ids.Length && pnIds != null && n < nDim && n < pnIds.Length; n++) pnIds[n] = ids[n];
+            return n;
+        }
+
+        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim) { return Cross004CopyIds("CrossHierarchy", pnIds, nDim, ECrossDir.HSM_ROW); }
+        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim) { return Cross004CopyIds("CrossHierarchy", pnIds, nDim, ECrossDir.HSM_COL); }
+
+        /// <summary>列の各段のデータ項目ID</summary>
+        public static bool hsmCrossGetCurrentColDataItemId(uint nCol, uint[] pnIds, ref uint nCount)
+        {
+            uint[] ids;
+            if (!EngineStore.TryGet("Data.CrossColDataItemId", out ids, nCol) || ids == null) return false;
+            nCount = 0;
+            for (int i = 0; i < ids.Length && i < pnIds.Length; i++) pnIds[nCount++] = ids[i];
+            return true;
+        }
+
+        public static uint hsmCrossGetSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossSumItemTypeId", 0u, eDir, nIndex); }
+        public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossTotalSumItemTypeId", 0u, eDir, nIndex); }
+        public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return EngineStore.Get("Data.CrossSameSumItemAtEachList", true, eDir); }
+
+
+
+
+        public static bool hsmCrossGetMaxLengthString(uint nCol, uint nElem, out IntPtr pcString)
+        {
+            pcString = Data004NativeString("CrossMaxLengthString", nCol, nElem);
+            return pcString != IntPtr.Zero;
+        }
+
+        public static bool hsmCrossGetMaxLengthStringAtTotal(uint nCol, uint nElem, out IntPtr pcString)
+        {
+            pcString = Data004NativeString("CrossMaxLengthStringAtTotal", nCol, nElem);
+            return pcString != IntPtr.Zero;
+        }
+
+        /// <summary>合計値セルの背景色 (ARGB)。色付けがなければ false</summary>
+        public static bool hsmCrossGetBackColorOfTotalValue(ECrossDir eDir, uint nRow, uint nCol, ref int nColor) { return Data004Get("CrossTotalBackColor", ref nColor, eDir, nRow, nCol); }
+
+        // 表示書式 (行・列・集計項目のラベルごと)
+        public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringTurn", false, eKind); }
+        public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringReduce", false, eKind); }
+
+        // 出力対象 (フォーカス)
+        /// <summary>フォーカスIDを配列に入れ、その数を返す (配列が null なら数だけ)</summary>
+        public static uint CrossGetFocusIdList(uint[] pnIds, uint nDim)
+        {
+            if (pnIds == null) return (uint)EngineStore.Get("Data.CrossFocusIdList", new uint[0]).Length;
+            return (uint)Cross004CopyIds("CrossFocusIdList", pnIds, (int)nDim);
+        }
+        public static bool CrossGetFocusStatus(uint nFocusId) { return EngineStore.Get("Data.CrossFocusStatus", false, nFocusId); }
+
+        // 条件付き書式の当たり (書式番号を返す)
 
         #endregion
     }
