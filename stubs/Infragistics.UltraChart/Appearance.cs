@@ -417,9 +417,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
         {
             switch (type)
             {
-                case ChartType.ColumnChart: case ChartType.StackColumnChart: return new ColumnChartAppearance();
+                // a column (bar) layer's settings are read as the 3D column (bar) settings too (001 casts them so)
+                case ChartType.ColumnChart: case ChartType.StackColumnChart:
                 case ChartType.ColumnChart3D: case ChartType.Column3D: case ChartType.Stack3DColumnChart: return new ColumnChart3DAppearance();
-                case ChartType.BarChart: case ChartType.StackBarChart: return new BarChartAppearance();
+                case ChartType.BarChart: case ChartType.StackBarChart:
                 case ChartType.BarChart3D: case ChartType.Stack3DBarChart: return new BarChart3DAppearance();
                 case ChartType.AreaChart: case ChartType.StackAreaChart: return new AreaChartAppearance();
                 case ChartType.LineChart: case ChartType.LineChart3D: return new LineChartAppearance();

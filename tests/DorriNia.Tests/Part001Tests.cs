@@ -19,8 +19,15 @@ namespace DorriNia.Tests
         {
             Directory.CreateDirectory(m_strWork);
             string csv = Path.Combine(m_strWork, "sales.csv");
-            File.WriteAllText(csv, "支店,商品,売上\n東京,りんご,30\n東京,みかん,50\n大阪,りんご,20\n大阪,みかん,10\n");
+            File.WriteAllText(csv, "地域,商品,支店,売上\n東日本,りんご,東京,30\n東日本,みかん,東京,50\n東日本,りんご,仙台,5\n西日本,りんご,大阪,20\n西日本,みかん,大阪,10\n");
             CImportHelper.SetPathSourceDataFile(csv, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
+            // The document's chart state as the host keeps it in the engine: no row or column limit,
+            // the sales column (column 3 of the file) selected.
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
+            CImportHelper.SetUnlimitedCrossRow(true);
+            CImportHelper.SetUnlimitedCrossCol(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
         }
 
         public void Dispose()
@@ -49,10 +56,18 @@ namespace DorriNia.Tests
         public void CrossAccessorReadsTheLoadedTableAndDrillsDown()
         {
             CAccessorCross acc = CAccessorCross.GetInstance();
+            acc.RowMaxCount = -1;
+            acc.ColMaxCount = -1;
             acc.SetDirty(CAccessorCross.EDirtyFlag.DF_ALL);
-            Assert.Equal(new[] { "東京", "大阪" }, acc.DataListRow.ConvertAll(d => d.Name));
+            Assert.Equal(new[] { "東日本", "西日本" }, acc.DataListRow.ConvertAll(d => d.Name));
             Assert.Equal(new[] { "りんご", "みかん" }, acc.DataListCol.ConvertAll(d => d.Name));
-            Assert.Equal(80.0, acc.NumValuesRowTotal[0][0]);
+            Assert.Equal(85.0, acc.NumValuesRowTotal[0][0]);
+
+            acc.DrillDownRow(0);
+            Assert.Equal(1u, acc.CurrentLayerRow);
+            Assert.Equal(new[] { "東京", "仙台" }, acc.DataListRow.ConvertAll(d => d.Name));
+            acc.DrillUpRow();
+            Assert.Equal(0u, acc.CurrentLayerRow);
         }
     }
 }
