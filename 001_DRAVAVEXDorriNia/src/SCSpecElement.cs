@@ -142,6 +142,13 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public static Cursor ConvertCursor(Bitmap bmpCursor, int nXHotspot, int nYHotspot, out IntPtr iconPtr)
         {
+            // ICONINFO の API (user32) は Windows にしかない。ほかではカーソルを作らず既定のカーソルにする
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                iconPtr = IntPtr.Zero;
+                return Cursors.Default;
+            }
+
             //--------------------------
             // 透過色を設定
             //--------------------------
