@@ -1263,6 +1263,8 @@ namespace DRAVAVEX.DorriNia
 
         public static IntPtr hsmGetExtSumItemName(CImportHelper.ESumTable eSumTable, uint unSumItemId)
         {
+            CrossModel model = LoadCrossModel();
+            if (model != null && eSumTable == CImportHelper.ESumTable.SUMTABLE_LIST && unSumItemId < model.Header.Count) return EngineStore.NativeString(model.Header[(int)unSumItemId]);
             return EngineStore.NativeString(EngineStore.Get<string>("hsmGetExtSumItemName", null, eSumTable, unSumItemId));
         }
 
@@ -1274,6 +1276,18 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         #region list table (List*)
+
+        /// <summary>一覧表 (リスト型) は読み込んだ元データのレコードそのまま (列番号が項目ID, 数値の列が集計項目)</summary>
+        private static CrossModel ListModel()
+        {
+            return LoadCrossModel();
+        }
+
+        private static double ListNumber(List<string> record, int nCol)
+        {
+            double d;
+            return double.TryParse(record[nCol], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : 0;
+        }
 
         /// <summary>ドリルダウンした項目の並び (階層の深さ = 件数)</summary>
         private static List<uint> ListDrillPath()
@@ -1325,13 +1339,22 @@ namespace DRAVAVEX.DorriNia
 
         public static void ListGetDisplayRowCount(ref uint unCount)
         {
-            unCount = EngineStore.Get("ListGetDisplayRowCount", 0u);
+            CrossModel model = ListModel();
+            unCount = model != null ? (uint)model.Rows.Count : EngineStore.Get("ListGetDisplayRowCount", 0u);
         }
 
         public static bool ListGetColItemName(uint unCol, out IntPtr pName, ref CImportHelper.EItemAtrb eAtrb)
         {
             object[] v;
             pName = IntPtr.Zero;
+            CrossModel model = ListModel();
+            if (model != null)
+            {
+                if (unCol >= model.Header.Count) return false;
+                pName = EngineStore.NativeString(model.Header[(int)unCol]);
+                eAtrb = model.NumCols.Contains((int)unCol) ? CImportHelper.EItemAtrb.HSM_ATRB_NUM : CImportHelper.EItemAtrb.HSM_ATRB_BTN;
+                return true;
+            }
             if (!EngineStore.TryGet("ListGetColItemName", out v, unCol)) return false;
             pName = EngineStore.NativeString(v[0]);
             eAtrb = (CImportHelper.EItemAtrb)v[1];
@@ -1342,6 +1365,19 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             pData = IntPtr.Zero;
+            CrossModel model = ListModel();
+            if (model != null)
+            {
+                // 列 nCol は表示順: 項目 (数値でない列) が先
+                List<int> cols = new List<int>(model.RowCols);
+                cols.AddRange(model.ColCols);
+                cols.Sort();
+                cols.AddRange(model.NumCols);
+                if (unRow >= model.Rows.Count || nCol < 0 || nCol >= cols.Count) return;
+                pData = EngineStore.NativeString(model.Rows[(int)unRow][cols[nCol]]);
+                eAlign = model.NumCols.Contains(cols[nCol]) ? CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT : CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
+                return;
+            }
             if (!EngineStore.TryGet("ListGetColDataString", out v, unRow, nCol)) return;
             pData = EngineStore.NativeString(v[0]);
             eAlign = (CImportHelper.EHorizontalAlign)v[1];
@@ -1360,6 +1396,8 @@ namespace DRAVAVEX.DorriNia
         public static uint ListGetCountItemsListOnMode(CImportHelper.EViewMode eViewMode)
         {
             object[] v;
+            CrossModel model = ListModel();
+            if (model != null) return (uint)model.Header.Count;
             return EngineStore.TryGet("ListGetItemsListOnMode", out v, eViewMode) ? (uint)((uint[])v[0]).Length : 0u;
         }
 
@@ -1367,6 +1405,18 @@ namespace DRAVAVEX.DorriNia
         public static void ListGetItemsListOnMode(CImportHelper.EViewMode eViewMode, uint[] aunIds, CImportHelper.EItemAtrb[] aeAtrb, ref uint unCount)
         {
             object[] v;
+            CrossModel model = ListModel();
+            if (model != null)
+            {
+                uint m = Math.Min(unCount, (uint)model.Header.Count);
+                for (int i = 0; i < m; i++)
+                {
+                    if (aunIds != null && i < aunIds.Length) aunIds[i] = (uint)i;
+                    if (aeAtrb != null && i < aeAtrb.Length) aeAtrb[i] = model.NumCols.Contains(i) ? CImportHelper.EItemAtrb.HSM_ATRB_NUM : CImportHelper.EItemAtrb.HSM_ATRB_BTN;
+                }
+                unCount = m;
+                return;
+            }
             if (!EngineStore.TryGet("ListGetItemsListOnMode", out v, eViewMode)) { unCount = 0; return; }
             uint[] ids = (uint[])v[0];
             CImportHelper.EItemAtrb[] atrb = (CImportHelper.EItemAtrb[])v[1];
@@ -1378,6 +1428,13 @@ namespace DRAVAVEX.DorriNia
 
         private static void ListValues(string strName, uint unCol, double[] adValues, uint unCount)
         {
+            CrossModel model = ListModel();
+            if (model != null)
+            {
+                if (adValues == null || !model.NumCols.Contains((int)unCol)) return;
+                for (int i = 0; i < unCount && i < adValues.Length && i < model.Rows.Count; i++) adValues[i] = ListNumber(model.Rows[i], (int)unCol);
+                return;
+            }
             double[] src = EngineStore.Get<double[]>(strName, null, ListFloorKey(), unCol);
             if (src == null || adValues == null) return;
             Array.Copy(src, adValues, (int)Math.Min(Math.Min(unCount, (uint)src.Length), (uint)adValues.Length));

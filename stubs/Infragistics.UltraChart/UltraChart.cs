@@ -259,6 +259,13 @@ namespace Infragistics.Win.UltraWinChart
             {
                 Type t = table.Columns[c].DataType;
                 bool numeric = t == typeof(double) || t == typeof(int) || t == typeof(float) || t == typeof(decimal) || t == typeof(long) || t == typeof(short);
+                if (!numeric && t != typeof(string) && table.Rows.Count > 0)
+                {
+                    double d;
+                    numeric = true;
+                    foreach (DataRow row in table.Rows)
+                        if (row[c] != DBNull.Value && row[c] != null && !double.TryParse(Convert.ToString(row[c]), out d)) { numeric = false; break; }
+                }
                 if (numeric) numCols.Add(c);
                 else if (labelCol < 0) labelCol = c;
             }
@@ -284,8 +291,11 @@ namespace Infragistics.Win.UltraWinChart
         private PlotData CollectData()
         {
             PlotData data = new PlotData();
-            if (ChartType == ChartType.Composite || ChartType == ChartType.CompositeChart)
+            m_drawType = ChartType;
+            bool composite = ChartType == ChartType.Composite || ChartType == ChartType.CompositeChart;
+            if (composite || (Data.DataSource == null && (CompositeChart.ChartLayers.Count > 0 || CompositeChart.Series.Count > 0)))
             {
+                if (CompositeChart.ChartLayers.Count > 0) m_drawType = CompositeChart.ChartLayers[0].ChartType;
                 IEnumerable<SeriesBase> all = CompositeChart.ChartLayers.SelectMany(l => l.Series).Concat(CompositeChart.Series).Distinct();
                 foreach (SeriesBase s in all)
                 {
@@ -420,11 +430,14 @@ namespace Infragistics.Win.UltraWinChart
                 using (Pen bp = new Pen(Border.Color, Border.Thickness)) g.DrawRectangle(bp, 0, 0, area.Width - 1, area.Height - 1);
         }
 
+        /// <summary>The chart type drawn: the chart's, or the first layer's for a layered chart.</summary>
+        private ChartType m_drawType;
+
         private bool IsRound
         {
             get
             {
-                switch (ChartType)
+                switch (m_drawType)
                 {
                     case ChartType.PieChart: case ChartType.PieChart3D: case ChartType.DoughnutChart: case ChartType.DoughnutChart3D: return true;
                     default: return false;
@@ -440,8 +453,8 @@ namespace Infragistics.Win.UltraWinChart
             min = 0; max = 1;
             int items = data.Items.Count, series = data.Values.Count;
             if (items == 0 || series == 0) return shapes;
-            bool stacked = ChartType == ChartType.StackColumnChart || ChartType == ChartType.StackBarChart || ChartType == ChartType.StackAreaChart
-                || ChartType == ChartType.Stack3DColumnChart || ChartType == ChartType.Stack3DBarChart;
+            bool stacked = m_drawType == ChartType.StackColumnChart || m_drawType == ChartType.StackBarChart || m_drawType == ChartType.StackAreaChart
+                || m_drawType == ChartType.Stack3DColumnChart || m_drawType == ChartType.Stack3DBarChart;
             for (int i = 0; i < items; i++)
             {
                 double pos = 0, neg = 0;
@@ -479,9 +492,9 @@ namespace Infragistics.Win.UltraWinChart
                 return shapes;
             }
 
-            bool lines = ChartType == ChartType.LineChart || ChartType == ChartType.LineChart3D || ChartType == ChartType.AreaChart
-                || ChartType == ChartType.StackAreaChart || ChartType == ChartType.RadarChart;
-            bool across = ChartType == ChartType.BarChart || ChartType == ChartType.StackBarChart || ChartType == ChartType.BarChart3D || ChartType == ChartType.Stack3DBarChart;
+            bool lines = m_drawType == ChartType.LineChart || m_drawType == ChartType.LineChart3D || m_drawType == ChartType.AreaChart
+                || m_drawType == ChartType.StackAreaChart || m_drawType == ChartType.RadarChart;
+            bool across = m_drawType == ChartType.BarChart || m_drawType == ChartType.StackBarChart || m_drawType == ChartType.BarChart3D || m_drawType == ChartType.Stack3DBarChart;
             float slot = (across ? plot.Height : plot.Width) / (float)items;
             if (lines)
             {

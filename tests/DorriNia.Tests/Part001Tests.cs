@@ -49,7 +49,38 @@ namespace DorriNia.Tests
             using (Bitmap bmp = new Bitmap(png))
             {
                 Assert.Equal(new Size(400, 300), bmp.Size);
+                Assert.True(CountColours(bmp) > 2);
             }
+        }
+
+        [Fact]
+        public void NoWindowManagerRendersTheListChartToAnImage()
+        {
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+            CImportHelper.SetUnlimitedList(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
+            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(false);
+            mngr.GetListChartSpec();
+            mngr.SetListChartSize(320, 240);
+            mngr.DrawListChart();
+            string png = Path.Combine(m_strWork, "list.png");
+            mngr.SaveListChartImageTo(png, ImageFormat.Png);
+
+            using (Bitmap bmp = new Bitmap(png))
+            {
+                Assert.Equal(new Size(320, 240), bmp.Size);
+                Assert.True(CountColours(bmp) > 2);
+            }
+        }
+
+        private static int CountColours(Bitmap bmp)
+        {
+            System.Collections.Generic.HashSet<int> colours = new System.Collections.Generic.HashSet<int>();
+            for (int y = 0; y < bmp.Height; y += 4)
+                for (int x = 0; x < bmp.Width; x += 4)
+                    colours.Add(bmp.GetPixel(x, y).ToArgb());
+            return colours.Count;
         }
 
         [Fact]
