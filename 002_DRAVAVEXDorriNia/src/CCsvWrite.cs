@@ -122,8 +122,8 @@ namespace DRAVAVEX.DorriNia
                 fTmpInit = false;
             }
 
-            // Environment.NewLine is CRLF on Windows, so rows always end in CRLF.
-            m_sbWriteData.Append(Environment.NewLine);
+            // Rows always end in CRLF (the sort readers split on CRLF), also where Environment.NewLine is LF.
+            m_sbWriteData.Append("\r\n");
 
             if (32000 < m_sbWriteData.Length)
             {

@@ -59,9 +59,10 @@ namespace DorriNia.Tests
         [Fact]
         public void SortInMemoryOrdersRowsByNumericKeyDescending()
         {
-            File.WriteAllText(PathOf("in.csv"), "b,2\r\na,10\r\nc,1\r\n", Encoding.GetEncoding(932));
+            // The first row (DataStartRow 1) is a heading and stays on top.
+            File.WriteAllText(PathOf("in.csv"), "名前,数\r\nb,2\r\na,10\r\nc,1\r\n", Encoding.GetEncoding(932));
             Assert.True(Sort(PathOf("in.csv"), PathOf("out.csv"), 1, new CNumericColumnSortCondition(SCFileSortDefine.EOrder.Descending), 300));
-            Assert.Equal(new[] { "a", "b", "c" }, ReadAll(PathOf("out.csv")).Select(r => r[0]));
+            Assert.Equal(new[] { "名前", "a", "b", "c" }, ReadAll(PathOf("out.csv")).Select(r => r[0]));
         }
 
         [Fact]
@@ -70,10 +71,10 @@ namespace DorriNia.Tests
             // About 2 MB with 1 MB of sort memory: the file is sorted in several runs and merged.
             Random rnd = new Random(2);
             List<string> keys = Enumerable.Range(0, 40000).Select(i => rnd.Next(1000000).ToString("D7") + "_" + i).ToList();
-            File.WriteAllLines(PathOf("big.csv"), keys.Select(k => k + ",データ" + new string('x', 30)), Encoding.GetEncoding(932));
+            File.WriteAllText(PathOf("big.csv"), "key,value\r\n" + string.Concat(keys.Select(k => k + ",データ" + new string('x', 30) + "\r\n")), Encoding.GetEncoding(932));
             Assert.True(Sort(PathOf("big.csv"), PathOf("sorted.csv"), 0, new CStringColumnSortCondition(SCFileSortDefine.EOrder.Ascending), 1));
             keys.Sort(StringComparer.CurrentCulture);
-            Assert.Equal(keys, ReadAll(PathOf("sorted.csv")).Select(r => r[0]));
+            Assert.Equal(new[] { "key" }.Concat(keys), ReadAll(PathOf("sorted.csv")).Select(r => r[0]));
         }
 
         [Fact]
@@ -106,7 +107,8 @@ namespace DorriNia.Tests
             CTable cTable = new CTable();
             CTableRow cRow = new CTableRow();
             cRow.AddHeader("名前");
-            cRow.AddData("a<b");
+            cRow.AddData("<b>太字</b>");
+            cRow.Add(new CTableCell("a<b", 1, 1, CTableCell.ECellType.DATA, true));
             cTable.Add(cRow);
             cHtml.AddBody(cTable);
             CList cList = new CList(CList.EListType.UL);
@@ -115,10 +117,11 @@ namespace DorriNia.Tests
             cHtml.AddBody(new CAHref("detail.htm", "詳細"));
             cHtml.WriteHTML(PathOf("r.htm"));
 
-            string strHtml = File.ReadAllText(PathOf("r.htm"));
+            string strHtml = File.ReadAllText(PathOf("r.htm"), Encoding.GetEncoding(932));
             Assert.Contains("<title>報告</title>", strHtml);
             Assert.Contains("ジョブ一覧</h1>", strHtml);
             Assert.Contains("<th", strHtml);
+            Assert.Contains("<b>太字</b>", strHtml);
             Assert.Contains("a&lt;b", strHtml);
             Assert.Contains("<li>項目1</li>", strHtml.Replace(" ", ""));
             Assert.Contains("href=\"detail.htm\"", strHtml.Replace(" = ", "="));
