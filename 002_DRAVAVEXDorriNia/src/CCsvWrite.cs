@@ -122,7 +122,7 @@ namespace DRAVAVEX.DorriNia
                 fTmpInit = false;
             }
 
-            // Rows always end in CRLF (the sort readers split on CRLF), also where Environment.NewLine is LF.
+            // Rows always end in CRLF, as Environment.NewLine gives on Windows (on Mono it is LF).
             m_sbWriteData.Append("\r\n");
 
             if (32000 < m_sbWriteData.Length)

@@ -999,7 +999,10 @@ namespace DRAVAVEX.DorriNia
             IT_SQUARE,  // 四角形
             IT_CIRCLE,  // 丸
             IT_DIAMOND,  // 菱型
-            IT_UPSIDEDOWNTRIANGLE  // 逆三角形
+            IT_UPSIDEDOWNTRIANGLE,  // 逆三角形
+            IT_PENTAGON,  // 五角形
+            IT_HEXAGON,  // 六角形
+            IT_STAR  // 星
         };
 
 
@@ -1014,7 +1017,8 @@ namespace DRAVAVEX.DorriNia
             HSM_ATRB_NUM = 1,  // 数値項目
             HSM_ATRB_REF = 2,  // 参照項目
             HSM_ATRB_KEY = 4,  // キー項目
-            HSM_ATRB_SUM = 5  // 集計側ユーザー任意
+            HSM_ATRB_SUM = 5,  // 集計側ユーザー任意
+            HSM_ATRB_NONE = 0xFFFFFFFF  // 属性なし（未取得）
         }
 
 
