@@ -687,18 +687,20 @@ namespace DRAVAVEX.DorriNia
             // filled.
             clvDefFunctionBtn.BeginUpdate();
             clvSelFunctionBtn.BeginUpdate();
-            // とりあえず、アイテムは空にしておく
-            clvDefFunctionBtn.Clear();
+            // とりあえず、アイテムは空にしておく (virtual mode holds no items, so only the columns
+            // go; Mono refuses Items.Clear in virtual mode)
+            clvDefFunctionBtn.Columns.Clear();
             // 機能ボタン一覧でタイトルを表示させないようにするために、ダミーのカラムを追加
             ColumnHeader dummyHeader1 = new ColumnHeader();
-            // In Details view rows are drawn only when a column exists. Clear() also removed the
-            // columns, so a single column is added and its header is hidden by HeaderStyle.None.
+            // In Details view rows are drawn only when a column exists. The columns were removed
+            // above, so a single column is added and its header is hidden by HeaderStyle.None.
             dummyHeader1.Text = "dummy";
             dummyHeader1.Width = clvDefFunctionBtn.Width - 25;
             clvDefFunctionBtn.Columns.Add(dummyHeader1);
 
-            // とりあえず、アイテムは空にしておく
-            clvSelFunctionBtn.Clear();
+            // とりあえず、アイテムは空にしておく (virtual mode holds no items, so only the columns
+            // go; Mono refuses Items.Clear in virtual mode)
+            clvSelFunctionBtn.Columns.Clear();
             // 機能ボタン一覧でタイトルを表示させないようにするために、ダミーのカラムを追加
             ColumnHeader dummyHeader2 = new ColumnHeader();
             dummyHeader2.Text = "dummy";

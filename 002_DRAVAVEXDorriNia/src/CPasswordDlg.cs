@@ -38,9 +38,9 @@ namespace DRAVAVEX.DorriNia
             this.btnCancel.Text = "キャンセル";
             this.btnCancel.DialogResult = DialogResult.Cancel;
             // lblPassTitle
-            this.lblPassTitle.Location = new System.Drawing.Point(12, 18);
+            this.lblPassTitle.Location = new System.Drawing.Point(64, 18);
             this.lblPassTitle.Name = "lblPassTitle";
-            this.lblPassTitle.Size = new System.Drawing.Size(116, 16);
+            this.lblPassTitle.Size = new System.Drawing.Size(62, 16);
             this.lblPassTitle.TabIndex = 4;
             this.lblPassTitle.Text = STR_LBL_PASSWORD;
             this.lblPassTitle.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
