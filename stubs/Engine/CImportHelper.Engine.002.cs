@@ -22,6 +22,89 @@ namespace DRAVAVEX.DorriNia
             return EngineStore.Get("PrivateFolder", IntPtr.Zero);
         }
 
+        #region 元データファイルの読込 (SetPathSourceDataFile, PrologueReadTheSourceData)
+        // The engine opened the caller's source data file; the stand-in reads delimited text (first row = item
+        // names) and fixed-length text (first line) and keeps what the Get* functions answer.
+
+        /// <summary>読み込む元データファイルの指定</summary>
+        public static bool SetPathSourceDataFile(string strPath, ESourceFileType eSourceFileType, EReadCharSet eReadCharSet)
+        {
+            EngineStore.Set("SourceDataFile", new object[] { strPath, eSourceFileType, eReadCharSet });
+            return true;
+        }
+
+        /// <summary>指定された元データファイルを開く</summary>
+        public static ESourceDataOpen PrologueReadTheSourceData(bool fX64Process)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("SourceDataFile", out v) || !File.Exists((string)v[0]))
+            {
+                return ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_NOT_FOUND;
+            }
+            string strPath = (string)v[0];
+            ESourceFileType eType = (ESourceFileType)v[1];
+            EngineStore.Set("GetSourceDataFileType", new object[] { eType });
+            switch (eType)
+            {
+                case ESourceFileType.SRCFILE_TYPE_CSV:
+                case ESourceFileType.SRCFILE_TYPE_TABTXT:
+                    {
+                        List<List<string>> records = ReadDelimitedFile(eType, ',', '"', '"', strPath);
+                        if (records == null) return ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_READ;
+                        List<string> names = (records.Count > 0) ? records[0] : new List<string>();
+                        EngineStore.Set("GetSourceDataColNum", new object[] { (uint)names.Count });
+                        for (int i = 0; i < names.Count; i++)
+                        {
+                            EngineStore.Set("GetColumnName", new object[] { (uint)i, names[i] }, (uint)i);
+                        }
+                        EngineStore.Set("GetRecCountOfSrcData", new object[] { (uint)Math.Max(0, records.Count - 1) });
+                        return ESourceDataOpen.SOURCEDATA_OPEN_TEXTFILE_OK;
+                    }
+                case ESourceFileType.SRCFILE_TYPE_FIXEDFILE:
+                    {
+                        string strLine;
+                        using (StreamReader sr = new StreamReader(strPath, Encoding.GetEncoding(932)))
+                        {
+                            strLine = sr.ReadLine() ?? string.Empty;
+                        }
+                        EngineStore.Set("GetFixFileDataSize", new object[] { (uint)Encoding.GetEncoding(932).GetByteCount(strLine) });
+                        EngineStore.Set("GetFixFileData", new object[] { strLine });
+                        return ESourceDataOpen.SOURCEDATA_OPEN_FIXFILE_OK;
+                    }
+                default:
+                    return ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_TYPE;
+            }
+        }
+
+        /// <summary>開いた元データファイルの種類</summary>
+        public static bool GetSourceDataFileType(ref ESourceFileType eFileType)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetSourceDataFileType", out v)) return false;
+            eFileType = (ESourceFileType)v[0];
+            return true;
+        }
+
+        /// <summary>固定長ファイルの先頭行 (バッファの大きさまで)</summary>
+        public static bool GetFixFileData(StringBuilder strSourceData, uint unBufferSize)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetFixFileData", out v)) return false;
+            strSourceData.Clear().Append((string)v[0]);
+            return true;
+        }
+
+        /// <summary>固定長の区切り (項目数と各項目のバイト数) を設定する。GetFixedFileInfo / GetFixedFileInfoCount で読み返す</summary>
+        public static bool SetFixedFileInfo(uint unCellNum, ushort[] pusCellData)
+        {
+            ushort[] cells = new ushort[unCellNum];
+            Array.Copy(pusCellData, cells, Math.Min(cells.Length, pusCellData.Length));
+            EngineStore.Set("GetFixedFileInfo", new object[] { unCellNum, cells });
+            EngineStore.Set("GetFixedFileInfoCount", new object[] { unCellNum });
+            return true;
+        }
+        #endregion
+
         #region 区切りテキストの読込 (ReadCSV_*, GetCellData_*, GetFieldItemsOfTargetRecord_*)
         // The engine read the caller's delimited text file itself; the stand-in does the same with a plain parser:
         // CSV or tab text, UTF-8 (with or without BOM) or else Shift_JIS, fields quoted by the pre/post delimiters.
@@ -180,13 +263,6 @@ namespace DRAVAVEX.DorriNia
             return true;
         }
 
-        /// <summary>SetFixedFileInfo (CFixFileDlg.cs:34)</summary>
-        public static bool SetFixedFileInfo(uint lRowNum, ushort[] pusCellData)
-        {
-            EngineStore.Set("SetFixedFileInfo", new object[] { lRowNum, pusCellData });
-            return true;
-        }
-
         /// <summary>GetSourceDataColNum (CFixFileDlg.cs:454)</summary>
         public static bool GetSourceDataColNum(ref uint pulColNum)
         {
@@ -225,26 +301,6 @@ namespace DRAVAVEX.DorriNia
             bool f = EngineStore.TryGet("GetFixFileDataSize", out v);
             if (!f) return false;
             pulSourceDataByte = (uint)v[0];
-            return true;
-        }
-
-        /// <summary>GetFixFileData (CFixFileDlg.cs:546)</summary>
-        public static bool GetFixFileData(StringBuilder strSourceData, uint a1)
-        {
-            object[] v;
-            bool f = EngineStore.TryGet("GetFixFileData", out v, a1);
-            if (!f) return false;
-            strSourceData.Clear().Append((string)v[0]);
-            return true;
-        }
-
-        /// <summary>GetSourceDataFileType (CLogFiileLoad.cs:336)</summary>
-        public static bool GetSourceDataFileType(ref CImportHelper.ESourceFileType eFileType)
-        {
-            object[] v;
-            bool f = EngineStore.TryGet("GetSourceDataFileType", out v);
-            if (!f) return false;
-            eFileType = (CImportHelper.ESourceFileType)v[0];
             return true;
         }
 
@@ -760,22 +816,6 @@ namespace DRAVAVEX.DorriNia
             bool f = EngineStore.TryGet("GetBuildBtnErr", out v);
             if (!f) return default(CImportHelper.EMthRetOfBuildBtnInfo);
             return (CImportHelper.EMthRetOfBuildBtnInfo)v[0];
-        }
-
-        /// <summary>SetPathSourceDataFile (CReadSrcData.cs:464)</summary>
-        public static bool SetPathSourceDataFile(string a0, CImportHelper.ESourceFileType eSourceFileType, CImportHelper.EReadCharSet eReadCharSet)
-        {
-            EngineStore.Set("SetPathSourceDataFile", new object[] { a0, eSourceFileType, eReadCharSet });
-            return true;
-        }
-
-        /// <summary>PrologueReadTheSourceData (CReadSrcData.cs:477)</summary>
-        public static CImportHelper.ESourceDataOpen PrologueReadTheSourceData(bool a0)
-        {
-            object[] v;
-            bool f = EngineStore.TryGet("PrologueReadTheSourceData", out v, a0);
-            if (!f) return default(CImportHelper.ESourceDataOpen);
-            return (CImportHelper.ESourceDataOpen)v[1];
         }
 
         /// <summary>SetSourceDataPassword (CReadSrcData.cs:527)</summary>
