@@ -1988,6 +1988,8 @@ namespace DRAVAVEX.DorriNia
             Icon iconResult = null;
             IntPtr Result;
             SHFILEINFO shinfo = new SHFILEINFO();
+            try
+            {
             // Any flag value other than SHGFI_LARGEICON requests the small icon.
             if(unIconFlg == SHGFI_LARGEICON)
             {//■大サイズの場合
@@ -1997,6 +1999,12 @@ namespace DRAVAVEX.DorriNia
             else 
             {//■小サイズの場合
                 Result = SHGetFileInfo(strPath, 0, ref shinfo, (UInt32)Marshal.SizeOf(shinfo), (SHGFI_ICON | SHGFI_SMALLICON));
+            }
+            }
+            catch (DllNotFoundException)
+            {
+                // No Windows shell (Mono): the icon associated with the file as System.Drawing gives it.
+                return Icon.ExtractAssociatedIcon(strPath);
             }
             if (Result != IntPtr.Zero)
             {
@@ -2024,7 +2032,15 @@ namespace DRAVAVEX.DorriNia
         public static int DestroyIconInfo(IntPtr hIcon)
         {
             // Returns nonzero when the native icon handle was released.
-            return DestroyIcon(hIcon);
+            try
+            {
+                return DestroyIcon(hIcon);
+            }
+            catch (DllNotFoundException)
+            {
+                // No user32 (Mono): nothing native was handed out, nothing is released.
+                return 0;
+            }
         }
 
         // 関連づけを取得

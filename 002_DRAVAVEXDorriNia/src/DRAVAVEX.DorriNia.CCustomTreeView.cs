@@ -57,7 +57,16 @@ namespace DRAVAVEX.DorriNia
             {
                 // Asks the native control for its checkbox image list handle. This is only done
                 // while checkboxes are on.
-                IntPtr hImageList = SendMessage(Handle, TVM_GETIMAGELIST, new IntPtr(TVSIL_STATE), IntPtr.Zero);
+                IntPtr hImageList;
+                try
+                {
+                    hImageList = SendMessage(Handle, TVM_GETIMAGELIST, new IntPtr(TVSIL_STATE), IntPtr.Zero);
+                }
+                catch (DllNotFoundException)
+                {
+                    // No native tree control (Mono): there is no checkbox image list to free.
+                    hImageList = IntPtr.Zero;
+                }
                 if (hImageList != System.IntPtr.Zero)
                 {
                     m_hCheckboxImageList = hImageList;
