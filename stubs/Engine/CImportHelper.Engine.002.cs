@@ -387,12 +387,12 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetDataSpecMemberCount (CLogFiileLoad.cs:461)</summary>
-        public static bool GetDataSpecMemberCount(CImportHelper.EDataSpecMenber a0, ref uint unTypeSringCount)
+        public static bool GetDataSpecMemberCount(CImportHelper.EDataSpecMenber eDataSpecMember, ref uint unCount)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetDataSpecMemberCount", out v, a0);
+            bool f = EngineStore.TryGet("GetDataSpecMemberCount", out v, eDataSpecMember);
             if (!f) return false;
-            unTypeSringCount = (uint)v[1];
+            unCount = (uint)v[1];
             return true;
         }
 
@@ -425,31 +425,31 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetAllBtnClassIDList (CLogFiileLoad.cs:612)</summary>
-        public static bool GetAllBtnClassIDList(uint[] aunAllBtnClassID, uint unBtnClassCount, ref uint a2)
+        public static bool GetAllBtnClassIDList(uint[] aunAllBtnClassID, uint unBtnClassCount, ref uint unCount)
         {
             object[] v;
             bool f = EngineStore.TryGet("GetAllBtnClassIDList", out v, unBtnClassCount);
             if (!f) return false;
-            a2 = (uint)v[2];
+            unCount = (uint)v[2];
             EngineStore.CopyTo(v[0], aunAllBtnClassID);
             return true;
         }
 
         /// <summary>GetTypeOfBtnClass (CLogFiileLoad.cs:630)</summary>
-        public static bool GetTypeOfBtnClass(uint a0, ref CImportHelper.EBtnClassType eType)
+        public static bool GetTypeOfBtnClass(uint unBtnClassID, ref CImportHelper.EBtnClassType eType)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetTypeOfBtnClass", out v, a0);
+            bool f = EngineStore.TryGet("GetTypeOfBtnClass", out v, unBtnClassID);
             if (!f) return false;
             eType = (CImportHelper.EBtnClassType)v[1];
             return true;
         }
 
         /// <summary>GetDispBtnCountOfBtnClass (CLogFiileLoad.cs:646)</summary>
-        public static bool GetDispBtnCountOfBtnClass(uint a0, ref uint unBtnCount)
+        public static bool GetDispBtnCountOfBtnClass(uint unBtnClassID, ref uint unBtnCount)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetDispBtnCountOfBtnClass", out v, a0);
+            bool f = EngineStore.TryGet("GetDispBtnCountOfBtnClass", out v, unBtnClassID);
             if (!f) return false;
             unBtnCount = (uint)v[1];
             return true;
@@ -524,12 +524,12 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmGetFormulaIdList (CLogTemplateSpec.cs:957)</summary>
-        public static uint hsmGetFormulaIdList(uint[] a0, int a1)
+        public static uint hsmGetFormulaIdList(uint[] punFormulaIDs, int nCount)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmGetFormulaIdList", out v, a1);
+            bool f = EngineStore.TryGet("hsmGetFormulaIdList", out v, nCount);
             if (!f) return default(uint);
-            EngineStore.CopyTo(v[0], a0);
+            EngineStore.CopyTo(v[0], punFormulaIDs);
             return (uint)v[2];
         }
 
@@ -642,10 +642,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmCrossGetPatternExpandHierarcyOnSide (CLogTemplateSpec.cs:1009)</summary>
-        public static CImportHelper.EPatCross hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir a0)
+        public static CImportHelper.EPatCross hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir eCrossDir)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetPatternExpandHierarcyOnSide", out v, a0);
+            bool f = EngineStore.TryGet("hsmCrossGetPatternExpandHierarcyOnSide", out v, eCrossDir);
             if (!f) return default(CImportHelper.EPatCross);
             return (CImportHelper.EPatCross)v[1];
         }
@@ -661,19 +661,19 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmCrossGetFlagShowTotal (CLogTemplateSpec.cs:1021)</summary>
-        public static bool hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir a0)
+        public static bool hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir eCrossDir)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetFlagShowTotal", out v, a0);
+            bool f = EngineStore.TryGet("hsmCrossGetFlagShowTotal", out v, eCrossDir);
             if (!f) return false;
             return true;
         }
 
         /// <summary>hsmCrossGetFixedShowTotal (CLogTemplateSpec.cs:1029)</summary>
-        public static bool hsmCrossGetFixedShowTotal(CImportHelper.ECrossDir a0)
+        public static bool hsmCrossGetFixedShowTotal(CImportHelper.ECrossDir eCrossDir)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetFixedShowTotal", out v, a0);
+            bool f = EngineStore.TryGet("hsmCrossGetFixedShowTotal", out v, eCrossDir);
             if (!f) return false;
             return true;
         }
@@ -736,10 +736,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmIsShowChart (CLogTemplateSpec.cs:1204)</summary>
-        public static bool hsmIsShowChart(CImportHelper.ESumTable a0)
+        public static bool hsmIsShowChart(CImportHelper.ESumTable eSumTable)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmIsShowChart", out v, a0);
+            bool f = EngineStore.TryGet("hsmIsShowChart", out v, eSumTable);
             if (!f) return false;
             return true;
         }
@@ -755,19 +755,19 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmGetChartArrangeMode (CLogTemplateSpec.cs:1212)</summary>
-        public static CImportHelper.EArrangeChart hsmGetChartArrangeMode(CImportHelper.ESumTable a0)
+        public static CImportHelper.EArrangeChart hsmGetChartArrangeMode(CImportHelper.ESumTable eSumTable)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmGetChartArrangeMode", out v, a0);
+            bool f = EngineStore.TryGet("hsmGetChartArrangeMode", out v, eSumTable);
             if (!f) return default(CImportHelper.EArrangeChart);
             return (CImportHelper.EArrangeChart)v[1];
         }
 
         /// <summary>GetFilterString (CParameterFileForm.Case.cs:204)</summary>
-        public static string GetFilterString(CImportHelper.EFileFilterType a0)
+        public static string GetFilterString(CImportHelper.EFileFilterType eFileFilterType)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetFilterString", out v, a0);
+            bool f = EngineStore.TryGet("GetFilterString", out v, eFileFilterType);
             if (!f) return null;
             return (string)v[1];
         }
@@ -892,10 +892,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetThemeGroupInfo (CTemplateMngr.cs:190)</summary>
-        public static bool GetThemeGroupInfo(uint a0, ref uint unThemeGroupIDByID, StringBuilder objThemeGroupName, ref int nThemeGroupTypeIDByID, ref int nThemeTypeIDByID, ref uint unThemeTypeCntByID)
+        public static bool GetThemeGroupInfo(uint unThemeGroupID, ref uint unThemeGroupIDByID, StringBuilder objThemeGroupName, ref int nThemeGroupTypeIDByID, ref int nThemeTypeIDByID, ref uint unThemeTypeCntByID)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeGroupInfo", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeGroupInfo", out v, unThemeGroupID);
             if (!f) return false;
             unThemeGroupIDByID = (uint)v[1];
             nThemeGroupTypeIDByID = (int)v[3];
@@ -906,20 +906,20 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetThemeGroupIdInfoByID (CTemplateMngr.cs:194)</summary>
-        public static bool GetThemeGroupIdInfoByID(uint a0, uint[] punThemeIDByID)
+        public static bool GetThemeGroupIdInfoByID(uint unThemeGroupID, uint[] punThemeIDByID)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeGroupIdInfoByID", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeGroupIdInfoByID", out v, unThemeGroupID);
             if (!f) return false;
             EngineStore.CopyTo(v[1], punThemeIDByID);
             return true;
         }
 
         /// <summary>GetThemeDetailedInfo (CTemplateMngr.cs:247)</summary>
-        public static bool GetThemeDetailedInfo(uint a0, StringBuilder objThemeGroupName, ref int nThemeGroupTypeIDByID, ref int nThemeTypeIDByID, StringBuilder sbCreateDatetime, StringBuilder sbUpdateDatetime, StringBuilder objThemeComment)
+        public static bool GetThemeDetailedInfo(uint unThemeGroupID, StringBuilder objThemeGroupName, ref int nThemeGroupTypeIDByID, ref int nThemeTypeIDByID, StringBuilder sbCreateDatetime, StringBuilder sbUpdateDatetime, StringBuilder objThemeComment)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeDetailedInfo", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeDetailedInfo", out v, unThemeGroupID);
             if (!f) return false;
             nThemeGroupTypeIDByID = (int)v[2];
             nThemeTypeIDByID = (int)v[3];
@@ -931,50 +931,50 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetThemeRowHierarchyCnt (CTemplateMngr.cs:272)</summary>
-        public static bool GetThemeRowHierarchyCnt(uint a0, ref uint unRow)
+        public static bool GetThemeRowHierarchyCnt(uint unThemeGroupID, ref uint unRow)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeRowHierarchyCnt", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeRowHierarchyCnt", out v, unThemeGroupID);
             if (!f) return false;
             unRow = (uint)v[1];
             return true;
         }
 
         /// <summary>GetThemeColHierarchyCnt (CTemplateMngr.cs:278)</summary>
-        public static bool GetThemeColHierarchyCnt(uint a0, ref uint unCol)
+        public static bool GetThemeColHierarchyCnt(uint unThemeGroupID, ref uint unCol)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeColHierarchyCnt", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeColHierarchyCnt", out v, unThemeGroupID);
             if (!f) return false;
             unCol = (uint)v[1];
             return true;
         }
 
         /// <summary>GetThemeGraphLayout (CTemplateMngr.cs:284)</summary>
-        public static bool GetThemeGraphLayout(uint a0, ref CImportHelper.EGraphDisp eEraphDisp)
+        public static bool GetThemeGraphLayout(uint unThemeGroupID, ref CImportHelper.EGraphDisp eEraphDisp)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeGraphLayout", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeGraphLayout", out v, unThemeGroupID);
             if (!f) return false;
             eEraphDisp = (CImportHelper.EGraphDisp)v[1];
             return true;
         }
 
         /// <summary>GetThemeSelectorCnt (CTemplateMngr.cs:294)</summary>
-        public static bool GetThemeSelectorCnt(uint a0, ref uint unSelectorCnt)
+        public static bool GetThemeSelectorCnt(uint unThemeGroupID, ref uint unSelectorCnt)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeSelectorCnt", out v, a0);
+            bool f = EngineStore.TryGet("GetThemeSelectorCnt", out v, unThemeGroupID);
             if (!f) return false;
             unSelectorCnt = (uint)v[1];
             return true;
         }
 
         /// <summary>GetThemeSelectorItem (CTemplateMngr.cs:305)</summary>
-        public static bool GetThemeSelectorItem(uint a0, uint j, ref uint unBtnClsId, StringBuilder strBtnName, ref uint unPartsId)
+        public static bool GetThemeSelectorItem(uint unThemeGroupID, uint j, ref uint unBtnClsId, StringBuilder strBtnName, ref uint unPartsId)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetThemeSelectorItem", out v, a0, j);
+            bool f = EngineStore.TryGet("GetThemeSelectorItem", out v, unThemeGroupID, j);
             if (!f) return false;
             unBtnClsId = (uint)v[2];
             unPartsId = (uint)v[4];
@@ -1002,10 +1002,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>RetIdTblIncludeTkg (CTemplateMngr.cs:384)</summary>
-        public static bool RetIdTblIncludeTkg(int a0, uint[] punIDs)
+        public static bool RetIdTblIncludeTkg(int nKind, uint[] punIDs)
         {
             object[] v;
-            bool f = EngineStore.TryGet("RetIdTblIncludeTkg", out v, a0);
+            bool f = EngineStore.TryGet("RetIdTblIncludeTkg", out v, nKind);
             if (!f) return false;
             EngineStore.CopyTo(v[1], punIDs);
             return true;
@@ -1079,10 +1079,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetHitCndWatchesOfBtn (CVisualButton.cs:764)</summary>
-        public static bool GetHitCndWatchesOfBtn(uint unBtnClsID, uint unBtnID, uint[] CndWatchIDs, int a3, ref uint ListSize)
+        public static bool GetHitCndWatchesOfBtn(uint unBtnClsID, uint unBtnID, uint[] CndWatchIDs, int nListMax, ref uint ListSize)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetHitCndWatchesOfBtn", out v, unBtnClsID, unBtnID, a3);
+            bool f = EngineStore.TryGet("GetHitCndWatchesOfBtn", out v, unBtnClsID, unBtnID, nListMax);
             if (!f) return false;
             ListSize = (uint)v[4];
             EngineStore.CopyTo(v[2], CndWatchIDs);
@@ -1090,10 +1090,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>GetNameOfBtnCndWatch (CVisualButton.cs:784)</summary>
-        public static bool GetNameOfBtnCndWatch(uint a0, out IntPtr pString)
+        public static bool GetNameOfBtnCndWatch(uint unCndWatchID, out IntPtr pString)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetNameOfBtnCndWatch", out v, a0);
+            bool f = EngineStore.TryGet("GetNameOfBtnCndWatch", out v, unCndWatchID);
             pString = f ? EngineStore.NativeString(v[1]) : IntPtr.Zero;
             if (!f) return false;
             return true;
@@ -1110,20 +1110,20 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmCrossGetManyRefItemDataString (SCOutputCommon.cs:49)</summary>
-        public static bool hsmCrossGetManyRefItemDataString(CImportHelper.ECrossDir eCrossDir, uint unCellNo, uint unFloor, int a3, out IntPtr ptr)
+        public static bool hsmCrossGetManyRefItemDataString(CImportHelper.ECrossDir eCrossDir, uint unCellNo, uint unFloor, int nIndex, out IntPtr ptr)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetManyRefItemDataString", out v, eCrossDir, unCellNo, unFloor, a3);
+            bool f = EngineStore.TryGet("hsmCrossGetManyRefItemDataString", out v, eCrossDir, unCellNo, unFloor, nIndex);
             ptr = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
             if (!f) return false;
             return true;
         }
 
         /// <summary>hsmCrossExpGetManyRefItemDataString (SCOutputCommon.cs:79)</summary>
-        public static bool hsmCrossExpGetManyRefItemDataString(CImportHelper.ECrossDir eCrossDir, uint unCellNo, uint unFloor, int a3, out IntPtr ptr)
+        public static bool hsmCrossExpGetManyRefItemDataString(CImportHelper.ECrossDir eCrossDir, uint unCellNo, uint unFloor, int nIndex, out IntPtr ptr)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmCrossExpGetManyRefItemDataString", out v, eCrossDir, unCellNo, unFloor, a3);
+            bool f = EngineStore.TryGet("hsmCrossExpGetManyRefItemDataString", out v, eCrossDir, unCellNo, unFloor, nIndex);
             ptr = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
             if (!f) return false;
             return true;
@@ -1259,10 +1259,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>ListGetColManyRefDataString (SCOutputCommon.cs:503)</summary>
-        public static bool ListGetColManyRefDataString(uint unRowNo, uint unColNo, int a2, out IntPtr ptr)
+        public static bool ListGetColManyRefDataString(uint unRowNo, uint unColNo, int nIndex, out IntPtr ptr)
         {
             object[] v;
-            bool f = EngineStore.TryGet("ListGetColManyRefDataString", out v, unRowNo, unColNo, a2);
+            bool f = EngineStore.TryGet("ListGetColManyRefDataString", out v, unRowNo, unColNo, nIndex);
             ptr = f ? EngineStore.NativeString(v[3]) : IntPtr.Zero;
             if (!f) return false;
             return true;
@@ -1352,10 +1352,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>ListGetRowTypePlus (SCOutputCommon.cs:704)</summary>
-        public static bool ListGetRowTypePlus(uint a0, ref CImportHelper.ELinesType eLinesType, ref uint unCellIndex, ref uint unFloor)
+        public static bool ListGetRowTypePlus(uint unRowNo, ref CImportHelper.ELinesType eLinesType, ref uint unCellIndex, ref uint unFloor)
         {
             object[] v;
-            bool f = EngineStore.TryGet("ListGetRowTypePlus", out v, a0);
+            bool f = EngineStore.TryGet("ListGetRowTypePlus", out v, unRowNo);
             if (!f) return false;
             eLinesType = (CImportHelper.ELinesType)v[1];
             unCellIndex = (uint)v[2];
@@ -1364,10 +1364,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>ListIsExpandableCellAtFloor (SCOutputCommon.cs:719)</summary>
-        public static bool ListIsExpandableCellAtFloor(uint a0, uint unFloor, ref bool flgExpanableCell, ref bool flgManyChilds)
+        public static bool ListIsExpandableCellAtFloor(uint unRowNo, uint unFloor, ref bool flgExpanableCell, ref bool flgManyChilds)
         {
             object[] v;
-            bool f = EngineStore.TryGet("ListIsExpandableCellAtFloor", out v, a0, unFloor);
+            bool f = EngineStore.TryGet("ListIsExpandableCellAtFloor", out v, unRowNo, unFloor);
             if (!f) return false;
             flgExpanableCell = (bool)v[2];
             flgManyChilds = (bool)v[3];
@@ -1445,21 +1445,21 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmGetBtnOrdListOfDataSelector (SCOutputCommon.cs:956)</summary>
-        public static bool hsmGetBtnOrdListOfDataSelector(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint[] unBtnClsIDList, uint unBtnCnt, ref uint a4)
+        public static bool hsmGetBtnOrdListOfDataSelector(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint[] unBtnClsIDList, uint unBtnCnt, ref uint unCount)
         {
             object[] v;
             bool f = EngineStore.TryGet("hsmGetBtnOrdListOfDataSelector", out v, eSumTable, unSelectorTargetBtnClsId, unBtnCnt);
             if (!f) return false;
-            a4 = (uint)v[4];
+            unCount = (uint)v[4];
             EngineStore.CopyTo(v[2], unBtnClsIDList);
             return true;
         }
 
         /// <summary>hsmGetBtnDataName (SCOutputCommon.cs:960)</summary>
-        public static IntPtr hsmGetBtnDataName(uint unSelectorTargetBtnClsId, uint a1)
+        public static IntPtr hsmGetBtnDataName(uint unSelectorTargetBtnClsId, uint unBtnID)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmGetBtnDataName", out v, unSelectorTargetBtnClsId, a1);
+            bool f = EngineStore.TryGet("hsmGetBtnDataName", out v, unSelectorTargetBtnClsId, unBtnID);
             if (!f) return IntPtr.Zero;
             return EngineStore.NativeString(v[2]);
         }
@@ -1475,12 +1475,12 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmGetPartsBtnOrdList (SCOutputCommon.cs:971)</summary>
-        public static bool hsmGetPartsBtnOrdList(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint unPartsId, uint[] unBtnClsIDList, uint unBtnCnt, ref uint a5)
+        public static bool hsmGetPartsBtnOrdList(CImportHelper.ESumTable eSumTable, uint unSelectorTargetBtnClsId, uint unPartsId, uint[] unBtnClsIDList, uint unBtnCnt, ref uint unCount)
         {
             object[] v;
             bool f = EngineStore.TryGet("hsmGetPartsBtnOrdList", out v, eSumTable, unSelectorTargetBtnClsId, unPartsId, unBtnCnt);
             if (!f) return false;
-            a5 = (uint)v[5];
+            unCount = (uint)v[5];
             EngineStore.CopyTo(v[3], unBtnClsIDList);
             return true;
         }
@@ -1506,10 +1506,10 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>hsmGetPartsBtnNameInSelector (SCOutputCommon.cs:1023)</summary>
-        public static IntPtr hsmGetPartsBtnNameInSelector(CImportHelper.ESumTable eSumTable, uint unOriginalBtnClsId, uint unPartsId, uint a3)
+        public static IntPtr hsmGetPartsBtnNameInSelector(CImportHelper.ESumTable eSumTable, uint unOriginalBtnClsId, uint unPartsId, uint unBtnID)
         {
             object[] v;
-            bool f = EngineStore.TryGet("hsmGetPartsBtnNameInSelector", out v, eSumTable, unOriginalBtnClsId, unPartsId, a3);
+            bool f = EngineStore.TryGet("hsmGetPartsBtnNameInSelector", out v, eSumTable, unOriginalBtnClsId, unPartsId, unBtnID);
             if (!f) return IntPtr.Zero;
             return EngineStore.NativeString(v[4]);
         }
