@@ -280,10 +280,10 @@ namespace DRAVAVEX.DorriNia
         /// <returns>ピクセル値</returns>
         public static int ConvertMilimeterToPixcel(decimal dValue)
         {
-            // The result is in hundredths of an inch (mm / 2.54 * 100). For example, 25.4 mm gives
-            // 1000 and 10 mm gives 393.70..., which rounds to 394. Decimal arithmetic avoids
+            // The result is in hundredths of an inch (mm / 25.4 * 100). For example, 25.4 mm gives
+            // 100 and 10 mm gives 39.37..., which rounds to 39. Decimal arithmetic avoids
             // binary drift before rounding, and AwayFromZero makes .5 round up in magnitude.
-            return (int)Math.Round(dValue * 100 / (decimal)(2.54), MidpointRounding.AwayFromZero);
+            return (int)Math.Round(dValue * 100 / (decimal)(25.4), MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
