@@ -123,10 +123,10 @@ namespace DRAVAVEX.DorriNia
             uint unDataNumber = 0;  //クロスデータ列番号
             int nColSumWidth = 0;
             int nColTotalStartPos = 0;
-            // Totals placed at the end are laid out first, taking the first
+            // Totals at the head (HSM_PATLIST_TOP) are laid out first, taking the first
             // m_unColTotalSumItemCount slots of m_ColumnWidthList; nColTotalStartPos shifts the
             // data columns past them.
-            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
+            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
             {
                 nColTotalStartPos = (int)m_unColTotalSumItemCount;
                 for( uint i = 0; i < m_unColTotalSumItemCount; ++i )
@@ -177,9 +177,9 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
             }
-            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
+            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
             {
-                // With head-positioned totals, unDataNumber goes one past m_unCrossColCount; that
+                // With totals at the end (HSM_PATLIST_REGULAR), unDataNumber goes one past m_unCrossColCount; that
                 // extra block index holds the column total entries.
                 for( ; m_fShowColSum && unDataNumber < m_unCrossColCount + 1; ++unDataNumber )
                 {
@@ -227,9 +227,9 @@ namespace DRAVAVEX.DorriNia
             m_cPrintSettingInfo.MaxColumnItemHeight = ( m_nFirstColumnCellHeight + m_nSecondColumnCellHeight + m_nThirdColumnCellHeight + ( nDataCount <= 1 ? 0 : m_nSumItemCellHeight ) );
             dblWidth += dblHeight;
             unDataNumber = 0;
-            if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
+            if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
             {
-                // Total rows at the end are laid out first at the total cell height, at least one
+                // Total rows at the head are laid out first at the total cell height, at least one
                 // row even when no total names exist.
                 dblMergin = m_nTotalItemCellHeight * m_nPrintScale / 100;
                 for( uint i = 0; i < ( m_RowTotalSumItemNameList.Count == 0 ? 1 : m_RowTotalSumItemNameList.Count ); i++ )
@@ -284,7 +284,7 @@ namespace DRAVAVEX.DorriNia
                     dblWidth += dblMergin;
                 }
             }
-            if( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
+            if( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
             {
                 dblMergin = m_nTotalItemCellHeight * m_nPrintScale / 100;
                 // The extra block at index m_unCrossRowCount stands for the row total, added only
@@ -319,8 +319,8 @@ namespace DRAVAVEX.DorriNia
             m_nRowPageCount = nRowPageCount;
             // Closing sentinels mark one past the last block, counting the extra total block when
             // totals come first, so each page range is between two neighbouring entries.
-            m_RowCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossRowCount + ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_fShowRowSum ? 1 : 0 ) ), 0 ) );
-            m_ColomnCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossColCount + ( m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_fShowColSum ? 1 : 0 ) ), 0 ) );
+            m_RowCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossRowCount + ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_fShowRowSum ? 1 : 0 ) ), 0 ) );
+            m_ColomnCountOfPage.Add( new CCrossDataPosition( (int)( m_unCrossColCount + ( m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_fShowColSum ? 1 : 0 ) ), 0 ) );
 
             // The chart page follows all table pages; with 2 column pages and 3 row pages it is
             // page index 6.
@@ -590,9 +590,9 @@ namespace DRAVAVEX.DorriNia
                 int nTmpNum = 0;  //項目数カウンタ
                 int nExtraWidth = m_nBlankLeft + nRowItemWidth + nAddOffsetX;
                 tmpRec.Y += nPageHeight + nColItemHeight + nVerticalCentering;
-                // When total rows sit at the end and this page has the first row block, data rows
+                // When total rows sit at the head and this page has the first row block, data rows
                 // are pushed down to leave room for the totals drawn afterwards at the top.
-                if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stDataMin.ItemNameIndex == 0 )
+                if( m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && stDataMin.ItemNameIndex == 0 )
                 {//印刷データ　下の総合計
                     for( uint i = 0; i < ( m_RowTotalSumItemNameList.Count == 0 ? 1 : m_RowTotalSumItemNameList.Count ); i++ )
                     {
@@ -610,7 +610,7 @@ namespace DRAVAVEX.DorriNia
                         // End-positioned column totals come before the data on the first column
                         // page, so X skips their widths and data indexes skip nColumnTotalSumCount
                         // slots.
-                        if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stTargetRangeMin.ItemNameIndex == 0 ) //印刷データ　左の横計を指定
+                        if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && stTargetRangeMin.ItemNameIndex == 0 ) //印刷データ　左の横計を指定
                         {//印刷データ　左の横計
                             nColumnTotalSumCount = (int)m_unColTotalSumItemCount;
                             tmpRec.X += m_ColumnWidthList[0] * m_nPrintScale / 100;
@@ -637,13 +637,13 @@ namespace DRAVAVEX.DorriNia
                             nColSum = 0;
                             nColNum++;
                         }
-                        // Column totals are drawn after the data when they come at the head and
+                        // Column totals are drawn after the data when they come at the end and
                         // this page reaches the extra block, or at the start of the first column
-                        // page when they are at the end.
-                        if( ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && nColNum <= stTargetRangeMax.ItemNameIndex && nColNum == m_unCrossColCount )
-                            || ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stTargetRangeMin.ItemNameIndex == 0 ) )
+                        // page when they are at the head.
+                        if( ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && nColNum <= stTargetRangeMax.ItemNameIndex && nColNum == m_unCrossColCount )
+                            || ( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && stTargetRangeMin.ItemNameIndex == 0 ) )
                         {
-                            if( m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
+                            if( m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
                             {
                                 while( nColNum <= stTargetRangeMax.ItemNameIndex )
                                 {
@@ -684,12 +684,12 @@ namespace DRAVAVEX.DorriNia
                     nRowNum++;
                 }
                 nColumnTotalSumCount = 0;
-                // Total rows are drawn last; when placed at the end they go back up into the space
+                // Total rows are drawn last; when placed at the head they go back up into the space
                 // kept above the data.
                 if( m_fShowRowSum )
                 {
                     tmpRec.Height = m_nTotalItemCellHeight * m_nPrintScale / 100;
-                    if( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR )
+                    if( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP )
                     {
                         nRowSum = stDataMin.SumItemIndex;
                         nRowNum = stDataMin.ItemNameIndex;
@@ -701,10 +701,10 @@ namespace DRAVAVEX.DorriNia
                         tmpRec.X = nExtraWidth;
                         // Total cells are drawn only on a page holding the first row block for end
                         // totals, or the extra block for head totals.
-                        if( ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stDataMin.ItemNameIndex == 0 ) //印刷データ
-                         || ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_unCrossRowCount == nRowNum ) )
+                        if( ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && stDataMin.ItemNameIndex == 0 ) //印刷データ
+                         || ( m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_unCrossRowCount == nRowNum ) )
                         {
-                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && stTargetRangeMin.ItemNameIndex == 0 )
+                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && stTargetRangeMin.ItemNameIndex == 0 )
                             {
                                 nColumnTotalSumCount = (int)m_unColTotalSumItemCount;
                                 while( nColNum < stTargetRangeMax.ItemNameIndex )
@@ -735,7 +735,7 @@ namespace DRAVAVEX.DorriNia
                                 nColSum = 0;
                                 nColNum++;
                             }
-                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_unCrossColCount == nColNum )
+                            if( m_fShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_unCrossColCount == nColNum )
                             {
                                 while( nColNum <= stTargetRangeMax.ItemNameIndex )
                                 {

@@ -273,8 +273,8 @@ namespace DRAVAVEX.DorriNia
                     long nTopBeyondPostion = tTopBeyondPagePostion.ItemNameIndex * m_unRowSumItemCount + tTopBeyondPagePostion.SumItemIndex;
                     long nBottomBeyondPostion = tBottomBeyondPagePostion.ItemNameIndex * m_unRowSumItemCount + tBottomBeyondPagePostion.SumItemIndex;
 
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
-                    //行トータル指定がTOPの場合
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
+                    //行トータル指定がBOTTOMの場合
                     {
                         for (long i = nTopBeyondPostion; i < nBottomBeyondPostion; i++)
                         {
@@ -317,10 +317,10 @@ namespace DRAVAVEX.DorriNia
                         }
                     }
 
-                    else if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
-                        //行トータル指定がBOTTOMの場合
+                    else if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
+                        //行トータル指定がTOPの場合
                     {
-                        // With totals at the bottom setting, the total block is drawn above the
+                        // With totals at the top setting, the total block is drawn above the
                         // data only on the page whose first item name index is 0.
                         if (tTopBeyondPagePostion.ItemNameIndex == 0)
                         {

@@ -196,11 +196,11 @@ namespace DRAVAVEX.DorriNia
                         // rounding does not add up over many rows.
                         nY = nStartY + (int)(nRowCount * nPdfCellHeight);
 
-                        // When the row total comes after the details on the first page, the total
+                        // When the row total comes before the details on the first page, the total
                         // block is drawn at the top, so the headers move down by its height. With
                         // no total label list, the ordinary sum item count is used as its row
                         // count.
-                        if (m_fShowRowSum == true && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
+                        if (m_fShowRowSum == true && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                         {
                             // 縦集計を表示する場合はさらに縦集計計見出し分下げる
                             nY = nStartY + (int)(nRowCount * nPdfCellHeight) + (int)(nPdfTotalItemCellHeight * (m_RowTotalSumItemNameList.Count == 0 ? (int)m_unRowSumItemCount : m_RowTotalSumItemNameList.Count));
@@ -421,9 +421,9 @@ namespace DRAVAVEX.DorriNia
             if (m_fShowRowSum == true)
             {
                 // 縦集計の表示は上は合計軸なしで且つ第１行目の時か、合計軸が下で最終列の時か
-                if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
+                if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                     ||
-                    (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_fShowRowSum && (cEndRowPosition.ItemNameIndex == m_unCrossRowCount && 0 < cEndRowPosition.SumItemIndex || m_unCrossRowCount < cEndRowPosition.ItemNameIndex)))
+                    (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_fShowRowSum && (cEndRowPosition.ItemNameIndex == m_unCrossRowCount && 0 < cEndRowPosition.SumItemIndex || m_unCrossRowCount < cEndRowPosition.ItemNameIndex)))
                 {
                     // 上の場合は常にXは最初
                     int nX = nStartX;
@@ -431,7 +431,7 @@ namespace DRAVAVEX.DorriNia
                     // 一なのでYもここ
                     int nRowCount = 0;
 
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && m_unCrossRowCount != cStartRowPosition.ItemNameIndex)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && m_unCrossRowCount != cStartRowPosition.ItemNameIndex)
                     {
                         // Places the total header after the remaining detail rows of the page.
                         // Worked the same way as the detail header rows above.
@@ -473,7 +473,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     // When totals come after the details, the page starts with the total block, so
                     // its remaining rows are counted from the start sum index.
-                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
+                    if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         nRowSumCount = (int)m_unRowTotalSumItemCount - (int)cStartRowPosition.SumItemIndex;
                     }
@@ -529,7 +529,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Without a total header, the labels of the first item are skipped. Labelling
                 // starts at the next item.
-                if (m_fShowRowSum == false && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
+                if (m_fShowRowSum == false && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                 {
                     // 縦計見出し表示なしで且つ縦計見出しが後の場合は第1大分類の集計項目見出しは表示しないため、次の大分類から
                     cCrossDataPosition.ItemNameIndex++;
@@ -560,7 +560,7 @@ namespace DRAVAVEX.DorriNia
 
                 // The loop limit is raised by one, because the total block on the first page takes
                 // up one item index.
-                if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cStartRowPosition.ItemNameIndex == 0)
+                if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cStartRowPosition.ItemNameIndex == 0)
                 {
                     // 後合計で大分類最大時の場合は描画しない
                     nLimitLoopCount++;
@@ -576,9 +576,9 @@ namespace DRAVAVEX.DorriNia
 
                     // Total rows use the total label list and the total cell height. Other rows
                     // use the ordinary labels and the cell height.
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == 0)
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == 0)
                         ||
-                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
+                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
                     {
                         m_cSumItemOfHos.Rectangle.Height = (int)nPdfTotalItemCellHeight;
 
@@ -598,9 +598,9 @@ namespace DRAVAVEX.DorriNia
                     cCrossDataPosition.SumItemIndex++;
 
                     int nItemNameMaxIndex = 0;
-                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == 0)
+                    if ((m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == 0)
                         ||
-                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
+                        (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && cCrossDataPosition.ItemNameIndex == m_unCrossRowCount))
                     {
                         nItemNameMaxIndex = m_RowTotalSumItemNameList.Count;
                     }

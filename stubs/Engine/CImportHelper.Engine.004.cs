@@ -478,152 +478,160 @@ namespace DRAVAVEX.DorriNia
         #region 実行モード・集計表の表示 (cross and list display queries)
 
         /// <summary>実行モード (0: サーバー)。与えられていなければ -1</summary>
-        public static int GetExecuteMode() { return EngineStore.Get("ExecuteMode", -1); }
+        public static int GetExecuteMode() { return Answer004("GetExecuteMode", 0, -1); }
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
-        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return EngineStore.Get("CrossTotalPosition", EPatList.HSM_PATLIST_REGULAR, eDir); }
+        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return Answer004("CrossGetTotalPosition", 1, default(EPatList), eDir); }
 
-        /// <summary>保持した文字列をネイティブ文字列で返す (hpm と同じ仕組み、名前は "Data." から)</summary>
-        private static IntPtr Data004NativeString(string strName, params object[] keys)
+        // The display queries below answer from what was given under the function's name and its input
+        // arguments: an object[] holding the call's parameters in order, then the return value
+        // (the record the other engine stand-in files keep).
+
+        /// <summary>与えられた記録。なければ false</summary>
+        private static bool Given004(string strName, out object[] v, params object[] keys)
         {
-            string value;
-            if (!EngineStore.TryGet("Data." + strName, out value, keys) || value == null) return IntPtr.Zero;
-            HpmSet("Data." + strName, value, keys);
-            return Hpm004NativeString("Data." + strName, keys);
+            return EngineStore.TryGet(strName, out v, keys) && v != null;
         }
 
-        /// <summary>与えられた値を ref に返す。なければ ref はそのままで false</summary>
-        private static bool Data004Get<T>(string strName, ref T value, params object[] keys)
+        /// <summary>記録の nIndex 番目 (型が合わなければ既定値)</summary>
+        private static T Answer004<T>(string strName, int nIndex, T defaultValue, params object[] keys)
         {
-            T given;
-            if (!EngineStore.TryGet("Data." + strName, out given, keys)) return false;
-            value = given;
-            return true;
+            object[] v;
+            return Given004(strName, out v, keys) && nIndex < v.Length && v[nIndex] is T ? (T)v[nIndex] : defaultValue;
+        }
+
+        /// <summary>記録の nIndex 番目 (ID の並び) を配列に入れ、入れた数を返す</summary>
+        private static uint Copy004(object[] v, int nIndex, uint[] pnIds, long nDim)
+        {
+            uint[] ids = (v != null && nIndex < v.Length) ? v[nIndex] as uint[] : null;
+            if (ids == null || pnIds == null) return 0;
+            uint n = 0;
+            for (; n < ids.Length && n < nDim && n < pnIds.Length; n++) pnIds[n] = ids[n];
+            return n;
         }
 
         // 条件付き書式 (集計表の種類と書式番号ごと)
-        public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfUseFrameColor", false, eTable, nStyleNo); }
+        public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return Answer004("hsmGetUseFrameColorConditionalFormatStyle", 2, false, eTable, nStyleNo); }
         /// <summary>枠の色 (ARGB)</summary>
-        public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return EngineStore.Get("Data.CfFrameColor", 0, eTable, nStyleNo); }
+        public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return Answer004("hsmGetFrameColorConditionalFormatStyle", 2, 0, eTable, nStyleNo); }
 
         // 参照項目
-        public static uint hsmGetRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.RefItem", 0u, eTable, nIndex); }
-        public static uint hsmGetRefTargetItem(ESumTable eTable) { return EngineStore.Get("Data.RefTargetItem", 0u, eTable); }
-        public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return EngineStore.Get("Data.JointPosRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex); }
-        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return EngineStore.Get("Data.JointPosManyRefItem", EJoinRefItem.HSM_REFJOIN_BOTTOM, eTable, nIndex, nBtnClsId); }
-
-        // 集計項目
+        public static uint hsmGetRefItem(ESumTable eTable, int nIndex) { return Answer004("hsmGetRefItem", 2, 0u, eTable, nIndex); }
+        public static uint hsmGetRefTargetItem(ESumTable eTable) { return Answer004("hsmGetRefTargetItem", 1, 0u, eTable); }
+        public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return Answer004("hsmGetJointPosRefItem", 2, default(EJoinRefItem), eTable, nIndex); }
+        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return Answer004("hsmGetJointPosManyRefItem", 3, default(EJoinRefItem), eTable, nIndex, nBtnClsId); }
 
         // 一覧表 (リスト集計表)
-        public static EPatList ListGetTotalPosition() { return EngineStore.Get("Data.ListTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
-        public static EPatList ListGetAllTotalPosition() { return EngineStore.Get("Data.ListAllTotalPosition", EPatList.HSM_PATLIST_REGULAR); }
-        public static bool ListGetFlagDisplayTotal(uint nLevel) { return EngineStore.Get("Data.ListFlagDisplayTotal", true, nLevel); }
-        public static bool ListGetFlagShowItemDoubleLine() { return EngineStore.Get("Data.ListFlagShowItemDoubleLine", false); }
+        public static EPatList ListGetTotalPosition() { return Answer004("ListGetTotalPosition", 0, default(EPatList)); }
+        public static EPatList ListGetAllTotalPosition() { return Answer004("ListGetAllTotalPosition", 0, default(EPatList)); }
+        public static bool ListGetFlagDisplayTotal(uint nLevel) { return Answer004("ListGetFlagDisplayTotal", 1, false, nLevel); }
+        public static bool ListGetFlagShowItemDoubleLine() { return Answer004("ListGetFlagShowItemDoubleLine", 0, false); }
 
-
-
-        public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl) { return Data004Get("ListDispFormWordCtrl", ref eCtrl, nItemId, eAttr); }
-
+        public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl)
+        {
+            object[] v;
+            if (!Given004("ListGetDispFormWordCtrl", out v, nItemId, eAttr)) return false;
+            eCtrl = (EShowWordCtrl)v[2];
+            return true;
+        }
 
         /// <summary>列で最も長い表示文字列</summary>
         public static bool hsmListGetMaxLengthString(uint nCol, out IntPtr pcString)
         {
-            pcString = Data004NativeString("ListMaxLengthString", nCol);
+            pcString = EngineStore.NativeString(Answer004<string>("hsmListGetMaxLengthString", 1, null, nCol));
             return pcString != IntPtr.Zero;
         }
 
         // クロス集計表
-        /// <summary>表示する行数と列数。集計表が与えられていなければ false</summary>
-        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount)
+        /// <summary>行方向と列方向の二つの数。与えられていなければ false</summary>
+        private static bool Pair004(string strName, ref uint nFirst, ref uint nSecond)
         {
-            uint nRows = 0, nCols = 0;
-            if (!Data004Get("CrossRowCount", ref nRows) || !Data004Get("CrossColCount", ref nCols)) return false;
-            nRowCount = nRows;
-            nColCount = nCols;
+            object[] v;
+            if (!Given004(strName, out v)) return false;
+            nFirst = (uint)v[0];
+            nSecond = (uint)v[1];
             return true;
         }
 
+        /// <summary>表示する行数と列数</summary>
+        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetDisplayItemsCount", ref nRowCount, ref nColCount); }
         /// <summary>1セルの集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount)
-        {
-            bool fRow = Data004Get("CrossRowSumItemCount", ref nRowCount);
-            bool fCol = Data004Get("CrossColSumItemCount", ref nColCount);
-            return fRow && fCol;
-        }
-
+        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetCellBlockElementsCount", ref nRowCount, ref nColCount); }
         /// <summary>総合計の集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount)
-        {
-            uint nRows = 0, nCols = 0;
-            if (!Data004Get("CrossRowTotalSumItemCount", ref nRows) || !Data004Get("CrossColTotalSumItemCount", ref nCols)) return false;
-            nRowCount = nRows;
-            nColCount = nCols;
-            return true;
-        }
+        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetAllTotalBlockElementsCount", ref nRowCount, ref nColCount); }
 
         /// <summary>展開した階層の最大段 (0 から)</summary>
-        public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor) { return Data004Get("CrossMaxFloor", ref nMaxFloor, eDir); }
-
-
-        /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
-        private static int Cross004CopyIds(string strName, uint[] pnIds, int nDim, params object[] keys)
+        public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor)
         {
-            uint[] ids = null;
-            if (!EngineStore.TryGet("Data." + strName, out ids, keys) || ids == null) return 0;
-            int n = 0;
-            for (; n < ids.Length && pnIds != null && n < nDim && n < pnIds.Length; n++) pnIds[n] = ids[n];
-            return n;
+            object[] v;
+            if (!Given004("hsmCrossGetExpandedCount", out v, eDir)) return false;
+            nMaxFloor = (uint)v[1];
+            return true;
         }
 
-        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim) { return Cross004CopyIds("CrossHierarchy", pnIds, nDim, ECrossDir.HSM_ROW); }
-        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim) { return Cross004CopyIds("CrossHierarchy", pnIds, nDim, ECrossDir.HSM_COL); }
+        /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
+        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim)
+        {
+            object[] v;
+            return Given004("CrossGetRowHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+        }
+
+        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim)
+        {
+            object[] v;
+            return Given004("CrossGetColumnHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+        }
 
         /// <summary>列の各段のデータ項目ID</summary>
         public static bool hsmCrossGetCurrentColDataItemId(uint nCol, uint[] pnIds, ref uint nCount)
         {
-            uint[] ids;
-            if (!EngineStore.TryGet("Data.CrossColDataItemId", out ids, nCol) || ids == null) return false;
-            nCount = 0;
-            for (int i = 0; i < ids.Length && i < pnIds.Length; i++) pnIds[nCount++] = ids[i];
+            object[] v;
+            if (!Given004("hsmCrossGetCurrentColDataItemId", out v, nCol)) return false;
+            nCount = Copy004(v, 1, pnIds, pnIds.Length);
             return true;
         }
 
-        public static uint hsmCrossGetSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossSumItemTypeId", 0u, eDir, nIndex); }
-        public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return EngineStore.Get("Data.CrossTotalSumItemTypeId", 0u, eDir, nIndex); }
-        public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return EngineStore.Get("Data.CrossSameSumItemAtEachList", true, eDir); }
-
-
-
+        public static uint hsmCrossGetSumItemTypeId(ECrossDir eDir, uint nIndex) { return Answer004("hsmCrossGetSumItemTypeId", 2, 0u, eDir, nIndex); }
+        public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return Answer004("hsmCrossGetColTotalSumItemTypeId", 2, 0u, eDir, nIndex); }
+        public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return Answer004("hsmCrossIsSameSumItemAtEachList", 1, false, eDir); }
 
         public static bool hsmCrossGetMaxLengthString(uint nCol, uint nElem, out IntPtr pcString)
         {
-            pcString = Data004NativeString("CrossMaxLengthString", nCol, nElem);
+            pcString = EngineStore.NativeString(Answer004<string>("hsmCrossGetMaxLengthString", 2, null, nCol, nElem));
             return pcString != IntPtr.Zero;
         }
 
         public static bool hsmCrossGetMaxLengthStringAtTotal(uint nCol, uint nElem, out IntPtr pcString)
         {
-            pcString = Data004NativeString("CrossMaxLengthStringAtTotal", nCol, nElem);
+            pcString = EngineStore.NativeString(Answer004<string>("hsmCrossGetMaxLengthStringAtTotal", 2, null, nCol, nElem));
             return pcString != IntPtr.Zero;
         }
 
         /// <summary>合計値セルの背景色 (ARGB)。色付けがなければ false</summary>
-        public static bool hsmCrossGetBackColorOfTotalValue(ECrossDir eDir, uint nRow, uint nCol, ref int nColor) { return Data004Get("CrossTotalBackColor", ref nColor, eDir, nRow, nCol); }
+        public static bool hsmCrossGetBackColorOfTotalValue(ECrossDir eDir, uint nRow, uint nCol, ref int nColor)
+        {
+            object[] v;
+            if (!Given004("hsmCrossGetBackColorOfTotalValue", out v, eDir, nRow, nCol)) return false;
+            nColor = (int)v[3];
+            return true;
+        }
 
         // 表示書式 (行・列・集計項目のラベルごと)
-        public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringTurn", false, eKind); }
-        public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return EngineStore.Get("Data.CrossDispFormStringReduce", false, eKind); }
+        public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return Answer004("CrossGetDispFormStringTurn", 1, false, eKind); }
+        public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return Answer004("CrossGetDispFormStringReduce", 1, false, eKind); }
 
         // 出力対象 (フォーカス)
         /// <summary>フォーカスIDを配列に入れ、その数を返す (配列が null なら数だけ)</summary>
         public static uint CrossGetFocusIdList(uint[] pnIds, uint nDim)
         {
-            if (pnIds == null) return (uint)EngineStore.Get("Data.CrossFocusIdList", new uint[0]).Length;
-            return (uint)Cross004CopyIds("CrossFocusIdList", pnIds, (int)nDim);
+            object[] v;
+            if (!Given004("CrossGetFocusIdList", out v)) return 0;
+            uint[] ids = v[0] as uint[];
+            if (pnIds == null) return ids == null ? 0u : (uint)ids.Length;
+            return Copy004(v, 0, pnIds, nDim);
         }
-        public static bool CrossGetFocusStatus(uint nFocusId) { return EngineStore.Get("Data.CrossFocusStatus", false, nFocusId); }
 
-        // 条件付き書式の当たり (書式番号を返す)
+        public static bool CrossGetFocusStatus(uint nFocusId) { return Answer004("CrossGetFocusStatus", 1, false, nFocusId); }
 
         #endregion
     }
