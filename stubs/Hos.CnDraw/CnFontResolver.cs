@@ -1,7 +1,8 @@
 // Part of the stand-in for the Hos.CnDraw form/PDF engine: gives PDFsharp the font files for the
 // font names the forms use (Japanese Windows fonts such as "MS ゴシック" are not on Linux). Every name
 // maps to a Japanese font found on the machine: a Mincho face for names saying 明朝/Mincho, a Gothic
-// face otherwise (Debian: fonts-ipafont-gothic, fonts-ipafont-mincho; fonts-droid-fallback as last resort).
+// face otherwise (Debian: fonts-ipafont-gothic, fonts-ipafont-mincho; fonts-droid-fallback, and DejaVu Sans
+// for Latin text only, as last resorts).
 using System;
 using System.IO;
 using PdfSharp.Fonts;
@@ -18,6 +19,8 @@ namespace Hos.CnDraw
             "/usr/share/fonts/truetype/fonts-japanese-gothic.ttf",
             "/usr/share/fonts/truetype/ipafont-gothic/ipag.ttf",
             "/usr/share/fonts/truetype/droid/DroidSansFallbackFull.ttf",
+            // Last resort, Latin only (Japanese characters then have no glyphs).
+            "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf",
         };
 
         private static readonly string[] s_mincho =
