@@ -155,6 +155,16 @@ namespace DRAVAVEX.DorriNia
             }
             return dtDefault;
         }
+
+        /// <summary>ネイティブ文字列 (ANSI) を文字列にする。IntPtr.Zero なら既定値</summary>
+        public static string ConvertIntPtr2String(IntPtr pValue, string strDefault)
+        {
+            if (pValue == IntPtr.Zero)
+            {
+                return strDefault;
+            }
+            return Marshal.PtrToStringAnsi(pValue) ?? strDefault;
+        }
         #endregion
 
         #region 文字列
@@ -383,6 +393,35 @@ namespace DRAVAVEX.DorriNia
             return (int)Math.Round(nPixel * s_fDpiX / 96f);
         }
 
+        /// <summary>フォントを作る (ファミリー名, ポイント)</summary>
+        public static Font CreateFont(string strFamily, double dSize)
+        {
+            return new Font(strFamily, (float)dSize);
+        }
+
+        /// <summary>アイコンの情報 (ICONINFO)</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct IconInfo
+        {
+            public bool fIcon;
+            public int xHotspot;
+            public int yHotspot;
+            public IntPtr hbmMask;
+            public IntPtr hbmColor;
+        }
+
+        [DllImport("user32.dll")]
+        public static extern bool GetIconInfo(IntPtr hIcon, ref IconInfo pIconInfo);
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr CreateIconIndirect(ref IconInfo icon);
+
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
+
+        [DllImport("gdi32.dll")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>角丸四角形のパス (各角の半径: 左上, 右上, 右下, 左下)</summary>
         public static GraphicsPath RoundRect(RectangleF rect, float fRadiusLT, float fRadiusRT, float fRadiusRB, float fRadiusLB)
         {
@@ -427,6 +466,52 @@ namespace DRAVAVEX.DorriNia
         public static Color GetGradeUpperColor(Color color)
         {
             return Color.FromArgb(color.A, (color.R + 255) / 2, (color.G + 255) / 2, (color.B + 255) / 2);
+        }
+
+        /// <summary>
+        /// 領域に文字列を描く。配置は水平・垂直位置 (既定は左・中央)、fAutoLineFeed で折り返し、
+        /// fShrinkToFit で幅に収まるまで縮小 (折り返さないとき)。ptOffset だけずらして描く。領域の外は切る
+        /// </summary>
+        public static void DrawString_Custom(Graphics g, string strText, Font font, Brush brush, Rectangle rect,
+                                             CImportHelper.EHorizontalAlign eHAlign, CImportHelper.EVirticalAlign eVAlign,
+                                             bool fAutoLineFeed = false, bool fShrinkToFit = false, Point ptOffset = default(Point))
+        {
+            if (string.IsNullOrEmpty(strText) || rect.Width <= 0 || rect.Height <= 0)
+            {
+                return;
+            }
+            rect.Offset(ptOffset);
+            using (StringFormat sf = new StringFormat())
+            {
+                sf.Alignment = (eHAlign == CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER) ? StringAlignment.Center
+                             : (eHAlign == CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT) ? StringAlignment.Far : StringAlignment.Near;
+                sf.LineAlignment = (eVAlign == CImportHelper.EVirticalAlign.HSM_VALIGN_TOP) ? StringAlignment.Near
+                                 : (eVAlign == CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM) ? StringAlignment.Far : StringAlignment.Center;
+                if (!fAutoLineFeed)
+                {
+                    sf.FormatFlags |= StringFormatFlags.NoWrap;
+                }
+                Font cFont = font;
+                if (fShrinkToFit && !fAutoLineFeed)
+                {
+                    SizeF size = g.MeasureString(strText, font, PointF.Empty, sf);
+                    if (size.Width > rect.Width)
+                    {
+                        cFont = new Font(font.FontFamily, Math.Max(1f, font.Size * rect.Width / size.Width), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+                    }
+                }
+                try
+                {
+                    g.DrawString(strText, cFont, brush, rect, sf);
+                }
+                finally
+                {
+                    if (!object.ReferenceEquals(cFont, font))
+                    {
+                        cFont.Dispose();
+                    }
+                }
+            }
         }
         #endregion
     }
