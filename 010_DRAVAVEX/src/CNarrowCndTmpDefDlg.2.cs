@@ -83,6 +83,11 @@ namespace DRAVAVEX
                     InitComboBoxColumn(this.clmnBoolOperator, typeof(EBoolOperator));
                     InitParenthesisColumn(this.clmnOpenParenthesis, '(');
                     InitParenthesisColumn(this.clmnCloseParenthesis, ')');
+                    // Mono's combo box cells neither show the DisplayMember of a value nor parse a
+                    // picked text back to its ValueMember: both are done here (same result on Windows).
+                    this.dgvNarrowCndTmp.CellFormatting += this.dgvNarrowCndTmp_CellFormatting;
+                    this.dgvNarrowCndTmp.CellParsing += this.dgvNarrowCndTmp_CellParsing;
+                    this.dgvNarrowCndTmp.EditingControlShowing += this.dgvNarrowCndTmp_EditingControlShowing;
                     this.UpdateDispItemName();
 
                     // ひな形(ネイティブ)を作成して読み込む
@@ -239,6 +244,71 @@ namespace DRAVAVEX
                 pTmp.Comment = this.txtComment.Text;
                 pTmp.NarrowCndPartList = lstPart;
                 GC.KeepAlive(this);
+            }
+
+            private DataTable GetComboTable(int nColumnIndex)
+            {
+                DataGridViewComboBoxColumn pColumn = (nColumnIndex >= 0) ? this.dgvNarrowCndTmp.Columns[nColumnIndex] as DataGridViewComboBoxColumn : null;
+                return (pColumn != null) ? pColumn.DataSource as DataTable : null;
+            }
+
+            private void dgvNarrowCndTmp_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+            {
+                DataTable pTable = GetComboTable(e.ColumnIndex);
+                if (pTable != null && e.Value is int)
+                {
+                    foreach (DataRow pRow in pTable.Rows)
+                    {
+                        if ((int)pRow[STR_CLM_VALUE] == (int)e.Value)
+                        {
+                            e.Value = pRow[STR_CLM_DISPLAY];
+                            e.FormattingApplied = true;
+                            break;
+                        }
+                    }
+                }
+            }
+
+            /// <summary>
+            /// A choice picked in a combo box cell is stored as the cell's value at once (Mono's
+            /// editing control does not hand it back to the cell).
+            /// </summary>
+            private void dgvNarrowCndTmp_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+            {
+                ComboBox pComboBox = e.Control as ComboBox;
+                if (pComboBox != null)
+                {
+                    pComboBox.SelectionChangeCommitted -= this.dgvNarrowCndTmp_ComboBoxSelectionChangeCommitted;
+                    pComboBox.SelectionChangeCommitted += this.dgvNarrowCndTmp_ComboBoxSelectionChangeCommitted;
+                }
+            }
+
+            private void dgvNarrowCndTmp_ComboBoxSelectionChangeCommitted(object sender, EventArgs e)
+            {
+                DataRowView pItem = ((ComboBox)sender).SelectedItem as DataRowView;
+                DataGridViewCell pCell = this.dgvNarrowCndTmp.CurrentCell;
+                if (pItem != null && pCell != null && !pCell.ReadOnly && GetComboTable(pCell.ColumnIndex) != null &&
+                    !pItem[STR_CLM_VALUE].Equals(pCell.Value))
+                {
+                    pCell.Value = pItem[STR_CLM_VALUE];
+                }
+            }
+
+            private void dgvNarrowCndTmp_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+            {
+                DataTable pTable = GetComboTable(e.ColumnIndex);
+                if (pTable != null && e.Value is string)
+                {
+                    foreach (DataRow pRow in pTable.Rows)
+                    {
+                        if ((string)pRow[STR_CLM_DISPLAY] == (string)e.Value)
+                        {
+                            e.Value = pRow[STR_CLM_VALUE];
+                            e.ParsingApplied = true;
+                            break;
+                        }
+                    }
+                }
             }
 
             private static int ToInt(object objValue)

@@ -31,6 +31,8 @@ namespace Example010
             Directory.CreateDirectory(strWorkDir);
             Text = "Example010 - dneFilter";
             ClientSize = new Size(420, 230);
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point(430, 380);
             AddButton("btnTemplate", "フィルターの定義...", 10, OpenTemplateEditor);
             AddButton("btnData", "フィルター条件の指定...", 50, OpenDataSetDlg);
             AddButton("btnMaster", "選択条件ファイル...", 90, OpenMasterFileDlg);
