@@ -4,11 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Data;
-using dnaCommon;
-using DRAVAVEXCommon;
-using Infragistics.UltraChart.Util;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data.Series;
 
@@ -676,7 +672,7 @@ return retVal;
 			//チャートの種類
 			SCSpecElement.SetChartType( chart, ChartType.Composite );
 
-			CSpecForRadar forRadarAxisChart = m_spec.ForOwnChartTypes.ForRadarChart;
+			CSpecForRadarChart forRadarAxisChart = m_spec.ForOwnChartTypes.ForRadarChart;
 
 			chart.ColorModel.ModelStyle = ColorModels.CustomSkin;
 
