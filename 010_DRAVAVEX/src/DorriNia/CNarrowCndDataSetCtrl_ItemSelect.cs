@@ -66,9 +66,11 @@ namespace DRAVAVEX.DorriNia {
                     clbDropDown.Items.Add(strValue);
                 }
             }
+            nclbDropDownWidth = clbDropDown.Width;
+            // The width is saved first: hosting the list resizes it, and clbDropDown_Resize
+            // restores the saved width.
             this.Controls.Remove(clbDropDown);
             dbtnItem.SetDropDownControl(clbDropDown);
-            nclbDropDownWidth = clbDropDown.Width;
             int diff = (int)((uint)(this.Width - m_ulDefUserCtrlWidth) >> 1);
             m_ulDefUserCtrlWidth = (uint)this.Width;               //絞り込み条件ユーザコントロールの幅
             m_ulDefInputCtrlWidth  = (uint)dbtnItem.Width;
