@@ -174,6 +174,28 @@ namespace DorriNia.Tests
             Assert.Equal("範囲-入力", tmp.NarrowCndPartList[1].pstrCndAppMethod);
         }
 
+        [Fact]
+        public void ConditionDialogBuildsInputsFromTemplateAndWritesValues()
+        {
+            WriteTwoConditionFilter();
+            uint dwRet = 0;
+            CImportHelper.EMthRetOfReadXML enRet = CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE;
+            string strErrFile = null;
+            Assert.True(CManagedFilterMngr.WriteNarrowCndSppFile(P("data.csv"), null, 0, P("tmp.xml"), P("spp.xml"), ref dwRet, ref enRet, ref strErrFile));
+            using (CNarrowCndDataSetDlg dlg = new CNarrowCndDataSetDlg(P("data.csv"), m_strDir))
+            {
+                uint unSppRet = 0;
+                Assert.True(dlg.BuildNarrowCndDataSetCtrls(P("tmp.xml"), P("spp.xml"), ref enRet, ref unSppRet));
+                Assert.Equal(0u, dlg.WriteNarrowCndDataFile(P("out.xml")));
+            }
+            // empty inputs: one value entry per condition, of the template's type and method
+            CManagedNarrowCndData data = new CManagedNarrowCndData();
+            Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE, data.ReadSpecByXML(P("out.xml")));
+            Assert.Equal(2, data.NarrowCndDataList.Count);
+            Assert.Equal(new[] { "", "" }, data.NarrowCndDataList[1].plstData);
+            Assert.Equal("範囲-入力", data.NarrowCndDataList[1].pstrCndAppMethod);
+        }
+
         // ---- condition rules ----
 
         [Fact]
