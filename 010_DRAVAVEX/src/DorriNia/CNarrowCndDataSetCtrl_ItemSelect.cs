@@ -71,8 +71,8 @@ namespace DRAVAVEX.DorriNia {
             // restores the saved width.
             this.Controls.Remove(clbDropDown);
             dbtnItem.SetDropDownControl(clbDropDown);
-            int diff = (int)((uint)(this.Width - m_ulDefUserCtrlWidth) >> 1);
             m_ulDefUserCtrlWidth = (uint)this.Width;               //絞り込み条件ユーザコントロールの幅
+            int diff = (int)((uint)(this.Width - m_ulDefUserCtrlWidth) >> 1);
             m_ulDefInputCtrlWidth  = (uint)dbtnItem.Width;
             //　入力コントロールは絞込み条件のコントロール数分
             this.dbtnItem.Width =  (int)(m_ulDefInputCtrlWidth + diff);      //ボタンの横幅
