@@ -51,6 +51,45 @@ namespace DRAVAVEX.DorriNia
             TEIKEI_CROSSGRAPH,  // クロスグラフ
             TEIKEI_LISTGRAPH,   // 一覧グラフ
 
+            // 019 (サーバー出力設定) が参照する帳票種別。上の種別に同じ意味のものがないもの。
+            TOTAL_TABLE,                    // 集計表
+            SINGLE_LAYER_TOTAL_TABLE_NEW,   // 単階層集計表
+            SPLIT_ATTRIBUTE,                // 属性分割
+            SPLIT_KEYWORD,                  // キーワード分割
+            SPLIT_ATTRIBUTE_NEW,            // 属性分割（新）
+            SPLIT_KEYWORD_NEW,              // キーワード分割（新）
+            DefineData,                     // 定義データ
+            IUD,                            // 追加・更新・削除
+            KAMOKU,                         // 科目
+            HSB_OPT,                        // 横棒グラフ
+            VSB_OPT,                        // 縦棒グラフ
+            PIE_OPT,                        // 円グラフ
+            SYUKEI,                         // 集計
+            KIHON,                          // 基本
+            SLIP,                           // 伝票
+            NONE,                           // 種別なし
+            ETYPE_B,                        // 表形式
+            ETYPE_X,                        // クロス
+            ETYPE_Z,                        // 集計表形式
+            ETYPE_P1,                       // 年表(0)
+            ETYPE_P2,                       // 年表(1)
+            HYOJUN,                         // 標準
+            TYPE_1,                         // タイプ1
+            TYPE_SHEET,                     // シート
+            FREE,                           // 自由形式
+            COORDINATE,                     // 座標指定
+            MASTER201,                      // マスター
+            CSV,                            // CSV
+            FIXED_LENGTH,                   // 固定長
+            FREE_TABULATED_SHEET,           // 自由表
+            EXPRESS,                        // 速報
+            YELLOW_EXPRESS,                 // 速報（黄）
+            TYPE_UPPER_TABLE,               // 上部表
+            TYPE_UPPERLOWER_TABLE,          // 上下表
+            TYPE_MULTITD_UPPERLOWER_TABLE,  // 複数列上下表
+            COOP_LIST,                      // 【連携用】リスト一覧表
+            KDDIMOBILE_LIST,                // 【モバイル】リスト一覧表
+
         };
 
         // テンプレート管理ファイルにおける情報列挙型

@@ -36,6 +36,40 @@ namespace DRAVAVEX.DorriNia
             LogClient.PutLog(LogInfo);
         }
 
+        /// <summary>
+        /// 操作ログを書き込みます。(分類・操作種別・結果・概要・詳細・リンク)
+        /// A null client writes nothing.
+        /// </summary>
+        public static void WriteOperationLog(CLogClient LogClient, CLogInfo.EOpeLogCategory eOpeLogCategory, string strOperationKind,
+                                             string strStatus, string strSummary, string strDetail, string strLink)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.OPERATION, CLogInfo.ELogCommand.WRITE);
+            LogInfo.OperationLogInfo.DateTime = DateTime.Now;
+            LogInfo.OperationLogInfo.AccountWindows = Environment.UserName;
+            LogInfo.OperationLogInfo.OpeLogCategory = eOpeLogCategory;
+            LogInfo.OperationLogInfo.OperationKind = strOperationKind;
+            LogInfo.OperationLogInfo.Status = strStatus;
+            LogInfo.OperationLogInfo.Summary = strSummary;
+            LogInfo.OperationLogInfo.Detail = strDetail;
+            LogInfo.OperationLogInfo.Link = strLink;
+            LogClient.PutLog(LogInfo);
+        }
+
+        /// <summary>
+        /// サービスの状態。サービスが見つからないときは例外（呼び出し側で停止として扱う）。
+        /// </summary>
+        public static System.ServiceProcess.ServiceControllerStatus GetServiceStatus(string strServiceName)
+        {
+            using (System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController(strServiceName))
+            {
+                return sc.Status;
+            }
+        }
+
         /// <summary>操作種別</summary>
         public enum EOperationType
         {

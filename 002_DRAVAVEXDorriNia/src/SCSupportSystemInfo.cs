@@ -147,6 +147,35 @@ namespace DRAVAVEX.DorriNia
             strAccessVersion = ReadClassesRootCurVer("Access.Application");
         }
 
+        /// <summary>Office のバージョン (CurVer の末尾番号: 11 以下は 2003 まで、12 以上は 2007 以降)</summary>
+        public enum EOfficeVersion
+        {
+            EXCEL_NONE,     // インストールされていない
+            EXCEL2003,      // 2003 まで
+            EXCEL2007,      // 2007 以降
+        }
+
+        /// <summary>Word, Excel, Access のバージョン (HKCR\&lt;App&gt;.Application\CurVer)。なければ EXCEL_NONE</summary>
+        public static void GetOfficeVersion(out EOfficeVersion eWordVersion, out EOfficeVersion eExcelVersion, out EOfficeVersion eAccessVersion)
+        {
+            string strWord, strExcel, strAccess;
+            GetOfficeVersionString(out strWord, out strExcel, out strAccess);
+            eWordVersion = ConvertCurVer2OfficeVersion(strWord);
+            eExcelVersion = ConvertCurVer2OfficeVersion(strExcel);
+            eAccessVersion = ConvertCurVer2OfficeVersion(strAccess);
+        }
+
+        private static EOfficeVersion ConvertCurVer2OfficeVersion(string strCurVer)
+        {
+            int nVersion;
+            int nDot = strCurVer.LastIndexOf('.');
+            if (nDot < 0 || !int.TryParse(strCurVer.Substring(nDot + 1), out nVersion))
+            {
+                return EOfficeVersion.EXCEL_NONE;
+            }
+            return nVersion <= 11 ? EOfficeVersion.EXCEL2003 : EOfficeVersion.EXCEL2007;
+        }
+
         private static string ReadLocalMachineString(string strKey, string strName)
         {
             try

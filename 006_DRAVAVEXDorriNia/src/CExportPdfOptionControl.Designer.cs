@@ -231,7 +231,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // txtPasswordUser
             // 
-            this.txtPasswordUser.EditType = CPasswordTextBox.EEditType.Normal;
+            this.txtPasswordUser.EditType = CPasswordTextBox.EEditType.DataNature;
             this.txtPasswordUser.EnableCopy = false;
             this.txtPasswordUser.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txtPasswordUser.IntegralByteLength = 20;
@@ -242,11 +242,11 @@ namespace DRAVAVEX.DorriNia
             this.txtPasswordUser.PasswordChar = '*';
             this.txtPasswordUser.Size = new System.Drawing.Size(220, 23);
             this.txtPasswordUser.TabIndex = 3;
-            this.txtPasswordUser.TextBoxType = CCustomTextBox.ETextBoxType.Alphanumeric;
+            this.txtPasswordUser.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_ALPHANUMERIC;
             // 
             // txtPasswordOwner
             // 
-            this.txtPasswordOwner.EditType = CPasswordTextBox.EEditType.Normal;
+            this.txtPasswordOwner.EditType = CPasswordTextBox.EEditType.DataNature;
             this.txtPasswordOwner.EnableCopy = false;
             this.txtPasswordOwner.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txtPasswordOwner.IntegralByteLength = 20;
@@ -257,7 +257,7 @@ namespace DRAVAVEX.DorriNia
             this.txtPasswordOwner.PasswordChar = '*';
             this.txtPasswordOwner.Size = new System.Drawing.Size(220, 23);
             this.txtPasswordOwner.TabIndex = 1;
-            this.txtPasswordOwner.TextBoxType = CCustomTextBox.ETextBoxType.Alphanumeric;
+            this.txtPasswordOwner.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_ALPHANUMERIC;
             // 
             // lblPasswordUser
             // 

@@ -1,4 +1,3 @@
-using NSDNA.DRAVAVEXMain;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
-using DRAVAVEX.dne;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

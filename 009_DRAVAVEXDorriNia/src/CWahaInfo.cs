@@ -3,7 +3,6 @@ using System.Security;
 
 using Microsoft.Win32;
 
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -6,9 +6,7 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Globalization;
 
-using DRAVAVEX.DRAVAVEXError;
 using DRAVAVEX.DorriNia;
-using DRAVAVEX.NSDNDB;
 
 using Microsoft.Win32;
 

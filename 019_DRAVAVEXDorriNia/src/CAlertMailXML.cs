@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using System.Threading;
 
-using NSCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -40,7 +39,7 @@ namespace DRAVAVEX.DorriNia
             string  strRetPath  = null;
             string  strDneDir;
 
-            if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.LOCAL_USER_JOB_FOLDER, out strDneDir))
+            if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerLocalAppData, out strDneDir))
                 strRetPath  = Path.Combine(strDneDir, STR_OUTPUT_FILEPATH);
 
             return  strRetPath;

@@ -130,7 +130,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // The getter adds a missing ".csv" to the stored field, so the value read back,
                 // and the value saved to XML, can differ from what was set.
-                m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv", CCommonFile.ECheckExtensionKind.Add);
+                m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathSource;
             }
             set
@@ -164,7 +164,7 @@ namespace DRAVAVEX.DorriNia
         {
             get
             {
-                m_strPathMaster = CCommonFile.CheckExtension(m_strPathMaster, ".csv", CCommonFile.ECheckExtensionKind.Add);
+                m_strPathMaster = CCommonFile.CheckExtension(m_strPathMaster, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathMaster;
             }
             set
@@ -203,7 +203,7 @@ namespace DRAVAVEX.DorriNia
                 if (!string.IsNullOrEmpty(m_strPathAppend) && !CCommonFile.IsLastYenMark(m_strPathAppend))
                 {
                     // The ".csv" extension is added only when the value is a file path.
-                    m_strPathAppend = CCommonFile.CheckExtension(m_strPathAppend, ".csv", CCommonFile.ECheckExtensionKind.Add) ;
+                    m_strPathAppend = CCommonFile.CheckExtension(m_strPathAppend, ".csv", CCommonFile.ECheckExtensionKind.EMPTY) ;
                 }
                 return m_strPathAppend;
             }
@@ -330,7 +330,7 @@ namespace DRAVAVEX.DorriNia
         {
             get 
             {
-                m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.Add);
+                m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathExport;
             }
             set
@@ -741,7 +741,7 @@ namespace DRAVAVEX.DorriNia
             uint nCount_Source = 255; //扱う最大項目数
 
             bRet = CSourceDataManipulation.GetFieldItemsOfTargetRecord(
-                CImportHelper.ESourceFileType.CSV_entireText, ',', '\r', '\n',
+                CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, ',', '\r', '\n',
                 strPathSource, 0, listItemNames, ref nCount_Source);
             if (bRet && eColumnRecordExists == EColumnRecordExists.NOT_EXISTS)
             {
@@ -771,7 +771,7 @@ namespace DRAVAVEX.DorriNia
             // name.
             if (JobID > 0)
             {
-                if (ParentProcessType == EParentProcessType.None || ParentProcessType == EParentProcessType.Invalid)
+                if (ParentProcessType == EParentProcessType.SvrMngr || ParentProcessType == EParentProcessType.Invalid)
                 {
                     iniFile.WriteValue("COMMON", "NAME", Name);
                 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.IO;
 
-using NSCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using dneCleansing;
 
 
 namespace DRAVAVEX.DorriNia
@@ -425,7 +424,7 @@ namespace DRAVAVEX.DorriNia
                 m_cCleansingBaseFileInfo.ItemHeaderType
                     = (SCDefine.EItemHeaderType)CCommon.ConvertString2Enum(
                         ((XmlElement)xmlNode).GetAttribute(XML_ATR_ItemHeaderType),
-                        SCDefine.EItemHeaderType.NO_HEADER);
+                        SCDefine.EItemHeaderType.NONE);
 
                 // Header rows are numbered from 1; GetCSVItemNameOfDataCleaning compares this
                 // number with a counter that starts at 1.
@@ -711,7 +710,7 @@ namespace DRAVAVEX.DorriNia
                                 m_cCleansingBaseFileInfo.ItemHeaderType
                                     = (SCDefine.EItemHeaderType)CCommon.ConvertString2Enum(
                                         ((XmlElement)xmlNode).GetAttribute(XML_ATR_ItemHeaderType),
-                                        SCDefine.EItemHeaderType.NO_HEADER);
+                                        SCDefine.EItemHeaderType.NONE);
                                 
                                 m_cCleansingBaseFileInfo.ItemHeaderRowNo
                                     = CCommon.ConvertString2uint(

@@ -38,7 +38,7 @@ namespace DRAVAVEX.DorriNia
             // Uses a comma separator, CR/LF delimiters and start position 0 for the CSV header.
             fIsCreateSuccess = this.CreateHTML(
                 strHTMLPath, strCsvFilePath, 
-                CImportHelper.ESourceFileType.MULTI_CHARCTER, ',', '\r', '\n', 0
+                CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, ',', '\r', '\n', 0
             );
 
             return fIsCreateSuccess;

@@ -50,7 +50,7 @@ namespace DRAVAVEX.DorriNia
 
             // Default settings: comma separator, CR/LF delimiters, start position 0.
             fIsOk = this.GetCsvItemName(
-                strCsvFileName, CImportHelper.ESourceFileType.MULTI_CHARCTER, ',', '\r', '\n', 0, lstCsvItemName
+                strCsvFileName, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, ',', '\r', '\n', 0, lstCsvItemName
             ); 
 
             return fIsOk;
@@ -92,7 +92,7 @@ namespace DRAVAVEX.DorriNia
         {
             bool fIsOk = false;
 
-            fIsOk = this.CanGetCsvItemName( strCsvFileName, CImportHelper.ESourceFileType.MULTI_CHARCTER, ',', '\r', '\n', 0 );
+            fIsOk = this.CanGetCsvItemName( strCsvFileName, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, ',', '\r', '\n', 0 );
 
             return fIsOk;
         }

@@ -5,10 +5,6 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using DRAVAVEX.dnaCommon;
-using DRAVAVEX.dnaLicense;
-using DRAVAVEX.dneETL;
-using DRAVAVEX.dneFilter;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -2507,7 +2503,7 @@ namespace DRAVAVEX.DorriNia
                 // Jobs run from the ETL project screen, or with no parent type, keep the plain
                 // name. Other parents get their type in 【】 brackets in front of the name, so the
                 // engine log shows where the run came from.
-                if (CJobInfo.EParentProcessType.DRAVAVEX_ETL == ParentProcessType ||
+                if (CJobInfo.EParentProcessType.Task == ParentProcessType ||
                     CJobInfo.EParentProcessType.Invalid == ParentProcessType)
                 {
                     // DRAVAVEX.ETL からの実行ではプロジェクトの設定情報画面から実行されている

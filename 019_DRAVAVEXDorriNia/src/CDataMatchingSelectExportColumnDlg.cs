@@ -1,9 +1,3 @@
-using NSCommon;
-using NSCommon.Const;
-using NSCommon.ServerHelp;
-using NSCommon.WrapperManager;
-using NSDnp;
-using NSDnp.Const.DataInputProcedureConst;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

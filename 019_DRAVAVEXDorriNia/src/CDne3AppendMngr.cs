@@ -1,4 +1,3 @@
-using NSCommon;
 using System;
 using System.Collections.Generic;
 using System.IO;

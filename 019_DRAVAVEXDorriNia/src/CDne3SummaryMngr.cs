@@ -268,13 +268,13 @@ namespace DRAVAVEX.DorriNia
 
                         cTo.PathSource = cForm.PathBase;
 
-                        cTo.ColumnRecordExists = cForm.ExistsClmBase ? CSummaryInfo.EColumnRecordExists.Exists : CSummaryInfo.EColumnRecordExists.NoExists;
+                        cTo.ColumnRecordExists = cForm.ExistsClmBase ? CSummaryInfo.EColumnRecordExists.EXISTS : CSummaryInfo.EColumnRecordExists.NOT_EXISTS;
 
                         cTo.StartRecord = cForm.RecStart;
 
                         // Only 0 gives CSV. Every other value, including ones the old file never
                         // defined, gives TSV.
-                        cTo.DelimiterKind = 0 == cForm.FieldDelimiter ? CSummaryInfo.EDelimiterKind.CSV : CSummaryInfo.EDelimiterKind.TSV;
+                        cTo.DelimiterKind = 0 == cForm.FieldDelimiter ? CSummaryInfo.EDelimiterKind.COMMA : CSummaryInfo.EDelimiterKind.TAB;
 
                         // 1 gives LF and 2 gives CR. Anything else, including 0 and missing
                         // values, falls back to CRLF.
@@ -300,7 +300,7 @@ namespace DRAVAVEX.DorriNia
                             case CSummaryInfo.ESummaryKind.SUMMARY:
                                 cTo.CalcTargetColumns = cForm.CalculateColumns;
 
-                                cTo.ExportSummaryCount = cForm.IsExportCount ? CSummaryInfo.EExportSummaryCount.Export : CSummaryInfo.EExportSummaryCount.NotExport;
+                                cTo.ExportSummaryCount = cForm.IsExportCount ? CSummaryInfo.EExportSummaryCount.EXPORT : CSummaryInfo.EExportSummaryCount.NOT_EXPORT;
 
                                 cTo.PathExport = cForm.PathCsv;
                                 break;
@@ -308,7 +308,7 @@ namespace DRAVAVEX.DorriNia
                                 cTo.MaxExportFiles = cForm.MaxSelectFiles;
                                 // Only a TypeSelect of 0 gives DEFAULT naming. Any non-zero value
                                 // gives SELECT.
-                                cTo.NamingKind = 0 == cForm.TypeSelect ? CSummaryInfo.ENamingKind.DEFAULT : CSummaryInfo.ENamingKind.SELECT;
+                                cTo.NamingKind = 0 == cForm.TypeSelect ? CSummaryInfo.ENamingKind.CONSECUTIVE : CSummaryInfo.ENamingKind.REFERENCE;
                                 cTo.DefaultFileName = cForm.NamePattern;
                                 cTo.FolderExport = cForm.DirExport;
                                 break;

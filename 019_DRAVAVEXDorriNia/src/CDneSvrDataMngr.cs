@@ -8,12 +8,6 @@ using System.IO;
 
 using System.Runtime.Remoting.Channels.Ipc;
 
-using DRAVAVEX.DRAVAVEXLog;
-using DRAVAVEX.DRAVAVEXCommon;
-using DRAVAVEX.DRAVAVEXFilter;
-using DRAVAVEX.NSDNETL;
-using DRAVAVEX.DRAVAVEXTaskSche;
-using DRAVAVEX.DRAVAVEXOutputProc;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -147,7 +141,7 @@ namespace DRAVAVEX.DorriNia
                 m_fDisposed = false;
                 m_eServerModuleName = eServerModuleName;
 
-                if (eServerModuleName == CLogInfo.EServerModuleName.tFileTransfer)
+                if (eServerModuleName == CLogInfo.EServerModuleName.dnepFileTrans)
                 {
                     // ログクライアントの設定
                     m_LogClient      = new CLogClient(CCommonFile.GetLoggingTcpURI());
@@ -185,7 +179,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                if (CLogInfo.EServerModuleName.tSvrMngr == eServerModuleName)
+                if (CLogInfo.EServerModuleName.dneSvrMngr == eServerModuleName)
                 {
                     SCMessageBoxWrapper.ShowMsgBoxError(CEventLog.MakeExceptionMessage("コンストラクタで例外が発生しました。", ex), CCommon.GetEnumMessage(eServerModuleName, typeof(CLogInfo.EServerModuleName)));
                 }
@@ -224,7 +218,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                if (CLogInfo.EServerModuleName.tSvrMngr == eServerModuleName)
+                if (CLogInfo.EServerModuleName.dneSvrMngr == eServerModuleName)
                 {
                     SCMessageBoxWrapper.ShowMsgBoxError(CEventLog.MakeExceptionMessage("コンストラクタで例外が発生しました。", ex), CCommon.GetEnumMessage(eServerModuleName, typeof(CLogInfo.EServerModuleName)));
                 }
@@ -391,12 +385,12 @@ namespace DRAVAVEX.DorriNia
         public void UpdateLogSettingInfo()
         {
             LogClient.SetLogFolder(System.FolderLog);
-			LogClient.SetLogSize(CLogInfo.ELogKind.USERACCESS,		System.MaxLogSizeUserAccess);
+			LogClient.SetLogSize(CLogInfo.ELogKind.USER_ACCESS,		System.MaxLogSizeUserAccess);
             LogClient.SetLogSize(CLogInfo.ELogKind.SYSTEM,          System.MaxLogSizeSystem);
             LogClient.SetLogSize(CLogInfo.ELogKind.JOB,             System.MaxLogSizeJob);
 			LogClient.SetLogSize(CLogInfo.ELogKind.OPERATION,		System.MaxLogSizeOperation);
-			LogClient.SetLogSize(CLogInfo.ELogKind.FILEACCESS,		System.MaxLogSizeFileAccess);
-			LogClient.SetLogSize(CLogInfo.ELogKind.WEBACCESS,		System.MaxLogSizeWebAccess);
+			LogClient.SetLogSize(CLogInfo.ELogKind.FILE_ACCESS,		System.MaxLogSizeFileAccess);
+			LogClient.SetLogSize(CLogInfo.ELogKind.WEB_ACCESS,		System.MaxLogSizeWebAccess);
         }
 
         /// <summary>
@@ -983,8 +977,8 @@ namespace DRAVAVEX.DorriNia
                     if (ji.FuncKind == CJobInfo.EFuncKind.WEBREPORT && ji.ElementType == CJobInfo.EElementType.ITEM && ji is CExportWebReportInfo)
                     {
                         CExportWebReportInfo ewi = (CExportWebReportInfo)ji;
-                        if (ewi.UtilizationForm == CWebBtnInfo.EUtilizationForm.REPORT_TO_ETL
-                         || ewi.UtilizationForm == CWebBtnInfo.EUtilizationForm.REPORT_TO_ETL_with_LINK)
+                        if (ewi.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH
+                         || ewi.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_LOW)
                         {
 							CAutoFilterDefDlg.SJobInfo stJobInfo = new CAutoFilterDefDlg.SJobInfo();
 							stJobInfo.strName = ewi.Name;

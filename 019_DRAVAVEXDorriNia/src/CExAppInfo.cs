@@ -523,7 +523,7 @@ namespace DRAVAVEX.DorriNia
                 // example "【X】name".
                 if (0 < this.JobID)
                 {
-                    if ((this.ParentProcessType == EParentProcessType.JobScheduler) || (this.ParentProcessType == EParentProcessType.Invalid))
+                    if ((this.ParentProcessType == EParentProcessType.SvrMngr) || (this.ParentProcessType == EParentProcessType.Invalid))
                     {
                         xmlElementExApp.SetAttribute(XML_ATR_NAME, this.Name);
                     }

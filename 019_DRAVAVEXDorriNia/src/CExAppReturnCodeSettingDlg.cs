@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DRAVAVEX.SWCommonLib;
 
 namespace DRAVAVEX.DorriNia
 {

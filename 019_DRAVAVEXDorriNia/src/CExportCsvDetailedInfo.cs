@@ -6,7 +6,6 @@ namespace DRAVAVEX.DorriNia
 	using System.Windows.Forms;
 	using System.Drawing.Design;
 
-	using DRAVAVEX.DRAVAVEXCommon;
 
 	/// <summary>
 	/// Settings for exporting one template's aggregated data to CSV; the property grid shows only
@@ -248,7 +247,7 @@ namespace DRAVAVEX.DorriNia
 				switch (this.TeikeiType)
 				{
 					//クロス集計
-					case CImportHelper.ETeikeiType.CROSS:
+					case CImportHelper.ETeikeiType.TEIKEI_CROSS:
 						// Only the CROSS case copies HierarchyRange; for other template types the
 						// clone shares the range purely through the shallow copy.
 						clone.HierarchyRange.Row				 = this.m_HierarchyRange.Row;
@@ -262,8 +261,8 @@ namespace DRAVAVEX.DorriNia
 						break;
 
 					//一覧集計
-					case CImportHelper.ETeikeiType.LIST:
-					case CImportHelper.ETeikeiType.LISTGRAPH:
+					case CImportHelper.ETeikeiType.TEIKEI_LIST:
+					case CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH:
 						clone.ExportListOptionForCooperation.Mode		= this.m_ExportListOptionForCooperation.Mode;
 						clone.ExportListOptionForCooperation.KeyCount	= this.m_ExportListOptionForCooperation.KeyCount;
 						clone.ExportListOptionForCooperation.KeyPos		= this.m_ExportListOptionForCooperation.KeyPos;
@@ -384,12 +383,12 @@ namespace DRAVAVEX.DorriNia
 				sInfo += this.m_ExportOption.GetInfoString();
 
 				//--- 連携指定オプション ---//
-				if(this.m_eTeikeiType == CImportHelper.ETeikeiType.CROSS)			//クロス集計
+				if(this.m_eTeikeiType == CImportHelper.ETeikeiType.TEIKEI_CROSS)			//クロス集計
 				{
 					sInfo += this.m_ExportCrossOptionForCooperation.GetInfoString();
 				}
-				else if( (this.m_eTeikeiType == CImportHelper.ETeikeiType.LIST) ||	//一覧集計
-						(this.m_eTeikeiType == CImportHelper.ETeikeiType.LISTGRAPH))
+				else if( (this.m_eTeikeiType == CImportHelper.ETeikeiType.TEIKEI_LIST) ||	//一覧集計
+						(this.m_eTeikeiType == CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH))
 				{
 					// A null list option appends nothing, because concatenating null adds an empty
 					// string.

@@ -5,15 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Security.Cryptography;
 
-using DRAVAVEX.dnaCommon;
-using DRAVAVEX.dneCleansing;
-using DRAVAVEX.dnaLicense;
-using DRAVAVEX.dnaHOS;
-using DRAVAVEX.dneETL;
-using DRAVAVEX.dneFilter;
-using DRAVAVEX.dnaOutputProc.ExcelOutputProc;
-using dnepFileTrans;
-using static DRAVAVEX.dneETL.CETLSchema;
 
 namespace DRAVAVEX.DorriNia
 {

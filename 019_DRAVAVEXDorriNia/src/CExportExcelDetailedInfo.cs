@@ -96,7 +96,7 @@ namespace DRAVAVEX.DorriNia
                 // Reading the value also rewrites the field with the checked extension, so calling
                 // the getter changes stored state.
                 m_strPathExport = CCommonFile.CheckExtension(m_strPathExport,
-                    ".xlsx", CCommonFile.ECheckExtensionKind.APP_OPTION_2);
+                    ".xlsx", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathExport.Trim();
             }
             // A null value throws here, because Trim is called on it.
@@ -203,7 +203,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         [CPropertyDisplayName("出力対象")]
         [CPropertyOrder(7)]
-        [DefaultValue(SCOutputCommon.EExportExcelKind.EXCEL)]
+        [DefaultValue(SCOutputCommon.EExportExcelKind.DATA)]
         public SCOutputCommon.EExportExcelKind ExportExcelKind
         {
             get { return m_eExportExcelKind; }
@@ -222,7 +222,7 @@ namespace DRAVAVEX.DorriNia
             get
             {
                 m_strPathTemplate = CCommonFile.CheckExtension(m_strPathTemplate,
-                    ".xltx", CCommonFile.ECheckExtensionKind.APP_OPTION_2);
+                    ".xltx", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathTemplate.Trim();
             }
             set
@@ -535,7 +535,7 @@ namespace DRAVAVEX.DorriNia
                 switch (TeikeiType)
                 {
                     //クロス集計表の場合
-                    case CImportHelper.ETeikeiType.CROSS:
+                    case CImportHelper.ETeikeiType.TEIKEI_CROSS:
                         //階層
                         copyExportExcelDetailedInfo.HierarchyRange.Row = m_HierarchyRange.Row;
                         copyExportExcelDetailedInfo.HierarchyRange.Col = m_HierarchyRange.Col;
@@ -549,7 +549,7 @@ namespace DRAVAVEX.DorriNia
                         break;
 
                     //リスト集計表／一覧表の場合
-                    case CImportHelper.ETeikeiType.LIST:
+                    case CImportHelper.ETeikeiType.TEIKEI_LIST:
                     case CImportHelper.ETeikeiType.IUD:
                         //連携
                         copyExportExcelDetailedInfo.ExportListOptionForCooperation.Mode = m_ExportListOptionForCooperation.Mode;
@@ -652,7 +652,7 @@ namespace DRAVAVEX.DorriNia
                     else if (strDescName.Equals(PROP_NAME_OutputColumnName.ToUpper()))
                     {
                         // 対象がクロス表の場合
-                        if (CImportHelper.ETeikeiType.CROSS == m_eTeikeiType)
+                        if (CImportHelper.ETeikeiType.TEIKEI_CROSS == m_eTeikeiType)
                         {
                             bRet = true;
                         }
@@ -828,12 +828,12 @@ namespace DRAVAVEX.DorriNia
                 strDetailedInfo += m_ExportOption.GetInfoString();
 
                 //クロス集計表の場合
-                if (CImportHelper.ETeikeiType.CROSS == m_eTeikeiType)
+                if (CImportHelper.ETeikeiType.TEIKEI_CROSS == m_eTeikeiType)
                 {
                     /*エクセル出力-クロス集計表 連携用オプション*/
                     strDetailedInfo += m_ExportCrossOptionForCooperation.GetInfoString();
                 }
-                else if (CImportHelper.ETeikeiType.LIST == m_eTeikeiType
+                else if (CImportHelper.ETeikeiType.TEIKEI_LIST == m_eTeikeiType
                     || CImportHelper.ETeikeiType.IUD == m_eTeikeiType)
                 {
                     /*エクセル出力-リスト集計表、一覧表 連携用オプション*/

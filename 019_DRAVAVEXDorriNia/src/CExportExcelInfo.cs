@@ -105,7 +105,7 @@ namespace DRAVAVEX.DorriNia
                 // The getter normalizes the extension and writes the result back into the field,
                 // so reading the property can change stored state. The result is then trimmed
                 // again.
-                m_strPathDefaultTemplate = CCommonFile.CheckExtension(m_strPathDefaultTemplate, ".xltx", CCommonFile.ECheckExtensionKind.NONE);
+                m_strPathDefaultTemplate = CCommonFile.CheckExtension(m_strPathDefaultTemplate, ".xltx", CCommonFile.ECheckExtensionKind.EMPTY);
                 return (m_strPathDefaultTemplate.Trim());
             }
             set
@@ -439,7 +439,7 @@ namespace DRAVAVEX.DorriNia
                                         excelDetailedInfo.HierarchyRange.Col = CCommon.ConvertString2int(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_COL), 1);
 
                                         //EXCEL出力シートの種別
-                                        excelDetailedInfo.ExportExcelKind   = (SCOutputCommon.EExportExcelKind)CCommon.ConvertString2Enum(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_EXPORT_EXCEL_KIND), SCOutputCommon.EExportExcelKind.NOUSE);
+                                        excelDetailedInfo.ExportExcelKind   = (SCOutputCommon.EExportExcelKind)CCommon.ConvertString2Enum(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_EXPORT_EXCEL_KIND), SCOutputCommon.EExportExcelKind.DATA);
 
                                         //デフォルトテンプレートを使用するか
                                         excelDetailedInfo.ApplyDefaultExcelTemplate = this.ApplyDefaultExcelTemplate;
@@ -533,7 +533,7 @@ namespace DRAVAVEX.DorriNia
                     {   //EXCEL出力情報を保存する情報かチェック
                         // Only templates that CTemplateInfo accepts for server output are saved to
                         // the configuration.
-                        if (CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.SERVER, excelDetailedInfo.TeikeiType) == true)
+                        if (CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.EXCEL, excelDetailedInfo.TeikeiType) == true)
                         {
                             XmlElement xmlElementTemplate = xmlDoc.CreateElement(XML_ELE_TEMPLATE);
                             xmlElementTemplate.SetAttribute(XML_ATR_ID, excelDetailedInfo.ID.ToString());
@@ -648,7 +648,7 @@ namespace DRAVAVEX.DorriNia
                 // A JobID of 0 gets the placeholder name instead of the job name.
                 if (0 < this.JobID)
                 {
-                    if (ParentProcessType == EParentProcessType.TDNetServer || ParentProcessType == EParentProcessType.Invalid)
+                    if (ParentProcessType == EParentProcessType.SvrMngr || ParentProcessType == EParentProcessType.Invalid)
                     {
                         xmlElement_Item.SetAttribute(XML_ATR_NAME, this.Name);
                     }
@@ -935,7 +935,7 @@ namespace DRAVAVEX.DorriNia
                                                         excelDetailedInfo.HierarchyRange.Col = CCommon.ConvertString2int(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_COL), 1);
 
                                                         //EXCEL出力シートの種別
-                                                        excelDetailedInfo.ExportExcelKind   = (SCOutputCommon.EExportExcelKind)CCommon.ConvertString2Enum(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_EXPORT_EXCEL_KIND), SCOutputCommon.EExportExcelKind.NOUSE);
+                                                        excelDetailedInfo.ExportExcelKind   = (SCOutputCommon.EExportExcelKind)CCommon.ConvertString2Enum(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_EXPORT_EXCEL_KIND), SCOutputCommon.EExportExcelKind.DATA);
 
                                                         //Excelデータ連続化
                                                         excelDetailedInfo.ContinuousDisplayDataFlag = (CExportFileInfo.EContinuousDisplayDataFlag)CCommon.ConvertString2Enum(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_continuousDisplayDataFlag), CExportFileInfo.EContinuousDisplayDataFlag.NONE);

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.IO;
 using DRAVAVEX.DorriNia;
-using DRAVAVEX.CleansingRule;
-using DRAVAVEX.SvrDataMngr;
-using DRAVAVEX.Filter;
 using System.ComponentModel;
 using System.Drawing.Design;
 
@@ -183,7 +180,7 @@ namespace DRAVAVEX.DorriNia
                 // once is enough to make ".csv" part of the stored value; an empty path goes
                 // through the same check.
                 m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv",
-                    CCommonFile.ECheckExtensionKind.COMPLEMENT_IF_NONE);
+                    CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathSource;
             }
             set { m_strPathSource = value; }
@@ -207,7 +204,7 @@ namespace DRAVAVEX.DorriNia
                 // As with PathSource, reading this property stores the ".dtmx" completed name in
                 // the field, so SaveElement_Item writes the completed form.
                 m_strPathTheme = CCommonFile.CheckExtension(m_strPathTheme, ".dtmx",
-                    CCommonFile.ECheckExtensionKind.COMPLEMENT_IF_NONE);
+                    CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathTheme;
             }
             set { m_strPathTheme = value; }

@@ -5,7 +5,6 @@ namespace DRAVAVEX.DorriNia
 	using System.ComponentModel;
 	using System.Drawing.Design; //Added 2012/11/15
 
-	using DRAVAVEX.DRAVAVEXCommon;
 
     /// <summary>
     /// Settings for exporting one template's aggregated data to HTML or as a web report, with an
@@ -353,7 +352,7 @@ namespace DRAVAVEX.DorriNia
 				switch (this.TeikeiType)
 				{
 					//クロス集計
-					case CImportHelper.ETeikeiType.CROSS:
+					case CImportHelper.ETeikeiType.TEIKEI_CROSS:
 						clone.ExportCrossOptionForCooperation.RowCount	= this.m_ExportCrossOptionForCooperation.RowCount;
 						clone.ExportCrossOptionForCooperation.ColCount	= this.m_ExportCrossOptionForCooperation.ColCount;
 						clone.ExportCrossOptionForCooperation.RowName	= this.m_ExportCrossOptionForCooperation.RowName;
@@ -363,8 +362,8 @@ namespace DRAVAVEX.DorriNia
 						break;
 
 					//一覧集計
-					case CImportHelper.ETeikeiType.LIST:
-					case CImportHelper.ETeikeiType.LISTGRAPH:
+					case CImportHelper.ETeikeiType.TEIKEI_LIST:
+					case CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH:
 						clone.ExportListOptionForCooperation.Mode		= this.m_ExportListOptionForCooperation.Mode;
 						clone.ExportListOptionForCooperation.KeyCount	= this.m_ExportListOptionForCooperation.KeyCount;
 						clone.ExportListOptionForCooperation.KeyPos		= this.m_ExportListOptionForCooperation.KeyPos;
@@ -392,12 +391,12 @@ namespace DRAVAVEX.DorriNia
 				switch (eType)
 				{
 					//クロス集計
-					case CImportHelper.ETeikeiType.CROSS:
+					case CImportHelper.ETeikeiType.TEIKEI_CROSS:
 						strPathCss = "DnListCross.css";
 						break;
 					//一覧集計
-					case CImportHelper.ETeikeiType.LIST:
-					case CImportHelper.ETeikeiType.LISTGRAPH:
+					case CImportHelper.ETeikeiType.TEIKEI_LIST:
+					case CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH:
 						strPathCss = "DnListStyle.css";
 						break;
 					//集計グラフ
@@ -584,12 +583,12 @@ namespace DRAVAVEX.DorriNia
 				sInfo += this.m_ExportOption.GetInfoString();
 
 				//--- 連携指定オプション ---//
-				if (this.m_eTeikeiType == CImportHelper.ETeikeiType.CROSS)			//クロス集計
+				if (this.m_eTeikeiType == CImportHelper.ETeikeiType.TEIKEI_CROSS)			//クロス集計
 				{
 					sInfo += this.m_ExportCrossOptionForCooperation.GetInfoString();
 				}
-				else if ((this.m_eTeikeiType == CImportHelper.ETeikeiType.LIST) ||	//一覧集計
-                        (this.m_eTeikeiType == CImportHelper.ETeikeiType.LISTGRAPH))
+				else if ((this.m_eTeikeiType == CImportHelper.ETeikeiType.TEIKEI_LIST) ||	//一覧集計
+                        (this.m_eTeikeiType == CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH))
                 {
 					// A null list option appends nothing to the string.
 					sInfo += this.m_ExportListOptionForCooperation != null ? this.m_ExportListOptionForCooperation.ToString() : null;

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 
-using dneFilter;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -289,7 +287,7 @@ namespace DRAVAVEX.DorriNia
 					// The name is prefixed with the parent process type, for example
 					// "【SvrMngr】name", except when the job comes from CtrlMngr or the type is
 					// Invalid.
-					if( EParentProcessType.CtrlMngr == ParentProcessType || EParentProcessType.Invalid == ParentProcessType)
+					if( EParentProcessType.SvrMngr == ParentProcessType || EParentProcessType.Invalid == ParentProcessType)
 					{
 						htmlElement.SetAttribute( XML_ATR_NAME, Name);
 					}

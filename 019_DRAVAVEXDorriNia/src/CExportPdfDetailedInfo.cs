@@ -387,7 +387,7 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		[CPropertyDisplayName("暗号化")]
 		[CPropertyOrder(7)]
-		[DefaultValue(CExportPdfOptionControl.EEncryptionKind.ARC40)]
+		[DefaultValue(CExportPdfOptionControl.EEncryptionKind.DEFAULT)]
 		public CExportPdfOptionControl.EEncryptionKind EncryptionKind
 		{
 			get { return (m_eEncryptionKind); }
@@ -511,7 +511,7 @@ namespace DRAVAVEX.DorriNia
 			m_eSettingSecure = ESettingSecure.DO;
 			m_strOwnerPassword = "";
 			m_strUserPassword = "";
-			m_eEncryptionKind = CExportPdfOptionControl.EEncryptionKind.ARC40;
+			m_eEncryptionKind = CExportPdfOptionControl.EEncryptionKind.DEFAULT;
 			m_eCanCopy = EPermit.NO;
 			m_eCanEdit = EPermit.NO;
 			m_eCanPrint = EPermit.NO;
@@ -597,7 +597,7 @@ namespace DRAVAVEX.DorriNia
 			bool isAdd = false;
 
 			//帳票形式フラグ未指定の場合は個々の判定を行う
-			if (this.m_eTeikeiTypeFlags == SCDneDataMngrCommon.ETeikeiTypeFlags.None)
+			if (this.m_eTeikeiTypeFlags == SCDneDataMngrCommon.ETeikeiTypeFlags.NONE)
 			{
 				return (CExportFileInfo.IsAddOptionProperty(desc, this.TeikeiType));
 			}

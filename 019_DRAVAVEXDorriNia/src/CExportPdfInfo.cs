@@ -3,9 +3,8 @@ using System.Xml;
 using System.ComponentModel;
 using System.Collections.Generic;
 
-using SCPrintCommon;
+using static DRAVAVEX.DorriNia.SCPrintCommon;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -241,7 +240,7 @@ namespace DRAVAVEX.DorriNia
                                         // CreateParamFile writes a resolved path into this
                                         // attribute instead.
                                         tempInfo.PathExport = ((XmlElement)xTargetElement).GetAttribute("pathExport"); 
-                                        tempInfo.PaperForm = (EPaperForm)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_PAPER_FORM), EPaperForm.No1);
+                                        tempInfo.PaperForm = (EPaperForm)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_PAPER_FORM), EPaperForm.A4);
                                         tempInfo.SettingSecure = (CExportPdfDetailedInfo.ESettingSecure)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_SETTING_SECURE), CExportPdfDetailedInfo.ESettingSecure.DO);
 
                                         //パスワードの復号化
@@ -255,7 +254,7 @@ namespace DRAVAVEX.DorriNia
                                         }
 
 
-                                        tempInfo.EncryptionKind = (CExportPdfOptionControl.EEncryptionKind)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_EncryptionKind), CExportPdfOptionControl.EEncryptionKind.Pdf);
+                                        tempInfo.EncryptionKind = (CExportPdfOptionControl.EEncryptionKind)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_EncryptionKind), CExportPdfOptionControl.EEncryptionKind.DEFAULT);
                                         tempInfo.CanCopy = (CExportPdfDetailedInfo.EPermit)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_CanCopy), CExportPdfDetailedInfo.EPermit.NO);
                                         tempInfo.CanEdit = (CExportPdfDetailedInfo.EPermit)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_CanEdit), CExportPdfDetailedInfo.EPermit.NO);
                                         tempInfo.CanPrint = (CExportPdfDetailedInfo.EPermit)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_CanPrint), CExportPdfDetailedInfo.EPermit.NO);
@@ -424,7 +423,7 @@ namespace DRAVAVEX.DorriNia
                 //ジョブ番号が有る場合
                 if (this.JobID > 0)
                 {
-                    if (CJobInfo.EParentProcessType.None == this.ParentProcessType || CJobInfo.EParentProcessType.Invalid == this.ParentProcessType)
+                    if (CJobInfo.EParentProcessType.SvrMngr == this.ParentProcessType || CJobInfo.EParentProcessType.Invalid == this.ParentProcessType)
                     {
                         xItemElement.SetAttribute(XML_ATR_NAME, Name);
                     }
@@ -635,7 +634,7 @@ namespace DRAVAVEX.DorriNia
                                                         tempInfo.IsExport = CCommon.ConvertString2Bool(((XmlElement)xTargetElement).GetAttribute(XML_ATR_IS_EXPORT), true);
                                                         tempInfo.ExportKind = (CExportPdfDetailedInfo.EExportKind)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_EXPORT_KIND), CExportPdfDetailedInfo.EExportKind.PDF);
                                                         tempInfo.PathExport = ((XmlElement)xTargetElement).GetAttribute("pathExport"); 
-                                                        tempInfo.PaperForm = (EPaperForm)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_PAPER_FORM), EPaperForm.No1);
+                                                        tempInfo.PaperForm = (EPaperForm)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_PAPER_FORM), EPaperForm.A4);
                                                         tempInfo.SettingSecure = (CExportPdfDetailedInfo.ESettingSecure)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_SETTING_SECURE), CExportPdfDetailedInfo.ESettingSecure.DO);
 
                                                         //パスワードの復号化
@@ -649,7 +648,7 @@ namespace DRAVAVEX.DorriNia
                                                         }
 
 
-                                                        tempInfo.EncryptionKind = (CExportPdfOptionControl.EEncryptionKind)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_EncryptionKind), CExportPdfOptionControl.EEncryptionKind.Pdf);
+                                                        tempInfo.EncryptionKind = (CExportPdfOptionControl.EEncryptionKind)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_EncryptionKind), CExportPdfOptionControl.EEncryptionKind.DEFAULT);
                                                         tempInfo.CanCopy = (CExportPdfDetailedInfo.EPermit)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_CanCopy), CExportPdfDetailedInfo.EPermit.NO);
                                                         tempInfo.CanEdit = (CExportPdfDetailedInfo.EPermit)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_CanEdit), CExportPdfDetailedInfo.EPermit.NO);
                                                         tempInfo.CanPrint = (CExportPdfDetailedInfo.EPermit)CCommon.ConvertString2Enum(((XmlElement)xTargetElement).GetAttribute(XML_ATR_CanPrint), CExportPdfDetailedInfo.EPermit.NO);

@@ -105,7 +105,7 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		[CPropertyDisplayName("条件入力欄を表示する")]
 		[CPropertyOrder(10)]
-		[DefaultValue(CWebBtnFldInfo.EColumnDisplay.ON)]
+		[DefaultValue(CWebBtnFldInfo.EColumnDisplay.COLDISP_YES)]
 		public CWebBtnFldInfo.EColumnDisplay ColumnDisplay
 		{
 			get 
@@ -113,7 +113,7 @@ namespace DRAVAVEX.DorriNia
 				// When the value is marked unknown the grid shows OFF, but the stored value is
 				// kept unchanged.
 				if (this.UnknownColumnDisplay)
-					return (CWebBtnFldInfo.EColumnDisplay.OFF);
+					return (CWebBtnFldInfo.EColumnDisplay.COLDISP_NO);
 				else
 					return (m_WebBtnFldInfo.ColumnDisplay);
 			}

@@ -1,5 +1,4 @@
 using System;
-using MsgCommon.EventLog;
 using System.ComponentModel;
 
 namespace DRAVAVEX.DorriNia
@@ -138,7 +137,7 @@ namespace DRAVAVEX.DorriNia
             // ".pat" extension and later reads and PathExport_Absolute see the extended value.
             get {
                 m_strPathExport = CCommonFile.CheckExtension(m_strPathExport,
-                    ".pat", CCommonFile.ECheckExtensionKind.ADD_IF_NONEXIST);
+                    ".pat", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathExport.Trim();
             }
             // A null value throws here because Trim is called on it; pass an empty string to clear
@@ -390,7 +389,7 @@ namespace DRAVAVEX.DorriNia
             string strName = desc.Name.ToUpper();
 
             // 種別を限定していない場合
-            if (SCDneDataMngrCommon.ETeikeiTypeFlags.NON_LIMITED == this.m_eTeikeiTypeFlags)
+            if (SCDneDataMngrCommon.ETeikeiTypeFlags.NONE == this.m_eTeikeiTypeFlags)
             {
                 // プルダウンのフォーム用
                 if (strName.Equals(PROP_NAME_DisplayKind.ToUpper()))
@@ -407,7 +406,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // グラフ表示は無しか
                                 if (this.m_TemplateInfo != null &&
-                                    CImportHelper.EGraphDisp.EGD_NONE == this.m_TemplateInfo.GraphDisp)
+                                    CImportHelper.EGraphDisp.GRAPHDISP_NON == this.m_TemplateInfo.GraphDisp)
                                 {
                                     blRslt = false;
                                 }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using MsgCommon.EventLog;
 
 namespace DRAVAVEX.DorriNia
 {

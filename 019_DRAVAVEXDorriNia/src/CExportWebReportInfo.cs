@@ -1,4 +1,3 @@
-using DRAVAVEX.DRAVAVEXSpj;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -175,7 +174,7 @@ namespace DRAVAVEX.DorriNia
         [CPropertyDisplayName("利用形態")]
         [CPropertyOrder(10)]
         [Editor(typeof(CUtilizationEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        [DefaultValue(CWebBtnInfo.EUtilizationForm.REPORT_ONLY)]
+        [DefaultValue(CWebBtnInfo.EUtilizationForm.WEBREPORT)]
         public CWebBtnInfo.EUtilizationForm UtilizationForm
         {
             get { return m_enUtilizationForm; }
@@ -211,7 +210,7 @@ namespace DRAVAVEX.DorriNia
             m_dicExportWebReportDetailedInfo = new Dictionary<uint, CExportWebReportDetailedInfo>();
 
             // 利用形態
-            m_enUtilizationForm = CWebBtnInfo.EUtilizationForm.REPORT_ONLY;
+            m_enUtilizationForm = CWebBtnInfo.EUtilizationForm.WEBREPORT;
 
             // テンプレートID
             m_unTemplateID = 0;
@@ -223,7 +222,7 @@ namespace DRAVAVEX.DorriNia
             m_dicExportWebBtnDetailedInfo = new Dictionary<uint, CExportWebBtnDetailedInfo>();
 
             // 絞込み条件入力欄
-            m_enCndInputArea = CWebBtnInfo.ECndInputArea.UP_MANY_COLUMN;  // 多欄表示
+            m_enCndInputArea = CWebBtnInfo.ECndInputArea.CNDINPUTAREA_TOP;  // 多欄表示
 
             // 絞込み条件入力欄デフォルト表示
             m_fCndInputArea_DefaultDisp = true;
@@ -311,9 +310,9 @@ namespace DRAVAVEX.DorriNia
 
                 // 利用形態
                 string strSel = ((XmlElement)xmlNode).GetAttribute("utilizationForm");
-                // A missing or unreadable attribute falls back to REPORT_ONLY, the same default
+                // A missing or unreadable attribute falls back to WEBREPORT, the same default
                 // the constructor and the DefaultValue attribute use.
-                UtilizationForm = (CWebBtnInfo.EUtilizationForm)CCommon.ConvertString2Enum(strSel, CWebBtnInfo.EUtilizationForm.REPORT_ONLY);
+                UtilizationForm = (CWebBtnInfo.EUtilizationForm)CCommon.ConvertString2Enum(strSel, CWebBtnInfo.EUtilizationForm.WEBREPORT);
 
                 // 子孫ノードを取得
                 if (xmlNode.ChildNodes != null)
@@ -372,7 +371,7 @@ namespace DRAVAVEX.DorriNia
                             this.TemplateID = CCommon.ConvertString2uint(element.GetAttribute("templateID"), 0);
                             this.BtnClassGrpID = CCommon.ConvertString2uint(element.GetAttribute("btnClassGrpID"), 0);
 
-                            this.CndInputArea = (CWebBtnInfo.ECndInputArea)CCommon.ConvertString2Enum(element.GetAttribute("cndInputArea"), CWebBtnInfo.ECndInputArea.UP_MANY_COLUMN);
+                            this.CndInputArea = (CWebBtnInfo.ECndInputArea)CCommon.ConvertString2Enum(element.GetAttribute("cndInputArea"), CWebBtnInfo.ECndInputArea.CNDINPUTAREA_TOP);
                             this.CndInputArea_DefaultDisp = CCommon.ConvertString2Bool(element.GetAttribute("cndInputArea_DefaultDisp"), true);
                             this.AutoFilter_DefaultDisp = CCommon.ConvertString2Bool(element.GetAttribute("autoFilter_DefaultDisp"), false);
 
@@ -389,8 +388,8 @@ namespace DRAVAVEX.DorriNia
                                     // share key 0, and the second Add throws.
                                     exportWebBtnDetailedInfo.FieldID = CCommon.ConvertString2uint(fldElement.GetAttribute("fieldID"), 0u);
                                     exportWebBtnDetailedInfo.OrderNum = CCommon.ConvertString2uint(fldElement.GetAttribute("orderNum"), 0u);
-                                    exportWebBtnDetailedInfo.ColumnDisplay = (CWebBtnFldInfo.EColumnDisplay)CCommon.ConvertString2Enum(fldElement.GetAttribute("columnDisplay"), CWebBtnFldInfo.EColumnDisplay.SHOW);
-                                    exportWebBtnDetailedInfo.CndAppMethod = (CWebBtnFldInfo.ECndAppMethod)CCommon.ConvertString2Enum(fldElement.GetAttribute("cndAppMethod"), CWebBtnFldInfo.ECndAppMethod.SEARCH_METHOD_PULLDOWN);
+                                    exportWebBtnDetailedInfo.ColumnDisplay = (CWebBtnFldInfo.EColumnDisplay)CCommon.ConvertString2Enum(fldElement.GetAttribute("columnDisplay"), CWebBtnFldInfo.EColumnDisplay.COLDISP_YES);
+                                    exportWebBtnDetailedInfo.CndAppMethod = (CWebBtnFldInfo.ECndAppMethod)CCommon.ConvertString2Enum(fldElement.GetAttribute("cndAppMethod"), CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_SELECT);
                                     exportWebBtnDetailedInfo.MasterFilePath = fldElement.GetAttribute("masterFilePath");
                                     exportWebBtnDetailedInfo.MasterFile_FieldNum = CCommon.ConvertString2uint(fldElement.GetAttribute("masterFileFieldNum"), 0);
                                     // The record number defaults to 1 while the field number
@@ -443,7 +442,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         // Only templates whose TeikeiType is a target of the web report export
                         // mode get an element.
-                        if (CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.EXPORT_WEBREPORT
+                        if (CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.WEBREPORT
                                                                , cExportWebReportDetailedInfo.TeikeiType))
                         {
                             // 対象テンプレートエレメント作成
@@ -732,7 +731,7 @@ namespace DRAVAVEX.DorriNia
                                 PathTheme = ((XmlElement)node).GetAttribute(XML_ATR_PATH_THEME);// テーマデータ格納パス
                                 ExecuteNewTemplate = CCommon.ConvertString2Bool(((XmlElement)node).GetAttribute(XML_ATR_SEL_ALL_TEMPLATE), true);
                                 ExecMode = (EExecMode)CCommon.ConvertString2Enum(((XmlElement)node).GetAttribute(XML_ATR_EXEC_MODE), EExecMode.NORMAL);
-                                UtilizationForm = (CWebBtnInfo.EUtilizationForm)CCommon.ConvertString2Enum(((XmlElement)node).GetAttribute("utilizationForm"), CWebBtnInfo.EUtilizationForm.REPORT_ONLY);
+                                UtilizationForm = (CWebBtnInfo.EUtilizationForm)CCommon.ConvertString2Enum(((XmlElement)node).GetAttribute("utilizationForm"), CWebBtnInfo.EUtilizationForm.WEBREPORT);
 
                                 // Both lists are cleared only after the job node is found, so a
                                 // repeated read replaces the entries instead of adding duplicates
@@ -790,7 +789,7 @@ namespace DRAVAVEX.DorriNia
                                             this.TemplateID = CCommon.ConvertString2uint(element.GetAttribute("templateID"), 0);
                                             this.BtnClassGrpID = CCommon.ConvertString2uint(element.GetAttribute("btnClassGrpID"), 0);
 
-                                            this.CndInputArea = (CWebBtnInfo.ECndInputArea)CCommon.ConvertString2Enum(element.GetAttribute("cndInputArea"), CWebBtnInfo.ECndInputArea.UP_MANY_COLUMN);
+                                            this.CndInputArea = (CWebBtnInfo.ECndInputArea)CCommon.ConvertString2Enum(element.GetAttribute("cndInputArea"), CWebBtnInfo.ECndInputArea.CNDINPUTAREA_TOP);
                                             this.CndInputArea_DefaultDisp = CCommon.ConvertString2Bool(element.GetAttribute("cndInputArea_DefaultDisp"), true);
                                             this.AutoFilter_DefaultDisp = CCommon.ConvertString2Bool(element.GetAttribute("autoFilter_DefaultDisp"), false);
 
@@ -805,8 +804,8 @@ namespace DRAVAVEX.DorriNia
 
                                                     exportWebBtnDetailedInfo.FieldID = CCommon.ConvertString2uint(fldElement.GetAttribute("fieldID"), 0u);
                                                     exportWebBtnDetailedInfo.OrderNum = CCommon.ConvertString2uint(fldElement.GetAttribute("orderNum"), 0u);
-                                                    exportWebBtnDetailedInfo.ColumnDisplay = (CWebBtnFldInfo.EColumnDisplay)CCommon.ConvertString2Enum(fldElement.GetAttribute("columnDisplay"), CWebBtnFldInfo.EColumnDisplay.SHOW);
-                                                    exportWebBtnDetailedInfo.CndAppMethod = (CWebBtnFldInfo.ECndAppMethod)CCommon.ConvertString2Enum(fldElement.GetAttribute("cndAppMethod"), CWebBtnFldInfo.ECndAppMethod.SEARCH_METHOD_PULLDOWN);
+                                                    exportWebBtnDetailedInfo.ColumnDisplay = (CWebBtnFldInfo.EColumnDisplay)CCommon.ConvertString2Enum(fldElement.GetAttribute("columnDisplay"), CWebBtnFldInfo.EColumnDisplay.COLDISP_YES);
+                                                    exportWebBtnDetailedInfo.CndAppMethod = (CWebBtnFldInfo.ECndAppMethod)CCommon.ConvertString2Enum(fldElement.GetAttribute("cndAppMethod"), CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_SELECT);
                                                     exportWebBtnDetailedInfo.MasterFilePath = fldElement.GetAttribute("masterFilePath");
                                                     exportWebBtnDetailedInfo.MasterFile_FieldNum = CCommon.ConvertString2uint(fldElement.GetAttribute("masterFileFieldNum"), 0);
                                                     exportWebBtnDetailedInfo.MasterFile_RecordNum = CCommon.ConvertString2uint(fldElement.GetAttribute("masterFileRecordNum"), 1);
@@ -874,12 +873,12 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public CWebBtnInfo CreateWebBtnInfo()
         {
-            // The result stays null for REPORT_ONLY, so callers must check for null before use.
+            // The result stays null for WEBREPORT, so callers must check for null before use.
             CWebBtnInfo CWebBtnInfo = null;
 
             // 利用形態がレポート+ボタン/ボタンのみの場合は対象
-            if (this.UtilizationForm == CWebBtnInfo.EUtilizationForm.REPORT_WEBBTN ||
-                this.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_ONLY)
+            if (this.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH ||
+                this.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_LOW)
             {
                 CWebBtnInfo = new CWebBtnInfo();
 

@@ -5,11 +5,6 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using dna.CmnMessage;
-using dnaCmn;
-using dnaCsv;
-using dnaFile;
-using dnaIni;
 
 namespace DRAVAVEX.DorriNia {
 	[TypeConverter(typeof(CPropertyDisplayConverter))]		//	ソートを有効にする
@@ -124,7 +119,7 @@ namespace DRAVAVEX.DorriNia {
 		public string PathSource {
 			get {
 				//	拡張子が「csv」又は「txt」でない場合、「csv」を追加する
-				m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv", CCommonFile.ECheckExtensionKind.CSV_OR_TXT);
+				m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
 				return m_strPathSource;
 			}
 			set {
@@ -251,7 +246,7 @@ namespace DRAVAVEX.DorriNia {
 		public string PathAppend {
 			get {
 				//	拡張子が「csv」又は「txt」でない場合、「csv」を追加する
-				m_strPathAppend = CCommonFile.CheckExtension(m_strPathAppend, ".csv", CCommonFile.ECheckExtensionKind.CSV_OR_TXT);
+				m_strPathAppend = CCommonFile.CheckExtension(m_strPathAppend, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
 				return m_strPathAppend;
 			}
 			set {
@@ -411,7 +406,7 @@ namespace DRAVAVEX.DorriNia {
 		public string PathExport {
 			get {
 				//	拡張子が「csv」又は「txt」でない場合、「csv」を追加する
-				m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.CSV_OR_TXT);
+				m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
 				return m_strPathExport;
 			}
 			set {
@@ -857,7 +852,7 @@ namespace DRAVAVEX.DorriNia {
 			// A job ID of 0 or less means the job is not registered, so a fixed name is written
 			// instead.
 			if (0 < JobID) {
-				if (CJobInfo.EParentProcessType.SchedulerOutput == this.ParentProcessType || CJobInfo.EParentProcessType.Invalid == this.ParentProcessType) {
+				if (CJobInfo.EParentProcessType.SvrMngr == this.ParentProcessType || CJobInfo.EParentProcessType.Invalid == this.ParentProcessType) {
 					iniFile.WriteValue(
 						"COMMON"
 						, "NAME"

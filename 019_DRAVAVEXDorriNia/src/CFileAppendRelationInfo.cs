@@ -260,7 +260,7 @@ namespace DRAVAVEX.DorriNia
                 // at the same source column.
                 if ( FileAppendRelationNew.ColumnType == FileAppendRelationCord.ColumnType )
                 {
-                    if ( CFileAppendInfo.EColumnType.INPUT_COLUMN == FileAppendRelationNew.ColumnType ) // ファイルは入力列かつ…
+                    if ( CFileAppendInfo.EColumnType.SOURCE == FileAppendRelationNew.ColumnType ) // ファイルは入力列かつ…
                     {
                         if ( FileAppendRelationNew.RelationalIndex_PathSource == FileAppendRelationCord.RelationalIndex_PathSource )
                         {
@@ -291,7 +291,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Unlike IsUsedSource, the stored row's column type is not compared here, so any
                 // row with the same append index counts, whatever its type.
-                if ( CFileAppendInfo.EColumnType.INPUT_COLUMN == FileAppendRelationNew.ColumnType ) // ファイルは入力列かつ…
+                if ( CFileAppendInfo.EColumnType.SOURCE == FileAppendRelationNew.ColumnType ) // ファイルは入力列かつ…
                 {
                     if ( FileAppendRelationNew.RelationalIndex_PathAppend == FileAppendRelationCord.RelationalIndex_PathAppend )
                     {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using dnaCommon;
-using dneETL;
 
 namespace DRAVAVEX.DorriNia
 {

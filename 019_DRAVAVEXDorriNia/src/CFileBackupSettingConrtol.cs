@@ -97,7 +97,7 @@ namespace DRAVAVEX.DorriNia
             // Default mode lists no ByCommon item, so index 0 maps to enum value 1. Every
             // Committed handler and InitControl use this same offset. It holds only while ByCommon
             // has value 0 and the other values run 1, 2, … without gaps.
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.IsFileBackupExecute = (CFileBackupSettingInfo.EIsFileBackupExecute)cboxIsFileBackupExecute.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.IsFileBackupExecute = (CFileBackupSettingInfo.EIsFileBackupExecute)cboxIsFileBackupExecute.SelectedIndex;
@@ -117,7 +117,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     gboxBackupSetting.Enabled = false;
                 }
-                else if (CFileBackupSettingInfo.EIsFileBackupExecute.ByCommon == m_cFileBackupSettingInfo.IsFileBackupExecute
+                else if (CFileBackupSettingInfo.EIsFileBackupExecute.Default == m_cFileBackupSettingInfo.IsFileBackupExecute
                     && CFileBackupSettingInfo.EIsFileBackupExecute.None == m_cFileBackupSettingInfo.DefaultFileBackupSettingInfo.IsFileBackupExecute)
                 {
                     // ByCommon defers to the shared setting. When the shared default is None there
@@ -141,7 +141,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxFileBackupLocation_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.FileBackupLocation = (CFileBackupSettingInfo.EFileBackupLocation)cboxFileBackupLocation.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.FileBackupLocation = (CFileBackupSettingInfo.EFileBackupLocation)cboxFileBackupLocation.SelectedIndex;
@@ -165,7 +165,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    if (CFileBackupSettingInfo.EFileBackupLocation.ByCommon == m_cFileBackupSettingInfo.FileBackupLocation)
+                    if (CFileBackupSettingInfo.EFileBackupLocation.Default == m_cFileBackupSettingInfo.FileBackupLocation)
                     {
                         panelBackupFolder.Enabled = false;
 
@@ -195,7 +195,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxFileBackupTarget_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.FileBackupTarget = (CFileBackupSettingInfo.EFileBackupTarget)cboxFileBackupTarget.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.FileBackupTarget = (CFileBackupSettingInfo.EFileBackupTarget)cboxFileBackupTarget.SelectedIndex;
@@ -203,7 +203,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxStringPosition_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.StringPosition = (CFileBackupSettingInfo.EStringPosition)cboxStringPosition.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.StringPosition = (CFileBackupSettingInfo.EStringPosition)cboxStringPosition.SelectedIndex;
@@ -211,7 +211,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxStringKind_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.StringKind = (CFileBackupSettingInfo.EStringKind)cboxStringKind.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.StringKind = (CFileBackupSettingInfo.EStringKind)cboxStringKind.SelectedIndex;
@@ -219,7 +219,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxStringDelimiter_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.StringDelimiter = (CFileBackupSettingInfo.EStringDelimiter)cboxStringDelimiter.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.StringDelimiter = (CFileBackupSettingInfo.EStringDelimiter)cboxStringDelimiter.SelectedIndex;
@@ -227,7 +227,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxIsCompression_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.IsCompression = (CFileBackupSettingInfo.EIsCompression)cboxIsCompression.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.IsCompression = (CFileBackupSettingInfo.EIsCompression)cboxIsCompression.SelectedIndex;
@@ -235,7 +235,7 @@ namespace DRAVAVEX.DorriNia
 
         private void cboxWhenSameNameFileExists_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 m_cFileBackupSettingInfo.WhenSameNameFileExists = (CFileBackupSettingInfo.EWhenSameNameFileExists)cboxWhenSameNameFileExists.SelectedIndex + 1;
             else
                 m_cFileBackupSettingInfo.WhenSameNameFileExists = (CFileBackupSettingInfo.EWhenSameNameFileExists)cboxWhenSameNameFileExists.SelectedIndex;
@@ -257,12 +257,12 @@ namespace DRAVAVEX.DorriNia
             {
                 // The shared default cannot refer to itself, so ByCommon is left out in Default
                 // mode.
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EIsFileBackupExecute.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EIsFileBackupExecute.Default != eState)
                     cboxIsFileBackupExecute.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EIsFileBackupExecute)));
             }
             // If Default mode holds ByCommon, this gives -1, which leaves the combo with no
             // selection.
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxIsFileBackupExecute.SelectedIndex = (int)m_cFileBackupSettingInfo.IsFileBackupExecute - 1;
             else
                 cboxIsFileBackupExecute.SelectedIndex = (int)m_cFileBackupSettingInfo.IsFileBackupExecute;
@@ -273,10 +273,10 @@ namespace DRAVAVEX.DorriNia
             // have written textBackup. The folder block below sets the final text.
             foreach (CFileBackupSettingInfo.EFileBackupLocation eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EFileBackupLocation)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EFileBackupLocation.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EFileBackupLocation.Default != eState)
                     cboxFileBackupLocation.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EFileBackupLocation)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxFileBackupLocation.SelectedIndex = (int)m_cFileBackupSettingInfo.FileBackupLocation - 1;
             else
                 cboxFileBackupLocation.SelectedIndex = (int)m_cFileBackupSettingInfo.FileBackupLocation;
@@ -287,7 +287,7 @@ namespace DRAVAVEX.DorriNia
                 // This runs after both SelectedIndexChanged handlers, so its text is the one that
                 // remains. Unlike the location handler, SameFolder shows the stored folder here
                 // rather than an empty box.
-                if (CFileBackupSettingInfo.EFileBackupLocation.ByCommon == m_cFileBackupSettingInfo.FileBackupLocation
+                if (CFileBackupSettingInfo.EFileBackupLocation.Default == m_cFileBackupSettingInfo.FileBackupLocation
                     && CFileBackupSettingInfo.EFileBackupLocation.Customize == m_cFileBackupSettingInfo.DefaultFileBackupSettingInfo.FileBackupLocation)
                     textBackup.Text = m_cFileBackupSettingInfo.DefaultFileBackupSettingInfo.FileBackupFolder;
                 else
@@ -300,10 +300,10 @@ namespace DRAVAVEX.DorriNia
             cboxFileBackupTarget.Items.Clear();
             foreach (CFileBackupSettingInfo.EFileBackupTarget eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EFileBackupTarget)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EFileBackupTarget.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EFileBackupTarget.Default != eState)
                     cboxFileBackupTarget.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EFileBackupTarget)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxFileBackupTarget.SelectedIndex = (int)m_cFileBackupSettingInfo.FileBackupTarget - 1;
             else
                 cboxFileBackupTarget.SelectedIndex = (int)m_cFileBackupSettingInfo.FileBackupTarget;
@@ -312,10 +312,10 @@ namespace DRAVAVEX.DorriNia
             cboxStringPosition.Items.Clear();
             foreach (CFileBackupSettingInfo.EStringPosition eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EStringPosition)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EStringPosition.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EStringPosition.Default != eState)
                     cboxStringPosition.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EStringPosition)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxStringPosition.SelectedIndex = (int)m_cFileBackupSettingInfo.StringPosition - 1;
             else
                 cboxStringPosition.SelectedIndex = (int)m_cFileBackupSettingInfo.StringPosition;
@@ -324,10 +324,10 @@ namespace DRAVAVEX.DorriNia
             cboxStringKind.Items.Clear();
             foreach (CFileBackupSettingInfo.EStringKind eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EStringKind)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EStringKind.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EStringKind.Default != eState)
                     cboxStringKind.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EStringKind)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxStringKind.SelectedIndex = (int)m_cFileBackupSettingInfo.StringKind - 1;
             else
                 cboxStringKind.SelectedIndex = (int)m_cFileBackupSettingInfo.StringKind;
@@ -336,10 +336,10 @@ namespace DRAVAVEX.DorriNia
             cboxStringDelimiter.Items.Clear();
             foreach (CFileBackupSettingInfo.EStringDelimiter eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EStringDelimiter)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EStringDelimiter.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EStringDelimiter.Default != eState)
                     cboxStringDelimiter.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EStringDelimiter)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxStringDelimiter.SelectedIndex = (int)m_cFileBackupSettingInfo.StringDelimiter - 1;
             else
                 cboxStringDelimiter.SelectedIndex = (int)m_cFileBackupSettingInfo.StringDelimiter;
@@ -348,10 +348,10 @@ namespace DRAVAVEX.DorriNia
             cboxIsCompression.Items.Clear();
             foreach (CFileBackupSettingInfo.EIsCompression eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EIsCompression)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EIsCompression.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EIsCompression.Default != eState)
                     cboxIsCompression.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EIsCompression)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxIsCompression.SelectedIndex = (int)m_cFileBackupSettingInfo.IsCompression - 1;
             else
                 cboxIsCompression.SelectedIndex = (int)m_cFileBackupSettingInfo.IsCompression;
@@ -360,10 +360,10 @@ namespace DRAVAVEX.DorriNia
             cboxWhenSameNameFileExists.Items.Clear();
             foreach (CFileBackupSettingInfo.EWhenSameNameFileExists eState in System.Enum.GetValues(typeof(CFileBackupSettingInfo.EWhenSameNameFileExists)))
             {
-                if (CFileBackupSettingInfo.EMode.Default != m_eMode || CFileBackupSettingInfo.EWhenSameNameFileExists.ByCommon != eState)
+                if (CFileBackupSettingInfo.EMode.Option != m_eMode || CFileBackupSettingInfo.EWhenSameNameFileExists.Default != eState)
                     cboxWhenSameNameFileExists.Items.Add(CCommon.GetEnumMessage(eState, typeof(CFileBackupSettingInfo.EWhenSameNameFileExists)));
             }
-            if (CFileBackupSettingInfo.EMode.Default == m_eMode)
+            if (CFileBackupSettingInfo.EMode.Option == m_eMode)
                 cboxWhenSameNameFileExists.SelectedIndex = (int)m_cFileBackupSettingInfo.WhenSameNameFileExists - 1;
             else
                 cboxWhenSameNameFileExists.SelectedIndex = (int)m_cFileBackupSettingInfo.WhenSameNameFileExists;
@@ -492,7 +492,7 @@ namespace DRAVAVEX.DorriNia
                     this.Controls.Add(gboxBackupSetting);
                 }
             }
-            else if (CFileBackupSettingInfo.EMode.Default == eNewMode)
+            else if (CFileBackupSettingInfo.EMode.Option == eNewMode)
             {
                 {
                     // Empties the group box so it holds nothing while hidden. The execute label

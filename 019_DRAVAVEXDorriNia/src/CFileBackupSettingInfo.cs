@@ -496,7 +496,7 @@ namespace DRAVAVEX.DorriNia
                 case CJobInfo.EFuncKind.SUMMARY:   //集計
                 case CJobInfo.EFuncKind.FILE_APPEND:   //ファイル追加
                 case CJobInfo.EFuncKind.APPEND:     //統合
-                    if (DRAVAVEX.DorriNia.CLogInfo.EServerModuleName.ModuleDataProcessing == eServerModuleName)
+                    if (DRAVAVEX.DorriNia.CLogInfo.EServerModuleName.dnepDataProc == eServerModuleName)
                     {
                         bExecute = true;
                     }
@@ -506,7 +506,7 @@ namespace DRAVAVEX.DorriNia
                 case CJobInfo.EFuncKind.CSV:     //CSV出力
                 case CJobInfo.EFuncKind.PDF:    //PDF出力
                 case CJobInfo.EFuncKind.HTML:    //HTML出力
-                    if (DRAVAVEX.DorriNia.CLogInfo.EServerModuleName.ModuleSmartData == eServerModuleName)
+                    if (DRAVAVEX.DorriNia.CLogInfo.EServerModuleName.dnepOutput == eServerModuleName)
                     {
                         bExecute = true;
                     }
@@ -784,7 +784,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         // A normal summary writes one file. Any other summary kind lists its
                         // output files.
-                        if (CSummaryInfo.ESummaryKind.Normal == ((CSummaryInfo)JobInfo).SummaryKind)
+                        if (CSummaryInfo.ESummaryKind.SUMMARY == ((CSummaryInfo)JobInfo).SummaryKind)
                         {
                             strPathList.Add(((CSummaryInfo)JobInfo).PathExport_Absolute);
                         }
@@ -827,9 +827,9 @@ namespace DRAVAVEX.DorriNia
                         // For a whole workbook, one book path is returned. When no book is
                         // exported, one path is returned per sheet detail that is marked for
                         // export, and unmarked details are left out.
-                        if (CExportExcelBookInfo.EExportBook.EXPORT == ((CExportExcelInfo)JobInfo).ExportExcelBookInfo.ExportBook)
+                        if (CExportExcelBookInfo.EExportBook.Mono == ((CExportExcelInfo)JobInfo).ExportExcelBookInfo.ExportBook)
                         {
-                            if (CExportExcelDetailedInfo.EExportKind.NORMAL == ((CExportExcelInfo)JobInfo).ExportExcelBookInfo.ExportKind)
+                            if (CExportExcelDetailedInfo.EExportKind.EXCEL == ((CExportExcelInfo)JobInfo).ExportExcelBookInfo.ExportKind)
                             {
                                 strPathList.Add(((CExportExcelInfo)JobInfo).ExportExcelBookInfo.ExcelBook_Absolute);
                             }
@@ -844,7 +844,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 if (detailedInfo.IsExport)
                                 {
-                                    if (CExportExcelDetailedInfo.EExportKind.NORMAL == detailedInfo.ExportKind)
+                                    if (CExportExcelDetailedInfo.EExportKind.EXCEL == detailedInfo.ExportKind)
                                     {
                                         strPath = detailedInfo.PathExport_Absolute;
                                         strPathList.Add(strPath);

@@ -147,7 +147,7 @@ namespace DRAVAVEX.DorriNia
                     cHtml.AddBody(cHeadLineH3);
                     cHtml.AddBody(this.m_dicAllJobListTable[eKey]);
 
-                    CList cList = new CList(CList.EListType.ORDERD_LIST);
+                    CList cList = new CList(CList.EListType.OL);
                     cList.SetClassName("Footer");
                     // Every section ends with a link back to the page heading id.
                     CAHref cHref = new CAHref(String.Format(STR_FORMAT_CONTANTS_LINK, STR_ID_ALL_JOB_TOP), "先頭へ");
@@ -211,7 +211,7 @@ namespace DRAVAVEX.DorriNia
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateExApp, STR_TITLE_EXAPP, String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.ExAppCount, ref nNo);
 
                 // 目次リストを出力
-                CList cList = new CList(CList.EListType.ORDERD_LIST);
+                CList cList = new CList(CList.EListType.OL);
                 cList.SetClassName("Contentslist");
 
                 foreach (String strKey in dicListElement.Keys)

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.ComponentModel;
-using NSCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -97,7 +96,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption);
 
                 //フッタ行
-                CList cFooterList = new CList(CList.EListType.UNORDER);
+                CList cFooterList = new CList(CList.EListType.UL);
                 cFooterList.SetClassName("Footer");
                 // 先頭へ戻るリンク
                 CAHref cLinkTop = new CAHref(string.Format("#{0}", string.Format(STR_FORMAT_NO, m_cJobInfo.JobID)), "先頭へ");
@@ -129,7 +128,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // 目次行
-                CList cList = new CList(CList.EListType.UNORDER);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Contentslist");
 
                 // ホットリンク内容詳細

@@ -4,10 +4,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using DRAVAVEX.Common;
-using DRAVAVEX.Filter;
-using DRAVAVEX.Cleansing;
-using DRAVAVEX.SvrDataMngrIF;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -102,7 +98,7 @@ namespace DRAVAVEX.DorriNia
                 CHeadLine cHLine;
 
                 //見出し
-                cHLine = new CHeadLine(CHeadLine.EHeadLineType.H_2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
+                cHLine = new CHeadLine(CHeadLine.EHeadLineType.H2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // The H2 ID is the JobID zero-padded to four digits, e.g. 7 becomes "0007". The
                 // "先頭へ" link in the footer has to point at this same ID.
                 cHLine.SetID(m_cJobInfo.JobID.ToString("0000"));
@@ -114,7 +110,7 @@ namespace DRAVAVEX.DorriNia
                 // read succeeds decides which sections and links appear.
                 CImportHelper.EMthRetOfReadXML eResult = cManagedAutoFilter.ReadSpecByXML(m_cJobInfo.PathAutoFilterSetting);
                 bool fReadXML = false;
-                if (eResult == CImportHelper.EMthRetOfReadXML.Completion)
+                if (eResult == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
                 {
                     fReadXML = true;
                 }
@@ -130,7 +126,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 //見出し2
-                CList cListFooter = new CList(CList.EListType.Un_OrderedList);
+                CList cListFooter = new CList(CList.EListType.UL);
                 cListFooter.SetClassName("Footer");
 
                 CAHref cAHrefHead = new CAHref(string.Format("#{0}", string.Format(STR_FORMAT_NO, m_cJobInfo.JobID)), "先頭へ");
@@ -171,7 +167,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cList = new CList(CList.EListType.Un_OrderedList);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Contentslist");
 
                 // 処理内容詳細
@@ -299,7 +295,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H_3, "処理内容詳細");
+                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHL.SetClassName("Caption");
                 cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_DETAIL_LIST));
                 cHtml.AddBody(cHL);
@@ -353,7 +349,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H_3, STR_TITLE_TARGET_DATE_FILE);
+                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_TARGET_DATE_FILE);
                 cHL.SetClassName("Caption");
                 cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_TARGET_DATE_FILE));
                 cHtml.AddBody(cHL);
@@ -499,7 +495,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H_3, STR_TITLE_TARGET_JOB);
+                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_TARGET_JOB);
                 cHL.SetClassName("Caption");
                 cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_TARGET_JOB));
                 cHtml.AddBody(cHL);
@@ -650,7 +646,7 @@ namespace DRAVAVEX.DorriNia
             bool fRet = true;
             try
             {
-                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H_3, STR_TITLE_AUTO_FILTER);
+                CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_AUTO_FILTER);
                 cHL.SetClassName("Caption");
                 cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_AUTO_FILTER));
                 cHtml.AddBody(cHL);

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 
-using DRAVAVEX.Common;
-using DRAVAVEX.Filter;
-using DRAVAVEX.Cleansing;
-using DRAVAVEX.SvrDataMngrIF;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -83,7 +79,7 @@ namespace DRAVAVEX.DorriNia
                 cHtml.CSSLinkPath = SCHtmlDefine.GetCSSFileLinkPath(1);
                 cHtml.SetTitle(STR_FUNC_NAME);
                 //見出し
-                CHeadLine cHLine = new CHeadLine(CHeadLine.EHeadLineType.H_1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHLine = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHLine.SetClassName("Title");//エレメントのクラス名を設定
                 cHtml.AddBody(cHLine);
 

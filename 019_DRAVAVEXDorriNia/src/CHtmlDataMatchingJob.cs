@@ -60,7 +60,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // "＜ジョブ名＞"の見出し
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.MINOR, string.Format("＜{0}＞", SCHtmlDefine.HtmlEncode(m_cJobInfo.Name)));
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, string.Format("＜{0}＞", SCHtmlDefine.HtmlEncode(m_cJobInfo.Name)));
                 // The anchor is the job ID padded to four digits, so job 7 gets "0007". The list
                 // page links to this anchor with the same format, and the footer's "top" link
                 // points back to it.
@@ -75,7 +75,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption);
 
                 // フッター
-                CList cHyperLinkList = new CList(CList.EListType.HYPERLINK);
+                CList cHyperLinkList = new CList(CList.EListType.UL);
                 cHyperLinkList.SetClassName("Footer");
 
                 // 先頭へのリンク
@@ -110,7 +110,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cHyperLinkList = new CList(CList.EListType.HYPERLINK);
+                CList cHyperLinkList = new CList(CList.EListType.UL);
                 cHyperLinkList.SetClassName("Contentslist");
                 // 処理内容詳細
                 CAHref content = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "処理内容詳細");
@@ -179,7 +179,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHeadLine_Detail = new CHeadLine(CHeadLine.EHeadLineType.NORMAL, "処理内容詳細");
+                CHeadLine cHeadLine_Detail = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLine_Detail.SetClassName("Caption");
                 cHeadLine_Detail.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cHeadLine_Detail);
@@ -353,7 +353,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // 見出し
-                CHeadLine cHeadLine_Detail = new CHeadLine(CHeadLine.EHeadLineType.NORMAL, "関連付け項目");
+                CHeadLine cHeadLine_Detail = new CHeadLine(CHeadLine.EHeadLineType.H3, "関連付け項目");
                 cHeadLine_Detail.SetClassName("Caption");
                 cHeadLine_Detail.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_RELATED_ITEM));
                 cHtml.AddBody(cHeadLine_Detail);
@@ -477,7 +477,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // 見出し
-                CHeadLine cHeadLine_Detail = new CHeadLine(CHeadLine.EHeadLineType.NORMAL, "出力項目");
+                CHeadLine cHeadLine_Detail = new CHeadLine(CHeadLine.EHeadLineType.H3, "出力項目");
                 cHeadLine_Detail.SetClassName("Caption");
                 cHeadLine_Detail.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_SELECT_ITEM));
                 cHtml.AddBody(cHeadLine_Detail);

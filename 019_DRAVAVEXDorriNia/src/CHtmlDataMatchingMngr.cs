@@ -75,7 +75,7 @@ namespace DRAVAVEX.DorriNia
                 cHtml.SetTitle(STR_HTML_TITLE);
 
                 // タイトル「データ結合設定登録一覧」
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.MAJOR, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHeadLine.SetClassName("Title");
                 cHtml.AddBody(cHeadLine);
 

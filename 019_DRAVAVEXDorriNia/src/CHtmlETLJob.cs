@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using DRAVAVEX.dnd;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -85,7 +84,7 @@ namespace DRAVAVEX.DorriNia
 
 
                 // フッター出力
-                CList cFooterUl = new CList(CList.EListType.UnOrderFlat);
+                CList cFooterUl = new CList(CList.EListType.UL);
                 cFooterUl.SetClassName("Footer");
                 // 先頭へ
                 CAHref cCFooterATop = new CAHref(string.Format("#{0}", string.Format("{0:D4}", m_cJobInfo.JobID)), "先頭へ");

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DRAVAVEX.dnd;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -108,7 +107,7 @@ namespace DRAVAVEX.DorriNia
             try {
 
 
-                CList cList = new CList(CList.EListType.UnOrderFlat);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Contentslist");
 
                 // "#1" to "#4" have to match the SetID values used by the four section captions.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DRAVAVEX.dnd;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -64,7 +63,7 @@ namespace DRAVAVEX.DorriNia
                 this.SetJobTable(cHtml, cHtmlOption);
 
                 // フッター出力
-                CList cFooterUl = new CList(CList.EListType.UnOrderFlat);
+                CList cFooterUl = new CList(CList.EListType.UL);
                 cFooterUl.SetClassName("Footer");
                 // 先頭へ
                 CAHref cCFooterATop = new CAHref(string.Format("#{0}", string.Format(STR_FORMAT_NO, m_cJobInfo.JobID)), "先頭へ");
@@ -89,7 +88,7 @@ namespace DRAVAVEX.DorriNia
             bool bRet = false;
 
             try {
-                CList cList = new CList(CList.EListType.UnOrderFlat);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Contentslist");
 
                 // Anchors are "JobID-n", where n is 1, 2 or 3 from the ID_ constants, and they

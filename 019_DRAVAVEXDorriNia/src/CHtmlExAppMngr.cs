@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Schema;
 
-using dnaCommon;
-using dnaHOS;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -69,7 +67,7 @@ namespace DRAVAVEX.DorriNia
                 cHtml.SetTitle(STR_HTML_TITLE);
 
                 //見出し
-                CHeadLine hlType1 = new CHeadLine(CHeadLine.EHeadLineType.HEAD1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine hlType1 = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 // Each job section is added in list order, and a horizontal rule follows every
                 // job, including the last one.
                 hlType1.SetClassName("Title");

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 
-using dnaCommon;
-using dnaHOS;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -47,7 +45,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //一番上にジョブ名を表示('＜'と'＞'で囲って表示する)
-                CHeadLine cTitle = new CHeadLine(CHeadLine.EHeadLineType.HEAD2, SCHtmlDefine.HtmlEncode(string.Format("{0}{1}{2}", "＜", m_cJobInfo.Name, "＞")));
+                CHeadLine cTitle = new CHeadLine(CHeadLine.EHeadLineType.H2, SCHtmlDefine.HtmlEncode(string.Format("{0}{1}{2}", "＜", m_cJobInfo.Name, "＞")));
                 // The ID uses the same four-digit padding as the list-page link and the footer
                 // link. For JobID 12, all three use "0012".
                 cTitle.SetID(m_cJobInfo.JobID.ToString("0000"));
@@ -61,7 +59,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption);
 
                 //フッターのリンク先追加
-                CList cFootLinkList = new CList(CList.EListType.PLAIN);
+                CList cFootLinkList = new CList(CList.EListType.UL);
                 cFootLinkList.SetClassName("Footer");
 
                 // The "先頭へ" link must use the same padded form as the title ID set above, or it
@@ -96,7 +94,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cContentsList = new CList(CList.EListType.PLAIN);
+                CList cContentsList = new CList(CList.EListType.UL);
                 cContentsList.SetClassName("Contentslist");
                 CAHref cContents_Link;
 
@@ -159,7 +157,7 @@ namespace DRAVAVEX.DorriNia
                 CHeadLine cHeadLine;
 
                 //表題作成
-                cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.HEAD3, "処理内容詳細");
+                cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLine.SetClassName("Caption");
                 // This ID is the target of the first contents-list link and must follow the same
                 // "JobID-1" format.
@@ -257,7 +255,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //表題作成
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.HEAD3, "テンプレート毎の設定");
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "テンプレート毎の設定");
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TEMPLATE_SETTING));
                 cHtml.AddBody(cHeadLine);
@@ -283,7 +281,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Only a load that returns NONE produces a table. Any other result shows the
                 // read-error message.
-                if (CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, lstValidId, dicTemplateInfo, dicTemplateInfoGroup) == CTemplateMngr.ETemplateMngrError.NONE)
+                if (CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, lstValidId, dicTemplateInfo, dicTemplateInfoGroup) == CTemplateMngr.ETemplateMngrError.SUCCESS)
                 {
                     int i = 0;
                     // i numbers only the templates that get past the filter. Templates already in
@@ -330,7 +328,7 @@ namespace DRAVAVEX.DorriNia
                             CTableRow cRow = new CTableRow();
                             // The template name becomes a header row above its label and value
                             // rows.
-                            CTableCell cCell = new CTableCell(SCHtmlDefine.HtmlEncode(dicTemplateInfo[id].Name), 1, 2, CTableCell.ECellType.HEAD);
+                            CTableCell cCell = new CTableCell(SCHtmlDefine.HtmlEncode(dicTemplateInfo[id].Name), 1, 2, CTableCell.ECellType.HEADER);
 
                             cRow.Add(cCell);
                             cTemplateTable.Add(cRow);
@@ -358,7 +356,7 @@ namespace DRAVAVEX.DorriNia
 
                                     switch (m_cJobInfo.ExportCsvDetailedInfo[id].HierarchyKind)
                                     {
-                                        case CExportFileInfo.EExportHierarchyKind.ALL:
+                                        case CExportFileInfo.EExportHierarchyKind.NEW_SETTING:
                                             //こちらのケースでは特に設定はない（出力方法を全てをすべて残しているだけ）
                                             break;
                                         case CExportFileInfo.EExportHierarchyKind.NEW_SETTING:
@@ -380,9 +378,9 @@ namespace DRAVAVEX.DorriNia
                                     break;
 
                                 //集計表
-                                case CImportHelper.ETeikeiType.CROSS_TABLE:
+                                case CImportHelper.ETeikeiType.TEIKEI_CROSS:
                                 //一覧表
-                                case CImportHelper.ETeikeiType.LIST:
+                                case CImportHelper.ETeikeiType.TEIKEI_LIST:
                                 //シート単位
                                 case CImportHelper.ETeikeiType.TYPE_SHEET:
                                     tableHead.Add("列項目の重複データを省略する");
@@ -412,7 +410,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 cRow = new CTableRow();
 
-                                cCell = new CTableCell(tableHead[tableCount], 1, 1, CTableCell.ECellType.HEAD);
+                                cCell = new CTableCell(tableHead[tableCount], 1, 1, CTableCell.ECellType.HEADER);
                                 cCell.SetClassName("Lhead");
                                 cRow.Add(cCell);
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Schema;
 
-using dnaCommon;
-using dnaHOS;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -61,7 +59,7 @@ namespace DRAVAVEX.DorriNia
 				cHtml.SetTitle(STR_HTML_TITLE);
 
                 //見出し
-                CHeadLine hlType1 = new CHeadLine(CHeadLine.EHeadLineType.HEAD1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine hlType1 = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 hlType1.SetClassName("Title");
                 // Jobs are written in the order they were added, and each one is followed by a
                 // horizontal rule.

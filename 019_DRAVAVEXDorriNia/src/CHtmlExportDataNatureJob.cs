@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.ComponentModel;
 
-using DRAVAVEX.DRAVAVEXCommonApp;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -302,7 +301,7 @@ namespace DRAVAVEX.DorriNia
 							CTemplateInfo cTemplateInfo = dicTemplates[ID];
 							// Templates not valid for original-file output are skipped and not
 							// counted in the numbering.
-							if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.DATA_NATURE, cTemplateInfo.Type))
+							if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.DATANATURE, cTemplateInfo.Type))
 							{
 								continue;
 							}

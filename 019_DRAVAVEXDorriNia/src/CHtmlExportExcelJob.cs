@@ -4,8 +4,6 @@ using System.Text;
 using System.IO;
 using System.ComponentModel;
 
-using DRAVAVEX.DRAVAVEXCommonApp;
-using DRAVAVEX.DRAVAVEXTypeLibrary;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -177,7 +175,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					// The output file row appears only when a book is exported; other values leave
 					// the row out.
-					case CExportExcelBookInfo.EExportBook.EXPORT:					
+					case CExportExcelBookInfo.EExportBook.Mono:					
 						dicTrInfo.Add("出力ファイル", SCHtmlDefine.HtmlEncode(m_cJobInfo.ExportExcelBookInfo.ExcelBook));
 						break;
 					case CExportExcelBookInfo.EExportBook.NOT_EXPORT:
@@ -342,7 +340,7 @@ namespace DRAVAVEX.DorriNia
 
 								// Output method, and range rows under NEW_SETTING, apply only to
 								// cross-table templates.
-								if (dicTemplates[ID].Type == CImportHelper.ETeikeiType.CROSS_TABLE)
+								if (dicTemplates[ID].Type == CImportHelper.ETeikeiType.TEIKEI_CROSS)
 								{
 									lstHead.Add("出力方法");
 									lstRows.Add(TypeDescriptor.GetConverter(m_cJobInfo.ExportExcelDetailedInfo[ID].HierarchyKind).ConvertToString(m_cJobInfo.ExportExcelDetailedInfo[ID].HierarchyKind));
@@ -373,7 +371,7 @@ namespace DRAVAVEX.DorriNia
 								// fixed-length show neither.
 								switch (dicTemplates[ID].Type)
 								{
-									case CImportHelper.ETeikeiType.CROSS_TABLE:
+									case CImportHelper.ETeikeiType.TEIKEI_CROSS:
 										lstHead.Add("集計項目名を連続表示する");
 										lstRows.Add(TypeDescriptor.GetConverter(m_cJobInfo.ExportExcelDetailedInfo[ID].ContinuousDisplayDataFlag).ConvertToString(m_cJobInfo.ExportExcelDetailedInfo[ID].ContinuousDisplayDataFlag));
 										break;

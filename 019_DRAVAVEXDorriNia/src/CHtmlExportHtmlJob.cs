@@ -64,7 +64,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //見出し行の追加
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.h2,
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2,
                     SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // The heading ID is the four-digit padded JobID, e.g. 0012, which is the target of
                 // the list page links and of the back-to-top link.
@@ -79,7 +79,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption);
 
                 //フッター
-                CList cListFooter = new CList(CList.EListType.unordered);
+                CList cListFooter = new CList(CList.EListType.UL);
                 cListFooter.SetClassName("Footer");
 
                 //トップへ
@@ -111,7 +111,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cListContents = new CList(CList.EListType.unordered);
+                CList cListContents = new CList(CList.EListType.UL);
                 cListContents.SetClassName("Contentslist");
 
                 // The contents anchors use the unpadded JobID, e.g. 12-1, unlike the padded top
@@ -174,7 +174,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //見出し$Caption
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.h3, "処理内容詳細");
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_DETAIL_LIST));
                 cHtml.AddBody(cHeadLine);
@@ -293,7 +293,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //見出し$Caption
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.h3, "テンプレート毎の設定");
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "テンプレート毎の設定");
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TEMPLATE_SETTING));
                 cHtml.AddBody(cHeadLine);
@@ -320,7 +320,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Only a load with no error fills the dictionaries; any other result writes the
                 // read-error message.
-                if (CTemplateMngr.ETemplateMngrError.NONE == CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, lstFirst, dicTemplateInfo, dicTemplateGroupInfo))
+                if (CTemplateMngr.ETemplateMngrError.SUCCESS == CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, lstFirst, dicTemplateInfo, dicTemplateGroupInfo))
                 {
                     int iNo = 0;
 
@@ -334,7 +334,7 @@ namespace DRAVAVEX.DorriNia
                             CTemplateInfo info = dicTemplateInfo[unID];
 
                             //HTML出力対象外なら飛ばす
-                            if (false == CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.HTMLMaker, info.Type))
+                            if (false == CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.HTML, info.Type))
                             {
                                 // A template that is not a target for HTML output is skipped and
                                 // given no setting, so it is neither numbered nor shown.
@@ -362,7 +362,7 @@ namespace DRAVAVEX.DorriNia
                                 CTableRow cRow = new CTableRow();
                                 // The title cell is given the two-column span so it covers both
                                 // the header and value columns of the rows below it.
-                                CTableCell cCell = new CTableCell(SCHtmlDefine.HtmlEncode(dicTemplateInfo[unID].Name), 1, 2, CTableCell.ECellType.data);
+                                CTableCell cCell = new CTableCell(SCHtmlDefine.HtmlEncode(dicTemplateInfo[unID].Name), 1, 2, CTableCell.ECellType.DATA);
                                 cRow.Add(cCell);
                                 cTable.Add(cRow);
 
@@ -395,7 +395,7 @@ namespace DRAVAVEX.DorriNia
                                 switch (dicTemplateInfo[unID].Type)
                                 {
                                     //クロス表
-                                    case CImportHelper.ETeikeiType.CROSS_TABLE:
+                                    case CImportHelper.ETeikeiType.TEIKEI_CROSS:
                                         lstHeaderName.Add("集計項目名を連続表示する");
                                         lstData.Add(TypeDescriptor.GetConverter(m_cJobInfo.ExportHtmlDetailedInfo[unID].ContinuousDisplayDataFlag).ConvertToString(m_cJobInfo.ExportHtmlDetailedInfo[unID].ContinuousDisplayDataFlag));
                                         break;
@@ -423,7 +423,7 @@ namespace DRAVAVEX.DorriNia
                                 for (int i = 0; i < lstHeaderName.Count; i++)
                                 {
                                     CTableRow cRow = new CTableRow();
-                                    CTableCell cCell = new CTableCell(lstHeaderName[i], 1, 1, CTableCell.ECellType.data);
+                                    CTableCell cCell = new CTableCell(lstHeaderName[i], 1, 1, CTableCell.ECellType.DATA);
                                     cCell.SetClassName("Lhead");
                                     cRow.Add(cCell);
 

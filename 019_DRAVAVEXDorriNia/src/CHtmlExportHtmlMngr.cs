@@ -88,7 +88,7 @@ namespace DRAVAVEX.DorriNia
                 cHtml.SetTitle(STR_HTML_TITLE);
 
                 //見出し行の追加
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.h1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHeadLine.SetClassName("Title");
                 cHtml.AddBody(cHeadLine);
 

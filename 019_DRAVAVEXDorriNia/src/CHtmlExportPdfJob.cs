@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using dnaLicense;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia {
     // ##############################################################################
@@ -52,7 +50,7 @@ namespace DRAVAVEX.DorriNia {
             try {
                 //ジョブの見出し文作成
                 CHeadLine cHeadLineAdd2 = new CHeadLine(
-                    CHeadLine.EHeadLineType.Kind2,
+                    CHeadLine.EHeadLineType.H2,
                     SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // The anchor ID is the JobID padded to four digits, for example 7 becomes "0007".
                 // The list page links to "detail.html#0007", so this format must stay in step with
@@ -67,7 +65,7 @@ namespace DRAVAVEX.DorriNia {
                 //ジョブ情報テーブルの作成
                 SetJobTable(cHtml, cHtmlOption);
 
-                CList cFooterLink = new CList(CList.EListType.Un);
+                CList cFooterLink = new CList(CList.EListType.UL);
                 cFooterLink.SetClassName("Footer");
                 // The "back to top" link depends on STR_FORMAT_NO producing the same text as the
                 // "0000" format used for the heading ID above. If the two differ, the link has no
@@ -96,7 +94,7 @@ namespace DRAVAVEX.DorriNia {
             // SetTemplateSettingTable assign.
             bool bResult = false;
             try {
-                CList cContents = new CList(CList.EListType.Un);
+                CList cContents = new CList(CList.EListType.UL);
                 cContents.SetClassName("Contentslist");
                 CAHref cAHrefToProcessDetail = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "処理内容詳細");
                 cContents.Add(cAHrefToProcessDetail.CreateHyperLink());
@@ -148,7 +146,7 @@ namespace DRAVAVEX.DorriNia {
 
             try {
                 // 処理内容詳細の見出し文字
-                CHeadLine cHeadLineAdd3 = new CHeadLine(CHeadLine.EHeadLineType.Kind3, "処理内容詳細");
+                CHeadLine cHeadLineAdd3 = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLineAdd3.SetClassName("Caption");
                 cHeadLineAdd3.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cHeadLineAdd3);
@@ -243,7 +241,7 @@ namespace DRAVAVEX.DorriNia {
             bool bResult = false;
 
             try {
-                CHeadLine cHeadLineAdd3 = new CHeadLine(CHeadLine.EHeadLineType.Kind3, "テンプレート毎の設定");
+                CHeadLine cHeadLineAdd3 = new CHeadLine(CHeadLine.EHeadLineType.H3, "テンプレート毎の設定");
                 cHeadLineAdd3.SetClassName("Caption");
                 cHeadLineAdd3.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TEMPLATE_SETTING));
                 cHtml.AddBody(cHeadLineAdd3);
@@ -262,7 +260,7 @@ namespace DRAVAVEX.DorriNia {
                 CTable cTable = new CTable();
                 cTable.SetClassName("TemplateSetting");
                 int iOutputTarget = 0;
-                if (CTemplateMngr.ETemplateMngrError.NO_ERROR ==
+                if (CTemplateMngr.ETemplateMngrError.SUCCESS ==
                     CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, lstPatternNo, dicTemplateInfo, dicTemplateGroupInfo)) {
                     int iOrderNo = 0;
                     // Iterates the loaded templates. Dictionary key order decides the row order
@@ -279,7 +277,7 @@ namespace DRAVAVEX.DorriNia {
 
                             // Unsupported template types are skipped before a default is created.
                             // Because of this, they never get a No.
-                            if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.Excel, cTemplateInfo.Type)) {
+                            if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.EXCEL, cTemplateInfo.Type)) {
                                 // ファイル出力対象外のテンプレート種別
                                 continue;
                             }
@@ -308,7 +306,7 @@ namespace DRAVAVEX.DorriNia {
 
                                 // Caption cell that spans two columns (colspan 2), sitting above
                                 // the label/value rows.
-                                CTableCell cTableCell = new CTableCell(SCHtmlDefine.HtmlEncode(dicTemplateInfo[unPtnNo].Name), 1, 2, CTableCell.ECellType.Head, false);
+                                CTableCell cTableCell = new CTableCell(SCHtmlDefine.HtmlEncode(dicTemplateInfo[unPtnNo].Name), 1, 2, CTableCell.ECellType.HEADER, false);
                                 cTabRowTitle.Add(cTableCell);
 
                                 cTable.Add(cTabRowTitle);
@@ -380,7 +378,7 @@ namespace DRAVAVEX.DorriNia {
                                 for (int i = 0; i < lstTitle.Count; i++) {
                                     CTableRow cTabRow = new CTableRow();
 
-                                    CTableCell cTableHed = new CTableCell(lstTitle[i], 1, 1, CTableCell.ECellType.Head, false);
+                                    CTableCell cTableHed = new CTableCell(lstTitle[i], 1, 1, CTableCell.ECellType.HEADER, false);
                                     cTableHed.SetClassName("Lhead");
                                     cTabRow.Add(cTableHed);
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using dnaLicense;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia {
     // ##############################################################################
@@ -46,7 +44,7 @@ namespace DRAVAVEX.DorriNia {
                 cHtml.CsvItemNameHtmlLinkFolder = "csv";
                 cHtml.CSSLinkPath = SCHtmlDefine.GetCSSFileLinkPath(1);
                 cHtml.SetTitle(STR_HTML_TITLE);
-                CHeadLine cHeadLineAdd2 = new CHeadLine(CHeadLine.EHeadLineType.Kind1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHeadLineAdd2 = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHeadLineAdd2.SetClassName("Title");
                 cHtml.AddBody(cHeadLineAdd2);
 

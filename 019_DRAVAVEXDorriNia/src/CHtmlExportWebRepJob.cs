@@ -6,7 +6,6 @@ using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 
-using NSMNGSYS;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -86,7 +85,7 @@ namespace DRAVAVEX.DorriNia
 
             try{
                 // 目次リスト作成
-                CList cList = new CList(CList.EListType.T);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Contentslist");
 
                 // 処理内容詳細
@@ -97,8 +96,8 @@ namespace DRAVAVEX.DorriNia
                 // BTN and CND forms get the Web button section; every other form gets the
                 // per-template section. SetJobTable must branch the same way, or the link points
                 // at a missing anchor.
-                if((CWebBtnInfo.EUtilizationForm.BTN == m_cJobInfo.UtilizationForm)
-                    || (CWebBtnInfo.EUtilizationForm.CND == m_cJobInfo.UtilizationForm)){
+                if((CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH == m_cJobInfo.UtilizationForm)
+                    || (CWebBtnInfo.EUtilizationForm.WEBBTN_LOW == m_cJobInfo.UtilizationForm)){
                     // Webボタンの設定
                     CAHref cARef2 = new CAHref(string.Format("#{0}-{1}",
                                             m_cJobInfo.JobID, ID_WEBBTN_SETTING), "Webボタンの設定");
@@ -138,8 +137,8 @@ namespace DRAVAVEX.DorriNia
                 // branch table decides the return value.
                 SetProcessDetailTable(cHtml, cHtmlOption);
 
-                if ((CWebBtnInfo.EUtilizationForm.BTN == m_cJobInfo.UtilizationForm)
-                    || (CWebBtnInfo.EUtilizationForm.CND == m_cJobInfo.UtilizationForm))
+                if ((CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH == m_cJobInfo.UtilizationForm)
+                    || (CWebBtnInfo.EUtilizationForm.WEBBTN_LOW == m_cJobInfo.UtilizationForm))
                 {
                     fRet = SetWebBtnSettingTable(cHtml);
                 }
@@ -214,8 +213,8 @@ namespace DRAVAVEX.DorriNia
                 // attached to the enum.
                 cDetailList.Add("利用形態", TypeDescriptor.GetConverter(m_cJobInfo.UtilizationForm).ConvertToString(m_cJobInfo.UtilizationForm));
                 // テンプレートに依存しない設定
-                if ((CWebBtnInfo.EUtilizationForm.BTN == m_cJobInfo.UtilizationForm)
-                    || (CWebBtnInfo.EUtilizationForm.CND == m_cJobInfo.UtilizationForm))
+                if ((CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH == m_cJobInfo.UtilizationForm)
+                    || (CWebBtnInfo.EUtilizationForm.WEBBTN_LOW == m_cJobInfo.UtilizationForm))
                 {
                     // テンプレートファイルのロード
                     if (LoadTemplateInfo())
@@ -225,10 +224,10 @@ namespace DRAVAVEX.DorriNia
                         // Any value other than UP or DOWN leaves the text empty.
                         switch (m_cJobInfo.CndInputArea)
                         {
-                            case CWebBtnInfo.ECndInputArea.UP:
+                            case CWebBtnInfo.ECndInputArea.CNDINPUTAREA_TOP:
                                 strCndInputArea = "ボタン領域の上に表示する";
                                 break;
-                            case CWebBtnInfo.ECndInputArea.DOWN:
+                            case CWebBtnInfo.ECndInputArea.CNDINPUTAREA_BOTTOM:
                                 strCndInputArea = "ボタン領域の下に表示する";
                                 break;
                         }
@@ -341,7 +340,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // テンプレートファイルを読み込む
-                if (CTemplateMngr.ETemplateMngrError.TMPLT_ERR_SUCCESS == CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, cRowID, cTemplateInfo, cTemplateGroupInfo))
+                if (CTemplateMngr.ETemplateMngrError.SUCCESS == CTemplateMngr.LoadThemeFile(m_cJobInfo.PathTheme, cRowID, cTemplateInfo, cTemplateGroupInfo))
                 {
                     // テンプレート数分ループ
                     int nTemplateCount = 0;
@@ -358,7 +357,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             CTemplateInfo cTmpInfo = cTemplateInfo[unTemplateID];
                             // サブテーブル以外の場合は次のループへ
-                            if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.SUBTBL, cTmpInfo.Type))
+                            if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.WEBREPORT, cTmpInfo.Type))
                             {
                                 continue;
                             }
@@ -391,7 +390,7 @@ namespace DRAVAVEX.DorriNia
                                 CTableRow cRowName = new CTableRow();
                                 // The name cell spans two columns, above the name/value rows.
                                 CTableCell cCellName = new CTableCell(SCHtmlDefine.HtmlEncode(cTemplateInfo[unTemplateID].Name), 
-                                                                        1, 2, CTableCell.ECellType.H, false);
+                                                                        1, 2, CTableCell.ECellType.HEADER, false);
                                 cRowName.Add(cCellName);
                                 cTable.Add(cRowName);
 
@@ -435,7 +434,7 @@ namespace DRAVAVEX.DorriNia
                                 for(int nRow = 0; nRow < strName.Count; ++nRow)
                                 {
                                     CTableRow cRow       = new CTableRow();
-                                    CTableCell  cLeadCell = new CTableCell(strName[nRow], 1, 1, CTableCell.ECellType.H, false);
+                                    CTableCell  cLeadCell = new CTableCell(strName[nRow], 1, 1, CTableCell.ECellType.HEADER, false);
                                     cLeadCell.SetClassName("Lhead");
 
                                     cRow.Add(cLeadCell);
@@ -504,7 +503,7 @@ namespace DRAVAVEX.DorriNia
                 uint unOutputCol = 0;
                 uint unNumber = 1;
                 string strFldName = null;
-                CImportHelper.EDataType eDataType = CImportHelper.EDataType.STR;
+                CImportHelper.EDataType eDataType = CImportHelper.EDataType.DATA_TYPE_STRING;
                 CExportWebBtnDetailedInfo oExpWebBtnDtlInfo = null;
                 CTable cTable = new CTable();   // HTMLのテーブル関係
                 SortedDictionary<uint, uint> sdOutColOrder = new SortedDictionary<uint, uint>();
@@ -562,14 +561,14 @@ namespace DRAVAVEX.DorriNia
                             eDataType = CImportHelper.GetDataType(unOutputCol);
                             oExpWebBtnDtlInfo.FieldID = unFldID;
                             oExpWebBtnDtlInfo.OrderNum = unNumber;
-                            oExpWebBtnDtlInfo.ColumnDisplay = CWebBtnFldInfo.EColumnDisplay.INVISIBLE;
-                            oExpWebBtnDtlInfo.CndAppMethod = (eDataType == CImportHelper.EDataType.STR) 
-                                                            ? CWebBtnFldInfo.ECndAppMethod.PredefinedMatch
-                                                            : CWebBtnFldInfo.ECndAppMethod.TEXTBOX_COMPARE;
+                            oExpWebBtnDtlInfo.ColumnDisplay = CWebBtnFldInfo.EColumnDisplay.COLDISP_NO;
+                            oExpWebBtnDtlInfo.CndAppMethod = (eDataType == CImportHelper.EDataType.DATA_TYPE_STRING) 
+                                                            ? CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_SELECT
+                                                            : CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_INPUT;
                         }
                         CTableRow objRowName = new CTableRow();
                         CTableCell objCellName = new CTableCell(SCHtmlDefine.HtmlEncode(strFldName), 
-                                                                1, 2, CTableCell.ECellType.H, false);
+                                                                1, 2, CTableCell.ECellType.HEADER, false);
                         objRowName.Add(objCellName);
                         cTable.Add(objRowName);
 
@@ -593,7 +592,7 @@ namespace DRAVAVEX.DorriNia
 
                         // Only selection-input and non-existing-record conditions use a master
                         // file, so only they show its path.
-                        if ((oExpWebBtnDtlInfo.CndAppMethod == CWebBtnFldInfo.ECndAppMethod.SelectionInput) ||
+                        if ((oExpWebBtnDtlInfo.CndAppMethod == CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_SELECT) ||
                             (oExpWebBtnDtlInfo.CndAppMethod == CWebBtnFldInfo.ECndAppMethod.NonExistRecord))
                         {
                             strName.Add("選択条件ファイル");  // 選択条件ファイル
@@ -603,7 +602,7 @@ namespace DRAVAVEX.DorriNia
                         for (int nRow = 0; nRow < strName.Count; ++nRow)
                         {
                             CTableRow objRow = new CTableRow();
-                            CTableCell objLeadCell = new CTableCell(strName[nRow], 1, 1, CTableCell.ECellType.H, false);
+                            CTableCell objLeadCell = new CTableCell(strName[nRow], 1, 1, CTableCell.ECellType.HEADER, false);
                             objLeadCell.SetClassName("Lhead");
 
                             objRow.Add(objLeadCell);
@@ -648,7 +647,7 @@ namespace DRAVAVEX.DorriNia
             {
                 uint unFldIdx = 0;
                 uint unFldID = 0;
-                CImportHelper.EStageErr eStageErr = CImportHelper.EStageErr.STG_ERR_SUCCESS;
+                CImportHelper.EStageErr eStageErr = CImportHelper.EStageErr.STAGE_ErrNone;
                 StringBuilder objTmpNameBuilder = new StringBuilder(128);
                 StringBuilder objFldNameBuilder = new StringBuilder(CImportHelper.CELLDATA_MAXLEN);
                 IntPtr pTmpObj = IntPtr.Zero;
@@ -736,7 +735,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml,cHtmlOption);
 
                 // 目次リスト作成
-                CList cList = new CList(CList.EListType.T);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Footer");
 
                 // 先頭へリンク

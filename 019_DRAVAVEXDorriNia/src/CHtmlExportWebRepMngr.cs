@@ -186,7 +186,7 @@ namespace DRAVAVEX.DorriNia
 
                                 // ファイル読み込み時の引数集
                                 Dictionary<UInt32, CTemplateGroupInfo> dicTemplateGroup = new Dictionary<uint, CTemplateGroupInfo>();
-                                CTemplateMngr.ETemplateMngrError eTemplateMngrError = CTemplateMngr.ETemplateMngrError.READ_OK;
+                                CTemplateMngr.ETemplateMngrError eTemplateMngrError = CTemplateMngr.ETemplateMngrError.SUCCESS;
 
                                 String strThemePath = ((CExportWebReportInfo)cJobInfo).PathTheme_Absolute;
                                 // Theme files are cached by absolute path for the length of this
@@ -206,7 +206,7 @@ namespace DRAVAVEX.DorriNia
                                     lstTemplateIdForKey.Add(strThemePath, lstTemplateId);
                                     dicTemplate.Add(strThemePath, dicTemplateForId);
                                 }
-                                if (eTemplateMngrError == CTemplateMngr.ETemplateMngrError.READ_OK)
+                                if (eTemplateMngrError == CTemplateMngr.ETemplateMngrError.SUCCESS)
                                 {
                                     // テンプレート情報へのリンクを作成
                                     UInt32 unTemplateID = cpart.TemplateId;

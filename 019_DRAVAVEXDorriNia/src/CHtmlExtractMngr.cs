@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DRAVAVEX.DNLicense;
 using System.IO;
-using DRAVAVEX.COMMON;
 using System;
-using DRAVAVEX.DNCOMMON;
-using DRAVAVEX.SCDNCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -59,7 +59,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Heading id is JobID padded to four digits (e.g. 7 -> "0007"). The list page
                 // links to this id with {0:D4}, so both formats must stay the same.
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LINE_2, string.Format("＜{0}＞", SCHtmlDefine.HtmlEncode(m_cJobInfo.Name)));
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, string.Format("＜{0}＞", SCHtmlDefine.HtmlEncode(m_cJobInfo.Name)));
                 // Other anchors use the unpadded JobID ("7-1"), so they never collide with this
                 // id.
                 cHeadLine.SetID(m_cJobInfo.JobID.ToString("0000"));
@@ -73,7 +73,7 @@ namespace DRAVAVEX.DorriNia
                 this.SetJobTable(cHtml, cHtmlOption);
 
                 // フッターを作成
-                CList cFooterList = new CList(CList.EListType.TYPE_Un_Ordered);
+                CList cFooterList = new CList(CList.EListType.UL);
                 cFooterList.SetClassName("Footer");
 
                 // ページトップリンクを作る
@@ -107,7 +107,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cList = new CList(CList.EListType.TYPE_Un_Ordered);
+                CList cList = new CList(CList.EListType.UL);
                 cList.SetClassName("Contentslist");
 
                 // Anchor "{JobID}-1" matches the id set in SetProcessDetailTable. For JobID 12 it
@@ -177,7 +177,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LINE_3, "処理内容詳細");
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cHeadLine);
@@ -341,7 +341,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LINE_3, "関連付け項目");
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "関連付け項目");
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_RELATED_ITEM));
                 cHtml.AddBody(cHeadLine);
@@ -370,19 +370,19 @@ namespace DRAVAVEX.DorriNia
 
                     CTableRow Row = new CTableRow();
                     CTableCell No = new CTableCell(string.Format("No.{0}", iCnt),
-                        5, 1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        5, 1, CTableCell.ECellType.HEADER, false);
                     No.SetClassName("Lhead");
                     Row.Add(No);
                     cTable.Add(Row);
 
                     CTableRow RowHeader = new CTableRow();
                     CTableCell headerSrc = new CTableCell("基ファイル",
-                        2, 1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        2, 1, CTableCell.ECellType.HEADER, false);
                     headerSrc.SetClassName("Lhead");
                     RowHeader.Add(headerSrc);
 
                     CTableCell headerIndex = new CTableCell("項目番号",
-                        1, 1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        1, 1, CTableCell.ECellType.HEADER, false);
                     headerIndex.SetClassName("Rhead");
                     RowHeader.Add(headerIndex);
 
@@ -391,7 +391,7 @@ namespace DRAVAVEX.DorriNia
                     RowHeader.AddReturn();
 
                     CTableCell headerName = new CTableCell("項目名",
-                        1, 1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        1, 1, CTableCell.ECellType.HEADER, false);
                     headerName.SetClassName("Rhead");
                     RowHeader.Add(headerName);
 
@@ -402,12 +402,12 @@ namespace DRAVAVEX.DorriNia
 
                     CTableRow RowItem = new CTableRow();
                     CTableCell itemCell = new CTableCell("連結用ファイル",
-                        2, 1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        2, 1, CTableCell.ECellType.HEADER, false);
                     itemCell.SetClassName("Lhead");
                     RowItem.Add(itemCell);
 
                     CTableCell itemIndex = new CTableCell("項目番号", 1,
-                        1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        1, CTableCell.ECellType.HEADER, false);
                     itemIndex.SetClassName("Rhead");
                     RowItem.Add(itemIndex);
 
@@ -415,7 +415,7 @@ namespace DRAVAVEX.DorriNia
                     RowItem.AddReturn();
 
                     CTableCell itemName = new CTableCell("項目名",
-                        1, 1, CTableCell.ECellType.CELLTYPE_TH, false);
+                        1, 1, CTableCell.ECellType.HEADER, false);
                     itemName.SetClassName("Rhead");
                     RowItem.Add(itemName);
 
@@ -450,7 +450,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LINE_3, "出力項目");
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "出力項目");
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_SELECT_ITEM));
                 cHtml.AddBody(cHeadLine);

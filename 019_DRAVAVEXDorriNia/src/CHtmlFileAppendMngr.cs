@@ -94,7 +94,7 @@ namespace DRAVAVEX.DorriNia
                 cHtml.CSSLinkPath = SCHtmlDefine.GetCSSFileLinkPath(1);
                 cHtml.SetTitle(STR_HTML_TITLE);
 
-                CHeadLine cHeader = new CHeadLine(CHeadLine.EHeadLineType.LINE_1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHeader = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHeader.SetClassName("Title");
                 cHtml.AddBody(cHeader);
 

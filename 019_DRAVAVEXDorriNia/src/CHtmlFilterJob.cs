@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 
-using DRAVAVEX.DRAVAVEXGlobal;
-using DRAVAVEX.SDNFilter;
-using DRAVAVEX.CommonDialog;
-using DRAVAVEX.HtmlRenderManager;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -167,7 +163,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // The heading ID is the job ID padded to four digits, e.g. job 7 gives "0007"; the
                 // "top" footer link must use the same format to land here.
-                CHeadLine cJobName = new CHeadLine(CHeadLine.EHeadLineType.Dept, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
+                CHeadLine cJobName = new CHeadLine(CHeadLine.EHeadLineType.H2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 cJobName.SetID(string.Format("{0:0000}", m_cJobInfo.JobID)); // ジョブ名
                 cJobName.SetClassName(string.Format("{0}", "Title")); // ジョブ名
                 cHtml.AddBody(cJobName);
@@ -179,7 +175,7 @@ namespace DRAVAVEX.DorriNia
                 CImportHelper.EMthRetOfReadXML eErr = cManagedNarrowCndTmp.ReadSpecByXML( m_cJobInfo.PathFilterSetting);
 
                 bool fReadXML = false;
-                if (eErr == CImportHelper.EMthRetOfReadXML.Succeeded)
+                if (eErr == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
                 {
                     // XML読込み成功
                     fReadXML = true;
@@ -193,7 +189,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption, fReadXML, cManagedNarrowCndTmp, m_cJobInfo.TargetDataFile);
 
                 //ページトップやインデックスリストに戻る処理
-                CList cJobFooter = new CList(CList.EListType.ul);
+                CList cJobFooter = new CList(CList.EListType.UL);
                 cJobFooter.SetClassName("Footer");
                 // The anchor is built with STR_FORMAT_NO, which has to produce the same text as
                 // the "{0:0000}" heading ID above, or the link finds no target.
@@ -227,7 +223,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cContents = new CList(CList.EListType.ul);
+                CList cContents = new CList(CList.EListType.UL);
                 cContents.SetClassName("Contentslist");
                 // 制御情報設定
                 CAHref cJobProcCtlAHrf = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "処理内容詳細");     // 制御情報設定詳細リンク
@@ -322,7 +318,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.Sect, "処理内容詳細");    // 表題：概要
+                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");    // 表題：概要
                 cCaption.SetClassName("Caption");
                 cCaption.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cCaption);
@@ -376,7 +372,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.Sect, STR_TITLE_TARGET_DATE_FILE);  // テーブル名
+                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_TARGET_DATE_FILE);  // テーブル名
                 cCaption.SetClassName("Caption");
                 cCaption.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TARGET_DATE_FILE));
                 cHtml.AddBody(cCaption);                    // テーブル名(文字要素)設定
@@ -520,7 +516,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.Sect, STR_TITLE_TEMPLATE_FILTER);  // テーブル名
+                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_TEMPLATE_FILTER);  // テーブル名
                 cCaption.SetClassName("Caption");
                 cCaption.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TEMPLATE_FILTER));
                 cHtml.AddBody(cCaption);                    // テーブル名(文字要素)設定

@@ -2,10 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using DRAVAVEX.DRAVAVEXGlobal;
-using DRAVAVEX.SDNFilter;
-using DRAVAVEX.CommonDialog;
-using DRAVAVEX.HtmlRenderManager;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -85,7 +81,7 @@ namespace DRAVAVEX.DorriNia
 
                 cHtml.CSSLinkPath = SCHtmlDefine.GetCSSFileLinkPath(1);    // CSSのリンク
                 cHtml.SetTitle("データフィルター");
-                CHeadLine cHtmlHeader = new CHeadLine(CHeadLine.EHeadLineType.Title, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHtmlHeader = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHtmlHeader.SetClassName("Title");
                 cHtml.AddBody(cHtmlHeader);
                 // Each job catches its own errors, so one failed job leaves an error message in
@@ -151,7 +147,7 @@ namespace DRAVAVEX.DorriNia
                     // take the filter name.
                     CImportHelper.EMthRetOfReadXML eErr = cManagedNarrowCndTmp.ReadSpecByXML(cJobInfo.PathFilterSetting);
 
-                    if (eErr == CImportHelper.EMthRetOfReadXML.Succeeded)
+                    if (eErr == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
                     {
                         // XML読込み成功
                         CAHref cJobName = new CAHref(SCHtmlDefine.GetRelativePath(Path.Combine(STR_BODY_CLASS_NAME,string.Format("{0}#{1}", "detail.html", cJobInfo.JobID)),1),cManagedNarrowCndTmp.Name);     // リンク(ジョブ名)

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using DRAVAVEX.DRAVAVEXGlobal;
-using DRAVAVEX.CommonDialog;
-using DRAVAVEX.HtmlRenderManager;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -95,7 +92,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cJobName = new CHeadLine(CHeadLine.EHeadLineType.Dept, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
+                CHeadLine cJobName = new CHeadLine(CHeadLine.EHeadLineType.H2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // The four-digit heading ID, e.g. job 5 gives "0005", must match the STR_FORMAT_NO
                 // anchor in the top link.
                 cJobName.SetID(string.Format("{0:0000}", m_cJobInfo.JobID)); // ジョブ名
@@ -110,7 +107,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption);
 
                 //ページトップやインデックスリストに戻る処理
-                CList cJobFooter = new CList(CList.EListType.ul);
+                CList cJobFooter = new CList(CList.EListType.UL);
                 cJobFooter.SetClassName("Footer");
                 CAHref cHyperLink_Top = new CAHref(string.Format("#{0}", string.Format(STR_FORMAT_NO, m_cJobInfo.JobID)), "先頭へ");     // リンク(先頭)
                 cJobFooter.Add(cHyperLink_Top.CreateHyperLink());
@@ -138,7 +135,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CList cContents = new CList(CList.EListType.ul);
+                CList cContents = new CList(CList.EListType.UL);
                 cContents.SetClassName("Contentslist");
                 // 制御情報設定
                 CAHref cJobProcCtlAHrf = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "機能ボタン設定詳細");     // 機能ボタン設定詳細リンク
@@ -195,7 +192,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.Sect, "機能ボタン設定詳細");    // 表題：概要
+                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.H3, "機能ボタン設定詳細");    // 表題：概要
                 cCaption.SetClassName("Caption");
                 cCaption.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cCaption);
@@ -259,7 +256,7 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.Sect, "設定内容");  // テーブル名
+                CHeadLine cCaption = new CHeadLine(CHeadLine.EHeadLineType.H3, "設定内容");  // テーブル名
                 cCaption.SetClassName("Caption");
                 cCaption.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_FUNC_BUTTON));
                 cHtml.AddBody(cCaption);                    // テーブル名(文字要素)設定
@@ -325,7 +322,7 @@ namespace DRAVAVEX.DorriNia
                 fColCnt += lsstrSetToolBarSetting[i].Length;
             }
             //struct,button,Cross,Listのrowを作成
-            CTableCell cTableCellRowCnt = new CTableCell(ScreenName, fColCnt, 1, CTableCell.ECellType.header, false);
+            CTableCell cTableCellRowCnt = new CTableCell(ScreenName, fColCnt, 1, CTableCell.ECellType.HEADER, false);
             cTableCellRowCnt.SetClassName("Lhead");
             cDataRow.Add(cTableCellRowCnt);
 
@@ -333,7 +330,7 @@ namespace DRAVAVEX.DorriNia
             for (int i = 0; i < lsstrSetToolBarSetting.Count; i++)
             {
                 //ツールバー名
-                CTableCell cTableCellCntLine = new CTableCell(SCExtendToolBarSetting.ToToolBarNameString((BravoNorBarSettingDataClass.ESelToolBar)i), lsstrSetToolBarSetting[i].Length, 1, CTableCell.ECellType.header, false);
+                CTableCell cTableCellCntLine = new CTableCell(SCExtendToolBarSetting.ToToolBarNameString((BravoNorBarSettingDataClass.ESelToolBar)i), lsstrSetToolBarSetting[i].Length, 1, CTableCell.ECellType.HEADER, false);
                 cTableCellCntLine.SetClassName("Rhead");
 
                 cDataRow.Add(cTableCellCntLine);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Com.Belvario.Dravavex.Auth.ClsAuthenticationKeyMngr;
-using Com.Belvario.Dravavex.Auth.ClsAuthenticationTypeInfo;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -79,7 +77,7 @@ namespace DRAVAVEX.DorriNia
                 cHtml.SetTitle(STR_HTML_TITLE);
 
                 //ヘッダー部分を出力
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHeadLine.SetClassName("Title");
                 cHtml.AddBody(cHeadLine);
 

@@ -55,7 +55,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //ジョブ名を見出し出力する
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL2,
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2,
                     SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // "0000" gives the same text as the "{0:D4}" used by the list page link and the
                 // footer link, so group 7 gets the anchor "0007". Changing one format breaks those
@@ -80,7 +80,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption, fCreateMemberList);
 
                 //フッター設定
-                CList cListFooter = new CList(CList.EListType.NONE_ORDER);
+                CList cListFooter = new CList(CList.EListType.UL);
                 cListFooter.SetClassName("Footer");
 
                 // "Back to top" points at this group's own heading anchor, not at the top of the
@@ -116,7 +116,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //コンテンツ一覧を出力
-                CList cListContents = new CList(CList.EListType.NONE_ORDER);
+                CList cListContents = new CList(CList.EListType.UL);
                 cListContents.SetClassName("Contentslist");
                 // This anchor has no zero padding, unlike the heading ID. It matches the detail
                 // table heading ID set in SetProcessDetailTable.
@@ -193,7 +193,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //見出し出力
-                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL3, STR_TITLE_GROUP_SETTING_DETAIL);
+                CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_GROUP_SETTING_DETAIL);
                 cHeadLine.SetClassName("Caption");
                 cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cHeadLine);
@@ -269,7 +269,7 @@ namespace DRAVAVEX.DorriNia
 
 
             //見出し出力
-            CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL3, "所属メンバー");
+            CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "所属メンバー");
             cHeadLine.SetClassName("Caption");
             cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_MEMBER_LIST));
             cHtml.AddBody(cHeadLine);

@@ -167,7 +167,7 @@ namespace DRAVAVEX.DorriNia
                 if (cHtmlOption.IsExistDataMngr)
                 {
 
-                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL2, STR_TITLE_DATA_MNGR);
+                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, STR_TITLE_DATA_MNGR);
                     cHeadLine.SetClassName(STR_CLASS_NAME_DATA_MNGR_INFO);
                     cHtml.AddBody(cHeadLine);
 
@@ -188,7 +188,7 @@ namespace DRAVAVEX.DorriNia
                         SCHtmlDefine.GetRelativePath(Path.Combine("Valiable", "index.html"), nIsInitial), "Valiable");    // 変数情報
 
 
-                    CList cListDataMngrInfo = new CList(CList.EListType.NONE_ORDER);
+                    CList cListDataMngrInfo = new CList(CList.EListType.UL);
                     cListDataMngrInfo.SetClassName(STR_CLASS_NAME_DATA_MNGR_INFO);
 
                     // An entry whose title equals SelectTitleName is given the "Select" ID before
@@ -216,7 +216,7 @@ namespace DRAVAVEX.DorriNia
                 if (cHtmlOption.IsExistSecurity)
                 {
                     //---------- セキュリティー情報始まり -----------------------------------
-                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL2, STR_TITLE_SECURITY);
+                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, STR_TITLE_SECURITY);
                     cHeadLine.SetClassName(STR_CLASS_NAME_SECURITY);
                     cHtml.AddBody(cHeadLine);
 
@@ -238,7 +238,7 @@ namespace DRAVAVEX.DorriNia
                     SetMenuTitle(dicListElement, cHtmlOption.IsCreateAutoFilter, STR_TITLE_AUTO_FILTER,
                         SCHtmlDefine.GetRelativePath(Path.Combine("AutoFilter", "index.html"), nIsInitial), cHtmlOption.AutoFilterCount, "AutoFilter");      // テーブルフィルター
 
-                    CList cListSecInfo = new CList(CList.EListType.NONE_ORDER);
+                    CList cListSecInfo = new CList(CList.EListType.UL);
                     cListSecInfo.SetClassName(STR_CLASS_NAME_SECURITY);
 
                     foreach (string strKey in dicListElement.Keys)
@@ -274,7 +274,7 @@ namespace DRAVAVEX.DorriNia
                     // every menu link below sets it too.
                     alllink.SetTarget("_top");
 
-                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL2, alllink.CreateHyperLink());
+                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, alllink.CreateHyperLink());
                     cHeadLine.SetClassName(STR_CLASS_NAME_JOB_INFO);
 
                     //見出し要素IDを変える
@@ -332,7 +332,7 @@ namespace DRAVAVEX.DorriNia
 
 
 
-                    CList cListSchedule = new CList(CList.EListType.NONE_ORDER);
+                    CList cListSchedule = new CList(CList.EListType.UL);
                     cListSchedule.SetClassName(STR_CLASS_NAME_JOB_INFO);
 
                     foreach (string strKey in dicListElement.Keys)
@@ -360,7 +360,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     //---------- スケジュール情報始まり -------------------------------------
 
-                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.LEVEL2, STR_TITLE_SCHEDULE_INFO);
+                    CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, STR_TITLE_SCHEDULE_INFO);
                     cHeadLine.SetClassName(STR_CLASS_NAME_SCHEDULE_INFO);
                     cHtml.AddBody(cHeadLine);
 
@@ -375,7 +375,7 @@ namespace DRAVAVEX.DorriNia
                         SCHtmlDefine.GetRelativePath(Path.Combine("TaskList", "index.html"), nIsInitial), cHtmlOption.TaskListCount, "TaskList");              // タスクリスト
 
 
-                    CList cListDataMngrInfo = new CList(CList.EListType.NONE_ORDER);
+                    CList cListDataMngrInfo = new CList(CList.EListType.UL);
                     cListDataMngrInfo.SetClassName(STR_CLASS_NAME_JOB_INFO);
 
                     foreach (string strKey in dicListElement.Keys)
@@ -395,7 +395,7 @@ namespace DRAVAVEX.DorriNia
                 /////////////////////////////////////////////////////////////
                 // 出力日時
                 /////////////////////////////////////////////////////////////
-                CList cListVersion = new CList(CList.EListType.NONE_ORDER);
+                CList cListVersion = new CList(CList.EListType.UL);
 
 
                 // DateTime.Now.ToString() uses the current culture's date format, so the shown

@@ -806,7 +806,7 @@ namespace DRAVAVEX.DorriNia
             String strParentFolder;
             // The location is resolved at run time from the data folder, not taken from the output
             // folder.
-            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DATA_FOLDER, out strParentFolder);
+            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerAppData, out strParentFolder);
             // 「Html」フォルダを特定
             String strSourceFolder = Path.Combine(strParentFolder, "Html");
 

@@ -1,17 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dnaCommon;
-using dneeImportData;
-using dnaFilter;
-using dnaCleansing;
-using dneConnectCleansing;
-using dnmeExtraction;
-using dnmeSummary;
-using dncSecurity;
-using dnhCommon;
-using dnmeAppend;
-using dnmMatching;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dnaCommon;
-using dncSecurity;
 using System.ComponentModel;
 
 namespace DRAVAVEX.DorriNia
@@ -89,7 +87,7 @@ namespace DRAVAVEX.DorriNia
             bool bResult = false;
             try
             {
-                CList cList = new CList(CList.EListType.ORDER);
+                CList cList = new CList(CList.EListType.OL);
                 cList.SetClassName("Contentslist");
 
                 // Each link target "#n" must equal the ID given to the matching section heading,
@@ -170,7 +168,7 @@ namespace DRAVAVEX.DorriNia
                 dicMessage.Add(STR_AUTHENTICATE_KIND, strAuthKind);
 
                 // ActiveDirectory設定
-                if (COptionInfo.EAuthenticationKind.ActiveDirectory == m_cOptionInfo.AuthenticationKind)
+                if (COptionInfo.EAuthenticationKind.AD == m_cOptionInfo.AuthenticationKind)
                 {
                     // ドメインコントローラー名
                     dicMessage.Add(STR_DOMAIN_CONTROLLER_NAME, m_cOptionInfo.DomainController);

@@ -128,7 +128,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // $$$<<<< 2013.11.05 Change タグ作成方法変更
-                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
+                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.H2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // The schedule heading's id is the JobID zero-padded to four digits (7 becomes
                 // "0007"); the footer link at 150 uses the same "{0:D4}" form, so the two formats
                 // must change together or the back-to-top link breaks.
@@ -146,7 +146,7 @@ namespace DRAVAVEX.DorriNia
 
                 // フッター出力
                 // $$$<<<< 2013.11.05 Change タグ作成方法変更
-                CList Footer = new CList(CList.EListType.UNORDERED_LIST);
+                CList Footer = new CList(CList.EListType.UL);
                 Footer.SetClassName("Footer");
                 // This must produce the same text as the heading id set at 134; "0000" and "D4"
                 // give the same result for a non-negative integer ID.
@@ -184,7 +184,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // $$$<<<< 2013.11.05 Change タグ作成方法変更
-                CList ContentsList = new CList(CList.EListType.UNORDERED_LIST);
+                CList ContentsList = new CList(CList.EListType.UL);
                 ContentsList.SetClassName("Contentslist");
                 //ジョブの詳細情報
                 CAHref a1 = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "処理内容詳細");
@@ -257,7 +257,7 @@ namespace DRAVAVEX.DorriNia
                 // $$$<<<< 2013.10.30 Add テーブルタイトルへのリンクを追加
                 // テーブルタイトル
                 // $$$<<<< 2013.11.05 Change タグ作成方法変更
-                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_3, "処理内容詳細");
+                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 h_fc.SetClassName("Caption");
                 // This id is the target of the first contents-list link and must keep the
                 // "JobID-ID_DETAIL_LIST" form used there.
@@ -377,7 +377,7 @@ namespace DRAVAVEX.DorriNia
                 // $$$<<<< 2013.10.30 Add テーブルタイトルへのリンクを追加
                 // テーブルタイトル
                 // $$$<<<< 2013.11.05 Change タグ作成方法変更
-                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_3, STR_TITLE_DATA_ALERT_MAIL_ADDRESS);
+                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_DATA_ALERT_MAIL_ADDRESS);
                 h_fc.SetClassName("Caption");
                 // This id is the target of the second contents-list link and must keep the same
                 // format as in SetContentsList.
@@ -474,7 +474,7 @@ namespace DRAVAVEX.DorriNia
                 // $$$<<<< 2013.10.30 Add テーブルタイトルへのリンクを追加
                 // テーブルタイトル
                 // $$$<<<< 2013.11.05 Change タグ作成方法変更
-                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_3, STR_TITLE_JOB_SETTING);
+                CHeadLine h_fc = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_JOB_SETTING);
                 h_fc.SetClassName("Caption");
                 // This id is the target of the third contents-list link and must keep the same
                 // format as in SetContentsList.
@@ -541,7 +541,7 @@ namespace DRAVAVEX.DorriNia
                         // one cell short and shift the columns after it.
                         switch (cSelectedJobInfo.ResultHandler.ResultHandlerDefault)
                         {
-                            case CResultHandler.EResultHandlerDefault.DONT:
+                            case CResultHandler.EResultHandlerDefault.NONE:
                                 //表示間隔
                                 rowData.AddData(string.Format(STR_FORMAT_INTERVAL, cSelectedJobInfo.ResultHandler.Interval));
                                 break;

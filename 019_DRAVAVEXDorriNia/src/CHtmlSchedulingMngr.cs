@@ -69,7 +69,7 @@ namespace DRAVAVEX.DorriNia
 
                 // タイトル
                 // 処理名（ヘッダー）
-                CHeadLine h = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_1, "-" + STR_HEADER + "-");
+                CHeadLine h = new CHeadLine(CHeadLine.EHeadLineType.H1, "-" + STR_HEADER + "-");
                 h.SetClassName("Title");
                 // 出力
                 cHtml.AddBody(h);

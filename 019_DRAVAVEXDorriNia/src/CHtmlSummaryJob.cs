@@ -47,7 +47,7 @@ namespace DRAVAVEX.DorriNia {
                 //----------------------
                 //ジョブ名
                 //----------------------
-                CHeadLine cHeadLineJobName = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
+                CHeadLine cHeadLineJobName = new CHeadLine(CHeadLine.EHeadLineType.H2, SCHtmlDefine.HtmlEncode(string.Format("＜{0}＞", m_cJobInfo.Name)));
                 // The heading id is the job ID padded to four digits, so job 7 gets "0007". The
                 // list page builds its "#0007" link the same way, so both formats must stay in
                 // step.
@@ -63,7 +63,7 @@ namespace DRAVAVEX.DorriNia {
                 //------------------------
                 //フッター項目の作成
                 //------------------------
-                CList cListFooter = new CList(CList.EListType.GROUP_LIST);
+                CList cListFooter = new CList(CList.EListType.UL);
                 cListFooter.SetClassName("Footer");
                 //先頭へのリンク
                 CAHref cAhrefTop = new CAHref(string.Format("#{0}", string.Format(STR_FORMAT_NO, this.m_cJobInfo.JobID)), "先頭へ");
@@ -87,7 +87,7 @@ namespace DRAVAVEX.DorriNia {
             bool bRet = false;
             try {
                 //コンテンツ一覧
-                CList cListContants = new CList(CList.EListType.GROUP_LIST);
+                CList cListContants = new CList(CList.EListType.UL);
                 cListContants.SetClassName("Contentslist");
                 CAHref cAhrefDetailList = new CAHref(string.Format("#{0}-{1}", this.m_cJobInfo.JobID, DETAIL_LIST_ID), "処理内容詳細");
                 cListContants.Add(cAhrefDetailList.CreateHyperLink());
@@ -144,7 +144,7 @@ namespace DRAVAVEX.DorriNia {
                 //------------------------
                 //ジョブ情報詳細テーブルの作成
                 //------------------------
-                CHeadLine cHeadLineProcessDetailTable = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_3, "処理内容詳細");
+                CHeadLine cHeadLineProcessDetailTable = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLineProcessDetailTable.SetClassName("Caption");
                 cHeadLineProcessDetailTable.SetID(string.Format("{0}-{1}", this.m_cJobInfo.JobID, DETAIL_LIST_ID));
                 cHtml.AddBody(cHeadLineProcessDetailTable);
@@ -372,7 +372,7 @@ namespace DRAVAVEX.DorriNia {
             bool bRet = false;
             try {
                 //処理対象項目の作成
-                CHeadLine cHeadLineProcTarget = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_3, "処理対象項目");
+                CHeadLine cHeadLineProcTarget = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理対象項目");
                 cHeadLineProcTarget.SetClassName("Caption");
                 cHeadLineProcTarget.SetID(string.Format("{0}-{1}", this.m_cJobInfo.JobID, PROC_TARGET_ID));
                 cHtml.AddBody(cHeadLineProcTarget);
@@ -493,7 +493,7 @@ namespace DRAVAVEX.DorriNia {
         private bool SetCalcTargetItemTable(CHtml cHtml) {
             bool bRet = false;
             try {
-                CHeadLine cHeadLineSortTarget = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_3, "集計対象項目");
+                CHeadLine cHeadLineSortTarget = new CHeadLine(CHeadLine.EHeadLineType.H3, "集計対象項目");
                 cHeadLineSortTarget.SetClassName("Caption");
                 cHeadLineSortTarget.SetID(string.Format("{0}-{1}", this.m_cJobInfo.JobID, CALC_TARGET_ID));
                 cHtml.AddBody(cHeadLineSortTarget);

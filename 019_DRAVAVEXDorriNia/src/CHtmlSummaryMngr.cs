@@ -70,7 +70,7 @@ namespace DRAVAVEX.DorriNia {
                 //HTML Headerを作成
                 cHtml.SetTitle(STR_HTML_TITLE);
 
-                CHeadLine cHeadLineHeader = new CHeadLine(CHeadLine.EHeadLineType.LEVEL_1, string.Format("-{0}-", STR_HEADER));
+                CHeadLine cHeadLineHeader = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
                 cHeadLineHeader.SetClassName("Title");
                 cHtml.AddBody(cHeadLineHeader);
 

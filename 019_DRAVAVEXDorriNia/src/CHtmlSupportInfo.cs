@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 
-using NSSupportInfo;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -194,7 +193,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 //サポート情報テーブルの見出し作成
-                CList cContentsList = new CList(CList.EListType.ul);
+                CList cContentsList = new CList(CList.EListType.UL);
                 cContentsList.SetClassName("Contentslist");
 
 
@@ -340,13 +339,13 @@ namespace DRAVAVEX.DorriNia
                 // 版の種類によって文字列を表示
                 dicSystemInfoTable.Add("版の種類", m_cSystemInfo.EditionType_String);
                 // Trial版の場合
-                if (m_cSystemInfo.EditionType == CLicense.EEditionType.Trial)
+                if (m_cSystemInfo.EditionType == CLicense.EEditionType.EDITIONTYP_TRIAL_OPEN)
                 {
                     dicSystemInfoTable.Add("試用日数", m_cSystemInfo.TrialDaysCount_String);
                     dicSystemInfoTable.Add("試用期限", m_cSystemInfo.TrialLimit);
                 }
                 // Release版の場合
-                else if(m_cSystemInfo.EditionType == CLicense.EEditionType.Release)
+                else if(m_cSystemInfo.EditionType == CLicense.EEditionType.EDITIONTYP_PRODUCT)
                 {
                     dicSystemInfoTable.Add("試用期限", m_cSystemInfo.TrialLimit);
                 }
@@ -385,7 +384,7 @@ namespace DRAVAVEX.DorriNia
 
                 // ファイルの取得 
                 // フォルダーの取得に失敗したら、テーブルを作成せずに終了
-                if (true == CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.Work, out strApplicationPath)
+                if (true == CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerAppData, out strApplicationPath)
                     && true == Directory.Exists( strApplicationPath ) )
                 {
                     DirectoryInfo cApplicationDir = new DirectoryInfo(strApplicationPath);

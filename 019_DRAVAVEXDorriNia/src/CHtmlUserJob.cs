@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using NSCommonResource;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -98,7 +97,7 @@ namespace DRAVAVEX.DorriNia
 
                 //**********************************************************************
                 //フッターのリンクの作成
-                CList cFooterList = new CList(CList.EListType.ul);
+                CList cFooterList = new CList(CList.EListType.UL);
                 cFooterList.SetClassName("Footer");
                 //先頭へ戻るリンクの作成
                 CAHref cUserJobLink

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-using NSCommonResource;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,5 +1,4 @@
 using System;
-using NSMNGSYS;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -35,7 +35,7 @@ namespace DRAVAVEX.DorriNia
                 // The getter writes the normalized value back to the field, so reading PathSpx
                 // once changes what the field holds. The absolute-path property reads the field
                 // directly and may see the raw value if PathSpx was never read.
-                m_strPathSpx = CCommonFile.CheckExtension(m_strPathSpx, ".ecox", CCommonFile.ECheckExtensionKind.LOWERONLY);
+                m_strPathSpx = CCommonFile.CheckExtension(m_strPathSpx, ".ecox", CCommonFile.ECheckExtensionKind.NOT_EQUAL);
                 return m_strPathSpx;
             }
             set
@@ -62,7 +62,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Same write-back on read as PathSpx, here forcing a lowercase ".csv" extension on
                 // the stored export path.
-                m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.LOWERONLY);
+                m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.NOT_EQUAL);
                 return m_strPathExport;
             }
             set

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using DRAVAVEX.DRAVAVEXCommon;
-using DRAVAVEX.DRAVAVEXLicense;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,4 +1,3 @@
-using dneCDR;
 
 namespace DRAVAVEX.DorriNia
 {

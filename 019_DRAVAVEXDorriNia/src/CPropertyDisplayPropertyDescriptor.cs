@@ -27,14 +27,14 @@ namespace DRAVAVEX.DorriNia
         {
             m_oneProperty = desc;
             m_fAllowSrcOnMemMode = false;
-            m_enCndAppMethod = CWebBtnFldInfo.ECndAppMethod.STRING_VALUE;
+            m_enCndAppMethod = CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_INPUT;
         }
         public CPropertyDisplayPropertyDescriptor(PropertyDescriptor desc, bool fAllowSrcOnMemMode)
             : base(desc)
         {
             m_oneProperty = desc;
             m_fAllowSrcOnMemMode = fAllowSrcOnMemMode;
-            m_enCndAppMethod = CWebBtnFldInfo.ECndAppMethod.STRING_VALUE;
+            m_enCndAppMethod = CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_INPUT;
         }
         public CPropertyDisplayPropertyDescriptor(PropertyDescriptor desc, CWebBtnFldInfo.ECndAppMethod enCndAppMethod)
             : base(desc)
@@ -93,7 +93,7 @@ namespace DRAVAVEX.DorriNia
                 // renaming that class turns this rule off without any error.
                 if (m_oneProperty.ComponentType.Name == "CExportWebBtnDetailedInfo" &&
                     m_oneProperty.PropertyType.UnderlyingSystemType.Name == "String" &&
-                    m_enCndAppMethod != CWebBtnFldInfo.ECndAppMethod.STRING_VALUE &&
+                    m_enCndAppMethod != CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_INPUT &&
                     m_enCndAppMethod != CWebBtnFldInfo.ECndAppMethod.GOOGLE_SHEET
                     )
                 {

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.ComponentModel;
 
-using SCElevateDefine;
-using SCTaskScheduler;
+using static DRAVAVEX.DorriNia.SCElevateDefine;
+using static DRAVAVEX.DorriNia.SCTaskScheduler;
 
 
 namespace DRAVAVEX.DorriNia
@@ -498,8 +498,8 @@ namespace DRAVAVEX.DorriNia
                                         // always writes exactly one.
                                         foreach( XmlNode node3 in node2.ChildNodes )
                                         {
-                                            m_TaskInfo.TriggerKind = (ETriggerKind)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_TRIGGER_KIND ), ETriggerKind.DAY );
-                                            m_TaskInfo.TriggerType = (ETriggerType)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_TRIGGER_TYPE ), ETriggerType.DAILY );
+                                            m_TaskInfo.TriggerKind = (ETriggerKind)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_TRIGGER_KIND ), ETriggerKind.Daily );
+                                            m_TaskInfo.TriggerType = (ETriggerType)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_TRIGGER_TYPE ), ETriggerType.Daily );
                                             m_TaskInfo.TriggerDescription = ( (XmlElement)node3 ).GetAttribute( XML_ATR_TRIGGER_DESCROPTION );
                                             // A missing or bad start time falls back to the time
                                             // of loading, so loading the same file twice can give
@@ -509,7 +509,7 @@ namespace DRAVAVEX.DorriNia
                                             // End date, durations and flags are read only for
                                             // repeating triggers; for a one-time trigger they keep
                                             // whatever values TaskInfo already held.
-                                            if( ( m_TaskInfo.TriggerKind != ETriggerKind.One_TIME ) )
+                                            if( ( m_TaskInfo.TriggerKind != ETriggerKind.Once ) )
                                             {
                                                 m_TaskInfo.EndDate = CCommon.ConvertString2DateTime( ( (XmlElement)node3 ).GetAttribute( XML_ATR_END_DATE ), System.DateTime.Now );
                                                 m_TaskInfo.tsTaskDuration = CCommon.ConvertString2TimeSpan( ( (XmlElement)node3 ).GetAttribute( XML_ATR_TASK_DURATION ), new TimeSpan() );
@@ -521,25 +521,25 @@ namespace DRAVAVEX.DorriNia
                                                 m_TaskInfo.TriggerFlags = 0;
                                                 if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_HAS_END_DATE ) == Boolean.TrueString )
                                                 {
-                                                    m_TaskInfo.TriggerFlags |= ETriggerFlags.HAS_END_DATE;
+                                                    m_TaskInfo.TriggerFlags |= ETriggerFlags.HasEndDate;
                                                 }
                                                 if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_KILL_AT_DURATION_END ) == Boolean.TrueString )
                                                 {
-                                                    m_TaskInfo.TriggerFlags |= ETriggerFlags.KILL_AT_DURATION_END;
+                                                    m_TaskInfo.TriggerFlags |= ETriggerFlags.KillAtDurationEnd;
                                                 }
                                                 if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_DISABLED ) == Boolean.TrueString )
                                                 {
-                                                    m_TaskInfo.TriggerFlags |= ETriggerFlags.DISABLED;
+                                                    m_TaskInfo.TriggerFlags |= ETriggerFlags.Disabled;
                                                 }
 
                                             }
                                             switch( m_TaskInfo.TriggerKind )
                                             {
-                                                case ETriggerKind.DAY:
+                                                case ETriggerKind.Daily:
                                                     // 毎日
                                                     m_TaskInfo.DaysInterval = CCommon.ConvertString2int( ( (XmlElement)node3 ).GetAttribute( XML_ATR_DAYS_INTERVAL ), 1 );
                                                     break;
-                                                case ETriggerKind.WEEK:
+                                                case ETriggerKind.Weekly:
                                                     // 毎週
                                                     m_TaskInfo.WeeksInterval = CCommon.ConvertString2int( ( (XmlElement)node3 ).GetAttribute( XML_ATR_WEEKS_INTERVAL ), 1 );
 
@@ -550,46 +550,46 @@ namespace DRAVAVEX.DorriNia
 
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_MONDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_MONDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Monday;
                                                     }
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_TUESDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_TUESDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Tuesday;
                                                     }
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_WEDNESDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_WEDNESDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Wednesday;
                                                     }
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_THURSDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_THURSDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Thursday;
                                                     }
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_FRIDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_FRIDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Friday;
                                                     }
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_SATURDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_SATURDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Saturday;
                                                     }
                                                     if( ( (XmlElement)node3 ).GetAttribute( XML_ATR_SUNDAY ) == Boolean.TrueString )
                                                     {
-                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.TASK_SUNDAY;
+                                                        m_TaskInfo.DaysOfWeek |= DaysOfWeek.Sunday;
                                                     }
                                                     break;
-                                                case ETriggerKind.MONTH:
+                                                case ETriggerKind.Monthly:
                                                     // 毎月
-                                                    if( ETriggerType.MONTHDAY == m_TaskInfo.TriggerType )
+                                                    if( ETriggerType.MonthlyDate == m_TaskInfo.TriggerType )
                                                     {
                                                         m_TaskInfo.Day = CCommon.ConvertString2int( ( (XmlElement)node3 ).GetAttribute( XML_ATR_DAY ), 1 );
                                                     }
-                                                    else if( ETriggerType.MONTHDOW == m_TaskInfo.TriggerType )
+                                                    else if( ETriggerType.MonthlyDayOfWeek == m_TaskInfo.TriggerType )
                                                     {
-                                                        m_TaskInfo.WhichWeek = (WhichWeek)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_WHICH_WEEK ), WhichWeek.FIRST_WEEK );
+                                                        m_TaskInfo.WhichWeek = (WhichWeek)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_WHICH_WEEK ), WhichWeek.FirstWeek );
                                                         // In the day-of-week month form the same DaysOfWeek
                                                         // field holds one enum value read by name, unlike
                                                         // the bit-per-day attributes of the weekly form.
-                                                        m_TaskInfo.DaysOfWeek = (DaysOfWeek)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_DAYS_OF_WEEK ), DaysOfWeek.TASK_MONDAY );
+                                                        m_TaskInfo.DaysOfWeek = (DaysOfWeek)CCommon.ConvertString2Enum( ( (XmlElement)node3 ).GetAttribute( XML_ATR_DAYS_OF_WEEK ), DaysOfWeek.Monday );
                                                     }
 
                                                     // The month mask is rebuilt for both month forms;
@@ -645,7 +645,7 @@ namespace DRAVAVEX.DorriNia
                                                         m_TaskInfo.Months |= Months.TASK_DECEMBER;
                                                     }
                                                     break;
-                                                case ETriggerKind.One_TIME:
+                                                case ETriggerKind.Once:
                                                 default:
                                                     break;
                                             }
@@ -796,42 +796,42 @@ namespace DRAVAVEX.DorriNia
 
                 // Repeating triggers only: the end date, flags and durations are left out for a
                 // one-time trigger, matching the load side.
-                if( ! ( m_TaskInfo.TriggerKind == ETriggerKind.One_TIME ) )
+                if( ! ( m_TaskInfo.TriggerKind == ETriggerKind.Once ) )
                 {
                     xmlTrigger.SetAttribute(XML_ATR_END_DATE, cInfo.TaskInfo.EndDate.ToString());
                     // Each flag is written as "True" or "False" by bool.ToString, the exact form
                     // the load compares against.
-                    xmlTrigger.SetAttribute(XML_ATR_HAS_END_DATE, ( ( ( cInfo.TaskInfo.TriggerFlags & ETriggerFlags.HAS_END_DATE ) != 0 ).ToString() ));
-                    xmlTrigger.SetAttribute(XML_ATR_KILL_AT_DURATION_END, ( ( ( cInfo.TaskInfo.TriggerFlags & ETriggerFlags.KILL_AT_DURATION_END ) != 0 ).ToString() ));
-                    xmlTrigger.SetAttribute(XML_ATR_DISABLED, ( ( ( cInfo.TaskInfo.TriggerFlags & ETriggerFlags.DISABLED ) != 0 ).ToString() ));
+                    xmlTrigger.SetAttribute(XML_ATR_HAS_END_DATE, ( ( ( cInfo.TaskInfo.TriggerFlags & ETriggerFlags.HasEndDate ) != 0 ).ToString() ));
+                    xmlTrigger.SetAttribute(XML_ATR_KILL_AT_DURATION_END, ( ( ( cInfo.TaskInfo.TriggerFlags & ETriggerFlags.KillAtDurationEnd ) != 0 ).ToString() ));
+                    xmlTrigger.SetAttribute(XML_ATR_DISABLED, ( ( ( cInfo.TaskInfo.TriggerFlags & ETriggerFlags.Disabled ) != 0 ).ToString() ));
                     xmlTrigger.SetAttribute(XML_ATR_TASK_DURATION, cInfo.TaskInfo.TaskDuration);
                     xmlTrigger.SetAttribute(XML_ATR_WATCH_INTERVAL, cInfo.TaskInfo.WatchInterval);
                 }
 
                 switch( cInfo.TaskInfo.TriggerKind )
                 {
-                    case ETriggerKind.DAY:
+                    case ETriggerKind.Daily:
                         // 毎日
                         xmlTrigger.SetAttribute( XML_ATR_DAYS_INTERVAL, cInfo.TaskInfo.DaysInterval.ToString() );
                         break;
-                    case ETriggerKind.WEEK:
+                    case ETriggerKind.Weekly:
                         // 毎週
                         xmlTrigger.SetAttribute( XML_ATR_WEEKS_INTERVAL, cInfo.TaskInfo.WeeksInterval.ToString() );
-                        xmlTrigger.SetAttribute( XML_ATR_MONDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_MONDAY ) != 0 ).ToString() ) );
-                        xmlTrigger.SetAttribute( XML_ATR_TUESDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_TUESDAY ) != 0 ).ToString() ) );
-                        xmlTrigger.SetAttribute( XML_ATR_WEDNESDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_WEDNESDAY ) != 0 ).ToString() ) );
-                        xmlTrigger.SetAttribute( XML_ATR_THURSDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_THURSDAY ) != 0 ).ToString() ) );
-                        xmlTrigger.SetAttribute( XML_ATR_FRIDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_FRIDAY ) != 0 ).ToString() ) );
-                        xmlTrigger.SetAttribute( XML_ATR_SATURDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_SATURDAY ) != 0 ).ToString() ) );
-                        xmlTrigger.SetAttribute( XML_ATR_SUNDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.TASK_SUNDAY ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_MONDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Monday ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_TUESDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Tuesday ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_WEDNESDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Wednesday ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_THURSDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Thursday ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_FRIDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Friday ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_SATURDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Saturday ) != 0 ).ToString() ) );
+                        xmlTrigger.SetAttribute( XML_ATR_SUNDAY, ( ( ( cInfo.TaskInfo.DaysOfWeek & DaysOfWeek.Sunday ) != 0 ).ToString() ) );
                         break;
-                    case ETriggerKind.MONTH:
+                    case ETriggerKind.Monthly:
                         // 毎月
-                        if( ETriggerType.MONTHDAY == cInfo.TaskInfo.TriggerType )
+                        if( ETriggerType.MonthlyDate == cInfo.TaskInfo.TriggerType )
                         {
                             xmlTrigger.SetAttribute( XML_ATR_DAY, cInfo.TaskInfo.Day.ToString() );
                         }
-                        else if( ETriggerType.MONTHDOW == cInfo.TaskInfo.TriggerType )
+                        else if( ETriggerType.MonthlyDayOfWeek == cInfo.TaskInfo.TriggerType )
                         {
                             xmlTrigger.SetAttribute( XML_ATR_WHICH_WEEK, cInfo.TaskInfo.WhichWeek.ToString() );
                             xmlTrigger.SetAttribute( XML_ATR_DAYS_OF_WEEK, cInfo.TaskInfo.DaysOfWeek.ToString() );
@@ -850,7 +850,7 @@ namespace DRAVAVEX.DorriNia
                         xmlTrigger.SetAttribute( XML_ATR_NOVEMBER, ( ( ( cInfo.TaskInfo.Months & Months.TASK_NOVEMBER ) != 0 ).ToString() ) );
                         xmlTrigger.SetAttribute( XML_ATR_DECEMBER, ( ( ( cInfo.TaskInfo.Months & Months.TASK_DECEMBER ) != 0 ).ToString() ) );
                         break;
-                    case ETriggerKind.One_TIME:
+                    case ETriggerKind.Once:
                     default:
                         break;
                 }
@@ -1050,7 +1050,7 @@ namespace DRAVAVEX.DorriNia
             string strParam = "";
 
             string strBasePath = "";
-            if( ! CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.Temp, out strBasePath ) )
+            if( ! CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.ServerLocalAppData, out strBasePath ) )
             {
                 // Every early return sets the same reinstall message and false, so callers cannot
                 // tell which setup step failed.
@@ -1078,7 +1078,7 @@ namespace DRAVAVEX.DorriNia
             
             // dnepElevateフルパス
             String strElevateBaseDir = "";
-            if( ! CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.Install, out strElevateBaseDir ) )
+            if( ! CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.ServerSystem, out strElevateBaseDir ) )
             {
                 strMessage = "環境が適切に設定されていません。\r\n\r\nプログラムの再インストールが必要です。";
                 return false;
@@ -1096,14 +1096,14 @@ namespace DRAVAVEX.DorriNia
             if( string.IsNullOrEmpty( strOldTaskName ) )
             {
                 // With no old task name only the mode and the parameter file path are passed.
-                strParam = string.Format( "{0} \"{1}\"", CCommon.GetEnumMessage( EExecuteMode.Entry, typeof( EExecuteMode ) ), strParamPath );
+                strParam = string.Format( "{0} \"{1}\"", CCommon.GetEnumMessage( EExecuteMode.CreateTask, typeof( EExecuteMode ) ), strParamPath );
             }
             else
             {
                 // The old task name goes as a third quoted argument so the helper can replace that
                 // task; the parameter file path is quoted but not escaped, so it must not hold a
                 // quote character.
-                strParam = string.Format( "{0} \"{1}\" \"{2}\"", CCommon.GetEnumMessage( EExecuteMode.Entry, typeof( EExecuteMode ) ), strParamPath , EscapeArgument( strOldTaskName ) );
+                strParam = string.Format( "{0} \"{1}\" \"{2}\"", CCommon.GetEnumMessage( EExecuteMode.CreateTask, typeof( EExecuteMode ) ), strParamPath , EscapeArgument( strOldTaskName ) );
             }
 
             //----------
@@ -1123,7 +1123,7 @@ namespace DRAVAVEX.DorriNia
             int nKeyValue = SCExecuteTool.StartProcess( true , cProcessStartInfo ); // プロセス起動
             EElevateErrorCode eElevateErrorCode = (EElevateErrorCode)nKeyValue;
 
-            if( EElevateErrorCode.Success == eElevateErrorCode )
+            if( EElevateErrorCode.SUCCESS == eElevateErrorCode )
             {
                 // 処理成功
                 strMessage = "";
@@ -1163,7 +1163,7 @@ namespace DRAVAVEX.DorriNia
 
             // dnepElevateフルパス
             string strElevateBaseDir = "";
-            if( !CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.Install, out strElevateBaseDir ) )
+            if( !CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.ServerSystem, out strElevateBaseDir ) )
             {
                 strMessage = "環境が適切に設定されていません。\r\n\r\nプログラムの再インストールが必要です。";
                 return false;
@@ -1176,7 +1176,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // パラメーター
-            strParam = string.Format( "{0} \"{1}\"", CCommon.GetEnumMessage( EExecuteMode.Delete, typeof( EExecuteMode ) ), EscapeArgument( strTaskName ) );
+            strParam = string.Format( "{0} \"{1}\"", CCommon.GetEnumMessage( EExecuteMode.DeleteTask, typeof( EExecuteMode ) ), EscapeArgument( strTaskName ) );
 
             ProcessStartInfo cProcessStartInfo = new ProcessStartInfo( strElevateFile, strParam );
             cProcessStartInfo.CreateNoWindow = true;
@@ -1185,7 +1185,7 @@ namespace DRAVAVEX.DorriNia
             int nKeyValue = SCExecuteTool.StartProcess( true , cProcessStartInfo ); // プロセス起動
 
             EElevateErrorCode eElevateErrorCode = (EElevateErrorCode)nKeyValue;
-            if( EElevateErrorCode.Success == eElevateErrorCode )
+            if( EElevateErrorCode.SUCCESS == eElevateErrorCode )
             {
                 // 処理成功
                 strMessage = "";
@@ -1222,7 +1222,7 @@ namespace DRAVAVEX.DorriNia
 
             // dnepElevateフルパス
             string strElevateBaseDir = "";
-            if( !CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.Install, out strElevateBaseDir ) )
+            if( !CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.ServerSystem, out strElevateBaseDir ) )
             {
                 strMessage = "環境が適切に設定されていません。\r\n\r\nプログラムの再インストールが必要です。";
                 return false;
@@ -1235,7 +1235,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // パラメーター
-            strParam = string.Format( "{0}", CCommon.GetEnumMessage( EExecuteMode.Dlg, typeof( EExecuteMode ) ) );
+            strParam = string.Format( "{0}", CCommon.GetEnumMessage( EExecuteMode.ShowTaskListDlg, typeof( EExecuteMode ) ) );
 
             ProcessStartInfo cProcessStartInfo = new ProcessStartInfo( strElevateFile, strParam );
             cProcessStartInfo.CreateNoWindow = true;
@@ -1244,7 +1244,7 @@ namespace DRAVAVEX.DorriNia
             int nKeyValue = SCExecuteTool.StartProcess( true , cProcessStartInfo ); // プロセス起動
 
             EElevateErrorCode eElevateErrorCode = (EElevateErrorCode)nKeyValue;
-            if( EElevateErrorCode.Success == eElevateErrorCode )
+            if( EElevateErrorCode.SUCCESS == eElevateErrorCode )
             {
                 // 処理成功
                 strMessage = "";

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using SMDegicoXmlDataDll;
 using System.Xml;
 using System.Drawing.Design;
 using System.ComponentModel;
@@ -173,7 +172,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // The getter rewrites the stored path through CheckExtension, so reading the
                 // property can change the field that SaveElement_Item stores.
-                m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv", CCommonFile.ECheckExtensionKind.AUTO);
+                m_strPathSource = CCommonFile.CheckExtension(m_strPathSource, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathSource;
             }
             set { m_strPathSource = value; }
@@ -349,7 +348,7 @@ namespace DRAVAVEX.DorriNia
             get 
             { 
                 // Like PathSource, reading this normalizes and stores the extension.
-                m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.AUTO);
+                m_strPathExport = CCommonFile.CheckExtension(m_strPathExport, ".csv", CCommonFile.ECheckExtensionKind.EMPTY);
                 return m_strPathExport; 
             }
             set { m_strPathExport = value; }
@@ -773,7 +772,7 @@ namespace DRAVAVEX.DorriNia
             if (JobID > 0)
             {
                 //ジョブが保存されている場合
-                if (ParentProcessType == EParentProcessType.Zero || ParentProcessType == EParentProcessType.Invalid)
+                if (ParentProcessType == EParentProcessType.SvrMngr || ParentProcessType == EParentProcessType.Invalid)
                 {
                     //フォルダの場合
                     ini.WriteValue("COMMON", "NAME", Name);

@@ -8,13 +8,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Resources;
 
-using DRAVAVEX.define.system;
-using DRAVAVEX.DRAVAVEXDefine;
-using DRAVAVEX.DRAVAVEXDefine.Component;
-using DRAVAVEX.DRAVAVEXDefine.Resources;
-using DRAVAVEX.Standard;
-using DRAVAVEX.common;
-using DRAVAVEX.XML;
 using DRAVAVEX.DorriNia;
 
 namespace DRAVAVEX.DorriNia
@@ -1241,7 +1234,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				string strProductType = "";
 				CLicense.EProductType eProductType = m_cLicense.ProductType;
-				if (eProductType == CLicense.EProductType.DataNatureSmart)
+				if (eProductType == CLicense.EProductType.PRODUCTTYP_DATANATURE)
 				{
 					strProductType = "DataNature Smart";
 				}
@@ -1267,10 +1260,10 @@ namespace DRAVAVEX.DorriNia
 
 				switch (m_cLicense.LicenseType)
 				{
-					case CLicense.ELicenseType.Standalone:
+					case CLicense.ELicenseType.LICENSETYP_STANDALONE:
 						strLicenseType = "スタンドアロンライセンス";
 						break;
-					case CLicense.ELicenseType.Client:
+					case CLicense.ELicenseType.LICENSETYP_CLIENT:
 						strLicenseType = "クライアントライセンス";
 						break;
 					default:
@@ -1318,13 +1311,13 @@ namespace DRAVAVEX.DorriNia
 
 				switch (m_cLicense.EditionType)
 				{
-					case CLicense.EEditionType.ProductVersion:
+					case CLicense.EEditionType.EDITIONTYP_PRODUCT:
 						strLicenseType = "製品版";
 						break;
-					case CLicense.EEditionType.TrialVersion:
+					case CLicense.EEditionType.EDITIONTYP_TRIAL_OPEN:
 						strLicenseType = "試用版";
 						break;
-					case CLicense.EEditionType.TrialLicenseVersion:
+					case CLicense.EEditionType.EDITIONTYP_TRIAL_CLOSED:
 						strLicenseType = "トライアル版";
 						break;
 					default:
@@ -1469,14 +1462,14 @@ namespace DRAVAVEX.DorriNia
 
 				switch(m_cLicense.EditionType)
 				{
-					case CLicense.EEditionType.ProductVersion:
+					case CLicense.EEditionType.EDITIONTYP_PRODUCT:
 						
 						strLicenseType = "ライセンス購入済";		
 						break;
 					
-					case CLicense.EEditionType.TrialVersion:
+					case CLicense.EEditionType.EDITIONTYP_TRIAL_OPEN:
 
-						if(SCTrialMngr.GetTrialInfo(SCTrialMngr.EMode.ProductTerm, out TrialFirstDate))
+						if(SCTrialMngr.GetTrialInfo(SCTrialMngr.EMode.SERVER, out TrialFirstDate))
 						{
 							// For the trial edition, this shows the days between the first run and
 							// the license trial date, clamped to 0. It is not the days left from
@@ -1489,7 +1482,7 @@ namespace DRAVAVEX.DorriNia
 						}
 						break;
 
-					case CLicense.EEditionType.TrialLicenseVersion:
+					case CLicense.EEditionType.EDITIONTYP_TRIAL_CLOSED:
 
 						strLicenseType = string.Format("{0}日", m_cLicense.TrialDaysCount);
 						break;
@@ -1531,19 +1524,19 @@ namespace DRAVAVEX.DorriNia
 
 				switch (m_cLicense.EditionType)
 				{
-					case CLicense.EEditionType.ProductVersion:
+					case CLicense.EEditionType.EDITIONTYP_PRODUCT:
 
 						strLicenseType = "ライセンス購入済";
 						break;
 
-					case CLicense.EEditionType.TrialVersion:
-					case CLicense.EEditionType.TrialLicenseVersion:
+					case CLicense.EEditionType.EDITIONTYP_TRIAL_OPEN:
+					case CLicense.EEditionType.EDITIONTYP_TRIAL_CLOSED:
 
 						// Both trial editions show the range from the first-run date to the
 						// computed limit date. Without a first-run record, the range is empty.
-						if(SCTrialMngr.GetTrialInfo(SCTrialMngr.EMode.ProductTerm, out TrialFirstDate))
+						if(SCTrialMngr.GetTrialInfo(SCTrialMngr.EMode.SERVER, out TrialFirstDate))
 						{
-							DateTime LimitDate = m_cLicense.GetTrialDate(SCTrialMngr.EMode.ProductTerm);
+							DateTime LimitDate = m_cLicense.GetTrialDate(SCTrialMngr.EMode.SERVER);
 
 							strLicenseType =
 								string.Format("{0}から{1}まで",
@@ -1606,7 +1599,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.Security];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_SECURITY];
 			}
 		}
 		/// <summary>
@@ -1621,7 +1614,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.Security])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_SECURITY])
 				{
 					return "有効";
 				}
@@ -1637,7 +1630,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.Extract];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_EXTRACT];
 			}
 		}
 		/// <summary>
@@ -1651,7 +1644,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.Extract])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_EXTRACT])
 				{
 					return "有効";
 				}
@@ -1666,7 +1659,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.Cleansing];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_CLEANSING];
 			}
 		}
 		/// <summary>
@@ -1680,7 +1673,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.Cleansing])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_CLEANSING])
 				{
 					return "有効";
 				}
@@ -1695,7 +1688,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.DataMatching];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_DATA_MATCHING];
 			}
 		}
 		/// <summary>
@@ -1709,7 +1702,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.DataMatching])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_DATA_MATCHING])
 				{
 					return "有効";
 				}
@@ -1724,7 +1717,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.Summary];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_SUMMARY];
 			}
 		}
 		/// <summary>
@@ -1738,7 +1731,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.Summary])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_SUMMARY])
 				{
 					return "有効";
 				}
@@ -1753,7 +1746,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.FileAppend];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_FILE_APPEND];
 			}
 		}
 		/// <summary>
@@ -1767,7 +1760,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.FileAppend])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_FILE_APPEND])
 				{
 					return "有効";
 				}
@@ -1782,7 +1775,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.ETL];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_ETL];
 			}
 		}
 		/// <summary>
@@ -1796,7 +1789,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.ETL])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_ETL])
 				{
 					return "有効";
 				}
@@ -1811,7 +1804,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.Append];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_APPEND];
 			}
 		}
 		/// <summary>
@@ -1825,7 +1818,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.Append])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_APPEND])
 				{
 					return "有効";
 				}
@@ -1840,7 +1833,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OutputDataNature];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_XDSF];
 			}
 		}
 		/// <summary>
@@ -1854,7 +1847,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OutputDataNature])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_XDSF])
 				{
 					return "有効";
 				}
@@ -1869,7 +1862,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OutputExcel];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_EXCEL];
 			}
 		}
 		/// <summary>
@@ -1883,7 +1876,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OutputExcel])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_EXCEL])
 				{
 					return "有効";
 				}
@@ -1898,7 +1891,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OutputCSV];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_CSV];
 			}
 		}
 		/// <summary>
@@ -1912,7 +1905,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OutputCSV])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_CSV])
 				{
 					return "有効";
 				}
@@ -1927,7 +1920,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OutputPDF];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_PDF];
 			}
 		}
 		/// <summary>
@@ -1941,7 +1934,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OutputPDF])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_PDF])
 				{
 					return "有効";
 				}
@@ -1956,7 +1949,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OutputHTML];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_HTML];
 			}
 		}
 		/// <summary>
@@ -1970,7 +1963,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OutputHTML])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_HTML])
 				{
 					return "有効";
 				}
@@ -1985,7 +1978,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OutputWeb];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_WEBREPORT];
 			}
 		}
 		/// <summary>
@@ -1999,7 +1992,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OutputWeb])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_OUTPUT_WEBREPORT])
 				{
 					return "有効";
 				}
@@ -2014,7 +2007,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.ExApp];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_EXTAPP];
 			}
 		}
 		/// <summary>
@@ -2028,7 +2021,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.ExApp])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_EXTAPP])
 				{
 					return "有効";
 				}
@@ -2043,7 +2036,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.Scheduling];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_SCHEDULE];
 			}
 		}
 		/// <summary>
@@ -2057,7 +2050,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.Scheduling])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_FUNC_SCHEDULE])
 				{
 					return "有効";
 				}
@@ -2083,7 +2076,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.OnMem];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_PERM_ONMEM];
 			}
 		}
 		/// <summary>
@@ -2097,7 +2090,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.OnMem])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_PERM_ONMEM])
 				{
 					return "有効";
 				}
@@ -2112,7 +2105,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				return m_cLicense.Options[CLicenseOptions.EOption.NativeDriver];
+				return m_cLicense.Options[CLicenseOptions.EOption.OPT_PERM_NATIVEDRIVER];
 			}
 		}
 		/// <summary>
@@ -2126,7 +2119,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			get
 			{
-				if (m_cLicense.Options[CLicenseOptions.EOption.NativeDriver])
+				if (m_cLicense.Options[CLicenseOptions.EOption.OPT_PERM_NATIVEDRIVER])
 				{
 					return "有効";
 				}
@@ -2899,7 +2892,7 @@ namespace DRAVAVEX.DorriNia
 				m_ulCurrentID = 0;
 
 				//SystemFolder
-				if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.System, out strPath))
+				if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerSystem, out strPath))
 				{
 					m_strFolderSystem = strPath;
 				}
@@ -2919,7 +2912,7 @@ namespace DRAVAVEX.DorriNia
 
 				//NJKフォルダ
 				string strFENTEREXPath = string.Empty;
-				if(CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.FENTEREX, out strFENTEREXPath))
+				if(CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.AppDataFENTEREX, out strFENTEREXPath))
 				{
 					m_strFolderFENTEREX = strFENTEREXPath;
 				}
@@ -2978,7 +2971,7 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				//XDANAE.exeのパスを取得
-				if(CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.App, out strPath)) m_strPathXDANAE = Path.Combine(strPath, "XDANAE.exe");
+				if(CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerSystem, out strPath)) m_strPathXDANAE = Path.Combine(strPath, "XDANAE.exe");
 
 
 				//■■ライセンス認証をチェック
@@ -2990,7 +2983,7 @@ namespace DRAVAVEX.DorriNia
 				if (File.Exists(m_strPathVariableFile) && (0 == CCommonFile.GetFileSize(m_strPathVariableFile)))
 				{
 					CCommonFile.DeleteFile(m_strPathVariableFile);
-					WriteSystemLog(60, CLogInfo.EServerModuleName.M_SYSTEM, EVENT_SOURCE_NAME, 
+					WriteSystemLog(60, CLogInfo.EServerModuleName.dneSvrDataMngr, EVENT_SOURCE_NAME, 
 								   "警告", "変数管理ファイルを削除しました。", m_strPathVariableFile, null);
 				}
 				if (null == m_VariableMngr)
@@ -2999,11 +2992,11 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				//アプリケーションデータパス
-				CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.AppData, out m_strFolderAppData);
+				CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerAppData, out m_strFolderAppData);
 				SCDneDataMngrCommon.IsExistsAndCreateDirectory(m_strFolderAppData);
 
 				//ローカルアプリケーションデータパス
-				CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.LocalAppData, out m_strFolderLocalAppData);
+				CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerLocalAppData, out m_strFolderLocalAppData);
 				SCDneDataMngrCommon.IsExistsAndCreateDirectory(m_strFolderLocalAppData);
 
 				//一時フォルダ格納先
@@ -3233,7 +3226,7 @@ namespace DRAVAVEX.DorriNia
 								break;
 
 							case "WahaVersion":
-								WahaInfo.ExecuteVersion		= (CWahaWrapper.EExecuteVersion)CCommon.ConvertString2Enum(((XmlElement)ElementFreeInformation).GetAttribute(XML_ATR_VALUE), CWahaWrapper.EExecuteVersion.NotDefine);
+								WahaInfo.ExecuteVersion		= (CWahaWrapper.EExecuteVersion)CCommon.ConvertString2Enum(((XmlElement)ElementFreeInformation).GetAttribute(XML_ATR_VALUE), CWahaWrapper.EExecuteVersion.None);
 								break;
 						}
 					}
@@ -3473,7 +3466,7 @@ namespace DRAVAVEX.DorriNia
 				if(!bResult)
 				{
 					WriteSystemLog(60,
-								   CLogInfo.EServerModuleName.M_SYSTEM,
+								   CLogInfo.EServerModuleName.dneSvrDataMngr,
 								   "DecodeLicenseKeyForServer",
 								   "エラー",
 								   "ライセンスキーの解析に失敗しました。",
@@ -3481,14 +3474,14 @@ namespace DRAVAVEX.DorriNia
 								   null);
 				}
 				//試用チェック
-				else if((CLicense.EEditionType.TrialLicenseVersion == m_cLicense.EditionType) ||
-					(CLicense.EEditionType.TrialVersion == m_cLicense.EditionType))
+				else if((CLicense.EEditionType.EDITIONTYP_TRIAL_CLOSED == m_cLicense.EditionType) ||
+					(CLicense.EEditionType.EDITIONTYP_TRIAL_OPEN == m_cLicense.EditionType))
 				{
 					//初回起動日の取得
 					DateTime TrialFirstDate;
 					// Without a first-run date, the trial is treated as expired, but the options
 					// are not cleared.
-					if(SCTrialMngr.GetTrialInfo(SCTrialMngr.EMode.ProductTerm, out TrialFirstDate))
+					if(SCTrialMngr.GetTrialInfo(SCTrialMngr.EMode.SERVER, out TrialFirstDate))
 					{
 						//現在時刻の取得
 						DateTime TrialNowDate = DateTime.Now;
@@ -3512,7 +3505,7 @@ namespace DRAVAVEX.DorriNia
 			catch(Exception e)
 			{
 				WriteSystemLog(60,
-							   CLogInfo.EServerModuleName.M_SYSTEM,
+							   CLogInfo.EServerModuleName.dneSvrDataMngr,
 							   "DecodeLicenseKeyForServer",
 							   "エラー",
 							   "ライセンスキーの解析時に例外が発生しました。",
@@ -3550,7 +3543,7 @@ namespace DRAVAVEX.DorriNia
 			if (!string.IsNullOrEmpty(strLicense))
 			{
 				//実行ファイルの存在チェック
-				if (!CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.System, out strExePath))
+				if (!CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerSystem, out strExePath))
 				{
 					strMessage = "環境が適切に設定されていません。\r\n\r\nプログラムの再インストールが必要です。";
 				}
@@ -3567,7 +3560,7 @@ namespace DRAVAVEX.DorriNia
 					{
 						// マルチバイトの入力を許可したのでダブルクォーテーションを付けない（ライセンスキー入力に失敗する）
 						strCmdLine = string.Format("{0} {1}",
-							CCommon.GetEnumMessage(SCExcecCmdDefine.EExecuteMode.ETKeyLicense, 
+							CCommon.GetEnumMessage(SCExcecCmdDefine.EExecuteMode.RegLicenseKeyForServer, 
 							typeof(SCExcecCmdDefine.EExecuteMode)), strLicense);
 
 						ProcessStartInfo ProcessInfoStart	= new ProcessStartInfo(strExePath, strCmdLine);
@@ -3587,7 +3580,7 @@ namespace DRAVAVEX.DorriNia
 						//アプリケーションの正常終了を確認
 						switch (eErrEvent)
 						{
-							case SCExcecCmdDefine.EExecCmdErrorCode.eSuccess:
+							case SCExcecCmdDefine.EExecCmdErrorCode.SUCCESS:
 								strMessage = "ライセンスの登録が正常に終了しました。";
 								bResult = true;
 								break;
@@ -3614,7 +3607,7 @@ namespace DRAVAVEX.DorriNia
 		/// <returns></returns>
 		public DateTime GetTrialDate()
 		{
-			return m_cLicense.GetTrialDate(SCTrialMngr.EMode.ProductTerm);
+			return m_cLicense.GetTrialDate(SCTrialMngr.EMode.SERVER);
 		}
 
 		/// <summary>

@@ -207,7 +207,7 @@ namespace DRAVAVEX.DorriNia{
 				// summary kinds break out before m_strPathInput is updated, so the following job
 				// still receives the output of the job before this summary. EnableAutoOutputFile
 				// uses the same CountingList rule.
-				if (((CSummaryInfo)JobInfo_Execute).SummaryKind != CSummaryInfo.ESummaryKind.CountingList) {
+				if (((CSummaryInfo)JobInfo_Execute).SummaryKind != CSummaryInfo.ESummaryKind.SUMMARY) {
 					//集計一覧表以外は、出力ファイル・登録ファイル を自動設定しない
 					break;
 				}
@@ -576,7 +576,7 @@ namespace DRAVAVEX.DorriNia{
 			case CJobInfo.EFuncKind.SUMMARY:
 				// The cast assumes that a SUMMARY FuncKind always comes with a CSummaryInfo
 				// instance; any other type throws InvalidCastException.
-				if (((CSummaryInfo)JobInfo_Execute).SummaryKind == CSummaryInfo.ESummaryKind.CountingList) {
+				if (((CSummaryInfo)JobInfo_Execute).SummaryKind == CSummaryInfo.ESummaryKind.SUMMARY) {
 					bResult = true;
 				}
 				break;

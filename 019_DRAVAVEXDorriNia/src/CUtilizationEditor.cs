@@ -58,35 +58,35 @@ namespace DRAVAVEX.DorriNia
                     // Webレポートのみ有効
                     case CExportWebReportInfo.EUtilizationCtrl.WEBREPORT_ONLY:
                         // Webレポート
-                        選択肢.Add(CWebBtnInfo.EUtilizationForm.VIEW);
-                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.VIEW, typeof(CWebBtnInfo.EUtilizationForm)));
+                        選択肢.Add(CWebBtnInfo.EUtilizationForm.WEBREPORT);
+                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.WEBREPORT, typeof(CWebBtnInfo.EUtilizationForm)));
                         break;
 
                     // Webボタンのみ有効
                     case CExportWebReportInfo.EUtilizationCtrl.WEBBTN_ONLY:
                         // 出力条件
-                        選択肢.Add(CWebBtnInfo.EUtilizationForm.EXP_PARA);
-                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.EXP_PARA, typeof(CWebBtnInfo.EUtilizationForm)));
+                        選択肢.Add(CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH);
+                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH, typeof(CWebBtnInfo.EUtilizationForm)));
 
                         // 指定条件
-                        選択肢.Add(CWebBtnInfo.EUtilizationForm.VIEW_PARA);
-                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.VIEW_PARA, typeof(CWebBtnInfo.EUtilizationForm)));
+                        選択肢.Add(CWebBtnInfo.EUtilizationForm.WEBBTN_LOW);
+                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.WEBBTN_LOW, typeof(CWebBtnInfo.EUtilizationForm)));
                         break;
 
                     default:
 
                         //選択肢コントロール 選択肢データセット
                         // Webレポート
-                        選択肢.Add(CWebBtnInfo.EUtilizationForm.VIEW);
-                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.VIEW, typeof(CWebBtnInfo.EUtilizationForm)));
+                        選択肢.Add(CWebBtnInfo.EUtilizationForm.WEBREPORT);
+                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.WEBREPORT, typeof(CWebBtnInfo.EUtilizationForm)));
 
                         // 出力条件
-                        選択肢.Add(CWebBtnInfo.EUtilizationForm.EXP_PARA);
-                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.EXP_PARA, typeof(CWebBtnInfo.EUtilizationForm)));
+                        選択肢.Add(CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH);
+                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH, typeof(CWebBtnInfo.EUtilizationForm)));
 
                         // 指定条件
-                        選択肢.Add(CWebBtnInfo.EUtilizationForm.VIEW_PARA);
-                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.VIEW_PARA, typeof(CWebBtnInfo.EUtilizationForm)));
+                        選択肢.Add(CWebBtnInfo.EUtilizationForm.WEBBTN_LOW);
+                        選択肢コントロール.Items.Add(CCommon.GetEnumMessage(CWebBtnInfo.EUtilizationForm.WEBBTN_LOW, typeof(CWebBtnInfo.EUtilizationForm)));
                         break;
                 }
 

@@ -6,24 +6,10 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels.Ipc;
-using HTTPServerDataMng;
 
-using DRAVAVEX.COMMON;
-using DRAVAVEX.DB;
-using DRAVAVEX.ERROR;
-using DRAVAVEX.FILE;
-using DRAVAVEX.FILTER;
-using DRAVAVEX.DRAVAVEX.CONFIG;
 using DRAVAVEX.DorriNia;
-using DRAVAVEX.TASKSCHE;
-using DRAVAVEX.ZIPPER;
-using DRAVAVEX.DRAVAVEXToken;
-using DRAVAVEX.ETL;
-using DRAVAVEX.PROCESS;
-using DRAVAVEX.LICENSE;
 using System.Drawing.Design;
 using System.ComponentModel;
-using dnaControls;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
-using DRAVAVEX.COMMON;
 using System;
-using DRAVAVEX.DNCOMMON;
-using DRAVAVEX.SCDNCommon;
 
 
 namespace DRAVAVEX.DorriNia

@@ -370,7 +370,7 @@ namespace DRAVAVEX.DorriNia
             // 32-bit code
             if (!CCommon.IsX64Process())
             {
-                if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DNS, out pathDLL))
+                if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerSystem, out pathDLL))
                 {
                     m_DBPSeConLinler = new CUnmanagedLinker("DBPSeCon.dll", pathDLL);
                     if (m_DBPSeConLinler == null)

@@ -30,13 +30,13 @@ namespace DRAVAVEX.DorriNia {
         public static CImportHelper.ESourceFileType ConvertSourceFileType(this CSummaryInfo.EDelimiterKind eKind) {
             // Any kind other than TAB is read as the CSV file type. This default must agree with
             // the delimiter that ConvertChar returns.
-            CImportHelper.ESourceFileType eRet = CImportHelper.ESourceFileType.NomalFormat_CSV;
+            CImportHelper.ESourceFileType eRet = CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV;
             switch (eKind) {
                 case CSummaryInfo.EDelimiterKind.COMMA:
-                    eRet = CImportHelper.ESourceFileType.NomalFormat_CSV;
+                    eRet = CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV;
                     break;
                 case CSummaryInfo.EDelimiterKind.TAB:
-                    eRet = CImportHelper.ESourceFileType.NomalFormat_TSV;
+                    eRet = CImportHelper.ESourceFileType.SRCFILE_TYPE_TABTXT;
                     break;
             }
             return eRet;

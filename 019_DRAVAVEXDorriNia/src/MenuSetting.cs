@@ -274,8 +274,8 @@ namespace DRAVAVEX.DorriNia
 	        // by the caller stays.
 	        if (IsWebBtnPage(cPage, dicJobInfo))
             {
-                node.ImageKey = CTemplateListView.GetImageKey(CImportHelper.ETeikeiType.Button);
-                node.SelectedImageKey = CTemplateListView.GetImageKey(CImportHelper.ETeikeiType.Button);
+                node.ImageKey = CTemplateListView.GetImageKey(CImportHelper.ETeikeiType.TEIKEI_BUTTON);
+                node.SelectedImageKey = CTemplateListView.GetImageKey(CImportHelper.ETeikeiType.TEIKEI_BUTTON);
             }
 	    }
 
@@ -293,8 +293,8 @@ namespace DRAVAVEX.DorriNia
                     CExportWebReportInfo cWebReport = (CExportWebReportInfo)cJobInfo;
                     // Only these two utilization forms mark a web-button page. Any other form, or
                     // a job that is not a CExportWebReportInfo, leaves the result false.
-                    if (cWebReport.UtilizationForm == CWebBtnInfo.EUtilizationForm.UseWebRegistPage ||
-                        cWebReport.UtilizationForm == CWebBtnInfo.EUtilizationForm.UseWebReferencePage)
+                    if (cWebReport.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH ||
+                        cWebReport.UtilizationForm == CWebBtnInfo.EUtilizationForm.WEBBTN_LOW)
                     {
                         fIsWebBtn = true;
                     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.IO;
 using System.ComponentModel;
-using DRAVAVEX.NSCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -63,7 +62,7 @@ namespace DRAVAVEX.DorriNia
             // cooperation entries at all.
             switch (eTeikeiType)
             {
-                case CImportHelper.ETeikeiType.CROSS: // クロス集計表
+                case CImportHelper.ETeikeiType.TEIKEI_CROSS: // クロス集計表
                     {
                         // クロス集計表の場合は、以下のオプションが追加する。
                         // 集計表の行階層数
@@ -101,7 +100,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     break;
 
-                case CImportHelper.ETeikeiType.LIST: // リスト一覧表
+                case CImportHelper.ETeikeiType.TEIKEI_LIST: // リスト一覧表
                 case CImportHelper.ETeikeiType.COOP_LIST: // 【連携用】リスト一覧表
                 case CImportHelper.ETeikeiType.KDDIMOBILE_LIST:                     // 【モバイル】リスト一覧表
                     {
