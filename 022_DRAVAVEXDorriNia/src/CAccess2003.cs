@@ -633,7 +633,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					Ret = ConvertPeriod(cSQLDateRelationalOperation);
 				}
-				else if (SCDBAccessCommon.EMethodType.COMPARE_OPERATION == cSQLDateRelationalOperation.MethodType)
+				else if (SCDBAccessCommon.EMethodType.DATE == cSQLDateRelationalOperation.MethodType)
 				{
 					Ret = ConvertCompareDate(cSQLDateRelationalOperation);
 				}
@@ -1247,7 +1247,7 @@ namespace DRAVAVEX.DorriNia
 					break;
 			}
 			string operetionVariableString;
-			if (cSQLDateRelationalOperation.CalOpeDateType == SCDBAccessCommon.ECalOpeDateType.VALUE)
+			if (cSQLDateRelationalOperation.CalOpeDateType == SCDBAccessCommon.ESpecificDateType.CONST_VALUE)
 			{
 				operetionVariableString = cSQLDateRelationalOperation.OperatorValue.ToString();
 			}
@@ -1340,7 +1340,7 @@ namespace DRAVAVEX.DorriNia
 					operetionString = "-";
 				}
 				string operetionVariableString;
-				if (cSQLDateRelationalOperation.CalOpeDateType == SCDBAccessCommon.ECalOpeDateType.VALUE)
+				if (cSQLDateRelationalOperation.CalOpeDateType == SCDBAccessCommon.ESpecificDateType.CONST_VALUE)
 				{
 					operetionVariableString = cSQLDateRelationalOperation.OperatorValue.ToString();
 				}
@@ -1491,7 +1491,7 @@ namespace DRAVAVEX.DorriNia
 					operetionString2 = "-";
 				}
 				string operetionVariableString;
-				if (cSQLDateRelationalOperation.CalOpeDateType == SCDBAccessCommon.ECalOpeDateType.VALUE)
+				if (cSQLDateRelationalOperation.CalOpeDateType == SCDBAccessCommon.ESpecificDateType.CONST_VALUE)
 				{
 					operetionVariableString = cSQLDateRelationalOperation.OperatorValue.ToString();
 				}

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.Data.OleDb;
-using ODBCUtil;
-using FSServerInterface;
 using Oracle.DataAccess.Client;
 using Oracle.DataAccess.Types;
 using IBM.Data.DB2;               // DB2
@@ -11,8 +9,7 @@ using IBM.Data.DB2Types;          // DB2
 using Microsoft.Win32; // ﾚｼﾞｽﾄﾘ情報取得
 using System.Data.SqlClient;
 
-using SCDBAccessCommon;
-using SCODBCUtil;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -696,7 +696,7 @@ namespace DRAVAVEX.DorriNia
 					// Ctrl toggles a single button, and that button becomes the new anchor for
 					// later Shift ranges.
 					this.m_CurrentSelectButtonIDList.Clear();
-					if( this.m_ListButtonInfo[nButtonID].ButtonSelect == CVisualButton.EButtonSelect.UNSELECT )
+					if( this.m_ListButtonInfo[nButtonID].ButtonSelect == CVisualButton.EButtonSelect.None )
 					{
 						this.ButtonSelect( nButtonID );
 						this.m_CurrentSelectButtonIDList.Add( nButtonID );
@@ -716,7 +716,7 @@ namespace DRAVAVEX.DorriNia
 					this.m_CurrentSelectButtonIDList.Clear();
 					// A plain click on the only selected button deselects it. Any other plain
 					// click replaces the whole selection with this button.
-					if( 1 == this.m_SelectedButtonIDList.Count && this.m_ListButtonInfo[nButtonID].ButtonSelect == CVisualButton.EButtonSelect.SELECT )
+					if( 1 == this.m_SelectedButtonIDList.Count && this.m_ListButtonInfo[nButtonID].ButtonSelect == CVisualButton.EButtonSelect.Select )
 					{
 						this.ButtonSelectCancel( nButtonID );
 					}
@@ -880,14 +880,14 @@ namespace DRAVAVEX.DorriNia
 				{
 					this.m_DicVisibleBtn[nVisibleIndex].ButtonSelect = this.m_ListButtonInfo[nButtonID].ButtonSelect;
 					this.m_DicVisibleBtn[nVisibleIndex].ButtonColor = this.m_ListButtonInfo[nButtonID].ButtonColor;
-					this.m_DicVisibleBtn[nVisibleIndex].ButtonStyle = CVisualButton.Style.NORMAL;
+					this.m_DicVisibleBtn[nVisibleIndex].ButtonStyle = CVisualButton.Style.Default;
 					this.m_DicVisibleBtn[nVisibleIndex].ButtonSearch = this.m_ListButtonInfo[nButtonID].ButtonSearch;
 				}
 				else
 				{
-					this.m_DicVisibleBtn[nVisibleIndex].ButtonSelect = CVisualButton.EButtonSelect.UNSELECT;
+					this.m_DicVisibleBtn[nVisibleIndex].ButtonSelect = CVisualButton.EButtonSelect.None;
 					this.m_DicVisibleBtn[nVisibleIndex].ButtonColor = Color.White;
-					this.m_DicVisibleBtn[nVisibleIndex].ButtonStyle = CVisualButton.Style.DISABLE;
+					this.m_DicVisibleBtn[nVisibleIndex].ButtonStyle = CVisualButton.Style.DrawOnly;
 					this.m_DicVisibleBtn[nVisibleIndex].ButtonSearch = this.m_ListButtonInfo[nButtonID].ButtonSearch;
 				}
 				this.m_DicVisibleBtn[nVisibleIndex].ButtonID = m_ListButtonInfo[nButtonID].ButtonID;
@@ -966,7 +966,7 @@ namespace DRAVAVEX.DorriNia
 				}
 				else if( Keys.Control == key )
 				{
-					if( CVisualButton.EButtonSelect.SELECT == this.m_ListButtonInfo[nButtonID].ButtonSelect )
+					if( CVisualButton.EButtonSelect.Select == this.m_ListButtonInfo[nButtonID].ButtonSelect )
 					{
 						CancelSelectButtonNameList.Add( this.m_ListButtonInfo[nButtonID].ButtonText );
 					}
@@ -986,7 +986,7 @@ namespace DRAVAVEX.DorriNia
 				}
 				else
 				{
-					if( 1 == this.m_SelectedButtonIDList.Count && this.m_ListButtonInfo[nButtonID].ButtonSelect == CVisualButton.EButtonSelect.SELECT )
+					if( 1 == this.m_SelectedButtonIDList.Count && this.m_ListButtonInfo[nButtonID].ButtonSelect == CVisualButton.EButtonSelect.Select )
 					{
 						CancelSelectButtonNameList.Add( this.m_ListButtonInfo[nButtonID].ButtonText );
 					}
@@ -1094,7 +1094,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if( this.m_ListButtonInfo[i].ButtonID == nButtonID )
 				{
-					this.m_ListButtonInfo[i].ButtonSelect = CVisualButton.EButtonSelect.UNSELECT;
+					this.m_ListButtonInfo[i].ButtonSelect = CVisualButton.EButtonSelect.None;
 					// Remove only drops the first match, so it is repeated once per list entry to
 					// clear any duplicates. Deselecting always clears the max-reached flag.
 					for( int j=this.m_SelectedButtonIDList.Count-1; 0<=j; j-- )
@@ -1117,7 +1117,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if( this.m_ListButtonInfo[nButtonID].Enable )
 				{
-					this.m_ListButtonInfo[nButtonID].ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+					this.m_ListButtonInfo[nButtonID].ButtonSelect = CVisualButton.EButtonSelect.Select;
 					this.m_SelectedButtonIDList.Add( nButtonID );
 					this.ReflectVisibleButton( nButtonID );
 					this.m_fIsSelectMax = false;
@@ -1163,7 +1163,7 @@ namespace DRAVAVEX.DorriNia
 					this.m_ListButtonInfo[i].IsFixColor = fFixedCancel;
 				}
 				this.m_ListButtonInfo[i].ButtonCurrentColor = this.m_ButtonDefaultColor;
-				this.m_ListButtonInfo[i].ButtonSearch = CVisualButton.EButtonSearch.NORMAL;
+				this.m_ListButtonInfo[i].ButtonSearch = CVisualButton.EButtonSearch.None;
 			}
 			this.DrawButton();
 		}
@@ -1752,7 +1752,7 @@ namespace DRAVAVEX.DorriNia
 						}
 						// Marks the button FOUND even when no scrolling was needed.
 						// ClearSearchResult or ChangeDefaultColor(bool) removes the mark.
-						this.m_ListButtonInfo[i].ButtonSearch = CVisualButton.EButtonSearch.FOUND;
+						this.m_ListButtonInfo[i].ButtonSearch = CVisualButton.EButtonSearch.Search;
 
 						this.DrawButton();
 						break;
@@ -1813,7 +1813,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			foreach( CDBAButton cdbaButton in m_ListButtonInfo )
 			{
-				cdbaButton.ButtonSearch = CVisualButton.EButtonSearch.NORMAL;
+				cdbaButton.ButtonSearch = CVisualButton.EButtonSearch.None;
 			}
 			this.DrawButton();
 		}
@@ -1935,7 +1935,7 @@ namespace DRAVAVEX.DorriNia
 					}
 					this.m_nScrollTopPos = this.m_vScrollBar.Value = this.m_hScrollBar.Value = nScrollPos;
 				}
-				this.m_ListButtonInfo[this.m_OrderList[nSearchPos]].ButtonSearch = CVisualButton.EButtonSearch.FOUND;
+				this.m_ListButtonInfo[this.m_OrderList[nSearchPos]].ButtonSearch = CVisualButton.EButtonSearch.Search;
 				// FOUND persists until ClearSearchResult or ChangeDefaultColor(bool) resets it.
 				this.DrawButton();
 			}

@@ -1754,8 +1754,8 @@ namespace DRAVAVEX.DorriNia {
 			CButtonPanel.SSearchInfo	SearchInfo;
 			SearchInfo.SearchWord = sReplaceInfo.SearchWord;
 			SearchInfo.nStartPos = sReplaceInfo.nStartPos;
-			SearchInfo.eUpperLowerCase = (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.NOTSAME) ? CButtonPanel.EUpperLowerCase.NOTSAME : CButtonPanel.EUpperLowerCase.SAME;
-			SearchInfo.eMatch = (sReplaceInfo.eMatch == SCSearchCommon.EMatch.PART) ? CButtonPanel.EMatch.PART : CButtonPanel.EMatch.ALL;
+			SearchInfo.eUpperLowerCase = (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.IGNORE) ? CButtonPanel.EUpperLowerCase.IGNORE : CButtonPanel.EUpperLowerCase.DISTINCT;
+			SearchInfo.eMatch = (sReplaceInfo.eMatch == SCSearchCommon.EMatch.PART) ? CButtonPanel.EMatch.PART : CButtonPanel.EMatch.All;
 			SearchInfo.eDirect = (sReplaceInfo.eDirect == SCSearchCommon.EDirect.DOWN) ? CButtonPanel.EDirect.DOWN : CButtonPanel.EDirect.UP;
 
 			int	nFindButtonIndex = m_SearchTargetButtonPanel.SearchButton(SearchInfo);
@@ -1978,7 +1978,7 @@ namespace DRAVAVEX.DorriNia {
 				cNewItem.SubItems.Add(SCDBAccessCommon.GetSortOrderString(ColumnInfo.eSortOrder));
 				// The rank column gets a number only for sorted columns, and "-" otherwise,
 				// matching the "-" convention used by the ranking code.
-				if (SCDBAccessCommon.ESortOrder.NON_SORT != ColumnInfo.eSortOrder) {
+				if (SCDBAccessCommon.ESortOrder.NONE != ColumnInfo.eSortOrder) {
 					cNewItem.SubItems.Add(ColumnInfo.nSortByNo.ToString());
 				} else {
 					cNewItem.SubItems.Add("-");

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using IBM.Data.DB2;
 using System.Collections.Generic;
-using SCDBAccessCommon;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -564,7 +564,7 @@ namespace DRAVAVEX.DorriNia
                     //期間計上演算子に使われている
                     ConvertSqlString = ConvertPeriod(cSQLDateRelationalOperation);
                 }
-                else if (SCDBAccessCommon.EMethodType.DATE_COMPARE == cSQLDateRelationalOperation.MethodType)
+                else if (SCDBAccessCommon.EMethodType.DATE == cSQLDateRelationalOperation.MethodType)
                 {
                     //日付計算式の処理
                     ConvertSqlString = ConvertCompareDate(cSQLDateRelationalOperation);
@@ -648,7 +648,7 @@ namespace DRAVAVEX.DorriNia
             string StartPeriod = GetDayInfo(cSQLDateRelationalOperation.StartDateComOpe);
             string EndPeriod = GetDayInfo(cSQLDateRelationalOperation.EndDateComOpe);
 
-            if (SCDBAccessCommon.EComOpe.PERIOD_IN
+            if (SCDBAccessCommon.EComOpe.EQUAL
                 == cSQLDateRelationalOperation.Operation)
             {
                 //期間内
@@ -684,7 +684,7 @@ namespace DRAVAVEX.DorriNia
             string StartPeriod = GetMonthInfo(cSQLDateRelationalOperation.StartDateComOpe);
             string EndPeriod = GetMonthInfo(cSQLDateRelationalOperation.EndDateComOpe);
 
-            if (SCDBAccessCommon.EComOpe.PERIOD_IN == cSQLDateRelationalOperation.Operation)
+            if (SCDBAccessCommon.EComOpe.EQUAL == cSQLDateRelationalOperation.Operation)
             {
                 //期間内
                 ConvertSqlString = string.Format("{0} BETWEEN {1} AND {2}"
@@ -721,7 +721,7 @@ namespace DRAVAVEX.DorriNia
 
             // BETWEEN needs the start to be no greater than the end. A range from 1201 to 0131
             // matches no rows, because the range does not wrap across the year end.
-            if (SCDBAccessCommon.EComOpe.PERIOD_IN == cSQLDateRelationalOperation.Operation)
+            if (SCDBAccessCommon.EComOpe.EQUAL == cSQLDateRelationalOperation.Operation)
             {
                 //期間内
                 ConvertSqlString = string.Format("{0} BETWEEN {1} AND {2}"
@@ -756,7 +756,7 @@ namespace DRAVAVEX.DorriNia
             string StartPeriod = GetYearInfo(cSQLDateRelationalOperation.StartDateComOpe);
             string EndPeriod = GetYearInfo(cSQLDateRelationalOperation.EndDateComOpe);
 
-            if (SCDBAccessCommon.EComOpe.PERIOD_IN
+            if (SCDBAccessCommon.EComOpe.EQUAL
                  == cSQLDateRelationalOperation.Operation)
             {
                 //期間内
@@ -794,7 +794,7 @@ namespace DRAVAVEX.DorriNia
             string StartPeriod = GetYearMonthInfo(cSQLDateRelationalOperation.StartDateComOpe);
             string EndPeriod = GetYearMonthInfo(cSQLDateRelationalOperation.EndDateComOpe);
 
-            if (SCDBAccessCommon.EComOpe.PERIOD_IN
+            if (SCDBAccessCommon.EComOpe.EQUAL
                 == cSQLDateRelationalOperation.Operation)
             {
                 //期間内
@@ -832,7 +832,7 @@ namespace DRAVAVEX.DorriNia
             string StartPeriod = GetYearMonthDayInfo(cSQLDateRelationalOperation.StartDateComOpe);
             string EndPeriod = GetYearMonthDayInfo(cSQLDateRelationalOperation.EndDateComOpe);
 
-            if (SCDBAccessCommon.EComOpe.PERIOD_IN
+            if (SCDBAccessCommon.EComOpe.EQUAL
                 == cSQLDateRelationalOperation.Operation)
             {
                 EqualOpe = "BETWEEN";
@@ -1423,7 +1423,7 @@ namespace DRAVAVEX.DorriNia
                 //数値情報組立用
                 string Num = "";
                 //演算オペレータ(年の部分)グ判定
-                if (SCDBAccessCommon.ECalOpeDateType.CONST_DATE
+                if (SCDBAccessCommon.ESpecificDateType.CONST_VALUE
                     == cSQLDateRelationalOperation.CalOpeDateType)
                 {
                     // A constant offset is the numeric OperatorValue. Otherwise the variable text
@@ -1614,7 +1614,7 @@ namespace DRAVAVEX.DorriNia
                 //数値情報組立用
                 string Num = "";
                 //演算オペレータ(年の部分)グ判定
-                if (SCDBAccessCommon.ECalOpeDateType.CONST_DATE
+                if (SCDBAccessCommon.ESpecificDateType.CONST_VALUE
                     == cSQLDateRelationalOperation.CalOpeDateType)
                 {
                     Num = cSQLDateRelationalOperation.OperatorValue.ToString();
@@ -1809,7 +1809,7 @@ namespace DRAVAVEX.DorriNia
                 //数値情報組立用
                 string Num = "";
                 //演算オペレータ(年の部分)グ判定
-                if (SCDBAccessCommon.ECalOpeDateType.CONST_DATE
+                if (SCDBAccessCommon.ESpecificDateType.CONST_VALUE
                     == cSQLDateRelationalOperation.CalOpeDateType)
                 {
                     Num = cSQLDateRelationalOperation.OperatorValue.ToString();

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using SCDBAccessCommon;
-using DRAVAVEXCommon;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 
 #region スキーマファイルクラス
 //--------------------------------------------------

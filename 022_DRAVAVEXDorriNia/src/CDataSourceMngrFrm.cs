@@ -755,7 +755,7 @@ namespace DRAVAVEX.DorriNia
 
       // フォルダがなければ作成
       string TempDir;
-      CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.WineqTemp, out TempDir);
+      CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientLocalAppData, out TempDir);
 
       // Preset to FAILED, so an exception before the write is logged as a failure.
       CDataSourceInformationFile.ERetOfWrite eRet = CDataSourceInformationFile.ERetOfWrite.FAILED;
@@ -1374,7 +1374,7 @@ namespace DRAVAVEX.DorriNia
 
       // フォルダがなければ作成
       string TempDir;
-      CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.WineqTemp, out TempDir);
+      CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientLocalAppData, out TempDir);
 
       try
       {
@@ -1559,7 +1559,7 @@ namespace DRAVAVEX.DorriNia
         CSchemaMngr cReadSchemaMngr = new CSchemaMngr(m_cSchemaMngr.GetConnectInfo());
 
         string TempDir;
-        CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.WineqTemp, out TempDir);
+        CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientLocalAppData, out TempDir);
         
         // NONE means the import file raised no problem; any other value is logged as a warning.
         CDataSourceExportFile.ERetOfRead eRead = CDataSourceExportFile.ERetOfRead.NONE;
@@ -2115,11 +2115,11 @@ namespace DRAVAVEX.DorriNia
       bool find = false;
       // EXTRA compares the whole display name with string.Compare. Every other match mode finds
       // the word anywhere in the name with the current culture's IndexOf.
-      if (SCSearchCommon.ESearchMatch.EXTRA == sReplaceInfo.eMatch)
+      if (SCSearchCommon.EMatch.All == sReplaceInfo.eMatch)
       {
         // 大文字・小文字の違いを区別するかどうか
         bool ignoreCase = false;
-        if (SCSearchCommon.EUpperLowerCase.CASEINSENSITIVE == sReplaceInfo.eUpperLowerCase)
+        if (SCSearchCommon.EUpperLowerCase.IGNORE == sReplaceInfo.eUpperLowerCase)
         {
           ignoreCase = true;
         }
@@ -2168,7 +2168,7 @@ namespace DRAVAVEX.DorriNia
 
         // 大文字・小文字の違いを区別するかどうか
         CompareOptions compareOption;
-        if (SCSearchCommon.EUpperLowerCase.CASEINSENSITIVE == sReplaceInfo.eUpperLowerCase)
+        if (SCSearchCommon.EUpperLowerCase.IGNORE == sReplaceInfo.eUpperLowerCase)
         {
           compareOption = CompareOptions.IgnoreCase;
         }

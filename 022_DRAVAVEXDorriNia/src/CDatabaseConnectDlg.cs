@@ -204,7 +204,7 @@ namespace DRAVAVEX.DorriNia
                         if (sODBCDataSource.strDriver.CompareTo(sODBCDrvierInfo.strDriverName) == 0)
                         {
                             newItem.SubItems.Add(
-                                (sODBCDataSource.eODBCDataSourceType == SCSupportODBCInfo.EODBCDataSourceType.SYSTEM_DSN) ? "システム" : "ユーザー");
+                                (sODBCDataSource.eODBCDataSourceType == SCSupportODBCInfo.EODBCDataSourceType.SystemDSN) ? "システム" : "ユーザー");
                             // This shows the bitness of the running process, not of the DSN. A
                             // 64-bit process lists the 64-bit ODBC data sources.
                             newItem.SubItems.Add(CCommon.IsX64Process() ? "64ビット" : "32ビット");

@@ -2478,11 +2478,11 @@ namespace DRAVAVEX.DorriNia
                 cSchemaMngr.GetDBColumnName(cSQLInformationMngr.SelectedColumnList[i].SchemaName, cSQLInformationMngr.SelectedColumnList[i].TableName, cSQLInformationMngr.SelectedColumnList[i].ColumnName, out dbTable, out dbColumn);
                 xmlSelectColumnElement.SetAttribute(ATTR_TABLE, dbTable);
                 xmlSelectColumnElement.SetAttribute(ATTR_COLUMN, dbColumn);
-                if (cSQLInformationMngr.SelectedColumnList[i].eSumMethod != TotalMethodType.NONE)
+                if (cSQLInformationMngr.SelectedColumnList[i].eSumMethod != ETotalMethod.NONE)
                 {
                     xmlSelectColumnElement.SetAttribute(ATTR_FUNCTION, SCDBAccessCommon.GetTotalMethodString(cSQLInformationMngr.SelectedColumnList[i].eSumMethod));
                 }
-                if (cSQLInformationMngr.SelectedColumnList[i].eSortOrder != SortOrderType.NONE)
+                if (cSQLInformationMngr.SelectedColumnList[i].eSortOrder != ESortOrder.NONE)
                 {
                     xmlSelectColumnElement.SetAttribute(ATTR_SORTBY, SCDBAccessCommon.GetSortOrderString(cSQLInformationMngr.SelectedColumnList[i].eSortOrder));
                     xmlSelectColumnElement.SetAttribute(ATTR_SORTNO, cSQLInformationMngr.SelectedColumnList[i].nSortByNo.ToString());

@@ -46,7 +46,7 @@ namespace DRAVAVEX.DorriNia
 			string dataDir;
 			
 			// If the folder lookup fails, InitialDirectory keeps its default.
-			if( CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.DNA_BASERESOURCE_DATA ,out dataDir) == false )
+			if( CCommonFile.GetDneSpecialFolder( CCommonFile.EDneSpecialFolder.ClientAppData ,out dataDir) == false )
 			{
 				return;
 			}

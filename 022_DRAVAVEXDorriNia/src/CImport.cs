@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 
 using System.Text;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -789,7 +789,7 @@ namespace DRAVAVEX.DorriNia
                     string dneDataFolderPath;
                     // CFileMngr is given the DnData folder and supplies the path to write to. The
                     // save counts only when the write returns OK and ReName returns true.
-                    CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DnData, out dneDataFolderPath);
+                    CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientAppData, out dneDataFolderPath);
 
                     using (CFileMngr cFileMngr = new CFileMngr(dneDataFolderPath))
                     {
@@ -1246,11 +1246,11 @@ namespace DRAVAVEX.DorriNia
             }
 
             // すべてのステップボタンの色を元に戻す
-            this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-            this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-            this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-            this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-            this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
+            this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+            this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+            this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+            this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+            this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.None;
 
             // 現在のステップのボタンの色を他とは異なる色にする
             switch (m_eFormType)
@@ -1259,22 +1259,22 @@ namespace DRAVAVEX.DorriNia
                 // SetForm re-highlights the new step when it accepts the switch, so a refused
                 // switch leaves the bar showing where the user still is.
                 case SCDBAccessCommon.EFormType.STEP1:
-                    this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                    this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                     break;
                 case SCDBAccessCommon.EFormType.STEP2:
-                    this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                    this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                     break;
 
                 case SCDBAccessCommon.EFormType.STEP3:
-                    this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                    this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                     break;
 
                 case SCDBAccessCommon.EFormType.STEP4:
-                    this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                    this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                     break;
 
                 case SCDBAccessCommon.EFormType.STEP5:
-                    this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                    this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                     break;
             }
 
@@ -1434,12 +1434,12 @@ namespace DRAVAVEX.DorriNia
                     // list, so tables added or removed since the last visit are picked up.
                     if (SCDBAccessCommon.EFormType.STEP2 == eFormType)
                     {
-                        List<SCDBAccessCommon.STableName> listSelectedTable = m_cTableSelectFrm.SelectedTable;
+                        System.Windows.Forms.TreeView listSelectedTable = m_cTableSelectFrm.SelectedTable;
                         m_cTableJoinFrm.SetSelectedTreeView(listSelectedTable);
                     }
                     else if (SCDBAccessCommon.EFormType.STEP3 == eFormType)
                     {
-                        List<SCDBAccessCommon.STableName> listSelectedTable = m_cTableSelectFrm.SelectedTable;
+                        System.Windows.Forms.TreeView listSelectedTable = m_cTableSelectFrm.SelectedTable;
                         m_cColumnSelectFrm.SetSelectedTreeView(listSelectedTable);
 
                         Dictionary<string, List<string>> dtList;
@@ -1455,7 +1455,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else if (SCDBAccessCommon.EFormType.STEP4 == eFormType)
                     {
-                        List<SCDBAccessCommon.STableName> listSelectedTable = m_cTableSelectFrm.SelectedTable;
+                        System.Windows.Forms.TreeView listSelectedTable = m_cTableSelectFrm.SelectedTable;
                         m_cWhereConditionFrm.GetSelectedTable(listSelectedTable);
                     }
                 }
@@ -1562,11 +1562,11 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // すべてのステップボタンの色を元に戻す
-                this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-                this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-                this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-                this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
-                this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.DESELECT;
+                this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+                this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+                this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+                this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.None;
+                this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.None;
 
                 // クリックされたボタンの色を他とは異なる色にする
                 switch (m_eFormType)
@@ -1574,22 +1574,22 @@ namespace DRAVAVEX.DorriNia
                     // This highlights the step now shown. When SetForm returns early, this block
                     // is never reached.
                     case SCDBAccessCommon.EFormType.STEP1:
-                        this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                        this.cStep1Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                         break;
                     case SCDBAccessCommon.EFormType.STEP2:
-                        this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                        this.cStep2Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                         break;
 
                     case SCDBAccessCommon.EFormType.STEP3:
-                        this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                        this.cStep3Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                         break;
 
                     case SCDBAccessCommon.EFormType.STEP4:
-                        this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                        this.cStep4Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                         break;
 
                     case SCDBAccessCommon.EFormType.STEP5:
-                        this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.SELECT;
+                        this.cStep5Button.ButtonSelect = CVisualButton.EButtonSelect.Select;
                         break;
                 }
             }
@@ -2226,26 +2226,26 @@ namespace DRAVAVEX.DorriNia
             // SQL mode uses one help topic regardless of the remembered step.
             if (SCDBAccessCommon.EModeType.SQL_MODE == m_eModeType)
             {
-                SCServerHelp.ShowHelp(SCHelpFileDefine.ECHM_TYPE.TOOL, SCHelpFileDefine.EECOBUD_TOOL_CHMINFO.ECCEND);
+                SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step5_SQLmode);
             }
             else
             {
                 switch (m_eFormType)
                 {
                     case SCDBAccessCommon.EFormType.STEP1:  
-                        SCServerHelp.ShowHelp(SCHelpFileDefine.ECHM_TYPE.TOOL, SCHelpFileDefine.EECOBUD_TOOL_CHMINFO.ECCENE);
+                        SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step1);
                         break;
                     case SCDBAccessCommon.EFormType.STEP2:
-                        SCServerHelp.ShowHelp(SCHelpFileDefine.ECHM_TYPE.TOOL, SCHelpFileDefine.EECOBUD_TOOL_CHMINFO.ECCENF);
+                        SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step2);
                         break;
                     case SCDBAccessCommon.EFormType.STEP3:
-                        SCServerHelp.ShowHelp(SCHelpFileDefine.ECHM_TYPE.TOOL, SCHelpFileDefine.EECOBUD_TOOL_CHMINFO.ECCENG);
+                        SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step3);
                         break;
                     case SCDBAccessCommon.EFormType.STEP4:
-                        SCServerHelp.ShowHelp(SCHelpFileDefine.ECHM_TYPE.TOOL, SCHelpFileDefine.EECOBUD_TOOL_CHMINFO.ECCENH);
+                        SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step4);
                         break;
                     case SCDBAccessCommon.EFormType.STEP5:
-                        SCServerHelp.ShowHelp(SCHelpFileDefine.ECHM_TYPE.TOOL, SCHelpFileDefine.EECOBUD_TOOL_CHMINFO.ECCENI);
+                        SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step5_Uimode);
                         break;
                 }
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
-using SCDBAccessCommon;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 
 
 namespace DRAVAVEX.DorriNia

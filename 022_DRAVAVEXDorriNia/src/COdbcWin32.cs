@@ -89,7 +89,7 @@ namespace DRAVAVEX.DorriNia
             m_shFieldCount = 0;
             // Field count and handles start at zero, so Close and the row readers see nothing open
             // before Open runs.
-            m_nResultCode = COdbcWin32Define.SQL_RC_OK;
+            m_nResultCode = COdbcWin32Define.SQL_SUCCESS;
             m_hSqlEnv = IntPtr.Zero;
             m_hSqlDbc = IntPtr.Zero;
             m_hSqlStmt = IntPtr.Zero;
@@ -139,7 +139,7 @@ namespace DRAVAVEX.DorriNia
                 // 環境の設定
                 //**************************************************************
                 //環境取得
-                m_nResultCode = COdbcWin32Define.SQLAllocHandle(COdbcWin32Define.HANDLE_TYPE.ENV, IntPtr.Zero, out m_hSqlEnv);
+                m_nResultCode = COdbcWin32Define.SQLAllocHandle(COdbcWin32Define.SQL_HANDLE_ENV, IntPtr.Zero, out m_hSqlEnv);
                 if (!COdbcWin32Define.IsSuccess(m_nResultCode))
                 {
                     //例外スロー
@@ -148,8 +148,8 @@ namespace DRAVAVEX.DorriNia
                 }
                 //バージョンの設定
                 m_nResultCode = COdbcWin32Define.SQLSetEnvAttr(m_hSqlEnv,
-                                                               (int)COdbcWin32Define.SQL_HANDLE_OPT.SQL_ATTR_ODBC_VERSION,
-                                                               (IntPtr)COdbcWin32Define.ESQL_VERSION.SQL_OV_ODBC3, 0);
+                                                               COdbcWin32Define.SQL_ATTR_ODBC_VERSION,
+                                                               (IntPtr)COdbcWin32Define.SQL_OV_ODBC3, 0);
                 if (!COdbcWin32Define.IsSuccess(m_nResultCode))
                 {
                     //例外スロー
@@ -159,7 +159,7 @@ namespace DRAVAVEX.DorriNia
                 // 接続ハンドルの設定
                 //**************************************************************
                 //接続ハンドル取得
-                m_nResultCode = COdbcWin32Define.SQLAllocHandle(COdbcWin32Define.HANDLE_TYPE.DBC,
+                m_nResultCode = COdbcWin32Define.SQLAllocHandle(COdbcWin32Define.SQL_HANDLE_DBC,
                                                                 m_hSqlEnv, out m_hSqlDbc);
                 if (!COdbcWin32Define.IsSuccess(m_nResultCode))
                 {
@@ -180,7 +180,7 @@ namespace DRAVAVEX.DorriNia
                 // 接続ハンドルステートメントの設定
                 //**************************************************************
                 //ステートメントハンドル取得
-                m_nResultCode = COdbcWin32Define.SQLAllocHandle(COdbcWin32Define.HANDLE_TYPE.STMT,
+                m_nResultCode = COdbcWin32Define.SQLAllocHandle(COdbcWin32Define.SQL_HANDLE_STMT,
                                                                 m_hSqlDbc, out m_hSqlStmt);
                 if (!COdbcWin32Define.IsSuccess(m_nResultCode))
                 {
@@ -205,7 +205,7 @@ namespace DRAVAVEX.DorriNia
             //解放順序は　STMT ⇒　DBC ⇒　ENV　が安定らしい
             if (IntPtr.Zero != m_hSqlStmt)
             {
-                COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.HANDLE_TYPE.STMT, m_hSqlStmt);
+                COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.SQL_HANDLE_STMT, m_hSqlStmt);
 
                 //CommandのDisConnect
                 COdbcWin32Define.SQLDisconnect(m_hSqlStmt);
@@ -213,12 +213,12 @@ namespace DRAVAVEX.DorriNia
             }
             if (IntPtr.Zero != m_hSqlDbc)
             {
-                COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.HANDLE_TYPE.DBC, m_hSqlDbc);
+                COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.SQL_HANDLE_DBC, m_hSqlDbc);
                 m_hSqlDbc = IntPtr.Zero;
             }
             if (IntPtr.Zero != m_hSqlEnv)
             {
-                COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.HANDLE_TYPE.ENV, m_hSqlEnv);
+                COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.SQL_HANDLE_ENV, m_hSqlEnv);
                 m_hSqlEnv = IntPtr.Zero;
             }
         }
@@ -517,7 +517,7 @@ namespace DRAVAVEX.DorriNia
                     m_nResultCode = COdbcWin32Define.SQLGetData(m_hSqlStmt, i, COdbcWin32Define.ESQL_C.CHAR,
                                                                 strColumnData, 1024, ref nLen);
 
-                    if (m_nResultCode == COdbcWin32Define.SQL_RC_OK || m_nResultCode == COdbcWin32Define.SQL_RC_OK_WITH_INFO)
+                    if (m_nResultCode == COdbcWin32Define.SQL_SUCCESS || m_nResultCode == COdbcWin32Define.SQL_SUCCESS_WITH_INFO)
                     {
                         RowDBData.Add(strColumnData.ToString());
                         strColumnData.Length = 0;

@@ -168,7 +168,7 @@ namespace DRAVAVEX.DorriNia
 
             //操作ログの出力
             SCLog.WriteOperationLog(cLogClient,
-                                    CLogInfo.EOpeLogCategory.OTHER, sOperationKind,
+                                    CLogInfo.EOpeLogCategory.EXTRACT, sOperationKind,
                                     sOperateHistoryLog.Result, sOperateHistoryLog.TagInformation, sOperateHistoryLog.AddInformation,
                                     sOperateHistoryLog.LinkFilePath);
        }

@@ -613,7 +613,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 日付比較の場合
-                else if (SCDBAccessCommon.EMethodType.DATECOMPARISON == cSQLDateRelationalOperation.MethodType)
+                else if (SCDBAccessCommon.EMethodType.DATE == cSQLDateRelationalOperation.MethodType)
                 {
                     strRetValue = ConvertCompareDate(cSQLDateRelationalOperation);
                 }
@@ -693,7 +693,7 @@ namespace DRAVAVEX.DorriNia
             string strBetweenOperator;
             // TYPE_SELECT keeps rows inside the range. Every other operation selects outside it.
             // BETWEEN includes both ends, so a start and end of 3 and 5 match 3, 4 and 5.
-            if (CSQLDateRelationalOperation.eOperation.TYPE_SELECT == cSQLDateRelationalOperation.Operation)
+            if (SCDBAccessCommon.EComOpe.EQUAL == cSQLDateRelationalOperation.Operation)
             {
                 strBetweenOperator = "BETWEEN";
             }

@@ -33,7 +33,7 @@ namespace DRAVAVEX.DorriNia
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.scGlobal = new System.Windows.Forms.SplitContainer();
-            this.tbComment = new DRAVAVEX.CCustomTextBox();
+            this.tbComment = new DRAVAVEX.DorriNia.CCustomTextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.lblVariableList = new System.Windows.Forms.Label();
             this.lvVariable = new System.Windows.Forms.ListView();
@@ -47,7 +47,7 @@ namespace DRAVAVEX.DorriNia
             this.btnRegister = new System.Windows.Forms.Button();
             this.cbInputType = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.tbItemComment = new DRAVAVEX.CCustomTextBox();
+            this.tbItemComment = new DRAVAVEX.DorriNia.CCustomTextBox();
             this.gbSelect = new System.Windows.Forms.GroupBox();
             this.plFile = new System.Windows.Forms.Panel();
             this.lvFileItem = new System.Windows.Forms.ListView();
@@ -58,11 +58,11 @@ namespace DRAVAVEX.DorriNia
             this.plDirect = new System.Windows.Forms.Panel();
             this.btnReplacePartClear = new System.Windows.Forms.Button();
             this.btnReplaceAllClear = new System.Windows.Forms.Button();
-            this.cdgvReplace = new DRAVAVEX.CCustomDataGridView();
+            this.cdgvReplace = new DRAVAVEX.DorriNia.CCustomDataGridView();
             this.SelectedItemName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.label2 = new System.Windows.Forms.Label();
             this.lblInputType = new System.Windows.Forms.Label();
-            this.tbAliasName = new DRAVAVEX.CCustomTextBox();
+            this.tbAliasName = new DRAVAVEX.DorriNia.CCustomTextBox();
             this.tbSQL = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.scGlobal)).BeginInit();

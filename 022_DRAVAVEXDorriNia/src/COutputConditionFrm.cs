@@ -115,7 +115,7 @@ namespace DRAVAVEX.DorriNia
             // リストビューの最初を選択
             lvVariable.Items[0].Selected = true;
             // where条件を表示
-            tbSQL.Text = MODE.ADVANCE == m_cSQLInformationMngr.ModeType
+            tbSQL.Text = SCDBAccessCommon.EModeType.UI_MODE == m_cSQLInformationMngr.ModeType
                             ? m_cSQLInformationMngr.WhereConditionString
                             : m_cSQLInformationMngr.SqlModeSentence.Replace("\n", "\r\n");
             ((TextBox)tbComment).Text = m_cSQLInformationMngr.VariableItemMngr.Comment;
@@ -623,7 +623,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void COutputConditionFrm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp((int)SCEcoXHelp.EHelpType.eAssisttoolIndex, (int)HTMLHELPINDEX.VARIABLE);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_DLG_Variable);
         }
 
         /// <summary>

@@ -574,7 +574,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     strDBADateString = _ConvertPeriod(cSQLDateRelationalOperation);
                 }
-                else if (SCDBAccessCommon.EMethodType.DATE_RELATION_OPERATION == cSQLDateRelationalOperation.MethodType)
+                else if (SCDBAccessCommon.EMethodType.DATE == cSQLDateRelationalOperation.MethodType)
                 {
                     strDBADateString = _ConvertCompareDate(cSQLDateRelationalOperation);
                 }
@@ -856,12 +856,12 @@ namespace DRAVAVEX.DorriNia
             bool bReply = true;
             // NOSELECT means no arithmetic is applied, so it returns false, as a wrong value does.
             // Callers then skip the arithmetic.
-            if (objDateRelOpe.CalOperator == SCDBAccessCommon.ECalOperator.NOSELECT)
+            if (objDateRelOpe.CalOperator == SCDBAccessCommon.ECalOperator.NONE)
             {
                 // 演算子が指定されていない場合
                 bReply = false;
             }
-            else if (objDateRelOpe.CalOpeDateType == SCDBAccessCommon.ECalOperateDate.CONST)
+            else if (objDateRelOpe.CalOpeDateType == SCDBAccessCommon.ESpecificDateType.CONST_VALUE)
             {
                 // 演算日時タイプ：定数日付
                 if (objDateRelOpe.OperatorValue == 0)
@@ -896,7 +896,7 @@ namespace DRAVAVEX.DorriNia
             // 戻り値
             string strReply = strExpression;
 
-            if (objDateRelOpe.CalOpeDateType == SCDBAccessCommon.ECalOperateDate.CONST)
+            if (objDateRelOpe.CalOpeDateType == SCDBAccessCommon.ESpecificDateType.CONST_VALUE)
             {
                 // 定数日付指定
                 strOperatorValue = objDateRelOpe.OperatorValue.ToString();
@@ -1065,7 +1065,7 @@ namespace DRAVAVEX.DorriNia
             // 比較文字列
             string strFormat = "";
             // Only IN produces BETWEEN. Every other operation produces NOT BETWEEN.
-            if (cSQLDateRelationalOperation.Operation == SCDBAccessCommon.EWhereOperation.IN)
+            if (cSQLDateRelationalOperation.Operation == SCDBAccessCommon.EComOpe.EQUAL)
             {
                 strFormat = CPostgreSQL.STR_BETWEEN;
             }

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using DRAVAVEX.DRAVAVEXCommon;
-using DRAVAVEX.DRAVAVEXAccess;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -531,7 +529,7 @@ namespace DRAVAVEX.DorriNia
                 CFilterWord.EError eErrCode = m_cMainFrm.SchemaMngr.DBMS.IsDangerSqlInjection(strOutputSqlSentence, out strDangerKey);
 
                 //リストにヒットしたら
-                if (CFilterWord.EError.COMP != eErrCode)
+                if (CFilterWord.EError.NONE != eErrCode)
                 {                    
                     //危険性の高いワードが入力されています。ワード：　{0}　の機能は、セキュリティ面で危険性が高いです。
                     CDBAException cExp1 = new CDBAException(eErrCode.ToStringMsg(strDangerKey), "データ抽出設定")

@@ -1,4 +1,4 @@
-using SCDBAccessCommon;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 namespace DRAVAVEX.DorriNia;
 
 public class CSQLDateRelationalOperation {

@@ -1382,7 +1382,7 @@ namespace DRAVAVEX.DorriNia
                             UseVariableIndexList.AddRange(GetVariableIndexOfDateComOpe(DateRelation.DateUnit, DateRelation.EndDateComOpe));
                         }
                     }
-                    else if (DateRelation.MethodType == SCDBAccessCommon.EMethodType.CALCULATE)
+                    else if (DateRelation.MethodType == SCDBAccessCommon.EMethodType.DATE)
                     {
                         if (DateRelation.StartDateComOpe.eDateType == SCDBAccessCommon.ESpecificDateType.VARIABLE)
                         {

@@ -564,7 +564,7 @@ namespace DRAVAVEX.DorriNia
                 // The check runs on the SQL after variables are expanded, so values typed into the
                 // variable fields are checked as well.
                 CFilterWord.EError eErrCode = m_cMainFrm.SchemaMngr.DBMS.IsDangerSqlInjection(retSql, out err);
-                if (eErrCode != CFilterWord.EError.None)
+                if (eErrCode != CFilterWord.EError.NONE)
                 {
                     new CDBAException(eErrCode.ToStringMsg(err), "データ抽出設定")
                     {
@@ -920,7 +920,7 @@ namespace DRAVAVEX.DorriNia
 
             // In case-insensitive mode, upper-cased copies are used only to find positions. The
             // replacement is written into the original text.
-            if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.ESearchCannotUpperLowerCase.CAPITAL)
+            if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.IGNORE)
             {
                 srhSqlSentence = srhSqlSentence.ToUpper();
                 searchWord = searchWord.ToUpper();
@@ -952,7 +952,7 @@ namespace DRAVAVEX.DorriNia
                 // The text is read again after each replacement because every later position
                 // shifts by the difference in length between the search word and the replacement.
                 srhSqlSentence = scrtbSqlSentence.Text;
-                if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.ESearchCannotUpperLowerCase.CAPITAL)
+                if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.IGNORE)
                 {
                     srhSqlSentence = srhSqlSentence.ToUpper();
                 }
@@ -990,7 +990,7 @@ namespace DRAVAVEX.DorriNia
                 string searchWord = sReplaceInfo.SearchWord;
                 string selectedWord = scrtbSqlSentence.SelectedText;
 
-                if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.ESearchCannotUpperLowerCase.CAPITAL)
+                if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.IGNORE)
                 {
                     selectedWord = selectedWord.ToUpper();
                     searchWord = searchWord.ToUpper();
@@ -1041,7 +1041,7 @@ namespace DRAVAVEX.DorriNia
             string RetrieDisplayCondition = sReplaceInfo.SearchWord;
             string ratrieEditTxt = scrtbSqlSentence.Text;
 
-            if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.ESearchCannotUpperLowerCase.CAPITAL)
+            if (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.IGNORE)
             {
                 ratrieEditTxt = ratrieEditTxt.ToUpper();
                 RetrieDisplayCondition = RetrieDisplayCondition.ToUpper();

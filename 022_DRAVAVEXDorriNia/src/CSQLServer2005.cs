@@ -468,7 +468,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     Result = ConvertPeriod(cSQLDateRelationalOperation);
                 }
-                else if (EMethodType.COMPARE_DATE == cSQLDateRelationalOperation.MethodType)
+                else if (EMethodType.DATE == cSQLDateRelationalOperation.MethodType)
                 {
                     Result = ConvertCompareDate(cSQLDateRelationalOperation);
                 }
@@ -1611,7 +1611,7 @@ namespace DRAVAVEX.DorriNia
             // 計算演算子文字列取得
 
             // 演算子値の判断
-            if (ECalOpeDateType.FIX == cSQLDateRelationalOperation.CalOpeDateType)
+            if (SCDBAccessCommon.ESpecificDateType.CONST_VALUE == cSQLDateRelationalOperation.CalOpeDateType)
             {
                 // 固定値の場合
 
@@ -1682,7 +1682,7 @@ namespace DRAVAVEX.DorriNia
             ConvertSqlStartYearString = "";
             ConvertSqlStartMonthString = "";
             // Without an offset the year and month are compared as separate parts.
-            if (ECalOperator.EMPTY == cSQLDateRelationalOperation.CalOperator)
+            if (ECalOperator.NONE == cSQLDateRelationalOperation.CalOperator)
             {
                 // 加減算演算子が設定されていない場合
 
@@ -1770,7 +1770,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 演算子値の判断
-                if (ECalOpeDateType.FIX == cSQLDateRelationalOperation.CalOpeDateType)
+                if (SCDBAccessCommon.ESpecificDateType.CONST_VALUE == cSQLDateRelationalOperation.CalOpeDateType)
                 {
                     // 固定値の場合
 
@@ -2023,7 +2023,7 @@ namespace DRAVAVEX.DorriNia
             ConvertSqlStartYearString = "";
             // Without an offset the start date is already a time-free datetime, so it is used as
             // is.
-            if (ECalOperator.EMPTY == cSQLDateRelationalOperation.CalOperator)
+            if (ECalOperator.NONE == cSQLDateRelationalOperation.CalOperator)
             {
                 // 加減算演算子が設定されていない場合
 
@@ -2194,7 +2194,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 演算子値の判断
-                if (ECalOpeDateType.FIX == cSQLDateRelationalOperation.CalOpeDateType)
+                if (SCDBAccessCommon.ESpecificDateType.CONST_VALUE == cSQLDateRelationalOperation.CalOpeDateType)
                 {
                     // 固定値の場合
 

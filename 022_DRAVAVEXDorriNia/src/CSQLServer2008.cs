@@ -1,4 +1,3 @@
-using dnaCommon;
 using System;
 using System.Collections.Generic;
 

@@ -1943,7 +1943,7 @@ namespace DRAVAVEX.DorriNia
                 // Joins of type NONE are skipped; each side is converted to DB table and column
                 // names.
                 SCDBAccessCommon.SJoinCondition    wrkjoin         = join;   // 初期化しておかないと「初期化されていない」と構文
-                if (join.eJoinType != SCDBAccessCommon.EJoinType.NONE)
+                if (join.eJoinType != SCDBAccessCommon.EJoinType.ERROR)
                 {
                     this.GetDBColumnName(join.FirstSchemaName,  join.FirstTableName,  join.FirstColumnName,  out wrkjoin.FirstTableName,  out wrkjoin.FirstColumnName);
                     this.GetDBColumnName(join.SecondSchemaName, join.SecondTableName, join.SecondColumnName, out wrkjoin.SecondTableName, out wrkjoin.SecondColumnName);
@@ -1979,7 +1979,7 @@ namespace DRAVAVEX.DorriNia
             foreach (SCDBAccessCommon.SJoinCondition join in cSQLInformationMngr.JoinConditionList)
             {
                 SCDBAccessCommon.SJoinCondition    wrkjoin         = join;   // 初期化しておかないと「初期化されていない」と構文
-                if (join.eJoinType != SCDBAccessCommon.EJoinType.NONE)
+                if (join.eJoinType != SCDBAccessCommon.EJoinType.ERROR)
                 {
                     this.GetDBColumnName(join.FirstSchemaName,  join.FirstTableName,  join.FirstColumnName,  out wrkjoin.FirstTableName,  out wrkjoin.FirstColumnName);
                     this.GetDBColumnName(join.SecondSchemaName, join.SecondTableName, join.SecondColumnName, out wrkjoin.SecondTableName, out wrkjoin.SecondColumnName);

@@ -1,6 +1,5 @@
 namespace DRAVAVEX.DorriNia {
 
-    using DRAVAVEX.DorriNia.DRAVAVEXCommon;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using DRAVAVEX.DorriNia.DRAVAVEXCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -2637,8 +2637,8 @@ namespace DRAVAVEX.DorriNia {
             sSearchInfo.nStartPos = sReplaceInfo.nStartPos;
             // Case matching is on only for CASE_SENSITIVE, partial match only for PART, and
             // downward search only for DOWN.
-            sSearchInfo.eUpperLowerCase = (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.CASE_SENSITIVE) ? CButtonPanel.EUpperLowerCase.ON : CButtonPanel.EUpperLowerCase.OFF;
-            sSearchInfo.eMatch = (sReplaceInfo.eMatch == SCSearchCommon.EMatch.PART) ? CButtonPanel.EMatch.PART : CButtonPanel.EMatch.TOTAL;
+            sSearchInfo.eUpperLowerCase = (sReplaceInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.DISTINCT) ? CButtonPanel.EUpperLowerCase.DISTINCT : CButtonPanel.EUpperLowerCase.IGNORE;
+            sSearchInfo.eMatch = (sReplaceInfo.eMatch == SCSearchCommon.EMatch.PART) ? CButtonPanel.EMatch.PART : CButtonPanel.EMatch.All;
             sSearchInfo.eDirect = (sReplaceInfo.eDirect == SCSearchCommon.EDirect.DOWN) ? CButtonPanel.EDirect.DOWN : CButtonPanel.EDirect.UP;
 
             int nResult = m_SearchTargetButtonPanel.SearchButton(sSearchInfo);

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DRAVAVEX.DRAVAVEXCommon;
 
 namespace DRAVAVEX.DorriNia {
     public partial class CTableSelectFrm : Form {
@@ -1214,8 +1213,8 @@ namespace DRAVAVEX.DorriNia {
             CButtonPanel.SSearchInfo sInput;
             sInput.SearchWord = sSearchInfo.SearchWord;
             sInput.nStartPos = sSearchInfo.nStartPos;
-            sInput.eUpperLowerCase = (sSearchInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.ON) ? CButtonPanel.EUpperLowerCase.ON : CButtonPanel.EUpperLowerCase.OFF;
-            sInput.eMatch = (sSearchInfo.eMatch == SCSearchCommon.EMatch.PART) ? CButtonPanel.EMatch.PART : CButtonPanel.EMatch.MATCH;
+            sInput.eUpperLowerCase = (sSearchInfo.eUpperLowerCase == SCSearchCommon.EUpperLowerCase.DISTINCT) ? CButtonPanel.EUpperLowerCase.DISTINCT : CButtonPanel.EUpperLowerCase.IGNORE;
+            sInput.eMatch = (sSearchInfo.eMatch == SCSearchCommon.EMatch.PART) ? CButtonPanel.EMatch.PART : CButtonPanel.EMatch.All;
             sInput.eDirect = (sSearchInfo.eDirect == SCSearchCommon.EDirect.DOWN) ? CButtonPanel.EDirect.DOWN : CButtonPanel.EDirect.UP;
             int nextIndex = cbpTableList.SearchButton(sInput);
             // -1 means no further match in the chosen direction. The value is returned to the

@@ -163,7 +163,7 @@ namespace DRAVAVEX.DorriNia
             private bool GetVariableItem()
             {
                 string DneSettingPath = "";
-                if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.USER_SETTING, out DneSettingPath) == false)
+                if (CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientLocalAppData, out DneSettingPath) == false)
                 {
                     return false;
                 }

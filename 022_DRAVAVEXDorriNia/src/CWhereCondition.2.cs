@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Collections.Generic;
 
-using SCDBAccessCommon;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 
 using DRAVAVEX.DorriNia;
 

@@ -10,9 +10,6 @@ using System.Diagnostics.CodeAnalysis;
 
 #region インポート
 
-using DRAVAVEX.Utils;
-using CUIDesigner;
-using DRAVAVEX.Lib;
 using System.Xml.Serialization;
 
 #endregion
@@ -43,7 +40,7 @@ namespace DRAVAVEX.DorriNia
 
                 switch (cbStandardDate.SelectedIndex)
                 {
-                    case (int)ESpecifyDate.CONST_VALUE:
+                    case (int)SCDBAccessCommon.ESpecificDateType.CONST_VALUE:
                         // Each date part is written only while its numeric control is enabled.
                         // With year and day enabled and month disabled, 2024 and 5 give "2024年5日"
                         // after the operator.
@@ -60,7 +57,7 @@ namespace DRAVAVEX.DorriNia
                             strExample += nudCalculateDateDay.Value.ToString() + "日";
                         }
                         break;
-                    case (int)ESpecifyDate.COLUMN_VALUE:
+                    case (int)SCDBAccessCommon.ESpecificDateType.COLUMN_VALUE:
                         if (STR_COLUMN_TEXTBOX != tbDateCalculateColumn.Text && "" != tbDateCalculateColumn.Text)
                         {
                             strExample += tbDateCalculateColumn.Text;
@@ -70,10 +67,10 @@ namespace DRAVAVEX.DorriNia
                             return "";
                         }
                         break;
-                    case (int)ESpecifyDate.DATE_PATTERN:
+                    case (int)SCDBAccessCommon.ESpecificDateType.DATE_PATTERN:
                         strExample += cbCalculateFixPattern.Text;
                         break;
-                    case (int)ESpecifyDate.VARIABLE:
+                    case (int)SCDBAccessCommon.ESpecificDateType.VARIABLE:
                         if (cbStandardYearVariable.Enabled)
                         {
                             // Variables are numbered from one in the text, so combo index 0 is
@@ -184,22 +181,22 @@ namespace DRAVAVEX.DorriNia
 
             switch (cbDateCalculateUnit.SelectedIndex)
             {
-                case (int)EDateUnit.YMD:
+                case (int)SCDBAccessCommon.EDateUnit.YYYYMMDD:
                     cSQLDateRelationalOperation.DateUnit = SCDBAccessCommon.EDateUnit.YYYYMMDD;
                     break;
-                case (int)EDateUnit.YM:
+                case (int)SCDBAccessCommon.EDateUnit.YYYYMM:
                     cSQLDateRelationalOperation.DateUnit = SCDBAccessCommon.EDateUnit.YYYYMM;
                     break;
-                case (int)EDateUnit.Y:
+                case (int)SCDBAccessCommon.EDateUnit.YYYY:
                     cSQLDateRelationalOperation.DateUnit = SCDBAccessCommon.EDateUnit.YYYY;
                     break;
-                case (int)EDateUnit.MD:
+                case (int)SCDBAccessCommon.EDateUnit.MMDD:
                     cSQLDateRelationalOperation.DateUnit = SCDBAccessCommon.EDateUnit.MMDD;
                     break;
-                case (int)EDateUnit.M:
+                case (int)SCDBAccessCommon.EDateUnit.MM:
                     cSQLDateRelationalOperation.DateUnit = SCDBAccessCommon.EDateUnit.MM;
                     break;
-                case (int)EDateUnit.D:
+                case (int)SCDBAccessCommon.EDateUnit.DD:
                     cSQLDateRelationalOperation.DateUnit = SCDBAccessCommon.EDateUnit.DD;
                     break;
             }
@@ -208,22 +205,22 @@ namespace DRAVAVEX.DorriNia
             // NOT_LESS_THAN. An unmatched index leaves Operation at its default value.
             switch (cbDateCalculateOperator.SelectedIndex)
             {
-                case (int)EOperator.EQ:
+                case (int)SCDBAccessCommon.EComOpe.EQUAL:
                     cSQLDateRelationalOperation.Operation = SCDBAccessCommon.EComOpe.EQUAL;
                     break;
-                case (int)EOperator.NE:
+                case (int)SCDBAccessCommon.EComOpe.NOT_EQUAL:
                     cSQLDateRelationalOperation.Operation = SCDBAccessCommon.EComOpe.NOT_EQUAL;
                     break;
-                case (int)EOperator.GT:
+                case (int)SCDBAccessCommon.EComOpe.GREATER_THAN:
                     cSQLDateRelationalOperation.Operation = SCDBAccessCommon.EComOpe.GREATER_THAN;
                     break;
-                case (int)EOperator.GE:
+                case (int)SCDBAccessCommon.EComOpe.NOT_GREATER_THAN:
                     cSQLDateRelationalOperation.Operation = SCDBAccessCommon.EComOpe.NOT_GREATER_THAN;
                     break;
-                case (int)EOperator.LT:
+                case (int)SCDBAccessCommon.EComOpe.LESS_THAN:
                     cSQLDateRelationalOperation.Operation = SCDBAccessCommon.EComOpe.LESS_THAN;
                     break;
-                case (int)EOperator.LE:
+                case (int)SCDBAccessCommon.EComOpe.NOT_LESS_THAN:
                     cSQLDateRelationalOperation.Operation = SCDBAccessCommon.EComOpe.NOT_LESS_THAN;
                     break;
             }
@@ -232,11 +229,11 @@ namespace DRAVAVEX.DorriNia
 
             switch (cbStandardDate.SelectedIndex)
             {
-                case (int)ESpecifyDate.DATE_PATTERN:
+                case (int)SCDBAccessCommon.ESpecificDateType.DATE_PATTERN:
                     sStartDateComOpe.eDateType = SCDBAccessCommon.ESpecificDateType.DATE_PATTERN;
                     sStartDateComOpe.eDatePattern = SCDBAccessCommon.ConvertDatePatternType(cbCalculateFixPattern.Text);
                     break;
-                case (int)ESpecifyDate.COLUMN_VALUE:
+                case (int)SCDBAccessCommon.ESpecificDateType.COLUMN_VALUE:
 
                     sStartDateComOpe.eDateType = SCDBAccessCommon.ESpecificDateType.COLUMN_VALUE;
 
@@ -278,7 +275,7 @@ namespace DRAVAVEX.DorriNia
                     #endregion
 
                     break;
-                case (int)ESpecifyDate.CONST_VALUE:
+                case (int)SCDBAccessCommon.ESpecificDateType.CONST_VALUE:
                     sStartDateComOpe.eDateType = SCDBAccessCommon.ESpecificDateType.CONST_VALUE;
                     // All three parts are stored even when a part's control is disabled. Only the
                     // example string honours the enabled state.
@@ -287,7 +284,7 @@ namespace DRAVAVEX.DorriNia
                     sStartDateComOpe.nDay = (int)nudCalculateDateDay.Value;
 
                     break;
-                case (int)ESpecifyDate.VARIABLE:
+                case (int)SCDBAccessCommon.ESpecificDateType.VARIABLE:
                     sStartDateComOpe.eDateType = SCDBAccessCommon.ESpecificDateType.VARIABLE;
                     sStartDateComOpe.nVariableYearIndex = cbStandardYearVariable.SelectedIndex;
                     sStartDateComOpe.nVariableMonthIndex = cbStandardMonthVariable.SelectedIndex;
@@ -315,7 +312,7 @@ namespace DRAVAVEX.DorriNia
 
             switch (cbCalculateDate.SelectedIndex)
             {
-                case (int)ECalFrom.CONST_VALUE:
+                case (int)SCDBAccessCommon.EDateCalculateType.SPECIFIC_VALUE:
                     cSQLDateRelationalOperation.CalOpeDateType = SCDBAccessCommon.ESpecificDateType.CONST_VALUE;
 
                     cSQLDateRelationalOperation.OperatorValue = (int)nudCalculateDateConstValue.Value;
@@ -324,7 +321,7 @@ namespace DRAVAVEX.DorriNia
                     // matches on CItemSet.Value for the same reason.
                     cSQLDateRelationalOperation.CalOperatorUnit = (SCDBAccessCommon.ECalOperatorUnit)cbCalculateDateConstValueUnit.SelectedValue;
                     break;
-                case (int)ECalFrom.VARIABLE:
+                case (int)SCDBAccessCommon.EDateCalculateType.SPECIFIC_VARIABLE:
                     cSQLDateRelationalOperation.CalOpeDateType = SCDBAccessCommon.ESpecificDateType.VARIABLE;
                     cSQLDateRelationalOperation.OperatorVariableIndex = cbCalculateDateVariable.SelectedIndex;
                     cSQLDateRelationalOperation.CalOperatorUnit = (SCDBAccessCommon.ECalOperatorUnit)cbCalculateDateVariableUnit.SelectedValue;
@@ -952,7 +949,7 @@ namespace DRAVAVEX.DorriNia
             // unconverted text.
             string strSearchWord = sReplaceInfo.SearchWord;
             string sabun = scrtbWhereCondition.Text;
-            if (SCSearchCommon.EUpperLowerCase.CASE_INSENSITIVE == sReplaceInfo.eUpperLowerCase)
+            if (SCSearchCommon.EUpperLowerCase.IGNORE == sReplaceInfo.eUpperLowerCase)
             {
                 sabun = sabun.ToUpper();
                 strSearchWord = strSearchWord.ToUpper();
@@ -980,7 +977,7 @@ namespace DRAVAVEX.DorriNia
                 // The text is re-read after each edit because the replacement length can differ
                 // from the match length and shift every later index.
                 sabun = scrtbWhereCondition.Text;
-                if (SCSearchCommon.EUpperLowerCase.CASE_INSENSITIVE == sReplaceInfo.eUpperLowerCase)
+                if (SCSearchCommon.EUpperLowerCase.IGNORE == sReplaceInfo.eUpperLowerCase)
                 {
                     sabun = sabun.ToUpper();
                 }
@@ -1018,7 +1015,7 @@ namespace DRAVAVEX.DorriNia
             {
                 string searchword = sReplaceInfo.SearchWord;
                 string stext = scrtbWhereCondition.SelectedText;
-                if (SCSearchCommon.EUpperLowerCase.CASE_INSENSITIVE == sReplaceInfo.eUpperLowerCase)
+                if (SCSearchCommon.EUpperLowerCase.IGNORE == sReplaceInfo.eUpperLowerCase)
                 {
                     stext = stext.ToUpper();
                     searchword = searchword.ToUpper();

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
-using DRAVAVEX.SCCommon;
-using DRAVAVEX.SCDBAccessCommon;
-using DRAVAVEX.SCDBAexFunctions;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 using System.Drawing;
  
 namespace DRAVAVEX.DorriNia
@@ -16,7 +14,7 @@ namespace DRAVAVEX.DorriNia
             #region 検索時事前処理
             string strLookFor = sReplaceInfo.SearchWord;
             string strText = scrtbWhereCondition.Text;
-            if ( SCSearchCommon.EUpperLowerCase.NO == sReplaceInfo.eUpperLowerCase )
+            if ( SCSearchCommon.EUpperLowerCase.IGNORE == sReplaceInfo.eUpperLowerCase )
             {
                 // For case-insensitive search both the text and the word are upper-cased, but the
                 // index found is applied to the unconverted control text.
@@ -105,12 +103,12 @@ namespace DRAVAVEX.DorriNia
             sSearchInfo.nStartPos        = sReplaceInfo.nStartPos;
             // The dialog's enums map to the panel's own types; any value other than YES, PART or
             // DOWN maps to NO, ALL or UP.
-            sSearchInfo.eUpperLowerCase  = SCSearchCommon.EUpperLowerCase.YES == sReplaceInfo.eUpperLowerCase ?
-                                           CButtonPanel.EUpperLowerCase.YES : 
-                                           CButtonPanel.EUpperLowerCase.NO;
+            sSearchInfo.eUpperLowerCase  = SCSearchCommon.EUpperLowerCase.DISTINCT == sReplaceInfo.eUpperLowerCase ?
+                                           CButtonPanel.EUpperLowerCase.DISTINCT : 
+                                           CButtonPanel.EUpperLowerCase.IGNORE;
             sSearchInfo.eMatch           = SCSearchCommon.EMatch.PART == sReplaceInfo.eMatch ? 
                                            CButtonPanel.EMatch.PART : 
-                                           CButtonPanel.EMatch.ALL;
+                                           CButtonPanel.EMatch.All;
             sSearchInfo.eDirect          = SCSearchCommon.EDirect.DOWN == sReplaceInfo.eDirect ? 
                                            CButtonPanel.EDirect.DOWN : 
                                            CButtonPanel.EDirect.UP;
@@ -542,15 +540,6 @@ namespace DRAVAVEX.DorriNia
         public void SetGlobalVariable()
         {
             scrtbWhereCondition.Focus();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

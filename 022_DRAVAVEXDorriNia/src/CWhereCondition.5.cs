@@ -1,8 +1,6 @@
 using System.Data.OleDb;
 using System.Windows.Forms;
 
-using DRAVAVEX.DRAVAVEX_CONTROLS;
-using DRAVAVEX.NDBC;
 
 namespace DRAVAVEX.DorriNia
 {

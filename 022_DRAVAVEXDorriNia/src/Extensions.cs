@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using SCDBAccessCommon;
+using static DRAVAVEX.DorriNia.SCDBAccessCommon;
 
 
 namespace DRAVAVEX.DorriNia

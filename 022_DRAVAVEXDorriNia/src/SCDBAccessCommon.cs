@@ -1502,7 +1502,7 @@ namespace DRAVAVEX.DorriNia
         // メモリ情報を取得する
         public static string GetMemoryInfo()
         {
-            string TotalPhysical, AvailPhysical, TotalVirtual, AvailVirtual, TotalPageFile, AvailPageFile;
+            int TotalPhysical, AvailPhysical, TotalVirtual, AvailVirtual, TotalPageFile, AvailPageFile;
             SCSupportSystemInfo.GetMemorySize(out TotalPhysical, out AvailPhysical, out TotalVirtual, out AvailVirtual, out TotalPageFile, out AvailPageFile);
             return string.Format("{0}:{1}\r\n{2}:{3}\r\n{4}:{5}\r\n{6}:{7}\r\n{8}:{9}\r\n{10}:{11}",
                 "物理メモリの容量", TotalPhysical,

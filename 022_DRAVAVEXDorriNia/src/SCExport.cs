@@ -7,7 +7,6 @@ using System.Windows.Forms;
 // OCIリンク時コールバック関数用
 
 using System.Data;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -370,7 +369,7 @@ namespace DRAVAVEX.DorriNia
                 // when none is set. Otherwise the type is always forced to Old.
                 if (SCDBAccessCommon.IsNativeDriver)
                 {
-                    if (SCDBAccessCommon.EConnectType.None == odbcInfo.ConnectType)
+                    if (SCDBAccessCommon.EConnectType.Old == odbcInfo.ConnectType)
                     {
                         // システム情報ファイルにタイプがない場合は、ODBCを入れる
                         odbcInfo.ConnectType = SCDBAccessCommon.EConnectType.ODBC;
@@ -488,9 +487,9 @@ namespace DRAVAVEX.DorriNia
                     SCLog.WriteJobDetailedLog(
                         cDBAExcuteInfo.LogClient,
                         ret2.ToJobDetailedLogStatus(),
-                        CCommon.GetEnumMessage(CLogInfo.EServerModuleName.ClientDataExtract, typeof(CLogInfo.EServerModuleName)),
+                        CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnhDBA, typeof(CLogInfo.EServerModuleName)),
                         bldr.ToString(),
-                        CLogInfo.ELogDetailedKind.End,
+                        (int)CLogInfo.ELogLevelExport.SIMPLE,
                         oEx);
                 }
                 else
@@ -502,7 +501,7 @@ namespace DRAVAVEX.DorriNia
                         evtLevel = System.Diagnostics.EventLogEntryType.Error;
                     }
 
-                    CEventLog.WriteClientDataNatureApplicationLog(CEventLog.MakeSourceName(CCommon.GetEnumMessage(CLogInfo.EServerModuleName.ClientDataExtract, typeof(CLogInfo.EServerModuleName))),
+                    CEventLog.WriteClientDataNatureApplicationLog(CEventLog.MakeSourceName(CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnhDBA, typeof(CLogInfo.EServerModuleName))),
                                                           null,
                                                           evtLevel,
                                                           bldr.ToString(),
@@ -624,7 +623,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 // A read that succeeded in table mode is downgraded to a warning when the file
                 // names tables or columns absent from the database.
-                if (null != cSQLInfo && SCDBAccessCommon.EModeType.TABLE_MODE == cSQLInfo.ModeType && COperateHistoryLog.EResult.SUCCESS == Ret)
+                if (null != cSQLInfo && SCDBAccessCommon.EModeType.UI_MODE == cSQLInfo.ModeType && COperateHistoryLog.EResult.SUCCESS == Ret)
                 {
                     // テーブルモードのみ
                     if ((0 < cExtractCondition.NoExistTable.Count) || (0 < cExtractCondition.NoExistColumn.Count))
@@ -657,7 +656,7 @@ namespace DRAVAVEX.DorriNia
                         SCLog.WriteSystemLog(
                             cDBAExcuteInfo.LogClient,
                             100,
-                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.ClientDataExtract, typeof(CLogInfo.EServerModuleName)),
+                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnhDBA, typeof(CLogInfo.EServerModuleName)),
                             "抽出データの件数取得",
                             "失敗",
                             "SQLの生成に失敗しました。", "", null);
@@ -668,7 +667,7 @@ namespace DRAVAVEX.DorriNia
                     SCLog.WriteSystemLog(
                         cDBAExcuteInfo.LogClient,
                         100,
-                        CCommon.GetEnumMessage(CLogInfo.EServerModuleName.ClientDataExtract, typeof(CLogInfo.EServerModuleName)),
+                        CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnhDBA, typeof(CLogInfo.EServerModuleName)),
                         "抽出データの件数取得",
                         "情報",
                         "変換後のSQL", strSql2, null);
@@ -680,13 +679,13 @@ namespace DRAVAVEX.DorriNia
                     CFilterWord.EError er = cSchemaMngr.DBMS.IsDangerSqlInjection(strSql2, out sError);
 
                     // インジェクション対策リストに含まれていない場合は実行
-                    if (er != CFilterWord.EError.EF_NON)
+                    if (er != CFilterWord.EError.NONE)
                     {
                         // SQLが危険なため終了
                         SCLog.WriteSystemLog(
                             cDBAExcuteInfo.LogClient,
                             100,
-                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.ClientDataExtract, typeof(CLogInfo.EServerModuleName)),
+                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnhDBA, typeof(CLogInfo.EServerModuleName)),
                             "抽出データの件数取得",
                             "失敗",
                             "SQLのチェックに失敗しました。", er.ToString(), null);
@@ -707,7 +706,7 @@ namespace DRAVAVEX.DorriNia
                         SCLog.WriteSystemLog(
                             cDBAExcuteInfo.LogClient,
                             100,
-                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.ClientDataExtract, typeof(CLogInfo.EServerModuleName)),
+                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnhDBA, typeof(CLogInfo.EServerModuleName)),
                             "抽出データの件数取得",
                             "失敗",
                             "件数の取得に失敗しました。", er.ToString(), null);

@@ -392,16 +392,16 @@ namespace DRAVAVEX.DorriNia
             // including POSTGRES, uses the "Etc" words.
             switch (SCDBAccessCommon.GetDBType(DBMSName)) {
                 case SCDBAccessCommon.EDBType.SQL_SERVER:
-                    strDBType = SCDBAccessCommon.strSQLServer;
+                    strDBType = CFilterWord.SQLSERVER;
                     break;
                 case SCDBAccessCommon.EDBType.ORACLE:
-                    strDBType = SCDBAccessCommon.strOracle;
+                    strDBType = CFilterWord.ORACLE;
                     break;
                 case SCDBAccessCommon.EDBType.DB2:
-                    strDBType = SCDBAccessCommon.strDB2;
+                    strDBType = CFilterWord.DB2;
                     break;
                 case SCDBAccessCommon.EDBType.ACCESS:
-                    strDBType = SCDBAccessCommon.strAccess;
+                    strDBType = CFilterWord.ACCESS;
                     break;
                 default:
                     strDBType = "Etc";	// 上記以外はEtcに繰り入れる。
@@ -427,16 +427,16 @@ namespace DRAVAVEX.DorriNia
             // through to "Etc".
             switch (SCDBAccessCommon.GetDBType(DBMSName)) {
                 case SCDBAccessCommon.EDBType.SQL_SERVER:
-                    strDBType = SCDBAccessCommon.strSQLServer;
+                    strDBType = CFilterWord.SQLSERVER;
                     break;
                 case SCDBAccessCommon.EDBType.ORACLE:
-                    strDBType = SCDBAccessCommon.strOracle;
+                    strDBType = CFilterWord.ORACLE;
                     break;
                 case SCDBAccessCommon.EDBType.DB2:
-                    strDBType = SCDBAccessCommon.strDB2;
+                    strDBType = CFilterWord.DB2;
                     break;
                 case SCDBAccessCommon.EDBType.ACCESS:
-                    strDBType = SCDBAccessCommon.strAccess;
+                    strDBType = CFilterWord.ACCESS;
                     break;
                 // Unlike IsDangerSqlInjection, PostgreSQL counts as a known DB here, so it can use
                 // the date assist.
