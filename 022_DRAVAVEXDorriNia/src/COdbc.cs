@@ -64,6 +64,22 @@ namespace DRAVAVEX.DorriNia
         }
         #endregion
 
+        /// <summary>
+        /// OdbcConnection.GetSchema; under Mono, whose System.Data.Odbc lacks the metadata
+        /// collections, the same collections from the ODBC catalog functions (COdbcCatalog).
+        /// </summary>
+        private DataTable GetSchema(string collectionName, string[] restrictions = null)
+        {
+            try
+            {
+                return null == restrictions ? m_cConnection.GetSchema(collectionName) : m_cConnection.GetSchema(collectionName, restrictions);
+            }
+            catch (ArgumentNullException) when (null != Type.GetType("Mono.Runtime"))
+            {
+                return COdbcCatalog.GetSchema(m_ConnectionString, collectionName, restrictions);
+            }
+        }
+
         #region [接続文字列を取得]
         /// <summary>
         /// Builds "DSN=x;UID=y;Pwd=z;". The password is wrapped in braces when it starts with '{'
@@ -315,7 +331,7 @@ namespace DRAVAVEX.DorriNia
                 // The restriction order is catalog, schema, table. Null entries are unrestricted,
                 // so only the schema filter is applied.
                 restrictions[1] = SchemaName;
-                DataTable TableList = m_cConnection.GetSchema(STR_TABLES, restrictions);
+                DataTable TableList = GetSchema(STR_TABLES, restrictions);
 
                 //テーブル情報よりテーブル名を取り出す
                 for (int nCnt = 0; nCnt < TableList.Rows.Count; nCnt++)
@@ -379,7 +395,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Same restriction layout as in GetTableNames. Only rows of type STR_VIEW are
                 // kept.
-                DataTable ViewList = m_cConnection.GetSchema(STR_VIEWS, restrictions);
+                DataTable ViewList = GetSchema(STR_VIEWS, restrictions);
 
                 //テーブル情報よりテーブル名を取り出す
                 for (int nCnt = 0; nCnt < ViewList.Rows.Count; nCnt++)
@@ -465,7 +481,7 @@ namespace DRAVAVEX.DorriNia
                 sDataBaseInfo.ProductVersion = m_cConnection.ServerVersion;
                 // Reads the product name from the first row of the DataSourceInformation schema
                 // collection.
-                sDataBaseInfo.ProductType = (string)m_cConnection.GetSchema(DATASOURCE_INFO).Rows[0][PRODUCT_NAME];
+                sDataBaseInfo.ProductType = (string)GetSchema(DATASOURCE_INFO).Rows[0][PRODUCT_NAME];
 
                 // The summary string, for example "DSN:Product(Version)", is set only when all
                 // three parts are non-empty. Otherwise it keeps its default value.
@@ -501,7 +517,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // The restriction order is catalog, schema, table, column. A null schema or table
                 // name leaves that part unrestricted.
-                DataTable cTable = m_cConnection.GetSchema(STR_COLUMN, new string[] { null, SchemaName, TableName, null });
+                DataTable cTable = GetSchema(STR_COLUMN, new string[] { null, SchemaName, TableName, null });
                 ColumnNameList.Clear();
                 ColumnAttrNameList.Clear();
                 {
@@ -631,7 +647,7 @@ namespace DRAVAVEX.DorriNia
 
             if (m_cConnection != null)
             {
-                DataTable cColumnInfo = m_cConnection.GetSchema(STR_COLUMN, new string[] { null, SchemaName, TableName, null });
+                DataTable cColumnInfo = GetSchema(STR_COLUMN, new string[] { null, SchemaName, TableName, null });
                 ColumnAttrList.Clear();
                 for (int nCnt = 0; nCnt < cColumnInfo.Rows.Count; nCnt++)
                 {
@@ -714,7 +730,7 @@ namespace DRAVAVEX.DorriNia
             if (m_cConnection != null)
             {
                 //インデックス情報取得
-                cIndexInfo = m_cConnection.GetSchema(STR_INDEX, new string[] { null, SchemaName, TableName, null });
+                cIndexInfo = GetSchema(STR_INDEX, new string[] { null, SchemaName, TableName, null });
             }
             return cIndexInfo;
         }

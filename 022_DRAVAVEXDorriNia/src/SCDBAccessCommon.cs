@@ -1533,7 +1533,8 @@ namespace DRAVAVEX.DorriNia
             {
                 eDBType = EDBType.ACCESS;
             }
-            else if (string.Compare(MYSQL, DBName, true) == 0)
+            // MariaDB's ODBC driver names the product "MariaDB"; it speaks the MySQL dialect.
+            else if (string.Compare(MYSQL, DBName, true) == 0 || string.Compare("MariaDB", DBName, true) == 0)
             {
                 eDBType = EDBType.MYSQL;
             }
