@@ -158,6 +158,7 @@ namespace DRAVAVEX.DorriNia
             DNE3ServerInfo,           //■Enterprise:サーバー環境フォルダ\Info(実行時に指定される)
             DNE3ClientSystem,         //■Enterprise:クライアント環境フォルダ(実行時に指定される)
             ClientUserLog,            //■クライアントユーザーログフォルダ
+            PublicDoc,                //■パブリックドキュメント\DataNature専用環境フォルダ
         }
 
         public enum ECheckExtensionKind
@@ -623,6 +624,17 @@ namespace DRAVAVEX.DorriNia
                     if (GetDneSpecialFolder(EDneSpecialFolder.ClientLocalAppData, out strUserLogParent) == true)
                     {
                         strBuffer = Path.Combine(strUserLogParent, @"App\XDANAE\Log\");
+                        fResult = true;
+                    }
+                    break;
+
+                //■パブリックドキュメント\DataNature専用環境フォルダ
+                case EDneSpecialFolder.PublicDoc:
+                    // Fails where the system has no public documents folder (an empty path).
+                    strValue = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+                    if (!string.IsNullOrEmpty(strValue))
+                    {
+                        strBuffer = Path.Combine(strValue, @"FENTEREX\DataNature Smart v4\");
                         fResult = true;
                     }
                     break;

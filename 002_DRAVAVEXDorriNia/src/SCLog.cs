@@ -36,6 +36,59 @@ namespace DRAVAVEX.DorriNia
             LogClient.PutLog(LogInfo);
         }
 
+        /// <summary>
+        /// ジョブ詳細ログを書き込みます。(ステータス・モジュール・概要・レベル・例外)
+        /// The entry goes to the job detailed log of the client's job execute ID. A null client writes nothing.
+        /// </summary>
+        public static void WriteJobDetailedLog(CLogClient LogClient, string strStatus, string strModule, string strSummary,
+                                               int nLevel, Exception exException = null)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.JOB_DETAIL, CLogInfo.ELogCommand.WRITE);
+            LogInfo.JobLogDetailedInfo.ID = LogClient.JobExecutID;
+            LogInfo.JobLogDetailedInfo.Level = nLevel;
+            LogInfo.JobLogDetailedInfo.DateTime = DateTime.Now;
+            LogInfo.JobLogDetailedInfo.Status = strStatus;
+            LogInfo.JobLogDetailedInfo.Module = strModule;
+            LogInfo.JobLogDetailedInfo.Summary = strSummary;
+            if (exException != null)
+            {
+                LogInfo.JobLogDetailedInfo.ExceptionString.Source = exException.Source;
+                LogInfo.JobLogDetailedInfo.ExceptionString.Message = exException.Message;
+                LogInfo.JobLogDetailedInfo.ExceptionString.StackTrace = exException.StackTrace;
+            }
+            LogClient.PutLog(LogInfo);
+        }
+
+        /// <summary>
+        /// 操作ログを書き込みます。(カテゴリ・操作種別・ステータス・概要・詳細・操作ファイルパス)
+        /// A null client writes nothing.
+        /// </summary>
+        public static void WriteOperationLog(CLogClient LogClient, CLogInfo.EOpeLogCategory eCategory, string strOperationKind,
+                                             string strStatus, string strSummary, string strDetail, string strLink)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.OPERATION, CLogInfo.ELogCommand.WRITE);
+            LogInfo.OperationLogInfo.LogClientID = LogClient.LogClientID;
+            LogInfo.OperationLogInfo.DateTime = DateTime.Now;
+            LogInfo.OperationLogInfo.AccountWindows = LogClient.AccountWindows;
+            LogInfo.OperationLogInfo.AccountDataNature = LogClient.AccountDataNature;
+            LogInfo.OperationLogInfo.OpeLogCategory = eCategory;
+            LogInfo.OperationLogInfo.OpeLogCategoryString = CCommon.GetEnumMessage(eCategory, typeof(CLogInfo.EOpeLogCategory));
+            LogInfo.OperationLogInfo.OperationKind = strOperationKind;
+            LogInfo.OperationLogInfo.Status = strStatus;
+            LogInfo.OperationLogInfo.Summary = strSummary;
+            LogInfo.OperationLogInfo.Detail = strDetail;
+            LogInfo.OperationLogInfo.Link = strLink;
+            LogClient.PutLog(LogInfo);
+        }
+
         /// <summary>操作種別</summary>
         public enum EOperationType
         {

@@ -1,4 +1,3 @@
-using DRAVAVEX.Common;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Windows.Forms;
-using DRAVAVEX.DRAVAVEXCommon;
 
 namespace DRAVAVEX.DorriNia
 {

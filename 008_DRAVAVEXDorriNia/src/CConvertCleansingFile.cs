@@ -204,10 +204,10 @@ namespace DRAVAVEX.DorriNia
                                 cDataCleaningInfo.EncodeType = SCFileDifine.EEncodeType.SHIFT_JIS;
                                 break;
                             case 1:
-                                cDataCleaningInfo.EncodeType = SCFileDifine.EEncodeType.JISAutoDetect;
+                                cDataCleaningInfo.EncodeType = SCFileDifine.EEncodeType.JIS;
                                 break;
                             case 2:
-                                cDataCleaningInfo.EncodeType = SCFileDifine.EEncodeType.EUC_JP;
+                                cDataCleaningInfo.EncodeType = SCFileDifine.EEncodeType.EUC;
                                 break;
                             case 3:
                                 cDataCleaningInfo.EncodeType = SCFileDifine.EEncodeType.UTF8;
@@ -230,7 +230,7 @@ namespace DRAVAVEX.DorriNia
                         switch (nValue)
                         {
                             case 0:
-                                cDataCleaningInfo.NewLineCode = SCFileDifine.ENewLineCode.CR_LF;
+                                cDataCleaningInfo.NewLineCode = SCFileDifine.ENewLineCode.CRLF;
                                 break;
                             case 1:
                                 cDataCleaningInfo.NewLineCode = SCFileDifine.ENewLineCode.LF;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using dna;
 
 namespace DRAVAVEX.DorriNia {
     public class CNumericCalculation : VCProcessing {

@@ -201,7 +201,7 @@ namespace DRAVAVEX.DorriNia
                     CProcessingSortInfo cProcessingSortInfo = cProcessingSortInfoList[nSortIndex];
                     switch (cProcessingSortInfo.DataType)
                     {
-                        case SCFileSortDefine.EDataType.STRING:
+                        case SCFileSortDefine.EDataType.String:
                             // OutputIndex refers to the position in the output column order, not
                             // the generated-column index.
                             cFileSortCondition.AddCondition(
@@ -209,7 +209,7 @@ namespace DRAVAVEX.DorriNia
                                     new CStringColumnSortCondition(
                                     cProcessingSortInfo.Order));
                             break;
-                        case SCFileSortDefine.EDataType.NUMERIC:
+                        case SCFileSortDefine.EDataType.Numeric:
                             cFileSortCondition.AddCondition(
                                     cProcessingSortInfo.OutputIndex,
                                     new CNumericColumnSortCondition(

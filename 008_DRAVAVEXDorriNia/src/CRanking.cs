@@ -31,7 +31,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ランク名称リスト</summary>
         private List<string> m_RankNameList = new List<string>();
         /// <summary>ランク設定値リスト</summary>
-        private List<Common.CMinMaxValue> m_MinMaxValueList = new List<Common.CMinMaxValue>();
+        private List<CMinMaxValue> m_MinMaxValueList = new List<CMinMaxValue>();
 
         /// <summary>
         /// コンストラクタ
@@ -143,7 +143,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         bool fRetMax = false;
                         bool fRetMin = false;
-                        Common.CMinMaxValue cMinMaxValue = m_MinMaxValueList[i];
+                        CMinMaxValue cMinMaxValue = m_MinMaxValueList[i];
 
                         // A NaN minimum marks an open lower bound; fRetMin records that the
                         // minimum is missing so the maximum check below can reject a range open at
@@ -278,13 +278,13 @@ namespace DRAVAVEX.DorriNia
 
                                     for (int i = 0; i < ImportDataArray.Count; i++)
                                     {
-                                        Common.CMinMaxValue MinMaxValue = new Common.CMinMaxValue();
+                                        CMinMaxValue MinMaxValue = new CMinMaxValue();
                                         string strRankName = ImportDataArray[i][0];
                                         // In the CSV, column 0 is the rank name, column 1 the
                                         // minimum and column 2 the maximum. The second argument
                                         // (0) is passed to the conversion helper for each cell.
-                                        MinMaxValue.MinValue = Common.CCommon.ConvertString2double(ImportDataArray[i][1], 0);
-                                        MinMaxValue.MaxValue = Common.CCommon.ConvertString2double(ImportDataArray[i][2], 0);
+                                        MinMaxValue.MinValue = CCommon.ConvertString2double(ImportDataArray[i][1], 0);
+                                        MinMaxValue.MaxValue = CCommon.ConvertString2double(ImportDataArray[i][2], 0);
                                         m_RankNameList.Add(strRankName);
                                         m_MinMaxValueList.Add(MinMaxValue);
                                     }
@@ -311,7 +311,7 @@ namespace DRAVAVEX.DorriNia
                                     if (cXmlReader.HasAttributes)
                                     {
                                         string strRankName = string.Empty;
-                                        Common.CMinMaxValue MinMaxValue = new Common.CMinMaxValue();
+                                        CMinMaxValue MinMaxValue = new CMinMaxValue();
 
                                         for (int i = 0; i < cXmlReader.AttributeCount; i++)
                                         {
@@ -419,7 +419,7 @@ namespace DRAVAVEX.DorriNia
         public void AddRankInfo(string RankName, double dMinValue, double dMaxValue)
         {
             m_RankNameList.Add(RankName);
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(dMinValue, dMaxValue));
+            m_MinMaxValueList.Add(new CMinMaxValue(dMinValue, dMaxValue));
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace DRAVAVEX.DorriNia
             if (nIndex < m_RankNameList.Count && nIndex < m_MinMaxValueList.Count)
             {
                 m_RankNameList[nIndex] = RankName;
-                m_MinMaxValueList[nIndex] = new Common.CMinMaxValue(dMinValue, dMaxValue);
+                m_MinMaxValueList[nIndex] = new CMinMaxValue(dMinValue, dMaxValue);
                 fRet = true;
             }
             return fRet;
@@ -470,7 +470,7 @@ namespace DRAVAVEX.DorriNia
             bool fRet = false;
             ImportDataArray = new List<List<string>>();
 
-            using (Common.CCsvRead csvRead = new Common.CCsvRead(ImportFilePath))
+            using (CCsvRead csvRead = new CCsvRead(ImportFilePath))
             {
                 // Each CSV row becomes one list of cell strings; callers index cells 0 to 2, so a
                 // row with fewer cells throws in the caller.
@@ -501,17 +501,17 @@ namespace DRAVAVEX.DorriNia
             m_RankNameList.Add("下限");
             // Test table: an open-low rank below 0, four 200-wide ranks, then an open-high rank
             // from 1000, which leaves 800 to 1000 uncovered.
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(double.NaN, 0));
+            m_MinMaxValueList.Add(new CMinMaxValue(double.NaN, 0));
             m_RankNameList.Add("ランク1");
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(0, 200));
+            m_MinMaxValueList.Add(new CMinMaxValue(0, 200));
             m_RankNameList.Add("ランク2");
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(200, 400));
+            m_MinMaxValueList.Add(new CMinMaxValue(200, 400));
             m_RankNameList.Add("ランク3");
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(400, 600));
+            m_MinMaxValueList.Add(new CMinMaxValue(400, 600));
             m_RankNameList.Add("ランク4");
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(600, 800));
+            m_MinMaxValueList.Add(new CMinMaxValue(600, 800));
             m_RankNameList.Add("上限");
-            m_MinMaxValueList.Add(new Common.CMinMaxValue(1000, double.NaN));
+            m_MinMaxValueList.Add(new CMinMaxValue(1000, double.NaN));
 
             Debug_TestMethod("50", "ランク1", cExecuteInfo, debugString);
             Debug_TestMethod("-10", "下限", cExecuteInfo, debugString);
@@ -521,7 +521,7 @@ namespace DRAVAVEX.DorriNia
             // expected.
             Debug_TestMethod("900", "", cExecuteInfo, debugString);
 
-            Common.CMinMaxValue cMinMaxValue = new Common.CMinMaxValue();
+            CMinMaxValue cMinMaxValue = new CMinMaxValue();
             cMinMaxValue.Debug_TestMethod(debugString);
 
             CAutoRankInfo cAutoRankInfo = new CAutoRankInfo();

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using dnCommon.CInfo;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -118,7 +118,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			// Defaults used until Read overwrites them; a file lacking a SortOrder attribute keeps
 			// the value set here.
-			DividType			= CFileSortCondition.EDividType.ONLY_MEMORY;
+			DividType			= CFileSortCondition.EDividType.ITEM;
 			UseMemorySize		= 300;
 			UseKeyBreak			= false;
 			UseResetKeyBreak	= false;

@@ -79,16 +79,16 @@ namespace DRAVAVEX.DorriNia
         {
             get
             {
-                // Any index other than 1, including -1 with no selection, yields eMemory.
-                // Initialize maps every type other than eMemory to index 1.
-                CFileSortCondition.EDividType dividType = CFileSortCondition.EDividType.eMemory;
+                // Any index other than 1, including -1 with no selection, yields ITEM.
+                // Initialize maps every type other than ITEM to index 1.
+                CFileSortCondition.EDividType dividType = CFileSortCondition.EDividType.ITEM;
                 switch (cbSortType.SelectedIndex)
                 {
                     case 0:
-                        dividType = CFileSortCondition.EDividType.eMemory;
+                        dividType = CFileSortCondition.EDividType.ITEM;
                         break;
                     case 1:
-                        dividType = CFileSortCondition.EDividType.eDisk;
+                        dividType = CFileSortCondition.EDividType.SIZE;
                         break;
                     default:
                         break;
@@ -218,7 +218,7 @@ namespace DRAVAVEX.DorriNia
             //----------------------------------------------------
             // 並び替え設定
             //----------------------------------------------------
-            cbSortType.SelectedIndex = (cDataProcessingInfo.DividType == CFileSortCondition.EDividType.eMemory) ? 0 : 1;
+            cbSortType.SelectedIndex = (cDataProcessingInfo.DividType == CFileSortCondition.EDividType.ITEM) ? 0 : 1;
             // NumericUpDown throws when Value is outside Minimum..Maximum, so the saved size must
             // lie within the 10–1000 range set in InitializeComponent.
             nudUseMemorySize.Value = cDataProcessingInfo.UseMemorySize;
@@ -506,8 +506,8 @@ namespace DRAVAVEX.DorriNia
             item.SubItems.Add(this.lvBase.SelectedItems[0].SubItems[0].Text);
             item.SubItems.Add(this.lvBase.SelectedItems[0].SubItems[1].Text);
             // A newly added key defaults to string type and ascending order.
-            item.SubItems.Add(SCFileSortDefine.ConvertString(SCFileSortDefine.EDataType.EDT_STRING));
-            item.SubItems.Add(SCFileSortDefine.ConvertString(SCFileSortDefine.EOrder.EO_ASCENDING));
+            item.SubItems.Add(SCFileSortDefine.ConvertString(SCFileSortDefine.EDataType.String));
+            item.SubItems.Add(SCFileSortDefine.ConvertString(SCFileSortDefine.EOrder.Ascending));
             this.lvSort.Items.Add(item);
 
             // After removal, the row that moved up into the same position is selected, or the last
@@ -738,7 +738,7 @@ namespace DRAVAVEX.DorriNia
         private void FileSortForm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             // ヘルプを表示する
-            SCServerHelp.ShowHelp(SCServerHelp.EHelpType.SCHLP_WEB_HELP, (long)SCServerHelp.EPologyAppWebHelp.EPAWH_DATAPROCESS_SORT_DETAIL);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DataProcess_DLG_DataSort);
         }
 
         protected override void Dispose(bool disposing)
@@ -752,7 +752,7 @@ namespace DRAVAVEX.DorriNia
         private void InitializeComponent()
         {
             this.gbSortSetting = new System.Windows.Forms.GroupBox();
-            this.tbKeyBreakName = new DRAVAVEX.CCustomTextBox();
+            this.tbKeyBreakName = new DRAVAVEX.DorriNia.CCustomTextBox();
             this.lblKeyBreakName = new System.Windows.Forms.Label();
             this.cbKeyBreakReset = new System.Windows.Forms.CheckBox();
             this.nudKeyBreakReset = new System.Windows.Forms.NumericUpDown();

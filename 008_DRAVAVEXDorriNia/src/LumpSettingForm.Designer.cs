@@ -81,8 +81,8 @@ namespace DRAVAVEX.DorriNia
 		private void LumpSettingForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			SCServerHelp.ShowHelp(
-				SCServerHelpCommon.ECategory.DataCleansing,
-				SCServerHelpCommon.EPage.DC_LUMP_SETTING
+				SCHelp.HH_HELP_CONTEXT,
+				SCServerHelp.XDNS_DataProcess_DLG_SetAll
 			);
 		}
 

@@ -27,7 +27,7 @@ namespace DRAVAVEX.DorriNia {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.gbInputSetting = new System.Windows.Forms.GroupBox();
             this.btnUnitTest = new System.Windows.Forms.Button();
-            this.cdgvCreateColumn = new DRAVAVEX.CCustomDataGridView();
+            this.cdgvCreateColumn = new DRAVAVEX.DorriNia.CCustomDataGridView();
             this.plContext = new System.Windows.Forms.Panel();
             this.lblFunctionCaption = new System.Windows.Forms.Label();
             this.btnLumpAdd = new System.Windows.Forms.Button();

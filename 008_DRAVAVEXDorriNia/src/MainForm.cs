@@ -930,7 +930,7 @@ namespace DRAVAVEX.DorriNia {
         }
 
         private void MainForm_HelpButtonClicked(object sender, CancelEventArgs e) {
-            SCServerHelp.ShowHelp((int)SCDefine.EDNSet.KEYAKI, (int)SCDefine.EKeyakiChapter.DATAPROCESSING);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DataProcess);
         }
 
         #endregion

@@ -262,7 +262,7 @@ namespace DRAVAVEX.DorriNia
                 // was built. 30 is passed as given to the log writer.
                 SCLog.WriteJobDetailedLog(cDataCleaningInfo.LogClient,
                                           SuccessString,
-                                          CCommon.GetEnumMessage(CLogInfo.EServerModuleName.NGNSNDNAPP, typeof(CLogInfo.EServerModuleName)),
+                                          CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dneCleansing, typeof(CLogInfo.EServerModuleName)),
                                           LogMassage,
                                           30,
                                           LogException);

@@ -262,10 +262,10 @@ namespace DRAVAVEX.DorriNia {
         /// </summary>
         public static void WriteOperationLog(CLogClient cLogClient, string strOperationKind, string strSummary, string strDetail)
         {
-            // The log category is always SMART_CLEANSING. strSummary is passed for both of the two
+            // The log category is always CLEANSING. strSummary is passed for both of the two
             // text arguments that follow the operation kind, and the final argument is always
             // null.
-            SCLog.WriteOperationLog(cLogClient, CLogInfo.EOpeLogCategory.SMART_CLEANSING, strOperationKind, strSummary, strSummary, strDetail, null);
+            SCLog.WriteOperationLog(cLogClient, CLogInfo.EOpeLogCategory.CLEANSING, strOperationKind, strSummary, strSummary, strDetail, null);
         }
 
         public const string MSG_CFM_RANKING_EXPORT_OK = "ランク値のエクスポートが正常に終了しました。";

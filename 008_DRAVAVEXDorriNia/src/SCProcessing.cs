@@ -72,6 +72,8 @@ namespace DRAVAVEX.DorriNia
             NOT_EQUAL,
             LESS_THAN,
             GREATER_THAN,
+            /// <summary>番兵（どの演算子よりも後ろ）。要素に設定されることはない</summary>
+            LAST,
         };
 
         /// <summary>

@@ -20,12 +20,12 @@ namespace DRAVAVEX.DorriNia
 	public class CColumnInfo
 	{
 		/// <summary>列の種類</summary>
-		public EColumnType ColumnType { get; }
+		public SCDefine.EColumnType ColumnType { get; }
 		/// <summary>列の表示名</summary>
 		public string ColumnName { get; }
 		public int Index { get; }
 
-		public CColumnInfo(EColumnType eColumnType, string strColumnName, int nIndex)
+		public CColumnInfo(SCDefine.EColumnType eColumnType, string strColumnName, int nIndex)
 		{
 			ColumnType = eColumnType;
 			ColumnName = strColumnName;

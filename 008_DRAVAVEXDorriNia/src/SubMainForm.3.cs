@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DRAVAVEX.Common;
 using Microsoft.VisualBasic;
 
 namespace DRAVAVEX.DorriNia {
@@ -2860,7 +2859,7 @@ namespace DRAVAVEX.DorriNia {
             this.tbRankMaxValue.Size = new System.Drawing.Size(120, 23);
             this.tbRankMaxValue.TabIndex = 20;
             this.tbRankMaxValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbRankMaxValue.TextBoxType = CCustomTextBox.ETextBoxType.NumberType;
+            this.tbRankMaxValue.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMERIC;
             // 
             // tbRankMinValue
             // 
@@ -2874,7 +2873,7 @@ namespace DRAVAVEX.DorriNia {
             this.tbRankMinValue.Size = new System.Drawing.Size(120, 23);
             this.tbRankMinValue.TabIndex = 10;
             this.tbRankMinValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbRankMinValue.TextBoxType = CCustomTextBox.ETextBoxType.NumberType;
+            this.tbRankMinValue.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMERIC;
             // 
             // lblRankDividCaption
             // 

@@ -518,7 +518,7 @@ namespace DRAVAVEX.DorriNia
                 else
                 {
                     CCalculation cCalcForCheck = new CCalculation();
-                    if (CCalculation.ECalculationErrorKind.NONE != cCalcForCheck.MethodAnalysis(tbNumericCalculation.Text))
+                    if (SCProcessing.ERetValue.SUCCESS != cCalcForCheck.MethodAnalysis(tbNumericCalculation.Text))
                     {
                         //項目番号が数字でない、マイナスにするのに使用できない文字が入っているなどのエラー時
                         ErrorMessage = "計算式の設定が正しくありません。\r\n設定内容を確認してください。";
