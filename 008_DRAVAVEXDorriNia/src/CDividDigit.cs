@@ -101,12 +101,17 @@ namespace DRAVAVEX.DorriNia
         /// <returns>指定しているbyteが２バイト文字の「1byte目」である場合、真</returns>
         private bool IsFirstPart(byte b)
         {
-            // The lead-byte test is done by the C runtime's _ismbblead, not by m_Encoding, so both
+            // The lead-byte test is the Shift-JIS (code page 932) one, not m_Encoding's, so both
             // must agree on Shift-JIS for the boundaries to line up.
             return (_ismbblead(b) != 0) ? true : false;
         }
-        [System.Runtime.InteropServices.DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        static extern int _ismbblead(uint given);
+        /// <summary>
+        /// msvcrt の _ismbblead（コードページ932）と同じ判定：Shift-JIS の1バイト目は 0x81～0x9F、0xE0～0xFC
+        /// </summary>
+        static int _ismbblead(uint given)
+        {
+            return ((0x81 <= given && given <= 0x9F) || (0xE0 <= given && given <= 0xFC)) ? 1 : 0;
+        }
 
         /// <summary>
         /// 処理を行います

@@ -756,9 +756,9 @@ namespace DRAVAVEX.DorriNia
 			// The combo index is assumed to follow the EPeriodType order.
 			switch (nPeriodType)
 			{
-				case (int)EPeriodType.YEARLY:
-				case (int)EPeriodType.HALF_YEAR:
-				case (int)EPeriodType.QUATER:
+				case (int)SCDefine.EPeriodType.YEAR:
+				case (int)SCDefine.EPeriodType.HALF_YEAR:
+				case (int)SCDefine.EPeriodType.QUARTER_YEAR:
 					fIsNeedCloseDay = true;
 					break;
 			}
@@ -768,13 +768,13 @@ namespace DRAVAVEX.DorriNia
 		private bool IsWeekType()
 		{
 			// This compares a raw combo index: 7 is the eighth item in the combo box, which lines
-			// up with EPeriodType.YEAR_WEEK only if the combo items follow the enum order.
+			// up with SCDefine.EPeriodType.WEEK only if the combo items follow the enum order.
 			return 7 == cbPeriodType.SelectedIndex;
 		}
 
 		private bool IsCloseDayType()
 		{
-			// Index 9 is compared the same way; in the enum, 9 is NONE.
+			// Index 9 is compared the same way; in SCDefine.EPeriodType, 9 is CLOSE_DAY.
 			return 9 == cbPeriodType.SelectedIndex;
 		}
 
