@@ -38,7 +38,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// ジョブ詳細ログを書き込みます。(ステータス・モジュール・概要・レベル・例外)
-        /// A null client writes nothing.
+        /// The entry goes to the job detailed log of the client's job execute ID. A null client writes nothing.
         /// </summary>
         public static void WriteJobDetailedLog(CLogClient LogClient, string strStatus, string strModule, string strSummary,
                                                int nLevel, Exception exException = null)
@@ -48,8 +48,9 @@ namespace DRAVAVEX.DorriNia
                 return;
             }
             CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.JOB_DETAIL, CLogInfo.ELogCommand.WRITE);
-            LogInfo.JobLogDetailedInfo.DateTime = DateTime.Now;
+            LogInfo.JobLogDetailedInfo.ID = LogClient.JobExecutID;
             LogInfo.JobLogDetailedInfo.Level = nLevel;
+            LogInfo.JobLogDetailedInfo.DateTime = DateTime.Now;
             LogInfo.JobLogDetailedInfo.Status = strStatus;
             LogInfo.JobLogDetailedInfo.Module = strModule;
             LogInfo.JobLogDetailedInfo.Summary = strSummary;
@@ -63,7 +64,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// 操作ログを書き込みます。(分類・操作種別・結果・概要・詳細・リンク)
+        /// 操作ログを書き込みます。(カテゴリ・操作種別・ステータス・概要・詳細・操作ファイルパス)
         /// A null client writes nothing.
         /// </summary>
         public static void WriteOperationLog(CLogClient LogClient, CLogInfo.EOpeLogCategory eCategory, string strOperationKind,
@@ -74,8 +75,10 @@ namespace DRAVAVEX.DorriNia
                 return;
             }
             CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.OPERATION, CLogInfo.ELogCommand.WRITE);
+            LogInfo.OperationLogInfo.LogClientID = LogClient.LogClientID;
             LogInfo.OperationLogInfo.DateTime = DateTime.Now;
-            LogInfo.OperationLogInfo.AccountWindows = Environment.UserName;
+            LogInfo.OperationLogInfo.AccountWindows = LogClient.AccountWindows;
+            LogInfo.OperationLogInfo.AccountDataNature = LogClient.AccountDataNature;
             LogInfo.OperationLogInfo.OpeLogCategory = eCategory;
             LogInfo.OperationLogInfo.OpeLogCategoryString = CCommon.GetEnumMessage(eCategory, typeof(CLogInfo.EOpeLogCategory));
             LogInfo.OperationLogInfo.OperationKind = strOperationKind;
