@@ -1502,7 +1502,7 @@ namespace DRAVAVEX.DorriNia
         // メモリ情報を取得する
         public static string GetMemoryInfo()
         {
-            string TotalPhysical, AvailPhysical, TotalVirtual, AvailVirtual, TotalPageFile, AvailPageFile;
+            int TotalPhysical, AvailPhysical, TotalVirtual, AvailVirtual, TotalPageFile, AvailPageFile;
             SCSupportSystemInfo.GetMemorySize(out TotalPhysical, out AvailPhysical, out TotalVirtual, out AvailVirtual, out TotalPageFile, out AvailPageFile);
             return string.Format("{0}:{1}\r\n{2}:{3}\r\n{4}:{5}\r\n{6}:{7}\r\n{8}:{9}\r\n{10}:{11}",
                 "物理メモリの容量", TotalPhysical,
@@ -1533,7 +1533,8 @@ namespace DRAVAVEX.DorriNia
             {
                 eDBType = EDBType.ACCESS;
             }
-            else if (string.Compare(MYSQL, DBName, true) == 0)
+            // MariaDB's ODBC driver names the product "MariaDB"; it speaks the MySQL dialect.
+            else if (string.Compare(MYSQL, DBName, true) == 0 || string.Compare("MariaDB", DBName, true) == 0)
             {
                 eDBType = EDBType.MYSQL;
             }
