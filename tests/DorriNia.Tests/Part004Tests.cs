@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using DRAVAVEX.DorriNia;
 using Hos.CnDraw;
 using PdfSharp.Pdf;
@@ -8,7 +9,7 @@ using Xunit;
 
 namespace DorriNia.Tests
 {
-    /// <summary>004 (dnaHOS): the PDF page made through CMngrBase (form, job, title) and the rules it rests on.</summary>
+    /// <summary>004 (dnaHOS): PDF output of a list and a cross table held by the engine stand-in, and the rules it rests on.</summary>
     public class Part004Tests : IDisposable
     {
         private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "p004_" + Guid.NewGuid().ToString("N"));
@@ -16,11 +17,141 @@ namespace DorriNia.Tests
         public Part004Tests()
         {
             Directory.CreateDirectory(m_strDir);
+            Engine("Clear");
         }
 
         public void Dispose()
         {
+            Engine("Clear");
             Directory.Delete(m_strDir, true);
+        }
+
+        private static object Engine(string strMethod, params object[] args)
+        {
+            Type t = typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic);
+            return t.GetMethod(strMethod).Invoke(null, args);
+        }
+
+        /// <summary>What the engine answers for a function (its record: the call's parameters, then the return value).</summary>
+        private static void Give(string strName, object record, params object[] keys)
+        {
+            Engine("Set", strName, record, keys);
+        }
+
+        /// <summary>A list of nCols columns (branch, item, then amounts) and nRows rows, as the engine holds it.</summary>
+        private static void LoadList(uint nCols, uint nRows)
+        {
+            Give("ListGetDisplayItemsCount", new object[] { nCols });
+            Give("ListGetDisplayRowCount", nRows);
+            for (uint c = 0; c < nCols; c++)
+            {
+                CImportHelper.EItemAtrb eAtrb = c < 2 ? CImportHelper.EItemAtrb.HSM_ATRB_BTN : CImportHelper.EItemAtrb.HSM_ATRB_NUM;
+                Give("ListGetColItemName", new object[] { c < 2 ? (c == 0 ? "支店" : "商品") : "金額" + c, eAtrb }, c);
+                Give("ListGetColItemId", new object[] { c, 100u + c, eAtrb }, c);
+            }
+            for (uint r = 0; r < nRows; r++)
+            {
+                Give("ListGetRowType", new object[] { r, CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL, 0u }, r);
+                for (uint c = 0; c < nCols; c++)
+                {
+                    string strText = c == 0 ? (r % 2 == 0 ? "東京" : "大阪") : c == 1 ? "りんご" : ((r + 1) * 100 + c).ToString("N0");
+                    Give("ListGetColDataStringAndColor", new object[] { r, c, strText, CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT, 0 }, r, c);
+                }
+            }
+        }
+
+        /// <summary>A cross table of 3 branches by 2 items with 2 sum items per row, totals shown, as the engine holds it.</summary>
+        private static void LoadCross()
+        {
+            CImportHelper.ECrossDir eRow = CImportHelper.ECrossDir.HSM_ROW, eCol = CImportHelper.ECrossDir.HSM_COL;
+            Give("hsmCrossGetDisplayItemsCount", new object[] { 3u, 2u });
+            Give("hsmCrossGetCellBlockElementsCount", new object[] { 2u, 1u });
+            Give("hsmCrossGetAllTotalBlockElementsCount", new object[] { 2u, 1u });
+            foreach (CImportHelper.ECrossDir eDir in new[] { eRow, eCol })
+            {
+                Give("hsmCrossGetExpandedCount", new object[] { eDir, 0u }, eDir);
+                Give("hsmCrossGetFlagShowTotal", new object[] { eDir, true }, eDir);
+            }
+            foreach (CImportHelper.EKindDispForm eKind in Enum.GetValues(typeof(CImportHelper.EKindDispForm)))
+            {
+                Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
+            }
+            Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
+            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" }, astrSum = { "売上", "数量" };
+            for (uint r = 0; r < 3; r++) Give("hsmCrossGetItemDataString", new object[] { eRow, r, 0u, astrRow[r] }, eRow, r, 0u);
+            for (uint c = 0; c < 2; c++) Give("hsmCrossGetItemDataString", new object[] { eCol, c, 0u, astrCol[c] }, eCol, c, 0u);
+            for (uint i = 0; i < 2; i++)
+            {
+                Give("hsmCrossGetSumItemString", new object[] { eRow, i, astrSum[i] }, eRow, i);
+                Give("hsmCrossGetRowTotalSumItemString", new object[] { eRow, i, astrSum[i] }, eRow, i);
+            }
+            Give("hsmCrossGetSumItemString", new object[] { eCol, 0u, "金額" }, eCol, 0u);
+            Give("hsmCrossGetColTotalSumItemString", new object[] { eCol, 0u, "合計" }, eCol, 0u);
+            Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
+            Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
+            Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
+            for (uint r = 0; r < 3; r++)
+                for (uint c = 0; c < 2; c++)
+                    for (uint k = 0; k < 2; k++)
+                        Give("hsmCrossGetSumValueStringAndColor", new object[] { r, c, k, 0u, ((r + 1) * 100 + c * 10 + k).ToString("N0"), CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, System.Drawing.Color.Black.ToArgb() }, r, c, k, 0u);
+        }
+
+        private CPrintSettingInfo PdfSettings(CImportHelper.EExpressKind eKind, string strName)
+        {
+            CPrintSettingInfo cInfo = Settings(SCPrintCommon.EPaperForm.A4, false);
+            cInfo.ExpressKind = eKind;
+            cInfo.PdfFilePath = Path.Combine(m_strDir, strName);
+            return cInfo;
+        }
+
+        private static int PdfPageCount(string strPdf)
+        {
+            using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
+            {
+                return pdf.PageCount;
+            }
+        }
+
+        [Fact]
+        public void ListPdf_IsWrittenThroughTheListManager()
+        {
+            LoadList(3, 4);
+            CPrintSettingInfo cInfo = PdfSettings(CImportHelper.EExpressKind.EXPRESS_KIND_LIST, "list.pdf");
+            CDrawListMngr cMngr = new CDrawListMngr(cInfo);
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, cMngr.OutputPdf());
+
+            Assert.Equal(1, cMngr.TotalPageCount);
+            Assert.Equal(1, PdfPageCount(cInfo.PdfFilePath));
+        }
+
+        [Fact]
+        public void CrossPdf_IsWrittenThroughTheCrossManager()
+        {
+            LoadCross();
+            CPrintSettingInfo cInfo = PdfSettings(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS, "cross.pdf");
+            CDrawCrossMngr cMngr = new CDrawCrossMngr(cInfo);
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, cMngr.OutputPdf());
+
+            Assert.Equal(1, cMngr.TotalPageCount);
+            Assert.Equal(1, PdfPageCount(cInfo.PdfFilePath));
+        }
+
+        [Theory]
+        [InlineData(100, 2)]   // 12 columns of 100 px: 6 fit across the A4 width between 25 mm margins
+        [InlineData(50, 1)]    // at half scale all 12 fit
+        public void ListPages_BreakWhereTheScaledColumnsNoLongerFit(int nScale, int nColumnPages)
+        {
+            LoadList(12, 3);
+            CPrintSettingInfo cInfo = PdfSettings(CImportHelper.EExpressKind.EXPRESS_KIND_LIST, "wide.pdf");
+            cInfo.PrintScale = nScale;
+            CDrawListMngr cMngr = new CDrawListMngr(cInfo);
+
+            cMngr.OutputPdf();
+
+            Assert.Equal(nColumnPages, cMngr.ColPageCount);
+            Assert.Equal(cMngr.TotalPageCount, PdfPageCount(cInfo.PdfFilePath));
         }
 
         /// <summary>A manager with no table: only the form, job and title drawing of CMngrBase.</summary>
