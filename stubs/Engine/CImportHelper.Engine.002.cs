@@ -29,7 +29,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>読み込む元データファイルの指定</summary>
         public static bool SetPathSourceDataFile(string strPath, ESourceFileType eSourceFileType, EReadCharSet eReadCharSet)
         {
-            EngineStore.Set("SourceDataFile", new object[] { strPath, eSourceFileType, eReadCharSet });
+            EngineStore.Set("SetPathSourceDataFile", new object[] { strPath, eSourceFileType, eReadCharSet });
             return true;
         }
 
@@ -37,7 +37,7 @@ namespace DRAVAVEX.DorriNia
         public static ESourceDataOpen PrologueReadTheSourceData(bool fX64Process)
         {
             object[] v;
-            if (!EngineStore.TryGet("SourceDataFile", out v) || !File.Exists((string)v[0]))
+            if (!EngineStore.TryGet("SetPathSourceDataFile", out v) || !File.Exists((string)v[0]))
             {
                 return ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_NOT_FOUND;
             }
