@@ -481,7 +481,7 @@ namespace DRAVAVEX.DorriNia
         public static int GetExecuteMode() { return Answer004("GetExecuteMode", 0, -1); }
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
-        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return Answer004("CrossGetTotalPosition", 1, default(EPatList), eDir); }
+        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return EngineStore.Get("CrossTotalPosition", default(EPatList), eDir); }
 
         // The display queries below answer from what was given under the function's name and its input
         // arguments: an object[] holding the call's parameters in order, then the return value
