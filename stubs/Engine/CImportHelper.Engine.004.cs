@@ -1,8 +1,10 @@
 // Stands in for the native analysis engine: the CImportHelper static functions that 004 (dnaHOS) calls
 // (print parameters hpm*, cross and list display queries), and the engine's width classes.
-// Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found.
+// Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found
+// (only the print date and time of the header templates come from the clock).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace DRAVAVEX.DorriNia
@@ -197,7 +199,7 @@ namespace DRAVAVEX.DorriNia
             string value;
             pcString = IntPtr.Zero;
             if (!EngineStore.TryGet("hpm.PrintHeaderString", out value, eType, eTab, ePosition, nLine) || value == null) return false;
-            HpmSet("PrintHeaderStringConverted", Hpm004Convert(value), eType, eTab, ePosition, nLine);
+            HpmSet("PrintHeaderStringConverted", Hpm004Convert(value, eType), eType, eTab, ePosition, nLine);
             pcString = Hpm004NativeString("PrintHeaderStringConverted", eType, eTab, ePosition, nLine);
             return pcString != IntPtr.Zero;
         }
@@ -254,19 +256,75 @@ namespace DRAVAVEX.DorriNia
             new KeyValuePair<string, ETemplateInfoKind>("データファイル", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_NAME),
         };
 
-        /// <summary>&lt;定型文&gt; のうち値が設定されたものを置き換える (値のないものはそのまま)</summary>
-        private static string Hpm004Convert(string strText)
+        /// <summary>
+        /// &lt;定型文&gt; のうち値が設定されたものを置き換える。印刷日付・時刻は設定がなければ今の日時を
+        /// ヘッダ (eType) の日付・時刻の形式で書く。ほかの値のないものはそのまま
+        /// </summary>
+        private static string Hpm004Convert(string strText, EPrintHeaderType eType)
         {
             foreach (KeyValuePair<string, ETemplateInfoKind> template in s_Hpm004Templates)
             {
                 string value;
                 string token = "<" + template.Key + ">";
-                if (strText.Contains(token) && EngineStore.TryGet("hpm.TemplateInfo", out value, template.Value) && value != null)
+                if (!strText.Contains(token)) continue;
+                if (!EngineStore.TryGet("hpm.TemplateInfo", out value, template.Value) || value == null)
+                {
+                    value = Hpm004PrintDateTime(template.Value, eType);
+                }
+                if (value != null)
                 {
                     strText = strText.Replace(token, value);
                 }
             }
             return strText;
+        }
+
+        /// <summary>印刷日付・時刻 (今の日時、ヘッダ・フッタで設定した形式)。ほかの種類は null</summary>
+        private static string Hpm004PrintDateTime(ETemplateInfoKind eKind, EPrintHeaderType eType)
+        {
+            DateTime now = DateTime.Now;
+            string strDate = null, strTime = null;
+            if (eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATE || eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATETIME)
+            {
+                switch (hpmGetPrintDateType(eType))
+                {
+                    case EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_JPN:
+                        strDate = now.ToString("yyyy年MM月dd日", CultureInfo.InvariantCulture);
+                        break;
+                    case EPrintDateType.PRINT_DATE_TYPE_YYMMDD_JPN:
+                        try
+                        {
+                            CultureInfo ja = new CultureInfo("ja-JP");
+                            ja.DateTimeFormat.Calendar = new JapaneseCalendar();
+                            strDate = now.ToString("ggyy年MM月dd日", ja);
+                        }
+                        catch (Exception)
+                        {
+                            strDate = now.ToString("yyyy年MM月dd日", CultureInfo.InvariantCulture);
+                        }
+                        break;
+                    default:
+                        strDate = now.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
+                        break;
+                }
+            }
+            if (eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_TIME || eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATETIME)
+            {
+                switch (hpmGetPrintTimeType(eType))
+                {
+                    case EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_ENG:
+                        strTime = now.ToString("hh:mm tt", CultureInfo.InvariantCulture);
+                        break;
+                    case EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_JPN:
+                        strTime = (now.Hour < 12 ? "午前" : "午後") + now.ToString("hh:mm", CultureInfo.InvariantCulture);
+                        break;
+                    default:
+                        strTime = now.ToString("HH:mm", CultureInfo.InvariantCulture);
+                        break;
+                }
+            }
+            if (strDate != null && strTime != null) return strDate + " " + strTime;
+            return strDate ?? strTime;
         }
 
         private static bool Hpm004GetTitle(string strName, out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
@@ -296,7 +354,7 @@ namespace DRAVAVEX.DorriNia
             string value;
             pcConverted = IntPtr.Zero;
             if (!EngineStore.TryGet("hpm." + strName, out value) || value == null) return false;
-            HpmSet(strName + "Converted", Hpm004Convert(value));
+            HpmSet(strName + "Converted", Hpm004Convert(value, EPrintHeaderType.PRINT_HEADER_TYPE_HEADER));
             pcConverted = Hpm004NativeString(strName + "Converted");
             return pcConverted != IntPtr.Zero;
         }
