@@ -381,26 +381,26 @@ namespace DRAVAVEX.DorriNia
                                CImportHelper.ECrossDir.HSM_COL, (uint)nIndex, ref unFormIndex))
                         {
                             m_cColumnItemOfHos.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EBold.FALSE : SCdnaHOSCommon.EBold.TRUE;
+                                CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                             m_cColumnItemOfHos.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.FALSE : SCdnaHOSCommon.EItalic.TRUE;
+                                CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                             if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
+                                CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true)
                             {
                                 m_cColumnItemOfHos.CellEmphasisBackColor = Color.FromArgb(
                                     CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex));
                                 // With an emphasis background the text colour is derived from it,
                                 // so the text contrasts with the new background.
                                 m_cColumnItemOfHos.CellTextColor = CCommon.ColorFromBackColor(m_cColumnItemOfHos.CellEmphasisBackColor, true);
                             }
 
                             if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(
-                                CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
+                                CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true)
                             {
                                 m_cColumnItemOfHos.CellEmphasisLineColor = Color.FromArgb(
                                     CImportHelper.hsmGetFrameColorConditionalFormatStyle(
-                                    CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
+                                    CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex));
                             }
                             m_cColumnItemOfHos.CellEmphasisVisible = true;
                         }
@@ -532,24 +532,24 @@ namespace DRAVAVEX.DorriNia
                        CImportHelper.ECrossDir.HSM_COL, ref unFormIndex))
                 {
                     m_cColumnItemOfHos.Bold = (CImportHelper.hsmGetBoldConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EBold.FALSE : SCdnaHOSCommon.EBold.TRUE;
+                        CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true) ? SCdnaHOSCommon.EBold.TRUE : SCdnaHOSCommon.EBold.FALSE;
                     m_cColumnItemOfHos.Italic = (CImportHelper.hsmGetItalicConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.FALSE : SCdnaHOSCommon.EItalic.TRUE;
+                        CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true) ? SCdnaHOSCommon.EItalic.TRUE : SCdnaHOSCommon.EItalic.FALSE;
                     if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
+                        CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true)
                     {
                         m_cColumnItemOfHos.CellEmphasisBackColor = Color.FromArgb(
                             CImportHelper.hsmGetBackColorConditionalFormatStyle(
-                            CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
+                            CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex));
                         m_cColumnItemOfHos.CellTextColor = CCommon.ColorFromBackColor(m_cColumnItemOfHos.CellEmphasisBackColor, true);
                     }
 
                     if (CImportHelper.hsmGetUseFrameColorConditionalFormatStyle(
-                        CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex) == true)
+                        CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex) == true)
                     {
                         m_cColumnItemOfHos.CellEmphasisLineColor = Color.FromArgb(
                             CImportHelper.hsmGetFrameColorConditionalFormatStyle(
-                            CImportHelper.ESumTable.SUMTABLE_LIST, unFormIndex));
+                            CImportHelper.ESumTable.SUMTABLE_CROSS, unFormIndex));
                     }
                     m_cColumnItemOfHos.CellEmphasisVisible = true;
                 }
