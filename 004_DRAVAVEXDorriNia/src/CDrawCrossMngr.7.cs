@@ -19,9 +19,9 @@ namespace DRAVAVEX.DorriNia
         /// <param name="g">描画領域</param>
         private void DrawBlankLine(Graphics g, bool fIsDrawRowItemName, int nStartX, int nStartIndex, int nColumnCount)
         {
-            // Guide lines are drawn only for print processing with guide display on. The position
+            // Guide lines are drawn only in the preview with guide display on. The position
             // lists then keep the values from the last drawn page.
-            if (!IsDrawBlankLine || m_cPrintSettingInfo.ProcessKind != SCPrintCommon.EProcessKind.PRINT)
+            if (!IsDrawBlankLine || m_cPrintSettingInfo.ProcessKind != SCPrintCommon.EProcessKind.PREVIEW)
             {
                 return;
             }
@@ -183,7 +183,7 @@ namespace DRAVAVEX.DorriNia
             CCrossDataPosition tBottomBeyondPagePostion = new CCrossDataPosition();
             CCrossDataPosition tRightBeyondPagePostion = new CCrossDataPosition();
 
-            if (IsDrawBlankLine && m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PRINT)
+            if (IsDrawBlankLine && m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PREVIEW)
             {
                 m_FloorItemAssistLinePosition.Clear();
                 m_SumItemAssistLinePosition.Clear();

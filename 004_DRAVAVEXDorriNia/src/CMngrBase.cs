@@ -1005,14 +1005,15 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// Guide lines are only drawn in print mode, and only when margin lines are turned on.
+        /// Guide lines are only drawn in the preview (not when printing), and only when margin lines
+        /// are turned on.
         /// </summary>
         public bool IsDrawBlankLine
         {
             get
             {
                 bool flag = false;
-                if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PRINT))
+                if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PREVIEW))
                 {
                     flag = true;
                 }
