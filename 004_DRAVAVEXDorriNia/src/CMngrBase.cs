@@ -1431,7 +1431,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// Hit-tests a mouse Y position against the horizontal guide lines, allowing ±10 pixels. It
-        /// only reports hits while blank lines are being drawn, which is in print mode with margin
+        /// only reports hits while blank lines are being drawn, which is in the preview with margin
         /// lines visible.
         /// </summary>
         public bool CanMoveHorizontalBlankLine(int nYpoint, out SCdnaHOSCommon.EAssistType eOutAssistType, out int nOutLineOrder, out int nOutPosition)
