@@ -252,5 +252,18 @@ namespace DorriNia.Tests
                 Assert.Equal(fLandscape, pdf.Pages[0].Width.Millimeter > pdf.Pages[0].Height.Millimeter);
             }
         }
+
+        [Theory]
+        [InlineData(SCPrintCommon.EProcessKind.PREVIEW, true, true)]
+        [InlineData(SCPrintCommon.EProcessKind.PRINT, true, false)]
+        [InlineData(SCPrintCommon.EProcessKind.PREVIEW, false, false)]
+        public void GuideLines_AreDrawnInThePreviewOnly(SCPrintCommon.EProcessKind eKind, bool fMarginLineVisible, bool fDrawn)
+        {
+            CPrintSettingInfo cInfo = Settings(SCPrintCommon.EPaperForm.A4, false);
+            cInfo.ProcessKind = eKind;
+            cInfo.MarginLineVisible = fMarginLineVisible;
+
+            Assert.Equal(fDrawn, new CDrawListMngr(cInfo).IsDrawBlankLine);
+        }
     }
 }
