@@ -1460,7 +1460,7 @@ namespace DRAVAVEX.DorriNia
         #region cross table (CAccessorCross)
 
         /// <summary>
-        /// 読み込んだ元データ (SetPathSourceDataFile のファイル) のクロス集計。
+        /// 読み込んだ元データ (SetPathSourceDataFile で指定し PrologueReadTheSourceData で開いたファイル) のクロス集計。
         /// 1 行目は見出し。数値だけの列が集計項目、ほかの列が項目 (偶数番目が行の階層、奇数番目が列の階層)。
         /// </summary>
         private sealed class CrossModel
@@ -1475,7 +1475,7 @@ namespace DRAVAVEX.DorriNia
         private static CrossModel LoadCrossModel()
         {
             object[] v;
-            if (!EngineStore.TryGet("SetPathSourceDataFile", out v)) return null;
+            if (!EngineStore.TryGet("SourceDataFile", out v)) return null;
             string strPath = v[0] as string;
             if (string.IsNullOrEmpty(strPath) || !System.IO.File.Exists(strPath)) return null;
             string strStamp = strPath + "|" + System.IO.File.GetLastWriteTimeUtc(strPath).Ticks;

@@ -21,6 +21,7 @@ namespace DorriNia.Tests
             string csv = Path.Combine(m_strWork, "sales.csv");
             File.WriteAllText(csv, "地域,商品,支店,売上\n東日本,りんご,東京,30\n東日本,みかん,東京,50\n東日本,りんご,仙台,5\n西日本,りんご,大阪,20\n西日本,みかん,大阪,10\n");
             CImportHelper.SetPathSourceDataFile(csv, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
+            CImportHelper.PrologueReadTheSourceData(Environment.Is64BitProcess);
             // The document's chart state as the host keeps it in the engine: no row or column limit,
             // the sales column (column 3 of the file) selected.
             CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
