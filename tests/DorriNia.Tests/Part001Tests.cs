@@ -75,6 +75,26 @@ namespace DorriNia.Tests
             }
         }
 
+        [Fact]
+        public void ChartWindowSwitchesChartTypesAndSavesEachImage()
+        {
+            CImportHelper.SetBackgroundColor(0xFFFFFFFF, 0xFFF4F4F4);
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(800, 600) })
+            {
+                CChartMngr mngr = CChartMngr.GetInstance();
+                mngr.InitCrossChart(form);
+                mngr.DrawCrossChart();
+                foreach (EChartType type in new[] { EChartType.CT_2D_BAR_VER, EChartType.CT_2D_LINE, EChartType.CT_2D_PIE, EChartType.CT_3D_BAR_VER, EChartType.CT_2D_RADAR })
+                {
+                    mngr.mainBase_ChartDesignSetChartType(type, ESumTableType.SS_CROSS);
+                    Assert.Equal(type, mngr.GetCrossChartSpec().ChartType);
+                    string png = Path.Combine(m_strWork, type + ".png");
+                    mngr.SaveCrossImageTo(png, ImageFormat.Png);
+                    using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColours(bmp) > 2, type.ToString());
+                }
+            }
+        }
+
         private static int CountColours(Bitmap bmp)
         {
             System.Collections.Generic.HashSet<int> colours = new System.Collections.Generic.HashSet<int>();
