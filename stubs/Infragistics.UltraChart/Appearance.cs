@@ -175,7 +175,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public bool Visible { get; set; }
         public string ItemFormatString { get; set; } = "<DATA_VALUE>";
         public Font ChartTextFont { get; set; } = new Font(FontFamily.GenericSansSerif, 8f);
-        public Color FontColor { get; set; } = Color.Black;
+        internal Color FontColor { get; set; } = Color.Black;
         public StringAlignment HorizontalAlign { get; set; } = StringAlignment.Center;
         public StringAlignment VerticalAlign { get; set; } = StringAlignment.Center;
     }
@@ -220,7 +220,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public bool Visible { get; set; } = true;
         public bool LeaderLinesVisible { get; set; } = true;
         public Font Font { get; set; } = new Font(FontFamily.GenericSansSerif, 8f);
-        public Color FontColor { get; set; } = Color.Black;
+        internal Color FontColor { get; set; } = Color.Black;
         public string FormatString { get; set; } = "<ITEM_LABEL>";
     }
 
@@ -282,15 +282,13 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public string Text { get; set; } = "";
         public bool Visible { get; set; } = true;
         public int Extent { get; set; } = 26;
-        public Font Font { get; set; } = new Font(FontFamily.GenericSansSerif, 10f);
-        public Color FontColor { get; set; } = Color.Black;
+        internal Font Font { get; set; } = new Font(FontFamily.GenericSansSerif, 10f);
+        internal Color FontColor { get; set; } = Color.Black;
     }
 
     public class Margins
     {
         public int Left { get; set; }
-        public int Right { get; set; }
-        public int Top { get; set; }
         public int Bottom { get; set; }
     }
 

@@ -18,7 +18,7 @@ namespace Infragistics.UltraChart.Core.Primitives
         /// <summary>Where in the chart the shape belongs ("Border.Title.Legend"...), null for a data shape.</summary>
         public string Path { get; set; }
 
-        public int Row { get; set; } = -1;
+        internal int Row { get; set; } = -1;
         public int Column { get; set; } = -1;
         public Infragistics.UltraChart.Data.Series.SeriesBase Series { get; set; }
 
@@ -56,10 +56,10 @@ namespace Infragistics.UltraChart.Core.Primitives
     /// <summary>A rectangle.</summary>
     public class Box : Primitive
     {
-        public Rectangle rect;
+        internal Rectangle rect;
 
         public Box() { }
-        public Box(Rectangle rect) { this.rect = rect; }
+        internal Box(Rectangle rect) { this.rect = rect; }
 
         internal override void Paint(System.Drawing.Graphics g)
         {
@@ -125,10 +125,10 @@ namespace Infragistics.UltraChart.Core.Primitives
     /// <summary>A pie slice.</summary>
     public class Wedge : Primitive
     {
-        public Point center;
+        internal Point center;
         public int Radius { get; set; }
-        public float StartAngle { get; set; }
-        public float SweepAngle { get; set; }
+        internal float StartAngle { get; set; }
+        internal float SweepAngle { get; set; }
 
         internal override void Paint(System.Drawing.Graphics g)
         {
@@ -142,7 +142,7 @@ namespace Infragistics.UltraChart.Core.Primitives
     /// <summary>Connected line segments.</summary>
     public class Polyline : Primitive
     {
-        public List<Point> points = new List<Point>();
+        internal List<Point> points = new List<Point>();
 
         internal override void Paint(System.Drawing.Graphics g)
         {
