@@ -1394,7 +1394,8 @@ namespace DRAVAVEX.DorriNia
             // The saved image is decoded into a bitmap and placed on the clipboard. The result of
             // SaveImageTo is returned as-is.
             Bitmap bm = new Bitmap(ms);
-            Clipboard.SetImage(bm);
+            // Mono's clipboard reads the image when it is asked for, after bm is disposed below, so it gets its own copy
+            Clipboard.SetImage((Bitmap)bm.Clone());
             bm.Dispose();
             return bSuc;
         }

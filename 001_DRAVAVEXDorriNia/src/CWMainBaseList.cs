@@ -1288,7 +1288,8 @@ namespace DRAVAVEX.DorriNia
             MemoryStream ms = new MemoryStream();
             bool bResult = m_chartViewList.SaveImageTo(ms);
             Bitmap bitmap = new Bitmap(ms);
-            Clipboard.SetImage(bitmap);
+            // Mono's clipboard reads the image when it is asked for, after bitmap is disposed below, so it gets its own copy
+            Clipboard.SetImage((Bitmap)bitmap.Clone());
             bitmap.Dispose();
             return bResult;
         }

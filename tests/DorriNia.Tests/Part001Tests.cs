@@ -92,6 +92,9 @@ namespace DorriNia.Tests
                     mngr.SaveCrossImageTo(png, ImageFormat.Png);
                     using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColours(bmp) > 2, type.ToString());
                 }
+
+                Assert.True(mngr.CopyCrossChartImageToClipboard());
+                Assert.True(System.Windows.Forms.Clipboard.ContainsImage());
             }
         }
 
