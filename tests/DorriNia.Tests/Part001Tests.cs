@@ -95,6 +95,36 @@ namespace DorriNia.Tests
 
                 Assert.True(mngr.CopyCrossChartImageToClipboard());
                 Assert.True(System.Windows.Forms.Clipboard.ContainsImage());
+
+                // rows and columns swapped, and an annotation added: the spec the window keeps
+                CChartSpec spec = (CChartSpec)mngr.GetCrossChartSpec().Clone();
+                spec.RowColSwitched = true;
+                spec.AnnotationList.Annotations.Add(new CAnnotation { Text = "注釈" });
+                mngr.SetCrossChartSpec(spec);
+                mngr.UpdateCrossChart();
+                Assert.True(mngr.GetCrossChartSpec().RowColSwitched);
+                Assert.Equal("注釈", mngr.GetCrossChartSpec().AnnotationList.Annotations[0].Text);
+                mngr.SaveCrossImageTo(Path.Combine(m_strWork, "swapped.png"), ImageFormat.Png);
+            }
+        }
+
+        [Fact]
+        public void ListChartWindowDrawsAndSwitchesToLines()
+        {
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+            CImportHelper.SetUnlimitedList(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(800, 600) })
+            {
+                CChartMngr mngr = CChartMngr.GetInstance();
+                mngr.InitListChart(form);
+                mngr.DrawListChart();
+                mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_LINE, ESumTableType.SS_LIST);
+                Assert.Equal(EChartType.CT_2D_LINE, mngr.GetListChartSpec().ChartType);
+                string png = Path.Combine(m_strWork, "listline.png");
+                mngr.SaveListImageTo(png, ImageFormat.Png);
+                using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColours(bmp) > 2);
             }
         }
 
