@@ -38,6 +38,8 @@ namespace DRAVAVEX.DorriNia
 			ClientSize = new System.Drawing.Size(520, 460);
 
 			m_tab.SetBounds(8, 8, 504, 406);
+			m_mainTitle.Caption = "メインタイトル";
+			m_subTitle.Caption = "サブタイトル";
 			AddPage("メインタイトル", m_mainTitle);
 			AddPage("サブタイトル", m_subTitle);
 			AddPage("凡例", m_legend);
