@@ -1475,7 +1475,8 @@ namespace DRAVAVEX.DorriNia
         private static CrossModel LoadCrossModel()
         {
             object[] v;
-            if (!EngineStore.TryGet("SourceDataFile", out v)) return null;
+            // the file SetPathSourceDataFile named (its key in the store has been spelled both ways)
+            if (!EngineStore.TryGet("SetPathSourceDataFile", out v) && !EngineStore.TryGet("SourceDataFile", out v)) return null;
             string strPath = v[0] as string;
             if (string.IsNullOrEmpty(strPath) || !System.IO.File.Exists(strPath)) return null;
             string strStamp = strPath + "|" + System.IO.File.GetLastWriteTimeUtc(strPath).Ticks;
