@@ -513,6 +513,109 @@ namespace DRAVAVEX.DorriNia
                 }
             }
         }
+
+        /// <summary>改行 (CR, LF, CRLF) を空白1つにする（ログ1行に収める用）。null は空文字。</summary>
+        public static string ConvertNewLine2Space(string strValue)
+        {
+            if (strValue == null) return string.Empty;
+            return strValue.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
+        }
+
+        /// <summary>TimeSpan の文字列 (TimeSpan.ToString の形) を変換する。変換できなければ既定値。</summary>
+        public static TimeSpan ConvertString2TimeSpan(string strValue, TimeSpan tsDefault)
+        {
+            TimeSpan ts;
+            return TimeSpan.TryParse(strValue, out ts) ? ts : tsDefault;
+        }
+
+        /// <summary>曜日の日本語表記 (「日」…「土」)</summary>
+        public static string GetDayOfWeekString(DayOfWeek eDayOfWeek)
+        {
+            return "日月火水木金土".Substring((int)eDayOfWeek, 1);
+        }
+
+        /// <summary>
+        /// 列挙型の表示名 (EnumDisplayName) または名前に一致する値を返す。見つからなければ false。
+        /// </summary>
+        public static bool GetEnumValue(string strValue, Type enumType, ref Enum eValue)
+        {
+            foreach (Enum e in Enum.GetValues(enumType))
+            {
+                if (GetEnumMessage(e, enumType) == strValue || e.ToString() == strValue)
+                {
+                    eValue = e;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>FullPath が一致するノードを子孫から探す。なければ null。</summary>
+        public static System.Windows.Forms.TreeNode GetNode(string strFullPath, System.Windows.Forms.TreeNodeCollection nodes)
+        {
+            foreach (System.Windows.Forms.TreeNode node in nodes)
+            {
+                if (node.FullPath == strFullPath) return node;
+                System.Windows.Forms.TreeNode found = GetNode(strFullPath, node.Nodes);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Webレポートのリンク先が URL (http://, https://) か</summary>
+        public static bool IsURLLinkForWebReport(string strValue)
+        {
+            return !string.IsNullOrEmpty(strValue)
+                && (strValue.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || strValue.StartsWith("https://", StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>機能ボタン要素の属性 (ツールバー設定) を読む</summary>
+        public static bool LoadFuncButtonElement(System.Xml.XmlElement xmlElement, ref SFuncButtonInfo sFuncButtonInfo)
+        {
+            if (xmlElement == null) return false;
+            sFuncButtonInfo.fControlFuncButton = xmlElement.GetAttribute(CCommonStr.XML_ATR_controlFuncButton) == bool.TrueString;
+            sFuncButtonInfo.strToolBarSetting_Struct = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_Struct);
+            sFuncButtonInfo.strToolBarSetting_Button = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_Button);
+            sFuncButtonInfo.strToolBarSetting_Cross = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_Cross);
+            sFuncButtonInfo.strToolBarSetting_List = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_List);
+            return true;
+        }
+
+        /// <summary>機能ボタン要素の属性 (ツールバー設定) を書く</summary>
+        public static bool SaveFuncButtonElement(System.Xml.XmlElement xmlElement, SFuncButtonInfo sFuncButtonInfo)
+        {
+            if (xmlElement == null) return false;
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_Struct, sFuncButtonInfo.strToolBarSetting_Struct ?? "");
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_Button, sFuncButtonInfo.strToolBarSetting_Button ?? "");
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_Cross, sFuncButtonInfo.strToolBarSetting_Cross ?? "");
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_List, sFuncButtonInfo.strToolBarSetting_List ?? "");
+            return true;
+        }
+
+        /// <summary>
+        /// 機能ボタンの設定ファイル (DNApp version="4.0" / Item_FuncButton) を書く
+        /// </summary>
+        public static bool SaveFuncButtonInfo(string strPath, SFuncButtonInfo sFuncButtonInfo)
+        {
+            try
+            {
+                System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
+                xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                System.Xml.XmlElement root = xmlDoc.CreateElement(CCommonStr.XML_ELE_DNApp);
+                root.SetAttribute(CCommonStr.XML_ATR_VERSION_DNApp, CCommonStr.XML_VALUE_VERSION_DNApp);
+                xmlDoc.AppendChild(root);
+                System.Xml.XmlElement item = xmlDoc.CreateElement(CCommonStr.XML_ELE_ITEM_FUNC_BUTTON);
+                item.SetAttribute(CCommonStr.XML_ATR_controlFuncButton, sFuncButtonInfo.fControlFuncButton.ToString());
+                SaveFuncButtonElement(item, sFuncButtonInfo);
+                root.AppendChild(item);
+                xmlDoc.Save(strPath);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
         #endregion
     }
 }

@@ -228,7 +228,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public static string CheckExtension(string strValue,
                                             string strExtension,
-                                            ECheckExtensionKind eCheckExtensionKind)
+                                            ECheckExtensionKind eCheckExtensionKind = ECheckExtensionKind.EMPTY)
         {
             string strBuffer = strValue;
 

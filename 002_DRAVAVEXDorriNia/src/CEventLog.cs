@@ -378,7 +378,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="strMessage">メッセージ</param>
         /// <param name="nEventID">イベントID</param>
         /// <param name="shCtegory">カテゴリ名</param>
-        public static bool WriteDataNatureApplicationLog(string strSource, string strComputerName, EventLogEntryType eValue, string strMessage, int nEventID, short shCtegory)
+        public static bool WriteDataNatureApplicationLog(string strSource, string strComputerName, EventLogEntryType eValue, string strMessage, int nEventID = 0, short shCtegory = 0)
         {
             string strMachineName = CheckMachineName(strComputerName);
             // The trailing true selects the eight-argument overload, which creates the source when

@@ -782,6 +782,41 @@ namespace DRAVAVEX.DorriNia
 			return (bReadOnly ? STR_NOT_DELETE : STR_GENERAL);
 		}
 
+		/// <summary>スタイルシートを参照するページの種別（値はスタイルシートまでの層数）</summary>
+		public enum ECSSFileType
+		{
+			COMMON = 1,		// 共通（出力フォルダー直下の各種別フォルダーのページ）
+		}
+
+		/// <summary>ジョブ設定ページの階層（値はスタイルシートまでの層数）</summary>
+		public enum ECSSHierarchy
+		{
+			JOB_CONFIG = 1,	// ジョブ設定（種別フォルダーのページ）
+		}
+
+		/// <summary>出力・分割ページのパターン（値はスタイルシートまでの層数）</summary>
+		public enum ECSSPathPattern
+		{
+			EXPORT = 1,		// 出力項目のページ
+			BUNKATSU = 1,	// 分割ページ（一覧）
+		}
+
+		/// <summary>リンクの種類（値はリンク元からの層数）</summary>
+		public enum ELinkType
+		{
+			CANNOT_USE_DATAVIEWER = 1,	// データビューアーを使わないリンク（種別フォルダーのページへ）
+		}
+
+		public static string GetCSSFileLinkPath(ECSSPathPattern ePattern)
+		{
+			return GetCSSFileLinkPath((int)ePattern);
+		}
+
+		public static string GetRelativePath(string strFilePath, ELinkType eLinkType)
+		{
+			return GetRelativePath(strFilePath, (int)eLinkType);
+		}
+
 		/// <summary>
 		/// CSSファイルへのリンクパスを取得
 		/// </summary>

@@ -176,6 +176,39 @@ namespace DRAVAVEX.DorriNia
             return nVersion <= 11 ? EOfficeVersion.EXCEL2003 : EOfficeVersion.EXCEL2007;
         }
 
+        /// <summary>サポート情報 (システム) を集めたインスタンス (ホスト、ユーザー、OS、.NET、MDAC、Office、ドライブ)</summary>
+        public static CSupportSystemInfo GetSupportSystemInfoInstance(bool fOutputLog)
+        {
+            CSupportSystemInfo info = new CSupportSystemInfo();
+            info.HostName = Environment.MachineName;
+            info.UserName = Environment.UserName;
+            info.DomainName = Environment.UserDomainName;
+            info.OSVersion = Environment.OSVersion.ToString();
+            info.FreameworkExecuting = Environment.Version.ToString();
+            info.MDACVersion = GetMDACVersion();
+            info.MDACFileVersion = GetMDACFileVersion();
+            info.TempFolderInfo = Path.GetTempPath();
+            string strWord, strExcel, strAccess;
+            GetOfficeVersionString(out strWord, out strExcel, out strAccess);
+            info.WordVersion = strWord;
+            info.ExcelVersion = strExcel;
+            info.AccessVersion = strAccess;
+            foreach (DriveInfo drive in DriveInfo.GetDrives())
+            {
+                try
+                {
+                    if (drive.IsReady && !info.DriveInfo.ContainsKey(drive.Name))
+                    {
+                        info.DriveInfo.Add(drive.Name, string.Format("{0:N0} / {1:N0}", drive.AvailableFreeSpace, drive.TotalSize));
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return info;
+        }
+
         private static string ReadLocalMachineString(string strKey, string strName)
         {
             try

@@ -29,6 +29,9 @@ namespace DRAVAVEX.DorriNia
         [System.ComponentModel.TypeConverter(typeof(EnumDisplayNameConverter))]
         public enum ECndAppMethod
         {
+            [EnumDisplayName("不明")]
+            CNDAPPMTH_NONE = 0,
+
             [EnumDisplayName("範囲-入力")]
             CNDAPPMTH_RANGE_INPUT = 1,
 

@@ -13,7 +13,7 @@ namespace DRAVAVEX.DorriNia
 {
 	public class CDneSvrDataMngr : IDisposable
 	{
-        private static readonly string EVENT_SOURCE_NAME = DRAVAVEXCommon.CEventLog.EVENT_SOURCE_CDneSvrDataMngr;        // イベントソース名（ログ用）
+        private static readonly string EVENT_SOURCE_NAME = CEventLog.EVENT_SOURCE_CDneSvrDataMngr;        // イベントソース名（ログ用）
 
         private CLogInfo.EServerModuleName  m_eServerModuleName;
         private CLogClient  m_LogClient;                // ログクライアントクラスのインスタンス
@@ -717,7 +717,7 @@ namespace DRAVAVEX.DorriNia
                 List<CPublicFolderXml.SFolderInfo> PublicFolderInfo = new List<CPublicFolderXml.SFolderInfo>();
                 foreach (CJobInfo ji in m_dictJobInfo.Values)
                 {
-                    if (ji.FuncKind == CJobInfo.EFuncKind.GROUP && ji.ElementType == CJobInfo.EElementType.ITEM && ji is CGroupInfo && ((CGroupInfo)ji).PublicColderControl != CCommon.EOnOff.OFF )
+                    if (ji.FuncKind == CJobInfo.EFuncKind.GROUP && ji.ElementType == CJobInfo.EElementType.ITEM && ji is CGroupInfo && ((CGroupInfo)ji).PublicColderControl != CGroupInfo.EPublicColderControl.NONE )
                     {
                         CPublicFolderXml.SFolderInfo temporary = default(CPublicFolderXml.SFolderInfo);
                         temporary.JobID = ji.JobID;

@@ -651,10 +651,10 @@ namespace DRAVAVEX.DorriNia
 
             // ベースフォーム作成中は離しておくこと
             this.labelCodeList_Success = new System.Windows.Forms.Label();
-            this.dgvCodeList_Success = new DRAVAVEX.SWCommonLib.CCustomDataGridView();
+            this.dgvCodeList_Success = new DRAVAVEX.DorriNia.CCustomDataGridView();
 
             this.labelCodeList_Error = new System.Windows.Forms.Label();
-            this.dgvCodeList_Error = new DRAVAVEX.SWCommonLib.CCustomDataGridView();
+            this.dgvCodeList_Error = new DRAVAVEX.DorriNia.CCustomDataGridView();
 
             this.btnDelete_Success = new System.Windows.Forms.Button();
             this.btnDeleteAll_Success = new System.Windows.Forms.Button();

@@ -327,7 +327,7 @@ namespace DRAVAVEX.DorriNia
 				elementCsv.SetAttribute(CJobInfo.XML_ATR_PARENT_PROCESS_TYPE, this.ParentProcessType.ToString());
 				// Absolute paths are written so the job run does not depend on the current folder.
 				elementCsv.SetAttribute(CJobInfo.XML_ATR_PATH_SOURCE, this.PathSource_Absolute);
-				elementCsv.SetAttribute(CJobInfo.XML_ATR_PATH_THEME, this.PathTheme_Absolute);
+				elementCsv.SetAttribute(CExportFileInfo.XML_ATR_PATH_THEME, this.PathTheme_Absolute);
 				elementCsv.SetAttribute(CExportFileInfo.XML_ATR_SEL_ALL_TEMPLATE, this.ExecuteNewTemplate.ToString());
 				elementCsv.SetAttribute(CExportFileInfo.XML_ATR_EXEC_MODE, this.ExecMode.ToString());
 
@@ -433,7 +433,7 @@ namespace DRAVAVEX.DorriNia
 								// The path properties take the absolute paths written by
 								// CreateParamFile.
 								this.PathSource = ((XmlElement)xmlNode).GetAttribute(CJobInfo.XML_ATR_PATH_SOURCE);
-								this.PathTheme = ((XmlElement)xmlNode).GetAttribute(CJobInfo.XML_ATR_PATH_THEME);
+								this.PathTheme = ((XmlElement)xmlNode).GetAttribute(CExportFileInfo.XML_ATR_PATH_THEME);
 								this.ExecuteNewTemplate = CCommon.ConvertString2Bool(((XmlElement)xmlNode).GetAttribute(CExportFileInfo.XML_ATR_SEL_ALL_TEMPLATE), true);
 								this.ExecMode = (EExecMode)CCommon.ConvertString2Enum(((XmlElement)xmlNode).GetAttribute(CExportFileInfo.XML_ATR_EXEC_MODE), CExportFileInfo.EExecMode.NORMAL);
 

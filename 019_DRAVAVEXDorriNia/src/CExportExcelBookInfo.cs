@@ -38,6 +38,13 @@ namespace DRAVAVEX.DorriNia
         [DefaultValue("")]
         public string ExcelBook { get; set; }
 
+        /// <summary>出力ブックの絶対パス（Excelフォルダー基準）</summary>
+        [Browsable(false)]
+        public string ExcelBook_Absolute
+        {
+            get { return CCommonFile.MakeAbsolutePath(ExcelBook, m_cSystemInfo.FolderEXCEL); }
+        }
+
         [Browsable(false)]
         public CSystemInfo SystemInfo
         {

@@ -357,7 +357,7 @@ namespace DRAVAVEX.DorriNia
                 this.ApplyDefaultExcelTemplate  = (EApplyDefaultExcelTemplate)CCommon.ConvertString2Enum(((XmlElement)xmlNode).GetAttribute(XML_ATR_APPLY_DEF_TEMPLATE),EApplyDefaultExcelTemplate.DO);
 
                 //パスワードを使用するか
-                if (CCommon.DecryptStringOfAES(((XmlElement)xmlNode).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                if (CCommon.DecryptStringOfAES(((XmlElement)xmlNode).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                 {
                     this.ExportExcelPasswordInfo.Password = strPassword;
                 }
@@ -427,7 +427,7 @@ namespace DRAVAVEX.DorriNia
                                         //Excel出力開始セル
                                         excelDetailedInfo.StartCell     = ((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_START_CELL);
                                         //パスワード
-                                        if (CCommon.DecryptStringOfAES(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                                        if (CCommon.DecryptStringOfAES(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                                         {
                                             excelDetailedInfo.Password = strPassword;
                                         }
@@ -466,7 +466,7 @@ namespace DRAVAVEX.DorriNia
                                         // GetOptionInfo fills HierarchyRange and the option
                                         // objects in place, and hands the hierarchy kind back
                                         // through out.
-                                        GetOptionInfo((XmlElement)xmlNodeChild2, excelDetailedInfo.TeikeiType, out eHierarchyKind, excelDetailedInfo.HierarchyRange, excelDetailedInfo.ExportOption, excelDetailedInfo.ExportCrossOptionForCooperation,excelDetailedInfo.ExportListOptionForCooperation);
+                                        GetOptionInfo((XmlElement)xmlNodeChild2, excelDetailedInfo.TeikeiType, ref eHierarchyKind, excelDetailedInfo.HierarchyRange, excelDetailedInfo.ExportOption, excelDetailedInfo.ExportCrossOptionForCooperation,excelDetailedInfo.ExportListOptionForCooperation);
                                         excelDetailedInfo.HierarchyKind = eHierarchyKind;
 
                                         //ディクショナリに登録
@@ -506,7 +506,7 @@ namespace DRAVAVEX.DorriNia
                 xmlElement.SetAttribute(XML_ATR_APPLY_DEF_TEMPLATE, cExportExcelInfo.ApplyDefaultExcelTemplate.ToString());
 
                 //パスワードを使用するか
-                if (CCommon.EncryptStringOfAES(cExportExcelInfo.ExportExcelPasswordInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                if (CCommon.EncryptStringOfAES(cExportExcelInfo.ExportExcelPasswordInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                 {
                     xmlElement.SetAttribute(XML_ATR_PASSWORD, strPassword);
                 }
@@ -555,7 +555,7 @@ namespace DRAVAVEX.DorriNia
                             //出力開始セル
                             xmlElementTemplate.SetAttribute(XML_ATR_START_CELL, excelDetailedInfo.StartCell);
                             //パスワード
-                            if (CCommon.EncryptStringOfAES(excelDetailedInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                            if (CCommon.EncryptStringOfAES(excelDetailedInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                             {
                                 xmlElementTemplate.SetAttribute(XML_ATR_PASSWORD, strPassword);
                             }
@@ -688,7 +688,7 @@ namespace DRAVAVEX.DorriNia
                 //Excelテンプレート(デフォルト)を使用する
                 xmlElement_Item.SetAttribute(XML_ATR_APPLY_DEF_TEMPLATE, this.ApplyDefaultExcelTemplate.ToString());
                 //パスワードの設定
-                if (CCommon.EncryptStringOfAES(this.m_cExportExcelPasswordInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                if (CCommon.EncryptStringOfAES(this.m_cExportExcelPasswordInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                 {
                     xmlElement_Item.SetAttribute(XML_ATR_PASSWORD, strPassword);
                 }
@@ -746,7 +746,7 @@ namespace DRAVAVEX.DorriNia
                         //出力開始セル
                         xmlElement_Template.SetAttribute(XML_ATR_START_CELL, excelDetailedInfo.StartCell);
                         //パスワード
-                        if (CCommon.EncryptStringOfAES(excelDetailedInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                        if (CCommon.EncryptStringOfAES(excelDetailedInfo.Password, CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                         {
                             xmlElement_Template.SetAttribute(XML_ATR_PASSWORD, strPassword);
                         }
@@ -856,7 +856,7 @@ namespace DRAVAVEX.DorriNia
                                 //Excelテンプレート(デフォルト)を使用する
                                 this.ApplyDefaultExcelTemplate  = (EApplyDefaultExcelTemplate)CCommon.ConvertString2Enum(((XmlElement)xmlNode).GetAttribute(XML_ATR_APPLY_DEF_TEMPLATE), EApplyDefaultExcelTemplate.DO);
                                 //パスワード
-                                if (CCommon.DecryptStringOfAES(((XmlElement)xmlNode).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                                if (CCommon.DecryptStringOfAES(((XmlElement)xmlNode).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                                 {
                                     this.ExportExcelPasswordInfo.Password = strPassword;
                                 }
@@ -924,7 +924,7 @@ namespace DRAVAVEX.DorriNia
                                                         //出力開始セル
                                                         excelDetailedInfo.StartCell = ((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_START_CELL);
                                                         //パスワード
-                                                        if (CCommon.DecryptStringOfAES(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, out strPassword) == true)
+                                                        if (CCommon.DecryptStringOfAES(((XmlElement)xmlNodeChild2).GetAttribute(XML_ATR_PASSWORD), CExportExcelInfo.ENCRYPTION_KEY_CExportExcelInfo, ref strPassword) == true)
                                                         {
                                                             excelDetailedInfo.Password = strPassword;
                                                         }
@@ -959,7 +959,7 @@ namespace DRAVAVEX.DorriNia
 
                                                         //オプション情報の読込
                                                         EExportHierarchyKind eHierarchyKind = EExportHierarchyKind.BELONGTO_TOTAL_TABLE;
-                                                        CExportFileInfo.GetOptionInfo((XmlElement)xmlNodeChild2, excelDetailedInfo.TeikeiType, out eHierarchyKind, excelDetailedInfo.HierarchyRange, excelDetailedInfo.ExportOption, excelDetailedInfo.ExportCrossOptionForCooperation, excelDetailedInfo.ExportListOptionForCooperation);
+                                                        CExportFileInfo.GetOptionInfo((XmlElement)xmlNodeChild2, excelDetailedInfo.TeikeiType, ref eHierarchyKind, excelDetailedInfo.HierarchyRange, excelDetailedInfo.ExportOption, excelDetailedInfo.ExportCrossOptionForCooperation, excelDetailedInfo.ExportListOptionForCooperation);
                                                         excelDetailedInfo.HierarchyKind = eHierarchyKind;
 
                                                         //ディクショナリに登録

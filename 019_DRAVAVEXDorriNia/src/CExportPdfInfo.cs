@@ -437,7 +437,7 @@ namespace DRAVAVEX.DorriNia
                 //ジョブが無い場合
                 else
                 {
-                    xItemElement.SetAttribute(XML_ATR_NAME, this.STR_JOB_NEMAE_NOT_INSERT);
+                    xItemElement.SetAttribute(XML_ATR_NAME, CJobInfo.STR_JOB_NEMAE_NOT_INSERT);
                 }
                 xItemElement.SetAttribute(XML_ATR_JOB_EXECUTE_ID, this.JobExecuteID);
                 xItemElement.SetAttribute(XML_ATR_ACCOUNT_WINDOWS, this.AccountWindows);

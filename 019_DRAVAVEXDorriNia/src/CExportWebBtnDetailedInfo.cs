@@ -145,7 +145,7 @@ namespace DRAVAVEX.DorriNia
 			get
 			{
 				if (this.UnknownCndAppMethod)
-					return (CWebBtnFldInfo.ECndAppMethod.None);
+					return (CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_NONE);
 				else
 					return (m_WebBtnFldInfo.CndAppMethod);
 			}

@@ -80,7 +80,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // The job ID is the anchor base for the heading and for the "ID-n" section anchors
                 // below, which keeps anchors unique when several jobs share one page.
-                int no = m_cJobInfo.JobID;
+                ulong no = m_cJobInfo.JobID;
                 // 見出し行(ジョブ名)
                 CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H2, string.Format("＜{0}＞", SCHtmlDefine.HtmlEncode(m_cJobInfo.Name)));
                 // The heading ID is the job ID padded to four digits, e.g. job 7 becomes "0007";
@@ -555,7 +555,7 @@ namespace DRAVAVEX.DorriNia
                                 // A real name is read from the list only when the column-header
                                 // setting is NONE; any other setting gives a generated name, e.g.
                                 // index 5 gives "項目005".
-                                if (CAppendInfo.EColumnExists.NONE == m_cJobInfo.ColumnExists_PathMaster)
+                                if (CJobInfo.EColumnRecordExists.NOT_EXISTS == m_cJobInfo.ColumnExists_PathMaster)
                                 {
                                     strItemName = cListColItemNameMaster[cExportColumnNumber.RelationalIndex - 1];
                                 }
@@ -576,7 +576,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // Same rule as for the master file: the list name is used only
                                 // under NONE, otherwise a generated name with three digits.
-                                if (CAppendInfo.EColumnExists.NONE == m_cJobInfo.ColumnExists_PathSource)
+                                if (CJobInfo.EColumnRecordExists.NOT_EXISTS == m_cJobInfo.ColumnExists_PathSource)
                                 {
                                     strItemName = cListColItemNameSource[cExportColumnNumber.RelationalIndex - 1];
                                 }

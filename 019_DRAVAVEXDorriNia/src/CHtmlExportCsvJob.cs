@@ -356,11 +356,11 @@ namespace DRAVAVEX.DorriNia
 
                                     switch (m_cJobInfo.ExportCsvDetailedInfo[id].HierarchyKind)
                                     {
-                                        case CExportFileInfo.EExportHierarchyKind.NEW_SETTING:
+                                        case CExportFileInfo.EExportHierarchyKind.BELONGTO_TOTAL_TABLE:
                                             //こちらのケースでは特に設定はない（出力方法を全てをすべて残しているだけ）
                                             break;
                                         case CExportFileInfo.EExportHierarchyKind.NEW_SETTING:
-                                            // Range rows are added only for NEW_SETTING. ALL adds
+                                            // Range rows are added only for NEW_SETTING. BELONGTO_TOTAL_TABLE adds
                                             // no range rows.
                                             tableHead.Add(string.Format(STR_COMBINE_FORMAT, "出力範囲", "行"));
                                             tableClm.Add(SCHtmlDefine.HtmlEncode(m_cJobInfo.ExportCsvDetailedInfo[id].HierarchyRange.Row.ToString()));

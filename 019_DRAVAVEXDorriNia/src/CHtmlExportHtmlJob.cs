@@ -422,15 +422,15 @@ namespace DRAVAVEX.DorriNia
                                 // refers to one label and its value.
                                 for (int i = 0; i < lstHeaderName.Count; i++)
                                 {
-                                    CTableRow cRow = new CTableRow();
-                                    CTableCell cCell = new CTableCell(lstHeaderName[i], 1, 1, CTableCell.ECellType.DATA);
-                                    cCell.SetClassName("Lhead");
-                                    cRow.Add(cCell);
+                                    CTableRow cRowInfo = new CTableRow();
+                                    CTableCell cCellInfo = new CTableCell(lstHeaderName[i], 1, 1, CTableCell.ECellType.DATA);
+                                    cCellInfo.SetClassName("Lhead");
+                                    cRowInfo.Add(cCellInfo);
 
                                     // AddData places the value cell next to the Lhead label cell
                                     // within a single row.
-                                    cRow.AddData(lstData[i]);
-                                    cTable.Add(cRow);
+                                    cRowInfo.AddData(lstData[i]);
+                                    cTable.Add(cRowInfo);
                                 }
                             }
                         }

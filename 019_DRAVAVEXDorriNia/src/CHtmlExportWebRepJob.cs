@@ -593,7 +593,7 @@ namespace DRAVAVEX.DorriNia
                         // Only selection-input and non-existing-record conditions use a master
                         // file, so only they show its path.
                         if ((oExpWebBtnDtlInfo.CndAppMethod == CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_SELECT) ||
-                            (oExpWebBtnDtlInfo.CndAppMethod == CWebBtnFldInfo.ECndAppMethod.NonExistRecord))
+                            (oExpWebBtnDtlInfo.CndAppMethod == CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_RANGE_SELECT))
                         {
                             strName.Add("選択条件ファイル");  // 選択条件ファイル
                             strValue.Add(SCHtmlDefine.HtmlEncode(oExpWebBtnDtlInfo.MasterFilePath));

@@ -462,7 +462,7 @@ namespace DRAVAVEX.DorriNia {
                             // Names read from the file are used only when the kind is NOT_EXISTS.
                             // Any other kind shows a generated three-digit label, so column 7
                             // becomes "項目007".
-                            if (this.m_cJobInfo.ColumnRecordExists == CSummaryInfo.EColumnRecordExistsKind.NOT_EXISTS) {
+                            if (this.m_cJobInfo.ColumnRecordExists == CJobInfo.EColumnRecordExists.NOT_EXISTS) {
                                 strItemName = strItemName = vCsvItemName[nItemNum];
                             } else {
                                 strItemName = String.Format("項目{0:D3}", nItemNum + 1);
@@ -571,7 +571,7 @@ namespace DRAVAVEX.DorriNia {
                         //数値は1づつ減らす
                         int nItemNum = (num - 1);
                         if (nItemNum < vCsvItemName.Count()) {
-                            if (this.m_cJobInfo.ColumnRecordExists == CSummaryInfo.EColumnRecordExistsKind.NOT_EXISTS) {
+                            if (this.m_cJobInfo.ColumnRecordExists == CJobInfo.EColumnRecordExists.NOT_EXISTS) {
                                 // As in the processed-column table, file names are used only for
                                 // NOT_EXISTS. Other kinds get a label such as "項目012".
                                 strItemName = strItemName = vCsvItemName[nItemNum];

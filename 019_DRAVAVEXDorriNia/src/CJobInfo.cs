@@ -580,6 +580,15 @@ namespace DRAVAVEX.DorriNia
         /// <summary>
         /// パラメーターファイルから読んだ場合、どこからの呼び出しかを判定する用
         /// </summary>
+        /// <summary>
+        /// パラメーターファイルに書く呼出元（タスクからか、保守（サーバーマネージャー）からか）
+        /// </summary>
+        public enum EParentKind
+        {
+            MAINTE = 0,
+            TASK = 1,
+        }
+
         public enum EParentProcessType
         {
             Invalid = -1,

@@ -439,7 +439,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         continue;
                     }
-                    if (dnJobInfo.ActionType == CJobInfo.EActionType.NONE)
+                    if (dnJobInfo.ActionType == CExportDataNatureInfo.EActionType.FILE_OUTPUT)
                     {
                         continue;
                     }

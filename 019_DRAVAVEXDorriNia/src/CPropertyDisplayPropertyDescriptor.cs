@@ -88,13 +88,13 @@ namespace DRAVAVEX.DorriNia
                     bResult = true;
                 }
                 // String properties of CExportWebBtnDetailedInfo stay editable only for the
-                // STRING_VALUE and GOOGLE_SHEET methods, and are read-only for every other
+                // ITEM_INPUT and RANGE_INPUT methods, and are read-only for every other
                 // ECndAppMethod. The component is matched by its type name as a string, so
                 // renaming that class turns this rule off without any error.
                 if (m_oneProperty.ComponentType.Name == "CExportWebBtnDetailedInfo" &&
                     m_oneProperty.PropertyType.UnderlyingSystemType.Name == "String" &&
                     m_enCndAppMethod != CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_ITEM_INPUT &&
-                    m_enCndAppMethod != CWebBtnFldInfo.ECndAppMethod.GOOGLE_SHEET
+                    m_enCndAppMethod != CWebBtnFldInfo.ECndAppMethod.CNDAPPMTH_RANGE_INPUT
                     )
                 {
                     bResult = true;

@@ -3087,7 +3087,7 @@ namespace DRAVAVEX.DorriNia
 		// WriteSystemLog
 		//---------------------------
 		//システムログはサーバーログ・取得のみ
-		public void WriteSystemLog(int nLevel,CLogInfo.EServerModuleName eServerModuleName, string strFunction, string strStatus, string strSummary, string strDetailMessage, Exception exException)
+		public void WriteSystemLog(int nLevel,CLogInfo.EServerModuleName eServerModuleName, string strFunction, string strStatus, string strSummary, string strDetailMessage, Exception exException = null)
 		{
 			SCLog.WriteSystemLog(m_LogClient, nLevel,
 				CCommon.GetEnumMessage(eServerModuleName, typeof(CLogInfo.EServerModuleName)),
