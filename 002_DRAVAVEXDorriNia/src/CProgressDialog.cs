@@ -368,7 +368,16 @@ namespace DRAVAVEX.DorriNia
 
                 this.SetProgressString();
 
-                m_cProgressFrm.ShowDialog();
+                // Under Mono a dialog made modal on this second thread leaves the caller's
+                // windows disabled once it goes; there it runs as this thread's plain window.
+                if (null != Type.GetType("Mono.Runtime"))
+                {
+                    Application.Run(m_cProgressFrm);
+                }
+                else
+                {
+                    m_cProgressFrm.ShowDialog();
+                }
             }
 
             m_cProgressFrm = null;
