@@ -23,6 +23,11 @@ namespace DRAVAVEX.DorriNia
         public CFileMngr(string TemporaryFolderPath)
         {
             m_TemporaryFolderPath = TemporaryFolderPath;
+            // The installer makes the folder on Windows; elsewhere it is made on first use.
+            if (!string.IsNullOrEmpty(TemporaryFolderPath))
+            {
+                System.IO.Directory.CreateDirectory(TemporaryFolderPath);
+            }
         }
 
         ~CFileMngr()
@@ -48,7 +53,11 @@ namespace DRAVAVEX.DorriNia
             // 0バイトのファイルを生成し、新規生成したファイルを所望のリネームするための利便性向上
             File.WriteAllText(m_TemporaryFileName, string.Empty);
 
-            File.GetAccessControl(m_TemporaryFileName).SetAccessRuleProtection(false, true);
+            // Windows ACLs; Mono has none (PlatformNotSupportedException) and the file keeps its mode.
+            if (null == Type.GetType("Mono.Runtime"))
+            {
+                File.GetAccessControl(m_TemporaryFileName).SetAccessRuleProtection(false, true);
+            }
 
             return (m_TemporaryFileName);
         }

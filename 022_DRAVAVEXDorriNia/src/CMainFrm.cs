@@ -789,7 +789,7 @@ namespace DRAVAVEX.DorriNia
                     string dneDataFolderPath;
                     // CFileMngr is given the DnData folder and supplies the path to write to. The
                     // save counts only when the write returns OK and ReName returns true.
-                    CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientAppData, out dneDataFolderPath);
+                    CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ClientLocalAppData, out dneDataFolderPath);
 
                     using (CFileMngr cFileMngr = new CFileMngr(dneDataFolderPath))
                     {
