@@ -158,6 +158,7 @@ namespace DRAVAVEX.DorriNia
             DNE3ServerInfo,           //■Enterprise:サーバー環境フォルダ\Info(実行時に指定される)
             DNE3ClientSystem,         //■Enterprise:クライアント環境フォルダ(実行時に指定される)
             ClientUserLog,            //■クライアントユーザーログフォルダ
+            PublicDoc,                //■パブリックドキュメント\DataNature専用環境フォルダ
         }
 
         public enum ECheckExtensionKind
@@ -623,6 +624,17 @@ namespace DRAVAVEX.DorriNia
                     if (GetDneSpecialFolder(EDneSpecialFolder.ClientLocalAppData, out strUserLogParent) == true)
                     {
                         strBuffer = Path.Combine(strUserLogParent, @"App\XDANAE\Log\");
+                        fResult = true;
+                    }
+                    break;
+
+                //■パブリックドキュメント\DataNature専用環境フォルダ
+                case EDneSpecialFolder.PublicDoc:
+                    // Fails where the system has no public documents folder (an empty path).
+                    strValue = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+                    if (!string.IsNullOrEmpty(strValue))
+                    {
+                        strBuffer = Path.Combine(strValue, @"FENTEREX\DataNature Smart v4\");
                         fResult = true;
                     }
                     break;
@@ -1988,6 +2000,8 @@ namespace DRAVAVEX.DorriNia
             Icon iconResult = null;
             IntPtr Result;
             SHFILEINFO shinfo = new SHFILEINFO();
+            try
+            {
             // Any flag value other than SHGFI_LARGEICON requests the small icon.
             if(unIconFlg == SHGFI_LARGEICON)
             {//■大サイズの場合
@@ -1997,6 +2011,12 @@ namespace DRAVAVEX.DorriNia
             else 
             {//■小サイズの場合
                 Result = SHGetFileInfo(strPath, 0, ref shinfo, (UInt32)Marshal.SizeOf(shinfo), (SHGFI_ICON | SHGFI_SMALLICON));
+            }
+            }
+            catch (DllNotFoundException)
+            {
+                // No Windows shell (Mono): the icon associated with the file as System.Drawing gives it.
+                return Icon.ExtractAssociatedIcon(strPath);
             }
             if (Result != IntPtr.Zero)
             {
@@ -2024,7 +2044,15 @@ namespace DRAVAVEX.DorriNia
         public static int DestroyIconInfo(IntPtr hIcon)
         {
             // Returns nonzero when the native icon handle was released.
-            return DestroyIcon(hIcon);
+            try
+            {
+                return DestroyIcon(hIcon);
+            }
+            catch (DllNotFoundException)
+            {
+                // No user32 (Mono): nothing native was handed out, nothing is released.
+                return 0;
+            }
         }
 
         // 関連づけを取得
