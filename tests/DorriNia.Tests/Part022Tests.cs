@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.Diagnostics;
+using System.IO;
+using DRAVAVEX.DorriNia;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>
+    /// Makes sure the local PostgreSQL and MariaDB test databases and their DSNs exist (.ci/db-setup).
+    /// </summary>
+    public class Part022DatabaseFixture
+    {
+        public Part022DatabaseFixture()
+        {
+            // The runner shadow-copies assemblies; Mono looks for the native dnhOdbc stand-in beside dnaDBA.
+            string lib = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libdnhOdbc.so");
+            string beside = Path.Combine(Path.GetDirectoryName(typeof(COdbc).Assembly.Location), "libdnhOdbc.so");
+            if (File.Exists(lib) && !File.Exists(beside)) File.Copy(lib, beside);
+            try
+            {
+                using (OdbcConnection c = new OdbcConnection("DSN=DorriNiaMaria;UID=dorrinia;Pwd=dorrinia;")) { c.Open(); }
+                return;
+            }
+            catch (OdbcException) { }
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, ".ci", "db-setup"))) dir = Path.GetDirectoryName(dir);
+            Process p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(dir, ".ci", "db-setup") + "\"") { UseShellExecute = false });
+            p.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// Database extraction (022): a condition file saved by dnaDBA (two joined tables) run headless as
+    /// dnepDBAccess and the server run it, against the local PostgreSQL; the catalog and the SQL
+    /// the dialects build against MariaDB where the dialect differs.
+    /// </summary>
+    public class Part022Tests : IClassFixture<Part022DatabaseFixture>, IDisposable
+    {
+        private readonly string m_strWork = Path.Combine(Path.GetTempPath(), "Part022Tests_" + Guid.NewGuid().ToString("N"));
+        private readonly string m_strSpec;
+
+        public Part022Tests(Part022DatabaseFixture fixture)
+        {
+            Directory.CreateDirectory(m_strWork);
+            m_strSpec = Path.Combine(m_strWork, "pg.ecox");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox"), m_strSpec);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(m_strWork, true); } catch (IOException) { }
+        }
+
+        private CDBAExcuteInfo ExecuteInfo(string strSpec, string strOutput)
+        {
+            CDBAExcuteInfo info = new CDBAExcuteInfo();
+            info.SpecFilePath = strSpec;
+            info.OutPutFilePath = strOutput;
+            info.VariableMngr = new CVariableMngr(Path.Combine(m_strWork, "DneVariable.xml"));
+            return info;
+        }
+
+        private string SpecWith(string strFrom, string strTo)
+        {
+            string path = Path.Combine(m_strWork, "changed.ecox");
+            File.WriteAllText(path, File.ReadAllText(m_strSpec).Replace(strFrom, strTo));
+            return path;
+        }
+
+        [Fact]
+        public void SavedConditionRunsToCsvOnPostgreSQL()
+        {
+            string csv = Path.Combine(m_strWork, "out.csv");
+            Assert.Equal(SCExport.ERetValue.SUCCESS, SCExport.TestExecute(ExecuteInfo(m_strSpec, csv)));
+            Assert.Equal(new[] { "customer_name,amount", "Aoki,100.00", "Aoki,250.50", "Baba,80.00", "Chiba,40.25", "Chiba,999.99" },
+                File.ReadAllText(csv).TrimEnd().Split(new[] { "\r\n" }, StringSplitOptions.None));
+        }
+
+        [Fact]
+        public void CountOfSavedConditionIsTheJoinedRows()
+        {
+            int nCount;
+            Assert.Equal(SCExport.ERetValue.SUCCESS, SCExport.GetExtractDataCount(ExecuteInfo(m_strSpec, Path.Combine(m_strWork, "x.csv")), out nCount));
+            Assert.Equal(5, nCount);
+        }
+
+        [Fact]
+        public void WrongUserOrMissingDsnFailsWithoutOutput()
+        {
+            string csv = Path.Combine(m_strWork, "bad.csv");
+            Assert.Equal(SCExport.ERetValue.FAILED, SCExport.TestExecute(ExecuteInfo(SpecWith("<UserName>dorrinia<", "<UserName>nobody<"), csv)));
+            Assert.Equal(SCExport.ERetValue.FAILED, SCExport.TestExecute(ExecuteInfo(SpecWith(">DorriNiaPG<", ">NoSuchDsn<"), csv)));
+            Assert.False(File.Exists(csv));
+        }
+
+        [Fact]
+        public void MariaDbCatalogListsTablesAndTypesAndSpeaksMySql()
+        {
+            SCDBAccessCommon.SODBCConnectInfo ci = new SCDBAccessCommon.SODBCConnectInfo();
+            ci.ConnectType = SCDBAccessCommon.EConnectType.ODBC;
+            ci.DataSourceName = "DorriNiaMaria";
+            ci.UserName = ci.PassWord = "dorrinia";
+            COdbc odbc = new COdbc(ci);
+            odbc.Open();
+            List<SCDBAccessCommon.STableName> tables = new List<SCDBAccessCommon.STableName>();
+            odbc.GetTableNames(null, tables);
+            Assert.Contains(tables, t => t.TableName == "orders");
+            Dictionary<string, string> names = new Dictionary<string, string>(), types = new Dictionary<string, string>();
+            odbc.GetColumnNames(null, "orders", names, types);
+            Assert.Equal("DATE", types["order_date"]);
+            SCDBAccessCommon.SDataBaseInfo info;
+            odbc.GetDataBaseInfo(out info);
+            odbc.Close();
+            Assert.Equal(SCDBAccessCommon.EDBType.MYSQL, SCDBAccessCommon.GetDBType(info.ProductType));
+        }
+
+        [Fact]
+        public void DialectsQuoteNamesTheirOwnWay()
+        {
+            Assert.Equal("\"public\".\"orders\".\"amount\"", new CPostgreSQL().CreateSelectColumnName("public", "orders", "amount", true).ToString());
+            Assert.Equal("`orders`.`amount`", new CMySQL().CreateSelectColumnName("", "orders", "amount", false).ToString());
+        }
+
+        [Fact]
+        public void PostgreSqlDatePeriodSelectsTheRowsInsideIt()
+        {
+            CSQLDateRelationalOperation op = new CSQLDateRelationalOperation();
+            op.MethodType = SCDBAccessCommon.EMethodType.PERIOD;
+            op.DateUnit = SCDBAccessCommon.EDateUnit.YYYYMMDD;
+            op.Operation = SCDBAccessCommon.EComOpe.EQUAL;
+            op.LeftColumnInfo = new SCDBAccessCommon.SDataSourceTable { SchemaName = "public", TableName = "orders", ColumnName = "order_date" };
+            op.LeftColumnAttrName = "date";
+            op.StartDateComOpe = new SCDBAccessCommon.SDateComOpe { eDateType = SCDBAccessCommon.ESpecificDateType.CONST_VALUE, nYear = 2024, nMonth = 1, nDay = 1 };
+            op.EndDateComOpe = new SCDBAccessCommon.SDateComOpe { eDateType = SCDBAccessCommon.ESpecificDateType.CONST_VALUE, nYear = 2024, nMonth = 1, nDay = 31 };
+            string where = new CPostgreSQL().ConvertSqlDateRlationalOperation("", op);
+            using (OdbcConnection c = new OdbcConnection("DSN=DorriNiaPG;UID=dorrinia;Pwd=dorrinia;"))
+            using (OdbcCommand cmd = new OdbcCommand("SELECT COUNT(*) FROM \"public\".\"orders\" WHERE " + where, c))
+            {
+                c.Open();
+                Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
+    }
+}
