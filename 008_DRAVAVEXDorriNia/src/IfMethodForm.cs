@@ -34,6 +34,12 @@ namespace DRAVAVEX.DorriNia
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
 
+            lvItem.Name = "lvItem";
+            tbLogic.Name = "tbLogic";
+            tbTrue.Name = "tbTrue";
+            tbFalse.Name = "tbFalse";
+            btnOK.Name = "btnOK";
+            btnCancel.Name = "btnCancel";
             lvItem.View = View.Details;
             lvItem.FullRowSelect = true;
             lvItem.MultiSelect = false;
@@ -42,7 +48,7 @@ namespace DRAVAVEX.DorriNia
             lvItem.Columns.Add("項目名", 170);
             foreach (ListViewItem cItem in cListView.Items)
             {
-                lvItem.Items.Add((ListViewItem)cItem.Clone());
+                lvItem.Items.Add(SelectItemForm.CopyItem(cItem));
             }
             lvItem.DoubleClick += (s, e) =>
             {

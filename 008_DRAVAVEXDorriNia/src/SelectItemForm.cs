@@ -27,6 +27,9 @@ namespace DRAVAVEX.DorriNia
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
 
+            lvItem.Name = "lvItem";
+            btnOK.Name = "btnOK";
+            btnCancel.Name = "btnCancel";
             lvItem.View = View.Details;
             lvItem.FullRowSelect = true;
             lvItem.MultiSelect = false;
@@ -37,7 +40,7 @@ namespace DRAVAVEX.DorriNia
             lvItem.Columns.Add("種類", 80);
             foreach (ListViewItem cItem in cListView.Items)
             {
-                ListViewItem cCopy = (ListViewItem)cItem.Clone();
+                ListViewItem cCopy = CopyItem(cItem);
                 lvItem.Items.Add(cCopy);
                 cCopy.Selected = cItem.Selected;
             }
@@ -54,6 +57,20 @@ namespace DRAVAVEX.DorriNia
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             Controls.AddRange(new Control[] { lvItem, btnOK, btnCancel });
+        }
+
+        /// <summary>
+        /// 項目リストの1行を写します（列ID・項目名・種類と Tag の列情報）
+        /// </summary>
+        internal static ListViewItem CopyItem(ListViewItem cItem)
+        {
+            ListViewItem cCopy = new ListViewItem(cItem.Text);
+            for (int i = 1; i < cItem.SubItems.Count; i++)
+            {
+                cCopy.SubItems.Add(cItem.SubItems[i].Text);
+            }
+            cCopy.Tag = cItem.Tag;
+            return cCopy;
         }
 
         /// <summary>

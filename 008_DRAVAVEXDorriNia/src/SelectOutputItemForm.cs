@@ -43,6 +43,8 @@ namespace DRAVAVEX.DorriNia
                 lv.Columns.Add("項目名", 140);
                 lv.Columns.Add("データ例", 70);
             }
+            lvCreate.Name = "lvCreate";
+            lvOutput.Name = "lvOutput";
             lvCreate.Bounds = new Rectangle(8, 24, 270, 310);
             lvOutput.Bounds = new Rectangle(342, 24, 270, 310);
             Controls.Add(new Label { Text = "生成列", Bounds = new Rectangle(8, 4, 200, 18) });
@@ -59,17 +61,17 @@ namespace DRAVAVEX.DorriNia
                 lvOutput.Items.Add(NewItem(nIndex, strName));
             }
 
-            AddButton("→", 120, (s, e) => AddItems(false));
-            AddButton("≫", 154, (s, e) => AddItems(true));
-            AddButton("←", 188, (s, e) => RemoveItems(false));
-            AddButton("≪", 222, (s, e) => RemoveItems(true));
-            AddButton("↑", 264, (s, e) => MoveItem(-1));
-            AddButton("↓", 298, (s, e) => MoveItem(1));
+            AddButton("btnAdd", "→", 120, (s, e) => AddItems(false));
+            AddButton("btnAddAll", "≫", 154, (s, e) => AddItems(true));
+            AddButton("btnRemove", "←", 188, (s, e) => RemoveItems(false));
+            AddButton("btnRemoveAll", "≪", 222, (s, e) => RemoveItems(true));
+            AddButton("btnUp", "↑", 264, (s, e) => MoveItem(-1));
+            AddButton("btnDown", "↓", 298, (s, e) => MoveItem(1));
             lvCreate.DoubleClick += (s, e) => AddItems(false);
             lvOutput.DoubleClick += (s, e) => RemoveItems(false);
 
-            Button btnOK = new Button { Text = "OK", Bounds = new Rectangle(436, 344, 84, 28), DialogResult = DialogResult.OK };
-            Button btnCancel = new Button { Text = "キャンセル", Bounds = new Rectangle(528, 344, 84, 28), DialogResult = DialogResult.Cancel };
+            Button btnOK = new Button { Name = "btnOK", Text = "OK", Bounds = new Rectangle(436, 344, 84, 28), DialogResult = DialogResult.OK };
+            Button btnCancel = new Button { Name = "btnCancel", Text = "キャンセル", Bounds = new Rectangle(528, 344, 84, 28), DialogResult = DialogResult.Cancel };
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             Controls.AddRange(new Control[] { lvCreate, lvOutput, btnOK, btnCancel });
@@ -97,9 +99,9 @@ namespace DRAVAVEX.DorriNia
             return cItem;
         }
 
-        private void AddButton(string strText, int y, EventHandler onClick)
+        private void AddButton(string strName, string strText, int y, EventHandler onClick)
         {
-            Button btn = new Button { Text = strText, Bounds = new Rectangle(290, y, 40, 28) };
+            Button btn = new Button { Name = strName, Text = strText, Bounds = new Rectangle(290, y, 40, 28) };
             btn.Click += onClick;
             Controls.Add(btn);
         }

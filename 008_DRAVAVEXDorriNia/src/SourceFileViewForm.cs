@@ -22,6 +22,7 @@ namespace DRAVAVEX.DorriNia
             ClientSize = new Size(640, 360);
             StartPosition = FormStartPosition.CenterParent;
 
+            dgvSource.Name = "dgvSource";
             dgvSource.Dock = DockStyle.Fill;
             dgvSource.ReadOnly = true;
             dgvSource.AllowUserToAddRows = false;
