@@ -57,19 +57,30 @@ namespace DorriNia.Tests
 
         private string[] ReadOut(string name) { return File.ReadAllLines(P(name), SJIS); }
 
-        /// <summary>Steps of one new create column: name, target column, the step's settings, add, OK.</summary>
-        private static void NewColumn(Script s, string strName, string strTarget, Action<SubMainForm> define)
+        /// <summary>Steps of one new create column: name, target column, the step's settings (added by define), add, OK.</summary>
+        private static void NewColumn(Script s, string strName, string strTarget, Action define)
         {
             s.Do(() => { MainForm m = Top<MainForm>(); if (m == null) return false; Click(m, "btnAdd"); return true; });
-            s.Do(() => { SubMainForm f = Top<SubMainForm>(); if (f == null) return false; Ctl<TextBox>(f, "tbItemName").Text = strName; return true; });
+            Sub(s, f => Ctl<TextBox>(f, "tbItemName").Text = strName);
             if (strTarget != null)
             {
-                s.Do(() => Click(Top<SubMainForm>(), "btnSelectTarget"));
+                Sub(s, f => Click(f, "btnSelectTarget"));
                 s.Do(() => PickItem(strTarget));
             }
-            s.Do(() => define(Top<SubMainForm>()));
-            s.Do(() => Click(Top<SubMainForm>(), "btnProcessAdd"));
-            s.Do(() => Click(Top<SubMainForm>(), "btnOK"));
+            define();
+            Sub(s, f => Click(f, "btnProcessAdd"));
+            Sub(s, f => Click(f, "btnOK"));
+        }
+
+        /// <summary>A step on the column editor once it is the active window.</summary>
+        private static void Sub(Script s, Action<SubMainForm> a)
+        {
+            s.Do(() => { SubMainForm f = Top<SubMainForm>(); if (f == null) return false; a(f); return true; });
+        }
+
+        private static void Main(Script s, Action<MainForm> a)
+        {
+            s.Do(() => { MainForm f = Top<MainForm>(); if (f == null) return false; a(f); return true; });
         }
 
         /// <summary>Picks the column (by its ID, RC1.. / SD1..) in the open item selection dialog.</summary>
@@ -100,26 +111,149 @@ namespace DorriNia.Tests
             tc.SelectedTab = tc.TabPages[strPage];
         }
 
+        private static List<string> Items(ListView lv, int nSub)
+        {
+            return lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[nSub].Text).ToList();
+        }
+
+        /// <summary>
+        /// The editor as a user drives it: six create columns (cleansing, date calculation, split by
+        /// digits, combine, automatic ranking, an IF formula from the IF dialog), the source preview,
+        /// the output items and their order, a sort key, save; then the saved file reopened.
+        /// </summary>
         [Fact]
         public void Editor_DefinesColumnsSavesAndReopens()
         {
             Script s = new Script();
-            NewColumn(s, "氏名", "RC2", f =>
+            string strPreview = null;
+            List<string> lstOutput = null;
+            NewColumn(s, "氏名", "RC2", () => Sub(s, f =>
             {
                 Tab(f, "tabProcessing", "tabpCleasing");
                 Ctl<ComboBox>(f, "cbTrim").SelectedIndex = 4;          // すべての空白文字をカットする
+            }));
+            NewColumn(s, "入社30日後", null, () =>
+            {
+                Sub(s, f => { Tab(f, "tabProcessing", "tabpCalculation"); Tab(f, "tabCalculation", "tabpDateCalculation"); });
+                Sub(s, f => Click(f, "btnItemADateSelectTarget"));
+                s.Do(() => PickItem("RC4"));
+                Sub(s, f =>
+                {
+                    Ctl<RadioButton>(f, "rbAnotherDateItem").Checked = true;
+                    Ctl<ComboBox>(f, "cbDateSelectType").SelectedIndex = 0;    // 年月日数を指定する
+                    Ctl<ComboBox>(f, "cbOperator").SelectedIndex = 0;          // +
+                    Ctl<NumericUpDown>(f, "nudSelectInputValue").Value = 30;
+                    Ctl<ComboBox>(f, "cbSelectInputValue").SelectedIndex = 2;  // 日
+                });
             });
-            s.Do(() => { MainForm m = Top<MainForm>(); if (m == null) return false; Click(m, "btnSave"); return true; });
+            NewColumn(s, "部署頭", "RC3", () => Sub(s, f =>
+            {
+                Tab(f, "tabProcessing", "tabpItem");
+                Tab(f, "tabItemOperate", "tabpItemSeparate");
+                Ctl<RadioButton>(f, "rbDividDigit").Checked = true;
+                Ctl<NumericUpDown>(f, "nudDigitStartPos").Value = 0;
+                Ctl<NumericUpDown>(f, "nudDigitLength").Value = 3;
+            }));
+            NewColumn(s, "コード氏名", null, () => Sub(s, f =>
+            {
+                Tab(f, "tabProcessing", "tabpItem");
+                Tab(f, "tabItemOperate", "tabpItemCombine");
+                Ctl<TextBox>(f, "tbCombine").Text = "RC1+\"-\"+SD1";
+            }));
+            NewColumn(s, "売上ランク", "RC5", () => Sub(s, f =>
+            {
+                Tab(f, "tabProcessing", "tabpRanking");
+                Ctl<RadioButton>(f, "rbAutoRank").Checked = true;
+                Ctl<TextBox>(f, "tbRankMinValue").Text = "0";
+                Ctl<TextBox>(f, "tbRankMaxValue").Text = "4000";
+                Ctl<NumericUpDown>(f, "nudDividCount").Value = 4;
+                Click(f, "btnRankDone");
+            }));
+            NewColumn(s, "高売上", null, () =>
+            {
+                Sub(s, f => { Tab(f, "tabProcessing", "tabpCalculation"); Tab(f, "tabCalculation", "tabpNumericCalculation"); });
+                Sub(s, f => Click(f, "btnIf"));
+                s.Do(() =>
+                {
+                    IfMethodForm d = Top<IfMethodForm>();
+                    if (d == null) return false;
+                    Ctl<TextBox>(d, "tbLogic").Text = "RC5>=3000";
+                    Ctl<TextBox>(d, "tbTrue").Text = "1";
+                    Ctl<TextBox>(d, "tbFalse").Text = "0";
+                    Click(d, "btnOK");
+                    return true;
+                });
+            });
+            // 基ファイルプレビュー (modeless)
+            Main(s, m => m.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(t => t.DropDownItems.OfType<ToolStripMenuItem>()).First(t => t.Name == "tsmiPreview").PerformClick());
+            s.Do(() =>
+            {
+                SourceFileViewForm v = Top<SourceFileViewForm>();
+                if (v == null) return false;
+                DataGridView g = Ctl<DataGridView>(v, "dgvSource");
+                strPreview = g.Columns[1].HeaderText + ":" + g.Rows[1].Cells[1].Value;
+                v.Close();
+                return true;
+            });
+            // 出力列の選択: コード氏名 first, the rest in create order
+            Main(s, m => Click(m, "btnSelectOutput"));
+            s.Do(() =>
+            {
+                SelectOutputItemForm d = Top<SelectOutputItemForm>();
+                if (d == null) return false;
+                Click(d, "btnRemoveAll");
+                ListView lv = Ctl<ListView>(d, "lvCreate");
+                foreach (string id in new[] { "SD4", "SD1", "SD2", "SD3", "SD5", "SD6" })
+                {
+                    lv.SelectedItems.Clear();
+                    lv.Items.Cast<ListViewItem>().First(i => i.Text == id).Selected = true;
+                    Click(d, "btnAdd");
+                }
+                Click(d, "btnOK");
+                return true;
+            });
+            // 並び替え: 入社30日後 ascending
+            Main(s, m => { Ctl<CheckBox>(m, "cbSort").Checked = true; Click(m, "btnSort"); });
+            s.Do(() =>
+            {
+                FileSortForm d = Top<FileSortForm>();
+                if (d == null) return false;
+                Ctl<ListView>(d, "lvBase").Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "入社30日後").Selected = true;
+                Click(d, "btnAdd");
+                Click(d, "btnOK");
+                return true;
+            });
+            Main(s, m => { lstOutput = Items(Ctl<ListView>(m, "lvOutput"), 1); Click(m, "btnSave"); });
             s.Do(() => SaveAs(P("spec.clex")));
-            s.Do(() => Click(Top<MainForm>(), "btnOK"));
+            Main(s, m => Click(m, "btnOK"));
             s.Start();
-            CDataCleaningInfo cInfo = Job("spec.clex");
+            CDataCleaningInfo cInfo = Job("none.clex");
             SCCleaningExport.ERetValue ret = SCCleaningExport.OutPutSpecFile(cInfo);
             s.Stop();
             Assert.Null(s.Error);
             Assert.True(s.Done, string.Join("|", s.Messages));
             Assert.Equal(SCCleaningExport.ERetValue.SUCCESS, ret);
             Assert.Equal(P("spec.clex"), cInfo.SpecFilePath);
+            Assert.Equal("氏名:佐藤　花子", strPreview);
+            Assert.Equal(new[] { "コード氏名", "氏名", "入社30日後", "部署頭", "売上ランク", "高売上" }, lstOutput);
+
+            // reopened: the columns, their computed preview and the output order come back
+            Script r = new Script();
+            List<string> lstReopened = null, lstHeader = null;
+            Main(r, m =>
+            {
+                lstReopened = Items(Ctl<ListView>(m, "lvOutput"), 1);
+                DataGridView g = Ctl<DataGridView>(m, "cdgvCreateColumn");
+                lstHeader = Enumerable.Range(0, g.ColumnCount).Select(c => g.Rows[0].Cells[c].Value + "=" + g.Rows[2].Cells[c].Value).ToList();
+                Click(m, "btnCancel");
+            });
+            r.Start();
+            ret = SCCleaningExport.OutPutSpecFile(cInfo);
+            r.Stop();
+            Assert.Null(r.Error);
+            Assert.Equal(SCCleaningExport.ERetValue.CANCEL, ret);
+            Assert.Equal(lstOutput, lstReopened);
+            Assert.Equal(new[] { "氏名=佐藤花子", "入社30日後=2020/11/14", "部署頭=ｴｲｷ", "コード氏名=A002-佐藤花子", "売上ランク=ランク04", "高売上=1" }, lstHeader);
         }
 
         // ---------------------------------------------------------------------------------
