@@ -24,12 +24,12 @@ namespace Example008
                 Console.Error.WriteLine("usage: Example008.exe edit|run|convert <source.csv> <spec> [out]");
                 return 2;
             }
-            Application.EnableVisualStyles();
             CDataCleaningInfo cInfo = NewInfo(args[1], args[2]);
             switch (args[0])
             {
                 case "edit":
                     {
+                        Application.EnableVisualStyles();
                         SCCleaningExport.ERetValue ret = SCCleaningExport.OutPutSpecFile(cInfo);
                         Console.WriteLine("{0} {1}", ret, cInfo.SpecFilePath);
                         return (int)ret;
