@@ -89,6 +89,17 @@ namespace DRAVAVEX.DorriNia
             LogClient.PutLog(LogInfo);
         }
 
+        /// <summary>
+        /// サービスの状態。サービスが見つからないときは例外（呼び出し側で停止として扱う）。
+        /// </summary>
+        public static System.ServiceProcess.ServiceControllerStatus GetServiceStatus(string strServiceName)
+        {
+            using (System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController(strServiceName))
+            {
+                return sc.Status;
+            }
+        }
+
         /// <summary>操作種別</summary>
         public enum EOperationType
         {
