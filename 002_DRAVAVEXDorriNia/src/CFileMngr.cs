@@ -48,7 +48,9 @@ namespace DRAVAVEX.DorriNia
             // 0バイトのファイルを生成し、新規生成したファイルを所望のリネームするための利便性向上
             File.WriteAllText(m_TemporaryFileName, string.Empty);
 
-            File.GetAccessControl(m_TemporaryFileName).SetAccessRuleProtection(false, true);
+            // File ACLs exist on Windows only (Mono throws PlatformNotSupportedException elsewhere).
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                File.GetAccessControl(m_TemporaryFileName).SetAccessRuleProtection(false, true);
 
             return (m_TemporaryFileName);
         }
