@@ -256,6 +256,153 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "氏名=佐藤花子", "入社30日後=2020/11/14", "部署頭=ｴｲｷ", "コード氏名=A002-佐藤花子", "売上ランク=ランク04", "高売上=1" }, lstHeader);
         }
 
+        /// <summary>A create column of one step on a source column (or none).</summary>
+        private static CColumnData Col(string strName, int nSource, VCProcessing cStep)
+        {
+            CColumnData c = new CColumnData();
+            c.Name = strName;
+            c.TargetColumnType = nSource < 0 ? SCDefine.EColumnType.NONE : SCDefine.EColumnType.SOURCE;
+            c.TargetColumnIndex = Math.Max(0, nSource);
+            c.AddProcessing(cStep);
+            return c;
+        }
+
+        /// <summary>Writes a spec of the columns (all output in order), runs it on the CSV lines, returns the data rows.</summary>
+        private string[] Run(string[] csv, params CColumnData[] cols)
+        {
+            File.WriteAllText(P("in.csv"), string.Join("\r\n", csv) + "\r\n", SJIS);
+            CDataProcessingInfo cSpec = new CDataProcessingInfo();
+            foreach (CColumnData c in cols) cSpec.AddColumnData(c);
+            cSpec.SetOutputOrderList(Enumerable.Range(0, cols.Length).ToList());
+            cSpec.Write(P("rule.clex"));
+            CDataCleaningInfo cJob = Job("rule.clex", "rule.csv");
+            cJob.SourceFilePath = P("in.csv");
+            Assert.Equal(SCCleaningExport.ERetValue.SUCCESS, SCCleaningExport.Execute(cJob));
+            return ReadOut("rule.csv").Skip(1).ToArray();
+        }
+
+        private static CDateCalculation DateAdd(int nSource, int nValue, SCDefine.EDateUnitType eUnit, SCDefine.EOperator eOperator = SCDefine.EOperator.PLUS)
+        {
+            CDateCalculation d = new CDateCalculation();
+            d.LeftDateItem.ColumunType = SCDefine.EColumnType.SOURCE;
+            d.LeftDateItem.ItemIndex = nSource;
+            d.LeftDateItem.DataType = CDateItem.EDataType.DATE;
+            d.DateCalculationType = SCDefine.EDateCalculationType.ANOTHER;
+            d.DateCalculationItemType = SCDefine.EDateCalculationItemType.YEAR_MONTH_DAY;
+            d.DateCalculationValue = nValue;
+            d.DateUnitType = eUnit;
+            d.Operator = eOperator;
+            return d;
+        }
+
+        [Fact]
+        public void Execute_WritesOutputCsvWithComputedColumns()
+        {
+            CCleansing cTrim = new CCleansing();
+            cTrim.AdjustExpress.Trim = SCDefine.ETrim.ALL;
+            cTrim.AdjustExpress.CharConvert = SCDefine.ECharConvert.FULL;
+            CCombine cCombine = new CCombine { ItemCombineMethod = "RC1+\"/\"+SD2" };
+            string[] rows = Run(SOURCE, Col("入社翌日", -1, DateAdd(3, 1, SCDefine.EDateUnitType.DAY)), Col("部署", 2, cTrim), Col("番号部署", -1, cCombine));
+            Assert.Equal(new[] { "入社翌日,部署,番号部署" }, ReadOut("rule.csv").Take(1));
+            Assert.Equal(new[] { "2019/04/02,営業部,A001/営業部", "2020/10/16,エイギョウ部,A002/エイギョウ部", "2018/03/01,開発部,A003/開発部", "2022/01/01,開発部,A004/開発部" }, rows);
+        }
+
+        [Fact]
+        public void ConvertCle_GivesTheSameSpecAsXml()
+        {
+            string[] cle =
+            {
+                "[Head]", "作成列数=2", "文字コード変換=0", "改行コード最適化=0", "項目名称行の取り扱い=0", "行数=0",
+                "[Data001]", "項目名称=氏名", "処理の数=1", "処理の種類01=クレンジング",
+                "[Data001_01]", "対象項目列=1", "トリミング設定=4",
+                "[Data002]", "項目名称=コード氏名", "処理の数=1", "処理の種類01=項目結合",
+                "[Data002_01]", "結合内容=\"RC2+\"-\"+RC1\"",
+                "[並び順の設定]", "出力列数=2", "001列目=Data002", "002列目=Data001",
+            };
+            File.WriteAllText(P("old.cle"), string.Join("\r\n", cle) + "\r\n", SJIS);
+            CDataCleaningInfo cJob = Job("old.cle", "old.csv");
+            CDataProcessingInfo cSpec;
+            Assert.True(new CConvertCleansingFile().ConvertDataProcessingInfo(ref cJob, out cSpec));
+            cSpec.Write(P("new.clex"));
+            CDataProcessingInfo cRead = new CDataProcessingInfo();
+            cRead.Read(P("new.clex"));
+            string strName;
+            Assert.True(cRead.GetOutputItemName(0, out strName));
+            Assert.Equal("コード氏名", strName);
+            // the old file runs as it is, and its old column numbering (created columns first) is mapped
+            Assert.Equal(SCCleaningExport.ERetValue.SUCCESS, SCCleaningExport.Execute(cJob));
+            Assert.Equal(new[] { "コード氏名,氏名", "A001-山田太郎,山田太郎", "A002-佐藤花子,佐藤花子" }, ReadOut("old.csv").Take(3));
+        }
+
+        [Fact]
+        public void Execute_MissingSourceFails()
+        {
+            CDataProcessingInfo cSpec = new CDataProcessingInfo();
+            cSpec.Write(P("empty.clex"));
+            CDataCleaningInfo cJob = Job("empty.clex", "x.csv");
+            cJob.SourceFilePath = P("nothere.csv");
+            Assert.Equal(SCCleaningExport.ERetValue.FAILED, SCCleaningExport.Execute(cJob));
+            Assert.False(File.Exists(P("x.csv")));
+        }
+
+        // ---- rules of the step kinds ----
+
+        [Fact]
+        public void DateCalculation_MonthsAndDaysAcrossMonthEndsAndLeapYears()
+        {
+            string[] csv = { "日付", "2020/01/31", "2019/02/28", "2020/02/29", "2021/12/31", "abc" };
+            string[] rows = Run(csv,
+                Col("+1月", -1, DateAdd(0, 1, SCDefine.EDateUnitType.MONTH)),
+                Col("+1年", -1, DateAdd(0, 1, SCDefine.EDateUnitType.YEAR)),
+                Col("-60日", -1, DateAdd(0, 60, SCDefine.EDateUnitType.DAY, SCDefine.EOperator.MINUS)));
+            Assert.Equal(new[] { "2020/02/29,2021/01/31,2019/12/02", "2019/03/28,2020/02/28,2018/12/30", "2020/03/29,2021/02/28,2019/12/31", "2022/01/31,2022/12/31,2021/11/01", ",," }, rows);
+        }
+
+        [Fact]
+        public void TimeCalculation_DifferenceInEachFormat()
+        {
+            string[] csv = { "開始,終了", "09:30,18:45", "22:00,07:15", "13:05:30,13:05:00" };
+            Func<SCDefine.ETimeFormat, CTimeCalculation> diff = eFormat =>
+            {
+                CTimeCalculation t = new CTimeCalculation();
+                t.LeftTimeItem.ColumunType = SCDefine.EColumnType.SOURCE; t.LeftTimeItem.ItemIndex = 1;
+                t.RightTimeItem.ColumunType = SCDefine.EColumnType.SOURCE; t.RightTimeItem.ItemIndex = 0;
+                t.TimeFormat = eFormat;
+                return t;
+            };
+            string[] rows = Run(csv, Col("時間", -1, diff(SCDefine.ETimeFormat.TIME)), Col("h", -1, diff(SCDefine.ETimeFormat.HOUR)), Col("m", -1, diff(SCDefine.ETimeFormat.MINUTE)), Col("s", -1, diff(SCDefine.ETimeFormat.SECOND)));
+            Assert.Equal(new[] { "09:15:00,9.25,555,33300", "-14:45:00,-14.75,-885,-53100", "-00:00:30,-0.01,-0.5,-30" }, rows);
+        }
+
+        [Fact]
+        public void Ranking_BoundaryValuesAndTiesGoToTheSameRank()
+        {
+            // ranges as the range setting lists them: each from its lower bound (included) to its upper bound (excluded); NaN is open
+            CRanking r = new CRanking();
+            r.RankType = SCDefine.ERankType.MANUAL;
+            r.AddRankInfo("C", double.NaN, 1000);
+            r.AddRankInfo("B", 1000, 3000);
+            r.AddRankInfo("A", 3000, double.NaN);
+            string[] csv = { "売上", "1000", "999.9", "1000", "3000", "-1", "x" };
+            Assert.Equal(new[] { "B", "C", "B", "A", "C", "" }, Run(csv, Col("ランク", 0, r)));
+        }
+
+        [Fact]
+        public void DividDigit_CountsShiftJisBytesAndNeverHalvesACharacter()
+        {
+            Func<int, int, SCDefine.EPartTearType, string, string> cut = (nStart, nLength, eTear, strValue) =>
+            {
+                CDividDigit d = new CDividDigit { StartIndex = nStart, Length = nLength, PartTearType = eTear };
+                string strRet;
+                Assert.Equal(SCProcessing.ERetValue.SUCCESS, d.Processing(strValue, out strRet));
+                return strRet;
+            };
+            Assert.Equal("白雲", cut(3, 4, SCDefine.EPartTearType.FRONT, "青空白雲"));
+            Assert.Equal("空白", cut(3, 4, SCDefine.EPartTearType.BACK, "青空白雲"));
+            Assert.Equal("ｴｲｷ", cut(0, 3, SCDefine.EPartTearType.FRONT, "ｴｲｷﾞｮｳ部"));   // half-width kana: one byte each
+            Assert.Equal("07/19", cut(5, 10, SCDefine.EPartTearType.FRONT, "2012/07/19"));  // clipped at the end
+        }
+
         // ---------------------------------------------------------------------------------
         // UI script: steps run one after another from a WinForms timer, inside whatever modal
         // dialog is open at the time (a step that opens a dialog returns only when it closes).
