@@ -1005,14 +1005,15 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// Guide lines are only drawn in print mode, and only when margin lines are turned on.
+        /// Guide lines are only drawn in the preview (not when printing), and only when margin lines
+        /// are turned on.
         /// </summary>
         public bool IsDrawBlankLine
         {
             get
             {
                 bool flag = false;
-                if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PRINT))
+                if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PREVIEW))
                 {
                     flag = true;
                 }
@@ -1430,7 +1431,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// Hit-tests a mouse Y position against the horizontal guide lines, allowing ±10 pixels. It
-        /// only reports hits while blank lines are being drawn, which is in print mode with margin
+        /// only reports hits while blank lines are being drawn, which is in the preview with margin
         /// lines visible.
         /// </summary>
         public bool CanMoveHorizontalBlankLine(int nYpoint, out SCdnaHOSCommon.EAssistType eOutAssistType, out int nOutLineOrder, out int nOutPosition)
