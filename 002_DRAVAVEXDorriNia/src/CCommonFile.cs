@@ -159,6 +159,7 @@ namespace DRAVAVEX.DorriNia
             DNE3ClientSystem,         //■Enterprise:クライアント環境フォルダ(実行時に指定される)
             ClientUserLog,            //■クライアントユーザーログフォルダ
             PublicDoc,                //■パブリックドキュメント\DataNature専用環境フォルダ
+            WorkDirectory,            //■作業用フォルダ(一時フォルダ)
         }
 
         public enum ECheckExtensionKind
@@ -637,6 +638,12 @@ namespace DRAVAVEX.DorriNia
                         strBuffer = Path.Combine(strValue, @"FENTEREX\DataNature Smart v4\");
                         fResult = true;
                     }
+                    break;
+
+                //■作業用フォルダ(一時フォルダ)
+                case EDneSpecialFolder.WorkDirectory:
+                    strBuffer = Path.GetTempPath();
+                    fResult = true;
                     break;
 
                 // Unknown enum values return false with an empty strBuffer.

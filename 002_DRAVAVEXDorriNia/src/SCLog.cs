@@ -37,6 +37,26 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
+        /// ジョブ詳細ログへ接続します。(ジョブ実行ID・ログサーバーのURI)
+        /// The client writes its entries under the job execute ID; null when it cannot be made.
+        /// </summary>
+        public static CLogClient ConnectJobDetailedLog(string strJobExecuteID, string strURI)
+        {
+            try
+            {
+                CLogClient LogClient = new CLogClient(strURI);
+                LogClient.JobExecutID = strJobExecuteID;
+                return LogClient;
+            }
+            catch (Exception ex)
+            {
+                CEventLog.WriteDataNatureApplicationLog(CEventLog.EVENT_SOURCE_SCLog, null, System.Diagnostics.EventLogEntryType.Error,
+                                                        CEventLog.MakeExceptionMessage(ex), 0, 0);
+                return null;
+            }
+        }
+
+        /// <summary>
         /// ジョブ詳細ログを書き込みます。(ステータス・モジュール・概要・レベル・例外)
         /// The entry goes to the job detailed log of the client's job execute ID. A null client writes nothing.
         /// </summary>

@@ -1,7 +1,4 @@
 using System;
-using Common;
-using ServerDataManager;
-using CleansingManager;
 
 namespace DRAVAVEX.DorriNia {
     /// <summary>
@@ -97,13 +94,13 @@ namespace DRAVAVEX.DorriNia {
                     // point are not recorded anywhere.
                     SCLog.WriteJobDetailedLog(m_LogClient,
                                             strStatus,
-                                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.SCDataCleansing, typeof(CLogInfo.EServerModuleName)),
+                                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnepDataProc, typeof(CLogInfo.EServerModuleName)),
                                             strSummary,
                                             nLevelExport);
                 } catch (Exception e1) {
                     // A failure of the job log must not stop the job, so the summary goes to the
                     // Windows event log instead.
-                    CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, string.Format("ジョブ詳細ログの出力に失敗しました。\r\n\r\n{0}\r\n\r\n{1}", strSummary, CEventLog.MakeExceptionMessage(e1)));
+                    CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, string.Format("ジョブ詳細ログの出力に失敗しました。\r\n\r\n{0}\r\n\r\n{1}", strSummary, CEventLog.MakeExceptionMessage(e1)), 0, 0);
                 }
             }
 
@@ -134,7 +131,7 @@ namespace DRAVAVEX.DorriNia {
                     // with FatalError and records it in the event log.
                     if (this.m_LogClient == null) {
                         nRetCode = CJobInfo.EErrCode_Execute.FatalError;
-                        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CCommon.GetEnumMessage(nRetCode, typeof(CJobInfo.EErrCode_Execute)));
+                        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CCommon.GetEnumMessage(nRetCode, typeof(CJobInfo.EErrCode_Execute)), 0, 0);
                         return (int)nRetCode;
                     }
 
@@ -158,7 +155,7 @@ namespace DRAVAVEX.DorriNia {
                     }
 
                     //掃除機実行
-                    SCCleaningExport.ERetValue ret = SCCleaningExport.ERetValue.Error;
+                    SCCleaningExport.ERetValue ret = SCCleaningExport.ERetValue.FAILED;
                     // A start from the client shows no progress dialog. Every other parent type
                     // shows one.
                     if (cSituationInfo.ParentProcessType == CJobInfo.EParentProcessType.Other) {  // DNE Client からの起動 : プログレスバーを表示しない
@@ -171,13 +168,13 @@ namespace DRAVAVEX.DorriNia {
 
                     // Any return value other than these three leaves nRetCode at Unknown.
                     switch (ret) {
-                        case SCCleaningExport.ERetValue.Success:        // 正常終了
+                        case SCCleaningExport.ERetValue.SUCCESS:        // 正常終了
                             nRetCode = CJobInfo.EErrCode_Execute.OK;
                             break;
-                        case SCCleaningExport.ERetValue.Error:          // エラー
+                        case SCCleaningExport.ERetValue.FAILED:          // エラー
                             nRetCode = CJobInfo.EErrCode_Execute.Error;
                             break;
-                        case SCCleaningExport.ERetValue.Cancel:
+                        case SCCleaningExport.ERetValue.CANCEL:
                             nRetCode = CJobInfo.EErrCode_Execute.Cancel;
                             break;
                     }

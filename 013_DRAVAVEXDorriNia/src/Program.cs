@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Common;
-using ServerDataManager;
 
 namespace DRAVAVEX.DorriNia {
     static class Program {
