@@ -113,7 +113,7 @@ namespace DRAVAVEX.DorriNia {
         /// <returns></returns>
         public int Execute() {
             //戻り値として返すエラーコードの初期化
-            CJobInfo.EErrCode_Execute nRetCode = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute nRetCode = CJobInfo.EErrCode_Execute.NOT_DEFINED;
             //DNE掃除機の処理開始。
             try {
                 //システム情報を取得
@@ -122,15 +122,15 @@ namespace DRAVAVEX.DorriNia {
                 //切替ファイルの読込
                 CCleansingInfo cSituationInfo = new CCleansingInfo(this.m_SystemInfo);
 
-                // If the file cannot be read, nothing runs and Unknown is returned.
+                // If the file cannot be read, nothing runs and NOT_DEFINED is returned.
                 if (cSituationInfo.ReadParamFile(this.m_strPathParam)) {                                //切替ファイルを読み込んだなら
 
                     // ジョブログ用インスタンスの作成
                     this.m_LogClient = SCLog.ConnectJobDetailedLog(cSituationInfo.JobExecuteID, CCommonFile.GetLoggingTcpURI());
                     // Without a job log there is nowhere to report progress, so the step stops
-                    // with FatalError and records it in the event log.
+                    // with FAILED_OpenJobDetailedLog and records it in the event log.
                     if (this.m_LogClient == null) {
-                        nRetCode = CJobInfo.EErrCode_Execute.FatalError;
+                        nRetCode = CJobInfo.EErrCode_Execute.FAILED_OpenJobDetailedLog;
                         CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CCommon.GetEnumMessage(nRetCode, typeof(CJobInfo.EErrCode_Execute)), 0, 0);
                         return (int)nRetCode;
                     }
@@ -166,24 +166,24 @@ namespace DRAVAVEX.DorriNia {
                     ret = SCCleaningExport.Execute(cDataCleaningInfo);
                     PugLog("情報", String.Format("SCCleaningExport.Execute の戻り値: {0}", ret), 100);
 
-                    // Any return value other than these three leaves nRetCode at Unknown.
+                    // Any return value other than these three leaves nRetCode at NOT_DEFINED.
                     switch (ret) {
                         case SCCleaningExport.ERetValue.SUCCESS:        // 正常終了
-                            nRetCode = CJobInfo.EErrCode_Execute.OK;
+                            nRetCode = CJobInfo.EErrCode_Execute.SUCCESS;
                             break;
                         case SCCleaningExport.ERetValue.FAILED:          // エラー
-                            nRetCode = CJobInfo.EErrCode_Execute.Error;
+                            nRetCode = CJobInfo.EErrCode_Execute.FAILED_JOB_EXECUTE;
                             break;
                         case SCCleaningExport.ERetValue.CANCEL:
-                            nRetCode = CJobInfo.EErrCode_Execute.Cancel;
+                            nRetCode = CJobInfo.EErrCode_Execute.CANCEL_DataCleansing;
                             break;
                     }
                 }
             } catch (Exception e) {
-                // An exception leaves nRetCode at the value it held when thrown, normally Unknown.
+                // An exception leaves nRetCode at the value it held when thrown, normally NOT_DEFINED.
                 this.PugLog("エラー", CEventLog.MakeExceptionMessage("dneCleasing.exe で例外が発生しました。", e), 100);
             } finally {
-                // Runs on every exit, including the FatalError return, where no client exists and
+                // Runs on every exit, including the FAILED_OpenJobDetailedLog return, where no client exists and
                 // so nothing is written.
                 this.PugLog("情報", "dneCleasing.exe が終了しました。", 100);
             }

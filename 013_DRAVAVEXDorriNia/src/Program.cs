@@ -9,7 +9,7 @@ namespace DRAVAVEX.DorriNia {
         [STAThread]
         static int Main(string[] args) {
             // .exeの戻り値とコードで定義しているEErrCode_Executeを一致させるため最初にnRetCodeに値を入れる。
-            int nRetCode = (int)CJobInfo.EErrCode_Execute.OK;
+            int nRetCode = (int)CJobInfo.EErrCode_Execute.SUCCESS;
 
             Application.EnableVisualStyles();
             // Must run before any window is created, such as the export's progress dialog.
