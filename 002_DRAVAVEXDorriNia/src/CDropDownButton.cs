@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -145,6 +145,24 @@ namespace DRAVAVEX.DorriNia
             get { return tsDropDown.BackColor; }
             set { tsDropDown.BackColor = value; }
         }
+
+        /// <summary>
+        /// ボタンの外観 (007 の印刷画面・ヘッダー設定が Button を指定する)
+        /// </summary>
+        [DefaultValue(System.Windows.Forms.Appearance.Normal)]
+        public System.Windows.Forms.Appearance Appearance { get; set; }
+
+        /// <summary>
+        /// 画像と文字の位置関係 (007 の印刷画面が ImageBeforeText を指定する)
+        /// </summary>
+        [DefaultValue(System.Windows.Forms.TextImageRelation.Overlay)]
+        public System.Windows.Forms.TextImageRelation TextImageRelation { get; set; }
+
+        /// <summary>
+        /// 視覚スタイルの背景色を使うか (007 の設定画面が true を指定する)
+        /// </summary>
+        [DefaultValue(false)]
+        public bool UseVisualStyleBackColor { get; set; }
 
         [Category("CVisualDropDownButtonの設定")]
         [DefaultValue(EDropDownAnchor.ANCHOR_LEFT)]

@@ -119,7 +119,13 @@ namespace DRAVAVEX.DorriNia
             TEMPLATE_INFO_KIND_FILE_UPDATE_TIME,        // ファイル更新時刻
             TEMPLATE_INFO_KIND_FILE_UPDATE_DATETIME,    // ファイル更新年月日＋時刻
             TEMPLATE_INFO_KIND_FILE_NAME,               // ファイル名
-            TEMPLATE_INFO_KIND_FILE_PATH                // ファイルパス
+            TEMPLATE_INFO_KIND_FILE_PATH,               // ファイルパス
+            TEMPLATE_INFO_KIND_FEED_ROW,                // 改ページ行 (007 印刷)
+            TEMPLATE_INFO_KIND_FEED_ROW_START,          // 改ページ行（開始）
+            TEMPLATE_INFO_KIND_FEED_ROW_END,            // 改ページ行（終了）
+            TEMPLATE_INFO_KIND_AUTHOR1,                 // 集計者情報１
+            TEMPLATE_INFO_KIND_AUTHOR2,                 // 集計者情報２
+            TEMPLATE_INFO_KIND_AUTHOR3,                 // 集計者情報３
 
         };
 
@@ -313,6 +319,7 @@ namespace DRAVAVEX.DorriNia
             HSM_MODE_SUMVIEW = 2,       // 集計表
             HSM_MODE_DATAVIEW = 3,      // リスト表
             HSM_MODE_FORECAST = 4,      // 帳票計算シミュレーション（予約）
+            HSM_MODE_SORTVIEW = 5,      // 並べ替え（外部集計：入力順で固定）
         }
 
         //---------------------

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -70,6 +70,39 @@ namespace DRAVAVEX.DorriNia
         public static string GetOSVersionString()
         {
             return Environment.OSVersion.VersionString;
+        }
+
+        /// <summary>Windows の種類 (GetOSVersionKind)</summary>
+        public enum EWindowsKind
+        {
+            Unknown,    // 不明 (Windows 以外を含む)
+            XP,         // XP 以前
+            Vista,
+            Win7,
+            Win8,
+            Win8_1,
+            Win10,
+            Win11,
+        }
+
+        /// <summary>OS のバージョンから Windows の種類を返す。Windows でなければ Unknown</summary>
+        public static EWindowsKind GetOSVersionKind()
+        {
+            OperatingSystem os = Environment.OSVersion;
+            if (os.Platform != PlatformID.Win32NT) return EWindowsKind.Unknown;
+            Version v = os.Version;
+            if (v.Major < 6) return EWindowsKind.XP;
+            if (v.Major == 6)
+            {
+                switch (v.Minor)
+                {
+                    case 0: return EWindowsKind.Vista;
+                    case 1: return EWindowsKind.Win7;
+                    case 2: return EWindowsKind.Win8;
+                    default: return EWindowsKind.Win8_1;
+                }
+            }
+            return (v.Build >= 22000) ? EWindowsKind.Win11 : EWindowsKind.Win10;
         }
 
         /// <summary>.NET Framework 4 (Client) のバージョン。レジストリになければ「未インストール」</summary>

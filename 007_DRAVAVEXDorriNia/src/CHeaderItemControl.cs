@@ -92,7 +92,7 @@ namespace DRAVAVEX.DorriNia {
 		/// <summary>
 		/// 行右端に対しての段落の左端位置
 		/// </summary>
-		[DefaultValue(CImportHelper.ETextAlign.Left)]
+		[DefaultValue(CImportHelper.ETextAlign.TEXT_ALIGN_LEFT)]
 		[Browsable(false)]
 		public CImportHelper.ETextAlign TextAlign
 		{
@@ -372,13 +372,13 @@ namespace DRAVAVEX.DorriNia {
 			this.ddbHeaderItem.Appearance = System.Windows.Forms.Appearance.Button;
 			this.ddbHeaderItem.AutoSize = true;
 			this.ddbHeaderItem.DropDownBackColor = System.Drawing.SystemColors.ControlLightLight;
-			this.ddbHeaderItem.DropDownOpenStyle = DRAVAVEX.DorriNia.CDropDownButton.EDropDownOpenStyle.MenuAndNextMenu_ByDDB;
+			this.ddbHeaderItem.DropDownOpenStyle = DRAVAVEX.DorriNia.CDropDownButton.EDropDownOpenStyle.BUTTON_CLICK;
 			this.ddbHeaderItem.Location = new System.Drawing.Point(6, 109);
 			this.ddbHeaderItem.Name = "ddbHeaderItem";
 			this.ddbHeaderItem.Size = new System.Drawing.Size(181, 23);
 			this.ddbHeaderItem.TabIndex = 2;
 			this.ddbHeaderItem.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.ddbHeaderItem.TriangleStyle = DRAVAVEX.DorriNia.CDropDownButton.ETriangleStyle.OnlyLineFace;
+			this.ddbHeaderItem.TriangleStyle = DRAVAVEX.DorriNia.CDropDownButton.ETriangleStyle.NOLINE;
 			this.ddbHeaderItem.UseVisualStyleBackColor = true;
 			this.ddbHeaderItem.DropDownOpening += new DRAVAVEX.DorriNia.CDropDownButton.DropDownOpeningHandler(this.ddbHeaderItem_DropDownOpening);
 			this.ddbHeaderItem.DropDownClosed += new DRAVAVEX.DorriNia.CDropDownButton.DropDownClosedHandler(this.ddbHeaderItem_DropDownClosed);

@@ -38,7 +38,7 @@ namespace DRAVAVEX.DorriNia {
         public void InitItem () {
 
             this.Text = "定型文の挿入";
-            this.DropDownOpenStyle = CDropDownButton.EDropDownOpenStyle.PopUp;
+            this.DropDownOpenStyle = CDropDownButton.EDropDownOpenStyle.BUTTON_CLICK;
             this.TextAlign = ContentAlignment.MiddleCenter;
             this.Font = new Font( "Meiryo UI", 9 );
 

@@ -225,108 +225,108 @@ namespace DRAVAVEX.DorriNia
 			this.tcHeader.InitItems();
 
 			this.lblTargetPage.Text = "出力ページの指定：";
-			this.opTargetPage1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderKind.ALL, typeof(CImportHelper.EPrintHeaderKind));
-			this.opTargetPage2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderKind.TWO, typeof(CImportHelper.EPrintHeaderKind));
-			this.opTargetPage3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderKind.ALONE, typeof(CImportHelper.EPrintHeaderKind));
+			this.opTargetPage1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL, typeof(CImportHelper.EPrintHeaderKind));
+			this.opTargetPage2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND, typeof(CImportHelper.EPrintHeaderKind));
+			this.opTargetPage3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE, typeof(CImportHelper.EPrintHeaderKind));
 			// The option values come from the enum, not the designer's 0 to 2, so they stay
 			// consistent with the casts in PrintHeaderKind.
-			this.opTargetPage1.Value = (int)CImportHelper.EPrintHeaderKind.ALL;
-			this.opTargetPage2.Value = (int)CImportHelper.EPrintHeaderKind.TWO;
-			this.opTargetPage3.Value = (int)CImportHelper.EPrintHeaderKind.ALONE;
+			this.opTargetPage1.Value = (int)CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL;
+			this.opTargetPage2.Value = (int)CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND;
+			this.opTargetPage3.Value = (int)CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE;
 
 			// Setting ALONE first means the assignment of ALL below is always a change of value,
 			// even when the panel already holds ALL. A ValueChanged that fires only on change
 			// therefore still runs opnlTargetPage_ValueChanged and hides the middle and end tabs.
-			this.opnlTargetPage.Value = (int)CImportHelper.EPrintHeaderKind.ALONE;
-			this.opnlTargetPage.Value = (int)CImportHelper.EPrintHeaderKind.ALL;
+			this.opnlTargetPage.Value = (int)CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE;
+			this.opnlTargetPage.Value = (int)CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL;
 
-			this.tpHeaderStart.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderTabKind.Start, typeof(CImportHelper.EPrintHeaderTabKind));
-			this.tpHeaderStart.Tag = (int)CImportHelper.EPrintHeaderTabKind.Start;
+			this.tpHeaderStart.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderTabKind.PRINT_HEADER_TAB_KIND_START, typeof(CImportHelper.EPrintHeaderTabKind));
+			this.tpHeaderStart.Tag = (int)CImportHelper.EPrintHeaderTabKind.PRINT_HEADER_TAB_KIND_START;
 			this.hicHeaderStartPageLeft.HeaderTitle = "左側";
 			this.hicHeaderStartPageLeft.DefaultHeaderString = "";
 			this.hicHeaderStartPageLeft.Init();
 
 			this.hicHeaderStartPageCenter.HeaderTitle = "中央部";
 			this.hicHeaderStartPageCenter.DefaultHeaderString = "";
-			// Import puts the page number over the total pages in the centre. Output puts the
+			// A footer puts the page number over the total pages in the centre. A header puts the
 			// print date and time on the right. Any other type leaves all three sides with an
 			// empty default.
-			if ((CImportHelper.EPrintHeaderType.Import == this.m_PrintHeaderType)) {
+			if ((CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER == this.m_PrintHeaderType)) {
 				this.hicHeaderStartPageCenter.DefaultHeaderString = "<ページ番号> / <総ページ数>";
 			}
 			this.hicHeaderStartPageCenter.Init();
 
 			this.hicHeaderStartPageRight.HeaderTitle = "右側";
 			this.hicHeaderStartPageRight.DefaultHeaderString = "";
-			if ((CImportHelper.EPrintHeaderType.Output == this.m_PrintHeaderType)) {
+			if ((CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER == this.m_PrintHeaderType)) {
 				this.hicHeaderStartPageRight.DefaultHeaderString = "<印刷日付 印刷時刻>";
 			}
 			this.hicHeaderStartPageRight.Init();
 
 
-			this.tpHeaderMiddle.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderTabKind.Middle, typeof(CImportHelper.EPrintHeaderTabKind));
-			this.tpHeaderMiddle.Tag = (int)CImportHelper.EPrintHeaderTabKind.Middle;
+			this.tpHeaderMiddle.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderTabKind.PRINT_HEADER_TAB_KIND_MIDDLE, typeof(CImportHelper.EPrintHeaderTabKind));
+			this.tpHeaderMiddle.Tag = (int)CImportHelper.EPrintHeaderTabKind.PRINT_HEADER_TAB_KIND_MIDDLE;
 			this.hicHeaderMiddlePageLeft.HeaderTitle = "左側";
 			this.hicHeaderMiddlePageLeft.DefaultHeaderString = "";
 			this.hicHeaderMiddlePageLeft.Init();
 
 			this.hicHeaderMiddlePageCenter.HeaderTitle = "中央部";
 			this.hicHeaderMiddlePageCenter.DefaultHeaderString = "";
-			if ((CImportHelper.EPrintHeaderType.Import == this.m_PrintHeaderType)) {
+			if ((CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER == this.m_PrintHeaderType)) {
 				this.hicHeaderMiddlePageCenter.DefaultHeaderString = "<ページ番号> / <総ページ数>";
 			}
 			this.hicHeaderMiddlePageCenter.Init();
 
 			this.hicHeaderMiddlePageRight.HeaderTitle = "右側";
 			this.hicHeaderMiddlePageRight.DefaultHeaderString = "";
-			if ((CImportHelper.EPrintHeaderType.Output == this.m_PrintHeaderType)) {
+			if ((CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER == this.m_PrintHeaderType)) {
 				this.hicHeaderMiddlePageRight.DefaultHeaderString = "<印刷日付 印刷時刻>";
 			}
 			this.hicHeaderMiddlePageRight.Init();
 
-			this.tpHeaderEnd.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderTabKind.End, typeof(CImportHelper.EPrintHeaderTabKind));
-			this.tpHeaderEnd.Tag = (int)CImportHelper.EPrintHeaderTabKind.End;
+			this.tpHeaderEnd.Text = CCommon.GetEnumMessage(CImportHelper.EPrintHeaderTabKind.PRINT_HEADER_TAB_KIND_END, typeof(CImportHelper.EPrintHeaderTabKind));
+			this.tpHeaderEnd.Tag = (int)CImportHelper.EPrintHeaderTabKind.PRINT_HEADER_TAB_KIND_END;
 			this.hicHeaderEndPageLeft.HeaderTitle = "左側";
 			this.hicHeaderEndPageLeft.DefaultHeaderString = "";
 			this.hicHeaderEndPageLeft.Init();
 
 			this.hicHeaderEndPageCenter.HeaderTitle = "中央部";
 			this.hicHeaderEndPageCenter.DefaultHeaderString = "";
-			if ((CImportHelper.EPrintHeaderType.Import == this.m_PrintHeaderType)) {
+			if ((CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER == this.m_PrintHeaderType)) {
 				this.hicHeaderEndPageCenter.DefaultHeaderString = "<ページ番号> / <総ページ数>";
 			}
 			this.hicHeaderEndPageCenter.Init();
 
 			this.hicHeaderEndPageRight.HeaderTitle = "右側";
 			this.hicHeaderEndPageRight.DefaultHeaderString = "";
-			if ((CImportHelper.EPrintHeaderType.Output == this.m_PrintHeaderType)) {
+			if ((CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER == this.m_PrintHeaderType)) {
 				this.hicHeaderEndPageRight.DefaultHeaderString = "<印刷日付 印刷時刻>";
 			}
 			this.hicHeaderEndPageRight.Init();
 
 
 			this.lblDateType.Text = "日付タイプ：";
-			this.opDateType1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintDateType.SLH, typeof(CImportHelper.EPrintDateType));
-			this.opDateType2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintDateType.GSG, typeof(CImportHelper.EPrintDateType));
-			this.opDateType3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintDateType.HSH, typeof(CImportHelper.EPrintDateType));
+			this.opDateType1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_ENG, typeof(CImportHelper.EPrintDateType));
+			this.opDateType2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_JPN, typeof(CImportHelper.EPrintDateType));
+			this.opDateType3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYMMDD_JPN, typeof(CImportHelper.EPrintDateType));
 			// The option values come from the enum, replacing the designer's 1 to 3, so
 			// PrintDateType round-trips.
-			this.opDateType1.Value = (int)CImportHelper.EPrintDateType.SLH;
-			this.opDateType2.Value = (int)CImportHelper.EPrintDateType.GSG;
-			this.opDateType3.Value = (int)CImportHelper.EPrintDateType.HSH;
-			this.opnlDateType.Value = (int)CImportHelper.EPrintDateType.SLH;
+			this.opDateType1.Value = (int)CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_ENG;
+			this.opDateType2.Value = (int)CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_JPN;
+			this.opDateType3.Value = (int)CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYMMDD_JPN;
+			this.opnlDateType.Value = (int)CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_ENG;
 
 
 			this.lblTimeType.Text = "時刻タイプ：";
-			this.opTimeType1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTimeType.HCH, typeof(CImportHelper.EPrintTimeType));
-			this.opTimeType2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTimeType.AmPm, typeof(CImportHelper.EPrintTimeType));
-			this.opTimeType3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTimeType.JST, typeof(CImportHelper.EPrintTimeType));
+			this.opTimeType1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_24, typeof(CImportHelper.EPrintTimeType));
+			this.opTimeType2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_ENG, typeof(CImportHelper.EPrintTimeType));
+			this.opTimeType3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_JPN, typeof(CImportHelper.EPrintTimeType));
 			// The option values come from the enum, replacing the designer's 1 to 3, so
 			// PrintTimeType round-trips.
-			this.opTimeType1.Value = (int)CImportHelper.EPrintTimeType.HCH;
-			this.opTimeType2.Value = (int)CImportHelper.EPrintTimeType.AmPm;
-			this.opTimeType3.Value = (int)CImportHelper.EPrintTimeType.JST;
-			this.opnlTimeType.Value = (int)CImportHelper.EPrintTimeType.HCH;
+			this.opTimeType1.Value = (int)CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_24;
+			this.opTimeType2.Value = (int)CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_ENG;
+			this.opTimeType3.Value = (int)CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_JPN;
+			this.opnlTimeType.Value = (int)CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_24;
 
 		}
 
@@ -345,17 +345,17 @@ namespace DRAVAVEX.DorriNia
 		private void opnlTargetPage_ValueChanged(object sender, EventArgs e)
 		{
 			switch ((CImportHelper.EPrintHeaderKind)this.opnlTargetPage.Value) {
-				case (CImportHelper.EPrintHeaderKind.ALL):
+				case (CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL):
 					this.tcHeader.TabPageVisible(tpHeaderStart.Name, true);
 					this.tcHeader.TabPageVisible(tpHeaderMiddle.Name, false);
 					this.tcHeader.TabPageVisible(tpHeaderEnd.Name, false);
 					break;
-				case (CImportHelper.EPrintHeaderKind.TWO):
+				case (CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_SECOND):
 					this.tcHeader.TabPageVisible(tpHeaderStart.Name, true);
 					this.tcHeader.TabPageVisible(tpHeaderMiddle.Name, true);
 					this.tcHeader.TabPageVisible(tpHeaderEnd.Name, false);
 					break;
-				case (CImportHelper.EPrintHeaderKind.ALONE):
+				case (CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_EVERY_PAGE):
 					this.tcHeader.TabPageVisible(tpHeaderStart.Name, true);
 					this.tcHeader.TabPageVisible(tpHeaderMiddle.Name, true);
 					this.tcHeader.TabPageVisible(tpHeaderEnd.Name, true);

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using dnaCommon;
-using dnaOutputProc;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -328,7 +326,7 @@ namespace DRAVAVEX.DorriNia
 
             //集計項目単位で改ページするがしないだったらコンボボックスをディセーブルにする
             this.cboxFeedPageColumnKind.Enabled =
-                (opnlFeedPageColumnKind.Value == (int)CImportHelper.EFeedPageColumnKind.FEEDPAGE_COLUMN_PER_ON)  //集計項目単位で改ページする
+                (opnlFeedPageColumnKind.Value == (int)CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO)  //集計項目単位で改ページする
                     ? true
                     : false;
 
@@ -349,7 +347,7 @@ namespace DRAVAVEX.DorriNia
 
             //グループ項目をヘッダーにするがしないだったらコンボボックスをディセーブルにする
             this.cboxFeedPageGroupKind.Enabled =
-                (opnlFeedPageGroupKind.Value == (int)CImportHelper.EFeedPageGroupKind.FEEDPAGE_GROUP_USED_ON)  //グループ項目をヘッダーにする
+                (opnlFeedPageGroupKind.Value == (int)CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO)  //グループ項目をヘッダーにする
                     ? true
                     : false;
 
@@ -2105,11 +2103,11 @@ namespace DRAVAVEX.DorriNia
             this.hspcHeader.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.hspcHeader.Location = new System.Drawing.Point(3, 3);
             this.hspcHeader.Name = "hspcHeader";
-            this.hspcHeader.PrintDateType = DRAVAVEX.DorriNia.CImportHelper.EPrintDateType.DATE_OMIT;
+            this.hspcHeader.PrintDateType = DRAVAVEX.DorriNia.CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_ENG;
             this.hspcHeader.PrintHeaderInfo = ((System.Collections.Generic.List<DRAVAVEX.DorriNia.CPrintHeaderPageInfo>)(resources.GetObject("hspcHeader.PrintHeaderInfo")));
-            this.hspcHeader.PrintHeaderKind = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderKind.HEADER_NONE;
-            this.hspcHeader.PrintHeaderType = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderType.PRINT_HEADER;
-            this.hspcHeader.PrintTimeType = DRAVAVEX.DorriNia.CImportHelper.EPrintTimeType.TIME_OMIT;
+            this.hspcHeader.PrintHeaderKind = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL;
+            this.hspcHeader.PrintHeaderType = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER;
+            this.hspcHeader.PrintTimeType = DRAVAVEX.DorriNia.CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_24;
             this.hspcHeader.Size = new System.Drawing.Size(681, 381);
             this.hspcHeader.TabIndex = 0;
             // 
@@ -2119,11 +2117,11 @@ namespace DRAVAVEX.DorriNia
             this.hspcFooter.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.hspcFooter.Location = new System.Drawing.Point(3, 3);
             this.hspcFooter.Name = "hspcFooter";
-            this.hspcFooter.PrintDateType = DRAVAVEX.DorriNia.CImportHelper.EPrintDateType.DATE_OMIT;
+            this.hspcFooter.PrintDateType = DRAVAVEX.DorriNia.CImportHelper.EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_ENG;
             this.hspcFooter.PrintHeaderInfo = ((System.Collections.Generic.List<DRAVAVEX.DorriNia.CPrintHeaderPageInfo>)(resources.GetObject("hspcFooter.PrintHeaderInfo")));
-            this.hspcFooter.PrintHeaderKind = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderKind.HEADER_NONE;
-            this.hspcFooter.PrintHeaderType = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderType.PRINT_FOOTOR;
-            this.hspcFooter.PrintTimeType = DRAVAVEX.DorriNia.CImportHelper.EPrintTimeType.TIME_OMIT;
+            this.hspcFooter.PrintHeaderKind = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderKind.PRINT_HEADER_KIND_SAME_ALL;
+            this.hspcFooter.PrintHeaderType = DRAVAVEX.DorriNia.CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER;
+            this.hspcFooter.PrintTimeType = DRAVAVEX.DorriNia.CImportHelper.EPrintTimeType.PRINT_TIME_TYPE_HOUR_24;
             this.hspcFooter.Size = new System.Drawing.Size(681, 381);
             this.hspcFooter.TabIndex = 1;
             // 
@@ -2136,11 +2134,11 @@ namespace DRAVAVEX.DorriNia
             this.tcSubTitle.Name = "tcSubTitle";
             this.tcSubTitle.Size = new System.Drawing.Size(517, 170);
             this.tcSubTitle.TabIndex = 1;
-            this.tcSubTitle.TextAlign = DRAVAVEX.DorriNia.CImportHelper.ETextAlign.ALIGNMENT_CENTER;
+            this.tcSubTitle.TextAlign = DRAVAVEX.DorriNia.CImportHelper.ETextAlign.TEXT_ALIGN_CENTER;
             this.tcSubTitle.TileControlType = DRAVAVEX.DorriNia.CTitleControl.ETileControlType.SUB_TITLE;
             this.tcSubTitle.Title = "";
-            this.tcSubTitle.TitleFormat = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleFormat.PRINT_TITLE_BACK;
-            this.tcSubTitle.TitleKind = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleKind.TITLE_ALL_PRINT;
+            this.tcSubTitle.TitleFormat = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
+            this.tcSubTitle.TitleKind = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
             // 
             // tcTitle
             // 
@@ -2151,11 +2149,11 @@ namespace DRAVAVEX.DorriNia
             this.tcTitle.Name = "tcTitle";
             this.tcTitle.Size = new System.Drawing.Size(517, 170);
             this.tcTitle.TabIndex = 0;
-            this.tcTitle.TextAlign = DRAVAVEX.DorriNia.CImportHelper.ETextAlign.ALIGNMENT_CENTER;
+            this.tcTitle.TextAlign = DRAVAVEX.DorriNia.CImportHelper.ETextAlign.TEXT_ALIGN_CENTER;
             this.tcTitle.TileControlType = DRAVAVEX.DorriNia.CTitleControl.ETileControlType.TITLE;
             this.tcTitle.Title = "";
-            this.tcTitle.TitleFormat = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleFormat.PRINT_TITLE_BACK;
-            this.tcTitle.TitleKind = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleKind.TITLE_ALL_PRINT;
+            this.tcTitle.TitleFormat = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
+            this.tcTitle.TitleKind = DRAVAVEX.DorriNia.CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
             // 
             // CPageSettingDlg
             // 
@@ -2293,9 +2291,9 @@ namespace DRAVAVEX.DorriNia
             this.cboxFormDirection.DropDownWidth = this.cboxFormDirection.Width;
             this.cboxFormDirection.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cboxFormDirection.Items.Clear();
-            this.cboxFormDirection.Items.Add(CCommon.GetEnumMessage((SCPrintCommon.EFormDirection)(int)SCPrintCommon.EFormDirection.PORTRAIT,
+            this.cboxFormDirection.Items.Add(CCommon.GetEnumMessage((SCPrintCommon.EFormDirection)(int)SCPrintCommon.EFormDirection.VERTICAL,
                                                                                            typeof(SCPrintCommon.EFormDirection)));
-            this.cboxFormDirection.Items.Add(CCommon.GetEnumMessage((SCPrintCommon.EFormDirection)(int)SCPrintCommon.EFormDirection.LANDSCAPE,
+            this.cboxFormDirection.Items.Add(CCommon.GetEnumMessage((SCPrintCommon.EFormDirection)(int)SCPrintCommon.EFormDirection.HORIZONTAL,
                                                                                            typeof(SCPrintCommon.EFormDirection)));
             // Index 0 is a default only. SetSettingData overrides it from the stored setting.
             this.cboxFormDirection.SelectedIndex = 0;
@@ -2313,9 +2311,9 @@ namespace DRAVAVEX.DorriNia
 
             //--拡大縮小印刷
             this.gbZoom.Text="拡大・縮小印刷";
-            this.opZoom1.Text = CCommon.GetEnumMessage((SCPrintCommon.EZoomKind)(int)SCPrintCommon.EZoomKind.ZOOM_PERCENT,
+            this.opZoom1.Text = CCommon.GetEnumMessage((SCPrintCommon.EZoomKind)(int)SCPrintCommon.EZoomKind.RATIO,
                                                                                            typeof(SCPrintCommon.EZoomKind));
-            this.opZoom2.Text = CCommon.GetEnumMessage((SCPrintCommon.EZoomKind)(int)SCPrintCommon.EZoomKind.ZOOM_PAGE,
+            this.opZoom2.Text = CCommon.GetEnumMessage((SCPrintCommon.EZoomKind)(int)SCPrintCommon.EZoomKind.PAGE,
                                                                                            typeof(SCPrintCommon.EZoomKind));
             this.opZoom1.Value = 0;
             this.opZoom2.Value = 1;
@@ -2351,37 +2349,37 @@ namespace DRAVAVEX.DorriNia
 
 
             //ヘッダーなページのコントロール
-            this.hspcHeader.PrintHeaderType = CImportHelper.EPrintHeaderType.PRINT_HEADER;
+            this.hspcHeader.PrintHeaderType = CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER;
             // PrintHeaderType is set before Init, so the same control class sets itself up as
             // header or footer.
             this.hspcHeader.Init();
 
             //フッターページのコントロール
-            this.hspcFooter.PrintHeaderType = CImportHelper.EPrintHeaderType.PRINT_FOOTOR;
+            this.hspcFooter.PrintHeaderType = CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER;
             this.hspcFooter.Init();
 
             //タイトルページのコントロール
             this.tcTitle.TitleBroupBox = "主題の設定";
             this.tcTitle.TitleLabel = "主題";
-            this.tcTitle.TitleFormat = CImportHelper.EPrintTitleFormat.PRINT_TITLE_BACK;
-            this.tcTitle.TitleKind = CImportHelper.EPrintTitleKind.TITLE_ALL_PRINT;
+            this.tcTitle.TitleFormat = CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
+            this.tcTitle.TitleKind = CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
             this.tcSubTitle.TitleBroupBox = "副題の設定";
             this.tcSubTitle.TitleLabel = "副題";
-            this.tcSubTitle.TitleFormat = CImportHelper.EPrintTitleFormat.PRINT_TITLE_BACK;
-            this.tcSubTitle.TitleKind = CImportHelper.EPrintTitleKind.TITLE_ALL_PRINT;
+            this.tcSubTitle.TitleFormat = CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
+            this.tcSubTitle.TitleKind = CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
 
             this.chkboxFirstPageStartPosition.Text = "2ページ目以降の作表開始位置を先頭ページに合わせる";
 
             ////クロス集計表なページのコントロール
             //--行項目の出力
             this.lblFixRowColumn_Cross.Text = "行項目の出力";
-            this.soFixRowColumn1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.TOP_ONLY,
+            this.soFixRowColumn1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.START_PAGE,
                                                                                            typeof(SCPrintCommon.EPrintFixColumnType));
             // InitControl replaces the Values 1 to 3 set in the designer with 0-based values. The
             // panel values therefore line up with the enum casts in GetSettingData and
             // SetSettingData.
             this.soFixRowColumn1_Cross.Value = 0;
-            this.soFixRowColumn2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.ALL_PAGES,
+            this.soFixRowColumn2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.ALL_PAGE,
                                                                                            typeof(SCPrintCommon.EPrintFixColumnType));
             this.soFixRowColumn2_Cross.Value = 1;
             // The Values 0 and 1 set here are the contract for this panel. GetSettingData treats
@@ -2390,60 +2388,60 @@ namespace DRAVAVEX.DorriNia
             this.opnlFixRowColumn_Cross.Value = 0;
             //--列項目の出力 
             this.lblFixColColumn_Cross.Text = "列項目の出力";
-            this.soFixColColumn1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.TOP_ONLY,
+            this.soFixColColumn1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.START_PAGE,
                                                                                            typeof(SCPrintCommon.EPrintFixColumnType));
             this.soFixColColumn1_Cross.Value = 0;
-            this.soFixColColumn2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.ALL_PAGES,
+            this.soFixColColumn2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintFixColumnType)(int)SCPrintCommon.EPrintFixColumnType.ALL_PAGE,
                                                                                            typeof(SCPrintCommon.EPrintFixColumnType));
             this.soFixColColumn2_Cross.Value = 1;
             this.opnlFixColColumn_Cross.Value = 0;
             //--合計行の背景色 
             this.lblColoringTotalRow_Cross.Text = "合計行の背景色";
-            this.soColoringTotalRow1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.COLORING,
+            this.soColoringTotalRow1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.COLORING_ON,
                                                                                            typeof(SCPrintCommon.ETotalColoringType));
             // The coloring panels map the other way round from the fix panels. Value 0 is
             // COLORING, and SetSettingData writes 0 when the flag is true.
             this.soColoringTotalRow1_Cross.Value = 0;
-            this.soColoringTotalRow2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.NO_COLORING,
+            this.soColoringTotalRow2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.COLORING_OFF,
                                                                                            typeof(SCPrintCommon.ETotalColoringType));
             this.soColoringTotalRow2_Cross.Value = 1;
             this.opnlColoringTotalRow_Cross.Value = 0;
             //--合計列の背景色 
             this.lblColoringTotalCol_Cross.Text = "合計列の背景色";
-            this.soColoringTotalCol1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.COLORING,
+            this.soColoringTotalCol1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.COLORING_ON,
                                                                                            typeof(SCPrintCommon.ETotalColoringType));
             this.soColoringTotalCol1_Cross.Value = 0;
-            this.soColoringTotalCol2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.NO_COLORING,
+            this.soColoringTotalCol2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.ETotalColoringType)(int)SCPrintCommon.ETotalColoringType.COLORING_OFF,
                                                                                            typeof(SCPrintCommon.ETotalColoringType));
             this.soColoringTotalCol2_Cross.Value = 1;
             this.opnlColoringTotalCol_Cross.Value = 0;
             //--グラフ出力
             this.lblExportChart_Cross.Text = "グラフ出力";
-            this.soExportChart1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.PRINTTYPE_CHART_1,
+            this.soExportChart1_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.NONE,
                                                                                            typeof(SCPrintCommon.EPrintChartType));
             this.soExportChart1_Cross.Value = 0;
-            this.soExportChart2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.PRINTTYPE_CHART_2,
+            this.soExportChart2_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.EXPORT,
                                                                                            typeof(SCPrintCommon.EPrintChartType));
             this.soExportChart2_Cross.Value = 1;
-            this.soExportChart3_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.PRINTTYPE_CHART_3,
+            this.soExportChart3_Cross.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.CHART_ONLY,
                                                                                            typeof(SCPrintCommon.EPrintChartType));
             this.soExportChart3_Cross.Value = 2;
             this.opnlExportChart_Cross.Value = 0;
             //--重複データの省略する
             this.lblOmitRepeatedDataListKind.Text = "列項目の重複データを省略する";
-            this.soOmitRepeatedDataListKind1.Text = CCommon.GetEnumMessage((CImportHelper.EOmitRepeatedDataListKind)(int)CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_OFF,
+            this.soOmitRepeatedDataListKind1.Text = CCommon.GetEnumMessage((CImportHelper.EOmitRepeatedDataListKind)(int)CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_NONE,
                                                                                            typeof(CImportHelper.EOmitRepeatedDataListKind));
             this.soOmitRepeatedDataListKind1.Value = 0;
-            this.soOmitRepeatedDataListKind2.Text = CCommon.GetEnumMessage((CImportHelper.EOmitRepeatedDataListKind)(int)CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_ON,
+            this.soOmitRepeatedDataListKind2.Text = CCommon.GetEnumMessage((CImportHelper.EOmitRepeatedDataListKind)(int)CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_DO,
                                                                                            typeof(CImportHelper.EOmitRepeatedDataListKind));
             this.soOmitRepeatedDataListKind2.Value = 1;
             this.opnlOmitRepeatedDataListKind.Value = 0;
             //--グループ項目ヘッダー出力
             this.lblFeedPageGroupKind.Text = "グループ項目をヘッダーとする";
-            this.soFeedPageGroupKind1.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageGroupKind)(int)CImportHelper.EFeedPageGroupKind.FEEDPAGE_GROUP_USED_OFF,
+            this.soFeedPageGroupKind1.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageGroupKind)(int)CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_NONE,
                                                                                            typeof(CImportHelper.EFeedPageGroupKind));
             this.soFeedPageGroupKind1.Value = 0;
-            this.soFeedPageGroupKind2.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageGroupKind)(int)CImportHelper.EFeedPageGroupKind.FEEDPAGE_GROUP_USED_ON,
+            this.soFeedPageGroupKind2.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageGroupKind)(int)CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO,
                                                                                            typeof(CImportHelper.EFeedPageGroupKind));
             this.soFeedPageGroupKind2.Value = 1;
 
@@ -2462,10 +2460,10 @@ namespace DRAVAVEX.DorriNia
             SCPrintCommon.SetFeedPageColumnItems(cPrintSettingInfo, this.cboxFeedPageGroupKind);
             //--改ページ単位
             this.lblFeedPageColumnKind.Text = "集計項目単位で改ページする";
-            this.soFeedPageColumnKind1.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageColumnKind)(int)CImportHelper.EFeedPageColumnKind.FEEDPAGE_COLUMN_PER_OFF,
+            this.soFeedPageColumnKind1.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageColumnKind)(int)CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_NONE,
                                                                                            typeof(CImportHelper.EFeedPageColumnKind));
             this.soFeedPageColumnKind1.Value = 0;
-            this.soFeedPageColumnKind2.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageColumnKind)(int)CImportHelper.EFeedPageColumnKind.FEEDPAGE_COLUMN_PER_ON,
+            this.soFeedPageColumnKind2.Text = CCommon.GetEnumMessage((CImportHelper.EFeedPageColumnKind)(int)CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO,
                                                                                            typeof(CImportHelper.EFeedPageColumnKind));
             this.soFeedPageColumnKind2.Value = 1;
 
@@ -2479,13 +2477,13 @@ namespace DRAVAVEX.DorriNia
             SCPrintCommon.SetFeedPageColumnItems(cPrintSettingInfo, this.cboxFeedPageColumnKind);
             //--グラフ出力
             this.lblExportChart_List.Text = "グラフ出力";
-            this.soExportChart1_List.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.PRINTTYPE_CHART_1,
+            this.soExportChart1_List.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.NONE,
                                                                                            typeof(SCPrintCommon.EPrintChartType));
             this.soExportChart1_List.Value = 0;
-            this.soExportChart2_List.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.PRINTTYPE_CHART_2,
+            this.soExportChart2_List.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.EXPORT,
                                                                                            typeof(SCPrintCommon.EPrintChartType));
             this.soExportChart2_List.Value = 1;
-            this.soExportChart3_List.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.PRINTTYPE_CHART_3,
+            this.soExportChart3_List.Text = CCommon.GetEnumMessage((SCPrintCommon.EPrintChartType)(int)SCPrintCommon.EPrintChartType.CHART_ONLY,
                                                                                            typeof(SCPrintCommon.EPrintChartType));
             this.soExportChart3_List.Value = 2;
             this.opnlExportChart_List.Value = 0;
@@ -2496,7 +2494,7 @@ namespace DRAVAVEX.DorriNia
             // Anything other than EXPRESS_CROSS shows the list tab.
             this.tcPageSetting.InitItems();
             //Tabページの表示・非表示設定
-            if((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_CROSS == (cPrintSettingInfo.ExpressKind))
+            if((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == (cPrintSettingInfo.ExpressKind))
             {
                 this.tcPageSetting.TabPageVisible(tpCross.Name, true);
                 this.tcPageSetting.TabPageVisible(tpList.Name, false);
@@ -2589,16 +2587,16 @@ namespace DRAVAVEX.DorriNia
 
             //クロス集計表なページのコントロール
             cPrintSettingInfo.IsFixRowItemName
-                = (this.opnlFixRowColumn_Cross.Value == (int)SCPrintCommon.EPrintFixColumnType.ALL_PAGES) ? true : false;                              
+                = (this.opnlFixRowColumn_Cross.Value == (int)SCPrintCommon.EPrintFixColumnType.ALL_PAGE) ? true : false;                              
             cPrintSettingInfo.IsFixColItemName
-                = (this.opnlFixColColumn_Cross.Value == (int)SCPrintCommon.EPrintFixColumnType.ALL_PAGES) ? true : false;                              
+                = (this.opnlFixColColumn_Cross.Value == (int)SCPrintCommon.EPrintFixColumnType.ALL_PAGE) ? true : false;                              
 
             cPrintSettingInfo.PrintChartType_Crosss = (CImportHelper.EPrintChartType)this.opnlExportChart_Cross.Value;
 
             cPrintSettingInfo.IsColoringTotalRow
-                = (this.opnlColoringTotalRow_Cross.Value == (int)SCPrintCommon.ETotalColoringType.COLORING) ? true : false;                              
+                = (this.opnlColoringTotalRow_Cross.Value == (int)SCPrintCommon.ETotalColoringType.COLORING_ON) ? true : false;                              
             cPrintSettingInfo.IsColoringTotalCol
-                = (this.opnlColoringTotalCol_Cross.Value == (int)SCPrintCommon.ETotalColoringType.COLORING) ? true : false;
+                = (this.opnlColoringTotalCol_Cross.Value == (int)SCPrintCommon.ETotalColoringType.COLORING_ON) ? true : false;
 
             //リスト集計なページのコントロール
             //--重複データの省略する
@@ -2608,7 +2606,7 @@ namespace DRAVAVEX.DorriNia
             cPrintSettingInfo.FeedPageGroupKind = (CImportHelper.EFeedPageGroupKind)this.opnlFeedPageGroupKind.Value;
             // The group ID is written only when the feature is on. When it is off, the target
             // keeps whatever ID it already had.
-            if (cPrintSettingInfo.FeedPageGroupKind == CImportHelper.EFeedPageGroupKind.FEEDPAGE_GROUP_USED_ON)
+            if (cPrintSettingInfo.FeedPageGroupKind == CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO)
             {
                 cPrintSettingInfo.FeedPageGroupKindID = SCPrintCommon.GetFeedPageColumnItemsID(this.cboxFeedPageGroupKind);
             }
@@ -2618,7 +2616,7 @@ namespace DRAVAVEX.DorriNia
             cPrintSettingInfo.FeedPageColumnKind = (CImportHelper.EFeedPageColumnKind)this.opnlFeedPageColumnKind.Value;
             // Same rule as for the group ID: when page feed by column is off, the stored ID is
             // left untouched.
-            if (cPrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEEDPAGE_COLUMN_PER_ON)
+            if (cPrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO)
             {
                 cPrintSettingInfo.FeedPageColumnKindID = SCPrintCommon.GetFeedPageColumnItemsID(this.cboxFeedPageColumnKind);
             }
@@ -2728,7 +2726,7 @@ namespace DRAVAVEX.DorriNia
             // disabled. Only the first option stays selectable.
             this.opnlExportChart_Cross.Value = (int)m_PrintSettingInfo.PrintChartType_Crosss;               //印刷タイプ
             //グラフ出力不可の場合はグラフ非表示のみ選択できるようにする
-            if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.ESUMTABLE_CROSS) == false)
+            if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_CROSS) == false)
             {
                 opnlExportChart_Cross.Value = 0;
                 this.soExportChart2_Cross.Enabled = false;
@@ -2741,7 +2739,7 @@ namespace DRAVAVEX.DorriNia
                 = (m_PrintSettingInfo.IsColoringTotalCol == true) ? 0 : 1;                                //合計を塗りつぶす列
 
             //リスト集計なページのコントロール
-            CImportHelper.EViewMode eViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.ESUMTABLE_LIST);
+            CImportHelper.EViewMode eViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
 
             this.opnlOmitRepeatedDataListKind.Value = (int)m_PrintSettingInfo.OmitRepeatedDataListKind;    //重複データを省略する
 
@@ -2750,8 +2748,8 @@ namespace DRAVAVEX.DorriNia
             // The combo box is enabled and preselected only when the feature is on and the view
             // mode is not VIEW_MODE_DATA. Otherwise it is cleared to -1, which CheckSettingInfo
             // treats as unset.
-            if ((m_PrintSettingInfo.FeedPageGroupKind == CImportHelper.EFeedPageGroupKind.FEEDPAGE_GROUP_USED_ON) &&
-                (CImportHelper.EViewMode.VIEW_MODE_DATA != eViewMode))
+            if ((m_PrintSettingInfo.FeedPageGroupKind == CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO) &&
+                (CImportHelper.EViewMode.HSM_MODE_DATAVIEW != eViewMode))
             {
                 this.cboxFeedPageGroupKind.Enabled = true;
                 this.cboxFeedPageGroupKind.SelectedIndex = SCPrintCommon.GetSelectedIndexFromFeedPageColumnItemsComboBox(m_PrintSettingInfo.FeedPageGroupKindID, this.cboxFeedPageGroupKind);
@@ -2764,8 +2762,8 @@ namespace DRAVAVEX.DorriNia
 
             this.opnlFeedPageColumnKind.Value = (int)m_PrintSettingInfo.FeedPageColumnKind;                  //集計項目単位で改ページする
 
-            if ((m_PrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEEDPAGE_COLUMN_PER_ON) &&
-                (CImportHelper.EViewMode.VIEW_MODE_DATA != eViewMode))
+            if ((m_PrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO) &&
+                (CImportHelper.EViewMode.HSM_MODE_DATAVIEW != eViewMode))
             {
                 this.cboxFeedPageColumnKind.Enabled = true;
                 this.cboxFeedPageColumnKind.SelectedIndex = SCPrintCommon.GetSelectedIndexFromFeedPageColumnItemsComboBox(m_PrintSettingInfo.FeedPageColumnKindID, this.cboxFeedPageColumnKind);
@@ -2778,7 +2776,7 @@ namespace DRAVAVEX.DorriNia
 
             // In data view mode all three list options are forced to 0 and locked. This runs after
             // the combo boxes are set, so the forced values are what OK saves.
-            if (CImportHelper.EViewMode.VIEW_MODE_DATA == eViewMode)
+            if (CImportHelper.EViewMode.HSM_MODE_DATAVIEW == eViewMode)
             {
                 this.opnlOmitRepeatedDataListKind.Value = 0;
                 this.opnlOmitRepeatedDataListKind.Enabled = false;
@@ -2791,7 +2789,7 @@ namespace DRAVAVEX.DorriNia
 
             this.opnlExportChart_List.Value = (int)m_PrintSettingInfo.PrintChartType_List;                  //印刷タイプ
             //グラフ出力不可の場合はグラフ非表示のみ選択できるようにする
-            if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.ESUMTABLE_LIST) == false)
+            if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_LIST) == false)
             {
                 opnlExportChart_List.Value = 0;
                 this.soExportChart2_List.Enabled = false;
@@ -2835,7 +2833,7 @@ namespace DRAVAVEX.DorriNia
             decimal fColumnProperty = 0.0M;
             // If ExpressKind is neither cross nor list, fCellWH and fColumnProperty stay 0, so
             // only the margins themselves are checked against the paper.
-            if ((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_CROSS == (cPrintSettingInfo.ExpressKind))
+            if ((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == (cPrintSettingInfo.ExpressKind))
             {
                 fCellWH = SCdnaHOSCommon.ConvertPixcelToMilimeter(cPrintSettingInfo.MaxColumnItemHeight + cPrintSettingInfo.MaxCellHeight);
                 // The cell height is scaled by the percent field, but TitleHeight is added
@@ -2844,8 +2842,8 @@ namespace DRAVAVEX.DorriNia
                 fCellWH = (fCellWH * (decimal)cPrintSettingInfo.PrintScale) / 100; //印刷サイズに合わせて拡大縮小
                 // The title height counts unless both the title and the subtitle are
                 // TITLE_FIRST_NONE. If either title prints, the space is reserved.
-                if (!((cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.TITLE_FIRST_NONE) &&
-                    (cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.TITLE_FIRST_NONE)))
+                if (!((cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_NONE) &&
+                    (cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_NONE)))
                 {
                     fCellWH += cPrintSettingInfo.TitleHeight;
                 }
@@ -2860,12 +2858,12 @@ namespace DRAVAVEX.DorriNia
                 }
                 fColumnProperty = SCdnaHOSCommon.ConvertPixcelToMilimeter(iAllWH);
             }
-            else if ((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_LIST == (m_PrintSettingInfo.ExpressKind))
+            else if ((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_KIND_LIST == (m_PrintSettingInfo.ExpressKind))
             {
                 fCellWH = SCdnaHOSCommon.ConvertPixcelToMilimeter(cPrintSettingInfo.MaxColumnItemHeight + cPrintSettingInfo.MaxCellHeight);
                 fCellWH = (fCellWH * (decimal)cPrintSettingInfo.PrintScale) / 100; //印刷サイズに合わせて拡大縮小
-                if (!((cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.TITLE_FIRST_NONE) &&
-                    (cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.TITLE_FIRST_NONE)))
+                if (!((cPrintSettingInfo.TitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_NONE) &&
+                    (cPrintSettingInfo.SubTitleInfo.TitleKind == CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_NONE)))
                 {
                     fCellWH += cPrintSettingInfo.TitleHeight;
                 }
@@ -2935,7 +2933,7 @@ namespace DRAVAVEX.DorriNia
             // changing any control.
             if (this.opZoom2.Checked)
             {
-                if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_CROSS)
+                if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
                     CDrawCrossMngr cDrawCrossMngr = new CDrawCrossMngr(cPrintSettingInfo);
 
@@ -2952,7 +2950,7 @@ namespace DRAVAVEX.DorriNia
                         bRet = false;
                     }
                 }
-                else if (CImportHelper.EExpressKind.EXPRESS_LIST == this.m_PrintSettingInfo.ExpressKind)
+                else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == this.m_PrintSettingInfo.ExpressKind)
                 {
                     CDrawListMngr cDrawListMngr = new CDrawListMngr(cPrintSettingInfo);
 
@@ -3035,11 +3033,11 @@ namespace DRAVAVEX.DorriNia
         private bool CheckSettingInfo()
         {
             //リスト集計ページ設定なのにグループ項目orボタンは【有】だけどグループ項目が【未設定】の場合
-            if((CImportHelper.EExpressKind)CImportHelper.EExpressKind.EXPRESS_LIST == this.m_PrintSettingInfo.ExpressKind)
+            if((CImportHelper.EExpressKind)CImportHelper.EExpressKind.EXPRESS_KIND_LIST == this.m_PrintSettingInfo.ExpressKind)
             {
                 // With header grouping on but no group chosen (-1), OK is refused. GetSettingData
                 // would otherwise have no item to take an ID from.
-                if ( (opnlFeedPageGroupKind.Value == (int)CImportHelper.EFeedPageGroupKind.FEEDPAGE_GROUP_USED_ON) &&
+                if ( (opnlFeedPageGroupKind.Value == (int)CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO) &&
                      (-1 == cboxFeedPageGroupKind.SelectedIndex) )
                 {
                     SCMessageBoxWrapper.ShowMsgBoxWarning("ヘッダーにするグループ項目を設定してください。", this.Text);
@@ -3050,7 +3048,7 @@ namespace DRAVAVEX.DorriNia
                 this.m_PrintSettingInfo.FeedPageColumnKind = (CImportHelper.EFeedPageColumnKind)this.opnlFeedPageColumnKind.Value;
                 // The same rule applies to page feed by column: on with no column chosen is
                 // refused.
-                if ((opnlFeedPageColumnKind.Value == (int)CImportHelper.EFeedPageColumnKind.FEEDPAGE_COLUMN_PER_ON) &&
+                if ((opnlFeedPageColumnKind.Value == (int)CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO) &&
                      (-1 == cboxFeedPageColumnKind.SelectedIndex))
                 {
                     SCMessageBoxWrapper.ShowMsgBoxWarning("改ページ対象にする集計項目を設定してください。", this.Text);

@@ -78,11 +78,11 @@ namespace DRAVAVEX.DorriNia
             this.gsdPageSetupDialog = new System.Windows.Forms.PageSetupDialog();
             this.labelCopies = new System.Windows.Forms.Label();
             this.chkboxCollate = new System.Windows.Forms.CheckBox();
-            this.textNowPage = new DRAVAVEX.CCustomTextBox();
-            this.nudCopies = new DRAVAVEX.CCustomNumericUpDown();
-            this.ddbtnTemplate = new DRAVAVEX.CDropDownButton();
-            this.nudZoomPercent = new DRAVAVEX.CCustomNumericUpDown();
-            this.cboxPreviewColumns = new DRAVAVEX.CImageComboBox();
+            this.textNowPage = new DRAVAVEX.DorriNia.CCustomTextBox();
+            this.nudCopies = new DRAVAVEX.DorriNia.CCustomNumericUpDown();
+            this.ddbtnTemplate = new DRAVAVEX.DorriNia.CDropDownButton();
+            this.nudZoomPercent = new DRAVAVEX.DorriNia.CCustomNumericUpDown();
+            this.cboxPreviewColumns = new DRAVAVEX.DorriNia.CImageComboBox();
             this.panelMain.SuspendLayout();
             this.panelPreview.SuspendLayout();
             this.panelPreviewMain.SuspendLayout();
@@ -625,7 +625,7 @@ namespace DRAVAVEX.DorriNia
             this.textNowPage.TabIndex = 2;
             this.textNowPage.Text = "1234567890";
             this.textNowPage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.textNowPage.TextBoxType = DRAVAVEX.CCustomTextBox.ETextBoxType.Number;
+            this.textNowPage.TextBoxType = DRAVAVEX.DorriNia.CCustomTextBox.ETextBoxType.TYPE_NUMBER;
             this.textNowPage.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textNowPage_KeyDown);
             this.textNowPage.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textNowPage_KeyPress);
             this.textNowPage.Leave += new System.EventHandler(this.textNowPage_Leave);
@@ -648,9 +648,9 @@ namespace DRAVAVEX.DorriNia
             // 
             this.ddbtnTemplate.Appearance = System.Windows.Forms.Appearance.Button;
             this.ddbtnTemplate.AutoSize = true;
-            this.ddbtnTemplate.DropDownAnchor = DRAVAVEX.CDropDownButton.EDropDownAnchor.BottomLeft;
+            this.ddbtnTemplate.DropDownAnchor = DRAVAVEX.DorriNia.CDropDownButton.EDropDownAnchor.ANCHOR_LEFT;
             this.ddbtnTemplate.DropDownBackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.ddbtnTemplate.DropDownOpenStyle = DRAVAVEX.CDropDownButton.EDropDownOpenStyle.Hover;
+            this.ddbtnTemplate.DropDownOpenStyle = DRAVAVEX.DorriNia.CDropDownButton.EDropDownOpenStyle.BUTTON_CLICK;
             this.ddbtnTemplate.Font = new System.Drawing.Font("Meiryo UI", 9F);
             this.ddbtnTemplate.Image = global::DRAVAVEX.DorriNia.Properties.Resources.C51_16px;
             this.ddbtnTemplate.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -659,7 +659,7 @@ namespace DRAVAVEX.DorriNia
             this.ddbtnTemplate.Size = new System.Drawing.Size(174, 23);
             this.ddbtnTemplate.TabIndex = 11;
             this.ddbtnTemplate.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.ddbtnTemplate.TriangleStyle = DRAVAVEX.CDropDownButton.ETriangleStyle.BarStyle;
+            this.ddbtnTemplate.TriangleStyle = DRAVAVEX.DorriNia.CDropDownButton.ETriangleStyle.DEFAULT;
             this.ddbtnTemplate.UseVisualStyleBackColor = true;
             // 
             // nudZoomPercent

@@ -414,11 +414,11 @@ namespace DRAVAVEX.DorriNia
                 // from the first entry. An empty list draws nothing and ends the document at once.
                 if (m_PrintPageList.Count > m_nPageCount)
                 {
-                    if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                    if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                     {
                         m_cDrawCrossMngr.DrawPreview(e.Graphics, m_PrintPageList[m_nPageCount]);
                     }
-                    else if (CImportHelper.EExpressKind.List == m_PrintSettingInfo.ExpressKind)
+                    else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                     {
                         m_cDrawListMngr.DrawPreview(e.Graphics, m_PrintPageList[m_nPageCount]);
                     }
@@ -662,7 +662,7 @@ namespace DRAVAVEX.DorriNia
         private void btnPageSetting_Click(object sender, EventArgs e)
         {
             //ページ設定
-            ShowPageSettingDlg(SCPrintCommon.EPageKind.Basic);
+            ShowPageSettingDlg(SCPrintCommon.EPageKind.FORM);
         }
 
         /// <summary>
@@ -908,13 +908,13 @@ namespace DRAVAVEX.DorriNia
             CImportHelper.hpmSetAutoSize((int)m_PrintSettingInfo.AutoSize);
 
             // オートサイズはワークの列幅は不変。ページ分割をコールすると列幅がオートフィットに変わってしまう
-            if (SCPrintCommon.EColumnWidthType.Optional != m_PrintSettingInfo.AutoSize)
+            if (SCPrintCommon.EColumnWidthType.OPTION != m_PrintSettingInfo.AutoSize)
             {
-                if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
                     m_cDrawCrossMngr.AdjustWidth();
                 }
-                else if (CImportHelper.EExpressKind.List == m_PrintSettingInfo.ExpressKind)
+                else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                 {
                     m_cDrawListMngr.AdjustWidth();
                 }
@@ -1050,7 +1050,7 @@ namespace DRAVAVEX.DorriNia
         private void ddbtnTemplatePDF_Click(object sender, EventArgs e)
         {
             this.ddbtnTemplate.CloseDropDown();
-            // Raises the same event as the print variant. The sender's Tag (EReportType.PDF) is
+            // Raises the same event as the print variant. The sender's Tag (EReportType.REPORT_PDF) is
             // the only thing that tells them apart.
             if (OnRegTeikei != null)
                 OnRegTeikei(sender, e);
@@ -1176,7 +1176,7 @@ namespace DRAVAVEX.DorriNia
                 if (OnPageChange != null)
                 {
                     // 単一ページ
-                    OnPageChange(SCPrintCommon.EPreviewPageMode.Single);
+                    OnPageChange(SCPrintCommon.EPreviewPageMode.ONE);
                     this.ppPreview.Columns = 1;
                 }
                 this.m_nShowPageCount = 1;
@@ -1186,7 +1186,7 @@ namespace DRAVAVEX.DorriNia
                 if (OnPageChange != null)
                 {
                     // 見開きページ
-                    OnPageChange(SCPrintCommon.EPreviewPageMode.Spread);
+                    OnPageChange(SCPrintCommon.EPreviewPageMode.TWO);
                 }
                 this.ppPreview.Columns = 2;
                 this.m_nShowPageCount = 2;
@@ -1312,7 +1312,7 @@ namespace DRAVAVEX.DorriNia
 
                     bool bResult = false;
 
-                    if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                    if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                     {
                         bResult = this.m_cDrawCrossMngr.IsSetAssistLineWidth(m_eAssistType, m_nAssistLineOrder, nWidth);
                     }
@@ -1335,7 +1335,7 @@ namespace DRAVAVEX.DorriNia
                     GetCoordinatePosition(out nX, out nY);
 
                     CMngrBase cDrawMngr = null;
-                    if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                    if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                     {
                         cDrawMngr = m_cDrawCrossMngr;
                     }
@@ -1516,7 +1516,7 @@ namespace DRAVAVEX.DorriNia
                 GetCoordinatePosition(out nX, out nY);
 
                 CMngrBase cDrawMngr = null;
-                if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
                     cDrawMngr = m_cDrawCrossMngr;
                 }
@@ -1564,7 +1564,7 @@ namespace DRAVAVEX.DorriNia
 
                 bool bResult = false;
 
-                if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
                     bResult = this.m_cDrawCrossMngr.IsSetAssistLineWidth(m_eAssistType, m_nAssistLineOrder, nWidth);
                 }
@@ -1577,7 +1577,7 @@ namespace DRAVAVEX.DorriNia
                 if (bResult)
                 {
                     // 線を設定
-                    if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                    if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                     {
                         this.m_cDrawCrossMngr.SetAssistLineWidth(m_eAssistType, m_nAssistLineOrder, nX, nY, nWidth);
                     }
@@ -1589,7 +1589,7 @@ namespace DRAVAVEX.DorriNia
                     // A dragged width makes the column widths user-defined, so the mode and the
                     // combo switch to 任意 (index 2). Setting SelectedIndex in code raises no
                     // SelectionChangeCommitted, so AdjustWidth is not run over the dragged width.
-                    this.m_PrintSettingInfo.AutoSize = SCPrintCommon.EColumnWidthType.Optional;
+                    this.m_PrintSettingInfo.AutoSize = SCPrintCommon.EColumnWidthType.OPTION;
                     CImportHelper.hpmSetAutoSize((int)m_PrintSettingInfo.AutoSize);
                     this.cboxColWidth.SelectedIndex = 2;
 
@@ -1684,25 +1684,25 @@ namespace DRAVAVEX.DorriNia
             this.chkboxCollate.Checked = true;
 
             this.ddbtnTemplate.Text = "テンプレート登録";
-            this.ddbtnTemplate.DropDownOpenStyle = CDropDownButton.EDropDownOpenStyle.Hover;
-            this.ddbtnTemplate.DropDownAnchor = CDropDownButton.EDropDownAnchor.BottomLeft;
+            this.ddbtnTemplate.DropDownOpenStyle = CDropDownButton.EDropDownOpenStyle.BUTTON_CLICK;
+            this.ddbtnTemplate.DropDownAnchor = CDropDownButton.EDropDownAnchor.ANCHOR_LEFT;
 
             Panel pnlDropDown = new Panel();
             Button btnPrntAdd = CreateDropDownButton("印刷（新規）", Properties.Resources.C07_16px);
             btnPrntAdd.Click += new EventHandler(ddbtnTemplatePrint_Click);
-            btnPrntAdd.Tag = CImportHelper.EReportType.Print;
+            btnPrntAdd.Tag = CImportHelper.EReportType.REPORT_PRINT;
 
             Button btnPrntUpdate = CreateDropDownButton("印刷（上書き）", Properties.Resources.C07_16px);
             btnPrntUpdate.Click += new EventHandler(ddbtnTemplatePrintUpdate_Click);
-            btnPrntUpdate.Tag = CImportHelper.EReportType.Print;
+            btnPrntUpdate.Tag = CImportHelper.EReportType.REPORT_PRINT;
 
             Button btnPdfAdd = CreateDropDownButton("PDF（新規）", Properties.Resources.C08_16px);
             btnPdfAdd.Click += new EventHandler(ddbtnTemplatePDF_Click);
-            btnPdfAdd.Tag = CImportHelper.EReportType.PDF;
+            btnPdfAdd.Tag = CImportHelper.EReportType.REPORT_PDF;
 
             Button btnPdfUpdate = CreateDropDownButton("PDF（上書き）", Properties.Resources.C08_16px);
             btnPdfUpdate.Click += new EventHandler(ddbtnTemplatePDFUpdate_Click);
-            btnPdfUpdate.Tag = CImportHelper.EReportType.PDF;
+            btnPdfUpdate.Tag = CImportHelper.EReportType.REPORT_PDF;
 
             btnPrntAdd.Height = btnPrntUpdate.Height = btnPdfAdd.Height = btnPdfUpdate.Height = btnPdfAdd.PreferredSize.Height;
             int nHeight = btnPrntAdd.Height;
@@ -1793,7 +1793,7 @@ namespace DRAVAVEX.DorriNia
 			//ツールチップ用に変更
 			this.btnPrevPage.MouseEnter += new EventHandler(ToolTipButton_MouseEnter);
 			this.btnPrevPage.MouseLeave += new EventHandler(ToolTipButton_MouseLeave);
-			this.textNowPage.TextBoxType = CCustomTextBox.ETextBoxType.Number;
+			this.textNowPage.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMBER;
 			this.labelPageMax.Text = "/ n (縦×横)";
 			this.btnNextPage.Text = "";
 			//ツールチップ用に変更
@@ -1926,14 +1926,14 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void DrawInitialize()
         {
-            if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+            if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
             {
                 // The managers are initialised with the current scale and their widths adjusted.
                 // Inisialize calls this before InvalidatePreview.
                 m_cDrawCrossMngr.Initial((int)m_PrintSettingInfo.PrintScale);
                 m_cDrawCrossMngr.AdjustWidth();
             }
-            else if (CImportHelper.EExpressKind.List == m_PrintSettingInfo.ExpressKind)
+            else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
             {
                 m_cDrawListMngr.Initial((int)m_PrintSettingInfo.PrintScale);
                 m_cDrawListMngr.AdjustWidth();
@@ -1990,13 +1990,13 @@ namespace DRAVAVEX.DorriNia
             // 列幅指定
             switch (m_PrintSettingInfo.AutoSize)
             {
-                case SCPrintCommon.EColumnWidthType.Standard:
+                case SCPrintCommon.EColumnWidthType.DEFAULT:
                     this.cboxColWidth.SelectedIndex = 0;
                     break;
-                case SCPrintCommon.EColumnWidthType.Auto:
+                case SCPrintCommon.EColumnWidthType.AUTO:
                     this.cboxColWidth.SelectedIndex = 1;
                     break;
-                case SCPrintCommon.EColumnWidthType.Optional:
+                case SCPrintCommon.EColumnWidthType.OPTION:
                     this.cboxColWidth.SelectedIndex = 2;
                     break;
             }
@@ -2007,7 +2007,7 @@ namespace DRAVAVEX.DorriNia
 			// nothing because PrintScale already equals it.
 			this.nudZoomPercent.Value = (int)m_PrintSettingInfo.PrintScale;
             // Zoom kind Width disables manual scale entry.
-            if (CImportHelper.EZoomKind.Width == m_PrintSettingInfo.ZoomKind)
+            if (CImportHelper.EZoomKind.ZOOM_KIND_PAGE == m_PrintSettingInfo.ZoomKind)
             {
                 this.nudZoomPercent.Enabled = false;
             }
@@ -2022,13 +2022,13 @@ namespace DRAVAVEX.DorriNia
             }
  
             //外部集計の場合、入力順で固定なので、改ページをクリアする。
-            if (CImportHelper.EViewMode.Narabekae == CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.List))
+            if (CImportHelper.EViewMode.HSM_MODE_SORTVIEW == CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST))
             {
                 // In this view mode the feed-page and repeated-data settings are reset to No
                 // before EnabledFeedPageColumn, so the feed-page combo ends up disabled.
-                m_PrintSettingInfo.OmitRepeatedDataListKind = CImportHelper.EOmitRepeatedDataListKind.No;
-                m_PrintSettingInfo.FeedPageGroupKind = CImportHelper.EFeedPageGroupKind.No;
-                m_PrintSettingInfo.FeedPageColumnKind = CImportHelper.EFeedPageColumnKind.No;
+                m_PrintSettingInfo.OmitRepeatedDataListKind = CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_NONE;
+                m_PrintSettingInfo.FeedPageGroupKind = CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_NONE;
+                m_PrintSettingInfo.FeedPageColumnKind = CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_NONE;
             }
 
             EnabledFeedPageColumn(this.m_PrintSettingInfo);
@@ -2046,10 +2046,10 @@ namespace DRAVAVEX.DorriNia
         private void EnabledFeedPageColumn(CPrintSettingInfo cPrintSettingInfo)
         {
             // 初期化を行う。
-            if (CImportHelper.EExpressKind.List == cPrintSettingInfo.ExpressKind)
+            if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == cPrintSettingInfo.ExpressKind)
             {//ListView表の場合
                 //さらに、改ページを利用する場合
-                if (cPrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.UserDefinition)
+                if (cPrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO)
                 {
                     //利用可能にして、初期化する。
                     this.cboxFeedPageColumn.Enabled = true;
@@ -2074,24 +2074,24 @@ namespace DRAVAVEX.DorriNia
         {
             bool bResult = false;
 
-            if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+            if (this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
             {
                 // 列幅
-                bResult = this.m_cDrawCrossMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.ColumnWidth, 0, 0);
+                bResult = this.m_cDrawCrossMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.COLUMN, 0, 0);
                 if (bResult)
                 {
                     // 改ページ幅
-                    bResult = this.m_cDrawCrossMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.FeedPageColumn, 0, 0);
+                    bResult = this.m_cDrawCrossMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.ROW, 0, 0);
                 }
             }
             else
             {
                 // 列幅
-                bResult = this.m_cDrawListMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.ColumnWidth, 0, 0);
+                bResult = this.m_cDrawListMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.COLUMN, 0, 0);
                 if (bResult)
                 {
                     // 改ページ幅
-                    bResult = this.m_cDrawListMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.FeedPageColumn, 0, 0);
+                    bResult = this.m_cDrawListMngr.IsSetAssistLineWidth(SCdnaHOSCommon.EAssistType.COLUMN_ITEM_NAME, 0, 0);
                 }
             }
 
@@ -2129,7 +2129,7 @@ namespace DRAVAVEX.DorriNia
 
             // Dialog mode allows a page range and uses the extended dialog; the other mode offers
             // neither.
-            if (eMode == SCPrintCommon.EPritDialogMode.Dialog)
+            if (eMode == SCPrintCommon.EPritDialogMode.PRINT)
             {
                 pdPrintDialog.AllowCurrentPage = false;
                 pdPrintDialog.AllowPrintToFile = false;
@@ -2282,7 +2282,7 @@ namespace DRAVAVEX.DorriNia
 
             switch (CImportHelper.GetActiveForm())
             {
-                case CImportHelper.EAvtiveForm.CrossTable:
+                case CImportHelper.EAvtiveForm.CROSS:
 					// Only the cross table asks which dialog to open, and Yes opens the
 					// hierarchical one. Other forms open nothing and return No.
 					if (DialogResult.Yes == SCMessageBoxWrapper.ShowMsgBoxQuestionYesNo("Yes：階層クロス\r\n\r\nNo ：単純クロス", "暫定 todo : yamada"))
@@ -2295,16 +2295,16 @@ namespace DRAVAVEX.DorriNia
 					}
 					break;
 
-				case CImportHelper.EAvtiveForm.ListView:
+				case CImportHelper.EAvtiveForm.LIST:
                     diaResult = ShowListTotalTableSettingDlg();
                     break;
 
-                case CImportHelper.EAvtiveForm.Title:
-                case CImportHelper.EAvtiveForm.Setting:
-                case CImportHelper.EAvtiveForm.CustomSetting:
-                case CImportHelper.EAvtiveForm.Graph:
-                case CImportHelper.EAvtiveForm.Extraction:
-                case CImportHelper.EAvtiveForm.Search:
+                case CImportHelper.EAvtiveForm.TITLE:
+                case CImportHelper.EAvtiveForm.SETTING:
+                case CImportHelper.EAvtiveForm.CUSTOM_SETTING:
+                case CImportHelper.EAvtiveForm.CHART:
+                case CImportHelper.EAvtiveForm.EXTRACTION:
+                case CImportHelper.EAvtiveForm.SEARCH:
                     break;
             }
             return diaResult;
@@ -2438,7 +2438,7 @@ namespace DRAVAVEX.DorriNia
 			// 戻り値ＯＫ
 			bool bRet = true;
             //印刷ボタンから呼び出された場合はダイアログ表示
-            DialogResult dialogResult = ShowPrintDialog(SCPrintCommon.EPritDialogMode.Dialog);
+            DialogResult dialogResult = ShowPrintDialog(SCPrintCommon.EPritDialogMode.PRINT);
 			// 印刷ダイアログでユーザーが設定した値を反映
 			PaperSize cPaperSize = pdPrintDialog.PrinterSettings.DefaultPageSettings.PaperSize;
 			bool LandScape = pdPrintDialog.PrinterSettings.DefaultPageSettings.Landscape;
@@ -2494,26 +2494,26 @@ namespace DRAVAVEX.DorriNia
 				#region クライアントログデータプロパティ(印刷結果)設定
 				CClientLogInfo cClientLogDataCom = new CClientLogInfo();
 
-                if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
-                    cClientLogDataCom.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PrintCross;
+                    cClientLogDataCom.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PRINT;
                 }
-                else if (CImportHelper.EExpressKind.List == m_PrintSettingInfo.ExpressKind)
+                else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                 {
-                    cClientLogDataCom.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PrintList;
+                    cClientLogDataCom.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PRINT;
                 }
 
-                cClientLogDataCom.OperationType = SCLog.EOperationType.FileAccessPrint;
+                cClientLogDataCom.OperationType = SCLog.EOperationType.OPETYPE_READ;
                 // The entry starts as FAIL and becomes SUCCESS only after Print returns without
                 // throwing. The finally block writes it either way.
-                cClientLogDataCom.OperationResult = SCLog.EOperationResult.FAIL;
+                cClientLogDataCom.OperationResult = SCLog.EOperationResult.OPERESULT_FAILED;
 				#endregion
 
 				int nPrePageNumber = m_nNowPage;
 				try
 				{
 					// 印刷処理の状態変更
-                    m_PrintSettingInfo.ProcessKind = SCPrintCommon.EProcessKind.Print;
+                    m_PrintSettingInfo.ProcessKind = SCPrintCommon.EProcessKind.PRINT;
 
                     // BeginPrint copies m_nNowPage into m_nNowPrintingPage, so starting here makes
                     // header and footer numbering begin at the first printed page.
@@ -2548,7 +2548,7 @@ namespace DRAVAVEX.DorriNia
                     pdDocument.Print();                      // 印刷開始
 
 					#region クライアントログデータプロパティ(印刷結果)設定
-                    cClientLogDataCom.OperationResult = SCLog.EOperationResult.SUCCESS;
+                    cClientLogDataCom.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
 					#endregion
 
 				}
@@ -2607,7 +2607,7 @@ namespace DRAVAVEX.DorriNia
 				using (Font ft = new Font("Meiryo UI", 9f, (System.Drawing.FontStyle)this.Font.Style))
 				{
                     CCommon.DrawString_Custom(e.Graphics, "印刷設定パネル", ft, textBrush,
-                                              r, CImportHelper.EHorizontalAlign.Left, CImportHelper.EVirticalAlign.Center);
+                                              r, CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT, CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER);
                 }
 			}
 		}
@@ -2669,9 +2669,9 @@ namespace DRAVAVEX.DorriNia
                 try
                 {
                     //印刷処理の状態変更
-                    m_PrintSettingInfo.ProcessKind = SCPrintCommon.EProcessKind.BeforePrint;
+                    m_PrintSettingInfo.ProcessKind = SCPrintCommon.EProcessKind.PREVIEW;
 
-                    if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross)
+                    if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                     {
                         // PageAnalysis recomputes the page split, and MAX_PAGE becomes the
                         // zero-based index of the last page. Example: 12 pages in 3 rows × 4
@@ -2680,7 +2680,7 @@ namespace DRAVAVEX.DorriNia
                         MAX_PAGE = m_cDrawCrossMngr.TotalPageCount - 1;       //最大ページを更新
                         this.labelPageMax.Text = string.Format(STR_PAGE_FORMAT, (MAX_PAGE + 1), m_cDrawCrossMngr.RowPageCount, m_cDrawCrossMngr.ColPageCount);
                     }
-                    else if (CImportHelper.EExpressKind.List == m_PrintSettingInfo.ExpressKind)
+                    else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                     {
                         m_cDrawListMngr.PageAnalysis((int)m_PrintSettingInfo.PrintScale);
                         MAX_PAGE = m_cDrawListMngr.TotalPageCount - 1;       //最大ページを更新
@@ -2779,11 +2779,11 @@ namespace DRAVAVEX.DorriNia
             // Runs before every preview and before printing. The page info set here uses
             // m_nNowPage and is replaced on each rendered page by pdDocument_PrintPage.
             CImportHelper.hsmCollectSumTableInfoForReport(
-                this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.Cross
-                ? CImportHelper.ESumTable.Cross : CImportHelper.ESumTable.List);
+                this.m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS
+                ? CImportHelper.ESumTable.SUMTABLE_CROSS : CImportHelper.ESumTable.SUMTABLE_LIST);
 
             //改ページは、ページ番号にかかわらず、インテリジェント印刷側で自動的に行う
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.FeedPageColumn
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FEED_COLUMN
                 , CPrintSettingInfo.GetFeedPageColum(this.m_PrintSettingInfo));
 
             // ページ情報は描画時に変わるので一旦ここでセット
@@ -2791,9 +2791,9 @@ namespace DRAVAVEX.DorriNia
 
             //改ページをアプリケーション側で行う場合
             //これで、インテリジェント印刷側で改ページを行わない。表記の改ページ欄はインテリジェント側の改ページに合わせて表記する。
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.FeedPageRow, "");
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.FeedPageRowStart, "");
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.FeedPageRowEnd, "");
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FEED_ROW, "");
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FEED_ROW_START, "");
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FEED_ROW_END, "");
 
             //ファイル作成・更新日
             CImportHelper.hpmSetFileCreateTime((short)m_dtFileCreate.DayOfWeek, (short)m_dtFileCreate.Year, (short)m_dtFileCreate.Month, (short)m_dtFileCreate.Day,
@@ -2802,12 +2802,12 @@ namespace DRAVAVEX.DorriNia
             CImportHelper.hpmSetFileUpdateTime((short)m_dtFileUpdate.DayOfWeek, (short)m_dtFileUpdate.Year, (short)m_dtFileUpdate.Month, (short)m_dtFileUpdate.Day,
                                                             (short)m_dtFileUpdate.Hour, (short)m_dtFileUpdate.Minute, (short)m_dtFileUpdate.Second,(short)m_dtFileUpdate.Millisecond);
             //集計者情報等はインテリジェント印刷側で展開する
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.Author1, "");
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.Author2, "");
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.Author3, "");
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_AUTHOR1, "");
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_AUTHOR2, "");
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_AUTHOR3, "");
 
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.FileName, m_strFileName);
-            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.FilePath, m_strFilePath);
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_NAME, m_strFileName);
+            CImportHelper.hpmSetTemplateInfo(CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_PATH, m_strFilePath);
         }
 
         /// <summary>

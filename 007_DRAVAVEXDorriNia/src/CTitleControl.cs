@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using DRAVAVEX.dnaCommon;
 
 namespace DRAVAVEX.DorriNia {
 	/// <summary>
@@ -266,22 +265,22 @@ namespace DRAVAVEX.DorriNia {
 			lblTargetPage.Text = "タイトル出力：";
 			// Each option's Value is set from its enum member, so the enum values, not the
 			// designer's 0, 1 and 2, decide what TitleKind and TitleFormat return.
-			opTargetPage1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleKind.ALL_PAGE, typeof(CImportHelper.EPrintTitleKind));
-			opTargetPage1.Value = (int)CImportHelper.EPrintTitleKind.ALL_PAGE;
-			opTargetPage2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleKind.HEAD_PAGE, typeof(CImportHelper.EPrintTitleKind));
-			opTargetPage2.Value = (int)CImportHelper.EPrintTitleKind.HEAD_PAGE;
-			opTargetPage3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleKind.NONE, typeof(CImportHelper.EPrintTitleKind));
-			opTargetPage3.Value = (int)CImportHelper.EPrintTitleKind.NONE;
+			opTargetPage1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL, typeof(CImportHelper.EPrintTitleKind));
+			opTargetPage1.Value = (int)CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
+			opTargetPage2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY, typeof(CImportHelper.EPrintTitleKind));
+			opTargetPage2.Value = (int)CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY;
+			opTargetPage3.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_NONE, typeof(CImportHelper.EPrintTitleKind));
+			opTargetPage3.Value = (int)CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_NONE;
 			// This default must match the one in Init so that a fresh control and a reset give the
 			// same page setting.
-			opnlTargetPage.Value = (int)CImportHelper.EPrintTitleKind.ALL_PAGE;
+			opnlTargetPage.Value = (int)CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
 
 			lblDisplayKind.Text = "表示方法：";
-			opDisplayKind1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleFormat.BACK_OMISSION, typeof(CImportHelper.EPrintTitleFormat));
-			opDisplayKind1.Value = (int)CImportHelper.EPrintTitleFormat.BACK_OMISSION;
-			opDisplayKind2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleFormat.AUTO_REDUCE, typeof(CImportHelper.EPrintTitleFormat));
-			opDisplayKind2.Value = (int)CImportHelper.EPrintTitleFormat.AUTO_REDUCE;
-			opnlDisplayKind.Value = (int)CImportHelper.EPrintTitleFormat.BACK_OMISSION;
+			opDisplayKind1.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR, typeof(CImportHelper.EPrintTitleFormat));
+			opDisplayKind1.Value = (int)CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
+			opDisplayKind2.Text = CCommon.GetEnumMessage(CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_REDUCES, typeof(CImportHelper.EPrintTitleFormat));
+			opDisplayKind2.Value = (int)CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_REDUCES;
+			opnlDisplayKind.Value = (int)CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
 		}
 		#endregion
 
@@ -348,9 +347,9 @@ namespace DRAVAVEX.DorriNia {
 			// reset the title uses the same font as the panel itself.
 			this.cmbFont.SelectedFontFamily = "Meiryo UI";
 			this.cmbFontSize.SelectedFontSize = 9.0;
-			this.cmbAlign.TextAlign = CImportHelper.ETextAlign.CENTER;
-			this.opnlTargetPage.Value = (int)CImportHelper.EPrintTitleKind.ALL_PAGE;
-			this.opnlDisplayKind.Value = (int)CImportHelper.EPrintTitleFormat.BACK_OMISSION;
+			this.cmbAlign.TextAlign = CImportHelper.ETextAlign.TEXT_ALIGN_CENTER;
+			this.opnlTargetPage.Value = (int)CImportHelper.EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL;
+			this.opnlDisplayKind.Value = (int)CImportHelper.EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR;
 		}
 
 		#region コンポーネント デザイナで生成されたコード 
@@ -533,13 +532,13 @@ namespace DRAVAVEX.DorriNia {
             this.ddbTitleItem.Appearance = System.Windows.Forms.Appearance.Button;
             this.ddbTitleItem.AutoSize = true;
             this.ddbTitleItem.DropDownBackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.ddbTitleItem.DropDownOpenStyle = DRAVAVEX.DorriNia.CDropDownButton.EDropDownOpenStyle.UPPER;
+            this.ddbTitleItem.DropDownOpenStyle = DRAVAVEX.DorriNia.CDropDownButton.EDropDownOpenStyle.BUTTON_CLICK;
             this.ddbTitleItem.Location = new System.Drawing.Point(69, 43);
             this.ddbTitleItem.Name = "ddbTitleItem";
             this.ddbTitleItem.Size = new System.Drawing.Size(121, 23);
             this.ddbTitleItem.TabIndex = 2;
             this.ddbTitleItem.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.ddbTitleItem.TriangleStyle = DRAVAVEX.DorriNia.CDropDownButton.ETriangleStyle.UPPER;
+            this.ddbTitleItem.TriangleStyle = DRAVAVEX.DorriNia.CDropDownButton.ETriangleStyle.DEFAULT;
             this.ddbTitleItem.UseVisualStyleBackColor = true;
             this.ddbTitleItem.DropDownOpening += new DRAVAVEX.DorriNia.CDropDownButton.DropDownOpeningHandler(this.ddbTitleItem_DropDownOpening);
             this.ddbTitleItem.DropDownClosed += new DRAVAVEX.DorriNia.CDropDownButton.DropDownClosedHandler(this.ddbTitleItem_DropDownClosed);

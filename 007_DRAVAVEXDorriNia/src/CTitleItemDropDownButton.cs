@@ -40,7 +40,7 @@ namespace DRAVAVEX.DorriNia
             this.Text = "定型文の挿入";
 
             //ドロップ時のスタイル
-            this.DropDownOpenStyle = EDropDownOpenStyle.BUTTON;
+            this.DropDownOpenStyle = EDropDownOpenStyle.BUTTON_CLICK;
 
             //項目名のテキスト配置はセンタリング
             this.TextAlign = ContentAlignment.MiddleCenter;

@@ -71,7 +71,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportPdfDlg_Load(object sender, EventArgs e)
         {
             // レジストリデータを読み取る
-            if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.ePreformatDefault)
+            if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
             {
                 this.ReadUserData();
             }
@@ -97,18 +97,18 @@ namespace DRAVAVEX.DorriNia
             // write.
             CClientLogInfo cLogInfo = new CClientLogInfo();
             // 帳票・快速伝種別によってログ種別変更
-            if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.eNormalExpress)
+            if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
             {
-                cLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PdfOutput_Cross;
+                cLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PDF;
             }
-            else if (CImportHelper.EExpressKind.eQucikExpress == m_PrintSettingInfo.ExpressKind)
+            else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
             {
-                cLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PdfOutput_KousokuList;
+                cLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.PDF;
             }
-            cLogInfo.OperationType = SCLog.EOperationType.ePdfOutput;
+            cLogInfo.OperationType = SCLog.EOperationType.OPETYPE_WRITE;
             // The log starts as a failure and is switched to success only at 170. The finally
             // block writes it on every path, including the early returns for rejected input.
-            cLogInfo.OperationResult = SCLog.EOperationResult.eFailure;
+            cLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_FAILED;
             // 出力ファイルの情報
             cLogInfo.SupplementInfo = string.Format("出力ファイル：{0}", sfcPathPDF.FilePathText);
 
@@ -144,7 +144,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // PDF作成
-                SCOutputCommon.ERet eRet = SCOutputCommon.ERet.eOK;
+                SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
                 // Disabling the form blocks input while the output runs. The finally block enables
                 // it again even if an exception is thrown.
@@ -154,7 +154,7 @@ namespace DRAVAVEX.DorriNia
                 // dialog values only at 172, after a successful result.
                 CPrintSettingInfo cPrintInfo = (CPrintSettingInfo)this.m_PrintSettingInfo.DeepCopy();
                 this.SetPdfSetting(cPrintInfo);
-                if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.eNormalExpress)
+                if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                 {
                     CDrawCrossMngr cDrawCross = new CDrawCrossMngr(cPrintInfo);
                     cDrawCross.ShowProgressDialog = true;
@@ -162,7 +162,7 @@ namespace DRAVAVEX.DorriNia
 
                     eRet = cDrawCross.OutputPdf();
                 }
-                else if (CImportHelper.EExpressKind.eQucikExpress == m_PrintSettingInfo.ExpressKind)
+                else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                 {
                     CDrawListMngr cDrawList = new CDrawListMngr(cPrintInfo);
                     cDrawList.ShowProgressDialog = true;
@@ -176,7 +176,7 @@ namespace DRAVAVEX.DorriNia
 
                 // eOK_EmptyData counts as success, so the open prompt, the success log and the
                 // settings save all happen for it too.
-                if (SCOutputCommon.ERet.eOK == eRet || SCOutputCommon.ERet.eOK_EmptyData == eRet)
+                if (SCOutputCommon.ERet.ERR_NONE == eRet || SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eRet)
                 {
                     if (DialogResult.Yes == MessageBox.Show(STR_OUTPUT_MESSAGE, STR_CAPTION,
                                                             MessageBoxButtons.YesNo,
@@ -185,16 +185,16 @@ namespace DRAVAVEX.DorriNia
                         // 出力したファイルを開く
                         System.Diagnostics.Process.Start(this.sfcPathPDF.FilePathText);
                     }
-                    cLogInfo.OperationResult = SCLog.EOperationResult.eSuccess;
+                    cLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
                     // データを確定保存用領域に保存
                     this.SetPdfSetting(this.m_PrintSettingInfo);
                     // 各項目の値をレジストリに保存
-                    if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.ePreformatDefault)
+                    if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
                     {
                         this.SaveUserData();
                     }
                 }
-                else if (SCOutputCommon.ERet.eCancel == eRet)
+                else if (SCOutputCommon.ERet.ERR_CANCEL == eRet)
                 {
                     // 処理を継続
                     this.DialogResult = DialogResult.None;
@@ -264,8 +264,8 @@ namespace DRAVAVEX.DorriNia
             this.btnCancel.Text = "キャンセル";
 
             // This replaces the designer's eOpenType so the control shows a save dialog.
-            this.sfcPathPDF.FunKind = CSelectFileControl.EFunKind.eSaveType;
-            this.sfcPathPDF.OpenDialogMode = CSelectFileControl.EOpenDialogMode.eSingle;
+            this.sfcPathPDF.FunKind = CSelectFileControl.EFunKind.OUTPUT_PDF;
+            this.sfcPathPDF.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
             String strFolder = "";
             if (this.m_cRegInf.GetPrivateFolder(out strFolder))
             {
@@ -282,18 +282,18 @@ namespace DRAVAVEX.DorriNia
             // 保存先領域を調べる
             Int32 nDefaultFlg = 0;
             this.m_cRegInf.GetDefaultPdfUseDefault(out nDefaultFlg);
-            // Only a stored 0 selects ePreformatDefault. Any other value selects eUserDefault.
+            // Only a stored 0 selects SAVE (the last settings). Any other value selects NONE.
             if (nDefaultFlg == 0)
             {
-                this.m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.ePreformatDefault;
+                this.m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
             else
             {
-                this.m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.eUserDefault;
+                this.m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
 
             // テンプレート
-            this.btnTemplate.Tag = CImportHelper.EReportType.ePdf;
+            this.btnTemplate.Tag = CImportHelper.EReportType.REPORT_PDF;
         }
         /// <summary>
         /// ユーザ確定保存データを読み込む
@@ -361,7 +361,7 @@ namespace DRAVAVEX.DorriNia
             else
             {
                 // 読み込み失敗時はデフォルト
-                this.epocPDF.EncryptionKind = CExportPdfOptionControl.EEncryptionKind.Default;
+                this.epocPDF.EncryptionKind = CExportPdfOptionControl.EEncryptionKind.DEFAULT;
             }
 
             // 印刷権限
@@ -518,7 +518,7 @@ namespace DRAVAVEX.DorriNia
             else
             {
                 // 読み込み失敗時はデフォルト
-                this.epocPDF.EncryptionKind = CExportPdfOptionControl.EEncryptionKind.Default;
+                this.epocPDF.EncryptionKind = CExportPdfOptionControl.EEncryptionKind.DEFAULT;
             }
 
             // 印刷権限
@@ -662,25 +662,25 @@ namespace DRAVAVEX.DorriNia
             cPrintSettingInfo.PdfFilePath = this.sfcPathPDF.FilePathText;
 
             //用紙指定を判定・取得
-            cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.eA4;
+            cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.A4;
             // PaperForm is set to eA4 first, so a PaperSize not listed below leaves A4.
             switch (this.epocPDF.PaperSize)
             {
                 case CExportPdfOptionControl.EPaperSize.A3:
-                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.eA3;    //選択がA3の場合
+                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.A3;    //選択がA3の場合
                     break;
                 case CExportPdfOptionControl.EPaperSize.A4:
-                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.eA4;    //選択がA4の場合
+                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.A4;    //選択がA4の場合
                     break;
                 case CExportPdfOptionControl.EPaperSize.B4:
-                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.eB4;    //選択がB4の場合
+                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.B4;    //選択がB4の場合
                     break;
                 case CExportPdfOptionControl.EPaperSize.B5:
-                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.eB5;    //選択がB5の場合
+                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.B5;    //選択がB5の場合
                     break;
-                // JAL maps to ePrefA5.
-                case CExportPdfOptionControl.EPaperSize.JAL:
-                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.ePrefA5;//選択がプリフォーマット用紙の場合
+                // A5 is the preformatted paper (ePrefA5).
+                case CExportPdfOptionControl.EPaperSize.A5:
+                    cPrintSettingInfo.PaperForm = SCPrintCommon.EPaperForm.A5;//選択がプリフォーマット用紙の場合
                     break;
             }
 
@@ -696,11 +696,11 @@ namespace DRAVAVEX.DorriNia
             {
                 // Each listed kind sets exactly one of the two cryptography flags. Any other value
                 // leaves both flags as they already were on the target.
-                case CExportPdfOptionControl.EEncryptionKind.Default:
+                case CExportPdfOptionControl.EEncryptionKind.DEFAULT:
                     cPrintSettingInfo.IsDefaultCryptography = true;
                     cPrintSettingInfo.IsAdvanceCryptography = false;
                     break;
-                case CExportPdfOptionControl.EEncryptionKind.Advance:
+                case CExportPdfOptionControl.EEncryptionKind.HIGH:
                     cPrintSettingInfo.IsDefaultCryptography = false;
                     cPrintSettingInfo.IsAdvanceCryptography = true;
                     break;
@@ -782,10 +782,10 @@ namespace DRAVAVEX.DorriNia
             // 
             this.sfcPathPDF.FilePathText = "";
             this.sfcPathPDF.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathPDF.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.eOpenType;
+            this.sfcPathPDF.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.DEFAULT;
             this.sfcPathPDF.Location = new System.Drawing.Point(12, 0);
             this.sfcPathPDF.Name = "sfcPathPDF";
-            this.sfcPathPDF.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.eSingle;
+            this.sfcPathPDF.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.SAVE;
             this.sfcPathPDF.Size = new System.Drawing.Size(385, 47);
             this.sfcPathPDF.TabIndex = 0;
             // 
@@ -803,7 +803,7 @@ namespace DRAVAVEX.DorriNia
             // epocPDF
             // 
             this.epocPDF.Creator = "";
-            this.epocPDF.EncryptionKind = DRAVAVEX.DorriNia.CExportPdfOptionControl.EEncryptionKind.Default;
+            this.epocPDF.EncryptionKind = DRAVAVEX.DorriNia.CExportPdfOptionControl.EEncryptionKind.DEFAULT;
             this.epocPDF.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.epocPDF.IsClipboard = false;
             this.epocPDF.IsEdit = false;

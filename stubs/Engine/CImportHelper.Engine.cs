@@ -84,6 +84,20 @@ namespace DRAVAVEX.DorriNia
                 }
             }
 
+            /// <summary>名前が strPrefix で始まる値を忘れる (印刷設定の初期化など)</summary>
+            public static void RemoveByPrefix(string strPrefix)
+            {
+                lock (s_Lock)
+                {
+                    List<string> keys = new List<string>();
+                    foreach (string key in s_Values.Keys)
+                    {
+                        if (key.StartsWith(strPrefix, StringComparison.Ordinal)) keys.Add(key);
+                    }
+                    foreach (string key in keys) s_Values.Remove(key);
+                }
+            }
+
             /// <summary>すべて忘れる (データの読み直し)</summary>
             public static void Clear()
             {
