@@ -1402,6 +1402,20 @@ namespace DRAVAVEX.DorriNia
             {
                 virtualSize = (Size)target2.GetValue(ppcTarget);
             }
+
+            // Mono's PrintPreviewControl has neither field: it keeps the scroll offset in
+            // hbar_value/vbar_value and the page image size in image_size, and lays the pages out
+            // 8 pixels apart (rows + 1 high) centred in the view. The virtual size and an offset 2
+            // pixels further (10 here against Mono's 8) put the page where Mono draws it.
+            FieldInfo monoImageSize = objType.GetField("image_size", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (null == target1 && null == target2 && null != monoImageSize)
+            {
+                Size page = (Size)monoImageSize.GetValue(ppcTarget);
+                virtualSize = new Size(page.Width * ppcTarget.Columns + 8 * (ppcTarget.Columns + 1),
+                                       page.Height * (ppcTarget.Rows + 1) + 8 * (ppcTarget.Rows + 2));
+                PositionPoint = new Point((int)objType.GetField("hbar_value", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ppcTarget) + 2,
+                                          (int)objType.GetField("vbar_value", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ppcTarget) + 2);
+            }
         }
 
         /// <summary>
