@@ -521,6 +521,49 @@ namespace DRAVAVEX.DorriNia
             return strValue.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
         }
 
+        /// <summary>改行 (CR, LF, CRLF) を指定の改行コードにそろえる。null は空文字。</summary>
+        public static string ConvertString2EnvironmentNewLine(string strValue, string strNewLine)
+        {
+            if (strValue == null) return string.Empty;
+            return strValue.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", strNewLine);
+        }
+
+        /// <summary>リストビューの選択を1行上へ移す（未選択なら末尾行）。</summary>
+        public static void MoveListViewItemUp(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.Items.Count, -1);
+        }
+
+        /// <summary>リストビューの選択を1行下へ移す（未選択なら先頭行）。</summary>
+        public static void MoveListViewItemDown(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.Items.Count, 1);
+        }
+
+        /// <summary>仮想モードのリストビューの選択を1行上へ移す。</summary>
+        public static void MoveVirtualListViewItemUp(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.VirtualListSize, -1);
+        }
+
+        /// <summary>仮想モードのリストビューの選択を1行下へ移す。</summary>
+        public static void MoveVirtualListViewItemDown(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.VirtualListSize, 1);
+        }
+
+        private static void MoveListViewSelection(ListView lv, int nCount, int nStep)
+        {
+            if (lv == null || nCount <= 0) return;
+            int nIndex = (lv.SelectedIndices.Count > 0) ? lv.SelectedIndices[0] + nStep : (nStep < 0 ? nCount - 1 : 0);
+            if (nIndex < 0 || nIndex >= nCount) return;
+            lv.SelectedIndices.Clear();
+            lv.SelectedIndices.Add(nIndex);
+            lv.FocusedItem = lv.Items[nIndex];
+            lv.EnsureVisible(nIndex);
+            lv.Focus();
+        }
+
         /// <summary>TimeSpan の文字列 (TimeSpan.ToString の形) を変換する。変換できなければ既定値。</summary>
         public static TimeSpan ConvertString2TimeSpan(string strValue, TimeSpan tsDefault)
         {

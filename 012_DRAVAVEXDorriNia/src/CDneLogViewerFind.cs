@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using SCDneDataMngrCommon;
+using static DRAVAVEX.DorriNia.SCDneDataMngrCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -254,7 +254,7 @@ namespace DRAVAVEX.DorriNia
             // reports a match.
             int rtnValue = -1;
             switch (stOption.OptionOfSearch) {
-                case EOptionOfSearch.WHOLE_COINCIDENCE:
+                case EOptionOfSearch.COMPLEATE:
                     // The third argument is ignoreCase, so it is the inverse of the
                     // case-sensitivity option. String.Compare treats two nulls as equal and does
                     // not throw on a null value here.
@@ -266,7 +266,7 @@ namespace DRAVAVEX.DorriNia
                     break;
                 case EOptionOfSearch.BEHIND_COINCIDENCE:
                     break;
-                case EOptionOfSearch.PORTION_COINCIDENCE:
+                case EOptionOfSearch.PARTIAL:
                     if (!stOption.DistinctionUpperLowerLetters) {
                         // Both sides are lowered so the case-insensitive search uses plain
                         // IndexOf. An empty keyword gives 0, so it matches any value. A null

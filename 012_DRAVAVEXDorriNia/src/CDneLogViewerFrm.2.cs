@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.XPath;
 
-using DRAVAVEX.DorriNiaSetting;
-using DRAVAVEX.dneSvrDataMngr;
 
 namespace DRAVAVEX.DorriNia
 {

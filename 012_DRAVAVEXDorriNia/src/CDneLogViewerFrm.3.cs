@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.XPath;
 
-using DRAVAVEX.DRAVAVEXCommon;
-using DRAVAVEX.SvrDataMngr;
 
 namespace DRAVAVEX.DorriNia
 {

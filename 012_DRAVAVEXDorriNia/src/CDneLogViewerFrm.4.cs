@@ -60,7 +60,7 @@ namespace DRAVAVEX.DorriNia
 							// A text that is not a valid log kind falls back to UNKNOWN through
 							// the converter's default value.
 							m_eDefaultLogKind = (CLogInfo.ELogKind)CCommon.ConvertString2Enum(strParams[nIdx],
-								CLogInfo.ELogKind.UNKNOWN);
+								CLogInfo.ELogKind.INVALID);
 							break;
 						case 3:
 							// A text that cannot be read as a bool counts as false.

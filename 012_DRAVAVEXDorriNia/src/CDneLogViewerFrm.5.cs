@@ -511,7 +511,7 @@ namespace DRAVAVEX.DorriNia {
     private bool LoadUserAccessLog(string strPath) {
       try {
         // ファイルパスが正しくないときは、エラーとする。
-        if (!CCommonFile.CheckStartElementByXPath(strPath, "DNApp/DneLogViewer/UserAccess")) {
+        if (!CCommonFile.CheckStartElementByXPath(strPath, "DNApp/DneLogViewer/UserAccess", false)) {
           // The path is reset to the configured default, so the next reload does not reuse the
           // rejected file.
           m_UserAccessLogDataMngr.PathLog = m_SvrDataMngr.System.PathUserAccessLog;
@@ -586,7 +586,7 @@ namespace DRAVAVEX.DorriNia {
 
       try {
         // ファイルパスが正しくないときは、エラーとする。
-        if (!CCommonFile.CheckStartElementByXPath(strPathUserAccessLog, "DNApp/DneLogViewer/UserAccess")) {
+        if (!CCommonFile.CheckStartElementByXPath(strPathUserAccessLog, "DNApp/DneLogViewer/UserAccess", false)) {
           SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはユーザーアクセスログではありません。", Text);
           return false;
         }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Security.AccessControl;
-using NSCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -10,9 +10,6 @@ using System.Linq;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 
-using DRAVAVEX.Common;
-using DRAVAVEX.SvrDataMngr;
-using DRAVAVEX.Log;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -29,6 +26,7 @@ namespace DRAVAVEX.DorriNia
             [EnumDisplayName("ファイルアクセス")] FILE_ACCESS,
             [EnumDisplayName("Webアクセス")] WEB_ACCESS,
             [EnumDisplayName("イベント")] EVENT,
+            [EnumDisplayName("なし")] NONE = -1,
         }
 
         public enum EParamOrder

@@ -1,6 +1,3 @@
-using CDanControls = dnaCommon.Controls;
-using CDanBtnTraceFunctionName = dnaCommon.BtnTraceFunctionName;
-using CDanMsgBoxCheckBoxInfo = dnaCommon.CMsgBoxCheckBoxInfo;
 
 namespace DRAVAVEX.DorriNia
 {

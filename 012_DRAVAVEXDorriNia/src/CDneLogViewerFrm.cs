@@ -7,56 +7,14 @@ using System.Windows.Forms;
 using System.Xml;
 using ArrayList = System.Collections.ArrayList;
 
-using dnaCommon;
-using dnaCommon.SettingsFileHandler;
 
-using CDanException              = dnaCommon.CException;
-using CDanStackTrace             = dnaCommon.CStackTrace;
-using CDanCommon                 = dnaCommon.CCommon;
-using CDanSettingFileHandler     = dnaCommon.CSettingsFileHandler;
-using CDanMessageBox             = dnaCommon.CMessageBox;
-using CDanMessageBoxDlg          = dnaCommon.CMessageBoxDlg;
-using CDanMsgBoxCheckBoxInfo     = dnaCommon.CMsgBoxCheckBoxInfo;
-using CDanStringMessages         = dnaCommon.CStringMessages;
-using CDanMessageBoxButtons      = dnaCommon.MessageBoxButtons;
-using CDanMessageBoxIcon         = dnaCommon.MessageBoxIcon;
-using CDanMessageBoxResult       = dnaCommon.MessageBoxResult;
-using CDanXmlInfo                = dnaCommon.CXmlInfo;
-using CDanXml                    = dnaCommon.CXml;
-using CDanXmlRootName            = dnaCommon.XmlRootName;
 
-using CDanControls               = dnaCommon.Controls;
 
-using CDanFileExtensionInfo      = dnaCommon.CFileExtensionInfo;
-using CDanFileExtension          = dnaCommon.EFileExtension;
-using CDanUnicode                = dnaCommon.EUnicode;
 
-using CDnePerformance            = DRAVAVEX.CDnePerformance;
-using CDnePerfName               = DRAVAVEX.CDnePerfName;
-using CDneFileInfo               = DRAVAVEX.CDneFileInfo;
-using CDneConfig                 = DRAVAVEX.CDneConfig;
-using CDneFileDefine             = DRAVAVEX.CDneFileDefine;
 
-using CDneSvrDataMngr            = DRAVAVEX.CDneSvrDataMngr;
-using CDneStringMessages         = DRAVAVEX.CDneStringMessages;
 
-using CDneEventManager           = DRAVAVEX.CDneEventManager;
-using CDneEventName              = DRAVAVEX.CDneEventName;
-using CDneLogOutputKind          = DRAVAVEX.CDneLogOutputKind;
-using CDneEventArgs              = DRAVAVEX.CDneEventArgs;
-using CDneServerEvents           = DRAVAVEX.CDneServerEvents;
 
-using CDneLogClient              = DRAVAVEX.CDneLogClient;
-using CLogInfo                   = DRAVAVEX.CLogInfo;
-using CLogUserAccessInfo         = DRAVAVEX.CLogUserAccessInfo;
-using CLogOperationInfo          = DRAVAVEX.CLogOperationInfo;
-using CLogFileAccessInfo         = DRAVAVEX.CLogFileAccessInfo;
-using CLogSystemInfo             = DRAVAVEX.CLogSystemInfo;
-using CLogJobInfo                = DRAVAVEX.CLogJobInfo;
-using CLogXmlKind                = DRAVAVEX.CLogXmlKind;
-using CLogWebAccessInfo          = DRAVAVEX.CLogWebAccessInfo;
 
-using SCDneDataMngrCommon        = dneSvrDataMngr.SCDneDataMngrCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -180,7 +138,7 @@ namespace DRAVAVEX.DorriNia
         private void CDneLogViewerFrm_Load(object sender, EventArgs e)
         {
             m_XmlDanaeSystem = new XmlDocument();
-            m_SvrDataMngr = new CDneSvrDataMngr(CLogInfo.EServerModuleName.LOG_VIEWER);
+            m_SvrDataMngr = new CDneSvrDataMngr(CLogInfo.EServerModuleName.dneLogViewer);
 
             InitControl();
 

@@ -13,7 +13,7 @@ namespace DRAVAVEX.DorriNia {
     private bool LoadSystemLog(string strPath, int nLevel) {
       try {
         // ファイルパスが正しくないときは、エラーとする。
-        if (!CCommonFile.CheckStartElementByXPath(strPath, "DNApp/DneLogViewer/SystemLog")) {
+        if (!CCommonFile.CheckStartElementByXPath(strPath, "DNApp/DneLogViewer/SystemLog", false)) {
           // The path is reset to the configured default, so the next reload does not retry the
           // rejected file.
           m_SystemLogDataMngr.PathLog = m_SvrDataMngr.System.PathSystemLog;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using DRAVAVEX.DorriNia.Properties;
-using SCMessageBoxWrapper;
+using static DRAVAVEX.DorriNia.SCMessageBoxWrapper;
 
 namespace DRAVAVEX.DorriNia
 {

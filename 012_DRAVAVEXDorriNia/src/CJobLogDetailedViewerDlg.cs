@@ -11,11 +11,9 @@ using System.Drawing;
 
 using System.Reflection;
 
-using SCMessageBoxWrapper;
-using SCDataBase3;
-using SCDataMngr;
-using SCDneDataMngrCommon;
-using SCServerHelp;
+using static DRAVAVEX.DorriNia.SCMessageBoxWrapper;
+using static DRAVAVEX.DorriNia.SCDneDataMngrCommon;
+using static DRAVAVEX.DorriNia.SCServerHelp;
 using DRAVAVEX.DorriNia.Properties;
 
 namespace DRAVAVEX.DorriNia
@@ -226,7 +224,7 @@ namespace DRAVAVEX.DorriNia
                 // message instead of the generic parse error.
                 if (!CCommonFile.CheckStartElementByXPath(strPath, "DNApp/DneLogViewer/JobDetails", false))
                 {
-                    SCMessageBoxWrapper.SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはジョブ詳細ログではありません。",
+                    SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはジョブ詳細ログではありません。",
                         this.Text);
                     return false;
                 }
@@ -344,7 +342,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Ex)
             {
-                SCMessageBoxWrapper.SCMessageBoxWrapper.ShowMsgBoxError(
+                SCMessageBoxWrapper.ShowMsgBoxError(
                     string.Format("問題が検出されたため、ジョブ詳細ログが取得できませんでした。\r\n{0}", Ex.Message),
                     this.Text);
                 return false;
@@ -466,7 +464,7 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                SCMessageBoxWrapper.SCMessageBoxWrapper.ShowMsgBoxInformation("最後まで検索しました。", "検索");
+                SCMessageBoxWrapper.ShowMsgBoxInformation("最後まで検索しました。", "検索");
 
                 if (lvJobLogDetailed.Items.Count > 0)
                 {
@@ -771,7 +769,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 catch (Exception Ex)
                 {
-                    SCMessageBoxWrapper.SCMessageBoxWrapper.ShowMsgBoxError(
+                    SCMessageBoxWrapper.ShowMsgBoxError(
 						string.Format("問題が検出されたため、ログの別名保存を中止します。\r\n{0}", Ex.Message),
                         this.Text);
                 }
@@ -795,7 +793,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void tsmiContents_Click(object sender, EventArgs e)
         {
-            SCServerHelp.SCServerHelp.ShowHelp(15, 23);
+            SCServerHelp.ShowHelp(15, 23);
         }
 
         /// <summary>

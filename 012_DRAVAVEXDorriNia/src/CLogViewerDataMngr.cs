@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-using DRAVAVEX.Common;
-using DRAVAVEX.Log;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,4 +1,3 @@
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

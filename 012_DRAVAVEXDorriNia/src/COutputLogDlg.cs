@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using dnaCommon;
-using dneSvrDataMngr;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -117,7 +115,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void CDeleteLogDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(SCServerHelp.EDnsViewerDlgID.DeleteLog);
+            SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_LogViewer_LogDelete);
         }
 
         ///------------------------------------------------------------
@@ -163,12 +161,12 @@ namespace DRAVAVEX.DorriNia
             this.ogSelectLogType.Value = (int)CDneLogViewerFrm.ELogKind.NONE;
             // These replace the designer's option values; keep them matched to ELogKind so LogKind
             // maps back correctly.
-            this.soUserAccessLog.Value = (int)CDneLogViewerFrm.ELogKind.UserAccess;
-            this.soSystemLog.Value = (int)CDneLogViewerFrm.ELogKind.System;
-            this.soJobLog.Value = (int)CDneLogViewerFrm.ELogKind.Job;
-            this.soOperationLog.Value = (int)CDneLogViewerFrm.ELogKind.Operation;
-            this.soFileAccessLog.Value = (int)CDneLogViewerFrm.ELogKind.FileAccess;
-            this.soWebAccessLog.Value = (int)CDneLogViewerFrm.ELogKind.WebAccess;
+            this.soUserAccessLog.Value = (int)CDneLogViewerFrm.ELogKind.USER_ACCESS;
+            this.soSystemLog.Value = (int)CDneLogViewerFrm.ELogKind.SYSTEM;
+            this.soJobLog.Value = (int)CDneLogViewerFrm.ELogKind.JOB;
+            this.soOperationLog.Value = (int)CDneLogViewerFrm.ELogKind.OPERATION;
+            this.soFileAccessLog.Value = (int)CDneLogViewerFrm.ELogKind.FILE_ACCESS;
+            this.soWebAccessLog.Value = (int)CDneLogViewerFrm.ELogKind.WEB_ACCESS;
         
             // Webレポート出力でしか使用しないのでオプション無効の場合は無効化
             this.soWebAccessLog.Enabled = m_SvrDataMngr.System.Option_OutputWebReport;

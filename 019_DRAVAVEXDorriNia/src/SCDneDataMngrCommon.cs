@@ -45,6 +45,8 @@ namespace DRAVAVEX.DorriNia
         {
             PARTIAL,    // 部分一致
             COMPLEATE,  // 完全一致
+            FRONT_COINCIDENCE,  // 前方一致
+            BEHIND_COINCIDENCE, // 後方一致
         }
 
         /// <summary>
@@ -66,11 +68,11 @@ namespace DRAVAVEX.DorriNia
             }
 
             /// <summary>
-            /// 空白で区切ったキーワードを加える
+            /// 空白で区切ったキーワードを検索キーワードにする（前回の検索語は残さない）
             /// </summary>
             public void AddKeyword(string strKeywords)
             {
-                if (Keyword == null) Keyword = new List<string>();
+                Keyword = new List<string>();
                 foreach (string s in (strKeywords ?? "").Split(new char[] { ' ', '　' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     Keyword.Add(s);
