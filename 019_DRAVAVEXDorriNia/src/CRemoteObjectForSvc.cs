@@ -200,7 +200,8 @@ namespace DRAVAVEX.DorriNia
         public static void GetIpcClientObjectForService(out IpcClientChannel cIpcClientChannel)
         {
             cIpcClientChannel = new IpcClientChannel();
-            ChannelServices.RegisterChannel(cIpcClientChannel, true);
+            // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
+            ChannelServices.RegisterChannel(cIpcClientChannel, Type.GetType("Mono.Runtime") == null);
         }
 
         /// <summary>
