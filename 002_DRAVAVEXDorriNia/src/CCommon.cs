@@ -534,6 +534,12 @@ namespace DRAVAVEX.DorriNia
             return "日月火水木金土".Substring((int)eDayOfWeek, 1);
         }
 
+        /// <summary>Windows のエラーコードの説明文 (認証失敗の理由表示)</summary>
+        public static string FormatMessage(int nErrorCode)
+        {
+            return new System.ComponentModel.Win32Exception(nErrorCode).Message;
+        }
+
         /// <summary>
         /// 列挙型の表示名 (EnumDisplayName) または名前に一致する値を返す。見つからなければ false。
         /// </summary>

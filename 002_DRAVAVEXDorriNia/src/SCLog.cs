@@ -90,6 +90,99 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
+        /// ユーザーアクセスログを書き込みます。(カテゴリ・アカウント・ステータス・接続元・ログオンID・セッションID・概要)
+        /// A null client writes nothing.
+        /// </summary>
+        public static void WriteUserAccessLog(CLogClient LogClient, CLogInfo.EUserAccessLogCategory eCategory, string strAccountDataNature,
+                                              string strAccountWindows, string strStatus, string strIpAddress, string strHostName,
+                                              string strLogonID, int nSessionID, string strSummary)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.USER_ACCESS, CLogInfo.ELogCommand.WRITE);
+            LogInfo.UserAccessLogInfo.DateTime = DateTime.Now;
+            LogInfo.UserAccessLogInfo.UserAccessLogCategory = eCategory;
+            LogInfo.UserAccessLogInfo.UserAccessLogCategoryString = CCommon.GetEnumMessage(eCategory, typeof(CLogInfo.EUserAccessLogCategory));
+            LogInfo.UserAccessLogInfo.Status = strStatus;
+            LogInfo.UserAccessLogInfo.AccountWindows = strAccountWindows;
+            LogInfo.UserAccessLogInfo.AccountDataNature = strAccountDataNature;
+            LogInfo.UserAccessLogInfo.IpAddress = strIpAddress;
+            LogInfo.UserAccessLogInfo.HostName = strHostName;
+            LogInfo.UserAccessLogInfo.LogonID = strLogonID;
+            LogInfo.UserAccessLogInfo.SessionID = nSessionID;
+            LogInfo.UserAccessLogInfo.Summary = strSummary;
+            LogClient.PutLog(LogInfo);
+        }
+
+        /// <summary>
+        /// ファイルアクセスログを書き込みます。(カテゴリ・操作・結果・アカウント・接続元・概要)
+        /// The process ID, group ID, paths, process name and mode go to the detail, one "name:value" a line.
+        /// A null client writes nothing.
+        /// </summary>
+        public static void WriteFileAccessLog(CLogClient LogClient, CLogInfo.EFileAccessLogCategory eCategory, string strOperation,
+                                              string strStatus, string strAccountDataNature, string strAccountWindows,
+                                              string strIpAddress, string strHostName, string strSummary, string strProcessID,
+                                              string strGroupID, string strVPath, string strPath, string strProcessName, string strMode)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.FILE_ACCESS, CLogInfo.ELogCommand.WRITE);
+            LogInfo.FileAccessLogInfo.DateTime = DateTime.Now;
+            LogInfo.FileAccessLogInfo.FileAccessLogCategory = eCategory;
+            LogInfo.FileAccessLogInfo.FileAccessLogCategoryString = CCommon.GetEnumMessage(eCategory, typeof(CLogInfo.EFileAccessLogCategory));
+            LogInfo.FileAccessLogInfo.Operation = strOperation;
+            LogInfo.FileAccessLogInfo.Status = strStatus;
+            LogInfo.FileAccessLogInfo.AccountWindows = strAccountWindows;
+            LogInfo.FileAccessLogInfo.AccountDataNature = strAccountDataNature;
+            LogInfo.FileAccessLogInfo.IpAddress = strIpAddress;
+            LogInfo.FileAccessLogInfo.HostName = strHostName;
+            LogInfo.FileAccessLogInfo.Summary = strSummary;
+            LogInfo.FileAccessLogInfo.Detail = string.Format("プロセスID:{0}\r\nグループID:{1}\r\nファイル:{2}\r\nパス:{3}\r\nプロセス名:{4}\r\nモード:{5}",
+                                                             strProcessID, strGroupID, strVPath, strPath, strProcessName, strMode);
+            LogClient.PutLog(LogInfo);
+        }
+
+        /// <summary>
+        /// Webアクセスログを書き込みます。(アカウント・氏名・フォルダ・グループ・コメント・接続元)
+        /// A null client writes nothing.
+        /// </summary>
+        public static void WriteWebAccessLog(CLogClient LogClient, string strAccountDataNature, string strAccountWindows, string strFullName,
+                                             string strFullPath, string strGroupName, string strComment, string strIpAddress, string strHostName)
+        {
+            if (LogClient == null)
+            {
+                return;
+            }
+            CLogInfo LogInfo = new CLogInfo(CLogInfo.ELogKind.WEB_ACCESS, CLogInfo.ELogCommand.WRITE);
+            LogInfo.WebAccessLogInfo.DateTime = DateTime.Now;
+            LogInfo.WebAccessLogInfo.AccountDataNature = strAccountDataNature;
+            LogInfo.WebAccessLogInfo.AccountWindows = strAccountWindows;
+            LogInfo.WebAccessLogInfo.FullName = strFullName;
+            LogInfo.WebAccessLogInfo.FullPath = strFullPath ?? string.Empty;
+            LogInfo.WebAccessLogInfo.GroupName = strGroupName;
+            LogInfo.WebAccessLogInfo.Comment = strComment;
+            LogInfo.WebAccessLogInfo.IpAddress = strIpAddress;
+            LogInfo.WebAccessLogInfo.HostName = strHostName;
+            LogClient.PutLog(LogInfo);
+        }
+
+        /// <summary>操作種別の表記 (読込/書込)</summary>
+        public static string ConvertToString(EOperationType eValue)
+        {
+            return EOperationType.OPETYPE_WRITE == eValue ? "書込" : "読込";
+        }
+
+        /// <summary>操作結果の表記 (成功/失敗)</summary>
+        public static string ConvertToString(EOperationResult eValue)
+        {
+            return EOperationResult.OPERESULT_SUCCESS == eValue ? "成功" : "失敗";
+        }
+
+        /// <summary>
         /// サービスの状態。サービスが見つからないときは例外（呼び出し側で停止として扱う）。
         /// </summary>
         public static System.ServiceProcess.ServiceControllerStatus GetServiceStatus(string strServiceName)

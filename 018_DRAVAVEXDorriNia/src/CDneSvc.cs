@@ -13,11 +13,6 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Xml;
 
-using DRAVAVEX.DRAVAVEXSvr;
-using DNE.CSharpWinTool;
-using DNE.Common.Const;
-using DNE.Common.Define;
-using DNE.Common.Structures;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -374,7 +369,7 @@ namespace DRAVAVEX.DorriNia
                     typeof(CIpcRemoteTrance),
                     CCommonFile.GetLoggingIpcURI());
 
-                tranceObj.DataTrance(CIpcRemoteTrance.EProcessMode.EXIT, "");
+                tranceObj.DataTrance(CIpcRemoteTrance.EProcessMode.STOP, "");
 
                 // LogdのDiposeの終了を待つため、1秒Sleepさせる
                 Thread.Sleep(LOGD_EXIT_SLEEP_TIME);
@@ -433,7 +428,7 @@ namespace DRAVAVEX.DorriNia
                     CUserInfo cUserInfo = cJobInfo as CUserInfo;
                     if (null != cUserInfo)
                     {
-                        if (CUserInfo.EAuthority.OTHER != cUserInfo.Authority && 
+                        if (CUserInfo.EAuthority.Invalid != cUserInfo.Authority && 
                             !String.IsNullOrEmpty(cUserInfo.Name) && (false == cUserInfoDic.ContainsKey(cUserInfo.JobID)))
                         {
                             CUserInfo.LoadPassword(cUserInfo);
@@ -509,7 +504,7 @@ namespace DRAVAVEX.DorriNia
                 cSocketMngr.SetClientRecLimitCount(m_SvrDataMngr.System.ClientRecLimitCount);
                 cSocketMngr.SetLicensingFlgOfOnMemMode(m_SvrDataMngr.System.Option_OnMem);
                 cSocketMngr.SetLicensingFlgOfNativeDriver(m_SvrDataMngr.System.Option_NativeDriver);
-                cSocketMngr.SetChangePasswordOfWebReport(COptionInfo.EChangeWebReportPassword.ON == m_SvrDataMngr.Option.ChangeWebReportPassword ? true : false);
+                cSocketMngr.SetChangePasswordOfWebReport(COptionInfo.EChangeWebReportPassword.YES == m_SvrDataMngr.Option.ChangeWebReportPassword ? true : false);
                 cSocketMngr.SetGroupInfo(cGroupInfoDic);
                 cSocketMngr.SetFuncButtonInfo(cFuncButtonInfoDic);
                 cSocketMngr.SetFilterInfo(cFilterInfoDic);

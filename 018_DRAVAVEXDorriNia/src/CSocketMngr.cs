@@ -17,16 +17,6 @@ namespace DRAVAVEX.DorriNia
     //**************************************************************************
     //  Defines                                     
     //**************************************************************************
-    using DRAVAVEX.COMMON;
-    using DRAVAVEX.COMMON.MISC;
-    using DRAVAVEX.CRYPTO;
-    using DRAVAVEX.SCHEMAINFO;
-    using DRAVAVEX.SCHEMAINFO.DNPROJECT;
-    using DRAVAVEX.DBACCESS; 
-    using DRAVAVEX.DBACCESS_COMMON;
-    using DRAVAVEX.DBACCESS.ECOEXPORT;
-    using DRAVAVEX.DBACCESS.IMPORT_HELPER;
-    using DRAVAVEX.NSDNSVCRDCOMMON;
 
 
     #region CSocketMngr
@@ -184,15 +174,15 @@ namespace DRAVAVEX.DorriNia
 
             // 暗号オブジェクト生成
             CCrypt.ECryptError enCryptError = SCProtocol.GetCryptObject(out m_cCCrypt);
-            if (enCryptError != CCrypt.ECryptError.DNE_NONE_ERROR)
+            if (enCryptError != CCrypt.ECryptError.CRYPT_ERR_NONE)
             {
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "コンストラクタ", STR_ERROR, "", "CCrypt生成失敗", null);
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "コンストラクタ", STR_ERROR, "", "CCrypt生成失敗", null);
 
                 throw new CBaseException();
             }
 
             // デネフォルダの取得
-            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DNE_EXEC_FOLDER, out m_SystemFolderPath);
+            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerSystem, out m_SystemFolderPath);
         }
         #endregion
 
@@ -209,7 +199,7 @@ namespace DRAVAVEX.DorriNia
             ListenEnd();
             ConnectEnd();
             ListenStart();
-            WriteSystemLog(CLogInfo.ELogLevelDisplay.NOTICE, "接続要求受け入れ開始", CSocketMngr.STR_SUCCESS, "", "", null);
+            WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "接続要求受け入れ開始", CSocketMngr.STR_SUCCESS, "", "", null);
         }
 
         private void ListenStart()
@@ -231,7 +221,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "接続要求受け入れ開始", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "接続要求受け入れ開始", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -250,7 +240,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "接続要求受け入れ処理", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "接続要求受け入れ処理", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
             // 次のクライアントの接続要求を受け入れる。
             m_ListenerSocket.BeginAccept(new AsyncCallback(this.OnConnectAccept), m_ListenerSocket);
@@ -295,11 +285,11 @@ namespace DRAVAVEX.DorriNia
                     //新規クライアント情報登録
                     m_ClientSocketList.Add(cClientSocket);
                 }
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), string.Empty, null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), string.Empty, null);
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -322,7 +312,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "非同期受信待ち受け開始", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "非同期受信待ち受け開始", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -398,7 +388,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             if (CClientSocket.EConnectType.CLIENT == cClientSocket.ConnectType)
                             {
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.IMPORTANT, "クライアント切断", CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "クライアント切断", CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
                             }
 
                             lock (m_ClientSocketList)
@@ -420,7 +410,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "受信処理", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "受信処理", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -431,11 +421,11 @@ namespace DRAVAVEX.DorriNia
 
             SCProtocol.SMessage sMessage;
             CCrypt.ECryptError eCryptError = SCProtocol.DecodeCommunicationMessage(byteReceiveData, 0, byteReceiveData.Length, m_cCCrypt, out sMessage);
-            if (eCryptError != CCrypt.ECryptError.DNE_NONE_ERROR)
+            if (eCryptError != CCrypt.ECryptError.CRYPT_ERR_NONE)
             {
                 SCProtocol.SMessage nullMessage = new SCProtocol.SMessage();
                 ReplyMessage(cClientSocket, nullMessage, new List<byte[]>(), SCProtocol.EMsgKey.MSGKEY_SRV_MSG_NOT_VALID);
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, "受信データの復元", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "受信データの復元に失敗しました。\r\n" + eCryptError.ToString() + "\r\n\r\n受信メッセージ：" + BitConverter.ToString(byteReceiveData) + " : " + byteReceiveData.Length.ToString() + "バイト", null);
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, "受信データの復元", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "受信データの復元に失敗しました。\r\n" + eCryptError.ToString() + "\r\n\r\n受信メッセージ：" + BitConverter.ToString(byteReceiveData) + " : " + byteReceiveData.Length.ToString() + "バイト", null);
                 return ret;
             }
 
@@ -514,7 +504,7 @@ namespace DRAVAVEX.DorriNia
                         default:
                             {
                                 ReplyMessage(cClientSocket, sMessage, new List<byte[]>(), SCProtocol.EMsgKey.MSGKEY_SRV_MSG_NOT_VALID);
-                                WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, "受信データの解析", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "不明なメッセージキー\r\n" + sMessage.enMsgKey.ToString(), null);
+                                WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, "受信データの解析", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "不明なメッセージキー\r\n" + sMessage.enMsgKey.ToString(), null);
                                 break;
                             }
                     }
@@ -540,7 +530,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch(Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "受信データの解析", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), ex.Message, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "受信データの解析", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), ex.Message, ex);
             }
 
             // 戻り値
@@ -670,7 +660,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         summary = string.Format("{0}({1})", eLoginErr.ToString(), nAuthenticationError);
                     }
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.IMPORTANT, functionName, strStatus, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo + ipAddress, null);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, strStatus, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo + ipAddress, null);
 
                     CLogInfo.EUserAccessLogCategory category = CLogInfo.EUserAccessLogCategory.LOGON;
                     if (CAuthentication.EMode.ACTIVE_DIRECTORY == cClientSocket.AuthenticMode)
@@ -686,11 +676,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.ELoginError.LOGIN_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.ELoginError.LOGIN_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -837,7 +827,7 @@ namespace DRAVAVEX.DorriNia
                         strStatus = STR_SUCCESS;
                     }
                     // ログ出力
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.IMPORTANT, functionName, strStatus, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo + addSummary, null);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, strStatus, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo + addSummary, null);
 
                     string summary = string.Empty;
                     if (SCProtocol.EAuthenticateError.AUTHENTICATE_ERR_NONE == eAuthenticErr)
@@ -849,7 +839,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         summary = string.Format("セッションID:{0}\r\n{1}({2})", cClientSocket.SessionID, eAuthenticErr.ToString(), iAutHenticationError);
                     }
-                    this.WriteUserAccessLog(CLogInfo.EUserAccessLogCategory.LOGON_REPORT, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, strStatus, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, summary);
+                    this.WriteUserAccessLog(CLogInfo.EUserAccessLogCategory.LOGON_WEB, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, strStatus, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, summary);
                 }
                 else
                 {
@@ -858,11 +848,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.ELoginError.LOGIN_ERR_BROKEN_MESSAGE.ToString() + "\r\n" + addSummary, null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.ELoginError.LOGIN_ERR_BROKEN_MESSAGE.ToString() + "\r\n" + addSummary, null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message + "\r\n" + addSummary, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message + "\r\n" + addSummary, Ex);
             }
             finally
             {
@@ -924,11 +914,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.ELoginError.LOGIN_ERR_BROKEN_MESSAGE.ToString() + "\r\n" + additionalMessage, null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.ELoginError.LOGIN_ERR_BROKEN_MESSAGE.ToString() + "\r\n" + additionalMessage, null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message + "\r\n" + additionalMessage, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message + "\r\n" + additionalMessage, Ex);
             }
 
             // 戻り値
@@ -953,21 +943,21 @@ namespace DRAVAVEX.DorriNia
                 cClientSocket.InvalidLivedTime();
 
                 // 処理結果をセット
-                SendDataList.Add(BitConverter.GetBytes((uint)SCProtocol.ELogoffError.LOGON_ERR_NONE));
+                SendDataList.Add(BitConverter.GetBytes((uint)SCProtocol.ELogoffError.LOGOFF_ERR_NONE));
                 eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_LOGOFF;
                 fRet = true;
 
-                CLogInfo.EUserAccessLogCategory category = CLogInfo.EUserAccessLogCategory.LOGOFF;
+                CLogInfo.EUserAccessLogCategory category = CLogInfo.EUserAccessLogCategory.LOGOUT;
                 if (CAuthentication.EMode.ACTIVE_DIRECTORY == cClientSocket.AuthenticMode)
                 {
-                    category = CLogInfo.EUserAccessLogCategory.LOGOFF_AD;
+                    category = CLogInfo.EUserAccessLogCategory.LOGOUT_AD;
                 }
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.IMPORTANT, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
                 this.WriteUserAccessLog(category, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, STR_SUCCESS, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, GetConnectIDString(cClientSocket));
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -1003,7 +993,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -1052,15 +1042,15 @@ namespace DRAVAVEX.DorriNia
                                     CUserInfo cUserInfo = new CUserInfo();
                                     if (m_cAuthentication.GetUserInfo(cClientSocket.JobID, out cUserInfo))
                                     {
-                                        fUploadToPublicFolder = (cUserInfo.UploadToPublicFolder == CUserInfo.EUploadToPublicFolder.ALLOW);
-                                        fCreateParameterFile  = (cUserInfo.CreateParameterFile  == CUserInfo.ECreateParameterFile.ON);
+                                        fUploadToPublicFolder = (cUserInfo.UploadToPublicFolder == CUserInfo.EUploadToPublicFolder.DO);
+                                        fCreateParameterFile  = (cUserInfo.CreateParameterFile  == CUserInfo.ECreateParameterFile.DO);
                                     }
 
                                     foreach (UInt64 id in VslidGroupIdList)
                                     {
                                         if (m_GroupInfo.ContainsKey(id))
                                         {
-                                            if (CGroupInfo.EPublicColderControl.ON == m_GroupInfo[id].PublicColderControl)
+                                            if (CGroupInfo.EPublicColderControl.DO == m_GroupInfo[id].PublicColderControl)
                                             {
                                                 CPublicFolderXml.SFolderInfo folderInfo = new CPublicFolderXml.SFolderInfo();
                                                 folderInfo.JobID        = m_GroupInfo[id].JobID;
@@ -1073,7 +1063,7 @@ namespace DRAVAVEX.DorriNia
                                     }
                                 }
 
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "Publicフォルダ情報をXMLに生成開始", null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "Publicフォルダ情報をXMLに生成開始", null);
 
                                 CPublicFolderXml cPublicFolderXml = new CPublicFolderXml();
                                 cPublicFolderXml.CreateParameterFile = fCreateParameterFile;
@@ -1085,22 +1075,22 @@ namespace DRAVAVEX.DorriNia
                                     SetDeleteFileList(cClientSocket, sMessage, strFilePath);
 
                                     // 転送準備
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "ファイルを転送準備開始\r\n" + summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "ファイルを転送準備開始\r\n" + summary, null);
                                     if (FileTransfer(cClientSocket, sMessage, strFilePath, SendDataList))
                                     {
                                         // 転送動作起動
                                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
                                         fRet = true;
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "転送完了\r\n" + summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "転送完了\r\n" + summary, null);
                                     }
                                     else
                                     {
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "パブリックフォルダ情報の送信準備に失敗しました。\r\n" + summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "パブリックフォルダ情報の送信準備に失敗しました。\r\n" + summary, null);
                                     }
                                 }
                                 else
                                 {
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "パブリックフォルダ情報の生成に失敗しました。\r\n" + summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "パブリックフォルダ情報の生成に失敗しました。\r\n" + summary, null);
                                 }
                             }
                             break;
@@ -1109,20 +1099,20 @@ namespace DRAVAVEX.DorriNia
                             {
                                 functionName    = "機能ボタン情報の送信";
 
-                                CUserInfo.EFuncButtonControl eFuncButtonControl = CUserInfo.EFuncButtonControl.GROUP;
+                                CUserInfo.EFuncButtonControl eFuncButtonControl = CUserInfo.EFuncButtonControl.NONE;
                                 ulong unFuncButtonID = 0;
                                 string summary;
 
                                 if (!GetFuncButtonID(cClientSocket.JobID, out eFuncButtonControl, out unFuncButtonID))
                                 {
                                     summary = string.Format("{0}\r\nメッセージID:{1}\r\nユーザー管理ID:{2}", "無効なユーザーが指定されました。", sMessage.unMsgID, cClientSocket.JobID);
-                                    WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                    WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                     break;    
                                 }
 
                                 summary = string.Format("メッセージID:{0}\r\n機能ボタンID:{1}", sMessage.unMsgID, unFuncButtonID);
 
-                                if (eFuncButtonControl == CUserInfo.EFuncButtonControl.GROUP && !m_FuncButtonInfo.ContainsKey(unFuncButtonID))
+                                if (eFuncButtonControl == CUserInfo.EFuncButtonControl.NONE && !m_FuncButtonInfo.ContainsKey(unFuncButtonID))
                                 {
                                     foreach (ulong key in this.m_FuncButtonInfo.Keys)
                                     {
@@ -1132,7 +1122,7 @@ namespace DRAVAVEX.DorriNia
 
                                 if (m_FuncButtonInfo.ContainsKey(unFuncButtonID))
                                 {
-                                    if (m_FuncButtonInfo[unFuncButtonID].Save(strFilePath, CUserInfo.EFuncButtonControl.ALL == eFuncButtonControl ? true : false))
+                                    if (m_FuncButtonInfo[unFuncButtonID].Save(strFilePath, CUserInfo.EFuncButtonControl.DO == eFuncButtonControl ? true : false))
                                     {
                                         // 作成する前に削除情報追加しておく。
                                         SetDeleteFileList(cClientSocket, sMessage, strFilePath);
@@ -1143,21 +1133,21 @@ namespace DRAVAVEX.DorriNia
                                             // 転送動作起動
                                             eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
                                             fRet = true;
-                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                                         }
                                         else
                                         {
-                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "機能ボタン情報の送信準備に失敗しました。\r\n" + summary, null);
+                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "機能ボタン情報の送信準備に失敗しました。\r\n" + summary, null);
                                         }
                                     }
                                     else
                                     {
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "機能ボタン情報の生成に失敗しました。\r\n" + summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "機能ボタン情報の生成に失敗しました。\r\n" + summary, null);
                                     }
                                 }
                                 else
                                 {
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "機能ボタン情報が存在しません。\r\n" + summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "機能ボタン情報が存在しません。\r\n" + summary, null);
                                 }
                             }
                             break;
@@ -1173,11 +1163,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetUserInfoError.GETUSERINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetUserInfoError.GETUSERINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -1241,7 +1231,7 @@ namespace DRAVAVEX.DorriNia
                                 fRet = true;
 
                                 string summary = string.Format("メッセージID:{0}\r\nログオンユーザー名:{1}", sMessage.unMsgID, strLoginName);
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                             }
                             else
                             {
@@ -1261,11 +1251,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch(CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EChangePassError.CHANGEPASS_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EChangePassError.CHANGEPASS_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch(Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -1307,13 +1297,13 @@ namespace DRAVAVEX.DorriNia
                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_PUBFILE_UPDATE;
                         fRet = true;
                         string summary = string.Format("メッセージID:{0}\r\nパブリックファイルパス:{1}\r\n更新日:{2}", sMessage.unMsgID, strPublicPath, cFileInfo.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"));
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                     }
                     else
                     {
                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILE_NOT_EXIST;
                         string summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "ファイルが存在しません。", sMessage.unMsgID, strPublicPath);
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                     }
                 }
                 else
@@ -1323,11 +1313,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -1428,7 +1418,7 @@ namespace DRAVAVEX.DorriNia
                                 if (!FileReceive(cClientSocket, sMessage, strHandoverFilePath, SendDataList))
                                 {
                                     summary = string.Format("{0}\r\nメッセージID:{1}\r\nフィルターの条件ファイルパス:{2}", "フィルターの条件ファイル取得要求に失敗しました。", sMessage.unMsgID, strHandoverFilePath);
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                 }
                                 else
                                 {
@@ -1497,11 +1487,11 @@ namespace DRAVAVEX.DorriNia
                                                     fRet = true;
                                                     eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
                                                     SendDataList.Add(BitConverter.GetBytes(nExitCode)); // フィルター結果件数
-                                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                                                 }
                                                 else
                                                 {
-                                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "フィルター結果の送信準備に失敗しました。\r\n" + summary, null);
+                                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "フィルター結果の送信準備に失敗しました。\r\n" + summary, null);
                                                 }
                                             }
                                             else
@@ -1514,7 +1504,7 @@ namespace DRAVAVEX.DorriNia
                                                 {
                                                     summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}\r\nエラーコード:{3}",
                                                     "データフィルター処理に失敗しました。", sMessage.unMsgID, strPublicFilePath, nExitCode);
-                                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                                 }
                                             }
                                         }
@@ -1522,13 +1512,13 @@ namespace DRAVAVEX.DorriNia
                                         {
                                             summary = string.Format("{0}\r\nメッセージID:{1}\r\nフィルターの条件ファイルパス:{2}\r\nエラーコード:{3}",
                                                 "フィルターの条件ファイル取得に失敗しました。", sMessage.unMsgID, strHandoverFilePath, nExitCode);
-                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                         }
                                     }
                                     else
                                     {
                                         summary = string.Format("{0}\r\nメッセージID:{1}", "フィルターの条件受信のプロセスが存在しません。", sMessage.unMsgID);
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                     }
                                 }
                             }
@@ -1536,7 +1526,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILTER_NOT_CAN;
                                 summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "フィルターと関連づいていません。", sMessage.unMsgID, strPublicFilePath);
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                             }
                         }
                         else
@@ -1572,11 +1562,11 @@ namespace DRAVAVEX.DorriNia
                                         fRet = true;
                                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
                                         SendDataList.Add(BitConverter.GetBytes(nExitCode)); // フィルター結果件数
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                                     }
                                     else
                                     {
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "テーブルフィルター結果の送信準備に失敗しました。\r\n" + summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "テーブルフィルター結果の送信準備に失敗しました。\r\n" + summary, null);
                                     }
                                 }
                                 else
@@ -1589,7 +1579,7 @@ namespace DRAVAVEX.DorriNia
                                     {
                                         summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}\r\nエラーコード:{3}",
                                         "テーブルフィルター処理に失敗しました。", sMessage.unMsgID, strPublicFilePath, nExitCode);
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                     }
                                 }
                             }
@@ -1611,11 +1601,11 @@ namespace DRAVAVEX.DorriNia
                                     // 転送動作起動
                                     fRet = true;
                                     eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                                 }
                                 else
                                 {
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "パブリックファイルの送信準備に失敗しました。\r\n" + summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "パブリックファイルの送信準備に失敗しました。\r\n" + summary, null);
                                 }
                             }
                         }
@@ -1624,7 +1614,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILE_NOT_EXIST;
                         summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "パブリックファイルが見つかりません。", sMessage.unMsgID, strPublicFilePath);
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                     }
                 }
                 else
@@ -1634,11 +1624,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -1667,7 +1657,7 @@ namespace DRAVAVEX.DorriNia
 
                 File.Copy(EcoxFilePath, strLstNotVariableVersionPath, true);
 
-                if (!CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DNE_DEVELOPMENT_DATA_FOLDER, out strDeveloperDataPath))
+                if (!CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerInfo, out strDeveloperDataPath))
                 {
                     return strLstNotVariableVersionPath;
                 }
@@ -1680,12 +1670,13 @@ namespace DRAVAVEX.DorriNia
                 // エコXファイルを読み込む
                 {
                     CSQLInformationMngr cSqlInformationMngr = new CSQLInformationMngr(new CSchemaMngr(new SCDBAccessCommon.SODBCConnectInfo()), cVariableMngr);
-                    cExtractConditionFile.ReadExtractConditionFile(EcoxFilePath, cSqlInformationMngr, ref stODBCInfo, ref stDBInfo);
+                    cExtractConditionFile.ReadExtractConditionFile(EcoxFilePath, cSqlInformationMngr, out stODBCInfo, out stDBInfo);
                 }
 
                 // エコXファイル内に変数が存在するの確認する
                 {
-                    CSQLInformationMngr cSqlInformationMngr = new CSQLInformationMngr(cExtractConditionFile.LoadedSchemaMngr, cVariableMngr);
+                    CSQLInformationMngr cSqlInformationMngr = new CSQLInformationMngr(new CSchemaMngr(stODBCInfo), cVariableMngr);
+                    cExtractConditionFile.ReadExtractConditionFile(EcoxFilePath, cSqlInformationMngr, out stODBCInfo, out stDBInfo);
                     List<int> lstVariableItemMngrIndex;
                     cSqlInformationMngr.GetUseVariableIndexList(out lstVariableItemMngrIndex);
                     if (lstVariableItemMngrIndex.Count == 0)
@@ -1695,7 +1686,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 変数情報を更新する
-                cVariableMngr.Update();
+                cVariableMngr.ReadVariableFile(cVariableMngr.VariableFilePath);
 
                 // 変数設定ファイルの更新処理
                 {
@@ -1726,11 +1717,11 @@ namespace DRAVAVEX.DorriNia
                     int iTransferResult = BitConverter.ToInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_TRANSFERRESULT.RESULT]), 0);
 
                     string strStatus = STR_SUCCESS;
-                    CLogInfo.ELogLevelDisplay level = CLogInfo.ELogLevelDisplay.NORMAL;
+                    CLogInfo.ELogLevelDisplay level = CLogInfo.ELogLevelDisplay.STANDARD;
                     if (0 != iTransferResult)
                     {
                         strStatus = STR_ERROR;
-                        level = CLogInfo.ELogLevelDisplay.EXCEPTION;
+                        level = CLogInfo.ELogLevelDisplay.SIMPLE;
                     }
 
                     fRet = true;
@@ -1747,11 +1738,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             
             // 戻り値
@@ -1790,7 +1781,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), ex.Message, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), ex.Message, ex);
             }
         }
 
@@ -1822,14 +1813,14 @@ namespace DRAVAVEX.DorriNia
                 string summary = string.Format("メッセージID:{0}\r\nアップロードファイルパス:{1}", sMessage.unMsgID, strPublicFilePath);
 
                 //ファイル取得開始
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "開始\r\n" + summary, null);
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "開始\r\n" + summary, null);
 
                 List<Byte[]> iMsgIDByteList = new List<Byte[]>(); // 仮で使用する返事用入れ物
 
                 // ファイル受信要求
                 if (!FileReceive(cClientSocket, sMessage, strTempFilePath, iMsgIDByteList))
                 {
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロードファイル要求取得に失敗しました。\r\n" + summary, null);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロードファイル要求取得に失敗しました。\r\n" + summary, null);
                     SendDataList.Add(BitConverter.GetBytes(SCProtocol.UPLOAD_TO_PUBLIC_ERROR_REPLY_FILE));
                 }
                 else
@@ -1851,13 +1842,13 @@ namespace DRAVAVEX.DorriNia
                             // アップロード権限の確認
                             if (!fExistAuthority)
                             {
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロードする権限がありません。\r\n" + strPublicRelatePath + "\r\n" + summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロードする権限がありません。\r\n" + strPublicRelatePath + "\r\n" + summary, null);
                                 SendDataList.Add(BitConverter.GetBytes(SCProtocol.UPLOAD_TO_PUBLIC_ERROR_NO_AUTHORITY));
                             }
                             // ディレクトリチェック
                             else if (!Directory.Exists(Path.GetDirectoryName(strPublicFilePath)))
                             {
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロード先のフォルダが存在しません。\r\n" + summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロード先のフォルダが存在しません。\r\n" + summary, null);
                                 SendDataList.Add(BitConverter.GetBytes(SCProtocol.UPLOAD_TO_PUBLIC_ERROR_NOT_EXIST_DESTINATION));
                             }
                             // ファイル保存
@@ -1867,13 +1858,13 @@ namespace DRAVAVEX.DorriNia
                                 {
                                     File.Copy(strTempFilePath, strPublicFilePath, true);
 
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "完了\r\n" + summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "完了\r\n" + summary, null);
                                     SendDataList.Add(BitConverter.GetBytes(SCProtocol.UPLOAD_TO_PUBLIC_SUCCESS));
                                     fRet = true;
                                 }
                                 catch(Exception ex)
                                 {
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロードファイルの保存に失敗しました。\r\n" + summary, ex);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "アップロードファイルの保存に失敗しました。\r\n" + summary, ex);
                                     SendDataList.Add(BitConverter.GetBytes(SCProtocol.UPLOAD_TO_PUBLIC_ERROR_CANNOT_SAVE));
                                 }
                             }
@@ -1883,12 +1874,12 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
                 eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_MSG_NOT_VALID;
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
                 SendDataList.Add(BitConverter.GetBytes(SCProtocol.UPLOAD_TO_PUBLIC_ERROR_UNKOWN));
             }
             finally
@@ -1988,7 +1979,7 @@ namespace DRAVAVEX.DorriNia
                             if (!FileReceive(cClientSocket, sMessage, strHandoverFilePath, SendDataList))
                             {
                                 summary = string.Format("{0}\r\nメッセージID:{1}\r\nフィルターの条件ファイルパス:{2}", "フィルターの条件ファイル取得要求に失敗しました。", sMessage.unMsgID, strHandoverFilePath);
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                             }
                             else
                             {
@@ -2050,7 +2041,7 @@ namespace DRAVAVEX.DorriNia
                                             eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILTER_COUNT;
                                             fRet = true;
                                             summary = string.Format("メッセージID:{0}", sMessage.unMsgID);
-                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                                         }
                                         else
                                         {
@@ -2062,7 +2053,7 @@ namespace DRAVAVEX.DorriNia
                                             {
                                                 summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}\r\nエラーコード:{3}",
                                                 "データフィルター処理に失敗しました。", sMessage.unMsgID, strPublicFilePath, nExitCode);
-                                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                             }
                                         }
                                     }
@@ -2070,13 +2061,13 @@ namespace DRAVAVEX.DorriNia
                                     {
                                         summary = string.Format("{0}\r\nメッセージID:{1}\r\nフィルターの条件ファイルパス:{2}\r\nエラーコード:{3}",
                                             "フィルターの条件ファイル取得に失敗しました。", sMessage.unMsgID, strHandoverFilePath, nExitCode);
-                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                     }
                                 }
                                 else
                                 {
                                     summary = string.Format("{0}\r\nメッセージID:{1}", "フィルターの条件受信のプロセスが存在しません。", sMessage.unMsgID);
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                 }
                             }
                         }
@@ -2084,14 +2075,14 @@ namespace DRAVAVEX.DorriNia
                         {
                             eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILTER_NOT_CAN;
                             summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "フィルターと関連づいていません。", sMessage.unMsgID, strPublicFilePath);
-                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                            this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                         }
                     }
                     else
                     {
                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILE_NOT_EXIST;
                         summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "パブリックファイルが見つかりません。", sMessage.unMsgID, strPublicFilePath);
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                     }
                 }
                 else
@@ -2101,11 +2092,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -2203,7 +2194,7 @@ namespace DRAVAVEX.DorriNia
                                     strGetPstrErrFilePath           // in/out : 失敗時：エラーファイルパス
                                     );
 
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                                     break;
                                 }
                             }
@@ -2220,11 +2211,11 @@ namespace DRAVAVEX.DorriNia
                                 // 転送動作起動
                                 fRet = true;
                                 eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                             }
                             else
                             {
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "補足情報ファイルの転送準備に失敗しました。\r\n" + summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "補足情報ファイルの転送準備に失敗しました。\r\n" + summary, null);
                             }
                         }
                         else
@@ -2236,7 +2227,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILE_NOT_EXIST;
                         summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "パブリックファイルが見つかりません。", sMessage.unMsgID, strPublicFilePath);
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                     }
                 }
                 else
@@ -2246,11 +2237,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -2314,11 +2305,11 @@ namespace DRAVAVEX.DorriNia
                                 // 転送動作起動
                                 fRet = true;
                                 eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN;
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                             }
                             else
                             {
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "ひな形ファイルの送信準備に失敗しました。\r\n" + summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "ひな形ファイルの送信準備に失敗しました。\r\n" + summary, null);
                             }
 
                         }
@@ -2331,7 +2322,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILE_NOT_EXIST;
                         summary = string.Format("{0}\r\nメッセージID:{1}\r\nパブリックファイルパス:{2}", "パブリックファイルが見つかりません。", sMessage.unMsgID, strPublicFilePath);
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                     }
                 }
                 else
@@ -2341,11 +2332,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -2379,14 +2370,14 @@ namespace DRAVAVEX.DorriNia
 
                 ulong  nCountOnly      = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_EXTRACT.COUNT_ONLY]), 0);
                 string strTempFilePath = Path.Combine(m_DataNatureTempFolderPath, string.Format(TEMP_FILE_NAME_FORMAT, cClientSocket.ID, sMessage.unMsgID, DateTime.Now.Ticks));
-                strTempFilePath = Path.ChangeExtension(strTempFilePath, Const.strEXTENSION_DB_EXCEL_ECO_FILE);
+                strTempFilePath = Path.ChangeExtension(strTempFilePath, SCDBAccessCommon.EXTRACT_FILE_EXT);
 
                 //ファイル受信
                 string summary = string.Format("メッセージID:{0}\r\n抽出条件ファイル:{1}", sMessage.unMsgID, strTempFilePath);
                 List<Byte[]> iMsgIDByteList = new List<Byte[]>(); // 仮で使用する返事用入れ物
                 if (!FileReceive(cClientSocket, sMessage, strTempFilePath, iMsgIDByteList))
                 {
-                    WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "抽出条件ファイル取得に失敗しました。\r\n" + summary, null);
+                    WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "抽出条件ファイル取得に失敗しました。\r\n" + summary, null);
                     SendDataList.Add(BitConverter.GetBytes(SCProtocol.LEN_MESSAGE_FILETRANSFER_ERROR));
                 }
                 else
@@ -2407,7 +2398,7 @@ namespace DRAVAVEX.DorriNia
                             // 受信成功
                             int iDataCount  = 0;
                             string systemDirectory = string.Empty;
-                            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DNE_EXEC_FOLDER, out systemDirectory);
+                            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerSystem, out systemDirectory);
                             SCProtocol.EExtractError eExtractError;
 
                             CDBAExcuteInfo cDBAExcuteInfo = new CDBAExcuteInfo();
@@ -2423,7 +2414,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 cClientSocket.DataExtractFile = cDBAExcuteInfo.OutPutFilePath;
 
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "抽出開始\r\n" + summary, null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "抽出開始\r\n" + summary, null);
 
                                 // 抽出
                                 SCExport.ERetValue eRetVal = SCExport.SchedeuleExecute(cDBAExcuteInfo);
@@ -2439,25 +2430,25 @@ namespace DRAVAVEX.DorriNia
                                 }
 
                                 SetDeleteFileList(cClientSocket, sMessage, cClientSocket.DataExtractFile);
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "抽出終了\r\n" + summary + "\r\n" + eExtractError.ToString(), null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "抽出終了\r\n" + summary + "\r\n" + eExtractError.ToString(), null);
                             }
                             else
                             {
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "件数取得開始", null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "件数取得開始", null);
 
-                                SCExport.ERetValue eRetVal = SCExport.ERetValue.FAILURE;
-                                eRetVal = SCExport.GetExtractDataCount(cDBAExcuteInfo, ref iDataCount);
+                                SCExport.ERetValue eRetVal = SCExport.ERetValue.FAILED;
+                                eRetVal = SCExport.GetExtractDataCount(cDBAExcuteInfo, out iDataCount);
                                 if (SCExport.ERetValue.SUCCESS == eRetVal)
                                 {
                                     fRet = true;
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), string.Format("取得件数：{0:#,0}", iDataCount), null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), string.Format("取得件数：{0:#,0}", iDataCount), null);
                                 }
                                 else
                                 {
-                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), eRetVal.ToString(), null);
+                                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), eRetVal.ToString(), null);
                                 }
                                 
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "件数取得終了", null);
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "件数取得終了", null);
 
                                 eExtractError = SCProtocol.EExtractError.EXTRACT_ERR_NONE;
                             }
@@ -2472,11 +2463,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EExtractError.EXTRACT_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EExtractError.EXTRACT_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -2518,27 +2509,27 @@ namespace DRAVAVEX.DorriNia
                     {
                         // 転送動作起動
                         fRet = true;
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                     }
                     else
                     {
-                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "データ抽出ファイルの送信準備に失敗しました。\r\n" + summary, null);
+                        this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "データ抽出ファイルの送信準備に失敗しました。\r\n" + summary, null);
                     }
                 }
                 else
                 {
                     eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_FILE_NOT_EXIST;
                     string summary = string.Format("{0}\r\nメッセージID:{1}\r\nデータ抽出ファイルパス:{2}", "データ抽出ファイルが見つかりません。", sMessage.unMsgID, cClientSocket.DataExtractFile);
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), summary, null);
                 }
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetPubInfoError.GETPUBINFO_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex); 
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex); 
             }
             finally
             {
@@ -2575,7 +2566,7 @@ namespace DRAVAVEX.DorriNia
                     fRet = true;
 
                     string summary = string.Format("メッセージID:{0}\r\nオンメモリ・モード使用許可:{1}\r\nネイティブドライバー使用許可:{2}", sMessage.unMsgID, m_fLicensing_OnMem.ToString(), m_fLicensing_NativeDriver.ToString());
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), summary, null);
                 }
                 else
                 {
@@ -2584,11 +2575,11 @@ namespace DRAVAVEX.DorriNia
             }
             catch (CBaseException)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetLicenseOptionError.GETLICENSEOPT_ERR_BROKEN_MESSAGE.ToString(), null);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), SCProtocol.EGetLicenseOptionError.GETLICENSEOPT_ERR_BROKEN_MESSAGE.ToString(), null);
             }
             catch (Exception Ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
             finally
             {
@@ -2628,7 +2619,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Ex)
             {
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "クライアントログの送信", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "クライアントログの送信", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), Ex.Message, Ex);
             }
 
             return fRet;
@@ -2654,7 +2645,7 @@ namespace DRAVAVEX.DorriNia
             {
                 lock (m_GroupInfo)
                 {
-                    if (m_GroupInfo.ContainsKey(ulGroupID) && CGroupInfo.EPublicColderControl.ON == m_GroupInfo[ulGroupID].PublicColderControl)
+                    if (m_GroupInfo.ContainsKey(ulGroupID) && CGroupInfo.EPublicColderControl.DO == m_GroupInfo[ulGroupID].PublicColderControl)
                     {
                         int nCutPath = PublicRelativeFilePath.IndexOf('\\') + 1;
                         string strFolderPublic = m_GroupInfo[ulGroupID].FolderPublic;
@@ -2701,7 +2692,7 @@ namespace DRAVAVEX.DorriNia
         private bool GetFuncButtonID(ulong ulUserID, out CUserInfo.EFuncButtonControl eFuncButtonControl, out ulong unFuncButtonID)
         {
             bool ret = true;
-            eFuncButtonControl = CUserInfo.EFuncButtonControl.GROUP;
+            eFuncButtonControl = CUserInfo.EFuncButtonControl.NONE;
             unFuncButtonID = 0;
 
             // 旧なぞ仕様
@@ -2712,7 +2703,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     foreach (ulong id in this.m_FuncButtonInfo.Keys)
                     {
-                        eFuncButtonControl = CUserInfo.EFuncButtonControl.GROUP;
+                        eFuncButtonControl = CUserInfo.EFuncButtonControl.NONE;
                         break;
                     }
                 }
@@ -2805,7 +2796,7 @@ namespace DRAVAVEX.DorriNia
             CUserInfo cUserInfo = new CUserInfo();
             if (this.m_cAuthentication.GetUserInfo(ulUserID, out cUserInfo))
             {
-                if (cUserInfo.Authority != CUserInfo.EAuthority.INVALID)
+                if (cUserInfo.Authority != CUserInfo.EAuthority.Invalid)
                 {
                     ret = true;
                 }
@@ -2819,7 +2810,7 @@ namespace DRAVAVEX.DorriNia
             cUserInfo = new CUserInfo();
             if (this.m_cAuthentication.GetUserInfo(ulUserID, out cUserInfo))
             {
-                if (cUserInfo.Authority != CUserInfo.EAuthority.INVALID)
+                if (cUserInfo.Authority != CUserInfo.EAuthority.Invalid)
                 {
                     ret = true;
                 }
@@ -2987,12 +2978,12 @@ namespace DRAVAVEX.DorriNia
 
             try
             {
-                if (eCryptError != CCrypt.ECryptError.DNE_NONE_ERROR)
+                if (eCryptError != CCrypt.ECryptError.CRYPT_ERR_NONE)
                 {
                     string strDumpMsg = string.Format("MsgIDDiv:{0} MsgID:{1} MsgKey:{2} CryptError:{3}",
                         (int)sMessage.enMsgIDDiv, (int)sMessage.unMsgID, (int)eMsgKey, eCryptError.ToString());
 
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.NORMAL, "送信データの暗号", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "暗号化に失敗しました。\r\n" + strDumpMsg, null);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, "送信データの暗号", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "暗号化に失敗しました。\r\n" + strDumpMsg, null);
                     eCryptError = SCProtocol.EncodeCommunicationMessage(m_cCCrypt, sMessage.enMsgIDDiv, sMessage.unMsgID, eMsgKey, SendDataList, out byteSendMsgData);
                 }
                 else
@@ -3012,7 +3003,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     strDumpMsg += string.Format("\r\nセッションID:{0}", cClientSocket.SessionID);
                 }
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "メッセージ送信", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), strDumpMsg, ex);
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "メッセージ送信", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), strDumpMsg, ex);
             }
 
             return ret;
@@ -3025,8 +3016,8 @@ namespace DRAVAVEX.DorriNia
                 List<Int32> lstDisconnectID = new List<int>();
                 lstDisconnectID.Add(cClientSocket.ID);
 
-                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.IMPORTANT, "クライアント切断", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
-                this.WriteUserAccessLog(CLogInfo.EUserAccessLogCategory.FORCE_DISCONNECTION, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, STR_SUCCESS, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, GetConnectIDString(cClientSocket));
+                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "クライアント切断", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
+                this.WriteUserAccessLog(CLogInfo.EUserAccessLogCategory.TIMEOUT, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, STR_SUCCESS, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, GetConnectIDString(cClientSocket));
 
                 this.DisConnect(lstDisconnectID, false);
 
@@ -3044,7 +3035,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 catch (Exception ex)
                 {
-                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "Web認証の切断処理", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
+                    this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "Web認証の切断処理", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
                 }
             }
         }
@@ -3059,7 +3050,7 @@ namespace DRAVAVEX.DorriNia
         {
             ListenEnd();
             ConnectEnd();
-            WriteSystemLog(CLogInfo.ELogLevelDisplay.NOTICE, "接続要求受け入れ終了", CSocketMngr.STR_SUCCESS, "", "", null);
+            WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "接続要求受け入れ終了", CSocketMngr.STR_SUCCESS, "", "", null);
         }
 
         private void ListenEnd()
@@ -3076,7 +3067,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, "接続要求受け入れ終了", CSocketMngr.STR_ERROR, string.Empty, "ListenEnd()", ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "接続要求受け入れ終了", CSocketMngr.STR_ERROR, string.Empty, "ListenEnd()", ex);
             }
         }
 
@@ -3099,7 +3090,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         catch (Exception ex)
                         {
-                            WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
+                            WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
                         }
                     }
                 }
@@ -3123,7 +3114,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         catch (Exception ex)
                         {
-                            WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
+                            WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
                         }
                     }
                 }
@@ -3186,12 +3177,12 @@ namespace DRAVAVEX.DorriNia
                             try
                             {
                                 cClientSocket.Close();
-                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.IMPORTANT, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
-                                this.WriteUserAccessLog(CLogInfo.EUserAccessLogCategory.OPERATOR_FORCE_DISCONNECTION, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, STR_SUCCESS, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, GetConnectIDString(cClientSocket));
+                                this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, null);
+                                this.WriteUserAccessLog(CLogInfo.EUserAccessLogCategory.DISCONNECT, cClientSocket.LogonUserName, cClientSocket.WindowsAccountName, STR_SUCCESS, cClientSocket.IPAddress, cClientSocket.MachineName, cClientSocket.ID.ToString(), 0, GetConnectIDString(cClientSocket));
                             }
                             catch (Exception ex)
                             {
-                                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
+                                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), cClientSocket.ConnectUserInfo, ex);
                             }
                         }
                     }
@@ -3199,7 +3190,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                WriteSystemLog(CLogInfo.ELogLevelDisplay.EXCEPTION, functionName, CSocketMngr.STR_ERROR, string.Empty, ex.Message, ex);
+                WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, string.Empty, ex.Message, ex);
             }
             return fFound;
         }        
@@ -3384,7 +3375,7 @@ namespace DRAVAVEX.DorriNia
             if (string.IsNullOrEmpty(m_DataNatureTempFolderPath) || m_DataNatureTempFolderPath != TempFolder)
             {
                 m_DataNatureTempFolderPath = TempFolder;
-                NSDNSVCRDCOMMON.CImportHelper.SetServerTmpDirPath(TempFolder);
+                CImportHelper.SetServerTmpDirPath(TempFolder);
             }
             return true;
         }

@@ -147,7 +147,7 @@ namespace DRAVAVEX.DorriNia
 
             CCrypt.ECryptError enCryptErr = crypt.EncryptData(true, tmpMsgArr, ref unMsgSize);
 
-            if (enCryptErr == CCrypt.ECryptError.CRYPT_ERROR_NONE)
+            if (enCryptErr == CCrypt.ECryptError.CRYPT_ERR_NONE)
             {
                 //ヘッダ付Message配列の作成
                 byMsgArr = new byte[MSGSIZE_BYTESIZE + unMsgSize];
@@ -173,7 +173,7 @@ namespace DRAVAVEX.DorriNia
             uint unRcvMsgSize = 0;
             byte[] byDataArr = null;
             Enum eParseEnum = null;
-            CCrypt.ECryptError enCryptErr = CCrypt.ECryptError.CRYPT_ERROR_OTHERS;
+            CCrypt.ECryptError enCryptErr = CCrypt.ECryptError.CRYPT_ERR_OTHERS;
 
             //返り値の初期化
             enMsgIDDiv = SCProtocol.EMsgIDDiv.MSGIDDIV_SERVER;
@@ -196,7 +196,7 @@ namespace DRAVAVEX.DorriNia
             //解読
             enCryptErr = crypt.DecryptData(true, byMsgRealArr, ref unRcvMsgSize);
 
-            if (enCryptErr == CCrypt.ECryptError.CRYPT_ERROR_NONE)
+            if (enCryptErr == CCrypt.ECryptError.CRYPT_ERR_NONE)
             {
                 //フラグ:結果(受信した解読後のサイズが小さいと通信パケットのみのエラー)
                 bool bReturn = false;
@@ -273,7 +273,7 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
 
-                enCryptErr = bReturn ? CCrypt.ECryptError.CRYPT_ERROR_NONE : CCrypt.ECryptError.CRYPT_ERROR_OTHERS;
+                enCryptErr = bReturn ? CCrypt.ECryptError.CRYPT_ERR_NONE : CCrypt.ECryptError.CRYPT_ERR_OTHERS;
             }
 
             return enCryptErr;

@@ -352,6 +352,14 @@ namespace DRAVAVEX.DorriNia
             return bRes;
         }
 
+        // Never expires: dneSvcV4 sets LifetimeServices.LeaseTime to zero, which .NET reads as an
+        // infinite lease but Mono as one already over, dropping the object at once. A null lease
+        // is infinite on both.
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         public bool SvrMngrForceDisConnect(int nLogOnID)
         {
             bool bRes = false;
