@@ -372,6 +372,22 @@ namespace DRAVAVEX.DorriNia
             return cFont;
         }
 
+        /// <summary>画面の DPI を Graphics から取る（CalcDpiPixel が使う）</summary>
+        public static void InitDpiRate(Graphics g)
+        {
+            s_fDpiX = g.DpiX;
+        }
+
+        /// <summary>PropertyGrid の項目名の列幅を nWidth にする（グリッドの MoveSplitterTo、無い実装では何もしない）</summary>
+        public static void MoveSplitter(System.Windows.Forms.PropertyGrid grid, int nWidth)
+        {
+            const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            System.Reflection.FieldInfo fi = typeof(System.Windows.Forms.PropertyGrid).GetField("gridView", bf) ?? typeof(System.Windows.Forms.PropertyGrid).GetField("property_grid_view", bf);
+            object view = fi == null ? null : fi.GetValue(grid);
+            System.Reflection.MethodInfo mi = view == null ? null : view.GetType().GetMethod("MoveSplitterTo", bf);
+            if (mi != null) mi.Invoke(view, new object[] { nWidth });
+        }
+
         /// <summary>96dpi 基準のピクセル数を画面の DPI に合わせる</summary>
         public static int CalcDpiPixel(int nPixel)
         {

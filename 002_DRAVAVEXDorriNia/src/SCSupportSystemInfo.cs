@@ -40,6 +40,32 @@ namespace DRAVAVEX.DorriNia
             return false;
         }
 
+        /// <summary>稼働中のネットワークアダプターの IPv4 アドレス。見つからないときは空文字列</summary>
+        public static string GetIPv4Address()
+        {
+            try
+            {
+                foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    if (nic.NetworkInterfaceType == NetworkInterfaceType.Loopback || nic.OperationalStatus != OperationalStatus.Up)
+                    {
+                        continue;
+                    }
+                    foreach (UnicastIPAddressInformation ip in nic.GetIPProperties().UnicastAddresses)
+                    {
+                        if (ip.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                        {
+                            return ip.Address.ToString();
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return string.Empty;
+        }
+
         /// <summary>このプロセスのセッション ID</summary>
         public static int GetSessionID()
         {

@@ -193,5 +193,19 @@ namespace DRAVAVEX.DorriNia
             if (string.IsNullOrEmpty(strPath)) return strPath;
             return Path.Combine(Path.GetDirectoryName(strPath), MakePartFileNameForForChart(Path.GetFileName(strPath)));
         }
+
+        /// <summary>パスワード（確認入力つき）を入力させる。OKなら入力値を strPassword に返す</summary>
+        public static System.Windows.Forms.DialogResult ShowPasswordConfirmDlg(ref string strPassword, bool fModal, CPasswordConfirmDlg.EPasswordConfirmDlgMode eMode)
+        {
+            using (CPasswordConfirmDlg dlg = new CPasswordConfirmDlg(eMode))
+            {
+                System.Windows.Forms.DialogResult dr = dlg.ShowDialog();
+                if (dr == System.Windows.Forms.DialogResult.OK)
+                {
+                    strPassword = dlg.GetPasswordText;
+                }
+                return dr;
+            }
+        }
     }
 }

@@ -4,6 +4,17 @@ using System.Windows.Forms;
 namespace DRAVAVEX.DorriNia
 {
     /// <summary>
+    /// ComboBoxItem用クラスの基底（表示名と表示するかどうか）
+    /// </summary>
+    class CComboBoxItem
+    {
+        public string ItemName { get; set; }
+        public bool IsDisplay { get; set; }
+        public string DisplayMember { get { return "ItemName"; } }
+        public override string ToString() { return ItemName; }
+    }
+
+    /// <summary>
     /// ファンクション区分 ComboBoxItem用クラス
     /// </summary>
     class CComboBoxFuncKind : CComboBoxItem

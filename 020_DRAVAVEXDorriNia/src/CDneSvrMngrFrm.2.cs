@@ -1,15 +1,10 @@
 namespace DRAVAVEX.DorriNia
 {
     using System;
-    using SCDneSvrMngrCommon;
+    using static DRAVAVEX.DorriNia.SCDneSvrMngrCommon;
     using System.Drawing.Printing;
     using System.Windows.Forms;
-    using SCDneDataMngrCommon;
-    using DRAVAVEX.DorriNia.SProc;
-    using DRAVAVEX.dneSvrDataMngr;
-    using SCDneDataSetData;
-    using DRAVAVEX.DorriNia.MngrProc;
-    using DRAVAVEX.DorriNia.Dlg;
+    using static DRAVAVEX.DorriNia.SCDneDataMngrCommon;
 
     public partial class CDneSvrMngrFrm
     {

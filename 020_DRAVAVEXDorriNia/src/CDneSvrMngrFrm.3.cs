@@ -34,59 +34,59 @@ namespace DRAVAVEX.DorriNia
                 {
                     switch (JobInfo.FuncKind)
                     {
-                        case CJobInfo.EFuncKind.DataExtract:
+                        case CJobInfo.EFuncKind.EXTRACT:
                             bolRet = m_SvrDataMngr.System.Option_Extract;
                             break;
 
-                        case CJobInfo.EFuncKind.DataCleansing:
+                        case CJobInfo.EFuncKind.CLEANSING:
                             bolRet = m_SvrDataMngr.System.Option_Cleansing;
                             break;
 
-                        case CJobInfo.EFuncKind.DataSummary:
+                        case CJobInfo.EFuncKind.SUMMARY:
                             bolRet = m_SvrDataMngr.System.Option_Summary;
                             break;
 
-                        case CJobInfo.EFuncKind.DataETL:
+                        case CJobInfo.EFuncKind.ETL:
                             bolRet = m_SvrDataMngr.System.Option_ETL;
                             break;
 
-                        case CJobInfo.EFuncKind.DataAppend:
+                        case CJobInfo.EFuncKind.APPEND:
                             bolRet = m_SvrDataMngr.System.Option_Append;
                             break;
 
-                        case CJobInfo.EFuncKind.DataMatching:
+                        case CJobInfo.EFuncKind.DATA_MATCHING:
                             bolRet = m_SvrDataMngr.System.Option_DataMatching;
                             break;
 
-                        case CJobInfo.EFuncKind.FileAppend:
+                        case CJobInfo.EFuncKind.FILE_APPEND:
                             bolRet = m_SvrDataMngr.System.Option_FileAppend;
                             break;
 
-                        case CJobInfo.EFuncKind.OutputDataNature:
+                        case CJobInfo.EFuncKind.DATANATURE:
                             bolRet = m_SvrDataMngr.System.Option_OutputDataNature;
                             break;
 
-                        case CJobInfo.EFuncKind.OutputExcel:
+                        case CJobInfo.EFuncKind.EXCEL:
                             bolRet = m_SvrDataMngr.System.Option_OutputExcel;
                             break;
 
-                        case CJobInfo.EFuncKind.OutputCSV:
+                        case CJobInfo.EFuncKind.CSV:
                             bolRet = m_SvrDataMngr.System.Option_OutputCSV;
                             break;
 
-                        case CJobInfo.EFuncKind.OutputPDF:
+                        case CJobInfo.EFuncKind.PDF:
                             bolRet = m_SvrDataMngr.System.Option_OutputPDF;
                             break;
 
-                        case CJobInfo.EFuncKind.OutputHTML:
+                        case CJobInfo.EFuncKind.HTML:
                             bolRet = m_SvrDataMngr.System.Option_OutputHTML;
                             break;
 
-                        case CJobInfo.EFuncKind.OutputWebReport:
+                        case CJobInfo.EFuncKind.WEBREPORT:
                             bolRet = m_SvrDataMngr.System.Option_OutputWebReport;
                             break;
 
-                        case CJobInfo.EFuncKind.ExApp:
+                        case CJobInfo.EFuncKind.EXAPP:
                             bolRet = m_SvrDataMngr.System.Option_ExApp;
                             break;
                     }
@@ -107,7 +107,7 @@ namespace DRAVAVEX.DorriNia
             // 5.0.
             if (m_SvrDataMngr.Waha.IsWahaVersionMenuVisible() == true)
             {
-                if (m_SvrDataMngr.System.WahaInfo.ExecuteVersion == CWahaWrapper.EExecuteVersion.Ver3_1)
+                if (m_SvrDataMngr.System.WahaInfo.ExecuteVersion == CWahaWrapper.EExecuteVersion.V3)
                 {
                     StripMenuETLVersion31.CheckState = CheckState.Indeterminate;
                     StripMenuETLVersion50.CheckState = CheckState.Unchecked;
@@ -621,7 +621,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     treeView1.SelectedNode =
                         SCDneSvrMngrCommon.GetNode(
-                            CJobInfo.EElementType.Function,
+                            CJobInfo.EElementType.ROOT_FUNC,
                             eEFuncKind,
                             treeView1.Nodes,
                             m_SvrDataMngr.JobInfo
@@ -630,7 +630,7 @@ namespace DRAVAVEX.DorriNia
                 else
                 {
                     // 選択されているノードが新規登録する機能であればジョブのノードを選択する
-                    if (objJobInfo.ElementType == CJobInfo.EElementType.Job)
+                    if (objJobInfo.ElementType == CJobInfo.EElementType.ITEM)
                     {
                         // This assumes a job node always has a parent in the tree.
                         treeView1.SelectedNode = treeView1.SelectedNode.Parent;
@@ -652,7 +652,7 @@ namespace DRAVAVEX.DorriNia
 
                 treeView1.SelectedNode =
                     SCDneSvrMngrCommon.GetNode(
-                        CJobInfo.EElementType.Function,
+                        CJobInfo.EElementType.ROOT_FUNC,
                         eEFuncKind,
                         treeView1.Nodes,
                         m_SvrDataMngr.JobInfo

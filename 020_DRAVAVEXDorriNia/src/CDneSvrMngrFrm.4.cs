@@ -8,21 +8,6 @@ using System.Xml;
 
 using Microsoft.Win32;
 
-using DRAVAVEX.Common;
-using DRAVAVEX.Cleansing_Ver2;
-using DRAVAVEX.DataNatureUtil_Ver2;
-using DRAVAVEX.DBAccess_Ver2;
-using DRAVAVEX.ETLTool_Ver2;
-using DRAVAVEX.Extract;
-using DRAVAVEX.Filter;
-using DRAVAVEX.FileAppendUtil_Ver2;
-using DRAVAVEX.LicenseUtil;
-using DRAVAVEX.Log;
-using DRAVAVEX.MatchingUtil_Ver2;
-using DRAVAVEX.PkcsAll;
-using DRAVAVEX.SvrDataMngr;
-using DRAVAVEX.TaskSche;
-using DRAVAVEX.WebReport;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -112,7 +97,7 @@ namespace DRAVAVEX.DorriNia
 							// matches OkNode.FullPath only if both use the same PathSeparator, and
 							// it is trimmed off by GetFullPathString.
 							string strRootFullPath = treeView1.Nodes["Root_UI"].Text + treeView1.PathSeparator +
-								treeView1.Nodes["Root_UI"].Nodes[CJobInfo.EFuncKind.Sche.ToString()].Text;
+								treeView1.Nodes["Root_UI"].Nodes[CJobInfo.EFuncKind.SCHEDULING.ToString()].Text;
 							ListViewItem item = listViewJobs.Items.Add( new ListViewItem( new string[]{ strTitle, GetFullPathString(OkNode.FullPath, strRootFullPath) }));
 
 							// nCnt counts only rows that were actually added, so the title goes on
@@ -120,7 +105,7 @@ namespace DRAVAVEX.DorriNia
 							if ( nCnt == 0 )
 							{
 								strTitle = "";
-								item.ImageKey = CCommon.GetEnumMessage(CJobInfo.EImageListIndex.Scheduling , typeof(CJobInfo.EImageListIndex));
+								item.ImageKey = CCommon.GetEnumMessage(CJobInfo.EImageListIndex.TV_SCHEDULE_ITEM , typeof(CJobInfo.EImageListIndex));
 							}
 							nCnt++;
 						}
@@ -187,7 +172,7 @@ namespace DRAVAVEX.DorriNia
 			// below it. Every other element type always returns false.
 			CJobInfo.EElementType	eElementType = SCDneSvrMngrCommon.GetElementType(DropNode, m_SvrDataMngr.JobInfo);
 			
-			if( CJobInfo.EElementType.FOLDER_FUNCBUTTON == eElementType )
+			if( CJobInfo.EElementType.ROOT_FUNCBUTTON == eElementType )
 			{
 				//ドロップターゲットのファンクションボタン配下のファンクションボタン抽出
 				TreeNode tnFuncButton = FindEx( TargetNode.Nodes, DropNode.Text, eElementType, TargetNode.Level+1 );
@@ -201,7 +186,7 @@ namespace DRAVAVEX.DorriNia
 					return false;
 				}
 			}
-			else if( CJobInfo.EElementType.FOLDER_FILTER == eElementType )
+			else if( CJobInfo.EElementType.ROOT_FILTER == eElementType )
 			{
 				//ドロップターゲットのフィルタ設定配下のフィルタ抽出
 				TreeNode tnFuncButton = FindEx( TargetNode.Nodes, DropNode.Text, eElementType, TargetNode.Level+1 );
@@ -300,25 +285,25 @@ namespace DRAVAVEX.DorriNia
 				CWebReportOptionInfo info = new CWebReportOptionInfo();
 				info.IPAddress_SvrMngr = SCSupportSystemInfo.GetIPv4Address();
 				info.Port_Svc = m_SvrDataMngr.System.Port;
-				info.AuthenticationKind = m_SvrDataMngr.Option.AuthenticationKind;
+				info.AuthenticationKind = (CWebReportOptionInfo.EAuthenticationKind)m_SvrDataMngr.Option.AuthenticationKind;
 				//匿名オプション
-				info.SkipWebReportLogin = m_SvrDataMngr.Option.SkipWebReportLogin;
+				info.SkipWebReportLogin = (CWebReportOptionInfo.ESkipWebReportLogin)m_SvrDataMngr.Option.SkipWebReportLogin;
 				//Windows認証の場合
-				if (COptionInfo.EAuthenticationKind.Windows == m_SvrDataMngr.Option.AuthenticationKind)
+				if (COptionInfo.EAuthenticationKind.AD == m_SvrDataMngr.Option.AuthenticationKind)
 				{
 					// Windows authentication always forces password change to Enable and ignores
 					// the saved option. Every other kind takes the stored option.
-					info.ChangeWebReportPassword = CWebReportOptionInfo.EChangeWebReportPassword.Enable;
+					info.ChangeWebReportPassword = CWebReportOptionInfo.EChangeWebReportPassword.YES;
 				}
 				//Active Directory認証の場合
 				else
 				{
-					info.ChangeWebReportPassword = m_SvrDataMngr.Option.ChangeWebReportPassword;
+					info.ChangeWebReportPassword = (CWebReportOptionInfo.EChangeWebReportPassword)m_SvrDataMngr.Option.ChangeWebReportPassword;
 				}
 
 				// When the kind is Fixed, the plain size is used. Any other kind takes the
 				// ...Fixed property. Both branches are kept exactly as they stand.
-				if (m_SvrDataMngr.Option.ContentsAreaSizeKind == COptionInfo.EContentsAreaSizeKind.Fixed)
+				if (m_SvrDataMngr.Option.ContentsAreaSizeKind == COptionInfo.EContentsAreaSizeKind.FIXED)
 				{
 					info.ContentsAreaSize = m_SvrDataMngr.Option.ContentsAreaSize;
 				}
@@ -327,7 +312,7 @@ namespace DRAVAVEX.DorriNia
 					info.ContentsAreaSize = m_SvrDataMngr.Option.ContentsAreaSizeFixed;
 				}
 
-				if (m_SvrDataMngr.Option.ChartAreaSizeKind == COptionInfo.EContentsAreaSizeKind.Fixed)
+				if (m_SvrDataMngr.Option.ChartAreaSizeKind == COptionInfo.EContentsAreaSizeKind.FIXED)
 				{
 					info.ChartAreaSize = m_SvrDataMngr.Option.ChartAreaSize;
 				}
@@ -336,10 +321,10 @@ namespace DRAVAVEX.DorriNia
 					info.ChartAreaSize = m_SvrDataMngr.Option.ChartAreaSizeFixed;
 				}
 
-				info.Is2003ExcelFormat = (COptionInfo.EExcelFileKind.Format2003 == m_SvrDataMngr.Option.ExcelFileKind) ? true : false;
+				info.Is2003ExcelFormat = (COptionInfo.EExcelFileKind.XLS == m_SvrDataMngr.Option.ExcelFileKind) ? true : false;
 				info.LogonTimeout = m_SvrDataMngr.Option.WebReportLoginTimeout;
-				info.PutWebAccessLog = m_SvrDataMngr.Option.PutWebAccessLog;
-				info.SaveInformation();
+				info.PutWebAccessLog = (CWebReportOptionInfo.EPutWebAccessLog)m_SvrDataMngr.Option.PutWebAccessLog;
+				SCWebReportOptionMngr.Save(Path.Combine(m_SvrDataMngr.System.FolderWebReportInfo, "WebReportOption.xml"), info);
 			}
 		}
 
@@ -444,7 +429,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				// The operation log is written on every path, including when an exception was
 				// shown to the user.
-				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.CONFIG_CHANGE, CLogInfo.EOpeLogActionCode.SAVE_FILE, strPath, "", "" );
+				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.FILE, CLogInfo.EOpeLogActionCode.SAVE_SYSTEM_FILE, strPath, "", "" );
 				if (null != node)
 				{
 					treeView1.SelectedNode = node;
@@ -527,7 +512,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			finally
 			{
-				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.CONFIG_CHANGE, CLogInfo.EOpeLogActionCode.SAVE_FILE, strPath, "", "" );
+				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.FILE, CLogInfo.EOpeLogActionCode.SAVE_SYSTEM_FILE, strPath, "", "" );
 			}
 		}
 		#endregion
@@ -595,7 +580,7 @@ namespace DRAVAVEX.DorriNia
 				// The success flag from LoadXml goes straight into the operation log. An error is
 				// shown inside LoadXml and produces a false entry here.
 				bool bLogIsSuccess = LoadXml( fileDlg.FileName );
-				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.CONFIG_CHANGE, CLogInfo.EOpeLogActionCode.LOAD_FILE, fileDlg.FileName, "", "" );
+				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.FILE, CLogInfo.EOpeLogActionCode.OPEN_SYSTEM_FILE, fileDlg.FileName, "", "" );
 			}
 			fileDlg = null;
 		}

@@ -1,16 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DRAVAVEX.DRAVAVEXData;
-using DRAVAVEX.DRAVAVEXLib;
-using DRAVAVEX.DRAVAVEXLib.Option;
-using DRAVAVEX.DRAVAVEXLib.Process;
-using DRAVAVEX.DRAVAVEXLib.Schedule;
-using DRAVAVEX.DRAVAVEXLib.Sql;
-using DRAVAVEX.DRAVAVEXLib.Value;
-using DRAVAVEX.DRAVAVEXLib.Value.OnmsInfo;
-using DRAVAVEX.DRAVAVEXLib.Value.OnltInfo;
-using DRAVAVEX.DRAVAVEXLib.Tags;
 namespace DRAVAVEX.DorriNia
 {
     public partial class CDneSvrMngrFrm : Form
@@ -29,46 +19,46 @@ namespace DRAVAVEX.DorriNia
                 // touched.
                 switch (eFuncKind)
                 {
-                    case CJobInfo.EFuncKind.Extract:
+                    case CJobInfo.EFuncKind.EXTRACT:
                         if (!m_SvrDataMngr.System.Option_Extract) return;
                         break;
-                    case CJobInfo.EFuncKind.Cleansing:
+                    case CJobInfo.EFuncKind.CLEANSING:
                         if (!m_SvrDataMngr.System.Option_Cleansing) return;
                         break;
-                    case CJobInfo.EFuncKind.Summary:
+                    case CJobInfo.EFuncKind.SUMMARY:
                         if (!m_SvrDataMngr.System.Option_Summary) return;
                         break;
                     case CJobInfo.EFuncKind.ETL:
                         if (!m_SvrDataMngr.System.Option_ETL) return;
                         break;
-                    case CJobInfo.EFuncKind.Append:
+                    case CJobInfo.EFuncKind.APPEND:
                         if (!m_SvrDataMngr.System.Option_Append) return;
                         break;
-                    case CJobInfo.EFuncKind.Matching:
+                    case CJobInfo.EFuncKind.DATA_MATCHING:
                         if (!m_SvrDataMngr.System.Option_DataMatching) return;
                         break;
-                    case CJobInfo.EFuncKind.FileAppend:
+                    case CJobInfo.EFuncKind.FILE_APPEND:
                         if (!m_SvrDataMngr.System.Option_FileAppend) return;
                         break;
-                    case CJobInfo.EFuncKind.CrossAppend:
+                    case CJobInfo.EFuncKind.EXAPP:
                         if (!m_SvrDataMngr.System.Option_ExApp) return;
                         break;
-                    case CJobInfo.EFuncKind.Output:
+                    case CJobInfo.EFuncKind.DATANATURE:
                         if (!m_SvrDataMngr.System.Option_OutputDataNature) return;
                         break;
-                    case CJobInfo.EFuncKind.Output_Excel:
+                    case CJobInfo.EFuncKind.EXCEL:
                         if (!m_SvrDataMngr.System.Option_OutputExcel) return;
                         break;
-                    case CJobInfo.EFuncKind.Output_CSV:
+                    case CJobInfo.EFuncKind.CSV:
                         if (!m_SvrDataMngr.System.Option_OutputCSV) return;
                         break;
-                    case CJobInfo.EFuncKind.Output_PDF:
+                    case CJobInfo.EFuncKind.PDF:
                         if (!m_SvrDataMngr.System.Option_OutputPDF) return;
                         break;
-                    case CJobInfo.EFuncKind.Output_HTML:
+                    case CJobInfo.EFuncKind.HTML:
                         if (!m_SvrDataMngr.System.Option_OutputHTML) return;
                         break;
-                    case CJobInfo.EFuncKind.Output_WebReport:
+                    case CJobInfo.EFuncKind.WEBREPORT:
                         if (!m_SvrDataMngr.System.Option_OutputWebReport) return;
                         break;
                     // Kinds with no licence check here, such as Planning or the security kinds,
@@ -82,22 +72,22 @@ namespace DRAVAVEX.DorriNia
                 // icon is reset on each opening.
                 switch (eFuncKind)
                 {
-                    case CJobInfo.EFuncKind.Extract:
-                    case CJobInfo.EFuncKind.Cleansing:
-                    case CJobInfo.EFuncKind.Matching:
-                    case CJobInfo.EFuncKind.Summary:
-                    case CJobInfo.EFuncKind.FileAppend:
+                    case CJobInfo.EFuncKind.EXTRACT:
+                    case CJobInfo.EFuncKind.CLEANSING:
+                    case CJobInfo.EFuncKind.DATA_MATCHING:
+                    case CJobInfo.EFuncKind.SUMMARY:
+                    case CJobInfo.EFuncKind.FILE_APPEND:
                     case CJobInfo.EFuncKind.ETL:
-                    case CJobInfo.EFuncKind.Append:
-                    case CJobInfo.EFuncKind.CrossAppend:
+                    case CJobInfo.EFuncKind.APPEND:
+                    case CJobInfo.EFuncKind.EXAPP:
                         RootMenuItemNewJob.Image = global::DRAVAVEX.DorriNia.Properties.Resources.k09_16px;
                         break;
-                    case CJobInfo.EFuncKind.Output:
-                    case CJobInfo.EFuncKind.Output_Excel:
-                    case CJobInfo.EFuncKind.Output_CSV:
-                    case CJobInfo.EFuncKind.Output_PDF:
-                    case CJobInfo.EFuncKind.Output_HTML:
-                    case CJobInfo.EFuncKind.Output_WebReport:
+                    case CJobInfo.EFuncKind.DATANATURE:
+                    case CJobInfo.EFuncKind.EXCEL:
+                    case CJobInfo.EFuncKind.CSV:
+                    case CJobInfo.EFuncKind.PDF:
+                    case CJobInfo.EFuncKind.HTML:
+                    case CJobInfo.EFuncKind.WEBREPORT:
                         RootMenuItemNewJob.Image = global::DRAVAVEX.DorriNia.Properties.Resources.k16_16px;
                         break;
                     default:
@@ -116,14 +106,14 @@ namespace DRAVAVEX.DorriNia
             Boolean fIsAdministrator = IsAdministrator();
             switch (eFuncKind)
             {
-                case CJobInfo.EFuncKind.Extract:
-                case CJobInfo.EFuncKind.Cleansing:
-                case CJobInfo.EFuncKind.Matching:
-                case CJobInfo.EFuncKind.Summary:
-                case CJobInfo.EFuncKind.FileAppend:
+                case CJobInfo.EFuncKind.EXTRACT:
+                case CJobInfo.EFuncKind.CLEANSING:
+                case CJobInfo.EFuncKind.DATA_MATCHING:
+                case CJobInfo.EFuncKind.SUMMARY:
+                case CJobInfo.EFuncKind.FILE_APPEND:
                 case CJobInfo.EFuncKind.ETL:
-                case CJobInfo.EFuncKind.Append:
-                case CJobInfo.EFuncKind.CrossAppend:
+                case CJobInfo.EFuncKind.APPEND:
+                case CJobInfo.EFuncKind.EXAPP:
                     // The caption is reset on each opening because the Planning case changes this
                     // shared item to read "new schedule".
                     FolderMenuItemCreateJob.Text = "新しいジョブ...";
@@ -142,12 +132,12 @@ namespace DRAVAVEX.DorriNia
                     
                     break;
 
-                case CJobInfo.EFuncKind.Output:
-                case CJobInfo.EFuncKind.Output_Excel:
-                case CJobInfo.EFuncKind.Output_CSV:
-                case CJobInfo.EFuncKind.Output_PDF:
-                case CJobInfo.EFuncKind.Output_HTML:
-                case CJobInfo.EFuncKind.Output_WebReport:
+                case CJobInfo.EFuncKind.DATANATURE:
+                case CJobInfo.EFuncKind.EXCEL:
+                case CJobInfo.EFuncKind.CSV:
+                case CJobInfo.EFuncKind.PDF:
+                case CJobInfo.EFuncKind.HTML:
+                case CJobInfo.EFuncKind.WEBREPORT:
                     FolderMenuItemCreateJob.Text = "新しいジョブ...";
                     FolderMenuItemCreateJob.Enabled = fIsAdministrator;
                     FolderMenuItemCreateJob.Image = global::DRAVAVEX.DorriNia.Properties.Resources.k16_16px;
@@ -163,7 +153,7 @@ namespace DRAVAVEX.DorriNia
                     ContextMenuFolder.Show(this, Point);
                     break;
 
-                case CJobInfo.EFuncKind.Planning:
+                case CJobInfo.EFuncKind.SCHEDULING:
                     // The same "create" item is reused for schedules, with its own caption and
                     // icons.
                     FolderMenuItemCreateJob.Text = "新しいスケジュール...";
@@ -197,11 +187,11 @@ namespace DRAVAVEX.DorriNia
             Boolean fIsAdministrator = IsAdministrator();
             switch (eFuncKind)
             {
-                case CJobInfo.EFuncKind.Security_User:
-                case CJobInfo.EFuncKind.Security_Group:
-                case CJobInfo.EFuncKind.Security_Role:
-                case CJobInfo.EFuncKind.Security_Authority:
-                case CJobInfo.EFuncKind.Security_Connection:
+                case CJobInfo.EFuncKind.USER:
+                case CJobInfo.EFuncKind.GROUP:
+                case CJobInfo.EFuncKind.FUNCBUTTON:
+                case CJobInfo.EFuncKind.FILTER:
+                case CJobInfo.EFuncKind.AUTOFILTER:
                     // Security entries give non-administrators no menu at all, unlike job and
                     // folder menus, which appear with items disabled.
                     if (fIsAdministrator == false) return;
@@ -210,14 +200,14 @@ namespace DRAVAVEX.DorriNia
                     // deleted or renamed.
                     SecurityMenuItemDelete.Enabled = !fReadonly;
                     SecurityMenuItemEditName.Enabled = !fReadonly;
-                    if (CJobInfo.EFuncKind.Security_User == eFuncKind)
+                    if (CJobInfo.EFuncKind.USER == eFuncKind)
                     {
                         // Non-administrators have already returned above, so this always enables
                         // the item. Only its visibility varies.
                         SecurityMenuItemClearPassword.Enabled = fIsAdministrator;
                         // Clearing a password is offered only under the WelroRio authentication
                         // kind. Under any other kind the item is hidden rather than disabled.
-                        if (m_SvrDataMngr.Option.AuthenticationKind == COptionInfo.EAuthenticationKind.WelroRio)
+                        if (m_SvrDataMngr.Option.AuthenticationKind == COptionInfo.EAuthenticationKind.DATANATURE)
                         {
                             SecurityMenuItemClearPassword.Visible = true;
                         }
@@ -230,7 +220,7 @@ namespace DRAVAVEX.DorriNia
                         SecurityMenuItemMemberMaintanance.Visible = false;
                         tsSeparator2_ContextMenuSecurityItem.Visible = true;
                     }
-                    else if (CJobInfo.EFuncKind.Security_Group == eFuncKind)
+                    else if (CJobInfo.EFuncKind.GROUP == eFuncKind)
                     {
                         SecurityMenuItemClearPassword.Visible = false;
                         SecurityMenuItemMemberMaintanance.Enabled = fIsAdministrator;
@@ -283,7 +273,7 @@ namespace DRAVAVEX.DorriNia
                     ContextMenuJob.Show(this, Point);
                     break;
 
-                case CJobInfo.EFuncKind.Output:
+                case CJobInfo.EFuncKind.DATANATURE:
                     JobMenuItemRun.Enabled = true;
                     ToolStripMenuItem pOutputItem1 = JobMenuItemExport;
                     ToolStripMenuItem pOutputItem2 = JobMenuItemCut;
@@ -307,7 +297,7 @@ namespace DRAVAVEX.DorriNia
                     ContextMenuJob.Show(this, Point);
                     break;
 
-                case CJobInfo.EFuncKind.Extract:
+                case CJobInfo.EFuncKind.EXTRACT:
                     JobMenuItemRun.Enabled = true;
                     ToolStripMenuItem pExtractItem1 = JobMenuItemExport;
                     ToolStripMenuItem pExtractItem2 = JobMenuItemCut;
@@ -331,7 +321,7 @@ namespace DRAVAVEX.DorriNia
                     ContextMenuJob.Show(this, Point);
                     break;
 
-                case CJobInfo.EFuncKind.Cleansing:
+                case CJobInfo.EFuncKind.CLEANSING:
                     JobMenuItemRun.Enabled = true;
                     ToolStripMenuItem pCleansingItem1 = JobMenuItemExport;
                     ToolStripMenuItem pCleansingItem2 = JobMenuItemCut;
@@ -357,15 +347,15 @@ namespace DRAVAVEX.DorriNia
 
                 // These kinds share one layout with no kind-specific commands. Output_WebReport is
                 // handled separately because it shows the web report environment command.
-                case CJobInfo.EFuncKind.Matching:
-                case CJobInfo.EFuncKind.Summary:
-                case CJobInfo.EFuncKind.FileAppend:
-                case CJobInfo.EFuncKind.Append:
-                case CJobInfo.EFuncKind.Output_Excel:
-                case CJobInfo.EFuncKind.Output_CSV:
-                case CJobInfo.EFuncKind.Output_PDF:
-                case CJobInfo.EFuncKind.Output_HTML:
-                case CJobInfo.EFuncKind.CrossAppend:
+                case CJobInfo.EFuncKind.DATA_MATCHING:
+                case CJobInfo.EFuncKind.SUMMARY:
+                case CJobInfo.EFuncKind.FILE_APPEND:
+                case CJobInfo.EFuncKind.APPEND:
+                case CJobInfo.EFuncKind.EXCEL:
+                case CJobInfo.EFuncKind.CSV:
+                case CJobInfo.EFuncKind.PDF:
+                case CJobInfo.EFuncKind.HTML:
+                case CJobInfo.EFuncKind.EXAPP:
                     JobMenuItemRun.Enabled = true;
                     ToolStripMenuItem pMatchingItem1 = JobMenuItemExport;
                     ToolStripMenuItem pMatchingItem2 = JobMenuItemCut;
@@ -391,7 +381,7 @@ namespace DRAVAVEX.DorriNia
                     ContextMenuJob.Show(this, Point);
                     break;
 
-                case CJobInfo.EFuncKind.Output_WebReport:
+                case CJobInfo.EFuncKind.WEBREPORT:
                     JobMenuItemRun.Enabled = true;
                     ToolStripMenuItem pOutput_WebReportItem1 = JobMenuItemExport;
                     ToolStripMenuItem pOutput_WebReportItem2 = JobMenuItemCut;
@@ -418,7 +408,7 @@ namespace DRAVAVEX.DorriNia
                 // Schedules use their own menu. Running a schedule and viewing its properties stay
                 // enabled for every user, while editing, removing the task and the clipboard
                 // commands need administrator rights.
-                case CJobInfo.EFuncKind.Planning:
+                case CJobInfo.EFuncKind.SCHEDULING:
                     SchedulingMenuItemRun.Enabled = true;
                     ToolStripMenuItem pPlanningItem1 = SchedulingMenuItemExportItem;
                     ToolStripMenuItem pPlanningItem2 = SchedulingMenuItemCut;

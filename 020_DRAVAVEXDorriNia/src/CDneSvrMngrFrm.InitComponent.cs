@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DRAVAVEX.Lib.Log;
-using DRAVAVEX.Lib.DBAccess;
 
 namespace DRAVAVEX.DorriNia
 {

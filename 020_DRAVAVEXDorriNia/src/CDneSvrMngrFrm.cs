@@ -6,9 +6,8 @@ using System.Drawing;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Xml;
-using dnaCommon;
-using SCDneDataMngrCommon;
-using SCDneSvrMngrCommon;
+using static DRAVAVEX.DorriNia.SCDneDataMngrCommon;
+using static DRAVAVEX.DorriNia.SCDneSvrMngrCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -132,7 +132,7 @@ namespace DRAVAVEX.DorriNia {
 			// 入力値ﾁｪｯｸ
 			if ( CheckValues() ) {
 				// ｼﾞｮﾌﾞ実行
-                SCDneSvrMngrCommon.ExecuteJobMngr( m_ExAppInfo, CJobInfo.EParentProcessType.JOB_PARENT_PROCESS_WINDOW, LogClient );
+                SCDneSvrMngrCommon.ExecuteJobMngr( m_ExAppInfo, CJobInfo.EParentProcessType.SvrMngr, LogClient );
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace DRAVAVEX.DorriNia {
         /// <param name="e">引数オブジェクト（未使用・null）</param>
         private void CExAppPropertyDlg_HelpButtonClicked( object sender, CancelEventArgs e ) {
             // 画面へのヘルプメニュー表示
-            SCServerHelp.ShowHelp( SCServerHelp.SCSHOW_HELP_VALUE.EX_APP_DLG );	// 外部アプリケーション（ｻｰﾊﾞ設定）画面
+            SCServerHelp.ShowHelp( 15, SCServerHelp.XDNS_DLG_External_Prop );	// 外部アプリケーション（ｻｰﾊﾞ設定）画面
         }
     }
 }

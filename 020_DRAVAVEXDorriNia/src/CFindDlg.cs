@@ -5,12 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DRAVAVEXCommon;
-using DorriNia.Properties;
-using DorriNiaConsts;
-using DRAVAVEXObject;
-using Shared.DBA.Services;
-using NSDNDBA;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -151,8 +145,8 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Only filters and auto-filters get a row, and every other element type is
                     // dropped.
-                    if (SCDneSvrMngrCommon.GetItem(listID[i], m_dictJobInfo).ElementType == CJobInfo.EElementType.FILTER ||
-                        SCDneSvrMngrCommon.GetItem(listID[i], m_dictJobInfo).ElementType == CJobInfo.EElementType.AUTOFILTER)
+                    if (SCDneSvrMngrCommon.GetItem(listID[i], m_dictJobInfo).FuncKind == CJobInfo.EFuncKind.FILTER ||
+                        SCDneSvrMngrCommon.GetItem(listID[i], m_dictJobInfo).FuncKind == CJobInfo.EFuncKind.AUTOFILTER)
                     {
                         CJobInfo jiTmp = SCDneSvrMngrCommon.GetItem(listID[i], m_dictJobInfo);
                         if (jiTmp != null)
@@ -273,7 +267,7 @@ namespace DRAVAVEX.DorriNia
             foreach (CJobInfo.EFuncKind eFuncKindTmp in Enum.GetValues(typeof(CJobInfo.EFuncKind)))
             {
                 // FUNC_NOTHING never appears in the list, so SetComboBoxItem maps it to index 0.
-                if (eFuncKindTmp != CJobInfo.EFuncKind.FUNC_NOTHING)
+                if (eFuncKindTmp != CJobInfo.EFuncKind.INVALID)
                 {
                     CComboBoxFuncKind item = new CComboBoxFuncKind(
                         TypeDescriptor.GetConverter(eFuncKindTmp).ConvertToString(eFuncKindTmp), eFuncKindTmp, true);
@@ -338,7 +332,7 @@ namespace DRAVAVEX.DorriNia
 
         private void SetComboBoxItem(CJobInfo.EFuncKind eFuncKind)
         {
-            if (eFuncKind == CJobInfo.EFuncKind.FUNC_NOTHING)
+            if (eFuncKind == CJobInfo.EFuncKind.INVALID)
             {
                 // Falls back to the first listed kind. If no item matches, the selection is left
                 // unchanged.
@@ -366,19 +360,19 @@ namespace DRAVAVEX.DorriNia
                 string strImageKey = string.Empty;
                 // Any other element type keeps an empty key, and ImageList returns null for a key
                 // it doesn't hold.
-                if (JobInfo.ElementType == CJobInfo.EElementType.FILTER)
+                if (JobInfo.FuncKind == CJobInfo.EFuncKind.FILTER)
                 {
                     strImageKey = SCDneSvrMngrCommon.GetFuncIconImageKey(JobInfo);
                 }
-                else if (JobInfo.ElementType == CJobInfo.EElementType.AUTOFILTER)
+                else if (JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER)
                 {
-                    if (JobInfo.FuncKind == CJobInfo.EFuncKind.FUNC_ADD_SERIAL_NO)
+                    if (JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER)
                     {
-                        strImageKey = CCommon.GetEnumMessage(CJobInfo.EImageListIndex.IMG_LIST_AUTO_FILTER_ADD_SEQUENCE_NUMBER, typeof(CJobInfo.EImageListIndex));
+                        strImageKey = CCommon.GetEnumMessage(CJobInfo.EImageListIndex.TV_AUTOFILTER_ITEM, typeof(CJobInfo.EImageListIndex));
                     }
                     else
                     {
-                        strImageKey = CCommon.GetEnumMessage(CJobInfo.EImageListIndex.IMG_LIST_AUTO_FILTER_EXTRACT, typeof(CJobInfo.EImageListIndex));
+                        strImageKey = CCommon.GetEnumMessage(CJobInfo.EImageListIndex.TV_AUTOFILTER_ITEM, typeof(CJobInfo.EImageListIndex));
                     }
                 }
 

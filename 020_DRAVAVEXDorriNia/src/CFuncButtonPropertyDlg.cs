@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Common;
-using Common.Control;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -81,7 +79,7 @@ namespace DRAVAVEX.DorriNia
 
         private void BtnToolButton_Click(object sender, EventArgs e)
         {
-            using (BravoNorBarSettingDlg oSetDlg = new BravoNorBarSettingDlg(BravoNorBarSettingDataClass.ESelScreen.Structured, BravoNorBarSettingDataClass.m_lstClientSettingBtnIndex, BravoNorBarSettingDataClass.EExecuteMode.SetFuncBtn))
+            using (BravoNorBarSettingDlg oSetDlg = new BravoNorBarSettingDlg(BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_DATA_STRUCT, BravoNorBarSettingDataClass.m_lstClientSettingBtnIndex, BravoNorBarSettingDataClass.EExecuteMode.EEXECUTE_MODE_SERVER))
             {
                 oSetDlg.StartPosition = FormStartPosition.CenterParent;
 
@@ -94,16 +92,16 @@ namespace DRAVAVEX.DorriNia
                     {
                         switch (SelScreen)
                         {
-                            case BravoNorBarSettingDataClass.ESelScreen.Structured:
+                            case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_DATA_STRUCT:
                                 m_FuncButtonInfo.ToolBarSetting_Struct = oSetDlg.GetSetFuncBtnString(SelScreen);
                                 break;
-                            case BravoNorBarSettingDataClass.ESelScreen.Button:
+                            case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_BUTTON:
                                 m_FuncButtonInfo.ToolBarSetting_Button = oSetDlg.GetSetFuncBtnString(SelScreen);
                                 break;
-                            case BravoNorBarSettingDataClass.ESelScreen.Cross:
+                            case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_CROSS:
                                 m_FuncButtonInfo.ToolBarSetting_Cross = oSetDlg.GetSetFuncBtnString(SelScreen);
                                 break;
-                            case BravoNorBarSettingDataClass.ESelScreen.List:
+                            case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_LIST:
                                 m_FuncButtonInfo.ToolBarSetting_List = oSetDlg.GetSetFuncBtnString(SelScreen);
                                 break;
                         }
@@ -202,7 +200,7 @@ namespace DRAVAVEX.DorriNia
 
                 switch (SelScreen)
                 {
-                    case BravoNorBarSettingDataClass.ESelScreen.Structured:
+                    case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_DATA_STRUCT:
                         if (string.IsNullOrEmpty(m_FuncButtonInfo.ToolBarSetting_Struct))
                         {
                             // Each screen's setting is one string of comma-separated button
@@ -217,7 +215,7 @@ namespace DRAVAVEX.DorriNia
                             strIndex = m_FuncButtonInfo.ToolBarSetting_Struct;
                         }
                         break;
-                    case BravoNorBarSettingDataClass.ESelScreen.Button:
+                    case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_BUTTON:
                         if (string.IsNullOrEmpty(m_FuncButtonInfo.ToolBarSetting_Button))
                         {
                             m_FuncButtonInfo.ToolBarSetting_Button = strIndex = "0,2,3,4,11 100,107,108,109 202,203,204,205,206 301,302,303 400,401,402 500,501,502,503 600,601,602,603,604,613,614,615  800,801,802";
@@ -227,7 +225,7 @@ namespace DRAVAVEX.DorriNia
                             strIndex = m_FuncButtonInfo.ToolBarSetting_Button;
                         }
                         break;
-                    case BravoNorBarSettingDataClass.ESelScreen.Cross:
+                    case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_CROSS:
                         if (string.IsNullOrEmpty(m_FuncButtonInfo.ToolBarSetting_Cross))
                         {
                             m_FuncButtonInfo.ToolBarSetting_Cross = strIndex = "0,2,3,4,12,5,6,7,8,9,10,11 100,110 207,208,209,210,211,212,219,205,206 302,303 403,400,404 500,501,502,503 605,606,607,608,609,610,611,612,617,616,613,614,615 700 800,801,802";
@@ -237,7 +235,7 @@ namespace DRAVAVEX.DorriNia
                             strIndex = m_FuncButtonInfo.ToolBarSetting_Cross;
                         }
                         break;
-                    case BravoNorBarSettingDataClass.ESelScreen.List:
+                    case BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_LIST:
                         if (string.IsNullOrEmpty(m_FuncButtonInfo.ToolBarSetting_List))
                         {
                             m_FuncButtonInfo.ToolBarSetting_List = strIndex = "0,2,3,4,12,5,6,7,8,9,10,11 100,110 207,213,208,214,215,218,212,219,205,206 303 403,400,404 500,501,502,503 605,606,607,608,609,610,611,613,614,615 700 800,801,802";

@@ -115,7 +115,7 @@ namespace DRAVAVEX.DorriNia
             // take their enabled state from the stored setting on the next line.
             chkboxFolderPublicControl.Checked = false;
             chkboxFolderPublicControl.Checked = true;
-            chkboxFolderPublicControl.Checked = (m_GroupInfo.PublicColderControl == CGroupInfo.EPublicColderControl.PUBLIC_FOLDER_CONTROL_YES);
+            chkboxFolderPublicControl.Checked = (m_GroupInfo.PublicColderControl == CGroupInfo.EPublicColderControl.DO);
             labelFolderPublic.Text = "フォルダーの公開：";
             textFolderPublic.Text = m_GroupInfo.FolderPublic;
 
@@ -174,7 +174,7 @@ namespace DRAVAVEX.DorriNia
             m_GroupInfo.FuncName = this.FuncName;
             m_GroupInfo.Name = textboxJobName.Text;
             m_GroupInfo.Comment = textboxComment.Text;
-            m_GroupInfo.PublicColderControl = ( chkboxFolderPublicControl.Checked ? CGroupInfo.EPublicColderControl.PUBLIC_FOLDER_CONTROL_YES : CGroupInfo.EPublicColderControl.PUBLIC_FOLDER_CONTROL_NO );
+            m_GroupInfo.PublicColderControl = ( chkboxFolderPublicControl.Checked ? CGroupInfo.EPublicColderControl.DO : CGroupInfo.EPublicColderControl.NONE );
 
             m_GroupInfo.FolderPublic = textFolderPublic.Text;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using dnaOutputProc;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -25,12 +24,12 @@ namespace DRAVAVEX.DorriNia
                 if ( chkBoxUseDefaultSetting.Checked ==true )
                 {
                     cResultHandler.ResultHandlerDefault = 
-                        CResultHandler.EResultHandlerDefault.USEDEFAULT;
+                        CResultHandler.EResultHandlerDefault.DO;
                 }
                 else
                 {
                     cResultHandler.ResultHandlerDefault =
-                        CResultHandler.EResultHandlerDefault.INDIVIDUALITY;
+                        CResultHandler.EResultHandlerDefault.NONE;
                     // Interval is set only for an individual setting; with the default it keeps
                     // whatever CResultHandler starts with. The controls hold whole numbers, so the
                     // decimal's text parses as an int.
@@ -40,34 +39,34 @@ namespace DRAVAVEX.DorriNia
                 if ( chkboxAutoInputFile.Checked == true )
                 {
                     cResultHandler.AutoInputFile =
-                        CResultHandler.EAutoInputFile.AUTO_INPUTFILE;
+                        CResultHandler.EAutoInputFile.DO;
                 }
                 else
                 {
                     cResultHandler.AutoInputFile =
-                        CResultHandler.EAutoInputFile.MANUAL_INPUTFILE;
+                        CResultHandler.EAutoInputFile.NONE;
                 }
 
                 if ( chkboxAutoOutputFile.Checked == true )
                 {
                     cResultHandler.AutoOutputFile =
-                        CResultHandler.EAutoOutputFile.AUTO_OUTPUTFILE;
+                        CResultHandler.EAutoOutputFile.DO;
                 }
                 else
                 {
                     cResultHandler.AutoOutputFile =
-                        CResultHandler.EAutoOutputFile.MANUAL_OUTPUTFILE;
+                        CResultHandler.EAutoOutputFile.NONE;
                 }
 
                 if ( radbtnEndTask.Checked == true )
                 {
                     cResultHandler.ResultHandlerKind =
-                        CResultHandler.EResultHandlerKind.END_TASK;
+                        CResultHandler.EResultHandlerKind.STOP;
                 }
                 else if ( radbtnJobRun.Checked == true )
                 {
                     cResultHandler.ResultHandlerKind =
-                        CResultHandler.EResultHandlerKind.EXEC_JOB;
+                        CResultHandler.EResultHandlerKind.EXECUTE_JOB;
                     // CurrentRow is null on an empty grid. btnOK_Click refuses OK when no row is
                     // selected, so read this property only after the dialog has returned OK.
                     cResultHandler.ExecuteNextJobNo =
@@ -76,7 +75,7 @@ namespace DRAVAVEX.DorriNia
                 else if ( radbtnRetry.Checked == true )
                 {
                     cResultHandler.ResultHandlerKind =
-                        CResultHandler.EResultHandlerKind.RETURY;
+                        CResultHandler.EResultHandlerKind.RETRY;
                     cResultHandler.RetryTimes = int.Parse( nudRetryTimes.Value.ToString());
                     cResultHandler.RetryInterval = int.Parse(nudErrorInterval.Value.ToString());
                 }
@@ -377,7 +376,7 @@ namespace DRAVAVEX.DorriNia
             #region 文字列取込オプション
             // ファイル取り込み設定
             if ( cSelectedJobInfo.ResultHandler.ResultHandlerDefault
-                == CResultHandler.EResultHandlerDefault.USEDEFAULT )
+                == CResultHandler.EResultHandlerDefault.DO )
             {
                 // 「ファイル出力オプションの設定の既定値を使用する」にチェック
                 chkBoxUseDefaultSetting.Checked = true;
@@ -403,7 +402,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             if ( cSelectedJobInfo.ResultHandler.AutoInputFile
-                == CResultHandler.EAutoInputFile.AUTO_INPUTFILE )
+                == CResultHandler.EAutoInputFile.DO )
             {
                 // 「前のジョブの出力ファイルを基ファイルとして使用する」にチェックを付ける
                 chkboxAutoInputFile.Checked = true;
@@ -415,7 +414,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             if (cSelectedJobInfo.ResultHandler.AutoOutputFile
-                == CResultHandler.EAutoOutputFile.AUTO_OUTPUTFILE)
+                == CResultHandler.EAutoOutputFile.DO)
             {
                 // 「出力ファイルを自動で設定する」にチェックを付ける
                 chkboxAutoOutputFile.Checked = true;
@@ -430,7 +429,7 @@ namespace DRAVAVEX.DorriNia
             switch ( cSelectedJobInfo.ResultHandler.ResultHandlerKind )
             {
                     // リトライ
-                case CResultHandler.EResultHandlerKind.RETURY:
+                case CResultHandler.EResultHandlerKind.RETRY:
                     // Assigning Value outside Minimum..Maximum throws ArgumentOutOfRangeException.
                     // SetDefaultData must run before this, because it raises the maxima from the
                     // default of 100 to 32767 seconds and 99 times.
@@ -443,7 +442,7 @@ namespace DRAVAVEX.DorriNia
                     this.radbtnRetry.Checked = true;
                     break;
                     // ジョブ実行
-                case CResultHandler.EResultHandlerKind.EXEC_JOB:
+                case CResultHandler.EResultHandlerKind.EXECUTE_JOB:
                     // Grid row r holds list entry r+1, because AddItem skips entry 0, the job
                     // being edited. The difference finds the right row only while job numbers rise
                     // by one per entry. For example, editing job 2 with next job 5 gives 3, which
@@ -466,7 +465,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     break;
                     // タスク終了
-                case CResultHandler.EResultHandlerKind.END_TASK:
+                case CResultHandler.EResultHandlerKind.STOP:
                     // The designer already checks this button, so no CheckedChanged fires here.
                     // Both groups stay hidden as SetDefaultData left them.
                     this.radbtnEndTask.Checked = true;

@@ -1,11 +1,4 @@
-using DRAVAVEX.DRAVAVEXCommon;
-using DRAVAVEX.DRAVAVEXServerCommon;
-using DRAVAVEX.DRAVAVEXCustom;
-using DRAVAVEX.DRAVAVEXCustomInit;
-using Nskeyedc;
-using NSKeyInit;
 
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -5,14 +5,7 @@ using System.Net.Mail;
 using System.ComponentModel;
 using System.Reflection;
 
-using DRAVAVEX.DRAVAVEXCommon;
-using DRAVAVEX.DRAVAVEXServerCommon;
-using DRAVAVEX.DRAVAVEXCustom;
-using DRAVAVEX.DRAVAVEXCustomInit;
-using Nskeyedc;
-using NSKeyInit;
 
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -56,16 +49,16 @@ namespace DRAVAVEX.DorriNia
                 CSchedulingInfo.stMailAlert stMailAlert;
 
                 if (chkBoxUseMailAlertDefault.Checked)
-                    stMailAlert.eMailAlertDefault = CSchedulingInfo.EMailAlertDefault.USE_DEFAULT;
+                    stMailAlert.eMailAlertDefault = CSchedulingInfo.EMailAlertDefault.DO;
                 else
-                    stMailAlert.eMailAlertDefault = CSchedulingInfo.EMailAlertDefault.ORIGINAL;
+                    stMailAlert.eMailAlertDefault = CSchedulingInfo.EMailAlertDefault.NONE;
                 // This relies on SelectedIndex having been set in SetDialogInfo. An index of -1
                 // would throw here.
                 stMailAlert.eMailAlertKind = ((CComboBoxItemMailAlertKind)cmbMailAlert.Items[cmbMailAlert.SelectedIndex]).MailAlertKind;
                 if (chkBoxExportSystemLog.Checked)
-                    stMailAlert.eExportSystemLog = CSchedulingInfo.EExportSystemLog.CONTENTS;
+                    stMailAlert.eExportSystemLog = CSchedulingInfo.EExportSystemLog.DO;
                 else
-                    stMailAlert.eExportSystemLog = CSchedulingInfo.EExportSystemLog.NAME;
+                    stMailAlert.eExportSystemLog = CSchedulingInfo.EExportSystemLog.NONE;
 
                 return stMailAlert;
             }
@@ -221,8 +214,8 @@ namespace DRAVAVEX.DorriNia
         {
             // Path conversion is offered only for ERROR and ALL. Its checked state is still saved
             // when the box is disabled.
-            if (cmbMDA_PathNotify.SelectedIndex == (int)CSchedulingInfo.ENotifyPath.ERROR ||
-                cmbMDA_PathNotify.SelectedIndex == (int)CSchedulingInfo.ENotifyPath.ALL)
+            if (cmbMDA_PathNotify.SelectedIndex == (int)CSchedulingInfo.ENotifyPath.OUTPUT_FILE_FULLPATH ||
+                cmbMDA_PathNotify.SelectedIndex == (int)CSchedulingInfo.ENotifyPath.ORIGINAL_FILE_FULLPATH)
             {
                 chkBoxMDA_ChangePath.Enabled = true;
             }
@@ -241,11 +234,11 @@ namespace DRAVAVEX.DorriNia
         {
             // Only these intervals take start month, cutoff date or start weekday. The stored
             // values are kept for the others.
-            if (cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.EVERY_THISMONTH ||
-                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.EVERY_NEXTMONTH ||
-                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.THISWEEK_FROM_THEDAY ||
-                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.NEXTWEEK_FROM_THEDAY ||
-                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.EVERY_CUSTOM)
+            if (cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.FISCAL_MONTH ||
+                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.QUARTER_TERM ||
+                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.WEEK ||
+                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.HALF_TERM ||
+                cmbMDA_SendInterval.SelectedIndex == (int)CSchedulingInfo.ESendInterval.FISCAL_YEAR)
             {
                 btnMDA_Detail.Enabled = true;
             }
@@ -296,7 +289,7 @@ namespace DRAVAVEX.DorriNia
                 SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、前回送信日時をクリアできませんでした。\r\n\r\n{0}", ex.Message), this.Text);
                 // Logged as well as shown, so the exception is kept after the message box closes.
                 m_SystemInfo.WriteSystemLog(
-                    60, CLogInfo.EServerModuleName.SERVER,
+                    60, CLogInfo.EServerModuleName.dneSvrMngr,
                     MethodBase.GetCurrentMethod().Name,
                     "エラー", "前回送信日時をクリアする際に例外が発生しました。", string.Empty, ex
                 );
@@ -401,8 +394,8 @@ namespace DRAVAVEX.DorriNia
         private void CMailSettingDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             SCServerHelp.ShowHelp(
-                (int)CResServerManager.EServerHelpDir.RES_SERVERJOBSCHEDULER,
-                (int)CResServerManager.EServerJobSchedulerHtmlId.MAIL_SETTING_DLG);
+                15,
+                SCServerHelp.XDNS_DLG_Schedule_Prop_MailSet);
         }
 
         #endregion
@@ -422,10 +415,10 @@ namespace DRAVAVEX.DorriNia
             // default.
             switch (stMailAlert.eMailAlertDefault)
             {
-                case CSchedulingInfo.EMailAlertDefault.USE_DEFAULT:
+                case CSchedulingInfo.EMailAlertDefault.DO:
                     chkBoxUseMailAlertDefault.Checked = true;
                     break;
-                case CSchedulingInfo.EMailAlertDefault.ORIGINAL:
+                case CSchedulingInfo.EMailAlertDefault.NONE:
                     chkBoxUseMailAlertDefault.Checked = false;
                     break;
                 default:
@@ -440,10 +433,10 @@ namespace DRAVAVEX.DorriNia
             // An unknown value is shown as CONTENTS, which is checked.
             switch (stMailAlert.eExportSystemLog)
             {
-                case CSchedulingInfo.EExportSystemLog.NAME:
+                case CSchedulingInfo.EExportSystemLog.NONE:
                     chkBoxExportSystemLog.Checked = false;
                     break;
-                case CSchedulingInfo.EExportSystemLog.CONTENTS:
+                case CSchedulingInfo.EExportSystemLog.DO:
                     chkBoxExportSystemLog.Checked = true;
                     break;
                 default:
@@ -457,11 +450,11 @@ namespace DRAVAVEX.DorriNia
 
             // These follow the server options. A disabled group is still loaded and still returned
             // by MailAlert and MailDataAlert.
-            gBoxMailAlert.Enabled = m_OptionInfo.UseMailAlert == COptionInfo.EUseMailAlert.ON;
-            gBoxMailDataAlert.Enabled = m_OptionInfo.UseMailDataAlert == COptionInfo.EUseMailAlert.ON;
+            gBoxMailAlert.Enabled = m_OptionInfo.UseMailAlert == COptionInfo.EUseMailAlert.YES;
+            gBoxMailDataAlert.Enabled = m_OptionInfo.UseMailDataAlert == COptionInfo.EUseMailAlert.YES;
             // Anything but ORIGINAL counts as using the default, matching the error notice switch
             // above.
-            chkBoxMDA_UseDefault.Checked = stMailDataAlert.eUseDefault != CSchedulingInfo.EMailAlertDefault.ORIGINAL;
+            chkBoxMDA_UseDefault.Checked = stMailDataAlert.eUseDefault != CSchedulingInfo.EMailAlertDefault.NONE;
             cmbMDA_Send.SelectedIndex = (int)stMailDataAlert.eMailDataAlertKind;
             chkBoxMDA_Detail.Checked = stMailDataAlert.fOutputDetail;
             txtMDA_Comment.Text = stMailDataAlert.strComment;
@@ -578,7 +571,7 @@ namespace DRAVAVEX.DorriNia
             // Fields not set below keep what Init gives them.
             stMailDataAlert.Init();
 
-            stMailDataAlert.eUseDefault = chkBoxMDA_UseDefault.Checked ? CSchedulingInfo.EMailAlertDefault.USE_DEFAULT : CSchedulingInfo.EMailAlertDefault.ORIGINAL;
+            stMailDataAlert.eUseDefault = chkBoxMDA_UseDefault.Checked ? CSchedulingInfo.EMailAlertDefault.DO : CSchedulingInfo.EMailAlertDefault.NONE;
             stMailDataAlert.eMailDataAlertKind = (CSchedulingInfo.EMailDataAlertKind)cmbMDA_Send.SelectedIndex;
             stMailDataAlert.fOutputDetail = chkBoxMDA_Detail.Checked;
             stMailDataAlert.strComment = txtMDA_Comment.Text;

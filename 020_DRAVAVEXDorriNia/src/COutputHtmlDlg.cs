@@ -295,8 +295,8 @@ namespace DRAVAVEX.DorriNia {
                         strNote = string.Format("■出力先\r\n{0}", FolderDialog.SelectedPath);
 
                         m_cDneSvrDataMngr.System.WriteOperationLog(
-                            CLogInfo.EOpeLogCategory.OutputControl,
-                            CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.OutputCreateHtml, typeof(CLogInfo.EOpeLogActionCode)),
+                            CLogInfo.EOpeLogCategory.TOOL,
+                            CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.OUTPUT_SYSTEMINFO, typeof(CLogInfo.EOpeLogActionCode)),
                             strResult,
                             "",
                             strNote,
@@ -314,7 +314,7 @@ namespace DRAVAVEX.DorriNia {
                     if (cbPassword.Checked) {
 
                         //パスワードダイアログを開く
-                        CPasswordConfirmDlg passwordConfirm = new CPasswordConfirmDlg(CPasswordConfirmDlg.EPasswordConfirmDlgMode.SetPassword);
+                        CPasswordConfirmDlg passwordConfirm = new CPasswordConfirmDlg(CPasswordConfirmDlg.EPasswordConfirmDlgMode.OUTPUT_HTML);
                         if (DialogResult.OK == passwordConfirm.ShowDialog()) {
                             //テキストを一時保存
                             stPassWyrd = passwordConfirm.GetPasswordText;
@@ -387,8 +387,8 @@ namespace DRAVAVEX.DorriNia {
 
                         // For a zip export, the log target is the folder that holds the zip file.
                         m_cDneSvrDataMngr.System.WriteOperationLog(
-                                    CLogInfo.EOpeLogCategory.OutputControl,
-                                    CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.OutputCreateHtml, typeof(CLogInfo.EOpeLogActionCode)),
+                                    CLogInfo.EOpeLogCategory.TOOL,
+                                    CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.OUTPUT_SYSTEMINFO, typeof(CLogInfo.EOpeLogActionCode)),
                                     strResult,
                                     "",
                                     strNote,
@@ -1024,7 +1024,7 @@ namespace DRAVAVEX.DorriNia {
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベント発生情報</param>
         private void COutputHtmlDlg_HelpButtonClicked(object sender, CancelEventArgs e) {
-            SCServerHelp.ShowHelp((int)CCommon.EMenuKind.SystemMenu, (int)CCommon.EMenuActionCode.SystemOutputInfo);
+            SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_RegistrationInfoOut);
         }
 
         /// <summary>

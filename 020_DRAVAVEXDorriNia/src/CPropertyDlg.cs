@@ -1,5 +1,4 @@
 using DRAVAVEX.DorriNia.Properties;
-using NSDNDLL;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -255,7 +254,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The zero point and size written in the else branch are the marker SetLocation treats
             // as "no saved position".
-            if (m_Option != null && COptionInfo.ESaveUIPos.Save == m_Option.SaveUIPos)
+            if (m_Option != null && COptionInfo.ESaveUIPos.YES == m_Option.SaveUIPos)
             {
                 m_JobInfo.Location = this.Location;
                 m_JobInfo.Size = this.Size;
@@ -264,6 +263,14 @@ namespace DRAVAVEX.DorriNia
                 m_JobInfo.Location = new System.Drawing.Point(0, 0);
                 m_JobInfo.Size = new System.Drawing.Size(0, 0);
             }
+        }
+
+        /// <summary>
+        /// EventHandler(PropertyValueChanged): 値の変更で他の項目の表示も変わるので描き直す
+        /// </summary>
+        private void PropertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        {
+            PropertyGrid.Refresh();
         }
 
         /// <summary>
@@ -295,26 +302,26 @@ namespace DRAVAVEX.DorriNia
             switch (JobInfo.FuncKind) {
                 case CJobInfo.EFuncKind.USER: strMsg = "ユーザー名"; break;
                 case CJobInfo.EFuncKind.GROUP: strMsg = "グループ名"; break;
-                case CJobInfo.EFuncKind.FUNCTIONBUTTON: strMsg = "機能ボタン名"; break;
-                case CJobInfo.EFuncKind.DATAFILTER: strMsg = "データフィルター名"; break;
-                case CJobInfo.EFuncKind.TABLEFILTER: strMsg = "テーブルフィルター名"; break;
-                case CJobInfo.EFuncKind.TABLEDATA_BACKUP:
-                case CJobInfo.EFuncKind.TABLEDATA_UPDATE:
-                case CJobInfo.EFuncKind.FUNCTION:
-                case CJobInfo.EFuncKind.FILE_COPY:
-                case CJobInfo.EFuncKind.METADATA_BACKUP:
-                case CJobInfo.EFuncKind.METADATA_RESTORE:
-                case CJobInfo.EFuncKind.FULLBACKUP_DATABASE:
-                case CJobInfo.EFuncKind.DIFFERENTIALBACKUP_DATABASE:
-                case CJobInfo.EFuncKind.TRANSACTIONLOGBACKUP_DATABASE:
+                case CJobInfo.EFuncKind.FUNCBUTTON: strMsg = "機能ボタン名"; break;
+                case CJobInfo.EFuncKind.FILTER: strMsg = "データフィルター名"; break;
+                case CJobInfo.EFuncKind.AUTOFILTER: strMsg = "テーブルフィルター名"; break;
+                case CJobInfo.EFuncKind.EXTRACT:
+                case CJobInfo.EFuncKind.CLEANSING:
+                case CJobInfo.EFuncKind.DATA_MATCHING:
+                case CJobInfo.EFuncKind.SUMMARY:
+                case CJobInfo.EFuncKind.FILE_APPEND:
+                case CJobInfo.EFuncKind.APPEND:
+                case CJobInfo.EFuncKind.DATANATURE:
+                case CJobInfo.EFuncKind.EXCEL:
+                case CJobInfo.EFuncKind.CSV:
+                case CJobInfo.EFuncKind.PDF:
+                case CJobInfo.EFuncKind.HTML:
+                case CJobInfo.EFuncKind.WEBREPORT:
+                case CJobInfo.EFuncKind.EXAPP:
                 case CJobInfo.EFuncKind.ETL:
-                case CJobInfo.EFuncKind.DATA_EXTRACTION:
-                case CJobInfo.EFuncKind.DATA_IMPORT:
-                case CJobInfo.EFuncKind.PERMISSION_COPY:
-                case CJobInfo.EFuncKind.SERVER_MANAGER_GROUP:
                     strMsg = "ジョブ名";
                     break;
-                case CJobInfo.EFuncKind.TASKGROUP:
+                case CJobInfo.EFuncKind.SCHEDULING:
                     strMsg = "タスク名";
                     break;
                 default: break;
@@ -325,32 +332,32 @@ namespace DRAVAVEX.DorriNia
                 return false;
             }
 
-            // USER, TASKGROUP, and the kinds that fall to default (DATAFILTER, TABLEFILTER) skip
+            // USER, SCHEDULING, and the kinds that fall to default (FILTER, AUTOFILTER) skip
             // the invalid-character check.
             switch (JobInfo.FuncKind) {
                 case CJobInfo.EFuncKind.GROUP:
-                case CJobInfo.EFuncKind.FUNCTIONBUTTON:
-                case CJobInfo.EFuncKind.TABLEDATA_BACKUP:
-                case CJobInfo.EFuncKind.TABLEDATA_UPDATE:
-                case CJobInfo.EFuncKind.FUNCTION:
-                case CJobInfo.EFuncKind.FILE_COPY:
-                case CJobInfo.EFuncKind.METADATA_BACKUP:
-                case CJobInfo.EFuncKind.METADATA_RESTORE:
+                case CJobInfo.EFuncKind.FUNCBUTTON:
+                case CJobInfo.EFuncKind.EXTRACT:
+                case CJobInfo.EFuncKind.CLEANSING:
+                case CJobInfo.EFuncKind.DATA_MATCHING:
+                case CJobInfo.EFuncKind.SUMMARY:
+                case CJobInfo.EFuncKind.FILE_APPEND:
+                case CJobInfo.EFuncKind.APPEND:
+                case CJobInfo.EFuncKind.DATANATURE:
+                case CJobInfo.EFuncKind.EXCEL:
+                case CJobInfo.EFuncKind.CSV:
+                case CJobInfo.EFuncKind.PDF:
+                case CJobInfo.EFuncKind.HTML:
+                case CJobInfo.EFuncKind.WEBREPORT:
+                case CJobInfo.EFuncKind.EXAPP:
                 case CJobInfo.EFuncKind.ETL:
-                case CJobInfo.EFuncKind.DATA_EXTRACTION:
-                case CJobInfo.EFuncKind.DATA_IMPORT:
-                case CJobInfo.EFuncKind.PERMISSION_COPY:
-                case CJobInfo.EFuncKind.SERVER_MANAGER_GROUP:
-                case CJobInfo.EFuncKind.FULLBACKUP_DATABASE:
-                case CJobInfo.EFuncKind.DIFFERENTIALBACKUP_DATABASE:
-                case CJobInfo.EFuncKind.TRANSACTIONLOGBACKUP_DATABASE:
                     if (CCommonFile.IsInvalidFileName(textboxJobName.Text)) {
                         SCMessageBoxWrapper.ShowMsgBoxError(string.Format("{0}に使用できない文字が含まれています。\r\n\r\n{1}", strMsg, CCommonFile.GetInvalidFileNameSring()), m_strCaption);
                         return false; 
                     }
                     break;
                 case CJobInfo.EFuncKind.USER:
-                case CJobInfo.EFuncKind.TASKGROUP:
+                case CJobInfo.EFuncKind.SCHEDULING:
                     break;
                 default: break;
             }
@@ -374,15 +381,15 @@ namespace DRAVAVEX.DorriNia
                 TreeNode resultNode = null;
                 // Task names are checked against the whole tree from RootNode. Other kinds are
                 // checked only among TargetNode's children, one level below it.
-                if (JobInfo.FuncKind == CJobInfo.EFuncKind.TASKGROUP) {
-                    resultNode = SCDneSvrMngrCommon.FindSameNode(RootNode.Nodes, textboxJobName.Text, CJobInfo.EElementType.JOB, m_dictJobInfo);
+                if (JobInfo.FuncKind == CJobInfo.EFuncKind.SCHEDULING) {
+                    resultNode = SCDneSvrMngrCommon.FindSameNode(RootNode.Nodes, textboxJobName.Text, CJobInfo.EElementType.ITEM, m_dictJobInfo);
                 }
                 else if (JobInfo.FuncKind == CJobInfo.EFuncKind.USER) {
                     // ユーザー名は大文字と小文字を区別しない
-                    resultNode = SCDneSvrMngrCommon.FindEx(TargetNode.Nodes, m_dictJobInfo, textboxJobName.Text.ToLower(), CJobInfo.EElementType.JOB, TargetNode.Level + 1);
+                    resultNode = SCDneSvrMngrCommon.FindEx(TargetNode.Nodes, m_dictJobInfo, textboxJobName.Text.ToLower(), CJobInfo.EElementType.ITEM, TargetNode.Level + 1);
                 }
                 else {
-                    resultNode = SCDneSvrMngrCommon.FindEx(TargetNode.Nodes, m_dictJobInfo, textboxJobName.Text, CJobInfo.EElementType.JOB, TargetNode.Level + 1);
+                    resultNode = SCDneSvrMngrCommon.FindEx(TargetNode.Nodes, m_dictJobInfo, textboxJobName.Text, CJobInfo.EElementType.ITEM, TargetNode.Level + 1);
                 }
                 if (resultNode != null) {
                     SCDneSvrMngrCommon.ShowMessage_ExistsSameItem(m_JobInfo.FuncKind);
@@ -393,12 +400,12 @@ namespace DRAVAVEX.DorriNia
             else if (EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE == Mode) {
                 // If the edited node is not found by JobID, no duplicate check is made. On a clash
                 // the textbox is reset to the node's current name.
-                if (JobInfo.FuncKind == CJobInfo.EFuncKind.TASKGROUP) {
+                if (JobInfo.FuncKind == CJobInfo.EFuncKind.SCHEDULING) {
                     // 編集対象タスクオブジェクトのノードを見つける
                     TreeNode findTaskChildNodeResult = SCDneSvrMngrCommon.FindSameNode(m_TargetNode.Nodes, JobInfo.JobID);
                     if (findTaskChildNodeResult != null) {
                         // 名称をキーにして検索
-                        TreeNode findTaskParentNodeResult = SCDneSvrMngrCommon.FindSameNode(m_SchedulingRootNode.Nodes, textboxJobName.Text, JobInfo.JobID, CJobInfo.EElementType.JOB, m_dictJobInfo);
+                        TreeNode findTaskParentNodeResult = SCDneSvrMngrCommon.FindSameNode(m_SchedulingRootNode.Nodes, textboxJobName.Text, JobInfo.JobID, CJobInfo.EElementType.ITEM, m_dictJobInfo);
                         if (findTaskParentNodeResult != null) {
                             SCDneSvrMngrCommon.ShowMessage_ExistsSameItem(m_JobInfo.FuncKind);
                             textboxJobName.Text = findTaskChildNodeResult.Text;
@@ -440,7 +447,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public void SetLocation()
         {
-            if (m_Option != null && COptionInfo.ESaveUIPos.Save == m_Option.SaveUIPos)
+            if (m_Option != null && COptionInfo.ESaveUIPos.YES == m_Option.SaveUIPos)
             {
                 // Only strictly positive coordinates are restored, because FormClosed stores (0,0)
                 // to mean "nothing saved". A position at X or Y of 0 or below is therefore never

@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DRAVAVEX.Common.SystemMngr;
-using DRAVAVEX.Common.TaskScheduler;
-using DBAccess;
-using SCCommonLib.Const;
-using SCDneDataMngrCommon;
-using SCDneSvrMngrCommon;
+using static DRAVAVEX.DorriNia.SCDneDataMngrCommon;
+using static DRAVAVEX.DorriNia.SCDneSvrMngrCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -109,8 +105,8 @@ namespace DRAVAVEX.DorriNia
                     labelScheduleInfo.Enabled = bEnable;
                     labelMailSetting.Enabled = bEnable;
                     btnMailSetting.Enabled = bEnable
-                        && (m_OptionInfo.UseMailAlert == COptionInfo.EUseMailAlert.UseMail
-                            || m_OptionInfo.UseMailDataAlert == COptionInfo.EUseMailAlert.UseMail);
+                        && (m_OptionInfo.UseMailAlert == COptionInfo.EUseMailAlert.YES
+                            || m_OptionInfo.UseMailDataAlert == COptionInfo.EUseMailAlert.YES);
                     labelJobSetting.Enabled = bEnable;
                     btnSelectJobs.Enabled = bEnable;
                     dgvJobs.Enabled = bEnable;
@@ -248,7 +244,7 @@ namespace DRAVAVEX.DorriNia
                     // Under the configured task account, the stored credentials are used without
                     // prompting. Otherwise the user is asked each time. Cancelling that prompt
                     // leaves the dialog open with the schedule already saved.
-                    if (this.m_OptionInfo.UseTaskAccount == COptionInfo.EUseTaskAccount.Use)
+                    if (this.m_OptionInfo.UseTaskAccount == COptionInfo.EUseTaskAccount.YES)
 	                {
                         m_SchedulingInfo.TaskInfo.Account = this.m_OptionInfo.Account_TaskSchedule;
                         m_SchedulingInfo.TaskInfo.Password = this.m_OptionInfo.Password_TaskScheduler;
@@ -257,7 +253,7 @@ namespace DRAVAVEX.DorriNia
 	                {
 		                String strAccount="";
 		                String strPassword="";
-		                if (DialogResult.OK != SCDneSvrMngrCommon.ShowAccountSettingDlg(this, ref strAccount, ref strPassword, CAccountSettingDlg.EAccountSettingDlgMode.JobMngr))
+		                if (DialogResult.OK != SCDneSvrMngrCommon.ShowAccountSettingDlg(this, ref strAccount, ref strPassword, CAccountSettingDlg.EAccountSettingDlgMode.TASK))
 		                {
 		                    break;
 		                }
@@ -303,7 +299,7 @@ namespace DRAVAVEX.DorriNia
         {
             if (this.CheckValues())
             {
-                SCDneSvrMngrCommon.ExecuteJobMngr(this.m_SchedulingInfo, CJobInfo.EParentProcessType.Schedule, LogClient);
+                SCDneSvrMngrCommon.ExecuteJobMngr(this.m_SchedulingInfo, CJobInfo.EParentProcessType.Task, LogClient);
             }
         }
 
@@ -797,7 +793,7 @@ namespace DRAVAVEX.DorriNia
 
                     //出力情報のオプションが設定されているかどうかで表示が異なる 2010/5/24
                     if (SchedulingInfo.SelectedJobInfo[nRowIndx].ResultHandler.ResultHandlerDefault 
-                        == CResultHandler.EResultHandlerDefault.Original)
+                        == CResultHandler.EResultHandlerDefault.NONE)
                     {
                         // Only column 3 and column 4 of the clicked row are refreshed. The rest of
                         // the grid is not rebuilt.
@@ -885,7 +881,7 @@ namespace DRAVAVEX.DorriNia
         {
             string strInterval = "";
 
-            if (SelectedJobInfo.ResultHandler.ResultHandlerDefault == CResultHandler.EResultHandlerDefault.Default)
+            if (SelectedJobInfo.ResultHandler.ResultHandlerDefault == CResultHandler.EResultHandlerDefault.DO)
             {
                 strInterval = "ファイル出力オプション設定の既定値を利用する";
             }

@@ -281,8 +281,8 @@ namespace DRAVAVEX.DorriNia
                 // The log entry is written for both success and error. The result text comes from
                 // sLogResult.
                 this.SystemInfo.WriteOperationLog(
-                                             CLogInfo.EOpeLogCategory.SERVER_LICENSE,
-                                             CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.SERVER_LICENSE_UPDATE,
+                                             CLogInfo.EOpeLogCategory.ENVIROMENT,
+                                             CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.LICENSE,
                                                                     typeof(CLogInfo.EOpeLogActionCode)),
                                              sLogResult,
                                              string.Empty,

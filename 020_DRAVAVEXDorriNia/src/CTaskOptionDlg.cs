@@ -145,7 +145,7 @@ namespace DRAVAVEX.DorriNia
             m_dtStartTime = TaskInfo.StartDateTime;
             // Idle triggers have no start or end date, so those controls are disabled, and
             // GetTaskInfo leaves the dates unchanged.
-            if (ETriggerKind.OnIdle == TaskInfo.TriggerKind)
+            if (ETriggerType.OnIdle == TaskInfo.TriggerType)
             {
                 dtpStartDate.Enabled = false;
                 chkboxEndDate.Checked = false;
@@ -176,7 +176,7 @@ namespace DRAVAVEX.DorriNia
             {
                 dtpEndData.Value = DateTime.Now;
             }
-            if( (TaskInfo.TriggerFlags & ETriggerFlags.TASK_TRIGGER_FLAG_HAS_END_DATE)  != 0 && TaskInfo.TriggerKind != ETriggerKind.OnIdle )
+            if( (TaskInfo.TriggerFlags & ETriggerFlags.HasEndDate)  != 0 && TaskInfo.TriggerType != ETriggerType.OnIdle )
             {
 				chkboxEndDate.Checked = true;
 			}
@@ -195,7 +195,7 @@ namespace DRAVAVEX.DorriNia
                 chkboxRepeatTask.Checked = true;
                 SetInterval( TaskInfo.tsWatchInterval );
                 SetDuration( TaskInfo.tsTaskDuration );
-                if ((TaskInfo.TriggerFlags & ETriggerFlags.TASK_TRIGGER_FLAG_KILL_AT_DURATION_END) != 0)
+                if ((TaskInfo.TriggerFlags & ETriggerFlags.KillAtDurationEnd) != 0)
 				{
                     chkboxCompelTaskEnd.Checked = true;
 				}
@@ -350,17 +350,17 @@ namespace DRAVAVEX.DorriNia
         public void GetTaskInfo( SCTaskScheduler.CTaskInfo cTaskInfo )
         {
             // Dates are written back only for triggers other than idle, matching SetTaskInfo.
-            if ( ETriggerKind.OnIdle != cTaskInfo.TriggerKind )
+            if ( ETriggerType.OnIdle != cTaskInfo.TriggerType )
             {
                 cTaskInfo.StartDateTime = dtpStartDate.Value;
                 if ( chkboxEndDate.Checked )
                 {
                     cTaskInfo.EndDate = dtpEndData.Value;
-                    cTaskInfo.TriggerFlags = ETriggerFlags.TASK_TRIGGER_FLAG_HAS_END_DATE;
+                    cTaskInfo.TriggerFlags = ETriggerFlags.HasEndDate;
                 }
                 else
                 {
-                    cTaskInfo.TriggerFlags &= ~ETriggerFlags.TASK_TRIGGER_FLAG_HAS_END_DATE;
+                    cTaskInfo.TriggerFlags &= ~ETriggerFlags.HasEndDate;
                 }
             }
             // m_tsIntervalTime and the spinners hold checked values only after IsCheckInputData
@@ -371,11 +371,11 @@ namespace DRAVAVEX.DorriNia
                 cTaskInfo.tsTaskDuration = new TimeSpan( (int)nudTaskRepeatHour.Value, (int)nudTaskRepeatMinutes.Value, 0 );
                 if ( chkboxCompelTaskEnd.Checked == true )
                 {
-                    cTaskInfo.TriggerFlags |= ETriggerFlags.TASK_TRIGGER_FLAG_KILL_AT_DURATION_END;
+                    cTaskInfo.TriggerFlags |= ETriggerFlags.KillAtDurationEnd;
                 }
                 else
                 {
-                    cTaskInfo.TriggerFlags &= ~ETriggerFlags.TASK_TRIGGER_FLAG_KILL_AT_DURATION_END;
+                    cTaskInfo.TriggerFlags &= ~ETriggerFlags.KillAtDurationEnd;
                 }
             }
             else
@@ -384,7 +384,7 @@ namespace DRAVAVEX.DorriNia
                 // back as unchecked.
                 cTaskInfo.tsWatchInterval = new TimeSpan( );
                 cTaskInfo.tsTaskDuration = new TimeSpan( );
-                cTaskInfo.TriggerFlags &= ~ETriggerFlags.TASK_TRIGGER_FLAG_KILL_AT_DURATION_END;
+                cTaskInfo.TriggerFlags &= ~ETriggerFlags.KillAtDurationEnd;
             }
         }
 

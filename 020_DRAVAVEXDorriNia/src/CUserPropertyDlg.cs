@@ -1,24 +1,4 @@
-using NSCluster.NSClusterMngr;
-using NSCommon;
-using DRAVAVEX.SWF;
-using DRAVAVEX.SWF.BaseDlg;
-using DRAVAVEX.SWF.CCtrlUserName;
-using DRAVAVEX.SWF.CustomFormItem;
-using DRAVAVEX.SWF.DnSTime;
-using DRAVAVEX.SWF.Filter;
-using DRAVAVEX.SWF.FuncButton;
-using DRAVAVEX.SWF.LogDetailLevel;
-using DRAVAVEX.SWF.LogLevel;
-using DRAVAVEX.SWF.Mail;
-using DRAVAVEX.SWF.ServerMemory;
-using DRAVAVEX.SWF.TimeZone;
-using DRAVAVEX.SWF.TransformationMethod;
-using DRAVAVEX.SWF.UnicodeDataFileType;
-using DRAVAVEX.SWF.WinServerLogLevel;
-using DRAVAVEXAcc;
-using DorriNia.Properties;
-using SCCommon;
-using SCDneDataMngrCommon;
+using static DRAVAVEX.DorriNia.SCDneDataMngrCommon;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -59,9 +39,9 @@ namespace DRAVAVEX.DorriNia
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CUserPropertyDlg));
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-			this.textboxFullName = new DRAVAVEX.SWF.CustomFormItem.CCustomTextBox();
+			this.textboxFullName = new CCustomTextBox();
 			this.labelFullName = new System.Windows.Forms.Label();
-			this.textboxUserName = new DRAVAVEX.SWF.CCtrlUserName.CUserNameTextBox();
+			this.textboxUserName = new CUserNameTextBox();
 			this.labelAuthority = new System.Windows.Forms.Label();
 			this.chkboxIsInvalidUser = new System.Windows.Forms.CheckBox();
 			this.btnFuncButton = new System.Windows.Forms.Button();
@@ -138,7 +118,7 @@ namespace DRAVAVEX.DorriNia
 			// textboxJobName
 			// 
 			this.textboxJobName.Location = new System.Drawing.Point(8, 33);
-			this.textboxJobName.MaxByteLength = ((long)(500));
+			this.textboxJobName.MaxByteLength = ((int)(500));
 			this.textboxJobName.MaxLength = 500;
 			this.textboxJobName.Size = new System.Drawing.Size(35, 23);
 			this.textboxJobName.TabIndex = 3;
@@ -164,7 +144,7 @@ namespace DRAVAVEX.DorriNia
 			// textboxComment
 			// 
 			this.textboxComment.Location = new System.Drawing.Point(117, 75);
-			this.textboxComment.MaxByteLength = ((long)(500));
+			this.textboxComment.MaxByteLength = ((int)(500));
 			this.textboxComment.MaxLength = 500;
 			this.textboxComment.Size = new System.Drawing.Size(376, 45);
 			this.textboxComment.TabIndex = 7;
@@ -200,7 +180,7 @@ namespace DRAVAVEX.DorriNia
 			// 
 			// textboxUserName
 			// 
-			this.textboxUserName.EditType = DRAVAVEX.SWF.CCtrlUserName.CUserNameTextBox.EEditType.AdministratorUserProperty;
+			this.textboxUserName.EditType = CUserNameTextBox.EEditType.DataNature;
 			this.textboxUserName.EnableCopy = false;
 			this.textboxUserName.ImeMode = System.Windows.Forms.ImeMode.Off;
 			this.textboxUserName.IntegralByteLength = 20;
@@ -210,7 +190,7 @@ namespace DRAVAVEX.DorriNia
 			this.textboxUserName.Name = "textboxUserName";
 			this.textboxUserName.Size = new System.Drawing.Size(300, 23);
 			this.textboxUserName.TabIndex = 1;
-			this.textboxUserName.TextBoxType = DRAVAVEX.SWF.CustomFormItem.CCustomTextBox.ETextBoxType.EngNumSymbol;
+			this.textboxUserName.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_ALPHANUMERIC;
 			// 
 			// labelAuthority
 			// 
@@ -319,9 +299,9 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		private System.Windows.Forms.ToolStrip toolStrip1;
-		protected DRAVAVEX.SWF.CustomFormItem.CCustomTextBox textboxFullName;
+		protected CCustomTextBox textboxFullName;
 		protected System.Windows.Forms.Label labelFullName;
-		private DRAVAVEX.SWF.CCtrlUserName.CUserNameTextBox textboxUserName;
+		private CUserNameTextBox textboxUserName;
 		protected System.Windows.Forms.Label labelAuthority;
 		private System.Windows.Forms.CheckBox chkboxIsInvalidUser;
 		private System.Windows.Forms.Button btnFuncButton;
@@ -423,7 +403,7 @@ namespace DRAVAVEX.DorriNia
 			// The user name is edited in textboxUserName. The base job-name box stays hidden and
 			// serves only CheckValues.
 			this.textboxJobName.Visible = false;
-			this.textboxUserName.EditType = CUserNameTextBox.EEditType.AdministratorUserProperty;
+			this.textboxUserName.EditType = CUserNameTextBox.EEditType.DataNature;
 			this.textboxUserName.Text = this.m_UserInfo.Name;
 			if (this.m_UserInfo.Readonly)
 			{
@@ -442,7 +422,7 @@ namespace DRAVAVEX.DorriNia
 			this.chkboxIsInvalidUser.Text = "無効にする";
 			// Only INVALID ticks the box. On OK an unticked box is saved as USER, so any other
 			// authority value becomes USER when saved.
-			this.chkboxIsInvalidUser.Checked = (this.UserInfo.Authority == CUserInfo.EAuthority.INVALID);
+			this.chkboxIsInvalidUser.Checked = (this.UserInfo.Authority == CUserInfo.EAuthority.Invalid);
 
             //権限
             this.labelAuthority.Visible = false;
@@ -460,10 +440,10 @@ namespace DRAVAVEX.DorriNia
 
             //チェックボックス
             this.chkboxIsUploadToPublicFolder.Text = "DataNature Smart フォルダーへのアップロードを有効にする";
-            this.chkboxIsUploadToPublicFolder.Checked = (this.UserInfo.UploadToPublicFolder == CUserInfo.EUploadToPublicFolder.ENABLE);
+            this.chkboxIsUploadToPublicFolder.Checked = (this.UserInfo.UploadToPublicFolder == CUserInfo.EUploadToPublicFolder.DO);
 			//パラメーターファイル作成
 			this.chkboxIsCreateParameterFile.Text = "パラメーターファイル作成機能を有効にする";
-			this.chkboxIsCreateParameterFile.Checked = (this.UserInfo.CreateParameterFile == CUserInfo.ECreateParameterFile.ENABLE);
+			this.chkboxIsCreateParameterFile.Checked = (this.UserInfo.CreateParameterFile == CUserInfo.ECreateParameterFile.DO);
 
 			//タブは利用しないためグリッドは非表示、追加ボタンを押下できないように
 			this.PropertyGrid.Visible = false;
@@ -497,10 +477,10 @@ namespace DRAVAVEX.DorriNia
 			this.m_UserInfo.Comment = this.textboxComment.Text;
 			// All fields are written into m_UserInfo before CheckValues runs, so the object holds
 			// the edited values even when validation fails or the password prompt is cancelled.
-			this.UserInfo.Authority = this.chkboxIsInvalidUser.Checked ? CUserInfo.EAuthority.INVALID : CUserInfo.EAuthority.USER;
-            this.UserInfo.FuncButtonControl = this.chkboxIsFuncButtonControl.Checked ? CUserInfo.EFuncButtonControl.DO : CUserInfo.EFuncButtonControl.OFF;
-            this.UserInfo.UploadToPublicFolder = this.chkboxIsUploadToPublicFolder.Checked ? CUserInfo.EUploadToPublicFolder.ENABLE : CUserInfo.EUploadToPublicFolder.DISABLE;
-            this.UserInfo.CreateParameterFile = this.chkboxIsCreateParameterFile.Checked ? CUserInfo.ECreateParameterFile.ENABLE : CUserInfo.ECreateParameterFile.DISABLE;
+			this.UserInfo.Authority = this.chkboxIsInvalidUser.Checked ? CUserInfo.EAuthority.Invalid : CUserInfo.EAuthority.User;
+            this.UserInfo.FuncButtonControl = this.chkboxIsFuncButtonControl.Checked ? CUserInfo.EFuncButtonControl.DO : CUserInfo.EFuncButtonControl.NONE;
+            this.UserInfo.UploadToPublicFolder = this.chkboxIsUploadToPublicFolder.Checked ? CUserInfo.EUploadToPublicFolder.DO : CUserInfo.EUploadToPublicFolder.NONE;
+            this.UserInfo.CreateParameterFile = this.chkboxIsCreateParameterFile.Checked ? CUserInfo.ECreateParameterFile.DO : CUserInfo.ECreateParameterFile.NONE;
 
 
 			//値チェック
@@ -555,7 +535,7 @@ namespace DRAVAVEX.DorriNia
 				// A password is asked for only when creating. Cancelling the password dialog fails
 				// the check, and the caller then keeps this dialog open with nothing saved.
 				if (DialogResult.OK != SCDneDataMngrCommon.ShowPasswordConfirmDlg(ref strPassword,
-				true, CPasswordConfirmDlg.EPasswordConfirmDlgMode.COMMON))
+				true, CPasswordConfirmDlg.EPasswordConfirmDlgMode.DATANATURE_ACCOUNT))
 				{
 					return false;
 				}

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DataNatureSmart.Common;
-using DataNatureSmart.Server.Common;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -118,8 +116,8 @@ namespace DRAVAVEX.DorriNia
 
                         // ログ
                         m_DneSvrDataMngr.System.WriteOperationLog(
-                            CLogInfo.EOpeLogCategory.ADMINISTIRATOR,
-                            CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.OTHER_CLIENT_KILL, typeof(CLogInfo.EOpeLogActionCode)),
+                            CLogInfo.EOpeLogCategory.TOOL,
+                            CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.FORCED_RELEASE, typeof(CLogInfo.EOpeLogActionCode)),
                             opeResult,
                             "",
                             nvText,

@@ -4,8 +4,6 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Collections.Generic;
-using DataNatureSmart.Common;
-using DataNatureSmart.Server.Common;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -171,7 +169,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // ログに書き込む
                     m_SvrDataMngr.System.WriteOperationLog(
-                        CLogInfo.EOpeLogCategory.ADMINISTIRATOR,
+                        CLogInfo.EOpeLogCategory.TOOL,
                         CCommon.GetEnumMessage(CLogInfo.EOpeLogActionCode.EXPORT, typeof(CLogInfo.EOpeLogActionCode)),
                         resultStr,
                         m_SaveFileDialog.FileName,
@@ -255,7 +253,7 @@ namespace DRAVAVEX.DorriNia
             //********************************************************************************
             //プロジェクトファイルの出力先を決める Startup path
             string strDefaultPath = "";
-            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.DataNatureSmartDir, out strDefaultPath);
+            CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.PublicDoc, out strDefaultPath);
             //********************************************************************************
             //SaveFileDialogのプロパティを指定する
             m_SaveFileDialog.AddExtension = true;
@@ -362,8 +360,8 @@ namespace DRAVAVEX.DorriNia
                     && (!m_SvrDataMngr.JobInfo[iJobID].Readonly) /* 読み取り専用ではない */)
                 {
                     // フィルターかプロジェクトのだけ
-                    if (((m_SvrDataMngr.JobInfo[iJobID].ElementType == CJobInfo.EElementType.FILTER) ||
-                        (m_SvrDataMngr.JobInfo[iJobID].ElementType == CJobInfo.EElementType.AUTO_FILTER)))
+                    if (((m_SvrDataMngr.JobInfo[iJobID].FuncKind == CJobInfo.EFuncKind.FILTER) ||
+                        (m_SvrDataMngr.JobInfo[iJobID].FuncKind == CJobInfo.EFuncKind.AUTOFILTER)))
                     {
                         m_listCheckedItems.Add(iJobID);
                     }
