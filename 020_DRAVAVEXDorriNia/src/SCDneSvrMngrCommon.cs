@@ -269,14 +269,20 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		/// <summary>機能区分に合ったプロパティダイアログを作る</summary>
-		public static CPropertyDlg CreatePropertyDlg(CJobInfo JobInfo, CPropertyDlg.EJobPropertyMode eMode, COptionInfo OptionInfo, CLogClient LogClient)
+		public static CPropertyDlg CreatePropertyDlg(CJobInfo JobInfo, CPropertyDlg.EJobPropertyMode eMode, COptionInfo OptionInfo, CLogClient LogClient, Dictionary<ulong, CJobInfo> dictJobInfo)
 		{
 			string strCaption = CCommon.GetEnumMessage(JobInfo.FuncKind, typeof(CJobInfo.EFuncKind));
 			CPropertyDlg dlg;
 			switch (JobInfo.FuncKind)
 			{
-				case CJobInfo.EFuncKind.USER:		dlg = new CUserPropertyDlg(eMode, strCaption, LogClient); break;
-				case CJobInfo.EFuncKind.GROUP:		dlg = new CGroupPropertyDlg(eMode, strCaption, LogClient); break;
+				case CJobInfo.EFuncKind.USER:
+					dlg = new CUserPropertyDlg(eMode, strCaption, LogClient) { FuncButtonInfo = SCDneDataMngrCommon.GetFuncItemList(CJobInfo.EFuncKind.FUNCBUTTON, dictJobInfo) };
+					break;
+				case CJobInfo.EFuncKind.GROUP:
+					dlg = new CGroupPropertyDlg(eMode, strCaption, LogClient) {
+						UserInfo = SCDneDataMngrCommon.GetFuncItemList(CJobInfo.EFuncKind.USER, dictJobInfo),
+						FuncButtonInfo = SCDneDataMngrCommon.GetFuncItemList(CJobInfo.EFuncKind.FUNCBUTTON, dictJobInfo) };
+					break;
 				case CJobInfo.EFuncKind.FUNCBUTTON:	dlg = new CFuncButtonPropertyDlg(eMode, strCaption, LogClient); break;
 				case CJobInfo.EFuncKind.SCHEDULING:	dlg = new CSchedulePropertyDlg(eMode, strCaption, OptionInfo, LogClient); break;
 				default:				dlg = new CPropertyDlg(eMode, strCaption, LogClient); break;
@@ -294,7 +300,7 @@ namespace DRAVAVEX.DorriNia
 			COpenPublicFolder.DGetPublicDirInfoFile dgGetPublicDirInfoFile = null, CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath dgConvertVirPathIntoPhyPath = null)
 		{
 			if (JobInfo == null) return DialogResult.Cancel;
-			using (CPropertyDlg dlg = CreatePropertyDlg(JobInfo, eMode, OptionInfo, LogClient))
+			using (CPropertyDlg dlg = CreatePropertyDlg(JobInfo, eMode, OptionInfo, LogClient, dictJobInfo))
 			{
 				dlg.TargetNode = TargetNode;
 				dlg.RootNode = RootNode ?? TargetNode;

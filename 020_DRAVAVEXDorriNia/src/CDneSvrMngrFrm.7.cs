@@ -1,0 +1,570 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace DRAVAVEX.DorriNia
+{
+	/// <summary>
+	/// The menu, toolbar, tree and list event handlers the designer wires.
+	/// </summary>
+	public partial class CDneSvrMngrFrm
+	{
+		#region コンテキストメニュー
+		/// <summary>ツリーの右クリックメニュー：メニューバーの同じ項目の処理を使う</summary>
+		private void InitContextMenuItem()
+		{
+			treeView1.LabelEdit = false;
+			treeView1.AfterLabelEdit += treeView1_AfterLabelEdit;
+			listViewNodes.ItemSelectionChanged += listViewNodes_ItemSelectionChanged;
+		}
+
+		private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+		{
+			treeView1.LabelEdit = false;
+			if (string.IsNullOrEmpty(e.Label)) { e.CancelEdit = true; return; }
+			e.CancelEdit = !RenameNode(e.Node, e.Label);
+		}
+
+		/// <summary>名前の変更（同じ階層に同じ名前があれば断る）</summary>
+		internal bool RenameNode(TreeNode tnNode, string strName)
+		{
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tnNode, m_SvrDataMngr.JobInfo);
+			if (JobInfo == null) return false;
+			TreeNode tnSame = SCDneSvrMngrCommon.FindSameNode(tnNode.Parent.Nodes, strName, JobInfo.JobID, JobInfo.ElementType, m_SvrDataMngr.JobInfo);
+			if (tnSame != null && tnSame.Parent == tnNode.Parent)
+			{
+				SCDneSvrMngrCommon.ShowMessage_ExistsSameItem(JobInfo.FuncKind);
+				return false;
+			}
+			JobInfo.Name = strName;
+			tnNode.Text = strName;
+			JobInfo.FullPath = tnNode.FullPath;
+			JobInfo.UpdateJob();
+			WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.NAME_UPDATE, strName, "", "");
+			return true;
+		}
+
+		/// <summary>ツールバーの表示切替（右クリックメニュー）</summary>
+		private void ContextMenuFuncButton_Click(object sender, EventArgs e)
+		{
+			VisibleFuncButton_ContextMenuFuncButton();
+		}
+
+		/// <summary>ツールバーの表示切替（ツールメニューの複製）：元の項目のチェックを合わせる</summary>
+		private void ToolStripMenuItemTool_Click(object sender, EventArgs e)
+		{
+			ToolStripMenuItem item = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem src in new[] { FuncButtonMenuItemFile, FuncButtonMenuItemSecurity, FuncButtonMenuItemJob, FuncButtonMenuItemScheduling,
+				FuncButtonMenuItemExecute, FuncButtonMenuItemEdit, FuncButtonMenuItemDisplay, FuncButtonMenuItemTool, FuncButtonMenuItemHelp,
+				FuncButtonMenuItemShowBtnName, FuncButtonMenuItemFixedToolBar })
+			{
+				if (src.Name == item.Name) src.Checked = item.Checked;
+			}
+			VisibleFuncButton_ContextMenuFuncButton();
+		}
+
+		private void FuncButtonMenuItemSetDefaultToolBarInfo_Click(object sender, EventArgs e)
+		{
+			SetDefaultToolBarSetting();
+		}
+
+		/// <summary>ツールバーの表示をメニューのチェックに合わせる</summary>
+		private void VisibleFuncButton_ContextMenuFuncButton()
+		{
+			toolStripFile.Visible = FuncButtonMenuItemFile.Checked;
+			toolStripSecurity.Visible = FuncButtonMenuItemSecurity.Checked;
+			toolStripJob.Visible = FuncButtonMenuItemJob.Checked;
+			toolStripScheduling.Visible = FuncButtonMenuItemScheduling.Checked;
+			toolStripExecute.Visible = FuncButtonMenuItemExecute.Checked;
+			toolStripEdit.Visible = FuncButtonMenuItemEdit.Checked;
+			toolStripDisplay.Visible = FuncButtonMenuItemDisplay.Checked;
+			toolStripTool.Visible = FuncButtonMenuItemTool.Checked;
+			toolStripHelp.Visible = FuncButtonMenuItemHelp.Checked;
+			foreach (ToolStrip ts in new[] { toolStripFile, toolStripSecurity, toolStripJob, toolStripScheduling, toolStripExecute, toolStripEdit, toolStripDisplay, toolStripTool, toolStripHelp })
+			{
+				ts.GripStyle = FuncButtonMenuItemFixedToolBar.Checked ? ToolStripGripStyle.Hidden : ToolStripGripStyle.Visible;
+				foreach (ToolStripItem item in ts.Items)
+				{
+					if (item is ToolStripButton) item.DisplayStyle = FuncButtonMenuItemShowBtnName.Checked ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+				}
+			}
+			foreach (ToolStripItem item in ToolStripMenuItemTool.DropDownItems)
+			{
+				ToolStripMenuItem mi = item as ToolStripMenuItem;
+				if (mi == null) continue;
+				Control dummy = null;
+				foreach (ToolStripMenuItem src in new[] { FuncButtonMenuItemFile, FuncButtonMenuItemSecurity, FuncButtonMenuItemJob, FuncButtonMenuItemScheduling,
+					FuncButtonMenuItemExecute, FuncButtonMenuItemEdit, FuncButtonMenuItemDisplay, FuncButtonMenuItemTool, FuncButtonMenuItemHelp,
+					FuncButtonMenuItemShowBtnName, FuncButtonMenuItemFixedToolBar })
+				{
+					if (src.Name == mi.Name) mi.Checked = src.Checked;
+				}
+				if (dummy != null) break;
+			}
+		}
+		#endregion
+
+		#region ファイル
+		private void StripMenuLoad_Click(object sender, EventArgs e)
+		{
+			ReloadSystemFile();
+		}
+
+		/// <summary>システムファイルを読み直して木とメニューを作り直す</summary>
+		internal bool ReloadSystemFile()
+		{
+			string strAccount = m_SvrDataMngr.Option.Account_Logon;
+			bool fRet = LoadXml(m_SvrDataMngr.System.PathSystemFile);
+			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.FILE, CLogInfo.EOpeLogActionCode.OPEN_SYSTEM_FILE, m_SvrDataMngr.System.PathSystemFile, "", "");
+			if (fRet)
+			{
+				m_SvrDataMngr.Option.Account_Logon = strAccount;
+				SetFuncNodeText();
+				SetMenuJobText();
+				SortTreeViewNode();
+				EnabledMenuItem(IsAdministrator());
+			}
+			return fRet;
+		}
+
+		private void StripMenuSave_Click(object sender, EventArgs e)
+		{
+			SaveXml(m_SvrDataMngr.System.PathSystemFile, true);
+			DemandSvcLoadSystemFileInfo();
+		}
+
+		private void StripMenuSaveAs_Click(object sender, EventArgs e) { ExportXml(); }
+		private void StripMenuRestore_Click(object sender, EventArgs e) { ImportXml(); EnabledMenuItem(IsAdministrator()); }
+		private void StripMenuImport_Click(object sender, EventArgs e) { ImportXml(); EnabledMenuItem(IsAdministrator()); }
+
+		/// <summary>ジョブのエクスポート</summary>
+		private void StripMenuExport_Click(object sender, EventArgs e)
+		{
+			TreeNode tnJobSetting = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
+			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnJobSetting, GetTargetNode(), imageList))
+			{
+				dlg.ShowDialog(this);
+			}
+		}
+
+		private void StripMenuExit_Click(object sender, EventArgs e) { Close(); }
+		#endregion
+
+		#region 作成
+		private void StripMenuCreateUser_Click(object sender, EventArgs e) { CreateItem(CJobInfo.EFuncKind.USER); }
+		private void StripMenuCreateGroup_Click(object sender, EventArgs e) { CreateItem(CJobInfo.EFuncKind.GROUP); }
+		private void StripMenuCreateFuncButton_Click(object sender, EventArgs e) { CreateItem(CJobInfo.EFuncKind.FUNCBUTTON); }
+		private void StripMenuCreateFilter_Click(object sender, EventArgs e) { CreateItem(CJobInfo.EFuncKind.FILTER); }
+		private void StripMenuCreateAutoFilter_Click(object sender, EventArgs e) { CreateItem(CJobInfo.EFuncKind.AUTOFILTER); }
+		private void StripMenuCreateExtract_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.EXTRACT); }
+		private void StripMenuCreateCleansing_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.CLEANSING); }
+		private void StripMenuCreateDataMatching_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.DATA_MATCHING); }
+		private void StripMenuCreateSummary_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.SUMMARY); }
+		private void StripMenuCreateFileAppend_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.FILE_APPEND); }
+		private void StripMenuCreateETL_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.ETL); }
+		private void StripMenuCreateAppend_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.APPEND); }
+		private void StripMenuCreateDataNature_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.DATANATURE); }
+		private void StripMenuCreateExcel_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.EXCEL); }
+		private void StripMenuCreateCsv_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.CSV); }
+		private void StripMenuCreatePdf_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.PDF); }
+		private void StripMenuCreateHtml_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.HTML); }
+		private void StripMenuCreateWebReport_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.WEBREPORT); }
+		private void StripMenuCreateExApp_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.EXAPP); }
+		private void StripMenuCreateSchedule_Click(object sender, EventArgs e) { CreateJob(CJobInfo.EFuncKind.SCHEDULING); }
+
+		private void CreateJob(CJobInfo.EFuncKind eFuncKind)
+		{
+			PrepareCreateNewJob(eFuncKind);
+			CreateItem(eFuncKind);
+		}
+
+		/// <summary>フォルダーの作成（ジョブ／スケジュール）</summary>
+		private void StripMenuCreateFolder_Click(object sender, EventArgs e)
+		{
+			if (!IsAdministrator()) return;
+			bool fSchedule = sender == StripMenuCreateScheduleFolder || sender == tsbtnCreateFolderScheduling;
+			TreeNode Parent = fSchedule ? GetCreateParentNode(CJobInfo.EFuncKind.SCHEDULING) : GetTargetNode();
+			CJobInfo ParentInfo = SCDneSvrMngrCommon.GetItem(Parent, m_SvrDataMngr.JobInfo);
+			if (ParentInfo == null) return;
+			if (ParentInfo.ElementType == CJobInfo.EElementType.ITEM) Parent = Parent.Parent;
+			string strName = "新しいフォルダー";
+			for (int i = 2; SCDneSvrMngrCommon.FindSameNode(Parent.Nodes, strName, CJobInfo.EElementType.FOLDER, m_SvrDataMngr.JobInfo) != null; i++)
+			{
+				strName = string.Format("新しいフォルダー ({0})", i);
+			}
+			TreeNode tn = CreateFolder(Parent, strName);
+			WriteOperationLog(true, GetOpeLogCategory(ParentInfo.FuncKind), CLogInfo.EOpeLogActionCode.FOLDER_CREATE, strName, "", "");
+			treeView1.LabelEdit = true;
+			tn.BeginEdit();
+		}
+		#endregion
+
+		#region 編集
+		private void StripMenuCut_Click(object sender, EventArgs e)
+		{
+			TreeNode tn = GetTargetNode();
+			m_CutBuffer = new STreeNodeInfo() { Node = tn, JobInfo = SCDneSvrMngrCommon.GetItem(tn, m_SvrDataMngr.JobInfo) };
+			m_CopyBuffer = new STreeNodeInfo();
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		private void StripMenuCopy_Click(object sender, EventArgs e)
+		{
+			TreeNode tn = GetTargetNode();
+			m_CopyBuffer = new STreeNodeInfo() { Node = tn, JobInfo = SCDneSvrMngrCommon.GetItem(tn, m_SvrDataMngr.JobInfo) };
+			m_CutBuffer = new STreeNodeInfo();
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		private void StripMenuPaste_Click(object sender, EventArgs e)
+		{
+			if (PasteNode(GetTargetNode()) == null)
+			{
+				SCMessageBoxWrapper.ShowMsgBoxWarning("ここには貼り付けできません。", Text);
+			}
+		}
+
+		private void StripMenuDelete_Click(object sender, EventArgs e)
+		{
+			TreeNode tn = GetTargetNode();
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tn, m_SvrDataMngr.JobInfo);
+			if (JobInfo == null || JobInfo.Readonly) return;
+			if (DialogResult.Yes != SCMessageBoxWrapper.ShowMsgBoxQuestionYesNo(string.Format("「{0}」を削除しますか？", JobInfo.Name), Text)) return;
+			DeleteNode(tn);
+			WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), JobInfo.ElementType == CJobInfo.EElementType.FOLDER ? CLogInfo.EOpeLogActionCode.FOLDER_DELETE : CLogInfo.EOpeLogActionCode.ITEM_DELETE, JobInfo.Name, "", "");
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		private void StripMenuEditName_Click(object sender, EventArgs e)
+		{
+			TreeNode tn = GetTargetNode();
+			if (tn == null) return;
+			treeView1.LabelEdit = true;
+			tn.BeginEdit();
+		}
+
+		/// <summary>プロパティ：機能区分に合ったダイアログで編集する</summary>
+		private void StripMenuProperty_Click(object sender, EventArgs e)
+		{
+			ShowProperty(GetTargetNode());
+		}
+
+		private void ShowProperty(TreeNode tn)
+		{
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tn, m_SvrDataMngr.JobInfo);
+			if (JobInfo == null || JobInfo.ElementType != CJobInfo.EElementType.ITEM) return;
+			CPropertyDlg.EJobPropertyMode eMode = IsAdministrator() && !JobInfo.Readonly ? CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE : CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_READONLY;
+			SCDneDataMngrCommon.stFindDlgOption stFind = new SCDneDataMngrCommon.stFindDlgOption();
+			stFind.Init();
+			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind)))
+			{
+				tn.Text = JobInfo.Name;
+				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");
+			}
+		}
+		#endregion
+
+		#region 実行
+		/// <summary>実行：システムファイルを保存して dnepJobMngr.exe に渡す</summary>
+		private void StripMenuRun_Click(object sender, EventArgs e)
+		{
+			TreeNode tn = GetTargetNode();
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tn, m_SvrDataMngr.JobInfo);
+			if (JobInfo == null || JobInfo.ElementType != CJobInfo.EElementType.ITEM) return;
+			if (!HasLicense(tn))
+			{
+				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
+				return;
+			}
+			SaveXml(m_SvrDataMngr.System.PathSystemFile);
+			bool fRet = SCDneSvrMngrCommon.ExecuteJobMngr(JobInfo, CJobInfo.EParentProcessType.SvrMngr, m_SvrDataMngr.LogClient);
+			WriteOperationLog(fRet, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.EXEC_JOB, JobInfo.Name, "", "");
+		}
+		#endregion
+
+		#region 表示・検索
+		private void StripMenuItemDispRefresh_Click(object sender, EventArgs e) { SortTreeViewNode(); }
+
+		/// <summary>検索ダイアログ（データフィルター・テーブルフィルター）</summary>
+		private void StripMenuItemFind_Click(object sender, EventArgs e)
+		{
+			CJobInfo JobInfo = GetTargetJobInfo();
+			CJobInfo.EFuncKind eFuncKind = JobInfo != null && JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER ? CJobInfo.EFuncKind.AUTOFILTER : CJobInfo.EFuncKind.FILTER;
+			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, null, null))
+			{
+				dlg.ShowDialog(this);
+			}
+		}
+
+		private void toolStripBtnFindNext_Click(object sender, EventArgs e) { FindTreeView(true); }
+		private void toolStripBtnFindBefore_Click(object sender, EventArgs e) { FindTreeView(false); }
+
+		/// <summary>検索オプション：大文字小文字の区別と完全一致を切り替える</summary>
+		private void toolStripBtnFindOption_Click(object sender, EventArgs e)
+		{
+			m_FindOption_Node.OptionOfSearch = m_FindOption_Node.OptionOfSearch == SCDneDataMngrCommon.EOptionOfSearch.PARTIAL
+				? SCDneDataMngrCommon.EOptionOfSearch.COMPLEATE : SCDneDataMngrCommon.EOptionOfSearch.PARTIAL;
+			tsLabel.Text = CCommon.GetEnumMessage(m_FindOption_Node.OptionOfSearch, typeof(SCDneDataMngrCommon.EOptionOfSearch));
+		}
+
+		private void toolStripTextKeyword_Enter(object sender, EventArgs e)
+		{
+			if (toolStripTextKeyword.Text == toolStripTextKeyword.ToolTipText) { toolStripTextKeyword.Text = ""; toolStripTextKeyword.ForeColor = SystemColors.WindowText; }
+		}
+
+		private void toolStripTextKeyword_Leave(object sender, EventArgs e)
+		{
+			if (toolStripTextKeyword.Text.Length == 0) { toolStripTextKeyword.Text = toolStripTextKeyword.ToolTipText; toolStripTextKeyword.ForeColor = SystemColors.GrayText; }
+		}
+
+		private void toolStripTextKeyword_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			if (e.KeyChar == (char)Keys.Enter) { FindTreeView(true); e.Handled = true; }
+		}
+
+		private void tsLabel_MouseDown(object sender, MouseEventArgs e)
+		{
+			if (treeView1.SelectedNode != null) ShowNodeInfo(treeView1.SelectedNode);
+		}
+		#endregion
+
+		#region ツール
+		private void StripMenuConnectUsersDialog_Click(object sender, EventArgs e)
+		{
+			using (CConnectUsersDlg dlg = new CConnectUsersDlg(m_SvrDataMngr)) dlg.ShowDialog(this);
+		}
+
+		/// <summary>環境設定（システム情報とライセンス）</summary>
+		private void StripMenuItemSystem_Click(object sender, EventArgs e)
+		{
+			using (CSystemInfoDlg dlg = new CSystemInfoDlg(DemandSvcLoadSystemFileInfo))
+			{
+				dlg.SystemInfo = m_SvrDataMngr.System;
+				dlg.ShowDialog(this);
+			}
+			EnabledRootNode();
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		/// <summary>オプション：オプション設定をプロパティグリッドで編集する</summary>
+		private void StripMenuItemOption_Click(object sender, EventArgs e)
+		{
+			using (Form dlg = new Form() { Text = "オプション", ClientSize = new Size(520, 480), StartPosition = FormStartPosition.CenterParent })
+			{
+				PropertyGrid grid = new PropertyGrid() { Dock = DockStyle.Fill, SelectedObject = m_SvrDataMngr.Option, ToolbarVisible = false };
+				Button btnClose = new Button() { Text = "閉じる", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+				dlg.Controls.Add(grid);
+				dlg.Controls.Add(btnClose);
+				dlg.ShowDialog(this);
+			}
+			WriteOperationLog(true, CLogInfo.EOpeLogCategory.OPTION, CLogInfo.EOpeLogActionCode.SETTING_UPDATE, "", "", "");
+		}
+
+		private void StripMenuItemExport_Click(object sender, EventArgs e) { ShowOutputHtmlDlg(); }
+		private void StripMenuConvert_Click(object sender, EventArgs e) { ConvertDne3Jobs(); }
+
+		private void StripMenuItemVersion_Click(object sender, EventArgs e)
+		{
+			using (CVersionInfo dlg = new CVersionInfo()) dlg.ShowDialog(this);
+		}
+
+		private void StripMenuODBC_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteODBCAdministrator(); }
+
+		/// <summary>ログビューアー（dneLogViewer.exe）</summary>
+		private void StripMenuLogViewer_Click(object sender, EventArgs e)
+		{
+			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, "dneLogViewer.exe"), "");
+		}
+
+		/// <summary>別名設定（dnaDBA.exe）</summary>
+		private void StripMenuDataSource_Click(object sender, EventArgs e)
+		{
+			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, "dnaDBA.exe"), "");
+		}
+
+		private void StartTool(string strPath, string strArgs)
+		{
+			if (!File.Exists(strPath))
+			{
+				SCMessageBoxWrapper.ShowMsgBoxError(string.Format("{0}が見つかりません。", strPath), Text);
+				return;
+			}
+			SCExecuteTool.StartProcess(false, new ProcessStartInfo(strPath, strArgs) { UseShellExecute = false });
+		}
+
+		private void ToolStripMenuTool_DropDownOpened(object sender, EventArgs e) { EnabledMenuItem(IsAdministrator()); }
+		private void tsddbtnCreateFile_DropDownOpened(object sender, EventArgs e) { EnabledMenuItem(IsAdministrator()); }
+		private void tsddbtnExportData_DropDownOpened(object sender, EventArgs e) { EnabledMenuItem(IsAdministrator()); }
+		private void StripMenuETLMngr_DropDownOpened(object sender, EventArgs e) { IsEnabledETLVersion(); }
+
+		/// <summary>ETL の各ツール：ツールはここに無いので、その「見つからない」経路</summary>
+		private void StartEtlTool(string strExe)
+		{
+			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, strExe), "");
+		}
+		private void StripMenuETLJobMonitor_Click(object sender, EventArgs e) { StartEtlTool("JobMonitor.exe"); }
+		private void StripMenuETLDocGenerator_Click(object sender, EventArgs e) { StartEtlTool("DocGenerator.exe"); }
+		private void StripMenuETLLogViewer_Click(object sender, EventArgs e) { StartEtlTool("LogViewer.exe"); }
+		private void StripMenuETLSystemTool_Click(object sender, EventArgs e) { StartEtlTool("SystemTool.exe"); }
+		private void StripMenuETLSystemLogViewe_Click(object sender, EventArgs e) { StartEtlTool("SystemLogViewer.exe"); }
+		private void StripMenuETLRepoC_Click(object sender, EventArgs e) { StartEtlTool("RepositoryMaintenance.exe"); }
+		private void StripMenuETLExecuteWtgjl_Click(object sender, EventArgs e) { StartEtlTool("wtgjl.exe"); }
+		private void StripMenuETLConvertRep_Click(object sender, EventArgs e) { StartEtlTool("ConvertRepository.exe"); }
+		private void StripMenuETLHelp_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_ETL); }
+
+		private void StripMenuETLVersion_Click(object sender, EventArgs e)
+		{
+			StripMenuETLVersion31.Checked = sender == StripMenuETLVersion31;
+			StripMenuETLVersion50.Checked = sender == StripMenuETLVersion50;
+		}
+
+		private void JobMenuItemJobMenuItemExecuteWebReportEnvironment_Click(object sender, EventArgs e) { StartEtlTool("dneWebReportEnvironment.exe"); }
+		private void StripMenuParamFile_Click(object sender, EventArgs e) { ShowProperty(GetTargetNode()); }
+
+		/// <summary>ユーザー・グループ・メンバーのインポート／エクスポート：システムファイルのインポート／エクスポートで行う</summary>
+		private void ToolStripMenuItemImportUser_Click(object sender, EventArgs e) { ImportXml(); }
+		private void ToolStripMenuItemExportUser_Click(object sender, EventArgs e) { ExportXml(); }
+		private void ToolStripMenuItemImportGroup_Click(object sender, EventArgs e) { ImportXml(); }
+		private void ToolStripMenuItemExportGroup_Click(object sender, EventArgs e) { ExportXml(); }
+		private void SecurityMenuItemImportMember_Click(object sender, EventArgs e) { ImportXml(); }
+		private void SecurityMenuItemExportMember_Click(object sender, EventArgs e) { ExportXml(); }
+		#endregion
+
+		#region ヘルプ
+		private void CDneSvrMngrFrm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuContents_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuKeyword_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuCategory_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuFindHint_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_SearchNodeOption); }
+		private void StripMenuItemHint_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuSupport_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_SupportInfo); }
+		private void StripMenuDataNatureHomePage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureHomePage(); }
+		private void StripMenuDataNatureManualPage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureManualPage(); }
+		private void StripMenuDataNatureExperiencePage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureExperiencePage(); }
+		private void StripMenuDataNatureUserRegistrationPage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureUserRegistrationPage(); }
+		#endregion
+
+		#region ツリー・一覧のイベント
+		private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			m_tnSelectedOnListView = null;
+			ShowListViewNodes(e.Node);
+			ShowNodeInfo(e.Node);
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		private void treeView1_BeforeExpand(object sender, TreeViewCancelEventArgs e) { }
+
+		private void treeView1_AfterExpand(object sender, TreeViewEventArgs e)
+		{
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(e.Node, m_SvrDataMngr.JobInfo);
+			if (JobInfo != null) JobInfo.Expand = true;
+		}
+
+		private void treeView1_AfterCollapse(object sender, TreeViewEventArgs e)
+		{
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(e.Node, m_SvrDataMngr.JobInfo);
+			if (JobInfo != null) JobInfo.Expand = false;
+		}
+
+		private void treeView1_MouseDown(object sender, MouseEventArgs e)
+		{
+			m_fMouseDownOnTreeView = true;
+			TreeNode tn = treeView1.GetNodeAt(e.X, e.Y);
+			if (tn != null && e.Button == MouseButtons.Right) treeView1.SelectedNode = tn;
+		}
+
+		private void treeView1_MouseUp(object sender, MouseEventArgs e)
+		{
+			m_fMouseDownOnTreeView = false;
+		}
+
+		/// <summary>右クリック：ノードの種類に合ったメニュー</summary>
+		private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+		{
+			if (e.Button != MouseButtons.Right) return;
+			treeView1.SelectedNode = e.Node;
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(e.Node, m_SvrDataMngr.JobInfo);
+			if (JobInfo == null) return;
+			Point pt = PointToClient(treeView1.PointToScreen(e.Location));
+			switch (JobInfo.ElementType)
+			{
+				case CJobInfo.EElementType.ITEM:	ShowContextMenuItem(JobInfo.FuncKind, JobInfo.ElementType, pt, JobInfo.Readonly); break;
+				case CJobInfo.EElementType.FOLDER:	ShowContextMenuFolder(JobInfo.FuncKind, JobInfo.ElementType, pt); break;
+				default:				ShowContextMenuRoot(pt, JobInfo.FuncKind); break;
+			}
+		}
+
+		private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) { ShowProperty(e.Node); }
+
+		private void treeView1_KeyDown(object sender, KeyEventArgs e) { }
+		private void treeView1_KeyPress(object sender, KeyPressEventArgs e) { }
+
+		private void treeView1_KeyUp(object sender, KeyEventArgs e)
+		{
+			switch (e.KeyCode)
+			{
+				case Keys.Delete: if (StripMenuDelete.Enabled) StripMenuDelete_Click(sender, e); break;
+				case Keys.F2: if (StripMenuEditName.Enabled) StripMenuEditName_Click(sender, e); break;
+				case Keys.Enter: StripMenuProperty_Click(sender, e); break;
+			}
+		}
+
+		private void treeView1_DragOver(object sender, DragEventArgs e)
+		{
+			TreeNode tnTarget = treeView1.GetNodeAt(treeView1.PointToClient(new Point(e.X, e.Y)));
+			TreeNode tnDrop = (TreeNode)e.Data.GetData(typeof(TreeNode));
+			e.Effect = CanDrop(tnDrop, tnTarget) ? DragDropEffects.Move : DragDropEffects.None;
+		}
+
+		/// <summary>ドロップ：同じ機能のフォルダー／最上位へ移す</summary>
+		private void treeView1_DragDrop(object sender, DragEventArgs e)
+		{
+			TreeNode tnTarget = treeView1.GetNodeAt(treeView1.PointToClient(new Point(e.X, e.Y)));
+			TreeNode tnDrop = (TreeNode)e.Data.GetData(typeof(TreeNode));
+			if (!CanDrop(tnDrop, tnTarget) || IsExistsSameNode(tnDrop, tnTarget)) { e.Effect = DragDropEffects.None; return; }
+			tnDrop.Remove();
+			tnTarget.Nodes.Add(tnDrop);
+			treeView1.SelectedNode = tnDrop;
+			e.Effect = DragDropEffects.None;
+		}
+
+		private bool CanDrop(TreeNode tnDrop, TreeNode tnTarget)
+		{
+			CJobInfo Drop = SCDneSvrMngrCommon.GetItem(tnDrop, m_SvrDataMngr.JobInfo), Target = SCDneSvrMngrCommon.GetItem(tnTarget, m_SvrDataMngr.JobInfo);
+			if (Drop == null || Target == null || tnDrop == tnTarget || Drop.Readonly) return false;
+			for (TreeNode tn = tnTarget; tn != null; tn = tn.Parent) if (tn == tnDrop) return false;
+			return Drop.FuncKind == Target.FuncKind && Target.ElementType != CJobInfo.EElementType.ITEM && tnDrop.Parent != tnTarget;
+		}
+
+		private void listViewNodes_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+		{
+			m_tnSelectedOnListView = e.IsSelected ? (TreeNode)e.Item.Tag : null;
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		private void listViewNodes_ColumnClick(object sender, ColumnClickEventArgs e)
+		{
+			m_lvSorter.ColumnIndex = e.Column;
+			listViewNodes.ListViewItemSorter = m_lvSorter;
+			listViewNodes.Sort();
+		}
+
+		private void listViewNodes_MouseDown(object sender, MouseEventArgs e) { }
+		private void listViewNodes_MouseUp(object sender, MouseEventArgs e) { }
+
+		private void listViewNodes_MouseDoubleClick(object sender, MouseEventArgs e)
+		{
+			if (m_tnSelectedOnListView == null) return;
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(m_tnSelectedOnListView, m_SvrDataMngr.JobInfo);
+			if (JobInfo != null && JobInfo.ElementType == CJobInfo.EElementType.ITEM) ShowProperty(m_tnSelectedOnListView);
+			else treeView1.SelectedNode = m_tnSelectedOnListView;
+		}
+
+		private void listViewJobs_KeyUp(object sender, KeyEventArgs e) { }
+		#endregion
+	}
+}
