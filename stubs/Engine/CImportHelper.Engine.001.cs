@@ -2,6 +2,7 @@
 // (the chart state of SCHelperState: titles, legend, axes, colours, per-chart-type settings, 3D rotation angles,
 // chart size; the chart manager handlers; the list table queries List*; the hsm* design and arrange modes).
 // Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found.
+// Cross table and list queries answer from the table the engine holds (CImportHelper.Engine.cs).
 // The chart state is kept per chart manager handler (cross or list), the one SetCurrentChartMngrHandler chose.
 using System;
 using System.Collections.Generic;
@@ -1323,28 +1324,29 @@ namespace DRAVAVEX.DorriNia
             return str != null;
         }
 
+        /// <summary>一覧表 (保持している表) の行数</summary>
         public static void ListGetDisplayRowCount(ref uint unCount)
         {
-            unCount = EngineStore.Get("ListGetDisplayRowCount", 0u);
+            CEngineList list = EngineList();
+            unCount = list == null ? 0u : (uint)list.Rows.Count;
         }
 
+        /// <summary>一覧表の列の見出しと属性 (数値の列は HSM_ATRB_NUM)</summary>
         public static bool ListGetColItemName(uint unCol, out IntPtr pName, ref CImportHelper.EItemAtrb eAtrb)
         {
-            object[] v;
             pName = IntPtr.Zero;
-            if (!EngineStore.TryGet("ListGetColItemName", out v, unCol)) return false;
-            pName = EngineStore.NativeString(v[0]);
-            eAtrb = (CImportHelper.EItemAtrb)v[1];
+            CEngineList list = EngineList();
+            if (list == null || unCol >= list.Header.Count) return false;
+            pName = EngineStore.NativeString(list.Header[(int)unCol]);
+            eAtrb = list.NumCols.Contains((int)unCol) ? CImportHelper.EItemAtrb.HSM_ATRB_NUM : CImportHelper.EItemAtrb.HSM_ATRB_BTN;
             return true;
         }
 
         public static void ListGetColDataString(uint unRow, int nCol, out IntPtr pData, ref CImportHelper.EHorizontalAlign eAlign)
         {
-            object[] v;
-            pData = IntPtr.Zero;
-            if (!EngineStore.TryGet("ListGetColDataString", out v, unRow, nCol)) return;
-            pData = EngineStore.NativeString(v[0]);
-            eAlign = (CImportHelper.EHorizontalAlign)v[1];
+            string str = nCol < 0 ? null : ListCell(unRow, (uint)nCol);
+            pData = EngineStore.NativeString(str);
+            if (str != null) eAlign = EngineList().NumCols.Contains(nCol) ? CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT : CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
         }
 
         public static void ListGetItemDataString(uint unRow, out IntPtr pData)
@@ -1401,114 +1403,21 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         #region cross table (CAccessorCross)
+        // The table is the one the engine holds (CImportHelper.Engine.cs): the loaded cross table, or the one
+        // built from the source data file the caller opened.
 
-        /// <summary>
-        /// 読み込んだ元データ (SetPathSourceDataFile のファイル) のクロス集計。
-        /// 1 行目は見出し。数値だけの列が集計項目、ほかの列が項目 (偶数番目が行の階層、奇数番目が列の階層)。
-        /// </summary>
-        private sealed class CrossModel
-        {
-            internal List<string> Header;
-            internal List<List<string>> Rows;
-            internal List<int> RowCols = new List<int>();
-            internal List<int> ColCols = new List<int>();
-            internal List<int> NumCols = new List<int>();
-        }
-
-        private static CrossModel LoadCrossModel()
-        {
-            object[] v;
-            if (!EngineStore.TryGet("SetPathSourceDataFile", out v)) return null;
-            string strPath = v[0] as string;
-            if (string.IsNullOrEmpty(strPath) || !System.IO.File.Exists(strPath)) return null;
-            string strStamp = strPath + "|" + System.IO.File.GetLastWriteTimeUtc(strPath).Ticks;
-            object[] cached;
-            if (EngineStore.TryGet("Cross.Model", out cached) && (string)cached[0] == strStamp) return (CrossModel)cached[1];
-
-            List<List<string>> records = ReadDelimitedFile((CImportHelper.ESourceFileType)v[1], ',', '"', '"', strPath);
-            if (records == null || records.Count < 2) return null;
-            CrossModel model = new CrossModel();
-            model.Header = records[0];
-            model.Rows = records.GetRange(1, records.Count - 1).FindAll(r => r.Count == model.Header.Count);
-            List<int> textCols = new List<int>();
-            for (int c = 0; c < model.Header.Count; c++)
-            {
-                double d;
-                bool numeric = model.Rows.Count > 0 && model.Rows.TrueForAll(r => r[c].Length == 0 || double.TryParse(r[c], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d));
-                if (numeric) model.NumCols.Add(c); else textCols.Add(c);
-            }
-            for (int i = 0; i < textCols.Count; i++) (i % 2 == 0 ? model.RowCols : model.ColCols).Add(textCols[i]);
-            EngineStore.Set("Cross.Model", new object[] { strStamp, model });
-            return model;
-        }
-
-        private static List<int> HierarchyCols(CrossModel model, CImportHelper.ECrossDir eCrossDir)
-        {
-            return eCrossDir == CImportHelper.ECrossDir.HSM_COL ? model.ColCols : model.RowCols;
-        }
-
-        /// <summary>方向ごとのドリルダウンした項目の並び (深さ = 現在の階層)</summary>
-        private static List<uint> CrossDrillPath(CImportHelper.ECrossDir eCrossDir)
-        {
-            List<uint> path;
-            if (!EngineStore.TryGet("Cross.DrillPath", out path, eCrossDir))
-            {
-                path = new List<uint>();
-                EngineStore.Set("Cross.DrillPath", path, eCrossDir);
-            }
-            return path;
-        }
-
-        private static List<string> Distinct(IEnumerable<List<string>> rows, int col)
-        {
-            List<string> labels = new List<string>();
-            foreach (List<string> r in rows) if (!labels.Contains(r[col])) labels.Add(r[col]);
-            return labels;
-        }
-
-        /// <summary>ドリルダウンで絞り込んだレコード</summary>
-        private static List<List<string>> CrossCurrentRows(CrossModel model)
-        {
-            List<List<string>> rows = model.Rows;
-            foreach (CImportHelper.ECrossDir dir in new[] { CImportHelper.ECrossDir.HSM_ROW, CImportHelper.ECrossDir.HSM_COL })
-            {
-                List<int> cols = HierarchyCols(model, dir);
-                List<uint> path = CrossDrillPath(dir);
-                for (int level = 0; level < path.Count && level < cols.Count; level++)
-                {
-                    List<string> labels = Distinct(rows, cols[level]);
-                    if (path[level] >= labels.Count) break;
-                    string label = labels[(int)path[level]];
-                    int c = cols[level];
-                    rows = rows.FindAll(r => r[c] == label);
-                }
-            }
-            return rows;
-        }
-
-        /// <summary>現在の階層の見出しの列 (-1: その方向に項目がない)</summary>
-        private static int CurrentCol(CrossModel model, CImportHelper.ECrossDir eCrossDir)
-        {
-            List<int> cols = HierarchyCols(model, eCrossDir);
-            if (cols.Count == 0) return -1;
-            return cols[Math.Min(CrossDrillPath(eCrossDir).Count, cols.Count - 1)];
-        }
-
+        /// <summary>現在の階層の見出しの名前 (行/列)</summary>
         private static List<string> CrossCells(CImportHelper.ECrossDir eCrossDir)
         {
-            CrossModel model = LoadCrossModel();
-            if (model == null) return new List<string>();
-            int col = CurrentCol(model, eCrossDir);
-            if (col < 0) return new List<string> { "合計" };
-            return Distinct(CrossCurrentRows(model), col);
+            return CrossAxis(eCrossDir, false).ConvertAll(path => path.Length == 0 ? EngineCross().TotalName : path[path.Length - 1]);
         }
 
         /// <summary>階層の段数 (行/列)</summary>
         public static uint hsmCrossGetHierarchyDepth(CImportHelper.ECrossDir eCrossDir)
         {
-            CrossModel model = LoadCrossModel();
-            if (model == null) return 0u;
-            List<int> cols = HierarchyCols(model, eCrossDir);
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0u;
+            List<int> cols = cross.Levels(eCrossDir);
             return cols.Count == 0 ? 1u : (uint)cols.Count;
         }
 
@@ -1516,18 +1425,18 @@ namespace DRAVAVEX.DorriNia
         public static bool hsmCrossGetHierarchyItem(CImportHelper.ECrossDir eCrossDir, uint unLayer, ref uint unItemId, out IntPtr pName)
         {
             pName = IntPtr.Zero;
-            CrossModel model = LoadCrossModel();
-            if (model == null) return false;
-            List<int> cols = HierarchyCols(model, eCrossDir);
+            CEngineCross cross = EngineCross();
+            if (cross == null) return false;
+            List<int> cols = cross.Levels(eCrossDir);
             if (cols.Count == 0 && unLayer == 0)
             {
                 unItemId = uint.MaxValue;
-                pName = EngineStore.NativeString("合計");
+                pName = EngineStore.NativeString(cross.TotalName);
                 return true;
             }
             if (unLayer >= cols.Count) return false;
             unItemId = (uint)cols[(int)unLayer];
-            pName = EngineStore.NativeString(model.Header[cols[(int)unLayer]]);
+            pName = EngineStore.NativeString(cross.Header[cols[(int)unLayer]]);
             return true;
         }
 
@@ -1567,41 +1476,33 @@ namespace DRAVAVEX.DorriNia
         /// <summary>集計項目 (数値の列) の数</summary>
         public static uint hsmCrossGetSumItemCount()
         {
-            CrossModel model = LoadCrossModel();
-            return model == null ? 0u : (uint)model.NumCols.Count;
+            CEngineCross cross = EngineCross();
+            return cross == null ? 0u : (uint)cross.NumCols.Count;
         }
 
         /// <summary>n 番目の集計項目 (ID は元データの列番号, 名前は見出し)</summary>
         public static bool hsmCrossGetSumItem(uint unNum, ref uint unSumItemId, out IntPtr pName)
         {
             pName = IntPtr.Zero;
-            CrossModel model = LoadCrossModel();
-            if (model == null || unNum >= model.NumCols.Count) return false;
-            unSumItemId = (uint)model.NumCols[(int)unNum];
-            pName = EngineStore.NativeString(model.Header[model.NumCols[(int)unNum]]);
+            CEngineCross cross = EngineCross();
+            if (cross == null || unNum >= cross.NumCols.Count) return false;
+            unSumItemId = (uint)cross.NumCols[(int)unNum];
+            pName = EngineStore.NativeString(cross.Header[cross.NumCols[(int)unNum]]);
             return true;
         }
 
         /// <summary>現在の階層のセル (行 unRow, 列 unCol) の集計値 (合計)。該当するレコードがなければ false (NULL)</summary>
         public static bool hsmCrossGetCellValue(uint unSumItemId, uint unRow, uint unCol, ref double dValue)
         {
-            CrossModel model = LoadCrossModel();
-            if (model == null || !model.NumCols.Contains((int)unSumItemId)) return false;
-            List<string> rowCells = CrossCells(CImportHelper.ECrossDir.HSM_ROW);
-            List<string> colCells = CrossCells(CImportHelper.ECrossDir.HSM_COL);
-            if (unRow >= rowCells.Count || unCol >= colCells.Count) return false;
-            int rc = CurrentCol(model, CImportHelper.ECrossDir.HSM_ROW), cc = CurrentCol(model, CImportHelper.ECrossDir.HSM_COL);
-            double sum = 0;
-            bool found = false;
-            foreach (List<string> r in CrossCurrentRows(model))
-            {
-                if ((rc >= 0 && r[rc] != rowCells[(int)unRow]) || (cc >= 0 && r[cc] != colCells[(int)unCol])) continue;
-                double d;
-                if (double.TryParse(r[(int)unSumItemId], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)) sum += d;
-                found = true;
-            }
-            if (found) dValue = sum;
-            return found;
+            CEngineCross cross = EngineCross();
+            int nElem = cross == null ? -1 : cross.NumCols.IndexOf((int)unSumItemId);
+            if (nElem < 0) return false;
+            double d;
+            uint unSumID;
+            uint unRowElem = cross.SumItemsInRows ? (uint)nElem : 0u, unColElem = cross.SumItemsInRows ? 0u : (uint)nElem;
+            if (!CrossValue(false, unRow, unCol, unRowElem, unColElem, out d, out unSumID) || double.IsNaN(d)) return false;
+            dValue = d;
+            return true;
         }
 
         #endregion

@@ -30,6 +30,10 @@ namespace DRAVAVEX.DorriNia
         public static bool SetPathSourceDataFile(string strPath, ESourceFileType eSourceFileType, EReadCharSet eReadCharSet)
         {
             EngineStore.Set("SourceDataFile", new object[] { strPath, eSourceFileType, eReadCharSet });
+            // a new source: the table built from it replaces the one held (CImportHelper.Engine.cs)
+            EngineStore.Set("Table.Cross", null);
+            EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_ROW);
+            EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_COL);
             return true;
         }
 
@@ -626,19 +630,15 @@ namespace DRAVAVEX.DorriNia
         /// <summary>CrossGetRowHierarchyCount (CLogTemplateSpec.cs:1001)</summary>
         public static uint CrossGetRowHierarchyCount()
         {
-            object[] v;
-            bool f = EngineStore.TryGet("CrossGetRowHierarchyCount", out v);
-            if (!f) return default(uint);
-            return (uint)v[0];
+            CEngineCross cross = EngineCross();
+            return cross == null ? 0u : (uint)cross.RowCols.Count;
         }
 
         /// <summary>CrossGetColumnHierarchyCount (CLogTemplateSpec.cs:1005)</summary>
         public static uint CrossGetColumnHierarchyCount()
         {
-            object[] v;
-            bool f = EngineStore.TryGet("CrossGetColumnHierarchyCount", out v);
-            if (!f) return default(uint);
-            return (uint)v[0];
+            CEngineCross cross = EngineCross();
+            return cross == null ? 0u : (uint)cross.ColCols.Count;
         }
 
         /// <summary>hsmCrossGetPatternExpandHierarcyOnSide (CLogTemplateSpec.cs:1009)</summary>
@@ -653,20 +653,17 @@ namespace DRAVAVEX.DorriNia
         /// <summary>hsmCrossGetSumItemViewArrange (CLogTemplateSpec.cs:1017)</summary>
         public static bool hsmCrossGetSumItemViewArrange(ref CImportHelper.EArrangeSum eArrangeType)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetSumItemViewArrange", out v);
-            if (!f) return false;
-            eArrangeType = (CImportHelper.EArrangeSum)v[0];
+            CEngineCross cross = EngineCross();
+            if (cross == null) return false;
+            eArrangeType = cross.SumItemsInRows ? CImportHelper.EArrangeSum.eSumRowAndColumn : CImportHelper.EArrangeSum.eSumColumnAndRow;
             return true;
         }
 
         /// <summary>hsmCrossGetFlagShowTotal (CLogTemplateSpec.cs:1021)</summary>
         public static bool hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir eCrossDir)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetFlagShowTotal", out v, eCrossDir);
-            if (!f) return false;
-            return true;
+            CEngineCross cross = EngineCross();
+            return cross != null && (eCrossDir == CImportHelper.ECrossDir.HSM_COL ? cross.ShowColTotal : cross.ShowRowTotal);
         }
 
         /// <summary>hsmCrossGetFixedShowTotal (CLogTemplateSpec.cs:1029)</summary>
@@ -709,21 +706,21 @@ namespace DRAVAVEX.DorriNia
         /// <summary>CrossGetSumItemIdList (CLogTemplateSpec.cs:1054)</summary>
         public static uint CrossGetSumItemIdList(uint[] perunSumItemIdList, uint unSumItemCount)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("CrossGetSumItemIdList", out v, unSumItemCount);
-            if (!f) return default(uint);
-            EngineStore.CopyTo(v[0], perunSumItemIdList);
-            return (uint)v[2];
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0u;
+            uint[] ids = cross.NumCols.ConvertAll(c => (uint)c).ToArray();
+            EngineStore.CopyTo(ids, perunSumItemIdList);
+            return (uint)ids.Length;
         }
 
         /// <summary>ListGetSumItemIdList (CLogTemplateSpec.cs:1063)</summary>
         public static uint ListGetSumItemIdList(uint[] perunSumItemIdList, uint unSumItemCount)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("ListGetSumItemIdList", out v, unSumItemCount);
-            if (!f) return default(uint);
-            EngineStore.CopyTo(v[0], perunSumItemIdList);
-            return (uint)v[2];
+            CEngineList list = EngineList();
+            if (list == null) return 0u;
+            uint[] ids = list.NumCols.ConvertAll(c => (uint)c).ToArray();
+            EngineStore.CopyTo(ids, perunSumItemIdList);
+            return (uint)ids.Length;
         }
 
         /// <summary>hsmGetSumIDsSumKind (CLogTemplateSpec.cs:1081)</summary>
@@ -1132,130 +1129,84 @@ namespace DRAVAVEX.DorriNia
         /// <summary>hsmCrossGetItemDataString (SCOutputCommon.cs:219)</summary>
         public static IntPtr hsmCrossGetItemDataString(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unFloor)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetItemDataString", out v, eCrossDir, unNum, unFloor);
-            if (!f) return IntPtr.Zero;
-            return EngineStore.NativeString(v[3]);
+            return EngineStore.NativeString(CrossHeaderName(eCrossDir, false, unNum, unFloor));
         }
 
         /// <summary>hsmCrossExpGetItemDataString (SCOutputCommon.cs:233)</summary>
         public static IntPtr hsmCrossExpGetItemDataString(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unFloor)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossExpGetItemDataString", out v, eCrossDir, unNum, unFloor);
-            if (!f) return IntPtr.Zero;
-            return EngineStore.NativeString(v[3]);
+            return EngineStore.NativeString(CrossHeaderName(eCrossDir, true, unNum, unFloor));
         }
 
         /// <summary>hsmCrossGetSumItemString (SCOutputCommon.cs:266)</summary>
         public static IntPtr hsmCrossGetSumItemString(CImportHelper.ECrossDir eCrossDir, uint unCount)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetSumItemString", out v, eCrossDir, unCount);
-            if (!f) return IntPtr.Zero;
-            return EngineStore.NativeString(v[2]);
+            return CrossSumItemName(eCrossDir, unCount);
         }
 
         /// <summary>hsmCrossGetRowTotalSumItemString (SCOutputCommon.cs:296)</summary>
         public static IntPtr hsmCrossGetRowTotalSumItemString(CImportHelper.ECrossDir eCrossDir, uint unCount)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetRowTotalSumItemString", out v, eCrossDir, unCount);
-            if (!f) return IntPtr.Zero;
-            return EngineStore.NativeString(v[2]);
+            return CrossSumItemName(eCrossDir, unCount);
         }
 
         /// <summary>hsmCrossGetColTotalSumItemString (SCOutputCommon.cs:299)</summary>
         public static IntPtr hsmCrossGetColTotalSumItemString(CImportHelper.ECrossDir eCrossDir, uint unCount)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetColTotalSumItemString", out v, eCrossDir, unCount);
-            if (!f) return IntPtr.Zero;
-            return EngineStore.NativeString(v[2]);
+            return CrossSumItemName(eCrossDir, unCount);
         }
 
         /// <summary>hsmCrossGetSumValueStringAndColor (SCOutputCommon.cs:332)</summary>
         public static bool hsmCrossGetSumValueStringAndColor(uint unRowNum, uint unColNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHAlign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetSumValueStringAndColor", out v, unRowNum, unColNum, unRowNumericCnt, unColNumericCnt);
-            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
-            if (!f) return false;
-            eHAlign = (CImportHelper.EHorizontalAlign)v[5];
-            iColorAttr = (int)v[6];
-            return true;
+            return CrossValueString(false, unRowNum, unColNum, unRowNumericCnt, unColNumericCnt, out ptrCellData, ref eHAlign, ref iColorAttr);
         }
 
         /// <summary>hsmCrossExpGetSumValueStringAndColor (SCOutputCommon.cs:354)</summary>
         public static bool hsmCrossExpGetSumValueStringAndColor(uint unRowNum, uint unColNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHAlign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossExpGetSumValueStringAndColor", out v, unRowNum, unColNum, unRowNumericCnt, unColNumericCnt);
-            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
-            if (!f) return false;
-            eHAlign = (CImportHelper.EHorizontalAlign)v[5];
-            iColorAttr = (int)v[6];
-            return true;
+            return CrossValueString(true, unRowNum, unColNum, unRowNumericCnt, unColNumericCnt, out ptrCellData, ref eHAlign, ref iColorAttr);
         }
 
         /// <summary>ListGetColDataStringAndColor (SCOutputCommon.cs:373)</summary>
         public static bool ListGetColDataStringAndColor(uint unRowNo, uint unColNo, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("ListGetColDataStringAndColor", out v, unRowNo, unColNo);
-            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
-            if (!f) return false;
-            eHalign = (CImportHelper.EHorizontalAlign)v[3];
-            iColorAttr = (int)v[4];
+            string str = ListCell(unRowNo, unColNo);
+            ptrCellData = EngineStore.NativeString(str);
+            if (str == null) return false;
+            double d;
+            bool fNum = EngineList().NumCols.Contains((int)unColNo);
+            if (fNum && IsEngineNumber(str, out d)) ptrCellData = EngineStore.NativeString(EngineFormatValue(d, unColNo));
+            eHalign = fNum ? CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT : CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
+            iColorAttr = System.Drawing.Color.Black.ToArgb();
             return true;
         }
 
         /// <summary>hsmCrossGetTotalValueStringAndColor (SCOutputCommon.cs:393)</summary>
         public static bool hsmCrossGetTotalValueStringAndColor(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetTotalValueStringAndColor", out v, eCrossDir, unNum, unRowNumericCnt, unColNumericCnt);
-            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
-            if (!f) return false;
-            eHalign = (CImportHelper.EHorizontalAlign)v[5];
-            iColorAttr = (int)v[6];
-            return true;
+            // 行方向 (HSM_ROW): unNum 列の全行の合計 / 列方向 (HSM_COL): unNum 行の全列の合計
+            bool fRow = eCrossDir == CImportHelper.ECrossDir.HSM_ROW;
+            return CrossValueString(false, fRow ? uint.MaxValue : unNum, fRow ? unNum : uint.MaxValue, unRowNumericCnt, unColNumericCnt, out ptrCellData, ref eHalign, ref iColorAttr);
         }
 
         /// <summary>hsmCrossExpGetTotalValueStringAndColor (SCOutputCommon.cs:413)</summary>
         public static bool hsmCrossExpGetTotalValueStringAndColor(CImportHelper.ECrossDir eCrossDir, uint unNum, uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossExpGetTotalValueStringAndColor", out v, eCrossDir, unNum, unRowNumericCnt, unColNumericCnt);
-            ptrCellData = f ? EngineStore.NativeString(v[4]) : IntPtr.Zero;
-            if (!f) return false;
-            eHalign = (CImportHelper.EHorizontalAlign)v[5];
-            iColorAttr = (int)v[6];
-            return true;
+            bool fRow = eCrossDir == CImportHelper.ECrossDir.HSM_ROW;
+            return CrossValueString(true, fRow ? uint.MaxValue : unNum, fRow ? unNum : uint.MaxValue, unRowNumericCnt, unColNumericCnt, out ptrCellData, ref eHalign, ref iColorAttr);
         }
 
         /// <summary>hsmCrossGetAllTotalValueStringAndColor (SCOutputCommon.cs:431)</summary>
         public static bool hsmCrossGetAllTotalValueStringAndColor(uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetAllTotalValueStringAndColor", out v, unRowNumericCnt, unColNumericCnt);
-            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
-            if (!f) return false;
-            eHalign = (CImportHelper.EHorizontalAlign)v[3];
-            iColorAttr = (int)v[4];
-            return true;
+            return CrossValueString(false, uint.MaxValue, uint.MaxValue, unRowNumericCnt, unColNumericCnt, out ptrCellData, ref eHalign, ref iColorAttr);
         }
 
         /// <summary>hsmCrossExpGetAllTotalValueStringAndColor (SCOutputCommon.cs:449)</summary>
         public static bool hsmCrossExpGetAllTotalValueStringAndColor(uint unRowNumericCnt, uint unColNumericCnt, out IntPtr ptrCellData, ref CImportHelper.EHorizontalAlign eHalign, ref int iColorAttr)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossExpGetAllTotalValueStringAndColor", out v, unRowNumericCnt, unColNumericCnt);
-            ptrCellData = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
-            if (!f) return false;
-            eHalign = (CImportHelper.EHorizontalAlign)v[3];
-            iColorAttr = (int)v[4];
-            return true;
+            return CrossValueString(true, uint.MaxValue, uint.MaxValue, unRowNumericCnt, unColNumericCnt, out ptrCellData, ref eHalign, ref iColorAttr);
         }
 
         /// <summary>ListGetColManyRefDataString (SCOutputCommon.cs:503)</summary>
@@ -1271,21 +1222,19 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ListGetDisplayItemsCount (SCOutputCommon.cs:531)</summary>
         public static bool ListGetDisplayItemsCount(ref uint unDisplayColCount)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("ListGetDisplayItemsCount", out v);
-            if (!f) return false;
-            unDisplayColCount = (uint)v[0];
+            CEngineList list = EngineList();
+            if (list == null) return false;
+            unDisplayColCount = (uint)list.Header.Count;
             return true;
         }
 
         /// <summary>ListGetColItemId (SCOutputCommon.cs:537)</summary>
         public static bool ListGetColItemId(uint unDisplayColIndex, ref uint unBtnClsId, ref CImportHelper.EItemAtrb eItemAtrb)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("ListGetColItemId", out v, unDisplayColIndex);
-            if (!f) return false;
-            unBtnClsId = (uint)v[1];
-            eItemAtrb = (CImportHelper.EItemAtrb)v[2];
+            CEngineList list = EngineList();
+            if (list == null || unDisplayColIndex >= list.Header.Count) return false;
+            unBtnClsId = unDisplayColIndex;
+            eItemAtrb = list.NumCols.Contains((int)unDisplayColIndex) ? CImportHelper.EItemAtrb.HSM_ATRB_NUM : CImportHelper.EItemAtrb.HSM_ATRB_BTN;
             return true;
         }
 
@@ -1322,11 +1271,10 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ListGetRowType (SCOutputCommon.cs:613)</summary>
         public static bool ListGetRowType(uint unRowNo, ref CImportHelper.ELinesType eLinesType, ref uint unCellIndex)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("ListGetRowType", out v, unRowNo);
-            if (!f) return false;
-            eLinesType = (CImportHelper.ELinesType)v[1];
-            unCellIndex = (uint)v[2];
+            CEngineList list = EngineList();
+            if (list == null || unRowNo >= list.Rows.Count) return false;
+            eLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
+            unCellIndex = 0;
             return true;
         }
 
@@ -1377,11 +1325,8 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ListGetColItemAtrb (SCOutputCommon.cs:767)</summary>
         public static bool ListGetColItemAtrb(uint unColNo, ref CImportHelper.EItemAtrb eItemAtrb)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("ListGetColItemAtrb", out v, unColNo);
-            if (!f) return false;
-            eItemAtrb = (CImportHelper.EItemAtrb)v[1];
-            return true;
+            uint unId = 0;
+            return ListGetColItemId(unColNo, ref unId, ref eItemAtrb);
         }
 
         /// <summary>ListGetTotalLineInfo (SCOutputCommon.cs:778)</summary>

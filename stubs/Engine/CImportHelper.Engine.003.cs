@@ -1,7 +1,9 @@
 // Stands in for the native analysis engine: the CImportHelper static functions that 003 (dnaExcelProc) calls.
 // Plain stand-in: keeps what it is given (EngineStore, a record of the call's arguments and answers under the
 // function's name and its input arguments) and answers from it; nothing given, nothing found.
+// Cross table and list structure, values and sum-item formats answer from the table the engine holds (CImportHelper.Engine.cs).
 using System;
+using System.Collections.Generic;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -63,10 +65,19 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         #region 集計項目の書式 (hsmGetSumItem*)
-        public static EDisplayCamma hsmGetSumItemDisplayCamma(uint unSumID) { return Answer("hsmGetSumItemDisplayCamma", 1, EDisplayCamma.DISPLAY_CAMMA_DEFAULT, unSumID); }
-        public static EDecimalPoint hsmGetSumItemDecimalPoint(uint unSumID) { return Answer("hsmGetSumItemDecimalPoint", 1, EDecimalPoint.DECIMAL_POINT_DEFAULT, unSumID); }
+        public static EDisplayCamma hsmGetSumItemDisplayCamma(uint unSumID)
+        {
+            return EngineSumFormat(unSumID, 0, EDisplayCamma.DISPLAY_CAMMA_DEFAULT);
+        }
+        public static EDecimalPoint hsmGetSumItemDecimalPoint(uint unSumID)
+        {
+            return EngineSumFormat(unSumID, 1, EDecimalPoint.DECIMAL_POINT_DEFAULT);
+        }
         public static EDisplayPercent hsmGetSumItemDisplayPercent(uint unSumID) { return Answer("hsmGetSumItemDisplayPercent", 1, EDisplayPercent.DISPLAY_PERCENT_DEFAULT, unSumID); }
-        public static EMinusMarkType hsmGetSumItemMinusMarkType(uint unSumID) { return Answer("hsmGetSumItemMinusMarkType", 1, EMinusMarkType.MINUS_MARK_TYPE_DEFAULT, unSumID); }
+        public static EMinusMarkType hsmGetSumItemMinusMarkType(uint unSumID)
+        {
+            return EngineSumFormat(unSumID, 2, EMinusMarkType.MINUS_MARK_TYPE_DEFAULT);
+        }
         public static EHorizontalAlign hsmGetSumItemHorizontalAlign(uint unSumID) { return Answer("hsmGetSumItemHorizontalAlign", 1, EHorizontalAlign.HSM_HALIGN_DEFAULT, unSumID); }
         public static EAddWordHandle hsmGetSumItemAddWordHandle(uint unSumID) { return Answer("hsmGetSumItemAddWordHandle", 1, EAddWordHandle.ADD_WORD_HANDLE_ADD_TO_NONE, unSumID); }
 
@@ -129,10 +140,9 @@ namespace DRAVAVEX.DorriNia
 
         public static bool hsmCrossGetCurrentFloor(ref uint unRowFloor, ref uint unColFloor)
         {
-            object[] v;
-            if (!EngineStore.TryGet("hsmCrossGetCurrentFloor", out v)) return false;
-            unRowFloor = (uint)v[0];
-            unColFloor = (uint)v[1];
+            if (EngineCross() == null) return false;
+            unRowFloor = (uint)CrossDrillPath(ECrossDir.HSM_ROW).Count;
+            unColFloor = (uint)CrossDrillPath(ECrossDir.HSM_COL).Count;
             return true;
         }
 
@@ -145,35 +155,45 @@ namespace DRAVAVEX.DorriNia
             return (uint)v[3];
         }
 
-        public static uint hsmCrossGetCellSpan(ECrossDir eDir, ref uint unNo, uint unFloor) { return CellSpan("hsmCrossGetCellSpan", eDir, ref unNo, unFloor); }
-        public static uint hsmCrossExpGetCellSpan(ECrossDir eDir, ref uint unNo, uint unFloor) { return CellSpan("hsmCrossExpGetCellSpan", eDir, ref unNo, unFloor); }
+        public static uint hsmCrossGetCellSpan(ECrossDir eDir, ref uint unNo, uint unFloor)
+        {
+            return CrossSpan(eDir, false, ref unNo, unFloor);
+        }
+        public static uint hsmCrossExpGetCellSpan(ECrossDir eDir, ref uint unNo, uint unFloor)
+        {
+            return CrossSpan(eDir, true, ref unNo, unFloor);
+        }
 
         public static bool hsmCrossIsExpandableCell(ECrossDir eDir, uint unNo, ref uint unFloor, ref bool fExpandable, ref bool fExpanded)
         {
-            object[] v;
-            if (!EngineStore.TryGet("hsmCrossIsExpandableCell", out v, eDir, unNo)) return false;
-            unFloor = (uint)v[2];
-            fExpandable = (bool)v[3];
-            fExpanded = (bool)v[4];
+            // 見出しの段 (最下段の名前の段) と、その下に段があるか (展開はしない)
+            List<string[]> axis = CrossAxis(eDir, false);
+            if (unNo >= axis.Count) return false;
+            unFloor = (uint)Math.Max(0, axis[(int)unNo].Length - 1);
+            fExpandable = unFloor + 1 < EngineCross().Levels(eDir).Count;
+            fExpanded = false;
             return true;
         }
 
         public static bool hsmCrossExpIsExpandableCellEx(ECrossDir eDir, uint unNo, ref int nMergeCount, ref bool fFirst, ref bool fLast)
         {
-            object[] v;
-            if (!EngineStore.TryGet("hsmCrossExpIsExpandableCellEx", out v, eDir, unNo)) return false;
-            nMergeCount = (int)v[2];
-            fFirst = (bool)v[3];
-            fLast = (bool)v[4];
+            // 親の見出しの中で先頭か最後か (結合は 1)
+            List<string[]> axis = CrossAxis(eDir, true);
+            if (unNo >= axis.Count) return false;
+            uint unFirst = unNo;
+            uint unSpan = axis[(int)unNo].Length < 2 ? (uint)axis.Count : CrossSpan(eDir, true, ref unFirst, (uint)axis[(int)unNo].Length - 2);
+            if (axis[(int)unNo].Length < 2) unFirst = 0;
+            nMergeCount = 1;
+            fFirst = unNo == unFirst;
+            fLast = unNo == unFirst + unSpan - 1;
             return true;
         }
 
         public static bool hsmCrossGetTotalItemName(ECrossDir eDir, uint unLevel, out IntPtr ptrName)
         {
-            object[] v;
-            bool f = EngineStore.TryGet("hsmCrossGetTotalItemName", out v, eDir, unLevel);
-            ptrName = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
-            return f;
+            CEngineCross cross = EngineCross();
+            ptrName = cross == null ? IntPtr.Zero : EngineStore.NativeString(cross.TotalName);
+            return cross != null;
         }
 
         private static bool SumValueAndID(string strName, uint unRowNo, uint unColNo, uint unRowElem, uint unColElem, ref double dValue, ref uint unSumID, ref EHorizontalAlign eHalign)
@@ -188,12 +208,20 @@ namespace DRAVAVEX.DorriNia
 
         public static bool hsmCrossGetSumValueAndID(uint unRowNo, uint unColNo, uint unRowElem, uint unColElem, ref double dValue, ref uint unSumID, ref EHorizontalAlign eHalign)
         {
-            return SumValueAndID("hsmCrossGetSumValueAndID", unRowNo, unColNo, unRowElem, unColElem, ref dValue, ref unSumID, ref eHalign);
+            double d;
+            if (!CrossValue(false, unRowNo, unColNo, unRowElem, unColElem, out d, out unSumID)) return false;
+            dValue = d;
+            eHalign = EHorizontalAlign.HSM_HALIGN_RIGHT;
+            return true;
         }
 
         public static bool hsmCrossExpGetSumValueAndID(uint unRowNo, uint unColNo, uint unRowElem, uint unColElem, ref double dValue, ref uint unSumID, ref EHorizontalAlign eHalign)
         {
-            return SumValueAndID("hsmCrossExpGetSumValueAndID", unRowNo, unColNo, unRowElem, unColElem, ref dValue, ref unSumID, ref eHalign);
+            double d;
+            if (!CrossValue(true, unRowNo, unColNo, unRowElem, unColElem, out d, out unSumID)) return false;
+            dValue = d;
+            eHalign = EHorizontalAlign.HSM_HALIGN_RIGHT;
+            return true;
         }
 
         public static uint hsmGetCrossManyRefBtnClsId(ECrossDir eDir, uint unFloor) { return Answer("hsmGetCrossManyRefBtnClsId", 2, uint.MaxValue, eDir, unFloor); }
@@ -205,12 +233,13 @@ namespace DRAVAVEX.DorriNia
 
         public static bool hsmListGetColValueAndID(uint unRowNo, uint unColNo, ref double dValue, ref uint unSumID, ref EHorizontalAlign eHalign, ref ELinesType eRowType)
         {
-            object[] v;
-            if (!EngineStore.TryGet("hsmListGetColValueAndID", out v, unRowNo, unColNo)) return false;
-            dValue = (double)v[2];
-            unSumID = (uint)v[3];
-            eHalign = (EHorizontalAlign)v[4];
-            eRowType = (ELinesType)v[5];
+            string str = ListCell(unRowNo, unColNo);
+            double d;
+            if (str == null || !EngineList().NumCols.Contains((int)unColNo)) return false;
+            dValue = IsEngineNumber(str, out d) ? d : double.NaN;
+            unSumID = unColNo;
+            eHalign = EHorizontalAlign.HSM_HALIGN_RIGHT;
+            eRowType = ELinesType.HSM_ELINETYPE_NORMAL;
             return true;
         }
         #endregion

@@ -1,6 +1,7 @@
 // Stands in for the native analysis engine: the CImportHelper static functions that 004 (dnaHOS) calls
 // (print parameters hpm*, cross and list display queries), and the engine's width classes.
 // Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found.
+// Cross table and list queries answer from the table the engine holds (CImportHelper.Engine.cs).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -481,7 +482,12 @@ namespace DRAVAVEX.DorriNia
         public static int GetExecuteMode() { return Answer004("GetExecuteMode", 0, -1); }
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
-        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return Answer004("CrossGetTotalPosition", 1, default(EPatList), eDir); }
+        public static EPatList CrossGetTotalPosition(ECrossDir eDir)
+        {
+            CEngineCross cross = EngineCross();
+            bool fFirst = cross != null && (eDir == ECrossDir.HSM_COL ? cross.ColTotalFirst : cross.RowTotalFirst);
+            return fFirst ? EPatList.HSM_PATLIST_TOP : EPatList.HSM_PATLIST_REGULAR;
+        }
 
         // The display queries below answer from what was given under the function's name and its input
         // arguments: an object[] holding the call's parameters in order, then the return value
@@ -554,32 +560,58 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>表示する行数と列数</summary>
-        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetDisplayItemsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            if (EngineCross() == null) return false;
+            nRowCount = (uint)CrossAxis(ECrossDir.HSM_ROW, false).Count;
+            nColCount = (uint)CrossAxis(ECrossDir.HSM_COL, false).Count;
+            return true;
+        }
         /// <summary>1セルの集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetCellBlockElementsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            CEngineCross cross = EngineCross();
+            if (cross == null) return false;
+            nRowCount = cross.SumItemsInRows ? (uint)cross.NumCols.Count : 1u;
+            nColCount = cross.SumItemsInRows ? 1u : (uint)cross.NumCols.Count;
+            return true;
+        }
         /// <summary>総合計の集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetAllTotalBlockElementsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            return hsmCrossGetCellBlockElementsCount(ref nRowCount, ref nColCount);
+        }
 
         /// <summary>展開した階層の最大段 (0 から)</summary>
         public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor)
         {
-            object[] v;
-            if (!Given004("hsmCrossGetExpandedCount", out v, eDir)) return false;
-            nMaxFloor = (uint)v[1];
+            // 現在のビューで最も深い見出しの段
+            List<string[]> axis = CrossAxis(eDir, false);
+            if (axis.Count == 0) return false;
+            nMaxFloor = 0;
+            foreach (string[] path in axis) nMaxFloor = Math.Max(nMaxFloor, (uint)Math.Max(0, path.Length - 1));
             return true;
         }
 
         /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
         public static int CrossGetRowHierarchy(uint[] pnIds, int nDim)
         {
-            object[] v;
-            return Given004("CrossGetRowHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0;
+            if (pnIds == null) return cross.RowCols.Count;
+            int n = 0;
+            for (; n < cross.RowCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.RowCols[n];
+            return n;
         }
 
         public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim)
         {
-            object[] v;
-            return Given004("CrossGetColumnHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0;
+            if (pnIds == null) return cross.ColCols.Count;
+            int n = 0;
+            for (; n < cross.ColCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.ColCols[n];
+            return n;
         }
 
         /// <summary>列の各段のデータ項目ID</summary>

@@ -40,29 +40,17 @@ namespace DorriNia.Tests
             Engine("Set", strName, record, keys);
         }
 
-        /// <summary>A list of two columns (branch: text, amount: number) and two rows, as the engine holds it.</summary>
+        /// <summary>A list of two columns (branch: text, amount: number) and two rows, loaded into the engine stand-in.</summary>
         private static void LoadList()
         {
             CImportHelper.EDataAttribute eText = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
             CImportHelper.EDataAttribute eNumber = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
-            Give("ListGetDisplayItemsCount", new object[] { 2u });
-            Give("ListGetColItemId", new object[] { 0u, 10u, CImportHelper.EItemAtrb.HSM_ATRB_BTN }, 0u);
-            Give("ListGetColItemId", new object[] { 1u, 11u, CImportHelper.EItemAtrb.HSM_ATRB_NUM }, 1u);
-            Give("ListGetDispFormFontName", new object[] { 10u, eText, "Meiryo UI" }, 10u, eText);
-            Give("ListGetDispFormFontSize", new object[] { 10u, eText, 9.0 }, 10u, eText);
-            Give("ListGetDispFormFontName", new object[] { 11u, eNumber, "Meiryo UI" }, 11u, eNumber);
-            Give("ListGetDispFormFontSize", new object[] { 11u, eNumber, 9.0 }, 11u, eNumber);
-            Give("hsmGetSumItemDisplayCamma", new object[] { 11u, CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO }, 11u);
-            Give("hsmGetSumItemDecimalPoint", new object[] { 11u, CImportHelper.EDecimalPoint.DECIMAL_POINT_FIRST }, 11u);
-            Give("hsmGetSumItemMinusMarkType", new object[] { 11u, CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_TRIANGLE_BLACK }, 11u);
-            string[] astrBranch = { "東京", "大阪" };
-            double[] adAmount = { 1234.5, -20 };
-            for (uint r = 0; r < 2; r++)
-            {
-                Give("ListGetColDataStringAndColor", new object[] { r, 0u, astrBranch[r], CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT, 0 }, r, 0u);
-                Give("hsmListGetColValueAndID", new object[] { r, 1u, adAmount[r], 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL }, r, 1u);
-                Give("ListGetRowType", new object[] { r, CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL, 0u }, r);
-            }
+            CImportHelper.EngineLoadList(new[] { "支店", "金額" }, new[] { new[] { "東京", "1234.5" }, new[] { "大阪", "-20" } });
+            Give("ListGetDispFormFontName", new object[] { 0u, eText, "Meiryo UI" }, 0u, eText);
+            Give("ListGetDispFormFontSize", new object[] { 0u, eText, 9.0 }, 0u, eText);
+            Give("ListGetDispFormFontName", new object[] { 1u, eNumber, "Meiryo UI" }, 1u, eNumber);
+            Give("ListGetDispFormFontSize", new object[] { 1u, eNumber, 9.0 }, 1u, eNumber);
+            CImportHelper.EngineSetSumItemFormat(1u, CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO, CImportHelper.EDecimalPoint.DECIMAL_POINT_FIRST, CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_TRIANGLE_BLACK);
         }
 
         private CExcelProc.CListSetting ListSetting(string strPath)
@@ -227,7 +215,7 @@ namespace DorriNia.Tests
         }
 
         /// <summary>A cross table of two rows (regions) by two columns (years), one floor each, one sum item.</summary>
-        private static void LoadCross()
+        private static CImportHelper.CEngineCross LoadCross()
         {
             foreach (CImportHelper.EKindDispForm eKind in new[] { CImportHelper.EKindDispForm.HSM_KDF_ROWITEM, CImportHelper.EKindDispForm.HSM_KDF_COLITEM, CImportHelper.EKindDispForm.HSM_KDF_SUMITEM })
             {
@@ -236,18 +224,11 @@ namespace DorriNia.Tests
             }
             Give("CrossGetValuesCellFontName", new object[] { "Meiryo UI" });
             Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
-            string[] astrRow = { "北海道", "九州" };
-            string[] astrCol = { "2023年", "2024年" };
-            for (uint i = 0; i < 2; i++)
+            return CImportHelper.EngineLoadCrossTable(new[] { "地域", "年", "売上" }, new[]
             {
-                Give("hsmCrossGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_ROW, i, 0u, astrRow[i] }, CImportHelper.ECrossDir.HSM_ROW, i, 0u);
-                Give("hsmCrossGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_COL, i, 0u, astrCol[i] }, CImportHelper.ECrossDir.HSM_COL, i, 0u);
-                Give("hsmCrossIsExpandableCell", new object[] { CImportHelper.ECrossDir.HSM_COL, i, 0u, false, false }, CImportHelper.ECrossDir.HSM_COL, i);
-                for (uint j = 0; j < 2; j++)
-                {
-                    Give("hsmCrossGetSumValueAndID", new object[] { i, j, 0u, 0u, 100.0 * (i + 1) + j, 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT }, i, j, 0u, 0u);
-                }
-            }
+                new[] { "北海道", "2023年", "100" }, new[] { "北海道", "2024年", "101" },
+                new[] { "九州", "2023年", "200" }, new[] { "九州", "2024年", "201" },
+            }, 1, 1);
         }
 
         private static CExcelProc.CCrossSetting CrossSetting(string strPath)
@@ -269,21 +250,10 @@ namespace DorriNia.Tests
             return s;
         }
 
-        /// <summary>The grand total row of the cross table: its name and one value per column.</summary>
-        private static void LoadCrossTotalRow()
-        {
-            Give("hsmCrossGetTotalItemName", new object[] { CImportHelper.ECrossDir.HSM_ROW, 0u, "合計" }, CImportHelper.ECrossDir.HSM_ROW, 0u);
-            for (uint j = 0; j < 2; j++)
-            {
-                Give("hsmCrossGetSumValueAndID", new object[] { uint.MaxValue, j, 0u, 0u, 300.0 + 2 * j, 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT }, uint.MaxValue, j, 0u, 0u);
-            }
-        }
-
         [Fact]
         public void CrossExport_WritesHeadingsValuesAndTheTotalRowBelow()
         {
             LoadCross();
-            LoadCrossTotalRow();
             CExcelProc.CCrossSetting s = CrossSetting(P("cross.xlsx"));
             s.ShowRowSum = true;
 
@@ -301,9 +271,7 @@ namespace DorriNia.Tests
         [Fact]
         public void CrossExport_WithTotalsFirst_PutsTheTotalRowAboveTheData()
         {
-            LoadCross();
-            LoadCrossTotalRow();
-            Engine("Set", "CrossTotalPosition", CImportHelper.EPatList.HSM_PATLIST_TOP, new object[] { CImportHelper.ECrossDir.HSM_ROW });
+            LoadCross().RowTotalFirst = true;
             CExcelProc.CCrossSetting s = CrossSetting(P("cross.xlsx"));
             s.ShowRowSum = true;
 
@@ -320,15 +288,6 @@ namespace DorriNia.Tests
         public void LayerExport_WritesTheTableExpandedToTheGivenDepth()
         {
             LoadCross();
-            for (uint i = 0; i < 2; i++)
-            {
-                Give("hsmCrossExpGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_ROW, i, 0u, i == 0 ? "北海道" : "九州" }, CImportHelper.ECrossDir.HSM_ROW, i, 0u);
-                Give("hsmCrossExpGetItemDataString", new object[] { CImportHelper.ECrossDir.HSM_COL, i, 0u, i == 0 ? "2023年" : "2024年" }, CImportHelper.ECrossDir.HSM_COL, i, 0u);
-                for (uint j = 0; j < 2; j++)
-                {
-                    Give("hsmCrossExpGetSumValueAndID", new object[] { i, j, 0u, 0u, 10.0 * (i + 1) + j, 11u, CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT }, i, j, 0u, 0u);
-                }
-            }
             CExcelProc.CCrossSetting s = CrossSetting(P("layer.xls"));
 
             Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CExcelProc().LayerExportExcel(s, 1, 1, null));
@@ -338,7 +297,7 @@ namespace DorriNia.Tests
             ISheet sheet = book.GetSheet("クロス");
             Assert.Equal("2023年", Cell(sheet, "B1").StringCellValue);
             Assert.Equal("九州", Cell(sheet, "A3").StringCellValue);
-            Assert.Equal(21, Cell(sheet, "C3").NumericCellValue);
+            Assert.Equal(201, Cell(sheet, "C3").NumericCellValue);
         }
     }
 }
