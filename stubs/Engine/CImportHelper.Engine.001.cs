@@ -1264,6 +1264,8 @@ namespace DRAVAVEX.DorriNia
 
         public static IntPtr hsmGetExtSumItemName(CImportHelper.ESumTable eSumTable, uint unSumItemId)
         {
+            CEngineList list = EngineList();
+            if (list != null && eSumTable == CImportHelper.ESumTable.SUMTABLE_LIST && unSumItemId < list.Header.Count) return EngineStore.NativeString(list.Header[(int)unSumItemId]);
             return EngineStore.NativeString(EngineStore.Get<string>("hsmGetExtSumItemName", null, eSumTable, unSumItemId));
         }
 
@@ -1275,6 +1277,12 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         #region list table (List*)
+
+        private static double ListNumber(List<string> record, int nCol)
+        {
+            double d;
+            return double.TryParse(record[nCol], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : 0;
+        }
 
         /// <summary>ドリルダウンした項目の並び (階層の深さ = 件数)</summary>
         private static List<uint> ListDrillPath()
@@ -1362,6 +1370,8 @@ namespace DRAVAVEX.DorriNia
         public static uint ListGetCountItemsListOnMode(CImportHelper.EViewMode eViewMode)
         {
             object[] v;
+            CEngineList list = EngineList();
+            if (list != null) return (uint)list.Header.Count;
             return EngineStore.TryGet("ListGetItemsListOnMode", out v, eViewMode) ? (uint)((uint[])v[0]).Length : 0u;
         }
 
@@ -1369,6 +1379,18 @@ namespace DRAVAVEX.DorriNia
         public static void ListGetItemsListOnMode(CImportHelper.EViewMode eViewMode, uint[] aunIds, CImportHelper.EItemAtrb[] aeAtrb, ref uint unCount)
         {
             object[] v;
+            CEngineList list = EngineList();
+            if (list != null)
+            {
+                uint m = Math.Min(unCount, (uint)list.Header.Count);
+                for (int i = 0; i < m; i++)
+                {
+                    if (aunIds != null && i < aunIds.Length) aunIds[i] = (uint)i;
+                    if (aeAtrb != null && i < aeAtrb.Length) aeAtrb[i] = list.NumCols.Contains(i) ? CImportHelper.EItemAtrb.HSM_ATRB_NUM : CImportHelper.EItemAtrb.HSM_ATRB_BTN;
+                }
+                unCount = m;
+                return;
+            }
             if (!EngineStore.TryGet("ListGetItemsListOnMode", out v, eViewMode)) { unCount = 0; return; }
             uint[] ids = (uint[])v[0];
             CImportHelper.EItemAtrb[] atrb = (CImportHelper.EItemAtrb[])v[1];
@@ -1380,6 +1402,13 @@ namespace DRAVAVEX.DorriNia
 
         private static void ListValues(string strName, uint unCol, double[] adValues, uint unCount)
         {
+            CEngineList list = EngineList();
+            if (list != null)
+            {
+                if (adValues == null || !list.NumCols.Contains((int)unCol)) return;
+                for (int i = 0; i < unCount && i < adValues.Length && i < list.Rows.Count; i++) adValues[i] = ListNumber(list.Rows[i], (int)unCol);
+                return;
+            }
             double[] src = EngineStore.Get<double[]>(strName, null, ListFloorKey(), unCol);
             if (src == null || adValues == null) return;
             Array.Copy(src, adValues, (int)Math.Min(Math.Min(unCount, (uint)src.Length), (uint)adValues.Length));

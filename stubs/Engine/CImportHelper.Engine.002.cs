@@ -32,6 +32,7 @@ namespace DRAVAVEX.DorriNia
             EngineStore.Set("SourceDataFile", new object[] { strPath, eSourceFileType, eReadCharSet });
             // a new source: the table built from it replaces the one held (CImportHelper.Engine.cs)
             EngineStore.Set("Table.Cross", null);
+            EngineStore.Set("Table.List", null);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_ROW);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_COL);
             return true;

@@ -22,7 +22,7 @@
 //   CImportHelper.EngineLoadList(csvPath) / EngineLoadList(header, records).
 //   CImportHelper.EngineSetSumItemFormat(sumItemId, comma, decimals, minusMark): the display format of a sum item.
 //   Without a loaded table, the cross table is built from the source data file the caller opened
-//   (SetPathSourceDataFile): text columns alternately row and column hierarchy.
+//   (SetPathSourceDataFile): text columns alternately row and column hierarchy; the list is then that file's records.
 using System;
 using System.Collections.Generic;
 
@@ -253,11 +253,18 @@ namespace DRAVAVEX.DorriNia
             return cross;
         }
 
-        /// <summary>保持している一覧表。なければ null</summary>
+        /// <summary>保持している一覧表。読み込まれていなければ開いた元データファイルのレコードそのまま。なければ null</summary>
         private static CEngineList EngineList()
         {
             CEngineList list;
-            return EngineStore.TryGet("Table.List", out list) ? list : null;
+            if (EngineStore.TryGet("Table.List", out list)) return list;
+            CEngineCross cross = EngineCross();
+            object[] cached;
+            if (cross == null || !EngineStore.TryGet("Cross.FromSource", out cached) || cached[1] != cross) return null;
+            if (EngineStore.TryGet("List.FromSource", out cached) && cached[0] == cross) return (CEngineList)cached[1];
+            list = new CEngineList { Header = cross.Header, Rows = cross.Rows, NumCols = cross.NumCols };
+            EngineStore.Set("List.FromSource", new object[] { cross, list });
+            return list;
         }
 
         /// <summary>方向ごとのドリルダウンした見出しの並び (深さ = 現在の階層)</summary>
