@@ -424,12 +424,13 @@ namespace DRAVAVEX.DorriNia
             return true;
         }
 
-        /// <summary>集計項目の名前 (集計項目を並べる方向のときだけ)</summary>
+        /// <summary>集計項目の名前: 集計項目を並べる方向はその数だけ、もう一方は一つ (すべての集計項目の名前)</summary>
         private static IntPtr CrossSumItemName(ECrossDir eDir, uint unCount)
         {
             CEngineCross cross = EngineCross();
-            if (cross == null || (eDir == ECrossDir.HSM_ROW) != cross.SumItemsInRows || unCount >= cross.NumCols.Count) return IntPtr.Zero;
-            return EngineStore.NativeString(cross.Header[cross.NumCols[(int)unCount]]);
+            if (cross == null || cross.NumCols.Count == 0) return IntPtr.Zero;
+            if ((eDir == ECrossDir.HSM_ROW) != cross.SumItemsInRows) return unCount == 0 ? EngineStore.NativeString(string.Join("・", cross.NumCols.ConvertAll(c => cross.Header[c]))) : IntPtr.Zero;
+            return unCount < cross.NumCols.Count ? EngineStore.NativeString(cross.Header[cross.NumCols[(int)unCount]]) : IntPtr.Zero;
         }
 
         /// <summary>一覧表のセル (なければ null)</summary>
