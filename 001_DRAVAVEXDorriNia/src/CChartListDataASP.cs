@@ -15,12 +15,22 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>数値項目</summary>
         public List<CNumDataItem> NumDataItems { get; set; } = new List<CNumDataItem>();
+
+        /// <summary>項目 (行) の並び</summary>
+        public List<CDataUnit> ItemNames { get; set; } = new List<CDataUnit>();
+
+        /// <summary>数値項目の名前と ID</summary>
+        public List<string> NumSumItems { get; set; } = new List<string>();
+        public List<uint> NumericDataId { get; set; } = new List<uint>();
+
+        /// <summary>数値項目ごとに順位を持つか</summary>
+        public List<bool> RankEnabled { get; set; } = new List<bool>();
     }
 
     /// <summary>
     /// CChartListDataASP から一覧表を組み立てる (CListTableBuilder のデータ直接指定版)
     /// </summary>
-    class CListTableBuilderASP
+    public class CListTableBuilderASP
     {
         public CListTableContents CreateListTable(CChartListDataASP srcData, int maxCount)
         {

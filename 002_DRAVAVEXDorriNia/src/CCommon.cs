@@ -514,5 +514,14 @@ namespace DRAVAVEX.DorriNia
             }
         }
         #endregion
+
+        /// <summary>単位調整の文字列 (集計表の単位)。なければ false</summary>
+        public static bool GetUsedUnitAdjustString(CImportHelper.ESumTable eSumTable, ref string strUnitName, ref int iScale)
+        {
+            IntPtr pUnit;
+            if (!CImportHelper.hsmGetUsedUnitAdjustString(eSumTable, out pUnit, ref iScale) || pUnit == IntPtr.Zero) return false;
+            strUnitName = Marshal.PtrToStringAnsi(pUnit);
+            return true;
+        }
     }
 }

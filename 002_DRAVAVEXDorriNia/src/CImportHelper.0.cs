@@ -25,6 +25,9 @@ namespace DRAVAVEX.DorriNia
             AIDEDTYPE_COLUMNITEM = 4,   // 列項目
             AIDEDTYPE_TITLE = 5,        // タイトル
             AIDEDTYPE_TGTDATA = 6,      // 対象データ
+            AIDEDTYPE_VIEWMODE = 7,     // 表示モード (リスト集計表)
+            AIDEDTYPE_SUMKEY_COUNT = 8, // 集計キーの数 (リスト集計表)
+            AIDEDTYPE_SUMKEY_POSITION = 9, // 集計キーの位置 (リスト集計表)
         }
 
         // グラフ配置モード

@@ -56,5 +56,18 @@ namespace DRAVAVEX.DorriNia
 				return false;
 			}
 		}
+
+		/// <summary>
+		/// ヘルプのトピック (コマンドと、章と索引ごとのトピック番号)。ヘルプファイル (CHM) はこのリポジトリにない
+		/// </summary>
+		public static class IDH
+		{
+			/// <summary>第15章 (出力) のトピックを開くコマンド</summary>
+			public const int IDH_HELP_Flex_Vision_4_0_chapter_15 = HH_HELP_CONTEXT;
+			/// <summary>第15章 索引6 (リスト集計表のクリップボード出力)</summary>
+			public const int IDH_Flex_Vision_4_0_15_index_6 = 1506;
+			/// <summary>第15章 索引30 (クロス集計表のクリップボード出力)</summary>
+			public const int IDH_Flex_Vision_4_0_15_index_30 = 1530;
+		}
 	}
 }

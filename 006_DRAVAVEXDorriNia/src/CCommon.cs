@@ -5,7 +5,6 @@ using System.Text;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {

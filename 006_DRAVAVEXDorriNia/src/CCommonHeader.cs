@@ -83,8 +83,8 @@ namespace DRAVAVEX.DorriNia
 			SlicingInfo = new CSlicingInfo();
 			SlicingItemNameList = new List<string>();
 
-			PositionRowTotal = (CImportHelper.EPatList)CImportHelper.EPatList.POS_NONE;
-			PositionColumnTotal = (CImportHelper.EPatList)CImportHelper.EPatList.POS_NONE;
+			PositionRowTotal = (CImportHelper.EPatList)CImportHelper.EPatList.HSM_PATLIST_REGULAR;
+			PositionColumnTotal = (CImportHelper.EPatList)CImportHelper.EPatList.HSM_PATLIST_REGULAR;
 			m_fVisibleRowSumItem = false;
 			m_fVisibleColSumItem = false;
 		}//Initial()
@@ -149,7 +149,7 @@ namespace DRAVAVEX.DorriNia
 			GetVisibleInfoOfSumItem(RowSumItemName, RowTotalSumItemName, ColumnSumItemName, ColumnTotalSumItemName,
 									out m_fVisibleRowSumItem, out m_fVisibleColSumItem);
 
-			WidthAdjust = (SCPartFile.EWidthAdjust)(cViewHeaderInfo.AutoWidth ? (SCPartFile.EWidthAdjust.AUTO) : (SCPartFile.EWidthAdjust.ORDER));
+			WidthAdjust = (SCPartFile.EWidthAdjust)(cViewHeaderInfo.AutoWidth ? (SCPartFile.EWidthAdjust.AUTO) : (SCPartFile.EWidthAdjust.FIX));
 
 			ConditionFormatList = new Dictionary<int, CConditionFormat>();
 			// If condition format numbers repeat, the first one wins.

@@ -148,7 +148,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			// Enumも設定で設定し直されるので初回以外はこれを使うとき注意
 
-			this.iCrossMethod = CHierarkySettingControl.EExportHierarkyKind.EXPORTHKIND_ROW;
+			this.iCrossMethod = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
 			this.ColExpandCnt = 0;
 			this.RowExpandCnt = 0;
 			this.Continuation = false;
@@ -156,7 +156,7 @@ namespace DRAVAVEX.DorriNia
 			this.Enclose = false;
 
 			// 表示モードを取得する
-			ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.MLCLSID_SUM);
+			ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_CROSS);
 		}
 
 		/// <summary>クロス集計準備</summary>
@@ -165,7 +165,7 @@ namespace DRAVAVEX.DorriNia
 			bool fResult = true;
 
 			// 基本情報
-			IntPtr p = CImportHelper.hsmRefPtrTitleString(CImportHelper.ESumTable.MLCLSID_SUM);
+			IntPtr p = CImportHelper.hsmRefPtrTitleString(CImportHelper.ESumTable.SUMTABLE_CROSS);
 			Title = string.Empty;
 			if (IntPtr.Zero != p)
 			{
@@ -244,31 +244,31 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			// 横の各階層の展開数を取得する
-			CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.LEFT_RIGHT, ref m_unMaxColFloor);
+			CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.HSM_COL, ref m_unMaxColFloor);
 
 			// 縦の各階層の展開数を取得する
-			CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.TOP_BOT, ref m_unMaxRowFloor);
+			CImportHelper.hsmCrossGetExpandedCount(CImportHelper.ECrossDir.HSM_ROW, ref m_unMaxRowFloor);
 
 			// それぞれ表示するかどうか
-			m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.LEFT_RIGHT);
-			m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.TOP_BOT);
+			m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_COL);
+			m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_ROW);
 
 			// それぞれ階層の展開の表示パターンを取得
-			m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.TOP_BOT);
-			m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.LEFT_RIGHT);
+			m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW);
+			m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL);
 
 			// 机上集計のみでは、「参照表の項目名」は使用しない
-			m_eJoinRefItem1 = CImportHelper.EJoinRefItem.REFITEM_BEFORE;
-			m_eJoinRefItem2 = CImportHelper.EJoinRefItem.REFITEM_BEFORE;
+			m_eJoinRefItem1 = CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP;
+			m_eJoinRefItem2 = CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP;
 
 			// データ項目のデータ取得
 			this.GetDataItemInfo();
 
 			// 合計の位置を取得する 行
-			this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.TOP_BOT);
+			this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_ROW);
 
 			// 列の合計の位置を取得する
-			this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.LEFT_RIGHT);
+			this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_COL);
 
 			return fResult;
 		}
@@ -285,7 +285,7 @@ namespace DRAVAVEX.DorriNia
 
 			IntPtr pUnit = IntPtr.Zero;
 			int Level = 0;
-			if (CImportHelper.hsmGetUsedUnitAdjustString(CImportHelper.ESumTable.MLCLSID_SUM, out pUnit, ref Level))
+			if (CImportHelper.hsmGetUsedUnitAdjustString(CImportHelper.ESumTable.SUMTABLE_CROSS, out pUnit, ref Level))
 			{
 				if (IntPtr.Zero != pUnit)
 				{
@@ -317,7 +317,7 @@ namespace DRAVAVEX.DorriNia
 						if (ViewTitleVisible) nOptionCount++;
 						if (TargetDataVisible) nOptionCount++;
 
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						// The table entry stores how many of the six visibility flags are on (0 to
 						// 6) as its value, instead of a data string.
 						OptionDictionary.Add(strName, nOptionCount.ToString());
@@ -328,7 +328,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							continue;
 						}
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						OptionDictionary.Add(strName, strData);
 						break;
 
@@ -337,7 +337,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							continue;
 						}
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						OptionDictionary.Add(strName, strData);
 						break;
 
@@ -346,7 +346,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							continue;
 						}
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						OptionDictionary.Add(strName, strData);
 						break;
 
@@ -355,7 +355,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							continue;
 						}
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						OptionDictionary.Add(strName, strData);
 						break;
 
@@ -364,7 +364,7 @@ namespace DRAVAVEX.DorriNia
 					// dictionary.
 					case CImportHelper.EAidedType.AIDEDTYPE_TITLE:
 						// タイトルはAddInfoに使うのでここで取る
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						Title = strData;
 
 						if (!ViewTitleVisible)
@@ -376,7 +376,7 @@ namespace DRAVAVEX.DorriNia
 
 					case CImportHelper.EAidedType.AIDEDTYPE_TGTDATA:
 						// 集計対象データ名称もAddInfo.DataInfoに使うのでここで取る
-						GetTableInformation(CImportHelper.ESumTable.MLCLSID_SUM, AidedType, out strName, out strData);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_CROSS, AidedType, out strName, out strData);
 						TargetData = strData;
 
 						if (TargetDataVisible)
@@ -594,7 +594,7 @@ namespace DRAVAVEX.DorriNia
 			bool fResult = true;
 
 			// 基本情報
-			IntPtr p = CImportHelper.hsmRefPtrTitleString(CImportHelper.ESumTable.MLCLSID_SUM);
+			IntPtr p = CImportHelper.hsmRefPtrTitleString(CImportHelper.ESumTable.SUMTABLE_CROSS);
 			Title = string.Empty;
 			if (IntPtr.Zero != p)
 			{
@@ -673,25 +673,25 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			// 横の各階層の展開数を取得する
-			CImportHelper.hsmCrossExpGetExpandedCount(CImportHelper.ECrossDir.LEFT_RIGHT, ref m_unMaxColFloor);
+			CImportHelper.hsmCrossExpGetExpandedCount(CImportHelper.ECrossDir.HSM_COL, ref m_unMaxColFloor);
 
 			// 縦の各階層の展開数を取得する
-			CImportHelper.hsmCrossExpGetExpandedCount(CImportHelper.ECrossDir.TOP_BOT, ref m_unMaxRowFloor);
+			CImportHelper.hsmCrossExpGetExpandedCount(CImportHelper.ECrossDir.HSM_ROW, ref m_unMaxRowFloor);
 
 			// それぞれ表示するかどうか
-			m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.LEFT_RIGHT);
-			m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.TOP_BOT);
+			m_fShowColSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_COL);
+			m_fShowRowSum = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_ROW);
 
 			// それぞれ階層の展開の表示パターンを取得
-			m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.TOP_BOT);
-			m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.LEFT_RIGHT);
+			m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW);
+			m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL);
 
 			// 机上集計では未使用
-			m_eJoinRefItem1 = CImportHelper.EJoinRefItem.REFITEM_BEFORE;
-			m_eJoinRefItem2 = CImportHelper.EJoinRefItem.REFITEM_BEFORE;
+			m_eJoinRefItem1 = CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP;
+			m_eJoinRefItem2 = CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP;
 
 			// 展開パターンがなしの場合は内部合計のセルを出力しない
-			if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_NONE)
+			if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
 			{
 				this.m_fShowInnerRowSum = false;
 			}
@@ -699,7 +699,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				this.m_fShowInnerRowSum = true;
 			}
-			if (m_ePatCrossCol == CImportHelper.EPatCross.PAT_NONE)
+			if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
 			{
 				this.m_fShowInnerColSum = false;
 			}
@@ -712,10 +712,10 @@ namespace DRAVAVEX.DorriNia
 			this.GetDataItemInfo();
 
 			// 合計の位置を取得する 行
-			this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.TOP_BOT);
+			this.m_eRowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_ROW);
 
 			// 列の合計の位置を取得する
-			this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.LEFT_RIGHT);
+			this.m_eColTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_COL);
 
 			return fResult;
 		}
@@ -739,10 +739,10 @@ namespace DRAVAVEX.DorriNia
 			uint unColItemCount = (uint)((1 < m_ColSumItemNameList.Count) ? m_ColSumItemNameList.Count : 1);
 			string Dummy;
 
-			if (m_ePatCrossCol == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossCol == CImportHelper.EPatCross.PAT_TOP_WIDE)
+			if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 			{
 				uint unSpan = 0;
-				if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+				if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 				{
 					// Top-edge row expansion puts all row levels into a single heading column, so
 					// only that column plus an optional sum-name column is reserved.
@@ -759,9 +759,9 @@ namespace DRAVAVEX.DorriNia
 				uint unCnt = 1;
 
 				// 列合計項目名（左）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
-					GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, 0, out Dummy);
+					GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, 0, out Dummy);
 					ColumnItemNameBlock.Append(DecorateCellData(Dummy, Enclose));
 					for (uint i = 0; i < unColSumCount; i++)
 					{
@@ -771,10 +771,10 @@ namespace DRAVAVEX.DorriNia
 
 				for (uint i = 0; i < m_unColCount; i++)
 				{
-					CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unSpan, ref fIsExpandable1, ref fIsExpandable2);
+					CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, i, ref unSpan, ref fIsExpandable1, ref fIsExpandable2);
 					Dummy = DecorateCellData(SCOutputCommon.CrossGetColumnName(i, unSpan), Enclose);
 
-					if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
+					if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, i, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
 					{
 						// 上端展開では別ブランチの項目名は出力しない
 						if (unSpan != 0 && unSpan != unCellSerial)
@@ -807,9 +807,9 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（右）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
-					GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, 0, out Dummy);
+					GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, 0, out Dummy);
 					ColumnItemNameBlock.Append(DecorateCellData(Dummy, Enclose));
 
 					if(m_fContinuation == false){
@@ -833,7 +833,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			else
 			{
-				if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+				if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 				{
 					unRowNameCount = (uint)(1 + ((m_RowSumItemNameList.Count < 1) ? 0 : 1));
 				}
@@ -846,11 +846,11 @@ namespace DRAVAVEX.DorriNia
 					}
 
 					// 列合計項目名（左）
-					if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+					if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 					{
 						if (i == 0)
 						{
-							GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, i, out Dummy);
+							GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, i, out Dummy);
 							ColumnItemNameBlock.Append(DecorateCellData(Dummy, Enclose));
 
 							if(m_fContinuation == false){
@@ -878,10 +878,10 @@ namespace DRAVAVEX.DorriNia
 						Dummy = DecorateCellData(SCOutputCommon.CrossGetColumnName(j, i), Enclose);
 
 						uint unSpan1 = j;
-						uint unSpan2 = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unSpan1, i);
+						uint unSpan2 = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unSpan1, i);
 
 						// 列の展開判断
-						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.LEFT_RIGHT, j, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
+						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, j, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
 						{
 							if (i != 0)
 							{
@@ -889,7 +889,7 @@ namespace DRAVAVEX.DorriNia
 								uint unStartSpan;
 								switch (m_ePatCrossCol)
 								{
-									case CImportHelper.EPatCross.PAT_HORIZONTAL:
+									case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
 										if (i != unCellSerial)
 										{
 											// 別ブランチなら無視
@@ -897,8 +897,8 @@ namespace DRAVAVEX.DorriNia
 										}
 										break;
 
-									case CImportHelper.EPatCross.PAT_VERTICAL:
-										unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unStartCol, 0);
+									case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+										unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unStartCol, 0);
 										// On the vertical pattern the floor-2 name at the first
 										// column of its top-level span is suppressed, as are names
 										// whose floor differs from the cell's serial, unless the
@@ -909,8 +909,8 @@ namespace DRAVAVEX.DorriNia
 										}
 										break;
 
-									case CImportHelper.EPatCross.PAT_WIDE:
-										unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unStartCol, 0);
+									case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
+										unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unStartCol, 0);
 										// The wide pattern mirrors the vertical one but anchors to
 										// the last column of the top-level span (start + span -
 										// 1).
@@ -920,7 +920,7 @@ namespace DRAVAVEX.DorriNia
 										}
 										break;
 
-									case CImportHelper.EPatCross.PAT_NONE:
+									case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 										if (i != unCellSerial && !EncloseOption2 && 2 != unCellSerial)
 										{
 											Dummy = string.Empty;
@@ -961,9 +961,9 @@ namespace DRAVAVEX.DorriNia
 					}
 
 					// 列合計項目名（右）
-					if (m_fShowColSum && i == 0 && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+					if (m_fShowColSum && i == 0 && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 					{
-						GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, i, out Dummy);
+						GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, i, out Dummy);
 						ColumnItemNameBlock.Append(DecorateCellData(Dummy, Enclose));
 						
 						if(m_fContinuation == false){
@@ -998,7 +998,7 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（左）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					foreach (string Name in m_ColTotalSumItemNameList)
 					{
@@ -1017,7 +1017,7 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（右）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					foreach (string Name in m_ColTotalSumItemNameList)
 					{
@@ -1054,7 +1054,7 @@ namespace DRAVAVEX.DorriNia
 				for (uint j = 0; j < m_unColCount; j++)
 				{
 					uint unTargetCol = j;
-					uint unSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unTargetCol, i);
+					uint unSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTargetCol, i);
 					if (1 < unSpan && (i + 1 < unEndColFloor) && (j == unTargetCol))
 					{
 						// For every span wider than one column on a floor that is not the last,
@@ -1075,11 +1075,11 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（左）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					if (i == 0)
 					{
-						GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, i, out Dummy);
+						GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, i, out Dummy);
 						ColumnItemNameBlock.Append(Dummy);
 
 						if(m_fContinuation == false){
@@ -1114,7 +1114,7 @@ namespace DRAVAVEX.DorriNia
 					}
 
 					uint unTargetCol = j;
-					uint unSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unTargetCol, i);
+					uint unSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unTargetCol, i);
 
 					if (ShowColumnIndex(j))
 					{
@@ -1167,9 +1167,9 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（右）
-				if (m_fShowColSum && i == 0 && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && i == 0 && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
-					GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, i, out Dummy);
+					GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, i, out Dummy);
 					ColumnItemNameBlock.Append(Dummy);
 					
 					if(m_fContinuation == false){
@@ -1246,7 +1246,7 @@ namespace DRAVAVEX.DorriNia
 			uint unColSumCount = (uint)((1 < m_ColTotalSumItemNameList.Count) ? m_ColTotalSumItemNameList.Count : 1);
 			// The row's hierarchy serial and expandable flags are read once here. They are re-read
 			// inside the loop for top-edge patterns.
-			CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.TOP_BOT, unTargetRow, ref unRowHierarchySerial, ref
+			CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unRowHierarchySerial, ref
 				fIsExpandable1, ref fIsExpandable2);
 
 			// 行の表示で利用予定
@@ -1258,7 +1258,7 @@ namespace DRAVAVEX.DorriNia
 
 				// 上端展開の場合横に見出しのスペースが必要
 				uint unEndRowFloor;
-				if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+				if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 				{
 					unEndRowFloor = 1;
 				}
@@ -1270,10 +1270,10 @@ namespace DRAVAVEX.DorriNia
 				for (uint j = 0; j < unEndRowFloor; j++)
 				{
 					uint unTargetRow2 = unTargetRow;
-					if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+					if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 					{
 						// 行の展開判定
-						CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.TOP_BOT, unTargetRow, ref unRowHierarchySerial, ref fIsExpandable1, ref fIsExpandable2);
+						CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unRowHierarchySerial, ref fIsExpandable1, ref fIsExpandable2);
 
 						// データを取得する
 						Dummy = SCOutputCommon.CrossGetRowName(unTargetRow, unRowHierarchySerial);
@@ -1284,7 +1284,7 @@ namespace DRAVAVEX.DorriNia
 						// unTargetRow2 is replaced by the first row of the span on floor j. If it
 						// differs from unTargetRow, this row is a continuation of the span above.
 						unTargetRow2 = unTargetRow; // クロスのため行ID
-						CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref unTargetRow2, j);
+						CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unTargetRow2, j);
 					}
 
 					if (j != 0)
@@ -1293,8 +1293,8 @@ namespace DRAVAVEX.DorriNia
 						uint unStartSpan;
 						switch (m_ePatCrossRow)
 						{
-							case CImportHelper.EPatCross.PAT_HORIZONTAL:
-							case CImportHelper.EPatCross.PAT_TOP_VERTICAL:
+							case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 								// On horizontal and top-vertical patterns, a floor other than this
 								// row's serial is blanked when the row begins its own span at that
 								// floor.
@@ -1304,9 +1304,9 @@ namespace DRAVAVEX.DorriNia
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_VERTICAL:
-							case CImportHelper.EPatCross.PAT_TOP_WIDE:
-								unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref unStartRow, 0);
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
+								unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unStartRow, 0);
 								// Blanking uses the same rules as the column header: vertical
 								// anchors to the first row of the top-level span, and wide (below)
 								// anchors to its last row.
@@ -1316,15 +1316,15 @@ namespace DRAVAVEX.DorriNia
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_WIDE:
-								unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref unStartRow, 0);
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
+								unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unStartRow, 0);
 								if ((2 == j && unTargetRow == unStartRow + unStartSpan - 1) || !(j == unRowHierarchySerial || fIsExpandable2 || 2 == unRowHierarchySerial))
 								{
 									Dummy = string.Empty;
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_NONE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 								if (!(j == unRowHierarchySerial || fIsExpandable2 || 2 == unRowHierarchySerial))
 								{
 									Dummy = string.Empty;
@@ -1358,7 +1358,7 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					for (uint j = 0; j < unColSumCount; j++)
 					{
@@ -1379,7 +1379,7 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					for (uint j = 0; j < unColSumCount; j++)
 					{
@@ -1435,7 +1435,7 @@ namespace DRAVAVEX.DorriNia
 					// only known as an inner total after the row that starts its span has been
 					// processed. The entry is the last row of the span. For example, a span of 4
 					// starting at row 10 adds row 13.
-					uint unSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref UnTarget, j);
+					uint unSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref UnTarget, j);
 					if (1 < unSpan && UnTarget == unTargetRow)
 					{
 						m_RowInnerTotalList.Add(unTargetRow + unSpan - 1);
@@ -1470,7 +1470,7 @@ namespace DRAVAVEX.DorriNia
 				Color Color = Color.Black;
 
 				// 列合計
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					for (uint j = 0; j < unColSumCount; j++)
 					{
@@ -1494,7 +1494,7 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					for (uint j = 0; j < unColSumCount; j++)
 					{
@@ -1520,13 +1520,13 @@ namespace DRAVAVEX.DorriNia
 			uint unRowTotalSumCount = (uint)((1 < m_RowTotalSumItemNameList.Count) ? m_RowTotalSumItemNameList.Count : 1);
 			uint unColItemCount = (uint)((1 < m_ColSumItemNameList.Count) ? m_ColSumItemNameList.Count : 1);
 			uint unColSumCount = (uint)((1 < m_ColTotalSumItemNameList.Count) ? m_ColTotalSumItemNameList.Count : 1);
-			CImportHelper.EHorizontalAlign HAlign = CImportHelper.EHorizontalAlign.HALIGN_CENTER;
+			CImportHelper.EHorizontalAlign HAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 			Color Color = Color.Black;
 
 			uint unEndRowFloor = m_unMaxRowFloor + 1;
 			// Top-edge row expansion has only one heading column, so the total label uses one
 			// cell.
-			if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+			if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 			{
 				unEndRowFloor = 1;
 			}
@@ -1541,7 +1541,7 @@ namespace DRAVAVEX.DorriNia
 				// The total name appears on the first total line, and on every total line only in
 				// continuation mode.
 				if(i == 0 || this.Continuation == true){
-					this.GetTotalItemName(CImportHelper.ECrossDir.TOP_BOT, i, out Dummy);
+					this.GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, i, out Dummy);
 				}
 
 				// 行の合計名称は最終段に付与する
@@ -1561,7 +1561,7 @@ namespace DRAVAVEX.DorriNia
 					RowTotalBlock.Append(Delimiter);
 				}
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					// 合計の出力
 					for (uint j = 0; j < unColSumCount; j++)
@@ -1582,7 +1582,7 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					// 合計の出力
 					for (uint j = 0; j < unColSumCount; j++)
@@ -1608,7 +1608,7 @@ namespace DRAVAVEX.DorriNia
 			uint unRowTotalSumCount = (uint)((1 < m_RowTotalSumItemNameList.Count) ? m_RowTotalSumItemNameList.Count : 1);
 			uint unColItemCount = (uint)((1 < m_ColSumItemNameList.Count) ? m_ColSumItemNameList.Count : 1);
 			uint unColSumCount = (uint)((1 < m_ColTotalSumItemNameList.Count) ? m_ColTotalSumItemNameList.Count : 1);
-			CImportHelper.EHorizontalAlign HAlign = CImportHelper.EHorizontalAlign.HALIGN_CENTER;
+			CImportHelper.EHorizontalAlign HAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 
 			// 合計全体項目名称
 			string Dummy;
@@ -1618,7 +1618,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				Dummy = string.Empty;
 				if(i == 0 || this.Continuation == true){
-					this.GetTotalItemName(CImportHelper.ECrossDir.TOP_BOT, i, out Dummy);
+					this.GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, i, out Dummy);
 				}
 
 				// 行の合計名称は最終段に付与する
@@ -1638,7 +1638,7 @@ namespace DRAVAVEX.DorriNia
 
 				Color Color = Color.Black;
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					// 合計の出力
 					for (uint j = 0; j < unColSumCount; j++)
@@ -1662,7 +1662,7 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					// 合計の出力
 					for (uint j = 0; j < unColSumCount; j++)
@@ -1706,19 +1706,19 @@ namespace DRAVAVEX.DorriNia
 					// those cases the left and right names are concatenated with no separator.
 					switch (EJoin1)
 					{
-						case CImportHelper.EJoinRefItem.REFITEM_BEFORE:
+						case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP:
 							ItemName = string.Format("{0}{1}{2}{1}{3}", LeftRefItemName, "<br>", RightRefItemName, ItemName);
 							break;
 
-						case CImportHelper.EJoinRefItem.REFITEM_AFTER:
+						case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM:
 							ItemName = string.Format("{0}{1}{2}{1}{3}", ItemName, "<br>", LeftRefItemName, RightRefItemName);
 							break;
 
-						case CImportHelper.EJoinRefItem.REFITEM_YOKO:
+						case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT:
 							ItemName = string.Format("{0}{1}{2}{1}{3}", LeftRefItemName, " / ", RightRefItemName, ItemName);
 							break;
 
-						case CImportHelper.EJoinRefItem.REFITEM_SYOYOKO:
+						case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT:
 							ItemName = string.Format("{0}{1}{2}{1}{3}", ItemName, " / ", LeftRefItemName, RightRefItemName);
 							break;
 					}
@@ -1730,19 +1730,19 @@ namespace DRAVAVEX.DorriNia
 					{
 						switch (EJoin1)
 						{
-							case CImportHelper.EJoinRefItem.REFITEM_BEFORE:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP:
 								ItemName = string.Format("{0}{1}{2}", LeftRefItemName, "<br>", ItemName);
 								break;
 
-							case CImportHelper.EJoinRefItem.REFITEM_AFTER:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM:
 								ItemName = string.Format("{0}{1}{2}", ItemName, "<br>", LeftRefItemName);
 								break;
 
-							case CImportHelper.EJoinRefItem.REFITEM_YOKO:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT:
 								ItemName = string.Format("{0}{1}{2}", LeftRefItemName, " / ", ItemName);
 								break;
 
-							case CImportHelper.EJoinRefItem.REFITEM_SYOYOKO:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT:
 								ItemName = string.Format("{0}{1}{2}", ItemName, " / ", LeftRefItemName);
 								break;
 						}
@@ -1753,19 +1753,19 @@ namespace DRAVAVEX.DorriNia
 					{
 						switch (EJoin2)
 						{
-							case CImportHelper.EJoinRefItem.REFITEM_BEFORE:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_TOP:
 								ItemName = string.Format("{0}{1}{2}", RightRefItemName, "<br>", ItemName);
 								break;
 
-							case CImportHelper.EJoinRefItem.REFITEM_AFTER:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM:
 								ItemName = string.Format("{0}{1}{2}", ItemName, "<br>", RightRefItemName);
 								break;
 
-							case CImportHelper.EJoinRefItem.REFITEM_YOKO:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_LEFT:
 								ItemName = string.Format("{0}{1}{2}", RightRefItemName, " / ", ItemName);
 								break;
 
-							case CImportHelper.EJoinRefItem.REFITEM_SYOYOKO:
+							case CImportHelper.EJoinRefItem.HSM_REFJOIN_RIGHT:
 								ItemName = string.Format("{0}{1}{2}", ItemName, " / ", RightRefItemName);
 								break;
 						}
@@ -1802,7 +1802,7 @@ namespace DRAVAVEX.DorriNia
 			string ItemName;
 			List<uint> ListSpan = new List<uint>();	// 横列見出しの2セッ目からの展開をしないように、1段目の展開の情報を取得するためのリスト
 
-			if (m_ePatCrossCol == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossCol == CImportHelper.EPatCross.PAT_TOP_WIDE)
+			if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 			{
 				uint unColExSpan = 1;
 				uint unSpan = 0;
@@ -1812,28 +1812,28 @@ namespace DRAVAVEX.DorriNia
 				bool fIsExpandable2 = true;
 
 				// 見出しスペース
-				if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+				if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 				{
 					unRowNameCount = (uint)(1 + ((m_RowSumItemNameList.Count < 1) ? 0 : 1));
 				}
 
 				// 階層空白
-				CTableCell NameCell = new CTableCell(string.Empty, 1 + ((m_ColSumItemNameList.Count < 1) ? 0 : 1), (int)unRowNameCount, CTableCell.ECellType.equalTenmei);
+				CTableCell NameCell = new CTableCell(string.Empty, 1 + ((m_ColSumItemNameList.Count < 1) ? 0 : 1), (int)unRowNameCount, CTableCell.ECellType.DATA);
 				NameCell.SetClassName(CLASS_BLANK);
 				Row.Add(NameCell);
 
 				// 列合計項目名（左）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
-					GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, unSpan, out ItemName);
+					GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, unSpan, out ItemName);
 					if (!Continuation)
 					{
-						NameCell = new CTableCell(ItemName, (int)unColExSpan, (int)unColSumCount, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(ItemName, (int)unColExSpan, (int)unColSumCount, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_COL_TOTAL);
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 							ref unClassNo))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -1842,12 +1842,12 @@ namespace DRAVAVEX.DorriNia
 					}
 					else
 					{
-						NameCell = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_COL_TOTAL);
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 							ref unClassNo))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -1866,14 +1866,14 @@ namespace DRAVAVEX.DorriNia
 				// 列見出しの出力
 				for (uint i = 0; i < m_unColCount; i++)
 				{
-					CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unSpan, ref fIsExpandable1, ref fIsExpandable2);
+					CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, i, ref unSpan, ref fIsExpandable1, ref fIsExpandable2);
 					ItemName = SCOutputCommon.CrossGetColumnName(i, unSpan);
 
 					// unNameSpan stays 1 and unColExSpan stays 1, so on this path each column
 					// header is one cell tall and (items) wide.
 					uint unNameSpan = 1; //親名称マージン数
 					uint unExSpan = i;
-					uint unNextColExSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unExSpan, 0);
+					uint unNextColExSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unExSpan, 0);
 					// The span returned above is overwritten with 1. This means the parent-column
 					// conditions below that need 1 < unNextColExSpan never hold on the top-edge
 					// path.
@@ -1885,17 +1885,17 @@ namespace DRAVAVEX.DorriNia
 					{
 						// 一層前の親名称からさかのぼって同じ親名称があるセルは1つ前と同じなのでカット
 						uint unDelCount = i;
-						uint unPreParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unDelCount, unSpan - 1);
+						uint unPreParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unDelCount, unSpan - 1);
 						switch (m_ePatCrossCol)
 						{
-							case CImportHelper.EPatCross.PAT_TOP_VERTICAL:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 								if (i == unDelCount)
 								{
 									bMergeParentColNameItem = true;
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_TOP_WIDE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 								if (i == unDelCount + unPreParentSpan - 1)
 								{
 									// Top-wide shows the level-0 or level-1 name at the last
@@ -1911,26 +1911,26 @@ namespace DRAVAVEX.DorriNia
 					if (!bMergeParentColNameItem)
 					{
 						// 参照項目名追加
-						m_eJoinRefItem1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.MLCLSID_SUM,
-							0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.LEFT_RIGHT, unSpan));
-						m_eJoinRefItem2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.MLCLSID_SUM,
-							1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.LEFT_RIGHT, unSpan));
+						m_eJoinRefItem1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS,
+							0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unSpan));
+						m_eJoinRefItem2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS,
+							1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, unSpan));
 
-						DrawRefItemName(CImportHelper.ECrossDir.LEFT_RIGHT, ItemName, i, unSpan, m_eJoinRefItem1, m_eJoinRefItem2, out ItemName);
+						DrawRefItemName(CImportHelper.ECrossDir.HSM_COL, ItemName, i, unSpan, m_eJoinRefItem1, m_eJoinRefItem2, out ItemName);
 					}
 
-					if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
+					if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, i, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
 					{
 						switch (m_ePatCrossCol)
 						{
-							case CImportHelper.EPatCross.PAT_TOP_VERTICAL:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 								if (unExSpan == i && 1 < unNextColExSpan && !m_ParentValueColumn.Contains(i))
 								{
 									m_ParentValueColumn.Add(i);
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_TOP_WIDE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 								if (i == unExSpan + unNextColExSpan - 1 && 1 < unNextColExSpan && !m_ParentValueColumn.Contains(i))
 								{
 									m_ParentValueColumn.Add(i);
@@ -1939,16 +1939,16 @@ namespace DRAVAVEX.DorriNia
 						}
 
 						uint unItemCount = (uint)((0 == m_ColSumItemNameList.Count) ? 1 : m_ColSumItemNameList.Count);
-						if (m_ePatCrossCol == CImportHelper.EPatCross.PAT_HORIZONTAL && (1 < unColExSpan && 1 < unNameSpan))
+						if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER && (1 < unColExSpan && 1 < unNameSpan))
 						{
 							// 継続モードのチェック
 							if (Continuation == false)
 							{
 								// スペースで区切る
 								uint unInt = 0;
-								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unInt))
+								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, i, ref unInt))
 								{
-									CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, (int)unItemCount, CTableCell.ECellType.equalTenmei);
+									CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, (int)unItemCount, CTableCell.ECellType.DATA);
 									RowCell.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 									Row.Add(RowCell);
 								}
@@ -1966,10 +1966,10 @@ namespace DRAVAVEX.DorriNia
 							else
 							{
 								// 文字列繰り返しで出力
-								CTableCell NameCell2 = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.equalTenmei);
+								CTableCell NameCell2 = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.DATA);
 								// 条件付書式で上書きする
 								uint unInt = 0;
-								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unInt))
+								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, i, ref unInt))
 								{
 									NameCell2.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 								}
@@ -1995,16 +1995,16 @@ namespace DRAVAVEX.DorriNia
 							{
 								// 条件付書式で上書きする
 								uint unInt = 0;
-								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unInt))
+								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, i, ref unInt))
 								{
-									CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, (int)unSumSpan, CTableCell.ECellType.equalTenmei);
+									CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, (int)unSumSpan, CTableCell.ECellType.DATA);
 									RowCell.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 									Row.Add(RowCell);
 								}
 								else
 								{
 									// 見出しに色を付ける
-									CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, (int)unSumSpan, CTableCell.ECellType.equalTenmei);
+									CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, (int)unSumSpan, CTableCell.ECellType.DATA);
 									if (unSpan == 0)
 									{
 										RowCell.SetClassName(CLASS_COL_PARENT);		// 1層目の見出し
@@ -2023,9 +2023,9 @@ namespace DRAVAVEX.DorriNia
 							else
 							{
 								// 条件付書式で上書きする
-								CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.equalTenmei);
+								CTableCell RowCell = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.DATA);
 								uint unInt = 0;
-								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, i, ref unInt))
+								if (ListSpan.Contains(i) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, i, ref unInt))
 								{
 									RowCell.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 								}
@@ -2052,17 +2052,17 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（右）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
-					GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, unSpan, out ItemName);
+					GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, unSpan, out ItemName);
 					if (!Continuation)
 					{
-						NameCell = new CTableCell(ItemName, (int)unColExSpan, (int)unColSumCount, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(ItemName, (int)unColExSpan, (int)unColSumCount, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_COL_TOTAL);
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 							ref unClassNo))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -2071,12 +2071,12 @@ namespace DRAVAVEX.DorriNia
 					}
 					else
 					{
-						NameCell = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(ItemName, (int)unColExSpan, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_COL_TOTAL);
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 							ref unClassNo))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -2094,28 +2094,28 @@ namespace DRAVAVEX.DorriNia
 			else
 			{
 				// 上の空白改行
-				if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+				if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 				{
 					unRowNameCount = (uint)(1 + ((m_RowSumItemNameList.Count < 1) ? 0 : 1));
 				}
 
 				// 階層空白
-				CTableCell NameCell = new CTableCell(string.Empty, (int)unEndColFloor + ((m_ColSumItemNameList.Count < 1) ? 0 : 1), (int)unRowNameCount, CTableCell.ECellType.equalTenmei, false);
+				CTableCell NameCell = new CTableCell(string.Empty, (int)unEndColFloor + ((m_ColSumItemNameList.Count < 1) ? 0 : 1), (int)unRowNameCount, CTableCell.ECellType.DATA, false);
 				NameCell.SetClassName(CLASS_BLANK);
 				Row.Add(NameCell);
 
 				// 列合計項目名（左）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
-					GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, 0, out ItemName);
+					GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, 0, out ItemName);
 					if (!Continuation)
 					{
-						NameCell = new CTableCell(ItemName, (int)unEndColFloor, (int)unColSumCount, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(ItemName, (int)unEndColFloor, (int)unColSumCount, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_COL_TOTAL);
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 							ref unClassNo))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -2124,12 +2124,12 @@ namespace DRAVAVEX.DorriNia
 					}
 					else
 					{
-						NameCell = new CTableCell(ItemName, (int)unEndColFloor, 1, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(ItemName, (int)unEndColFloor, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_COL_TOTAL);
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 							ref unClassNo))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -2175,26 +2175,26 @@ namespace DRAVAVEX.DorriNia
 							ItemName = SCOutputCommon.CrossGetColumnName(j, i);
 
 							uint unExSpan = j;
-							uint unNextColExSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unExSpan, i);
+							uint unNextColExSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unExSpan, i);
 
 							uint unRepeatNum = 1;
 							uint unExSpanStart = j;
-							uint unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unExSpanStart, 0);
+							uint unStartSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unExSpanStart, 0);
 							bool colspanFlg = false;    // 親名称比較フラグ
 							if (1 == unNextColExSpan && 0 < i)
 							{
 								uint unDelCount = j;
-								uint unPreParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.LEFT_RIGHT, ref unDelCount, i - 1);
+								uint unPreParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_COL, ref unDelCount, i - 1);
 								switch (m_ePatCrossCol)
 								{
-									case CImportHelper.EPatCross.PAT_VERTICAL:
+									case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
 										if (j == unDelCount)
 										{
 											colspanFlg = true;
 										}
 										break;
 
-									case CImportHelper.EPatCross.PAT_WIDE:
+									case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 										if (j == unDelCount + unPreParentSpan - 1)
 										{
 											colspanFlg = true;
@@ -2205,18 +2205,18 @@ namespace DRAVAVEX.DorriNia
 
 							if (!colspanFlg)
 							{
-								m_eJoinRefItem1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.MLCLSID_SUM,
-									0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.LEFT_RIGHT, i));
-								m_eJoinRefItem2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.MLCLSID_SUM,
-									1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.LEFT_RIGHT, i));
+								m_eJoinRefItem1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS,
+									0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, i));
+								m_eJoinRefItem2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS,
+									1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, i));
 
-								DrawRefItemName(CImportHelper.ECrossDir.LEFT_RIGHT, ItemName, j, i, m_eJoinRefItem1, m_eJoinRefItem2, out ItemName);
+								DrawRefItemName(CImportHelper.ECrossDir.HSM_COL, ItemName, j, i, m_eJoinRefItem1, m_eJoinRefItem2, out ItemName);
 							}
 
 							switch (m_ePatCrossCol)
 							{
-								case CImportHelper.EPatCross.PAT_HORIZONTAL:
-								case CImportHelper.EPatCross.PAT_VERTICAL:
+								case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
+								case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
 									// セルの最初なら親を出力
 									if (unExSpanStart == j && 1 < unStartSpan && !m_ParentValueColumn.Contains(j))
 									{
@@ -2224,7 +2224,7 @@ namespace DRAVAVEX.DorriNia
 									}
 									break;
 
-								case CImportHelper.EPatCross.PAT_WIDE:
+								case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 									// セルの最後なら親を出力
 									if (j == unExSpanStart + unStartSpan - 1 && 1 < unStartSpan && !m_ParentValueColumn.Contains(j))
 									{
@@ -2234,11 +2234,11 @@ namespace DRAVAVEX.DorriNia
 							}
 
 							// 列に繰返しがあるのなら
-							if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.LEFT_RIGHT, j, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
+							if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, j, ref unCellSerial, ref EncloseOption1, ref EncloseOption2))
 							{
 								switch (m_ePatCrossCol)
 								{
-									case CImportHelper.EPatCross.PAT_HORIZONTAL:
+									case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
 										if (i == unCellSerial || (i + 1 == unEndColFloor))
 										{
 											ListSpan.Add(j);
@@ -2250,8 +2250,8 @@ namespace DRAVAVEX.DorriNia
 										}
 										break;
 
-									case CImportHelper.EPatCross.PAT_VERTICAL:
-									case CImportHelper.EPatCross.PAT_WIDE:
+									case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+									case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 										if (1 == unNextColExSpan || (i + 1 == unEndColFloor))
 										{
 											ListSpan.Add(j);
@@ -2259,7 +2259,7 @@ namespace DRAVAVEX.DorriNia
 										}
 										break;
 
-									case CImportHelper.EPatCross.PAT_NONE:
+									case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 										if ((!EncloseOption2 && i == unCellSerial) || (i + 1 == unEndColFloor))
 										{
 											ListSpan.Add(j);
@@ -2269,16 +2269,16 @@ namespace DRAVAVEX.DorriNia
 								}
 
 								uint unItemCount = (uint)((0 == m_ColSumItemNameList.Count) ? 1 : m_ColSumItemNameList.Count);
-								if (m_ePatCrossCol == CImportHelper.EPatCross.PAT_HORIZONTAL && (1 < unRepeatNum && 1 < unNextColExSpan))
+								if (m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER && (1 < unRepeatNum && 1 < unNextColExSpan))
 								{
 									// 継続モードのチェック
 									if (Continuation == false)
 									{
 										// スペースで区切る
 										uint unInt = 0;
-										if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, j, ref unInt))
+										if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, j, ref unInt))
 										{
-											CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, (int)unItemCount, CTableCell.ECellType.equalTenmei);
+											CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, (int)unItemCount, CTableCell.ECellType.DATA);
 
 											RowCell.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 											Row.Add(RowCell);
@@ -2295,9 +2295,9 @@ namespace DRAVAVEX.DorriNia
 									else
 									{
 										// 文字列繰り返しで出力
-										CTableCell NameCell2 = new CTableCell(ItemName, (int)unRepeatNum, 1, CTableCell.ECellType.equalTenmei);
+										CTableCell NameCell2 = new CTableCell(ItemName, (int)unRepeatNum, 1, CTableCell.ECellType.DATA);
 										uint unInt = 0;
-										if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, j, ref unInt))
+										if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, j, ref unInt))
 										{
 											NameCell2.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 										}
@@ -2326,16 +2326,16 @@ namespace DRAVAVEX.DorriNia
 										{
 											// 条件付書式で上書きする
 											uint unInt = 0;
-											if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, j, ref unInt))
+											if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, j, ref unInt))
 											{
-												CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, (int)unSumSpan, CTableCell.ECellType.equalTenmei);
+												CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, (int)unSumSpan, CTableCell.ECellType.DATA);
 												RowCell.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 												Row.Add(RowCell);
 											}
 											else
 											{
 												// 見出しに色を付ける
-												CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, (int)unSumSpan, CTableCell.ECellType.equalTenmei);
+												CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, (int)unSumSpan, CTableCell.ECellType.DATA);
 												// A cell that merges with its parent is coloured one
 												// level up, so it matches the parent heading it
 												// continues.
@@ -2372,9 +2372,9 @@ namespace DRAVAVEX.DorriNia
 										else
 										{
 											// 条件付書式で上書きする
-											CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, 1, CTableCell.ECellType.equalTenmei);
+											CTableCell RowCell = new CTableCell(ItemName, (int)unRepeatNum, 1, CTableCell.ECellType.DATA);
 											uint unInt = 0;
-											if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT, j, ref unInt))
+											if (ListSpan.Contains(j) && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, j, ref unInt))
 											{
 												RowCell.SetClassName(string.Format(CLASS_STRING_FORMAT, unInt));
 											}
@@ -2424,17 +2424,17 @@ namespace DRAVAVEX.DorriNia
 					}
 
 					// 列合計項目名（右）
-					if (m_fShowColSum && i == 0 && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+					if (m_fShowColSum && i == 0 && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 					{
-						GetTotalItemName(CImportHelper.ECrossDir.LEFT_RIGHT, i, out ItemName);
+						GetTotalItemName(CImportHelper.ECrossDir.HSM_COL, i, out ItemName);
 						if (!Continuation)
 						{
-							NameCell = new CTableCell(ItemName, (int)unEndColFloor, (int)unColSumCount, CTableCell.ECellType.equalTenmei);
+							NameCell = new CTableCell(ItemName, (int)unEndColFloor, (int)unColSumCount, CTableCell.ECellType.DATA);
 							NameCell.SetClassName(CLASS_COL_TOTAL);
 
 							// 条件付書式で上書きする
 							uint unClassNo = 0;
-							if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+							if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 								ref unClassNo))
 							{
 								NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -2443,12 +2443,12 @@ namespace DRAVAVEX.DorriNia
 						}
 						else
 						{
-							NameCell = new CTableCell(ItemName, (int)unEndColFloor, 1, CTableCell.ECellType.equalTenmei);
+							NameCell = new CTableCell(ItemName, (int)unEndColFloor, 1, CTableCell.ECellType.DATA);
 							NameCell.SetClassName(CLASS_COL_TOTAL);
 
 							// 条件付書式で上書きする
 							uint unClassNo = 0;
-							if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.LEFT_RIGHT,
+							if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_COL,
 								ref unClassNo))
 							{
 								NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -2472,11 +2472,11 @@ namespace DRAVAVEX.DorriNia
 				Row.SetClassName(CLASS_COL_SUM);
 
 				// 列合計項目名（左）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					foreach (string Name in m_ColTotalSumItemNameList)
 					{
-						CTableCell NameCell2 = new CTableCell(Name, 1, 1, CTableCell.ECellType.equalTenmei);
+						CTableCell NameCell2 = new CTableCell(Name, 1, 1, CTableCell.ECellType.DATA);
 						NameCell2.SetClassName(CLASS_COL_SUM_TOTAL);
 						Row.Add(NameCell2);
 					}
@@ -2492,11 +2492,11 @@ namespace DRAVAVEX.DorriNia
 				}
 
 				// 列合計項目名（右）
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					foreach (string Name in m_ColTotalSumItemNameList)
 					{
-						CTableCell NameCell2 = new CTableCell(Name, 1, 1, CTableCell.ECellType.equalTenmei);
+						CTableCell NameCell2 = new CTableCell(Name, 1, 1, CTableCell.ECellType.DATA);
 						NameCell2.SetClassName(CLASS_COL_SUM_TOTAL);
 						Row.Add(NameCell2);
 					}
@@ -2511,14 +2511,14 @@ namespace DRAVAVEX.DorriNia
 			bool fIsExpandable1 = false;
 			bool fIsExpandable2 = false;
 			uint unRowHierarchySerial = 0;
-			CImportHelper.EHorizontalAlign unAlign = CImportHelper.EHorizontalAlign.HALIGN_CENTER;
+			CImportHelper.EHorizontalAlign unAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 
 			uint unRowSumCount = (uint)((1 < m_RowSumItemNameList.Count) ? m_RowSumItemNameList.Count : 1);
 			uint unColItemCount = (uint)((1 < m_ColSumItemNameList.Count) ? m_ColSumItemNameList.Count : 1);
 			uint unColSumCount = (uint)((1 < m_ColTotalSumItemNameList.Count) ? m_ColTotalSumItemNameList.Count : 1);
 
 			// 行の折り返し確認
-			CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.TOP_BOT, unTargetRow, ref unRowHierarchySerial, ref
+			CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_ROW, unTargetRow, ref unRowHierarchySerial, ref
 				fIsExpandable1, ref fIsExpandable2);
 
 			CTableRow Row = new CTableRow();
@@ -2526,14 +2526,14 @@ namespace DRAVAVEX.DorriNia
 
 			// 行の折り返し確認
 			uint unExSpan = unTargetRow;
-			uint unNextRowExSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref unExSpan, 0);
+			uint unNextRowExSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unExSpan, 0);
 
 			// 行集計分ループ
 			for (uint i = 0; i < unRowSumCount; i++)
 			{
 				// 上端展開の場合横に見出しのスペースが必要
 				uint unEndRowFloor;
-				if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+				if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 				{
 					unEndRowFloor = 1;
 				}
@@ -2551,7 +2551,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					uint unTargetRow2 = unTargetRow;
 					uint unSpan;
-					if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+					if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 					{
 						// データを取得する
 						RowHeaderItemName = SCOutputCommon.CrossGetRowName(unTargetRow, unRowHierarchySerial);
@@ -2565,7 +2565,7 @@ namespace DRAVAVEX.DorriNia
 					{
 						RowHeaderItemName = SCOutputCommon.CrossGetRowName(unTargetRow, j);
 						unTargetRow2 = unTargetRow; // クロスのため行ID
-						unSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref unTargetRow2, j);
+						unSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unTargetRow2, j);
 					}
 
 					uint unMargeSpan = 1;		// 親名称マージン数
@@ -2575,19 +2575,19 @@ namespace DRAVAVEX.DorriNia
 					if (1 == unSpan && 0 < j)
 					{
 						uint unDelCount = unTargetRow;
-						uint unPreParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.TOP_BOT, ref unDelCount, j - 1);
+						uint unPreParentSpan = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unDelCount, j - 1);
 						switch (m_ePatCrossRow)
 						{
-							case CImportHelper.EPatCross.PAT_VERTICAL:
-							case CImportHelper.EPatCross.PAT_TOP_VERTICAL:
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 								if (unTargetRow == unDelCount)
 								{
 									bMergeParentColNameItem = true;
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_WIDE:
-							case CImportHelper.EPatCross.PAT_TOP_WIDE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 								if (unTargetRow == unDelCount + unPreParentSpan - 1)
 								{
 									bMergeParentColNameItem = true;
@@ -2599,12 +2599,12 @@ namespace DRAVAVEX.DorriNia
 					if (!bMergeParentColNameItem)
 					{
 						// 参照項目名追加
-						m_eJoinRefItem1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.MLCLSID_SUM,
-							0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.TOP_BOT, j));
-						m_eJoinRefItem2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.MLCLSID_SUM,
-							1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.TOP_BOT, j));
+						m_eJoinRefItem1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS,
+							0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, j));
+						m_eJoinRefItem2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS,
+							1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, j));
 
-						DrawRefItemName(CImportHelper.ECrossDir.TOP_BOT, RowHeaderItemName, unTargetRow, j, m_eJoinRefItem1, m_eJoinRefItem2, out RowHeaderItemName);
+						DrawRefItemName(CImportHelper.ECrossDir.HSM_ROW, RowHeaderItemName, unTargetRow, j, m_eJoinRefItem1, m_eJoinRefItem2, out RowHeaderItemName);
 					}
 
 					// 折り返し表示判定
@@ -2612,8 +2612,8 @@ namespace DRAVAVEX.DorriNia
 					{
 						switch (m_ePatCrossRow)
 						{
-							case CImportHelper.EPatCross.PAT_HORIZONTAL:
-							case CImportHelper.EPatCross.PAT_TOP_VERTICAL:
+							case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 								if (j != unRowHierarchySerial && unTargetRow2 == unTargetRow)
 								{
 									// 同じ行で別ブランチの見出しは出力しない
@@ -2627,8 +2627,8 @@ namespace DRAVAVEX.DorriNia
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_VERTICAL:
-							case CImportHelper.EPatCross.PAT_TOP_WIDE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 								if (j != unRowHierarchySerial)
 								{
 									if (1 == j && unTargetRow == unExSpan)
@@ -2642,7 +2642,7 @@ namespace DRAVAVEX.DorriNia
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_WIDE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
 								if (j != unRowHierarchySerial)
 								{
 									if (1 == j && unTargetRow == unExSpan + unNextRowExSpan - 1)
@@ -2656,7 +2656,7 @@ namespace DRAVAVEX.DorriNia
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_NONE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 								if (!(fIsExpandable2 || 2 == unRowHierarchySerial))
 								{
 									unMargeSpan = m_unMaxRowFloor + 1 - j;
@@ -2671,7 +2671,7 @@ namespace DRAVAVEX.DorriNia
 					}
 
 					// 項目名の出力
-					if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_HORIZONTAL && unTargetRow2 == unTargetRow)
+					if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER && unTargetRow2 == unTargetRow)
 					{
 						uint unRowSpan = m_unMaxRowFloor + 1 - j;
 						if (!Continuation)
@@ -2683,11 +2683,11 @@ namespace DRAVAVEX.DorriNia
 								// lines skip it.
 								continue;
 							}
-							NameCell = new CTableCell(RowHeaderItemName, (int)unRowSumCount, (int)unRowSpan, CTableCell.ECellType.equalTenmei);
+							NameCell = new CTableCell(RowHeaderItemName, (int)unRowSumCount, (int)unRowSpan, CTableCell.ECellType.DATA);
 						}
 						else
 						{
-							NameCell = new CTableCell(RowHeaderItemName, 1, (int)unRowSpan, CTableCell.ECellType.equalTenmei);
+							NameCell = new CTableCell(RowHeaderItemName, 1, (int)unRowSpan, CTableCell.ECellType.DATA);
 						}
 
 						// 見出しに色を付ける
@@ -2717,20 +2717,20 @@ namespace DRAVAVEX.DorriNia
 
 						// 条件付書式で上書きする
 						uint unP = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.TOP_BOT,
+						if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW,
 							unTargetRow, ref unP))
 						{
 							NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unP));
 						}
 						Row.Add(NameCell);
 					}
-					else if (!Continuation && m_ePatCrossRow == CImportHelper.EPatCross.PAT_HORIZONTAL && unTargetRow2 + 1 == unTargetRow)
+					else if (!Continuation && m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER && unTargetRow2 + 1 == unTargetRow)
 					{
 						if (i == 0)
 						{
 							// The row directly after a horizontal heading row gets a narrow blank
 							// filler of (span - 1) × sum-count cells at floor j.
-							NameCell = new CTableCell("　", ((int)unSpan - 1) * (int)unRowSumCount, 1, CTableCell.ECellType.equalTenmei, false);
+							NameCell = new CTableCell("　", ((int)unSpan - 1) * (int)unRowSumCount, 1, CTableCell.ECellType.DATA, false);
 
 							// 見出しに色を付ける
 							if (bMergeParentColNameItem)
@@ -2767,7 +2767,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							if (i == 0 && unTargetRow2 == unTargetRow)
 							{
-								NameCell = new CTableCell(RowHeaderItemName, (int)(unSpan * unItemCount), (int)unMargeSpan, CTableCell.ECellType.equalTenmei);
+								NameCell = new CTableCell(RowHeaderItemName, (int)(unSpan * unItemCount), (int)unMargeSpan, CTableCell.ECellType.DATA);
 
 								// 見出しに色を付ける
 								if (bMergeParentColNameItem)
@@ -2798,7 +2798,7 @@ namespace DRAVAVEX.DorriNia
 								uint unP = 0;
 								// Conditional formatting of a heading is applied only when the
 								// heading reaches the last floor.
-								if (unMargeSpan == m_unMaxRowFloor + 1 - j && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.TOP_BOT,
+								if (unMargeSpan == m_unMaxRowFloor + 1 - j && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW,
 									unTargetRow, ref unP))
 								{
 									NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unP));
@@ -2810,7 +2810,7 @@ namespace DRAVAVEX.DorriNia
 						}
 						else
 						{
-							NameCell = new CTableCell(RowHeaderItemName, 1, (int)unMargeSpan, CTableCell.ECellType.equalTenmei);
+							NameCell = new CTableCell(RowHeaderItemName, 1, (int)unMargeSpan, CTableCell.ECellType.DATA);
 
 							// 見出しに色を付ける
 							if (bMergeParentColNameItem)
@@ -2839,7 +2839,7 @@ namespace DRAVAVEX.DorriNia
 
 							// 条件付書式で上書きする
 							uint unP = 0;
-							if (unMargeSpan == m_unMaxRowFloor + 1 - j && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.TOP_BOT,
+							if (unMargeSpan == m_unMaxRowFloor + 1 - j && CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW,
 								unTargetRow, ref unP))
 							{
 								NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unP));
@@ -2853,38 +2853,38 @@ namespace DRAVAVEX.DorriNia
 				// 行集計項目名
 				if ((1 <= m_RowSumItemNameList.Count) && (i < m_RowSumItemNameList.Count))
 				{
-					NameCell = new CTableCell(m_RowSumItemNameList[(int)i], 1, 1, CTableCell.ECellType.equalTenmei);
+					NameCell = new CTableCell(m_RowSumItemNameList[(int)i], 1, 1, CTableCell.ECellType.DATA);
 					NameCell.SetClassName(CLASS_ROW_SUM);
 					Row.Add(NameCell);
 				}
 
 				Color = Color.Black;
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					// 列合計
 					for (uint j = 0; j < unColSumCount; j++)
 					{
-						NameCell = new CTableCell(SCOutputCommon.CrossGetColumnTotalValueString(unTargetRow, i, j, ref unAlign, ref Color), 1, 1, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(SCOutputCommon.CrossGetColumnTotalValueString(unTargetRow, i, j, ref unAlign, ref Color), 1, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_TOTAL_VALUE);
 						switch (unAlign)
 						{
-							case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_LEFT);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_CENTER);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_RIGHT);
 								break;
 						}
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.LEFT_RIGHT, unTargetRow, i, j,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL, unTargetRow, i, j,
 							ref unClassNo))
 						{
 							if (m_HtmlStrongBackColorList.ContainsKey((int)unClassNo))
@@ -2917,12 +2917,12 @@ namespace DRAVAVEX.DorriNia
 				{
 					for (uint k = 0; k < unColItemCount; k++)
 					{
-						NameCell = new CTableCell(SCOutputCommon.CrossGetSumValueString(unTargetRow, i, j, k, ref unAlign, ref Color), 1, 1, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(SCOutputCommon.CrossGetSumValueString(unTargetRow, i, j, k, ref unAlign, ref Color), 1, 1, CTableCell.ECellType.DATA);
 						switch (m_ePatCrossRow)
 						{
-							case CImportHelper.EPatCross.PAT_HORIZONTAL:
-							case CImportHelper.EPatCross.PAT_VERTICAL:
-							case CImportHelper.EPatCross.PAT_TOP_VERTICAL:
+							case CImportHelper.EPatCross.HSM_PATCROSS_HIDEUPPER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 								// A value cell is marked as a parent value when this row starts a
 								// multi-row top-level span (vertical patterns) or ends one (wide
 								// patterns, below), or when the header marked its column.
@@ -2932,8 +2932,8 @@ namespace DRAVAVEX.DorriNia
 								}
 								break;
 
-							case CImportHelper.EPatCross.PAT_WIDE:
-							case CImportHelper.EPatCross.PAT_TOP_WIDE:
+							case CImportHelper.EPatCross.HSM_PATCROSS_AFTER_FLAT:
+							case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
 								if ((unTargetRow == unExSpan + unNextRowExSpan - 1 && 1 < unNextRowExSpan) || m_ParentValueColumn.Contains(j))
 								{
 									NameCell.SetClassName(CLASS_PARENT_VALUE);
@@ -2943,15 +2943,15 @@ namespace DRAVAVEX.DorriNia
 
 						switch (unAlign)
 						{
-							case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_LEFT);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_CENTER);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_RIGHT);
 								break;
 						}
@@ -2982,31 +2982,31 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					// 列合計
 					for (uint j = 0; j < unColSumCount; j++)
 					{
-						NameCell = new CTableCell(SCOutputCommon.CrossGetColumnTotalValueString(unTargetRow, i, j, ref unAlign, ref Color), 1, 1, CTableCell.ECellType.equalTenmei);
+						NameCell = new CTableCell(SCOutputCommon.CrossGetColumnTotalValueString(unTargetRow, i, j, ref unAlign, ref Color), 1, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_TOTAL_VALUE);
 						switch (unAlign)
 						{
-							case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_LEFT);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_CENTER);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_RIGHT);
 								break;
 						}
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.LEFT_RIGHT, unTargetRow, i, j,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL, unTargetRow, i, j,
 							ref unClassNo))
 						{
 							if (m_HtmlStrongBackColorList.ContainsKey((int)unClassNo))
@@ -3050,27 +3050,27 @@ namespace DRAVAVEX.DorriNia
 			// 合計全体項目名称
 			string Dummy;
 
-			GetTotalItemName(CImportHelper.ECrossDir.TOP_BOT, 0, out Dummy);
+			GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, 0, out Dummy);
 
             // 行計の出力は項目はスペースになる
-			if (m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_VERTICAL || m_ePatCrossRow == CImportHelper.EPatCross.PAT_TOP_WIDE)
+			if (m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE || m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT)
 			{
 				// The field itself is set to 0, so any code that reads m_unMaxRowFloor afterwards
 				// sees 0 until PrepareCross runs again.
 				m_unMaxRowFloor = 0;
 			}
 
-			CImportHelper.EHorizontalAlign HAlign = CImportHelper.EHorizontalAlign.HALIGN_CENTER;
+			CImportHelper.EHorizontalAlign HAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 
 			if(!Continuation){
 				// Outside continuation mode, one label cell spans all total lines. In continuation
 				// mode each total line gets its own label in the loop below.
-				CTableCell NameCell = new CTableCell(Dummy, (int)unRowTotalSumCount, (int)m_unMaxRowFloor + 1, CTableCell.ECellType.equalTenmei);
+				CTableCell NameCell = new CTableCell(Dummy, (int)unRowTotalSumCount, (int)m_unMaxRowFloor + 1, CTableCell.ECellType.DATA);
 				NameCell.SetClassName(CLASS_ROW_TOTAL);
 			
 				// 条件付書式で上書きする
 				uint unClassNo = 0;
-				if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.TOP_BOT,
+				if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_ROW,
 					ref unClassNo))
 				{
 					NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -3082,12 +3082,12 @@ namespace DRAVAVEX.DorriNia
 			for (uint i = 0; i < unRowTotalSumCount; i++)
 			{
 				if(Continuation == true){
-					CTableCell NameCell = new CTableCell(Dummy, 1, (int)m_unMaxRowFloor + 1, CTableCell.ECellType.equalTenmei);
+					CTableCell NameCell = new CTableCell(Dummy, 1, (int)m_unMaxRowFloor + 1, CTableCell.ECellType.DATA);
 					NameCell.SetClassName(CLASS_ROW_TOTAL);
 				
 					// 条件付書式で上書きする
 					uint unClassNo = 0;
-					if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.TOP_BOT,
+					if (CImportHelper.CrossGetHitConditionalFormatForTotalItemNameCell(CImportHelper.ECrossDir.HSM_ROW,
 						ref unClassNo))
 					{
 						NameCell.AddClassName(string.Format(CLASS_STRING_FORMAT, unClassNo));
@@ -3099,28 +3099,28 @@ namespace DRAVAVEX.DorriNia
 				if (1 <= m_RowTotalSumItemNameList.Count && i < m_RowTotalSumItemNameList.Count)
 				{
 					// 行合計項目名称
-					CTableCell NameCell = new CTableCell(m_RowTotalSumItemNameList[(int)i], 1, 1, CTableCell.ECellType.equalTenmei);
+					CTableCell NameCell = new CTableCell(m_RowTotalSumItemNameList[(int)i], 1, 1, CTableCell.ECellType.DATA);
 					NameCell.SetClassName(CLASS_ROW_SUM_TOTAL);
 					Row.Add(NameCell);
 				}
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					// 合計の出力
 					for (uint j = 0; j < unColSumCount; j++)
 					{
-						CTableCell NameCell = new CTableCell(SCOutputCommon.CrossGetAllTotalValueString(i, j, ref HAlign, ref Color), 1, 1, CTableCell.ECellType.equalTenmei);
+						CTableCell NameCell = new CTableCell(SCOutputCommon.CrossGetAllTotalValueString(i, j, ref HAlign, ref Color), 1, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_TOTAL);
 						switch (HAlign)
 						{
-							case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_LEFT);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_CENTER);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_RIGHT);
 								break;
 						}
@@ -3156,27 +3156,27 @@ namespace DRAVAVEX.DorriNia
 				{
 					for (uint k = 0; k < unColItemCount; k++)
 					{
-						CTableCell NameCell = new CTableCell(SCOutputCommon.CrossGetRowTotalValueString(j, i, k, ref HAlign, ref Color), 1, 1, CTableCell.ECellType.equalTenmei);
+						CTableCell NameCell = new CTableCell(SCOutputCommon.CrossGetRowTotalValueString(j, i, k, ref HAlign, ref Color), 1, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_TOTAL_VALUE);
 
 						switch (HAlign)
 						{
-							case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_LEFT);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_CENTER);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_RIGHT);
 								break;
 						}
 
 						// 条件付書式で上書きする
 						uint unClassNo = 0;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.TOP_BOT, j, i, k,
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_ROW, j, i, k,
 							ref unClassNo))
 						{
 							if (m_HtmlStrongBackColorList.ContainsKey((int)unClassNo))
@@ -3200,25 +3200,25 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 
-				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowColSum && this.m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					// 合計の出力
 					for (uint j = 0; j < unColSumCount; j++)
 					{
 
-						CTableCell NameCell = new CTableCell(SCOutputCommon.CrossGetAllTotalValueString(i, j, ref HAlign, ref Color), 1, 1, CTableCell.ECellType.equalTenmei);
+						CTableCell NameCell = new CTableCell(SCOutputCommon.CrossGetAllTotalValueString(i, j, ref HAlign, ref Color), 1, 1, CTableCell.ECellType.DATA);
 						NameCell.SetClassName(CLASS_TOTAL);
 						switch (HAlign)
 						{
-							case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_LEFT);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_CENTER);
 								break;
 
-							case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+							case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 								NameCell.AddClassName(CLASS_TEXT_ALIGN_RIGHT);
 								break;
 						}
@@ -3279,16 +3279,16 @@ namespace DRAVAVEX.DorriNia
 			// 行見出しステートメント作成
 			// **************************
 			CFormat RowFormat = new CFormat();
-			RowFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HKIND_HED_VERT));
+			RowFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM));
 			Color Color = RowFormat.BackColor;
-			IntPtr TempStrPtr = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HKIND_HED_VERT);
+			IntPtr TempStrPtr = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 			if (IntPtr.Zero != TempStrPtr)
 			{
 				RowFormat.FontName = Marshal.PtrToStringAnsi(TempStrPtr);
 			}
-			RowFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HKIND_HED_VERT);
-			RowFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)(int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HKIND_HED_VERT);
-			RowFormat.VirticalAlign = (CImportHelper.EVirticalAlign)(int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HKIND_HED_VERT);
+			RowFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
+			RowFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)(int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
+			RowFormat.VirticalAlign = (CImportHelper.EVirticalAlign)(int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 			RowFormat.WhiteSpace = CFormat.EWhiteSpace.NOWRAP;
 
 			RowFormat.TagName = "td.RowParent";
@@ -3321,18 +3321,18 @@ namespace DRAVAVEX.DorriNia
 			// 列見出しステートメント作成
 			// **************************
 			CFormat ColFormat = new CFormat();
-			ColFormat.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HKIND_HED_HORZ));
+			ColFormat.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_COLITEM));
 			Color = ColFormat.BackColor;
 
-			IntPtr unsafeNumPtr = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HKIND_HED_HORZ);
+			IntPtr unsafeNumPtr = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
 			if (IntPtr.Zero != unsafeNumPtr)
 			{
 				ColFormat.FontName = Marshal.PtrToStringAnsi(unsafeNumPtr);
 			}
 
-			ColFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HKIND_HED_HORZ);
-			ColFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)(int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HKIND_HED_HORZ);
-			ColFormat.VirticalAlign = (CImportHelper.EVirticalAlign)(int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HKIND_HED_HORZ);
+			ColFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+			ColFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)(int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+			ColFormat.VirticalAlign = (CImportHelper.EVirticalAlign)(int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
 
 			// 列見出しステートメント作成
 			ColFormat.TagName = "tr.ColParent";
@@ -3366,15 +3366,15 @@ namespace DRAVAVEX.DorriNia
 			// 集計見出しステートメント
 			// ***********************
 			CFormat SumFormat = new CFormat();
-			SumFormat.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HKIND_HED_SUM));
-			IntPtr TempFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HKIND_HED_SUM);
+			SumFormat.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM));
+			IntPtr TempFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
 			if (IntPtr.Zero != TempFontName)
 			{
 				SumFormat.FontName = Marshal.PtrToStringAnsi(TempFontName);
 			}
-			SumFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HKIND_HED_SUM);
-			SumFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)(int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HKIND_HED_SUM);
-			SumFormat.VirticalAlign = (CImportHelper.EVirticalAlign)(int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HKIND_HED_SUM);
+			SumFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
+			SumFormat.HorizontalAlign = (CImportHelper.EHorizontalAlign)(int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
+			SumFormat.VirticalAlign = (CImportHelper.EVirticalAlign)(int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMITEM);
 			SumFormat.WhiteSpace = CFormat.EWhiteSpace.NOWRAP;
 
 			// 行集計
@@ -3420,19 +3420,19 @@ namespace DRAVAVEX.DorriNia
 
 			// 左寄せ、中央寄せ、右寄せ
 			CFormat AlignFormat = new CFormat();
-			AlignFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HALIGN_LEFT;
+			AlignFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
 			AlignFormat.TagName = "td.left";
 			SetCascadingStyleSheetTag(CascadingStyleSheetString, AlignFormat);
-			AlignFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HALIGN_CENTER;
+			AlignFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 			AlignFormat.TagName = "td.center";
 			SetCascadingStyleSheetTag(CascadingStyleSheetString, AlignFormat);
-			AlignFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HALIGN_RIGHT;
+			AlignFormat.HorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT;
 			AlignFormat.TagName = "td.right";
 			SetCascadingStyleSheetTag(CascadingStyleSheetString, AlignFormat);
 
 			// 親名称出力セル
 			CFormat ParentFormat = new CFormat();
-			ParentFormat.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HKIND_ITEMVALUE_YOKO));
+			ParentFormat.BackColor = Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_COLITEM));
 			ParentFormat.TagName = "td.ParentValue";
 			SetCascadingStyleSheetTag(CascadingStyleSheetString, ParentFormat);
 
@@ -3447,28 +3447,28 @@ namespace DRAVAVEX.DorriNia
 			SetCascadingStyleSheetTag(CascadingStyleSheetString, ParentFormat);
 
 			// 集計値条件付書式ステートメント
-			uint unCnt = CImportHelper.hsmGetCountConditionalFormat(CImportHelper.ESumTable.MLCLSID_SUM);
+			uint unCnt = CImportHelper.hsmGetCountConditionalFormat(CImportHelper.ESumTable.SUMTABLE_CROSS);
 			m_HtmlStrongBackColorList.Clear();
 			// Conditional-format numbers are 1-based, so the loop runs from 1 to the count
 			// inclusive.
 			for (uint i = 1; i < unCnt + 1; i++)
 			{
-				if (CImportHelper.hsmIsActiveConditionalFormat(CImportHelper.ESumTable.MLCLSID_SUM, i))
+				if (CImportHelper.hsmIsActiveConditionalFormat(CImportHelper.ESumTable.SUMTABLE_CROSS, i))
 				{
 					// 条件番号
 					CFormat Format2 = new CFormat();
 					Format2.TagName = "td." + string.Format(CLASS_STRING_FORMAT, i);
 
 					// イタリック
-					Format2.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.MLCLSID_SUM, i);
+					Format2.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, i);
 
 					// 太字
-					Format2.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.MLCLSID_SUM, i);
+					Format2.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, i);
 
 					// 背景色
-					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.MLCLSID_SUM, i))
+					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, i))
 					{
-						Format2.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.MLCLSID_SUM, i));
+						Format2.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, i));
 						// Only formats that set a background are recorded. The red-text check in
 						// the row builders uses this map.
 						m_HtmlStrongBackColorList.Add((int)i, Format2.BackColor);
@@ -3536,15 +3536,15 @@ namespace DRAVAVEX.DorriNia
 			{
 				switch (cFormat.HorizontalAlign)
 				{
-					case CImportHelper.EHorizontalAlign.HALIGN_CENTER:
+					case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 						CascadingStyleSheetString.AppendLine("\ttext-align : center;");
 						break;
 
-					case CImportHelper.EHorizontalAlign.HALIGN_LEFT:
+					case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 						CascadingStyleSheetString.AppendLine("\ttext-align : left;");
 						break;
 
-					case CImportHelper.EHorizontalAlign.HALIGN_RIGHT:
+					case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 						CascadingStyleSheetString.AppendLine("\ttext-align : right;");
 						break;
 				}
@@ -3554,15 +3554,15 @@ namespace DRAVAVEX.DorriNia
 			{
 				switch (cFormat.VirticalAlign)
 				{
-					case CImportHelper.EVirticalAlign.VALIGN_TOP:
+					case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP:
 						CascadingStyleSheetString.AppendLine("\tvertical-align : top;");
 						break;
 
-					case CImportHelper.EVirticalAlign.VALIGN_MIDDLE:
+					case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER:
 						CascadingStyleSheetString.AppendLine("\tvertical-align : middle;");
 						break;
 
-					case CImportHelper.EVirticalAlign.VALIGN_BOTTOM:
+					case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM:
 						CascadingStyleSheetString.AppendLine("\tvertical-align : bottom;");
 						break;
 				}
@@ -3668,7 +3668,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="OutputFilePath">出力ファイルパス</param>
 		public SCOutputCommon.ERet OutPutToFile(string OutputFilePath)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			// The return value of PrepareCross is not checked. A failed size query leaves both
 			// counts at 0, which triggers the no-data branch below.
@@ -3695,7 +3695,7 @@ namespace DRAVAVEX.DorriNia
 						// Returning inside the using blocks still disposes the writer and the
 						// dialog, so a partial file is left with only the no-data message.
 						cStreamWriter.Write(ERROR_ZERO_DATA);
-						return SCOutputCommon.ERet.INFORMATION;
+						return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 					}
 
 					if (WriteTextTableInformation(Buffer, new delGetOptionInfo(GetOptionInfo),
@@ -3713,12 +3713,12 @@ namespace DRAVAVEX.DorriNia
 					// written before the cancel stays in the file.
 					if (form.IsCancel)
 					{
-						return SCOutputCommon.ERet.EXIT;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 
 
 					// 合計の出力位置が最上段の場合
-					if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+					if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 					{
 						Buffer.Length = 0;
 						GetRowTotalBlock(Buffer);
@@ -3737,14 +3737,14 @@ namespace DRAVAVEX.DorriNia
 						Buffer.Length = 0;
 						if (form.IsCancel)
 						{
-							return SCOutputCommon.ERet.EXIT;
+							return SCOutputCommon.ERet.ERR_CANCEL;
 						}
 						// The progress value reaches only count - 1, because it is set to the
 						// index just finished.
 						form.ProgressValue = (int)i;
 					}
 
-					if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+					if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 					{
 						Buffer.Length = 0;
 						GetRowTotalBlock(Buffer);
@@ -3764,7 +3764,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="unColDepth">列の階層数</param>
 		public SCOutputCommon.ERet LayerOutPutToFile(string OutputFilePath, uint unRowDepth, uint unColDepth)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			try
 			{
@@ -3793,7 +3793,7 @@ namespace DRAVAVEX.DorriNia
 						if (m_unRowCount == 0 && m_unColCount == 0)
 						{
 							cStreamWriter.Write(ERROR_ZERO_DATA);
-							return SCOutputCommon.ERet.INFORMATION;
+							return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 						}
 
 						if (WriteTextTableInformation(Buffer, new delGetOptionInfo(GetOptionInfo),
@@ -3809,11 +3809,11 @@ namespace DRAVAVEX.DorriNia
 						Buffer.Length = 0;
 						if (form.IsCancel)
 						{
-							return SCOutputCommon.ERet.EXIT;
+							return SCOutputCommon.ERet.ERR_CANCEL;
 						}
 
 						// 合計の出力位置が最上段の場合
-						if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+						if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 						{
 							Buffer.Length = 0;
 							GetLayerRowTotalBlock(Buffer);
@@ -3832,12 +3832,12 @@ namespace DRAVAVEX.DorriNia
 							Buffer.Length = 0;
 							if (form.IsCancel)
 							{
-								return SCOutputCommon.ERet.EXIT;
+								return SCOutputCommon.ERet.ERR_CANCEL;
 							}
 							form.ProgressValue = (int)i;
 						}
 
-						if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+						if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 						{
 							Buffer.Length = 0;
 							GetLayerRowTotalBlock(Buffer);
@@ -3861,7 +3861,7 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>展開データの結果をクリップボードへ出力する</summary>
 		public SCOutputCommon.ERet OutPutToClipBoard()
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareCross();
 
@@ -3870,7 +3870,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				// The clipboard receives only the no-data message in this case.
 				Clipboard.SetText(ERROR_ZERO_DATA);
-				return SCOutputCommon.ERet.INFORMATION;
+				return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 			}
 
 			StringBuilder Buffer = new StringBuilder(LINE_LENGTH);
@@ -3884,11 +3884,11 @@ namespace DRAVAVEX.DorriNia
 				GetColumnItemNameBlock(Buffer);
 				if (form.IsCancel)
 				{
-					return SCOutputCommon.ERet.EXIT;
+					return SCOutputCommon.ERet.ERR_CANCEL;
 				}
 
 				// 合計の出力位置が最上段の場合
-				if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+				if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 				{
 					GetRowTotalBlock(Buffer);
 				}
@@ -3902,12 +3902,12 @@ namespace DRAVAVEX.DorriNia
 					GetRowLine(Buffer, i);
 					if (form.IsCancel)
 					{
-						return SCOutputCommon.ERet.EXIT;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 					form.ProgressValue = (int)i;
 				}
 
-				if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+				if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 				{
 					GetRowTotalBlock(Buffer);
 				}
@@ -3927,7 +3927,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="unColDepth">列の階層数</param>
 		public SCOutputCommon.ERet LayerOutPutToClipBoard(uint unRowDepth, uint unColDepth)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			try
 			{
@@ -3938,7 +3938,7 @@ namespace DRAVAVEX.DorriNia
 				if (m_unRowCount == 0 && m_unColCount == 0)
 				{
 					Clipboard.SetText(ERROR_ZERO_DATA);
-					return SCOutputCommon.ERet.INFORMATION;
+					return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 				}
 
 				StringBuilder Buffer = new StringBuilder(LINE_LENGTH);
@@ -3951,11 +3951,11 @@ namespace DRAVAVEX.DorriNia
 					GetLayerColumnItemNameBlock(Buffer, unRowDepth, unColDepth);
 					if (form.IsCancel)
 					{
-						return SCOutputCommon.ERet.EXIT;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 
 					// 合計の出力位置が最上段の場合
-					if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+					if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 					{
 						GetLayerRowTotalBlock(Buffer);
 					}
@@ -3969,12 +3969,12 @@ namespace DRAVAVEX.DorriNia
 						GetLayerRowLine(Buffer, i);
 						if (form.IsCancel)
 						{
-							return SCOutputCommon.ERet.EXIT;
+							return SCOutputCommon.ERet.ERR_CANCEL;
 						}
 						form.ProgressValue = (int)i;
 					}
 
-					if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+					if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 					{
 						GetLayerRowTotalBlock(Buffer);
 					}
@@ -3996,7 +3996,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="OutputFilePath">出力ファイルパス</param>
 		public SCOutputCommon.ERet OutPutToHTML(string OutputFilePath)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareCross();
 
@@ -4013,7 +4013,7 @@ namespace DRAVAVEX.DorriNia
 				CHtml Html = new CHtml();
 				Html.AddBodyString(ERROR_ZERO_DATA);
 				Html.WriteHTML(OutputFilePath);
-				return SCOutputCommon.ERet.INFORMATION;
+				return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 			}
 
 			using (CProgressDialog form = new CProgressDialog())
@@ -4049,11 +4049,11 @@ namespace DRAVAVEX.DorriNia
 					GetColumnItemNameBlock(Table);
 					if (form.IsCancel)
 					{
-						return SCOutputCommon.ERet.EXIT;
+						return SCOutputCommon.ERet.ERR_CANCEL;
 					}
 
 					// 合計の出力位置が最上段の場合
-					if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.PAT_LEFT)
+					if (this.m_fShowRowSum && this.m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
 					{
 						GetRowTotalBlock(Table);
 						// Rows are written to the stream after each block, so the table does not
@@ -4071,12 +4071,12 @@ namespace DRAVAVEX.DorriNia
 						Table.WriteTable(cStreamWriter);
 						if (form.IsCancel)
 						{
-							return SCOutputCommon.ERet.EXIT;
+							return SCOutputCommon.ERet.ERR_CANCEL;
 						}
 						form.ProgressValue = (int)i;
 					}
 
-					if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.PAT_RIGHT)
+					if (m_fShowRowSum && m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
 					{
 						GetRowTotalBlock(Table);
 						Table.WriteTable(cStreamWriter);
@@ -4096,7 +4096,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="strSrc">グラフファイルパス</param>
 		public SCOutputCommon.ERet OutPutToHTMLforChart(string OutputFilePath, string strSrc)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareCross();
 
@@ -4106,7 +4106,7 @@ namespace DRAVAVEX.DorriNia
 				CHtml Html = new CHtml();
 				Html.AddBodyString(ERROR_ZERO_DATA);
 				Html.WriteHTML(OutputFilePath);
-				return SCOutputCommon.ERet.INFORMATION;
+				return SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 			}
 
 			using (StreamWriter cStreamWriter = new StreamWriter(OutputFilePath, false, Encoding.GetEncoding(STR_ENCODE_TYPE)))
@@ -4138,7 +4138,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="eImageFormat">画像形式</param>
 		public SCOutputCommon.ERet OutPutToChart(string OutputFilePath, int nWidth, int nHeight, ImageFormat eImageFormat)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			// 出力先ディレクトリが存在しないなら作成
 			if (!Directory.Exists(Path.GetDirectoryName(OutputFilePath)))
@@ -4162,7 +4162,7 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>展開データの結果をExcelファイルにに出力する</summary>
 		/// <param name="OutputFilePath">出力ファイルパス</param>
 		public SCOutputCommon.ERet OutPutToExcel(string OutputFilePath) {
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareCross();
 
@@ -4182,14 +4182,14 @@ namespace DRAVAVEX.DorriNia
 
                 // 出力処理を行う
                 eRet = Pl0.ExportExcel(Pl, form);
-                if (SCOutputCommon.ERet.ERROR == eRet)
+                if (SCOutputCommon.ERet.ERR_OUTPUT == eRet)
                 {
                     ErrorMessage = Pl0.ErrorMessage;
                 }
-                else if ((SCOutputCommon.ERet.NORMAL == eRet || SCOutputCommon.ERet.INFORMATION == eRet)
+                else if ((SCOutputCommon.ERet.ERR_NONE == eRet || SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eRet)
                     && !Pl.IsExportBook && Pl0.SetPassword(Pl.ExecuteMode, Pl.PathOutput, Pl.Password) == false)
                 {
-                    eRet = SCOutputCommon.ERet.ERROR;
+                    eRet = SCOutputCommon.ERet.ERR_OUTPUT;
                     ErrorMessage = Pl0.ErrorMessage;
                 }
 
@@ -4203,7 +4203,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="unColDepth">列の階層数</param>
 		public SCOutputCommon.ERet LayerOutPutToExcel(string OutputFilePath, uint unRowDepth, uint unColDepth)
 		{
-			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.NORMAL;
+			SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
 
 			try
 			{
@@ -4229,14 +4229,14 @@ namespace DRAVAVEX.DorriNia
 
 					// 出力処理を行う
 					eRet = Pl0.LayerExportExcel(Pl, unRowDepth, unColDepth, form);
-					if (SCOutputCommon.ERet.ERROR == eRet)
+					if (SCOutputCommon.ERet.ERR_OUTPUT == eRet)
 					{
 						ErrorMessage = Pl0.ErrorMessage;
 					}
-					else if ((SCOutputCommon.ERet.NORMAL == eRet || SCOutputCommon.ERet.INFORMATION == eRet)
+					else if ((SCOutputCommon.ERet.ERR_NONE == eRet || SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eRet)
 						&& !Pl.IsExportBook && Pl0.SetPassword(Pl.ExecuteMode, Pl.PathOutput, Pl.Password) == false)
 					{
-						eRet = SCOutputCommon.ERet.ERROR;
+						eRet = SCOutputCommon.ERet.ERR_OUTPUT;
 						ErrorMessage = Pl0.ErrorMessage;
 					}
 

@@ -1,11 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DServerTable;
-using SCHelp;
-using SCLog;
-using SCOutputCommon;
-using SCOutputDialog;
+using static DRAVAVEX.DorriNia.SCHelp;
+using static DRAVAVEX.DorriNia.SCLog;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
+using static DRAVAVEX.DorriNia.SCOutputDialog;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -28,7 +27,7 @@ namespace DRAVAVEX.DorriNia
         private CRegistryParameterInf m_cRegInf = null;
 
         // ユーザ設定情報使用フラグ
-        EExportSaveUserSetting m_eUserSaveFlag = EExportSaveUserSetting.eDefault;
+        EExportSaveUserSetting m_eUserSaveFlag = EExportSaveUserSetting.NONE;
 
         // 親画面
         IActionFrm m_iActionFrm = null;
@@ -58,11 +57,11 @@ namespace DRAVAVEX.DorriNia
             //取得値でユーザ設定値を使用するかを判定
             if (0 == iSet)
             {
-                m_eUserSaveFlag = EExportSaveUserSetting.eUser;
+                m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
             }
             else
             {
-                m_eUserSaveFlag = EExportSaveUserSetting.eDefault;
+                m_eUserSaveFlag = EExportSaveUserSetting.NONE;
             }
 
             // Runs here, before Load, so the hierarchy limits and any forced eAll are in place
@@ -101,7 +100,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Without expand display, the range is forced to eAll and the control is disabled.
                 // The read methods then leave it at eAll whatever is stored.
-                this.cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.eAll;
+                this.cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
                 this.cExportCrossTextOptionControl1.HierarkySettingControl.Enabled = false;
             }
         }
@@ -135,7 +134,7 @@ namespace DRAVAVEX.DorriNia
             // in InitControl.
             if ((CImportHelper.hsmCrossIsEnableExpandShow()) && (CHECKED == iSet5))
             {
-                cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.eSelect;
+                cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
             }
             if (CHECKED == iSet2)
             {
@@ -177,7 +176,7 @@ namespace DRAVAVEX.DorriNia
             }
             if ((CImportHelper.hsmCrossIsEnableExpandShow()) && (CHECKED == iSet5))
             {
-                cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.eSelect;
+                cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
             }
             if (CHECKED == iSet2)
             {
@@ -208,7 +207,7 @@ namespace DRAVAVEX.DorriNia
            CHierarkySettingControl.EExportHierarkyKind eHierarkyKind = this.cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind;
            // The range is saved as 1 for eSelect and 0 for any other kind. With expand display off
            // the kind stays eAll, so 0 is saved.
-           if (eHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.eSelect)
+           if (eHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING)
 		    {
                 //選択している場合
                 //出力範囲設定の値（一覧に表示されているのみを出力対象とするか、全てを出力対象とするか）を設定します
@@ -281,36 +280,36 @@ namespace DRAVAVEX.DorriNia
             CClientLogInfo cCLogInfo = new CClientLogInfo();
             // Logged under the cross category, with the operation type chosen the same way as in
             // the list dialog.
-            cCLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.ClipData_Cross;
+            cCLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.CLIP;
 
             switch (m_eClipboardType)
             {
                 case EClipboardType.Clipboard:
-                    cCLogInfo.OperationType = EOperationType.Operation_OutputClipBoard;
+                    cCLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
                     break;
 
                 case EClipboardType.RegProgram:
-                    cCLogInfo.OperationType = EOperationType.Operation_OutputClipBoardRegEx;
+                    cCLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
                     break;
 
                 default:
-                    cCLogInfo.OperationType = EOperationType.Operation_OutputClipBoard;
+                    cCLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
                     break;
             }
 
             // Starts as an error so that cancel, error results and exceptions are all logged as
             // eERR. Only the success or warning branch sets eOK.
-            cCLogInfo.OperationResult = EOperationResult.eERR;
+            cCLogInfo.OperationResult = EOperationResult.OPERESULT_FAILED;
 
             try
             {
                 //出力範囲設定を取得します
-                CHierarkySettingControl.EExportHierarkyKind eHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.eAll;
+                CHierarkySettingControl.EExportHierarkyKind eHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
                 // Any kind other than eSelect is treated as eAll.
-                if (this.cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.eSelect)
+                if (this.cExportCrossTextOptionControl1.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING)
                 {
                     //一覧に表示されているのみを出力対象とします
-                    eHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.eSelect;
+                    eHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
                 }
 
                 // クロス形式出力管理クラスインスタンスを生成
@@ -365,7 +364,7 @@ namespace DRAVAVEX.DorriNia
                 m_cCrossOutputMngr.ShowProgressDialog = true;
 
                 // 出力管理クラスインスタンスから出力処理を実施
-                ERet eRes = ERet.Unknown;
+                ERet eRes = ERet.ERR_OUTPUT;
 
                 // ダイアログを使用不可に
                 this.Enabled = false;
@@ -374,7 +373,7 @@ namespace DRAVAVEX.DorriNia
                 m_cCrossOutputMngr.OwnerForm = this;
 
                 // 通常出力の場合
-                if (eHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.eAll)
+                if (eHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE)
                 {
                     // 出力処理
                     eRes = m_cCrossOutputMngr.OutPutToClipBoard();
@@ -401,7 +400,7 @@ namespace DRAVAVEX.DorriNia
                 this.TopMost = false;
 
                 // 成功かワーニング
-                if (ERet.Normal == eRes || ERet.Warning == eRes)
+                if (ERet.ERR_NONE == eRes || ERet.ERR_NONE == eRes)
                 {
                     //「クリップボード出力が正常に終了しました。」
                     if (m_eClipboardType == EClipboardType.RegProgram)
@@ -416,10 +415,10 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     // クライアントログ情報
-                    cCLogInfo.OperationResult = EOperationResult.eOK;
+                    cCLogInfo.OperationResult = EOperationResult.OPERESULT_SUCCESS;
 
                     // ユーザ値に追加指定されているときユーザ設定のクリップボード出力設定情報(クロス)の保存処理
-                    if (EExportSaveUserSetting.eUser == m_eUserSaveFlag)
+                    if (EExportSaveUserSetting.SAVE == m_eUserSaveFlag)
                     {
                         // Saved only after a success or warning and only in user mode. A cancelled
                         // or failed output keeps the stored values.
@@ -427,7 +426,7 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
                 //キャンセル
-                else if (ERet.UserCancel == eRes)
+                else if (ERet.ERR_CANCEL == eRes)
                 {
                     // The OK button's DialogResult is already OK when Click runs. None keeps the
                     // dialog open after a cancel.
@@ -500,7 +499,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportCrossClipboardDlg_Load(object sender, EventArgs e)
         {
             //ユーザ設定
-            if (m_eUserSaveFlag == EExportSaveUserSetting.eUser)
+            if (m_eUserSaveFlag == EExportSaveUserSetting.SAVE)
             {
                 ReadUserData_Clip_Cross();
             }

@@ -62,7 +62,7 @@ namespace DRAVAVEX.DorriNia
             0,
             0,
             0});
-            this.HierarkySettingControl.ExportHierarkyKind = DRAVAVEX.DorriNia.CHierarkySettingControl.EExportHierarkyKind.EXPORT_CROSS;
+            this.HierarkySettingControl.ExportHierarkyKind = DRAVAVEX.DorriNia.CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
             this.HierarkySettingControl.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.HierarkySettingControl.Location = new System.Drawing.Point(0, 3);
             this.HierarkySettingControl.MaximumCol = new decimal(new int[] {

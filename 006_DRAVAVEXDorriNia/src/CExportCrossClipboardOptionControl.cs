@@ -32,7 +32,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportCrossTextOptionControl_Load(object sender, EventArgs e)
         {
             // 表示モード(固定)
-            this.HierarkySettingControl.opnlHierarkyKind.Value = (int)CHierarkySettingControl.EExportHierarkyKind.EXPORT_CROSS;
+            this.HierarkySettingControl.opnlHierarkyKind.Value = (int)CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
 
             // 設定文字列
             this.chkbContinuousDisplayData.Text = "集計項目名を連続表示する";

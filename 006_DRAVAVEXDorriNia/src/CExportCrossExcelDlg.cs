@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SCLog;
-using DorriNia;
-using SolriLia;
-using DRAVAVEXDataProc;
+using static DRAVAVEX.DorriNia.SCLog;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -54,11 +51,11 @@ namespace DRAVAVEX.DorriNia
 
             if( nDefaultFlag == NOT_CHECKED )
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.Save;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
             else
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NotSave;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
 
             InitControl();
@@ -70,8 +67,8 @@ namespace DRAVAVEX.DorriNia
             Text = STR_CAPTION;
 
             ////ファイルパス
-            sfcPathExcel.FunKind = CSelectFileControl.EFunKind.Excel;
-            sfcPathExcel.OpenDialogMode = CSelectFileControl.EOpenDialogMode.Save;
+            sfcPathExcel.FunKind = CSelectFileControl.EFunKind.OUTPUT_EXCEL;
+            sfcPathExcel.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
             string strPrivateFolderPath;
             if(m_cRegInf.GetPrivateFolder( out strPrivateFolderPath ) )
             {
@@ -105,7 +102,7 @@ namespace DRAVAVEX.DorriNia
                 // When expanded display is unavailable, the kind is forced to All and the control
                 // is locked. The read routines also check the same condition, so a stored
                 // "expanded" value cannot override this.
-                ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.All;
+                ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
                 ucHierarkySettingControl.Enabled = false;
             }
         }
@@ -126,7 +123,7 @@ namespace DRAVAVEX.DorriNia
             int nTitle = 0;
             int nUnit = 0;
             //ユーザー出力方法
-            if( this.ucHierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.All )
+            if( this.ucHierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE )
             {
                 //すべて
                 nRange = 0;
@@ -279,12 +276,12 @@ namespace DRAVAVEX.DorriNia
             {
                 if( nRange == 1 )
                 {
-                    ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.Expand;
+                    ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
                 }
             }
             // The template path is restored only for the template kind. For other kinds the path
             // box keeps its initial text.
-            if( (SCOutputCommon.EExportExcelKind)nExportKind == SCOutputCommon.EExportExcelKind.Template )
+            if( (SCOutputCommon.EExportExcelKind)nExportKind == SCOutputCommon.EExportExcelKind.TEMPLATE )
             {
                 ucExportCrossExcelOption.sfcPathExcelTemplate.FilePathText = strExcelTemplatePath;
             }
@@ -294,15 +291,15 @@ namespace DRAVAVEX.DorriNia
             // This must stay the inverse of the cast in btnOK_Click.
             switch( (SCOutputCommon.EExportExcelKind)nExportKind )
             {
-                case SCOutputCommon.EExportExcelKind.All:
+                case SCOutputCommon.EExportExcelKind.DATA:
                     //すべて
                     ucExportCrossExcelOption.opnlExportKind.Value = 0;
                     break;
-                case SCOutputCommon.EExportExcelKind.Select:
+                case SCOutputCommon.EExportExcelKind.DATA_FORMAT:
                     //指定
                     ucExportCrossExcelOption.opnlExportKind.Value = 1;
                     break;
-                case SCOutputCommon.EExportExcelKind.Template:
+                case SCOutputCommon.EExportExcelKind.TEMPLATE:
                     //テンプレートコピー指定
                     ucExportCrossExcelOption.opnlExportKind.Value = 2;
                     break;
@@ -376,15 +373,15 @@ namespace DRAVAVEX.DorriNia
 
             switch( (SCOutputCommon.EExportExcelKind)nExportKind )
             {
-                case SCOutputCommon.EExportExcelKind.All:
+                case SCOutputCommon.EExportExcelKind.DATA:
                     //すべて
                     ucExportCrossExcelOption.opnlExportKind.Value = 0;
                     break;
-                case SCOutputCommon.EExportExcelKind.Select:
+                case SCOutputCommon.EExportExcelKind.DATA_FORMAT:
                     //指定
                     ucExportCrossExcelOption.opnlExportKind.Value = 1;
                     break;
-                case SCOutputCommon.EExportExcelKind.Template:
+                case SCOutputCommon.EExportExcelKind.TEMPLATE:
                     //テンプレートコピー指定
                     ucExportCrossExcelOption.opnlExportKind.Value = 2;
                     break;
@@ -394,7 +391,7 @@ namespace DRAVAVEX.DorriNia
                     break;
             }
             //テンプレートコピー指定
-            if( (SCOutputCommon.EExportExcelKind)nExportKind == SCOutputCommon.EExportExcelKind.Template )
+            if( (SCOutputCommon.EExportExcelKind)nExportKind == SCOutputCommon.EExportExcelKind.TEMPLATE )
             {
                 ucExportCrossExcelOption.sfcPathExcelTemplate.FilePathText = strExcelTemplatePath;
             }
@@ -413,7 +410,7 @@ namespace DRAVAVEX.DorriNia
             {
                 if( nRange == 1 )
                 {
-                    ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.Expand;
+                    ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
                 }
             }
 
@@ -435,7 +432,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Only one source is read, chosen by the flag fixed in the constructor. User values
             // are never merged over defaults.
-            if( m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.Save )
+            if( m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE )
             {
                 ReadUserData_Excel_Cross();
             }
@@ -454,9 +451,9 @@ namespace DRAVAVEX.DorriNia
             //  OPLogへの出力
             CClientLogInfo stLogInfo = new CClientLogInfo();
             stLogInfo.FileAccessLogCategory =
-                CLogInfo.EFileAccessLogCategory.Output;
-            stLogInfo.OperationType = EOperationType.CREATE_FILE;
-            stLogInfo.OperationResult = EOperationResult.FAILURE;
+                CLogInfo.EFileAccessLogCategory.CROSS;
+            stLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
+            stLogInfo.OperationResult = EOperationResult.OPERESULT_FAILED;
             stLogInfo.SupplementInfo =
                 string.Format( "出力ファイル：{0}", this.sfcPathExcel.FilePathText );
 
@@ -481,7 +478,7 @@ namespace DRAVAVEX.DorriNia
                 var outputData = new CCrossOutputMngr();
                 outputData.CrossMethod = ucHierarkySettingControl.ExportHierarkyKind;
                 //階層分割出力の場合
-                if( outputData.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.Expand )
+                if( outputData.CrossMethod == CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING )
                 {
                     outputData.RowExpandCnt = (int)ucHierarkySettingControl.Row;
                     outputData.ColExpandCnt = (int)ucHierarkySettingControl.Col;
@@ -492,7 +489,7 @@ namespace DRAVAVEX.DorriNia
                 // when settings are read back.
                 outputData.ExportExcelKind = (SCOutputCommon.EExportExcelKind)ucExportCrossExcelOption.opnlExportKind.Value;
                 //テンプレートから
-                if( outputData.ExportExcelKind == SCOutputCommon.EExportExcelKind.Template )
+                if( outputData.ExportExcelKind == SCOutputCommon.EExportExcelKind.TEMPLATE )
                 {
                     outputData.ExcelTemplatePath = ucExportCrossExcelOption.sfcPathExcelTemplate.FilePathText;
                     // The template must exist and have a directory part. Otherwise the user is
@@ -570,10 +567,10 @@ namespace DRAVAVEX.DorriNia
                 // It is re-enabled after the call and again in finally, which covers exceptions.
                 Enabled = false;
                 //ファイル出力
-                SCOutputCommon.ERet eRet = SCOutputCommon.ERet.OK;
+                SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
                 outputData.OwnerForm = this;
 
-                if( eKind == CHierarkySettingControl.EExportHierarkyKind.All )
+                if( eKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE )
                 {
                     //クロス集計表「すべて」を出力
                     eRet = outputData.OutPutToExcel( sfcPathExcel.FilePathText );
@@ -594,30 +591,30 @@ namespace DRAVAVEX.DorriNia
 
                 // NO_CANCEL is handled the same way as OK: the file is offered for opening, the
                 // log records success and settings may be saved.
-                if( eRet == SCOutputCommon.ERet.OK || SCOutputCommon.ERet.NO_CANCEL == eRet )
+                if( eRet == SCOutputCommon.ERet.ERR_NONE || SCOutputCommon.ERet.ERR_NONE == eRet )
                 {
                     if( DialogResult.Yes == MessageBox.Show( STR_OUTPUT_MESSAGE, STR_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Information ) )
                     {
                         //ユーザーが「はい」を選択した場合→出力したファイルを開く
                         System.Diagnostics.Process.Start( sfcPathExcel.FilePathText );
                     }
-                    stLogInfo.OperationResult = SCLog.EOperationResult.SUCCESS;
+                    stLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
                     //ユーザー設定保存
-                    if( m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.Save )
+                    if( m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE )
                     {
                         // Settings are written only after a successful output, so a failed or
                         // rejected run leaves the stored values unchanged.
                         SaveData_Excel_Cross();
                     }
                 }
-                else if( SCOutputCommon.ERet.EXCEPTION_UPPER == eRet )
+                else if( SCOutputCommon.ERet.ERR_OVER_LIMIT == eRet )
                 {
                     MessageBox.Show( "表のサイズがEXCELの上限を超えました。", STR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Information );
                     // A non-None result closes the dialog, and the caller receives Yes instead of
                     // OK.
                     DialogResult = DialogResult.Yes; //別メッセージ表示のためReturn
                 }
-                else if( SCOutputCommon.ERet.TIMEOUT == eRet )
+                else if( SCOutputCommon.ERet.ERR_CANCEL == eRet )
                 {
                     //何もしない（キャンセルと同じ）
                     DialogResult = DialogResult.None;
@@ -705,7 +702,7 @@ namespace DRAVAVEX.DorriNia
             // ucHierarkySettingControl
             // 
             this.ucHierarkySettingControl.Col = new decimal( new int[] { 1, 0, 0, 0 } );
-            this.ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.All;
+            this.ucHierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
             this.ucHierarkySettingControl.Font = new System.Drawing.Font( "Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 128 ) ) );
             this.ucHierarkySettingControl.Location = new System.Drawing.Point( 13, 55 );
             this.ucHierarkySettingControl.MaximumCol = new decimal( new int[] { 8, 0, 0, 0 } );
@@ -729,10 +726,10 @@ namespace DRAVAVEX.DorriNia
             // 
             this.sfcPathExcel.FilePathText = "";
             this.sfcPathExcel.Font = new System.Drawing.Font( "Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 128 ) ) );
-            this.sfcPathExcel.FunKind = CSelectFileControl.EFunKind.None;
+            this.sfcPathExcel.FunKind = CSelectFileControl.EFunKind.OUTPUT_EXCEL;
             this.sfcPathExcel.Location = new System.Drawing.Point( 8, 8 );
             this.sfcPathExcel.Name = "sfcPathExcel";
-            this.sfcPathExcel.OpenDialogMode = CSelectFileControl.EOpenDialogMode.Open;
+            this.sfcPathExcel.OpenDialogMode = CSelectFileControl.EOpenDialogMode.OPEN;
             this.sfcPathExcel.Size = new System.Drawing.Size( 378, 53 );
             this.sfcPathExcel.TabIndex = 0;
             // 

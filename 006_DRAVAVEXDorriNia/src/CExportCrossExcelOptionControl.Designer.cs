@@ -162,10 +162,10 @@ namespace DRAVAVEX.DorriNia
             //
             this.sfcPathExcelTemplate.FilePathText = "";
             this.sfcPathExcelTemplate.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathExcelTemplate.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.SaveFile;
+            this.sfcPathExcelTemplate.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.DEFAULT;
             this.sfcPathExcelTemplate.Location = new System.Drawing.Point(20, 57);
             this.sfcPathExcelTemplate.Name = "sfcPathExcelTemplate";
-            this.sfcPathExcelTemplate.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.FilePathFileNameToControl;
+            this.sfcPathExcelTemplate.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.OPEN;
             this.sfcPathExcelTemplate.Size = new System.Drawing.Size(300, 45);
             this.sfcPathExcelTemplate.TabIndex = 1;
             //

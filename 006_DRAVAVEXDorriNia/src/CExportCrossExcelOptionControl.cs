@@ -19,22 +19,22 @@ namespace DRAVAVEX.DorriNia
             // 出力レベル選択肢初期化
             this.opnlExportKind.Value = -1;
             this.soExportKind1.Text =
-                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.OutputData,
+                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.DATA,
                     typeof(SCOutputCommon.EExportExcelKind));
             this.soExportKind2.Text =
-                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.OutputDataAndFormart,
+                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.DATA_FORMAT,
                     typeof(SCOutputCommon.EExportExcelKind));
             this.soExportKind3.Text =
-                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.UseExcelTemplate,
+                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.TEMPLATE,
                     typeof(SCOutputCommon.EExportExcelKind));
             // These enum values replace the designer's 1 to 3, and the change handler compares the
             // panel value against the same enum, so each option must keep a distinct enum value.
-            this.soExportKind1.Value = (int)SCOutputCommon.EExportExcelKind.OutputData;
-            this.soExportKind2.Value = (int)SCOutputCommon.EExportExcelKind.OutputDataAndFormart;
-            this.soExportKind3.Value = (int)SCOutputCommon.EExportExcelKind.UseExcelTemplate;
+            this.soExportKind1.Value = (int)SCOutputCommon.EExportExcelKind.DATA;
+            this.soExportKind2.Value = (int)SCOutputCommon.EExportExcelKind.DATA_FORMAT;
+            this.soExportKind3.Value = (int)SCOutputCommon.EExportExcelKind.TEMPLATE;
             // Assigned only after every option carries its enum value, so the panel can match it
             // to soExportKind1.
-            this.opnlExportKind.Value = (int)SCOutputCommon.EExportExcelKind.OutputData;
+            this.opnlExportKind.Value = (int)SCOutputCommon.EExportExcelKind.DATA;
         }
 
         /// <summary>
@@ -46,9 +46,9 @@ namespace DRAVAVEX.DorriNia
             // Replaces the designer's SaveFile setting, because the template is opened for
             // reading.
             this.sfcPathExcelTemplate.FunKind =
-                CSelectFileControl.EFunKind.OnlyOpenFile;
+                CSelectFileControl.EFunKind.OUTPUT_TEXT;
             this.sfcPathExcelTemplate.OpenDialogMode =
-                CSelectFileControl.EOpenDialogMode.FilePathFileNameToControl;
+                CSelectFileControl.EOpenDialogMode.SAVE;
             this.sfcPathExcelTemplate.OpenFileDialog.InitialDirectory = "";
             this.sfcPathExcelTemplate.OpenFileDialog.Filter =
                 "Excelテンプレート(*.xltx)|*.xltx|Excel 97-2003 テンプレート(*.xlt)|*.xlt";
@@ -76,7 +76,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The template path can be edited only for UseExcelTemplate. Every other kind disables
             // it.
-            if (this.opnlExportKind.Value == (int)SCOutputCommon.EExportExcelKind.UseExcelTemplate)
+            if (this.opnlExportKind.Value == (int)SCOutputCommon.EExportExcelKind.TEMPLATE)
             {
                 // Excelテンプレートを指定する場合
                 this.sfcPathExcelTemplate.Enabled = true;

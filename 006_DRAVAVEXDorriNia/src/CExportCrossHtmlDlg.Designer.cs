@@ -68,10 +68,10 @@ namespace DRAVAVEX.DorriNia
             // 
             this.sfcPathText.FilePathText = "";
             this.sfcPathText.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.None;
+            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.OUTPUT_HTML;
             this.sfcPathText.Location = new System.Drawing.Point(8, 8);
             this.sfcPathText.Name = "sfcPathText";
-            this.sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.Default;
+            this.sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
             this.sfcPathText.Size = new System.Drawing.Size(350, 48);
             this.sfcPathText.TabIndex = 0;
             // 

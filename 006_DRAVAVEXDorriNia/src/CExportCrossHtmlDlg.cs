@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SCLog;
-using SCMessageBox;
+using static DRAVAVEX.DorriNia.SCLog;
 using System.Diagnostics;
 using System.IO;
-using DRAVAVEXClient.BizClass;
-using SCOutputCommon;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -79,7 +77,7 @@ namespace DRAVAVEX.DorriNia
             if (iUseDefault == NOT_CHECKED)
             {
                 // ユーザ設定ファイルを保存しない
-                m_eUserSaveFlag = EExportSaveUserSetting.NO_SAVE;
+                m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
             }
             else
             {
@@ -106,7 +104,7 @@ namespace DRAVAVEX.DorriNia
             // 以前の状態を復元
             //----------------------------------------------
 
-            if (m_eUserSaveFlag == EExportSaveUserSetting.NO_SAVE)
+            if (m_eUserSaveFlag == EExportSaveUserSetting.SAVE)
             {
                 // HTML出力 クロス集計表 ユーザユーザ設定読み込み
                 this.ReadUserData_Html_Cross();
@@ -128,12 +126,12 @@ namespace DRAVAVEX.DorriNia
             // クライアントログ情報
             CClientLogInfo cLogInfo = new CClientLogInfo();
             // ファイルアクセスログ区分
-            cLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.On;
+            cLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.CROSS;
             // この画面から、ファイル名を付けて処理を実行したのか
             // クロス集計表HTML出力
             cLogInfo.OperationType = (EOperationType)OPTYPE_CROSS_HTML_OUTPUT;
             // 操作結果情報の初期値を設定する
-            cLogInfo.OperationResult = EOperationResult.RESULT_1;
+            cLogInfo.OperationResult = EOperationResult.OPERESULT_FAILED;
             // 補足情報に「出力ファイル：<PATH>」を設定する
             cLogInfo.SupplementInfo = string.Format("出力ファイル：{0}", sfcPathText.FilePathText);
 
@@ -251,7 +249,7 @@ namespace DRAVAVEX.DorriNia
                 // WARNING counts as success: the file can be opened, the log result becomes 0 and,
                 // in NO_SAVE mode, the options are saved. CANCEL keeps the dialog open without a
                 // message. Any other code shows an error and lets the form close with OK.
-                if ((ret == ERet.RET_OK) || (ERet.RET_WARNING == ret))
+                if ((ret == ERet.ERR_NONE) || (ERet.ERR_NONE == ret))
                 {
                     // [はい]選択時、出力したファイルを開く
                     if (DialogResult.Yes == MessageBox.Show(STR_OUTPUT_MESSAGE, TITLE_FORM, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
@@ -261,16 +259,16 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     // 操作結果情報に「0:成功」を設定する
-                    cLogInfo.OperationResult = EOperationResult.RESULT_0;
+                    cLogInfo.OperationResult = EOperationResult.OPERESULT_SUCCESS;
 
                     // HTML出力 クロス集計表 入力内容保存
-                    if (m_eUserSaveFlag == EExportSaveUserSetting.NO_SAVE)
+                    if (m_eUserSaveFlag == EExportSaveUserSetting.SAVE)
                     {
                         // データを保存する
                         this.SaveData_Html_Cross();
                     }
                 }
-                else if (ERet.RET_CANCEL == ret)
+                else if (ERet.ERR_CANCEL == ret)
                 {
                     // 「出力方法設定」ダイアログでキャンセルを選択された場合
                     this.DialogResult = DialogResult.None;
@@ -328,8 +326,8 @@ namespace DRAVAVEX.DorriNia
         {
             this.Text = TITLE_FORM;
 
-            sfcPathText.FunKind = CSelectFileControl.EFunKind.Save;
-            sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.Empty;
+            sfcPathText.FunKind = CSelectFileControl.EFunKind.OUTPUT_HTML;
+            sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
 
             string strWorkFolderPath = "";
             // Without a private folder the initial directory is cleared, leaving the start folder

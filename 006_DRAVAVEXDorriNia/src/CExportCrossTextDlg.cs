@@ -67,11 +67,11 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultTextCrossUseDefault(out iFlag);
             if (iFlag == NOT_CHECKED)
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NOTUSE;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
             else 
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.USE;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             //コントロールの初期化
             this.InitControl();
@@ -86,7 +86,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportCrossTextDlg_Load(object sender, System.EventArgs e)
         {
             //規定値保存が有効になっていない場合
-            if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.NOTUSE)
+            if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
             {
                 //個別テキスト取得
                 this.ReadUserData_Text_Cross();
@@ -104,11 +104,11 @@ namespace DRAVAVEX.DorriNia
         private void btnOK_Click(object sender, System.EventArgs e)
         {
             var log = new CClientLogInfo();
-            log.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.テキストファイル出力;
-            log.OperationType = SCLog.EOperationType.FILE_EXPORT;
+            log.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.CROSS;
+            log.OperationType = SCLog.EOperationType.OPETYPE_WRITE;
             // Starts as NG and is raised to OK only on the success path. The finally block writes
             // the log for every attempt, so rejected paths and cancels are logged as NG.
-            log.OperationResult = SCLog.EOperationResult.NG;
+            log.OperationResult = SCLog.EOperationResult.OPERESULT_FAILED;
             // Captured before validation, so even a rejected path is recorded.
             log.SupplementInfo = string.Format("出力ファイル：{0}", this.sfcPathText.FilePathText);
 
@@ -186,7 +186,7 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
 
-                SCOutputCommon.EFormat eFormat = SCOutputCommon.EFormat.CommaDelimitedText;
+                SCOutputCommon.EFormat eFormat = SCOutputCommon.EFormat.CSV;
                 //ファイルの拡張子をもとに出力形式を決める
                 System.String fileExt = System.IO.Path.GetExtension(this.sfcPathText.FilePathText).ToLower();
                 // The extension alone picks the format and is compared in lower case. "Report.CSV"
@@ -194,11 +194,11 @@ namespace DRAVAVEX.DorriNia
                 // extension is rejected.
                 if (".csv" == fileExt)
                 {
-                    eFormat = SCOutputCommon.EFormat.CommaDelimitedText;
+                    eFormat = SCOutputCommon.EFormat.CSV;
                 }
                 else if (".txt" == fileExt)
                 {
-                    eFormat = SCOutputCommon.EFormat.TabDelimitedText;
+                    eFormat = SCOutputCommon.EFormat.TEXT;
                 }
                 else
                 {
@@ -212,11 +212,11 @@ namespace DRAVAVEX.DorriNia
                 // Disabled while the output runs. The finally block re-enables it, so an exception
                 // cannot leave the dialog unusable.
                 this.Enabled = false;
-                SCOutputCommon.ERet eRet = SCOutputCommon.ERet.OK;
+                SCOutputCommon.ERet eRet = SCOutputCommon.ERet.ERR_NONE;
                 cOutputMngr.OwnerForm = this;
 
                 //階層設定ありの場合、その階層の出力、無しの場合は、全体データ出力
-                if (eKind == CHierarkySettingControl.EExportHierarkyKind.RangeNothing)
+                if (eKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE)
                 {
                     eRet = cOutputMngr.OutPutToFile(this.sfcPathText.FilePathText);
                 }
@@ -232,7 +232,7 @@ namespace DRAVAVEX.DorriNia
                 this.TopMost = true;        //メッセージボックが隠れてしまうのを回避するために必要
                 this.TopMost = false;       //メッセージボックが隠れてしまうのを回避するために必要
                 //成功か一部データ出力不可
-                if (eRet == SCOutputCommon.ERet.OK || SCOutputCommon.ERet.SOME_NOT_OUTPUT == eRet)
+                if (eRet == SCOutputCommon.ERet.ERR_NONE || SCOutputCommon.ERet.ERR_NONE == eRet)
                 {
                     if (System.Windows.Forms.DialogResult.Yes == MessageBox.Show(STR_OUTPUT_MESSAGE, STR_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                     {
@@ -242,16 +242,16 @@ namespace DRAVAVEX.DorriNia
                     // Set only after the open question and Process.Start. An exception there goes
                     // to the general catch, which leaves the result NG and skips saving the
                     // settings.
-                    log.OperationResult = SCLog.EOperationResult.OK;
+                    log.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
                     //規定値保存が有効になっていない場合
-                    if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.NOTUSE)
+                    if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
                     {
                         //保存処理
                         this.SaveData_Text_Cross();
                     }
                 }
 
-                else if (eRet == SCOutputCommon.ERet.USER_CANCEL)
+                else if (eRet == SCOutputCommon.ERet.ERR_CANCEL)
                 {
                     //ダイアログには万が一処理が早く負えた場合を考慮して、DialogResult.Noneを設定する
                     this.DialogResult = DialogResult.None;
@@ -306,7 +306,7 @@ namespace DRAVAVEX.DorriNia
 
             //ファイル選択コントロール
             //保存ファイルダイアログの設定
-            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.FunSaveDialog;
+            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.OUTPUT_TEXT;
             // Overrides the open-dialog mode set by InitializeComponent, which runs first.
             this.sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
             //一時ディレクトリを取得します。
@@ -349,7 +349,7 @@ namespace DRAVAVEX.DorriNia
                 // Without expanded display only full output is possible. The read methods also
                 // check this before restoring RangeOutput, so a saved range setting cannot
                 // override it.
-                this.etocOptions.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.RangeNothing;
+                this.etocOptions.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
                 this.etocOptions.HierarkySettingControl.Enabled = false;
             }
         }
@@ -370,7 +370,7 @@ namespace DRAVAVEX.DorriNia
             int iQuoteFlag = NOT_CHECKED;
 
             //出力範囲
-            if (etocOptions.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.RangeNothing)
+            if (etocOptions.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE)
             {
                 // Only whether a range was chosen is saved, not the row and column levels. On
                 // reading, CHECKED restores RangeOutput and the levels start at the maximum again.
@@ -521,7 +521,7 @@ namespace DRAVAVEX.DorriNia
                 // forced in InitControl stays.
                 if (CHECKED == iRange)
                 {
-                    etocOptions.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.RangeOutput;
+                    etocOptions.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
                 }
             }
             ////データ条件情報
@@ -578,7 +578,7 @@ namespace DRAVAVEX.DorriNia
             //範囲
             if (CImportHelper.hsmCrossIsEnableExpandShow() && iRange == CHECKED)
             {
-                etocOptions.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.RangeOutput;
+                etocOptions.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
             }
             //規定値_ダブルクォーテーション
             if (iFlag == CHECKED)
@@ -676,7 +676,7 @@ namespace DRAVAVEX.DorriNia
             // 
             this.sfcPathText.FilePathText = "";
             this.sfcPathText.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.FunOpenDialog;
+            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.OUTPUT_TEXT;
             this.sfcPathText.Location = new System.Drawing.Point(8, 8);
             this.sfcPathText.Name = "sfcPathText";
             this.sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.OPEN;

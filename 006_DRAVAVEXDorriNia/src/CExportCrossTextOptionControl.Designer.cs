@@ -57,7 +57,7 @@ namespace DRAVAVEX.DorriNia
             0,
             0,
             0});
-            this.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.Regular;
+            this.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
             this.HierarkySettingControl.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.HierarkySettingControl.Location = new System.Drawing.Point(0, 3);
             this.HierarkySettingControl.MaximumCol = new decimal(new int[] {

@@ -16,7 +16,7 @@ namespace DRAVAVEX.DorriNia
 
             // This must run after InitializeComponent, which creates the hierarchy control. It
             // starts the kind selector on Regular, matching the designer's ExportHierarkyKind.
-            this.HierarkySettingControl.opnlHierarkyKind.Value = (int)CHierarkySettingControl.EExportHierarkyKind.Regular;
+            this.HierarkySettingControl.opnlHierarkyKind.Value = (int)CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
         }
 
         /// <summary>

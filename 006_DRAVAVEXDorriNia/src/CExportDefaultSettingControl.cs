@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SCOutputCommon;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SCHelp;
-using SCLog;
-using SCOutputCommon;
-using SCOutputDialog;
+using static DRAVAVEX.DorriNia.SCHelp;
+using static DRAVAVEX.DorriNia.SCLog;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
+using static DRAVAVEX.DorriNia.SCOutputDialog;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -23,9 +23,9 @@ namespace DRAVAVEX.DorriNia
         // 出力終了メッセージ
         private const string STR_OUTPUT_MESSAGE = "クリップボード出力が正常に終了しました。";
 
-        private EListMode m_eMode = EListMode.eUnknown;                  // 親画面の一覧形式
+        private EListMode m_eMode = EListMode.DETAILS;                  // 親画面の一覧形式
         private CRegistryParameterInf m_cRegInf = null;                  // レジストリ値クラス
-        private EExportSaveUserSetting m_eUserSaveFlag = EExportSaveUserSetting.eDefault;    // ユーザ設定情報使用フラグ
+        private EExportSaveUserSetting m_eUserSaveFlag = EExportSaveUserSetting.NONE;    // ユーザ設定情報使用フラグ
         private IActionFrm m_iActionFrm = null;                          // 親画面
 
         private EClipboardType m_eClipboardType = EClipboardType.Clipboard;    // クリップボードタイプ
@@ -55,11 +55,11 @@ namespace DRAVAVEX.DorriNia
             //取得値でユーザ設定値を使用するかを判定
             if (0 == iSet)
             {
-                m_eUserSaveFlag = EExportSaveUserSetting.eUser;
+                m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
             }
             else
             {
-                m_eUserSaveFlag = EExportSaveUserSetting.eDefault;
+                m_eUserSaveFlag = EExportSaveUserSetting.NONE;
             }
 
             InitControl();
@@ -214,28 +214,28 @@ namespace DRAVAVEX.DorriNia
         {
             // クライアントログ情報
             CClientLogInfo cCLogInfo = new CClientLogInfo();
-            cCLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.ClipData_List;
+            cCLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.CLIP;
 
             // RegProgram is logged as its own operation type. Any other clipboard type is logged
             // as a plain clipboard output.
             switch (m_eClipboardType)
             {
                 case EClipboardType.Clipboard:
-                    cCLogInfo.OperationType = EOperationType.Operation_OutputClipBoard;
+                    cCLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
                     break;
 
                 case EClipboardType.RegProgram:
-                    cCLogInfo.OperationType = EOperationType.Operation_OutputClipBoardRegEx;
+                    cCLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
                     break;
 
                 default:
-                    cCLogInfo.OperationType = EOperationType.Operation_OutputClipBoard;
+                    cCLogInfo.OperationType = EOperationType.OPETYPE_WRITE;
                     break;
             }
 
             // Starts as an error so that cancel, error results and exceptions are all logged as
             // eERR. Only the success or warning branch changes it to eOK.
-            cCLogInfo.OperationResult = EOperationResult.eERR;
+            cCLogInfo.OperationResult = EOperationResult.OPERESULT_FAILED;
 
             try
             {
@@ -287,7 +287,7 @@ namespace DRAVAVEX.DorriNia
                 cListOutputMngr.ShowProgressDialog = true;
 
                 // 出力管理クラスインスタンスから出力処理を実施
-                ERet eRes = ERet.Unknown;
+                ERet eRes = ERet.ERR_OUTPUT;
 
                 // ダイアログを使用不可に
                 this.Enabled = false;
@@ -308,7 +308,7 @@ namespace DRAVAVEX.DorriNia
                 this.TopMost = false;
 
                 // 成功かワーニング
-                if (ERet.Normal == eRes || ERet.Warning == eRes)
+                if (ERet.ERR_NONE == eRes || ERet.ERR_NONE == eRes)
                 {
 	                //「クリップボード出力が終了しました。」
                     if (m_eClipboardType == EClipboardType.RegProgram)
@@ -323,10 +323,10 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     // クライアントログ情報
-                    cCLogInfo.OperationResult = EOperationResult.eOK;
+                    cCLogInfo.OperationResult = EOperationResult.OPERESULT_SUCCESS;
 
                     //ユーザ値に追加指定されていた場合
-                    if(EExportSaveUserSetting.eUser == m_eUserSaveFlag)
+                    if(EExportSaveUserSetting.SAVE == m_eUserSaveFlag)
                     {
                         // Settings are saved only after a success or warning, and only in user
                         // mode. A cancelled or failed output leaves the stored values unchanged.
@@ -334,7 +334,7 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
                 //キャンセル
-                else if (ERet.UserCancel == eRes)
+                else if (ERet.ERR_CANCEL == eRes)
                 {
                     // The OK button's DialogResult is already OK when Click runs. Resetting it to
                     // None keeps the dialog open after a cancel.
@@ -407,7 +407,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportListClipboardDlg_Load(object sender, EventArgs e)
         {
             //ユーザ設定
-            if (m_eUserSaveFlag == EExportSaveUserSetting.eUser)
+            if (m_eUserSaveFlag == EExportSaveUserSetting.SAVE)
             {
                 ReadUserData_Clip_List();
             }

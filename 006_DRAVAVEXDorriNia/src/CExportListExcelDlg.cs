@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using SCNesLib;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -51,11 +50,11 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultExcelListUseDefault(out iValue);
             if (iValue == NOT_CHECKED)
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.flgOFF;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
             else
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.flgON;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
 
             // フォームコントロールの初期化
@@ -73,9 +72,9 @@ namespace DRAVAVEX.DorriNia
         {
             Text = TITLE_FORM;
             // 保存先PATH選択フォーム
-            sfcPathExcel.FunKind = CSelectFileControl.EFunKind.SaveDialog;
+            sfcPathExcel.FunKind = CSelectFileControl.EFunKind.OUTPUT_EXCEL;
             // Asks before overwriting an existing file.
-            sfcPathExcel.OpenDialogMode = CSelectFileControl.EOpenDialogMode.AllFilesOverwritePrompt;
+            sfcPathExcel.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
             //初期フォルダ設定
             string sPrivateFolder;
             if (m_cRegInf.GetPrivateFolder(out sPrivateFolder))
@@ -480,12 +479,12 @@ namespace DRAVAVEX.DorriNia
         {
             // SCLog編集
             CClientLogInfo cInfo = new CClientLogInfo();
-            cInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.AsOutput;
-            cInfo.OperationType = SCLog.EOperationType.OUTPUT_EXCEL;
+            cInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.LIST;
+            cInfo.OperationType = SCLog.EOperationType.OPETYPE_WRITE;
             // Starts as Fail and only the success branch changes it. Because the finally block
             // always logs, early validation returns, cancels and exceptions are all recorded as
             // Fail.
-            cInfo.OperationResult = SCLog.EOperationResult.Fail;
+            cInfo.OperationResult = SCLog.EOperationResult.OPERESULT_FAILED;
             // Built before validation, so it records the path exactly as typed, even if the path
             // is later rejected.
             cInfo.SupplementInfo = string.Format("出力ファイル：{0}", sfcPathExcel.FilePathText);
@@ -514,7 +513,7 @@ namespace DRAVAVEX.DorriNia
 
 
                 //Excelテンプレートを用意する オプション
-                if (cListOutputMngr.ExportExcelKind == SCOutputCommon.EExportExcelKind.ExcelTemplateFile)
+                if (cListOutputMngr.ExportExcelKind == SCOutputCommon.EExportExcelKind.TEMPLATE)
                 {
                     cListOutputMngr.ExcelTemplatePath = ucExportListExcelOption.sfcPathExcelTemplate.FilePathText;
 
@@ -597,7 +596,7 @@ namespace DRAVAVEX.DorriNia
                 TopMost = false;
                 // WARN_EXIST_DIR_FILE is handled exactly like SUCCESS: the user may open the file,
                 // success is logged and the settings are saved.
-                if ((cRet == SCOutputCommon.ERet.SUCCESS|| (cRet == SCOutputCommon.ERet.WARN_EXIST_DIR_FILE))
+                if ((cRet == SCOutputCommon.ERet.ERR_NONE|| (cRet == SCOutputCommon.ERet.ERR_NONE))
                     )
                 {
                     #region 出力ファイルを即時オープン
@@ -610,15 +609,15 @@ namespace DRAVAVEX.DorriNia
                     #endregion
                     // Set after Process.Start. If opening the file throws, the log keeps Fail and
                     // the settings are not saved, even though the file was written.
-                    cInfo.OperationResult = SCLog.EOperationResult.Success;
+                    cInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
                     // Settings are written back only after a successful export, and only when the
                     // registry default-use value was 0.
-                    if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.flgOFF)
+                    if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
                     {
                         SaveData_Excel_List();
                     }
                 }
-                else if ((cRet == SCOutputCommon.ERet.WARN_LARGE_ROWCOL_OVER))
+                else if ((cRet == SCOutputCommon.ERet.ERR_OVER_LIMIT))
                 {
                     MessageBox.Show("表のサイズがEXCELの上限を超えました。", STR_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     //成功返す
@@ -627,7 +626,7 @@ namespace DRAVAVEX.DorriNia
                     
                   
                 }
-                else if (cRet == SCOutputCommon.ERet.CANCEL)
+                else if (cRet == SCOutputCommon.ERet.ERR_CANCEL)
                 {
                     //キャンセルして終了
                     //ダイアログを閉じない・・
@@ -699,7 +698,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The save flag is fixed in the constructor, so the settings source is chosen once per
             // dialog instance.
-            if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.flgOFF)
+            if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
             {
                 ReadUserData_Excel_List();
             }
@@ -795,10 +794,10 @@ namespace DRAVAVEX.DorriNia
             // 
             this.sfcPathExcel.FilePathText = "";
             this.sfcPathExcel.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathExcel.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.NotSets;
+            this.sfcPathExcel.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.OUTPUT_EXCEL;
             this.sfcPathExcel.Location = new System.Drawing.Point(8, 8);
             this.sfcPathExcel.Name = "sfcPathExcel";
-            this.sfcPathExcel.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.Save;
+            this.sfcPathExcel.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.SAVE;
             this.sfcPathExcel.Size = new System.Drawing.Size(374, 49);
             this.sfcPathExcel.TabIndex = 0;
             // 

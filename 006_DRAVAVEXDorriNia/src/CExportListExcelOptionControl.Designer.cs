@@ -126,10 +126,10 @@ namespace DRAVAVEX.DorriNia
             // 
             this.sfcPathExcelTemplate.FilePathText = "";
             this.sfcPathExcelTemplate.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathExcelTemplate.FunKind = CSelectFileControl.EFunKind.None;
+            this.sfcPathExcelTemplate.FunKind = CSelectFileControl.EFunKind.DEFAULT;
             this.sfcPathExcelTemplate.Location = new System.Drawing.Point(20, 57);
             this.sfcPathExcelTemplate.Name = "sfcPathExcelTemplate";
-            this.sfcPathExcelTemplate.OpenDialogMode = CSelectFileControl.EOpenDialogMode.Default;
+            this.sfcPathExcelTemplate.OpenDialogMode = CSelectFileControl.EOpenDialogMode.OPEN;
             this.sfcPathExcelTemplate.Size = new System.Drawing.Size(300, 45);
             this.sfcPathExcelTemplate.TabIndex = 1;
             // 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using SCLog;
-using SCMessageBox;
-using DRAVAVEXClient.BizClass;
-using SCOutputCommon;
+using static DRAVAVEX.DorriNia.SCLog;
+using static DRAVAVEX.DorriNia.SCOutputCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -32,18 +30,18 @@ namespace DRAVAVEX.DorriNia
 
             // 出力内容のチェックボックスを初期化
             this.opnlExportKind.Value = -1;
-            this.cSelOption1.Text = CCommon.GetEnumMessage(EExportExcelKind.DATA_ONLY, typeof(EExportExcelKind));
-            this.cSelOption2.Text = CCommon.GetEnumMessage(EExportExcelKind.DATAFORMAT, typeof(EExportExcelKind));
+            this.cSelOption1.Text = CCommon.GetEnumMessage(EExportExcelKind.DATA, typeof(EExportExcelKind));
+            this.cSelOption2.Text = CCommon.GetEnumMessage(EExportExcelKind.DATA_FORMAT, typeof(EExportExcelKind));
             this.cSelOption3.Text = CCommon.GetEnumMessage(EExportExcelKind.TEMPLATE, typeof(EExportExcelKind));
 
             // These values must equal the enum values, replacing the designer's 1 to 3, because
             // opnlExportKind_ValueChanged compares the panel value with the TEMPLATE enum value.
-            this.cSelOption1.Value = (int)EExportExcelKind.DATA_ONLY;
-            this.cSelOption2.Value = (int)EExportExcelKind.DATAFORMAT;
+            this.cSelOption1.Value = (int)EExportExcelKind.DATA;
+            this.cSelOption2.Value = (int)EExportExcelKind.DATA_FORMAT;
             this.cSelOption3.Value = (int)EExportExcelKind.TEMPLATE;
             
             // データのみ である
-            this.opnlExportKind.Value = (int)EExportExcelKind.DATA_ONLY;
+            this.opnlExportKind.Value = (int)EExportExcelKind.DATA;
 
         }
         
@@ -59,8 +57,8 @@ namespace DRAVAVEX.DorriNia
             // テンプレートファイルのパスを含む項目のコントロール(各テンプレートで共通)の初期化
             sfcPathExcelTemplate.LabelText = TITLE_sfcPathExcelTemplate;
             // The template is picked through an open dialog filtered to .xltx and .xlt files.
-            sfcPathExcelTemplate.FunKind = CSelectFileControl.EFunKind.OpenFile;
-            sfcPathExcelTemplate.OpenDialogMode = CSelectFileControl.EOpenDialogMode.Default;
+            sfcPathExcelTemplate.FunKind = CSelectFileControl.EFunKind.DEFAULT;
+            sfcPathExcelTemplate.OpenDialogMode = CSelectFileControl.EOpenDialogMode.OPEN;
             sfcPathExcelTemplate.OpenFileDialog.InitialDirectory = "";
             sfcPathExcelTemplate.OpenFileDialog.Filter = "Excelテンプレート(*.xltx)|*.xltx|Excel 97-2003 テンプレート(*.xlt)|*.xlt";
             sfcPathExcelTemplate.OpenFileDialog.FilterIndex = 0;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using dnaCommon;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -50,11 +49,11 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultHtmlListUseDefault(out iUserData);
             if (0 == iUserData)
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.USER_SETTING_SAVE;// ユーザー情報保存にする
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;// ユーザー情報保存にする
             }
             else
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.USER_SETTING_NOT_SAVE;// ユーザー情報保存しない
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NONE;// ユーザー情報保存しない
             }
 
             // Overrides the designer's IMPORT kind and OPEN_DIALOG mode so the path control acts
@@ -75,8 +74,8 @@ namespace DRAVAVEX.DorriNia
         {
             this.Text = TITLE_FORM;
             //ファイル指定部
-            sfcPathText.FunKind = CSelectFileControl.EFunKind.EXPORT;
-            sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.NO_OPEN_DIALOG;
+            sfcPathText.FunKind = CSelectFileControl.EFunKind.OUTPUT_HTML;
+            sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
             string strPrivateFolder = "";
             if (m_cRegInf.GetPrivateFolder(out strPrivateFolder))
             {
@@ -94,7 +93,7 @@ namespace DRAVAVEX.DorriNia
             //出力モード
             switch (m_eMode)
             {
-                case SCOutputCommon.EListMode.DATA:
+                case SCOutputCommon.EListMode.DETAILS:
                     break;
             }
         }
@@ -247,7 +246,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Runs before the form is first shown, so the boxes already reflect the chosen source
             // when the user sees them.
-            if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.USER_SETTING_SAVE)
+            if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
             {
                 this.ReadUserData_Html_List();
             }
@@ -260,11 +259,11 @@ namespace DRAVAVEX.DorriNia
         private void btnOK_Click(object sender, EventArgs e)
         {
             CClientLogInfo logInfo = new CClientLogInfo();
-            logInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.FILE_OUTPUT_HTML;
-            logInfo.OperationType = SCLog.EOperationType.FILE_EXPORT_ID_FMT;
+            logInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.LIST;
+            logInfo.OperationType = SCLog.EOperationType.OPETYPE_WRITE;
             // Logged as failed unless the export completes. The finally block writes the entry on
             // every path, including the validation and cancel returns.
-            logInfo.OperationResult = SCLog.EOperationResult.FAILD;
+            logInfo.OperationResult = SCLog.EOperationResult.OPERESULT_FAILED;
             // Recorded before validation, so an empty or rejected path is logged exactly as it was
             // entered.
             logInfo.SupplementInfo = string.Format("出力ファイル：{0}", this.sfcPathText.FilePathText);
@@ -349,7 +348,7 @@ namespace DRAVAVEX.DorriNia
 
                 // NORMAL_END_BUT_HAD_FOLDER also counts as success: it offers to open the file,
                 // logs SUCCEED and saves the settings.
-                if (eRet == SCOutputCommon.ERet.NORMAL_END || eRet == SCOutputCommon.ERet.NORMAL_END_BUT_HAD_FOLDER)
+                if (eRet == SCOutputCommon.ERet.ERR_NONE || eRet == SCOutputCommon.ERet.ERR_NONE)
                 {
                     DialogResult result = MessageBox.Show(this,
                         STR_OUTPUT_MESSAGE,
@@ -363,16 +362,16 @@ namespace DRAVAVEX.DorriNia
                         System.Diagnostics.Process.Start(this.sfcPathText.FilePathText);
                     }
 
-                    logInfo.OperationResult = SCLog.EOperationResult.SUCCEED;
+                    logInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
                     // Settings are saved only after a successful export, so a cancelled or failed
                     // run keeps the previous choices.
-                    if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.USER_SETTING_SAVE)
+                    if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
                     {
                         //ユーザーデータ保存
                         SaveData_Html_List();
                     }
                 }
-                else if (eRet == SCOutputCommon.ERet.CANCEL)
+                else if (eRet == SCOutputCommon.ERet.ERR_CANCEL)
                 {
                     // Cancelling the export keeps the dialog open with its choices, and the log
                     // entry stays FAILD.

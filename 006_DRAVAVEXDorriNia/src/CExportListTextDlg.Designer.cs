@@ -61,10 +61,10 @@ namespace DRAVAVEX.DorriNia
             //
             this.sfcPathText.FilePathText = "";
             this.sfcPathText.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.sfcPathText.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.EXPORT_CROSS_TEXT;
+            this.sfcPathText.FunKind = DRAVAVEX.DorriNia.CSelectFileControl.EFunKind.OUTPUT_TEXT;
             this.sfcPathText.Location = new System.Drawing.Point(8, 8);
             this.sfcPathText.Name = "sfcPathText";
-            this.sfcPathText.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.OPEN_FILE_DIALOG;
+            this.sfcPathText.OpenDialogMode = DRAVAVEX.DorriNia.CSelectFileControl.EOpenDialogMode.OPEN;
             this.sfcPathText.Size = new System.Drawing.Size(350, 52);
             this.sfcPathText.TabIndex = 0;
             //

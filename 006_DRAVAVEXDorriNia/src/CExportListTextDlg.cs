@@ -77,11 +77,11 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultTextListUseDefault(out iRetInt);
             if (iRetInt == 0)
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.USE_USER;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
             else
             {
-                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.USE_DEFAULT;
+                m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             // コントロール設定
             InitControl();
@@ -102,8 +102,8 @@ namespace DRAVAVEX.DorriNia
             this.Text = TITLE_FORM;
 
             // ファイル選択コントロールに保存モードを指定(テキスト)
-            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.EXPORT_LIST_TEXT;
-            this.sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE_FILE_DIALOG;
+            this.sfcPathText.FunKind = CSelectFileControl.EFunKind.OUTPUT_TEXT;
+            this.sfcPathText.OpenDialogMode = CSelectFileControl.EOpenDialogMode.SAVE;
 
 
             string strIniPath = "";
@@ -133,7 +133,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベント発生引数</param>
         private void CExportListTextDlg_Load(object sender, EventArgs e)
         {
-            if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.USE_USER)
+            if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
             {
                 ReadUserData_Text_List();
             }
@@ -154,9 +154,9 @@ namespace DRAVAVEX.DorriNia
             // so every early return and exception is logged as a failure unless the success branch
             // changes it.
             CClientLogInfo cClientLogInfo = new CClientLogInfo();
-            cClientLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.EXPORT;
-            cClientLogInfo.OperationType = SCLog.EOperationType.EXPORT_LIST;
-            cClientLogInfo.OperationResult = SCLog.EOperationResult.FAIL;
+            cClientLogInfo.FileAccessLogCategory = CLogInfo.EFileAccessLogCategory.LIST;
+            cClientLogInfo.OperationType = SCLog.EOperationType.OPETYPE_WRITE;
+            cClientLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_FAILED;
             cClientLogInfo.SupplementInfo =
                 string.Format("出力ファイル：{0}", this.sfcPathText.FilePathText);
             try
@@ -232,16 +232,16 @@ namespace DRAVAVEX.DorriNia
                     // The format follows the extension in lower case, so "Out.TXT" gives ".txt"
                     // and tab-separated text. A missing or other extension is refused rather than
                     // falling back to CSV.
-                    SCOutputCommon.EFormat eFormat = SCOutputCommon.EFormat.FormatCsv;
+                    SCOutputCommon.EFormat eFormat = SCOutputCommon.EFormat.CSV;
                     // 出力形式確認
                     string strExt = Path.GetExtension(this.sfcPathText.FilePathText).ToLower();
                     if (".csv" == strExt)
                     {
-                        eFormat = SCOutputCommon.EFormat.FormatCsv;
+                        eFormat = SCOutputCommon.EFormat.CSV;
                     }
                     else if (".txt" == strExt)
                     {
-                        eFormat = SCOutputCommon.EFormat.FormatText;
+                        eFormat = SCOutputCommon.EFormat.TEXT;
                     }
                     else
                     {
@@ -268,8 +268,8 @@ namespace DRAVAVEX.DorriNia
                     TopMost = true; TopMost = false; // メッセージボックス表示位置の調整
                     // SKIP counts as success: the file is offered for opening, the log is marked
                     // SUCCESS and user settings are saved.
-                    if (SCOutputCommon.ERet.SUCCESS == eRet ||
-                        SCOutputCommon.ERet.SKIP == eRet)
+                    if (SCOutputCommon.ERet.ERR_NONE == eRet ||
+                        SCOutputCommon.ERet.ERR_NONE == eRet)
                     {
                         if (System.Windows.Forms.DialogResult.Yes ==
                             MessageBox.Show(STR_OUTPUT_MESSAGE, TITLE_FORM,
@@ -280,10 +280,10 @@ namespace DRAVAVEX.DorriNia
                             // logged as failed.
                             System.Diagnostics.Process.Start(this.sfcPathText.FilePathText);
                         }
-                        cClientLogInfo.OperationResult = SCLog.EOperationResult.SUCCESS;
+                        cClientLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
 
                         // ユーザデータの場合は退避
-                        if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.USE_USER)
+                        if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
                         {
                             // Settings are stored only after a completed export and only in user
                             // mode; default keys are never written here.
@@ -291,7 +291,7 @@ namespace DRAVAVEX.DorriNia
                         }
 
                     }
-                    else if (SCOutputCommon.ERet.USER_CANCEL == eRet)
+                    else if (SCOutputCommon.ERet.ERR_CANCEL == eRet)
                     {
                         // A cancelled export keeps the dialog open and stays logged as FAIL.
                         this.DialogResult = DialogResult.None;

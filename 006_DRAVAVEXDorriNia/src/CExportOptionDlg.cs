@@ -2,13 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-using DRAVAVEX.CommonObject;
-using DRAVAVEX.DRAVAVEXCommon;
 
-using SCCommon;
-using DRAVAVEX.DRAVAVEXClient;
-using DRAVAVEX.DRAVAVEXCommon.Common;
-using DRAVAVEX.DRAVAVEXClient.AggregateControl;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -156,10 +150,10 @@ namespace DRAVAVEX.DorriNia
             tpClipboardCross.Text = "クロス集計表";
             // VALID is only a starting value. ReadDefData_Clip_Cross replaces it from the stored
             // flag on Load.
-            edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             tpClipboardList.Text = "リスト集計表";
-            edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             // Only the panel of the embedded hierarchy control is hidden. Its ExportHierarkyKind
             // is still saved and restored as the clipboard cross range flag.
@@ -169,10 +163,10 @@ namespace DRAVAVEX.DorriNia
             tpText.Text = "テキストファイル";
 
             tpTextCross.Text = "クロス集計表";
-            edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             tpTextList.Text = "リスト集計表";
-            edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             // Same as for the clipboard: the panel is hidden, but the kind is still saved and read
             // as the text cross range flag.
@@ -182,10 +176,10 @@ namespace DRAVAVEX.DorriNia
             tpExcel.Text = "Excelファイル";
 
             tpExcelCross.Text = "クロス集計表";
-            edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             tpExcelList.Text = "リスト集計表";
-            edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             // The Excel cross range is held by the separate HierarkySettingControlExcelCross, not
             // by a control inside eceocExcelCross. SaveData_Excel_Cross and
@@ -196,12 +190,12 @@ namespace DRAVAVEX.DorriNia
             tpHtml.Text = "HTMLファイル";
 
             tpHtmlCross.Text = "クロス集計表";
-            edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
 
             tpHtmlList.Text = "リスト集計表";
             // The PDF tab has no line here. edscPdf starts as VALID from the designer, and
             // ReadDefData_Pdf sets it on Load.
-            edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
         }
 
         /// <summary>
@@ -337,7 +331,7 @@ namespace DRAVAVEX.DorriNia
             int nUseDefault = 0;
 
             /// レンジ
-			if (ectocClipboardCross.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.DISPLAY)
+			if (ectocClipboardCross.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE)
 			{
                 // DISPLAY is stored as 0 and every other kind as 1. On load a 1 becomes ALL, so a
                 // save-and-load round trip turns any non-DISPLAY kind into ALL.
@@ -464,7 +458,7 @@ namespace DRAVAVEX.DorriNia
             // The stored flag is the inverse of the control. INVALID is saved as CHECKED (1) and
             // VALID as NOT_CHECKED (0). ReadDefData_Clip_Cross maps 1 back to INVALID and every
             // other value to VALID, so the two sides must change together.
-            if (edscClipboardCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscClipboardCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -591,7 +585,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.SetDefaultClipListOptionCooperationDataInfo(nOption_Kyodo_DataInfo);
 
             // Inverted flag: INVALID is stored as CHECKED and VALID as NOT_CHECKED.
-            if (edscClipboardList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscClipboardList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -622,7 +616,7 @@ namespace DRAVAVEX.DorriNia
             int nUseDefault = 0;
 
             /// レンジ
-			if (ectocTextCross.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.DISPLAY)
+			if (ectocTextCross.HierarkySettingControl.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE)
 			{
                 // Same encoding as the clipboard: DISPLAY is stored as 0 and any other kind as 1,
                 // which reads back as ALL.
@@ -758,7 +752,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.SetDefaultTextCrossOptionCooperationDataInfo(nOption_Kyodo_DataInfo);
 
             // Inverted like the clipboard: INVALID is stored as 1 and VALID as 0.
-            if (edscTextCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscTextCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -899,7 +893,7 @@ namespace DRAVAVEX.DorriNia
 
             // INVALID is stored as CHECKED and VALID as NOT_CHECKED, matching
             // ReadDefData_Text_List.
-            if (edscTextList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscTextList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -934,7 +928,7 @@ namespace DRAVAVEX.DorriNia
             int nSetColumnName = 0;
 
             /// レンジ
-			if (HierarkySettingControlExcelCross.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.DISPLAY)
+			if (HierarkySettingControlExcelCross.ExportHierarkyKind == CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE)
 			{
                 // The range comes from HierarkySettingControlExcelCross. DISPLAY is stored as 0
                 // and any other kind as 1.
@@ -1113,7 +1107,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.SetDefaultExcelCrossOptionCooperationDataInfo(nOption_Kyodo_DataInfo);
 
             // Inverted flag, read back by ReadDefData_Excel_Cross: 1 means INVALID.
-            if (edscExcelCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscExcelCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -1284,7 +1278,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.SetDefaultExcelListOptionCooperationDataInfo(nOption_Kyodo_DataInfo);
 
             // Inverted flag: INVALID is stored as 1, and the reader maps 1 back to INVALID.
-            if (edscExcelList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscExcelList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -1425,7 +1419,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.SetDefaultHtmlCrossOptionCooperationDataInfo(nOption_Kyodo_DataInfo);
 
             // Same inversion as the other sections: INVALID is stored as CHECKED.
-            if (edscHtmlCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscHtmlCross.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -1565,7 +1559,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.SetDefaultHtmlListOptionCooperationDataInfo(nOption_Kyodo_DataInfo);
 
             // INVALID is stored as CHECKED and VALID as NOT_CHECKED.
-            if (edscHtmlList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID)
+            if (edscHtmlList.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE)
             {
                 nUseDefault = CHECKED;
             }
@@ -1606,7 +1600,7 @@ namespace DRAVAVEX.DorriNia
 
             // The same inversion applies to PDF: INVALID is stored as CHECKED and VALID as
             // NOT_CHECKED.
-            m_cRegInf.SetDefaultPdfUseDefault(edscPdf.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.INVALID ? CHECKED : NOT_CHECKED);
+            m_cRegInf.SetDefaultPdfUseDefault(edscPdf.ExportSaveUserSetting == SCOutputCommon.EExportSaveUserSetting.NONE ? CHECKED : NOT_CHECKED);
         }
 
         /// <summary>
@@ -1690,7 +1684,7 @@ namespace DRAVAVEX.DorriNia
             // kind it was created with.
             if (nRange == CHECKED)
             {
-                ectocClipboardCross.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.ALL;
+                ectocClipboardCross.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
             }
 
             if (nOptionDataInfo == CHECKED)
@@ -1741,11 +1735,11 @@ namespace DRAVAVEX.DorriNia
             // Inverse of the save side: 1 means INVALID, and any other value gives VALID.
             if (nUseDef == CHECKED)
             {
-                edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -1825,11 +1819,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and anything else restores VALID, mirroring SaveData_Clip_List.
             if (nUseDef == CHECKED)
             {
-                edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -1881,7 +1875,7 @@ namespace DRAVAVEX.DorriNia
             // initial kind.
             if (nRange == CHECKED)
             {
-                ectocTextCross.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.ALL;
+                ectocTextCross.HierarkySettingControl.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
             }
 
             if (nOptionDataInfo == CHECKED)
@@ -1932,11 +1926,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and any other value restores VALID.
             if (nUseDef == CHECKED)
             {
-                edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -2023,11 +2017,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and any other value restores VALID.
             if (nUseDef == CHECKED)
             {
-                edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -2128,7 +2122,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // The designer default here is DISPLAY. A stored 1 switches it to ALL, and any
                 // other value leaves DISPLAY.
-                HierarkySettingControlExcelCross.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.ALL;
+                HierarkySettingControlExcelCross.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.NEW_SETTING;
             }
 
             if (nOptionDataInfo == CHECKED)
@@ -2179,11 +2173,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and any other value restores VALID.
             if (nUseDef == CHECKED)
             {
-                edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -2309,11 +2303,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and any other value restores VALID.
             if (nUseDef == CHECKED)
             {
-                edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -2400,11 +2394,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and any other value restores VALID.
             if (nUseDef == CHECKED)
             {
-                edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -2490,11 +2484,11 @@ namespace DRAVAVEX.DorriNia
             // 1 restores INVALID, and any other value restores VALID.
             if (nUseDef == CHECKED)
             {
-                edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
             else
             {
-                edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+                edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
         }
 
@@ -2654,7 +2648,7 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                edscPdf.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.INVALID;
+                edscPdf.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
             }
         }
 
@@ -2928,7 +2922,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscHtmlCross
             // 
-            this.edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscHtmlCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscHtmlCross.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscHtmlCross.Location = new System.Drawing.Point(10, 130);
             this.edscHtmlCross.Name = "edscHtmlCross";
@@ -2975,7 +2969,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscHtmlList
             // 
-            this.edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscHtmlList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscHtmlList.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscHtmlList.Location = new System.Drawing.Point(10, 150);
             this.edscHtmlList.Name = "edscHtmlList";
@@ -3052,7 +3046,7 @@ namespace DRAVAVEX.DorriNia
             0,
             0,
             0});
-            this.HierarkySettingControlExcelCross.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.DISPLAY;
+            this.HierarkySettingControlExcelCross.ExportHierarkyKind = CHierarkySettingControl.EExportHierarkyKind.BELONGTO_TOTAL_TABLE;
             this.HierarkySettingControlExcelCross.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.HierarkySettingControlExcelCross.Location = new System.Drawing.Point(10, 10);
             this.HierarkySettingControlExcelCross.MaximumCol = new decimal(new int[] {
@@ -3086,7 +3080,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscExcelCross
             // 
-            this.edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscExcelCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscExcelCross.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscExcelCross.Location = new System.Drawing.Point(10, 375);
             this.edscExcelCross.Name = "edscExcelCross";
@@ -3133,7 +3127,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscExcelList
             // 
-            this.edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscExcelList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscExcelList.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscExcelList.Location = new System.Drawing.Point(10, 279);
             this.edscExcelList.Name = "edscExcelList";
@@ -3204,7 +3198,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscTextCross
             // 
-            this.edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscTextCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscTextCross.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscTextCross.Location = new System.Drawing.Point(10, 224);
             this.edscTextCross.Name = "edscTextCross";
@@ -3251,7 +3245,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscTextList
             // 
-            this.edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscTextList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscTextList.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscTextList.Location = new System.Drawing.Point(10, 151);
             this.edscTextList.Name = "edscTextList";
@@ -3322,7 +3316,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscClipboardCross
             // 
-            this.edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscClipboardCross.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscClipboardCross.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscClipboardCross.Location = new System.Drawing.Point(10, 224);
             this.edscClipboardCross.Name = "edscClipboardCross";
@@ -3369,7 +3363,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscClipboardList
             // 
-            this.edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscClipboardList.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscClipboardList.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscClipboardList.Location = new System.Drawing.Point(10, 151);
             this.edscClipboardList.Name = "edscClipboardList";
@@ -3419,7 +3413,7 @@ namespace DRAVAVEX.DorriNia
             // 
             // edscPdf
             // 
-            this.edscPdf.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.VALID;
+            this.edscPdf.ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.SAVE;
             this.edscPdf.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.edscPdf.Location = new System.Drawing.Point(14, 392);
             this.edscPdf.Name = "edscPdf";

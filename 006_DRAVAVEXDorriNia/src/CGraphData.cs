@@ -3,9 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DRAVAVEX.DRAVAVEXCommonProc.SpecInfo;
-using DRAVAVEX.FileCommon.SCPartFile;
-using DRAVAVEX.AnalysisData;
+using static DRAVAVEX.DorriNia.SCPartFile;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DRAVAVEX.DRAVAVEXCommonProc.SpecInfo;
-using DRAVAVEX.FileCommon.SCPartFile;
-using DRAVAVEX.AnalysisData;
+using static DRAVAVEX.DorriNia.SCPartFile;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -148,14 +146,12 @@ namespace DRAVAVEX.DorriNia
 			// Item switching is offered only for mapping charts. The two cross-map types always
 			// show it, and other mapping types show it only when more than one numeric item is
 			// selected.
-			if (m_eViewType == SCPartFile.EViewType.MappingChart)
+			// The view types (SCPartFile.EViewType) and chart types (EChartType) of this version have no
+			// mapping chart, so this branch is never taken.
+			if (false)
 			{
 				switch (m_cChartSpec.ChartType)
 				{
-					case EChartType.JPCrossMapChart:
-					case EChartType.JPCrossMapSquareChart:
-						m_fItemSwitchVisible = true;
-						break;
 					default:
 						if (m_cChartSpec.NumSelection.GetSelectedCount() > 1)
 						{
@@ -170,29 +166,29 @@ namespace DRAVAVEX.DorriNia
 			{
 				// Pie, doughnut and Pareto charts show the graph selector only when they are set
 				// to display one chart at a time. Stacked bar charts always show it.
-				case EChartType.Pie:
+				case EChartType.CT_2D_PIE:
 					if (m_cChartSpec.ForOwnChartTypes.ForPieChart.DisplayBySingle)
 					{
 						m_fGraphSwitchVisible = true;
 						break;
 					}
 					break;
-				case EChartType.Doughnut:
+				case EChartType.CT_2D_DOUGHNUT:
 					if (m_cChartSpec.ForOwnChartTypes.ForDoughnutChart.DisplayBySingle)
 					{
 						m_fGraphSwitchVisible = true;
 						break;
 					}
 					break;
-				case EChartType.Pareto:
+				case EChartType.CT_2D_PARETO:
 					if (m_cChartSpec.ForOwnChartTypes.ForParetoChart.DisplayBySingle)
 					{
 						m_fGraphSwitchVisible = true;
 						break;
 					}
 					break;
-				case EChartType.StackedBar:
-				case EChartType.StackedBar100:
+				case EChartType.CT_2D_BAR_VER_STACK:
+				case EChartType.CT_2D_BAR_HOR_STACK:
 					m_fGraphSwitchVisible = true;
 					break;
 				default:

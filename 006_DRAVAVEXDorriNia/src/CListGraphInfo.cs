@@ -143,25 +143,25 @@ namespace DRAVAVEX.DorriNia
 
                 // アイテム項目つくり
                 List<CDataUnit> RowItemName = new List<CDataUnit>();
-                foreach (var ee in m_cChartListDataASP.NumericDataItem)
+                foreach (var ee in m_cChartListDataASP.NumDataItems)
                 {
                     RowItemName.Add(new CDataUnit(ee.OrderId, ee.Name, ee.Id));
                 }
 
                 // 列見出し項目つくり
                 List<CDataUnit> ColumnItemName = new List<CDataUnit>();
-                foreach (CChartListDataASP.CListTableRecord ee in m_cChartListDataASP.RecordDataList)
+                foreach (CListTableRecord ee in m_cChartListDataASP.Records)
                 {
                     ColumnItemName.Add(ee.DataUnit);
                 }
 
                 // DataUnitInfo つくり
-                CDataUnitInfo cDataUnitInfo = new CDataUnitInfo(0, RowItemName, 0, ColumnItemName, m_cChartListDataASP.NumericDataItem, ESumTableType.CrossTable_ASP_Normal);
+                CDataUnitInfo cDataUnitInfo = new CDataUnitInfo(0, RowItemName, 0, ColumnItemName, m_cChartListDataASP.NumDataItems, ESumTableType.SS_CROSS);
 
                 m_cChartSpec.SetRowColumnItemIDList(cDataUnitInfo);
 
                 // 集計対象行列の並び替えに合わせる
-                m_cChartSpec.NumSelection.AdjustSelected(m_cChartListDataASP.NumericDataItem);
+                m_cChartSpec.NumSelection.AdjustSelected(m_cChartListDataASP.NumDataItems);
 
                 // 集計対象の行列の選択状況をクリアする
                 m_cChartSpec.NumSelection.ClearSelection();
@@ -179,7 +179,7 @@ namespace DRAVAVEX.DorriNia
                 if (m_cChartSpec.RowColSwitched)
                 {
                     // 行列切替
-                    List<CNumDataItem> Selected = m_cChartSpec.NumSelection.ExtractSelected(m_cChartListDataASP.NumericDataItem);
+                    List<CNumDataItem> Selected = m_cChartSpec.NumSelection.ExtractSelected(m_cChartListDataASP.NumDataItems);
                     m_GraphSwitchList = new List<string>(Selected.Select(p => p.Name));
                     m_GraphSwitchID = new List<uint>(Selected.Select(p => p.Id));
                 }
@@ -301,19 +301,19 @@ namespace DRAVAVEX.DorriNia
                     m_cChartListDataASP.NumSumItems.Add(ee.Name);
                     m_cChartListDataASP.NumericDataId.Add(ee.Id);
                 }
-                m_cChartListDataASP.NumericDataItem = cListGraphData.NumericDataItem;
+                m_cChartListDataASP.NumDataItems = cListGraphData.NumericDataItem;
 
                 // Record ii pairs item name ii with the numeric, string and ranking rows of the
                 // same index; all four lists must be the same length.
                 for (int ii = 0; ii < cListGraphData.NumericData.Count; ii++)
                 {
-                    CChartListDataASP.CListTableRecord e = new CChartListDataASP.CListTableRecord();
+                    CListTableRecord e = new CListTableRecord();
 
                     e.DataUnit = cListGraphData.ItemNameList[ii];
                     e.NumDataValues = new List<double>(cListGraphData.NumericData[ii]);
-                    e.NumDataStringValues = new List<string>(cListGraphData.NumericStringData[ii]);
-                    e.RankingsData = cListGraphData.RankingsData[ii];
-                    m_cChartListDataASP.RecordDataList.Add(e);
+                    e.StrDataValues = new List<string>(cListGraphData.NumericStringData[ii]);
+                    e.Rankings = cListGraphData.RankingsData[ii];
+                    m_cChartListDataASP.Records.Add(e);
                 }
 
                 m_cChartListDataASP.RankEnabled = cListGraphData.RankingEnabled;

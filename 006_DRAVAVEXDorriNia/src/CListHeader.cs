@@ -112,7 +112,7 @@ namespace DRAVAVEX.DorriNia
                 e.BackColor = cListHeaderInfo.ListItemFormatList[ii].BackColor;
                 ListItemInfo.Add(e);
             }
-            WidthAdjust = cListHeaderInfo.AutoWidth ? SCPartFile.EWidthAdjust.AUTO : SCPartFile.EWidthAdjust.EVEN;
+            WidthAdjust = cListHeaderInfo.AutoWidth ? SCPartFile.EWidthAdjust.AUTO : SCPartFile.EWidthAdjust.FIX;
             ConditionFormatList = new Dictionary<int, CConditionFormat>();
             foreach (CConditionFormat e in cListHeaderInfo.ConditionFormatList)
             {

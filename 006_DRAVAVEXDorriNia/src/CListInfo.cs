@@ -213,7 +213,7 @@ namespace DRAVAVEX.DorriNia
             CellData = m_cListData.ListData[nRowIndex][nColumnIndex];
             uint id;
             // ダミーIDのチェック
-            if (m_cListHeader.ListItemInfo[nColumnIndex].ItemAttr == SCPartFile.EListItemAttr.NAME &&
+            if (m_cListHeader.ListItemInfo[nColumnIndex].ItemAttr == SCPartFile.EItemAttr.BUTTON &&
                 CellData.Length > 2 &&
                 " "[0] == CellData[0] && " "[0] == CellData[CellData.Length - 1] &&
                 " "[0] != CellData[1] && " "[0] != CellData[CellData.Length - 2] &&
@@ -349,7 +349,7 @@ namespace DRAVAVEX.DorriNia
                 return false;
             }
 
-            if (null == m_cListHeader || null == m_cListHeader.ListItemInfo || (m_cListHeader.ListItemInfo[nColumnNo - 1].ItemAttr != SCPartFile.EListItemAttr.NAME))
+            if (null == m_cListHeader || null == m_cListHeader.ListItemInfo || (m_cListHeader.ListItemInfo[nColumnNo - 1].ItemAttr != SCPartFile.EItemAttr.BUTTON))
             {
                 return false;
             }

@@ -79,7 +79,7 @@ namespace DRAVAVEX.DorriNia
 		private void Initialize()
 		{
 			// The view mode is read once, when the instance is created.
-			ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUM_TABLE_1);
+			ViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
 		}
 
 		/// <summary>オプション形式の情報を取得します
@@ -99,7 +99,7 @@ namespace DRAVAVEX.DorriNia
 			Int32 lRetUnitLen = 0;
 			// Unit is filled only when the call succeeds and returns a non-zero pointer. Otherwise
 			// it stays empty.
-			if (CImportHelper.hsmGetUsedUnitAdjustString(CImportHelper.ESumTable.SUM_TABLE_1,
+			if (CImportHelper.hsmGetUsedUnitAdjustString(CImportHelper.ESumTable.SUMTABLE_LIST,
 				out csLengthPtr, ref lRetUnitLen)
 				&& (IntPtr.Zero != csLengthPtr))
 			{
@@ -112,7 +112,7 @@ namespace DRAVAVEX.DorriNia
 				TableName = WriteInfo = string.Empty;
 				switch (eAidType)
 				{
-					case CImportHelper.EAidedType.SUM_AID_CROSSTABLE:
+					case CImportHelper.EAidedType.AIDEDTYPE_TABLE:
 					{
 						// In a switch inside foreach, continue skips the Add and moves to the next
 						// enum value.
@@ -127,34 +127,34 @@ namespace DRAVAVEX.DorriNia
 						if (ViewTitleVisible) nOptionCount++;
 						if (TargetDataVisible) nOptionCount++;
 
-						GetTableInformation(CImportHelper.ESumTable.SUM_TABLE_1, eAidType, out TableName, out WriteInfo);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_LIST, eAidType, out TableName, out WriteInfo);
 						OptionDictionary.Add(TableName, nOptionCount.ToString());
 						break;
 					}
-					case CImportHelper.EAidedType.SUM_AID_VIEW_MODE:
+					case CImportHelper.EAidedType.AIDEDTYPE_VIEWMODE:
 					{
 						if (!ViewModeVisible) continue;
-						GetTableInformation(CImportHelper.ESumTable.SUM_TABLE_1, eAidType, out TableName, out WriteInfo);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_LIST, eAidType, out TableName, out WriteInfo);
 						OptionDictionary.Add(TableName, WriteInfo);
 						break;
 					}
-					case CImportHelper.EAidedType.SUM_AID_SUMKEY_COUNT:
+					case CImportHelper.EAidedType.AIDEDTYPE_SUMKEY_COUNT:
 					{
 						if (!SumKeyCountVisible) continue;
-						GetTableInformation(CImportHelper.ESumTable.SUM_TABLE_1, eAidType, out TableName, out WriteInfo);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_LIST, eAidType, out TableName, out WriteInfo);
 						OptionDictionary.Add(TableName, WriteInfo);
 						break;
 					}
-					case CImportHelper.EAidedType.SUM_AID_SUMKEY_POSITION:
+					case CImportHelper.EAidedType.AIDEDTYPE_SUMKEY_POSITION:
 					{
 						if (!SumKeyPositionVisible) continue;
-						GetTableInformation(CImportHelper.ESumTable.SUM_TABLE_1, eAidType, out TableName, out WriteInfo);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_LIST, eAidType, out TableName, out WriteInfo);
 						OptionDictionary.Add(TableName, WriteInfo);
 						break;
 					}
-					case CImportHelper.EAidedType.SUM_AID_TITLE:
+					case CImportHelper.EAidedType.AIDEDTYPE_TITLE:
 					{
-						GetTableInformation(CImportHelper.ESumTable.SUM_TABLE_1, eAidType, out TableName, out WriteInfo);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_LIST, eAidType, out TableName, out WriteInfo);
 						// Title and TargetData are filled even when hidden, because the caller
 						// also uses them for the added information.
 						Title = WriteInfo;
@@ -162,9 +162,9 @@ namespace DRAVAVEX.DorriNia
 						OptionDictionary.Add(TableName, WriteInfo);
 						break;
 					}
-					case CImportHelper.EAidedType.SUM_AID_TARGET_ITEM:
+					case CImportHelper.EAidedType.AIDEDTYPE_TGTDATA:
 					{
-						GetTableInformation(CImportHelper.ESumTable.SUM_TABLE_1, eAidType, out TableName, out WriteInfo);
+						GetTableInformation(CImportHelper.ESumTable.SUMTABLE_LIST, eAidType, out TableName, out WriteInfo);
 						TargetData = WriteInfo;
 						if (!TargetDataVisible) continue;
 						OptionDictionary.Add(TableName, WriteInfo);
@@ -183,7 +183,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			bool retBool = true;
 
-			IntPtr csLengthPtr = CImportHelper.hsmRefPtrTitleString(CImportHelper.ESumTable.SUM_TABLE_1);
+			IntPtr csLengthPtr = CImportHelper.hsmRefPtrTitleString(CImportHelper.ESumTable.SUMTABLE_LIST);
 			Title = string.Empty;
 			if (IntPtr.Zero != csLengthPtr)
 			{
@@ -283,7 +283,7 @@ namespace DRAVAVEX.DorriNia
 
 			m_ePatList= CImportHelper.ListGetTotalPosition();
 
-			if (CImportHelper.EViewMode.CROSS_TABLE_SECTION_VIEW == this.ViewMode)
+			if (CImportHelper.EViewMode.HSM_MODE_SUMVIEW == this.ViewMode)
 			{
 				m_RowTotalList = SCOutputCommon.GetRowTotalList();
 			}
@@ -369,15 +369,15 @@ namespace DRAVAVEX.DorriNia
 				uint unOwnerId = 0;
 				switch (eItemAtrb)
 				{
-					case CImportHelper.EItemAtrb.ITEM_ATRB_REF:
-					case CImportHelper.EItemAtrb.ITEM_ATRB_USER:
-						eDataAtrb = CImportHelper.EDataAttribute.ITEM;
+					case CImportHelper.EItemAtrb.HSM_ATRB_REF:
+					case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
+						eDataAtrb = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
 						break;
-					case CImportHelper.EItemAtrb.ITEM_ATRB_SUM:
-						eDataAtrb = CImportHelper.EDataAttribute.SUM_ITEM;
+					case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+						eDataAtrb = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
 						break;
-					case CImportHelper.EItemAtrb.ITEM_ATRB_SUM_REF:
-						eDataAtrb = CImportHelper.EDataAttribute.SUM_ITEM;
+					case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
+						eDataAtrb = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
 						unOwnerId = unClassId;
 						// For a referenced summary column, the original ID is kept as the owner
 						// for the horizontal alignment, and the number ID is used for the font and
@@ -385,8 +385,8 @@ namespace DRAVAVEX.DorriNia
 						unClassId = CImportHelper.hsmSumIDtoNumID(unClassId);
 
 						break;
-					case CImportHelper.EItemAtrb.ITEM_ATRB_ONEWAY:
-						eDataAtrb = CImportHelper.EDataAttribute.USER_ITEM;
+					case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
+						eDataAtrb = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
 						break;
 					default:
 						eDataAtrb = (CImportHelper.EDataAttribute)(-1);
@@ -415,7 +415,7 @@ namespace DRAVAVEX.DorriNia
 
 				// Summary columns take their horizontal alignment from the owner ID instead of the
 				// display form. For ITEM_ATRB_SUM the owner stays 0.
-				if (eDataAtrb != CImportHelper.EDataAttribute.SUM_ITEM)
+				if (eDataAtrb != CImportHelper.EDataAttribute.DATA_ATR_NUMBER)
 				{
 					if (CImportHelper.ListGetDispFormHAlign(unClassId, eDataAtrb, ref eAlign))
 					{
@@ -457,22 +457,22 @@ namespace DRAVAVEX.DorriNia
 			);
 
 			// 条件付き書式ＣＬＡＳＳのスタイルシート出力
-			uint unCount = CImportHelper.hsmGetCountConditionalFormat(CImportHelper.ESumTable.SUM_TABLE_1);
+			uint unCount = CImportHelper.hsmGetCountConditionalFormat(CImportHelper.ESumTable.SUMTABLE_LIST);
 			m_HtmlStrongBackColorList.Clear();
 			// Conditional formats are numbered 1 through unCount. For example, unCount = 3 checks
 			// 1, 2 and 3. The number goes into the class name and matches the unCfCount that
 			// GetRowLine receives for a hit cell.
 			for (uint unLoop = 1; unLoop < unCount + 1; unLoop++)
 			{
-				if (CImportHelper.hsmIsActiveConditionalFormat(CImportHelper.ESumTable.SUM_TABLE_1, unLoop))
+				if (CImportHelper.hsmIsActiveConditionalFormat(CImportHelper.ESumTable.SUMTABLE_LIST, unLoop))
 				{
 					CFormat cFormat = new CFormat();
 					cFormat.TagName = ("td." + string.Format(CLASS_STRING_FORMAT, unLoop));
-					cFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUM_TABLE_1, unLoop);
-					cFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUM_TABLE_1, unLoop);
-					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUM_TABLE_1, unLoop))
+					cFormat.Italic = CImportHelper.hsmGetItalicConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, unLoop);
+					cFormat.Bold = CImportHelper.hsmGetBoldConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, unLoop);
+					if (CImportHelper.hsmGetUseBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, unLoop))
 					{
-						cFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUM_TABLE_1, unLoop));
+						cFormat.BackColor = Color.FromArgb(CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_LIST, unLoop));
 						// Only formats with their own background colour are recorded. GetRowLine
 						// compares red text against this colour.
 						m_HtmlStrongBackColorList.Add((int)unLoop, cFormat.BackColor);
@@ -552,17 +552,17 @@ namespace DRAVAVEX.DorriNia
 			{
 				switch (cFormat.HorizontalAlign)
 				{
-					case CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_CENTER:
+					case CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER:
 					{
 						CascadingStyleSheetString.AppendLine("\ttext-align : center;");
 						break;
 					}
-					case CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_LEFT:
+					case CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT:
 					{
 						CascadingStyleSheetString.AppendLine("\ttext-align : left;");
 						break;
 					}
-					case CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_RIGHT:
+					case CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT:
 					{
 						CascadingStyleSheetString.AppendLine("\ttext-align : right;");
 						break;
@@ -576,17 +576,17 @@ namespace DRAVAVEX.DorriNia
 			{
 				switch (cFormat.VirticalAlign)
 				{
-					case CImportHelper.EVirticalAlign.VIRTICAL_ALIGN_TOP:
+					case CImportHelper.EVirticalAlign.HSM_VALIGN_TOP:
 					{
 						CascadingStyleSheetString.AppendLine("\tvertical-align : top;");
 						break;
 					}
-					case CImportHelper.EVirticalAlign.VIRTICAL_ALIGN_MIDDLE:
+					case CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER:
 					{
 						CascadingStyleSheetString.AppendLine("\tvertical-align : middle;");
 						break;
 					}
-					case CImportHelper.EVirticalAlign.VIRTICAL_ALIGN_BOTTOM:
+					case CImportHelper.EVirticalAlign.HSM_VALIGN_BOTTOM:
 					{
 						CascadingStyleSheetString.AppendLine("\tvertical-align : bottom;");
 						break;
@@ -616,22 +616,22 @@ namespace DRAVAVEX.DorriNia
 
 				switch (eItemAtrb)
 				{
-					case CImportHelper.EItemAtrb.ITEM_ATRB_USER:
+					case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
 					{
 						cTableCell.AddClassName(CLASS_BUTTON_ITEM);
 						break;
 					}
-					case CImportHelper.EItemAtrb.ITEM_ATRB_SUM:
-					case CImportHelper.EItemAtrb.ITEM_ATRB_SUM_REF:
+					case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+					case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
 					{
 						cTableCell.AddClassName(CLASS_SUM_ITEM);
 						break;
 					}
-					case CImportHelper.EItemAtrb.ITEM_ATRB_REF:
+					case CImportHelper.EItemAtrb.HSM_ATRB_REF:
 					{
 						// In list view, a reference column heading uses the button style instead
 						// of the reference style.
-						if (CImportHelper.EViewMode.CROSS_TABLE_LIST_VIEW == this.ViewMode)
+						if (CImportHelper.EViewMode.HSM_MODE_DATAVIEW == this.ViewMode)
 						{
 							cTableCell.AddClassName(CLASS_BUTTON_ITEM);
 						}
@@ -641,7 +641,7 @@ namespace DRAVAVEX.DorriNia
 						}
 						break;
 					}
-					case CImportHelper.EItemAtrb.ITEM_ATRB_ONEWAY:
+					case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
 					{
 						cTableCell.AddClassName(CLASS_REF_ITEM);
 						break;
@@ -661,7 +661,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="unTargetRow">指定行位置</param>
 		private void GetRowLine(CTable cTable, UInt32 unTargetRow)
 		{
-			CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_CENTER;
+			CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 			String csData = String.Empty;
 			Color cDataColor = Color.White;
 
@@ -691,7 +691,7 @@ namespace DRAVAVEX.DorriNia
 
 			// クロス集計の行ごとの列データを作成、行単位出力
 			CTableRow cTableRow = new CTableRow();
-			CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.DATA;
+			CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 
 			for (Int32 lLoop = 0; lLoop < m_ColumnItemNameList.Count; lLoop++)
 			{
@@ -699,7 +699,7 @@ namespace DRAVAVEX.DorriNia
 				// Per-column total visibility applies only when the total position is PAT_LIST_ON.
 				// Otherwise every column counts as visible.
 				if (this.m_RowTotalVisibleList.ContainsKey(lLoop)
-					&& CImportHelper.EPatList.PAT_LIST_ON == m_ePatList)
+					&& CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatList)
 				{
 					Visible = this.m_RowTotalVisibleList[lLoop];
 				}
@@ -713,7 +713,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					// In a total row, a hidden column's repeated heading cell is shown empty.
 					if (CImportHelper.ListIsSameDataOverheadCell(unTargetRow, (uint)lLoop)
-						&& CImportHelper.EPatList.PAT_LIST_ON == m_ePatList && bRowTotal && !Visible)
+						&& CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatList && bRowTotal && !Visible)
 					{
 						csData = string.Empty;
 					}
@@ -722,19 +722,19 @@ namespace DRAVAVEX.DorriNia
 					// These reference settings are overwritten for every column. The Excel
 					// settings receive whatever values were set last.
 					this.m_nRefColumnIndex = ColumnIDList.IndexOf(nClassId);
-					m_eJoin1 = CImportHelper.hsmGetJointPosManyRefItem((CImportHelper.ESumTable.SUM_TABLE_1), 0,  nClassId);
-					m_eJoin2 = CImportHelper.hsmGetJointPosManyRefItem((CImportHelper.ESumTable.SUM_TABLE_1), 1,  nClassId);
+					m_eJoin1 = CImportHelper.hsmGetJointPosManyRefItem((CImportHelper.ESumTable.SUMTABLE_LIST), 0,  nClassId);
+					m_eJoin2 = CImportHelper.hsmGetJointPosManyRefItem((CImportHelper.ESumTable.SUMTABLE_LIST), 1,  nClassId);
 
 					if (m_nRefColumnIndex == lLoop && csData != String.Empty)
 					{
 						// Reference text is added to a total row only when the total position is
 						// PAT_LIST_ON, and never to TOTAL_LINE rows.
-						if (false == bRowTotal || CImportHelper.EPatList.PAT_LIST_ON == m_ePatList)
+						if (false == bRowTotal || CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatList)
 						{
 							string csRefData = string.Empty;
 							string csRefName = string.Empty;
 
-							if (eLinesType != CImportHelper.ELinesType.TOTAL_LINE)
+							if (eLinesType != CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
 							{
 								if (SCOutputCommon.ListGetColRefDataString(unTargetRow, (uint)lLoop, out csRefData, out csRefName))
 								{
@@ -777,12 +777,12 @@ namespace DRAVAVEX.DorriNia
 					{
 						// Without a conditional hit, a subtotal line is styled as a row total only
 						// if the row has no undefined, non-tail expandable cell.
-						if ((!bOverheadCell && eLinesType == CImportHelper.ELinesType.DATA_SUB_TOTAL_LINE)
+						if ((!bOverheadCell && eLinesType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL)
 							|| bRowTotal)
 						{
 							cTableCell.AddClassName(CLASS_ROW_TOTAL);
 						}
-						else if (eLinesType == CImportHelper.ELinesType.TOTAL_LINE)
+						else if (eLinesType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
 						{
 							cTableCell.AddClassName(CLASS_TOTAL);
 						}
@@ -803,11 +803,11 @@ namespace DRAVAVEX.DorriNia
 					// A cell that is not shown still keeps the subtotal or total background, so
 					// the row's colouring has no gaps. Unlike the shown branch, bRowTotal is not
 					// considered here.
-					if ((!bOverheadCell && eLinesType == CImportHelper.ELinesType.DATA_SUB_TOTAL_LINE))
+					if ((!bOverheadCell && eLinesType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTAL))
 					{
 						cTableCell.AddClassName(CLASS_ROW_TOTAL);
 					}
-					else if (eLinesType == CImportHelper.ELinesType.TOTAL_LINE)
+					else if (eLinesType == CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
 					{
 						cTableCell.AddClassName(CLASS_TOTAL);
 					}
@@ -825,7 +825,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="unTargetRow">指定行位置</param>
 		private void GetRowLineDataView(CTable cTable, UInt32 unTargetRow)
 		{
-			CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_CENTER;
+			CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 			String csData = String.Empty;
 			Color cDataColor = Color.White;
 
@@ -835,7 +835,7 @@ namespace DRAVAVEX.DorriNia
 
 			// クロス集計の行ごとの列データを作成、行単位出力
 			CTableRow cTableRow = new CTableRow();
-			CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.DATA;
+			CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 			for (Int32 lLoop = 0; lLoop < m_ColumnItemNameList.Count; lLoop++)
 			{
 				if (SCOutputCommon.ListGetColDataStringAndColor(
@@ -928,7 +928,7 @@ namespace DRAVAVEX.DorriNia
 		/// <returns>処理結果</returns>
 		public SCOutputCommon.ERet OutPutToFile(string OutputFilePath)
 		{
-			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.SUCCESS;
+			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareList();
 
@@ -953,7 +953,7 @@ namespace DRAVAVEX.DorriNia
 					if (m_unRowCount == 0 && m_unColCount == 0)
 					{
 						strWriter.Write(ERROR_ZERO_DATA);
-						eRetValue = SCOutputCommon.ERet.ZERO_DATA;
+						eRetValue = SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 						return eRetValue;
 					}
 
@@ -973,7 +973,7 @@ namespace DRAVAVEX.DorriNia
 
 					if (cFrmProgress.IsCancel) 
 					{
-						eRetValue = SCOutputCommon.ERet.CANCEL;
+						eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 						return eRetValue;
 					}
 
@@ -984,10 +984,10 @@ namespace DRAVAVEX.DorriNia
 					cFrmProgress.ProcessContents = "データ行の出力";
 
 					// ﾃﾞｰﾀ行処理
-					CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_CENTER;
+					CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 					string csData = string.Empty;
 					Color cDataColor = Color.White;
-					CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.DATA;
+					CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 
 					for (UInt32 unRowLoop = 0; unRowLoop < m_unRowCount; unRowLoop++)
 					{
@@ -1004,7 +1004,7 @@ namespace DRAVAVEX.DorriNia
 
 							bool Visible = true;
 							if (this.m_RowTotalVisibleList.ContainsKey((Int32)unColLoop)
-								&& CImportHelper.EPatList.PAT_LIST_ON == m_ePatList)
+								&& CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatList)
 							{
 								Visible = this.m_RowTotalVisibleList[(Int32)unColLoop];
 							}
@@ -1017,9 +1017,9 @@ namespace DRAVAVEX.DorriNia
 								// 列項目名加工
 								switch (m_ItemAtrbList[(Int32)unColLoop])
 								{
-									case CImportHelper.EItemAtrb.ITEM_ATRB_USER:
-									case CImportHelper.EItemAtrb.ITEM_ATRB_ONEWAY:
-									case CImportHelper.EItemAtrb.ITEM_ATRB_REF:
+									case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
+									case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
+									case CImportHelper.EItemAtrb.HSM_ATRB_REF:
 										OutputString.Append(
 											DecorateCellData(
 												csData,
@@ -1044,7 +1044,7 @@ namespace DRAVAVEX.DorriNia
 
 						if (cFrmProgress.IsCancel) 
 						{
-							eRetValue = SCOutputCommon.ERet.CANCEL;
+							eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 							return eRetValue;
 						}
 						// Progress is set after the cancel check. A cancelled run leaves the rows
@@ -1066,7 +1066,7 @@ namespace DRAVAVEX.DorriNia
 		/// <returns>処理結果</returns>
 		public SCOutputCommon.ERet OutPutToClipBoard()
 		{
-			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.SUCCESS;
+			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.ERR_NONE;
 
 			try
 			{
@@ -1078,7 +1078,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					//文字列をクリップボードにコピーする
 					Clipboard.SetText(ERROR_ZERO_DATA);
-					eRetValue = SCOutputCommon.ERet.ZERO_DATA;
+					eRetValue = SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 					return eRetValue;
 				}
 
@@ -1098,7 +1098,7 @@ namespace DRAVAVEX.DorriNia
 
 					if (cFrmProgress.IsCancel)
 					{
-						eRetValue = SCOutputCommon.ERet.CANCEL;
+						eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 						return eRetValue;
 					}
 
@@ -1109,10 +1109,10 @@ namespace DRAVAVEX.DorriNia
 					cFrmProgress.ProcessContents = "データ行の出力";
 
 					// ﾃﾞｰﾀ行処理
-					CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HORIZONTAL_ALIGN_CENTER;
+					CImportHelper.EHorizontalAlign eAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_CENTER;
 					string csData = string.Empty;
 					Color cDataColor = Color.White;
-					CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.DATA;
+					CImportHelper.ELinesType eLinesType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 
 					// All rows are collected in memory and copied only at the end, so cancelling
 					// leaves the clipboard unchanged.
@@ -1131,7 +1131,7 @@ namespace DRAVAVEX.DorriNia
 
 							bool Visible = true;
 							if (this.m_RowTotalVisibleList.ContainsKey((Int32)unColLoop)
-								&& CImportHelper.EPatList.PAT_LIST_ON == m_ePatList)
+								&& CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatList)
 							{
 								Visible = this.m_RowTotalVisibleList[(Int32)unColLoop];
 							}
@@ -1144,9 +1144,9 @@ namespace DRAVAVEX.DorriNia
 								// 列項目名加工
 								switch (m_ItemAtrbList[(Int32)unColLoop])
 								{
-									case CImportHelper.EItemAtrb.ITEM_ATRB_USER:
-									case CImportHelper.EItemAtrb.ITEM_ATRB_ONEWAY:
-									case CImportHelper.EItemAtrb.ITEM_ATRB_REF:
+									case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
+									case CImportHelper.EItemAtrb.HSM_ATRB_KEY:
+									case CImportHelper.EItemAtrb.HSM_ATRB_REF:
 										OutputString.Append(
 											DecorateCellData(
 												csData,
@@ -1169,7 +1169,7 @@ namespace DRAVAVEX.DorriNia
 
 						if (cFrmProgress.IsCancel)
 						{
-							eRetValue = SCOutputCommon.ERet.CANCEL;
+							eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 							return eRetValue;
 						}
 						cFrmProgress.ProgressValue = (Int32)unRowLoop;
@@ -1197,7 +1197,7 @@ namespace DRAVAVEX.DorriNia
 		/// <returns>処理結果</returns>
 		public SCOutputCommon.ERet OutPutToHTML(string OutputFilePath)
 		{
-			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.SUCCESS;
+			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareList();
 
@@ -1212,7 +1212,7 @@ namespace DRAVAVEX.DorriNia
 				CHtml cOutputHtml = new CHtml();
 				cOutputHtml.AddBodyString(ERROR_ZERO_DATA);
 				cOutputHtml.WriteHTML(OutputFilePath);
-				eRetValue = SCOutputCommon.ERet.ZERO_DATA;
+				eRetValue = SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 				return eRetValue;
 			}
 
@@ -1252,7 +1252,7 @@ namespace DRAVAVEX.DorriNia
 
 					if (cFrmProgress.IsCancel)
 					{
-						eRetValue = SCOutputCommon.ERet.CANCEL;
+						eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 						return eRetValue;
 					}
 
@@ -1263,7 +1263,7 @@ namespace DRAVAVEX.DorriNia
 					cFrmProgress.ProcessContents = "データ行の出力";
 
 					// ﾃﾞｰﾀ行処理
-					if (CImportHelper.EViewMode.CROSS_TABLE_SECTION_VIEW == this.ViewMode)
+					if (CImportHelper.EViewMode.HSM_MODE_SUMVIEW == this.ViewMode)
 					{
 						for (UInt32 unRowLoop = 0; unRowLoop < m_unRowCount; unRowLoop++)
 						{
@@ -1274,7 +1274,7 @@ namespace DRAVAVEX.DorriNia
 
 							if (cFrmProgress.IsCancel)
 							{
-								eRetValue = SCOutputCommon.ERet.CANCEL;
+								eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 								return eRetValue;
 							}
 							cFrmProgress.ProgressValue = (Int32)unRowLoop;
@@ -1289,7 +1289,7 @@ namespace DRAVAVEX.DorriNia
 
 							if (cFrmProgress.IsCancel)
 							{
-								eRetValue = SCOutputCommon.ERet.CANCEL;
+								eRetValue = SCOutputCommon.ERet.ERR_CANCEL;
 								return eRetValue;
 							}
 							cFrmProgress.ProgressValue = (Int32)unRowLoop;
@@ -1316,7 +1316,7 @@ namespace DRAVAVEX.DorriNia
 
 		public SCOutputCommon.ERet OutPutToHTMLforChart(string OutputFilePath, string strSrc)
 		{
-			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.SUCCESS;
+			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.ERR_NONE;
 			try
 			{
 				PrepareList();
@@ -1327,7 +1327,7 @@ namespace DRAVAVEX.DorriNia
 					CHtml cOutputHtml = new CHtml();
 					cOutputHtml.AddBodyString(ERROR_ZERO_DATA);
 					cOutputHtml.WriteHTML(OutputFilePath);
-					eRetValue = SCOutputCommon.ERet.ZERO_DATA;
+					eRetValue = SCOutputCommon.ERet.ERR_NOT_EXIST_DATA;
 					return eRetValue;
 				}
 
@@ -1376,7 +1376,7 @@ namespace DRAVAVEX.DorriNia
 			Int32 nWidth, Int32 nHeight,
 			System.Drawing.Imaging.ImageFormat eImageFormat)
 		{
-			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.SUCCESS;
+			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.ERR_NONE;
 
 			if (!Directory.Exists(Path.GetDirectoryName(OutputFilePath)))
 			{
@@ -1398,7 +1398,7 @@ namespace DRAVAVEX.DorriNia
 		/// <returns>SCOutputCommon.ERetのメッセージの返り値</returns>
 		public SCOutputCommon.ERet OutPutToExcel(string OutputFilePath)
 		{
-			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.SUCCESS;
+			SCOutputCommon.ERet eRetValue = SCOutputCommon.ERet.ERR_NONE;
 
 			PrepareList();
 
@@ -1419,9 +1419,9 @@ namespace DRAVAVEX.DorriNia
 				eRetValue = xlProc.ExportExcel(cmdExpControl, cFrmProgress);
 				// Any result ordered after ZERO_DATA counts as a failure and returns at once.
 				// SUCCESS and ZERO_DATA both go on to the password step.
-				if (SCOutputCommon.ERet.ZERO_DATA < eRetValue)
+				if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA < eRetValue)
 				{
-					if (eRetValue == SCOutputCommon.ERet.OUTPUT_FILE_FAIL)
+					if (eRetValue == SCOutputCommon.ERet.ERR_OUTPUT)
 					{
 						ErrorMessage = xlProc.ErrorMessage;
 					}
@@ -1432,7 +1432,7 @@ namespace DRAVAVEX.DorriNia
 					// ﾊﾟｽﾜｰﾄﾞ設定
 					if (!cmdExpControl.IsExportBook && !xlProc.SetPassword(cmdExpControl.ExecuteMode, cmdExpControl.PathOutput, cmdExpControl.Password))
 					{
-						eRetValue = SCOutputCommon.ERet.OUTPUT_FILE_FAIL;
+						eRetValue = SCOutputCommon.ERet.ERR_OUTPUT;
 						ErrorMessage = xlProc.ErrorMessage;
 					}
 				}

@@ -1,6 +1,4 @@
-using dnaExcelProc;
 using System.Windows.Forms;
-using ExcelHandOver;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -64,17 +62,17 @@ namespace DRAVAVEX.DorriNia
             // A non-empty graph header takes priority over the view and list headers.
             if (m_cCommonHeaderInfo.GraphHeaderPos.Size > 0)
             {
-                if (m_cCommonHeaderInfo.ViewType == SCPartFile.EViewType.VIEW)
+                if (m_cCommonHeaderInfo.ViewType == SCPartFile.EViewType.CROSS)
                 {
                     m_cViewGraphInfo = new CViewGraphInfo(PartFilePath, m_cCommonHeaderInfo.GraphHeaderPos);
                 }
                 else
                 {
-                    // Every view type other than VIEW is treated as a list.
+                    // Every view type other than CROSS is treated as a list.
                     m_cListGraphInfo = new CListGraphInfo(PartFilePath, m_cCommonHeaderInfo.GraphHeaderPos);
                 }
             }
-            else if (m_cCommonHeaderInfo.ViewType == SCPartFile.EViewType.VIEW)
+            else if (m_cCommonHeaderInfo.ViewType == SCPartFile.EViewType.CROSS)
             {
                 m_cViewInfo = new CViewInfo(PartFilePath, m_cCommonHeaderInfo.ViewHeaderPos);
             }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 
-using NSDC.NSDNAPI;
-using NSDC.DorriNia;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -91,8 +89,8 @@ namespace DRAVAVEX.DorriNia
 				// when value is exactly Count + 1.
 				m_fIsSelectTotalItem = false;
 				CSelectedID SelectedID = m_HierarchySelectArray[m_nRowHierarchyIndex, m_nColumnHierarchyIndex];
-				if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-					|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+				if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+					|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 				{
 					SetHierarchySelectID(ref SelectedID.ItemID, m_RowItemID, value - 1, true);
 				}
@@ -122,8 +120,8 @@ namespace DRAVAVEX.DorriNia
 
 				m_nGraphSwitchSelected = value;
 				CSelectedID SelectedID = m_HierarchySelectArray[m_nRowHierarchyIndex, m_nColumnHierarchyIndex];
-				if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-					|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+				if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+					|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 				{
 					SetHierarchySelectID(ref SelectedID.GraphID, m_ColumnItemID, value - 1, false);
 				}
@@ -297,8 +295,8 @@ namespace DRAVAVEX.DorriNia
 			m_cChartCrossDataASP.NumDirection = NumDirection;
 			m_NumericSwitchList = new List<string>(m_cChartCrossDataASP.NumSumItems);
 
-			if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-				|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+			if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+				|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 			{
 				m_ItemSwitchList = new List<string>(m_RowItemName);
 				// uint.MaxValue in the spec means the total, which sits after the last real item.
@@ -330,8 +328,8 @@ namespace DRAVAVEX.DorriNia
 			// of the real items.
 			m_ItemSwitchList.Add("合計");
 
-			if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-				|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+			if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+				|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 			{
 				m_GraphSwitchList = new List<string>(m_ColumnItemName);
 				m_nGraphSwitchSelected = m_ColumnItemID.IndexOf(m_cChartSpec.ChartSwitchSelectionID) + 1;
@@ -402,8 +400,8 @@ namespace DRAVAVEX.DorriNia
 					else
 					{
 						int selectedValue;
-						if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-							|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+						if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+							|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 						{
 							// The remembered item ID is reused only if the item axis was not
 							// drilled since the last update; otherwise the ID stored for this
@@ -446,8 +444,8 @@ namespace DRAVAVEX.DorriNia
 				else
 				{
 					int nSelectedValue;
-					if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-						|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+					if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+						|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 					{
 						if (m_nPreColumnHierarchyIndex == m_nColumnHierarchyIndex)
 						{
@@ -482,8 +480,8 @@ namespace DRAVAVEX.DorriNia
 				int nColumnInitValue = 0;
 				// Both branches give the same values. Level pairs deeper than the current ones on
 				// both axes are cleared, so drilling back down starts fresh.
-				if ((((NumDirection == CCrossTableSpec.ENumDirection.ROW) && (!m_cChartSpec.RowColSwitched))
-					|| ((NumDirection == CCrossTableSpec.ENumDirection.COL) && (m_cChartSpec.RowColSwitched))))
+				if ((((NumDirection == CCrossTableSpec.ENumDirection.ND_ROW) && (!m_cChartSpec.RowColSwitched))
+					|| ((NumDirection == CCrossTableSpec.ENumDirection.ND_COL) && (m_cChartSpec.RowColSwitched))))
 				{
 					nRowInitValue = m_nRowHierarchyIndex + 1;
 					nColumnInitValue = m_nColumnHierarchyIndex + 1;

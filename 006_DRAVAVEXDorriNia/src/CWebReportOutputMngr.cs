@@ -4,14 +4,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
-using DRAVAVEX.DRAVAVEXDrawing;
-using DRAVAVEX.DRAVAVEXCom;
-using CrossTableSpec = DRAVAVEX.DRAVAVEXCom.CCrossTableSpec;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using System.Threading;
 using System.Windows.Forms;
-using dnaGraphProc;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -213,15 +209,15 @@ namespace DRAVAVEX.DorriNia
 			}
 			cViewHeaderInfo.RowLayerItemName = sbRowLayerItemName.ToString();
 			// 行階層項目書式
-			IntPtr pwcFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.eRowLayer);
+			IntPtr pwcFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
 			if (pwcFontName != IntPtr.Zero)
 			{
 				cViewHeaderInfo.RowItemFormat.FontName = Marshal.PtrToStringAnsi(pwcFontName);
 			}
-			cViewHeaderInfo.RowItemFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.eRowLayer);
-			cViewHeaderInfo.RowItemFormat.Horizotal = ((int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.eRowLayer)).ToHorizontalAlign();
-			cViewHeaderInfo.RowItemFormat.Vertical = ((int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.eRowLayer)).ToVerticalAlign();
-			cViewHeaderInfo.RowItemFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eRowLayer));
+			cViewHeaderInfo.RowItemFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM);
+			cViewHeaderInfo.RowItemFormat.Horizotal = ((int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM)).ToHorizontalAlign();
+			cViewHeaderInfo.RowItemFormat.Vertical = ((int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM)).ToVerticalAlign();
+			cViewHeaderInfo.RowItemFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_ROWITEM));
 
 			// 列階層項目名の取得
 			unHierarchyCount = CImportHelper.CrossGetColumnHierarchy(null, unHierarchyCount);
@@ -242,15 +238,15 @@ namespace DRAVAVEX.DorriNia
 			}
 			cViewHeaderInfo.ColumnLayerItemName = sbRowLayerItemName.ToString();
 			// 列階層項目書式
-			pwcFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.eColumnLayer);
+			pwcFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
 			if (pwcFontName != IntPtr.Zero)
 			{
 				cViewHeaderInfo.ColumnItemFormat.FontName = Marshal.PtrToStringAnsi(pwcFontName);
 			}
-			cViewHeaderInfo.ColumnItemFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.eColumnLayer);
-			cViewHeaderInfo.ColumnItemFormat.Horizotal = ((int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.eColumnLayer)).ToHorizontalAlign();
-			cViewHeaderInfo.ColumnItemFormat.Vertical = ((int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.eColumnLayer)).ToVerticalAlign();
-			cViewHeaderInfo.ColumnItemFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eColumnLayer));
+			cViewHeaderInfo.ColumnItemFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_COLITEM);
+			cViewHeaderInfo.ColumnItemFormat.Horizotal = ((int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM)).ToHorizontalAlign();
+			cViewHeaderInfo.ColumnItemFormat.Vertical = ((int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_COLITEM)).ToVerticalAlign();
+			cViewHeaderInfo.ColumnItemFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_COLITEM));
 		}
 
 		// クロス集計項目情報取得
@@ -291,15 +287,15 @@ namespace DRAVAVEX.DorriNia
 			cViewHeaderInfo.ColumnSumItemName = sbRowSumItemName.ToString();
 
 			// 集計項目書式
-			IntPtr pwcFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.eSumData);
+			IntPtr pwcFontName = CImportHelper.CrossGetDispFormFontName(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE);
 			if (pwcFontName != IntPtr.Zero)
 			{
 				cViewHeaderInfo.SumItemFormat.FontName = Marshal.PtrToStringAnsi(pwcFontName);
 			}
-			cViewHeaderInfo.SumItemFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.eSumData);
-			cViewHeaderInfo.SumItemFormat.Horizotal = ((int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.eSumData)).ToHorizontalAlign();
-			cViewHeaderInfo.SumItemFormat.Vertical = ((int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.eSumData)).ToVerticalAlign();
-			cViewHeaderInfo.SumItemFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.eSumData));
+			cViewHeaderInfo.SumItemFormat.FontSize = (int)CImportHelper.CrossGetDispFormFontSize(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE);
+			cViewHeaderInfo.SumItemFormat.Horizotal = ((int)CImportHelper.CrossGetDispFormHAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE)).ToHorizontalAlign();
+			cViewHeaderInfo.SumItemFormat.Vertical = ((int)CImportHelper.CrossGetDispFormVAlign(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE)).ToVerticalAlign();
+			cViewHeaderInfo.SumItemFormat.BackColor = System.Drawing.Color.FromArgb(CImportHelper.CrossGetDispFormBgcolor(CImportHelper.EKindDispForm.HSM_KDF_SUMVALUE));
 			
 			// 集計値書式
 			pwcFontName = CImportHelper.CrossGetValuesCellFontName();
@@ -316,8 +312,8 @@ namespace DRAVAVEX.DorriNia
 			StringBuilder sbRowSumItemName = new StringBuilder();
 
 			// 行総計表示情報取得
-			cViewHeaderInfo.RowTotalVisible = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eCrossRow);
-			cViewHeaderInfo.RowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.eCrossRow);
+			cViewHeaderInfo.RowTotalVisible = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_ROW);
+			cViewHeaderInfo.RowTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_ROW);
 
 			// 行総計行合計項目名取得
 			sbRowSumItemName.Length = 0;
@@ -335,8 +331,8 @@ namespace DRAVAVEX.DorriNia
 			cViewHeaderInfo.RowTotalSumItemName = sbRowSumItemName.ToString();
 
 			// 列総計表示情報取得
-			cViewHeaderInfo.ColumnTotalVisible = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.eCrossColumn);
-			cViewHeaderInfo.ColumnTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.eCrossColumn);
+			cViewHeaderInfo.ColumnTotalVisible = CImportHelper.hsmCrossGetFlagShowTotal(CImportHelper.ECrossDir.HSM_COL);
+			cViewHeaderInfo.ColumnTotalPosition = CImportHelper.CrossGetTotalPosition(CImportHelper.ECrossDir.HSM_COL);
 
 			// 列総計行合計項目名取得
 			sbRowSumItemName.Length = 0;
@@ -383,7 +379,7 @@ namespace DRAVAVEX.DorriNia
 			// 項目ID
 			cListHeaderInfo.ItemNameID.Clear();
 
-			CImportHelper.EViewMode eViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.eList);
+			CImportHelper.EViewMode eViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
 			for (uint unLoop = 0; unLoop < unDisplayItemCount; unLoop++)
 			{
 				// 項目ID取得
@@ -401,37 +397,37 @@ namespace DRAVAVEX.DorriNia
 				uint unSumItemId = 0;
 				switch (eItemAttribute)
 				{
-				case CImportHelper.EItemAtrb.eNone:
-					if (eViewMode == CImportHelper.EViewMode.eMode_DtView)
+				case CImportHelper.EItemAtrb.HSM_ATRB_NONE:
+					if (eViewMode == CImportHelper.EViewMode.HSM_MODE_DATAVIEW)
 					{
-						eListItemAttribute = CImportHelper.EDataAttribute.eButton;
+						eListItemAttribute = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
 						cItemFormat.BackColor = SCOutputCommon.ListButtomItemColor;
 					}
 					else
 					{
-						eListItemAttribute = CImportHelper.EDataAttribute.eReference;
+						eListItemAttribute = CImportHelper.EDataAttribute.DATA_ATR_REFERENCE;
 						cItemFormat.BackColor = SCOutputCommon.ListRefItemColor;
 					}
 					break;
-				case CImportHelper.EItemAtrb.eButtonItem:
-					eListItemAttribute = CImportHelper.EDataAttribute.eButton;
+				case CImportHelper.EItemAtrb.HSM_ATRB_BTN:
+					eListItemAttribute = CImportHelper.EDataAttribute.DATA_ATR_BUTTON;
 					cItemFormat.BackColor = SCOutputCommon.ListButtomItemColor;
 					break;
-				case CImportHelper.EItemAtrb.eSumData:
-					eListItemAttribute = CImportHelper.EDataAttribute.eSum;
+				case CImportHelper.EItemAtrb.HSM_ATRB_NUM:
+					eListItemAttribute = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
 					cItemFormat.BackColor = SCOutputCommon.ListSumItemColor;
 					unSumItemId = unItemId;
 					break;
-				case CImportHelper.EItemAtrb.eNumberingsSum:
-					eListItemAttribute = CImportHelper.EDataAttribute.eSum;
+				case CImportHelper.EItemAtrb.HSM_ATRB_SUM:
+					eListItemAttribute = CImportHelper.EDataAttribute.DATA_ATR_NUMBER;
 					cItemFormat.BackColor = SCOutputCommon.ListSumItemColor;
 					unSumItemId = unItemId;
 					// The sum ID is kept for the alignment lookup, while format lookups use the ID
 					// converted by hsmSumIDtoNumID.
 					unItemId = CImportHelper.hsmSumIDtoNumID(unItemId);
 					break;
-				case CImportHelper.EItemAtrb.eReference:
-					eListItemAttribute = CImportHelper.EDataAttribute.eReference;
+				case CImportHelper.EItemAtrb.HSM_ATRB_REF:
+					eListItemAttribute = CImportHelper.EDataAttribute.DATA_ATR_REFERENCE;
 					cItemFormat.BackColor = SCOutputCommon.ListRefItemColor;
 					break;
 				default:
@@ -454,7 +450,7 @@ namespace DRAVAVEX.DorriNia
 				CImportHelper.EHorizontalAlign eHorizontalAlign = unchecked((CImportHelper.EHorizontalAlign)(-1));
 				// Sum items take their horizontal alignment from the sum-value setting rather than
 				// the display setting.
-				if(eListItemAttribute != CImportHelper.EDataAttribute.eSum)
+				if(eListItemAttribute != CImportHelper.EDataAttribute.DATA_ATR_NUMBER)
 				{
 					// 集計項目以外は表示アトリビュートで取得
 					CImportHelper.ListGetDispFormHAlign(unItemId, eListItemAttribute, ref eHorizontalAlign);
@@ -520,7 +516,7 @@ namespace DRAVAVEX.DorriNia
 					cViewHeaderInfo.Version = NOW_VERSION;
 					break;
 				case SCPartFile.EViewHeaderKind.TITLE:
-					GetTitleInfo( cViewHeaderInfo.cTitle, CImportHelper.ESumTable.eCross );
+					GetTitleInfo( cViewHeaderInfo.cTitle, CImportHelper.ESumTable.SUMTABLE_CROSS );
 					break;
 				case SCPartFile.EViewHeaderKind.ITEM_NAME:
 					GetViewItemInfo(cViewHeaderInfo, unRowDepth, unColDepth);
@@ -536,27 +532,27 @@ namespace DRAVAVEX.DorriNia
 					cViewHeaderInfo.AutoWidth = CImportHelper.hsmCrossGetFlagAutoWidth();
 					break;
 				case SCPartFile.EViewHeaderKind.CONDITION_FORMAT:
-					GetConditionFormatInfo(cViewHeaderInfo.ConditionFormatList, CImportHelper.ESumTable.eCross);
+					GetConditionFormatInfo(cViewHeaderInfo.ConditionFormatList, CImportHelper.ESumTable.SUMTABLE_CROSS);
 					break;
 				case SCPartFile.EViewHeaderKind.SHOW_SETTING:
 					// 単位部分文字列
 					string strUnitName = string.Empty;
-					if (CCommon.GetUsedUnitAdjustString(CImportHelper.ESumTable.eCross, ref strUnitName, ref iScale))
+					if (CCommon.GetUsedUnitAdjustString(CImportHelper.ESumTable.SUMTABLE_CROSS, ref strUnitName, ref iScale))
 					{
 						cViewHeaderInfo.UnitName = strUnitName;
 					}
 					// コメント
 					bool bIsValid = false;
 					bool bIsVisible = false;
-					if (CImportHelper.hsmGetEffectiveStateOfComment(CImportHelper.ESumTable.eCross, ref bIsValid))
+					if (CImportHelper.hsmGetEffectiveStateOfComment(CImportHelper.ESumTable.SUMTABLE_CROSS, ref bIsValid))
 					{
 						if (bIsValid)
 						{
-							if (CImportHelper.hsmGetVisibleStateOfComment(CImportHelper.ESumTable.eCross, ref bIsVisible))
+							if (CImportHelper.hsmGetVisibleStateOfComment(CImportHelper.ESumTable.SUMTABLE_CROSS, ref bIsVisible))
 							{
 								if (bIsVisible)
 								{
-									if (CImportHelper.hsmGetCommentStringOfComment(CImportHelper.ESumTable.eCross, out IPbyAnsiPtr))
+									if (CImportHelper.hsmGetCommentStringOfComment(CImportHelper.ESumTable.SUMTABLE_CROSS, out IPbyAnsiPtr))
 									{
 										if (IPbyAnsiPtr != IntPtr.Zero)
 										{
@@ -573,7 +569,7 @@ namespace DRAVAVEX.DorriNia
 
 			// With the same sum item in every list and only one name (no tab present), the sum
 			// name and total name are both cleared.
-			if (CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.eCrossColumn))
+			if (CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.HSM_COL))
 			{
 				if (cViewHeaderInfo.ColumnSumItemName.IndexOf('\t') < 0)
 				{
@@ -581,7 +577,7 @@ namespace DRAVAVEX.DorriNia
 					cViewHeaderInfo.ColumnTotalSumItemName = "";
 				}
 			}
-			if (CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.eCrossRow))
+			if (CImportHelper.hsmCrossIsSameSumItemAtEachList(CImportHelper.ECrossDir.HSM_ROW))
 			{
 				if (cViewHeaderInfo.RowSumItemName.IndexOf('\t') < 0)
 				{
@@ -606,14 +602,14 @@ namespace DRAVAVEX.DorriNia
 					cListHeaderInfo.Version = NOW_VERSION;
 					break;
 				case SCPartFile.EListHeaderKind.TITLE:
-					GetTitleInfo(cListHeaderInfo.cTitle, CImportHelper.ESumTable.eList);
+					GetTitleInfo(cListHeaderInfo.cTitle, CImportHelper.ESumTable.SUMTABLE_LIST);
 					break;
 				case SCPartFile.EListHeaderKind.ITEM_NAME:
 					GetListItemInfo(cListHeaderInfo);
 					break;
 				case SCPartFile.EListHeaderKind.SETTING:
 					cListHeaderInfo.AutoWidth = CImportHelper.ListGetFlagAutoWidth();
-					cListHeaderInfo.ShowDataList = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.eList) == CImportHelper.EViewMode.eMode_DtView ? true : false;
+					cListHeaderInfo.ShowDataList = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST) == CImportHelper.EViewMode.HSM_MODE_DATAVIEW ? true : false;
 					cListHeaderInfo.DetailDisplay = CImportHelper.ListGetFlagShowDetail();
 					// Folding is forced off whenever the data list or detail display is on.
 					if (cListHeaderInfo.ShowDataList || cListHeaderInfo.DetailDisplay)
@@ -626,17 +622,17 @@ namespace DRAVAVEX.DorriNia
 					}
 					break;
 				case SCPartFile.EListHeaderKind.CONDITION_FORMAT:
-					GetConditionFormatInfo(cListHeaderInfo.ConditionFormatList, CImportHelper.ESumTable.eList);
+					GetConditionFormatInfo(cListHeaderInfo.ConditionFormatList, CImportHelper.ESumTable.SUMTABLE_LIST);
 					break;
 				case SCPartFile.EListHeaderKind.SHOW_SETTING:
 					// 単位部分文字列
 					string strUnitName = string.Empty;
-					if (CCommon.GetUsedUnitAdjustString(CImportHelper.ESumTable.eList, ref strUnitName, ref iScale))
+					if (CCommon.GetUsedUnitAdjustString(CImportHelper.ESumTable.SUMTABLE_LIST, ref strUnitName, ref iScale))
 					{
 						cListHeaderInfo.UnitName = strUnitName;
 					}
 					// 対象データ
-					if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.eList, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.eSepStrNewLine, CImportHelper.ESeparateStr.eSepStrSpace, 0) == true)
+					if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.SUMTABLE_LIST, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.HSM_SEPSTR_CRLF, CImportHelper.ESeparateStr.HSM_SEPSTR_BLANK, 0) == true)
 					{
 						if (IPbyAnsiPtr != IntPtr.Zero)
 						{
@@ -646,15 +642,15 @@ namespace DRAVAVEX.DorriNia
 					// コメント
 					bool bIsValid = false;
 					bool bIsVisible = false;
-					if (CImportHelper.hsmGetEffectiveStateOfComment(CImportHelper.ESumTable.eList, ref bIsValid))
+					if (CImportHelper.hsmGetEffectiveStateOfComment(CImportHelper.ESumTable.SUMTABLE_LIST, ref bIsValid))
 					{
 						if (bIsValid)
 						{
-							if (CImportHelper.hsmGetVisibleStateOfComment(CImportHelper.ESumTable.eList, ref bIsVisible))
+							if (CImportHelper.hsmGetVisibleStateOfComment(CImportHelper.ESumTable.SUMTABLE_LIST, ref bIsVisible))
 							{
 								if (bIsVisible)
 								{
-									if (CImportHelper.hsmGetCommentStringOfComment(CImportHelper.ESumTable.eList, out IPbyAnsiPtr))
+									if (CImportHelper.hsmGetCommentStringOfComment(CImportHelper.ESumTable.SUMTABLE_LIST, out IPbyAnsiPtr))
 									{
 										if (IPbyAnsiPtr != IntPtr.Zero)
 										{
@@ -676,7 +672,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			// The type defaults to cross and is switched to list only in the list branch.
 			cGraphHeaderInfo.Version = NOW_VERSION;
-			CImportHelper.ESumTable eSumTable = CImportHelper.ESumTable.eCross;
+			CImportHelper.ESumTable eSumTable = CImportHelper.ESumTable.SUMTABLE_CROSS;
 			cGraphHeaderInfo.ViewType = SCPartFile.EViewType.CROSS;
 
 			// 階層項目名取得
@@ -729,11 +725,11 @@ namespace DRAVAVEX.DorriNia
 					{
 					case CImportHelper.EArrangeSum.eSumRowAndColumn:
 					case CImportHelper.EArrangeSum.eSentenceSumRowAndColumn:
-						cGraphHeaderInfo.NumDirection = CrossTableSpec.ENumDirection.eNumDirRow;
+						cGraphHeaderInfo.NumDirection = CCrossTableSpec.ENumDirection.ND_ROW;
 						break;
 					case CImportHelper.EArrangeSum.eSumColumnAndRow:
 					case CImportHelper.EArrangeSum.eSentenceSumColumnAndRow:
-						cGraphHeaderInfo.NumDirection = CrossTableSpec.ENumDirection.eNumDirCol;
+						cGraphHeaderInfo.NumDirection = CCrossTableSpec.ENumDirection.ND_COL;
 						break;
 					}
 				}
@@ -758,11 +754,11 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 
-				eSumTable = CImportHelper.ESumTable.eList;
+				eSumTable = CImportHelper.ESumTable.SUMTABLE_LIST;
 				cGraphHeaderInfo.ViewType = SCPartFile.EViewType.LIST;
 
 				// 対象データ
-				if (CImportHelper.hsmGetTargetDataListString(eSumTable, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.eSepStrNewLine, CImportHelper.ESeparateStr.eSepStrSpace, 0) == true)
+				if (CImportHelper.hsmGetTargetDataListString(eSumTable, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.HSM_SEPSTR_CRLF, CImportHelper.ESeparateStr.HSM_SEPSTR_BLANK, 0) == true)
 				{
 					if (IPbyAnsiPtr != IntPtr.Zero)
 					{
@@ -789,7 +785,7 @@ namespace DRAVAVEX.DorriNia
 				m_cChartSpec = cCChartMngrNoWindow.GetCrossChartSpec();
 				// グラフアクセサの調整
 				CAccessorCross cAccessor = CAccessorCross.GetInstance();
-				cAccessor.NullToZero = (m_cChartSpec.NullHandling == ENullHandling.ToZero);
+				cAccessor.NullToZero = (m_cChartSpec.NullHandling == ENullHandling.NH_ZERO);
 			}
 			else
 			{
@@ -797,7 +793,7 @@ namespace DRAVAVEX.DorriNia
 				m_cChartSpec = cCChartMngrNoWindow.GetListChartSpec();
 				// グラフアクセサの調整
 				CAccessorList cAccessor = CAccessorList.GetInstance();
-				cAccessor.NullToZero = (m_cChartSpec.NullHandling == ENullHandling.ToZero);
+				cAccessor.NullToZero = (m_cChartSpec.NullHandling == ENullHandling.NH_ZERO);
 			}
 			return true;
 		}
@@ -927,12 +923,12 @@ namespace DRAVAVEX.DorriNia
 				CSlicingInfo cSlicingInfo = new CSlicingInfo();
 				cSlicingInfo.TargetItemName = strTargetItemName;
 
-				CImportHelper.EViewMode eViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.eList);
+				CImportHelper.EViewMode eViewMode = CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
 
 				if (fUseDataSelector)
 				{
 					// データセレクタ設定
-					SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.eList, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
+					SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.SUMTABLE_LIST, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
 
 					// 仮想ボタンタイプ設定
 					bDataSelector = IsVirtualButtonType(unSelectorTargetBtnClsId);
@@ -943,20 +939,20 @@ namespace DRAVAVEX.DorriNia
 						// list.
 						foreach(uint unBtn in unButtonIDList)
 						{
-							CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.eList, unBtnClassId, unPartsId, unBtn, CImportHelper.EBtnSelType.eSelDataSelAll);
+							CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.SUMTABLE_LIST, unBtnClassId, unPartsId, unBtn, CImportHelper.EBtnSelType.eSelDataSelAll);
 						}
 					}
 					else
 					{
-						CImportHelper.hsmClearBtnSelectionsOfDataSelector(CImportHelper.ESumTable.eList, unSelectorTargetBtnClsId);
-						SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.eList, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
+						CImportHelper.hsmClearBtnSelectionsOfDataSelector(CImportHelper.ESumTable.SUMTABLE_LIST, unSelectorTargetBtnClsId);
+						SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.SUMTABLE_LIST, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
 					}
-					if (eViewMode == CImportHelper.EViewMode.eMode_Sum)
+					if (eViewMode == CImportHelper.EViewMode.HSM_MODE_SUMVIEW)
 					{
 						// 集計専用モードの場合、集計の実行
 						CImportHelper.ListExecuteSumProg(false);
 					}
-					else if (eViewMode == CImportHelper.EViewMode.eMode_DtView)
+					else if (eViewMode == CImportHelper.EViewMode.HSM_MODE_DATAVIEW)
 					{
 						// データ表示モードの場合、表示専用データの更新
 						CImportHelper.ListExecuteDataViewProg(false);
@@ -984,18 +980,18 @@ namespace DRAVAVEX.DorriNia
 							// Each later entry selects only its own button and then reruns the
 							// summing for the current mode. Without the rerun, the written data
 							// would belong to the previous choice.
-							CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.eList, unBtnClassId, unPartsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
+							CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.SUMTABLE_LIST, unBtnClassId, unPartsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
 						}
 						else
 						{
-							CImportHelper.hsmSelectTheBtnOfDataSelector(CImportHelper.ESumTable.eList, unSelectorTargetBtnClsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
+							CImportHelper.hsmSelectTheBtnOfDataSelector(CImportHelper.ESumTable.SUMTABLE_LIST, unSelectorTargetBtnClsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
 						}
-						if (eViewMode == CImportHelper.EViewMode.eMode_Sum)
+						if (eViewMode == CImportHelper.EViewMode.HSM_MODE_SUMVIEW)
 						{
 							// 集計専用モードの場合、集計の実行
 							CImportHelper.ListExecuteSumProg(false);
 						}
-						else if (eViewMode == CImportHelper.EViewMode.eMode_DtView)
+						else if (eViewMode == CImportHelper.EViewMode.HSM_MODE_DATAVIEW)
 						{
 							// データ表示モードの場合、表示専用データの更新
 							CImportHelper.ListExecuteDataViewProg(false);
@@ -1088,7 +1084,7 @@ namespace DRAVAVEX.DorriNia
 				if (fUseDataSelector)
 				{
 					// データセレクタ設定
-					SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.eCross, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
+					SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.SUMTABLE_CROSS, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
 
 					// 仮想ボタンタイプ設定
 					bDataSelector = IsVirtualButtonType(unSelectorTargetBtnClsId);
@@ -1096,13 +1092,13 @@ namespace DRAVAVEX.DorriNia
 					{
 						foreach (uint unBtn in unButtonIDList)
 						{
-							CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.eCross, unBtnClassId, unPartsId, unBtn, CImportHelper.EBtnSelType.eSelDataSelAll);
+							CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.SUMTABLE_CROSS, unBtnClassId, unPartsId, unBtn, CImportHelper.EBtnSelType.eSelDataSelAll);
 						}
 					}
 					else
 					{
-						CImportHelper.hsmClearBtnSelectionsOfDataSelector(CImportHelper.ESumTable.eCross, unSelectorTargetBtnClsId);
-						SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.eCross, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
+						CImportHelper.hsmClearBtnSelectionsOfDataSelector(CImportHelper.ESumTable.SUMTABLE_CROSS, unSelectorTargetBtnClsId);
+						SCOutputCommon.GetSelectorItem(CImportHelper.ESumTable.SUMTABLE_CROSS, unSelectorTargetBtnClsId, unPartsId, out strTargetItemName, out unBtnClassId, out strButtonItemList, out unButtonIDList);
 					}
 					CImportHelper.CrossExecuteSumProg(false);
 				}
@@ -1141,11 +1137,11 @@ namespace DRAVAVEX.DorriNia
 							// そこで、先に0番目のスライシング処理を行い、0番目の処理を飛ばして1番目の処理から順番に実行する
 							if (bDataSelector)
 							{
-								CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.eCross, unBtnClassId, unPartsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
+								CImportHelper.hsmSelectPartsBtn(CImportHelper.ESumTable.SUMTABLE_CROSS, unBtnClassId, unPartsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
 							}
 							else
 							{
-								CImportHelper.hsmSelectTheBtnOfDataSelector(CImportHelper.ESumTable.eCross, unSelectorTargetBtnClsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
+								CImportHelper.hsmSelectTheBtnOfDataSelector(CImportHelper.ESumTable.SUMTABLE_CROSS, unSelectorTargetBtnClsId, unButtonIDList[iLoop], CImportHelper.EBtnSelType.eSelDataSelOnly);
 							}
 							CImportHelper.CrossExecuteSumProg(false);
 						}
@@ -1205,28 +1201,15 @@ namespace DRAVAVEX.DorriNia
 			bool fRet = false;
 			switch (CImportHelper.GetDataItemType(unBtnClsId))
 			{
-			case CImportHelper.EDataItemType.eDTotalItem:
-			case CImportHelper.EDataItemType.eDItem:
-			case CImportHelper.EDataItemType.eDRuleItem:
-			case CImportHelper.EDataItemType.eDPeriodItem:
-			case CImportHelper.EDataItemType.eDItemDummy:
-			case CImportHelper.EDataItemType.eDPatternItem:
+			// 実在の項目 (文字列・日付・時刻・数値) と、それ以外の仮想項目 (仮想・日付/時刻の分解)
+			case CImportHelper.EDataItemType.HSM_ITMTYP_UNKNOWN:
+			case CImportHelper.EDataItemType.HSM_ITMTYP_STRING:
+			case CImportHelper.EDataItemType.HSM_ITMTYP_DATE:
+			case CImportHelper.EDataItemType.HSM_ITMTYP_TIME:
+			case CImportHelper.EDataItemType.HSM_ITMTYP_DIGIT:
 				fRet = false;
 				break;
-			case CImportHelper.EDataItemType.eDTotalItem_Virtual:
-			case CImportHelper.EDataItemType.eDItem_Virtual:
-			case CImportHelper.EDataItemType.eDRuleItem_Virtual:
-			case CImportHelper.EDataItemType.eDPeriodItem_Virtual:
-			case CImportHelper.EDataItemType.eDItemDummy_Virtual:
-			case CImportHelper.EDataItemType.eDPatternItem_Virtual:
-			case CImportHelper.EDataItemType.eDTotalItem_VirtualItemSet:
-			case CImportHelper.EDataItemType.eDItem_VirtualItemSet:
-			case CImportHelper.EDataItemType.eDRuleItem_VirtualItemSet:
-			case CImportHelper.EDataItemType.eDPeriodItem_VirtualItemSet:
-			case CImportHelper.EDataItemType.eDItemDummy_VirtualItemSet:
-			case CImportHelper.EDataItemType.eDPatternItem_VirtualItemSet:
-			case CImportHelper.EDataItemType.eDateJump_Virtual:
-			case CImportHelper.EDataItemType.eDateJump_VirtualItemSet:
+			default:
 				fRet = true;
 				break;
 			}
@@ -1285,10 +1268,10 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			// 参照データ照合用の情報取得
-			uint unReferTargetBtnClsId = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.eList);
+			uint unReferTargetBtnClsId = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.SUMTABLE_LIST);
 			int referTargetColumn = cListDisitalItemList.IndexOf(unReferTargetBtnClsId);
-			SCPartFile.EPosition ePosition1 = ((int)CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.eList, 0)).ToPosition();
-			SCPartFile.EPosition ePosition2 = ((int)CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.eList, 1)).ToPosition();
+			SCPartFile.EPosition ePosition1 = ((int)CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 0)).ToPosition();
+			SCPartFile.EPosition ePosition2 = ((int)CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 1)).ToPosition();
 
 			// ボタン項目情報の取得
 			List<Dictionary<uint, string>> colIDTable = new List<Dictionary<uint, string>>();		// リスト行（npos） 列（ボタンアイテム）
@@ -1308,12 +1291,12 @@ namespace DRAVAVEX.DorriNia
 			List<SCPartFile.EPosition> cManyReferPosition2 = new List<SCPartFile.EPosition>();
 			for (int iLoop = 0; iLoop < unColumnCount; iLoop++)
 			{
-				if( m_cListHeaderInfo.ListItemFormatList[iLoop].ItemAttr == CImportHelper.EDataAttribute.eButton)
+				if( m_cListHeaderInfo.ListItemFormatList[iLoop].ItemAttr == SCPartFile.EItemAttr.BUTTON)
 				{
                     manyReferTable.Add(new Dictionary<uint, string>());
 					unReferTargetBtnClsId = CImportHelper.hsmGetListManyRefBtnClsId((uint)iLoop);
-					cManyReferPosition1.Add(CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eList, 0, unReferTargetBtnClsId));
-					cManyReferPosition2.Add(CImportHelper.hsmGetJointPosManyRefItem( CImportHelper.ESumTable.eList, 1, unReferTargetBtnClsId));
+					cManyReferPosition1.Add((SCPartFile.EPosition)CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 0, unReferTargetBtnClsId));
+					cManyReferPosition2.Add((SCPartFile.EPosition)CImportHelper.hsmGetJointPosManyRefItem( CImportHelper.ESumTable.SUMTABLE_LIST, 1, unReferTargetBtnClsId));
 				}
 				else
 				{
@@ -1344,7 +1327,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				// 集計データ作成
 				string strData;
-				CImportHelper.ELinesType lt = CImportHelper.ELinesType.e10;
+				CImportHelper.ELinesType lt = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 				for (uint row = 0; row < unRowCount; row++)
 				{
 					lPageBreakList.Add(lOffset);
@@ -1372,19 +1355,19 @@ namespace DRAVAVEX.DorriNia
 						}
 						bool bIsVisible = true;
 
-						if (dicListDetailTotalVisible.ContainsKey((int)col) && CImportHelper.EPatList.eListTotalPositionSymmetry == ePatTotalPosition)
+						if (dicListDetailTotalVisible.ContainsKey((int)col) && CImportHelper.EPatList.HSM_PATLIST_REGULAR == ePatTotalPosition)
 						{
 							bIsVisible = dicListDetailTotalVisible[(int)col];
 						}
 						int listColumn = (int)col + 1;
 
                         // 列ごとに文字列取得
-                        CImportHelper.EHorizontalAlign eHALign = CImportHelper.EHorizontalAlign.eAlign_Left;
+                        CImportHelper.EHorizontalAlign eHALign = CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
 						Color rgb = Color.White;
 
 						if (SCOutputCommon.ListGetColDataStringAndColor(row, col, totalFlg && bIsVisible, true, out strData, ref eHALign, ref rgb, ref lt))
 						{
-							if (m_cListHeaderInfo.ListItemFormatList[(int)col].ItemAttr == CImportHelper.EDataAttribute.eButton)
+							if (m_cListHeaderInfo.ListItemFormatList[(int)col].ItemAttr == SCPartFile.EItemAttr.BUTTON)
 							{
 								uint buttonId = 0;
 								if (CImportHelper.ListGetButtonID(row, col, ref buttonId))
@@ -1402,9 +1385,9 @@ namespace DRAVAVEX.DorriNia
 									// replace it.
 									if (referTargetColumn == col && strData != string.Empty)
 									{
-										if( !totalFlg || CImportHelper.EPatList.eListTotalPositionSymmetry == ePatTotalPosition)
+										if( !totalFlg || CImportHelper.EPatList.HSM_PATLIST_REGULAR == ePatTotalPosition)
 										{
-											if (lt != CImportHelper.ELinesType.e20)
+											if (lt != CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
 											{
 												// 参照データ表示情報
 												if (!referTable.ContainsKey(buttonId))
@@ -1450,7 +1433,7 @@ namespace DRAVAVEX.DorriNia
 
 									// 行毎に挟まれるボタン項目に何を加えるのか
 									// 参照フラグ＋buttonIDが含まれないので以下を加える
-									if (!totalFlg || CImportHelper.EPatList.eListTotalPositionSymmetry == ePatTotalPosition || string.IsNullOrEmpty(strData))
+									if (!totalFlg || CImportHelper.EPatList.HSM_PATLIST_REGULAR == ePatTotalPosition || string.IsNullOrEmpty(strData))
 									{
 										// Data rows and symmetric total rows hold the button ID
 										// padded with spaces, for example " 12 ", and the text is
@@ -1523,11 +1506,11 @@ namespace DRAVAVEX.DorriNia
 
 			// Symmetric total placement is written as TOP; any other placement is written as
 			// BOTTOM.
-			cListData.TotalPosition = CImportHelper.ListGetTotalPosition() == CImportHelper.EPatList.eListTotalPositionSymmetry
+			cListData.TotalPosition = CImportHelper.ListGetTotalPosition() == CImportHelper.EPatList.HSM_PATLIST_REGULAR
 									? SCPartFile.ETotalPosition.TOP : SCPartFile.ETotalPosition.BOTTOM;
 			cListData.TotalSumVisible = CImportHelper.ListGetFlagShowAllTotal();
 			// The grand-total row is 1 for symmetric placement and the last row otherwise.
-			cListData.TotalSumRowNo = CImportHelper.ListGetAllTotalPosition() == CImportHelper.EPatList.eListTotalPositionSymmetry ? 1 : (int)unRowCount;
+			cListData.TotalSumRowNo = CImportHelper.ListGetAllTotalPosition() == CImportHelper.EPatList.HSM_PATLIST_REGULAR ? 1 : (int)unRowCount;
 			cListData.RowCount = (int)unRowCount;
 			cListData.TotalRowNoList = SCOutputCommon.GetTotalRowNoList();
 			cListData.TotalRowVisibleList = dicListTableTotalVisible;
@@ -1537,7 +1520,7 @@ namespace DRAVAVEX.DorriNia
 
 			IntPtr IPbyAnsiPtr = IntPtr.Zero;
 			int iScale = 0;
-			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.eList, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.eSepStrNewLine, CImportHelper.ESeparateStr.eSepStrSpace, 0) == true)
+			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.SUMTABLE_LIST, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.HSM_SEPSTR_CRLF, CImportHelper.ESeparateStr.HSM_SEPSTR_BLANK, 0) == true)
 			{
 				if (IPbyAnsiPtr != IntPtr.Zero)
 				{
@@ -1583,15 +1566,15 @@ namespace DRAVAVEX.DorriNia
 
 			// 参照データ照合用の情報取得
 			uint unReferTargetBtnClsId;		// 参照対象ボタン分類ID
-			unReferTargetBtnClsId = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.eList);
+			unReferTargetBtnClsId = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.SUMTABLE_LIST);
 			int iBtnPos = colIDTable.IndexOf(unReferTargetBtnClsId);
 
 			// 総計出現位置
 			CImportHelper.EPatList ePatTotalPosition = CImportHelper.ListGetTotalPosition();
 
 			// 表示方向指定
-			CImportHelper.EHorizontalAlign eHALign = CImportHelper.EHorizontalAlign.eAlign_Left;
-			CImportHelper.ELinesType lt = CImportHelper.ELinesType.e10;
+			CImportHelper.EHorizontalAlign eHALign = CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT;
+			CImportHelper.ELinesType lt = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
 			Color rgb = Color.White;
 
 			// 改ページ情報の取得
@@ -1635,11 +1618,11 @@ namespace DRAVAVEX.DorriNia
 							// 区切り文字
 							unReferTargetBtnClsId = CImportHelper.hsmGetListManyRefBtnClsId(unCol);
 							int iTargetPos = colIDTable.IndexOf(unReferTargetBtnClsId);
-							CImportHelper.EJoinRefItem eJointPosition1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eList, 0, unReferTargetBtnClsId);
-							CImportHelper.EJoinRefItem eJointPosition2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eList, 1, unReferTargetBtnClsId);
+							CImportHelper.EJoinRefItem eJointPosition1 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 0, unReferTargetBtnClsId);
+							CImportHelper.EJoinRefItem eJointPosition2 = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_LIST, 1, unReferTargetBtnClsId);
 
 							// 総計行で上のセルと同じデータの場合は空欄にする
-							if (CImportHelper.ListIsSameDataOverheadCell(unRow, unCol) && CImportHelper.EPatList.eListTotalPositionSymmetry == ePatTotalPosition
+							if (CImportHelper.ListIsSameDataOverheadCell(unRow, unCol) && CImportHelper.EPatList.HSM_PATLIST_REGULAR == ePatTotalPosition
 								&& totalFlg)
 							{
 								strData = string.Empty;
@@ -1648,9 +1631,9 @@ namespace DRAVAVEX.DorriNia
 							// 分類列のところに参照がある場合の参照と表示値の合成
 							if (iTargetPos == unCol && strData != string.Empty)
 							{
-								if (!totalFlg || CImportHelper.EPatList.eListTotalPositionSymmetry == ePatTotalPosition)
+								if (!totalFlg || CImportHelper.EPatList.HSM_PATLIST_REGULAR == ePatTotalPosition)
 								{
-									if (lt != CImportHelper.ELinesType.e20)
+									if (lt != CImportHelper.ELinesType.HSM_ELINETYPE_TOTALALL)
 									{
 										// 参照データ文字列取得
 										string strReferStr1, strReferStr2;
@@ -1699,7 +1682,7 @@ namespace DRAVAVEX.DorriNia
 			cListData.TotalPosition = SCPartFile.ETotalPosition.BOTTOM;	// どちらにせよ最下部なので固定
 			// The data-list view never shows a grand total.
 			cListData.TotalSumVisible = m_cListHeaderInfo.ShowDataList ? false : CImportHelper.ListGetFlagShowAllTotal();
-			cListData.TotalSumRowNo = CImportHelper.ListGetAllTotalPosition() == CImportHelper.EPatList.eListTotalPositionSymmetry ? 1 : (int)unDisplayRowCount;
+			cListData.TotalSumRowNo = CImportHelper.ListGetAllTotalPosition() == CImportHelper.EPatList.HSM_PATLIST_REGULAR ? 1 : (int)unDisplayRowCount;
 			cListData.RowCount = (int)unDisplayRowCount;
 			cListData.TotalRowNoList = SCOutputCommon.GetTotalRowNoList();
 			cListData.RowCondition = new Dictionary<int, int>();
@@ -1708,7 +1691,7 @@ namespace DRAVAVEX.DorriNia
 
 			IntPtr IPbyAnsiPtr = IntPtr.Zero;
 			int iScale = 0;
-			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.eList, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.eSepStrNewLine, CImportHelper.ESeparateStr.eSepStrSpace, 0) == true)
+			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.SUMTABLE_LIST, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.HSM_SEPSTR_CRLF, CImportHelper.ESeparateStr.HSM_SEPSTR_BLANK, 0) == true)
 			{
 				if (IPbyAnsiPtr != IntPtr.Zero)
 				{
@@ -1726,7 +1709,7 @@ namespace DRAVAVEX.DorriNia
 			CAccessorList cAccessor = CAccessorList.GetInstance();
 			// Clearing the dirty flag makes the accessor return base data for the current level
 			// regardless of the displayed state.
-			cAccessor.SetDirty(CAccessorList.EDirtyFlag.eDirty_None);
+			cAccessor.SetDirty(CAccessorList.EDirtyFlag.DF_IDS);
 
 			CListGraphData cListGraphData = new CListGraphData();
 			cListGraphData.MainTitle = cAccessor.AutoMainTitle;
@@ -1808,14 +1791,14 @@ namespace DRAVAVEX.DorriNia
 			CViewData cCrossData = new CViewData();
 			// 行の参照情報取得用
 			CViewReferInfo cRowReferInfo1 = new CViewReferInfo();
-			cRowReferInfo1.Position = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eCross, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.eCrossRow, 0));
+			cRowReferInfo1.Position = (SCPartFile.EPosition)CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, 0));
 			CViewReferInfo cRowReferInfo2 = new CViewReferInfo();
-			cRowReferInfo2.Position = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eCross, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.eCrossRow, 0));
+			cRowReferInfo2.Position = (SCPartFile.EPosition)CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_ROW, 0));
 			// 列の参照情報取得用
 			CViewReferInfo cColReferInfo1 = new CViewReferInfo();
-			cColReferInfo1.Position = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eCross, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.eCrossColumn, 0));
+			cColReferInfo1.Position = (SCPartFile.EPosition)CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 0, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, 0));
 			CViewReferInfo cColReferInfo2 = new CViewReferInfo();
-			cColReferInfo2.Position = CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.eCross, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.eCrossColumn, 0));
+			cColReferInfo2.Position = (SCPartFile.EPosition)CImportHelper.hsmGetJointPosManyRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, 1, CImportHelper.hsmGetCrossManyRefBtnClsId(CImportHelper.ECrossDir.HSM_COL, 0));
 
 			// 集計データ作成
 			// 行方向繰り返し
@@ -1829,7 +1812,7 @@ namespace DRAVAVEX.DorriNia
 			for (uint unRow = 0; unRow < cViewDelegateData.RowCount; unRow++)
 			{
 				cCrossData.RowItemName.Add(SCOutputCommon.CrossGetRowName(unRow, 0));
-				if (SCOutputCommon.CrossGetRefItemDataString(CImportHelper.ECrossDir.eCrossRow, unRow, 0, out strRefer1, out strRefer2))
+				if (SCOutputCommon.CrossGetRefItemDataString(CImportHelper.ECrossDir.HSM_ROW, unRow, 0, out strRefer1, out strRefer2))
 				{
 					if (!string.IsNullOrEmpty(strRefer1))
 					{
@@ -1842,7 +1825,7 @@ namespace DRAVAVEX.DorriNia
 				}
 				// 行項目名のcdt書式テーブル
 				uint unFormatNo = 0;
-				if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.eCrossRow, unRow, ref unFormatNo) == true)
+				if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, unRow, ref unFormatNo) == true)
 				{
 					// 1オリジンに直す
 					int crossrow = ((int)unRow + 1);
@@ -1854,11 +1837,11 @@ namespace DRAVAVEX.DorriNia
 			}
 			// One total label is appended after the last row name, so RowItemName has RowCount + 1
 			// entries.
-			GetTotalItemName(CImportHelper.ECrossDir.eCrossRow, 0, out strData);
+			GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, 0, out strData);
 			cCrossData.RowItemName.Add(strData);
 			uint unRowTotalFormatNo = 0;
 			// The total row's condition is looked up at index RowCount, one past the last row.
-			if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.eCrossRow, cViewDelegateData.RowCount, ref unRowTotalFormatNo) == true)
+			if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_ROW, cViewDelegateData.RowCount, ref unRowTotalFormatNo) == true)
 			{
 				// 総計行は最終行の次
 				int totalcrossrow = (int)cViewDelegateData.RowCount + 1;
@@ -1873,7 +1856,7 @@ namespace DRAVAVEX.DorriNia
 			for (uint unCol = 0; unCol < cViewDelegateData.ColCount; unCol++)
 			{
 				cCrossData.ColumnItemName.Add(SCOutputCommon.CrossGetColumnName(unCol, 0));
-				if (SCOutputCommon.CrossGetRefItemDataString(CImportHelper.ECrossDir.eCrossColumn, unCol, 0, out strRefer1, out strRefer2))
+				if (SCOutputCommon.CrossGetRefItemDataString(CImportHelper.ECrossDir.HSM_COL, unCol, 0, out strRefer1, out strRefer2))
 				{
 					if (!string.IsNullOrEmpty(strRefer1))
 					{
@@ -1886,7 +1869,7 @@ namespace DRAVAVEX.DorriNia
 				}
 				// 列項目名のcdt書式テーブル
 				uint unFormatNo = 0;
-				if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.eCrossColumn, unCol, ref unFormatNo) == true)
+				if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, unCol, ref unFormatNo) == true)
 				{
 					// 1オリジンに直す
 					int crosscol = (int)unCol + 1;
@@ -1896,10 +1879,10 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 			}
-			GetTotalItemName(CImportHelper.ECrossDir.eCrossRow, 0, out strData);
+			GetTotalItemName(CImportHelper.ECrossDir.HSM_ROW, 0, out strData);
 			cCrossData.ColumnItemName.Add(strData);
 			uint unColTotalFormatNo = 0;
-			if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.eCrossColumn, cViewDelegateData.ColCount, ref unColTotalFormatNo) == true)
+			if (CImportHelper.CrossGetHitConditionalFormatForRowColItemNameCell(CImportHelper.ECrossDir.HSM_COL, cViewDelegateData.ColCount, ref unColTotalFormatNo) == true)
 			{
 				// 総計列は最終列の次
 				int totalcrosscol = (int)cViewDelegateData.ColCount +1 ;
@@ -1945,7 +1928,7 @@ namespace DRAVAVEX.DorriNia
 								{
 									cCrossData.CellCondition[unCellRrow][unCellCol] = (int)unConditionNo;
 								}
-								System.Drawing.Color SaveRgb =System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eCross, unConditionNo)); 
+								System.Drawing.Color SaveRgb =System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionNo)); 
 								// Red text marks a negative value only when it differs from the
 								// back colour of the hit condition.
 								if (rgb.ToArgb() == System.Drawing.Color.Red.ToArgb() && rgb.ToArgb() != SaveRgb.ToArgb() )
@@ -1987,7 +1970,7 @@ namespace DRAVAVEX.DorriNia
 						// seg=0からなので+1する
 						int unCellCol = (int)(cViewDelegateData.ColCount * cViewDelegateData.ColSumCount + unCol2) + 1;
 						int unCellRrow = (int)(unRow * cViewDelegateData.RowSumCount + unRowSum) + 1;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.eCrossColumn, unRow, unRowSum, unCol2, ref unConditionNo) == true)
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL, unRow, unRowSum, unCol2, ref unConditionNo) == true)
 						{
 							if (!cCrossData.CellCondition.ContainsKey(unCellRrow))
 							{
@@ -2001,7 +1984,7 @@ namespace DRAVAVEX.DorriNia
 							{
 								cCrossData.CellCondition[unCellRrow][unCellCol] = (int)unConditionNo;
 							}
-							System.Drawing.Color SaveRgb = System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eCross, unConditionNo)); 
+							System.Drawing.Color SaveRgb = System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionNo)); 
 							if (rgb.ToArgb() == System.Drawing.Color.Red.ToArgb() && rgb.ToArgb() != SaveRgb.ToArgb())
 							{
 								if (!cCrossData.MinusInfo.ContainsKey(unCellRrow))
@@ -2054,7 +2037,7 @@ namespace DRAVAVEX.DorriNia
 						// Total lines come after all regular lines. With RowCount 5 and
 						// RowSumCount 2, the first total line is 11.
 						int unCellRrow = (int)(cViewDelegateData.RowCount * cViewDelegateData.RowSumCount + unRow) + 1;
-						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.eCrossRow, unCol, unRow, unColSum, ref unConditionNo) == true)
+						if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_ROW, unCol, unRow, unColSum, ref unConditionNo) == true)
 						{
 							if (!cCrossData.CellCondition.ContainsKey(unCellRrow))
 							{
@@ -2068,7 +2051,7 @@ namespace DRAVAVEX.DorriNia
 							{
 								cCrossData.CellCondition[unCellRrow][unCellCol] = (int)unConditionNo;
 							}
-							System.Drawing.Color SaveRgb = System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eCross, unConditionNo)); 
+							System.Drawing.Color SaveRgb = System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionNo)); 
 							if (rgb.ToArgb() == System.Drawing.Color.Red.ToArgb() && rgb.ToArgb() != SaveRgb.ToArgb())
 							{
 								if (!cCrossData.MinusInfo.ContainsKey(unCellRrow))
@@ -2123,7 +2106,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							cCrossData.CellCondition[unCellRrow][unCellCol] = (int)unConditionNo;
 						}
-						System.Drawing.Color SaveRgb = System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.eCross, unConditionNo)); 
+						System.Drawing.Color SaveRgb = System.Drawing.Color.FromArgb((int)CImportHelper.hsmGetBackColorConditionalFormatStyle(CImportHelper.ESumTable.SUMTABLE_CROSS, unConditionNo)); 
 						if (rgb.ToArgb() == System.Drawing.Color.Red.ToArgb() && rgb.ToArgb() != SaveRgb.ToArgb())
 						{
 							if (!cCrossData.MinusInfo.ContainsKey(unCellRrow))
@@ -2180,14 +2163,14 @@ namespace DRAVAVEX.DorriNia
 			
 			IntPtr IPbyAnsiPtr = IntPtr.Zero;
 			int iScale = 0;
-			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.eCross, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.eSepStrNewLine, CImportHelper.ESeparateStr.eSepStrTab, 0) == true)
+			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.SUMTABLE_CROSS, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.HSM_SEPSTR_CRLF, CImportHelper.ESeparateStr.HSM_SEPSTR_BLANK, 0) == true)
 			{
 				if (IPbyAnsiPtr != IntPtr.Zero)
 				{
 					cCrossData.TargetData = Marshal.PtrToStringAnsi(IPbyAnsiPtr);
 				}
 			}
-			if (CImportHelper.hsmCrossGetDrillDownRouteString(CImportHelper.ECrossDir.eCrossBoth, out IPbyAnsiPtr, ref iScale) == true)
+			if (CImportHelper.hsmCrossGetDrillDownRouteString(CImportHelper.ECrossDir.HSM_ROWCOL, out IPbyAnsiPtr, ref iScale) == true)
 			{
 				String strRoute = Marshal.PtrToStringAnsi(IPbyAnsiPtr);
 				if (!string.IsNullOrEmpty(cCrossData.TargetData) && !string.IsNullOrEmpty(strRoute))
@@ -2215,14 +2198,14 @@ namespace DRAVAVEX.DorriNia
 			CViewGraphData cCrossGraphData = new CViewGraphData();
 			IntPtr IPbyAnsiPtr = IntPtr.Zero;
 			int iScale = 0;
-			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.eCross, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.eSepStrNewLine, CImportHelper.ESeparateStr.eSepStrTab, 0) == true)
+			if (CImportHelper.hsmGetTargetDataListString(CImportHelper.ESumTable.SUMTABLE_CROSS, out IPbyAnsiPtr, ref iScale, CImportHelper.ESeparateStr.HSM_SEPSTR_CRLF, CImportHelper.ESeparateStr.HSM_SEPSTR_BLANK, 0) == true)
 			{
 				if (IPbyAnsiPtr != IntPtr.Zero)
 				{
 					cCrossGraphData.TargetData = Marshal.PtrToStringAnsi(IPbyAnsiPtr);
 				}
 			}
-			if (CImportHelper.hsmCrossGetDrillDownRouteString(CImportHelper.ECrossDir.eCrossBoth, out IPbyAnsiPtr, ref iScale) == true)
+			if (CImportHelper.hsmCrossGetDrillDownRouteString(CImportHelper.ECrossDir.HSM_ROWCOL, out IPbyAnsiPtr, ref iScale) == true)
 			{
 				String strRoute = Marshal.PtrToStringAnsi(IPbyAnsiPtr);
 				if (!string.IsNullOrEmpty(cCrossGraphData.TargetData) && !string.IsNullOrEmpty(strRoute))
@@ -2231,8 +2214,8 @@ namespace DRAVAVEX.DorriNia
 				}
 			}
 
-			cCrossGraphData.RowItemCount = cAccessor.DataCountRow;
-			cCrossGraphData.ColumnItemCount = cAccessor.DataCountCol;
+			cCrossGraphData.RowItemCount = (uint)cAccessor.DataListRow.Count;
+			cCrossGraphData.ColumnItemCount = (uint)cAccessor.DataListCol.Count;
 			cCrossGraphData.RowItemName = cAccessor.DataListRow;
 			cCrossGraphData.ColumnItemName = cAccessor.DataListCol;
 			cCrossGraphData.NumericDataItem = cAccessor.NumDataItems;
@@ -2241,8 +2224,8 @@ namespace DRAVAVEX.DorriNia
 			cCrossGraphData.RowTotalValue = cAccessor.NumValuesRowTotal;
 			cCrossGraphData.ColumnTotalValue = cAccessor.NumValuesColTotal;
 
-			string[] HierarchyRow = cAccessor.HierarchyRow;
-			string[] HierarchyCol = cAccessor.HierarchyCol;
+			string[] HierarchyRow = cAccessor.HierarchyRow.ConvertAll(h => h.Name).ToArray();
+			string[] HierarchyCol = cAccessor.HierarchyCol.ConvertAll(h => h.Name).ToArray();
 			
 			cCrossGraphData.NumericStringValue = cAccessor.StrNumValues;
 			cCrossGraphData.RowTotalStringValue = cAccessor.StrNumValuesRowTotal;
@@ -2297,11 +2280,11 @@ namespace DRAVAVEX.DorriNia
 			// 行・列の項目ID取得
 			for(uint i = 0; i < unRowCount; ++i)
 			{
-				cViewDelegateData.RowItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.eCrossRow, i, 0));
+				cViewDelegateData.RowItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.HSM_ROW, i, 0));
 			}
 			for(uint i = 0; i < unColCount; ++i)
 			{
-				cViewDelegateData.ColumnItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.eCrossColumn, i, 0));
+				cViewDelegateData.ColumnItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.HSM_COL, i, 0));
 			}
 			long lEndPosition = m_dWriteViewDataMethod.Invoke(cFileStream, lStartPos, cViewDelegateData);
 
@@ -2321,14 +2304,14 @@ namespace DRAVAVEX.DorriNia
 			lStartPos = lEndPosition;
 
 			// クロスの列の匿名ＩＤの個数と実体を取得
-			uint unColumnNamelessCount = CImportHelper.hsmCrossGetCountOfCndCllMembers(CImportHelper.ECrossDir.eCrossColumn);
+			uint unColumnNamelessCount = CImportHelper.hsmCrossGetCountOfCndCllMembers(CImportHelper.ECrossDir.HSM_COL);
 			uint[] punColumnNameless = new uint[unColumnNamelessCount];
-			CImportHelper.hsmCrossGetMemberBtnIDListOfCndCll(CImportHelper.ECrossDir.eCrossColumn, punColumnNameless, ref unColumnNamelessCount);
+			CImportHelper.hsmCrossGetMemberBtnIDListOfCndCll(CImportHelper.ECrossDir.HSM_COL, punColumnNameless, ref unColumnNamelessCount);
                 
 			// クロスの行列匿名ＩＤの個数と実体を取得
-			uint unRowNamelessCount = CImportHelper.hsmCrossGetCountOfCndCllMembers(CImportHelper.ECrossDir.eCrossRow);
+			uint unRowNamelessCount = CImportHelper.hsmCrossGetCountOfCndCllMembers(CImportHelper.ECrossDir.HSM_ROW);
 			uint[] punRowNameless = new uint[unRowNamelessCount];
-			CImportHelper.hsmCrossGetMemberBtnIDListOfCndCll(CImportHelper.ECrossDir.eCrossRow, punRowNameless, ref unRowNamelessCount);
+			CImportHelper.hsmCrossGetMemberBtnIDListOfCndCll(CImportHelper.ECrossDir.HSM_ROW, punRowNameless, ref unRowNamelessCount);
 
 			// 列階層に移動していて、まだ下への階層がある場合は下に移動する
 			if (unColumnNowHierarchy < unColumnHierarchyCount)
@@ -2430,11 +2413,11 @@ namespace DRAVAVEX.DorriNia
 
 			for (uint i = 0; i < unRowCount; ++i)
 			{
-				cViewDelegateData.RowItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.eCrossRow, i, 0));
+				cViewDelegateData.RowItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.HSM_ROW, i, 0));
 			}
 			for (uint i = 0; i < unColCount; ++i)
 			{
-				cViewDelegateData.ColumnItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.eCrossColumn, i, 0));
+				cViewDelegateData.ColumnItemID.Add(CImportHelper.hsmCrossGetItemDataID(CImportHelper.ECrossDir.HSM_COL, i, 0));
 			}
 
 			long lEndPosition = m_dWriteViewDataMethod.Invoke(cFileStream, lStartPos, cViewDelegateData);
@@ -2468,11 +2451,11 @@ namespace DRAVAVEX.DorriNia
 
 				// previosの%notpreviousを再現するために追加
 				// 行匿名IDの開始者、実体取得
-				uint unRowNamelessMemberCount = CImportHelper.hsmCrossGetCountOfCndCllMembers(CImportHelper.ECrossDir.eCrossRow);
+				uint unRowNamelessMemberCount = CImportHelper.hsmCrossGetCountOfCndCllMembers(CImportHelper.ECrossDir.HSM_ROW);
 				if( 0 < unRowNamelessMemberCount )
 				{
 					uint[] unRowNamelessMemberList = new uint[unRowNamelessMemberCount];
-					if( CImportHelper.hsmCrossGetMemberBtnIDListOfCndCll(CImportHelper.ECrossDir.eCrossRow, unRowNamelessMemberList, ref unRowNamelessMemberCount) )
+					if( CImportHelper.hsmCrossGetMemberBtnIDListOfCndCll(CImportHelper.ECrossDir.HSM_ROW, unRowNamelessMemberList, ref unRowNamelessMemberCount) )
 					{
 						for (uint i = 0; i < unRowNamelessMemberCount; ++i)
 						{
@@ -2494,7 +2477,7 @@ namespace DRAVAVEX.DorriNia
 		// 出力処理
 		public SCOutputCommon.ERet WritePartFile(string PartFilePath, SCPartFile.EViewType eViewType, SCPartFile.EExpressGraphType eExpressGraphType, string TemplateComment, uint unRowDepth, uint unColDepth, bool fUseDataSelector, uint unSelectorTargetBtnClsId, uint unPartsId)
 		{
-			SCOutputCommon.ERet eRetOutputValue = SCOutputCommon.ERet.eValueError;
+			SCOutputCommon.ERet eRetOutputValue = SCOutputCommon.ERet.ERR_OUTPUT;
 
 			// ヘッダ情報取得
 			if (GetHeaderInfo(eViewType, unRowDepth, unColDepth, eExpressGraphType, TemplateComment))
@@ -2505,7 +2488,7 @@ namespace DRAVAVEX.DorriNia
 					// アウトプットパートファイル書き込み
 					if (WriteHeaderPartFile(PartFilePath, eViewType, eExpressGraphType))
 					{
-						eRetOutputValue = SCOutputCommon.ERet.eSucceed;
+						eRetOutputValue = SCOutputCommon.ERet.ERR_NONE;
 					}
 				}
 			}
@@ -2570,7 +2553,7 @@ namespace DRAVAVEX.DorriNia
             cListHeaderInfo = m_cListHeaderInfo;
 
             // The shown code always reports success.
-            return SCOutputCommon.ERet.eSucceed;
+            return SCOutputCommon.ERet.ERR_NONE;
         }
 
 		/// <summary>

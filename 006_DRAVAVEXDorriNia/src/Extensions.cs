@@ -1,4 +1,4 @@
-using SCPartFile;
+using static DRAVAVEX.DorriNia.SCPartFile;
 
 namespace DRAVAVEX.DorriNia
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using DRAVAVEX.dnaExcelProc;
 
 namespace DRAVAVEX.DorriNia {
     /// <summary>

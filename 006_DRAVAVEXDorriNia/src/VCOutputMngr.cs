@@ -114,8 +114,8 @@ namespace DRAVAVEX.DorriNia
 				this.Italic = false;
 				this.FontName = string.Empty;
 				this.FontSize = 0;
-				this.HorizontalAlign = CImportHelper.EHorizontalAlign.NONE;
-				this.VirticalAlign = CImportHelper.EVirticalAlign.NONE;
+				this.HorizontalAlign = CImportHelper.EHorizontalAlign.HSM_HALIGN_DEFAULT;
+				this.VirticalAlign = CImportHelper.EVirticalAlign.HSM_VALIGN_DEFAULT;
 				this.WhiteSpace = CFormat.EWhiteSpace.NORMAL;
 			}
 
@@ -233,7 +233,7 @@ namespace DRAVAVEX.DorriNia
 					this.Delimiter = STR_COMMA;
 					break;
 
-				case SCOutputCommon.EFormat.TSV:
+				case SCOutputCommon.EFormat.TEXT:
 					this.Delimiter = STR_TAB;
 					break;
 				}
@@ -1045,9 +1045,9 @@ namespace DRAVAVEX.DorriNia
 			// a graph (ExpressGraphType), and then on whether it is a cross or list report
 			// (ViewType).
 			CPartFileInfo PartFile = new CPartFileInfo(PartFilePath);
-			if (CImportHelper.EViewDivide.VIEW == PartFile.ExpressGraphType)
+			if (SCPartFile.EExpressGraphType.NONE == PartFile.ExpressGraphType)
 			{
-				if (CImportHelper.EPartViewType.CROSS == PartFile.ViewType)
+				if (SCPartFile.EViewType.CROSS == PartFile.ViewType)
 				{
 					PartFile.GetViewInstance(out ViewInfo);
 					ViewInfo.GetViewData(out RowTitleList, out ColumnTitleList, out TitleDepthCount);
@@ -1097,7 +1097,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			else
 			{
-				if (CImportHelper.EPartViewType.CROSS == PartFile.ViewType)
+				if (SCPartFile.EViewType.CROSS == PartFile.ViewType)
 				{
 					// The cross chart spec is fetched from the shared CChartMngr instance before
 					// the view graph is taken from the part file.

@@ -1333,10 +1333,11 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>一覧表 (保持している表) の行数</summary>
-        public static void ListGetDisplayRowCount(ref uint unCount)
+        public static bool ListGetDisplayRowCount(ref uint unCount)
         {
             CEngineList list = EngineList();
             unCount = list == null ? 0u : (uint)list.Rows.Count;
+            return list != null;
         }
 
         /// <summary>一覧表の列の見出しと属性 (数値の列は HSM_ATRB_NUM)</summary>

@@ -594,23 +594,23 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
-        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim)
+        public static uint CrossGetRowHierarchy(uint[] pnIds, uint nDim)
         {
             CEngineCross cross = EngineCross();
             if (cross == null) return 0;
-            if (pnIds == null) return cross.RowCols.Count;
-            int n = 0;
-            for (; n < cross.RowCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.RowCols[n];
+            if (pnIds == null) return (uint)cross.RowCols.Count;
+            uint n = 0;
+            for (; n < cross.RowCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.RowCols[(int)n];
             return n;
         }
 
-        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim)
+        public static uint CrossGetColumnHierarchy(uint[] pnIds, uint nDim)
         {
             CEngineCross cross = EngineCross();
             if (cross == null) return 0;
-            if (pnIds == null) return cross.ColCols.Count;
-            int n = 0;
-            for (; n < cross.ColCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.ColCols[n];
+            if (pnIds == null) return (uint)cross.ColCols.Count;
+            uint n = 0;
+            for (; n < cross.ColCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.ColCols[(int)n];
             return n;
         }
 

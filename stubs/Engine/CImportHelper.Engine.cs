@@ -17,9 +17,9 @@
 //   CImportHelper.EngineLoadCrossTable(csvPath, nRowLevels, nColLevels)   the first nRowLevels columns are the
 //     row hierarchy, the next nColLevels the column hierarchy, numeric columns the sum items; or the same from
 //     arrays: EngineLoadCrossTable(header, records, nRowLevels, nColLevels). Returns the table; its fields
-//     TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
+//     Title, TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
 //     SumItemsInRows (sum items side by side down the rows) set the layout.
-//   CImportHelper.EngineLoadList(csvPath) / EngineLoadList(header, records).
+//   CImportHelper.EngineLoadList(csvPath) / EngineLoadList(header, records); its field Title is the table's title.
 //   CImportHelper.EngineSetSumItemFormat(sumItemId, comma, decimals, minusMark): the display format of a sum item.
 //   Without a loaded table, the cross table is built from the source data file the caller opened
 //   (SetPathSourceDataFile): text columns alternately row and column hierarchy; the list is then that file's records.
@@ -123,6 +123,8 @@ namespace DRAVAVEX.DorriNia
             public List<int> RowCols = new List<int>();
             public List<int> ColCols = new List<int>();
             public List<int> NumCols = new List<int>();
+            /// <summary>集計表の表題</summary>
+            public string Title = string.Empty;
             /// <summary>合計の名称</summary>
             public string TotalName = "合計";
             /// <summary>合計を先頭 (行: 上, 列: 左) に置く (HSM_PATLIST_TOP)</summary>
@@ -143,6 +145,8 @@ namespace DRAVAVEX.DorriNia
             public List<string> Header = new List<string>();
             public List<List<string>> Rows = new List<List<string>>();
             public List<int> NumCols = new List<int>();
+            /// <summary>集計表の表題</summary>
+            public string Title = string.Empty;
         }
 
         private static bool IsEngineNumber(string str, out double d)
