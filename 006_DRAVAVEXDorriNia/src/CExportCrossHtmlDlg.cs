@@ -70,19 +70,19 @@ namespace DRAVAVEX.DorriNia
 
             // HTML出力 クロス集計表 ユーザ設定ファイルを保存するか
             int iUseDefault;
-            // Only a stored value of 0 selects NO_SAVE; any other value selects SAVE. In NO_SAVE
-            // mode the dialog restores and writes the user settings. In SAVE mode it shows the
+            // Only a stored value of 0 selects SAVE; any other value selects NONE. In SAVE
+            // mode the dialog restores and writes the user settings. In NONE mode it shows the
             // defaults and never writes them back.
             m_cRegInf.GetDefaultHtmlCrossUseDefault(out iUseDefault);
             if (iUseDefault == NOT_CHECKED)
             {
-                // ユーザ設定ファイルを保存しない
+                // 前回の設定を使い、ユーザ設定ファイルを保存する
                 m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
             }
             else
             {
-                // ユーザ設定ファイルを保存する
-                m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
+                // 既定の設定を使い、ユーザ設定ファイルを保存しない
+                m_eUserSaveFlag = EExportSaveUserSetting.NONE;
             }
 
             // コントロール初期化

@@ -71,15 +71,15 @@ namespace DRAVAVEX.DorriNia
 
 		private void Initial(string TemporaryFolderPath)
 		{
-			string targetPath = Path.Combine(TemporaryFolderPath, "App\\dnaOutputProc");
+			string targetPath = Path.Combine(TemporaryFolderPath, "App", "dnaOutputProc");
 
 			// テンポラリフォルダ生成
 			// アプリ毎に作成したフォルダを割り当てる
 			do{
 				// Random names are retried until no directory of that name exists. The trailing
-				// backslash makes GetDirectoryName return the folder itself rather than its
+				// separator makes GetDirectoryName return the folder itself rather than its
 				// parent.
-				m_TemporaryFolderPath = Path.Combine(targetPath, Path.GetRandomFileName() )+ "\\";
+				m_TemporaryFolderPath = Path.Combine(targetPath, Path.GetRandomFileName() )+ Path.DirectorySeparatorChar;
 			}while( Directory.Exists( Path.GetDirectoryName(m_TemporaryFolderPath) ));
 			
 			Directory.CreateDirectory( Path.GetDirectoryName(m_TemporaryFolderPath) );
@@ -2014,7 +2014,7 @@ namespace DRAVAVEX.DorriNia
 						}
 					}
 					// 改行コードの付加
-					sbSumData.Append(Environment.NewLine);
+					sbSumData.Append("\r\n");		// 部品ファイルの行区切りは CRLF (読む側 CViewInfo が "\r\n" で分ける)
 				}
 			}
 			// 行方向合計値
@@ -2136,7 +2136,7 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 				// 改行コードの付加
-				sbSumData.Append(Environment.NewLine);
+				sbSumData.Append("\r\n");
 			}
 			cCrossData.ViewData=sbSumData.ToString();
 

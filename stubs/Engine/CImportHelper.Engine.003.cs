@@ -24,25 +24,36 @@ namespace DRAVAVEX.DorriNia
 
         #region 表示書式 (Cross/List)
         public static int CrossGetDispFormBgcolor(EKindDispForm eKind) { return Answer("CrossGetDispFormBgcolor", 1, System.Drawing.Color.White.ToArgb(), eKind); }
-        public static IntPtr CrossGetDispFormFontName(EKindDispForm eKind) { return EngineStore.NativeString(Answer<string>("CrossGetDispFormFontName", 1, null, eKind)); }
-        public static double CrossGetDispFormFontSize(EKindDispForm eKind) { return Answer("CrossGetDispFormFontSize", 1, 0.0, eKind); }
+        public static IntPtr CrossGetDispFormFontName(EKindDispForm eKind) { return EngineStore.NativeString(Answer<string>("CrossGetDispFormFontName", 1, null, eKind) ?? (EngineCross() == null ? null : EngineCross().FontName)); }
+        public static double CrossGetDispFormFontSize(EKindDispForm eKind) { return Answer("CrossGetDispFormFontSize", 1, EngineCross() == null ? 0.0 : EngineCross().FontSize, eKind); }
         public static int CrossGetDispFormHAlign(EKindDispForm eKind) { return Answer("CrossGetDispFormHAlign", 1, (int)EHorizontalAlign.HSM_HALIGN_DEFAULT, eKind); }
         public static int CrossGetDispFormVAlign(EKindDispForm eKind) { return Answer("CrossGetDispFormVAlign", 1, (int)EVirticalAlign.HSM_VALIGN_DEFAULT, eKind); }
-        public static IntPtr CrossGetValuesCellFontName() { return EngineStore.NativeString(Answer<string>("CrossGetValuesCellFontName", 0, null)); }
-        public static double CrossGetValuesCellFontSize() { return Answer("CrossGetValuesCellFontSize", 0, 0.0); }
+        public static IntPtr CrossGetValuesCellFontName() { return EngineStore.NativeString(Answer<string>("CrossGetValuesCellFontName", 0, null) ?? (EngineCross() == null ? null : EngineCross().FontName)); }
+        public static double CrossGetValuesCellFontSize() { return Answer("CrossGetValuesCellFontSize", 0, EngineCross() == null ? 0.0 : EngineCross().FontSize); }
 
         public static bool ListGetDispFormFontName(uint unColID, EDataAttribute eAttribute, out IntPtr ptrFontName)
         {
             object[] v;
             bool f = EngineStore.TryGet("ListGetDispFormFontName", out v, unColID, eAttribute);
             ptrFontName = f ? EngineStore.NativeString(v[2]) : IntPtr.Zero;
+            if (!f && EngineList() != null && unColID < EngineList().Header.Count)
+            {
+                // 表示書式が与えられていない列は、保持している表のフォント
+                ptrFontName = EngineStore.NativeString(EngineList().FontName);
+                return true;
+            }
             return f;
         }
 
         public static bool ListGetDispFormFontSize(uint unColID, EDataAttribute eAttribute, ref double dFontSize)
         {
             object[] v;
-            if (!EngineStore.TryGet("ListGetDispFormFontSize", out v, unColID, eAttribute)) return false;
+            if (!EngineStore.TryGet("ListGetDispFormFontSize", out v, unColID, eAttribute))
+            {
+                if (EngineList() == null || unColID >= EngineList().Header.Count) return false;
+                dFontSize = EngineList().FontSize;
+                return true;
+            }
             dFontSize = (double)v[2];
             return true;
         }

@@ -119,8 +119,16 @@ namespace DRAVAVEX.DorriNia
             return string.IsNullOrEmpty(strTitle) ? IntPtr.Zero : EngineStore.NativeString(strTitle);
         }
 
-        public static IntPtr hsmGetTitleFontName(ESumTable eSumTable) { return EngineStore.NativeString(EngineStore.Get<string>("hsmGetTitleFontName", null, eSumTable)); }
-        public static double hsmGetTitleFontSize(ESumTable eSumTable) { return EngineStore.Get("hsmGetTitleFontSize", 0.0, eSumTable); }
+        /// <summary>表題のフォント: 与えられたもの、なければ保持している表のフォント</summary>
+        public static IntPtr hsmGetTitleFontName(ESumTable eSumTable) { return EngineStore.NativeString(EngineStore.Get<string>("hsmGetTitleFontName", null, eSumTable) ?? TableFont(eSumTable).Key); }
+        public static double hsmGetTitleFontSize(ESumTable eSumTable) { return EngineStore.Get("hsmGetTitleFontSize", TableFont(eSumTable).Value, eSumTable); }
+
+        private static KeyValuePair<string, double> TableFont(ESumTable eSumTable)
+        {
+            if (eSumTable == ESumTable.SUMTABLE_LIST) { CEngineList list = EngineList(); return list == null ? default(KeyValuePair<string, double>) : new KeyValuePair<string, double>(list.FontName, list.FontSize); }
+            CEngineCross cross = EngineCross();
+            return cross == null ? default(KeyValuePair<string, double>) : new KeyValuePair<string, double>(cross.FontName, cross.FontSize);
+        }
         public static EHorizontalAlign hsmGetTitleHAlign(ESumTable eSumTable) { return EngineStore.Get("hsmGetTitleHAlign", EHorizontalAlign.HSM_HALIGN_DEFAULT, eSumTable); }
 
         /// <summary>付帯情報 (見出しとデータ)。行・列はその階層の項目名を並べる; ほかは与えられたもの</summary>

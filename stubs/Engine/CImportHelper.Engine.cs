@@ -10,16 +10,17 @@
 //     A cell value is the sum of the records under its row and column headers; uint.MaxValue as a row or
 //     column number means all of them (the totals). Views: the normal view shows the current drill floor
 //     (hsmCrossDrillDown/Up), the export view (hsmCrossExp*) the hierarchy down to the depth given to
-//     hsmCrossCreateExportView (all levels when none was given).
+//     hsmCrossCreateExportView (all levels when none was given), each expanded header followed by its inner
+//     total (a shorter header: the parent's names only; its cells sum the parent's records).
 //   List: records with a header row; a column is numeric (HSM_ATRB_NUM, its ID the column number) when every
 //     cell is a number, otherwise a button item (HSM_ATRB_BTN).
 // Loading (examples and tests):
 //   CImportHelper.EngineLoadCrossTable(csvPath, nRowLevels, nColLevels)   the first nRowLevels columns are the
 //     row hierarchy, the next nColLevels the column hierarchy, numeric columns the sum items; or the same from
 //     arrays: EngineLoadCrossTable(header, records, nRowLevels, nColLevels). Returns the table; its fields
-//     Title, TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
+//     Title, FontName/FontSize (display format), TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
 //     SumItemsInRows (sum items side by side down the rows) set the layout.
-//   CImportHelper.EngineLoadList(csvPath) / EngineLoadList(header, records); its field Title is the table's title.
+//   CImportHelper.EngineLoadList(csvPath) / EngineLoadList(header, records); its fields Title and FontName/FontSize.
 //   CImportHelper.EngineSetSumItemFormat(sumItemId, comma, decimals, minusMark): the display format of a sum item.
 //   Without a loaded table, the cross table is built from the source data file the caller opened
 //   (SetPathSourceDataFile): text columns alternately row and column hierarchy; the list is then that file's records.
@@ -125,6 +126,9 @@ namespace DRAVAVEX.DorriNia
             public List<int> NumCols = new List<int>();
             /// <summary>集計表の表題</summary>
             public string Title = string.Empty;
+            /// <summary>表示書式のフォント (見出しと値)</summary>
+            public string FontName = "Meiryo UI";
+            public double FontSize = 9.0;
             /// <summary>合計の名称</summary>
             public string TotalName = "合計";
             /// <summary>合計を先頭 (行: 上, 列: 左) に置く (HSM_PATLIST_TOP)</summary>
@@ -147,6 +151,9 @@ namespace DRAVAVEX.DorriNia
             public List<int> NumCols = new List<int>();
             /// <summary>集計表の表題</summary>
             public string Title = string.Empty;
+            /// <summary>表示書式のフォント</summary>
+            public string FontName = "Meiryo UI";
+            public double FontSize = 9.0;
         }
 
         private static bool IsEngineNumber(string str, out double d)
@@ -283,16 +290,19 @@ namespace DRAVAVEX.DorriNia
             return path;
         }
 
-        /// <summary>見出しの並び (上位の階層から、先に現れた順にまとめる)。prefix の長さ nDepth まで</summary>
-        private static List<string[]> EngineHeaders(List<List<string>> rows, List<int> levels, int nDepth)
+        /// <summary>
+        /// 見出しの並び (上位の階層から、先に現れた順にまとめる)。prefix の長さ nDepth まで。
+        /// fSubtotals: 展開した見出しの後にその内部合計の見出し (上位の段までの短い並び) を置く (出力用ビュー)
+        /// </summary>
+        private static List<string[]> EngineHeaders(List<List<string>> rows, List<int> levels, int nDepth, bool fSubtotals = false)
         {
             List<string[]> result = new List<string[]>();
             if (levels.Count == 0 || nDepth <= 0) { result.Add(new string[0]); return result; }
-            EngineGroup(rows, levels, 0, Math.Min(nDepth, levels.Count), new List<string>(), result);
+            EngineGroup(rows, levels, 0, Math.Min(nDepth, levels.Count), new List<string>(), result, fSubtotals);
             return result;
         }
 
-        private static void EngineGroup(List<List<string>> rows, List<int> levels, int nLevel, int nDepth, List<string> prefix, List<string[]> result)
+        private static void EngineGroup(List<List<string>> rows, List<int> levels, int nLevel, int nDepth, List<string> prefix, List<string[]> result, bool fSubtotals)
         {
             List<string> labels = new List<string>();
             foreach (List<string> r in rows) if (!labels.Contains(r[levels[nLevel]])) labels.Add(r[levels[nLevel]]);
@@ -300,7 +310,11 @@ namespace DRAVAVEX.DorriNia
             {
                 prefix.Add(label);
                 if (nLevel + 1 >= nDepth) result.Add(prefix.ToArray());
-                else EngineGroup(rows.FindAll(r => r[levels[nLevel]] == label), levels, nLevel + 1, nDepth, prefix, result);
+                else
+                {
+                    EngineGroup(rows.FindAll(r => r[levels[nLevel]] == label), levels, nLevel + 1, nDepth, prefix, result, fSubtotals);
+                    if (fSubtotals) result.Add(prefix.ToArray());
+                }
                 prefix.RemoveAt(prefix.Count - 1);
             }
         }
@@ -334,7 +348,7 @@ namespace DRAVAVEX.DorriNia
             if (fExp)
             {
                 uint unDepth = eDir == ECrossDir.HSM_COL ? cross.ExpColDepth : cross.ExpRowDepth;
-                return EngineHeaders(cross.Rows, levels, unDepth == 0 ? levels.Count : (int)unDepth);
+                return EngineHeaders(cross.Rows, levels, unDepth == 0 ? levels.Count : (int)unDepth, true);
             }
             int nFloor = Math.Min(CrossDrillPath(eDir).Count, Math.Max(0, levels.Count - 1));
             return EngineHeaders(CrossCurrentRows(cross), levels, nFloor + 1);
@@ -354,10 +368,11 @@ namespace DRAVAVEX.DorriNia
         private static uint CrossSpan(ECrossDir eDir, bool fExp, ref uint unNo, uint unFloor)
         {
             List<string[]> axis = CrossAxis(eDir, fExp);
-            if (unNo >= axis.Count) return 1;
+            if (unNo >= axis.Count || unFloor >= axis[(int)unNo].Length) return 1;
+            // 同じ結合: floor 段目までの名前がすべて同じ (内部合計の短い並びは、その段より下では結合しない)
             Func<int, int, bool> same = (a, b) =>
             {
-                for (int f = 0; f <= unFloor && f < axis[a].Length; f++) if (axis[a][f] != axis[b][f]) return false;
+                for (int f = 0; f <= unFloor; f++) if (f >= axis[a].Length || f >= axis[b].Length || axis[a][f] != axis[b][f]) return false;
                 return true;
             };
             int nFirst = (int)unNo, nLast = (int)unNo;

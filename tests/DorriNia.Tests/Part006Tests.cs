@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DRAVAVEX.DorriNia;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>
+    /// 006 (dnaOutputProc): the output managers write the cross table and list the engine stand-in holds
+    /// (text, clipboard, HTML, Excel, chart, web-report part file), and the layout rules they rest on.
+    /// </summary>
+    public class Part006Tests : IDisposable
+    {
+        private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "p006_" + Guid.NewGuid().ToString("N"));
+        private static readonly Encoding SJIS = Encoding.GetEncoding(932);
+
+        public Part006Tests()
+        {
+            Directory.CreateDirectory(m_strDir);
+            typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic).GetMethod("Clear").Invoke(null, null);
+        }
+
+        public void Dispose()
+        {
+            typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic).GetMethod("Clear").Invoke(null, null);
+            Directory.Delete(m_strDir, true);
+        }
+
+        private string P(string name) { return Path.Combine(m_strDir, name); }
+
+        /// <summary>Sales by region and branch (rows) and year (columns).</summary>
+        private static CImportHelper.CEngineCross LoadCross()
+        {
+            CImportHelper.CEngineCross cross = CImportHelper.EngineLoadCrossTable(new[] { "地域", "支店", "年", "売上" }, new[]
+            {
+                new[] { "東日本", "東京", "2023年", "1200" }, new[] { "東日本", "東京", "2024年", "1500" },
+                new[] { "東日本", "仙台", "2023年", "300" },  new[] { "西日本", "大阪", "2024年", "800" },
+            }, 2, 1);
+            cross.Title = "売上集計";
+            return cross;
+        }
+
+        private static void LoadList()
+        {
+            CImportHelper.EngineLoadList(new[] { "支店", "商品", "金額" }, new[]
+            {
+                new[] { "東京", "りんご, 青森産", "1234.5" }, new[] { "大阪", "みかん \"特選\"", "-20" },
+            });
+        }
+
+        private string[] Lines(string strPath)
+        {
+            return File.ReadAllText(strPath, SJIS).TrimEnd('\r', '\n').Replace("\r\n", "\n").Split('\n');
+        }
+
+        private static ISheet FirstSheet(string strPath)
+        {
+            using (FileStream fs = File.OpenRead(strPath)) return WorkbookFactory.Create(fs).GetSheetAt(0);
+        }
+
+        private static string Cell(ISheet sheet, int nRow, int nCol)
+        {
+            IRow row = sheet.GetRow(nRow);
+            ICell cell = row == null ? null : row.GetCell(nCol);
+            return cell == null ? null : cell.CellType == CellType.Numeric ? cell.NumericCellValue.ToString() : cell.StringCellValue;
+        }
+
+        // ---- jobs ----
+
+        [Theory]
+        [InlineData(SCOutputCommon.EFormat.CSV, "cross.csv", ",")]
+        [InlineData(SCOutputCommon.EFormat.TEXT, "cross.txt", "\t")]
+        public void CrossToText_WritesTheCurrentFloorWithTotalsInShiftJis(SCOutputCommon.EFormat eFormat, string strName, string strSep)
+        {
+            LoadCross();
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.Format = eFormat;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToFile(P(strName)));
+
+            string[] lines = Lines(P(strName));
+            Assert.Equal(string.Join(strSep, "", "2023年", "2024年", "合計"), lines[0]);
+            Assert.StartsWith(string.Join(strSep, "西日本", "", "800"), lines[2]);
+            Assert.StartsWith("合計" + strSep, lines[3]);
+        }
+
+        [Fact]
+        public void CrossToClipboard_PutsTheTableOnTheClipboard()
+        {
+            LoadCross();
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CCrossOutputMngr().OutPutToClipBoard());
+
+            Assert.StartsWith(",2023年,2024年,合計", Clipboard.GetText());
+        }
+
+        [Fact]
+        public void CrossToHtml_WritesATableWithTheHeadingsAndValues()
+        {
+            LoadCross();
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CCrossOutputMngr().OutPutToHTML(P("cross.html")));
+
+            string html = File.ReadAllText(P("cross.html"), SJIS);
+            Assert.Contains("charset = Shift_JIS", html);
+            Assert.Contains("東日本", html);
+            Assert.Contains("3,800", html);
+        }
+
+        [Fact]
+        public void CrossToExcel_WritesHeadingsAndNumbers()
+        {
+            LoadCross();
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.ExportExcelKind = SCOutputCommon.EExportExcelKind.DATA_FORMAT;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToExcel(P("cross.xlsx")));
+
+            ISheet sheet = FirstSheet(P("cross.xlsx"));
+            Assert.Equal("2024年", Cell(sheet, 0, 2));
+            Assert.Equal("東日本", Cell(sheet, 1, 0));
+            Assert.Equal("1500", Cell(sheet, 1, 2));
+        }
+
+        [Fact]
+        public void ListToCsv_QuotesCommasAndQuotes()
+        {
+            LoadList();
+            CListOutputMngr mngr = new CListOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.CSV;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToFile(P("list.csv")));
+
+            Assert.Equal(new[] { "支店,商品,金額", "東京,\"りんご, 青森産\",\"1,234.5\"", "大阪,\"みかん \"\"特選\"\"\",-20" }, Lines(P("list.csv")));
+        }
+
+        [Fact]
+        public void ListToClipboardHtmlAndExcel_WriteTheSameRows()
+        {
+            LoadList();
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CListOutputMngr().OutPutToClipBoard());
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CListOutputMngr().OutPutToHTML(P("list.html")));
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CListOutputMngr().OutPutToExcel(P("list.xlsx")));
+
+            Assert.Contains("大阪,\"みかん \"\"特選\"\"\",-20", Clipboard.GetText());
+            Assert.Contains("みかん", File.ReadAllText(P("list.html"), SJIS));
+            ISheet sheet = FirstSheet(P("list.xlsx"));
+            Assert.Equal("-20", Cell(sheet, 2, 2));
+        }
+
+        [Fact]
+        public void LayeredCross_ToTextAndExcel_ExpandsTheRowHierarchy()
+        {
+            LoadCross();
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.CSV;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.LayerOutPutToFile(P("layer.csv"), 2, 1));
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CCrossOutputMngr().LayerOutPutToExcel(P("layer.xls"), 2, 1));
+
+            Assert.Equal(new[] { ",,2023年,2024年,合計", "東日本,東京,\"1,200\",\"1,500\",\"2,700\"", ",仙台,300,,300", "西日本,大阪,,800,800", "合計,,\"1,500\",\"2,300\",\"3,800\"" }, Lines(P("layer.csv")));
+            ISheet sheet = FirstSheet(P("layer.xls"));
+            Assert.Equal("仙台", Cell(sheet, 2, 1));
+        }
+
+        [Fact]
+        public void Chart_WritesTheImageAndItsHtmlPage()
+        {
+            LoadCross();
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
+            CImportHelper.SetUnlimitedCrossRow(true);
+            CImportHelper.SetUnlimitedCrossCol(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToChart(P("chart.png"), 400, 300, ImageFormat.Png));
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToHTMLforChart(P("chart.html"), "chart.png"));
+
+            using (Bitmap bmp = new Bitmap(P("chart.png"))) Assert.Equal(new Size(400, 300), bmp.Size);
+            Assert.Contains("chart.png", File.ReadAllText(P("chart.html"), SJIS));
+        }
+
+        [Fact]
+        public void PartFile_WrittenForTheCross_ReadsBackItsHeadingsAndCells()
+        {
+            LoadCross();
+            using (CWebReportOutputMngr mngr = new CWebReportOutputMngr())
+            {
+                Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.WritePartFile(P("cross.part"), SCPartFile.EViewType.CROSS, SCPartFile.EExpressGraphType.NONE, "月次", 2, 1, false, 0, 0));
+            }
+
+            CPartFileInfo part = new CPartFileInfo(P("cross.part"));
+            CViewInfo view;
+            Assert.True(part.GetViewInstance(out view));
+            List<string> rows, cols;
+            List<List<string>> data;
+            Assert.True(view.GetViewData(out rows, out cols, out data));
+            Assert.Equal("月次", part.Comment);
+            Assert.Equal(new[] { "東日本", "西日本", "合計" }, rows);
+            Assert.Equal(new[] { "2023年", "2024年", "合計" }, cols);
+            Assert.Equal(new[] { "", "800", "800" }, data[1]);
+        }
+    }
+}
