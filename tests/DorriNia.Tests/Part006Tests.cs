@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Text;
 using System.Windows.Forms;
 using DRAVAVEX.DorriNia;
@@ -169,6 +172,7 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { ",,2023年,2024年,合計", "東日本,東京,\"1,200\",\"1,500\",\"2,700\"", ",仙台,300,,300", "西日本,大阪,,800,800", "合計,,\"1,500\",\"2,300\",\"3,800\"" }, Lines(P("layer.csv")));
             ISheet sheet = FirstSheet(P("layer.xls"));
             Assert.Equal("仙台", Cell(sheet, 2, 1));
+            Assert.True(string.IsNullOrEmpty(Cell(sheet, 2, 0)));   // the spanned parent heading is written once
         }
 
         [Fact]
@@ -208,6 +212,154 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "東日本", "西日本", "合計" }, rows);
             Assert.Equal(new[] { "2023年", "2024年", "合計" }, cols);
             Assert.Equal(new[] { "", "800", "800" }, data[1]);
+        }
+
+        // ---- layout rules ----
+
+        [Theory]
+        [InlineData(false, ",仙台,300,,300")]
+        [InlineData(true, "東日本,仙台,300,,300")]
+        public void LayeredText_RepeatsASpannedHeadingOnlyInContinuationMode(bool fContinuation, string strSecondRow)
+        {
+            LoadCross();
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.CSV;
+            mngr.Continuation = fContinuation;
+
+            mngr.LayerOutPutToFile(P("layer.csv"), 2, 1);
+
+            Assert.Equal(strSecondRow, Lines(P("layer.csv"))[2]);
+        }
+
+        [Fact]
+        public void TotalsFirst_PutsTheTotalRowAboveTheData()
+        {
+            LoadCross().RowTotalFirst = true;
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.CSV;
+
+            mngr.OutPutToFile(P("cross.csv"));
+
+            string[] lines = Lines(P("cross.csv"));
+            Assert.StartsWith("合計,", lines[1]);
+            Assert.StartsWith("東日本,", lines[2]);
+        }
+
+        [Fact]
+        public void SumItemFormat_GivesTheExcelNumberFormatAndTheTextDigits()
+        {
+            LoadCross();
+            CImportHelper.EngineSetSumItemFormat(3, CImportHelper.EDisplayCamma.DISPLAY_CAMMA_DO, CImportHelper.EDecimalPoint.DECIMAL_POINT_SECOND, CImportHelper.EMinusMarkType.MINUS_MARK_TYPE_NONE);
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.TEXT;
+            mngr.ExportExcelKind = SCOutputCommon.EExportExcelKind.DATA_FORMAT;
+
+            mngr.OutPutToFile(P("cross.txt"));
+            mngr.OutPutToExcel(P("cross.xlsx"));
+
+            Assert.StartsWith("東日本\t1,500.00\t", Lines(P("cross.txt"))[1]);
+            Assert.Equal("#,##0.00;-#,##0.00", FirstSheet(P("cross.xlsx")).GetRow(1).GetCell(1).CellStyle.GetDataFormatString());
+        }
+
+        [Fact]
+        public void EncloseOption_QuotesEveryHeading()
+        {
+            LoadList();
+            CListOutputMngr mngr = new CListOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.CSV;
+            mngr.Enclose = true;
+
+            mngr.OutPutToFile(P("list.csv"));
+
+            Assert.Equal("\"支店\",\"商品\",\"金額\"", Lines(P("list.csv"))[0]);
+        }
+
+        [Fact]
+        public void ExcelPassword_WithNoExcel_Fails()
+        {
+            LoadCross();
+            new CCrossOutputMngr().OutPutToExcel(P("cross.xlsx"));
+
+            Assert.False(CCrossOutputMngr.SetPasswordToExcel(SCOutputCommon.EExecuteMode.SERVER, P("cross.xlsx"), "pw"));
+        }
+
+        // ---- dialogs ----
+
+        /// <summary>The desktop client (not in the repo) as the dialogs see it: every call is recorded.</summary>
+        private class ClientProxy : RealProxy
+        {
+            public readonly List<string> Calls = new List<string>();
+            public ClientProxy() : base(typeof(IActionFrm)) { }
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Calls.Add(call.MethodName);
+                return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static T F<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Clicks the button and returns the text of the message box it shows (closing it).</summary>
+        private static string ClickForMessage(Button button)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                timer.Stop();
+                box.Close();
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Stop();
+            return text;
+        }
+
+        [Fact]
+        public void OptionsDialog_SavesTheDefaults_AndTheTextDialogStartsFromThem()
+        {
+            LoadCross();
+            CRegistryParameterInf reg = new CRegistryParameterInf(new string[0]);
+            using (CExportOptionDlg dlg = new CExportOptionDlg(reg))
+            {
+                dlg.Show();
+                CExportCrossTextOptionControl options = F<CExportCrossTextOptionControl>(dlg, "ectocTextCross");
+                F<CheckBox>(options, "chkbDoubleQuotation").Checked = true;
+                F<CheckBox>(F<CCrossOptionControl>(options, "CrossOptionControl"), "chkbAddInfo_Title").Checked = true;
+                F<CExportDefaultSettingControl>(dlg, "edscTextCross").ExportSaveUserSetting = SCOutputCommon.EExportSaveUserSetting.NONE;
+                F<Button>(dlg, "btnOK").PerformClick();
+            }
+            int nTitle, nQuote;
+            Assert.True(reg.GetDefaultTextCrossOptionTitle(out nTitle) && reg.GetDefaultTextCrossDoubleQuotation(out nQuote));
+            Assert.Equal(1, nTitle);
+
+            using (CExportCrossTextDlg dlg = new CExportCrossTextDlg(reg, (IActionFrm)new ClientProxy().GetTransparentProxy()))
+            {
+                dlg.Show();
+                CExportCrossTextOptionControl options = F<CExportCrossTextOptionControl>(dlg, "etocOptions");
+                Assert.True(F<CheckBox>(F<CCrossOptionControl>(options, "CrossOptionControl"), "chkbAddInfo_Title").Checked);
+                Assert.True(F<CheckBox>(options, "chkbDoubleQuotation").Checked);
+            }
+        }
+
+        [Fact]
+        public void TextDialog_WithNoOutputPath_AsksForThePath()
+        {
+            LoadCross();
+            ClientProxy client = new ClientProxy();
+            using (CExportCrossTextDlg dlg = new CExportCrossTextDlg(new CRegistryParameterInf(new string[0]), (IActionFrm)client.GetTransparentProxy()))
+            {
+                dlg.Show();
+
+                Assert.Equal("出力するファイルのパスを指定してください。", ClickForMessage(F<Button>(dlg, "btnOK")));
+            }
         }
     }
 }
