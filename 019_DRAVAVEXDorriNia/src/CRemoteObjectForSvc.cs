@@ -200,7 +200,8 @@ namespace DRAVAVEX.DorriNia
         public static void GetIpcClientObjectForService(out IpcClientChannel cIpcClientChannel)
         {
             cIpcClientChannel = new IpcClientChannel();
-            ChannelServices.RegisterChannel(cIpcClientChannel, true);
+            // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
+            ChannelServices.RegisterChannel(cIpcClientChannel, Type.GetType("Mono.Runtime") == null);
         }
 
         /// <summary>
@@ -350,6 +351,14 @@ namespace DRAVAVEX.DorriNia
                 bRes = m_ReadSystemFileEvent();
             }
             return bRes;
+        }
+
+        // Never expires: dneSvcV4 sets LifetimeServices.LeaseTime to zero, which .NET reads as an
+        // infinite lease but Mono as one already over, dropping the object at once. A null lease
+        // is infinite on both.
+        public override object InitializeLifetimeService()
+        {
+            return null;
         }
 
         public bool SvrMngrForceDisConnect(int nLogOnID)

@@ -107,6 +107,20 @@ namespace DRAVAVEX.DorriNia
                 }
             }
 
+            /// <summary>名前が strPrefix で始まる値を忘れる (印刷設定の初期化など)</summary>
+            public static void RemoveByPrefix(string strPrefix)
+            {
+                lock (s_Lock)
+                {
+                    List<string> keys = new List<string>();
+                    foreach (string key in s_Values.Keys)
+                    {
+                        if (key.StartsWith(strPrefix, StringComparison.Ordinal)) keys.Add(key);
+                    }
+                    foreach (string key in keys) s_Values.Remove(key);
+                }
+            }
+
             /// <summary>すべて忘れる (データの読み直し)</summary>
             public static void Clear()
             {
@@ -245,7 +259,7 @@ namespace DRAVAVEX.DorriNia
             CEngineCross cross;
             if (EngineStore.TryGet("Table.Cross", out cross)) return cross;
             object[] v;
-            if (!EngineStore.TryGet("SourceDataFile", out v)) return null;
+            if (!EngineStore.TryGet("SetPathSourceDataFile", out v)) return null;
             string strPath = v[0] as string;
             if (string.IsNullOrEmpty(strPath) || !System.IO.File.Exists(strPath)) return null;
             string strStamp = strPath + "|" + System.IO.File.GetLastWriteTimeUtc(strPath).Ticks;
