@@ -57,76 +57,39 @@ namespace Example007
     }
 
     /// <summary>
-    /// Sample tables given to the engine stand-in the way the 004 tests give them (the engine's
-    /// answers per query). To be replaced by the stand-in's loading entry once it is in main.
+    /// Sample tables loaded into the engine stand-in through its loading entry (CImportHelper.Engine.cs).
     /// </summary>
     public static class SampleTables
     {
-        private static void Give(string strName, object record, params object[] keys)
-        {
-            Type t = typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic);
-            t.GetMethod("Set").Invoke(null, new object[] { strName, record, keys });
-        }
-
         /// <summary>A list: branch, item, then five amount columns; nRows rows.</summary>
         public static void LoadList(int nRows)
         {
-            uint nCols = 7;
-            Give("ListGetDisplayItemsCount", new object[] { nCols });
-            Give("ListGetDisplayRowCount", (uint)nRows);
-            for (uint c = 0; c < nCols; c++)
-            {
-                CImportHelper.EItemAtrb eAtrb = c < 2 ? CImportHelper.EItemAtrb.HSM_ATRB_BTN : CImportHelper.EItemAtrb.HSM_ATRB_NUM;
-                Give("ListGetColItemName", new object[] { c < 2 ? (c == 0 ? "支店" : "商品") : "金額" + (c - 1), eAtrb }, c);
-                Give("ListGetColItemId", new object[] { c, 100u + c, eAtrb }, c);
-            }
             string[] astrBranch = { "東京", "大阪", "名古屋", "福岡" }, astrItem = { "りんご", "みかん", "ぶどう" };
-            for (uint r = 0; r < nRows; r++)
+            string[] header = { "支店", "商品", "金額1", "金額2", "金額3", "金額4", "金額5" };
+            string[][] rows = new string[nRows][];
+            for (int r = 0; r < nRows; r++)
             {
-                Give("ListGetRowType", new object[] { r, CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL, 0u }, r);
-                for (uint c = 0; c < nCols; c++)
-                {
-                    string strText = c == 0 ? astrBranch[r % 4] : c == 1 ? astrItem[r % 3] : ((r + 1) * 100 + c).ToString("N0");
-                    Give("ListGetColDataStringAndColor", new object[] { r, c, strText, c < 2 ? CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT : CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, 0 }, r, c);
-                }
+                rows[r] = new string[header.Length];
+                for (int c = 0; c < header.Length; c++) rows[r][c] = c == 0 ? astrBranch[r % 4] : c == 1 ? astrItem[r % 3] : ((r + 1) * 100 + c).ToString();
             }
+            CImportHelper.EngineLoadList(header, rows);
         }
 
         /// <summary>A cross table: nRows branches by 4 items, 2 sum items per row, totals shown.</summary>
         public static void LoadCross(int nRows)
         {
-            CImportHelper.ECrossDir eRow = CImportHelper.ECrossDir.HSM_ROW, eCol = CImportHelper.ECrossDir.HSM_COL;
-            uint nR = (uint)nRows, nC = 4;
-            Give("hsmCrossGetDisplayItemsCount", new object[] { nR, nC });
-            Give("hsmCrossGetCellBlockElementsCount", new object[] { 2u, 1u });
-            Give("hsmCrossGetAllTotalBlockElementsCount", new object[] { 2u, 1u });
-            foreach (CImportHelper.ECrossDir eDir in new[] { eRow, eCol })
-            {
-                Give("hsmCrossGetExpandedCount", new object[] { eDir, 0u }, eDir);
-                Give("hsmCrossGetFlagShowTotal", new object[] { eDir, true }, eDir);
-            }
-            foreach (CImportHelper.EKindDispForm eKind in Enum.GetValues(typeof(CImportHelper.EKindDispForm)))
-            {
-                Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
-            }
-            Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
-            string[] astrCol = { "りんご", "みかん", "ぶどう", "もも" }, astrSum = { "売上", "数量" };
-            for (uint r = 0; r < nR; r++) Give("hsmCrossGetItemDataString", new object[] { eRow, r, 0u, "支店" + (r + 1) }, eRow, r, 0u);
-            for (uint c = 0; c < nC; c++) Give("hsmCrossGetItemDataString", new object[] { eCol, c, 0u, astrCol[c] }, eCol, c, 0u);
-            for (uint i = 0; i < 2; i++)
-            {
-                Give("hsmCrossGetSumItemString", new object[] { eRow, i, astrSum[i] }, eRow, i);
-                Give("hsmCrossGetRowTotalSumItemString", new object[] { eRow, i, astrSum[i] }, eRow, i);
-            }
-            Give("hsmCrossGetSumItemString", new object[] { eCol, 0u, "金額" }, eCol, 0u);
-            Give("hsmCrossGetColTotalSumItemString", new object[] { eCol, 0u, "合計" }, eCol, 0u);
-            Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
-            Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
-            Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
-            for (uint r = 0; r < nR; r++)
-                for (uint c = 0; c < nC; c++)
-                    for (uint k = 0; k < 2; k++)
-                        Give("hsmCrossGetSumValueStringAndColor", new object[] { r, c, k, 0u, ((r + 1) * 100 + c * 10 + k).ToString("N0"), CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, System.Drawing.Color.Black.ToArgb() }, r, c, k, 0u);
+            string[] astrCol = { "りんご", "みかん", "ぶどう", "もも" };
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (int r = 0; r < nRows; r++)
+                for (int c = 0; c < astrCol.Length; c++)
+                    records.Add(new[] { "支店" + (r + 1), astrCol[c], ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
+            // the parts of the table the preview prints (its focus), as the host gave them
+            Type t = typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic);
+            MethodInfo set = t.GetMethod("Set");
+            set.Invoke(null, new object[] { "CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } }, new object[0] });
+            set.Invoke(null, new object[] { "CrossGetFocusStatus", new object[] { 1u, true }, new object[] { 1u } });
+            set.Invoke(null, new object[] { "CrossGetFocusStatus", new object[] { 2u, true }, new object[] { 2u } });
         }
     }
 }

@@ -131,22 +131,46 @@ namespace DRAVAVEX.DorriNia
         }
         public static EHorizontalAlign hsmGetTitleHAlign(ESumTable eSumTable) { return EngineStore.Get("hsmGetTitleHAlign", EHorizontalAlign.HSM_HALIGN_DEFAULT, eSumTable); }
 
-        /// <summary>付帯情報 (見出しとデータ)。行・列はその階層の項目名を並べる; ほかは与えられたもの</summary>
+        /// <summary>付帯情報の見出し</summary>
+        private static readonly Dictionary<EAidedType, string> s_AidedTags = new Dictionary<EAidedType, string>
+        {
+            { EAidedType.AIDEDTYPE_TABLE, "表示オプション" }, { EAidedType.AIDEDTYPE_ROW, "行階層" }, { EAidedType.AIDEDTYPE_COLUMN, "列階層" },
+            { EAidedType.AIDEDTYPE_ROWITEM, "行項目" }, { EAidedType.AIDEDTYPE_COLUMNITEM, "列項目" }, { EAidedType.AIDEDTYPE_TITLE, "表題" },
+            { EAidedType.AIDEDTYPE_TGTDATA, "対象データ" }, { EAidedType.AIDEDTYPE_VIEWMODE, "表示モード" },
+            { EAidedType.AIDEDTYPE_SUMKEY_COUNT, "集計キー数" }, { EAidedType.AIDEDTYPE_SUMKEY_POSITION, "集計キー位置" },
+        };
+
+        /// <summary>
+        /// 付帯情報 (見出しとデータ)。データは与えられたもの、なければ保持している表から: 表題、行・列の階層の項目名、
+        /// 現在の階層の行・列の見出し。ほかは空
+        /// </summary>
         public static void hsmGetTableInformation(ESumTable eSumTable, EAidedType eAidedType, out IntPtr pInfo1, out IntPtr pInfo2)
         {
             object[] v;
-            pInfo1 = pInfo2 = IntPtr.Zero;
-            CEngineCross cross = EngineCross();
-            if (eSumTable == ESumTable.SUMTABLE_CROSS && cross != null && (eAidedType == EAidedType.AIDEDTYPE_ROW || eAidedType == EAidedType.AIDEDTYPE_COLUMN))
+            string strTag, strData = string.Empty;
+            s_AidedTags.TryGetValue(eAidedType, out strTag);
+            if (EngineStore.TryGet("hsmGetTableInformation", out v, eSumTable, eAidedType))
             {
-                bool fRow = eAidedType == EAidedType.AIDEDTYPE_ROW;
-                pInfo1 = EngineStore.NativeString(fRow ? "行" : "列");
-                pInfo2 = EngineStore.NativeString(string.Join("/", cross.Levels(fRow ? ECrossDir.HSM_ROW : ECrossDir.HSM_COL).ConvertAll(c => cross.Header[c])));
-                return;
+                strTag = (string)v[0];
+                strData = (string)v[1];
             }
-            if (!EngineStore.TryGet("hsmGetTableInformation", out v, eSumTable, eAidedType)) return;
-            pInfo1 = EngineStore.NativeString(v[0]);
-            pInfo2 = EngineStore.NativeString(v[1]);
+            else if (eAidedType == EAidedType.AIDEDTYPE_TITLE)
+            {
+                strData = eSumTable == ESumTable.SUMTABLE_LIST ? (EngineList() == null ? "" : EngineList().Title) : (EngineCross() == null ? "" : EngineCross().Title);
+            }
+            else if (eSumTable == ESumTable.SUMTABLE_CROSS && EngineCross() != null)
+            {
+                CEngineCross cross = EngineCross();
+                switch (eAidedType)
+                {
+                    case EAidedType.AIDEDTYPE_ROW: strData = string.Join("/", cross.RowCols.ConvertAll(c => cross.Header[c])); break;
+                    case EAidedType.AIDEDTYPE_COLUMN: strData = string.Join("/", cross.ColCols.ConvertAll(c => cross.Header[c])); break;
+                    case EAidedType.AIDEDTYPE_ROWITEM: strData = string.Join("/", CrossCells(ECrossDir.HSM_ROW)); break;
+                    case EAidedType.AIDEDTYPE_COLUMNITEM: strData = string.Join("/", CrossCells(ECrossDir.HSM_COL)); break;
+                }
+            }
+            pInfo1 = EngineStore.NativeString(strTag);
+            pInfo2 = EngineStore.NativeString(strData);
         }
 
         /// <summary>単位調整の文字列</summary>
