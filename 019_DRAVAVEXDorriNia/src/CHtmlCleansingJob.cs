@@ -231,7 +231,7 @@ namespace DRAVAVEX.DorriNia
                 SetJobTable(cHtml, cHtmlOption, strTmpFilePath, bCreateTmpFileFlag);
 
                 // footer generation
-                CList cFooter = new CList(CList.EListType.SIMPLE);
+                CList cFooter = new CList(CList.EListType.UL);
                 cFooter.SetClassName("Footer");
 
                 // Top of page link
@@ -271,7 +271,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // Create table of contents
-                CList cmakeList = new CList(CList.EListType.SIMPLE);
+                CList cmakeList = new CList(CList.EListType.UL);
                 cmakeList.SetClassName("Contentslist");
 
                 // Process detail
@@ -553,7 +553,7 @@ namespace DRAVAVEX.DorriNia
                 lstData.Add(CCommon.GetEnumMessage(m_cJobInfo.CleansingBaseFileInfo.ItemHeaderType, typeof(SCDefine.EItemHeaderType)));
 
                 // Item name line is specified
-                if (SCDefine.EItemHeaderType.Specify == m_cJobInfo.CleansingBaseFileInfo.ItemHeaderType)
+                if (SCDefine.EItemHeaderType.ORDER == m_cJobInfo.CleansingBaseFileInfo.ItemHeaderType)
                 {
                     lstField.Add("項目名称行");
                     lstData.Add(string.Format("{0}行目", m_cJobInfo.CleansingBaseFileInfo.ItemHeaderRowNo));
@@ -632,14 +632,14 @@ namespace DRAVAVEX.DorriNia
                     cTblMakeCol.Add(cMakeRow);
 
                     // Items name
-                    CTableCell cColNameCell = new CTableCell("項目名称", 1, 2, CTableCell.ECellType.TH, false);
+                    CTableCell cColNameCell = new CTableCell("項目名称", 1, 2, CTableCell.ECellType.HEADER, false);
                     cColNameCell.SetClassName("Lhead");
                     cRowRow.Add(cColNameCell);
                     cRowRow.AddData(cMakeColumnData.Name);
                     cTblMakeCol.Add(cRowRow);
 
                     //Processed item
-                    CTableCell cTargetItemCell = new CTableCell("処理対象項目", 1, 2, CTableCell.ECellType.TH, false);
+                    CTableCell cTargetItemCell = new CTableCell("処理対象項目", 1, 2, CTableCell.ECellType.HEADER, false);
                     cTargetItemCell.SetClassName("Lhead");
                     cMakeRowTargetRow.Add(cTargetItemCell);
                     cMakeRowTargetRow.AddData(GetTargetItemName(cMakeColumnData.TargetColumnType, cMakeColumnData.TargetColumnIndex));
@@ -668,43 +668,43 @@ namespace DRAVAVEX.DorriNia
                         // Processing type
                         switch (cProcess.ProcessType)
                         {
-                            case SCDefine.EProcessType.Cleansing:      //  Cleansing
+                            case SCDefine.EProcessType.CLEANSING:      //  Cleansing
                                 SetCleansingTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.CalcNumeric:    // Numeral arithmetic
+                            case SCDefine.EProcessType.NUMERIC_CALCULATION:    // Numeral arithmetic
                                 SetCalcNumberTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.CalcDay:        // Calculation day 
+                            case SCDefine.EProcessType.DATE_CALCULATION:        // Calculation day 
                                 SetCalcDayTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.CalcTime:       // time calculation
+                            case SCDefine.EProcessType.TIME_CALCULATION:       // time calculation
                                 SetCalcTimeTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.Partision:      // Partial data extraction 
+                            case SCDefine.EProcessType.QUOTE:      // Partial data extraction 
                                 SetPartisionTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.Connect:        // string connect
+                            case SCDefine.EProcessType.COMBINE:        // string connect
                                 SetConnectTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.Rank:           // rank
+                            case SCDefine.EProcessType.RANK:           // rank
                                 SetRankTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.Assist:         //auxiliary item 
+                            case SCDefine.EProcessType.ASSIST:         //auxiliary item 
                                 SetAssistTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.Period:         // period 
+                            case SCDefine.EProcessType.PERIOD:         // period 
                                 SetPeriodTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
 
-                            case SCDefine.EProcessType.Replace:        //  data replacement
+                            case SCDefine.EProcessType.REPLACE:        //  data replacement
                                 SetDataReplaceTable(cTblMakeCol, cProcess, strProcessSectionName, strDataSectionName);
                                 break;
                             // Process types with no case here add no row to the table.
@@ -761,7 +761,7 @@ namespace DRAVAVEX.DorriNia
             lstData.Add(CCommon.GetEnumMessage(cDataReplace.ReplaceKind, typeof(SCDefine.EReplaceKind)));
 
             // The settings file row appears only for the Load replacement kind.
-            if (SCDefine.EReplaceKind.Load == cDataReplace.ReplaceKind)
+            if (SCDefine.EReplaceKind.FILE == cDataReplace.ReplaceKind)
             {
                 //Data replacement setting file
                 lstField.Add("データ置換設定ファイル");
@@ -780,7 +780,7 @@ namespace DRAVAVEX.DorriNia
 
             // The substitute text row appears only when non-matching values are replaced with
             // specified characters.
-            if (SCDefine.ENotSame.SpecifiedCharacters == cDataReplace.NotSame)
+            if (SCDefine.ENotSame.SPECIFY == cDataReplace.NotSame)
             {
                 string strSpecifyString = cDataReplace.SpecifyString;
                 //special character
@@ -819,7 +819,7 @@ namespace DRAVAVEX.DorriNia
             // Process N row
             CTableRow alldataRow = new CTableRow();
             // column N section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
@@ -827,7 +827,7 @@ namespace DRAVAVEX.DorriNia
             for (int nIndex = 0; nIndex < lstData.Count; nIndex++)
             {
                 //project name
-                CTableCell cParameterName = new CTableCell(lstField[nIndex], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[nIndex], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Add column
@@ -879,7 +879,7 @@ namespace DRAVAVEX.DorriNia
 
             // Automatic ranks list the generated range settings. Load ranks list the file. Any
             // other type lists only the rank entries.
-            if (cRank.RankType == SCDefine.ERankType.Automatic)
+            if (cRank.RankType == SCDefine.ERankType.AUTO)
             {
                 //minimum
                 string strMinRank = cRank.AutoRankInfo.MinValue.ToString();
@@ -906,7 +906,7 @@ namespace DRAVAVEX.DorriNia
                 lstField.Add("分割数");
                 lstData.Add(strDiviTime);
             }
-            else if (SCDefine.ERankType.Load == cRank.RankType)
+            else if (SCDefine.ERankType.FILE == cRank.RankType)
             {
                 //Rank setting file
                 lstField.Add("ランク設定ファイル");
@@ -949,14 +949,14 @@ namespace DRAVAVEX.DorriNia
             //  Data row
             CTableRow alldataRow = new CTableRow();
             //column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int nAllIndex = 0; nAllIndex < lstData.Count; nAllIndex++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[nAllIndex], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[nAllIndex], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Set column
@@ -1009,15 +1009,15 @@ namespace DRAVAVEX.DorriNia
 
             // Target column data format
             String strType = "";
-            // Types other than WillCheck and Type leave the format cell empty.
+            // Types other than DATE and NUMERIC leave the format cell empty.
             switch (cPeriod.DateItem.DataType)
             {
                 // Automatic judgment
-                case CDateItem.EDataType.WillCheck:
-                    strType = CCommon.GetEnumMessage(CDateItem.EDataType.WillCheck, typeof(CDateItem.EDataType));
+                case CDateItem.EDataType.DATE:
+                    strType = CCommon.GetEnumMessage(CDateItem.EDataType.DATE, typeof(CDateItem.EDataType));
                     break;
                 // Numeral 
-                case CDateItem.EDataType.Type:
+                case CDateItem.EDataType.NUMERIC:
                     // The NumericType value is used as a position in STR_BASE_DATE_ITEMS, so the
                     // enum order must match that array. A value outside 0 to 33 throws, and
                     // SetMakeColTable reports it.
@@ -1062,14 +1062,14 @@ namespace DRAVAVEX.DorriNia
             //  Data row list
             CTableRow alldataRow = new CTableRow();
             // column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 // List added to row
@@ -1119,7 +1119,7 @@ namespace DRAVAVEX.DorriNia
 
             // Specify adds the text to write, and Date adds the date kind. Other assist types show
             // only the type.
-            if (SCDefine.EAssistType.Specify == cAssist.AssistType)
+            if (SCDefine.EAssistType.SPECIFY == cAssist.AssistType)
             {
                 string strWriteString = cAssist.SpecifyString;
 
@@ -1127,7 +1127,7 @@ namespace DRAVAVEX.DorriNia
                 lstData.Add(strWriteString);
 
             }
-            else if (SCDefine.EAssistType.Date == cAssist.AssistType)
+            else if (SCDefine.EAssistType.DATE == cAssist.AssistType)
             {
                 lstField.Add("指定日");
                 lstData.Add(CCommon.GetEnumMessage(cAssist.TargetDateType, typeof(SCDefine.ETargetDateType)));
@@ -1137,14 +1137,14 @@ namespace DRAVAVEX.DorriNia
             //Data row list
             CTableRow alldataRow = new CTableRow();
             // column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Add to row list
@@ -1198,7 +1198,7 @@ namespace DRAVAVEX.DorriNia
 
             // Digit division shows position settings. Every other division type is shown as
             // character division.
-            if (cPartision.DivisionType == SCDefine.EDivisionType.Digit)
+            if (cPartision.DivisionType == SCDefine.EDivisionType.DIGIT)
             {
                 //Partition digits
                 string strPartDigits = string.Format("開始位置：{0} 幅：{1}", cPartision.DividDigit.StartIndex, (cPartision.DividDigit.StartIndex + cPartision.DividDigit.Length));
@@ -1239,14 +1239,14 @@ namespace DRAVAVEX.DorriNia
             //Data row list
             CTableRow alldataRow = new CTableRow();
             //column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Set to row list
@@ -1297,14 +1297,14 @@ namespace DRAVAVEX.DorriNia
             //Data row list
             CTableRow alldataRow = new CTableRow();
             //column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int nIndex = 0; nIndex < lstData.Count; nIndex++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[nIndex], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[nIndex], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Add to row list
@@ -1348,8 +1348,8 @@ namespace DRAVAVEX.DorriNia
 
             //  calculation method
             lstField.Add("計算方法");
-            // Any type other than BothValue is shown as the date-and-number calculation.
-            lstData.Add(cCalcDay.DateCalculationType == SCDefine.EDateCalculationType.BothValue ?
+            // Any type other than BOTH is shown as the date-and-number calculation.
+            lstData.Add(cCalcDay.DateCalculationType == SCDefine.EDateCalculationType.BOTH ?
                 "日付項目同士の計算" : "日付項目と数値の計算");
 
             // item A target column
@@ -1361,14 +1361,14 @@ namespace DRAVAVEX.DorriNia
             switch (cCalcDay.LeftDateItem.DataType)
             {
                 // automatic judgment
-                case CDateItem.EDataType.WillCheck:
-                    // WillCheck is shown by the enum message of DataType itself. The Type case
+                case CDateItem.EDataType.DATE:
+                    // DATE is shown by the enum message of DataType itself. The NUMERIC case
                     // shows the NumericType as an EDateType message, not from STR_BASE_DATE_ITEMS.
                     strConvertString = CCommon.GetEnumMessage(cCalcDay.LeftDateItem.DataType, typeof(CDateItem.EDataType));
                     break;
 
                 // express mode
-                case CDateItem.EDataType.Type:
+                case CDateItem.EDataType.NUMERIC:
                     strConvertString = string.Format("{0} の形式とみなす", CCommon.GetEnumMessage(cCalcDay.LeftDateItem.NumericType, typeof(SCDefine.EDateType)));
                     break;
                 default:
@@ -1377,14 +1377,14 @@ namespace DRAVAVEX.DorriNia
             }
             lstData.Add(strConvertString);
 
-            // StateValue adds operator, method and unit rows. Every other type, including
-            // BothValue, takes the item B branch.
-            if (cCalcDay.DateCalculationType == SCDefine.EDateCalculationType.StateValue)  //'value
+            // ANOTHER adds operator, method and unit rows. Every other type, including
+            // BOTH, takes the item B branch.
+            if (cCalcDay.DateCalculationType == SCDefine.EDateCalculationType.ANOTHER)  //'value
             {
                 // operator
                 lstField.Add("演算子");
                 // Any operator other than Add shows "-".
-                lstData.Add(cCalcDay.Operator == SCDefine.EOperator.Add ? "+" : "-");
+                lstData.Add(cCalcDay.Operator == SCDefine.EOperator.PLUS ? "+" : "-");
 
                 //  designation method
                 lstField.Add("指定方法");
@@ -1393,14 +1393,14 @@ namespace DRAVAVEX.DorriNia
                 switch (cCalcDay.DateCalculationItemType)
                 {
                     // Add  date
-                    case SCDefine.EDateCalculationItemType.NumOfDate:
+                    case SCDefine.EDateCalculationItemType.YEAR_MONTH_DAY:
                         lstData.Add("年月日数を指定する");
                         lstField.Add("値");
                         lstData.Add(cCalcDay.DateCalculationValue.ToString());
                         break;
 
                     // numerical value specification
-                    case SCDefine.EDateCalculationItemType.TargetValue:
+                    case SCDefine.EDateCalculationItemType.NUMERIC:
                         lstData.Add("数値項目を指定する");
                         lstField.Add("項目B対象列");
                         lstData.Add(GetTargetItemName(cCalcDay.RightDateItem.ColumunType, cCalcDay.RightDateItem.ItemIndex));
@@ -1415,17 +1415,17 @@ namespace DRAVAVEX.DorriNia
                 switch (cCalcDay.DateUnitType)
                 {
                     // Year
-                    case SCDefine.EDateUnitType.Year:
+                    case SCDefine.EDateUnitType.YEAR:
                         lstData.Add("年");
                         break;
 
                     // month
-                    case SCDefine.EDateUnitType.Month:
+                    case SCDefine.EDateUnitType.MONTH:
                         lstData.Add("月");
                         break;
 
                     // day
-                    case SCDefine.EDateUnitType.Day:
+                    case SCDefine.EDateUnitType.DAY:
                         lstData.Add("日");
                         break;
                     default:
@@ -1443,12 +1443,12 @@ namespace DRAVAVEX.DorriNia
                 switch (cCalcDay.RightDateItem.DataType)
                 {
                     // automatic judgment
-                    case CDateItem.EDataType.WillCheck:
+                    case CDateItem.EDataType.DATE:
                         strConvertString = CCommon.GetEnumMessage(cCalcDay.RightDateItem.DataType, typeof(CDateItem.EDataType));
                         break;
 
                     // express mode
-                    case CDateItem.EDataType.Type:
+                    case CDateItem.EDataType.NUMERIC:
                         strConvertString = string.Format("{0} の形式とみなす", CCommon.GetEnumMessage(cCalcDay.RightDateItem.NumericType, typeof(SCDefine.EDateType)));
                         break;
                     default:
@@ -1469,14 +1469,14 @@ namespace DRAVAVEX.DorriNia
             //Data row list
             CTableRow alldataRow = new CTableRow();
             //column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Add to row list
@@ -1541,14 +1541,14 @@ namespace DRAVAVEX.DorriNia
             //  Data row list
             CTableRow alldataRow = new CTableRow();
             // column area
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 // List added to row
@@ -1615,14 +1615,14 @@ namespace DRAVAVEX.DorriNia
             //Data row list
             CTableRow alldataRow = new CTableRow();
             //column section
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 // Add to row list
@@ -1675,7 +1675,7 @@ namespace DRAVAVEX.DorriNia
                 // Automatic detection takes the source format from ComboBoxIndex. Explicit types
                 // take it from NumericType. Both index STR_BASE_DATE_ITEMS and throw outside 0 to
                 // 33.
-                if (cCleansing.ConvertDate.DateItem.DataType == CDateItem.EDataType.WillCheck)
+                if (cCleansing.ConvertDate.DateItem.DataType == CDateItem.EDataType.DATE)
                 {
                     strConvertWordDef = string.Format("{0} を {1} に変換する",
                                                                             STR_BASE_DATE_ITEMS[cCleansing.ConvertDate.DateItem.ComboBoxIndex],
@@ -1739,7 +1739,7 @@ namespace DRAVAVEX.DorriNia
                     string strChar = CCommon.GetEnumMessage(cCleansing.AdjustDigit.InsertChar, typeof(SCDefine.EInsertChar));
                     // A user-chosen fill character is shown with a leading space instead of the
                     // enum text. For example, "0" gives " 0".
-                    if (cCleansing.AdjustDigit.InsertChar == SCDefine.EInsertChar.Original)
+                    if (cCleansing.AdjustDigit.InsertChar == SCDefine.EInsertChar.SPECIFY)
                     {
                         strChar = string.Format(" {0}", cCleansing.AdjustDigit.DigitInsert);
                     }
@@ -1751,14 +1751,14 @@ namespace DRAVAVEX.DorriNia
             //  Data row list
             CTableRow alldataRow = new CTableRow();
             // column area
-            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.TH, false);
+            CTableCell cFucntionname = new CTableCell(strColSectionName, lstField.Count, 1, CTableCell.ECellType.HEADER, false);
             cFucntionname.SetClassName("Lhead");
 
             alldataRow.Add(cFucntionname);
 
             for (int n = 0; n < lstData.Count; n++)
             {
-                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.TH, false);
+                CTableCell cParameterName = new CTableCell(lstField[n], 1, 1, CTableCell.ECellType.HEADER, false);
                 cParameterName.SetClassName("Rhead");
 
                 //Add to row list
@@ -1879,12 +1879,12 @@ namespace DRAVAVEX.DorriNia
                 switch (m_cDataProcessingInfo.DividType)
                 {
                     // method 1 (small)
-                    case CFileSortCondition.EDividType.Method1Small:
+                    case CFileSortCondition.EDividType.ITEM:
                         lstData.Add("方式1(少)");
                         break;
 
                     // method 1 (na lot)
-                    case CFileSortCondition.EDividType.Method1Many:
+                    case CFileSortCondition.EDividType.SIZE:
                         lstData.Add("方式1(多)");
                         break;
 
@@ -1982,8 +1982,8 @@ namespace DRAVAVEX.DorriNia
                     }
                     // Any data type other than Char is shown as numeric, and any order other than
                     // Asc as descending.
-                    cRow.AddData(cSortInfo.DataType == SCFileSortDefine.EDataType.Char ? "文字型" : "数値型");         // Data type
-                    cRow.AddData(cSortInfo.Order == SCFileSortDefine.EOrder.Asc ? "昇順" : "降順");            // Sort type
+                    cRow.AddData(cSortInfo.DataType == SCFileSortDefine.EDataType.String ? "文字型" : "数値型");         // Data type
+                    cRow.AddData(cSortInfo.Order == SCFileSortDefine.EOrder.Ascending ? "昇順" : "降順");            // Sort type
 
                     cTblPriority.Add(cRow);
                 }
@@ -2016,7 +2016,7 @@ namespace DRAVAVEX.DorriNia
             switch (eTargetColumunType)
             {
                 // base file section
-                case SCDefine.EColumnType.BaseFileType:
+                case SCDefine.EColumnType.SOURCE:
                     // This needs m_lsCsvItemName to be loaded and the index to be within it. It
                     // shows the name with the one-based column, for example index 0 ends in
                     // "-1列目".
@@ -2027,7 +2027,7 @@ namespace DRAVAVEX.DorriNia
                     break;
 
                 // Generation column section
-                case SCDefine.EColumnType.MakeRowType:
+                case SCDefine.EColumnType.CREATOR:
                     if (!m_cDataProcessingInfo.GetCreateColumnItemName(nTargetColumnIndex, out strTargetItemName))
                     {
                         // A generated column whose name cannot be read gets fixed fallback text
@@ -2037,12 +2037,12 @@ namespace DRAVAVEX.DorriNia
                     break;
 
                 // while making column section
-                case SCDefine.EColumnType.Creating:
+                case SCDefine.EColumnType.MYSELF:
                     strTargetItemName = "作成中の列";
                     break;
 
                 // none option
-                case SCDefine.EColumnType.None:
+                case SCDefine.EColumnType.NONE:
                     strTargetItemName = "なし";
                     break;
             }

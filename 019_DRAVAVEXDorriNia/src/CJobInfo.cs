@@ -186,6 +186,8 @@ namespace DRAVAVEX.DorriNia
 
             [EnumDisplayNameAttribute("データ抽出がキャンセルされました。")]
             CANCEL_OutPutCsvData = 1001,
+            [EnumDisplayNameAttribute("データ加工がキャンセルされました。")]
+            CANCEL_DataCleansing = 1002,
 
 
             [EnumDisplayNameAttribute("アラートのチェックに失敗しました。")]
@@ -594,7 +596,8 @@ namespace DRAVAVEX.DorriNia
             Invalid = -1,
             SvrMngr = 0, 
             Test = 1,
-            Task = 2
+            Task = 2,
+            Other = 3    // DNE Client からの起動
         }
 
 
