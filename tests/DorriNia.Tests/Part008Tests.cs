@@ -345,6 +345,57 @@ namespace DorriNia.Tests
             Assert.False(File.Exists(P("x.csv")));
         }
 
+        /// <summary>
+        /// dnepCleasing.exe as the job manager starts it (the job parameter XML as the only argument), under Mono
+        /// with backslash paths, its own HKLM (AppPath of the server installation) and a file event log.
+        /// </summary>
+        private int RunCleasingExe(string strJobXml)
+        {
+            string strReg = Path.Combine(m_strDir, "reg", "LocalMachine", "software", "fenterex", "datanature smart server", "4.0.0.0");
+            Directory.CreateDirectory(strReg);
+            File.WriteAllText(Path.Combine(strReg, "values.xml"), "<values><value name=\"AppPath\" type=\"string\">" + Path.Combine(m_strDir, "srv") + "</value></values>");
+            string strExe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Part008Tests).Assembly.CodeBase).LocalPath), "dnepCleasing.exe");
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + strExe + "\" \"" + strJobXml + "\"") { UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(m_strDir, "reg");
+            psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Path.Combine(m_strDir, "eventlog");
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(120000));
+                return p.ExitCode;
+            }
+        }
+
+        private string JobXml(string strName, string strSource)
+        {
+            string strXml = "<DNApp><DneJobMngr><JobList><Item_Cleansing jobID=\"1\" name=\"社員データ加工\" jobExecutID=\"20261213_1\""
+                + " pathSource=\"" + strSource + "\" pathCle=\"" + P("spec.clex") + "\" pathExport=\"" + P("job_out.csv") + "\""
+                + " parentProcessType=\"Other\" separatorCode=\"COMMA\" encodeType=\"SHIFT_JIS\" newLineCode=\"CRLF\" itemHeaderType=\"ORDER\" itemHeaderRowNo=\"1\" />"
+                + "</JobList></DneJobMngr></DNApp>";
+            File.WriteAllText(P(strName), strXml);
+            return P(strName);
+        }
+
+        [Fact]
+        public void DnepCleasing_RunsTheJobAndReturnsItsCode()
+        {
+            // a server installation as CSystemInfo checks it: HKLM AppPath, Server\Info, the job manager and log viewer programs
+            string strServer = Path.Combine(m_strDir, "srv", "Server");
+            Directory.CreateDirectory(Path.Combine(strServer, "Info"));
+            File.WriteAllText(Path.Combine(strServer, "Info", "DneSvrMngr.def"), "<DNApp/>");
+            File.WriteAllText(Path.Combine(strServer, "dnepJobMngr.exe"), string.Empty);
+            File.WriteAllText(Path.Combine(strServer, "dneLogViewer.exe"), string.Empty);
+            CCombine cCombine = new CCombine { ItemCombineMethod = "RC1+\":\"+RC3" };
+            CDataProcessingInfo cSpec = new CDataProcessingInfo();
+            cSpec.AddColumnData(Col("番号部署", -1, cCombine));
+            cSpec.SetOutputOrderList(new List<int> { 0 });
+            cSpec.Write(P("spec.clex"));
+
+            Assert.Equal((int)CJobInfo.EErrCode_Execute.SUCCESS, RunCleasingExe(JobXml("job.xml", P("staff.csv"))));
+            Assert.Equal(new[] { "番号部署", "A001:営業部", "A002:ｴｲｷﾞｮｳ部" }, ReadOut("job_out.csv").Take(3));
+            Assert.Equal((int)CJobInfo.EErrCode_Execute.FAILED_JOB_EXECUTE, RunCleasingExe(JobXml("job2.xml", P("missing.csv"))));
+        }
+
         // ---- rules of the step kinds ----
 
         [Fact]
