@@ -475,8 +475,15 @@ namespace DorriNia.Tests
 
             public void Start()
             {
+                DateTime dtDeadline = DateTime.Now.AddSeconds(90);
                 m_cTimer.Tick += (s, e) =>
                 {
+                    // A script that stalls gives up: the open windows are closed and the test fails.
+                    if (DateTime.Now > dtDeadline && Error == null)
+                    {
+                        Error = new TimeoutException("UI script stalled at step " + m_nNext);
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) { f.DialogResult = DialogResult.Cancel; }
+                    }
                     // Message boxes are answered with their first button and remembered.
                     Form cBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                     if (cBox != null)
