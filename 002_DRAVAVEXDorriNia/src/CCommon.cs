@@ -513,6 +513,158 @@ namespace DRAVAVEX.DorriNia
                 }
             }
         }
+
+        /// <summary>改行 (CR, LF, CRLF) を空白1つにする（ログ1行に収める用）。null は空文字。</summary>
+        public static string ConvertNewLine2Space(string strValue)
+        {
+            if (strValue == null) return string.Empty;
+            return strValue.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
+        }
+
+        /// <summary>改行 (CR, LF, CRLF) を指定の改行コードにそろえる。null は空文字。</summary>
+        public static string ConvertString2EnvironmentNewLine(string strValue, string strNewLine)
+        {
+            if (strValue == null) return string.Empty;
+            return strValue.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", strNewLine);
+        }
+
+        /// <summary>リストビューの選択を1行上へ移す（未選択なら末尾行）。</summary>
+        public static void MoveListViewItemUp(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.Items.Count, -1);
+        }
+
+        /// <summary>リストビューの選択を1行下へ移す（未選択なら先頭行）。</summary>
+        public static void MoveListViewItemDown(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.Items.Count, 1);
+        }
+
+        /// <summary>仮想モードのリストビューの選択を1行上へ移す。</summary>
+        public static void MoveVirtualListViewItemUp(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.VirtualListSize, -1);
+        }
+
+        /// <summary>仮想モードのリストビューの選択を1行下へ移す。</summary>
+        public static void MoveVirtualListViewItemDown(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.VirtualListSize, 1);
+        }
+
+        private static void MoveListViewSelection(ListView lv, int nCount, int nStep)
+        {
+            if (lv == null || nCount <= 0) return;
+            int nIndex = (lv.SelectedIndices.Count > 0) ? lv.SelectedIndices[0] + nStep : (nStep < 0 ? nCount - 1 : 0);
+            if (nIndex < 0 || nIndex >= nCount) return;
+            lv.SelectedIndices.Clear();
+            lv.SelectedIndices.Add(nIndex);
+            lv.FocusedItem = lv.Items[nIndex];
+            lv.EnsureVisible(nIndex);
+            lv.Focus();
+        }
+
+        /// <summary>TimeSpan の文字列 (TimeSpan.ToString の形) を変換する。変換できなければ既定値。</summary>
+        public static TimeSpan ConvertString2TimeSpan(string strValue, TimeSpan tsDefault)
+        {
+            TimeSpan ts;
+            return TimeSpan.TryParse(strValue, out ts) ? ts : tsDefault;
+        }
+
+        /// <summary>曜日の日本語表記 (「日」…「土」)</summary>
+        public static string GetDayOfWeekString(DayOfWeek eDayOfWeek)
+        {
+            return "日月火水木金土".Substring((int)eDayOfWeek, 1);
+        }
+
+        /// <summary>Windows のエラーコードの説明文 (認証失敗の理由表示)</summary>
+        public static string FormatMessage(int nErrorCode)
+        {
+            return new System.ComponentModel.Win32Exception(nErrorCode).Message;
+        }
+
+        /// <summary>
+        /// 列挙型の表示名 (EnumDisplayName) または名前に一致する値を返す。見つからなければ false。
+        /// </summary>
+        public static bool GetEnumValue(string strValue, Type enumType, ref Enum eValue)
+        {
+            foreach (Enum e in Enum.GetValues(enumType))
+            {
+                if (GetEnumMessage(e, enumType) == strValue || e.ToString() == strValue)
+                {
+                    eValue = e;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>FullPath が一致するノードを子孫から探す。なければ null。</summary>
+        public static System.Windows.Forms.TreeNode GetNode(string strFullPath, System.Windows.Forms.TreeNodeCollection nodes)
+        {
+            foreach (System.Windows.Forms.TreeNode node in nodes)
+            {
+                if (node.FullPath == strFullPath) return node;
+                System.Windows.Forms.TreeNode found = GetNode(strFullPath, node.Nodes);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Webレポートのリンク先が URL (http://, https://) か</summary>
+        public static bool IsURLLinkForWebReport(string strValue)
+        {
+            return !string.IsNullOrEmpty(strValue)
+                && (strValue.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || strValue.StartsWith("https://", StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>機能ボタン要素の属性 (ツールバー設定) を読む</summary>
+        public static bool LoadFuncButtonElement(System.Xml.XmlElement xmlElement, ref SFuncButtonInfo sFuncButtonInfo)
+        {
+            if (xmlElement == null) return false;
+            sFuncButtonInfo.fControlFuncButton = xmlElement.GetAttribute(CCommonStr.XML_ATR_controlFuncButton) == bool.TrueString;
+            sFuncButtonInfo.strToolBarSetting_Struct = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_Struct);
+            sFuncButtonInfo.strToolBarSetting_Button = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_Button);
+            sFuncButtonInfo.strToolBarSetting_Cross = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_Cross);
+            sFuncButtonInfo.strToolBarSetting_List = xmlElement.GetAttribute(CCommonStr.XML_ATR_toolBarSetting_List);
+            return true;
+        }
+
+        /// <summary>機能ボタン要素の属性 (ツールバー設定) を書く</summary>
+        public static bool SaveFuncButtonElement(System.Xml.XmlElement xmlElement, SFuncButtonInfo sFuncButtonInfo)
+        {
+            if (xmlElement == null) return false;
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_Struct, sFuncButtonInfo.strToolBarSetting_Struct ?? "");
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_Button, sFuncButtonInfo.strToolBarSetting_Button ?? "");
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_Cross, sFuncButtonInfo.strToolBarSetting_Cross ?? "");
+            xmlElement.SetAttribute(CCommonStr.XML_ATR_toolBarSetting_List, sFuncButtonInfo.strToolBarSetting_List ?? "");
+            return true;
+        }
+
+        /// <summary>
+        /// 機能ボタンの設定ファイル (DNApp version="4.0" / Item_FuncButton) を書く
+        /// </summary>
+        public static bool SaveFuncButtonInfo(string strPath, SFuncButtonInfo sFuncButtonInfo)
+        {
+            try
+            {
+                System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
+                xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                System.Xml.XmlElement root = xmlDoc.CreateElement(CCommonStr.XML_ELE_DNApp);
+                root.SetAttribute(CCommonStr.XML_ATR_VERSION_DNApp, CCommonStr.XML_VALUE_VERSION_DNApp);
+                xmlDoc.AppendChild(root);
+                System.Xml.XmlElement item = xmlDoc.CreateElement(CCommonStr.XML_ELE_ITEM_FUNC_BUTTON);
+                item.SetAttribute(CCommonStr.XML_ATR_controlFuncButton, sFuncButtonInfo.fControlFuncButton.ToString());
+                SaveFuncButtonElement(item, sFuncButtonInfo);
+                root.AppendChild(item);
+                xmlDoc.Save(strPath);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
         #endregion
     }
 }
