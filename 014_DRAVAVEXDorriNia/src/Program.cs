@@ -1,15 +1,7 @@
 using System;
 using System.Diagnostics;
 
-using NSCommon;
 using DRAVAVEX.DorriNia;
-using DRAVAVEX.NSDNSQL;
-using DRAVAVEX.NSDNSQL.DBVersion3;
-using NSLogJobDetailed;
-using NSCommonSocket;
-using NSMultiTaskSocket;
-using NSMultiTaskServer;
-using NSServerJobExecuteDNEP;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -119,7 +111,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns>エラーコード</returns>
         public int Execute()
         {
-            var eRet = CJobInfo.EErrCode_Execute.UnknownErr;
+            var eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             try
             {
@@ -129,7 +121,7 @@ namespace DRAVAVEX.DorriNia
                 // 抽出条件ファイルを読み込む
                 var oExtractInfo = new CExtractInfo(m_SystemInfo);
                 // This return happens before the log client exists, so PugLog writes nothing here
-                // or in finally. The caller only sees UnknownErr.
+                // or in finally. The caller only sees NOT_DEFINED.
                 if (oExtractInfo.ReadParamFile(m_strPathParam) == false)
                 {
                     return (int)eRet;
@@ -142,7 +134,7 @@ namespace DRAVAVEX.DorriNia
                 // the error code goes to the system event log instead.
                 if (m_LogClient == null)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.LogCreated;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OpenJobDetailedLog;
                     //▼イベントログ【エラーコード】をイベントログに登録する
                     CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null,
                     EventLogEntryType.Error,
@@ -178,10 +170,10 @@ namespace DRAVAVEX.DorriNia
                 oDBAExcuteInfo.LogClient = m_LogClient; //ログクライアントの設定
 
                 //[dnepDBAccess]の実行
-                SCExport.ERetValue eRetdnepDBAccess = SCExport.ERetValue.SoccerNg;
+                SCExport.ERetValue eRetdnepDBAccess = SCExport.ERetValue.FAILED;
                 // Only Schedule uses SchedeuleExecute; every other parent process type goes to
                 // TestExecute.
-                if(oExtractInfo.ParentProcessType == CJobInfo.EParentProcessType.Schedule)
+                if(oExtractInfo.ParentProcessType == CJobInfo.EParentProcessType.Task)
                 {
                     //スケジュール実行の場合(スケジュールから)
                     eRetdnepDBAccess = SCExport.SchedeuleExecute(oDBAExcuteInfo);
@@ -193,25 +185,25 @@ namespace DRAVAVEX.DorriNia
                 }
                 PugLog("情報", string.Format("SCExport.SchedeuleExecute の戻り値: {0}", eRetdnepDBAccess), 100);
 
-                // Return values not listed here leave eRet at UnknownErr. The initial SoccerNg
+                // Return values not listed here leave eRet at NOT_DEFINED. The initial FAILED
                 // value is always overwritten by one of the two calls above.
                 switch (eRetdnepDBAccess)
                 {
-                    case SCExport.ERetValue.NoError:
-                        eRet = CJobInfo.EErrCode_Execute.NoErr;
+                    case SCExport.ERetValue.SUCCESS:
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                         break;
-                    case SCExport.ERetValue.SoccerNg:
-                        eRet = CJobInfo.EErrCode_Execute.ResponseReadErr;
+                    case SCExport.ERetValue.FAILED:
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_OutPutCsvData;
                         break;
-                    case SCExport.ERetValue.FileExists:
-                        eRet = CJobInfo.EErrCode_Execute.OutPutFileExists;
+                    case SCExport.ERetValue.CANCEL:
+                        eRet = CJobInfo.EErrCode_Execute.CANCEL_OutPutCsvData;
                         break;
                 }
             }
             catch (Exception e)
             {
                 // The exception is swallowed. The exit code stays at whatever eRet held, which is
-                // UnknownErr for any throw before the switch. If the throw came before the log
+                // NOT_DEFINED for any throw before the switch. If the throw came before the log
                 // connected, nothing is recorded anywhere.
                 PugLog("エラー", CEventLog.MakeExceptionMessage("dnepDBAccess.exe で例外が発生しました。", e), 100);
             }
