@@ -600,7 +600,7 @@ namespace DRAVAVEX.DorriNia
 						// Fallback: the first A4 size, or index 0 when the printer has none.
 						for (int nCnt = 0; nCnt < cboxPrintSize.Items.Count; nCnt++)
 						{
-							if (PaperKind.A4 == pdDocument.PrinterSettings.PaperSizes[nCnt].Kind)
+							if (PaperKind.A4 == pdDocument.PrinterSettings.PaperSizes[nCnt].Kind || "A4" == pdDocument.PrinterSettings.PaperSizes[nCnt].PaperName)
 							{
 								nCount = nCnt;
 								break;
@@ -1782,7 +1782,8 @@ namespace DRAVAVEX.DorriNia
 				{
 					// No break: when several sizes are A4 the last one is selected, and index 0
 					// when none is.
-					if (PaperKind.A4 == size.Kind)
+					// Mono lists the CUPS sizes with kind Custom, A4 only by its name.
+					if (PaperKind.A4 == size.Kind || "A4" == size.PaperName)
 					{
 						nCount = cboxPrintSize.Items.Count;
 					}

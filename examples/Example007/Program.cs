@@ -32,6 +32,9 @@ namespace Example007
             printForm.SetFileInfo(new COpenFileInfo { AccessFilePath = strFile }, strNow, strNow);
             printForm.LoadTemplate();
             printForm.SetPrinterInfo();
+            printForm.SetSettingData();
+            // the preview is computed once the form is shown (CPrintForm lays the table out when it becomes visible)
+            form.Shown += delegate { printForm.InvalidatePreview(); };
             printForm.OnClose += delegate { form.Close(); };
             form.Controls.Add(printForm);
             Application.Run(form);

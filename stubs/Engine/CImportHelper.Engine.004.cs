@@ -161,15 +161,16 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetCenteringV(bool fValue) { HpmSet("CenteringV", fValue); }
         public static bool hpmGetCenteringH() { return HpmGet("CenteringH", false); }
         public static void hpmSetCenteringH(bool fValue) { HpmSet("CenteringH", fValue); }
-        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 0.0); }
+        // Never set: the engine starts from the values CPrintSettingInfo.Init uses (margins and title 25, heights -1 = automatic).
+        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 25.0); }
         public static void hpmSetBlankTop(double dValue) { HpmSet("BlankTop", dValue); }
-        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 0.0); }
+        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 25.0); }
         public static void hpmSetBlankBottom(double dValue) { HpmSet("BlankBottom", dValue); }
-        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 0.0); }
+        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 25.0); }
         public static void hpmSetBlankLeft(double dValue) { HpmSet("BlankLeft", dValue); }
-        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 0.0); }
+        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 25.0); }
         public static void hpmSetBlankRight(double dValue) { HpmSet("BlankRight", dValue); }
-        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 0.0); }
+        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 25.0); }
         public static void hpmSetTitleHeight(double dValue) { HpmSet("TitleHeight", dValue); }
         public static bool hpmGetPrintPosition() { return HpmGet("PrintPosition", false); }
         public static void hpmSetPrintPosition(bool fValue) { HpmSet("PrintPosition", fValue); }
@@ -394,17 +395,18 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetIsColoringTotalRow(bool fValue) { HpmSet("IsColoringTotalRow", fValue); }
         public static bool hpmGetIsColoringTotalCol() { return HpmGet("IsColoringTotalCol", false); }
         public static void hpmSetIsColoringTotalCol(bool fValue) { HpmSet("IsColoringTotalCol", fValue); }
-        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", 0.0); }
+        // Never set: -1 (automatic), as CPrintSettingInfo.Init.
+        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", -1.0); }
         public static void hpmSetHeightFirst(double dValue) { HpmSet("HeightFirst", dValue); }
-        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", 0.0); }
+        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", -1.0); }
         public static void hpmSetHeightSecond(double dValue) { HpmSet("HeightSecond", dValue); }
-        public static double hpmGetHeightThird() { return HpmGet("HeightThird", 0.0); }
+        public static double hpmGetHeightThird() { return HpmGet("HeightThird", -1.0); }
         public static void hpmSetHeightThird(double dValue) { HpmSet("HeightThird", dValue); }
-        public static double hpmGetHeightSum() { return HpmGet("HeightSum", 0.0); }
+        public static double hpmGetHeightSum() { return HpmGet("HeightSum", -1.0); }
         public static void hpmSetHeightSum(double dValue) { HpmSet("HeightSum", dValue); }
-        public static double hpmGetHeightCell() { return HpmGet("HeightCell", 0.0); }
+        public static double hpmGetHeightCell() { return HpmGet("HeightCell", -1.0); }
         public static void hpmSetHeightCell(double dValue) { HpmSet("HeightCell", dValue); }
-        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", 0.0); }
+        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", -1.0); }
         public static void hpmSetHeightTotal(double dValue) { HpmSet("HeightTotal", dValue); }
 
         /// <summary>クロス集計表の列幅管理 (与えられたものを保持)</summary>
