@@ -242,8 +242,18 @@ namespace DRAVAVEX.DorriNia
             {
                 WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, "接続要求受け入れ処理", CSocketMngr.STR_ERROR, string.Empty, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
-            // 次のクライアントの接続要求を受け入れる。
-            m_ListenerSocket.BeginAccept(new AsyncCallback(this.OnConnectAccept), m_ListenerSocket);
+            // 次のクライアントの接続要求を受け入れる。(受け入れ終了(ListenEnd)後は再開しない)
+            Socket cListenerSocket = m_ListenerSocket;
+            if (m_fCanAccept && cListenerSocket != null)
+            {
+                try
+                {
+                    cListenerSocket.BeginAccept(new AsyncCallback(this.OnConnectAccept), cListenerSocket);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
         }
 
         private void SetClientSocket(Socket cSocket)

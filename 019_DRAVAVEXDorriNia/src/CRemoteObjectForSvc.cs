@@ -199,8 +199,13 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cIpcClientChannel">呼出し側IPCチャンネルインスタンス</param>
         public static void GetIpcClientObjectForService(out IpcClientChannel cIpcClientChannel)
         {
-            cIpcClientChannel = new IpcClientChannel();
-            ChannelServices.RegisterChannel(cIpcClientChannel, true);
+            // Mono names an IPC channel "unix" unless it is given a name, the same as the service's own
+            // server channel; the name given is the one .NET uses by default.
+            System.Collections.Hashtable properties = new System.Collections.Hashtable();
+            properties["name"] = "ipc client";
+            cIpcClientChannel = new IpcClientChannel(properties, null);
+            // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
+            ChannelServices.RegisterChannel(cIpcClientChannel, Type.GetType("Mono.Runtime") == null);
         }
 
         /// <summary>

@@ -1,0 +1,27 @@
+#!/usr/bin/env bash
+# Starts the server dneSvcV4.exe under Mono as a service (mono-service).
+# Lays out the server folder the code expects (HKLM AppPath -> <data>; <data>/Server holds the programs,
+# <data>/Server/Info/DneSvrMngr.xml the system file), puts the HKLM settings in place (011's logging
+# settings, the sample users' passwords admin/admin and user1/user1 from registry/, AppPath), then runs the
+# service in the foreground with a file-backed event log. It starts the log daemon dneLogdV4.exe itself.
+# Loading the users builds a Windows Forms TreeView (019 LoadSecurity), so without a DISPLAY it runs under Xvfb.
+# usage: 018_DRAVAVEXDorriNia/dneSvcV4.sh [<data folder>] &    (default $HOME/.dorrinia/server)
+#        stop: kill "$(cat <data folder>/dneSvcV4.lock)"        (write access to /etc/mono/registry needed)
+set -euo pipefail
+here="$(cd "$(dirname "$0")" && pwd)"
+root="$(dirname "$here")"
+data="$(mkdir -p "${1:-$HOME/.dorrinia/server}" && cd "${1:-$HOME/.dorrinia/server}" && pwd)"
+bin="$root/bin/${CONFIGURATION:-Debug}"
+reg="${MONO_REGISTRY_PATH:-/etc/mono/registry}"
+mkdir -p "$reg"
+cp -r "$root/011_DRAVAVEXDorriNia/registry/LocalMachine" "$reg/"
+cp -r "$here/registry/LocalMachine" "$reg/"
+key="$reg/LocalMachine/software/fenterex/datanature smart server/4.0.0.0"
+printf '<values>\n<value name="AppPath"\ntype="string">%s</value>\n</values>\n' "$data" > "$key/values.xml"
+mkdir -p "$data/Server/Info"
+for f in "$bin"/*; do ln -sfn "$f" "$data/Server/"; done
+[ -f "$data/Server/Info/DneSvrMngr.xml" ] || sed "s|@DATA@|$data|g" "$here/server/DneSvrMngr.xml" > "$data/Server/Info/DneSvrMngr.xml"
+export MONO_IOMAP=all
+export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$HOME/.dorrinia/eventlog}"
+xvfb=(); [ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a)
+exec "${xvfb[@]}" mono-service --no-daemon -l:"$data/dneSvcV4.lock" -d:"$data/Server" -m:dneSvcV4 "$data/Server/dneSvcV4.exe"

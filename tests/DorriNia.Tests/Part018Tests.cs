@@ -1,0 +1,447 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.Threading;
+using DRAVAVEX.DorriNia;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>
+    /// The server dneSvcV4 (018): started with its start script (018_DRAVAVEXDorriNia/dneSvcV4.sh, mono-service)
+    /// on a data folder of its own and a registry of its own, spoken to as the server manager does (IPC,
+    /// 019's CRemoteObjectForSvc) and as a client does (TCP frames built with the project's SCProtocol).
+    /// </summary>
+    public class Part018Tests : IDisposable
+    {
+        private readonly string m_strWork = Path.Combine(Path.GetTempPath(), "Part018Tests_" + Guid.NewGuid().ToString("N"));
+        private readonly int m_nPort = FreePort();
+        private Process m_Script;
+
+        private string Registry => Path.Combine(m_strWork, "registry");
+        private string SystemFile => Path.Combine(m_strWork, "Server", "Info", "DneSvrMngr.xml");
+        private string FolderEventLog => Path.Combine(m_strWork, "eventlog");
+
+        public void Dispose()
+        {
+            StopService();
+            foreach (Process p in OwnProcesses())
+            {
+                p.Kill();
+            }
+            try { Directory.Delete(m_strWork, true); } catch (IOException) { }
+        }
+
+        private static string RepoRoot()
+        {
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(strDir, "018_DRAVAVEXDorriNia")))
+            {
+                strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            return strDir;
+        }
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int n = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return n;
+        }
+
+        /// <summary>
+        /// Writes the shipped system file (own port; without user1 when asked), gives the log daemon a port of
+        /// its own in the registry, and runs the start script.
+        /// </summary>
+        private void StartService(bool fWithUser1 = true)
+        {
+            string strRoot = RepoRoot();
+            string strTemplate = File.ReadAllText(Path.Combine(strRoot, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml"));
+            strTemplate = strTemplate.Replace("@DATA@", m_strWork).Replace("\"4700\"", "\"" + m_nPort + "\"");
+            if (!fWithUser1)
+            {
+                strTemplate = string.Join("\n", strTemplate.Split('\n').Where(s => !s.Contains("name=\"user1\"")));
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(SystemFile));
+            File.WriteAllText(SystemFile, strTemplate);
+            // The service checks that the job manager (019 issue) and the log viewer (012) stand beside it; until
+            // they are built, empty files stand there in the test's own server folder.
+            foreach (string strName in new[] { "dnepJobMngr.exe", "dneLogViewer.exe" })
+            {
+                if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strName)))
+                {
+                    File.WriteAllText(Path.Combine(m_strWork, "Server", strName), "");
+                }
+            }
+            string strTcp = Path.Combine(Registry, "LocalMachine", "software", "fenterex", "datanature smart server", "4.0.0.0", "logging", "tcp");
+            Directory.CreateDirectory(strTcp);
+            string strIpc = Path.Combine(Path.GetDirectoryName(strTcp), "ipc");
+            Directory.CreateDirectory(strIpc);
+            File.WriteAllText(Path.Combine(strIpc, "values.xml"), "<values>\n<value name=\"URI\"\ntype=\"string\">Part018Logd" + m_nPort + "</value>\n</values>\n");
+            File.WriteAllText(Path.Combine(strTcp, "values.xml"), string.Format(
+                "<values>\n<value name=\"Port\"\ntype=\"int\">{0}</value>\n<value name=\"URI\"\ntype=\"string\">DnTcpLogMngrV4</value>\n</values>\n", FreePort()));
+
+            ProcessStartInfo psi = new ProcessStartInfo("bash", string.Format("-c 'cp -rn \"{0}/011_DRAVAVEXDorriNia/registry/LocalMachine\" \"{1}/\"; exec \"{0}/018_DRAVAVEXDorriNia/dneSvcV4.sh\" \"{2}\"'", strRoot, Registry, m_strWork));
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
+            psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + FolderEventLog;
+            psi.EnvironmentVariables["CONFIGURATION"] = Path.GetFileName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            m_Script = Process.Start(psi);
+            Assert.True(WaitFor(() => EventLogText().Contains("サービスの起動に成功しました。") && EventLogText().Contains("が起動しました。")), "the service did not start");
+        }
+
+        /// <summary>SIGTERM to mono-service: ServiceBase.OnStop runs.</summary>
+        private void StopService()
+        {
+            string strLock = Path.Combine(m_strWork, "dneSvcV4.lock");
+            if (m_Script != null && !m_Script.HasExited && File.Exists(strLock))
+            {
+                Process.Start("kill", File.ReadAllText(strLock).Trim()).WaitForExit();
+                m_Script.WaitForExit(60000);
+            }
+        }
+
+        /// <summary>The processes started for this test (their command line names the test's data folder).</summary>
+        private List<Process> OwnProcesses()
+        {
+            List<Process> list = new List<Process>();
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(m_strWork)) list.Add(p);
+                }
+                catch (Exception) { }
+            }
+            return list;
+        }
+
+        private bool DaemonRuns() => OwnProcesses().Any(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("dneLogdV4.exe"));
+
+        private string EventLogText()
+        {
+            return !Directory.Exists(FolderEventLog) ? "" :
+                string.Concat(Directory.GetFiles(FolderEventLog, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+        }
+
+        private static bool WaitFor(Func<bool> fnDone)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(60);
+            while (!fnDone() && DateTime.Now < dtEnd)
+            {
+                Thread.Sleep(200);
+            }
+            return fnDone();
+        }
+
+        private static IpcChannel s_Channel;
+
+        /// <summary>
+        /// The server manager's remote object (ipc://DneSvcV4/CRemoteObjectForSvc). LogOn hands the service a
+        /// callback (CCommunicationService), so this side listens on an IPC port of its own as well.
+        /// </summary>
+        private static CRemoteObjectForSvc Svc()
+        {
+            if (s_Channel == null)
+            {
+                System.Collections.Hashtable props = new System.Collections.Hashtable();
+                props["name"] = "Part018";
+                props["portName"] = "Part018_" + Process.GetCurrentProcess().Id;
+                BinaryServerFormatterSinkProvider provider = new BinaryServerFormatterSinkProvider();
+                provider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+                s_Channel = new IpcChannel(props, new BinaryClientFormatterSinkProvider(), provider);
+                ChannelServices.RegisterChannel(s_Channel, false);
+            }
+            CRemoteObjectForSvc svc;
+            CRemoteObjectForSvc.GetRemoteObjectForService(out svc);
+            return svc;
+        }
+
+        private static bool LogOn(string strUser, string strPassword, out int nLogOnID, out int nError)
+        {
+            ulong ulJobID;
+            return Svc().LogOn(strUser, strPassword, CRemoteObjectForSvc.EAuthority.ADMIN, out nLogOnID, out ulJobID,
+                               new CCommunicationService().OnSvrMngrForceDisConnect, out nError);
+        }
+
+        /// <summary>A desktop client or web report: one TCP connection, frames of SCProtocol.</summary>
+        private sealed class Client : IDisposable
+        {
+            private readonly TcpClient m_Tcp;
+            private readonly CCrypt m_Crypt;
+
+            public Client(int nPort)
+            {
+                m_Tcp = new TcpClient("localhost", nPort);
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.GetCryptObject(out m_Crypt));
+            }
+
+            public void Dispose() => m_Tcp.Close();
+
+            /// <summary>Sends one request (with another major version when given) and reads the answer.</summary>
+            public SCProtocol.SMessage Ask(SCProtocol.EMsgKey eKey, List<byte[]> lstFields, int nMajor = -1,
+                                           SCProtocol.EMsgIDDiv eDiv = SCProtocol.EMsgIDDiv.MSGIDDIV_CLIENT)
+            {
+                byte[] byFrame;
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.EncodeCommunicationMessage(m_Crypt, eDiv, 7, eKey, lstFields, out byFrame));
+                if (nMajor >= 0)
+                {
+                    byFrame = WithMajor(m_Crypt, byFrame, nMajor);
+                }
+                m_Tcp.GetStream().Write(byFrame, 0, byFrame.Length);
+                return Receive();
+            }
+
+            public SCProtocol.SMessage Receive()
+            {
+                m_Tcp.ReceiveTimeout = 30000;
+                byte[] bySize = ReadExactly(4);
+                byte[] byBody = ReadExactly((int)BitConverter.ToUInt32(bySize, 0));
+                byte[] byFrame = bySize.Concat(byBody).ToArray();
+                SCProtocol.SMessage msg;
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.DecodeCommunicationMessage(byFrame, 0, byFrame.Length, m_Crypt, out msg));
+                return msg;
+            }
+
+            private byte[] ReadExactly(int n)
+            {
+                byte[] by = new byte[n];
+                for (int i = 0; i < n;)
+                {
+                    int r = m_Tcp.GetStream().Read(by, i, n - i);
+                    Assert.True(r > 0, "the server closed the connection");
+                    i += r;
+                }
+                return by;
+            }
+        }
+
+        /// <summary>The frame with its major version replaced (body: division 1, message ID 4, major 2 bytes...).</summary>
+        private static byte[] WithMajor(CCrypt crypt, byte[] byFrame, int nMajor)
+        {
+            uint n = (uint)byFrame.Length - SCProtocol.MSGSIZE_BYTESIZE;
+            byte[] byBody = new byte[n + crypt.IVLen];
+            Array.Copy(byFrame, (int)SCProtocol.MSGSIZE_BYTESIZE, byBody, 0, (int)n);
+            Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, crypt.DecryptData(true, byBody, ref n));
+            BitConverter.GetBytes((ushort)nMajor).CopyTo(byBody, 5);
+            Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, crypt.EncryptData(true, byBody, ref n));
+            return BitConverter.GetBytes(n).Concat(byBody.Take((int)n)).ToArray();
+        }
+
+        private static List<byte[]> LoginFields(string strUser, string strPassword)
+        {
+            return new List<byte[]> { SCProtocol.GetBytes(strUser), SCProtocol.GetBytes(strPassword), SCProtocol.GetBytes("PC1"),
+                                      SCProtocol.GetBytes("winuser"), BitConverter.GetBytes((uint)600) };
+        }
+
+        private static SCProtocol.ELoginError LoginError(SCProtocol.SMessage msg)
+        {
+            Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_LOGIN, msg.enMsgKey);
+            return (SCProtocol.ELoginError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0);
+        }
+
+        /// <summary>A CSocketMngr in this process on the users admin/admin and user1/user1, licence state as given.</summary>
+        private CSocketMngr LocalServer(bool fOverTrialLimit, int nMaxConnect)
+        {
+            CAuthentication auth = new CAuthentication();
+            auth.SetUserTable(new Dictionary<ulong, CUserInfo>
+            {
+                { 1, new CUserInfo { Name = "admin", Password = "admin", JobID = 1, Authority = CUserInfo.EAuthority.Admin } },
+                { 101, new CUserInfo { Name = "user1", Password = "user1", JobID = 101 } },
+            });
+            CSocketMngr mngr = new CSocketMngr(auth);
+            Directory.CreateDirectory(m_strWork);
+            mngr.SetTempFolder(m_strWork);
+            mngr.SetPortNumber(m_nPort);
+            mngr.SetMaxConnect(nMaxConnect);
+            mngr.SetIsOverTrialLimit(fOverTrialLimit);
+            mngr.Start();
+            return mngr;
+        }
+
+        // ---- jobs ----
+
+        [Fact]
+        public void Start_IpcAnswersAdminLogOn_RefusesWrongPassword_DaemonRuns_PortListens()
+        {
+            StartService();
+
+            int nLogOnID, nError;
+            Assert.True(LogOn("admin", "admin", out nLogOnID, out nError));
+            Assert.Equal(CRemoteObjectForSvc.EAuthority.ADMIN, Svc().GetAuthority(nLogOnID));
+            Assert.True(Svc().LogOff(nLogOnID, null));
+            Assert.False(LogOn("admin", "wrong", out nLogOnID, out nError));
+            Assert.Equal(-2, nError);
+            Assert.True(DaemonRuns());
+            using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { Assert.True(tcp.Connected); }
+        }
+
+        [Fact]
+        public void Login_WithNoLicenceKey_IsRefusedTrialExpired()
+        {
+            StartService();
+
+            using (Client client = new Client(m_nPort))
+            {
+                Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_TRIAL_EXPIRED, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("admin", "admin"))));
+            }
+        }
+
+        [Fact]
+        public void Login_FromAnotherMajorVersion_IsTheVersionError()
+        {
+            // With no key the trial check answers first; the version check lies behind it (licence state set here).
+            using (LocalServer(false, 10).AsDisposable())
+            using (Client client = new Client(m_nPort))
+            {
+                int nMajor = typeof(CSocketMngr).Assembly.GetName().Version.Major + 1;
+                Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_DIFFER_VERSION, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("admin", "admin"), nMajor)));
+            }
+        }
+
+        [Fact]
+        public void LicenseOption_AnswersAllFlagsOff()
+        {
+            StartService();
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LICENSE_OPTION, new List<byte[]>());
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_LICENSE_OPTION, msg.enMsgKey);
+                Assert.Equal(new[] { false, false }, msg.lstbyDataArr.Select(b => BitConverter.ToBoolean(b, 0)).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ClientLog_LandsInTheDaemonsFileAccessLog()
+        {
+            StartService();
+
+            // nine fields (the ninth is not read); no answer comes back
+            List<byte[]> lstFields = new List<byte[]> { BitConverter.GetBytes((uint)CLogInfo.EFileAccessLogCategory.WIZARD),
+                BitConverter.GetBytes((uint)SCLog.EOperationType.OPETYPE_READ), BitConverter.GetBytes((uint)SCLog.EOperationResult.OPERESULT_SUCCESS),
+                SCProtocol.GetBytes(@"Users\売上018.csv"), BitConverter.GetBytes(2UL), BitConverter.GetBytes(4242),
+                SCProtocol.GetBytes("XDANAE.exe"), BitConverter.GetBytes(false), BitConverter.GetBytes(0) };
+            CCrypt crypt;
+            SCProtocol.GetCryptObject(out crypt);
+            byte[] byFrame;
+            SCProtocol.EncodeCommunicationMessage(crypt, SCProtocol.EMsgIDDiv.MSGIDDIV_CLIENT, 1, SCProtocol.EMsgKey.MSGKEY_CLNT_CLIENT_LOG, lstFields, out byFrame);
+            using (TcpClient tcp = new TcpClient("localhost", m_nPort))
+            {
+                tcp.GetStream().Write(byFrame, 0, byFrame.Length);
+                Thread.Sleep(1000);
+            }
+
+            string strLog = Path.Combine(m_strWork, "Log", "FileAccess.dnlog");
+            Assert.True(WaitFor(() => File.Exists(strLog) && File.ReadAllText(strLog).Contains("売上018.csv")));
+        }
+
+        [Fact]
+        public void SetSystemFileInfo_ReloadsTheSystemFile()
+        {
+            StartService(false);
+            int nLogOnID, nError;
+            Assert.False(LogOn("user1", "user1", out nLogOnID, out nError));
+
+            string strRoot = RepoRoot();
+            File.WriteAllText(SystemFile, File.ReadAllText(Path.Combine(strRoot, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml"))
+                .Replace("@DATA@", m_strWork).Replace("\"4700\"", "\"" + m_nPort + "\""));
+            Assert.True(Svc().SetSystemFileInfo());
+
+            Assert.True(LogOn("user1", "user1", out nLogOnID, out nError));
+            Assert.Equal(CRemoteObjectForSvc.EAuthority.USER, Svc().GetAuthority(nLogOnID));
+            Svc().LogOff(nLogOnID, null);
+        }
+
+        [Fact]
+        public void Stop_StopsTheLogDaemonToo()
+        {
+            StartService();
+            Assert.True(DaemonRuns());
+
+            StopService();
+
+            Assert.True(m_Script.HasExited);
+            Assert.True(WaitFor(() => !DaemonRuns()));
+            Assert.Contains("サービスの停止に成功しました。", EventLogText());
+        }
+
+        // ---- rules the jobs rest on ----
+
+        [Fact]
+        public void Frame_EncodesAndDecodesBothWays_AndABrokenFrameIsRefused()
+        {
+            CCrypt crypt;
+            SCProtocol.GetCryptObject(out crypt);
+            byte[] byFrame;
+            Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.EncodeCommunicationMessage(crypt, SCProtocol.EMsgIDDiv.MSGIDDIV_WEBREPORT, 0x12345678,
+                SCProtocol.EMsgKey.MSGKEY_WEB_ACCESSLOG, new List<byte[]> { SCProtocol.GetBytes("利用者"), new byte[0], BitConverter.GetBytes(5UL) }, out byFrame));
+            Assert.Equal((uint)byFrame.Length - 4, BitConverter.ToUInt32(byFrame, 0));
+
+            SCProtocol.SMessage msg;
+            Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.DecodeCommunicationMessage(byFrame, 0, byFrame.Length, crypt, out msg));
+            Assert.Equal(SCProtocol.EMsgIDDiv.MSGIDDIV_WEBREPORT, msg.enMsgIDDiv);
+            Assert.Equal(0x12345678u, msg.unMsgID);
+            Assert.Equal(SCProtocol.EMsgKey.MSGKEY_WEB_ACCESSLOG, msg.enMsgKey);
+            Assert.Equal(typeof(CSocketMngr).Assembly.GetName().Version, msg.version);
+            Assert.Equal("利用者", SCProtocol.GetString(msg.lstbyDataArr[0]));
+            Assert.Empty(msg.lstbyDataArr[1]);
+            Assert.Equal(5UL, BitConverter.ToUInt64(msg.lstbyDataArr[2], 0));
+
+            byFrame[byFrame.Length - 1] ^= 0xFF;
+            Assert.NotEqual(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.DecodeCommunicationMessage(byFrame, 0, byFrame.Length, crypt, out msg));
+            Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_OTHERS, SCProtocol.DecodeCommunicationMessage(byFrame, 0, byFrame.Length - 1, crypt, out msg));
+        }
+
+        [Fact]
+        public void Authentication_Branches()
+        {
+            using (LocalServer(false, 10).AsDisposable())
+            {
+                using (Client client = new Client(m_nPort))
+                {
+                    Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_USERNAME_OR_PASSWORD, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("user1", "bad"))));
+                    Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_NONE, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("USER1", "user1"))));
+                    Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_ALREADY_LOGGEDIN, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("user1", "user1"))));
+                }
+            }
+
+            // Active Directory (advapi32 LogonUser) is not there on Mono: the failure path.
+            CAuthentication ad = new CAuthentication { MODE = CAuthentication.EMode.ACTIVE_DIRECTORY, DomainName = "example" };
+            int nError;
+            Assert.False(ad.CanAuthentication("user1", "user1", out nError));
+        }
+
+        [Fact]
+        public void ConnectionLimit_RefusesTheLoginOverTheLicenceCount()
+        {
+            using (LocalServer(false, 1).AsDisposable())
+            using (Client first = new Client(m_nPort))
+            using (Client second = new Client(m_nPort))
+            {
+                Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_NONE, LoginError(first.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("admin", "admin"))));
+                Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_MAX_CONNECT, LoginError(second.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("user1", "user1"))));
+            }
+        }
+    }
+
+    internal static class Part018CSocketMngrExtensions
+    {
+        private sealed class Ender : IDisposable
+        {
+            public CSocketMngr Mngr;
+            public void Dispose() => Mngr.End();
+        }
+
+        /// <summary>Ends the in-process server at the end of a using block.</summary>
+        public static IDisposable AsDisposable(this CSocketMngr mngr) => new Ender { Mngr = mngr };
+    }
+}
