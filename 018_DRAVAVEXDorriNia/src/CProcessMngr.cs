@@ -26,7 +26,9 @@ namespace DRAVAVEX.DorriNia
 
         private void Initialize(string ExePath, string CommandLine)
         {
-            m_ExePath      = ExePath;
+            // The server folder ends in a backslash (CCommonFile.CheckYenMark); Mono takes the folder of the
+            // program from this path to look for its assemblies, so the separators are made the system's.
+            m_ExePath      = ExePath != null ? ExePath.Replace('\\', System.IO.Path.DirectorySeparatorChar) : null;
             m_CommondLine  = CommandLine;
             Start();
         }

@@ -345,6 +345,25 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void UserInfo_PublicFolderList_ComesThroughDneTransfer()
+        {
+            StartService();
+            Directory.CreateDirectory(Path.Combine(m_strWork, "Public", "Users"));
+            File.WriteAllText(Path.Combine(m_strWork, "Public", "Users", "売上018.csv"), "a,b\n1,2\n");
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_USER_INFO, new List<byte[]> { BitConverter.GetBytes(SCProtocol.USERINFO_KIND_PUBLIC_FOLDER) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                using (StreamReader reader = new StreamReader(tcp.GetStream()))
+                {
+                    Assert.Contains("売上018.csv", reader.ReadToEnd());
+                }
+            }
+        }
+
+        [Fact]
         public void SetSystemFileInfo_ReloadsTheSystemFile()
         {
             StartService(false);
