@@ -2,6 +2,7 @@
 // (print parameters hpm*, cross and list display queries), and the engine's width classes.
 // Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found
 // (only the print date and time of the header templates come from the clock).
+// Cross table and list queries answer from the table the engine holds (CImportHelper.Engine.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -161,15 +162,16 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetCenteringV(bool fValue) { HpmSet("CenteringV", fValue); }
         public static bool hpmGetCenteringH() { return HpmGet("CenteringH", false); }
         public static void hpmSetCenteringH(bool fValue) { HpmSet("CenteringH", fValue); }
-        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 0.0); }
+        // Never set: the engine starts from the values CPrintSettingInfo.Init uses (margins and title 25, heights -1 = automatic).
+        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 25.0); }
         public static void hpmSetBlankTop(double dValue) { HpmSet("BlankTop", dValue); }
-        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 0.0); }
+        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 25.0); }
         public static void hpmSetBlankBottom(double dValue) { HpmSet("BlankBottom", dValue); }
-        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 0.0); }
+        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 25.0); }
         public static void hpmSetBlankLeft(double dValue) { HpmSet("BlankLeft", dValue); }
-        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 0.0); }
+        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 25.0); }
         public static void hpmSetBlankRight(double dValue) { HpmSet("BlankRight", dValue); }
-        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 0.0); }
+        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 25.0); }
         public static void hpmSetTitleHeight(double dValue) { HpmSet("TitleHeight", dValue); }
         public static bool hpmGetPrintPosition() { return HpmGet("PrintPosition", false); }
         public static void hpmSetPrintPosition(bool fValue) { HpmSet("PrintPosition", fValue); }
@@ -394,17 +396,18 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetIsColoringTotalRow(bool fValue) { HpmSet("IsColoringTotalRow", fValue); }
         public static bool hpmGetIsColoringTotalCol() { return HpmGet("IsColoringTotalCol", false); }
         public static void hpmSetIsColoringTotalCol(bool fValue) { HpmSet("IsColoringTotalCol", fValue); }
-        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", 0.0); }
+        // Never set: -1 (automatic), as CPrintSettingInfo.Init.
+        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", -1.0); }
         public static void hpmSetHeightFirst(double dValue) { HpmSet("HeightFirst", dValue); }
-        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", 0.0); }
+        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", -1.0); }
         public static void hpmSetHeightSecond(double dValue) { HpmSet("HeightSecond", dValue); }
-        public static double hpmGetHeightThird() { return HpmGet("HeightThird", 0.0); }
+        public static double hpmGetHeightThird() { return HpmGet("HeightThird", -1.0); }
         public static void hpmSetHeightThird(double dValue) { HpmSet("HeightThird", dValue); }
-        public static double hpmGetHeightSum() { return HpmGet("HeightSum", 0.0); }
+        public static double hpmGetHeightSum() { return HpmGet("HeightSum", -1.0); }
         public static void hpmSetHeightSum(double dValue) { HpmSet("HeightSum", dValue); }
-        public static double hpmGetHeightCell() { return HpmGet("HeightCell", 0.0); }
+        public static double hpmGetHeightCell() { return HpmGet("HeightCell", -1.0); }
         public static void hpmSetHeightCell(double dValue) { HpmSet("HeightCell", dValue); }
-        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", 0.0); }
+        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", -1.0); }
         public static void hpmSetHeightTotal(double dValue) { HpmSet("HeightTotal", dValue); }
 
         /// <summary>クロス集計表の列幅管理 (与えられたものを保持)</summary>
@@ -539,7 +542,12 @@ namespace DRAVAVEX.DorriNia
         public static int GetExecuteMode() { return Answer004("GetExecuteMode", 0, -1); }
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
-        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return EngineStore.Get("CrossTotalPosition", default(EPatList), eDir); }
+        public static EPatList CrossGetTotalPosition(ECrossDir eDir)
+        {
+            CEngineCross cross = EngineCross();
+            bool fFirst = cross != null && (eDir == ECrossDir.HSM_COL ? cross.ColTotalFirst : cross.RowTotalFirst);
+            return fFirst ? EPatList.HSM_PATLIST_TOP : EPatList.HSM_PATLIST_REGULAR;
+        }
 
         // The display queries below answer from what was given under the function's name and its input
         // arguments: an object[] holding the call's parameters in order, then the return value
@@ -612,32 +620,58 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>表示する行数と列数</summary>
-        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetDisplayItemsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            if (EngineCross() == null) return false;
+            nRowCount = (uint)CrossAxis(ECrossDir.HSM_ROW, false).Count;
+            nColCount = (uint)CrossAxis(ECrossDir.HSM_COL, false).Count;
+            return true;
+        }
         /// <summary>1セルの集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetCellBlockElementsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            CEngineCross cross = EngineCross();
+            if (cross == null) return false;
+            nRowCount = cross.SumItemsInRows ? (uint)cross.NumCols.Count : 1u;
+            nColCount = cross.SumItemsInRows ? 1u : (uint)cross.NumCols.Count;
+            return true;
+        }
         /// <summary>総合計の集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetAllTotalBlockElementsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            return hsmCrossGetCellBlockElementsCount(ref nRowCount, ref nColCount);
+        }
 
         /// <summary>展開した階層の最大段 (0 から)</summary>
         public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor)
         {
-            object[] v;
-            if (!Given004("hsmCrossGetExpandedCount", out v, eDir)) return false;
-            nMaxFloor = (uint)v[1];
+            // 現在のビューで最も深い見出しの段
+            List<string[]> axis = CrossAxis(eDir, false);
+            if (axis.Count == 0) return false;
+            nMaxFloor = 0;
+            foreach (string[] path in axis) nMaxFloor = Math.Max(nMaxFloor, (uint)Math.Max(0, path.Length - 1));
             return true;
         }
 
         /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
-        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim)
+        public static uint CrossGetRowHierarchy(uint[] pnIds, uint nDim)
         {
-            object[] v;
-            return Given004("CrossGetRowHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0;
+            if (pnIds == null) return (uint)cross.RowCols.Count;
+            uint n = 0;
+            for (; n < cross.RowCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.RowCols[(int)n];
+            return n;
         }
 
-        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim)
+        public static uint CrossGetColumnHierarchy(uint[] pnIds, uint nDim)
         {
-            object[] v;
-            return Given004("CrossGetColumnHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0;
+            if (pnIds == null) return (uint)cross.ColCols.Count;
+            uint n = 0;
+            for (; n < cross.ColCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.ColCols[(int)n];
+            return n;
         }
 
         /// <summary>列の各段のデータ項目ID</summary>
