@@ -115,17 +115,35 @@ namespace DRAVAVEX.DorriNia
             get { return m_listPublicFolderInfo; }
         }
 
+        /// <summary>
+        /// Mono: ServiceController cannot see a service run by mono-service, so the running service is asked
+        /// itself over its IPC endpoint (a call that changes nothing; it throws when no service listens).
+        /// </summary>
+        private bool IsServiceAnswering()
+        {
+            try
+            {
+                m_RemoteObjectForSvc.GetAuthority(0);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
 	    public ServiceControllerStatus ServiceStatus
         {
 		    get
 		    {
                 try
                 {
-                    return SCLog.GetServiceStatus("DataNature Service v4");
+                    ServiceControllerStatus eStatus = SCLog.GetServiceStatus("DataNature Service v4");
+                    return eStatus != ServiceControllerStatus.Running && IsServiceAnswering() ? ServiceControllerStatus.Running : eStatus;
                 }
                 catch (Exception)
 			    {
-			        return ServiceControllerStatus.Stopped;
+			        return IsServiceAnswering() ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
 			    }
 		    }
         }

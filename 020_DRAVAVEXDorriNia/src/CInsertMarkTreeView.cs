@@ -30,6 +30,8 @@ public class CInsertMarkTreeView : TreeView
     /// <param name="isAfter">trueの場合は、nodeの下に挿入位置が表示される.falseの場合は上に表示される</param>
     public void SetInsertMark(TreeNode node, bool isAfter)
     {
+        // Mono's TreeView draws no native insert mark (no TVM_ messages): nothing to set there.
+        if (s_fMono) return;
         Message m = new Message();
         m.HWnd = this.Handle;
         m.Msg = TVM_SETINSERTMARK;
@@ -48,12 +50,16 @@ public class CInsertMarkTreeView : TreeView
         }
     }
 
+    private static readonly bool s_fMono = Type.GetType("Mono.Runtime") != null;
+    private Color m_InsertMarkColor = Color.Black;
+
     public Color InsertMarkColor
     {
         get
         {
             // The control keeps colours as COLORREF, red in the low byte; for example 0x00FF8000
             // reads back as R=0x00, G=0x80, B=0xFF.
+            if (s_fMono) return m_InsertMarkColor;   // user32 is not there on Mono: the colour set is the colour read
             int bgrInt = SendMessage(this.Handle, TVM_GETINSERTMARKCOLOR,
                 IntPtr.Zero, IntPtr.Zero).ToInt32();
             // BGRからRGB
@@ -65,6 +71,8 @@ public class CInsertMarkTreeView : TreeView
         set
         {
             // RGBからBGR
+            m_InsertMarkColor = value;
+            if (s_fMono) return;
             int bgrInt = value.R | (value.G << 8) | (value.B << 16);
             SendMessage(this.Handle, TVM_SETINSERTMARKCOLOR,
                               IntPtr.Zero, bgrInt);
