@@ -16,6 +16,7 @@ namespace DRAVAVEX.DorriNia
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 
+			RegisterCallbackChannel();
 			CDneSvrDataMngr SvrDataMngr = new CDneSvrDataMngr(CLogInfo.EServerModuleName.dneSvrMngr);
 			if (!SvrDataMngr.Initialize) return 1;
 			try
@@ -59,6 +60,21 @@ namespace DRAVAVEX.DorriNia
 			SvrDataMngr.System.IsAdminDataNature = SvrDataMngr.GetAuthority(SvrDataMngr.System.LogOnID) == CRemoteObjectForSvc.EAuthority.ADMIN;
 			SvrDataMngr.Option.Account_Logon = strUserName;
 			return true;
+		}
+
+		/// <summary>
+		/// LogOn hands the service a callback (CCommunicationService.OnSvrMngrForceDisConnect), so this program
+		/// listens on an IPC port of its own for the service to call back.
+		/// </summary>
+		internal static void RegisterCallbackChannel()
+		{
+			System.Collections.Hashtable props = new System.Collections.Hashtable();
+			props["name"] = "dneSvrMngr";
+			props["portName"] = "dneSvrMngr_" + System.Diagnostics.Process.GetCurrentProcess().Id;
+			System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider provider = new System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider();
+			provider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+			System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(new System.Runtime.Remoting.Channels.Ipc.IpcChannel(props,
+				new System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider(), provider), false);
 		}
 
 		/// <summary>ログオン画面（ユーザー名とパスワード）</summary>
