@@ -126,9 +126,10 @@ namespace DRAVAVEX.DorriNia
                 m_RemoteObjectForSvc.GetAuthority(0);
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return false;
+                // Only a failed connection means no service; an exception thrown inside it is an answer.
+                return !(ex is System.Runtime.Remoting.RemotingException || ex is System.IO.IOException || ex is System.Net.Sockets.SocketException);
             }
         }
 
