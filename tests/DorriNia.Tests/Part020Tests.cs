@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRAVAVEX.DorriNia;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    // The server manager (020). Each test installs a server folder as an installation lays it out (HKLM AppPath,
+    // Server\Info\DneSvrMngr.xml from 018's shipped system file, the job manager and log viewer programs
+    // CSystemInfo requires to be present), builds the form on a CDneSvrDataMngr and drives its own handlers.
+    public class Part020Tests : IDisposable
+    {
+        private const string REG_KEY = @"SOFTWARE\FENTEREX\DataNature Smart Server\4.0.0.0";
+        private readonly string m_strRoot;
+        private readonly object m_oldAppPath;
+        private readonly CDneSvrDataMngr m_Mngr;
+        private readonly CDneSvrMngrFrm m_Frm;
+
+        public Part020Tests()
+        {
+            m_strRoot = Path.Combine(Path.GetTempPath(), "p020_" + Guid.NewGuid().ToString("N"));
+            string strServer = Path.Combine(m_strRoot, "Server");
+            Directory.CreateDirectory(Path.Combine(strServer, "Info"));
+            string strRepo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(strRepo, "018_DRAVAVEXDorriNia"))) strRepo = Path.GetDirectoryName(strRepo.TrimEnd(Path.DirectorySeparatorChar));
+            File.WriteAllText(Path.Combine(strServer, "Info", "DneSvrMngr.xml"),
+                File.ReadAllText(Path.Combine(strRepo, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml")).Replace("@DATA@", m_strRoot));
+            File.WriteAllText(Path.Combine(strServer, "dnepJobMngr.exe"), "");
+            File.WriteAllText(Path.Combine(strServer, "dneLogViewer.exe"), "");
+            // CSystemInfo names the folder "Server\\"; without MONO_IOMAP in the test runner that is a name of its own.
+            System.Diagnostics.Process.Start("ln", string.Format("-s \"{0}\" \"{0}\\\\\"", strServer)).WaitForExit();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(REG_KEY))
+            {
+                m_oldAppPath = key.GetValue("AppPath");
+                key.SetValue("AppPath", m_strRoot);
+            }
+            m_Mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrDataMngr) { System = new CSystemInfo(null) };
+            m_Mngr.System.IsAdminDataNature = true;
+            m_Frm = new CDneSvrMngrFrm(m_Mngr);
+            Assert.True(m_Frm.LoadXml(m_Mngr.System.PathSystemFile));
+        }
+
+        public void Dispose()
+        {
+            Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), m_Frm, "Application_Idle");
+            m_Frm.Dispose();
+            m_Mngr.Dispose();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(REG_KEY))
+            {
+                if (m_oldAppPath != null) key.SetValue("AppPath", m_oldAppPath);
+                else key.DeleteValue("AppPath", false);
+            }
+            try { Directory.Delete(m_strRoot, true); } catch (Exception) { }
+        }
+
+        private object Call(string strMethod, params object[] args)
+        {
+            MethodInfo mi = typeof(CDneSvrMngrFrm).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == strMethod && m.GetParameters().Length == args.Length);
+            return mi.Invoke(m_Frm, args);
+        }
+
+        private T Field<T>(string strName)
+        {
+            return (T)typeof(CDneSvrMngrFrm).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m_Frm);
+        }
+
+        private TreeView Tree { get { return Field<TreeView>("treeView1"); } }
+
+        private CJobInfo AddItem(CJobInfo.EFuncKind eKind, TreeNode parent, string strName)
+        {
+            CJobInfo ji = m_Frm.NewJobInfo(eKind);
+            ji.Name = strName;
+            m_Frm.AddJobNode(ji, parent);
+            return ji;
+        }
+
+        private static TreeNode Find(TreeNodeCollection nodes, string strText)
+        {
+            foreach (TreeNode tn in nodes)
+            {
+                if (tn.Text == strText) return tn;
+                TreeNode found = Find(tn.Nodes, strText);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
+        {
+            TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
+            Assert.Equal(new[] { "admin", "user1" }, tnSecurity.Nodes["Root_User"].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
+            Assert.Equal(14, Tree.Nodes["Root_UI"].Nodes["JobSetting"].Nodes.Count);
+            Assert.NotNull(Tree.Nodes["Root_UI"].Nodes["Scheduling"]);
+        }
+
+        [Fact]
+        public void CreateUserGroupFuncButton_Save_Reload_KeepsThem()
+        {
+            AddItem(CJobInfo.EFuncKind.USER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.USER), "u2");
+            CGroupInfo g = (CGroupInfo)AddItem(CJobInfo.EFuncKind.GROUP, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.GROUP), "g2");
+            AddItem(CJobInfo.EFuncKind.FUNCBUTTON, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FUNCBUTTON), "fb2");
+            g.Comment = "group comment";
+            m_Frm.SaveXml(m_Mngr.System.PathSystemFile);
+            Assert.True(m_Frm.ReloadSystemFile());
+            Assert.NotNull(Find(Tree.Nodes, "u2"));
+            Assert.NotNull(Find(Tree.Nodes, "fb2"));
+            Assert.Equal("group comment", SCDneSvrMngrCommon.GetItem(Find(Tree.Nodes, "g2"), m_Mngr.JobInfo).Comment);
+        }
+
+        [Fact]
+        public void JobFolderAndJob_AreSaved_AndFoundByTheToolbarSearch()
+        {
+            TreeNode tnFolder = m_Frm.CreateFolder(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "月次");
+            AddItem(CJobInfo.EFuncKind.CSV, tnFolder, "売上CSV");
+            m_Frm.SaveXml(m_Mngr.System.PathSystemFile);
+            Assert.True(m_Frm.ReloadSystemFile());
+            Field<ToolStripTextBox>("toolStripTextKeyword").Text = "売上";
+            TreeNode hit = m_Frm.FindTreeView(true);
+            Assert.Equal("売上CSV", hit.Text);
+            Assert.Equal("月次", hit.Parent.Text);
+        }
+
+        [Fact]
+        public void Schedule_WithItsJob_IsSavedAndReloaded()
+        {
+            CJobInfo job = AddItem(CJobInfo.EFuncKind.EXCEL, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXCEL), "帳票");
+            CSchedulingInfo sch = (CSchedulingInfo)AddItem(CJobInfo.EFuncKind.SCHEDULING, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), "毎朝");
+            sch.SelectedJobInfo.Add(new CSelectedJobInfo() { ID = job.JobID, FuncKind = job.FuncKind });
+            m_Frm.SaveXml(m_Mngr.System.PathSystemFile);
+            Assert.True(m_Frm.ReloadSystemFile());
+            CSchedulingInfo loaded = (CSchedulingInfo)SCDneSvrMngrCommon.GetItem(Find(Tree.Nodes, "毎朝"), m_Mngr.JobInfo);
+            Assert.Equal(job.JobID, loaded.SelectedJobInfo.Single().ID);
+        }
+
+        [Fact]
+        public void WithNoLicenceKey_TheGatedMenusAreGreyed_AndSecurityStaysOpenToAdministrators()
+        {
+            Tree.SelectedNode = Find(Tree.Nodes, "admin");
+            Call("EnabledMenuItem", true);
+            Assert.False(Field<ToolStripMenuItem>("StripMenuCreateExtract").Enabled);
+            Assert.False(Field<ToolStripMenuItem>("StripMenuCreateSchedule").Enabled);
+            Assert.Equal(m_Mngr.System.Option_Security, Field<ToolStripMenuItem>("StripMenuCreateUser").Enabled);
+            Assert.True(Field<ToolStripMenuItem>("StripMenuProperty").Enabled);
+            Call("EnabledMenuItem", false);
+            Assert.False(Field<ToolStripMenuItem>("StripMenuDelete").Enabled);
+        }
+
+        [Fact]
+        public void Paste_CopiesWithinItsKind_AndRefusesAnotherKind()
+        {
+            TreeNode tnUser = Find(Tree.Nodes, "user1");
+            Tree.SelectedNode = tnUser;
+            Call("StripMenuCopy_Click", null, EventArgs.Empty);
+            Assert.Null(m_Frm.PasteNode(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.GROUP)));
+            TreeNode tnCopy = m_Frm.PasteNode(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.USER));
+            Assert.Equal("user1 - コピー", tnCopy.Text);
+            Assert.NotEqual((ulong)tnUser.Tag, (ulong)tnCopy.Tag);
+        }
+
+        [Fact]
+        public void Sort_PutsFoldersFirst_ThenNames()
+        {
+            TreeNode tnRoot = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.PDF);
+            AddItem(CJobInfo.EFuncKind.PDF, tnRoot, "b");
+            AddItem(CJobInfo.EFuncKind.PDF, tnRoot, "a");
+            m_Frm.CreateFolder(tnRoot, "z");
+            Call("SortTreeViewNode");
+            Assert.Equal(new[] { "z", "a", "b" }, tnRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+    }
+}
