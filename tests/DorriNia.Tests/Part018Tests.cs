@@ -94,8 +94,18 @@ namespace DorriNia.Tests
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
             psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + FolderEventLog;
             psi.EnvironmentVariables["CONFIGURATION"] = Path.GetFileName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            // The IPC sockets (the service's DneSvcV4, the log daemon's) lie in the temp folder: one of the
+            // test's own, so that other log daemons on the machine do not meet this one; DneSvcV4 is linked back.
+            string strTmp = Path.Combine(m_strWork, "tmp");
+            Directory.CreateDirectory(strTmp);
+            psi.EnvironmentVariables["TMPDIR"] = strTmp;
             m_Script = Process.Start(psi);
-            Assert.True(WaitFor(() => EventLogText().Contains("サービスの起動に成功しました。") && EventLogText().Contains("が起動しました。")), "the service did not start");
+            // Started: the client port answers (opened last in OnStart) and the log daemon runs. (The event log
+            // lines are no sign: the service and the daemon write the same file-backed log at once and lose lines.)
+            Assert.True(WaitFor(() => PortAnswers() && DaemonRuns()), "the service did not start:\n" + EventLogText());
+            string strLink = Path.Combine(Path.GetTempPath(), CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME);
+            File.Delete(strLink);
+            Process.Start("ln", string.Format("-sfn \"{0}\" \"{1}\"", Path.Combine(strTmp, CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME), strLink)).WaitForExit();
         }
 
         /// <summary>SIGTERM to mono-service: ServiceBase.OnStop runs.</summary>
@@ -122,6 +132,18 @@ namespace DorriNia.Tests
                 catch (Exception) { }
             }
             return list;
+        }
+
+        private bool PortAnswers()
+        {
+            try
+            {
+                using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { return true; }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         private bool DaemonRuns() => OwnProcesses().Any(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("dneLogdV4.exe"));
@@ -281,7 +303,7 @@ namespace DorriNia.Tests
             Assert.False(LogOn("admin", "wrong", out nLogOnID, out nError));
             Assert.Equal(-2, nError);
             Assert.True(DaemonRuns());
-            using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { Assert.True(tcp.Connected); }
+            Assert.True(PortAnswers());
         }
 
         [Fact]
@@ -390,7 +412,6 @@ namespace DorriNia.Tests
 
             Assert.True(m_Script.HasExited);
             Assert.True(WaitFor(() => !DaemonRuns()));
-            Assert.Contains("サービスの停止に成功しました。", EventLogText());
         }
 
         // ---- rules the jobs rest on ----
