@@ -307,13 +307,21 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void Login_WithNoLicenceKey_IsRefusedTrialExpired()
+        public void LoginAndWebAuthenticate_WithNoLicenceKey_AreRefusedTrialExpired()
         {
             StartService();
 
             using (Client client = new Client(m_nPort))
             {
                 Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_TRIAL_EXPIRED, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("admin", "admin"))));
+            }
+            using (Client web = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = web.Ask(SCProtocol.EMsgKey.MSGKEY_WEB_AUTHENTICATE, new List<byte[]> { SCProtocol.GetBytes("admin"), SCProtocol.GetBytes("admin"),
+                    BitConverter.GetBytes(false), SCProtocol.GetBytes(""), SCProtocol.GetBytes("winuser"), SCProtocol.GetBytes("PC1"), SCProtocol.GetBytes("127.0.0.1"),
+                    SCProtocol.GetBytes("session1") }, -1, SCProtocol.EMsgIDDiv.MSGIDDIV_WEBREPORT);
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_AUTHENTICATE, msg.enMsgKey);
+                Assert.Equal(SCProtocol.EAuthenticateError.AUTHENTICATE_ERR_TRIAL_EXPIRED, (SCProtocol.EAuthenticateError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
             }
         }
 
