@@ -19,7 +19,7 @@ cp -rn "$here/registry/LocalMachine" "$reg/"
 key="$reg/LocalMachine/software/fenterex/datanature smart server/4.0.0.0"
 printf '<values>\n<value name="AppPath"\ntype="string">%s</value>\n</values>\n' "$data" > "$key/values.xml"
 mkdir -p "$data/Server/Info"
-for f in "$bin"/*; do ln -sfn "$f" "$data/Server/"; done
+for f in "$bin"/*; do [ -f "$f" ] && ln -sfn "$f" "$data/Server/"; done
 [ -f "$data/Server/Info/DneSvrMngr.xml" ] || sed "s|@DATA@|$data|g" "$here/server/DneSvrMngr.xml" > "$data/Server/Info/DneSvrMngr.xml"
 export MONO_IOMAP=all
 export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$HOME/.dorrinia/eventlog}"

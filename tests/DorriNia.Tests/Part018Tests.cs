@@ -35,7 +35,8 @@ namespace DorriNia.Tests
             {
                 p.Kill();
             }
-            try { Directory.Delete(m_strWork, true); } catch (IOException) { }
+            // rm, which does not follow the links to the programs
+            Process.Start("rm", "-rf \"" + m_strWork + "\"").WaitForExit();
         }
 
         private static string RepoRoot()
@@ -100,9 +101,10 @@ namespace DorriNia.Tests
             Directory.CreateDirectory(strTmp);
             psi.EnvironmentVariables["TMPDIR"] = strTmp;
             m_Script = Process.Start(psi);
-            // Started: the client port answers (opened last in OnStart) and the log daemon runs. (The event log
-            // lines are no sign: the service and the daemon write the same file-backed log at once and lose lines.)
-            Assert.True(WaitFor(() => PortAnswers() && DaemonRuns()), "the service did not start:\n" + EventLogText());
+            // Started: the client port answers (opened last in OnStart) and the log daemon has opened its log files.
+            // (The event log lines are no sign: the service and the daemon write the same file-backed log at once.)
+            Assert.True(WaitFor(() => PortAnswers() && DaemonRuns() && File.Exists(Path.Combine(m_strWork, "Log", "FileAccess.dnlog"))),
+                        "the service did not start:\n" + EventLogText());
             string strLink = Path.Combine(Path.GetTempPath(), CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME);
             File.Delete(strLink);
             Process.Start("ln", string.Format("-sfn \"{0}\" \"{1}\"", Path.Combine(strTmp, CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME), strLink)).WaitForExit();
