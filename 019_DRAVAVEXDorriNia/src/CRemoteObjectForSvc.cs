@@ -199,8 +199,10 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cIpcClientChannel">呼出し側IPCチャンネルインスタンス</param>
         public static void GetIpcClientObjectForService(out IpcClientChannel cIpcClientChannel)
         {
-            cIpcClientChannel = new IpcClientChannel();
-            ChannelServices.RegisterChannel(cIpcClientChannel, true);
+            // Each instance gets its own channel name, so a second data manager in the same process can
+            // register too. Mono's channels are not securable (RegisterChannel throws with security on).
+            cIpcClientChannel = new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client " + Guid.NewGuid().ToString("N") } }, new BinaryClientFormatterSinkProvider());
+            ChannelServices.RegisterChannel(cIpcClientChannel, Type.GetType("Mono.Runtime") == null);
         }
 
         /// <summary>

@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using DRAVAVEX.DorriNia;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    // Server data (019). Each test installs a server folder (Server\Info with the shipped DneSvrMngr.def,
+    // dnepJobMngr.exe, and a dneLogViewer.exe file, which CSystemInfo only requires to be present) and
+    // points HKLM ...\DataNature Smart Server\4.0.0.0\AppPath at it, as an installation does.
+    public class Part019Tests : IDisposable
+    {
+        private const string REG_KEY = @"SOFTWARE\FENTEREX\DataNature Smart Server\4.0.0.0";
+        private readonly string m_strRoot;
+        private readonly object m_oldAppPath;
+
+        public Part019Tests()
+        {
+            m_strRoot = Path.Combine(Path.GetTempPath(), "p019_" + Guid.NewGuid().ToString("N"));
+            string strServer = Path.Combine(m_strRoot, "Server");
+            Directory.CreateDirectory(Path.Combine(strServer, "Info"));
+            File.Copy(Path.Combine(RepoDir(), "019_DRAVAVEXDorriNia", "Info", "DneSvrMngr.def"), Path.Combine(strServer, "Info", "DneSvrMngr.def"));
+            foreach (string strFile in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(strFile, Path.Combine(strServer, Path.GetFileName(strFile)));
+            }
+            if (!File.Exists(Path.Combine(strServer, "dneLogViewer.exe")))
+            {
+                File.WriteAllText(Path.Combine(strServer, "dneLogViewer.exe"), "");
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(REG_KEY))
+            {
+                m_oldAppPath = key.GetValue("AppPath");
+                key.SetValue("AppPath", m_strRoot);
+            }
+        }
+
+        public void Dispose()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(REG_KEY))
+            {
+                if (m_oldAppPath != null) key.SetValue("AppPath", m_oldAppPath);
+                else key.DeleteValue("AppPath", false);
+            }
+            try { Directory.Delete(m_strRoot, true); } catch (Exception) { }
+        }
+
+        private static string RepoDir()
+        {
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(strDir, "019_DRAVAVEXDorriNia")))
+            {
+                strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            return strDir;
+        }
+
+        /// <summary>One job of each kind, each with a name and a property of its own set.</summary>
+        private static List<CJobInfo> JobsOfEachKind(CSystemInfo s)
+        {
+            List<CJobInfo> list = new List<CJobInfo>
+            {
+                new CExtractInfo(s), new CCleansingInfo(s), new CDataMatchingInfo(s), new CSummaryInfo(s),
+                new CFileAppendInfo(s), new CEtlInfo(s), new CAppendInfo(s), new CExportDataNatureInfo(s),
+                new CExportExcelInfo(s), new CExportCsvInfo(s), new CExportPdfInfo(s), new CExportHtmlInfo(s),
+                new CExportWebReportInfo(s), new CExAppInfo(s), new CSchedulingInfo(s),
+            };
+            foreach (CJobInfo job in list)
+            {
+                job.JobID = s.GetID();
+                job.Name = "job_" + job.FuncKind;
+                job.Comment = "comment of " + job.FuncKind;
+            }
+            return list;
+        }
+
+        /// <summary>A tree node in a tree, as the server manager's tree holds them (FullPath needs the tree).</summary>
+        private static TreeNode Node(string strName)
+        {
+            TreeView tree = new TreeView();
+            return tree.Nodes.Add(strName);
+        }
+
+        private static XmlElement SaveItem(XmlDocument doc, XmlElement parent, CJobInfo job)
+        {
+            XmlElement e = doc.CreateElement(job.Element);
+            Assert.True(job.SaveElement_Item(job, Node(job.Name), e, doc), job.FuncKind.ToString());
+            parent.AppendChild(e);
+            return e;
+        }
+
+        /// <summary>The system file as the server manager writes it: System, Option, Security and the jobs.</summary>
+        private static XmlDocument MakeSystemFile(CSystemInfo s, COptionInfo option, IEnumerable<CJobInfo> security, IEnumerable<CJobInfo> jobs)
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement app = doc.CreateElement("DNApp");
+            doc.AppendChild(app);
+            XmlElement mngr = doc.CreateElement("DneSvrMngr");
+            app.AppendChild(mngr);
+            Assert.True(s.Save(doc, mngr));
+            Assert.True(option.Save(doc, mngr));
+            XmlElement ui = doc.CreateElement("Root_UI");
+            mngr.AppendChild(ui);
+            XmlElement sec = doc.CreateElement("Security");
+            ui.AppendChild(sec);
+            XmlElement rootUser = doc.CreateElement("Root_User");
+            XmlElement rootGroup = doc.CreateElement("Root_Group");
+            CJobInfo jobRootUser = new CJobInfo { JobID = s.GetID(), Name = "Root_User", FuncKind = CJobInfo.EFuncKind.USER, ElementType = CJobInfo.EElementType.ROOT_USER };
+            CJobInfo jobRootGroup = new CJobInfo { JobID = s.GetID(), Name = "Root_Group", FuncKind = CJobInfo.EFuncKind.GROUP, ElementType = CJobInfo.EElementType.ROOT_GROUP };
+            Assert.True(jobRootUser.SaveElement_Root(jobRootUser, Node("Root_User"), rootUser));
+            Assert.True(jobRootGroup.SaveElement_Root(jobRootGroup, Node("Root_Group"), rootGroup));
+            XmlElement folderGroup = doc.CreateElement("Folder_Group");
+            sec.AppendChild(rootUser);
+            sec.AppendChild(rootGroup);
+            foreach (CJobInfo job in security)
+            {
+                if (job is CUserInfo) SaveItem(doc, rootUser, job);
+                else if (job is CGroupInfo) SaveItem(doc, folderGroup, job);
+                else
+                {
+                    Assert.True(job.SaveElement_Folder(job, Node(job.Name), folderGroup));
+                    rootGroup.AppendChild(folderGroup);
+                }
+            }
+            XmlElement jobSetting = doc.CreateElement("JobSetting");
+            ui.AppendChild(jobSetting);
+            foreach (CJobInfo job in jobs) SaveItem(doc, jobSetting, job);
+            return doc;
+        }
+
+        // ---- jobs ----
+
+        [Fact]
+        public void SystemFile_SavedWithUserGroupFolderAndJobs_ComesBackOnReload()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            XmlDocument def = new XmlDocument();
+            def.Load(s.PathSystemFile);
+            Assert.True(s.Load(def));
+
+            CUserInfo user = new CUserInfo { JobID = s.GetID(), Name = "user1", SystemInfo = s };
+            CJobInfo folder = new CJobInfo { JobID = s.GetID(), Name = "folder1", FuncKind = CJobInfo.EFuncKind.GROUP, ElementType = CJobInfo.EElementType.FOLDER, SystemInfo = s };
+            CGroupInfo group = new CGroupInfo { JobID = s.GetID(), Name = "group1", SystemInfo = s };
+            group.MemberID.Add(user.JobID);
+            List<CJobInfo> jobs = JobsOfEachKind(s);
+            COptionInfo option = new COptionInfo { SmtpServer = "smtp.example", SmtpPort = 587 };
+            MakeSystemFile(s, option, new CJobInfo[] { user, folder, group }, jobs).Save(s.PathSystemFile);
+
+            CSystemInfo s2 = new CSystemInfo(null);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(s2.PathSystemFile);
+            Assert.True(s2.Load(doc));
+            Assert.Equal(jobs.Last().JobID + 1, s2.GetID());
+            COptionInfo option2 = new COptionInfo();
+            Assert.True(option2.Load(doc));
+            Assert.Equal("smtp.example", option2.SmtpServer);
+            CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s2 };
+            Assert.True(mngr.LoadSecurity(doc));
+            Assert.Equal("user1", mngr.JobInfo[user.JobID].Name);
+            Assert.Equal("folder1", mngr.JobInfo[folder.JobID].Name);
+            Assert.Equal(new List<ulong> { user.JobID }, ((CGroupInfo)mngr.JobInfo[group.JobID]).MemberID);
+            foreach (CJobInfo job in jobs)
+            {
+                CJobInfo back = CJobMngr.LoadJob(s2, doc, job.JobID);
+                Assert.NotNull(back);
+                Assert.Equal(job.GetType(), back.GetType());
+                Assert.Equal(job.Name, back.Name);
+                Assert.Equal(job.Comment, back.Comment);
+            }
+        }
+
+        [Fact]
+        public void ParameterFile_WrittenForAJob_IsReadBackAsTheBatchProgramsDo()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CExportCsvInfo job = new CExportCsvInfo(s) { JobID = 42, Name = "csv1", PathSource = Path.Combine(m_strRoot, "in.csv") };
+            string strParam = Path.Combine(m_strRoot, "param.xml");
+            Assert.True(job.CreateParamFile(strParam, 3));
+
+            CExportCsvInfo back = new CExportCsvInfo(s);
+            Assert.True(back.ReadParamFile(strParam));
+            Assert.Equal(42UL, back.JobID);
+            Assert.Equal("csv1", back.Name);
+            Assert.Equal(job.PathSource, back.PathSource);
+        }
+
+        [Fact]
+        public void RegistrationPages_ForUsersAndGroups_AreWritten()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CHtmlUserMngr users = new CHtmlUserMngr();
+            users.SetUserInfo(new CUserInfo { JobID = 11, Name = "ユーザー一" });
+            CHtmlGroupMngr groups = new CHtmlGroupMngr();
+            groups.SetGroupInfo(new CGroupInfo { JobID = 12, Name = "集計担当" });
+            string strDir = Path.Combine(m_strRoot, "html");
+            Directory.CreateDirectory(strDir);
+
+            Assert.True(users.CreateListHtml(Path.Combine(strDir, "users.html")));
+            Assert.True(users.CreateDetailHTML(Path.Combine(strDir, "users_detail.html"), new CHtmlOption()));
+            Assert.True(groups.CreateListHtml(Path.Combine(strDir, "groups.html")));
+            Assert.Contains("ユーザー一", File.ReadAllText(Path.Combine(strDir, "users.html"), System.Text.Encoding.GetEncoding(932)));
+            Assert.Contains("集計担当", File.ReadAllText(Path.Combine(strDir, "groups.html"), System.Text.Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
+        public void Schedule_CreatedThroughTheTaskScheduler_ReportsStatusAndIsDeleted()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CSchedulingInfo schedule = new CSchedulingInfo(s) { JobID = s.GetID(), Name = "p019_" + Guid.NewGuid().ToString("N") };
+            SCTaskScheduler.CTaskInfo task = schedule.GetTaskInfo();
+            task.TaskName = schedule.Name;
+            task.Account = Environment.UserName;
+            task.Password = "";
+            task.ApplicationPath = s.PathJobMngr;
+            task.Parameters = schedule.GetParameter();
+            string strError;
+
+            Assert.True(SCTaskScheduler.CreateTask(task, out strError), strError);
+            Task created = SCTaskScheduler.GetTask(schedule.Name);
+            Assert.NotNull(created);
+            Assert.Equal(schedule.GetParameter(), created.Parameters);
+            Assert.NotEqual(TaskStatus.NotScheduled, created.Status);
+            Assert.True(SCTaskScheduler.DeleteTask(schedule.Name));
+            Assert.Null(SCTaskScheduler.GetTask(schedule.Name));
+        }
+
+        [Fact]
+        public void Licence_WithNoKey_TrialIsOverAndOptionsAreOff()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            string strMessage;
+
+            Assert.True(s.IsOverTrialLimit);
+            Assert.False(s.Option_Security || s.Option_Extract || s.Option_Cleansing || s.Option_OutputExcel || s.Option_OutputWebReport || s.Option_Scheduling);
+            Assert.False(s.RegLicenseKeyForServer("ABCD-EFGH-IJKL-MNOP", out strMessage));
+        }
+
+        [Fact]
+        public void JobManager_RunsTheJobOfTheSystemFile_AndReturnsItsCode()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CExAppInfo job = new CExAppInfo(s) { JobID = s.GetID(), Name = "exapp1" };
+            job.ExecuteProgram.PathApp = "/bin/sh";
+            job.ExecuteProgram.Parameter = "-c \"exit 3\"";
+            MakeSystemFile(s, new COptionInfo(), new CJobInfo[0], new CJobInfo[] { job }).Save(s.PathSystemFile);
+
+            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" Task EXAPP {1} 0", s.PathJobMngr, job.JobID));
+            psi.UseShellExecute = false;
+            using (Process p = Process.Start(psi))
+            {
+                p.WaitForExit(60000);
+                Assert.Equal(3, p.ExitCode);
+            }
+        }
+
+        // ---- rules ----
+
+        [Fact]
+        public void JobXml_EachKind_SavesAndLoadsItsKindAndName()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            XmlDocument doc = new XmlDocument();
+            XmlElement parent = doc.CreateElement("JobSetting");
+            doc.AppendChild(parent);
+            foreach (CJobInfo job in JobsOfEachKind(s))
+            {
+                XmlElement e = SaveItem(doc, parent, job);
+                CJobInfo back = (CJobInfo)Activator.CreateInstance(job.GetType(), s);
+                Assert.True(back.LoadElement_Item(e, new TreeNode()), job.FuncKind.ToString());
+                Assert.Equal(job.FuncKind, back.FuncKind);
+                Assert.Equal(job.JobID, back.JobID);
+            }
+        }
+
+        [Fact]
+        public void GroupMembership_ListsOnlyTheGroupsHoldingTheMember()
+        {
+            CGroupInfo g1 = new CGroupInfo { JobID = 21, Name = "g1" };
+            CGroupInfo g2 = new CGroupInfo { JobID = 22, Name = "g2" };
+            g1.MemberID.Add(5);
+            Dictionary<ulong, CJobInfo> dict = new Dictionary<ulong, CJobInfo> { { 21, g1 }, { 22, g2 }, { 5, new CUserInfo { JobID = 5 } } };
+
+            Assert.Equal(new ulong[] { 21 }, SCDneDataMngrCommon.GetBelongingGroupList(5, dict).Keys.ToArray());
+            Assert.Empty(SCDneDataMngrCommon.GetBelongingGroupList(6, dict));
+        }
+
+        [Fact]
+        public void VirtualPath_IsConvertedUnderThePublicFolder_AndCheckedWhenAsked()
+        {
+            string strPhysical = "";
+            Directory.CreateDirectory(Path.Combine(m_strRoot, "pub"));
+            File.WriteAllText(Path.Combine(m_strRoot, "pub", "a.csv"), "x");
+
+            Assert.True(SCDneDataMngrCommon.ConvertVirtual2PhysicalPath("/a.csv", Path.Combine(m_strRoot, "pub"), ref strPhysical, true));
+            Assert.Equal(Path.Combine(m_strRoot, "pub", "a.csv"), strPhysical);
+            Assert.False(SCDneDataMngrCommon.ConvertVirtual2PhysicalPath("/b.csv", Path.Combine(m_strRoot, "pub"), ref strPhysical, true));
+        }
+
+        [Fact]
+        public void ScheduleTrigger_WeeklyDays_ComeBackThroughTheJobXml()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CSchedulingInfo schedule = new CSchedulingInfo(s) { JobID = 31, Name = "weekly" };
+            schedule.TaskInfo.TriggerKind = ETriggerKind.Weekly;
+            schedule.TaskInfo.DaysOfWeek = DaysOfWeek.Monday | DaysOfWeek.Friday;
+            XmlDocument doc = new XmlDocument();
+            XmlElement parent = doc.CreateElement("JobSetting");
+            doc.AppendChild(parent);
+            XmlElement e = SaveItem(doc, parent, schedule);
+
+            CSchedulingInfo back = new CSchedulingInfo(s);
+            Assert.True(back.LoadElement_Item(e, new TreeNode()));
+            Assert.Equal(ETriggerKind.Weekly, back.TaskInfo.TriggerKind);
+            Assert.Equal(DaysOfWeek.Monday | DaysOfWeek.Friday, back.TaskInfo.DaysOfWeek);
+        }
+
+        [Fact]
+        public void ScheduleCreate_WithoutTheElevationHelper_IsRefusedWithAMessage()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            string strMessage;
+
+            Assert.False(CSchedulingInfo.CreateTask(new CSchedulingInfo(s).GetTaskInfo(), "", out strMessage));
+            Assert.False(string.IsNullOrEmpty(strMessage));
+        }
+    }
+}
