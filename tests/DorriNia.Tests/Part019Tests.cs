@@ -329,5 +329,33 @@ namespace DorriNia.Tests
             Assert.False(CSchedulingInfo.CreateTask(new CSchedulingInfo(s).GetTaskInfo(), "", out strMessage));
             Assert.False(string.IsNullOrEmpty(strMessage));
         }
+
+        // ---- 009 (ETL wrapper) ----
+
+        [Fact]
+        public void Etl_WithNoToolInstalled_AnswersNotInstalled()
+        {
+            CWahaWrapper waha = new CWahaWrapper();
+
+            Assert.Equal(CWahaWrapper.EExecuteVersion.None, waha.ExecuteVersion);
+            Assert.False(waha.GetWahaExists());
+            Assert.Equal((int)CWahaWrapper.EErrorCode.FAILED_CHECK_ExecuteJobList, waha.ExecuteJobList(true, Path.Combine(m_strRoot, "JobList.txt")));
+        }
+
+        [Fact]
+        public void EtlJobList_IsReadThroughTheNativeHelper()
+        {
+            string strList = Path.Combine(m_strRoot, "JobList.txt");
+            File.WriteAllText(strList, "INSTANCEID\tJOBPATH\tTIMESTAMP\n7\t\\Repo\\jobA\t2026/12/01 10:00:00\n9\t\\Repo\\jobB\t2026/12/02 11:00:00\n");
+            CWahaWrapper waha = new CWahaWrapper();
+            waha.SetJobListFile(strList);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(260);
+
+            Assert.True(CImportDnhSvrMngr_ETL.ReadJobListFile());
+            Assert.Equal(2U, waha.GetRowCount());
+            Assert.True(waha.GetJobPathByID(9, sb, 260));
+            Assert.Equal("\\Repo\\jobB", sb.ToString());
+            Assert.False(waha.GetJobPathByID(8, sb, 260));
+        }
     }
 }
