@@ -372,6 +372,22 @@ namespace DRAVAVEX.DorriNia
             return cFont;
         }
 
+        /// <summary>画面の DPI を Graphics から取る（CalcDpiPixel が使う）</summary>
+        public static void InitDpiRate(Graphics g)
+        {
+            s_fDpiX = g.DpiX;
+        }
+
+        /// <summary>PropertyGrid の項目名の列幅を nWidth にする（グリッドの MoveSplitterTo、無い実装では何もしない）</summary>
+        public static void MoveSplitter(System.Windows.Forms.PropertyGrid grid, int nWidth)
+        {
+            const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            System.Reflection.FieldInfo fi = typeof(System.Windows.Forms.PropertyGrid).GetField("gridView", bf) ?? typeof(System.Windows.Forms.PropertyGrid).GetField("property_grid_view", bf);
+            object view = fi == null ? null : fi.GetValue(grid);
+            System.Reflection.MethodInfo mi = view == null ? null : view.GetType().GetMethod("MoveSplitterTo", bf);
+            if (mi != null) mi.Invoke(view, new object[] { nWidth });
+        }
+
         /// <summary>96dpi 基準のピクセル数を画面の DPI に合わせる</summary>
         public static int CalcDpiPixel(int nPixel)
         {
@@ -521,6 +537,49 @@ namespace DRAVAVEX.DorriNia
             return strValue.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
         }
 
+        /// <summary>改行 (CR, LF, CRLF) を指定の改行コードにそろえる。null は空文字。</summary>
+        public static string ConvertString2EnvironmentNewLine(string strValue, string strNewLine)
+        {
+            if (strValue == null) return string.Empty;
+            return strValue.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", strNewLine);
+        }
+
+        /// <summary>リストビューの選択を1行上へ移す（未選択なら末尾行）。</summary>
+        public static void MoveListViewItemUp(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.Items.Count, -1);
+        }
+
+        /// <summary>リストビューの選択を1行下へ移す（未選択なら先頭行）。</summary>
+        public static void MoveListViewItemDown(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.Items.Count, 1);
+        }
+
+        /// <summary>仮想モードのリストビューの選択を1行上へ移す。</summary>
+        public static void MoveVirtualListViewItemUp(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.VirtualListSize, -1);
+        }
+
+        /// <summary>仮想モードのリストビューの選択を1行下へ移す。</summary>
+        public static void MoveVirtualListViewItemDown(ListView lv)
+        {
+            MoveListViewSelection(lv, lv.VirtualListSize, 1);
+        }
+
+        private static void MoveListViewSelection(ListView lv, int nCount, int nStep)
+        {
+            if (lv == null || nCount <= 0) return;
+            int nIndex = (lv.SelectedIndices.Count > 0) ? lv.SelectedIndices[0] + nStep : (nStep < 0 ? nCount - 1 : 0);
+            if (nIndex < 0 || nIndex >= nCount) return;
+            lv.SelectedIndices.Clear();
+            lv.SelectedIndices.Add(nIndex);
+            lv.FocusedItem = lv.Items[nIndex];
+            lv.EnsureVisible(nIndex);
+            lv.Focus();
+        }
+
         /// <summary>TimeSpan の文字列 (TimeSpan.ToString の形) を変換する。変換できなければ既定値。</summary>
         public static TimeSpan ConvertString2TimeSpan(string strValue, TimeSpan tsDefault)
         {
@@ -532,6 +591,12 @@ namespace DRAVAVEX.DorriNia
         public static string GetDayOfWeekString(DayOfWeek eDayOfWeek)
         {
             return "日月火水木金土".Substring((int)eDayOfWeek, 1);
+        }
+
+        /// <summary>Windows のエラーコードの説明文 (認証失敗の理由表示)</summary>
+        public static string FormatMessage(int nErrorCode)
+        {
+            return new System.ComponentModel.Win32Exception(nErrorCode).Message;
         }
 
         /// <summary>
@@ -617,5 +682,14 @@ namespace DRAVAVEX.DorriNia
             }
         }
         #endregion
+
+        /// <summary>単位調整の文字列 (集計表の単位)。なければ false</summary>
+        public static bool GetUsedUnitAdjustString(CImportHelper.ESumTable eSumTable, ref string strUnitName, ref int iScale)
+        {
+            IntPtr pUnit;
+            if (!CImportHelper.hsmGetUsedUnitAdjustString(eSumTable, out pUnit, ref iScale) || pUnit == IntPtr.Zero) return false;
+            strUnitName = Marshal.PtrToStringAnsi(pUnit);
+            return true;
+        }
     }
 }

@@ -199,9 +199,13 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cIpcClientChannel">呼出し側IPCチャンネルインスタンス</param>
         public static void GetIpcClientObjectForService(out IpcClientChannel cIpcClientChannel)
         {
-            // Each instance gets its own channel name, so a second data manager in the same process can
-            // register too. Mono's channels are not securable (RegisterChannel throws with security on).
-            cIpcClientChannel = new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client " + Guid.NewGuid().ToString("N") } }, new BinaryClientFormatterSinkProvider());
+            // Mono names an IPC channel "unix" unless it is given a name, the same as the service's own
+            // server channel. Each data manager gets a name of its own ("ipc client" and a suffix), so a
+            // second one in the same process can register too.
+            System.Collections.Hashtable properties = new System.Collections.Hashtable();
+            properties["name"] = "ipc client " + Guid.NewGuid().ToString("N");
+            cIpcClientChannel = new IpcClientChannel(properties, null);
+            // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
             ChannelServices.RegisterChannel(cIpcClientChannel, Type.GetType("Mono.Runtime") == null);
         }
 
@@ -352,6 +356,14 @@ namespace DRAVAVEX.DorriNia
                 bRes = m_ReadSystemFileEvent();
             }
             return bRes;
+        }
+
+        // Never expires: dneSvcV4 sets LifetimeServices.LeaseTime to zero, which .NET reads as an
+        // infinite lease but Mono as one already over, dropping the object at once. A null lease
+        // is infinite on both.
+        public override object InitializeLifetimeService()
+        {
+            return null;
         }
 
         public bool SvrMngrForceDisConnect(int nLogOnID)

@@ -1,8 +1,11 @@
 // Stands in for the native analysis engine: the CImportHelper static functions that 004 (dnaHOS) calls
 // (print parameters hpm*, cross and list display queries), and the engine's width classes.
-// Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found.
+// Plain stand-in: keeps what it is given (EngineStore) and answers from it; nothing given, nothing found
+// (only the print date and time of the header templates come from the clock).
+// Cross table and list queries answer from the table the engine holds (CImportHelper.Engine.cs).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace DRAVAVEX.DorriNia
@@ -159,15 +162,16 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetCenteringV(bool fValue) { HpmSet("CenteringV", fValue); }
         public static bool hpmGetCenteringH() { return HpmGet("CenteringH", false); }
         public static void hpmSetCenteringH(bool fValue) { HpmSet("CenteringH", fValue); }
-        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 0.0); }
+        // Never set: the engine starts from the values CPrintSettingInfo.Init uses (margins and title 25, heights -1 = automatic).
+        public static double hpmGetBlankTop() { return HpmGet("BlankTop", 25.0); }
         public static void hpmSetBlankTop(double dValue) { HpmSet("BlankTop", dValue); }
-        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 0.0); }
+        public static double hpmGetBlankBottom() { return HpmGet("BlankBottom", 25.0); }
         public static void hpmSetBlankBottom(double dValue) { HpmSet("BlankBottom", dValue); }
-        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 0.0); }
+        public static double hpmGetBlankLeft() { return HpmGet("BlankLeft", 25.0); }
         public static void hpmSetBlankLeft(double dValue) { HpmSet("BlankLeft", dValue); }
-        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 0.0); }
+        public static double hpmGetBlankRight() { return HpmGet("BlankRight", 25.0); }
         public static void hpmSetBlankRight(double dValue) { HpmSet("BlankRight", dValue); }
-        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 0.0); }
+        public static double hpmGetTitleHeight() { return HpmGet("TitleHeight", 25.0); }
         public static void hpmSetTitleHeight(double dValue) { HpmSet("TitleHeight", dValue); }
         public static bool hpmGetPrintPosition() { return HpmGet("PrintPosition", false); }
         public static void hpmSetPrintPosition(bool fValue) { HpmSet("PrintPosition", fValue); }
@@ -197,7 +201,7 @@ namespace DRAVAVEX.DorriNia
             string value;
             pcString = IntPtr.Zero;
             if (!EngineStore.TryGet("hpm.PrintHeaderString", out value, eType, eTab, ePosition, nLine) || value == null) return false;
-            HpmSet("PrintHeaderStringConverted", Hpm004Convert(value), eType, eTab, ePosition, nLine);
+            HpmSet("PrintHeaderStringConverted", Hpm004Convert(value, eType), eType, eTab, ePosition, nLine);
             pcString = Hpm004NativeString("PrintHeaderStringConverted", eType, eTab, ePosition, nLine);
             return pcString != IntPtr.Zero;
         }
@@ -254,19 +258,75 @@ namespace DRAVAVEX.DorriNia
             new KeyValuePair<string, ETemplateInfoKind>("データファイル", ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_NAME),
         };
 
-        /// <summary>&lt;定型文&gt; のうち値が設定されたものを置き換える (値のないものはそのまま)</summary>
-        private static string Hpm004Convert(string strText)
+        /// <summary>
+        /// &lt;定型文&gt; のうち値が設定されたものを置き換える。印刷日付・時刻は設定がなければ今の日時を
+        /// ヘッダ (eType) の日付・時刻の形式で書く。ほかの値のないものはそのまま
+        /// </summary>
+        private static string Hpm004Convert(string strText, EPrintHeaderType eType)
         {
             foreach (KeyValuePair<string, ETemplateInfoKind> template in s_Hpm004Templates)
             {
                 string value;
                 string token = "<" + template.Key + ">";
-                if (strText.Contains(token) && EngineStore.TryGet("hpm.TemplateInfo", out value, template.Value) && value != null)
+                if (!strText.Contains(token)) continue;
+                if (!EngineStore.TryGet("hpm.TemplateInfo", out value, template.Value) || value == null)
+                {
+                    value = Hpm004PrintDateTime(template.Value, eType);
+                }
+                if (value != null)
                 {
                     strText = strText.Replace(token, value);
                 }
             }
             return strText;
+        }
+
+        /// <summary>印刷日付・時刻 (今の日時、ヘッダ・フッタで設定した形式)。ほかの種類は null</summary>
+        private static string Hpm004PrintDateTime(ETemplateInfoKind eKind, EPrintHeaderType eType)
+        {
+            DateTime now = DateTime.Now;
+            string strDate = null, strTime = null;
+            if (eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATE || eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATETIME)
+            {
+                switch (hpmGetPrintDateType(eType))
+                {
+                    case EPrintDateType.PRINT_DATE_TYPE_YYYYMMDD_JPN:
+                        strDate = now.ToString("yyyy年MM月dd日", CultureInfo.InvariantCulture);
+                        break;
+                    case EPrintDateType.PRINT_DATE_TYPE_YYMMDD_JPN:
+                        try
+                        {
+                            CultureInfo ja = new CultureInfo("ja-JP");
+                            ja.DateTimeFormat.Calendar = new JapaneseCalendar();
+                            strDate = now.ToString("ggyy年MM月dd日", ja);
+                        }
+                        catch (Exception)
+                        {
+                            strDate = now.ToString("yyyy年MM月dd日", CultureInfo.InvariantCulture);
+                        }
+                        break;
+                    default:
+                        strDate = now.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
+                        break;
+                }
+            }
+            if (eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_TIME || eKind == ETemplateInfoKind.TEMPLATE_INFO_KIND_PRINT_DATETIME)
+            {
+                switch (hpmGetPrintTimeType(eType))
+                {
+                    case EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_ENG:
+                        strTime = now.ToString("hh:mm tt", CultureInfo.InvariantCulture);
+                        break;
+                    case EPrintTimeType.PRINT_TIME_TYPE_HOUR_12_JPN:
+                        strTime = (now.Hour < 12 ? "午前" : "午後") + now.ToString("hh:mm", CultureInfo.InvariantCulture);
+                        break;
+                    default:
+                        strTime = now.ToString("HH:mm", CultureInfo.InvariantCulture);
+                        break;
+                }
+            }
+            if (strDate != null && strTime != null) return strDate + " " + strTime;
+            return strDate ?? strTime;
         }
 
         private static bool Hpm004GetTitle(string strName, out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
@@ -296,7 +356,7 @@ namespace DRAVAVEX.DorriNia
             string value;
             pcConverted = IntPtr.Zero;
             if (!EngineStore.TryGet("hpm." + strName, out value) || value == null) return false;
-            HpmSet(strName + "Converted", Hpm004Convert(value));
+            HpmSet(strName + "Converted", Hpm004Convert(value, EPrintHeaderType.PRINT_HEADER_TYPE_HEADER));
             pcConverted = Hpm004NativeString(strName + "Converted");
             return pcConverted != IntPtr.Zero;
         }
@@ -336,17 +396,18 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetIsColoringTotalRow(bool fValue) { HpmSet("IsColoringTotalRow", fValue); }
         public static bool hpmGetIsColoringTotalCol() { return HpmGet("IsColoringTotalCol", false); }
         public static void hpmSetIsColoringTotalCol(bool fValue) { HpmSet("IsColoringTotalCol", fValue); }
-        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", 0.0); }
+        // Never set: -1 (automatic), as CPrintSettingInfo.Init.
+        public static double hpmGetHeightFirst() { return HpmGet("HeightFirst", -1.0); }
         public static void hpmSetHeightFirst(double dValue) { HpmSet("HeightFirst", dValue); }
-        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", 0.0); }
+        public static double hpmGetHeightSecond() { return HpmGet("HeightSecond", -1.0); }
         public static void hpmSetHeightSecond(double dValue) { HpmSet("HeightSecond", dValue); }
-        public static double hpmGetHeightThird() { return HpmGet("HeightThird", 0.0); }
+        public static double hpmGetHeightThird() { return HpmGet("HeightThird", -1.0); }
         public static void hpmSetHeightThird(double dValue) { HpmSet("HeightThird", dValue); }
-        public static double hpmGetHeightSum() { return HpmGet("HeightSum", 0.0); }
+        public static double hpmGetHeightSum() { return HpmGet("HeightSum", -1.0); }
         public static void hpmSetHeightSum(double dValue) { HpmSet("HeightSum", dValue); }
-        public static double hpmGetHeightCell() { return HpmGet("HeightCell", 0.0); }
+        public static double hpmGetHeightCell() { return HpmGet("HeightCell", -1.0); }
         public static void hpmSetHeightCell(double dValue) { HpmSet("HeightCell", dValue); }
-        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", 0.0); }
+        public static double hpmGetHeightTotal() { return HpmGet("HeightTotal", -1.0); }
         public static void hpmSetHeightTotal(double dValue) { HpmSet("HeightTotal", dValue); }
 
         /// <summary>クロス集計表の列幅管理 (与えられたものを保持)</summary>
@@ -481,7 +542,12 @@ namespace DRAVAVEX.DorriNia
         public static int GetExecuteMode() { return Answer004("GetExecuteMode", 0, -1); }
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
-        public static EPatList CrossGetTotalPosition(ECrossDir eDir) { return Answer004("CrossGetTotalPosition", 1, default(EPatList), eDir); }
+        public static EPatList CrossGetTotalPosition(ECrossDir eDir)
+        {
+            CEngineCross cross = EngineCross();
+            bool fFirst = cross != null && (eDir == ECrossDir.HSM_COL ? cross.ColTotalFirst : cross.RowTotalFirst);
+            return fFirst ? EPatList.HSM_PATLIST_TOP : EPatList.HSM_PATLIST_REGULAR;
+        }
 
         // The display queries below answer from what was given under the function's name and its input
         // arguments: an object[] holding the call's parameters in order, then the return value
@@ -554,32 +620,58 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>表示する行数と列数</summary>
-        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetDisplayItemsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetDisplayItemsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            if (EngineCross() == null) return false;
+            nRowCount = (uint)CrossAxis(ECrossDir.HSM_ROW, false).Count;
+            nColCount = (uint)CrossAxis(ECrossDir.HSM_COL, false).Count;
+            return true;
+        }
         /// <summary>1セルの集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetCellBlockElementsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetCellBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            CEngineCross cross = EngineCross();
+            if (cross == null) return false;
+            nRowCount = cross.SumItemsInRows ? (uint)cross.NumCols.Count : 1u;
+            nColCount = cross.SumItemsInRows ? 1u : (uint)cross.NumCols.Count;
+            return true;
+        }
         /// <summary>総合計の集計項目の数 (行方向・列方向)</summary>
-        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount) { return Pair004("hsmCrossGetAllTotalBlockElementsCount", ref nRowCount, ref nColCount); }
+        public static bool hsmCrossGetAllTotalBlockElementsCount(ref uint nRowCount, ref uint nColCount)
+        {
+            return hsmCrossGetCellBlockElementsCount(ref nRowCount, ref nColCount);
+        }
 
         /// <summary>展開した階層の最大段 (0 から)</summary>
         public static bool hsmCrossGetExpandedCount(ECrossDir eDir, ref uint nMaxFloor)
         {
-            object[] v;
-            if (!Given004("hsmCrossGetExpandedCount", out v, eDir)) return false;
-            nMaxFloor = (uint)v[1];
+            // 現在のビューで最も深い見出しの段
+            List<string[]> axis = CrossAxis(eDir, false);
+            if (axis.Count == 0) return false;
+            nMaxFloor = 0;
+            foreach (string[] path in axis) nMaxFloor = Math.Max(nMaxFloor, (uint)Math.Max(0, path.Length - 1));
             return true;
         }
 
         /// <summary>階層のボタンクラスIDを配列に入れ、入れた数を返す</summary>
-        public static int CrossGetRowHierarchy(uint[] pnIds, int nDim)
+        public static uint CrossGetRowHierarchy(uint[] pnIds, uint nDim)
         {
-            object[] v;
-            return Given004("CrossGetRowHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0;
+            if (pnIds == null) return (uint)cross.RowCols.Count;
+            uint n = 0;
+            for (; n < cross.RowCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.RowCols[(int)n];
+            return n;
         }
 
-        public static int CrossGetColumnHierarchy(uint[] pnIds, int nDim)
+        public static uint CrossGetColumnHierarchy(uint[] pnIds, uint nDim)
         {
-            object[] v;
-            return Given004("CrossGetColumnHierarchy", out v) ? (int)Copy004(v, 0, pnIds, nDim) : 0;
+            CEngineCross cross = EngineCross();
+            if (cross == null) return 0;
+            if (pnIds == null) return (uint)cross.ColCols.Count;
+            uint n = 0;
+            for (; n < cross.ColCols.Count && n < nDim && n < pnIds.Length; n++) pnIds[n] = (uint)cross.ColCols[(int)n];
+            return n;
         }
 
         /// <summary>列の各段のデータ項目ID</summary>

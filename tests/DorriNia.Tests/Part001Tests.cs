@@ -21,6 +21,7 @@ namespace DorriNia.Tests
             string csv = Path.Combine(m_strWork, "sales.csv");
             File.WriteAllText(csv, "地域,商品,支店,売上\n東日本,りんご,東京,30\n東日本,みかん,東京,50\n東日本,りんご,仙台,5\n西日本,りんご,大阪,20\n西日本,みかん,大阪,10\n");
             CImportHelper.SetPathSourceDataFile(csv, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
+            CImportHelper.PrologueReadTheSourceData(Environment.Is64BitProcess);
             // The document's chart state as the host keeps it in the engine: no row or column limit,
             // the sales column (column 3 of the file) selected.
             CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
@@ -71,6 +72,59 @@ namespace DorriNia.Tests
             {
                 Assert.Equal(new Size(320, 240), bmp.Size);
                 Assert.True(CountColours(bmp) > 2);
+            }
+        }
+
+        [Fact]
+        public void ChartWindowSwitchesChartTypesAndSavesEachImage()
+        {
+            CImportHelper.SetBackgroundColor(0xFFFFFFFF, 0xFFF4F4F4);
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(800, 600) })
+            {
+                CChartMngr mngr = CChartMngr.GetInstance();
+                mngr.InitCrossChart(form);
+                mngr.DrawCrossChart();
+                foreach (EChartType type in new[] { EChartType.CT_2D_BAR_VER, EChartType.CT_2D_LINE, EChartType.CT_2D_PIE, EChartType.CT_3D_BAR_VER, EChartType.CT_2D_RADAR })
+                {
+                    mngr.mainBase_ChartDesignSetChartType(type, ESumTableType.SS_CROSS);
+                    Assert.Equal(type, mngr.GetCrossChartSpec().ChartType);
+                    string png = Path.Combine(m_strWork, type + ".png");
+                    mngr.SaveCrossImageTo(png, ImageFormat.Png);
+                    using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColours(bmp) > 2, type.ToString());
+                }
+
+                Assert.True(mngr.CopyCrossChartImageToClipboard());
+                Assert.True(System.Windows.Forms.Clipboard.ContainsImage());
+
+                // rows and columns swapped, and an annotation added: the spec the window keeps
+                CChartSpec spec = (CChartSpec)mngr.GetCrossChartSpec().Clone();
+                spec.RowColSwitched = true;
+                spec.AnnotationList.Annotations.Add(new CAnnotation { Text = "注釈" });
+                mngr.SetCrossChartSpec(spec);
+                mngr.UpdateCrossChart();
+                Assert.True(mngr.GetCrossChartSpec().RowColSwitched);
+                Assert.Equal("注釈", mngr.GetCrossChartSpec().AnnotationList.Annotations[0].Text);
+                mngr.SaveCrossImageTo(Path.Combine(m_strWork, "swapped.png"), ImageFormat.Png);
+            }
+        }
+
+        [Fact]
+        public void ListChartWindowDrawsAndSwitchesToLines()
+        {
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+            CImportHelper.SetUnlimitedList(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(800, 600) })
+            {
+                CChartMngr mngr = CChartMngr.GetInstance();
+                mngr.InitListChart(form);
+                mngr.DrawListChart();
+                mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_LINE, ESumTableType.SS_LIST);
+                Assert.Equal(EChartType.CT_2D_LINE, mngr.GetListChartSpec().ChartType);
+                string png = Path.Combine(m_strWork, "listline.png");
+                mngr.SaveListImageTo(png, ImageFormat.Png);
+                using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColours(bmp) > 2);
             }
         }
 
