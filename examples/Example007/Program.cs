@@ -36,6 +36,8 @@ namespace Example007
             // the preview is computed once the form is shown (CPrintForm lays the table out when it becomes visible)
             form.Shown += delegate { printForm.InvalidatePreview(); };
             printForm.OnClose += delegate { form.Close(); };
+            // the desktop client registered form templates; the PDF dialog hands its request on to it
+            printForm.OnRegTeikei += delegate { Console.WriteLine("template registration asked"); };
             form.Controls.Add(printForm);
             Application.Run(form);
             return 0;

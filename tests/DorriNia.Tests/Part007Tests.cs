@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using DRAVAVEX.DorriNia;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>007 (dnaPrintProc): the print preview of a cross table held by the engine stand-in, its dialogs, and the rules they rest on.
+    /// Needs a printer (CUPS with the CUPS-PDF printer, as .ci/install sets up).</summary>
+    public class Part007Tests : IDisposable
+    {
+        private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "p007_" + Guid.NewGuid().ToString("N"));
+        private readonly Form m_form = new Form();
+        private readonly CPrintForm m_preview;
+
+        public Part007Tests()
+        {
+            Directory.CreateDirectory(m_strDir);
+            Engine("Clear");
+            LoadCross(40);
+            m_preview = new CPrintForm(new CRegistryParameterInf(new string[0]), (IActionFrm)new Host().GetTransparentProxy());
+            m_preview.SetInitInfo(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS);
+            m_preview.OnRegTeikei += delegate { };   // the host registers the form templates
+            m_preview.LoadTemplate();
+            m_preview.SetPrinterInfo();
+            m_preview.SetSettingData();
+            m_preview.Dock = DockStyle.Fill;
+            m_form.Size = new System.Drawing.Size(1000, 700);
+            m_form.Controls.Add(m_preview);
+            m_form.Show();
+            m_preview.InvalidatePreview();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            m_form.Dispose();
+            Engine("Clear");
+            Directory.Delete(m_strDir, true);
+        }
+
+        /// <summary>The desktop client's window interface; the preview only writes client logs through it.</summary>
+        private class Host : RealProxy
+        {
+            public Host() : base(typeof(IActionFrm)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type t = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(t.IsValueType && t != typeof(void) ? Activator.CreateInstance(t) : null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static object Engine(string strMethod, params object[] args)
+        {
+            return typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic).GetMethod(strMethod).Invoke(null, args);
+        }
+
+        private static void Give(string strName, object record, params object[] keys)
+        {
+            Engine("Set", strName, record, keys);
+        }
+
+        /// <summary>A cross table of nRows branches by 4 items, 2 sum items per row, totals shown, as the engine holds it.</summary>
+        private static void LoadCross(uint nRows)
+        {
+            CImportHelper.ECrossDir eRow = CImportHelper.ECrossDir.HSM_ROW, eCol = CImportHelper.ECrossDir.HSM_COL;
+            Give("hsmCrossGetDisplayItemsCount", new object[] { nRows, 4u });
+            Give("hsmCrossGetCellBlockElementsCount", new object[] { 2u, 1u });
+            Give("hsmCrossGetAllTotalBlockElementsCount", new object[] { 2u, 1u });
+            foreach (CImportHelper.ECrossDir eDir in new[] { eRow, eCol })
+            {
+                Give("hsmCrossGetExpandedCount", new object[] { eDir, 0u }, eDir);
+                Give("hsmCrossGetFlagShowTotal", new object[] { eDir, true }, eDir);
+            }
+            foreach (CImportHelper.EKindDispForm eKind in Enum.GetValues(typeof(CImportHelper.EKindDispForm)))
+            {
+                Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
+            }
+            Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
+            for (uint r = 0; r < nRows; r++) Give("hsmCrossGetItemDataString", new object[] { eRow, r, 0u, "支店" + r }, eRow, r, 0u);
+            for (uint c = 0; c < 4; c++) Give("hsmCrossGetItemDataString", new object[] { eCol, c, 0u, "商品" + c }, eCol, c, 0u);
+            for (uint i = 0; i < 2; i++)
+            {
+                Give("hsmCrossGetSumItemString", new object[] { eRow, i, i == 0 ? "売上" : "数量" }, eRow, i);
+                Give("hsmCrossGetRowTotalSumItemString", new object[] { eRow, i, i == 0 ? "売上" : "数量" }, eRow, i);
+            }
+            Give("hsmCrossGetSumItemString", new object[] { eCol, 0u, "金額" }, eCol, 0u);
+            Give("hsmCrossGetColTotalSumItemString", new object[] { eCol, 0u, "合計" }, eCol, 0u);
+            Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
+            Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
+            Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
+            for (uint r = 0; r < nRows; r++)
+                for (uint c = 0; c < 4; c++)
+                    for (uint k = 0; k < 2; k++)
+                        Give("hsmCrossGetSumValueStringAndColor", new object[] { r, c, k, 0u, ((r + 1) * 100 + c * 10 + k).ToString("N0"), CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, System.Drawing.Color.Black.ToArgb() }, r, c, k, 0u);
+        }
+
+        private T Field<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private string PageText { get { return Field<Control>(m_preview, "textNowPage").Text + " " + Field<Label>(m_preview, "labelPageMax").Text; } }
+
+        /// <summary>Runs an action that opens a modal window; onOpen gets the first new window of type T (a message box: its text) and closes it.</summary>
+        private static string WhileOpen(Action action, string strFormType, Action<Form> onOpen)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strFormType);
+                if (form == null) return;
+                timer.Stop();
+                FieldInfo fi = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                text = fi != null ? (string)fi.GetValue(form) : form.Text;
+                onOpen(form);
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return text;
+        }
+
+        [Fact]
+        public void Preview_ShowsThePagesAndMovesBetweenThem()
+        {
+            Assert.Equal("1 / 4 (2×2)", PageText);
+
+            m_preview.MoveNextPage();
+            Assert.Equal("2 / 4 (2×2)", PageText);
+            m_preview.MoveLastPage();
+            Assert.Equal("4 / 4 (2×2)", PageText);
+            PrintPreviewControl ppc = Field<PrintPreviewControl>(m_preview, "ppPreview");
+            Assert.NotNull(ppc.Document);
+        }
+
+        [Theory]
+        [InlineData(50, "1 / 1 (1×1)")]    // at half scale the whole table fits one page
+        [InlineData(100, "1 / 4 (2×2)")]
+        [InlineData(200, "1 / 12 (4×3)")]
+        public void Zoom_ScalesTheTableOverThePages(int nPercent, string strPages)
+        {
+            Field<NumericUpDown>(m_preview, "nudZoomPercent").Value = nPercent;
+
+            Assert.Equal(strPages, PageText);
+        }
+
+        [Fact]
+        public void GoToPage_PastTheLastPageShowsTheLast()
+        {
+            Field<Control>(m_preview, "textNowPage").Text = "50";
+
+            m_preview.ExecutePreviewByChangingNowPage();
+
+            Assert.Equal("4 / 4 (2×2)", PageText);
+        }
+
+        [Fact]
+        public void ExportPdf_WritesAnEncryptedPdfOfAllPages()
+        {
+            string strPdf = Path.Combine(m_strDir, "cross.pdf");
+            string strMessage = null;
+            WhileOpen(() => m_preview.ShowExportPdfDlg(), "CExportPdfDlg", dlg =>
+            {
+                Field<CSelectFileControl>(dlg, "sfcPathPDF").FilePathText = strPdf;
+                CExportPdfOptionControl opt = Field<CExportPdfOptionControl>(dlg, "epocPDF");
+                opt.IsSecurity = true;
+                opt.PasswordOwner = "owner";
+                opt.PasswordUser = "user";
+                opt.IsEdit = false;
+                opt.PaperSize = CExportPdfOptionControl.EPaperSize.A4;
+                strMessage = WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.DialogResult = DialogResult.No);
+            });
+
+            Assert.Equal("PDFファイル出力が正常に終了しました。\r\n出力したファイルを開きますか？", strMessage);
+
+            Assert.Throws<PdfReaderException>(() => PdfReader.Open(strPdf, PdfDocumentOpenMode.Import));
+            using (PdfDocument pdf = PdfReader.Open(strPdf, "user", PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(4, pdf.PageCount);
+            }
+        }
+
+        [Fact]
+        public void ExportPdf_WithNoPathSaysSo()
+        {
+            string strMessage = null;
+            WhileOpen(() => m_preview.ShowExportPdfDlg(), "CExportPdfDlg", dlg =>
+            {
+                Field<CSelectFileControl>(dlg, "sfcPathPDF").FilePathText = "";
+                strMessage = WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.Close());
+                dlg.Close();
+            });
+
+            Assert.Equal("出力するファイルのパスを指定してください。", strMessage);
+        }
+    }
+}
