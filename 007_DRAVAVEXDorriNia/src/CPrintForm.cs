@@ -2560,6 +2560,9 @@ namespace DRAVAVEX.DorriNia
 					SetTemplateInfo();
                     this.pdDocument.DocumentName = m_PrintSettingInfo.TitleInfo.TitleConverted;
                     // Print runs synchronously through OnPrintPage using the list built above.
+                    // Mono's PrintPreviewControl leaves its preview controller on the document; .NET puts
+                    // the standard one back after each preview, and printing goes through that one.
+                    pdDocument.PrintController = new StandardPrintController();
                     pdDocument.Print();                      // 印刷開始
 
 					#region クライアントログデータプロパティ(印刷結果)設定
@@ -2576,7 +2579,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					// Printing overwrote the page list and the current page, so both are restored
 					// and the preview is rebuilt. m_nPageCount is reset in case an exception left
-					// it mid-list. InvalidatePreview also sets ProcessKind back to BeforePrint.
+					// it mid-list. InvalidatePreview also sets ProcessKind back to PREVIEW.
 					m_nPageCount = 0;
 					m_nNowPrintingPage = m_nNowPage = nPrePageNumber;
 					InvalidatePreview();

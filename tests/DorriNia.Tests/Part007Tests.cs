@@ -204,5 +204,27 @@ namespace DorriNia.Tests
 
             Assert.Equal("出力するファイルのパスを指定してください。", strMessage);
         }
+
+        [Fact]
+        public void Print_ToTheFilePrinterWritesAllPages()
+        {
+            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+            DateTime dtStart = DateTime.Now.AddSeconds(-1);
+            bool fPrinted = false;
+            WhileOpen(() => fPrinted = m_preview.ExecutePrint(), "DialogForm", dlg => dlg.AcceptButton.PerformClick());
+
+            Assert.True(fPrinted);
+            string strPdf = null;
+            for (int i = 0; i < 100 && strPdf == null; i++, System.Threading.Thread.Sleep(200))
+            {
+                strPdf = Directory.Exists(strOut) ? Directory.GetFiles(strOut, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= dtStart) : null;
+            }
+            Assert.NotNull(strPdf);
+            System.Threading.Thread.Sleep(500);
+            using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(4, pdf.PageCount);
+            }
+        }
     }
 }
