@@ -206,6 +206,42 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void PageSetup_TakesTheTitleAndTheHeader()
+        {
+            DialogResult result = DialogResult.None;
+            WhileOpen(() => result = m_preview.ShowPageSettingDlg(SCPrintCommon.EPageKind.FORM), "CPageSettingDlg", dlg =>
+            {
+                Field<CTitleControl>(dlg, "tcTitle").Title = "売上集計表";
+                CHeaderSettingPanalControl header = Field<CHeaderSettingPanalControl>(dlg, "hspcHeader");
+                Field<CHeaderItemControl>(header, "hicHeaderStartPageCenter").HeaderList = new System.Collections.Generic.List<string> { "<ページ番号>" };
+                Field<Button>(dlg, "btnOK").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, result);
+            CPrintSettingInfo info = Field<CPrintSettingInfo>(m_preview, "m_PrintSettingInfo");
+            Assert.Equal("売上集計表", info.TitleInfo.Title);
+            Assert.Equal("<ページ番号>", info.HeaderInfo[0].Center.HeaderList[0]);
+        }
+
+        [Theory]
+        [InlineData("ShowListTotalTableSettingDlg", "CListTotalTableSettingDlg")]
+        [InlineData("ShowCrossTotalTableSettingDlg", "CCrossTotalTableSettingDlg")]
+        [InlineData("ShowHierarkyCrossTotalTableSettingDlg", "CHierarkyCrossTotalTableSettingDlg")]
+        public void PrintOptions_OpenTheAttachmentSort(string strShow, string strDialog)
+        {
+            string strSort = null;
+            WhileOpen(() => typeof(CPrintForm).GetMethod(strShow).Invoke(m_preview, null), strDialog, dlg =>
+            {
+                // the button sits on a tab page not shown, so its click handler is called as the click would
+                MethodInfo click = dlg.GetType().GetMethod("btnSort_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                strSort = WhileOpen(() => click.Invoke(dlg, new object[] { dlg, EventArgs.Empty }), "CAttachmentSortDlg", sort => sort.Close());
+                dlg.Close();
+            });
+
+            Assert.Equal("並び替え", strSort);
+        }
+
+        [Fact]
         public void Print_ToTheFilePrinterWritesAllPages()
         {
             string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
