@@ -69,39 +69,17 @@ namespace DorriNia.Tests
             Engine("Set", strName, record, keys);
         }
 
-        /// <summary>A cross table of nRows branches by 4 items, 2 sum items per row, totals shown, as the engine holds it.</summary>
+        /// <summary>A cross table of nRows branches by 4 items, 2 sum items per row, totals shown, loaded into the engine stand-in.</summary>
         private static void LoadCross(uint nRows)
         {
-            CImportHelper.ECrossDir eRow = CImportHelper.ECrossDir.HSM_ROW, eCol = CImportHelper.ECrossDir.HSM_COL;
-            Give("hsmCrossGetDisplayItemsCount", new object[] { nRows, 4u });
-            Give("hsmCrossGetCellBlockElementsCount", new object[] { 2u, 1u });
-            Give("hsmCrossGetAllTotalBlockElementsCount", new object[] { 2u, 1u });
-            foreach (CImportHelper.ECrossDir eDir in new[] { eRow, eCol })
-            {
-                Give("hsmCrossGetExpandedCount", new object[] { eDir, 0u }, eDir);
-                Give("hsmCrossGetFlagShowTotal", new object[] { eDir, true }, eDir);
-            }
-            foreach (CImportHelper.EKindDispForm eKind in Enum.GetValues(typeof(CImportHelper.EKindDispForm)))
-            {
-                Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
-            }
-            Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
-            for (uint r = 0; r < nRows; r++) Give("hsmCrossGetItemDataString", new object[] { eRow, r, 0u, "支店" + r }, eRow, r, 0u);
-            for (uint c = 0; c < 4; c++) Give("hsmCrossGetItemDataString", new object[] { eCol, c, 0u, "商品" + c }, eCol, c, 0u);
-            for (uint i = 0; i < 2; i++)
-            {
-                Give("hsmCrossGetSumItemString", new object[] { eRow, i, i == 0 ? "売上" : "数量" }, eRow, i);
-                Give("hsmCrossGetRowTotalSumItemString", new object[] { eRow, i, i == 0 ? "売上" : "数量" }, eRow, i);
-            }
-            Give("hsmCrossGetSumItemString", new object[] { eCol, 0u, "金額" }, eCol, 0u);
-            Give("hsmCrossGetColTotalSumItemString", new object[] { eCol, 0u, "合計" }, eCol, 0u);
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (uint r = 0; r < nRows; r++)
+                for (uint c = 0; c < 4; c++)
+                    records.Add(new[] { "支店" + r, "商品" + c, ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
             Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
             Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
             Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
-            for (uint r = 0; r < nRows; r++)
-                for (uint c = 0; c < 4; c++)
-                    for (uint k = 0; k < 2; k++)
-                        Give("hsmCrossGetSumValueStringAndColor", new object[] { r, c, k, 0u, ((r + 1) * 100 + c * 10 + k).ToString("N0"), CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, System.Drawing.Color.Black.ToArgb() }, r, c, k, 0u);
         }
 
         private T Field<T>(object o, string strName)
