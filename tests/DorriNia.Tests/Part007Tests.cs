@@ -1,0 +1,244 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using DRAVAVEX.DorriNia;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace DorriNia.Tests
+{
+    /// <summary>007 (dnaPrintProc): the print preview of a cross table held by the engine stand-in, its dialogs, and the rules they rest on.
+    /// Needs a printer (CUPS with the CUPS-PDF printer, as .ci/install sets up).</summary>
+    public class Part007Tests : IDisposable
+    {
+        private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "p007_" + Guid.NewGuid().ToString("N"));
+        private readonly Form m_form = new Form();
+        private readonly CPrintForm m_preview;
+
+        public Part007Tests()
+        {
+            Directory.CreateDirectory(m_strDir);
+            Engine("Clear");
+            LoadCross(40);
+            m_preview = new CPrintForm(new CRegistryParameterInf(new string[0]), (IActionFrm)new Host().GetTransparentProxy());
+            m_preview.SetInitInfo(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS);
+            m_preview.OnRegTeikei += delegate { };   // the host registers the form templates
+            m_preview.LoadTemplate();
+            m_preview.SetPrinterInfo();
+            m_preview.SetSettingData();
+            m_preview.Dock = DockStyle.Fill;
+            m_form.Size = new System.Drawing.Size(1000, 700);
+            m_form.Controls.Add(m_preview);
+            m_form.Show();
+            m_preview.InvalidatePreview();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            m_form.Dispose();
+            Engine("Clear");
+            Directory.Delete(m_strDir, true);
+        }
+
+        /// <summary>The desktop client's window interface; the preview only writes client logs through it.</summary>
+        private class Host : RealProxy
+        {
+            public Host() : base(typeof(IActionFrm)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type t = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(t.IsValueType && t != typeof(void) ? Activator.CreateInstance(t) : null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static object Engine(string strMethod, params object[] args)
+        {
+            return typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic).GetMethod(strMethod).Invoke(null, args);
+        }
+
+        private static void Give(string strName, object record, params object[] keys)
+        {
+            Engine("Set", strName, record, keys);
+        }
+
+        /// <summary>A cross table of nRows branches by 4 items, 2 sum items per row, totals shown, loaded into the engine stand-in.</summary>
+        private static void LoadCross(uint nRows)
+        {
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (uint r = 0; r < nRows; r++)
+                for (uint c = 0; c < 4; c++)
+                    records.Add(new[] { "支店" + r, "商品" + c, ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
+            Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
+            Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
+            Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
+        }
+
+        private T Field<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private string PageText { get { return Field<Control>(m_preview, "textNowPage").Text + " " + Field<Label>(m_preview, "labelPageMax").Text; } }
+
+        /// <summary>Runs an action that opens a modal window; onOpen gets the first new window of type T (a message box: its text) and closes it.</summary>
+        private static string WhileOpen(Action action, string strFormType, Action<Form> onOpen)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strFormType);
+                if (form == null) return;
+                timer.Stop();
+                FieldInfo fi = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                text = fi != null ? (string)fi.GetValue(form) : form.Text;
+                onOpen(form);
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return text;
+        }
+
+        [Fact]
+        public void Preview_ShowsThePagesAndMovesBetweenThem()
+        {
+            Assert.Equal("1 / 4 (2×2)", PageText);
+
+            m_preview.MoveNextPage();
+            Assert.Equal("2 / 4 (2×2)", PageText);
+            m_preview.MoveLastPage();
+            Assert.Equal("4 / 4 (2×2)", PageText);
+            PrintPreviewControl ppc = Field<PrintPreviewControl>(m_preview, "ppPreview");
+            Assert.NotNull(ppc.Document);
+        }
+
+        [Theory]
+        [InlineData(50, "1 / 1 (1×1)")]    // at half scale the whole table fits one page
+        [InlineData(100, "1 / 4 (2×2)")]
+        [InlineData(200, "1 / 12 (4×3)")]
+        public void Zoom_ScalesTheTableOverThePages(int nPercent, string strPages)
+        {
+            Field<NumericUpDown>(m_preview, "nudZoomPercent").Value = nPercent;
+
+            Assert.Equal(strPages, PageText);
+        }
+
+        [Fact]
+        public void GoToPage_PastTheLastPageShowsTheLast()
+        {
+            Field<Control>(m_preview, "textNowPage").Text = "50";
+
+            m_preview.ExecutePreviewByChangingNowPage();
+
+            Assert.Equal("4 / 4 (2×2)", PageText);
+        }
+
+        [Fact]
+        public void ExportPdf_WritesAnEncryptedPdfOfAllPages()
+        {
+            string strPdf = Path.Combine(m_strDir, "cross.pdf");
+            string strMessage = null;
+            WhileOpen(() => m_preview.ShowExportPdfDlg(), "CExportPdfDlg", dlg =>
+            {
+                Field<CSelectFileControl>(dlg, "sfcPathPDF").FilePathText = strPdf;
+                CExportPdfOptionControl opt = Field<CExportPdfOptionControl>(dlg, "epocPDF");
+                opt.IsSecurity = true;
+                opt.PasswordOwner = "owner";
+                opt.PasswordUser = "user";
+                opt.IsEdit = false;
+                opt.PaperSize = CExportPdfOptionControl.EPaperSize.A4;
+                strMessage = WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.DialogResult = DialogResult.No);
+            });
+
+            Assert.Equal("PDFファイル出力が正常に終了しました。\r\n出力したファイルを開きますか？", strMessage);
+
+            Assert.Throws<PdfReaderException>(() => PdfReader.Open(strPdf, PdfDocumentOpenMode.Import));
+            using (PdfDocument pdf = PdfReader.Open(strPdf, "user", PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(4, pdf.PageCount);
+            }
+        }
+
+        [Fact]
+        public void ExportPdf_WithNoPathSaysSo()
+        {
+            string strMessage = null;
+            WhileOpen(() => m_preview.ShowExportPdfDlg(), "CExportPdfDlg", dlg =>
+            {
+                Field<CSelectFileControl>(dlg, "sfcPathPDF").FilePathText = "";
+                strMessage = WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.Close());
+                dlg.Close();
+            });
+
+            Assert.Equal("出力するファイルのパスを指定してください。", strMessage);
+        }
+
+        [Fact]
+        public void PageSetup_TakesTheTitleAndTheHeader()
+        {
+            DialogResult result = DialogResult.None;
+            WhileOpen(() => result = m_preview.ShowPageSettingDlg(SCPrintCommon.EPageKind.FORM), "CPageSettingDlg", dlg =>
+            {
+                Field<CTitleControl>(dlg, "tcTitle").Title = "売上集計表";
+                CHeaderSettingPanalControl header = Field<CHeaderSettingPanalControl>(dlg, "hspcHeader");
+                Field<CHeaderItemControl>(header, "hicHeaderStartPageCenter").HeaderList = new System.Collections.Generic.List<string> { "<ページ番号>" };
+                Field<Button>(dlg, "btnOK").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, result);
+            CPrintSettingInfo info = Field<CPrintSettingInfo>(m_preview, "m_PrintSettingInfo");
+            Assert.Equal("売上集計表", info.TitleInfo.Title);
+            Assert.Equal("<ページ番号>", info.HeaderInfo[0].Center.HeaderList[0]);
+        }
+
+        [Theory]
+        [InlineData("ShowListTotalTableSettingDlg", "CListTotalTableSettingDlg")]
+        [InlineData("ShowCrossTotalTableSettingDlg", "CCrossTotalTableSettingDlg")]
+        [InlineData("ShowHierarkyCrossTotalTableSettingDlg", "CHierarkyCrossTotalTableSettingDlg")]
+        public void PrintOptions_OpenTheAttachmentSort(string strShow, string strDialog)
+        {
+            string strSort = null;
+            WhileOpen(() => typeof(CPrintForm).GetMethod(strShow).Invoke(m_preview, null), strDialog, dlg =>
+            {
+                // the button sits on a tab page not shown, so its click handler is called as the click would
+                MethodInfo click = dlg.GetType().GetMethod("btnSort_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                strSort = WhileOpen(() => click.Invoke(dlg, new object[] { dlg, EventArgs.Empty }), "CAttachmentSortDlg", sort => sort.Close());
+                dlg.Close();
+            });
+
+            Assert.Equal("並び替え", strSort);
+        }
+
+        [Fact]
+        public void Print_ToTheFilePrinterWritesAllPages()
+        {
+            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+            DateTime dtStart = DateTime.Now.AddSeconds(-1);
+            bool fPrinted = false;
+            WhileOpen(() => fPrinted = m_preview.ExecutePrint(), "DialogForm", dlg => dlg.AcceptButton.PerformClick());
+
+            Assert.True(fPrinted);
+            string strPdf = null;
+            for (int i = 0; i < 100 && strPdf == null; i++, System.Threading.Thread.Sleep(200))
+            {
+                strPdf = Directory.Exists(strOut) ? Directory.GetFiles(strOut, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= dtStart) : null;
+            }
+            Assert.NotNull(strPdf);
+            System.Threading.Thread.Sleep(500);
+            using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(4, pdf.PageCount);
+            }
+        }
+    }
+}
