@@ -299,6 +299,18 @@ namespace DRAVAVEX.DorriNia
                 : ex.Message;
             SCMessageBoxWrapper.ShowMsgBoxError(strMessage, string.Empty, ex);
         }
+
+        /// <summary>
+        /// 不正な処理の例外のサーバー向けメッセージ (画面は出さない)。
+        /// 不正な処理 (SEHException) のときだけ true、それ以外は false (呼び出し側が例外を書式化する)
+        /// </summary>
+        public static bool GetLastExceptionMessageForServer(Exception ex, out string strMessage)
+        {
+            strMessage = string.Empty;
+            if (!(ex is SEHException)) return false;
+            strMessage = "システム上の問題が検出されました。\r\n" + ex.Message;
+            return true;
+        }
         #endregion
 
         #region 環境

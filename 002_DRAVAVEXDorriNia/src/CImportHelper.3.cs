@@ -126,6 +126,11 @@ namespace DRAVAVEX.DorriNia
             TEMPLATE_INFO_KIND_AUTHOR1,                 // 集計者情報１
             TEMPLATE_INFO_KIND_AUTHOR2,                 // 集計者情報２
             TEMPLATE_INFO_KIND_AUTHOR3,                 // 集計者情報３
+            TEMPLATE_INFO_KIND_VIEW_TYPE,               // 表示形式 (017 PDF)
+            TEMPLATE_INFO_KIND_TEMPLATE_VERSION,        // テンプレートのバージョン (017 PDF)
+            TEMPLATE_INFO_KIND_DEPARTMENT_MASTER_IDX,   // 部門マスタの番号 (017 PDF)
+            TEMPLATE_INFO_KIND_DEPARTMENT_MASTER_NAME,  // 部門マスタの名称 (017 PDF)
+            TEMPLATE_INFO_KIND_DEPARTMENT_MASTER_CMT,   // 部門マスタのコメント (017 PDF)
 
         };
 

@@ -213,6 +213,16 @@ namespace DRAVAVEX.DorriNia
             }
         }
 
+        /// <summary>
+        /// ログに添えるファイルの情報 (更新日時とサイズ)。ファイルがなければ空文字列
+        /// </summary>
+        public static string GetFileInfoString(string strPath)
+        {
+            if (string.IsNullOrEmpty(strPath) || !System.IO.File.Exists(strPath)) return string.Empty;
+            System.IO.FileInfo fi = new System.IO.FileInfo(strPath);
+            return string.Format("■更新日時\r\n{0:yyyy/MM/dd HH:mm:ss}\r\n■ファイルサイズ\r\n{1}", fi.LastWriteTime, CCommonFile.GetFormatFileSizeString(fi.Length));
+        }
+
         /// <summary>操作種別</summary>
         public enum EOperationType
         {

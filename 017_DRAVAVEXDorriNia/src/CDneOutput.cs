@@ -5,16 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using DRAVAVEX.DataNature.CommonModule;
-using DRAVAVEX.DataNature.CrossOutput;
-using DRAVAVEX.DataNature.ImportHelpper;
-using DRAVAVEX.DataNature.ListOutput;
-using DRAVAVEX.DataNature.OutputProc;
-using DRAVAVEX.DNCommon;
-using DRAVAVEX.SVRCommon;
-using DRAVAVEX.SVRCommon.ManagedDB;
-using DRAVAVEX.SVRCommon.OutputProc;
-using DRAVAVEX.SVRCommon.ResourceManager;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -100,7 +90,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>
         /// ０：機能
         /// </summary>
-        private CJobInfo.EFuncKind m_eFuncKind = CJobInfo.EFuncKind.UnKnown;
+        private CJobInfo.EFuncKind m_eFuncKind = CJobInfo.EFuncKind.INVALID;
 
         /// <summary>
         /// １：ジョブ実行ID
@@ -173,7 +163,7 @@ namespace DRAVAVEX.DorriNia
             m_strParams = strParams;
 
             m_fDisposed = false;
-            m_SvrDataMngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.DNEPOUTPUT);
+            m_SvrDataMngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dnepOutput);
             m_TemplateMngr = new CTemplateMngr();
 
             m_fNotifyProgressStatus = false;
@@ -230,7 +220,7 @@ namespace DRAVAVEX.DorriNia
                         case (int)EParamOder.FuncKind:
                             // A value that is not a known function kind becomes UnKnown. Execute
                             // then rejects it.
-                            m_eFuncKind = (CJobInfo.EFuncKind)CCommon.ConvertString2Enum(strParams[nIndex], CJobInfo.EFuncKind.UnKnown);
+                            m_eFuncKind = (CJobInfo.EFuncKind)CCommon.ConvertString2Enum(strParams[nIndex], CJobInfo.EFuncKind.INVALID);
                             break;
 
                         // ジョブ実行ID
@@ -285,7 +275,7 @@ namespace DRAVAVEX.DorriNia
             // Connects the job log, creates the system information from it, logs the parameters,
             // then loads the system XML. It must run before any output method, since they all log
             // through m_LogClient and read m_SvrDataMngr.System.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
                 // ジョブ情報格納ファイルの生成
@@ -305,7 +295,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_LOG_CONNECT;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_OpenJobDetailedLog;
                         CEventLog.WriteDataNatureApplicationLog(
                             EVENT_SOURCE_NAME
                             , null
@@ -325,7 +315,7 @@ namespace DRAVAVEX.DorriNia
                     // LoadSystemInfo reads PathSystemFile from the System object created above, so
                     // it must come after it.
                     eRet = LoadSystemInfo();
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     m_fNotifyProgressStatus = false;
@@ -333,7 +323,7 @@ namespace DRAVAVEX.DorriNia
                     // InitHelperLeaderObject.
                     m_strDefEmpValName = "■空値■";
 
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                     break;
                 }
             }
@@ -342,13 +332,13 @@ namespace DRAVAVEX.DorriNia
                 // The catch logs through m_SvrDataMngr.System and returns EXECUTE_INITIALIZE.
                 m_SvrDataMngr.System.WriteSystemLog(
                     60
-                    , CLogInfo.EServerModuleName.CDneSystemPool
+                    , CLogInfo.EServerModuleName.dneSvrDataMngr
                     , "Prologue"
                     , "エラー"
                     , "システム情報を取得する際に例外が発生しました。"
                     , ""
                     , Exc);
-                return CJobInfo.EErrCode_Execute.EXECUTE_INITIALIZE;
+                return CJobInfo.EErrCode_Execute.EXCEPTION_LoadSystemInfo;
             }
             return eRet;
         }
@@ -377,34 +367,34 @@ namespace DRAVAVEX.DorriNia
                 // システム情報格納XMLドキュメントオブジェクト⇒システム情報の読込
                 if (!m_SvrDataMngr.System.Load(m_xmlDocument))
                 {
-                    return CJobInfo.EErrCode_Execute.EXECUTE_INITIALIZE;
+                    return CJobInfo.EErrCode_Execute.FAILED_LoadSystemInfo;
                 }
 
                 // システム情報格納XMLドキュメントオブジェクト⇒オプション設定情報の読込
                 if (!m_SvrDataMngr.Option.Load(m_xmlDocument))
                 {
-                    return CJobInfo.EErrCode_Execute.EXECUTE_OPTION_INFO_READ;
+                    return CJobInfo.EErrCode_Execute.FAILED_LoadOption;
                 }
 
                 // データベース情報の読込
                 if (!m_SvrDataMngr.LoadSecurity(m_xmlDocument))
                 {
-                    return CJobInfo.EErrCode_Execute.EXECUTE_INFO_READ;
+                    return CJobInfo.EErrCode_Execute.FAILED_LoadSecurity;
                 }
             }
             catch (Exception Exc)
             {
                 m_SvrDataMngr.System.WriteSystemLog(
                     60
-                    , CLogInfo.EServerModuleName.CDneSystemPool
+                    , CLogInfo.EServerModuleName.dneSvrDataMngr
                     , "LoadSystemInfo"
                     , "エラー"
                     , "システム情報を取得する際に例外が発生しました。"
                     , ""
                     , Exc);
-                return CJobInfo.EErrCode_Execute.EXECUTE_INITIALIZE;
+                return CJobInfo.EErrCode_Execute.EXCEPTION_LoadSystemInfo;
             }
-            return CJobInfo.EErrCode_Execute.Success;
+            return CJobInfo.EErrCode_Execute.SUCCESS;
         }
 
         /// <summary>
@@ -417,7 +407,7 @@ namespace DRAVAVEX.DorriNia
             // size limits, chooses in-memory mode for MEMORY jobs, and creates the reader sized by
             // DataCount. It then sets import options: header on row 1, data from row 2, and up to
             // 100 preview rows. An exception gives SETUP_CROSSJOB_BASE.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
                 while (true)
@@ -426,24 +416,24 @@ namespace DRAVAVEX.DorriNia
                     if (!CImportHelper.SetTmpDirPath(m_SvrDataMngr.System.FolderTemp))
                     {
                         // The temp folder must be accepted before the reader is created.
-                        eRet = CJobInfo.EErrCode_Execute.CREATE_INSTANCE_FLD;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_SetTmpDirPath;
                         break;
                     }
 
                     // １件データサイズ
-                    CImportHelper.SetMaxRecordLength(CCommonFile.GetRecordLength(CCommonFile.EExecuteType.OUTPUT));
+                    CImportHelper.SetMaxRecordLength(CCommonFile.GetRecordLength(CCommonFile.EExecuteType.Server));
 
                     // フィールドサイズ
-                    CImportHelper.SetMaxFieldLength(CCommonFile.GetFieldLength(CCommonFile.EExecuteType.OUTPUT));
+                    CImportHelper.SetMaxFieldLength(CCommonFile.GetFieldLength(CCommonFile.EExecuteType.Server));
 
                     // インメモリフラグ設定
-                    CImportHelper.SetOnMemFlgForSrcData(((CExportFileInfo)JobInfo).ExecMode == CExportFileInfo.EExecMode.MEMORY ? true : false);
+                    CImportHelper.SetOnMemFlgForSrcData(((CExportFileInfo)JobInfo).ExecMode == CExportFileInfo.EExecMode.ONMEMORY ? true : false);
 
                     // ヘルパーリーダーオブジェクトの生成(出力処理用)
                     if (!CImportHelper.CreateHelperLeaderObjectForOutProc((uint)((CJobInfo)JobInfo).DataCount))
                     {
                         // Creation failure stops the setup before any import option is applied.
-                        eRet = CJobInfo.EErrCode_Execute.CREATE_INSTANCE_FLD_OP;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_CreateHelperLeaderObject;
                         break;
                     }
 
@@ -474,13 +464,13 @@ namespace DRAVAVEX.DorriNia
                     // データプレビューの最大表示行数
                     CImportHelper.SetMaxRowPreviewData(100);
 
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                     break;
                 }
             }
             catch (Exception)
             {
-                eRet = CJobInfo.EErrCode_Execute.SETUP_CROSSJOB_BASE;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_InitHelperLeaderObject;
             }
             return eRet;
         }
@@ -495,21 +485,21 @@ namespace DRAVAVEX.DorriNia
         {
             // Registers the source file with the helper, waits until the helper has opened it, and
             // remembers its FileInfo. Only an exception gives DATA_LOAD_PLOG.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
                 // Starting at DATA_OPEN_OTHER_PROCESS makes the retry loop below call the helper
                 // at least once.
-                CImportHelper.ESourceDataOpen eSourceDataOpen = CImportHelper.ESourceDataOpen.DATA_OPEN_OTHER_PROCESS;
+                CImportHelper.ESourceDataOpen eSourceDataOpen = CImportHelper.ESourceDataOpen.SOURCEDATA_OPEN_ERR_ACCESS_VIOLATION;
 
                 // 元データファイルのセットアップ
-                CImportHelper.SetPathSourceDataFile(JobInfo.PathSource, eSourceFileType, CImportHelper.EReadCharSet.ReadCharSet_NOT_READ);
+                CImportHelper.SetPathSourceDataFile(JobInfo.PathSource, eSourceFileType, CImportHelper.EReadCharSet.ERDCHRSET_AUTO);
 
                 // Repeats the helper's prepare call until it reports OK or one of the three other
                 // codes in this condition. There is no wait between calls. Any other status,
                 // including DATA_OPEN_OTHER_PROCESS, leads to another attempt.
-                while ((eSourceDataOpen != CImportHelper.ESourceDataOpen.DATA_OPEN_OK) && (eSourceDataOpen != CImportHelper.ESourceDataOpen.DATA_OPEN_BAD_FILETYPE)
-                        && (eSourceDataOpen != CImportHelper.ESourceDataOpen.DATA_OPEN_BAD_FORMAT) && (eSourceDataOpen != CImportHelper.ESourceDataOpen.DATA_OPEN_DIFFER_FILE))
+                while ((eSourceDataOpen != CImportHelper.ESourceDataOpen.SOURCEDATA_OPEN_TEXTFILE_OK) && (eSourceDataOpen != CImportHelper.ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_TYPE)
+                        && (eSourceDataOpen != CImportHelper.ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_READ) && (eSourceDataOpen != CImportHelper.ESourceDataOpen.SOURCEDATA_OPEN_ERR_FILE_NOT_FOUND))
                 {
                     // ヘルパーへ渡す元データの準備開始
                     eSourceDataOpen = CImportHelper.PrologueReadTheSourceData(CCommon.IsX64Process());
@@ -520,11 +510,11 @@ namespace DRAVAVEX.DorriNia
                 // having run.
                 m_cFileInfo = new System.IO.FileInfo(JobInfo.PathSource);
 
-                eRet = CJobInfo.EErrCode_Execute.Success;
+                eRet = CJobInfo.EErrCode_Execute.SUCCESS;
             }
             catch
             {
-                eRet = CJobInfo.EErrCode_Execute.DATA_LOAD_PLOG;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_PrologueReadTheSourceData;
             }
             return eRet;
         }
@@ -537,7 +527,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Destroys the helper reader. Execute calls this on every path after Prologue,
             // including jobs that never created the reader.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Success;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.SUCCESS;
             try
             {
                 // ヘルパーリーダーオブジェクトを破棄
@@ -545,7 +535,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception)
             {
-                eRet = CJobInfo.EErrCode_Execute.END_OPERATION_H;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_DestoryHelperLeaderObject;
             }
             return eRet;
         }
@@ -560,7 +550,7 @@ namespace DRAVAVEX.DorriNia
             // helper reader; load the templates; register common-spec external files; open and
             // read the source; pass on the date-delay option; build the buttons. The first failing
             // step sets its own code and stops the rest.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
                 while (true)
@@ -569,7 +559,7 @@ namespace DRAVAVEX.DorriNia
                     // the helper is created.
                     if (CCommonFile.GetFileSize(JobInfo.PathSource) <= 0)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.NG_NO_SOURCE;
+                        eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_SOURCE;
 
                         //警告ログ
                         WriteJobDetailedLog(
@@ -581,18 +571,18 @@ namespace DRAVAVEX.DorriNia
 
                     // ヘルパーリーダーオブジェクトの作成と各種設定
                     eRet = InitHelperLeaderObject(JobInfo);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     #region テンプレート情報取得
                     CTemplateMngr.ETemplateMngrError err = m_TemplateMngr.GetTemplateInfo(JobInfo.PathTheme);
-                    if (err != CTemplateMngr.ETemplateMngrError.ERROR_NOT)
+                    if (err != CTemplateMngr.ETemplateMngrError.SUCCESS)
                     {
                         WriteJobDetailedLog(
                             "エラー"
                             , string.Format("GetTemplateInfo でエラーが発生しました({0})", err.ToString())
                             , 90);
-                        eRet = CJobInfo.EErrCode_Execute.CHANGE_DATASETFORMAT_CORE;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_GetTemplateInfo;
                         break;
                     }
                     #endregion
@@ -602,7 +592,7 @@ namespace DRAVAVEX.DorriNia
                     List<COpenFileInfo> lstFileInfo = null;
                     if (!CImportHelper.GetExtFileInfoListExceptAbsPathForCommonSpec(out lstFileInfo))
                      {
-                        eRet = CJobInfo.EErrCode_Execute.EXT_SET_LIST;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_GetExtFileInfoListExceptAbsPathForCommonSpec;
                         break;
                      }
                     // Paths are resolved and registered only when the helper reports external
@@ -615,26 +605,26 @@ namespace DRAVAVEX.DorriNia
                         // 取込んだ外部ファイルをヘルパーリーダーに登録する
                         if (!CImportHelper.SetInsideExtFilePathListForCommonSpec(lstFileInfo))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.EXT_SET;
+                            eRet = CJobInfo.EErrCode_Execute.FAILED_SetInsideExtFilePathListForCommonSpec;
                             break;
                         }
                     }
                     #endregion
 
                     // 元データ読込みの事前処理
-                    eRet = PrologueReadTheSourceData(JobInfo, CImportHelper.ESourceFileType.SOURCE);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    eRet = PrologueReadTheSourceData(JobInfo, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV);
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     // ヘルパーへ：元データ取り込み処理
                     CImportHelper.ECreateTmpFileErr eCreateTmpFileErr = CImportHelper.ReadTheSourceDataOfPreview();
-                    if (CImportHelper.ECreateTmpFileErr.OK != eCreateTmpFileErr)
+                    if (CImportHelper.ECreateTmpFileErr.CREATE_TMPFILE_ERR_NONE != eCreateTmpFileErr)
                     {
                         WriteJobDetailedLog(
                             "エラー"
                             , string.Format("ReadTheSourceDataOfPreview でエラーが発生しました({0})", eCreateTmpFileErr.ToString())
                             , 60);
-                        eRet = CJobInfo.EErrCode_Execute.CREATE_TMP_PREVIEWDATA;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadTheSourceDataOfPreview;
                         break;
                     }
 
@@ -668,7 +658,7 @@ namespace DRAVAVEX.DorriNia
                         // If the source structure finished cleanly, the failure came from button
                         // building itself, so the button error is logged instead.
                         eCreateTmpFileErr = CImportHelper.GetFinishStructureErr();
-                        if (eCreateTmpFileErr == CImportHelper.ECreateTmpFileErr.OK)
+                        if (eCreateTmpFileErr == CImportHelper.ECreateTmpFileErr.CREATE_TMPFILE_ERR_NONE)
                         {
                             strMessage = CImportHelper.GetBuildBtnErr().ToString();
                         }
@@ -681,11 +671,11 @@ namespace DRAVAVEX.DorriNia
                             "エラー"
                             , string.Format("ボタン生成時にエラーが発生しました({0})", strMessage)
                             , 90);
-                        eRet = CJobInfo.EErrCode_Execute.CREATE_TMP_PREVIEWDATA_BI;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_BuildBtnInfo;
                         break;
                     }
 
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                     break;
                 }
             }
@@ -701,7 +691,7 @@ namespace DRAVAVEX.DorriNia
                     , 60);
 
                 // Any exception in the common setup is returned as BACKUP_DIR_OP_ERROR.
-                eRet = CJobInfo.EErrCode_Execute.BACKUP_DIR_OP_ERROR;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_ExecuteCommon;
             }
             return eRet;
         }
@@ -714,12 +704,12 @@ namespace DRAVAVEX.DorriNia
         {
             // Fails with NG_NODATA when the helper holds no source records. Callers stop before
             // running any template.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Success;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.SUCCESS;
             uint unSourceDataRec = CImportHelper.GetRecCountOfSrcData();
             // The count is unsigned, so this holds only for zero.
             if (unSourceDataRec <= 0)
             {
-                eRet = CJobInfo.EErrCode_Execute.NG_NODATA;
+                eRet = CJobInfo.EErrCode_Execute.ZERO_RECORD;
 
                 //警告ログ
                 WriteJobDetailedLog(
@@ -745,16 +735,16 @@ namespace DRAVAVEX.DorriNia
         {
             // Order: parse the arguments, run Prologue, then dispatch on the function kind. A
             // parameter or Prologue failure returns at once, without the end log or Epilogue.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             // A parsing exception gives EXECUTE_PARAM. Missing arguments are not rejected here;
             // they leave their fields at the defaults.
             if (!CheckParams(m_strParams))
-                return CJobInfo.EErrCode_Execute.EXECUTE_PARAM;
+                return CJobInfo.EErrCode_Execute.FAILED_CheckParams;
 
             // 出力処理の共通前処理
             eRet = Prologue();
-            if (eRet != CJobInfo.EErrCode_Execute.Success)
+            if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                 return eRet;
             try
             {
@@ -764,38 +754,38 @@ namespace DRAVAVEX.DorriNia
                     switch (m_eFuncKind)
                     {
                         // 【EDataNatureOut】オリジナルファイル保存
-                        case CJobInfo.EFuncKind.DataNatureOut:
+                        case CJobInfo.EFuncKind.DATANATURE:
                             eRet = ExecuteDataNature();
                             break;
 
                         // 【ExcelOut】Excel出力
-                        case CJobInfo.EFuncKind.ExcelOut:
+                        case CJobInfo.EFuncKind.EXCEL:
                             eRet = ExecuteExcel();
                             break;
 
                         // 【CsvOut】CSV出力
-                        case CJobInfo.EFuncKind.CsvOut:
+                        case CJobInfo.EFuncKind.CSV:
                             eRet = ExecuteCsv();
                             break;
 
                         // 【PdfOut】PDF出力
-                        case CJobInfo.EFuncKind.PdfOut:
+                        case CJobInfo.EFuncKind.PDF:
                             eRet = ExecutePdf();
                             break;
 
                         // 【HtmlOut】HTML出力
-                        case CJobInfo.EFuncKind.HtmlOut:
+                        case CJobInfo.EFuncKind.HTML:
                             eRet = ExecuteHtml();
                             break;
 
                         // 【WebReportOut】Webレポート出力
-                        case CJobInfo.EFuncKind.WebReportOut:
+                        case CJobInfo.EFuncKind.WEBREPORT:
                             eRet = ExecuteWebReport();
                             break;
 
                         // 機能があり得ない場合
                         default:
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXECUTE;
+                            eRet = CJobInfo.EErrCode_Execute.INVALID_JOBINFO;
                             break;
                     }
                     break;
@@ -834,11 +824,11 @@ namespace DRAVAVEX.DorriNia
             // Runs one template by ID through the helper. On success, it registers the fixed-spec
             // external files the template's condition expressions refer to. Failures there return
             // without a log line.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Success;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.SUCCESS;
             // eStageErr is set by the helper call and is only logged on failure.
             if (!CImportHelper.ExecTeikei(unID, out eStageErr))
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_CROSS_EXEC;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_ExecTeikei;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -853,7 +843,7 @@ namespace DRAVAVEX.DorriNia
                 List<COpenFileInfo> lstFileInfo = null;
                 if (!CImportHelper.GetExtFileInfoListExceptAbsPathForFixedSpec(out lstFileInfo))
                 {
-                    eRet = CJobInfo.EErrCode_Execute.EXT_GETANDSET;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_GetExtFileInfoListExceptAbsPathForFixedSpec;
                     return eRet;
                 }
                 else if (lstFileInfo.Count > 0)
@@ -864,7 +854,7 @@ namespace DRAVAVEX.DorriNia
                     // 取込んだ外部ファイルをヘルパーリーダーに登録する
                     if (!CImportHelper.SetInsideExtFilePathListForFixedSpec(lstFileInfo))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXT_GETANDSET2;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_SetInsideExtFilePathListForFixedSpec;
                         return eRet;
                     }
                 }
@@ -882,9 +872,9 @@ namespace DRAVAVEX.DorriNia
         private void SetExportOption(VCOutputMngr cOutputMngr, CExportOption cExportOption)
         {
             // Only ON turns an option on. Every other flag value gives false.
-            cOutputMngr.AddTitleVisible = (cExportOption.Title == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.AddDataInfoVisible = (cExportOption.DataInfo == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.AddUnitVisible = (cExportOption.Unit == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
+            cOutputMngr.AddTitleVisible = (cExportOption.Title == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.AddDataInfoVisible = (cExportOption.DataInfo == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.AddUnitVisible = (cExportOption.Unit == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
         }
 
         /// <summary>
@@ -896,12 +886,12 @@ namespace DRAVAVEX.DorriNia
         {
             // Only ON shows a part. Each output manager gets either these cross settings or the
             // list settings, never both.
-            cOutputMngr.RowLayerVisible = (cExportCrossOptionForCooperation.RowCount == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.ColumnLayerVisible = (cExportCrossOptionForCooperation.ColCount == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.RowItemNameVisible = (cExportCrossOptionForCooperation.RowName == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.ColumnItemNameVisible = (cExportCrossOptionForCooperation.ColName == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.ViewTitleVisible = (cExportCrossOptionForCooperation.Title == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.TargetDataVisible = (cExportCrossOptionForCooperation.DataInfo == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
+            cOutputMngr.RowLayerVisible = (cExportCrossOptionForCooperation.RowCount == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.ColumnLayerVisible = (cExportCrossOptionForCooperation.ColCount == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.RowItemNameVisible = (cExportCrossOptionForCooperation.RowName == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.ColumnItemNameVisible = (cExportCrossOptionForCooperation.ColName == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.ViewTitleVisible = (cExportCrossOptionForCooperation.Title == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.TargetDataVisible = (cExportCrossOptionForCooperation.DataInfo == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
         }
 
         /// <summary>
@@ -913,11 +903,11 @@ namespace DRAVAVEX.DorriNia
         {
             // Only ON shows a part. ViewTitleVisible and TargetDataVisible are also set by the
             // cross helper, but only one helper is used per manager.
-            cOutputMngr.ViewModeVisible = (cExportListOptionForCooperation.Mode == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.SumKeyCountVisible = (cExportListOptionForCooperation.KeyCount == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.SumKeyPositionVisible = (cExportListOptionForCooperation.KeyPos == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.ViewTitleVisible = (cExportListOptionForCooperation.Title == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
-            cOutputMngr.TargetDataVisible = (cExportListOptionForCooperation.DataInfo == CExportFileInfo.EExportOptionFlag.ON) ? true : false;
+            cOutputMngr.ViewModeVisible = (cExportListOptionForCooperation.Mode == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.SumKeyCountVisible = (cExportListOptionForCooperation.KeyCount == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.SumKeyPositionVisible = (cExportListOptionForCooperation.KeyPos == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.ViewTitleVisible = (cExportListOptionForCooperation.Title == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
+            cOutputMngr.TargetDataVisible = (cExportListOptionForCooperation.DataInfo == CExportFileInfo.EExportOptionFlag.EXPORT) ? true : false;
         }
 
         /// <summary>
@@ -972,7 +962,7 @@ namespace DRAVAVEX.DorriNia
                 Dictionary<ulong, CGroupInfo> dicJobInfo = new Dictionary<ulong, CGroupInfo>();
                 foreach (CJobInfo job in m_SvrDataMngr.JobInfo.Values)
                 {
-                    if (job.FuncKind == CJobInfo.EFuncKind.Resource && job.ElementType == CJobInfo.EElementType.ResourceGroup)
+                    if (job.FuncKind == CJobInfo.EFuncKind.GROUP && job.ElementType == CJobInfo.EElementType.ITEM)
                     {
                         // Add throws if two resource-group jobs share a JobID.
                         if (job is CGroupInfo)
@@ -1008,7 +998,7 @@ namespace DRAVAVEX.DorriNia
             // but skips the output-folder check, the save and the backup. The alert check itself
             // runs only after success, for CheckAlert parents with mail alerts enabled, and not
             // for DesignAppropriate.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             //パラメータ情報格納用オブジェクトの宣言
             CExportDataNatureInfo JobInfo = new CExportDataNatureInfo(m_SvrDataMngr.System);
@@ -1027,7 +1017,7 @@ namespace DRAVAVEX.DorriNia
                     //xmlファイルの読込みに失敗した場合、エラーログ出力後、アベンド
                     if (!JobInfo.ReadParamFile(m_strPathParam))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_PARAM_INFO_READ;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadParamFile;
                         break;
                     }
 
@@ -1066,26 +1056,26 @@ namespace DRAVAVEX.DorriNia
                         , 90);
 
                     //警告処理アラート動作の場合、出力先をチェックしない
-                    if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.CheckAlertContinue)
+                    if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.ALERT_CHECK)
                     {
                         //出力先フォルダチェック
                         if (!CheckOutputFolder(JobInfo.FuncKind, JobInfo.PathExport))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT_FOLDER;
+                            eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXPORT_DIRECTORY;
                             break;
                         }
                     }
 
                     // 出力処理の共通処理
                     eRet = ExecuteCommon(JobInfo);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                     {
                         strFaildInfo = "";
                         break;
                     }
 
                     //警告処理アラート動作の場合、ファイル出力処理を実行しない
-                    if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.CheckAlertContinue)
+                    if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.ALERT_CHECK)
                     {
                         // 共通ファイル出力処理の実行
                         JobInfo.FileBackupSettingInfo.DefaultFileBackupSettingInfo = (CFileBackupSettingInfo)m_SvrDataMngr.Option.FileBackupSettingInfo.DeepCopy();
@@ -1097,18 +1087,18 @@ namespace DRAVAVEX.DorriNia
                         if (!CImportHelper.DSFFileSave(JobInfo.PathExport, JobInfo.Password, true, m_fNotifyProgressStatus, out seDummy))
                         {
                             strFaildInfo = "";
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_FILE_SAVE;
+                            eRet = CJobInfo.EErrCode_Execute.FAILED_DSFFileSave;
                             break;
                         }
 
                         //バックアップ世代設定情報に従って、バックアップ処理もしくはファイル縮退処理を行う。
                         CFileBackupSettingInfo.ExecuteFileBackup(
-                            CLogInfo.EServerModuleName.DNEPOUTPUT
-                            , CFileBackupSettingInfo.EFileBackupTarget.TARGET_RESULT
+                            CLogInfo.EServerModuleName.dnepOutput
+                            , CFileBackupSettingInfo.EFileBackupTarget.AfterJob
                             , JobInfo
                             , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     }
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                     break;
                 }
 
@@ -1117,7 +1107,7 @@ namespace DRAVAVEX.DorriNia
 
                 // The result line is logged before the alert check. An alert failure afterwards
                 // changes the return value but not this line.
-                if (eRet == CJobInfo.EErrCode_Execute.Success)
+                if (eRet == CJobInfo.EErrCode_Execute.SUCCESS)
                 {
                     strStatus = "成功";
                     strDetail = string.Format(FORMAT_EXEC_RESULT_SUCCESS, JobInfo.PathExport, SCLog.GetFileInfoString(JobInfo.PathExport));
@@ -1132,13 +1122,13 @@ namespace DRAVAVEX.DorriNia
 
                 WriteJobDetailedLog(strStatus, strDetail, 60);
 
-                if (eRet == CJobInfo.EErrCode_Execute.Success)
+                if (eRet == CJobInfo.EErrCode_Execute.SUCCESS)
                 {
-                    if (JobInfo.ParentProcessType == CJobInfo.EParentProcessType.CheckAlert)
+                    if (JobInfo.ParentProcessType == CJobInfo.EParentProcessType.Task)
                     {
-                        if (COptionInfo.EUseMailAlert.ENABLE == m_SvrDataMngr.Option.UseMailDataAlert)
+                        if (COptionInfo.EUseMailAlert.YES == m_SvrDataMngr.Option.UseMailDataAlert)
                         {
-                            if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.DesignAppropriate)
+                            if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.FILE_OUTPUT)
                             {
                                 // The alert check's result replaces the Success reported above.
                                 eRet = ExecuteAlertCheck(JobInfo);
@@ -1163,7 +1153,7 @@ namespace DRAVAVEX.DorriNia
                     , strFaildInfo
                     , 60);
 
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             }
             finally
             {
@@ -1184,9 +1174,9 @@ namespace DRAVAVEX.DorriNia
         {
             // Runs the BI alert check over every selected template after the native file has been
             // saved. It writes the combined XML result only if all of them succeed.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Success;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
-            CImportHelper.EStageErr eStageErr = CImportHelper.EStageErr.ERROR_NONE;
+            CImportHelper.EStageErr eStageErr = CImportHelper.EStageErr.STAGE_ErrNone;
             CJobAlertResultXML jobAlertResult = new CJobAlertResultXML();
             jobAlertResult.JobExecuteID = m_strJobExecuteID;
             jobAlertResult.JobID = JobInfo.JobID;
@@ -1210,7 +1200,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     #endregion
                 }
-                else if (CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_BTI, cTemplateInfo.Type))
+                else if (CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.DATANATURE, cTemplateInfo.Type))
                 {
                     #region アラートセットタブからのチェック情報なし、かつBI用テンプレートの場合
                     if (!JobInfo.ExecuteNewTemplate)
@@ -1235,7 +1225,7 @@ namespace DRAVAVEX.DorriNia
                         , string.Format("テンプレートID：{0} は、チェック対象に設定されていないためスキップします。", unId)
                         , 90);
                 }
-                else if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_BTI, cTemplateInfo.Type))
+                else if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.DATANATURE, cTemplateInfo.Type))
                 {
                     //テンプレートのスキップ
                     WriteJobDetailedLog(
@@ -1257,11 +1247,11 @@ namespace DRAVAVEX.DorriNia
                     // 指定された集計表IDの集計表データ算出
                     eRet = ExecTeikei(cTemplateInfo.ID, cTemplateInfo, out eStageErr);
                     // The first failing template ends the loop. ExecTeikei has already logged it.
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     eRet = ExecuteAlertCheck(cTemplateInfo, jobAlertResult);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                     {
                         WriteJobDetailedLog(
                             "エラー"
@@ -1274,7 +1264,7 @@ namespace DRAVAVEX.DorriNia
 
             // The result file is written only when every checked template succeeded. This includes
             // the case where none qualified, which gives a file with no template results.
-            if (eRet == CJobInfo.EErrCode_Execute.Success)
+            if (eRet == CJobInfo.EErrCode_Execute.SUCCESS)
             {
                 WriteJobDetailedLog(
                     "情報"
@@ -1316,7 +1306,7 @@ namespace DRAVAVEX.DorriNia
             // hit each of them. If there is no such watch, the method returns Success and adds
             // nothing to alertResult. templateAlertResult is added to alertResult only when every
             // helper call below succeeds. An exception is reported as ALARM_CHECK_EXCEPTION.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             try
             {
@@ -1363,7 +1353,7 @@ namespace DRAVAVEX.DorriNia
                 // list. Nothing is added to alertResult for it.
                 if (cnt <= 0)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "警告"
@@ -1476,7 +1466,7 @@ namespace DRAVAVEX.DorriNia
                                 break;
                             strDummy = Marshal.PtrToStringAnsi(pData);
 
-                            if (!CImportHelper.GetHitCndWatchesOfBtn(aunBtnClassIDs[i2], pbntBtnIDList[i3], aunBtnClassID, unBtnCndWatchCount, ref unValidBtnCnd))
+                            if (!CImportHelper.GetHitCndWatchesOfBtn(aunBtnClassIDs[i2], pbntBtnIDList[i3], aunBtnClassID, (int)unBtnCndWatchCount, ref unValidBtnCnd))
                                 break;
 
                             // Each hit watch index must belong to a valid watch. The -1 entries of
@@ -1528,11 +1518,11 @@ namespace DRAVAVEX.DorriNia
                     // Success only when every class finished. The outer break follows in either
                     // case.
                     if (i2 == unBtnClassCount)
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                     break;
                 }
 
-                if (eRet == CJobInfo.EErrCode_Execute.Success)
+                if (eRet == CJobInfo.EErrCode_Execute.SUCCESS)
                 {
                     alertResult.AlertResult.Add(templateAlertResult);
 
@@ -1547,7 +1537,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Any partial failure is reported as ALARM_CHECK. The names already collected
                     // are still logged.
-                    eRet = CJobInfo.EErrCode_Execute.ALARM_CHECK;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_ExecuteAlertCheck;
 
                     string strMessage = string.Format("【チェック結果】\r\n{0}\r\n■チェックしたアラート\r\n{1}", CCommon.GetEnumMessage(eRet, typeof(CJobInfo.EErrCode_Execute)), strbbTemp);
 
@@ -1559,7 +1549,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.ALARM_CHECK_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_ExecuteAlertCheckByException;
 
                 string strMessage = string.Format("【結果】\r\n{0}\r\n■詳細メッセージ\r\n{1}", CCommon.GetEnumMessage(eRet, typeof(CJobInfo.EErrCode_Execute)), CEventLog.MakeExceptionMessage(Exc));
 
@@ -1584,7 +1574,7 @@ namespace DRAVAVEX.DorriNia
             // refuses an empty source, fills in detail entries for templates the job doesn't list
             // when ExecuteNewTemplate is set, backs up the previous output, then writes each
             // template and finally runs the result backup.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             //パラメータ情報格納用オブジェクトの宣言
             CExportExcelInfo JobInfo = new CExportExcelInfo(m_SvrDataMngr.System);
@@ -1601,7 +1591,7 @@ namespace DRAVAVEX.DorriNia
                     //xmlファイルの読込みに失敗した場合、エラーログ出力後、アベンド
                     if (!JobInfo.ReadParamFile(m_strPathParam))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_PARAM_INFO_READ;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadParamFile;
                         break;
                     }
 
@@ -1644,12 +1634,12 @@ namespace DRAVAVEX.DorriNia
 
                     // 出力処理の共通処理
                     eRet = ExecuteCommon(JobInfo);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     //集計表データのチェック
                     eRet = CheckSorceDataInfo();
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
                     // テンプレート実行
                     CImportHelper.EStageErr eStageErr;
@@ -1668,7 +1658,7 @@ namespace DRAVAVEX.DorriNia
                                 if (m_TemplateMngr.ContainsTemplateInfo(unId))
                                 {
                                     CTemplateInfo info = m_TemplateMngr[unId];
-                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_EXL, info.Type))
+                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.EXCEL, info.Type))
                                         continue;
                                     CExportExcelDetailedInfo item = new CExportExcelDetailedInfo();
                                     item.TeikeiType = info.Type;
@@ -1689,7 +1679,7 @@ namespace DRAVAVEX.DorriNia
                     // NG_OUTPUT_TEMPLATE before any backup runs.
                     if (JobInfo.ExportExcelDetailedInfo.Count <= 0)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.NG_OUTPUT_TEMPLATE;
+                        eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXECUTE_THEME;
                         break;
                     }
 
@@ -1705,7 +1695,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         if (string.IsNullOrEmpty(JobInfo.ExportExcelBookInfo.ExcelBook))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.NO_OUTFILE;
+                            eRet = CJobInfo.EErrCode_Execute.FAILED_CheckExcelBookName;
                             break;
                         }
                         else
@@ -1713,7 +1703,7 @@ namespace DRAVAVEX.DorriNia
                             // The book path depends on the export kind, then gets the extension
                             // the option demands, as the per-template paths do below. Example:
                             // "book.xls" with the XLSX option becomes "book.xlsx".
-                            strPath = JobInfo.ExportExcelBookInfo.ExportKind == CExportExcelDetailedInfo.EExportKind.Normal ? JobInfo.ExcelBook_Absolute : JobInfo.ExcelBookForWebReport;
+                            strPath = JobInfo.ExportExcelBookInfo.ExportKind == CExportExcelDetailedInfo.EExportKind.EXCEL ? JobInfo.ExcelBook_Absolute : JobInfo.ExcelBookForWebReport;
                             if (COptionInfo.EExcelFileKind.XLSX == m_SvrDataMngr.Option.ExcelFileKind)
                             {
                                 strPath = Path.ChangeExtension(strPath, ".xlsx");
@@ -1728,8 +1718,8 @@ namespace DRAVAVEX.DorriNia
                             if (File.Exists(strPath))
                             {
                                 CFileBackupSettingInfo.ExecuteFileBackup(
-                                    CLogInfo.EServerModuleName.DNEPOUTPUT
-                                    , CFileBackupSettingInfo.EFileBackupTarget.TARGET_EXCLUSIVE
+                                    CLogInfo.EServerModuleName.dnepOutput
+                                    , CFileBackupSettingInfo.EFileBackupTarget.BeforeJob
                                     , JobInfo
                                     , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                                 File.Delete(strPath);
@@ -1741,8 +1731,8 @@ namespace DRAVAVEX.DorriNia
                         // Without Mono, the exclusive backup runs whether or not earlier output
                         // exists.
                         CFileBackupSettingInfo.ExecuteFileBackup(
-                            CLogInfo.EServerModuleName.DNEPOUTPUT
-                            , CFileBackupSettingInfo.EFileBackupTarget.TARGET_EXCLUSIVE
+                            CLogInfo.EServerModuleName.dnepOutput
+                            , CFileBackupSettingInfo.EFileBackupTarget.BeforeJob
                             , JobInfo
                             , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     }
@@ -1770,7 +1760,7 @@ namespace DRAVAVEX.DorriNia
                             continue;
                         }
 
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_EXL, cJobDetailedInfo.TeikeiType))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.EXCEL, cJobDetailedInfo.TeikeiType))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -1791,7 +1781,7 @@ namespace DRAVAVEX.DorriNia
                         }
                         // WebReport-kind Excel output also needs the server's web report option.
                         // Without it the template is skipped, not failed.
-                        if (CExportExcelDetailedInfo.EExportKind.WebReport == cJobDetailedInfo.ExportKind)
+                        if (CExportExcelDetailedInfo.EExportKind.WEBREPORT == cJobDetailedInfo.ExportKind)
                         {
                             if (!m_SvrDataMngr.System.Option_OutputWebReport)
                             {
@@ -1812,7 +1802,7 @@ namespace DRAVAVEX.DorriNia
                         CTemplateInfo cTemplateInfo = m_TemplateMngr[cJobDetailedInfo.ID];
 
                         //実行の最終チェック
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_EXL, cTemplateInfo.Type))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.EXCEL, cTemplateInfo.Type))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -1852,14 +1842,14 @@ namespace DRAVAVEX.DorriNia
                                 ? JobInfo.ExportExcelBookInfo.ExcelBook
                                 : cJobDetailedInfo.PathExport))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT_FOLDER;
+                            eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXPORT_DIRECTORY;
                             break;
                         }
                         //集計処理の共通処理
                         eRet = ExecTeikei(cJobDetailedInfo.ID, cTemplateInfo, out eStageErr);
                         // ExecTeikei has already logged its failure. This break ends the template
                         // loop, but the result backup below still runs.
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                             break;
 
                         // テンプレート有効性チェック後に出力先Excelファイルをチェック
@@ -1868,15 +1858,15 @@ namespace DRAVAVEX.DorriNia
                             // Cross types go to the cross writer. LIST and LIST_SYUKEI share the
                             // list writer. Any other type was run by ExecTeikei but produces no
                             // file.
-                            case CImportHelper.ETeikeiType.CROSS:       /* クロス集計  */eRet = OutputCrossExcel(JobInfo, cJobDetailedInfo); break;
-                            case CImportHelper.ETeikeiType.LIST:        /* リスト集計  */eRet = OutputListExcel(JobInfo, cJobDetailedInfo); break;
-                            case CImportHelper.ETeikeiType.LIST_SYUKEI: /* リスト集計  */eRet = OutputListExcel(JobInfo, cJobDetailedInfo); break;
+                            case CImportHelper.ETeikeiType.TEIKEI_CROSS:       /* クロス集計  */eRet = OutputCrossExcel(JobInfo, cJobDetailedInfo); break;
+                            case CImportHelper.ETeikeiType.TEIKEI_LIST_TRANS:        /* リスト集計  */eRet = OutputListExcel(JobInfo, cJobDetailedInfo); break;
+                            case CImportHelper.ETeikeiType.TEIKEI_LIST_TOTAL: /* リスト集計  */eRet = OutputListExcel(JobInfo, cJobDetailedInfo); break;
                             default:
                                 continue;
                         }
 
                         // 集計表のExcel出力の場合存在しない場合の初期化出力は行わない
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         {
                             WriteJobDetailedLog(
                                 "エラー"
@@ -1893,11 +1883,11 @@ namespace DRAVAVEX.DorriNia
                         // The password is applied once, to the finished book, and only when every
                         // template succeeded. A password failure breaks out of the outer loop, so
                         // the result backup below does not run then.
-                        if (eRet == CJobInfo.EErrCode_Execute.Success)
+                        if (eRet == CJobInfo.EErrCode_Execute.SUCCESS)
                         {
                             if (!CCrossOutputMngr.SetPasswordToExcel(SCOutputCommon.EExecuteMode.SERVER, JobInfo.ExportExcelBookInfo.ExcelBook, JobInfo.ExportExcelPasswordInfo.Password))
                             {
-                                eRet = CJobInfo.EErrCode_Execute.SET_PASSWORD;
+                                eRet = CJobInfo.EErrCode_Execute.FAILED_SetPasswordToExcel;
                                 break;
                             }
                         }
@@ -1905,8 +1895,8 @@ namespace DRAVAVEX.DorriNia
 
                     //バックアップ世代設定情報に従って、バックアップ処理もしくはファイル縮退処理を行う。
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_RESULT
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.AfterJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     break;
@@ -1926,7 +1916,7 @@ namespace DRAVAVEX.DorriNia
                     , strMessage
                     , 60);
 
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             }
             finally
             {
@@ -1949,7 +1939,7 @@ namespace DRAVAVEX.DorriNia
             // Writes one cross table to Excel. In Mono mode PathExport is replaced with the book
             // path. With a default password set to Valid, the job password replaces the template's
             // own. NODATA and OVERLIMIT both count as success and differ only in the logged text.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
                 CCrossOutputMngr objCrossOutputMngr = new CCrossOutputMngr();
@@ -1960,19 +1950,19 @@ namespace DRAVAVEX.DorriNia
                 // names the book.
                 if (JobInfo.ExportExcelBookInfo.ExportBook == CExportExcelBookInfo.EExportBook.Mono)
                     cJobDetailedInfo.PathExport = JobInfo.ExportExcelBookInfo.ExcelBook;
-                if (JobInfo.ExportExcelPasswordInfo.ApplyDefaultPassword == CExportFileInfo.EApplyDefaultPassword.Valid)
+                if (JobInfo.ExportExcelPasswordInfo.ApplyDefaultPassword == CExportFileInfo.EApplyDefaultPassword.DO)
                     cJobDetailedInfo.Password = JobInfo.ExportExcelPasswordInfo.Password;
 
                 #region Excel出力
                 objCrossOutputMngr.ExportExcelKind = cJobDetailedInfo.ExportExcelKind;
                 objCrossOutputMngr.ExcelSheetName = cJobDetailedInfo.SheetName;
                 // The template workbook path is used only with the FORMAT kind.
-                if (SCOutputCommon.EExportExcelKind.FORMAT == cJobDetailedInfo.ExportExcelKind)
+                if (SCOutputCommon.EExportExcelKind.DATA_FORMAT == cJobDetailedInfo.ExportExcelKind)
                     objCrossOutputMngr.ExcelTemplatePath = cJobDetailedInfo.PathTemplate;
                 objCrossOutputMngr.StartCell = cJobDetailedInfo.StartCell;
-                objCrossOutputMngr.Continuation = (cJobDetailedInfo.ContinuousDisplayDataFlag == CExportFileInfo.EContinuousDisplayDataFlag.ON) ? true : false;
-                objCrossOutputMngr.ColumnName = (cJobDetailedInfo.OutputColumnName == CExportFileInfo.EOutputColumnName.Valid) ? true : false;
-                objCrossOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.Valid) ? true : false;
+                objCrossOutputMngr.Continuation = (cJobDetailedInfo.ContinuousDisplayDataFlag == CExportFileInfo.EContinuousDisplayDataFlag.DO) ? true : false;
+                objCrossOutputMngr.ColumnName = (cJobDetailedInfo.OutputColumnName == CExportFileInfo.EOutputColumnName.DO) ? true : false;
+                objCrossOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.DO) ? true : false;
                 objCrossOutputMngr.Password = cJobDetailedInfo.Password;
 
                 SetExportOption(objCrossOutputMngr, cJobDetailedInfo.ExportOption);
@@ -1980,9 +1970,9 @@ namespace DRAVAVEX.DorriNia
 
                 // Outside NORMAL, the layered writer is used only when the helper reports expanded
                 // cells. Otherwise the plain writer is used, with a warning.
-                SCOutputCommon.ERet eCrossRet = SCOutputCommon.ERet.SUCCESS;
+                SCOutputCommon.ERet eCrossRet = SCOutputCommon.ERet.ERR_NONE;
                 // 階層一括出力ではない
-                if (CExportFileInfo.EExportHierarchyKind.NORMAL == cJobDetailedInfo.HierarchyKind)
+                if (CExportFileInfo.EExportHierarchyKind.BELONGTO_TOTAL_TABLE == cJobDetailedInfo.HierarchyKind)
                 {
                     eCrossRet = objCrossOutputMngr.OutPutToExcel(cJobDetailedInfo.PathExport);
                 }
@@ -2004,29 +1994,29 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
 
-                if (eCrossRet == SCOutputCommon.ERet.SUCCESS)
+                if (eCrossRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eCrossRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eCrossRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_NODATA, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.OVERLIMIT == eCrossRet)
+                else if (SCOutputCommon.ERet.ERR_OVER_LIMIT == eCrossRet)
                 {
                     // A table over the Excel size limit is still reported as success. Only the log
                     // text differs.
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -2037,7 +2027,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Any other writer result fails the template, and the writer's own message
                     // goes into the detail field.
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEL_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcel;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -2052,7 +2042,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEL_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcelByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -2072,7 +2062,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Writes one list table to Excel. The path and password rules match OutputCrossExcel.
             // There is no hierarchy handling here.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
@@ -2082,45 +2072,45 @@ namespace DRAVAVEX.DorriNia
                 cListOutputMngr.IsExportBook = (JobInfo.ExportExcelBookInfo.ExportBook == CExportExcelBookInfo.EExportBook.Mono) ? true : false;
                 if (JobInfo.ExportExcelBookInfo.ExportBook == CExportExcelBookInfo.EExportBook.Mono)
                     cJobDetailedInfo.PathExport = JobInfo.ExportExcelBookInfo.ExcelBook;
-                if (JobInfo.ExportExcelPasswordInfo.ApplyDefaultPassword == CExportFileInfo.EApplyDefaultPassword.Valid)
+                if (JobInfo.ExportExcelPasswordInfo.ApplyDefaultPassword == CExportFileInfo.EApplyDefaultPassword.DO)
                     cJobDetailedInfo.Password = JobInfo.ExportExcelPasswordInfo.Password;
 
                 #region Excel出力
 
                 cListOutputMngr.ExportExcelKind = cJobDetailedInfo.ExportExcelKind;
                 cListOutputMngr.ExcelSheetName = cJobDetailedInfo.SheetName;
-                if (SCOutputCommon.EExportExcelKind.FORMAT == cJobDetailedInfo.ExportExcelKind)
+                if (SCOutputCommon.EExportExcelKind.DATA_FORMAT == cJobDetailedInfo.ExportExcelKind)
                     cListOutputMngr.ExcelTemplatePath = cJobDetailedInfo.PathTemplate;
                 cListOutputMngr.StartCell = cJobDetailedInfo.StartCell;
-                cListOutputMngr.OmitRepetition = (cJobDetailedInfo.ExcludeSameDataFlag == CExportFileInfo.EExcludeSameDataFlag.ON) ? true : false;
-                cListOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.Valid) ? true : false;
+                cListOutputMngr.OmitRepetition = (cJobDetailedInfo.ExcludeSameDataFlag == CExportFileInfo.EExcludeSameDataFlag.DO) ? true : false;
+                cListOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.DO) ? true : false;
                 cListOutputMngr.Password = cJobDetailedInfo.Password;
 
                 SetExportOption(cListOutputMngr, cJobDetailedInfo.ExportOption);
                 SetExportListOptionForCooperation(cListOutputMngr, cJobDetailedInfo.ExportListOptionForCooperation);
 
                 SCOutputCommon.ERet eListRet = cListOutputMngr.OutPutToExcel(cJobDetailedInfo.PathExport);
-                if (eListRet == SCOutputCommon.ERet.SUCCESS)
+                if (eListRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eListRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eListRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_NODATA, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.OVERLIMIT == eListRet)
+                else if (SCOutputCommon.ERet.ERR_OVER_LIMIT == eListRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -2130,7 +2120,7 @@ namespace DRAVAVEX.DorriNia
                 else
                 {
                     // List failures report the same EXECUTE_EXCEL_CROSS code as cross failures.
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEL_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcel;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -2145,7 +2135,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEL_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcelByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -2166,7 +2156,7 @@ namespace DRAVAVEX.DorriNia
         {
             // CSV job. It follows the Excel flow without Mono books or passwords. The exclusive
             // backup runs unconditionally before any template is written.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             //パラメータ情報格納用オブジェクトの宣言
             CExportCsvInfo JobInfo = new CExportCsvInfo(m_SvrDataMngr.System);
@@ -2183,7 +2173,7 @@ namespace DRAVAVEX.DorriNia
                     //xmlファイルの読込みに失敗した場合、エラーログ出力後、アベンド
                     if (!JobInfo.ReadParamFile(m_strPathParam))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_PARAM_INFO_READ;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadParamFile;
                         break;
                     }
 
@@ -2214,12 +2204,12 @@ namespace DRAVAVEX.DorriNia
 
                     // 出力処理の共通処理
                     eRet = ExecuteCommon(JobInfo);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     //集計表データのチェック
                     eRet = CheckSorceDataInfo();
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     // テンプレート実行
@@ -2236,7 +2226,7 @@ namespace DRAVAVEX.DorriNia
                                 if (m_TemplateMngr.ContainsTemplateInfo(unId))
                                 {
                                     CTemplateInfo info = m_TemplateMngr[unId];
-                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_CSV, info.Type))
+                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.CSV, info.Type))
                                         continue;
                                     CExportCsvDetailedInfo item = new CExportCsvDetailedInfo();
                                     item.TeikeiType = info.Type;
@@ -2256,15 +2246,15 @@ namespace DRAVAVEX.DorriNia
                     // An empty detail list fails before the backup.
                     if (JobInfo.ExportCsvDetailedInfo.Count <= 0)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.NG_OUTPUT_TEMPLATE;
+                        eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXECUTE_THEME;
                         break;
                     }
 
                     #region バックアップ処理
                     JobInfo.FileBackupSettingInfo.DefaultFileBackupSettingInfo = (CFileBackupSettingInfo)m_SvrDataMngr.Option.FileBackupSettingInfo.DeepCopy();
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_EXCLUSIVE
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.BeforeJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     #endregion
@@ -2290,7 +2280,7 @@ namespace DRAVAVEX.DorriNia
                             continue;
                         }
 
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_CSV, cJobDetailedInfo.TeikeiType))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.CSV, cJobDetailedInfo.TeikeiType))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -2317,7 +2307,7 @@ namespace DRAVAVEX.DorriNia
                         CTemplateInfo cTemplateInfo = m_TemplateMngr[cJobDetailedInfo.ID];
 
                         //実行の最終チェック
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_CSV, cTemplateInfo.Type))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.CSV, cTemplateInfo.Type))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -2337,13 +2327,13 @@ namespace DRAVAVEX.DorriNia
                         if (!CheckOutputFolder(JobInfo.FuncKind
                             , cJobDetailedInfo.PathExport_Absolute))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT_FOLDER;
+                            eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXPORT_DIRECTORY;
                             break;
                         }
 
                         //集計処理の共通処理
                         eRet = ExecTeikei(cJobDetailedInfo.ID, cTemplateInfo, out eStageErr);
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                             break;
 
                         // テンプレート有効性チェック後に出力先Csvファイルをチェック
@@ -2351,15 +2341,15 @@ namespace DRAVAVEX.DorriNia
                         {
                             // Cross types use the cross writer, and LIST and LIST_SYUKEI share the
                             // list writer. Other types are run but produce no file.
-                            case CImportHelper.ETeikeiType.CROSS:       /* クロス集計  */eRet = OutputCrossCsv(cJobDetailedInfo); break;
-                            case CImportHelper.ETeikeiType.LIST:        /* リスト集計  */eRet = OutputListCsv(cJobDetailedInfo); break;
-                            case CImportHelper.ETeikeiType.LIST_SYUKEI: /* リスト集計  */eRet = OutputListCsv(cJobDetailedInfo); break;
+                            case CImportHelper.ETeikeiType.TEIKEI_CROSS:       /* クロス集計  */eRet = OutputCrossCsv(cJobDetailedInfo); break;
+                            case CImportHelper.ETeikeiType.TEIKEI_LIST_TRANS:        /* リスト集計  */eRet = OutputListCsv(cJobDetailedInfo); break;
+                            case CImportHelper.ETeikeiType.TEIKEI_LIST_TOTAL: /* リスト集計  */eRet = OutputListCsv(cJobDetailedInfo); break;
                             default:
                                 continue;
                         }
 
                         // 集計表のCSV出力の場合存在しない場合の初期化出力は行わない
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         {
                             WriteJobDetailedLog(
                                 "エラー"
@@ -2372,8 +2362,8 @@ namespace DRAVAVEX.DorriNia
 
                     //バックアップ世代設定情報に従って、バックアップ処理もしくはファイル縮退処理を行う。
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_RESULT
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.AfterJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     break;
@@ -2393,7 +2383,7 @@ namespace DRAVAVEX.DorriNia
                     , strMessage
                     , 60);
 
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             }
             finally
             {
@@ -2413,25 +2403,25 @@ namespace DRAVAVEX.DorriNia
         private CJobInfo.EErrCode_Execute OutputCrossCsv(CExportCsvDetailedInfo cJobDetailedInfo)
         {
             // Writes one cross table as CSV, using the same hierarchy fallback as Excel.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
                 CCrossOutputMngr cCrossOutputMngr = new CCrossOutputMngr();
 
                 #region CSV出力
-                cCrossOutputMngr.Continuation = (cJobDetailedInfo.ContinuousDisplayDataFlag == CExportFileInfo.EContinuousDisplayDataFlag.ON) ? true : false;
-                cCrossOutputMngr.Format = SCOutputCommon.EFormat.FORMAT_CSV;
-                cCrossOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.Valid) ? true : false;
+                cCrossOutputMngr.Continuation = (cJobDetailedInfo.ContinuousDisplayDataFlag == CExportFileInfo.EContinuousDisplayDataFlag.DO) ? true : false;
+                cCrossOutputMngr.Format = SCOutputCommon.EFormat.CSV;
+                cCrossOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.DO) ? true : false;
 
                 SetExportOption(cCrossOutputMngr, cJobDetailedInfo.ExportOption);
                 SetExportCrossOptionForCooperation(cCrossOutputMngr, cJobDetailedInfo.ExportCrossOptionForCooperation);
 
                 // Outside NORMAL, the layered writer is used only when the helper reports expanded
                 // cells.
-                SCOutputCommon.ERet eCrossRet = SCOutputCommon.ERet.SUCCESS;
+                SCOutputCommon.ERet eCrossRet = SCOutputCommon.ERet.ERR_NONE;
                 // 階層一括出力ではない
-                if (CExportFileInfo.EExportHierarchyKind.NORMAL == cJobDetailedInfo.HierarchyKind)
+                if (CExportFileInfo.EExportHierarchyKind.BELONGTO_TOTAL_TABLE == cJobDetailedInfo.HierarchyKind)
                 {
                     eCrossRet = cCrossOutputMngr.OutPutToFile(cJobDetailedInfo.PathExport);
                 }
@@ -2452,18 +2442,18 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
 
-                if (eCrossRet == SCOutputCommon.ERet.SUCCESS)
+                if (eCrossRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eCrossRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eCrossRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -2473,7 +2463,7 @@ namespace DRAVAVEX.DorriNia
                 else
                 {
                     // Unlike Excel, OVERLIMIT is not accepted here and falls to the error branch.
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_CSV_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossCsv;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -2488,7 +2478,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_CSV_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossCsvByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -2507,33 +2497,33 @@ namespace DRAVAVEX.DorriNia
         {
             // Writes one list table as CSV. SUCCESS and NODATA succeed; every other result is an
             // error.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
                 CListOutputMngr cListOutputMngr = new CListOutputMngr();
 
                 #region CSV出力
-                cListOutputMngr.OmitRepetition = (cJobDetailedInfo.ExcludeSameDataFlag == CExportFileInfo.EExcludeSameDataFlag.ON) ? true : false;
-                cListOutputMngr.Format = SCOutputCommon.EFormat.FORMAT_CSV;
-                cListOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.Valid) ? true : false;
+                cListOutputMngr.OmitRepetition = (cJobDetailedInfo.ExcludeSameDataFlag == CExportFileInfo.EExcludeSameDataFlag.DO) ? true : false;
+                cListOutputMngr.Format = SCOutputCommon.EFormat.CSV;
+                cListOutputMngr.Enclose = (cJobDetailedInfo.DoubleQuotationFlag == CExportFileInfo.EDoubleQuotationFlag.DO) ? true : false;
 
                 SetExportOption(cListOutputMngr, cJobDetailedInfo.ExportOption);
                 SetExportListOptionForCooperation(cListOutputMngr, cJobDetailedInfo.ExportListOptionForCooperation);
 
                 SCOutputCommon.ERet eListRet = cListOutputMngr.OutPutToFile(cJobDetailedInfo.PathExport);
-                if (eListRet == SCOutputCommon.ERet.SUCCESS)
+                if (eListRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eListRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eListRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -2543,7 +2533,7 @@ namespace DRAVAVEX.DorriNia
                 else
                 {
                     // List CSV failures report the EXECUTE_CSV_CROSS code.
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_CSV_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossCsv;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -2558,7 +2548,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_CSV_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossCsvByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -2579,7 +2569,7 @@ namespace DRAVAVEX.DorriNia
         {
             // PDF job. The flow matches CSV, except that each detail entry first takes the job's
             // password settings, and only the report-style cross and list types are written.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             //パラメータ情報格納用オブジェクトの宣言
             CExportPdfInfo JobInfo = new CExportPdfInfo(m_SvrDataMngr.System);
@@ -2596,7 +2586,7 @@ namespace DRAVAVEX.DorriNia
                     //xmlファイルの読込みに失敗した場合、エラーログ出力後、アベンド
                     if (!JobInfo.ReadParamFile(m_strPathParam))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_PARAM_INFO_READ;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadParamFile;
                         break;
                     }
 
@@ -2627,12 +2617,12 @@ namespace DRAVAVEX.DorriNia
 
                     // 出力処理の共通処理
                     eRet = ExecuteCommon(JobInfo);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     //集計表データのチェック
                     eRet = CheckSorceDataInfo();
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     // テンプレート実行
@@ -2649,7 +2639,7 @@ namespace DRAVAVEX.DorriNia
                                 if (m_TemplateMngr.ContainsTemplateInfo(unId))
                                 {
                                     CTemplateInfo info = m_TemplateMngr[unId];
-                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_PDF, info.Type))
+                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.PDF, info.Type))
                                         continue;
                                     CExportPdfDetailedInfo item = new CExportPdfDetailedInfo();
                                     item.TeikeiType = info.Type;
@@ -2668,15 +2658,15 @@ namespace DRAVAVEX.DorriNia
                     #endregion 変動形式の集計表を作成(ディレクトリ相違前提なので移動で問題なし)
                     if (JobInfo.ExportPdfDetailedInfo.Count <= 0)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.NG_OUTPUT_TEMPLATE;
+                        eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXECUTE_THEME;
                         break;
                     }
 
                     #region バックアップ処理
                     JobInfo.FileBackupSettingInfo.DefaultFileBackupSettingInfo = (CFileBackupSettingInfo)m_SvrDataMngr.Option.FileBackupSettingInfo.DeepCopy();
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_EXCLUSIVE
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.BeforeJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     #endregion
@@ -2710,7 +2700,7 @@ namespace DRAVAVEX.DorriNia
                             continue;
                         }
 
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_PDF, cJobDetailedInfo.TeikeiType))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.PDF, cJobDetailedInfo.TeikeiType))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -2732,7 +2722,7 @@ namespace DRAVAVEX.DorriNia
 
                         #region Webレポート及びライセンス有無条件
                         // WebReport-kind PDF output needs the web report option, as in Excel.
-                        if (CExportPdfDetailedInfo.EExportKind.WebReport == cJobDetailedInfo.ExportKind)
+                        if (CExportPdfDetailedInfo.EExportKind.WEBREPORT == cJobDetailedInfo.ExportKind)
                         {
                              if(!m_SvrDataMngr.System.Option_OutputWebReport)
                              {
@@ -2753,7 +2743,7 @@ namespace DRAVAVEX.DorriNia
                         CTemplateInfo cTemplateInfo = m_TemplateMngr[cJobDetailedInfo.ID];
 
                         //実行の最終チェック
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_PDF, cTemplateInfo.Type))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.PDF, cTemplateInfo.Type))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -2773,13 +2763,13 @@ namespace DRAVAVEX.DorriNia
                         cJobDetailedInfo.PathExport = cJobDetailedInfo.PathExport_Absolute;
                         if (!CheckOutputFolder(JobInfo.FuncKind, cJobDetailedInfo.PathExport))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT_FOLDER;
+                            eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXPORT_DIRECTORY;
                             break;
                         }
 
                         //集計処理の共通処理
                         eRet = ExecTeikei(cJobDetailedInfo.ID, cTemplateInfo, out eStageErr);
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                             break;
 
                         // テンプレート有効性チェック後に出力先Pdfファイルをチェック
@@ -2787,14 +2777,14 @@ namespace DRAVAVEX.DorriNia
                         {
                             // Only these six types produce a PDF. Other types are run but skipped
                             // here.
-                            case CImportHelper.ETeikeiType.CROSS_STD:	/* クロス集計（標準帳票）		*/
-                            case CImportHelper.ETeikeiType.CROSS_TRD:	/* クロス集計（概観帳票）		*/
+                            case CImportHelper.ETeikeiType.TEIKEI_PDF_CROSS:	/* クロス集計（標準帳票）		*/
+                            case CImportHelper.ETeikeiType.TEIKEI_PRINT_CROSS:	/* クロス集計（概観帳票）		*/
                                 eRet = OutputCrossPdf(cJobDetailedInfo);
                                 break;
-                            case CImportHelper.ETeikeiType.LIST_STD:	/* リスト集計（標準帳票）		*/
-                            case CImportHelper.ETeikeiType.LIST_TRD:	/* リスト集計（概観帳票）		*/
-                            case CImportHelper.ETeikeiType.LIST_SYU_STD:	/* リスト集計（標準帳票・集約項目用）	*/
-                            case CImportHelper.ETeikeiType.LIST_SYU_TRD:	/* リスト集計（概観帳票・集約項目用）	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_PDF_LIST_TRANS:	/* リスト集計（標準帳票）		*/
+                            case CImportHelper.ETeikeiType.TEIKEI_PRINT_LIST_TRANS:	/* リスト集計（概観帳票）		*/
+                            case CImportHelper.ETeikeiType.TEIKEI_PDF_LIST_TOTAL:	/* リスト集計（標準帳票・集約項目用）	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_PRINT_LIST_TOTAL:	/* リスト集計（概観帳票・集約項目用）	*/
                                 eRet = OutputListPdf(cJobDetailedInfo);
                                 break;
                             default:
@@ -2802,7 +2792,7 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         // 集計表のPdf出力の場合存在しない場合の初期化出力は行わない
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         {
                             WriteJobDetailedLog(
                                 "エラー"
@@ -2815,8 +2805,8 @@ namespace DRAVAVEX.DorriNia
 
                     //バックアップ世代設定情報に従って、バックアップ処理もしくはファイル縮退処理を行う。
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_RESULT
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.AfterJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     break;
@@ -2836,7 +2826,7 @@ namespace DRAVAVEX.DorriNia
                     , strMessage
                     , 60);
 
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             }
             finally
             {
@@ -2863,16 +2853,16 @@ namespace DRAVAVEX.DorriNia
 
             switch (cJobDetailedInfo.TeikeiType)
             {
-                case CImportHelper.ETeikeiType.CROSS_STD:			 /* クロス集計（標準帳票）		*/
-                case CImportHelper.ETeikeiType.CROSS_TRD:			 /* クロス集計（概観帳票）		*/
-                    cPrintSettingInfo.ExpressKind = CImportHelper.EExpressKind.CROSS;
+                case CImportHelper.ETeikeiType.TEIKEI_PDF_CROSS:			 /* クロス集計（標準帳票）		*/
+                case CImportHelper.ETeikeiType.TEIKEI_PRINT_CROSS:			 /* クロス集計（概観帳票）		*/
+                    cPrintSettingInfo.ExpressKind = CImportHelper.EExpressKind.EXPRESS_KIND_CROSS;
                     break;
 
-                case CImportHelper.ETeikeiType.LIST_STD:			/* リスト集計（標準帳票）		*/
-                case CImportHelper.ETeikeiType.LIST_TRD:			/* リスト集計（概観帳票）		*/
-                case CImportHelper.ETeikeiType.LIST_SYU_STD:			/* リスト集計（標準帳票・集約項目用）	*/
-                case CImportHelper.ETeikeiType.LIST_SYU_TRD:			/* リスト集計（概観帳票・集約項目用）	*/
-                    cPrintSettingInfo.ExpressKind = CImportHelper.EExpressKind.LIST;
+                case CImportHelper.ETeikeiType.TEIKEI_PDF_LIST_TRANS:			/* リスト集計（標準帳票）		*/
+                case CImportHelper.ETeikeiType.TEIKEI_PRINT_LIST_TRANS:			/* リスト集計（概観帳票）		*/
+                case CImportHelper.ETeikeiType.TEIKEI_PDF_LIST_TOTAL:			/* リスト集計（標準帳票・集約項目用）	*/
+                case CImportHelper.ETeikeiType.TEIKEI_PRINT_LIST_TOTAL:			/* リスト集計（概観帳票・集約項目用）	*/
+                    cPrintSettingInfo.ExpressKind = CImportHelper.EExpressKind.EXPRESS_KIND_LIST;
                     // List types also need hierarchy information. Its failure gives null.
                     if (false == CPrintSettingInfo.GetListGetHierarchyInfo(cPrintSettingInfo))
                         return null;
@@ -2893,11 +2883,11 @@ namespace DRAVAVEX.DorriNia
             cPrintSettingInfo.PdfFilePath = cJobDetailedInfo.PathExport;
             cPrintSettingInfo.PaperForm = cJobDetailedInfo.PaperForm;
             // 設定項目
-            cPrintSettingInfo.IsEnableSecurity = (cJobDetailedInfo.SettingSecure == CExportPdfDetailedInfo.ESettingSecure.Valid) ? true : false;
+            cPrintSettingInfo.IsEnableSecurity = (cJobDetailedInfo.SettingSecure == CExportPdfDetailedInfo.ESettingSecure.DO) ? true : false;
 
             // Valid uses the job's default owner and user passwords. Any other value uses the
             // template's own.
-            if (cJobDetailedInfo.ApplyDefaultPassword == CExportFileInfo.EApplyDefaultPassword.Valid)
+            if (cJobDetailedInfo.ApplyDefaultPassword == CExportFileInfo.EApplyDefaultPassword.DO)
             {
                 cPrintSettingInfo.OwnerPassword = cJobDetailedInfo.DefaultOwnerPassword;
                 cPrintSettingInfo.UserPassword = cJobDetailedInfo.DefaultUserPassword;
@@ -2909,7 +2899,7 @@ namespace DRAVAVEX.DorriNia
             }
             // Default selects the default encryption. Every other kind selects the advanced one,
             // and exactly one of the two flags is true.
-            if (cJobDetailedInfo.EncryptionKind == CExportPdfOptionControl.EEncryptionKind.Default)
+            if (cJobDetailedInfo.EncryptionKind == CExportPdfOptionControl.EEncryptionKind.DEFAULT)
             {
                 cPrintSettingInfo.IsDefaultCryptography = true;
                 cPrintSettingInfo.IsAdvanceCryptography = false;
@@ -2921,9 +2911,9 @@ namespace DRAVAVEX.DorriNia
             }
 
             // Only Good grants a permission.
-            cPrintSettingInfo.CanCopy = (cJobDetailedInfo.CanCopy == CExportPdfDetailedInfo.EPermit.Good) ? true : false;
-            cPrintSettingInfo.CanEdit = (cJobDetailedInfo.CanEdit == CExportPdfDetailedInfo.EPermit.Good) ? true : false;
-            cPrintSettingInfo.CanPrint = (cJobDetailedInfo.CanPrint == CExportPdfDetailedInfo.EPermit.Good) ? true : false;
+            cPrintSettingInfo.CanCopy = (cJobDetailedInfo.CanCopy == CExportPdfDetailedInfo.EPermit.YES) ? true : false;
+            cPrintSettingInfo.CanEdit = (cJobDetailedInfo.CanEdit == CExportPdfDetailedInfo.EPermit.YES) ? true : false;
+            cPrintSettingInfo.CanPrint = (cJobDetailedInfo.CanPrint == CExportPdfDetailedInfo.EPermit.YES) ? true : false;
             cPrintSettingInfo.Title = cJobDetailedInfo.Title;
             cPrintSettingInfo.Creator = cJobDetailedInfo.Creator;
             cPrintSettingInfo.Subject = cJobDetailedInfo.Subject;
@@ -2940,7 +2930,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Writes one cross template to PDF. Both handler calls come before the conversion,
             // which reads template and helper information for the cross kind.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             string strErrMsg = "";
 
             try
@@ -2948,7 +2938,7 @@ namespace DRAVAVEX.DorriNia
                 // すべての帳票基準情報・出力・表示条件情報・データ・テンプレート情報へのインスタンスを作る
                 CImportHelper.hpmSetCrossReportMngrHandler();
                 // カレント表基準情報・ファイル出力情報・表示対象情報へのハンドルを初期化する
-                CImportHelper.hpmSetCurrentReportMngrHandler(CImportHelper.EExpressKind.CROSS);
+                CImportHelper.hpmSetCurrentReportMngrHandler(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS);
 
                 CPrintSettingInfo cPrintSettingInfo = ConvercJobDetailedInfo2PrintSettingInfo(cJobDetailedInfo);
                 if (null == cPrintSettingInfo)
@@ -2960,18 +2950,18 @@ namespace DRAVAVEX.DorriNia
                 CDrawCrossMngr objCrossOutputMngr = new CDrawCrossMngr(cPrintSettingInfo);
 
                 SCOutputCommon.ERet eMngrRet = objCrossOutputMngr.OutputPdf();
-                if (eMngrRet == SCOutputCommon.ERet.SUCCESS)
+                if (eMngrRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cPrintSettingInfo.PdfFilePath, SCLog.GetFileInfoString(cPrintSettingInfo.PdfFilePath))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eMngrRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eMngrRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -2980,7 +2970,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_PDF_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossPdf;
 
                     // The return-code field is logged as "False" and the detail message is empty.
                     WriteJobDetailedLog(
@@ -2991,7 +2981,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_PDF_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossPdfByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -3010,14 +3000,14 @@ namespace DRAVAVEX.DorriNia
         {
             // Writes one list template to PDF. The setup order matches the cross version, using
             // the list handlers.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             string strErrMsg = "";
             try
             {
                 // すべての帳票基準情報・出力・表示条件情報・データ・テンプレート情報へのインスタンスを作る
                 CImportHelper.hpmSetListReportMngrHandler();
                 // カレント表基準情報・ファイル出力情報・表示対象情報へのハンドルを初期化する
-                CImportHelper.hpmSetCurrentReportMngrHandler(CImportHelper.EExpressKind.LIST);
+                CImportHelper.hpmSetCurrentReportMngrHandler(CImportHelper.EExpressKind.EXPRESS_KIND_LIST);
 
                 // The settings are used without a null check here.
                 CPrintSettingInfo cPrintSettingInfo = ConvercJobDetailedInfo2PrintSettingInfo(cJobDetailedInfo);
@@ -3025,18 +3015,18 @@ namespace DRAVAVEX.DorriNia
                 CDrawListMngr objListOutputMngr = new CDrawListMngr(cPrintSettingInfo);
 
                 SCOutputCommon.ERet eMngrRet = objListOutputMngr.OutputPdf();
-                if (eMngrRet == SCOutputCommon.ERet.SUCCESS)
+                if (eMngrRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cPrintSettingInfo.PdfFilePath, SCLog.GetFileInfoString(cPrintSettingInfo.PdfFilePath))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eMngrRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eMngrRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -3045,7 +3035,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_PDF_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossPdf;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -3055,7 +3045,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_PDF_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossPdfByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -3076,34 +3066,34 @@ namespace DRAVAVEX.DorriNia
             // several template fields with "", and passes the source file's name, path and times.
             CImportHelper.ESumTable eScope;
             // Any kind other than CROSS is treated as LIST.
-            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.CROSS)
-                eScope = CImportHelper.ESumTable.CROSS;
+            if (cPrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
+                eScope = CImportHelper.ESumTable.SUMTABLE_CROSS;
             else
-                eScope = CImportHelper.ESumTable.LIST;
+                eScope = CImportHelper.ESumTable.SUMTABLE_LIST;
 
             // 集計対象表の集計元項目情報を収集する
             CImportHelper.hsmCollectSumTableInfoForReport(eScope);
 
             // テンプレートの既定値設定がページ送り項目用
             CImportHelper.hpmSetTemplateInfo(
-            CImportHelper.ETemplateInfoKind.PAGE_FEED_COLUMN
+            CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FEED_COLUMN
             , CPrintSettingInfo.GetFeedPageColum(cPrintSettingInfo)
             );
 
             // PDFレポートビューワーではコメント欄は表示しないようにする
             CImportHelper.hpmSetTemplateInfo(
-                CImportHelper.ETemplateInfoKind.INTERNAL_MODEL
+                CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_SUM_FORM_COMMENT
                 , ""
             );
 
             // These fields are passed as empty strings.
             CImportHelper.hpmSetTemplateInfo(
-            CImportHelper.ETemplateInfoKind.VIEW_TYPE
+            CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_VIEW_TYPE
             , ""
             );
 
             CImportHelper.hpmSetTemplateInfo(
-            CImportHelper.ETemplateInfoKind.TEMPLATE_VERSION
+            CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_TEMPLATE_VERSION
             , ""
             );
 
@@ -3116,28 +3106,28 @@ namespace DRAVAVEX.DorriNia
 
             // 部門マスタ関係
             CImportHelper.hpmSetTemplateInfo(
-                CImportHelper.ETemplateInfoKind.DEPARTMENT_MASTER_IDX
+                CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_DEPARTMENT_MASTER_IDX
                 , ""
             );
             CImportHelper.hpmSetTemplateInfo(
-                CImportHelper.ETemplateInfoKind.DEPARTMENT_MASTER_NAME
+                CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_DEPARTMENT_MASTER_NAME
                 , ""
             );
             CImportHelper.hpmSetTemplateInfo(
-                CImportHelper.ETemplateInfoKind.DEPARTMENT_MASTER_CMT
+                CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_DEPARTMENT_MASTER_CMT
                 , ""
             );
 
             // アクセス中データ
             CImportHelper.hpmSetTemplateInfo(
-                CImportHelper.ETemplateInfoKind.ENV
+                CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_NAME
                 , m_cFileInfo.Name
             );
 
             // ENV takes the file name only, and ENV_PATH the full path. Example: "D:\src\data.csv"
             // gives "data.csv" and "D:\src\data.csv".
             CImportHelper.hpmSetTemplateInfo(
-                CImportHelper.ETemplateInfoKind.ENV_PATH
+                CImportHelper.ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_PATH
                 , m_cFileInfo.FullName
             );
         }
@@ -3154,7 +3144,7 @@ namespace DRAVAVEX.DorriNia
             // HTML job. The flow matches CSV. Templates of types HTML doesn't target are skipped
             // with an information log. After each successful template, the CSS is copied next to
             // its output.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             //パラメータ情報格納用オブジェクトの宣言
             CExportHtmlInfo JobInfo = new CExportHtmlInfo(m_SvrDataMngr.System);
@@ -3171,7 +3161,7 @@ namespace DRAVAVEX.DorriNia
                     //xmlファイルの読込みに失敗した場合、エラーログ出力後、アベンド
                     if (!JobInfo.ReadParamFile(m_strPathParam))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_PARAM_INFO_READ;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadParamFile;
                         break;
                     }
 
@@ -3202,12 +3192,12 @@ namespace DRAVAVEX.DorriNia
 
                     // 出力処理の共通処理
                     eRet = ExecuteCommon(JobInfo);
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     //集計表データのチェック
                     eRet = CheckSorceDataInfo();
-                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         break;
 
                     // テンプレート実行
@@ -3224,7 +3214,7 @@ namespace DRAVAVEX.DorriNia
                                 if (m_TemplateMngr.ContainsTemplateInfo(unId))
                                 {
                                     CTemplateInfo info = m_TemplateMngr[unId];
-                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_WEBA, info.Type))
+                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.HTML, info.Type))
                                         continue;
                                     CExportHtmlDetailedInfo item = new CExportHtmlDetailedInfo();
                                     item.TeikeiType = info.Type;
@@ -3243,15 +3233,15 @@ namespace DRAVAVEX.DorriNia
                     #endregion 変動形式の集計表を作成(ディレクトリ相違前提なので移動で問題なし)
                     if (JobInfo.ExportHtmlDetailedInfo.Count <= 0)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.NG_OUTPUT_TEMPLATE;
+                        eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXECUTE_THEME;
                         break;
                     }
 
                     #region バックアップ処理
                     JobInfo.FileBackupSettingInfo.DefaultFileBackupSettingInfo = (CFileBackupSettingInfo)m_SvrDataMngr.Option.FileBackupSettingInfo.DeepCopy();
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_EXCLUSIVE
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.BeforeJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     #endregion
@@ -3277,7 +3267,7 @@ namespace DRAVAVEX.DorriNia
                             continue;
                         }
                         // This skip is logged as information, not as a warning.
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_WEBA, cJobDetailedInfo.TeikeiType))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.HTML, cJobDetailedInfo.TeikeiType))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -3302,7 +3292,7 @@ namespace DRAVAVEX.DorriNia
                         CTemplateInfo cTemplateInfo = m_TemplateMngr[cJobDetailedInfo.ID];
 
                         //実行の最終チェック
-                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_WEBA, cTemplateInfo.Type))
+                        if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.HTML, cTemplateInfo.Type))
                         {
                             //テンプレートのスキップ
                             WriteJobDetailedLog(
@@ -3323,31 +3313,31 @@ namespace DRAVAVEX.DorriNia
                         // PathExport.
                         if (!CheckOutputFolder(JobInfo.FuncKind, cJobDetailedInfo.PathExport_Absolute))
                         {
-                            eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT_FOLDER;
+                            eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXPORT_DIRECTORY;
                             break;
                         }
 
                         //集計処理の共通処理
                         eRet = ExecTeikei(cJobDetailedInfo.ID, cTemplateInfo, out eStageErr);
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                             break;
 
                         // テンプレート有効性チェック後に出力先Htmlファイルをチェック
                         switch (cJobDetailedInfo.TeikeiType)
                         {
-                            case CImportHelper.ETeikeiType.CROSS:		   /* クロス集計	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_CROSS:		   /* クロス集計	*/
                                 eRet = OutputCrossHtml(cJobDetailedInfo);
                                 break;
-                            case CImportHelper.ETeikeiType.LIST:		/* リスト集計	*/
-                            case CImportHelper.ETeikeiType.LIST_SYUKEI:		/* リスト集計		*/
+                            case CImportHelper.ETeikeiType.TEIKEI_LIST_TRANS:		/* リスト集計	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_LIST_TOTAL:		/* リスト集計		*/
                                 eRet = OutputListHtml(cJobDetailedInfo);
                                 break;
                             // Graph templates produce an HTML page plus a PNG next to it.
-                            case CImportHelper.ETeikeiType.GRAPH_CROSS:	/* クロスグラフ表	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_CHART_CROSS:	/* クロスグラフ表	*/
                                 eRet = OutputCrossChart(cJobDetailedInfo);
                                 break;
-                            case CImportHelper.ETeikeiType.GRAPH_LIST:	/* リストグラフ表	*/
-                            case CImportHelper.ETeikeiType.GRAPH_LIST_SYU:	/* リストグラフ表	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_CHART_LIST_TRANS:	/* リストグラフ表	*/
+                            case CImportHelper.ETeikeiType.TEIKEI_CHART_LIST_TOTAL:	/* リストグラフ表	*/
                                 eRet = OutputListChart(cJobDetailedInfo);
                                 break;
                             default:
@@ -3355,7 +3345,7 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         // 集計表のHtml出力の場合存在しない場合の初期化出力は行わない
-                        if (eRet != CJobInfo.EErrCode_Execute.Success)
+                        if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                         {
                             WriteJobDetailedLog(
                                 "エラー"
@@ -3372,8 +3362,8 @@ namespace DRAVAVEX.DorriNia
 
                     //バックアップ世代設定情報に従って、バックアップ処理もしくはファイル縮退処理を行う。
                     CFileBackupSettingInfo.ExecuteFileBackup(
-                        CLogInfo.EServerModuleName.DNEPOUTPUT
-                        , CFileBackupSettingInfo.EFileBackupTarget.TARGET_RESULT
+                        CLogInfo.EServerModuleName.dnepOutput
+                        , CFileBackupSettingInfo.EFileBackupTarget.AfterJob
                         , JobInfo
                         , new CFileBackupSettingInfo.DPugLog(WriteJobDetailedLog));
                     break;
@@ -3393,7 +3383,7 @@ namespace DRAVAVEX.DorriNia
                     , strMessage
                     , 60);
 
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             }
             finally
             {
@@ -3414,14 +3404,14 @@ namespace DRAVAVEX.DorriNia
         {
             // Writes one cross table as HTML. Hierarchy output is refused with
             // EXECUTE_HTML_HIERARCHY.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
                 CCrossOutputMngr cCrossOutputMngr = new CCrossOutputMngr();
 
                 #region HTML出力
-                cCrossOutputMngr.Continuation = (cJobDetailedInfo.ContinuousDisplayDataFlag == CExportFileInfo.EContinuousDisplayDataFlag.ON) ? true : false;
+                cCrossOutputMngr.Continuation = (cJobDetailedInfo.ContinuousDisplayDataFlag == CExportFileInfo.EContinuousDisplayDataFlag.DO) ? true : false;
                 // The page refers to the CSS by file name only, so it must sit in the HTML folder.
                 // CopyHtmlCSS puts it there.
                 cCrossOutputMngr.CssFilePath = Path.GetFileName(cJobDetailedInfo.PathCss_Absolute);
@@ -3430,21 +3420,21 @@ namespace DRAVAVEX.DorriNia
                 SetExportCrossOptionForCooperation(cCrossOutputMngr, cJobDetailedInfo.ExportCrossOptionForCooperation);
 
                 // 階層一括出力ではない
-                if (CExportFileInfo.EExportHierarchyKind.NORMAL == cJobDetailedInfo.HierarchyKind)
+                if (CExportFileInfo.EExportHierarchyKind.BELONGTO_TOTAL_TABLE == cJobDetailedInfo.HierarchyKind)
                 {
                     SCOutputCommon.ERet eCrossRet = cCrossOutputMngr.OutPutToHTML(cJobDetailedInfo.PathExport);
-                    if (eCrossRet == SCOutputCommon.ERet.SUCCESS)
+                    if (eCrossRet == SCOutputCommon.ERet.ERR_NONE)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                         WriteJobDetailedLog(
                             "成功"
                             , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                             , 60);
                     }
-                    else if (SCOutputCommon.ERet.NODATA == eCrossRet)
+                    else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eCrossRet)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                         WriteJobDetailedLog(
                             "成功"
@@ -3453,7 +3443,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_CROSS;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtml;
 
                         WriteJobDetailedLog(
                             "エラー"
@@ -3469,7 +3459,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // 階層一括出力には未対応
 
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_HIERARCHY;
+                    eRet = CJobInfo.EErrCode_Execute.HTML_NOT_SUPPORT_NEW_SETTING;
 
                     // The error code itself is logged as the return code, with an empty detail.
                     WriteJobDetailedLog(
@@ -3486,7 +3476,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtmlByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -3504,7 +3494,7 @@ namespace DRAVAVEX.DorriNia
         private CJobInfo.EErrCode_Execute OutputListHtml(CExportHtmlDetailedInfo cJobDetailedInfo)
         {
             // Writes one list table as HTML. It has no hierarchy check.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
@@ -3513,24 +3503,24 @@ namespace DRAVAVEX.DorriNia
                 #region HTML出力
                 // As in the cross version, the CSS is referenced by file name only.
                 cListOutputMngr.CssFilePath = Path.GetFileName(cJobDetailedInfo.PathCss_Absolute);
-                cListOutputMngr.OmitRepetition = (cJobDetailedInfo.ExcludeSameDataFlag == CExportFileInfo.EExcludeSameDataFlag.ON) ? true : false;
+                cListOutputMngr.OmitRepetition = (cJobDetailedInfo.ExcludeSameDataFlag == CExportFileInfo.EExcludeSameDataFlag.DO) ? true : false;
 
                 SetExportOption(cListOutputMngr, cJobDetailedInfo.ExportOption);
                 SetExportListOptionForCooperation(cListOutputMngr, cJobDetailedInfo.ExportListOptionForCooperation);
 
                 SCOutputCommon.ERet eListRet = cListOutputMngr.OutPutToHTML(cJobDetailedInfo.PathExport);
-                if (eListRet == SCOutputCommon.ERet.SUCCESS)
+                if (eListRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eListRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eListRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -3539,7 +3529,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtml;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -3554,7 +3544,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtmlByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -3573,7 +3563,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Writes an HTML page for a cross graph plus the PNG it shows. Hierarchy output is
             // refused.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
@@ -3585,9 +3575,9 @@ namespace DRAVAVEX.DorriNia
                 SetExportCrossOptionForCooperation(cCrossOutputMngr, cJobDetailedInfo.ExportCrossOptionForCooperation);
 
                 // 階層一括出力ではない
-                if (CExportFileInfo.EExportHierarchyKind.NORMAL == cJobDetailedInfo.HierarchyKind)
+                if (CExportFileInfo.EExportHierarchyKind.BELONGTO_TOTAL_TABLE == cJobDetailedInfo.HierarchyKind)
                 {
-                    SCOutputCommon.ERet eCrossRet = SCOutputCommon.ERet.FAIL;
+                    SCOutputCommon.ERet eCrossRet = SCOutputCommon.ERet.ERR_OUTPUT;
 
                     // Runs once. The image is drawn only if the HTML step returned SUCCESS.
                     while(true)
@@ -3599,26 +3589,26 @@ namespace DRAVAVEX.DorriNia
                         // the HTML. Example: "D:\web\sales.html" refers to "sales.png" in the same
                         // folder.
                         eCrossRet = cCrossOutputMngr.OutPutToHTMLforChart(cJobDetailedInfo.PathExport, strPngName);
-                        if (SCOutputCommon.ERet.SUCCESS != eCrossRet)
+                        if (SCOutputCommon.ERet.ERR_NONE != eCrossRet)
                             break;
 
                         // The image size comes from the option DisplaySizeFixed.
                         eCrossRet = cCrossOutputMngr.OutPutToChart(Path.ChangeExtension(cJobDetailedInfo.PathExport, ".png"), m_SvrDataMngr.Option.DisplaySizeFixed.Width, m_SvrDataMngr.Option.DisplaySizeFixed.Height, ImageFormat.Png);
                         break;
                     }
-                    if (eCrossRet == SCOutputCommon.ERet.SUCCESS)
+                    if (eCrossRet == SCOutputCommon.ERet.ERR_NONE)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                         WriteJobDetailedLog(
                             "成功"
                             , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                             , 60);
                     }
-                    else if (SCOutputCommon.ERet.NODATA == eCrossRet)
+                    else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eCrossRet)
                     {
                         // NODATA from the HTML step counts as success, and no image is drawn.
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                         WriteJobDetailedLog(
                             "成功"
@@ -3627,7 +3617,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_CROSS;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtml;
 
                         WriteJobDetailedLog(
                             "エラー"
@@ -3643,7 +3633,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // 階層一括出力には未対応
 
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_HIERARCHY;
+                    eRet = CJobInfo.EErrCode_Execute.HTML_NOT_SUPPORT_NEW_SETTING;
 
                     WriteJobDetailedLog(
                             "エラー"
@@ -3659,7 +3649,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtmlByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -3678,7 +3668,7 @@ namespace DRAVAVEX.DorriNia
         {
             // List-graph counterpart of OutputCrossChart. The page is written first, then the
             // image, and the image is drawn only after SUCCESS.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
@@ -3688,7 +3678,7 @@ namespace DRAVAVEX.DorriNia
 
                 SetExportOption(cListOutputMngr, cJobDetailedInfo.ExportOption);
                 SetExportListOptionForCooperation(cListOutputMngr, cJobDetailedInfo.ExportListOptionForCooperation);
-                SCOutputCommon.ERet eListRet = SCOutputCommon.ERet.FAIL;
+                SCOutputCommon.ERet eListRet = SCOutputCommon.ERet.ERR_OUTPUT;
 
                 while (true)
                 {
@@ -3696,29 +3686,29 @@ namespace DRAVAVEX.DorriNia
                     string strPngPath = Path.ChangeExtension(cJobDetailedInfo.PathExport, ".png");
                     string strPngName = Path.GetFileName(strPngPath);
                     eListRet = cListOutputMngr.OutPutToHTMLforChart(cJobDetailedInfo.PathExport, strPngName);
-                    if (SCOutputCommon.ERet.SUCCESS != eListRet)
+                    if (SCOutputCommon.ERet.ERR_NONE != eListRet)
                         break;
 
                     // The image goes beside the page, with the same base name and a ".png"
                     // extension.
                     eListRet = cListOutputMngr.OutPutToChart(Path.ChangeExtension(cJobDetailedInfo.PathExport, ".png"), m_SvrDataMngr.Option.DisplaySizeFixed.Width, m_SvrDataMngr.Option.DisplaySizeFixed.Height, ImageFormat.Png);
-                    if (SCOutputCommon.ERet.SUCCESS != eListRet)
+                    if (SCOutputCommon.ERet.ERR_NONE != eListRet)
                         break;
 
                     break;
                 }
-                if (eListRet == SCOutputCommon.ERet.SUCCESS)
+                if (eListRet == SCOutputCommon.ERet.ERR_NONE)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
                         , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                         , 60);
                 }
-                else if (SCOutputCommon.ERet.NODATA == eListRet)
+                else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eListRet)
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                     WriteJobDetailedLog(
                         "成功"
@@ -3727,7 +3717,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_CROSS;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtml;
 
                     WriteJobDetailedLog(
                         "エラー"
@@ -3742,7 +3732,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_HTML_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossHtmlByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -3816,7 +3806,7 @@ namespace DRAVAVEX.DorriNia
             // ones, runs the full template pipeline and writes one part per template placed on a
             // page.
             CImportHelper.EStageErr eStageErr;
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             //パラメータ情報格納用オブジェクトの宣言
             CExportWebReportInfo JobInfo = new CExportWebReportInfo(m_SvrDataMngr.System);
@@ -3833,7 +3823,7 @@ namespace DRAVAVEX.DorriNia
                     //xmlファイルの読込みに失敗した場合、エラーログ出力後、アベンド
                     if (!JobInfo.ReadParamFile(m_strPathParam))
                     {
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_PARAM_INFO_READ;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_ReadParamFile;
                         break;
                     }
 
@@ -3869,31 +3859,31 @@ namespace DRAVAVEX.DorriNia
                     switch (JobInfo.UtilizationForm)
                     {
                         // ボタン再集計の条件情報を出力する場合
-                        case CWebBtnInfo.EUtilizationForm.ReReport:
+                        case CWebBtnInfo.EUtilizationForm.WEBBTN_HIGH:
                         // This branch never reads the source data. It only needs the helper set up
                         // and the template information loaded.
-                        case CWebBtnInfo.EUtilizationForm.CondInputAreaCreation:
+                        case CWebBtnInfo.EUtilizationForm.WEBBTN_LOW:
                             {
 
                                 string strPath = string.Empty;
                                 // Success is set here, so a missing part below ends the branch as
                                 // a warning with Success still in eRet.
-                                eRet = CJobInfo.EErrCode_Execute.Success;
+                                eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                                 // 出力処理の共通処理
                                 eRet = InitHelperLeaderObject(JobInfo);
-                                if (eRet != CJobInfo.EErrCode_Execute.Success)
+                                if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                                     break;
 
                                 // テンプレート情報取得
                                 CTemplateMngr.ETemplateMngrError err = m_TemplateMngr.GetTemplateInfo(JobInfo.PathTheme);
-                                if (err != CTemplateMngr.ETemplateMngrError.ERROR_NOT)
+                                if (err != CTemplateMngr.ETemplateMngrError.SUCCESS)
                                 {
                                     WriteJobDetailedLog(
                                         "エラー"
                                         , string.Format("GetTemplateInfo でエラーが発生しました({0})", err.ToString())
                                         , 90);
-                                    eRet = CJobInfo.EErrCode_Execute.CHANGE_DATASETFORMAT_CORE;
+                                    eRet = CJobInfo.EErrCode_Execute.FAILED_GetTemplateInfo;
                                     break;
                                 }
 
@@ -3904,18 +3894,18 @@ namespace DRAVAVEX.DorriNia
                                         , string.Format("テンプレートID：{0} は、対応したテンプレートが存在しないため、Webレポート出力を中断します。", JobInfo.TemplateID)
                                         , 90);
 
-                                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT;
+                                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReport;
                                     break;
                                 }
 
-                                if (m_TemplateMngr[JobInfo.TemplateID].Type != CImportHelper.ETeikeiType.BUTTON)
+                                if (m_TemplateMngr[JobInfo.TemplateID].Type != CImportHelper.ETeikeiType.TEIKEI_BUTTON)
                                 {
                                     WriteJobDetailedLog(
                                         "エラー"
                                         , string.Format("テンプレートID：{0} は、Webボタン出力対象外のテンプレートのため、Webレポート出力を中断します。", JobInfo.TemplateID)
                                         , 90);
 
-                                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT;
+                                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReport;
                                     break;
                                 }
 
@@ -3940,7 +3930,7 @@ namespace DRAVAVEX.DorriNia
                                         , "エラーが発生した為、Webレポート出力を中断します。"
                                         , 60);
                                     
-                                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT;
+                                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReport;
                                     break;
                                 }
 
@@ -3953,7 +3943,7 @@ namespace DRAVAVEX.DorriNia
                                         , "Webボタンにて参照するファイルのコピーでエラーが発生した為、Webレポート出力を中断します。"
                                         , 60);
                                     
-                                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT;
+                                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReport;
                                     break;
                                 }
 
@@ -3970,7 +3960,7 @@ namespace DRAVAVEX.DorriNia
                                         , "条件入力領域に関するファイルの生成でエラーが発生した為、Webレポート出力を中断します。"
                                         , 60);
 
-                                    eRet = CJobInfo.EErrCode_Execute.EXECUTE_OUTPUT;
+                                    eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReport;
                                     break;
                                 }
                             }
@@ -3980,17 +3970,16 @@ namespace DRAVAVEX.DorriNia
                         default:
                         // default sits with these two cases, so an unrecognised form runs the full
                         // pipeline.
-                        case CWebBtnInfo.EUtilizationForm.NoUtilization:
-                        case CWebBtnInfo.EUtilizationForm.InputareaStatusSave:
+                        case CWebBtnInfo.EUtilizationForm.WEBREPORT:
                             {
                                 // 出力処理の共通処理
                                 eRet = ExecuteCommon(JobInfo);
-                                if (eRet != CJobInfo.EErrCode_Execute.Success)
+                                if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                                     break;
 
                                 //集計表データのチェック
                                 eRet = CheckSorceDataInfo();
-                                if (eRet != CJobInfo.EErrCode_Execute.Success)
+                                if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                                     break;
 
                                 #region 変動形式の集計表を作成(ディレクトリ相違前提なので移動で問題なし)
@@ -4007,7 +3996,7 @@ namespace DRAVAVEX.DorriNia
                                             if (m_TemplateMngr.ContainsTemplateInfo(unId))
                                             {
                                                 CTemplateInfo info = m_TemplateMngr[unId];
-                                                if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_WEB_REPORT, info.Type))
+                                                if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.WEBREPORT, info.Type))
                                                     continue;
                                                 CExportWebReportDetailedInfo item = new CExportWebReportDetailedInfo();
                                                 item.TeikeiType = info.Type;
@@ -4030,7 +4019,7 @@ namespace DRAVAVEX.DorriNia
                                 // step in this job.
                                 if (JobInfo.ExportWebReportDetailedInfo.Count <= 0)
                                 {
-                                    eRet = CJobInfo.EErrCode_Execute.NG_OUTPUT_TEMPLATE;
+                                    eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXECUTE_THEME;
                                     break;
                                 }
 
@@ -4055,7 +4044,7 @@ namespace DRAVAVEX.DorriNia
                                         continue;
                                     }
 
-                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_WEB_REPORT, cJobDetailedInfo.TeikeiType))
+                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.WEBREPORT, cJobDetailedInfo.TeikeiType))
                                     {
                                         //テンプレートのスキップ
                                         WriteJobDetailedLog(
@@ -4093,7 +4082,7 @@ namespace DRAVAVEX.DorriNia
                                     CTemplateInfo cTemplateInfo = m_TemplateMngr[cJobDetailedInfo.ID];
 
                                     //実行の最終チェック
-                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.TYP_WEB_REPORT, cTemplateInfo.Type))
+                                    if (!CTemplateInfo.IsTargetTemplate(CTemplateInfo.EOutputMode.WEBREPORT, cTemplateInfo.Type))
                                     {
                                         //テンプレートのスキップ
                                         WriteJobDetailedLog(
@@ -4113,14 +4102,14 @@ namespace DRAVAVEX.DorriNia
                                     eRet = ExecTeikei(cJobDetailedInfo.ID, cTemplateInfo, out eStageErr);
                                     // A failed template run ends the loop. Templates after it are
                                     // not written.
-                                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                                         break;
 
                                     // テンプレート有効性チェック後に出力先WebReportファイルをチェック
                                     eRet = OutputWebReport(cTemplateInfo, JobInfo, cJobDetailedInfo);
 
                                     // 集計表のWebReport出力の場合存在しない場合の初期化出力は行わない
-                                    if (eRet != CJobInfo.EErrCode_Execute.Success)
+                                    if (eRet != CJobInfo.EErrCode_Execute.SUCCESS)
                                     {
                                         WriteJobDetailedLog(
                                             "エラー"
@@ -4150,7 +4139,7 @@ namespace DRAVAVEX.DorriNia
                     , strMessage
                     , 60);
 
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             }
             finally
             {
@@ -4194,7 +4183,7 @@ namespace DRAVAVEX.DorriNia
             foreach (CWebBtnFldInfo webBtnFldInfo in webBtnInfo.WebBtnFldInfo.Values)
             {
                 // 出力用
-                if (webBtnFldInfo.ColumnDisplay == CWebBtnFldInfo.EColumnDisplay.NotRequired)
+                if (webBtnFldInfo.ColumnDisplay == CWebBtnFldInfo.EColumnDisplay.COLDISP_NO)
                 {
                     // Fields marked NotRequired are left out of both narrowing files.
                     continue;
@@ -4263,7 +4252,7 @@ namespace DRAVAVEX.DorriNia
                     // A read failure leaves fRetCode false, so neither narrowing file below is
                     // written.
                     CImportHelper.EMthRetOfReadXML eRet = autoFilter.ReadSpecByXML(pathAutoFilter);
-                    if (eRet != CImportHelper.EMthRetOfReadXML.SUCCESS)
+                    if (eRet != CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
                     {
                         fRetCode = false;
                     }
@@ -4342,29 +4331,28 @@ namespace DRAVAVEX.DorriNia
             CImportHelper.EDataType eDataType = CImportHelper.GetDataType(unFldNum);
             switch (eDataType)
             {
-                case CImportHelper.EDataType.DATA_TYPE_ALPHA:
-                case CImportHelper.EDataType.DATA_TYPE_HALF_ALPHA:
+                case CImportHelper.EDataType.DATA_TYPE_STRING:
                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_STR;
                     break;
-                case CImportHelper.EDataType.DATA_TYPE_NUMERIC:
+                case CImportHelper.EDataType.DATA_TYPE_NUMBER:
                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_NUM;
                     break;
-                case CImportHelper.EDataType.DATA_TYPE_DATE_OLD:
+                case CImportHelper.EDataType.DATA_TYPE_DATE:
                     CImportHelper.EDateDelimiter eDateDelimiter = CImportHelper.GetDateDelimiter(unFldNum);
                     CImportHelper.EDateDataForm eDateDataForm = CImportHelper.GetDateDataForm(unFldNum);
 
                     switch (eDateDataForm)
                     {
-                        case CImportHelper.EDateDataForm.DATE_YYYYMMDD:
+                        case CImportHelper.EDateDataForm.DATE_DATA_FORM_YYYY_MM_DD:
                             switch (eDateDelimiter)
                             {
-                                case CImportHelper.EDateDelimiter.DATA_KIGOU_SLASH:
+                                case CImportHelper.EDateDelimiter.DATE_DELIMITER_SLASH:
                                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMMDD_SLASH;
                                     break;
-                                case CImportHelper.EDateDelimiter.DATA_KIGOU_HYPHEN:
+                                case CImportHelper.EDateDelimiter.DATE_DELIMITER_HYPHEN:
                                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMMDD_HYPHEN;
                                     break;
-                                case CImportHelper.EDateDelimiter.DATA_KIGOU_WITHOUT_SYMBOL:
+                                case CImportHelper.EDateDelimiter.DATE_DELIMITER_NONE:
                                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMMDD_NONE;
                                     break;
                                 default:
@@ -4372,16 +4360,16 @@ namespace DRAVAVEX.DorriNia
                                     break;
                             }
                             break;
-                        case CImportHelper.EDateDataForm.DATE_YYYYMM:
+                        case CImportHelper.EDateDataForm.DATE_DATA_FORM_YYYY_MM:
                             switch (eDateDelimiter)
                             {
-                                case CImportHelper.EDateDelimiter.DATA_KIGOU_SLASH:
+                                case CImportHelper.EDateDelimiter.DATE_DELIMITER_SLASH:
                                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMM_SLASH;
                                     break;
-                                case CImportHelper.EDateDelimiter.DATA_KIGOU_HYPHEN:
+                                case CImportHelper.EDateDelimiter.DATE_DELIMITER_HYPHEN:
                                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMM_HYPHEN;
                                     break;
-                                case CImportHelper.EDateDelimiter.DATA_KIGOU_WITHOUT_SYMBOL:
+                                case CImportHelper.EDateDelimiter.DATE_DELIMITER_NONE:
                                     strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_YYYYMM_NONE;
                                     break;
                                 default:
@@ -4389,13 +4377,13 @@ namespace DRAVAVEX.DorriNia
                                     break;
                             }
                             break;
-                        case CImportHelper.EDateDataForm.DATE_KAIKEI_YEAR:
+                        case CImportHelper.EDateDataForm.DATE_DATA_FORM_YYYY_FISCALYEAR:
                             strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_FISCAL_GRGYEAR;
                             break;
-                        case CImportHelper.EDateDataForm.DATE_HALFTERM:
+                        case CImportHelper.EDateDataForm.DATE_DATA_FORM_YYYY_HALF:
                             strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_HALFTERM;
                             break;
-                        case CImportHelper.EDateDataForm.DATE_QUARTERTERM:
+                        case CImportHelper.EDateDataForm.DATE_DATA_FORM_YYYY_QUARTER:
                             strDataType = CManagedNarrowCndTmp.STR_DATATYP_DATE_QUARTERTERM;
                             break;
                         default:
@@ -4421,35 +4409,35 @@ namespace DRAVAVEX.DorriNia
             // PathExport. When a graph kind is selected, pass 1 reruns the template and writes the
             // graph to PathExportChart. eRet holds the outcome of the last pass. All log lines
             // name PathExport, including those for the graph pass.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
-            SCOutputCommon.ERet eMngrRet = SCOutputCommon.ERet.SUCCESS;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
+            SCOutputCommon.ERet eMngrRet = SCOutputCommon.ERet.ERR_NONE;
 
             try
             {
                 // 取り扱い帳票
-                SCPartFile.EViewType eViewType = SCPartFile.EViewType.Cross;
+                SCPartFile.EViewType eViewType = SCPartFile.EViewType.CROSS;
                 // 取り扱うグラフの種類_表のみ、円、縦棒、横棒、折れ線
-                SCPartFile.EExpressGraphType eGraphType = SCPartFile.EExpressGraphType.NoGraph;
+                SCPartFile.EExpressGraphType eGraphType = SCPartFile.EExpressGraphType.NONE;
 
                 // Two passes by default: table, then graph. The default branch of the display-kind
                 // switch lowers this to 1.
                 int nLoopCount = 2;
-                SCPartFile.EExpressGraphType eGraphTypeSrc = SCPartFile.EExpressGraphType.NoGraph;
+                SCPartFile.EExpressGraphType eGraphTypeSrc = SCPartFile.EExpressGraphType.NONE;
                 string strPathExport = "";
 
                 // CROSS and GRAPH_CROSS are drawn as a cross view. The list and list-graph types
                 // are drawn as a list view. Any other type keeps the initial Cross value.
                 switch (cTemplateInfo.Type)
                 {
-                    case CImportHelper.ETeikeiType.CROSS:
-                    case CImportHelper.ETeikeiType.GRAPH_CROSS:
-                        eViewType = SCPartFile.EViewType.Cross;
+                    case CImportHelper.ETeikeiType.TEIKEI_CROSS:
+                    case CImportHelper.ETeikeiType.TEIKEI_CHART_CROSS:
+                        eViewType = SCPartFile.EViewType.CROSS;
                         break;
-                    case CImportHelper.ETeikeiType.LIST:
-                    case CImportHelper.ETeikeiType.LIST_SYUKEI:
-                    case CImportHelper.ETeikeiType.GRAPH_LIST:
-                    case CImportHelper.ETeikeiType.GRAPH_LIST_SYU:
-                        eViewType = SCPartFile.EViewType.List;
+                    case CImportHelper.ETeikeiType.TEIKEI_LIST_TRANS:
+                    case CImportHelper.ETeikeiType.TEIKEI_LIST_TOTAL:
+                    case CImportHelper.ETeikeiType.TEIKEI_CHART_LIST_TRANS:
+                    case CImportHelper.ETeikeiType.TEIKEI_CHART_LIST_TOTAL:
+                        eViewType = SCPartFile.EViewType.LIST;
                         break;
                 }
 
@@ -4458,32 +4446,32 @@ namespace DRAVAVEX.DorriNia
                 // A job that asks for a graph on a template whose graph display is NoUse is
                 // handled as Valid. Valid falls to the default branch below, so only the table is
                 // written.
-                if (cJobDetailedInfo.DisplayKind != CExportWebReportDetailedInfo.EDisplayKind.Valid
-                    && cTemplateInfo.GraphDisp == CImportHelper.EGraphDisp.NoUse)
+                if (cJobDetailedInfo.DisplayKind != CExportWebReportDetailedInfo.EDisplayKind.TABLE
+                    && cTemplateInfo.GraphDisp == CImportHelper.EGraphDisp.GRAPHDISP_NON)
                 {
-                    eDisplayKind = CExportWebReportDetailedInfo.EDisplayKind.Valid;
+                    eDisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE;
                 }
                 // Maps the job's display kind to the part's graph type. Pie, Colum, LineColum,
                 // Line and Radar each select a graph. Every other kind means table only.
                 switch (eDisplayKind)
                 {
-                    case CExportWebReportDetailedInfo.EDisplayKind.Pie:
-                        eGraphType = SCPartFile.EExpressGraphType.PieGraph;
+                    case CExportWebReportDetailedInfo.EDisplayKind.CHART:
+                        eGraphType = SCPartFile.EExpressGraphType.ONLY;
                         break;
-                    case CExportWebReportDetailedInfo.EDisplayKind.Colum:
-                        eGraphType = SCPartFile.EExpressGraphType.ColumGraph;
+                    case CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_TOP:
+                        eGraphType = SCPartFile.EExpressGraphType.TOP;
                         break;
-                    case CExportWebReportDetailedInfo.EDisplayKind.LineColum:
-                        eGraphType = SCPartFile.EExpressGraphType.LineColumGraph;
+                    case CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_BOTTOM:
+                        eGraphType = SCPartFile.EExpressGraphType.BOTTOM;
                         break;
-                    case CExportWebReportDetailedInfo.EDisplayKind.Line:
-                        eGraphType = SCPartFile.EExpressGraphType.LineGraph;
+                    case CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_RIGHT:
+                        eGraphType = SCPartFile.EExpressGraphType.RIGHT;
                         break;
-                    case CExportWebReportDetailedInfo.EDisplayKind.Radar:
-                        eGraphType = SCPartFile.EExpressGraphType.RadarGraph;
+                    case CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_LEFT:
+                        eGraphType = SCPartFile.EExpressGraphType.LEFT;
                         break;
                     default:
-                        eGraphType = SCPartFile.EExpressGraphType.NoGraph;
+                        eGraphType = SCPartFile.EExpressGraphType.NONE;
                         nLoopCount = 1;
                         // Table-only output removes any chart file a previous run left behind.
                         // File.Delete does not throw when the file itself is missing, but it does
@@ -4501,7 +4489,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         //表
                         case 0:
-                            eGraphTypeSrc = SCPartFile.EExpressGraphType.NoGraph;
+                            eGraphTypeSrc = SCPartFile.EExpressGraphType.NONE;
                             strPathExport = cJobDetailedInfo.PathExport;
                             break;
                         //グラフ(表ありとグラフあり)
@@ -4531,7 +4519,7 @@ namespace DRAVAVEX.DorriNia
                             , cTemplateInfo.Comment
                             , (uint)cJobDetailedInfo.HierarchyRange.Row//表示グループ階層
                             , (uint)cJobDetailedInfo.HierarchyRange.Col//表示項目階層
-                            , cJobDetailedInfo.UseDataSelector == CExportWebReportDetailedInfo.EUseDataSelector.UseSelector ? true : false//検索条件の使用
+                            , cJobDetailedInfo.UseDataSelector == CExportWebReportDetailedInfo.EUseDataSelector.YES ? true : false//検索条件の使用
                             , cJobDetailedInfo.BtnClsId//検索範囲指定用_ボタン分類ID
                             , cJobDetailedInfo.PartsId//検索範囲指定用_ボタンID
                             );
@@ -4539,18 +4527,18 @@ namespace DRAVAVEX.DorriNia
 
                     // NODATA counts as success, as in the other writers. Each pass overwrites
                     // eRet.
-                    if (eMngrRet == SCOutputCommon.ERet.SUCCESS)
+                    if (eMngrRet == SCOutputCommon.ERet.ERR_NONE)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                         WriteJobDetailedLog(
                             "成功"
                             , string.Format(FORMAT_EXEC_RESULT_SUCCESS, cJobDetailedInfo.PathExport, SCLog.GetFileInfoString(cJobDetailedInfo.PathExport))
                             , 60);
                     }
-                    else if (SCOutputCommon.ERet.NODATA == eMngrRet)
+                    else if (SCOutputCommon.ERet.ERR_NOT_EXIST_DATA == eMngrRet)
                     {
-                        eRet = CJobInfo.EErrCode_Execute.Success;
+                        eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                         WriteJobDetailedLog(
                             "成功"
@@ -4560,7 +4548,7 @@ namespace DRAVAVEX.DorriNia
                     else
                     {
                         // Web report part failures reuse the EXECUTE_EXCEL_CROSS code.
-                        eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEL_CROSS;
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcel;
 
                         WriteJobDetailedLog(
                             "エラー"
@@ -4575,7 +4563,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.EXECUTE_GRAPH_EXCEPTION;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcelByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -4618,7 +4606,7 @@ namespace DRAVAVEX.DorriNia
             if (null == m_cWebReportPageSetting)
             {
                 //ページ構成情報のファイル名をxmlから取得して、読込む
-                if (CJobInfo.EErrCode_Execute.Success != LoadPageSettingInfo())
+                if (CJobInfo.EErrCode_Execute.SUCCESS != LoadPageSettingInfo())
                 {
                     return false;
                 }
@@ -4646,7 +4634,7 @@ namespace DRAVAVEX.DorriNia
             {
                 WriteJobDetailedLog(
                     "エラー"
-                    , string.Format("【結果】\r\n{0}\r\n■詳細メッセージ\r\n{1}", CCommon.GetEnumMessage(CJobInfo.EErrCode_Execute.SETUP_ONLINE_PART, typeof(CJobInfo.EErrCode_Execute)), CEventLog.MakeExceptionMessage(Exc))
+                    , string.Format("【結果】\r\n{0}\r\n■詳細メッセージ\r\n{1}", CCommon.GetEnumMessage(CJobInfo.EErrCode_Execute.FAILED_CheckCreatePartFile, typeof(CJobInfo.EErrCode_Execute)), CEventLog.MakeExceptionMessage(Exc))
                     , 60);
                 return false;
             }
@@ -4662,13 +4650,13 @@ namespace DRAVAVEX.DorriNia
         {
             // Reads the page settings XML. A missing file returns SETUP_ONLINE_FILE_OPEN_ERR
             // without a log line.
-            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXECUTE_EXCEPTION;
+            CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
             {
                 if (!File.Exists(m_SvrDataMngr.System.PathPageSetting))
                 {
-                    return CJobInfo.EErrCode_Execute.SETUP_ONLINE_FILE_OPEN_ERR;
+                    return CJobInfo.EErrCode_Execute.NOT_FOUND_PathPageSetting;
                 }
 
                 System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
@@ -4677,16 +4665,16 @@ namespace DRAVAVEX.DorriNia
                 m_cWebReportPageSetting = new CExportWebReportPageSettingInfo();
                 if (!m_cWebReportPageSetting.Load(xmlDocument))
                 {
-                    eRet = CJobInfo.EErrCode_Execute.SETUP_ONLINE_PAGE;
+                    eRet = CJobInfo.EErrCode_Execute.FAILED_LoadPageSettingInfo;
                 }
                 else
                 {
-                    eRet = CJobInfo.EErrCode_Execute.Success;
+                    eRet = CJobInfo.EErrCode_Execute.SUCCESS;
                 }
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.SETUP_ONLINE;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_LoadPageSettingInfoByException;
                 WriteJobDetailedLog(
                     "エラー"
                     , string.Format("【結果】\r\n{0}\r\n■詳細メッセージ\r\n{1}", CCommon.GetEnumMessage(eRet, typeof(CJobInfo.EErrCode_Execute)), CEventLog.MakeExceptionMessage(Exc))
@@ -4716,7 +4704,7 @@ namespace DRAVAVEX.DorriNia
             SCLog.WriteSystemLog(
                 m_LogClient
                 , nLevel
-                , CCommon.GetEnumMessage(CLogInfo.EServerModuleName.DNEPOUTPUT, typeof(CLogInfo.EServerModuleName))
+                , CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnepOutput, typeof(CLogInfo.EServerModuleName))
                 , strFunction
                 , strStatus
                 , strSummary
@@ -4742,7 +4730,7 @@ namespace DRAVAVEX.DorriNia
                     SCLog.WriteJobDetailedLog(
                         m_LogClient
                         , strStatus
-                        , CCommon.GetEnumMessage(CLogInfo.EServerModuleName.DNEPOUTPUT, typeof(CLogInfo.EServerModuleName))
+                        , CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnepOutput, typeof(CLogInfo.EServerModuleName))
                         , strSummary
                         , nLevelExport
                         , null);

@@ -1,0 +1,224 @@
+// Stands in for the native analysis engine: the CImportHelper static functions that 017 (dnepOutput) calls.
+// Plain stand-in: a value set is the value read back; the source data is the file the job opened
+// (SetPathSourceDataFile, CImportHelper.Engine.002.cs); DSFFileSave writes that data to the output path.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace DRAVAVEX.DorriNia
+{
+    public partial class CImportHelper
+    {
+        #region ヘルパーの設定 (CDneOutput.InitHelperLeaderObject)
+
+        /// <summary>SetTmpDirPath (CDneOutput.cs:416): 作業フォルダー。フォルダーがなければ false</summary>
+        public static bool SetTmpDirPath(string strPath)
+        {
+            if (string.IsNullOrEmpty(strPath) || !Directory.Exists(strPath)) return false;
+            EngineStore.Set("SetTmpDirPath", new object[] { strPath });
+            return true;
+        }
+
+        /// <summary>SetOnMemFlgForSrcData (CDneOutput.cs:430)</summary>
+        public static void SetOnMemFlgForSrcData(bool fOnMem) { EngineStore.Set("SetOnMemFlgForSrcData", new object[] { fOnMem }); }
+
+        /// <summary>SetMaxRecordLength (CDneOutput.cs:424)</summary>
+        public static void SetMaxRecordLength(int nLength) { EngineStore.Set("SetMaxRecordLength", new object[] { nLength }); }
+
+        /// <summary>SetMaxFieldLength (CDneOutput.cs:427)</summary>
+        public static void SetMaxFieldLength(int nLength) { EngineStore.Set("SetMaxFieldLength", new object[] { nLength }); }
+
+        /// <summary>CreateHelperLeaderObjectForOutProc (CDneOutput.cs:433): 出力処理用のヘルパー</summary>
+        public static bool CreateHelperLeaderObjectForOutProc(uint unMaxRecord)
+        {
+            EngineStore.Set("HelperLeaderObject", new object[] { unMaxRecord });
+            return true;
+        }
+
+        /// <summary>SetExecuteMode (CDneOutput.cs:441)</summary>
+        public static void SetExecuteMode(int nMode) { EngineStore.Set("SetExecuteMode", new object[] { nMode }); }
+
+        /// <summary>SetActiveForm (CDneOutput.cs:444)</summary>
+        public static void SetActiveForm(EAvtiveForm eForm) { EngineStore.Set("SetActiveForm", new object[] { eForm }); }
+
+        /// <summary>SetDefEmpValName (CDneOutput.cs:450): 空データの置き換え文字列</summary>
+        public static void SetDefEmpValName(string strName) { EngineStore.Set("SetDefEmpValName", new object[] { strName }); }
+
+        /// <summary>SetColumnHeaderExists (CDneOutput.cs:453)</summary>
+        public static void SetColumnHeaderExists(bool fExists) { EngineStore.Set("SetColumnHeaderExists", new object[] { fExists }); }
+
+        /// <summary>SetColumnHeaderRow (CDneOutput.cs:456)</summary>
+        public static void SetColumnHeaderRow(uint unRow) { EngineStore.Set("SetColumnHeaderRow", new object[] { unRow }); }
+
+        /// <summary>SetSynchronizationColumnHeader (CDneOutput.cs:459)</summary>
+        public static void SetSynchronizationColumnHeader(bool fSync) { EngineStore.Set("SetSynchronizationColumnHeader", new object[] { fSync }); }
+
+        /// <summary>SetDataHeaderRow (CDneOutput.cs:462)</summary>
+        public static void SetDataHeaderRow(uint unRow) { EngineStore.Set("SetDataHeaderRow", new object[] { unRow }); }
+
+        /// <summary>SetMaxRowPreviewData (CDneOutput.cs:465)</summary>
+        public static void SetMaxRowPreviewData(uint unRows) { EngineStore.Set("SetMaxRowPreviewData", new object[] { unRows }); }
+
+        #endregion
+
+        #region 外部ファイル (CDneOutput.ExecuteCommon, ExecTeikei)
+
+        private static bool GetExtFileInfoList(string strName, out List<COpenFileInfo> lstFileInfo)
+        {
+            object[] v;
+            lstFileInfo = EngineStore.TryGet(strName, out v) ? new List<COpenFileInfo>((List<COpenFileInfo>)v[0]) : new List<COpenFileInfo>();
+            return true;
+        }
+
+        /// <summary>GetExtFileInfoListExceptAbsPathForCommonSpec (CDneOutput.cs:593): テンプレートが参照する外部ファイル (与えられたもの)</summary>
+        public static bool GetExtFileInfoListExceptAbsPathForCommonSpec(out List<COpenFileInfo> lstFileInfo) { return GetExtFileInfoList("ExtFileInfo.Common", out lstFileInfo); }
+
+        /// <summary>SetInsideExtFilePathListForCommonSpec (CDneOutput.cs:606)</summary>
+        public static bool SetInsideExtFilePathListForCommonSpec(List<COpenFileInfo> lstFileInfo)
+        {
+            EngineStore.Set("ExtFileInfo.Common", new object[] { lstFileInfo ?? new List<COpenFileInfo>() });
+            return true;
+        }
+
+        /// <summary>GetExtFileInfoListExceptAbsPathForFixedSpec (CDneOutput.cs:844)</summary>
+        public static bool GetExtFileInfoListExceptAbsPathForFixedSpec(out List<COpenFileInfo> lstFileInfo) { return GetExtFileInfoList("ExtFileInfo.Fixed", out lstFileInfo); }
+
+        /// <summary>SetInsideExtFilePathListForFixedSpec (CDneOutput.cs:855)</summary>
+        public static bool SetInsideExtFilePathListForFixedSpec(List<COpenFileInfo> lstFileInfo)
+        {
+            EngineStore.Set("ExtFileInfo.Fixed", new object[] { lstFileInfo ?? new List<COpenFileInfo>() });
+            return true;
+        }
+
+        #endregion
+
+        #region 元データ (CDneOutput.ExecuteCommon)
+
+        /// <summary>ReadTheSourceDataOfPreview (CDneOutput.cs:620): 開いた元データファイルの仮読み込み</summary>
+        public static ECreateTmpFileErr ReadTheSourceDataOfPreview()
+        {
+            object[] v;
+            if (!EngineStore.TryGet("SetPathSourceDataFile", out v)) return ECreateTmpFileErr.CREATE_TMPFILE_ERR_PARAMETER;
+            string strPath = (string)v[0];
+            if (!File.Exists(strPath)) return ECreateTmpFileErr.CREATE_TMPFILE_ERR_FILE_NOT_FOUND;
+            if (new FileInfo(strPath).Length == 0) return ECreateTmpFileErr.CREATE_TMPFILE_ERR_FILESIZE_ZERO;
+            return ECreateTmpFileErr.CREATE_TMPFILE_ERR_NONE;
+        }
+
+        /// <summary>SetDateDelayInfo (CDneOutput.cs:642): 自動更新の基準日 (有効, 遅らせる日数, 曜日ごとの休み)</summary>
+        public static void SetDateDelayInfo(bool fUse, int nDays, int[] anDayOff) { EngineStore.Set("SetDateDelayInfo", new object[] { fUse, nDays, anDayOff }); }
+
+        /// <summary>UseDateDelayInfoInTemplate (CDneOutput.cs:649)</summary>
+        public static void UseDateDelayInfoInTemplate() { EngineStore.Set("UseDateDelayInfoInTemplate", new object[] { true }); }
+
+        /// <summary>
+        /// DSFFileSave (CDneOutput.cs:1087): 専用ファイルの保存。開いた元データ (列見出しとレコード) をそのまま書き出す
+        /// (パスワードは掛けない)。元データがなければ false
+        /// </summary>
+        public static bool DSFFileSave(string strPath, string strPassword, bool fOverwrite, bool fNotifyProgress, out EStageErr eStageErr)
+        {
+            eStageErr = EStageErr.STAGE_Others;
+            object[] v;
+            if (!EngineStore.TryGet("SetPathSourceDataFile", out v) || !File.Exists((string)v[0])) return false;
+            if (!fOverwrite && File.Exists(strPath)) return false;
+            try
+            {
+                File.Copy((string)v[0], strPath, true);
+            }
+            catch (Exception)
+            {
+                eStageErr = EStageErr.STAGE_FolderCreate;
+                return false;
+            }
+            eStageErr = EStageErr.STAGE_ErrNone;
+            return true;
+        }
+
+        /// <summary>GetDateDelimiter (CDneOutput.cs:4341): 日付項目の区切り (与えられたもの, なければ未設定)</summary>
+        public static EDateDelimiter GetDateDelimiter(uint unFldNum) { return EngineStore.Get("GetDateDelimiter", EDateDelimiter.DATE_DELIMITER_DEFAULT, unFldNum); }
+
+        /// <summary>GetDateDataForm (CDneOutput.cs:4342)</summary>
+        public static EDateDataForm GetDateDataForm(uint unFldNum) { return EngineStore.Get("GetDateDataForm", EDateDataForm.DATE_DATA_FORM_DEFAULT, unFldNum); }
+
+        #endregion
+
+        #region 条件監視ボタン (アラート, CDneOutput.ExecuteAlertCheck)
+
+        /// <summary>GetBtnCndWatchCount (CDneOutput.cs:1328): 条件監視ボタンの数</summary>
+        public static bool GetBtnCndWatchCount(ref uint unCount)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetBtnCndWatchCount", out v)) return false;
+            unCount = (uint)v[0];
+            return true;
+        }
+
+        /// <summary>GetEffectiveInfoOfBtnCndWatch (CDneOutput.cs:1336): 条件監視が有効か</summary>
+        public static bool GetEffectiveInfoOfBtnCndWatch(uint unIndex, ref bool fEffective)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetEffectiveInfoOfBtnCndWatch", out v, unIndex)) return false;
+            fEffective = (bool)v[0];
+            return true;
+        }
+
+        /// <summary>GetAppropriateInfoOfBtnCndWatch (CDneOutput.cs:1337): 条件に適合したか</summary>
+        public static bool GetAppropriateInfoOfBtnCndWatch(uint unIndex, ref bool fAppropriate)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetAppropriateInfoOfBtnCndWatch", out v, unIndex)) return false;
+            fAppropriate = (bool)v[0];
+            return true;
+        }
+
+        /// <summary>GetBtnCountOfBtnClass (CDneOutput.cs:1443)</summary>
+        public static bool GetBtnCountOfBtnClass(uint unBtnClassID, ref uint unCount)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetBtnOrdListOfBtnClass", out v, unBtnClassID)) return false;
+            unCount = (uint)((uint[])v[0]).Length;
+            return true;
+        }
+
+        /// <summary>GetBtnOrdListOfBtnClass (CDneOutput.cs:1451): ボタン分類のボタンIDの並び</summary>
+        public static bool GetBtnOrdListOfBtnClass(uint unBtnClassID, uint[] aunBtnIDs, uint unSize, ref uint unCount)
+        {
+            object[] v;
+            if (!EngineStore.TryGet("GetBtnOrdListOfBtnClass", out v, unBtnClassID)) return false;
+            uint[] ids = (uint[])v[0];
+            unCount = (uint)Math.Min(ids.Length, Math.Min(unSize, aunBtnIDs.Length));
+            Array.Copy(ids, aunBtnIDs, (int)unCount);
+            return true;
+        }
+
+        /// <summary>GetNameOfBtnClass (CDneOutput.cs:1505)</summary>
+        public static bool GetNameOfBtnClass(uint unBtnClassID, out IntPtr pName)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetNameOfBtnClass", out v, unBtnClassID);
+            pName = f ? EngineStore.NativeString(v[0]) : IntPtr.Zero;
+            return f;
+        }
+
+        /// <summary>GetAliasOfBtn (CDneOutput.cs:1465)</summary>
+        public static bool GetAliasOfBtn(uint unBtnClassID, uint unBtnID, out IntPtr pAlias)
+        {
+            object[] v;
+            bool f = EngineStore.TryGet("GetAliasOfBtn", out v, unBtnClassID, unBtnID);
+            pAlias = f ? EngineStore.NativeString(v[0]) : IntPtr.Zero;
+            return f;
+        }
+
+        #endregion
+
+        #region 帳票マネージャ (CDneOutput PDF)
+
+        /// <summary>hpmSetCrossReportMngrHandler (CDneOutput.cs:2939): 帳票マネージャをクロス集計表に向ける</summary>
+        public static void hpmSetCrossReportMngrHandler() { EngineStore.Set("ReportMngrHandler", new object[] { ESumTable.SUMTABLE_CROSS }); }
+
+        /// <summary>hpmSetListReportMngrHandler (CDneOutput.cs:3008)</summary>
+        public static void hpmSetListReportMngrHandler() { EngineStore.Set("ReportMngrHandler", new object[] { ESumTable.SUMTABLE_LIST }); }
+
+        #endregion
+    }
+}
