@@ -247,6 +247,8 @@ namespace DRAVAVEX.DorriNia
         public static bool BuildBtnInfo(bool fValue)
         {
             object[] v;
+            // the buttons (items) are the columns of the opened source data file
+            if (EngineStore.TryGet("SetPathSourceDataFile", out v) && File.Exists((string)v[0])) return true;
             return EngineStore.TryGet("BuildBtnInfo", out v, fValue);
         }
 
@@ -992,6 +994,9 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ThemeFileOpen (CTemplateMngr.cs:369)</summary>
         public static bool ThemeFileOpen(string strPathTemplate, out CImportHelper.EStageErr eStageErr)
         {
+            // the template list in the file (CImportHelper.Engine.017.cs)
+            eStageErr = CImportHelper.EStageErr.STAGE_ErrNone;
+            if (File.Exists(strPathTemplate) && EngineLoadThemeFile(strPathTemplate)) return true;
             object[] v;
             bool f = EngineStore.TryGet("ThemeFileOpen", out v, strPathTemplate);
             eStageErr = f ? (CImportHelper.EStageErr)v[1] : default(CImportHelper.EStageErr);

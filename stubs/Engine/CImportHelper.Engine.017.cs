@@ -220,5 +220,65 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetListReportMngrHandler() { EngineStore.Set("ReportMngrHandler", new object[] { ESumTable.SUMTABLE_LIST }); }
 
         #endregion
+
+        #region テンプレートファイル (ThemeFileOpen, ExecTeikei)
+        // The engine's template file could not be had; the stand-in reads a template list the caller gives:
+        // a CSV with a header row and one template a line: ID, 種類 (an ETeikeiType name such as TEIKEI_CROSS),
+        // 名称, 行の階層数, 列の階層数, グラフ表示 (an EGraphDisp name, optional). Running a template
+        // (ExecTeikei) aggregates the opened source data file by it: the first 行 columns are the row hierarchy,
+        // the next 列 columns the column hierarchy, the numeric columns the sum items; a list template lists
+        // the records.
+
+        /// <summary>テンプレート一覧を読み込み、RetTk*/Ret* が答える値として保持する。読めなければ false</summary>
+        internal static bool EngineLoadThemeFile(string strPath)
+        {
+            List<List<string>> records;
+            try { records = EngineReadCsv(strPath); }
+            catch (Exception) { return false; }
+            List<uint> ids = new List<uint>();
+            for (int i = 1; i < records.Count; i++)
+            {
+                List<string> r = records[i];
+                uint unID, unRow, unCol;
+                ETeikeiType eType;
+                if (r.Count < 5 || !uint.TryParse(r[0], out unID) || !Enum.TryParse(r[1], out eType)
+                    || !uint.TryParse(r[3], out unRow) || !uint.TryParse(r[4], out unCol)) return false;
+                EGraphDisp eGraph = EGraphDisp.GRAPHDISP_NON;
+                if (r.Count > 5 && r[5].Length > 0 && !Enum.TryParse(r[5], out eGraph)) return false;
+                ids.Add(unID);
+                string strStamp = File.GetLastWriteTime(strPath).ToString("yyyy/MM/dd HH:mm:ss");
+                EngineStore.Set("RetTkInfo", new object[] { unID, r[2], (uint)(int)eType, 0u, strStamp, strStamp, string.Empty }, unID);
+                EngineStore.Set("RetRowHierarchyCnt", new object[] { unID, unRow }, unID);
+                EngineStore.Set("RetColHierarchyCnt", new object[] { unID, unCol }, unID);
+                EngineStore.Set("RetGraphLayout", new object[] { unID, eGraph }, unID);
+                EngineStore.Set("RetSelectorCnt", new object[] { unID, 0u }, unID);
+                EngineStore.Set("GetTeikeiName", new object[] { unID, r[2] }, unID);
+                EngineStore.Set("Template", new object[] { eType, r[2], (int)unRow, (int)unCol }, unID);
+            }
+            EngineStore.Set("RetTk_TkgCnt", new object[] { (uint)ids.Count, 0u });
+            EngineStore.Set("RetIdTblIncludeTkg", new object[] { 0, ids.ToArray() }, 0);
+            return true;
+        }
+
+        /// <summary>テンプレートを実行する: 開いた元データをテンプレートの形で集計表 (クロス集計表か一覧表) として保持する</summary>
+        internal static bool EngineExecTemplate(uint unID)
+        {
+            object[] t, v;
+            if (!EngineStore.TryGet("Template", out t, unID) || !EngineStore.TryGet("SetPathSourceDataFile", out v) || !File.Exists((string)v[0])) return false;
+            string strType = t[0].ToString();
+            if (strType.Contains("LIST"))
+            {
+                EngineLoadList((string)v[0]).Title = (string)t[1];
+                EngineStore.Set("Table.Cross", null);
+            }
+            else
+            {
+                EngineLoadCrossTable((string)v[0], (int)t[2], (int)t[3]).Title = (string)t[1];
+                EngineStore.Set("Table.List", null);
+            }
+            return true;
+        }
+
+        #endregion
     }
 }

@@ -80,6 +80,9 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ExecTeikei (CHtmlExportWebRepJob.cs:667)</summary>
         public static bool ExecTeikei(uint unID, out EStageErr eStageErr)
         {
+            // a template read from the template file runs on the opened source data (CImportHelper.Engine.017.cs)
+            eStageErr = EStageErr.STAGE_ErrNone;
+            if (EngineExecTemplate(unID)) return true;
             object[] v;
             bool f = EngineStore.TryGet("ExecTeikei", out v, unID);
             eStageErr = f ? (EStageErr)v[1] : EStageErr.STAGE_Others;
