@@ -38,62 +38,37 @@ namespace DorriNia.Tests
             Engine("Set", strName, record, keys);
         }
 
-        /// <summary>A list of nCols columns (branch, item, then amounts) and nRows rows, as the engine holds it.</summary>
+        /// <summary>A list of nCols columns (branch, item, then amounts) and nRows rows, loaded into the engine stand-in.</summary>
         private static void LoadList(uint nCols, uint nRows)
         {
-            Give("ListGetDisplayItemsCount", new object[] { nCols });
-            Give("ListGetDisplayRowCount", nRows);
-            for (uint c = 0; c < nCols; c++)
-            {
-                CImportHelper.EItemAtrb eAtrb = c < 2 ? CImportHelper.EItemAtrb.HSM_ATRB_BTN : CImportHelper.EItemAtrb.HSM_ATRB_NUM;
-                Give("ListGetColItemName", new object[] { c < 2 ? (c == 0 ? "支店" : "商品") : "金額" + c, eAtrb }, c);
-                Give("ListGetColItemId", new object[] { c, 100u + c, eAtrb }, c);
-            }
+            string[] header = new string[nCols];
+            string[][] rows = new string[nRows][];
+            for (uint c = 0; c < nCols; c++) header[c] = c < 2 ? (c == 0 ? "支店" : "商品") : "金額" + c;
             for (uint r = 0; r < nRows; r++)
             {
-                Give("ListGetRowType", new object[] { r, CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL, 0u }, r);
-                for (uint c = 0; c < nCols; c++)
-                {
-                    string strText = c == 0 ? (r % 2 == 0 ? "東京" : "大阪") : c == 1 ? "りんご" : ((r + 1) * 100 + c).ToString("N0");
-                    Give("ListGetColDataStringAndColor", new object[] { r, c, strText, CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT, 0 }, r, c);
-                }
+                rows[r] = new string[nCols];
+                for (uint c = 0; c < nCols; c++) rows[r][c] = c == 0 ? (r % 2 == 0 ? "東京" : "大阪") : c == 1 ? "りんご" : ((r + 1) * 100 + c).ToString();
             }
+            CImportHelper.EngineLoadList(header, rows);
         }
 
-        /// <summary>A cross table of 3 branches by 2 items with 2 sum items per row, totals shown, as the engine holds it.</summary>
+        /// <summary>A cross table of 3 branches by 2 items with 2 sum items per row, totals shown, loaded into the engine stand-in.</summary>
         private static void LoadCross()
         {
-            CImportHelper.ECrossDir eRow = CImportHelper.ECrossDir.HSM_ROW, eCol = CImportHelper.ECrossDir.HSM_COL;
-            Give("hsmCrossGetDisplayItemsCount", new object[] { 3u, 2u });
-            Give("hsmCrossGetCellBlockElementsCount", new object[] { 2u, 1u });
-            Give("hsmCrossGetAllTotalBlockElementsCount", new object[] { 2u, 1u });
-            foreach (CImportHelper.ECrossDir eDir in new[] { eRow, eCol })
-            {
-                Give("hsmCrossGetExpandedCount", new object[] { eDir, 0u }, eDir);
-                Give("hsmCrossGetFlagShowTotal", new object[] { eDir, true }, eDir);
-            }
             foreach (CImportHelper.EKindDispForm eKind in Enum.GetValues(typeof(CImportHelper.EKindDispForm)))
             {
                 Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
             }
             Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
-            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" }, astrSum = { "売上", "数量" };
-            for (uint r = 0; r < 3; r++) Give("hsmCrossGetItemDataString", new object[] { eRow, r, 0u, astrRow[r] }, eRow, r, 0u);
-            for (uint c = 0; c < 2; c++) Give("hsmCrossGetItemDataString", new object[] { eCol, c, 0u, astrCol[c] }, eCol, c, 0u);
-            for (uint i = 0; i < 2; i++)
-            {
-                Give("hsmCrossGetSumItemString", new object[] { eRow, i, astrSum[i] }, eRow, i);
-                Give("hsmCrossGetRowTotalSumItemString", new object[] { eRow, i, astrSum[i] }, eRow, i);
-            }
-            Give("hsmCrossGetSumItemString", new object[] { eCol, 0u, "金額" }, eCol, 0u);
-            Give("hsmCrossGetColTotalSumItemString", new object[] { eCol, 0u, "合計" }, eCol, 0u);
+            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" };
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (uint r = 0; r < 3; r++)
+                for (uint c = 0; c < 2; c++)
+                    records.Add(new[] { astrRow[r], astrCol[c], ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
             Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
             Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
             Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
-            for (uint r = 0; r < 3; r++)
-                for (uint c = 0; c < 2; c++)
-                    for (uint k = 0; k < 2; k++)
-                        Give("hsmCrossGetSumValueStringAndColor", new object[] { r, c, k, 0u, ((r + 1) * 100 + c * 10 + k).ToString("N0"), CImportHelper.EHorizontalAlign.HSM_HALIGN_RIGHT, System.Drawing.Color.Black.ToArgb() }, r, c, k, 0u);
         }
 
         private CPrintSettingInfo PdfSettings(CImportHelper.EExpressKind eKind, string strName)
