@@ -73,15 +73,6 @@ namespace DorriNia.Tests
             }
             Directory.CreateDirectory(Path.GetDirectoryName(SystemFile));
             File.WriteAllText(SystemFile, strTemplate);
-            // The service checks that the job manager (019 issue) and the log viewer (012) stand beside it; until
-            // they are built, empty files stand there in the test's own server folder.
-            foreach (string strName in new[] { "dnepJobMngr.exe", "dneLogViewer.exe" })
-            {
-                if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strName)))
-                {
-                    File.WriteAllText(Path.Combine(m_strWork, "Server", strName), "");
-                }
-            }
             string strTcp = Path.Combine(Registry, "LocalMachine", "software", "fenterex", "datanature smart server", "4.0.0.0", "logging", "tcp");
             Directory.CreateDirectory(strTcp);
             string strIpc = Path.Combine(Path.GetDirectoryName(strTcp), "ipc");
