@@ -59,17 +59,17 @@ namespace DorriNia.Tests
         }
 
         /// <summary>
-        /// Writes the shipped system file (own port; without user1 when asked), gives the log daemon a port of
+        /// Writes the shipped system file (own port; edited when asked), gives the log daemon a port of
         /// its own in the registry, and runs the start script.
         /// </summary>
-        private void StartService(bool fWithUser1 = true)
+        private void StartService(Func<string, string> fnEdit = null)
         {
             string strRoot = RepoRoot();
             string strTemplate = File.ReadAllText(Path.Combine(strRoot, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml"));
             strTemplate = strTemplate.Replace("@DATA@", m_strWork).Replace("\"4700\"", "\"" + m_nPort + "\"");
-            if (!fWithUser1)
+            if (fnEdit != null)
             {
-                strTemplate = string.Join("\n", strTemplate.Split('\n').Where(s => !s.Contains("name=\"user1\"")));
+                strTemplate = fnEdit(strTemplate);
             }
             Directory.CreateDirectory(Path.GetDirectoryName(SystemFile));
             File.WriteAllText(SystemFile, strTemplate);
@@ -387,9 +387,38 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void FilterCount_TakesTheConditionsThroughDneTransfer_AndCountsWithDnepFilter()
+        {
+            // a filter on the Users group's sales.csv (016's sample template and data), registered as the server manager does
+            string strSample = Path.Combine(RepoRoot(), "examples", "Example010", "sample");
+            Directory.CreateDirectory(Path.Combine(m_strWork, "Public", "Users"));
+            File.Copy(Path.Combine(strSample, "sales.csv"), Path.Combine(m_strWork, "Public", "Users", "sales.csv"));
+            Directory.CreateDirectory(Path.Combine(m_strWork, "Server", "Info", "Filter"));
+            File.Copy(Path.Combine(strSample, "filter_tmp.xml"), Path.Combine(m_strWork, "Server", "Info", "Filter", "31.fil"));
+            StartService(x => x.Replace("      </Security>",
+                "<Root_Filter name=\"フィルター\" jobID=\"30\" funcKind=\"FILTER\" elementType=\"ROOT_FILTER\" fullPath=\"フィルター\">" +
+                "<Item_Filter name=\"f1\" jobID=\"31\" funcKind=\"FILTER\" elementType=\"ITEM\" fullPath=\"フィルター\\f1\" fFilterEffective=\"True\" pathFilterSetting=\"31.fil\">" +
+                "<TargetDataFile count=\"1\"><Item pathVirtual=\"Users\\sales.csv\" jobID=\"2\" /></TargetDataFile></Item_Filter></Root_Filter></Security>"));
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_FILTER_COUNT, new List<byte[]> { SCProtocol.GetBytes(@"Users\sales.csv"), BitConverter.GetBytes(2UL) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                {
+                    byte[] byValues = File.ReadAllBytes(Path.Combine(strSample, "filter_val.xml"));
+                    tcp.GetStream().Write(byValues, 0, byValues.Length);
+                }
+                msg = client.Receive();
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_FILTER_COUNT, msg.enMsgKey);
+                Assert.Equal(2, BitConverter.ToInt32(msg.lstbyDataArr[0], 0));
+            }
+        }
+
+        [Fact]
         public void SetSystemFileInfo_ReloadsTheSystemFile()
         {
-            StartService(false);
+            StartService(x => string.Join("\n", x.Split('\n').Where(s => !s.Contains("name=\"user1\""))));
             int nLogOnID, nError;
             Assert.False(LogOn("user1", "user1", out nLogOnID, out nError));
 
