@@ -416,6 +416,27 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void SendExtract_CountsTheConditionFileThroughSCExport()
+        {
+            new Part022DatabaseFixture();   // the local PostgreSQL test database and its DSN
+            StartService();
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(1UL) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                {
+                    byte[] bySpec = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox"));
+                    tcp.GetStream().Write(bySpec, 0, bySpec.Length);
+                }
+                msg = client.Receive();
+                Assert.Equal(SCProtocol.EExtractError.EXTRACT_ERR_NONE, (SCProtocol.EExtractError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
+                Assert.Equal(5, BitConverter.ToInt32(msg.lstbyDataArr[1], 0));
+            }
+        }
+
+        [Fact]
         public void SetSystemFileInfo_ReloadsTheSystemFile()
         {
             StartService(x => string.Join("\n", x.Split('\n').Where(s => !s.Contains("name=\"user1\""))));
