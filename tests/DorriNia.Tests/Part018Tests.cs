@@ -94,8 +94,18 @@ namespace DorriNia.Tests
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
             psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + FolderEventLog;
             psi.EnvironmentVariables["CONFIGURATION"] = Path.GetFileName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            // The IPC sockets (the service's DneSvcV4, the log daemon's) lie in the temp folder: one of the
+            // test's own, so that other log daemons on the machine do not meet this one; DneSvcV4 is linked back.
+            string strTmp = Path.Combine(m_strWork, "tmp");
+            Directory.CreateDirectory(strTmp);
+            psi.EnvironmentVariables["TMPDIR"] = strTmp;
             m_Script = Process.Start(psi);
-            Assert.True(WaitFor(() => EventLogText().Contains("サービスの起動に成功しました。") && EventLogText().Contains("が起動しました。")), "the service did not start");
+            // Started: the client port answers (opened last in OnStart) and the log daemon runs. (The event log
+            // lines are no sign: the service and the daemon write the same file-backed log at once and lose lines.)
+            Assert.True(WaitFor(() => PortAnswers() && DaemonRuns()), "the service did not start:\n" + EventLogText());
+            string strLink = Path.Combine(Path.GetTempPath(), CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME);
+            File.Delete(strLink);
+            Process.Start("ln", string.Format("-sfn \"{0}\" \"{1}\"", Path.Combine(strTmp, CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME), strLink)).WaitForExit();
         }
 
         /// <summary>SIGTERM to mono-service: ServiceBase.OnStop runs.</summary>
@@ -122,6 +132,18 @@ namespace DorriNia.Tests
                 catch (Exception) { }
             }
             return list;
+        }
+
+        private bool PortAnswers()
+        {
+            try
+            {
+                using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { return true; }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         private bool DaemonRuns() => OwnProcesses().Any(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("dneLogdV4.exe"));
@@ -281,17 +303,25 @@ namespace DorriNia.Tests
             Assert.False(LogOn("admin", "wrong", out nLogOnID, out nError));
             Assert.Equal(-2, nError);
             Assert.True(DaemonRuns());
-            using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { Assert.True(tcp.Connected); }
+            Assert.True(PortAnswers());
         }
 
         [Fact]
-        public void Login_WithNoLicenceKey_IsRefusedTrialExpired()
+        public void LoginAndWebAuthenticate_WithNoLicenceKey_AreRefusedTrialExpired()
         {
             StartService();
 
             using (Client client = new Client(m_nPort))
             {
                 Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_TRIAL_EXPIRED, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("admin", "admin"))));
+            }
+            using (Client web = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = web.Ask(SCProtocol.EMsgKey.MSGKEY_WEB_AUTHENTICATE, new List<byte[]> { SCProtocol.GetBytes("admin"), SCProtocol.GetBytes("admin"),
+                    BitConverter.GetBytes(false), SCProtocol.GetBytes(""), SCProtocol.GetBytes("winuser"), SCProtocol.GetBytes("PC1"), SCProtocol.GetBytes("127.0.0.1"),
+                    SCProtocol.GetBytes("session1") }, -1, SCProtocol.EMsgIDDiv.MSGIDDIV_WEBREPORT);
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_AUTHENTICATE, msg.enMsgKey);
+                Assert.Equal(SCProtocol.EAuthenticateError.AUTHENTICATE_ERR_TRIAL_EXPIRED, (SCProtocol.EAuthenticateError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
             }
         }
 
@@ -345,6 +375,25 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void UserInfo_PublicFolderList_ComesThroughDneTransfer()
+        {
+            StartService();
+            Directory.CreateDirectory(Path.Combine(m_strWork, "Public", "Users"));
+            File.WriteAllText(Path.Combine(m_strWork, "Public", "Users", "売上018.csv"), "a,b\n1,2\n");
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_USER_INFO, new List<byte[]> { BitConverter.GetBytes(SCProtocol.USERINFO_KIND_PUBLIC_FOLDER) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                using (StreamReader reader = new StreamReader(tcp.GetStream()))
+                {
+                    Assert.Contains("売上018.csv", reader.ReadToEnd());
+                }
+            }
+        }
+
+        [Fact]
         public void SetSystemFileInfo_ReloadsTheSystemFile()
         {
             StartService(false);
@@ -371,7 +420,6 @@ namespace DorriNia.Tests
 
             Assert.True(m_Script.HasExited);
             Assert.True(WaitFor(() => !DaemonRuns()));
-            Assert.Contains("サービスの停止に成功しました。", EventLogText());
         }
 
         // ---- rules the jobs rest on ----
