@@ -23,7 +23,12 @@ namespace DorriNia.Tests
             Directory.CreateDirectory(strReg);
             File.WriteAllText(Path.Combine(strReg, "values.xml"), "<values><value name=\"AppPath\" type=\"string\">" + P("srv") + "</value></values>");
             Directory.CreateDirectory(P("srv/Server/Info"));
-            File.WriteAllText(P("srv/Server/Info/DneSvrMngr.def"), "<DNApp><DneSvrMngr><System/></DneSvrMngr></DNApp>");
+            // the server's settings file: the system element and the options as the server manager saves them (.xlsx books)
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = (System.Xml.XmlElement)doc.AppendChild(doc.CreateElement("DNApp")).AppendChild(doc.CreateElement("DneSvrMngr"));
+            root.AppendChild(doc.CreateElement("System"));
+            new COptionInfo { ExcelFileKind = COptionInfo.EExcelFileKind.XLSX }.Save(doc, root);
+            doc.Save(P("srv/Server/Info/DneSvrMngr.def"));
             File.WriteAllText(P("srv/Server/dnepJobMngr.exe"), string.Empty);
             File.WriteAllText(P("srv/Server/dneLogViewer.exe"), string.Empty);
             Directory.CreateDirectory(P("out"));
@@ -60,6 +65,7 @@ namespace DorriNia.Tests
             job.JobExecuteID = "20261213_1";
             job.PathSource = P("sales.csv");
             job.PathTheme = P(strTheme);
+            job.ExecuteNewTemplate = false;
             return job;
         }
 
@@ -89,6 +95,51 @@ namespace DorriNia.Tests
             job.PathExport = P("out/sales.dsf");
             Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("DATANATURE", job));
             Assert.Equal(File.ReadAllText(P("sales.csv")), File.ReadAllText(P("out/sales.dsf")));
+        }
+
+        [Fact]
+        public void Excel_WritesTheCrossTableBook()
+        {
+            CExportExcelInfo job = Job(new CExportExcelInfo(Sys));
+            CExportExcelDetailedInfo detail = new CExportExcelDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true };
+            detail.PathExport = P("out/sales.xlsx");
+            detail.SheetName = "支店別";
+            job.ExportExcelDetailedInfo.Add(1, detail);
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("EXCEL", job));
+            using (FileStream fs = File.OpenRead(P("out/sales.xlsx")))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(fs).GetSheet("支店別");
+                Assert.NotNull(sheet);
+            }
+        }
+
+        [Fact]
+        public void Csv_WritesTheListRecords()
+        {
+            CExportCsvInfo job = Job(new CExportCsvInfo(Sys));
+            job.ExportCsvDetailedInfo.Add(2, new CExportCsvDetailedInfo { SystemInfo = Sys, ID = 2, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_LIST_TRANS, IsExport = true, PathExport = P("out/list.csv") });
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("CSV", job));
+            Assert.Contains("大阪", File.ReadAllText(P("out/list.csv"), Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
+        public void Pdf_WritesTheCrossTable()
+        {
+            CExportPdfInfo job = Job(new CExportPdfInfo(Sys));
+            job.ExportPdfDetailedInfo.Add(1, new CExportPdfDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_PDF_CROSS, IsExport = true, PathExport = P("out/sales.pdf") });
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("PDF", job));
+            Assert.StartsWith("%PDF", File.ReadAllText(P("out/sales.pdf")));
+        }
+
+        [Fact]
+        public void Html_WritesTheCrossTablePage()
+        {
+            CExportHtmlInfo job = Job(new CExportHtmlInfo(Sys));
+            job.ExportHtmlDetailedInfo.Add(1, new CExportHtmlDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/sales.html") });
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("HTML", job));
+            string strHtml = File.ReadAllText(P("out/sales.html"), Encoding.GetEncoding(932));
+            Assert.Contains("東京", strHtml);
+            Assert.Contains("130", strHtml);
         }
 
         // ---- dispatch and error codes ----
