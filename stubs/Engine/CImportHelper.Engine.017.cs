@@ -273,8 +273,13 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                EngineLoadCrossTable((string)v[0], (int)t[2], (int)t[3]).Title = (string)t[1];
+                CEngineCross cross = EngineLoadCrossTable((string)v[0], (int)t[2], (int)t[3]);
+                cross.Title = (string)t[1];
                 EngineStore.Set("Table.List", null);
+                // the template outputs all its sum items (the output focus, CrossGetFocusIdList/CrossGetFocusStatus)
+                uint[] ids = cross.NumCols.ConvertAll(c => (uint)c).ToArray();
+                EngineStore.Set("CrossGetFocusIdList", new object[] { ids });
+                foreach (uint id in ids) EngineStore.Set("CrossGetFocusStatus", new object[] { id, true }, id);
             }
             return true;
         }

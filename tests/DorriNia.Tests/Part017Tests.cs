@@ -32,9 +32,9 @@ namespace DorriNia.Tests
             File.WriteAllText(P("srv/Server/dnepJobMngr.exe"), string.Empty);
             File.WriteAllText(P("srv/Server/dneLogViewer.exe"), string.Empty);
             Directory.CreateDirectory(P("out"));
-            File.WriteAllText(P("sales.csv"), "支店,商品,売上\r\n東京,りんご,100\r\n東京,みかん,30\r\n大阪,りんご,50\r\n", Encoding.UTF8);
+            File.WriteAllText(P("sales.csv"), "支店,商品,売上,数量\r\n東京,りんご,100,4\r\n東京,みかん,30,3\r\n大阪,りんご,50,2\r\n", Encoding.UTF8);
             // the template list the engine stand-in reads: ID, type, name, row levels, column levels
-            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n", Encoding.UTF8);
+            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n", Encoding.UTF8);
         }
 
         public void Dispose()
@@ -109,7 +109,11 @@ namespace DorriNia.Tests
             using (FileStream fs = File.OpenRead(P("out/sales.xlsx")))
             {
                 NPOI.SS.UserModel.ISheet sheet = new NPOI.XSSF.UserModel.XSSFWorkbook(fs).GetSheet("支店別");
-                Assert.NotNull(sheet);
+                StringBuilder sb = new StringBuilder();
+                for (int r = 0; r <= sheet.LastRowNum; r++)
+                    if (sheet.GetRow(r) != null) foreach (NPOI.SS.UserModel.ICell c in sheet.GetRow(r)) sb.Append(c.ToString()).Append('|');
+                Assert.Contains("東京", sb.ToString());
+                Assert.Contains("|130|", sb.ToString());
             }
         }
 
@@ -126,9 +130,12 @@ namespace DorriNia.Tests
         public void Pdf_WritesTheCrossTable()
         {
             CExportPdfInfo job = Job(new CExportPdfInfo(Sys));
-            job.ExportPdfDetailedInfo.Add(1, new CExportPdfDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_PDF_CROSS, IsExport = true, PathExport = P("out/sales.pdf") });
+            job.ExportPdfDetailedInfo.Add(3, new CExportPdfDetailedInfo { SystemInfo = Sys, ID = 3, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_PDF_CROSS, IsExport = true, PathExport = P("out/sales.pdf") });
             Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("PDF", job));
-            Assert.StartsWith("%PDF", File.ReadAllText(P("out/sales.pdf")));
+            using (PdfSharp.Pdf.PdfDocument pdf = PdfSharp.Pdf.IO.PdfReader.Open(P("out/sales.pdf"), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
+            {
+                Assert.True(pdf.PageCount >= 1);
+            }
         }
 
         [Fact]
