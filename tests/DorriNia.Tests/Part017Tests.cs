@@ -26,7 +26,8 @@ namespace DorriNia.Tests
             // the server's settings file: the system element and the options as the server manager saves them (.xlsx books)
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             System.Xml.XmlElement root = (System.Xml.XmlElement)doc.AppendChild(doc.CreateElement("DNApp")).AppendChild(doc.CreateElement("DneSvrMngr"));
-            root.AppendChild(doc.CreateElement("System"));
+            System.Xml.XmlElement sys = (System.Xml.XmlElement)root.AppendChild(doc.CreateElement(CSystemInfo.XML_ELE_ITEM_SYSTEM));
+            ((System.Xml.XmlElement)sys.AppendChild(doc.CreateElement(CSystemInfo.XML_ELE_FOLDER_WEB_REPORT))).SetAttribute(CSystemInfo.XML_ATR_VALUE, P("web"));
             new COptionInfo { ExcelFileKind = COptionInfo.EExcelFileKind.XLSX }.Save(doc, root);
             doc.Save(P("srv/Server/Info/DneSvrMngr.def"));
             File.WriteAllText(P("srv/Server/dnepJobMngr.exe"), string.Empty);
@@ -147,6 +148,25 @@ namespace DorriNia.Tests
             string strHtml = File.ReadAllText(P("out/sales.html"), Encoding.GetEncoding(932));
             Assert.Contains("東京", strHtml);
             Assert.Contains("130", strHtml);
+        }
+
+        [Fact]
+        public void WebReport_WritesThePart()
+        {
+            // the report page (as the page design dialog saves it) places template 1 of job 1 as a part
+            CExportWebReportPageInfo page = new CExportWebReportPageInfo { PageName = "売上", IsLayout = true };
+            page.GroupIdList.Add(1);
+            page.PartsList.Add(new CExportWebReportPartInfo { JobID = 1, TemplateId = 1, PartFileName = "1_1.pat" });
+            CExportWebReportPageSettingInfo pages = new CExportWebReportPageSettingInfo();
+            Assert.True(pages.AddPage(page));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            Assert.True(pages.Save(doc));
+            Directory.CreateDirectory(P("web/Info/Manage"));
+            doc.Save(P("web/Info/Manage/PageSetting.wmt"));
+            CExportWebReportInfo job = Job(new CExportWebReportInfo(Sys));
+            job.ExportWebReportDetailedInfo.Add(1, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/part.html"), DisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE });
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("WEBREPORT", job));
+            Assert.Contains("東京", File.ReadAllText(P("web/Info/Part/1_1.pat"), Encoding.GetEncoding(932)));
         }
 
         // ---- dispatch and error codes ----
