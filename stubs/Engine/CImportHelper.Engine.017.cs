@@ -227,7 +227,9 @@ namespace DRAVAVEX.DorriNia
         // 名称, 行の階層数, 列の階層数, グラフ表示 (an EGraphDisp name, optional). Running a template
         // (ExecTeikei) aggregates the opened source data file by it: the first 行 columns are the row hierarchy,
         // the next 列 columns the column hierarchy, the numeric columns the sum items; a list template lists
-        // the records.
+        // the records. A button analysis template (TEIKEI_BUTTON) may carry its condition watches (alerts) in a
+        // 7th column: "名前:項目>=値" separated by ';' (operators >= <= > < =); running it makes each text column
+        // a button class, each of its values a button, and a watch is met by the buttons whose records meet it.
 
         /// <summary>テンプレート一覧を読み込み、RetTk*/Ret* が答える値として保持する。読めなければ false</summary>
         internal static bool EngineLoadThemeFile(string strPath)
@@ -253,7 +255,7 @@ namespace DRAVAVEX.DorriNia
                 EngineStore.Set("RetGraphLayout", new object[] { unID, eGraph }, unID);
                 EngineStore.Set("RetSelectorCnt", new object[] { unID, 0u }, unID);
                 EngineStore.Set("GetTeikeiName", new object[] { unID, r[2] }, unID);
-                EngineStore.Set("Template", new object[] { eType, r[2], (int)unRow, (int)unCol }, unID);
+                EngineStore.Set("Template", new object[] { eType, r[2], (int)unRow, (int)unCol, r.Count > 6 ? r[6] : string.Empty }, unID);
             }
             EngineStore.Set("RetTk_TkgCnt", new object[] { (uint)ids.Count, 0u });
             EngineStore.Set("RetIdTblIncludeTkg", new object[] { 0, ids.ToArray() }, 0);
@@ -266,7 +268,11 @@ namespace DRAVAVEX.DorriNia
             object[] t, v;
             if (!EngineStore.TryGet("Template", out t, unID) || !EngineStore.TryGet("SetPathSourceDataFile", out v) || !File.Exists((string)v[0])) return false;
             string strType = t[0].ToString();
-            if (strType.Contains("LIST"))
+            if ((ETeikeiType)t[0] == ETeikeiType.TEIKEI_BUTTON)
+            {
+                EngineRunButtonTemplate(EngineReadCsv((string)v[0]), (string)t[4]);
+            }
+            else if (strType.Contains("LIST"))
             {
                 EngineLoadList((string)v[0]).Title = (string)t[1];
                 EngineStore.Set("Table.Cross", null);
@@ -282,6 +288,61 @@ namespace DRAVAVEX.DorriNia
                 foreach (uint id in ids) EngineStore.Set("CrossGetFocusStatus", new object[] { id, true }, id);
             }
             return true;
+        }
+
+        /// <summary>ボタン分析: 文字の列がボタン分類、その値がボタン。条件監視はそのレコードが条件を満たすボタンに到達する</summary>
+        private static void EngineRunButtonTemplate(List<List<string>> records, string strWatches)
+        {
+            List<string> header = records[0];
+            List<List<string>> rows = records.GetRange(1, records.Count - 1).FindAll(r => r.Count == header.Count);
+            List<Predicate<List<string>>> watches = new List<Predicate<List<string>>>();
+            foreach (string strWatch in strWatches.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(strWatch, @"^(.+?):(.+?)(>=|<=|>|<|=)(.+)$");
+                if (!m.Success || !header.Contains(m.Groups[2].Value)) continue;
+                int nCol = header.IndexOf(m.Groups[2].Value);
+                string strOp = m.Groups[3].Value, strValue = m.Groups[4].Value;
+                uint unWatch = (uint)watches.Count;
+                watches.Add(r =>
+                {
+                    double d, dv;
+                    if (!IsEngineNumber(r[nCol], out d) || !IsEngineNumber(strValue, out dv)) return strOp == "=" && r[nCol] == strValue;
+                    switch (strOp) { case ">=": return d >= dv; case "<=": return d <= dv; case ">": return d > dv; case "<": return d < dv; default: return d == dv; }
+                });
+                EngineStore.Set("GetNameOfBtnCndWatch", new object[] { unWatch, m.Groups[1].Value }, unWatch);
+                EngineStore.Set("GetEffectiveInfoOfBtnCndWatch", new object[] { true }, unWatch);
+                EngineStore.Set("GetAppropriateInfoOfBtnCndWatch", new object[] { rows.Exists(watches[(int)unWatch]) }, unWatch);
+            }
+            EngineStore.Set("GetBtnCndWatchCount", new object[] { (uint)watches.Count });
+            List<int> numCols = EngineNumericColumns(header, rows, 0);
+            List<uint> classes = new List<uint>();
+            for (int c = 0; c < header.Count; c++)
+            {
+                if (numCols.Contains(c)) continue;
+                uint unClass = (uint)c;
+                classes.Add(unClass);
+                EngineStore.Set("GetNameOfBtnClass", new object[] { header[c] }, unClass);
+                List<string> values = new List<string>();
+                foreach (List<string> r in rows) if (!values.Contains(r[c])) values.Add(r[c]);
+                List<uint> btnIds = new List<uint>();
+                for (int b = 0; b < values.Count; b++)
+                {
+                    uint unBtn = (uint)b;
+                    btnIds.Add(unBtn);
+                    EngineStore.Set("GetAliasOfBtn", new object[] { values[b] }, unClass, unBtn);
+                    List<uint> hits = new List<uint>();
+                    for (int w = 0; w < watches.Count; w++)
+                    {
+                        int nCol = c;
+                        string strValue = values[b];
+                        if (rows.Exists(r => r[nCol] == strValue && watches[w](r))) hits.Add((uint)w);
+                    }
+                    EngineStore.Set("GetHitCndWatchesOfBtn", new object[] { unClass, unBtn, hits.ToArray(), watches.Count, (uint)hits.Count }, unClass, unBtn, watches.Count);
+                }
+                EngineStore.Set("GetBtnOrdListOfBtnClass", new object[] { btnIds.ToArray() }, unClass);
+            }
+            EngineStore.Set("GetBtnClassCount", new object[] { (uint)classes.Count });
+            EngineStore.Set("GetAllBtnClassIDList", new object[] { classes.ToArray(), (uint)classes.Count, (uint)classes.Count }, (uint)classes.Count);
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
 using DRAVAVEX.DorriNia;
@@ -28,14 +29,14 @@ namespace DorriNia.Tests
             System.Xml.XmlElement root = (System.Xml.XmlElement)doc.AppendChild(doc.CreateElement("DNApp")).AppendChild(doc.CreateElement("DneSvrMngr"));
             System.Xml.XmlElement sys = (System.Xml.XmlElement)root.AppendChild(doc.CreateElement(CSystemInfo.XML_ELE_ITEM_SYSTEM));
             ((System.Xml.XmlElement)sys.AppendChild(doc.CreateElement(CSystemInfo.XML_ELE_FOLDER_WEB_REPORT))).SetAttribute(CSystemInfo.XML_ATR_VALUE, P("web"));
-            new COptionInfo { ExcelFileKind = COptionInfo.EExcelFileKind.XLSX }.Save(doc, root);
+            new COptionInfo { ExcelFileKind = COptionInfo.EExcelFileKind.XLSX, UseMailDataAlert = COptionInfo.EUseMailAlert.YES }.Save(doc, root);
             doc.Save(P("srv/Server/Info/DneSvrMngr.def"));
             File.WriteAllText(P("srv/Server/dnepJobMngr.exe"), string.Empty);
             File.WriteAllText(P("srv/Server/dneLogViewer.exe"), string.Empty);
             Directory.CreateDirectory(P("out"));
             File.WriteAllText(P("sales.csv"), "支店,商品,売上,数量\r\n東京,りんご,100,4\r\n東京,みかん,30,3\r\n大阪,りんご,50,2\r\n", Encoding.UTF8);
             // the template list the engine stand-in reads: ID, type, name, row levels, column levels
-            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n", Encoding.UTF8);
+            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n4,TEIKEI_BUTTON,売上アラート,0,0,,高売上:売上>=100;大量:数量>=10\r\n", Encoding.UTF8);
         }
 
         public void Dispose()
@@ -78,6 +79,7 @@ namespace DorriNia.Tests
             string strExe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Part017Tests).Assembly.CodeBase).LocalPath), "dnepOutput.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} 20261213_1 \"{2}\" admin user", strExe, strKind, strParam)) { UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["TMPDIR"] = m_strDir;
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = P("reg");
             psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + P("eventlog");
             using (Process p = Process.Start(psi))
@@ -167,6 +169,22 @@ namespace DorriNia.Tests
             job.ExportWebReportDetailedInfo.Add(1, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/part.html"), DisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE });
             Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("WEBREPORT", job));
             Assert.Contains("東京", File.ReadAllText(P("web/Info/Part/1_1.pat"), Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
+        public void Alert_ConditionMet_WritesTheAlertResult()
+        {
+            // a scheduled run (the task) of an original-file job that also checks the alerts of template 4
+            CExportDataNatureInfo job = Job(new CExportDataNatureInfo(Sys));
+            job.PathExport = P("out/sales.dsf");
+            job.ParentProcessType = CJobInfo.EParentProcessType.Task;
+            job.ActionType = CExportDataNatureInfo.EActionType.ALL;
+            job.CheckTemplateInfo.Add(4, true);
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("DATANATURE", job));
+            string strResult = File.ReadAllText(Directory.GetFiles(m_strDir, "20261213_1_1.xml", SearchOption.AllDirectories).Single());
+            Assert.Contains("高売上", strResult);
+            Assert.Contains("りんご", strResult);
+            Assert.DoesNotContain("大量", strResult);
         }
 
         // ---- dispatch and error codes ----
