@@ -220,6 +220,30 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void MarginLine_MovesWhenDraggedInThePreview()
+        {
+            Field<CheckBox>(m_preview, "chkboxBlank").Checked = true;
+            Application.DoEvents();
+            PrintPreviewControl ppc = Field<PrintPreviewControl>(m_preview, "ppPreview");
+            MethodInfo down = typeof(CPrintForm).GetMethod("ppPreview_MouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo up = typeof(CPrintForm).GetMethod("ppPreview_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            int nY = ppc.ClientSize.Height / 2, nX = 0;
+            // along the middle of the page until the press lands on a vertical line (the left margin)
+            for (; nX < ppc.ClientSize.Width && !Field<bool>(m_preview, "m_fMouseDown"); nX++)
+            {
+                Cursor.Position = ppc.PointToScreen(new System.Drawing.Point(nX, nY));
+                down.Invoke(m_preview, new object[] { ppc, e });
+            }
+            Assert.True(Field<bool>(m_preview, "m_fMouseDown"));
+
+            Cursor.Position = ppc.PointToScreen(new System.Drawing.Point(nX + 20, nY));
+            up.Invoke(m_preview, new object[] { ppc, e });
+
+            Assert.Equal(SCPrintCommon.EColumnWidthType.OPTION, Field<CPrintSettingInfo>(m_preview, "m_PrintSettingInfo").AutoSize);
+        }
+
+        [Fact]
         public void Print_ToTheFilePrinterWritesAllPages()
         {
             string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
