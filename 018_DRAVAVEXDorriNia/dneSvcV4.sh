@@ -14,12 +14,12 @@ data="$(mkdir -p "${1:-$HOME/.dorrinia/server}" && cd "${1:-$HOME/.dorrinia/serv
 bin="$root/bin/${CONFIGURATION:-Debug}"
 reg="${MONO_REGISTRY_PATH:-/etc/mono/registry}"
 mkdir -p "$reg"
-cp -r "$root/011_DRAVAVEXDorriNia/registry/LocalMachine" "$reg/"
-cp -r "$here/registry/LocalMachine" "$reg/"
+cp -rn "$root/011_DRAVAVEXDorriNia/registry/LocalMachine" "$reg/"
+cp -rn "$here/registry/LocalMachine" "$reg/"
 key="$reg/LocalMachine/software/fenterex/datanature smart server/4.0.0.0"
 printf '<values>\n<value name="AppPath"\ntype="string">%s</value>\n</values>\n' "$data" > "$key/values.xml"
 mkdir -p "$data/Server/Info"
-for f in "$bin"/*; do ln -sfn "$f" "$data/Server/"; done
+for f in "$bin"/*; do [ -f "$f" ] && ln -sfn "$f" "$data/Server/"; done
 [ -f "$data/Server/Info/DneSvrMngr.xml" ] || sed "s|@DATA@|$data|g" "$here/server/DneSvrMngr.xml" > "$data/Server/Info/DneSvrMngr.xml"
 export MONO_IOMAP=all
 export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$HOME/.dorrinia/eventlog}"
