@@ -218,7 +218,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         // 機能
                         case (int)EParamOder.FuncKind:
-                            // A value that is not a known function kind becomes UnKnown. Execute
+                            // A value that is not a known function kind becomes INVALID. Execute
                             // then rejects it.
                             m_eFuncKind = (CJobInfo.EFuncKind)CCommon.ConvertString2Enum(strParams[nIndex], CJobInfo.EFuncKind.INVALID);
                             break;
@@ -329,7 +329,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                // The catch logs through m_SvrDataMngr.System and returns EXECUTE_INITIALIZE.
+                // The catch logs through m_SvrDataMngr.System and returns FAILED_LoadSystemInfo/EXCEPTION_LoadSystemInfo.
                 m_SvrDataMngr.System.WriteSystemLog(
                     60
                     , CLogInfo.EServerModuleName.dneSvrDataMngr
@@ -351,7 +351,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Loads system, option and security settings from one XML document, in that order.
             // Each part has its own error code, and the first failure stops the rest. Any
-            // exception gives EXECUTE_INITIALIZE.
+            // exception gives FAILED_LoadSystemInfo/EXCEPTION_LoadSystemInfo.
             try
             {
                 // システム情報格納XMLドキュメントオブジェクトの生成
@@ -406,7 +406,7 @@ namespace DRAVAVEX.DorriNia
             // Creates and configures the helper reader for output. It sets the temp folder and
             // size limits, chooses in-memory mode for MEMORY jobs, and creates the reader sized by
             // DataCount. It then sets import options: header on row 1, data from row 2, and up to
-            // 100 preview rows. An exception gives SETUP_CROSSJOB_BASE.
+            // 100 preview rows. An exception gives FAILED_InitHelperLeaderObject.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
@@ -484,7 +484,7 @@ namespace DRAVAVEX.DorriNia
         private CJobInfo.EErrCode_Execute PrologueReadTheSourceData(CExportFileInfo JobInfo, CImportHelper.ESourceFileType eSourceFileType)
         {
             // Registers the source file with the helper, waits until the helper has opened it, and
-            // remembers its FileInfo. Only an exception gives DATA_LOAD_PLOG.
+            // remembers its FileInfo. Only an exception gives FAILED_PrologueReadTheSourceData.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
@@ -555,7 +555,7 @@ namespace DRAVAVEX.DorriNia
             {
                 while (true)
                 {
-                    // A size of zero or less is reported as NG_NO_SOURCE with a warning, before
+                    // A size of zero or less is reported as NOT_FOUND_SOURCE with a warning, before
                     // the helper is created.
                     if (CCommonFile.GetFileSize(JobInfo.PathSource) <= 0)
                     {
@@ -690,7 +690,7 @@ namespace DRAVAVEX.DorriNia
                     , string.Format("ExecuteCommon でエラーが発生しました\r\n\r\n{0}", strExceptionMsg)
                     , 60);
 
-                // Any exception in the common setup is returned as BACKUP_DIR_OP_ERROR.
+                // Any exception in the common setup is returned as FAILED_ExecuteCommon.
                 eRet = CJobInfo.EErrCode_Execute.FAILED_ExecuteCommon;
             }
             return eRet;
@@ -702,7 +702,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         private CJobInfo.EErrCode_Execute CheckSorceDataInfo()
         {
-            // Fails with NG_NODATA when the helper holds no source records. Callers stop before
+            // Fails with ZERO_RECORD when the helper holds no source records. Callers stop before
             // running any template.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.SUCCESS;
             uint unSourceDataRec = CImportHelper.GetRecCountOfSrcData();
@@ -737,7 +737,7 @@ namespace DRAVAVEX.DorriNia
             // parameter or Prologue failure returns at once, without the end log or Epilogue.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
-            // A parsing exception gives EXECUTE_PARAM. Missing arguments are not rejected here;
+            // A parsing exception gives FAILED_CheckParams. Missing arguments are not rejected here;
             // they leave their fields at the defaults.
             if (!CheckParams(m_strParams))
                 return CJobInfo.EErrCode_Execute.FAILED_CheckParams;
@@ -750,7 +750,7 @@ namespace DRAVAVEX.DorriNia
             {
                 while (true)
                 {
-                    // An UnKnown or unsupported function kind gives EXECUTE_EXECUTE.
+                    // An INVALID or unsupported function kind gives INVALID_JOBINFO.
                     switch (m_eFuncKind)
                     {
                         // 【EDataNatureOut】オリジナルファイル保存
@@ -1130,7 +1130,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             if (JobInfo.ActionType != CExportDataNatureInfo.EActionType.FILE_OUTPUT)
                             {
-                                // The alert check's result replaces the Success reported above.
+                                // The alert check's result replaces the SUCCESS reported above.
                                 eRet = ExecuteAlertCheck(JobInfo);
                             }
                         }
@@ -1303,9 +1303,9 @@ namespace DRAVAVEX.DorriNia
         {
             // Builds the alert result for one template. It finds the condition-watch buttons that
             // are both effective and appropriate, then records, per button class, which buttons
-            // hit each of them. If there is no such watch, the method returns Success and adds
+            // hit each of them. If there is no such watch, the method returns SUCCESS and adds
             // nothing to alertResult. templateAlertResult is added to alertResult only when every
-            // helper call below succeeds. An exception is reported as ALARM_CHECK_EXCEPTION.
+            // helper call below succeeds. An exception is reported as FAILED_ExecuteAlertCheckByException.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.NOT_DEFINED;
 
             try
@@ -1393,8 +1393,8 @@ namespace DRAVAVEX.DorriNia
                 templateAlertResult.strTemplateName = cTemplateInfo.Name;
 
                 // This while(true) runs once and is left with break. A break before the end leaves
-                // eRet at Unknown, which the code below turns into ALARM_CHECK. eRet becomes
-                // Success only when every button class has been processed.
+                // eRet at NOT_DEFINED, which the code below turns into FAILED_ExecuteAlertCheck. eRet becomes
+                // SUCCESS only when every button class has been processed.
                 while (true)
                 {
                     #region 到達条件取得
@@ -1436,7 +1436,7 @@ namespace DRAVAVEX.DorriNia
                         break;
 
                     // Each button class is handled separately. Every break in this loop leaves i2
-                    // below unBtnClassCount, so the Success check after the loop fails.
+                    // below unBtnClassCount, so the SUCCESS check after the loop fails.
                     for (i2 = 0; i2 < unBtnClassCount; i2++)
                     {
                         #region 到達ボタン取得
@@ -1510,12 +1510,12 @@ namespace DRAVAVEX.DorriNia
                             }
                         }
                         // A failed class-name lookup leaves i3 below cnt, and this break ends the
-                        // class loop without Success.
+                        // class loop without SUCCESS.
                         if (i3 < cnt)
                             break;
                         #endregion
                     }
-                    // Success only when every class finished. The outer break follows in either
+                    // SUCCESS only when every class finished. The outer break follows in either
                     // case.
                     if (i2 == unBtnClassCount)
                         eRet = CJobInfo.EErrCode_Execute.SUCCESS;
@@ -1535,7 +1535,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    // Any partial failure is reported as ALARM_CHECK. The names already collected
+                    // Any partial failure is reported as FAILED_ExecuteAlertCheck. The names already collected
                     // are still logged.
                     eRet = CJobInfo.EErrCode_Execute.FAILED_ExecuteAlertCheck;
 
@@ -1676,7 +1676,7 @@ namespace DRAVAVEX.DorriNia
                     #endregion 変動形式の集計表を特定シートで出力（merge内の未作成データを補充）
 
                     // An empty detail list, after any additions, fails the job with
-                    // NG_OUTPUT_TEMPLATE before any backup runs.
+                    // NOT_FOUND_EXECUTE_THEME before any backup runs.
                     if (JobInfo.ExportExcelDetailedInfo.Count <= 0)
                     {
                         eRet = CJobInfo.EErrCode_Execute.NOT_FOUND_EXECUTE_THEME;
@@ -2119,7 +2119,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    // List failures report the same EXECUTE_EXCEL_CROSS code as cross failures.
+                    // List failures report the same FAILED_OutputCrossExcel code as cross failures.
                     eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcel;
 
                     WriteJobDetailedLog(
@@ -2532,7 +2532,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    // List CSV failures report the EXECUTE_CSV_CROSS code.
+                    // List CSV failures report the FAILED_OutputCrossCsv code.
                     eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossCsv;
 
                     WriteJobDetailedLog(
@@ -2944,7 +2944,7 @@ namespace DRAVAVEX.DorriNia
                 if (null == cPrintSettingInfo)
                 {
                     // A null settings object is turned into an exception, so it is logged and
-                    // returned as EXECUTE_PDF_EXCEPTION.
+                    // returned as FAILED_OutputCrossPdfByException.
                     throw new System.Exception("問題が検出されたため、テンプレート毎の設定情報の取得を中断しました。");
                 }
                 CDrawCrossMngr objCrossOutputMngr = new CDrawCrossMngr(cPrintSettingInfo);
@@ -3403,7 +3403,7 @@ namespace DRAVAVEX.DorriNia
         private CJobInfo.EErrCode_Execute OutputCrossHtml(CExportHtmlDetailedInfo cJobDetailedInfo)
         {
             // Writes one cross table as HTML. Hierarchy output is refused with
-            // EXECUTE_HTML_HIERARCHY.
+            // HTML_NOT_SUPPORT_NEW_SETTING.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
             try
@@ -3866,8 +3866,8 @@ namespace DRAVAVEX.DorriNia
                             {
 
                                 string strPath = string.Empty;
-                                // Success is set here, so a missing part below ends the branch as
-                                // a warning with Success still in eRet.
+                                // SUCCESS is set here, so a missing part below ends the branch as
+                                // a warning with SUCCESS still in eRet.
                                 eRet = CJobInfo.EErrCode_Execute.SUCCESS;
 
                                 // 出力処理の共通処理
@@ -3954,7 +3954,7 @@ namespace DRAVAVEX.DorriNia
                                 if (!CreateCndInputAreaFiles(JobInfo.JobID, webBtnInfo, m_SvrDataMngr.System.FolderWebBtnSrc, Path.GetFileNameWithoutExtension(strPath)))
                                 {
                                     // Any of the three condition-input files failing ends the job
-                                    // with EXECUTE_OUTPUT.
+                                    // with FAILED_OutputWebReport.
                                     WriteJobDetailedLog(
                                         "エラー"
                                         , "条件入力領域に関するファイルの生成でエラーが発生した為、Webレポート出力を中断します。"
@@ -4015,7 +4015,7 @@ namespace DRAVAVEX.DorriNia
                                 }
                                 #endregion 変動形式の集計表を作成(ディレクトリ相違前提なので移動で問題なし)
 
-                                // No detail entries means NG_OUTPUT_TEMPLATE. There is no backup
+                                // No detail entries means NOT_FOUND_EXECUTE_THEME. There is no backup
                                 // step in this job.
                                 if (JobInfo.ExportWebReportDetailedInfo.Count <= 0)
                                 {
@@ -4547,8 +4547,8 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        // Web report part failures reuse the EXECUTE_EXCEL_CROSS code.
-                        eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcel;
+                        // Web report part failures report FAILED_OutputWebReport.
+                        eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReport;
 
                         WriteJobDetailedLog(
                             "エラー"
@@ -4563,7 +4563,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception Exc)
             {
-                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputCrossExcelByException;
+                eRet = CJobInfo.EErrCode_Execute.FAILED_OutputWebReportByException;
 
                 WriteJobDetailedLog(
                     "エラー"
@@ -4648,7 +4648,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         private CJobInfo.EErrCode_Execute LoadPageSettingInfo()
         {
-            // Reads the page settings XML. A missing file returns SETUP_ONLINE_FILE_OPEN_ERR
+            // Reads the page settings XML. A missing file returns NOT_FOUND_PathPageSetting
             // without a log line.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
 
