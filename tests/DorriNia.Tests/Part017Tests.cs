@@ -190,6 +190,19 @@ namespace DorriNia.Tests
         // ---- dispatch and error codes ----
 
         [Fact]
+        public void Alert_FileOutputOnlyJob_ChecksNoAlert()
+        {
+            CExportDataNatureInfo job = Job(new CExportDataNatureInfo(Sys));
+            job.PathExport = P("out/sales.dsf");
+            job.ParentProcessType = CJobInfo.EParentProcessType.Task;
+            job.ActionType = CExportDataNatureInfo.EActionType.FILE_OUTPUT;
+            job.CheckTemplateInfo.Add(4, true);
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("DATANATURE", job));
+            Assert.True(File.Exists(P("out/sales.dsf")));
+            Assert.Empty(Directory.GetFiles(m_strDir, "20261213_1_1.xml", SearchOption.AllDirectories));
+        }
+
+        [Fact]
         public void UnknownKind_IsAnInvalidJob()
         {
             CExportDataNatureInfo job = Job(new CExportDataNatureInfo(Sys));
