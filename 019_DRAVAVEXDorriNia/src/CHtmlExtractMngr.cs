@@ -61,12 +61,12 @@ namespace DRAVAVEX.DorriNia
                 cHtml.SetBodyClassName(STR_BODY_CLASS_NAME);
                 // Item-name pages are written to a subfolder next to the output file but linked by
                 // a relative folder name, so the detail page must stay beside that subfolder.
-                cHtml.CsvItemNameHtmFolder = Path.Combine(Path.GetDirectoryName(strHTMLPath), SCHtmlDefine.STR_CSV_ITEMNAME_HTML_DIRECTORY);
-                cHtml.CsvItemNameHtmlLinkFolder = SCHtmlDefine.STR_CSV_ITEMNAME_HTML_DIRECTORY;
-                cHtml.CSSLinkPath = SCHtmlDefine.GetCSSFileLinkPath(SCHtmlDefine.ID_CSS_PATH_INDEX_EXTRACT);
+                cHtml.CsvItemNameHtmFolder = Path.Combine(Path.GetDirectoryName(strHTMLPath), SCHtmlDefine.STR_FOLDER_CSV);
+                cHtml.CsvItemNameHtmlLinkFolder = SCHtmlDefine.STR_FOLDER_CSV;
+                cHtml.CSSLinkPath = SCHtmlDefine.GetCSSFileLinkPath((int)SCHtmlDefine.ECSSFileType.COMMON);
                 cHtml.SetTitle(STR_HTML_TITLE);
                 CHeadLine cHeadLineTitle = new CHeadLine(CHeadLine.EHeadLineType.H1, string.Format("-{0}-", STR_HEADER));
-                cHeadLineTitle.SetClassName(CHtml.STR_CLASS_NAME_TITLE);
+                cHeadLineTitle.SetClassName(SCHtmlDefine.STR_CLASSNAME_TITLE);
                 cHtml.AddBody( cHeadLineTitle );
 
                 CHtmlConverter cHtmlConv = new CHtmlConverter();  // HTML Converter Class.
@@ -82,7 +82,7 @@ namespace DRAVAVEX.DorriNia
                     // A failed read leaves the manager null and the structs empty; CreateHTML then
                     // reads ModeType from it and throws, and the catch there writes an error
                     // message into the page.
-                    bIsReadEcox = cHtmlConv.GetSqlInformation(cJobInfo.PathSpx, ref cSQLInformationMngr, ref sDataBaseInfo, ref sConnectInfo);
+                    bIsReadEcox = cHtmlConv.GetSqlInformation(cJobInfo.PathSpx, out cSQLInformationMngr, out sDataBaseInfo, out sConnectInfo);
                     // ジョブ詳細書き込み
                     CHtmlExtractJob cHtmlJob = new CHtmlExtractJob(cJobInfo);
                     // All jobs are written into one CHtml, which is why every section anchor
@@ -96,8 +96,8 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // フッター
-                CSpan cSpanCopyRight = new CSpan(SCHtmlDefine.STR_COPY_RIGHT_STRING);
-                cSpanCopyRight.SetClassName( CHtml.STR_CLASS_NAME_COPYRIGHT );
+                CSpan cSpanCopyRight = new CSpan(SCHtmlDefine.STR_COPYRIGHT);
+                cSpanCopyRight.SetClassName( SCHtmlDefine.STR_CLASSNAME_COPYRIGHT );
                 cHtml.AddBody(cSpanCopyRight);
 
                 // HTMLファイルを出力する。

@@ -106,7 +106,7 @@ namespace DRAVAVEX.DorriNia
                 this.SetJobTable( cHtml, cHtmlOption, fIsReadEcox, cSQLInformationMngr, sDataBaseInfo, sConnectInfo );
 
                 // フッター
-                CList cFooterRule = new CList( CList.EListType.UnNumber );
+                CList cFooterRule = new CList( CList.EListType.UL );
                 cFooterRule.SetClassName( "Footer" );
                 // 先頭に戻るへのリンクを作成
                 CAHref cPageTop = new CAHref("#" + String.Format(STR_FORMAT_NO, this.m_cJobInfo.JobID), "先頭へ");
@@ -136,7 +136,7 @@ namespace DRAVAVEX.DorriNia
             bool fResult=false;
             try
             {
-                CList cContentsList = new CList( CList.EListType.UnNumber );
+                CList cContentsList = new CList( CList.EListType.UL );
                 cContentsList.SetClassName( "Contentslist" );
 
                 // Section anchors take the form "JobID-sectionID", e.g. job 12's SQL section is
@@ -155,12 +155,12 @@ namespace DRAVAVEX.DorriNia
                     // A mode other than EditMode or SQLMode gets only the DBMS link.
                     switch (eModeType)
                     {
-                        case SCDBAccessCommon.EModeType.EditMode:
+                        case SCDBAccessCommon.EModeType.UI_MODE:
                             cContentsList.Add(cAHrefSelectTable.CreateHyperLink());
                             cContentsList.Add(cAHrefExportColumns.CreateHyperLink());
                             cContentsList.Add(cAHrefSQL.CreateHyperLink());
                             break;
-                        case SCDBAccessCommon.EModeType.SQLMode:
+                        case SCDBAccessCommon.EModeType.SQL_MODE:
                             cContentsList.Add(cAHrefSQL.CreateHyperLink());
                             break;
                     }
@@ -204,7 +204,7 @@ namespace DRAVAVEX.DorriNia
                     // other mode shows only the DBMS section.
                     switch ( cSQLInformationMngr.ModeType )
                     {
-                        case SCDBAccessCommon.EModeType.EditMode:
+                        case SCDBAccessCommon.EModeType.UI_MODE:
                             
 
                             // 対象テーブル
@@ -217,7 +217,7 @@ namespace DRAVAVEX.DorriNia
                             SetSQLTable( cHtml, cSQLInformationMngr.ExeSentence );
                             break;
 
-                        case SCDBAccessCommon.EModeType.SQLMode:
+                        case SCDBAccessCommon.EModeType.SQL_MODE:
                             // SQL文
                             SetSQLTable(cHtml, cSQLInformationMngr.ExeSentence);
                             break;
@@ -271,7 +271,7 @@ namespace DRAVAVEX.DorriNia
                     // Mode and start step rows exist only when the condition file was read,
                     // because they come from its contents.
                     dicCell.Add( STR_MODE, SCHtmlDefine.HtmlEncode(eModeType.ConvertString()) );
-                    if (eModeType == SCDBAccessCommon.EModeType.EditMode)
+                    if (eModeType == SCDBAccessCommon.EModeType.UI_MODE)
                     {
                         dicCell.Add(STR_START_STEP, SCHtmlDefine.HtmlEncode(eFormType.ConvertString()));
                     }
@@ -379,19 +379,19 @@ namespace DRAVAVEX.DorriNia
                 // connection type, such as ODBC, shows only the common rows.
                 switch (sConnectInfo.ConnectType)
                 {
-                    case SCDBAccessCommon.EConnectType.OracleDirect:
+                    case SCDBAccessCommon.EConnectType.Oracle:
                         dicCell.Add(STR_HOST_NAME, SCHtmlDefine.HtmlEncode(sConnectInfo.OracleHostName));
                         dicCell.Add(STR_PORT_NUMBER, SCHtmlDefine.HtmlEncode(sConnectInfo.OraclePortNumber));
                         dicCell.Add(STR_FRAMEWORK_VIRSION, SCHtmlDefine.HtmlEncode(sDataBaseInfo.FrameworkVersion));
                         break;
 
-                    case SCDBAccessCommon.EConnectType.SQLServerDirect:
+                    case SCDBAccessCommon.EConnectType.SQLServer:
                         dicCell.Add(STR_SQL_SERVER_NAME, SCHtmlDefine.HtmlEncode(sConnectInfo.SqlServerName));
                         dicCell.Add(STR_SQL_SERVER_DATABASE_NAME, SCHtmlDefine.HtmlEncode(sConnectInfo.SqlDataBaseName));
                         dicCell.Add(STR_FRAMEWORK_VIRSION, SCHtmlDefine.HtmlEncode(sDataBaseInfo.FrameworkVersion));
                         break;
 
-                    case SCDBAccessCommon.EConnectType.DB2Direct:
+                    case SCDBAccessCommon.EConnectType.DB2:
                         dicCell.Add(STR_DB2_SERVER_NAME, SCHtmlDefine.HtmlEncode(sConnectInfo.DB2ServerName));
                         dicCell.Add(STR_DB2_DATABASE_NAME, SCHtmlDefine.HtmlEncode(sConnectInfo.DB2DataBaseName));
                         dicCell.Add(STR_FRAMEWORK_VIRSION, SCHtmlDefine.HtmlEncode(sDataBaseInfo.FrameworkVersion));
@@ -590,10 +590,10 @@ namespace DRAVAVEX.DorriNia
             string strConvertString = "";
             switch (eModeType)
             {
-                case SCDBAccessCommon.EModeType.EditMode:
+                case SCDBAccessCommon.EModeType.UI_MODE:
                     strConvertString = STR_UI_MODE;
                     break;
-                case SCDBAccessCommon.EModeType.SQLMode:
+                case SCDBAccessCommon.EModeType.SQL_MODE:
                     strConvertString = STR_SQL_MODE;
                     break;
                 // An unknown mode returns an empty string, so the mode cell is left blank.
@@ -613,19 +613,19 @@ namespace DRAVAVEX.DorriNia
             string strConvertString = "";
             switch (eFormType)
             {
-                case SCDBAccessCommon.EFormType.Step1Form:
+                case SCDBAccessCommon.EFormType.STEP1:
                     strConvertString = STR_STEP1;
                     break;
-                case SCDBAccessCommon.EFormType.Step2Form:
+                case SCDBAccessCommon.EFormType.STEP2:
                     strConvertString = STR_STEP2;
                     break;
-                case SCDBAccessCommon.EFormType.Step3Form:
+                case SCDBAccessCommon.EFormType.STEP3:
                     strConvertString = STR_STEP3;
                     break;
-                case SCDBAccessCommon.EFormType.Step4Form:
+                case SCDBAccessCommon.EFormType.STEP4:
                     strConvertString = STR_STEP4;
                     break;
-                case SCDBAccessCommon.EFormType.Step5Form:
+                case SCDBAccessCommon.EFormType.STEP5:
                     strConvertString = STR_STEP5;
                     break;
                 // An unknown step returns an empty string, so the start step cell is left blank.
