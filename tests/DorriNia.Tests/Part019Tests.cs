@@ -80,6 +80,16 @@ namespace DorriNia.Tests
             return list;
         }
 
+        /// <summary>The system as the server manager has it: the system file loaded.</summary>
+        private static CSystemInfo LoadedSystem()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            XmlDocument def = new XmlDocument();
+            def.Load(s.PathSystemFile);
+            Assert.True(s.Load(def));
+            return s;
+        }
+
         /// <summary>A tree node in a tree, as the server manager's tree holds them (FullPath needs the tree).</summary>
         private static TreeNode Node(string strName)
         {
@@ -356,6 +366,53 @@ namespace DorriNia.Tests
             Assert.True(waha.GetJobPathByID(9, sb, 260));
             Assert.Equal("\\Repo\\jobB", sb.ToString());
             Assert.False(waha.GetJobPathByID(8, sb, 260));
+        }
+
+        [Fact]
+        public void RegistrationInfoHtml_ForJobsUsersAndSchedules_WritesIndexHtml()
+        {
+            CSystemInfo s = LoadedSystem();
+            CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s, Option = new COptionInfo() };
+            mngr.JobInfo.Add(21, new CUserInfo { JobID = 21, Name = "user21", SystemInfo = s });
+            mngr.JobInfo.Add(22, new CExportCsvInfo(s) { JobID = 22, Name = "csvjob22", FullPath = @"DataNatureの管理\ジョブ設定\CSVファイル出力設定\月次\csvjob22" });
+            mngr.JobInfo.Add(23, new CSchedulingInfo(s) { JobID = 23, Name = "sched23", FullPath = @"DataNatureの管理\スケジュール運用設定\sched23" });
+            CHtmlOption option = new CHtmlOption { IsCreateUser = true, IsCreateCSV = true, IsCreateSchedule = true };
+            string strDir = Path.Combine(m_strRoot, "reg");
+
+            Assert.True(new CHtmlMngr().CreateHtml(strDir, mngr, option));
+            Assert.True(File.Exists(Path.Combine(strDir, "index.html")));
+            System.Text.Encoding sjis = System.Text.Encoding.GetEncoding(932);
+            Assert.Contains("user21", File.ReadAllText(Path.Combine(strDir, "User", "List.html"), sjis));
+            Assert.Contains("csvjob22", File.ReadAllText(Path.Combine(strDir, "ExportCsv", "List.html"), sjis));
+            Assert.Contains("sched23", File.ReadAllText(Path.Combine(strDir, "Schedule", "List.html"), sjis));
+        }
+
+        [Fact]
+        public void Dne3Folder_ExternalAppJob_IsConvertedAndRegistered()
+        {
+            CSystemInfo s = LoadedSystem();
+            s.FolderLog = Path.Combine(m_strRoot, "Log");
+            string strDne3 = Path.Combine(m_strRoot, "dne3");
+            Directory.CreateDirectory(strDne3);
+            File.WriteAllText(Path.Combine(strDne3, "ExApp.de3"),
+                "[Head]\r\nRecCount=2\r\n[Data1]\r\nState=0\r\nProcess=backup\r\nPathApp=C:\\tools\\bk.exe\r\nParam=\"-all\"\r\n" +
+                "TableCountSuccess=1\r\n[Success1]\r\nRetuenCode1=0\r\n[Data2]\r\nState=1\r\nProcess=deleted\r\n");
+            CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s };
+            TreeView tree = new TreeView();
+            tree.Nodes.Add("Root_UI", "Root_UI").Nodes.Add("JobSetting", "JobSetting").Nodes.Add("Root_ExApp", "Root_ExApp");
+
+            CDne3ConvertMngr conv = new CDne3ConvertMngr(strDne3, mngr, tree);
+            conv.Load();
+            conv.Convert();
+            conv.Register();
+            conv.CloseLog();
+
+            CExAppInfo job = mngr.JobInfo.Values.OfType<CExAppInfo>().Single();
+            Assert.Equal("backup", job.Name);
+            Assert.Equal("-all", job.ExecuteProgram.Parameter);
+            Assert.Equal("0", job.RetuenCodeSuccess.Single().Explanation);
+            Assert.Equal("DNE3.2", tree.Nodes["Root_UI"].Nodes["JobSetting"].Nodes["Root_ExApp"].Nodes[0].Text);
+            Assert.True(File.Exists(conv.PathLog));
         }
     }
 }
