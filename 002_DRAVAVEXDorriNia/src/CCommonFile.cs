@@ -716,7 +716,7 @@ namespace DRAVAVEX.DorriNia
 
             if (IsLastYenMark(strBuffer) == false)
             {
-                strBuffer = strValue + "\\";
+                strBuffer = strValue + Path.DirectorySeparatorChar;   // "\\" on Windows
             }
 
             return strBuffer;
@@ -746,7 +746,7 @@ namespace DRAVAVEX.DorriNia
             // Null or empty input counts as having no trailing backslash.
             if (!string.IsNullOrEmpty(strValue))
             {
-                if (strValue[strValue.Length - 1].CompareTo('\\') != 0)
+                if (strValue[strValue.Length - 1].CompareTo('\\') != 0 && strValue[strValue.Length - 1] != Path.DirectorySeparatorChar)
                 {
                     fResult = false;
                 }
