@@ -299,6 +299,18 @@ namespace DRAVAVEX.DorriNia
                 : ex.Message;
             SCMessageBoxWrapper.ShowMsgBoxError(strMessage, string.Empty, ex);
         }
+
+        /// <summary>
+        /// 不正な処理の例外のサーバー向けメッセージ (画面は出さない)。
+        /// 不正な処理 (SEHException) のときだけ true、それ以外は false (呼び出し側が例外を書式化する)
+        /// </summary>
+        public static bool GetLastExceptionMessageForServer(Exception ex, out string strMessage)
+        {
+            strMessage = string.Empty;
+            if (!(ex is SEHException)) return false;
+            strMessage = "システム上の問題が検出されました。\r\n" + ex.Message;
+            return true;
+        }
         #endregion
 
         #region 環境
@@ -370,6 +382,22 @@ namespace DRAVAVEX.DorriNia
                 cFont = cNext;
             }
             return cFont;
+        }
+
+        /// <summary>画面の DPI を Graphics から取る（CalcDpiPixel が使う）</summary>
+        public static void InitDpiRate(Graphics g)
+        {
+            s_fDpiX = g.DpiX;
+        }
+
+        /// <summary>PropertyGrid の項目名の列幅を nWidth にする（グリッドの MoveSplitterTo、無い実装では何もしない）</summary>
+        public static void MoveSplitter(System.Windows.Forms.PropertyGrid grid, int nWidth)
+        {
+            const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            System.Reflection.FieldInfo fi = typeof(System.Windows.Forms.PropertyGrid).GetField("gridView", bf) ?? typeof(System.Windows.Forms.PropertyGrid).GetField("property_grid_view", bf);
+            object view = fi == null ? null : fi.GetValue(grid);
+            System.Reflection.MethodInfo mi = view == null ? null : view.GetType().GetMethod("MoveSplitterTo", bf);
+            if (mi != null) mi.Invoke(view, new object[] { nWidth });
         }
 
         /// <summary>96dpi 基準のピクセル数を画面の DPI に合わせる</summary>
@@ -577,6 +605,12 @@ namespace DRAVAVEX.DorriNia
             return "日月火水木金土".Substring((int)eDayOfWeek, 1);
         }
 
+        /// <summary>Windows のエラーコードの説明文 (認証失敗の理由表示)</summary>
+        public static string FormatMessage(int nErrorCode)
+        {
+            return new System.ComponentModel.Win32Exception(nErrorCode).Message;
+        }
+
         /// <summary>
         /// 列挙型の表示名 (EnumDisplayName) または名前に一致する値を返す。見つからなければ false。
         /// </summary>
@@ -660,5 +694,14 @@ namespace DRAVAVEX.DorriNia
             }
         }
         #endregion
+
+        /// <summary>単位調整の文字列 (集計表の単位)。なければ false</summary>
+        public static bool GetUsedUnitAdjustString(CImportHelper.ESumTable eSumTable, ref string strUnitName, ref int iScale)
+        {
+            IntPtr pUnit;
+            if (!CImportHelper.hsmGetUsedUnitAdjustString(eSumTable, out pUnit, ref iScale) || pUnit == IntPtr.Zero) return false;
+            strUnitName = Marshal.PtrToStringAnsi(pUnit);
+            return true;
+        }
     }
 }

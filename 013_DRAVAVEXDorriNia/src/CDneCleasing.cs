@@ -1,7 +1,4 @@
 using System;
-using Common;
-using ServerDataManager;
-using CleansingManager;
 
 namespace DRAVAVEX.DorriNia {
     /// <summary>
@@ -97,13 +94,13 @@ namespace DRAVAVEX.DorriNia {
                     // point are not recorded anywhere.
                     SCLog.WriteJobDetailedLog(m_LogClient,
                                             strStatus,
-                                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.SCDataCleansing, typeof(CLogInfo.EServerModuleName)),
+                                            CCommon.GetEnumMessage(CLogInfo.EServerModuleName.dnepDataProc, typeof(CLogInfo.EServerModuleName)),
                                             strSummary,
                                             nLevelExport);
                 } catch (Exception e1) {
                     // A failure of the job log must not stop the job, so the summary goes to the
                     // Windows event log instead.
-                    CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, string.Format("ジョブ詳細ログの出力に失敗しました。\r\n\r\n{0}\r\n\r\n{1}", strSummary, CEventLog.MakeExceptionMessage(e1)));
+                    CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, string.Format("ジョブ詳細ログの出力に失敗しました。\r\n\r\n{0}\r\n\r\n{1}", strSummary, CEventLog.MakeExceptionMessage(e1)), 0, 0);
                 }
             }
 
@@ -116,7 +113,7 @@ namespace DRAVAVEX.DorriNia {
         /// <returns></returns>
         public int Execute() {
             //戻り値として返すエラーコードの初期化
-            CJobInfo.EErrCode_Execute nRetCode = CJobInfo.EErrCode_Execute.Unknown;
+            CJobInfo.EErrCode_Execute nRetCode = CJobInfo.EErrCode_Execute.NOT_DEFINED;
             //DNE掃除機の処理開始。
             try {
                 //システム情報を取得
@@ -125,16 +122,16 @@ namespace DRAVAVEX.DorriNia {
                 //切替ファイルの読込
                 CCleansingInfo cSituationInfo = new CCleansingInfo(this.m_SystemInfo);
 
-                // If the file cannot be read, nothing runs and Unknown is returned.
+                // If the file cannot be read, nothing runs and NOT_DEFINED is returned.
                 if (cSituationInfo.ReadParamFile(this.m_strPathParam)) {                                //切替ファイルを読み込んだなら
 
                     // ジョブログ用インスタンスの作成
                     this.m_LogClient = SCLog.ConnectJobDetailedLog(cSituationInfo.JobExecuteID, CCommonFile.GetLoggingTcpURI());
                     // Without a job log there is nowhere to report progress, so the step stops
-                    // with FatalError and records it in the event log.
+                    // with FAILED_OpenJobDetailedLog and records it in the event log.
                     if (this.m_LogClient == null) {
-                        nRetCode = CJobInfo.EErrCode_Execute.FatalError;
-                        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CCommon.GetEnumMessage(nRetCode, typeof(CJobInfo.EErrCode_Execute)));
+                        nRetCode = CJobInfo.EErrCode_Execute.FAILED_OpenJobDetailedLog;
+                        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CCommon.GetEnumMessage(nRetCode, typeof(CJobInfo.EErrCode_Execute)), 0, 0);
                         return (int)nRetCode;
                     }
 
@@ -158,7 +155,7 @@ namespace DRAVAVEX.DorriNia {
                     }
 
                     //掃除機実行
-                    SCCleaningExport.ERetValue ret = SCCleaningExport.ERetValue.Error;
+                    SCCleaningExport.ERetValue ret = SCCleaningExport.ERetValue.FAILED;
                     // A start from the client shows no progress dialog. Every other parent type
                     // shows one.
                     if (cSituationInfo.ParentProcessType == CJobInfo.EParentProcessType.Other) {  // DNE Client からの起動 : プログレスバーを表示しない
@@ -169,24 +166,24 @@ namespace DRAVAVEX.DorriNia {
                     ret = SCCleaningExport.Execute(cDataCleaningInfo);
                     PugLog("情報", String.Format("SCCleaningExport.Execute の戻り値: {0}", ret), 100);
 
-                    // Any return value other than these three leaves nRetCode at Unknown.
+                    // Any return value other than these three leaves nRetCode at NOT_DEFINED.
                     switch (ret) {
-                        case SCCleaningExport.ERetValue.Success:        // 正常終了
-                            nRetCode = CJobInfo.EErrCode_Execute.OK;
+                        case SCCleaningExport.ERetValue.SUCCESS:        // 正常終了
+                            nRetCode = CJobInfo.EErrCode_Execute.SUCCESS;
                             break;
-                        case SCCleaningExport.ERetValue.Error:          // エラー
-                            nRetCode = CJobInfo.EErrCode_Execute.Error;
+                        case SCCleaningExport.ERetValue.FAILED:          // エラー
+                            nRetCode = CJobInfo.EErrCode_Execute.FAILED_JOB_EXECUTE;
                             break;
-                        case SCCleaningExport.ERetValue.Cancel:
-                            nRetCode = CJobInfo.EErrCode_Execute.Cancel;
+                        case SCCleaningExport.ERetValue.CANCEL:
+                            nRetCode = CJobInfo.EErrCode_Execute.CANCEL_DataCleansing;
                             break;
                     }
                 }
             } catch (Exception e) {
-                // An exception leaves nRetCode at the value it held when thrown, normally Unknown.
+                // An exception leaves nRetCode at the value it held when thrown, normally NOT_DEFINED.
                 this.PugLog("エラー", CEventLog.MakeExceptionMessage("dneCleasing.exe で例外が発生しました。", e), 100);
             } finally {
-                // Runs on every exit, including the FatalError return, where no client exists and
+                // Runs on every exit, including the FAILED_OpenJobDetailedLog return, where no client exists and
                 // so nothing is written.
                 this.PugLog("情報", "dneCleasing.exe が終了しました。", 100);
             }

@@ -115,17 +115,36 @@ namespace DRAVAVEX.DorriNia
             get { return m_listPublicFolderInfo; }
         }
 
+        /// <summary>
+        /// Mono: ServiceController cannot see a service run by mono-service, so the running service is asked
+        /// itself over its IPC endpoint (a call that changes nothing; it throws when no service listens).
+        /// </summary>
+        private bool IsServiceAnswering()
+        {
+            try
+            {
+                m_RemoteObjectForSvc.GetAuthority(0);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                // Only a failed connection means no service; an exception thrown inside it is an answer.
+                return !(ex is System.Runtime.Remoting.RemotingException || ex is System.IO.IOException || ex is System.Net.Sockets.SocketException);
+            }
+        }
+
 	    public ServiceControllerStatus ServiceStatus
         {
 		    get
 		    {
                 try
                 {
-                    return SCLog.GetServiceStatus("DataNature Service v4");
+                    ServiceControllerStatus eStatus = SCLog.GetServiceStatus("DataNature Service v4");
+                    return eStatus != ServiceControllerStatus.Running && IsServiceAnswering() ? ServiceControllerStatus.Running : eStatus;
                 }
                 catch (Exception)
 			    {
-			        return ServiceControllerStatus.Stopped;
+			        return IsServiceAnswering() ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
 			    }
 		    }
         }
