@@ -309,43 +309,13 @@ namespace DorriNia.Tests
             }
         }
 
+        /// <summary>
+        /// The viewer's jobs in one session (the form runs its message loop once per test process under Mono):
+        /// each kind picked in the tree lists its entries (the system log up to the checked level only); a job's
+        /// detailed trace loads; a date range of each kind is exported to CSV through the output dialog.
+        /// </summary>
         [Fact]
-        public void EachKind_PickedInTheTree_ListsItsEntries()
-        {
-            List<Func<bool>> steps = new List<Func<bool>>();
-            foreach (var kind in new[] { Tuple.Create(CDneLogViewerFrm.ELogKind.USER_ACCESS, "lvUserAccessLog", "m_UserAccessLogDataMngr"),
-                Tuple.Create(CDneLogViewerFrm.ELogKind.SYSTEM, "lvSystemLog", "m_SystemLogDataMngr"), Tuple.Create(CDneLogViewerFrm.ELogKind.JOB, "lvJobLog", "m_JobLogDataMngr"),
-                Tuple.Create(CDneLogViewerFrm.ELogKind.OPERATION, "lvOperationLog", "m_OperationLogDataMngr"),
-                Tuple.Create(CDneLogViewerFrm.ELogKind.FILE_ACCESS, "lvFileAccessLog", "m_FileAccessLogDataMngr") })
-            {
-                steps.Add(() => Pick(kind.Item1));
-                steps.Add(() => Listed(kind.Item2) && Get<CLogViewerDataMngr>(m_Frm, kind.Item3).ListViewItemInfo
-                    .Any(i => i.Tag.GetType().GetProperties().Any(pi => pi.PropertyType == typeof(string) && ((string)pi.GetValue(i.Tag) ?? "").Contains(m_Env.Mark))));
-            }
-            Run(steps.ToArray());
-            Assert.Equal("管理者: ログビューアー", m_Frm.Text);
-            // the system log shows levels up to the one checked (standard, 60): the level-90 entry stays out
-            Assert.DoesNotContain(Get<CLogViewerDataMngr>(m_Frm, "m_SystemLogDataMngr").ListViewItemInfo, i => ((CSystemLogInfo)i.Tag).Summary.Contains("detailed " + m_Env.Mark));
-        }
-
-        [Fact]
-        public void JobDetail_ShowsTheJobsTrace()
-        {
-            CJobLogDetailedViewerDlg dlg = null;
-            Run(() => Pick(CDneLogViewerFrm.ELogKind.JOB), () => Listed("lvJobLog"), () =>
-            {
-                CJobLogInfo job = (CJobLogInfo)Get<CLogViewerDataMngr>(m_Frm, "m_JobLogDataMngr").ListViewItemInfo.First(i => ((CJobLogInfo)i.Tag).Summary.Contains(m_Env.Mark)).Tag;
-                // the link's path, with the folder separator of this system
-                string strPath = Path.Combine(m_Env.FolderLog, job.LinkJobDetailedInfo.Replace('\\', Path.DirectorySeparatorChar));
-                dlg = new CJobLogDetailedViewerDlg(strPath, job, Get<ImageList>(m_Frm, "imglistResultIcons"));
-                dlg.Show();
-                return true;
-            }, () => Get<ListView>(dlg, "lvJobLogDetailed").Items.Count + Get<ListView>(dlg, "lvJobLogDetailed").VirtualListSize >= 2);
-            dlg.Dispose();
-        }
-
-        [Fact]
-        public void Export_DateRangeOfEachKind_WritesCsv()
+        public void Session_ListsEachKind_ShowsJobDetail_ExportsEachKindToCsv()
         {
             string strOut = Path.Combine(m_Env.Root, "out");
             Directory.CreateDirectory(strOut);
@@ -363,7 +333,38 @@ namespace DorriNia.Tests
                 answers.Add(On(BOX, box => Press(box, "No")));   // 出力結果を表示しますか？
             }
             answers.Add(On("COutputLogDlg", dlg => Press(dlg, "キャンセル")));
-            Run(() => { Answer(answers.ToArray()); return Click("tsmiOutputTxt"); });
+
+            List<Func<bool>> steps = new List<Func<bool>>();
+            foreach (var kind in new[] { Tuple.Create(CDneLogViewerFrm.ELogKind.USER_ACCESS, "lvUserAccessLog", "m_UserAccessLogDataMngr"),
+                Tuple.Create(CDneLogViewerFrm.ELogKind.SYSTEM, "lvSystemLog", "m_SystemLogDataMngr"), Tuple.Create(CDneLogViewerFrm.ELogKind.OPERATION, "lvOperationLog", "m_OperationLogDataMngr"),
+                Tuple.Create(CDneLogViewerFrm.ELogKind.FILE_ACCESS, "lvFileAccessLog", "m_FileAccessLogDataMngr"), Tuple.Create(CDneLogViewerFrm.ELogKind.JOB, "lvJobLog", "m_JobLogDataMngr") })
+            {
+                steps.Add(() => Pick(kind.Item1));
+                steps.Add(() => Listed(kind.Item2) && Get<CLogViewerDataMngr>(m_Frm, kind.Item3).ListViewItemInfo
+                    .Any(i => i.Tag.GetType().GetProperties().Any(pi => pi.PropertyType == typeof(string) && ((string)pi.GetValue(i.Tag) ?? "").Contains(m_Env.Mark))));
+            }
+            int nDetail = 0;
+            steps.Add(() =>
+            {
+                CJobLogInfo job = (CJobLogInfo)Get<CLogViewerDataMngr>(m_Frm, "m_JobLogDataMngr").ListViewItemInfo.First(i => ((CJobLogInfo)i.Tag).Summary.Contains(m_Env.Mark)).Tag;
+                // the link's path, with the folder separator of this system
+                string strPath = Path.Combine(m_Env.FolderLog, job.LinkJobDetailedInfo.Replace('\\', Path.DirectorySeparatorChar));
+                using (CJobLogDetailedViewerDlg dlg = new CJobLogDetailedViewerDlg(strPath, job, Get<ImageList>(m_Frm, "imglistResultIcons")))
+                {
+                    // what the dialog's Load does
+                    typeof(CJobLogDetailedViewerDlg).GetMethod("LoadJobLogDetailed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { strPath });
+                    ListView lvDetail = Get<ListView>(dlg, "lvJobLogDetailed");
+                    nDetail = lvDetail.Items.Count + lvDetail.VirtualListSize;
+                }
+                return true;
+            });
+            steps.Add(() => { Answer(answers.ToArray()); return Click("tsmiOutputTxt"); });
+            Run(steps.ToArray());
+
+            Assert.Equal("管理者: ログビューアー", m_Frm.Text);
+            // the system log shows levels up to the one checked (standard, 60): the level-90 entry stays out
+            Assert.DoesNotContain(Get<CLogViewerDataMngr>(m_Frm, "m_SystemLogDataMngr").ListViewItemInfo, i => ((CSystemLogInfo)i.Tag).Summary.Contains("detailed " + m_Env.Mark));
+            Assert.True(nDetail >= 2);
             foreach (var kind in kinds)
             {
                 Assert.Contains(m_Env.Mark, File.ReadAllText(Path.Combine(strOut, kind + ".csv")));
@@ -373,7 +374,7 @@ namespace DorriNia.Tests
         [Fact]
         public void CheckParams_ReadsKindAndAdminFlag_AdminOnlyForAdministrators()
         {
-            CDneLogViewerFrm frm = new CDneLogViewerFrm(new string[0]);
+            CDneLogViewerFrm frm = m_Frm;
             Assert.True(frm.CheckParams(new[] { "LC9", "acc", "no such kind", "true", "false" }));
             Assert.Equal(CLogInfo.ELogKind.INVALID, Get<CLogInfo.ELogKind>(frm, "m_eDefaultLogKind"));
             bool fAdministrator = new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent())
@@ -382,7 +383,7 @@ namespace DorriNia.Tests
             Assert.True(frm.CheckParams(new[] { "LC9", "acc", "WEB_ACCESS", "false" }));
             Assert.Equal(CLogInfo.ELogKind.WEB_ACCESS, Get<CLogInfo.ELogKind>(frm, "m_eDefaultLogKind"));
             Assert.False(Get<bool>(frm, "m_IsAdmin"));
-            frm.Dispose();
+            Assert.True(frm.CheckParams(new[] { "LC1", "dnadmin", "SYSTEM", "true", "true" }));
         }
 
         [Theory]
