@@ -200,9 +200,10 @@ namespace DRAVAVEX.DorriNia
         public static void GetIpcClientObjectForService(out IpcClientChannel cIpcClientChannel)
         {
             // Mono names an IPC channel "unix" unless it is given a name, the same as the service's own
-            // server channel; the name given is the one .NET uses by default.
+            // server channel. Each data manager gets a name of its own ("ipc client" and a suffix), so a
+            // second one in the same process can register too.
             System.Collections.Hashtable properties = new System.Collections.Hashtable();
-            properties["name"] = "ipc client";
+            properties["name"] = "ipc client " + Guid.NewGuid().ToString("N");
             cIpcClientChannel = new IpcClientChannel(properties, null);
             // Mono's channels are not securable (RegisterChannel throws with ensureSecurity): security on .NET only.
             ChannelServices.RegisterChannel(cIpcClientChannel, Type.GetType("Mono.Runtime") == null);

@@ -35,7 +35,8 @@ namespace DorriNia.Tests
             {
                 p.Kill();
             }
-            try { Directory.Delete(m_strWork, true); } catch (IOException) { }
+            // rm, which does not follow the links to the programs
+            Process.Start("rm", "-rf \"" + m_strWork + "\"").WaitForExit();
         }
 
         private static string RepoRoot()
@@ -58,29 +59,20 @@ namespace DorriNia.Tests
         }
 
         /// <summary>
-        /// Writes the shipped system file (own port; without user1 when asked), gives the log daemon a port of
+        /// Writes the shipped system file (own port; edited when asked), gives the log daemon a port of
         /// its own in the registry, and runs the start script.
         /// </summary>
-        private void StartService(bool fWithUser1 = true)
+        private void StartService(Func<string, string> fnEdit = null)
         {
             string strRoot = RepoRoot();
             string strTemplate = File.ReadAllText(Path.Combine(strRoot, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml"));
             strTemplate = strTemplate.Replace("@DATA@", m_strWork).Replace("\"4700\"", "\"" + m_nPort + "\"");
-            if (!fWithUser1)
+            if (fnEdit != null)
             {
-                strTemplate = string.Join("\n", strTemplate.Split('\n').Where(s => !s.Contains("name=\"user1\"")));
+                strTemplate = fnEdit(strTemplate);
             }
             Directory.CreateDirectory(Path.GetDirectoryName(SystemFile));
             File.WriteAllText(SystemFile, strTemplate);
-            // The service checks that the job manager (019 issue) and the log viewer (012) stand beside it; until
-            // they are built, empty files stand there in the test's own server folder.
-            foreach (string strName in new[] { "dnepJobMngr.exe", "dneLogViewer.exe" })
-            {
-                if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strName)))
-                {
-                    File.WriteAllText(Path.Combine(m_strWork, "Server", strName), "");
-                }
-            }
             string strTcp = Path.Combine(Registry, "LocalMachine", "software", "fenterex", "datanature smart server", "4.0.0.0", "logging", "tcp");
             Directory.CreateDirectory(strTcp);
             string strIpc = Path.Combine(Path.GetDirectoryName(strTcp), "ipc");
@@ -94,8 +86,19 @@ namespace DorriNia.Tests
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
             psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + FolderEventLog;
             psi.EnvironmentVariables["CONFIGURATION"] = Path.GetFileName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            // The IPC sockets (the service's DneSvcV4, the log daemon's) lie in the temp folder: one of the
+            // test's own, so that other log daemons on the machine do not meet this one; DneSvcV4 is linked back.
+            string strTmp = Path.Combine(m_strWork, "tmp");
+            Directory.CreateDirectory(strTmp);
+            psi.EnvironmentVariables["TMPDIR"] = strTmp;
             m_Script = Process.Start(psi);
-            Assert.True(WaitFor(() => EventLogText().Contains("サービスの起動に成功しました。") && EventLogText().Contains("が起動しました。")), "the service did not start");
+            // Started: the client port answers (opened last in OnStart) and the log daemon has opened its log files.
+            // (The event log lines are no sign: the service and the daemon write the same file-backed log at once.)
+            Assert.True(WaitFor(() => PortAnswers() && DaemonRuns() && File.Exists(Path.Combine(m_strWork, "Log", "FileAccess.dnlog"))),
+                        "the service did not start:\n" + EventLogText());
+            string strLink = Path.Combine(Path.GetTempPath(), CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME);
+            File.Delete(strLink);
+            Process.Start("ln", string.Format("-sfn \"{0}\" \"{1}\"", Path.Combine(strTmp, CRemoteObjectForSvc.STR_IPCCHANNEL_PORTNAME), strLink)).WaitForExit();
         }
 
         /// <summary>SIGTERM to mono-service: ServiceBase.OnStop runs.</summary>
@@ -122,6 +125,18 @@ namespace DorriNia.Tests
                 catch (Exception) { }
             }
             return list;
+        }
+
+        private bool PortAnswers()
+        {
+            try
+            {
+                using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { return true; }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         private bool DaemonRuns() => OwnProcesses().Any(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("dneLogdV4.exe"));
@@ -281,17 +296,25 @@ namespace DorriNia.Tests
             Assert.False(LogOn("admin", "wrong", out nLogOnID, out nError));
             Assert.Equal(-2, nError);
             Assert.True(DaemonRuns());
-            using (TcpClient tcp = new TcpClient("localhost", m_nPort)) { Assert.True(tcp.Connected); }
+            Assert.True(PortAnswers());
         }
 
         [Fact]
-        public void Login_WithNoLicenceKey_IsRefusedTrialExpired()
+        public void LoginAndWebAuthenticate_WithNoLicenceKey_AreRefusedTrialExpired()
         {
             StartService();
 
             using (Client client = new Client(m_nPort))
             {
                 Assert.Equal(SCProtocol.ELoginError.LOGIN_ERR_TRIAL_EXPIRED, LoginError(client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN, LoginFields("admin", "admin"))));
+            }
+            using (Client web = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = web.Ask(SCProtocol.EMsgKey.MSGKEY_WEB_AUTHENTICATE, new List<byte[]> { SCProtocol.GetBytes("admin"), SCProtocol.GetBytes("admin"),
+                    BitConverter.GetBytes(false), SCProtocol.GetBytes(""), SCProtocol.GetBytes("winuser"), SCProtocol.GetBytes("PC1"), SCProtocol.GetBytes("127.0.0.1"),
+                    SCProtocol.GetBytes("session1") }, -1, SCProtocol.EMsgIDDiv.MSGIDDIV_WEBREPORT);
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_AUTHENTICATE, msg.enMsgKey);
+                Assert.Equal(SCProtocol.EAuthenticateError.AUTHENTICATE_ERR_TRIAL_EXPIRED, (SCProtocol.EAuthenticateError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
             }
         }
 
@@ -364,9 +387,59 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void FilterCount_TakesTheConditionsThroughDneTransfer_AndCountsWithDnepFilter()
+        {
+            // a filter on the Users group's sales.csv (016's sample template and data), registered as the server manager does
+            string strSample = Path.Combine(RepoRoot(), "examples", "Example010", "sample");
+            Directory.CreateDirectory(Path.Combine(m_strWork, "Public", "Users"));
+            File.Copy(Path.Combine(strSample, "sales.csv"), Path.Combine(m_strWork, "Public", "Users", "sales.csv"));
+            Directory.CreateDirectory(Path.Combine(m_strWork, "Server", "Info", "Filter"));
+            File.Copy(Path.Combine(strSample, "filter_tmp.xml"), Path.Combine(m_strWork, "Server", "Info", "Filter", "31.fil"));
+            StartService(x => x.Replace("      </Security>",
+                "<Root_Filter name=\"フィルター\" jobID=\"30\" funcKind=\"FILTER\" elementType=\"ROOT_FILTER\" fullPath=\"フィルター\">" +
+                "<Item_Filter name=\"f1\" jobID=\"31\" funcKind=\"FILTER\" elementType=\"ITEM\" fullPath=\"フィルター\\f1\" fFilterEffective=\"True\" pathFilterSetting=\"31.fil\">" +
+                "<TargetDataFile count=\"1\"><Item pathVirtual=\"Users\\sales.csv\" jobID=\"2\" /></TargetDataFile></Item_Filter></Root_Filter></Security>"));
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_FILTER_COUNT, new List<byte[]> { SCProtocol.GetBytes(@"Users\sales.csv"), BitConverter.GetBytes(2UL) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_TRANSFER_LISTEN, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                {
+                    byte[] byValues = File.ReadAllBytes(Path.Combine(strSample, "filter_val.xml"));
+                    tcp.GetStream().Write(byValues, 0, byValues.Length);
+                }
+                msg = client.Receive();
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_FILTER_COUNT, msg.enMsgKey);
+                Assert.Equal(2, BitConverter.ToInt32(msg.lstbyDataArr[0], 0));
+            }
+        }
+
+        [Fact]
+        public void SendExtract_CountsTheConditionFileThroughSCExport()
+        {
+            new Part022DatabaseFixture();   // the local PostgreSQL test database and its DSN
+            StartService();
+
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(1UL) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                {
+                    byte[] bySpec = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox"));
+                    tcp.GetStream().Write(bySpec, 0, bySpec.Length);
+                }
+                msg = client.Receive();
+                Assert.Equal(SCProtocol.EExtractError.EXTRACT_ERR_NONE, (SCProtocol.EExtractError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
+                Assert.Equal(5, BitConverter.ToInt32(msg.lstbyDataArr[1], 0));
+            }
+        }
+
+        [Fact]
         public void SetSystemFileInfo_ReloadsTheSystemFile()
         {
-            StartService(false);
+            StartService(x => string.Join("\n", x.Split('\n').Where(s => !s.Contains("name=\"user1\""))));
             int nLogOnID, nError;
             Assert.False(LogOn("user1", "user1", out nLogOnID, out nError));
 
@@ -390,7 +463,6 @@ namespace DorriNia.Tests
 
             Assert.True(m_Script.HasExited);
             Assert.True(WaitFor(() => !DaemonRuns()));
-            Assert.Contains("サービスの停止に成功しました。", EventLogText());
         }
 
         // ---- rules the jobs rest on ----
