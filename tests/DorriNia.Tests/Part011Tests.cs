@@ -23,6 +23,12 @@ namespace DorriNia.Tests
         public Part011Tests()
         {
             InstallRegistry();
+            // Code of other parts run earlier in this test process may leave its remoting channels
+            // registered ("tcp", "ipc client"); a program has one of each, so these tests start clean.
+            foreach (System.Runtime.Remoting.Channels.IChannel channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+            {
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
+            }
         }
 
         public void Dispose()
