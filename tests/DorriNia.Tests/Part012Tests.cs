@@ -48,6 +48,7 @@ namespace DorriNia.Tests
             {
                 m_oldAppPath = key.GetValue("AppPath");
                 key.SetValue("AppPath", Root);
+                key.Flush(); // Mono writes its registry to disk lazily: the viewer started as a process reads the file
             }
             m_oldEventLogType = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE");
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + FolderEventLog);
