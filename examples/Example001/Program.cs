@@ -66,6 +66,8 @@ namespace Example001
                 mngrWindow.InitListChart(host);
                 mngrWindow.DrawListChart();
             }
+            // the host sizes the chart window as the desktop client did: it fills the host
+            foreach (Control c in host.Controls) c.Dock = DockStyle.Fill;
             Application.Run(form);
             return 0;
         }
@@ -85,6 +87,13 @@ namespace Example001
             CImportHelper.SetBackgroundColor(0xFFFFFFFF, 0xFFF4F4F4);
             CImportHelper.ClearSelectedNumIds();
             CImportHelper.AddSelectedNumId(unNumColumn);
+            // scatter and bubble charts take the 1st, 2nd (and 3rd) selected sum items as X, Y (and Z)
+            CImportHelper.SetScatterChartNumForX(0);
+            CImportHelper.SetScatterChartNumForY(1);
+            CImportHelper.SetScatterChartHorizontalAxis(true, true, 0, 100, 0, false);   // axis shown, auto range
+            CImportHelper.SetBubbleChartNumForX(0);
+            CImportHelper.SetBubbleChartNumForY(1);
+            CImportHelper.SetBubbleChartNumForZ(2);
         }
 
         /// <summary>The first column whose values are all numbers.</summary>

@@ -139,6 +139,24 @@ namespace Infragistics.UltraChart.Core.Primitives
         }
     }
 
+    /// <summary>A circle (a point of a scatter or bubble chart).</summary>
+    public class Ellipse : Primitive
+    {
+        internal Point center;
+        internal int radius;
+
+        public Ellipse(Point center, int radius) { this.center = center; this.radius = radius; }
+
+        internal Rectangle Bounds { get { return new Rectangle(center.X - radius, center.Y - radius, radius * 2, radius * 2); } }
+
+        internal override void Paint(System.Drawing.Graphics g)
+        {
+            if (Hidden || radius <= 0) return;
+            using (Brush b = MakeBrush(PE, Bounds)) g.FillEllipse(b, Bounds);
+            using (Pen p = MakePen(PE, null)) g.DrawEllipse(p, Bounds);
+        }
+    }
+
     /// <summary>Connected line segments.</summary>
     public class Polyline : Primitive
     {

@@ -206,6 +206,8 @@ namespace Infragistics.Win.UltraWinChart
             {
                 Box box = m_dataShapes[i] as Box;
                 if (box != null && box.rect.Contains(p)) return box;
+                Ellipse circle = m_dataShapes[i] as Ellipse;
+                if (circle != null && circle.Bounds.Contains(p)) return circle;
             }
             return null;
         }
@@ -380,7 +382,10 @@ namespace Infragistics.Win.UltraWinChart
             plot.Inflate(-Math.Min(30, plot.Width / 10), -Math.Min(20, plot.Height / 10));
             if (plot.Width < 2 || plot.Height < 2) return;
 
-            List<Primitive> shapes = BuildDataShapes(data, plot, out double min, out double max);
+            double xLo = 0, xHi = Math.Max(1, data.Items.Count), min, max;
+            List<Primitive> shapes = m_drawType == ChartType.BubbleChart
+                ? BuildXYZShapes(plot, out xLo, out xHi, out min, out max)
+                : BuildDataShapes(data, plot, out min, out max);
 
             foreach (Primitive p in shapes)
                 ChartDrawItem?.Invoke(this, new ChartDrawItemEventArgs(p, p.Row >= 0));
@@ -395,7 +400,15 @@ namespace Infragistics.Win.UltraWinChart
             m_dataShapes = shapes;
 
             // item labels under the plot
-            if (!IsRound && data.Items.Count > 0 && Axis.X.Labels.Visible)
+            if (m_drawType == ChartType.BubbleChart)
+            {
+                // a numeric X axis: its range at both ends, the Y axis's at its ends
+                g.DrawString(xLo.ToString("G4"), Axis.X.Labels.Font, Brushes.Black, plot.Left, plot.Bottom + 2);
+                g.DrawString(xHi.ToString("G4"), Axis.X.Labels.Font, Brushes.Black, plot.Right - 30, plot.Bottom + 2);
+                g.DrawString(min.ToString("G4"), Axis.X.Labels.Font, Brushes.Black, plot.Left - 28, plot.Bottom - 12);
+                g.DrawString(max.ToString("G4"), Axis.X.Labels.Font, Brushes.Black, plot.Left - 28, plot.Top);
+            }
+            else if (!IsRound && data.Items.Count > 0 && Axis.X.Labels.Visible)
             {
                 using (Brush b = new SolidBrush(Axis.X.Labels.FontColor))
                 using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center })
@@ -409,7 +422,7 @@ namespace Infragistics.Win.UltraWinChart
             // the scene: empty, with the plot's axes, for the handlers to add to
             SceneGraph scene = new SceneGraph();
             Hashtable grid = new Hashtable();
-            grid["X"] = new LinearAxis(0, Math.Max(1, data.Items.Count), plot.Left, plot.Right);
+            grid["X"] = new LinearAxis(xLo, xHi, plot.Left, plot.Right);
             grid["Y"] = new LinearAxis(min, max, plot.Bottom, plot.Top);
             FillSceneGraph?.Invoke(this, new FillSceneGraphEventArgs(scene, grid, new ChartCore(plot)));
 
@@ -540,6 +553,64 @@ namespace Infragistics.Win.UltraWinChart
                 }
             }
             return shapes;
+        }
+
+        /// <summary>The bubble (and scatter) layer as circles: one per row of each table its XYZ series give,
+        /// at (X, Y), sized by Z where the Z values differ (a scatter chart's are all alike), coloured by row;
+        /// the ranges are the layer axes' custom ranges or the data's, and rows outside them are left out.</summary>
+        private List<Primitive> BuildXYZShapes(Rectangle plot, out double xLo, out double xHi, out double yLo, out double yHi)
+        {
+            List<Primitive> shapes = new List<Primitive>();
+            ChartLayerAppearance layer = CompositeChart.ChartLayers.FirstOrDefault(l => l.ChartType == ChartType.BubbleChart);
+            List<double[]> points = new List<double[]>();   // x, y, z, row
+            List<SeriesBase> pointSeries = new List<SeriesBase>();
+            foreach (XYZSeries s in (layer == null ? new SeriesCollection() : layer.Series).OfType<XYZSeries>()
+                .GroupBy(s => s.Data.DataSource).Select(grp => grp.First()))
+            {
+                DataTable t = s.Data.DataSource as DataTable;
+                if (t == null) continue;
+                for (int r = 0; r < t.Rows.Count; r++)
+                {
+                    double x = CellValue(t.Rows[r], s.Data.ValueXColumn), y = CellValue(t.Rows[r], s.Data.ValueYColumn);
+                    double z = s.Data.ValueZColumn == null ? 1 : CellValue(t.Rows[r], s.Data.ValueZColumn);
+                    if (double.IsNaN(x) || double.IsNaN(y)) continue;
+                    points.Add(new[] { x, y, double.IsNaN(z) ? 0 : z, r });
+                    pointSeries.Add(s);
+                }
+            }
+            AxisRange(layer?.AxisX, points, 0, out xLo, out xHi);
+            AxisRange(layer?.AxisY, points, 1, out yLo, out yHi);
+            double x0 = xLo, x1 = xHi, y0 = yLo, y1 = yHi;
+            List<int> inside = Enumerable.Range(0, points.Count)
+                .Where(i => points[i][0] >= x0 && points[i][0] <= x1 && points[i][1] >= y0 && points[i][1] <= y1).ToList();
+            double zMax = inside.Count == 0 ? 0 : inside.Max(i => Math.Abs(points[i][2]));
+            bool sized = inside.Any(i => points[i][2] != points[inside[0]][2]) && zMax > 0;
+            int maxRadius = Math.Max(6, Math.Min(plot.Width, plot.Height) / 10);
+            foreach (int i in inside)
+            {
+                double[] p = points[i];
+                int radius = sized ? Math.Max(3, (int)(maxRadius * Math.Sqrt(Math.Abs(p[2]) / zMax))) : 5;
+                Point c = new Point(plot.Left + (int)((p[0] - x0) * plot.Width / (x1 - x0)), plot.Bottom - (int)((p[1] - y0) * plot.Height / (y1 - y0)));
+                shapes.Add(new Ellipse(c, radius) { PE = new PaintElement(SeriesColor((int)p[3], null)) { Stroke = Color.FromArgb(80, Color.Black) }, Row = (int)p[3], Column = 0, Series = pointSeries[i] });
+            }
+            return shapes;
+        }
+
+        /// <summary>An axis's custom range, or else the range of the points' values (index 0: X, 1: Y).</summary>
+        private static void AxisRange(AxisAppearance axis, List<double[]> points, int index, out double lo, out double hi)
+        {
+            if (axis != null && axis.RangeType == AxisRangeType.Custom && axis.RangeMax > axis.RangeMin) { lo = axis.RangeMin; hi = axis.RangeMax; return; }
+            lo = points.Count == 0 ? 0 : Math.Min(0, points.Min(p => p[index]));
+            hi = points.Count == 0 ? 1 : points.Max(p => p[index]);
+            if (hi <= lo) hi = lo + 1;
+        }
+
+        private static double CellValue(DataRow row, string column)
+        {
+            if (column == null || !row.Table.Columns.Contains(column)) return double.NaN;
+            object o = row[column];
+            double d;
+            return o == null || o == DBNull.Value || !double.TryParse(Convert.ToString(o), out d) ? double.NaN : d;
         }
 
         private static Rectangle RectBetween(int x1, int y1, int x2, int y2)
