@@ -294,11 +294,19 @@ namespace Infragistics.Win.UltraWinChart
         {
             PlotData data = new PlotData();
             m_drawType = ChartType;
+            m_drawLayer = null;
+            m_drawLayers = new List<ChartLayerAppearance>();
             bool composite = ChartType == ChartType.Composite || ChartType == ChartType.CompositeChart;
             if (composite || (Data.DataSource == null && (CompositeChart.ChartLayers.Count > 0 || CompositeChart.Series.Count > 0)))
             {
-                if (CompositeChart.ChartLayers.Count > 0) m_drawType = CompositeChart.ChartLayers[0].ChartType;
-                IEnumerable<SeriesBase> all = CompositeChart.ChartLayers.SelectMany(l => l.Series).Concat(CompositeChart.Series).Distinct();
+                // the layers' series (a layer on an empty area, as for a legend only, draws nothing);
+                // with no layer, the chart's series
+                List<ChartLayerAppearance> layers = CompositeChart.ChartLayers
+                    .Where(l => l.ChartArea == null || l.ChartArea.Bounds.Width > 0 || l.ChartArea.Bounds.Height > 0).ToList();
+                m_drawLayer = layers.FirstOrDefault();
+                m_drawLayers = layers;
+                if (m_drawLayer != null) m_drawType = m_drawLayer.ChartType;
+                IEnumerable<SeriesBase> all = (layers.Count > 0 ? layers.SelectMany(l => l.Series) : CompositeChart.Series).Distinct();
                 foreach (SeriesBase s in all)
                 {
                     NumericSeries ns = s as NumericSeries;
@@ -311,6 +319,18 @@ namespace Infragistics.Win.UltraWinChart
             else
             {
                 ReadTable(Data.DataSource as DataTable, data, null);
+                // a line, area or radar chart draws each row as one line through the numeric columns
+                if (m_drawType == ChartType.LineChart || m_drawType == ChartType.LineChart3D || m_drawType == ChartType.AreaChart
+                    || m_drawType == ChartType.StackAreaChart || m_drawType == ChartType.RadarChart)
+                {
+                    PlotData rows = new PlotData { Items = data.SeriesNames, SeriesNames = data.Items };
+                    for (int r = 0; r < data.Items.Count; r++)
+                    {
+                        rows.Values.Add(data.Values.Select(v => v[r]).ToArray());
+                        rows.Series.Add(null);
+                    }
+                    data = rows;
+                }
             }
             return data;
         }
@@ -393,10 +413,12 @@ namespace Infragistics.Win.UltraWinChart
             // axes lines
             using (Pen axisPen = new Pen(Color.DimGray, Math.Max(1, Axis.X.LineThickness)))
             {
-                if (!IsRound) { g.DrawLine(axisPen, plot.Left, plot.Bottom, plot.Right, plot.Bottom); g.DrawLine(axisPen, plot.Left, plot.Top, plot.Left, plot.Bottom); }
+                if (!IsPolar) { g.DrawLine(axisPen, plot.Left, plot.Bottom, plot.Right, plot.Bottom); g.DrawLine(axisPen, plot.Left, plot.Top, plot.Left, plot.Bottom); }
             }
 
+            if (!IsPolar) g.SetClip(Rectangle.Inflate(plot, 1, 1));   // values beyond the axis range stop at the plot
             foreach (Primitive p in shapes) p.Paint(g);
+            g.ResetClip();
             m_dataShapes = shapes;
 
             // item labels under the plot
@@ -408,14 +430,16 @@ namespace Infragistics.Win.UltraWinChart
                 g.DrawString(min.ToString("G4"), Axis.X.Labels.Font, Brushes.Black, plot.Left - 28, plot.Bottom - 12);
                 g.DrawString(max.ToString("G4"), Axis.X.Labels.Font, Brushes.Black, plot.Left - 28, plot.Top);
             }
-            else if (!IsRound && data.Items.Count > 0 && Axis.X.Labels.Visible)
+            else if (!IsPolar && data.Items.Count > 0 && Axis.X.Labels.Visible)
             {
                 using (Brush b = new SolidBrush(Axis.X.Labels.FontColor))
-                using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center })
+                using (StringFormat f = new StringFormat { Alignment = IsAcross ? StringAlignment.Far : StringAlignment.Center })
                 {
-                    float w = plot.Width / (float)data.Items.Count;
+                    float w = (IsAcross ? plot.Height : plot.Width) / (float)data.Items.Count;
                     for (int i = 0; i < data.Items.Count; i++)
-                        g.DrawString(data.Items[i], Axis.X.Labels.Font, b, new RectangleF(plot.X + i * w, plot.Bottom + 2, w, Axis.X.Labels.Font.Height + 2), f);
+                        g.DrawString(data.Items[i], Axis.X.Labels.Font, b, IsAcross
+                            ? new RectangleF(area.X, plot.Y + i * w + w / 2 - Axis.X.Labels.Font.Height / 2, plot.X - area.X - 2, Axis.X.Labels.Font.Height + 2)
+                            : new RectangleF(plot.X + i * w, plot.Bottom + 2, w, Axis.X.Labels.Font.Height + 2), f);
                 }
             }
 
@@ -445,6 +469,9 @@ namespace Infragistics.Win.UltraWinChart
 
         /// <summary>The chart type drawn: the chart's, or the first layer's for a layered chart.</summary>
         private ChartType m_drawType;
+        /// <summary>The first layer drawn of a layered chart (its axes give the ranges), else null.</summary>
+        private ChartLayerAppearance m_drawLayer;
+        private List<ChartLayerAppearance> m_drawLayers = new List<ChartLayerAppearance>();
 
         private bool IsRound
         {
@@ -456,6 +483,18 @@ namespace Infragistics.Win.UltraWinChart
                     default: return false;
                 }
             }
+        }
+
+        /// <summary>Pie, doughnut and radar charts: no axes, no item labels under the plot.</summary>
+        private bool IsPolar
+        {
+            get { return IsRound || m_drawType == ChartType.RadarChart; }
+        }
+
+        /// <summary>Bar charts: the items down the side, the values across.</summary>
+        private bool IsAcross
+        {
+            get { return m_drawType == ChartType.BarChart || m_drawType == ChartType.StackBarChart || m_drawType == ChartType.BarChart3D || m_drawType == ChartType.Stack3DBarChart; }
         }
 
         /// <summary>The data as simple shapes: slices for pie and doughnut, bars across for bar charts,
@@ -479,35 +518,78 @@ namespace Infragistics.Win.UltraWinChart
                 }
                 max = Math.Max(max, pos); min = Math.Min(min, neg);
             }
-            if (Axis.Y.RangeType == AxisRangeType.Custom && Axis.Y.RangeMax > Axis.Y.RangeMin) { min = Axis.Y.RangeMin; max = Axis.Y.RangeMax; }
+            bool across = IsAcross;
+            AxisAppearance valueAxis = across ? (m_drawLayer?.AxisX ?? Axis.X) : (m_drawLayer?.AxisY ?? Axis.Y);
+            if (valueAxis.RangeType == AxisRangeType.Custom && valueAxis.RangeMax > valueAxis.RangeMin) { min = valueAxis.RangeMin; max = valueAxis.RangeMax; }
             double lo = min, hi = max;
             Func<double, int> mapY = v => plot.Bottom - (int)((v - lo) * plot.Height / (hi - lo));
             Func<double, int> mapX = v => plot.Left + (int)((v - lo) * plot.Width / (hi - lo));
 
             if (IsRound)
             {
-                double[] v = data.Values[0];
-                double total = v.Where(x => x > 0).Sum();
-                if (total <= 0) return shapes;
-                int radius = Math.Min(plot.Width, plot.Height) / 2;
-                float angle = (float)PieChart.StartAngle;
+                // one pie of the rows' values: of the first series, or of each layer's first series in the
+                // layer's own area where the layers have areas of their own
+                List<Tuple<Rectangle, int>> pies = new List<Tuple<Rectangle, int>>();
+                foreach (ChartLayerAppearance layer in m_drawLayers)
+                    if (layer.ChartArea != null && layer.Series.Count > 0 && data.Series.IndexOf(layer.Series[0]) >= 0)
+                        pies.Add(Tuple.Create(Rectangle.Intersect(layer.ChartArea.Bounds, plot), data.Series.IndexOf(layer.Series[0])));
+                if (pies.Count < 2 || pies.Any(pie => pie.Item1.Width < 2 || pie.Item1.Height < 2)) pies = new List<Tuple<Rectangle, int>> { Tuple.Create(plot, 0) };
+                foreach (Tuple<Rectangle, int> pie in pies)
+                {
+                    double[] v = data.Values[pie.Item2];
+                    Rectangle r = pie.Item1;
+                    double total = v.Where(x => x > 0).Sum();
+                    if (total <= 0) continue;
+                    int radius = Math.Min(r.Width, r.Height) / 2;
+                    float angle = (float)PieChart.StartAngle;
+                    for (int i = 0; i < items; i++)
+                    {
+                        if (v[i] <= 0) continue;
+                        float sweep = (float)(v[i] * 360.0 / total);
+                        shapes.Add(new Wedge
+                        {
+                            center = new Point(r.X + r.Width / 2, r.Y + r.Height / 2), Radius = radius, StartAngle = angle, SweepAngle = sweep,
+                            PE = new PaintElement(SeriesColor(i, null)) { Stroke = Color.White }, Row = i, Column = pie.Item2, Series = data.Series[pie.Item2],
+                        });
+                        angle += sweep;
+                    }
+                }
+                return shapes;
+            }
+
+            if (m_drawType == ChartType.RadarChart)
+            {
+                // one spoke per item from the centre (the range's low end) to the rim (its high end), the item
+                // at its end; one closed line per series through its values on the spokes
+                Point centre = new Point(plot.X + plot.Width / 2, plot.Y + plot.Height / 2);
+                int rim = Math.Min(plot.Width, plot.Height) / 2;
+                Func<int, double, Point> polar = (i, v) =>
+                {
+                    double a = 2 * Math.PI * i / items - Math.PI / 2, r = rim * Math.Max(0, (v - lo) / (hi - lo));
+                    return new Point(centre.X + (int)(r * Math.Cos(a)), centre.Y + (int)(r * Math.Sin(a)));
+                };
                 for (int i = 0; i < items; i++)
                 {
-                    if (v[i] <= 0) continue;
-                    float sweep = (float)(v[i] * 360.0 / total);
-                    shapes.Add(new Wedge
-                    {
-                        center = new Point(plot.X + plot.Width / 2, plot.Y + plot.Height / 2), Radius = radius, StartAngle = angle, SweepAngle = sweep,
-                        PE = new PaintElement(SeriesColor(i, null)) { Stroke = Color.White }, Row = i, Column = 0, Series = data.Series[0],
-                    });
-                    angle += sweep;
+                    shapes.Add(new Line(centre, polar(i, hi), null) { PE = new PaintElement { Stroke = Color.LightGray } });
+                    Point end = polar(i, hi + (hi - lo) * 0.1);
+                    Text label = new Text { bounds = new Rectangle(end.X - 50, end.Y - 8, 100, 16), labelStyle = { HorizontalAlign = StringAlignment.Center, VerticalAlign = StringAlignment.Center } };
+                    label.SetTextString(data.Items[i]);
+                    shapes.Add(label);
+                }
+                for (int s = 0; s < series; s++)
+                {
+                    Color c = SeriesColor(s, data.Series[s]);
+                    Polyline pl = new Polyline { PE = new PaintElement(c) { Stroke = c, StrokeWidth = 2 }, Row = -1, Column = s, Series = data.Series[s] };
+                    for (int i = 0; i <= items; i++) pl.points.Add(polar(i % items, data.Values[s][i % items]));
+                    shapes.Add(pl);
+                    for (int i = 0; i < items; i++)
+                        shapes.Add(new Box(new Rectangle(pl.points[i].X - 3, pl.points[i].Y - 3, 6, 6)) { PE = new PaintElement(c), Row = s, Column = i, Series = data.Series[s] });
                 }
                 return shapes;
             }
 
             bool lines = m_drawType == ChartType.LineChart || m_drawType == ChartType.LineChart3D || m_drawType == ChartType.AreaChart
-                || m_drawType == ChartType.StackAreaChart || m_drawType == ChartType.RadarChart;
-            bool across = m_drawType == ChartType.BarChart || m_drawType == ChartType.StackBarChart || m_drawType == ChartType.BarChart3D || m_drawType == ChartType.Stack3DBarChart;
+                || m_drawType == ChartType.StackAreaChart;
             float slot = (across ? plot.Height : plot.Width) / (float)items;
             if (lines)
             {
