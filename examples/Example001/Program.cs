@@ -60,6 +60,8 @@ namespace Example001
             {
                 mngrWindow.InitCrossChart(host);
                 mngrWindow.DrawCrossChart();
+                // a drill down or up changed the level shown: the host redraws the chart (the list chart redraws itself)
+                mngrWindow.CrossChartLayerChanged += mngrWindow.UpdateCrossChart;
             }
             else
             {

@@ -246,6 +246,11 @@ namespace Infragistics.Win.UltraWinChart
             internal List<string> SeriesNames = new List<string>();
             internal List<double[]> Values = new List<double[]>();   // per series, per item
             internal List<SeriesBase> Series = new List<SeriesBase>();
+            internal bool RowsAreSeries;   // the table's rows are the series (line charts), else its columns are
+
+            /// <summary>The table row and column of series s at item i (the clicked data's row and column).</summary>
+            internal int TableRow(int s, int i) { return RowsAreSeries ? s : i; }
+            internal int TableColumn(int s, int i) { return RowsAreSeries ? i : s; }
         }
 
         private static PlotData ReadTable(DataTable table, PlotData into, SeriesBase series, string labelColumn = null, string valueColumn = null)
@@ -323,7 +328,7 @@ namespace Infragistics.Win.UltraWinChart
                 if (m_drawType == ChartType.LineChart || m_drawType == ChartType.LineChart3D || m_drawType == ChartType.AreaChart
                     || m_drawType == ChartType.StackAreaChart || m_drawType == ChartType.RadarChart)
                 {
-                    PlotData rows = new PlotData { Items = data.SeriesNames, SeriesNames = data.Items };
+                    PlotData rows = new PlotData { Items = data.SeriesNames, SeriesNames = data.Items, RowsAreSeries = true };
                     for (int r = 0; r < data.Items.Count; r++)
                     {
                         rows.Values.Add(data.Values.Select(v => v[r]).ToArray());
@@ -583,7 +588,7 @@ namespace Infragistics.Win.UltraWinChart
                     for (int i = 0; i <= items; i++) pl.points.Add(polar(i % items, data.Values[s][i % items]));
                     shapes.Add(pl);
                     for (int i = 0; i < items; i++)
-                        shapes.Add(new Box(new Rectangle(pl.points[i].X - 3, pl.points[i].Y - 3, 6, 6)) { PE = new PaintElement(c), Row = s, Column = i, Series = data.Series[s] });
+                        shapes.Add(new Box(new Rectangle(pl.points[i].X - 3, pl.points[i].Y - 3, 6, 6)) { PE = new PaintElement(c), Row = data.TableRow(s, i), Column = data.TableColumn(s, i), Series = data.Series[s] });
                 }
                 return shapes;
             }
@@ -601,7 +606,7 @@ namespace Infragistics.Win.UltraWinChart
                     for (int i = 0; i < items; i++)
                     {
                         Point p = pl.points[i];
-                        shapes.Add(new Box(new Rectangle(p.X - 3, p.Y - 3, 6, 6)) { PE = new PaintElement(SeriesColor(s, data.Series[s])), Row = s, Column = i, Series = data.Series[s] });
+                        shapes.Add(new Box(new Rectangle(p.X - 3, p.Y - 3, 6, 6)) { PE = new PaintElement(SeriesColor(s, data.Series[s])), Row = data.TableRow(s, i), Column = data.TableColumn(s, i), Series = data.Series[s] });
                     }
                 }
                 return shapes;
@@ -631,7 +636,7 @@ namespace Infragistics.Win.UltraWinChart
                             : RectBetween(plot.Left + (int)start, mapY(0 < lo ? lo : 0), plot.Left + (int)(start + w), mapY(v));
                     }
                     Color c = SeriesColor(s, data.Series[s]);
-                    shapes.Add(new Box(r) { PE = new PaintElement(c) { Stroke = Color.FromArgb(80, Color.Black) }, Row = s, Column = i, Series = data.Series[s] });
+                    shapes.Add(new Box(r) { PE = new PaintElement(c) { Stroke = Color.FromArgb(80, Color.Black) }, Row = data.TableRow(s, i), Column = data.TableColumn(s, i), Series = data.Series[s] });
                 }
             }
             return shapes;
