@@ -59,6 +59,7 @@ namespace Example001
             if (fIsCross)
             {
                 mngrWindow.InitCrossChart(host);
+                FillHost(host);
                 mngrWindow.DrawCrossChart();
                 // a drill down or up changed the level shown: the host redraws the chart (the list chart redraws itself)
                 mngrWindow.CrossChartLayerChanged += mngrWindow.UpdateCrossChart;
@@ -66,10 +67,20 @@ namespace Example001
             else
             {
                 mngrWindow.InitListChart(host);
+                FillHost(host);
                 mngrWindow.DrawListChart();
             }
-            // the host sizes the chart window as the desktop client did: it fills the host
-            foreach (Control c in host.Controls) c.Dock = DockStyle.Fill;
+            // the design panel the desktop client showed: here the design dialog, closed again when it returns
+            CImportHelper.ESumTable eTable = fIsCross ? CImportHelper.ESumTable.SUMTABLE_CROSS : CImportHelper.ESumTable.SUMTABLE_LIST;
+            Action showDesign = () =>
+            {
+                if (fIsCross) mngrWindow.ShowCrossChartSpecConfigDlg(form); else mngrWindow.ShowListChartSpecConfigDlg(form);
+                CImportHelper.hsmNotifyShowChartDesignPage(eTable, false);
+            };
+            mngrWindow.ShowChartCrossDesignPanel += () => showDesign();
+            mngrWindow.ShowChartListDesignPanel += () => showDesign();
+            mngrWindow.CloseChartCrossDesignPanel += () => { };
+            mngrWindow.CloseChartListDesignPanel += () => { };
             Application.Run(form);
             return 0;
         }
@@ -96,6 +107,13 @@ namespace Example001
             CImportHelper.SetBubbleChartNumForX(0);
             CImportHelper.SetBubbleChartNumForY(1);
             CImportHelper.SetBubbleChartNumForZ(2);
+        }
+
+        /// <summary>The host sizes the chart window as the desktop client did: it fills the host (before it is drawn).</summary>
+        private static void FillHost(Control host)
+        {
+            foreach (Control c in host.Controls) c.Dock = DockStyle.Fill;
+            host.PerformLayout();
         }
 
         /// <summary>The first column whose values are all numbers.</summary>

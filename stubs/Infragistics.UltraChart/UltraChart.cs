@@ -404,6 +404,9 @@ namespace Infragistics.Win.UltraWinChart
                     }
             }
 
+            // a layered chart is drawn in the area its layer was given (the creator leaves room there for titles and legend)
+            if (m_drawLayer?.ChartArea != null && m_drawLayer.ChartArea.Bounds.Width > 1 && m_drawLayer.ChartArea.Bounds.Height > 1)
+                plot = Rectangle.Intersect(m_drawLayer.ChartArea.Bounds, area);
             plot.Inflate(-Math.Min(30, plot.Width / 10), -Math.Min(20, plot.Height / 10));
             if (plot.Width < 2 || plot.Height < 2) return;
 
@@ -460,13 +463,37 @@ namespace Infragistics.Win.UltraWinChart
             {
                 BoxAnnotation box = a as BoxAnnotation;
                 if (box == null) continue;
-                Point c = a.Location.Type == LocationType.Pixels
+                // pixels where 001 gives pixels (the titles' PercentOfAxis too), else percent of the chart as its drag tool reads them
+                bool pixels = a.Location.Type == LocationType.Pixels || a.Location.Type == LocationType.PercentOfAxis || a.Location.Type == LocationType.AbsoluteBounds;
+                Point c = pixels
                     ? new Point((int)a.Location.LocationX, (int)a.Location.LocationY)
                     : new Point((int)(a.Location.LocationX * area.Width / 100.0), (int)(a.Location.LocationY * area.Height / 100.0));
                 box.RenderAnnotation(scene, c);
             }
 
             foreach (Primitive p in scene) p.Paint(g);
+
+            // the legends of a layered chart: in their bounds, a swatch and the label of each series of their layers
+            foreach (CompositeLegend legend in CompositeChart.Legends)
+            {
+                Rectangle lb = legend.Bounds;
+                if (lb.Width < 2 || lb.Height < 2) continue;
+                if (legend.Border.Thickness > 0)
+                    using (Pen bp = new Pen(legend.Border.Color, legend.Border.Thickness)) g.DrawRectangle(bp, lb);
+                int lineH = legend.LabelStyle.Font.Height + 2, x = lb.X + 4, y = lb.Y + 2, k = 0;
+                using (Brush fb = new SolidBrush(legend.LabelStyle.FontColor))
+                    foreach (SeriesBase series in legend.ChartLayers.SelectMany(l => l.Series).Distinct())
+                    {
+                        string label = LegendText(series.Label);
+                        int w = lineH + (int)g.MeasureString(label, legend.LabelStyle.Font).Width + 8;
+                        if (x > lb.X + 4 && x + w > lb.Right) { x = lb.X + 4; y += lineH; }
+                        if (y + lineH > lb.Bottom + 2) break;
+                        using (Brush sb = new SolidBrush(SeriesColor(k++, series))) g.FillRectangle(sb, x, y + 2, lineH - 4, lineH - 4);
+                        g.DrawString(label, legend.LabelStyle.Font, fb, x + lineH, y);
+                        x += w;
+                        if (lb.Width < 300) { x = lb.X + 4; y += lineH; }   // a narrow legend beside the plot: one entry a line
+                    }
+            }
 
             if (Border.Thickness > 0 && Border.DrawStyle != LineDrawStyle.None)
                 using (Pen bp = new Pen(Border.Color, Border.Thickness)) g.DrawRectangle(bp, 0, 0, area.Width - 1, area.Height - 1);
