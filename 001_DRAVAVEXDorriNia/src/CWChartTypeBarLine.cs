@@ -210,7 +210,6 @@ namespace DRAVAVEX.DorriNia
             e.Graphics.DrawLine(pen, startPos, endPos);
             e.DrawFocusRectangle();
             pen.Dispose();
-            e.Graphics.Dispose();
         }
 
         /// <summary>

@@ -102,7 +102,6 @@ namespace DRAVAVEX.DorriNia
                     e.Graphics.FillRectangle(brush, e.Bounds);
                     e.DrawFocusRectangle();
                     brush.Dispose();
-                    e.Graphics.Dispose();
                 }
             }
         }

@@ -301,7 +301,6 @@ namespace DRAVAVEX.DorriNia
             e.DrawFocusRectangle();
 
             pen.Dispose();
-            e.Graphics.Dispose();
         }
 
         /// <summary>

@@ -526,7 +526,6 @@ namespace DRAVAVEX.DorriNia
 			e.DrawFocusRectangle();
 		
 			pen.Dispose();
-			e.Graphics.Dispose();
 		}
 
 		private void comboBoxTargetLineStyle_DrawItem(object sender, DrawItemEventArgs e)
@@ -566,7 +565,6 @@ namespace DRAVAVEX.DorriNia
 			e.DrawFocusRectangle();
 		
 			pen.Dispose();
-			e.Graphics.Dispose();
 		}
 
 		#endregion

@@ -480,14 +480,14 @@ namespace Infragistics.Win.UltraWinChart
                 if (lb.Width < 2 || lb.Height < 2) continue;
                 if (legend.Border.Thickness > 0)
                     using (Pen bp = new Pen(legend.Border.Color, legend.Border.Thickness)) g.DrawRectangle(bp, lb);
-                int lineH = legend.LabelStyle.Font.Height + 2, x = lb.X + 4, y = lb.Y + 2, k = 0;
+                int lineH = legend.LabelStyle.Font.Height + 2, x = lb.X + 4, y = lb.Y, k = 0;
                 using (Brush fb = new SolidBrush(legend.LabelStyle.FontColor))
                     foreach (SeriesBase series in legend.ChartLayers.SelectMany(l => l.Series).Distinct())
                     {
                         string label = LegendText(series.Label);
                         int w = lineH + (int)g.MeasureString(label, legend.LabelStyle.Font).Width + 8;
                         if (x > lb.X + 4 && x + w > lb.Right) { x = lb.X + 4; y += lineH; }
-                        if (y + lineH > lb.Bottom + 2) break;
+                        if (y >= lb.Bottom) break;
                         using (Brush sb = new SolidBrush(SeriesColor(k++, series))) g.FillRectangle(sb, x, y + 2, lineH - 4, lineH - 4);
                         g.DrawString(label, legend.LabelStyle.Font, fb, x + lineH, y);
                         x += w;
