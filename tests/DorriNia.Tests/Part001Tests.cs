@@ -31,8 +31,20 @@ namespace DorriNia.Tests
             CImportHelper.AddSelectedNumId(3);
         }
 
+        /// <summary>The chart windows' host; the manager is one for the process, so its windows are detached
+        /// before the host is disposed (a disposed window cannot draw for the next test).</summary>
+        private System.Windows.Forms.Form m_host;
+
+        private System.Windows.Forms.Form Host()
+        {
+            return m_host = new System.Windows.Forms.Form { Size = new Size(800, 600) };
+        }
+
         public void Dispose()
         {
+            CChartMngr.GetInstance().ReleaseCrossChart();
+            CChartMngr.GetInstance().ReleaseListChart();
+            m_host?.Dispose();
             try { Directory.Delete(m_strWork, true); } catch (IOException) { }
         }
 
@@ -79,8 +91,8 @@ namespace DorriNia.Tests
         public void ChartWindowSwitchesChartTypesAndSavesEachImage()
         {
             CImportHelper.SetBackgroundColor(0xFFFFFFFF, 0xFFF4F4F4);
-            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(800, 600) })
             {
+                System.Windows.Forms.Form form = Host();
                 CChartMngr mngr = CChartMngr.GetInstance();
                 mngr.InitCrossChart(form);
                 mngr.DrawCrossChart();
@@ -115,8 +127,8 @@ namespace DorriNia.Tests
             CImportHelper.SetUnlimitedList(true);
             CImportHelper.ClearSelectedNumIds();
             CImportHelper.AddSelectedNumId(3);
-            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(800, 600) })
             {
+                System.Windows.Forms.Form form = Host();
                 CChartMngr mngr = CChartMngr.GetInstance();
                 mngr.InitListChart(form);
                 mngr.DrawListChart();
@@ -126,6 +138,146 @@ namespace DorriNia.Tests
                 mngr.SaveListImageTo(png, ImageFormat.Png);
                 using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColours(bmp) > 2);
             }
+        }
+
+        [Fact]
+        public void ScatterAndBubbleChartsPlotTheirPoints()
+        {
+            // three sum items: sales, quantity, customers as X, Y and (for bubbles) size
+            string csv = Path.Combine(m_strWork, "xyz.csv");
+            File.WriteAllText(csv, "地域,商品,売上,数量,客数\n東日本,りんご,35,4,16\n東日本,みかん,50,6,20\n西日本,りんご,20,2,9\n西日本,みかん,25,6,12\n");
+            CImportHelper.SetPathSourceDataFile(csv, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
+            CImportHelper.PrologueReadTheSourceData(Environment.Is64BitProcess);
+            CImportHelper.ClearSelectedNumIds();
+            foreach (uint id in new uint[] { 2, 3, 4 }) CImportHelper.AddSelectedNumId(id);
+            CImportHelper.SetScatterChartNumForX(0);
+            CImportHelper.SetScatterChartNumForY(1);
+            CImportHelper.SetScatterChartHorizontalAxis(true, true, 0, 100, 0, false);
+            CImportHelper.SetBubbleChartNumForX(0);
+            CImportHelper.SetBubbleChartNumForY(1);
+            CImportHelper.SetBubbleChartNumForZ(2);
+
+            // the document's chart state, as 004 and 006 leave it in the engine before drawing off-screen;
+            // no legend, so colour comes from the points alone
+            CImportHelper.SetLegend(false, false, CImportHelper.ELegendLocation.LC_RIGHT, 25, "Arial", 8f);
+            foreach (CImportHelper.EChartType type in new[] { CImportHelper.EChartType.NI_CHTTYPE_2D_SCATTERPLOT, CImportHelper.EChartType.NI_CHTTYPE_2D_BUBBLE })
+            {
+                CImportHelper.SetChartType(type);
+                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
+                mngr.GetCrossChartSpec();
+                mngr.SetCrossChartSize(400, 300);
+                mngr.DrawCrossChart();
+                string png = Path.Combine(m_strWork, type + ".png");
+                mngr.SaveCrossChartImageTo(png, ImageFormat.Png);
+                using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColouredPixels(bmp) > 20, type.ToString());
+            }
+        }
+
+        [Fact]
+        public void ClickingABarDrillsDownAndTheHostRedraws()
+        {
+            {
+                System.Windows.Forms.Form form = Host();
+                CChartMngr mngr = CChartMngr.GetInstance();
+                mngr.InitCrossChart(form);
+                mngr.DrawCrossChart();
+                mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_BAR_VER, ESumTableType.SS_CROSS);
+                int redraws = 0;
+                CChartMngr.CrossChartLayerChangedHandler host = () => redraws++;
+                mngr.CrossChartLayerChanged += host;
+                try
+                {
+                    // the drawn chart (the layered one the vertical bars use); its first bar is 東日本's
+                    Infragistics.Win.UltraWinChart.UltraChart chart = FindCharts(form).Find(c => c.CompositeChart.ChartLayers.Count > 0);
+                    Point bar;
+                    using (MemoryStream ms = new MemoryStream())
+                    {
+                        chart.SaveTo(ms, ImageFormat.Png);
+                        using (Bitmap bmp = new Bitmap(ms)) bar = FirstColouredPixel(bmp);
+                    }
+                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(chart, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, bar.X, bar.Y, 0) });
+
+                    CAccessorCross acc = CAccessorCross.GetInstance();
+                    Assert.Equal(1u, acc.CurrentLayerRow);
+                    Assert.Equal(new[] { "東京", "仙台" }, acc.DataListRow.ConvertAll(d => d.Name));
+                    Assert.Equal(1, redraws);
+                }
+                finally
+                {
+                    mngr.CrossChartLayerChanged -= host;
+                    CAccessorCross.GetInstance().DrillUpRow();
+                }
+            }
+        }
+
+        [Fact]
+        public void DesignedTitleAndFramedLegendAreDrawn()
+        {
+            string png = Path.Combine(m_strWork, "designed.png");
+            {
+                System.Windows.Forms.Form form = Host();
+                CChartMngr mngr = CChartMngr.GetInstance();
+                mngr.InitCrossChart(form);
+                mngr.DrawCrossChart();
+                mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_BAR_VER, ESumTableType.SS_CROSS);
+                // the spec as the design dialog hands it back: legend below, framed
+                CChartSpec spec = (CChartSpec)mngr.GetCrossChartSpec().Clone();
+                spec.Legend.Visible = true;
+                spec.Legend.VisibleFrame = true;
+                spec.Legend.Location = CSpecLegend.ELegendLocation.LC_BOTTOM;
+                mngr.SetCrossChartSpec(spec);
+                mngr.UpdateCrossChart();
+                mngr.SaveCrossImageTo(png, ImageFormat.Png);
+            }
+            using (Bitmap bmp = new Bitmap(png))
+            {
+                // the legend's frame (navy) in the lower part, the automatic title's text in the top band
+                bool frame = false, title = false;
+                for (int y = 0; y < bmp.Height; y++)
+                    for (int x = 0; x < bmp.Width; x++)
+                    {
+                        Color c = bmp.GetPixel(x, y);
+                        if (y > bmp.Height / 2 && c.ToArgb() == Color.Navy.ToArgb()) frame = true;
+                        if (y < 30 && c.R < 80 && c.G < 80 && c.B < 80) title = true;
+                    }
+                Assert.True(frame, "legend frame");
+                Assert.True(title, "title");
+            }
+        }
+
+        private static System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> FindCharts(System.Windows.Forms.Control parent)
+        {
+            System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> charts = new System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart>();
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                if (c is Infragistics.Win.UltraWinChart.UltraChart chart) charts.Add(chart);
+                charts.AddRange(FindCharts(c));
+            }
+            return charts;
+        }
+
+        /// <summary>A pixel of clear colour (a data shape; text, axes and backgrounds are grey).</summary>
+        private static bool IsColoured(Color c)
+        {
+            return Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)) > 40;
+        }
+
+        private static int CountColouredPixels(Bitmap bmp)
+        {
+            int n = 0;
+            for (int y = 0; y < bmp.Height; y++)
+                for (int x = 0; x < bmp.Width; x++)
+                    if (IsColoured(bmp.GetPixel(x, y))) n++;
+            return n;
+        }
+
+        private static Point FirstColouredPixel(Bitmap bmp)
+        {
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = bmp.Height - 1; y >= 0; y--)
+                    if (IsColoured(bmp.GetPixel(x, y))) return new Point(x + 3, y - 3);
+            return Point.Empty;
         }
 
         private static int CountColours(Bitmap bmp)
