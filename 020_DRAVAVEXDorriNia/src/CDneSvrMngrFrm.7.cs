@@ -143,8 +143,9 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>ジョブのエクスポート</summary>
 		private void StripMenuExport_Click(object sender, EventArgs e)
 		{
-			TreeNode tnJobSetting = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
-			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnJobSetting, GetTargetNode(), imageList))
+			// The dialog finds the selected node by its FullPath under the root it is given, so the root is the tree's top
+			TreeNode tnRootUI = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace];
+			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnRootUI, GetTargetNode() ?? tnRootUI, imageList))
 			{
 				dlg.ShowDialog(this);
 			}
@@ -343,6 +344,7 @@ namespace DRAVAVEX.DorriNia
 			using (CSystemInfoDlg dlg = new CSystemInfoDlg(DemandSvcLoadSystemFileInfo))
 			{
 				dlg.SystemInfo = m_SvrDataMngr.System;
+				dlg.ServiceStatus = () => m_SvrDataMngr.ServiceStatus;
 				dlg.ShowDialog(this);
 			}
 			EnabledRootNode();

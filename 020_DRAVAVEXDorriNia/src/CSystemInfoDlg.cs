@@ -190,6 +190,10 @@ namespace DRAVAVEX.DorriNia
             PropertyGridSystemInfo.HelpVisible = false;
         }
 
+        /// <summary>Mono: ServiceController cannot see a service run by mono-service; the manager hands in its own
+        /// status reading (CDneSvrDataMngr.ServiceStatus asks the running service over IPC).</summary>
+        public Func<System.ServiceProcess.ServiceControllerStatus> ServiceStatus { get; set; }
+
         private void EnabledService()
         {
             string strMachineName = ".";
@@ -197,7 +201,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Only Stopped and Running are handled. Pending and paused states leave the label
                 // and buttons as they were, starting from the designer default of "実行中" in lime.
-                switch (service.Status)
+                switch (ServiceStatus != null ? ServiceStatus() : service.Status)
                 {
                     case System.ServiceProcess.ServiceControllerStatus.Stopped:
                         this.labelServiceStatus.Text = "停止";

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -285,10 +285,18 @@ namespace DRAVAVEX.DorriNia
 					break;
 				case CJobInfo.EFuncKind.FUNCBUTTON:	dlg = new CFuncButtonPropertyDlg(eMode, strCaption, LogClient); break;
 				case CJobInfo.EFuncKind.SCHEDULING:	dlg = new CSchedulePropertyDlg(eMode, strCaption, OptionInfo, LogClient); break;
+				case CJobInfo.EFuncKind.EXAPP:		dlg = new CExAppPropertyDlg(eMode, strCaption, LogClient); break;
 				default:				dlg = new CPropertyDlg(eMode, strCaption, LogClient); break;
 			}
 			dlg.Option = OptionInfo;
-			dlg.JobInfo = JobInfo;
+			dlg.JobInformaion = dictJobInfo;
+			// 各ダイアログは自分の型のプロパティで受け取る（継承元の JobInfo も設定される）
+			if (dlg is CUserPropertyDlg) ((CUserPropertyDlg)dlg).UserInfo = (CUserInfo)JobInfo;
+			else if (dlg is CGroupPropertyDlg) ((CGroupPropertyDlg)dlg).GroupInfo = (CGroupInfo)JobInfo;
+			else if (dlg is CFuncButtonPropertyDlg) ((CFuncButtonPropertyDlg)dlg).FuncButtonInfo = (CFuncButtonInfo)JobInfo;
+			else if (dlg is CSchedulePropertyDlg) ((CSchedulePropertyDlg)dlg).SchedulingInfo = (CSchedulingInfo)JobInfo;
+			else if (dlg is CExAppPropertyDlg) ((CExAppPropertyDlg)dlg).ExAppInfo = (CExAppInfo)JobInfo;
+			else dlg.JobInfo = JobInfo;
 			return dlg;
 		}
 
