@@ -264,6 +264,12 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		/// <summary>新しい項目の置き場所：選んでいるノードが同じ機能のフォルダー／最上位ならそこ、項目ならその親、それ以外は機能の最上位</summary>
+		/// <summary>ジョブ設定のノード（スケジュールに選ぶジョブの木）</summary>
+		private TreeNode GetJobSettingNode()
+		{
+			return treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
+		}
+
 		private TreeNode GetCreateParentNode(CJobInfo.EFuncKind eFuncKind)
 		{
 			TreeNode tn = treeView1.SelectedNode;
@@ -344,6 +350,7 @@ namespace DRAVAVEX.DorriNia
 				dlg.TargetNode = Parent;
 				dlg.RootNode = GetFuncRootNode(eFuncKind);
 				dlg.SchedulingRootNode = GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING);
+				if (dlg is CSchedulePropertyDlg) ((CSchedulePropertyDlg)dlg).JobNode = GetJobSettingNode();
 				if (dlg.ShowDialog(this) != DialogResult.OK) return;
 				AddJobNode(dlg.JobInfo, Parent);
 				WriteOperationLog(true, GetOpeLogCategory(eFuncKind), CLogInfo.EOpeLogActionCode.ITEM_CREATE, dlg.JobInfo.Name, "", "");

@@ -260,7 +260,8 @@ namespace DRAVAVEX.DorriNia
 			CPropertyDlg.EJobPropertyMode eMode = IsAdministrator() && !JobInfo.Readonly ? CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE : CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_READONLY;
 			SCDneDataMngrCommon.stFindDlgOption stFind = new SCDneDataMngrCommon.stFindDlgOption();
 			stFind.Init();
-			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind)))
+			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn.Parent, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind),
+				SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
 			{
 				tn.Text = JobInfo.Name;
 				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");

@@ -305,13 +305,16 @@ namespace DRAVAVEX.DorriNia
 			TreeNode TargetNode, Dictionary<ulong, CJobInfo> dictJobInfo, COptionInfo OptionInfo, CLogClient LogClient,
 			SCDneDataMngrCommon.stFindDlgOption stFind, CDneSvrDataMngr SvrDataMngr = null, TreeNode RootNode = null, ImageList imgIcons = null,
 			List<string> listFilterNames = null, List<string> listAutoFilterNames = null,
-			COpenPublicFolder.DGetPublicDirInfoFile dgGetPublicDirInfoFile = null, CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath dgConvertVirPathIntoPhyPath = null)
+			COpenPublicFolder.DGetPublicDirInfoFile dgGetPublicDirInfoFile = null, CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath dgConvertVirPathIntoPhyPath = null,
+			TreeNode SchedulingRootNode = null, TreeNode JobNode = null)
 		{
 			if (JobInfo == null) return DialogResult.Cancel;
 			using (CPropertyDlg dlg = CreatePropertyDlg(JobInfo, eMode, OptionInfo, LogClient, dictJobInfo))
 			{
 				dlg.TargetNode = TargetNode;
 				dlg.RootNode = RootNode ?? TargetNode;
+				dlg.SchedulingRootNode = SchedulingRootNode;
+				if (dlg is CSchedulePropertyDlg) ((CSchedulePropertyDlg)dlg).JobNode = JobNode;
 				DialogResult dr = dlg.ShowDialog(owner);
 				if (dr == DialogResult.OK && SvrDataMngr != null)
 				{
