@@ -29,7 +29,8 @@ namespace DorriNia.Tests
             while (!Directory.Exists(Path.Combine(strRepo, "018_DRAVAVEXDorriNia"))) strRepo = Path.GetDirectoryName(strRepo.TrimEnd(Path.DirectorySeparatorChar));
             File.WriteAllText(Path.Combine(strServer, "Info", "DneSvrMngr.xml"),
                 File.ReadAllText(Path.Combine(strRepo, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml")).Replace("@DATA@", m_strRoot));
-            File.WriteAllText(Path.Combine(strServer, "dnepJobMngr.exe"), "");
+            // The real job manager sits beside the server programs, so a run starts it and no "not found" box opens.
+            System.Diagnostics.Process.Start("ln", string.Format("-s \"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dnepJobMngr.exe"), Path.Combine(strServer, "dnepJobMngr.exe"))).WaitForExit();
             File.WriteAllText(Path.Combine(strServer, "dneLogViewer.exe"), "");
             // CSystemInfo names the folder "Server\\"; without MONO_IOMAP in the test runner that is a name of its own.
             System.Diagnostics.Process.Start("ln", string.Format("-s \"{0}\" \"{0}\\\\\"", strServer)).WaitForExit();
@@ -172,6 +173,80 @@ namespace DorriNia.Tests
             m_Frm.CreateFolder(tnRoot, "z");
             Call("SortTreeViewNode");
             Assert.Equal(new[] { "z", "a", "b" }, tnRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        private static T Member<T>(object o, string strName)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null) return (T)fi.GetValue(o);
+            }
+            return default(T);
+        }
+
+        [Fact]
+        public void PropertyDialogs_OfUserGroupFuncButton_OpenOnTheirItem_AndOkKeepsTheEdit()
+        {
+            AddItem(CJobInfo.EFuncKind.FUNCBUTTON, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FUNCBUTTON), "fb1");
+            Directory.CreateDirectory(Path.Combine(m_strRoot, "Public", "Users"));
+            foreach (string strName in new[] { "admin", "Users", "fb1" })
+            {
+                CJobInfo ji = SCDneSvrMngrCommon.GetItem(Find(Tree.Nodes, strName), m_Mngr.JobInfo);
+                using (CPropertyDlg dlg = SCDneSvrMngrCommon.CreatePropertyDlg(ji, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE, m_Mngr.Option, m_Mngr.LogClient, m_Mngr.JobInfo))
+                {
+                    dlg.TargetNode = dlg.RootNode = Find(Tree.Nodes, strName).Parent;
+                    dlg.Show();
+                    Member<TextBox>(dlg, "textboxComment").Text = "edited " + strName;
+                    Member<Button>(dlg, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                }
+                Assert.Equal("edited " + strName, ji.Comment);
+            }
+        }
+
+        [Fact]
+        public void Run_StartsTheJobManagerBesideTheServer()
+        {
+            CJobInfo job = AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "実行");
+            Assert.True(SCDneSvrMngrCommon.ExecuteJobMngr(job, CJobInfo.EParentProcessType.SvrMngr, m_Mngr.LogClient));
+        }
+
+        [Fact]
+        public void SystemInfo_ShowsTheServiceTheManagerReads_AndTheTrialWithNoKey()
+        {
+            using (CSystemInfoDlg dlg = new CSystemInfoDlg(null) { SystemInfo = m_Mngr.System, ServiceStatus = () => System.ServiceProcess.ServiceControllerStatus.Running })
+            {
+                dlg.Show();
+                Assert.Equal("開始", Member<Label>(dlg, "labelServiceStatus").Text);
+            }
+            Assert.False(m_Mngr.System.Option_Security || m_Mngr.System.Option_OutputCSV || m_Mngr.System.Option_Scheduling);
+        }
+
+        [Fact]
+        public void ExportJobs_OpensOnTheTree_WithTheSelectedItemChecked()
+        {
+            TreeNode tnRootUI = Tree.Nodes["Root_UI"];
+            using (CExportJobDlg dlg = new CExportJobDlg(m_Mngr, tnRootUI, Find(Tree.Nodes, "user1"), null))
+            {
+                dlg.Show();
+                TreeView tv = Member<TreeView>(dlg, "tvJobs");
+                Assert.True(Find(tv.Nodes, "user1").Checked);
+                Assert.False(Find(tv.Nodes, "admin").Checked);
+            }
+        }
+
+        [Fact]
+        public void WithNoLicenceKey_NoKindOfItemMayBeCreatedOrRun()
+        {
+            foreach (CJobInfo.EFuncKind eKind in new[] { CJobInfo.EFuncKind.USER, CJobInfo.EFuncKind.CSV, CJobInfo.EFuncKind.EXAPP, CJobInfo.EFuncKind.SCHEDULING })
+            {
+                Assert.False(SCDneSvrMngrCommon.HasLicense(m_Frm.NewJobInfo(eKind), m_Mngr.System));
+            }
+            CJobInfo job = AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
+            Tree.SelectedNode = Find(Tree.Nodes, "売上");
+            Call("EnabledMenuItem", true);
+            Assert.False(Field<ToolStripMenuItem>("StripMenuRun").Enabled);
         }
     }
 }
