@@ -414,13 +414,33 @@ namespace DRAVAVEX.DorriNia
                 // from the first entry. An empty list draws nothing and ends the document at once.
                 if (m_PrintPageList.Count > m_nPageCount)
                 {
+                    // Mono (libgdiplus) places text on a printer's page in points whatever the page unit,
+                    // while lines follow the unit, so the text falls outside its cells and is clipped.
+                    // There the page is drawn as the preview draws it, on a bitmap at the printer's
+                    // resolution, and the bitmap is printed.
+                    Graphics g = e.Graphics;
+                    Bitmap bmpPage = null;
+                    if (null != Type.GetType("Mono.Runtime") && SCPrintCommon.EProcessKind.PRINT == m_PrintSettingInfo.ProcessKind)
+                    {
+                        float flScale = e.Graphics.DpiX / 100f;
+                        bmpPage = new Bitmap((int)(e.PageBounds.Width * flScale), (int)(e.PageBounds.Height * flScale));
+                        g = Graphics.FromImage(bmpPage);
+                        g.Clear(Color.White);
+                        g.ScaleTransform(flScale, flScale);
+                    }
                     if (m_PrintSettingInfo.ExpressKind == CImportHelper.EExpressKind.EXPRESS_KIND_CROSS)
                     {
-                        m_cDrawCrossMngr.DrawPreview(e.Graphics, m_PrintPageList[m_nPageCount]);
+                        m_cDrawCrossMngr.DrawPreview(g, m_PrintPageList[m_nPageCount]);
                     }
                     else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                     {
-                        m_cDrawListMngr.DrawPreview(e.Graphics, m_PrintPageList[m_nPageCount]);
+                        m_cDrawListMngr.DrawPreview(g, m_PrintPageList[m_nPageCount]);
+                    }
+                    if (null != bmpPage)
+                    {
+                        g.Dispose();
+                        e.Graphics.DrawImage(bmpPage, 0, 0, e.PageBounds.Width, e.PageBounds.Height);
+                        bmpPage.Dispose();
                     }
                     m_nPageCount++;
 
