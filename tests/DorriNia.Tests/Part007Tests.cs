@@ -244,6 +244,38 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void Print_PageRangePastTheLastPageIsRefusedThenAFittingRangePrintsOnlyIt()
+        {
+            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+            DateTime dtStart = DateTime.Now.AddSeconds(-1);
+            string strMessage = null;
+            // the print dialog's own range entry (Mono's dialog: Pages, from, to), bounded by the pages the preview gave it
+            WhileOpen(() => m_preview.ExecutePrint(), "DialogForm", dlg =>
+            {
+                PrintDialog pd = Field<PrintDialog>(m_preview, "pdPrintDialog");
+                Field<RadioButton>(pd, "radio_pages").Checked = true;
+                Field<TextBox>(pd, "txtTo").Text = "9";
+                strMessage = WhileOpen(() => dlg.AcceptButton.PerformClick(), "MessageBoxForm", box => box.Close());
+                Field<TextBox>(pd, "txtFrom").Text = "2";
+                Field<TextBox>(pd, "txtTo").Text = "3";
+                dlg.AcceptButton.PerformClick();
+            });
+
+            Assert.Equal("'To' value is not within the page range\nEnter a number between 1 and 4.", strMessage);
+            string strPdf = null;
+            for (int i = 0; i < 100 && strPdf == null; i++, System.Threading.Thread.Sleep(200))
+            {
+                strPdf = Directory.Exists(strOut) ? Directory.GetFiles(strOut, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= dtStart) : null;
+            }
+            Assert.NotNull(strPdf);
+            System.Threading.Thread.Sleep(500);
+            using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(2, pdf.PageCount);
+            }
+        }
+
+        [Fact]
         public void Print_ToTheFilePrinterWritesAllPages()
         {
             string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
