@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace DRAVAVEX.DorriNia
@@ -8,5 +9,15 @@ namespace DRAVAVEX.DorriNia
     /// </summary>
     public class CCustomNumericUpDown : NumericUpDown
     {
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            // Mono draws a right-aligned up-down's text shifted under its buttons, so only the first
+            // digit shows: there the value is shown left-aligned.
+            if (null != Type.GetType("Mono.Runtime") && HorizontalAlignment.Right == TextAlign)
+            {
+                TextAlign = HorizontalAlignment.Left;
+            }
+        }
     }
 }
