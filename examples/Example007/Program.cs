@@ -39,6 +39,14 @@ namespace Example007
             // the desktop client registered form templates; the PDF dialog hands its request on to it
             printForm.OnRegTeikei += delegate { Console.WriteLine("template registration asked"); };
             form.Controls.Add(printForm);
+            // the desktop client's menu opened these dialogs of the preview
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add("ページ指定...", null, delegate { printForm.ShowNowPageDlg(); });
+            menu.Items.Add("PDF出力...", null, delegate { printForm.ShowExportPdfDlg(); });
+            menu.Items.Add("一覧表オプション...", null, delegate { printForm.ShowListTotalTableSettingDlg(); });
+            menu.Items.Add("クロス集計表オプション...", null, delegate { printForm.ShowCrossTotalTableSettingDlg(); });
+            menu.Items.Add("階層クロスオプション...", null, delegate { printForm.ShowHierarkyCrossTotalTableSettingDlg(); });
+            form.Controls.Add(menu);
             Application.Run(form);
             return 0;
         }
