@@ -496,9 +496,9 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetFeedPageColumnKind(EFeedPageColumnKind eValue) { HpmSet("FeedPageColumnKind", eValue); }
         public static uint hpmGetFeedPageColumnKindID() { return HpmGet("FeedPageColumnKindID", 0u); }
         public static void hpmSetFeedPageColumnKindID(uint nValue) { HpmSet("FeedPageColumnKindID", nValue); }
-        public static double hpmGetHeightColumnItemName() { return HpmGet("HeightColumnItemName", 0.0); }
+        public static double hpmGetHeightColumnItemName() { return HpmGet("HeightColumnItemName", -1.0); }
         public static void hpmSetHeightColumnItemName(double dValue) { HpmSet("HeightColumnItemName", dValue); }
-        public static double hpmGetHeightRowDataItemCell() { return HpmGet("HeightRowDataItemCell", 0.0); }
+        public static double hpmGetHeightRowDataItemCell() { return HpmGet("HeightRowDataItemCell", -1.0); }
         public static void hpmSetHeightRowDataItemCell(double dValue) { HpmSet("HeightRowDataItemCell", dValue); }
 
         /// <summary>一覧表の列幅管理 (与えられたものを保持)</summary>
