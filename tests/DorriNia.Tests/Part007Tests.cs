@@ -122,6 +122,29 @@ namespace DorriNia.Tests
             Assert.NotNull(ppc.Document);
         }
 
+        [Fact]
+        public void ListPreview_LaysTheRowsOutOverPages()
+        {
+            Engine("Clear");
+            string[][] rows = Enumerable.Range(0, 60).Select(r => new[] { "東京", "りんご", "1", "2", "3", "4", "5" }).ToArray();
+            CImportHelper.EngineLoadList(new[] { "支店", "商品", "金額1", "金額2", "金額3", "金額4", "金額5" }, rows);
+            CPrintForm list = new CPrintForm(new CRegistryParameterInf(new string[0]), (IActionFrm)new Host().GetTransparentProxy());
+            list.SetInitInfo(CImportHelper.EExpressKind.EXPRESS_KIND_LIST);
+            list.LoadTemplate();
+            list.SetPrinterInfo();
+            list.SetSettingData();
+            using (Form form = new Form { Size = m_form.Size })
+            {
+                form.Controls.Add(list);
+                form.Show();   // the preview lays the table out when it becomes visible
+                list.InvalidatePreview();
+                Application.DoEvents();
+
+                // 60 rows of 18 px take two pages down, 7 columns two across
+                Assert.Equal("/ 4 (2×2)", Field<Label>(list, "labelPageMax").Text);
+            }
+        }
+
         [Theory]
         [InlineData(50, "1 / 1 (1×1)")]    // at half scale the whole table fits one page
         [InlineData(100, "1 / 4 (2×2)")]
