@@ -1158,7 +1158,9 @@ namespace DRAVAVEX.DorriNia {
 			if (plButtonPanel.Width < plBase.Width) {
 				plButtonPanel.Width = plBase.Width;
 			}
-			if (fMoveRightScrollVarPos) {
+			// Not while a progress dialog runs its own message loop (Format shows one and sets the
+			// scroll position once it closes): Mono's scroll waits for an X reply that loop can take.
+			if (fMoveRightScrollVarPos && !m_fIsShowProgressDialog) {
 				// int.MaxValue is clamped by the scroll setter to the rightmost position, which
 				// shows the most recently added panel.
 				plBase.AutoScrollPosition = new System.Drawing.Point(int.MaxValue, plBase.AutoScrollPosition.Y);
