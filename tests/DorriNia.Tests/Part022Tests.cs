@@ -70,6 +70,64 @@ namespace DorriNia.Tests
             return path;
         }
 
+        /// <summary>Runs a condition file saved by dnaDBA (Data/<paramref name="strName"/>) headless and returns the CSV lines.</summary>
+        private string[] RunSaved(string strName)
+        {
+            string spec = Path.Combine(m_strWork, strName), csv = Path.Combine(m_strWork, strName + ".csv");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", strName), spec);
+            Assert.Equal(SCExport.ERetValue.SUCCESS, SCExport.TestExecute(ExecuteInfo(spec, csv)));
+            return File.ReadAllText(csv).TrimEnd().Split(new[] { "\r\n" }, StringSplitOptions.None);
+        }
+
+        [Fact]
+        public void SumSortAndDatePeriodPickedInDnaDbaRunToCsv()
+        {
+            // amount summed per customer, customer descending, order_date in January 2024
+            Assert.Equal(new[] { "customer_name,amount", "Baba,80.00", "Aoki,100.00" }, RunSaved("Part022_pg_sum.ecox"));
+        }
+
+        [Fact]
+        public void SqlModeConditionRunsTheTypedQuery()
+        {
+            Assert.Equal(new[] { "customer_name,region", "Aoki,East", "Chiba,East" }, RunSaved("Part022_pg_sql.ecox"));
+        }
+
+        [Fact]
+        public void RunTimeVariableFillsTheSavedCondition()
+        {
+            // The condition says region = $001 (East when saved); the run takes the value kept in DneVariable.xml.
+            CVariableMngr vars = new CVariableMngr(Path.Combine(m_strWork, "DneVariable.xml"));
+            vars.SetCommonVariableValue(1, "West");
+            vars.WriteVariableFile(Path.Combine(m_strWork, "DneVariable.xml"));
+            Assert.Equal(new[] { "customer_name,amount", "Baba,80.00" }, RunSaved("Part022_pg_var.ecox"));
+        }
+
+        [Fact]
+        public void MariaDbConditionRunsInTheMySqlDialect()
+        {
+            Assert.Equal(new[] { "customer_name,amount", "Aoki,350.50", "Baba,80.00", "Chiba,1040.24" }, RunSaved("Part022_maria.ecox"));
+        }
+
+        [Fact]
+        public void AliasNamesSavedForADataSourceComeBackOnReopen()
+        {
+            SCDBAccessCommon.SODBCConnectInfo ci = new SCDBAccessCommon.SODBCConnectInfo();
+            ci.ConnectType = SCDBAccessCommon.EConnectType.ODBC;
+            ci.DataSourceName = "DorriNiaPG";
+            ci.UserName = ci.PassWord = "dorrinia";
+            string file = Path.Combine(m_strWork, "DorriNiaPG.xml");
+            CSchemaMngr saved = new CSchemaMngr(ci);
+            saved.ReadTableNameOfDB("public");
+            Assert.True(saved.SetTableInfo("public", "customers", "Clients"));
+            new CDataSourceInformationFile().WriteDataSourceInformationFile(file, saved, new List<string> { "public" });
+            CSchemaMngr reopened = new CSchemaMngr(ci);
+            reopened.ReadTableNameOfDB("public");
+            new CDataSourceInformationFile().ReadDataSourceInformationFile(file, reopened);
+            string name, type;
+            Assert.True(reopened.GetTableInfo("public", "customers", out name, out type));
+            Assert.Equal("Clients", name);
+        }
+
         [Fact]
         public void SavedConditionRunsToCsvOnPostgreSQL()
         {
