@@ -388,18 +388,26 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void Dne3Folder_ExternalAppJob_IsConvertedAndRegistered()
+        public void Dne3Folder_JobsOfTheSixKinds_AreConvertedAndRegistered()
         {
             CSystemInfo s = LoadedSystem();
             s.FolderLog = Path.Combine(m_strRoot, "Log");
             string strDne3 = Path.Combine(m_strRoot, "dne3");
             Directory.CreateDirectory(strDne3);
-            File.WriteAllText(Path.Combine(strDne3, "ExApp.de3"),
-                "[Head]\r\nRecCount=2\r\n[Data1]\r\nState=0\r\nProcess=backup\r\nPathApp=C:\\tools\\bk.exe\r\nParam=\"-all\"\r\n" +
-                "TableCountSuccess=1\r\n[Success1]\r\nRetuenCode1=0\r\n[Data2]\r\nState=1\r\nProcess=deleted\r\n");
+            string strSpx = Path.Combine(strDne3, "ext.spx");
+            File.WriteAllBytes(strSpx, System.Text.Encoding.ASCII.GetBytes("[ODBC]\r\nDataSource=NoSuchDsn\r\nUser=u\r\nPasswd=p\r\n").Select(b => (byte)(b ^ 0xFF)).ToArray());
+            string strHead = "[Head]\r\nRecCount=1\r\n[Data1]\r\nState=0\r\nTimeCreate=2009/04/01 10:00:00\r\n";
+            File.WriteAllText(Path.Combine(strDne3, "Extra.de3"), strHead + "Process=ext\r\nPathSpx=" + strSpx + "\r\nPathCsv=C:\\out\\ext.csv\r\n");
+            File.WriteAllText(Path.Combine(strDne3, "Clean.de3"), strHead + "Process=cle\r\nPathSdf=C:\\in\\a.csv\r\nPathCle=C:\\in\\a.cle\r\nPathCsv=C:\\out\\cle.csv\r\n");
+            File.WriteAllText(Path.Combine(strDne3, "Sumry.de3"), strHead + "Process=split\r\nType=1\r\nPathBase=C:\\in\\a.csv\r\nLineDelimiter=1\r\nMaxSelectFiles=5\r\nTypeSelect=1\r\nDirExport=C:\\out\r\n");
+            File.WriteAllText(Path.Combine(strDne3, "EtlDt.de3"), strHead + "Process=etl\r\nJobId=77\r\n");
+            File.WriteAllText(Path.Combine(strDne3, "Conec.de3"), strHead + "Process=join\r\nType=1\r\nPathBase=C:\\in\\a.csv\r\nPathMaster=C:\\in\\m.csv\r\nIdxBase=2\r\nIdxMaster=1\r\nTypeMatching=1\r\nTypeOrder=2\r\nCntOutputClms=2\r\n" +
+                "[Sub1]\r\nFileType1=0\r\nIdxOrg1=1\r\nFileType2=1\r\nIdxOrg2=3\r\n");
+            File.WriteAllText(Path.Combine(strDne3, "ExApp.de3"), strHead.Replace("RecCount=1", "RecCount=2") + "Process=backup\r\nPathApp=C:\\tools\\bk.exe\r\nParam=\"-all\"\r\nTableCountSuccess=1\r\n[Success1]\r\nRetuenCode1=3\r\n[Data2]\r\nState=1\r\nProcess=deleted\r\n");
             CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s };
             TreeView tree = new TreeView();
-            tree.Nodes.Add("Root_UI", "Root_UI").Nodes.Add("JobSetting", "JobSetting").Nodes.Add("Root_ExApp", "Root_ExApp");
+            TreeNode jobSetting = tree.Nodes.Add("Root_UI", "Root_UI").Nodes.Add("JobSetting", "JobSetting");
+            foreach (string strRoot in new[] { "Root_Extract", "Root_Cleansing", "Root_Summary", "Root_Etl", "Root_Append", "Root_ExApp" }) jobSetting.Nodes.Add(strRoot, strRoot);
 
             CDne3ConvertMngr conv = new CDne3ConvertMngr(strDne3, mngr, tree);
             conv.Load();
@@ -407,11 +415,22 @@ namespace DorriNia.Tests
             conv.Register();
             conv.CloseLog();
 
-            CExAppInfo job = mngr.JobInfo.Values.OfType<CExAppInfo>().Single();
-            Assert.Equal("backup", job.Name);
-            Assert.Equal("-all", job.ExecuteProgram.Parameter);
-            Assert.Equal("0", job.RetuenCodeSuccess.Single().Explanation);
-            Assert.Equal("DNE3.2", tree.Nodes["Root_UI"].Nodes["JobSetting"].Nodes["Root_ExApp"].Nodes[0].Text);
+            CExtractInfo ext = mngr.JobInfo.Values.OfType<CExtractInfo>().Single();
+            Assert.Equal(@"C:\out\ext.csv", ext.PathExport);
+            Assert.Equal(new DateTime(2009, 4, 1, 10, 0, 0), ext.DateCreate);
+            Assert.Equal(@"C:\in\a.cle", mngr.JobInfo.Values.OfType<CCleansingInfo>().Single().PathCle);
+            CSummaryInfo split = mngr.JobInfo.Values.OfType<CSummaryInfo>().Single();
+            Assert.Equal(CSummaryInfo.ESummaryKind.SPLIT, split.SummaryKind);
+            Assert.Equal(CSummaryInfo.ENamingKind.REFERENCE, split.NamingKind);
+            Assert.Equal(77UL, mngr.JobInfo.Values.OfType<CEtlInfo>().Single().WahaID);
+            CAppendInfo join = mngr.JobInfo.Values.OfType<CAppendInfo>().Single();
+            Assert.Equal(CAppendInfo.EAppendKind.JOIN, join.AppendKind);
+            Assert.Equal(CAppendInfo.EExportOrder.MASTER, join.ExportOrder);
+            Assert.Equal("1,-3", join.ExportColumnPropertyString);
+            CExAppInfo exApp = mngr.JobInfo.Values.OfType<CExAppInfo>().Single();
+            Assert.Equal("-all", exApp.ExecuteProgram.Parameter);
+            Assert.Equal("3", exApp.RetuenCodeSuccess.Single().Explanation);
+            foreach (TreeNode root in jobSetting.Nodes) Assert.Equal("DNE3.2", root.Nodes[0].Text);
             Assert.True(File.Exists(conv.PathLog));
         }
     }
