@@ -149,7 +149,7 @@ namespace DRAVAVEX.DorriNia
                     // フォルダー名格納
                     lstValue.Add(SCHtmlDefine.CreateJobFolderName(sjobInfo.FullPath, STR_PATH_DEFAULT ));
                     // ジョブ名格納
-                    CAHref cAHrefJobName = new CAHref(SCHtmlDefine.GetRelativePath(Path.Combine("Extract", string.Format("{0}#{1}", "detail.html", sjobInfo.JobID)), 1), sjobInfo.Name);
+                    CAHref cAHrefJobName = new CAHref(SCHtmlDefine.GetRelativePath(Path.Combine("Extract", string.Format("{0}#{1:D4}", "detail.html", sjobInfo.JobID)), 1), sjobInfo.Name);
                     lstValue.Add(cAHrefJobName.CreateHyperLink());
                     // コメント
                     lstValue.Add(SCHtmlDefine.HtmlEncode(sjobInfo.Comment));

@@ -6,31 +6,31 @@ namespace DRAVAVEX.DorriNia
 {
     /// <summary>
     /// Writes the whole browsable set under one output folder: a top frameset, menu and blank list,
-    /// then one subfolder per job kind, each with its own index.html frameset, Menu.html, List.html
+    /// then one subfolder per job kind, each with its own index.html frameset, Menu.html, list.html
     /// and, for most kinds, detail.html.
     /// </summary>
     public class CHtmlMngr
     {
         /// <summary>
-        /// The list, environment, support and variable page names all resolve to "List.html",
-        /// because every subfolder frameset loads "List.html" into its contents frame.
+        /// The list, environment, support and variable page names all resolve to "list.html",
+        /// because every subfolder frameset loads "list.html" into its contents frame (and the footers link to it).
         /// </summary>
-        private const string STR_FILENAME_LIST = "List.html";
-        private const string STR_FILENAME_ENVIROMENT_DETAIL = "List.html";
-        private const string STR_FILENAME_SUPPORT_DETAIL = "List.html";
-        private const string STR_FILENAME_VALIABLE_DETAIL = "List.html";
+        private const string STR_FILENAME_LIST = "list.html";
+        private const string STR_FILENAME_ENVIROMENT_DETAIL = "list.html";
+        private const string STR_FILENAME_SUPPORT_DETAIL = "list.html";
+        private const string STR_FILENAME_VALIABLE_DETAIL = "list.html";
         private const string STR_FILENAME_MENU = "Menu.html";
 
         /// <summary>
         /// Every index.html, top level or subfolder, uses this same frameset: a 310 pixel menu
-        /// column and a contents frame. Menu.html opens at its "select" anchor and List.html fills
+        /// column and a contents frame. Menu.html opens at its "select" anchor and list.html fills
         /// the "contents" frame, so each subfolder must hold files with exactly these names.
         /// </summary>
         private const string STR_HTML_FRAMESET_DATA =
             "<frameset cols= \"310,*\">" + "\r\n" +
             "<frame src=\"Menu.html#select\"" +
             "name= \"menu\">" + "\r\n" +
-            "<frame src=\"List.html\"" +
+            "<frame src=\"list.html\"" +
             "name= \"contents\">" + "\r\n" +
             "</frameset>" + "\r\n";
 
@@ -256,7 +256,7 @@ namespace DRAVAVEX.DorriNia
 
                 // 空白リストを作成
                 String strPath = Path.Combine(strOutPutFolder, STR_FILENAME_LIST);
-                // This placeholder List.html is what the top frameset shows in its contents frame
+                // This placeholder list.html is what the top frameset shows in its contents frame
                 // before any menu entry is chosen.
                 this.CreateBlankListHtml(strPath);
                 
@@ -647,8 +647,7 @@ namespace DRAVAVEX.DorriNia
 
 
                     CHtmlValiableInfo cVal = new CHtmlValiableInfo();
-                    // These single page sections write "list.html" in lower case. On a Windows
-                    // file system that is the same file as the "List.html" the frameset loads.
+                    // These single page sections write "list.html", the page the frameset loads.
                     cVal.CreateDetailHTML(Path.Combine(strOutPutFolderSub, "list.html"), cDneSvrDataMngr.System.VariableMngr);
                 }
                 //Option
@@ -749,7 +748,7 @@ namespace DRAVAVEX.DorriNia
             // セットにデータ追加
             cHtml.SetTitle(STR_HTML_TITLE);
             // The frame targets in this string are relative, so they point at Menu.html and
-            // List.html in the same folder as the index.html being written.
+            // list.html in the same folder as the index.html being written.
             cHtml.AddFrameSetString(STR_HTML_FRAMESET_DATA);
 
             // HTMLファイル出力

@@ -145,7 +145,7 @@ namespace DRAVAVEX.DorriNia
                 // フォルダ名（フルパスからパスを除いたものが設定される）
                 lstData.Add(SCHtmlDefine.CreateJobFolderName(cJobInfo.FullPath, STR_PATH_DEFAULT));
                 // タスク名
-                CAHref a = new CAHref(string.Format("{0}#{1}", "detail.html", cJobInfo.JobID), cJobInfo.Name);
+                CAHref a = new CAHref(string.Format("{0}#{1:D4}", "detail.html", cJobInfo.JobID), cJobInfo.Name);
                 lstData.Add(a.CreateHyperLink());
                 // コメント
                 lstData.Add(SCHtmlDefine.HtmlEncode(cJobInfo.Comment));

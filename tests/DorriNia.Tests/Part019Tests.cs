@@ -386,9 +386,11 @@ namespace DorriNia.Tests
             Assert.True(new CHtmlMngr().CreateHtml(strDir, mngr, option));
             Assert.True(File.Exists(Path.Combine(strDir, "index.html")));
             System.Text.Encoding sjis = System.Text.Encoding.GetEncoding(932);
-            Assert.Contains("user21", File.ReadAllText(Path.Combine(strDir, "User", "List.html"), sjis));
-            Assert.Contains("csvjob22", File.ReadAllText(Path.Combine(strDir, "ExportCsv", "List.html"), sjis));
-            Assert.Contains("sched23", File.ReadAllText(Path.Combine(strDir, "Schedule", "List.html"), sjis));
+            Assert.Contains("<frame src=\"list.html\"", File.ReadAllText(Path.Combine(strDir, "Schedule", "index.html"), sjis));
+            Assert.Contains("user21", File.ReadAllText(Path.Combine(strDir, "User", "list.html"), sjis));
+            Assert.Contains("csvjob22", File.ReadAllText(Path.Combine(strDir, "ExportCsv", "list.html"), sjis));
+            Assert.Contains("detail.html#0023\">sched23", File.ReadAllText(Path.Combine(strDir, "Schedule", "list.html"), sjis));
+            Assert.Contains("id = \"0023\"", File.ReadAllText(Path.Combine(strDir, "Schedule", "detail.html"), sjis));
         }
 
         [Fact]
