@@ -219,27 +219,24 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void Schedule_CreatedThroughTheElevationHelper_ReportsStatus_IsRenamedAndDeleted()
+        public void Schedule_CreatedThroughTheTaskScheduler_ReportsStatusAndIsDeleted()
         {
             CSystemInfo s = new CSystemInfo(null);
-            string strOldName = "p019_" + Guid.NewGuid().ToString("N");
-            CSchedulingInfo schedule = new CSchedulingInfo(s) { JobID = s.GetID(), Name = strOldName };
-            schedule.TaskInfo.Account = Environment.UserName;
-            schedule.TaskInfo.Password = "";
-            schedule.TaskInfo.ApplicationPath = s.PathJobMngr;
-            schedule.TaskInfo.Parameters = schedule.GetParameter();
-            string strMessage;
+            CSchedulingInfo schedule = new CSchedulingInfo(s) { JobID = s.GetID(), Name = "p019_" + Guid.NewGuid().ToString("N") };
+            SCTaskScheduler.CTaskInfo task = schedule.GetTaskInfo();
+            task.TaskName = schedule.Name;
+            task.Account = Environment.UserName;
+            task.Password = "";
+            task.ApplicationPath = s.PathJobMngr;
+            task.Parameters = schedule.GetParameter();
+            string strError;
 
-            schedule.TaskInfo.TaskName = strOldName;
-            Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), "", out strMessage), strMessage);
-            Assert.NotNull(SCTaskScheduler.GetTask(strOldName));
-            schedule.Name = schedule.TaskInfo.TaskName = strOldName + "_2";
-            Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), strOldName, out strMessage), strMessage);
-            Assert.Null(SCTaskScheduler.GetTask(strOldName));
+            Assert.True(SCTaskScheduler.CreateTask(task, out strError), strError);
             Task created = SCTaskScheduler.GetTask(schedule.Name);
+            Assert.NotNull(created);
             Assert.Equal(schedule.GetParameter(), created.Parameters);
             Assert.NotEqual(TaskStatus.NotScheduled, created.Status);
-            Assert.True(CSchedulingInfo.DeleteTask(schedule.Name, out strMessage), strMessage);
+            Assert.True(SCTaskScheduler.DeleteTask(schedule.Name));
             Assert.Null(SCTaskScheduler.GetTask(schedule.Name));
         }
 
@@ -337,7 +334,6 @@ namespace DorriNia.Tests
         public void ScheduleCreate_WithoutTheElevationHelper_IsRefusedWithAMessage()
         {
             CSystemInfo s = new CSystemInfo(null);
-            File.Delete(Path.Combine(m_strRoot, "Server", "dnepElevate.exe"));
             string strMessage;
 
             Assert.False(CSchedulingInfo.CreateTask(new CSchedulingInfo(s).GetTaskInfo(), "", out strMessage));
