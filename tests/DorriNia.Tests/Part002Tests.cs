@@ -46,9 +46,9 @@ namespace DorriNia.Tests
             return rows;
         }
 
-        private static bool Sort(string strIn, string strOut, int nColumn, CColumnBaseSortCondition cCondition, int nMemoryMB)
+        private static bool Sort(string strIn, string strOut, int nColumn, CColumnBaseSortCondition cCondition, int nMemoryMB, CFileSortCondition.EDividType eDivid = CFileSortCondition.EDividType.ITEM)
         {
-            CFileSortCondition cFileSortCondition = new CFileSortCondition();
+            CFileSortCondition cFileSortCondition = new CFileSortCondition { DividType = eDivid };
             cFileSortCondition.AddCondition(nColumn, cCondition);
             cFileSortCondition.UseMemorySize = nMemoryMB;
             CSortMngr cSortMngr = new CSortMngr(strIn, strOut);
@@ -72,7 +72,7 @@ namespace DorriNia.Tests
             Random rnd = new Random(2);
             List<string> keys = Enumerable.Range(0, 40000).Select(i => rnd.Next(1000000).ToString("D7") + "_" + i).ToList();
             File.WriteAllText(PathOf("big.csv"), "key,value\r\n" + string.Concat(keys.Select(k => k + ",データ" + new string('x', 30) + "\r\n")), Encoding.GetEncoding(932));
-            Assert.True(Sort(PathOf("big.csv"), PathOf("sorted.csv"), 0, new CStringColumnSortCondition(SCFileSortDefine.EOrder.Ascending), 1));
+            Assert.True(Sort(PathOf("big.csv"), PathOf("sorted.csv"), 0, new CStringColumnSortCondition(SCFileSortDefine.EOrder.Ascending), 1, CFileSortCondition.EDividType.SIZE));
             keys.Sort(StringComparer.CurrentCulture);
             Assert.Equal(new[] { "key" }.Concat(keys), ReadAll(PathOf("sorted.csv")).Select(r => r[0]));
         }
