@@ -30,7 +30,7 @@ namespace DorriNia.Tests
             File.WriteAllText(Path.Combine(strServer, "Info", "DneSvrMngr.xml"),
                 File.ReadAllText(Path.Combine(strRepo, "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml")).Replace("@DATA@", m_strRoot));
             // The real job manager sits beside the server programs, so a run starts it and no "not found" box opens.
-            System.Diagnostics.Process.Start("ln", string.Format("-s \"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dnepJobMngr.exe"), Path.Combine(strServer, "dnepJobMngr.exe"))).WaitForExit();
+            System.Diagnostics.Process.Start("sh", string.Format("-c 'ln -s \"$0\"/dnepJobMngr.exe \"$0\"/dnepOutput.exe \"$0\"/*.dll \"$1\"' \"{0}\" \"{1}\"", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'), strServer)).WaitForExit();
             File.WriteAllText(Path.Combine(strServer, "dneLogViewer.exe"), "");
             // CSystemInfo names the folder "Server\\"; without MONO_IOMAP in the test runner that is a name of its own.
             System.Diagnostics.Process.Start("ln", string.Format("-s \"{0}\" \"{0}\\\\\"", strServer)).WaitForExit();
@@ -209,7 +209,10 @@ namespace DorriNia.Tests
         public void Run_StartsTheJobManagerBesideTheServer()
         {
             CJobInfo job = AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "実行");
+            m_Frm.SaveXml(m_Mngr.System.PathSystemFile);
             Assert.True(SCDneSvrMngrCommon.ExecuteJobMngr(job, CJobInfo.EParentProcessType.SvrMngr, m_Mngr.LogClient));
+            // The job manager runs on its own; the test waits for it to end before its folder goes.
+            System.Diagnostics.Process.Start("sh", string.Format("-c 'sleep 1; while pgrep -f \"$0/dnepJobMngr.exe\" >/dev/null; do sleep 0.2; done' \"{0}\"", m_strRoot)).WaitForExit(20000);
         }
 
         [Fact]
