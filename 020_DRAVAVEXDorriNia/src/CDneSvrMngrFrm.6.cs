@@ -457,7 +457,7 @@ namespace DRAVAVEX.DorriNia
 		internal TreeNode FindTreeView(bool fNext)
 		{
 			string strKeyword = toolStripTextKeyword.Text;
-			if (string.IsNullOrEmpty(strKeyword) || strKeyword == toolStripTextKeyword.ToolTipText) return null;
+			if (string.IsNullOrEmpty(strKeyword) || true.Equals(toolStripTextKeyword.Tag)) return null;
 			if (strKeyword != m_strFindKewword) { m_strFindKewword = strKeyword; m_nHitCount = 0; }
 			m_FindOption_Node.AddKeyword(strKeyword);
 			List<TreeNode> hits = new List<TreeNode>();

@@ -314,12 +314,12 @@ namespace DRAVAVEX.DorriNia
 
 		private void toolStripTextKeyword_Enter(object sender, EventArgs e)
 		{
-			if (toolStripTextKeyword.Text == toolStripTextKeyword.ToolTipText) { toolStripTextKeyword.Text = ""; toolStripTextKeyword.ForeColor = SystemColors.WindowText; }
+			if (true.Equals(toolStripTextKeyword.Tag)) { toolStripTextKeyword.Text = ""; toolStripTextKeyword.ForeColor = SystemColors.WindowText; toolStripTextKeyword.Tag = false; }
 		}
 
 		private void toolStripTextKeyword_Leave(object sender, EventArgs e)
 		{
-			if (toolStripTextKeyword.Text.Length == 0) { toolStripTextKeyword.Text = toolStripTextKeyword.ToolTipText; toolStripTextKeyword.ForeColor = SystemColors.GrayText; }
+			if (toolStripTextKeyword.Text.Length == 0) { toolStripTextKeyword.Text = "検索文字列を入力"; toolStripTextKeyword.ForeColor = Color.LightGray; toolStripTextKeyword.Tag = true; }
 		}
 
 		private void toolStripTextKeyword_KeyPress(object sender, KeyPressEventArgs e)

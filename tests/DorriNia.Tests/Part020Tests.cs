@@ -121,6 +121,7 @@ namespace DorriNia.Tests
             AddItem(CJobInfo.EFuncKind.CSV, tnFolder, "売上CSV");
             m_Frm.SaveXml(m_Mngr.System.PathSystemFile);
             Assert.True(m_Frm.ReloadSystemFile());
+            Call("toolStripTextKeyword_Enter", null, EventArgs.Empty);
             Field<ToolStripTextBox>("toolStripTextKeyword").Text = "売上";
             TreeNode hit = m_Frm.FindTreeView(true);
             Assert.Equal("売上CSV", hit.Text);
