@@ -938,6 +938,10 @@ namespace DRAVAVEX.DorriNia
 			// its initial prompt, as the trailing comment says. Code that reads the keyword must
 			// check Tag so that the prompt is not searched as real input.
 			toolStripTextKeyword.Tag = true;	//初期設定済み
+			// Mono: an auto-sized ToolStripTextBox leaves its text box 0 pixels wide (nothing to click or type in),
+			// so the box keeps the designer's size.
+			toolStripTextKeyword.AutoSize = false;
+			toolStripTextKeyword.Size = new Size(150, 25);
 		}
 
 	}

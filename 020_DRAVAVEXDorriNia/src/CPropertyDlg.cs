@@ -243,6 +243,14 @@ namespace DRAVAVEX.DorriNia
             // The grid is expanded after the Enabled states are set, so nested items are visible
             // even in read-only mode.
             PropertyGrid.ExpandAllGridItems();
+
+            // A job with no dialog of its own (the derived dialogs fill, check and keep these themselves) shows its
+            // name and comment here, and OK checks and keeps them
+            if (GetType() == typeof(CPropertyDlg)) {
+                textboxJobName.Text = m_JobInfo.Name;
+                textboxComment.Text = m_JobInfo.Comment;
+                btnOK.Click += btnOK_Click;
+            }
         }
 
         /// <summary>
@@ -280,6 +288,11 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"> イベント データ </param>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // As the derived dialogs do, the input goes into the job before the checks
+            if (GetType() == typeof(CPropertyDlg)) {
+                m_JobInfo.Name = textboxJobName.Text;
+                m_JobInfo.Comment = textboxComment.Text;
+            }
             if (false == CheckValues()) {
                 // btnOK has DialogResult.OK set in the designer, so the form would close on every
                 // click. Resetting to None keeps the dialog open when a check fails.

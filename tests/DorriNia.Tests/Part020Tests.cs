@@ -207,6 +207,24 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void JobDialog_ShowsTheJobInItsGrid_AndOkRenamesIt()
+        {
+            CJobInfo job = AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
+            using (CPropertyDlg dlg = SCDneSvrMngrCommon.CreatePropertyDlg(job, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE, m_Mngr.Option, m_Mngr.LogClient, m_Mngr.JobInfo))
+            {
+                dlg.TargetNode = dlg.RootNode = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV);
+                dlg.Show();
+                Assert.Same(job, Member<PropertyGrid>(dlg, "PropertyGrid").SelectedObject);
+                TextBox textName = Member<TextBox>(dlg, "textboxJobName");
+                Assert.Equal("売上", textName.Text);
+                textName.Text = "売上月次";
+                Member<Button>(dlg, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            }
+            Assert.Equal("売上月次", job.Name);
+        }
+
+        [Fact]
         public void Run_StartsTheJobManagerBesideTheServer()
         {
             CJobInfo job = AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "実行");
