@@ -419,7 +419,7 @@ namespace DRAVAVEX.DorriNia
 			return tn;
 		}
 
-		/// <summary>フォルダーを先に、名前の順に並べる（最上位は作った順）</summary>
+		/// <summary>フォルダーを先に、名前の順に並べる（最上位は種類の順：セキュリティ、ジョブ、スケジュール）</summary>
 		private void SortTreeViewNode()
 		{
 			TreeNode tnSelected = treeView1.SelectedNode;
@@ -442,7 +442,7 @@ namespace DRAVAVEX.DorriNia
 				if (a == null || b == null) return 0;
 				bool fA = a.ElementType == CJobInfo.EElementType.FOLDER || a.ElementType == CJobInfo.EElementType.ITEM;
 				bool fB = b.ElementType == CJobInfo.EElementType.FOLDER || b.ElementType == CJobInfo.EElementType.ITEM;
-				if (!fA || !fB) return a.JobID.CompareTo(b.JobID);
+				if (!fA || !fB) return a.ElementType != b.ElementType ? a.ElementType.CompareTo(b.ElementType) : a.FuncKind != b.FuncKind ? a.FuncKind.CompareTo(b.FuncKind) : a.JobID.CompareTo(b.JobID);
 				if (a.ElementType != b.ElementType) return a.ElementType == CJobInfo.EElementType.FOLDER ? -1 : 1;
 				return string.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase);
 			}

@@ -174,6 +174,7 @@ namespace DorriNia.Tests
             m_Frm.CreateFolder(tnRoot, "z");
             Call("SortTreeViewNode");
             Assert.Equal(new[] { "z", "a", "b" }, tnRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Security", "JobSetting", "Scheduling" }, Tree.Nodes["Root_UI"].Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
 
         private static T Member<T>(object o, string strName)
