@@ -264,6 +264,12 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		/// <summary>新しい項目の置き場所：選んでいるノードが同じ機能のフォルダー／最上位ならそこ、項目ならその親、それ以外は機能の最上位</summary>
+		/// <summary>ジョブ設定のノード（スケジュールに選ぶジョブの木）</summary>
+		private TreeNode GetJobSettingNode()
+		{
+			return treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
+		}
+
 		private TreeNode GetCreateParentNode(CJobInfo.EFuncKind eFuncKind)
 		{
 			TreeNode tn = treeView1.SelectedNode;
@@ -344,6 +350,7 @@ namespace DRAVAVEX.DorriNia
 				dlg.TargetNode = Parent;
 				dlg.RootNode = GetFuncRootNode(eFuncKind);
 				dlg.SchedulingRootNode = GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING);
+				if (dlg is CSchedulePropertyDlg) ((CSchedulePropertyDlg)dlg).JobNode = GetJobSettingNode();
 				if (dlg.ShowDialog(this) != DialogResult.OK) return;
 				AddJobNode(dlg.JobInfo, Parent);
 				WriteOperationLog(true, GetOpeLogCategory(eFuncKind), CLogInfo.EOpeLogActionCode.ITEM_CREATE, dlg.JobInfo.Name, "", "");
@@ -412,7 +419,7 @@ namespace DRAVAVEX.DorriNia
 			return tn;
 		}
 
-		/// <summary>フォルダーを先に、名前の順に並べる（最上位は作った順）</summary>
+		/// <summary>フォルダーを先に、名前の順に並べる（最上位は種類の順：セキュリティ、ジョブ、スケジュール）</summary>
 		private void SortTreeViewNode()
 		{
 			TreeNode tnSelected = treeView1.SelectedNode;
@@ -435,7 +442,7 @@ namespace DRAVAVEX.DorriNia
 				if (a == null || b == null) return 0;
 				bool fA = a.ElementType == CJobInfo.EElementType.FOLDER || a.ElementType == CJobInfo.EElementType.ITEM;
 				bool fB = b.ElementType == CJobInfo.EElementType.FOLDER || b.ElementType == CJobInfo.EElementType.ITEM;
-				if (!fA || !fB) return a.JobID.CompareTo(b.JobID);
+				if (!fA || !fB) return a.ElementType != b.ElementType ? a.ElementType.CompareTo(b.ElementType) : a.FuncKind != b.FuncKind ? a.FuncKind.CompareTo(b.FuncKind) : a.JobID.CompareTo(b.JobID);
 				if (a.ElementType != b.ElementType) return a.ElementType == CJobInfo.EElementType.FOLDER ? -1 : 1;
 				return string.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase);
 			}
@@ -450,7 +457,7 @@ namespace DRAVAVEX.DorriNia
 		internal TreeNode FindTreeView(bool fNext)
 		{
 			string strKeyword = toolStripTextKeyword.Text;
-			if (string.IsNullOrEmpty(strKeyword) || strKeyword == toolStripTextKeyword.ToolTipText) return null;
+			if (string.IsNullOrEmpty(strKeyword) || true.Equals(toolStripTextKeyword.Tag)) return null;
 			if (strKeyword != m_strFindKewword) { m_strFindKewword = strKeyword; m_nHitCount = 0; }
 			m_FindOption_Node.AddKeyword(strKeyword);
 			List<TreeNode> hits = new List<TreeNode>();

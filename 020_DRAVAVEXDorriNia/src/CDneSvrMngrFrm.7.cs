@@ -143,8 +143,9 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>ジョブのエクスポート</summary>
 		private void StripMenuExport_Click(object sender, EventArgs e)
 		{
-			TreeNode tnJobSetting = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
-			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnJobSetting, GetTargetNode(), imageList))
+			// The dialog finds the selected node by its FullPath under the root it is given, so the root is the tree's top
+			TreeNode tnRootUI = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace];
+			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnRootUI, GetTargetNode() ?? tnRootUI, imageList))
 			{
 				dlg.ShowDialog(this);
 			}
@@ -259,7 +260,8 @@ namespace DRAVAVEX.DorriNia
 			CPropertyDlg.EJobPropertyMode eMode = IsAdministrator() && !JobInfo.Readonly ? CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE : CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_READONLY;
 			SCDneDataMngrCommon.stFindDlgOption stFind = new SCDneDataMngrCommon.stFindDlgOption();
 			stFind.Init();
-			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind)))
+			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn.Parent, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind),
+				SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
 			{
 				tn.Text = JobInfo.Name;
 				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");
@@ -312,12 +314,12 @@ namespace DRAVAVEX.DorriNia
 
 		private void toolStripTextKeyword_Enter(object sender, EventArgs e)
 		{
-			if (toolStripTextKeyword.Text == toolStripTextKeyword.ToolTipText) { toolStripTextKeyword.Text = ""; toolStripTextKeyword.ForeColor = SystemColors.WindowText; }
+			if (true.Equals(toolStripTextKeyword.Tag)) { toolStripTextKeyword.Text = ""; toolStripTextKeyword.ForeColor = SystemColors.WindowText; toolStripTextKeyword.Tag = false; }
 		}
 
 		private void toolStripTextKeyword_Leave(object sender, EventArgs e)
 		{
-			if (toolStripTextKeyword.Text.Length == 0) { toolStripTextKeyword.Text = toolStripTextKeyword.ToolTipText; toolStripTextKeyword.ForeColor = SystemColors.GrayText; }
+			if (toolStripTextKeyword.Text.Length == 0) { toolStripTextKeyword.Text = "検索文字列を入力"; toolStripTextKeyword.ForeColor = Color.LightGray; toolStripTextKeyword.Tag = true; }
 		}
 
 		private void toolStripTextKeyword_KeyPress(object sender, KeyPressEventArgs e)
@@ -343,6 +345,7 @@ namespace DRAVAVEX.DorriNia
 			using (CSystemInfoDlg dlg = new CSystemInfoDlg(DemandSvcLoadSystemFileInfo))
 			{
 				dlg.SystemInfo = m_SvrDataMngr.System;
+				dlg.ServiceStatus = () => m_SvrDataMngr.ServiceStatus;
 				dlg.ShowDialog(this);
 			}
 			EnabledRootNode();
