@@ -93,6 +93,8 @@ namespace Example001
         {
             CImportHelper.SetPathSourceDataFile(Path.GetFullPath(strCsv), CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
             CImportHelper.PrologueReadTheSourceData(Environment.Is64BitProcess);
+            // the list: its text columns before the first numeric one are its hierarchy (drilled down from the chart)
+            if (!fCross) CImportHelper.EngineLoadList(Path.GetFullPath(strCsv), (int)FirstNumColumn(strCsv));
             CImportHelper.SetCurrentChartMngrHandler(fCross ? CImportHelper.ESumType.ST_CROSS : CImportHelper.ESumType.ST_LIST);
             CImportHelper.SetUnlimitedCrossRow(true);
             CImportHelper.SetUnlimitedCrossCol(true);

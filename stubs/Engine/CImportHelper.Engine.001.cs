@@ -1230,6 +1230,8 @@ namespace DRAVAVEX.DorriNia
         public static bool hsmListGetDrillDownRouteString(out IntPtr pRoute, ref int nLength)
         {
             string str = EngineStore.Get<string>("hsmListGetDrillDownRouteString", null);
+            List<string> route = ListRoute();
+            if (str == null && route.Count > 0) str = string.Join(" > ", route);
             pRoute = EngineStore.NativeString(str);
             nLength = str == null ? 0 : str.Length;
             return str != null;
@@ -1296,9 +1298,45 @@ namespace DRAVAVEX.DorriNia
             return path;
         }
 
-        /// <summary>order 番目の項目で一段下の階層へ</summary>
+        /// <summary>
+        /// 現在の階層の項目 (名前と、その項目のレコード)。階層のある一覧表で、ドリルダウンした項目のレコードを
+        /// 現在の階層の列の値でまとめる (先に現れた順)。階層がなければ null
+        /// </summary>
+        private static List<KeyValuePair<string, List<List<string>>>> ListFloorGroups(List<string> route = null)
+        {
+            CEngineList list = EngineList();
+            if (list == null || list.HierarchyCols.Count == 0) return null;
+            List<List<string>> rows = list.Rows;
+            List<uint> path = ListDrillPath();
+            for (int level = 0; ; level++)
+            {
+                int c = list.HierarchyCols[Math.Min(level, list.HierarchyCols.Count - 1)];
+                List<KeyValuePair<string, List<List<string>>>> groups = new List<KeyValuePair<string, List<List<string>>>>();
+                foreach (List<string> r in rows)
+                {
+                    int n = groups.FindIndex(g => g.Key == r[c]);
+                    if (n < 0) groups.Add(new KeyValuePair<string, List<List<string>>>(r[c], new List<List<string>> { r }));
+                    else groups[n].Value.Add(r);
+                }
+                if (level >= path.Count || path[level] >= groups.Count) return groups;
+                if (route != null) route.Add(groups[(int)path[level]].Key);
+                rows = groups[(int)path[level]].Value;
+            }
+        }
+
+        /// <summary>ドリルダウンした項目の名前の並び</summary>
+        private static List<string> ListRoute()
+        {
+            List<string> route = new List<string>();
+            ListFloorGroups(route);
+            return route;
+        }
+
+        /// <summary>order 番目の項目で一段下の階層へ (階層のある一覧表の最下層ではそのまま)</summary>
         public static void ListDrillDown(uint unOrder)
         {
+            CEngineList list = EngineList();
+            if (list != null && list.HierarchyCols.Count > 0 && ListDrillPath().Count + 1 >= list.HierarchyCols.Count) return;
             ListDrillPath().Add(unOrder);
         }
 
@@ -1322,12 +1360,15 @@ namespace DRAVAVEX.DorriNia
 
         public static void ListGetCurrentFloorCellCount(ref uint unCount)
         {
-            unCount = EngineStore.Get("ListGetCurrentFloorCellCount", 0u, ListFloorKey());
+            var groups = ListFloorGroups();
+            unCount = groups != null ? (uint)groups.Count : EngineStore.Get("ListGetCurrentFloorCellCount", 0u, ListFloorKey());
         }
 
         public static bool ListGetCurrentFloorsName(out IntPtr pName)
         {
             string str = EngineStore.Get<string>("ListGetCurrentFloorsName", null, ListFloorKey());
+            CEngineList list = EngineList();
+            if (str == null && list != null && list.HierarchyCols.Count > 0) str = list.Header[list.HierarchyCols[Math.Min(ListDrillPath().Count, list.HierarchyCols.Count - 1)]];
             pName = EngineStore.NativeString(str);
             return str != null;
         }
@@ -1360,6 +1401,8 @@ namespace DRAVAVEX.DorriNia
 
         public static void ListGetItemDataString(uint unRow, out IntPtr pData)
         {
+            var groups = ListFloorGroups();
+            if (groups != null) { pData = EngineStore.NativeString(unRow < groups.Count ? groups[(int)unRow].Key : null); return; }
             pData = EngineStore.NativeString(EngineStore.Get<string>("ListGetItemDataString", null, ListFloorKey(), unRow));
         }
 
@@ -1404,6 +1447,14 @@ namespace DRAVAVEX.DorriNia
         private static void ListValues(string strName, uint unCol, double[] adValues, uint unCount)
         {
             CEngineList list = EngineList();
+            var groups = strName == "ListGetSumValue" ? ListFloorGroups() : null;
+            if (groups != null)
+            {
+                // 集計表ビュー: 現在の階層の項目ごとの合計
+                if (adValues == null || !list.NumCols.Contains((int)unCol)) return;
+                for (int i = 0; i < unCount && i < adValues.Length && i < groups.Count; i++) adValues[i] = System.Linq.Enumerable.Sum(groups[i].Value, r => ListNumber(r, (int)unCol));
+                return;
+            }
             if (list != null)
             {
                 if (adValues == null || !list.NumCols.Contains((int)unCol)) return;

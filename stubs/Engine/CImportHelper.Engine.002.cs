@@ -33,6 +33,7 @@ namespace DRAVAVEX.DorriNia
             // a new source: the table built from it replaces the one held (CImportHelper.Engine.cs)
             EngineStore.Set("Table.Cross", null);
             EngineStore.Set("Table.List", null);
+            EngineStore.Set("List.DrillPath", new List<uint>());
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_ROW);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_COL);
             return true;
@@ -476,6 +477,8 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             bool f = EngineStore.TryGet("hsmGetViewMode", out v, eSumTable);
+            // a list with a hierarchy shows its summary view (CImportHelper.Engine.cs)
+            if (!f && eSumTable == ESumTable.SUMTABLE_LIST && EngineList() != null && EngineList().HierarchyCols.Count > 0) return CImportHelper.EViewMode.HSM_MODE_SUMVIEW;
             if (!f) return default(CImportHelper.EViewMode);
             return (CImportHelper.EViewMode)v[1];
         }
@@ -692,6 +695,7 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             bool f = EngineStore.TryGet("ListGetHierarchy", out v, unHierarchyCount);
+            if (!f && EngineList() != null) { EngineStore.CopyTo(EngineList().HierarchyCols.ConvertAll(c => (uint)c).ToArray(), unHBtnCls); return (uint)Math.Min(unHierarchyCount, EngineList().HierarchyCols.Count); }
             if (!f) return default(uint);
             EngineStore.CopyTo(v[0], unHBtnCls);
             return (uint)v[2];
@@ -1249,6 +1253,7 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             bool f = EngineStore.TryGet("ListGetHierarchyCount", out v);
+            if (!f && EngineList() != null) return (uint)EngineList().HierarchyCols.Count;
             if (!f) return default(uint);
             return (uint)v[0];
         }

@@ -20,7 +20,9 @@
 //     arrays: EngineLoadCrossTable(header, records, nRowLevels, nColLevels). Returns the table; its fields
 //     Title, FontName/FontSize (display format), TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
 //     SumItemsInRows (sum items side by side down the rows) set the layout.
-//   CImportHelper.EngineLoadList(csvPath) / EngineLoadList(header, records); its fields Title and FontName/FontSize.
+//   CImportHelper.EngineLoadList(csvPath[, nLevels]) / EngineLoadList(header, records[, nLevels]); its fields Title and
+//     FontName/FontSize. The first nLevels columns are the list's hierarchy: then the list shows its summary view
+//     (HSM_MODE_SUMVIEW), the records grouped by the current floor's column among those of the drilled items (ListDrill*).
 //   CImportHelper.EngineSetSumItemFormat(sumItemId, comma, decimals, minusMark): the display format of a sum item.
 //   Without a loaded table, the cross table is built from the source data file the caller opened
 //   (SetPathSourceDataFile): text columns alternately row and column hierarchy; the list is then that file's records.
@@ -163,6 +165,8 @@ namespace DRAVAVEX.DorriNia
             public List<string> Header = new List<string>();
             public List<List<string>> Rows = new List<List<string>>();
             public List<int> NumCols = new List<int>();
+            /// <summary>階層 (集計表ビューでまとめる列, 最上位から)。あれば一覧表は集計表ビュー (HSM_MODE_SUMVIEW)</summary>
+            public List<int> HierarchyCols = new List<int>();
             /// <summary>集計表の表題</summary>
             public string Title = string.Empty;
             /// <summary>表示書式のフォント</summary>
@@ -225,20 +229,22 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>一覧表を読み込む</summary>
-        public static CEngineList EngineLoadList(string[] astrHeader, string[][] records)
+        public static CEngineList EngineLoadList(string[] astrHeader, string[][] records, int nLevels = 0)
         {
             CEngineList list = new CEngineList();
             list.Rows = EngineRecords(astrHeader, records, out list.Header);
-            list.NumCols = EngineNumericColumns(list.Header, list.Rows, 0);
+            list.NumCols = EngineNumericColumns(list.Header, list.Rows, nLevels);
+            for (int c = 0; c < nLevels; c++) list.HierarchyCols.Add(c);
             EngineStore.Set("Table.List", list);
+            EngineStore.Set("List.DrillPath", new List<uint>());
             return list;
         }
 
-        /// <summary>一覧表を CSV (1 行目は見出し) から読み込む</summary>
-        public static CEngineList EngineLoadList(string strCsvPath)
+        /// <summary>一覧表を CSV (1 行目は見出し) から読み込む (先頭 nLevels 列が階層)</summary>
+        public static CEngineList EngineLoadList(string strCsvPath, int nLevels = 0)
         {
             List<List<string>> records = EngineReadCsv(strCsvPath);
-            return EngineLoadList(records[0].ToArray(), records.GetRange(1, records.Count - 1).ConvertAll(r => r.ToArray()).ToArray());
+            return EngineLoadList(records[0].ToArray(), records.GetRange(1, records.Count - 1).ConvertAll(r => r.ToArray()).ToArray(), nLevels);
         }
 
         /// <summary>集計項目 (ID) の表示書式</summary>

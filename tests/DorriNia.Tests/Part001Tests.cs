@@ -212,6 +212,60 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void ClickingAListBarDrillsIntoItsRecordsAndTheToolbarDrillsUp()
+        {
+            // the list's first column is its hierarchy's top (地域, then 商品, 支店): the chart shows its summary view
+            CImportHelper.EngineLoadList(Path.Combine(m_strWork, "sales.csv"), 3);
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+            CImportHelper.SetUnlimitedList(true);
+            System.Windows.Forms.Form form = Host();
+            CChartMngr mngr = CChartMngr.GetInstance();
+            mngr.InitListChart(form);
+            mngr.DrawListChart();
+            mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_BAR_VER, ESumTableType.SS_LIST);
+            CAccessorList acc = CAccessorList.GetInstance();
+            try
+            {
+                Assert.Equal(new[] { "東日本", "西日本" }, acc.Records.ConvertAll(r => r.DataUnit.Name));
+                Infragistics.Win.UltraWinChart.UltraChart chart = FindCharts(form).Find(c => c.CompositeChart.ChartLayers.Count > 0);
+                Point bar;
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    chart.SaveTo(ms, ImageFormat.Png);
+                    using (Bitmap bmp = new Bitmap(ms)) bar = FirstColouredPixel(bmp);
+                }
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(chart, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, bar.X, bar.Y, 0) });
+
+                // 東日本's products, summed
+                Assert.Equal(1u, acc.CurrentLayer);
+                Assert.Equal(new[] { "りんご", "みかん" }, acc.Records.ConvertAll(r => r.DataUnit.Name));
+                Assert.Equal(new[] { 35.0, 50.0 }, acc.Records.ConvertAll(r => r.NumDataValues[0]));
+                Assert.Equal("東日本", mngr.GetListChartSpec().Subtitle.Title);
+
+                System.Windows.Forms.ToolStripItem up = null;
+                foreach (System.Windows.Forms.Control c in AllControls(form))
+                    if (c is System.Windows.Forms.ToolStrip ts && ts.Items.ContainsKey("toolStripButtonDrillUp")) up = ts.Items["toolStripButtonDrillUp"];
+                up.PerformClick();
+                Assert.Equal(0u, acc.CurrentLayer);
+                Assert.Equal(new[] { 85.0, 30.0 }, acc.Records.ConvertAll(r => r.NumDataValues[0]));
+            }
+            finally
+            {
+                while (acc.CurrentLayer > 0) acc.DrillUp();
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (System.Windows.Forms.Control d in AllControls(c)) yield return d;
+            }
+        }
+
+        [Fact]
         public void DesignedTitleAndFramedLegendAreDrawn()
         {
             string png = Path.Combine(m_strWork, "designed.png");
