@@ -114,6 +114,14 @@ namespace DRAVAVEX.DorriNia
 			if (annotationId >= 0 && annotationId < m_annotations.Items.Count) m_annotations.SelectedIndex = annotationId;
 		}
 
+		/// <summary>表示の前に選んだページを出す (Mono のタブは、ハンドルのできる前に選んだページを出さず、最初のページが残る)</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			int index = m_tab.SelectedIndex;
+			if (index > 0) { m_tab.SelectedIndex = 0; m_tab.SelectedIndex = index; }
+		}
+
 		/// <summary>ページの設定を仕様に戻し、グラフに反映する</summary>
 		private void ApplyPages()
 		{
