@@ -248,10 +248,10 @@ namespace DRAVAVEX.DorriNia
         /// Returns -1 for no match and a value of 0 or more for a match, so callers test "&gt;= 0".
         /// A whole match gives 1; a partial match gives the keyword's position in the value, which
         /// can be 0. For example, "Error" in "Error at X" gives 0, which still counts as a match.
+        /// A front match gives 0 and a behind match the keyword's position at the end of the value.
         /// </summary>
         public static int FindDetail(stFindDlgOption stOption, string strTargetValue, string strKeyword) {
-            // Stays -1 for any option that has no branch setting it, so such an option never
-            // reports a match.
+            // Stays -1 when the value does not match.
             int rtnValue = -1;
             switch (stOption.OptionOfSearch) {
                 case EOptionOfSearch.COMPLEATE:
@@ -263,8 +263,14 @@ namespace DRAVAVEX.DorriNia
                     }
                     break;
                 case EOptionOfSearch.FRONT_COINCIDENCE:
+                    if (strTargetValue.StartsWith(strKeyword, stOption.DistinctionUpperLowerLetters ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase)) {
+                        rtnValue = 0;
+                    }
                     break;
                 case EOptionOfSearch.BEHIND_COINCIDENCE:
+                    if (strTargetValue.EndsWith(strKeyword, stOption.DistinctionUpperLowerLetters ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase)) {
+                        rtnValue = strTargetValue.Length - strKeyword.Length;
+                    }
                     break;
                 case EOptionOfSearch.PARTIAL:
                     if (!stOption.DistinctionUpperLowerLetters) {

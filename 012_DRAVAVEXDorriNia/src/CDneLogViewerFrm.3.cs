@@ -205,9 +205,11 @@ namespace DRAVAVEX.DorriNia
                 {
                     e.Item = m_WebAccessLogDataMngr.ListViewItemInfo[e.ItemIndex];
                     // IndexOfKey returns -1 when the key is absent, which leaves the row without
-                    // an image instead of throwing.
+                    // an image instead of throwing. Set once: under Mono each set repaints the list (see SetIconIndex).
+                    if (e.Item.ImageIndex < 0) {
                     e.Item.ImageIndex = imglistResultIcons.Images.IndexOfKey("k101_16px");
                     e.Item.StateImageIndex = imglistResultIcons.Images.IndexOfKey("k101_16px");
+                    }
                 }
             }
         }

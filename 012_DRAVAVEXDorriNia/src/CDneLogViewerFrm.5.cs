@@ -396,6 +396,8 @@ namespace DRAVAVEX.DorriNia {
     /// -1 for a missing key, and a bad column index is swallowed by the empty catch.
     /// </summary>
     private void SetIconIndex(int nSubItemIndex, ListViewItem Item) {
+      // Mono repaints the list on each icon set and the repaint asks for the item again: an item gets its icon once
+      if (0 <= Item.ImageIndex) return;
       try {
         if (Item.SubItems[nSubItemIndex].Text.CompareTo("成功") == 0) {
           Item.ImageIndex = imglistResultIcons.Images.IndexOfKey("k98_16px");

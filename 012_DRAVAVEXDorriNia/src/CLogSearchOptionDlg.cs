@@ -6,13 +6,13 @@ namespace DRAVAVEX.DorriNia
 {
     /// <summary>
     /// 検索オプションダイアログ（ログビューアー・ジョブ詳細ログの検索ボタン▼から開く）
-    /// 一致方法と大文字小文字の区別を選び、OK で Option に返す。
+    /// 一致方法（部分・完全・前方・後方）と大文字小文字の区別を選び、OK で Option に返す。
     /// </summary>
     public class CLogSearchOptionDlg : Form
     {
         private SCDneDataMngrCommon.stFindDlgOption m_Option;
-        private RadioButton rbPartial;
-        private RadioButton rbComplete;
+        /// <summary>一致方法ごとのラジオボタン（EOptionOfSearch の順）</summary>
+        private readonly RadioButton[] m_rbOption = new RadioButton[4];
         private CheckBox chkDistinction;
         private Button btnOK;
         private Button btnCancel;
@@ -32,29 +32,30 @@ namespace DRAVAVEX.DorriNia
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
-            ClientSize = new Size(300, 150);
+            ClientSize = new Size(300, 174);
 
-            GroupBox grp = new GroupBox { Text = "一致方法", Location = new Point(12, 8), Size = new Size(276, 70) };
-            rbPartial = new RadioButton { Text = "部分一致", Location = new Point(12, 20), AutoSize = true };
-            rbComplete = new RadioButton { Text = "完全一致", Location = new Point(12, 44), AutoSize = true };
-            grp.Controls.Add(rbPartial);
-            grp.Controls.Add(rbComplete);
-            chkDistinction = new CheckBox { Text = "大文字と小文字を区別する", Location = new Point(14, 86), AutoSize = true };
-            btnOK = new Button { Text = "OK", Location = new Point(132, 116), Size = new Size(75, 23), DialogResult = DialogResult.OK };
-            btnCancel = new Button { Text = "キャンセル", Location = new Point(213, 116), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
+            GroupBox grp = new GroupBox { Text = "一致方法", Location = new Point(12, 8), Size = new Size(276, 94) };
+            string[] texts = { "部分一致", "完全一致", "前方一致", "後方一致" };
+            for (int i = 0; i < m_rbOption.Length; i++)
+            {
+                m_rbOption[i] = new RadioButton { Text = texts[i], Location = new Point(12 + 130 * (i / 2), 20 + 24 * (i % 2)), AutoSize = true };
+                grp.Controls.Add(m_rbOption[i]);
+            }
+            chkDistinction = new CheckBox { Text = "大文字と小文字を区別する", Location = new Point(14, 110), AutoSize = true };
+            btnOK = new Button { Text = "OK", Location = new Point(132, 140), Size = new Size(75, 23), DialogResult = DialogResult.OK };
+            btnCancel = new Button { Text = "キャンセル", Location = new Point(213, 140), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
             btnOK.Click += btnOK_Click;
             Controls.AddRange(new Control[] { grp, chkDistinction, btnOK, btnCancel });
             AcceptButton = btnOK;
             CancelButton = btnCancel;
 
-            rbComplete.Checked = (stOption.OptionOfSearch == SCDneDataMngrCommon.EOptionOfSearch.COMPLEATE);
-            rbPartial.Checked = !rbComplete.Checked;
+            m_rbOption[(int)stOption.OptionOfSearch].Checked = true;
             chkDistinction.Checked = stOption.DistinctionUpperLowerLetters;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            m_Option.OptionOfSearch = rbComplete.Checked ? SCDneDataMngrCommon.EOptionOfSearch.COMPLEATE : SCDneDataMngrCommon.EOptionOfSearch.PARTIAL;
+            m_Option.OptionOfSearch = (SCDneDataMngrCommon.EOptionOfSearch)Array.FindIndex(m_rbOption, rb => rb.Checked);
             m_Option.DistinctionUpperLowerLetters = chkDistinction.Checked;
         }
     }
