@@ -130,6 +130,9 @@ namespace DRAVAVEX.DorriNia
 			this.tsTool.Location = new Point(0, this.msMain.Height);
 			this.tsFind.Location = new Point(this.tsTool.Right, this.msMain.Height);
 			this.tsHelp.Location = new Point(this.tsFind.Right, this.msMain.Height);
+			// Mono sized the find strip before its keyword box had a width (the box and buttons went to the overflow);
+			// its row is laid out again only when a strip's size changes
+			if (null != Type.GetType("Mono.Runtime")) this.tsFind.Width++;
 
 			// 状態表示欄のダブルクリックを有効化
 			this.tsslInfo1.DoubleClickEnabled = true;

@@ -84,7 +84,7 @@ namespace DRAVAVEX.DorriNia
             // Builds the designer controls first; the code below and the event handlers assume
             // they exist.
             InitializeComponent();
-            // Mono sizes an AutoSize ToolStripPanel to one line of strips (not to its rows): the menu and tool rows are cut off
+            // Mono sizes an AutoSize ToolStripPanel to one line of strips (not to its rows): the menu and tool rows were cut off
             if (null != Type.GetType("Mono.Runtime")) tsContainer.TopToolStripPanel.AutoSize = false;
 
             m_strParams = strParams;
