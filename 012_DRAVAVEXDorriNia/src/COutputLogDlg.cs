@@ -78,8 +78,8 @@ namespace DRAVAVEX.DorriNia
             if (string.IsNullOrEmpty(textPathOutput.Text))
             {
                 SCMessageBoxWrapper.ShowMsgBoxWarning("出力ファイルを指定してください。", Text);
-                // btnOK has DialogResult.OK, so the click would close the dialog with OK;
-                // resetting to None keeps it open after a warning.
+                // The dialog stays open after a warning: only the last branch closes it with OK
+                // (btnOK has no DialogResult of its own: Mono closes a dialog once a button set OK).
                 this.DialogResult = DialogResult.None;
             }
             else if (0 > this.ogSelectLogType.Value)
