@@ -313,10 +313,12 @@ namespace DorriNia.Tests
         /// <summary>
         /// The viewer's jobs in one session (the form runs its message loop once per test process under Mono):
         /// each kind picked in the tree lists its entries (the system log up to the checked level only); a job's
-        /// detailed trace loads; a date range of each kind is exported to CSV through the output dialog.
+        /// detailed trace loads; a date range of each kind is exported to CSV through the output dialog; a keyword is
+        /// searched with the options dialog's front match (case ignored, then kept); the output dialog warns of no kind
+        /// and of an end before the start; another log file is opened and saved as; a log is deleted; the event log is cleared.
         /// </summary>
         [Fact]
-        public void Session_ListsEachKind_ShowsJobDetail_ExportsEachKindToCsv()
+        public void Session_ListsEachKind_ShowsJobDetail_ExportsToCsv_Searches_OpensSavesDeletesClears()
         {
             string strOut = Path.Combine(m_Env.Root, "out");
             Directory.CreateDirectory(strOut);
@@ -360,6 +362,65 @@ namespace DorriNia.Tests
                 return true;
             });
             steps.Add(() => { Answer(answers.ToArray()); return Click("tsmiOutputTxt"); });
+
+            // search through the options dialog: a front match, first regardless of case, then case-sensitive
+            ListView lvUser = Get<ListView>(m_Frm, "lvUserAccessLog");
+            Func<bool, Tuple<string, Action<Form>>> options = fCase => On("CLogSearchOptionDlg", dlg =>
+            {
+                Get<RadioButton[]>(dlg, "m_rbOption")[(int)SCDneDataMngrCommon.EOptionOfSearch.FRONT_COINCIDENCE].Checked = true;
+                Get<CheckBox>(dlg, "chkDistinction").Checked = fCase;
+                Press(dlg, "OK");
+            });
+            int nFound = -1;
+            steps.Add(() => Pick(CDneLogViewerFrm.ELogKind.USER_ACCESS));
+            steps.Add(() => Listed("lvUserAccessLog"));
+            steps.Add(() => { Get<ToolStripTextBox>(m_Frm, "tstKeyword").Text = "ALI"; Answer(options(false)); return Click("toolStripBtnFindOption"); });
+            steps.Add(() => { lvUser.SelectedIndices.Clear(); Click("toolStripBtnFindNext"); nFound = lvUser.SelectedIndices.Count > 0 ? lvUser.SelectedIndices[0] : -1; return true; });
+            steps.Add(() => { Answer(options(true)); return Click("toolStripBtnFindOption"); });
+            steps.Add(() => { Answer(On(BOX, box => Press(box, "OK"))); lvUser.SelectedIndices.Clear(); return Click("toolStripBtnFindNext"); });
+
+            // the output dialog's warnings: no kind chosen, then an end date before the start
+            Action<Form> ok = dlg => dlg.BeginInvoke((Action)(() => Press(dlg, "OK")));
+            steps.Add(() =>
+            {
+                Answer(On("COutputLogDlg", dlg => { Get<TextBox>(dlg, "textPathOutput").Text = Path.Combine(strOut, "x.csv"); ok(dlg); }), On(BOX, box => Press(box, "OK")),
+                    On("COutputLogDlg", dlg =>
+                    {
+                        Get<COptionGroup>(dlg, "ogSelectLogType").Value = (int)CDneLogViewerFrm.ELogKind.SYSTEM;
+                        Get<DateTimePicker>(dlg, "dtpStart").Value = DateTime.Today.AddDays(1);
+                        Get<DateTimePicker>(dlg, "dtpEnd").Value = DateTime.Today;
+                        ok(dlg);
+                    }), On(BOX, box => Press(box, "OK")), On("COutputLogDlg", dlg => Press(dlg, "キャンセル")));
+                return Click("tsmiOutputTxt");
+            });
+
+            // open another system log file (the daemon's, with another summary), then save it as another name
+            string strOther = Path.Combine(strOut, "Other.dnlog"), strSaved = Path.Combine(strOut, "Saved.dnlog");
+            File.WriteAllText(strOther, File.ReadAllText(Path.Combine(m_Env.FolderLog, "System.dnlog")).Replace("system " + m_Env.Mark, "other " + m_Env.Mark));
+            Func<string, string, Tuple<string, Action<Form>>> fileDialog = (strPath, strButton) => On("DialogForm", dlg =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                all(dlg).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*.dnlog")).Text = strPath;
+                Press(dlg, strButton);
+            });
+            steps.Add(() => Pick(CDneLogViewerFrm.ELogKind.SYSTEM));
+            steps.Add(() => { Answer(fileDialog(strOther, "Open")); return Click("tsmiOpen"); });
+            steps.Add(() => Get<CLogViewerDataMngr>(m_Frm, "m_SystemLogDataMngr").ListViewItemInfo.Any(i => ((CSystemLogInfo)i.Tag).Summary == "other " + m_Env.Mark));
+            steps.Add(() => { Answer(fileDialog(strSaved, "Save")); return Click("tsmiSaveAs"); });
+
+            // delete the web access log; clear the event log
+            int nEvent = 0;
+            steps.Add(() =>
+            {
+                Answer(On("CDeleteLogDlg", dlg => { ((CDeleteLogDlg)dlg).SetChecked(5, true); dlg.BeginInvoke((Action)(() => Press(dlg, "削除"))); }),
+                    On(BOX, box => Press(box, "Yes")), On(BOX, box => Press(box, "OK")));
+                return Click("tsmiDeleteLog");
+            });
+            steps.Add(() => Pick(CDneLogViewerFrm.ELogKind.EVENT));
+            steps.Add(() => (nEvent = Get<ListView>(m_Frm, "lvDataNatureEventLog").VirtualListSize) > 1);
+            steps.Add(() => { Answer(On(BOX, box => Press(box, "Yes"))); return Click("tsmiEventLogDelete"); });
+            steps.Add(() => Get<ListView>(m_Frm, "lvDataNatureEventLog").VirtualListSize < nEvent);
             Run(steps.ToArray());
 
             Assert.Equal("管理者: ログビューアー", m_Frm.Text);
@@ -370,6 +431,13 @@ namespace DorriNia.Tests
             {
                 Assert.Contains(m_Env.Mark, File.ReadAllText(Path.Combine(strOut, kind + ".csv")));
             }
+            Assert.Equal("alice", ((CUserAccessLogInfo)Get<CLogViewerDataMngr>(m_Frm, "m_UserAccessLogDataMngr").ListViewItemInfo[nFound].Tag).AccountWindows);
+            foreach (string strMessage in new[] { "最後まで検索しました。", "出力するログを選択してください。", "開始日と終了日を確認してください。" })
+            {
+                Assert.Contains(m_listMessage, m => m.StartsWith(strMessage));
+            }
+            Assert.Equal(File.ReadAllText(strOther), File.ReadAllText(strSaved));
+            Assert.False(File.Exists(Path.Combine(m_Env.FolderLog, "WebAccess.dnlog")));
         }
 
         [Fact]
@@ -392,6 +460,8 @@ namespace DorriNia.Tests
         [InlineData(SCDneDataMngrCommon.EOptionOfSearch.PARTIAL, true, "Job Error at X", "error", false)]
         [InlineData(SCDneDataMngrCommon.EOptionOfSearch.COMPLEATE, false, "Job Error at X", "error", false)]
         [InlineData(SCDneDataMngrCommon.EOptionOfSearch.COMPLEATE, false, "ERROR", "error", true)]
+        [InlineData(SCDneDataMngrCommon.EOptionOfSearch.FRONT_COINCIDENCE, false, "Job Error at X", "job", true)]
+        [InlineData(SCDneDataMngrCommon.EOptionOfSearch.BEHIND_COINCIDENCE, true, "Job Error at X", "at x", false)]
         public void FindDetail_MatchesByTheSearchOptions(SCDneDataMngrCommon.EOptionOfSearch eOption, bool fCase, string strValue, string strKeyword, bool fMatch)
         {
             SCDneDataMngrCommon.stFindDlgOption st = new SCDneDataMngrCommon.stFindDlgOption();
