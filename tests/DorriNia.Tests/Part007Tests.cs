@@ -122,6 +122,29 @@ namespace DorriNia.Tests
             Assert.NotNull(ppc.Document);
         }
 
+        [Fact]
+        public void ListPreview_LaysTheRowsOutOverPages()
+        {
+            Engine("Clear");
+            string[][] rows = Enumerable.Range(0, 60).Select(r => new[] { "東京", "りんご", "1", "2", "3", "4", "5" }).ToArray();
+            CImportHelper.EngineLoadList(new[] { "支店", "商品", "金額1", "金額2", "金額3", "金額4", "金額5" }, rows);
+            CPrintForm list = new CPrintForm(new CRegistryParameterInf(new string[0]), (IActionFrm)new Host().GetTransparentProxy());
+            list.SetInitInfo(CImportHelper.EExpressKind.EXPRESS_KIND_LIST);
+            list.LoadTemplate();
+            list.SetPrinterInfo();
+            list.SetSettingData();
+            using (Form form = new Form { Size = m_form.Size })
+            {
+                form.Controls.Add(list);
+                form.Show();   // the preview lays the table out when it becomes visible
+                list.InvalidatePreview();
+                Application.DoEvents();
+
+                // 60 rows of 18 px take two pages down, 7 columns two across
+                Assert.Equal("/ 4 (2×2)", Field<Label>(list, "labelPageMax").Text);
+            }
+        }
+
         [Theory]
         [InlineData(50, "1 / 1 (1×1)")]    // at half scale the whole table fits one page
         [InlineData(100, "1 / 4 (2×2)")]
@@ -241,6 +264,38 @@ namespace DorriNia.Tests
             up.Invoke(m_preview, new object[] { ppc, e });
 
             Assert.Equal(SCPrintCommon.EColumnWidthType.OPTION, Field<CPrintSettingInfo>(m_preview, "m_PrintSettingInfo").AutoSize);
+        }
+
+        [Fact]
+        public void Print_PageRangePastTheLastPageIsRefusedThenAFittingRangePrintsOnlyIt()
+        {
+            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+            DateTime dtStart = DateTime.Now.AddSeconds(-1);
+            string strMessage = null;
+            // the print dialog's own range entry (Mono's dialog: Pages, from, to), bounded by the pages the preview gave it
+            WhileOpen(() => m_preview.ExecutePrint(), "DialogForm", dlg =>
+            {
+                PrintDialog pd = Field<PrintDialog>(m_preview, "pdPrintDialog");
+                Field<RadioButton>(pd, "radio_pages").Checked = true;
+                Field<TextBox>(pd, "txtTo").Text = "9";
+                strMessage = WhileOpen(() => dlg.AcceptButton.PerformClick(), "MessageBoxForm", box => box.Close());
+                Field<TextBox>(pd, "txtFrom").Text = "2";
+                Field<TextBox>(pd, "txtTo").Text = "3";
+                dlg.AcceptButton.PerformClick();
+            });
+
+            Assert.Equal("'To' value is not within the page range\nEnter a number between 1 and 4.", strMessage);
+            string strPdf = null;
+            for (int i = 0; i < 100 && strPdf == null; i++, System.Threading.Thread.Sleep(200))
+            {
+                strPdf = Directory.Exists(strOut) ? Directory.GetFiles(strOut, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= dtStart) : null;
+            }
+            Assert.NotNull(strPdf);
+            System.Threading.Thread.Sleep(500);
+            using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(2, pdf.PageCount);
+            }
         }
 
         [Fact]
