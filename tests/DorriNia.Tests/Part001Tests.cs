@@ -51,9 +51,10 @@ namespace DorriNia.Tests
         [Fact]
         public void NoWindowManagerRendersTheCrossChartToAnImage()
         {
+            // the chart type as the document keeps it in the engine (the manager reloads its spec from there)
+            CImportHelper.SetChartType(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTANDARD);
             CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-            CChartSpec spec = mngr.GetCrossChartSpec();
-            spec.ChartType = EChartType.CT_2D_BAR_VER;
+            mngr.GetCrossChartSpec();
             mngr.SetCrossChartSize(400, 300);
             mngr.DrawCrossChart();
             string png = Path.Combine(m_strWork, "chart.png");
@@ -170,7 +171,55 @@ namespace DorriNia.Tests
                 string png = Path.Combine(m_strWork, type + ".png");
                 mngr.SaveCrossChartImageTo(png, ImageFormat.Png);
                 using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColouredPixels(bmp) > 20, type.ToString());
+
+                // one series a region, each point the selected product's (sales, quantity[, customers]) there
+                System.Collections.Generic.List<Infragistics.UltraChart.Resources.Appearance.XYZSeries> series = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<Infragistics.UltraChart.Resources.Appearance.XYZSeries>(DrawnChart(mngr).CompositeChart.ChartLayers[0].Series));
+                Assert.Equal(new[] { "東日本", "西日本" }, series.ConvertAll(x => x.Label));
+                Infragistics.UltraChart.Resources.Appearance.SeriesDataAppearance d = series[0].Data;
+                Assert.Equal(new[] { "売上", "数量", type == CImportHelper.EChartType.NI_CHTTYPE_2D_BUBBLE ? "客数" : "dummy" }, new[] { d.ValueXColumn, d.ValueYColumn, d.ValueZColumn });
+                System.Data.DataRow[] rows = ((System.Data.DataTable)d.DataSource).Select();
+                Assert.Equal(new object[] { "りんご", 35.0, 4.0 }, new[] { rows[0][0], rows[0][1], rows[0][2] });
+                Assert.Equal(new object[] { "りんご", 20.0, 2.0 }, new[] { rows[1][0], rows[1][1], rows[1][2] });
             }
+        }
+
+        /// <summary>Each creator hands the chart the loaded table (東日本: りんご 35, みかん 50; 西日本: 20, 10), laid out
+        /// its own way round: on the chart itself, or as one series per region (bars) or per product (pies).</summary>
+        [Theory]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTANDARD, "東日本|西日本")]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTANDARD_ROTXY, "西日本|東日本")]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTACK, null)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_3D_BARSTANDARD, null)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_LINE, null)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_PIE, "りんご|みかん")]
+        public void CreatorsHandTheChartTheLoadedTable(CImportHelper.EChartType type, string series)
+        {
+            CImportHelper.SetChartType(type);
+            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
+            mngr.GetCrossChartSpec();
+            mngr.SetCrossChartSize(400, 300);
+            mngr.DrawCrossChart();
+            Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr);
+
+            // the series of the data layers (those of the first layer's kind; later layers serve the legend)
+            System.Collections.Generic.List<Infragistics.UltraChart.Resources.Appearance.NumericSeries> drawn = new System.Collections.Generic.List<Infragistics.UltraChart.Resources.Appearance.NumericSeries>();
+            foreach (Infragistics.UltraChart.Resources.Appearance.ChartLayerAppearance l in chart.CompositeChart.ChartLayers)
+                if (l.ChartType == chart.CompositeChart.ChartLayers[0].ChartType)
+                    drawn.AddRange(System.Linq.Enumerable.OfType<Infragistics.UltraChart.Resources.Appearance.NumericSeries>(l.Series));
+            Assert.Equal(series, drawn.Count > 0 ? string.Join("|", drawn.ConvertAll(s => s.Data.ValueColumn)) : null);
+            System.Data.DataTable table = (System.Data.DataTable)(drawn.Count > 0 ? drawn[0].Data.DataSource : chart.Data.DataSource);
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal(3, table.Columns.Count);
+            Func<string, string, object> cell = (row, col) =>
+                table.Columns.Contains(col) ? System.Linq.Enumerable.FirstOrDefault(table.Select(), r => (string)r[0] == row)?[col] : null;
+            foreach (Tuple<string, string, double> v in new[] { Tuple.Create("東日本", "りんご", 35.0), Tuple.Create("東日本", "みかん", 50.0), Tuple.Create("西日本", "りんご", 20.0), Tuple.Create("西日本", "みかん", 10.0) })
+                Assert.Equal(v.Item3, cell(v.Item1, v.Item2) ?? cell(v.Item2, v.Item1));
+        }
+
+        private static Infragistics.Win.UltraWinChart.UltraChart DrawnChart(CChartMngrNoWindow mngr)
+        {
+            return (Infragistics.Win.UltraWinChart.UltraChart)typeof(CChartMngrNoWindow)
+                .GetField("m_ultraChartCross", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(mngr);
         }
 
         [Fact]
