@@ -179,7 +179,7 @@ namespace DRAVAVEX.DorriNia
 
 		private bool SaveJobSetting(XmlNode xmlRootUI)
 		{
-			TreeNode tnNode = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
+			TreeNode tnNode = GetJobSettingNode();
 			RecursiveSaveNode(tnNode, SaveRootElement(tnNode, xmlRootUI));
 			return true;
 		}
@@ -263,13 +263,13 @@ namespace DRAVAVEX.DorriNia
 			return null;
 		}
 
-		/// <summary>新しい項目の置き場所：選んでいるノードが同じ機能のフォルダー／最上位ならそこ、項目ならその親、それ以外は機能の最上位</summary>
 		/// <summary>ジョブ設定のノード（スケジュールに選ぶジョブの木）</summary>
 		private TreeNode GetJobSettingNode()
 		{
 			return treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace].Nodes[SCDneSvrMngrStrDef.XML_ELE_JobSetting];
 		}
 
+		/// <summary>新しい項目の置き場所：選んでいるノードが同じ機能のフォルダー／最上位ならそこ、項目ならその親、それ以外は機能の最上位</summary>
 		private TreeNode GetCreateParentNode(CJobInfo.EFuncKind eFuncKind)
 		{
 			TreeNode tn = treeView1.SelectedNode;
