@@ -238,14 +238,7 @@ namespace DorriNia.Tests
                 {
                     // the drawn chart (the layered one the vertical bars use); its first bar is 東日本's
                     Infragistics.Win.UltraWinChart.UltraChart chart = FindCharts(form).Find(c => c.CompositeChart.ChartLayers.Count > 0);
-                    Point bar;
-                    using (MemoryStream ms = new MemoryStream())
-                    {
-                        chart.SaveTo(ms, ImageFormat.Png);
-                        using (Bitmap bmp = new Bitmap(ms)) bar = FirstColouredPixel(bmp);
-                    }
-                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(chart, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, bar.X, bar.Y, 0) });
+                    ClickFirstBar(chart);
 
                     CAccessorCross acc = CAccessorCross.GetInstance();
                     Assert.Equal(1u, acc.CurrentLayerRow);
@@ -277,14 +270,7 @@ namespace DorriNia.Tests
             {
                 Assert.Equal(new[] { "東日本", "西日本" }, acc.Records.ConvertAll(r => r.DataUnit.Name));
                 Infragistics.Win.UltraWinChart.UltraChart chart = FindCharts(form).Find(c => c.CompositeChart.ChartLayers.Count > 0);
-                Point bar;
-                using (MemoryStream ms = new MemoryStream())
-                {
-                    chart.SaveTo(ms, ImageFormat.Png);
-                    using (Bitmap bmp = new Bitmap(ms)) bar = FirstColouredPixel(bmp);
-                }
-                typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(chart, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, bar.X, bar.Y, 0) });
+                ClickFirstBar(chart);
 
                 // 東日本's products, summed
                 Assert.Equal(1u, acc.CurrentLayer);
@@ -375,12 +361,20 @@ namespace DorriNia.Tests
             return n;
         }
 
-        private static Point FirstColouredPixel(Bitmap bmp)
+        /// <summary>Clicks the chart where its first bar is drawn (the first coloured pixel from the left, near its foot).</summary>
+        private static void ClickFirstBar(Infragistics.Win.UltraWinChart.UltraChart chart)
         {
-            for (int x = 0; x < bmp.Width; x++)
-                for (int y = bmp.Height - 1; y >= 0; y--)
-                    if (IsColoured(bmp.GetPixel(x, y))) return new Point(x + 3, y - 3);
-            return Point.Empty;
+            Point bar = Point.Empty;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                chart.SaveTo(ms, ImageFormat.Png);
+                using (Bitmap bmp = new Bitmap(ms))
+                    for (int x = 0; x < bmp.Width && bar.IsEmpty; x++)
+                        for (int y = bmp.Height - 1; y >= 0 && bar.IsEmpty; y--)
+                            if (IsColoured(bmp.GetPixel(x, y))) bar = new Point(x + 3, y - 3);
+            }
+            typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(chart, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, bar.X, bar.Y, 0) });
         }
 
         private static int CountColours(Bitmap bmp)

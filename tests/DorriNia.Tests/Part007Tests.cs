@@ -269,7 +269,6 @@ namespace DorriNia.Tests
         [Fact]
         public void Print_PageRangePastTheLastPageIsRefusedThenAFittingRangePrintsOnlyIt()
         {
-            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
             DateTime dtStart = DateTime.Now.AddSeconds(-1);
             string strMessage = null;
             // the print dialog's own range entry (Mono's dialog: Pages, from, to), bounded by the pages the preview gave it
@@ -285,28 +284,24 @@ namespace DorriNia.Tests
             });
 
             Assert.Equal("'To' value is not within the page range\nEnter a number between 1 and 4.", strMessage);
-            string strPdf = null;
-            for (int i = 0; i < 100 && strPdf == null; i++, System.Threading.Thread.Sleep(200))
-            {
-                strPdf = Directory.Exists(strOut) ? Directory.GetFiles(strOut, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= dtStart) : null;
-            }
-            Assert.NotNull(strPdf);
-            System.Threading.Thread.Sleep(500);
-            using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
-            {
-                Assert.Equal(2, pdf.PageCount);
-            }
+            Assert.Equal(2, PrintedPageCount(dtStart));
         }
 
         [Fact]
         public void Print_ToTheFilePrinterWritesAllPages()
         {
-            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
             DateTime dtStart = DateTime.Now.AddSeconds(-1);
             bool fPrinted = false;
             WhileOpen(() => fPrinted = m_preview.ExecutePrint(), "DialogForm", dlg => dlg.AcceptButton.PerformClick());
 
             Assert.True(fPrinted);
+            Assert.Equal(4, PrintedPageCount(dtStart));
+        }
+
+        /// <summary>The pages of the PDF the CUPS-PDF printer writes to ~/PDF after the given time (waited for).</summary>
+        private static int PrintedPageCount(DateTime dtStart)
+        {
+            string strOut = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
             string strPdf = null;
             for (int i = 0; i < 100 && strPdf == null; i++, System.Threading.Thread.Sleep(200))
             {
@@ -316,7 +311,7 @@ namespace DorriNia.Tests
             System.Threading.Thread.Sleep(500);
             using (PdfDocument pdf = PdfReader.Open(strPdf, PdfDocumentOpenMode.Import))
             {
-                Assert.Equal(4, pdf.PageCount);
+                return pdf.PageCount;
             }
         }
     }

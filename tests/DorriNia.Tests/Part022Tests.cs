@@ -108,13 +108,20 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "customer_name,amount", "Aoki,350.50", "Baba,80.00", "Chiba,1040.24" }, RunSaved("Part022_maria.ecox"));
         }
 
-        [Fact]
-        public void AliasNamesSavedForADataSourceComeBackOnReopen()
+        /// <summary>The test database through an ODBC DSN of .ci/db-setup.</summary>
+        private static SCDBAccessCommon.SODBCConnectInfo OdbcConnectInfo(string strDsn)
         {
             SCDBAccessCommon.SODBCConnectInfo ci = new SCDBAccessCommon.SODBCConnectInfo();
             ci.ConnectType = SCDBAccessCommon.EConnectType.ODBC;
-            ci.DataSourceName = "DorriNiaPG";
+            ci.DataSourceName = strDsn;
             ci.UserName = ci.PassWord = "dorrinia";
+            return ci;
+        }
+
+        [Fact]
+        public void AliasNamesSavedForADataSourceComeBackOnReopen()
+        {
+            SCDBAccessCommon.SODBCConnectInfo ci = OdbcConnectInfo("DorriNiaPG");
             string file = Path.Combine(m_strWork, "DorriNiaPG.xml");
             CSchemaMngr saved = new CSchemaMngr(ci);
             saved.ReadTableNameOfDB("public");
@@ -157,10 +164,7 @@ namespace DorriNia.Tests
         [Fact]
         public void MariaDbCatalogListsTablesAndTypesAndSpeaksMySql()
         {
-            SCDBAccessCommon.SODBCConnectInfo ci = new SCDBAccessCommon.SODBCConnectInfo();
-            ci.ConnectType = SCDBAccessCommon.EConnectType.ODBC;
-            ci.DataSourceName = "DorriNiaMaria";
-            ci.UserName = ci.PassWord = "dorrinia";
+            SCDBAccessCommon.SODBCConnectInfo ci = OdbcConnectInfo("DorriNiaMaria");
             COdbc odbc = new COdbc(ci);
             odbc.Open();
             List<SCDBAccessCommon.STableName> tables = new List<SCDBAccessCommon.STableName>();
