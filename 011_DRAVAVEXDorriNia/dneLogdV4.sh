@@ -8,7 +8,7 @@ here="$(cd "$(dirname "$0")" && pwd)"
 root="$(dirname "$here")"
 reg="${MONO_REGISTRY_PATH:-/etc/mono/registry}"
 mkdir -p "$reg"
-cp -r "$here/registry/LocalMachine" "$reg/"
+cp -rn "$here/registry/LocalMachine" "$reg/"
 export MONO_IOMAP=all
 export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$HOME/.dorrinia/eventlog}"
 exe="$root/bin/${CONFIGURATION:-Release}/dneLogdV4.exe"

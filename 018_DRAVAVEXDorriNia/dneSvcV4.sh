@@ -20,6 +20,7 @@ key="$reg/LocalMachine/software/fenterex/datanature smart server/4.0.0.0"
 printf '<values>\n<value name="AppPath"\ntype="string">%s</value>\n</values>\n' "$data" > "$key/values.xml"
 mkdir -p "$data/Server/Info"
 for f in "$bin"/*; do [ -f "$f" ] && ln -sfn "$f" "$data/Server/"; done
+mkdir -p "$data"/{Data,Theme,DataNature,Excel,PDF,SPX,CLE,Web,WebReport}
 [ -f "$data/Server/Info/DneSvrMngr.xml" ] || sed "s|@DATA@|$data|g" "$here/server/DneSvrMngr.xml" > "$data/Server/Info/DneSvrMngr.xml"
 export MONO_IOMAP=all
 export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$HOME/.dorrinia/eventlog}"

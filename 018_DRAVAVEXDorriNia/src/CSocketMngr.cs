@@ -2464,6 +2464,7 @@ namespace DRAVAVEX.DorriNia
                             }
 
                             // 返事をセット
+                            eMsgKey = SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT;
                             SendDataList.Add(BitConverter.GetBytes((UInt32)eExtractError));                             // 結果コード
                             SendDataList.Add(BitConverter.GetBytes(iDataCount));                                        // 件数(Int32)
 

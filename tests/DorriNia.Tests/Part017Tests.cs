@@ -187,6 +187,18 @@ namespace DorriNia.Tests
             Assert.DoesNotContain("大量", strResult);
         }
 
+        [Fact]
+        public void NewTemplates_WriteIntoTheShippedSystemFilesDataFolder()
+        {
+            // the server's shipped system file, its data folder put in and made as dneSvcV4.sh does
+            File.WriteAllText(P("srv/Server/Info/DneSvrMngr.xml"), File.ReadAllText(Path.Combine(Part018Tests.RepoRoot(), "018_DRAVAVEXDorriNia", "server", "DneSvrMngr.xml")).Replace("@DATA@", P("srv")));
+            Directory.CreateDirectory(P("srv/Data"));
+            CExportCsvInfo job = Job(new CExportCsvInfo(Sys));
+            job.ExecuteNewTemplate = true;
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("CSV", job));
+            Assert.Contains("大阪", File.ReadAllText(P("srv/Data/売上一覧.csv"), Encoding.GetEncoding(932)));
+        }
+
         // ---- dispatch and error codes ----
 
         [Fact]

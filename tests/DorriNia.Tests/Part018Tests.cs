@@ -39,7 +39,7 @@ namespace DorriNia.Tests
             Process.Start("rm", "-rf \"" + m_strWork + "\"").WaitForExit();
         }
 
-        private static string RepoRoot()
+        internal static string RepoRoot()
         {
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(strDir, "018_DRAVAVEXDorriNia")))
@@ -203,10 +203,10 @@ namespace DorriNia.Tests
 
             /// <summary>Sends one request (with another major version when given) and reads the answer.</summary>
             public SCProtocol.SMessage Ask(SCProtocol.EMsgKey eKey, List<byte[]> lstFields, int nMajor = -1,
-                                           SCProtocol.EMsgIDDiv eDiv = SCProtocol.EMsgIDDiv.MSGIDDIV_CLIENT)
+                                           SCProtocol.EMsgIDDiv eDiv = SCProtocol.EMsgIDDiv.MSGIDDIV_CLIENT, uint unMsgID = 7)
             {
                 byte[] byFrame;
-                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.EncodeCommunicationMessage(m_Crypt, eDiv, 7, eKey, lstFields, out byFrame));
+                Assert.Equal(CCrypt.ECryptError.CRYPT_ERR_NONE, SCProtocol.EncodeCommunicationMessage(m_Crypt, eDiv, unMsgID, eKey, lstFields, out byFrame));
                 if (nMajor >= 0)
                 {
                     byFrame = WithMajor(m_Crypt, byFrame, nMajor);
@@ -297,6 +297,9 @@ namespace DorriNia.Tests
             Assert.Equal(-2, nError);
             Assert.True(DaemonRuns());
             Assert.True(PortAnswers());
+            // the start waited for the daemon it started: the log settings reached it
+            Assert.Contains("システム情報の反映を行いました。", EventLogText());
+            Assert.DoesNotContain("システム情報の反映時に例外", EventLogText());
         }
 
         [Fact]
@@ -416,14 +419,16 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void SendExtract_CountsTheConditionFileThroughSCExport()
+        public void SendExtract_CountsAndExtractsThroughSCExport_ThenSendsTheCsv()
         {
             new Part022DatabaseFixture();   // the local PostgreSQL test database and its DSN
             StartService();
 
+            // count only, then the extraction and its file (a client numbers its messages)
+            foreach (ulong ulCountOnly in new[] { 1UL, 0UL })
             using (Client client = new Client(m_nPort))
             {
-                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(1UL) });
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(ulCountOnly) });
                 Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
                 using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
                 {
@@ -431,8 +436,20 @@ namespace DorriNia.Tests
                     tcp.GetStream().Write(bySpec, 0, bySpec.Length);
                 }
                 msg = client.Receive();
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
                 Assert.Equal(SCProtocol.EExtractError.EXTRACT_ERR_NONE, (SCProtocol.EExtractError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
-                Assert.Equal(5, BitConverter.ToInt32(msg.lstbyDataArr[1], 0));
+                // the count of records; the extraction answers the lines it wrote, its header included
+                Assert.Equal(ulCountOnly == 1UL ? 5 : 6, BitConverter.ToInt32(msg.lstbyDataArr[1], 0));
+                if (ulCountOnly == 0UL)
+                {
+                    SCProtocol.SMessage file = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_GET_EXTRACT_FILE, new List<byte[]>(), -1, SCProtocol.EMsgIDDiv.MSGIDDIV_CLIENT, 8);
+                    Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_GET_EXTRACT_FILE, file.enMsgKey);
+                    using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(file.lstbyDataArr[0], 0)))
+                    using (StreamReader reader = new StreamReader(tcp.GetStream(), System.Text.Encoding.GetEncoding(932)))
+                    {
+                        Assert.Contains("Aoki", reader.ReadToEnd());
+                    }
+                }
             }
         }
 
