@@ -32,13 +32,16 @@ namespace DRAVAVEX.DorriNia {
 
         private CPublicFolderXml m_cPublicFolderXml = new CPublicFolderXml();
 
+        private string m_strClosedFolder;
+
         public string Folder {
             get {
                 if (this.tvFolders.SelectedNode != null) {
                     // FullPath joins node texts with PathSeparator, e.g. "DEV\仕様書".
                     return this.tvFolders.SelectedNode.FullPath;
                 } else {
-                    return "";
+                    // Mono clears the selection when the closed dialog loses its handle: the folder chosen on OK.
+                    return this.m_strClosedFolder ?? "";
                 }
             }
         }
@@ -55,7 +58,8 @@ namespace DRAVAVEX.DorriNia {
         public string FilePath {
             get {
                 // With no folder selected, Folder is empty and this returns the file name alone.
-                return System.IO.Path.Combine(this.Folder, this.FileName);
+                // A public path joins with \ on every system (Path.Combine uses / on Mono).
+                return System.IO.Path.Combine(this.Folder, this.FileName).Replace(System.IO.Path.DirectorySeparatorChar, '\\');
             }
         }
 
@@ -228,6 +232,7 @@ namespace DRAVAVEX.DorriNia {
                 return;
             }
 
+            this.m_strClosedFolder = this.Folder;
             this.DialogResult = DialogResult.OK;
         }
 

@@ -64,6 +64,15 @@ namespace Example010
             return true;
         }
 
+        /// <summary>The public-folder information file (one group "sample": the sample folder), as the server writes it.</summary>
+        private string GetPublicDirInfoFile(bool fRenewal)
+        {
+            string strPath = Path.Combine(m_strWorkDir, "PublicFolderInfo.xml");
+            CPublicFolderXml.SFolderInfo group = new CPublicFolderXml.SFolderInfo { JobID = 0, GroupName = "sample", PublicFolder = m_strSampleDir, CanUpload = true };
+            new CPublicFolderXml().CreateXml(strPath, new List<CPublicFolderXml.SFolderInfo> { group });
+            return strPath;
+        }
+
         private List<CNarrowCndTmpDefDlg.STargetDataFile> TargetDataFiles()
         {
             CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
@@ -74,7 +83,7 @@ namespace Example010
 
         private void OpenTemplateEditor(object sender, EventArgs e)
         {
-            using (CNarrowCndTmpDefDlg dlg = new CNarrowCndTmpDefDlg(null, m_strWorkDir, TemplatePath, null, null, ConvertVirPathIntoPhyPath))
+            using (CNarrowCndTmpDefDlg dlg = new CNarrowCndTmpDefDlg(null, m_strWorkDir, TemplatePath, null, GetPublicDirInfoFile, ConvertVirPathIntoPhyPath))
             {
                 dlg.CreateDateTime = File.Exists(TemplatePath) ? File.GetCreationTime(TemplatePath).ToString() : DateTime.Now.ToString();
                 dlg.UpdateDateTime = File.Exists(TemplatePath) ? File.GetLastWriteTime(TemplatePath).ToString() : string.Empty;
@@ -132,7 +141,7 @@ namespace Example010
         {
             Dictionary<ulong, string> groups = new Dictionary<ulong, string> { { 1, "営業部" }, { 2, "経理部" } };
             using (CAutoFilterDefDlg dlg = new CAutoFilterDefDlg(null, m_strWorkDir, AutoFilterPath, new TreeNode("ジョブ"), new ImageList(),
-                                                                 null, null, ConvertVirPathIntoPhyPath, new Dictionary<ulong, string>(), groups, null))
+                                                                 null, GetPublicDirInfoFile, ConvertVirPathIntoPhyPath, new Dictionary<ulong, string>(), groups, null))
             {
                 dlg.FilterNameList = new Dictionary<string, string>();
                 dlg.JobInfoList = new Dictionary<ulong, CAutoFilterDefDlg.SJobInfo>();

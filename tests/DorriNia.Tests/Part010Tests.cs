@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using DRAVAVEX.DorriNia;
 using Xunit;
 
@@ -172,6 +173,62 @@ namespace DorriNia.Tests
             Assert.Equal(CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE, tmp.ReadSpecByXML(P("t.xml")));
             Assert.Equal(CManagedNarrowCndTmp.STR_AND, tmp.NarrowCndPartList[0].pstrBoolOperator);
             Assert.Equal("範囲-入力", tmp.NarrowCndPartList[1].pstrCndAppMethod);
+        }
+
+        [Fact]
+        public void TemplateEditorAddsADataFileFromThePublicFolder()
+        {
+            CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath conv = (string v, ulong g, ref string phy) => { phy = P("data.csv"); return true; };
+            // the public-folder information file as the server writes it: one group "g" holding the work folder
+            COpenPublicFolder.DGetPublicDirInfoFile info = fRenewal =>
+            {
+                new CPublicFolderXml().CreateXml(P("pub.xml"), new List<CPublicFolderXml.SFolderInfo> { new CPublicFolderXml.SFolderInfo { JobID = 2, GroupName = "g", PublicFolder = m_strDir } });
+                return P("pub.xml");
+            };
+            using (CNarrowCndTmpDefDlg dlg = new CNarrowCndTmpDefDlg(null, m_strDir, P("t.xml"), null, info, conv))
+            {
+                dlg.Show();
+                // the public-folder dialog: the group's folder, its data file, 開く
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    COpenPublicFolder open = System.Windows.Forms.Application.OpenForms.OfType<COpenPublicFolder>().FirstOrDefault();
+                    if (open == null) return;
+                    timer.Stop();
+                    System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)open.Controls.Find("tvFolders", true)[0];
+                    tree.SelectedNode = tree.Nodes[0];
+                    open.FileName = "data.csv";
+                    ((System.Windows.Forms.Button)open.Controls.Find("btnOpen", true)[0]).PerformClick();
+                };
+                timer.Start();
+                ((System.Windows.Forms.Button)dlg.Controls.Find("btnAdd", true)[0]).PerformClick();
+                timer.Stop();
+                Assert.Equal("g\\data.csv", Assert.Single(dlg.TargetDataFileList).strFilePath);
+                System.Windows.Forms.DataGridView files = (System.Windows.Forms.DataGridView)dlg.Controls.Find("dgvTargetDataFile", true)[0];
+                Assert.Equal("g", files.Rows[0].Cells["clmnGroup"].Value);
+            }
+        }
+
+        [Fact]
+        public void AutoFilterEditorSwitchesItsDataOn_AndClosesWithoutError()
+        {
+            CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath conv = (string v, ulong g, ref string phy) => { phy = P("data.csv"); return true; };
+            CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
+            file.strFilePath = "g\\data.csv";
+            CAutoFilterDefDlg dlg = new CAutoFilterDefDlg(null, m_strDir, P("af.xml"), new System.Windows.Forms.TreeNode("ジョブ"), new System.Windows.Forms.ImageList(),
+                                                          null, null, conv, null, new Dictionary<ulong, string> { { 1, "営業部" } }, null);
+            dlg.FilterNameList = new Dictionary<string, string>();
+            dlg.JobInfoList = new Dictionary<ulong, CAutoFilterDefDlg.SJobInfo>();
+            dlg.TargetDataFileList = new List<CNarrowCndTmpDefDlg.STargetDataFile> { file };
+            dlg.Show();
+            System.Windows.Forms.DataGridView data = (System.Windows.Forms.DataGridView)dlg.Controls.Find("dgvAutoFilterData", true)[0];
+            Assert.False(data.Enabled);
+            ((System.Windows.Forms.CheckBox)dlg.Controls.Find("chkAutoFilter", true)[0]).Checked = true;
+            Assert.True(data.Enabled);
+            Assert.Equal(0u, dlg.WriteAutoFilterFile(P("af.xml")));
+            Assert.Contains("exec=\"true\"", File.ReadAllText(P("af.xml")));
+            dlg.Close();
+            dlg.Dispose();   // the item grid clears its selection in its own Dispose (Mono)
         }
 
         [Fact]

@@ -203,6 +203,7 @@ namespace DRAVAVEX.DorriNia
                 bool fItem = nItemIndex >= 0 && nItemIndex < lstPart.Count;
                 chkAutoFilter.Enabled = fItem;
                 chkAutoFilter.Checked = fItem && lstPart[nItemIndex].fExecAutoFilter;
+                dgvAutoFilterData.Enabled = chkAutoFilter.Checked;
                 if (!fItem)
                 {
                     return;
@@ -471,6 +472,7 @@ namespace DRAVAVEX.DorriNia
 
         private void chkAutoFilter_CheckedChanged(object sender, EventArgs e)
         {
+            dgvAutoFilterData.Enabled = chkAutoFilter.Checked;
             if (m_nCurrentItemIndex >= 0 && m_nCurrentItemIndex < dgvItem.RowCount)
             {
                 dgvItem.Rows[m_nCurrentItemIndex].Cells[clmnAutoFilterFlg.Index].Value = chkAutoFilter.Checked ? STR_DATA_ON : STR_DATA_HYPHEN;

@@ -294,6 +294,8 @@ namespace DRAVAVEX.DorriNia
 				        imgMngr.Dispose();
 			        }
 			        this.m_pIconMngr = null;
+			        // The grid's own Dispose clears its selection (Mono), whose handler reads the filter freed below.
+			        this.dgvItem.SelectionChanged -= new System.EventHandler(this.dgvItem_SelectionChanged);
 			        // The native filter is freed on both paths, so the finalizer path releases it
 			        // as well.
 			        this.DtorCore();
