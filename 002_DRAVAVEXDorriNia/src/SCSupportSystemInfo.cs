@@ -235,15 +235,26 @@ namespace DRAVAVEX.DorriNia
             return nVersion <= 11 ? EOfficeVersion.EXCEL2003 : EOfficeVersion.EXCEL2007;
         }
 
-        /// <summary>サポート情報 (システム) を集めたインスタンス (ホスト、ユーザー、OS、.NET、MDAC、Office、ドライブ)</summary>
+        /// <summary>サポート情報 (システム) を集めたインスタンス (ホスト、IP、ユーザー、セッション、OS、.NET、メモリ、MDAC、Office、ドライブ)</summary>
         public static CSupportSystemInfo GetSupportSystemInfoInstance(bool fOutputLog)
         {
             CSupportSystemInfo info = new CSupportSystemInfo();
             info.HostName = Environment.MachineName;
+            info.IPv4Address = GetIPv4Address();
             info.UserName = Environment.UserName;
             info.DomainName = Environment.UserDomainName;
+            info.SessionID = GetSessionID();
             info.OSVersion = Environment.OSVersion.ToString();
             info.FreameworkExecuting = Environment.Version.ToString();
+            info.Freamework40Client = GetDotNetFramewordkVersion40ClientString();
+            int nPhysical, nFreePhysical, nVirtual, nFreeVirtual, nPaging, nFreePaging;
+            GetMemorySize(out nPhysical, out nFreePhysical, out nVirtual, out nFreeVirtual, out nPaging, out nFreePaging);
+            info.PhysicalMemorySize = string.Format("{0:N0} MB", nPhysical);
+            info.FreePhysicalMemorySize = string.Format("{0:N0} MB", nFreePhysical);
+            info.VirtualMemorySize = string.Format("{0:N0} MB", nVirtual);
+            info.FreeVirtualMemorySize = string.Format("{0:N0} MB", nFreeVirtual);
+            info.PagingFileSize = string.Format("{0:N0} MB", nPaging);
+            info.FreePagingFileSize = string.Format("{0:N0} MB", nFreePaging);
             info.MDACVersion = GetMDACVersion();
             info.MDACFileVersion = GetMDACFileVersion();
             info.TempFolderInfo = Path.GetTempPath();

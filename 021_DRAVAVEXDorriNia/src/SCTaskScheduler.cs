@@ -760,7 +760,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // On failure the caller still gets an object to read ErrorMessage from. It
                     // holds constructor defaults, not partial file data.
-                    if (objTaskInfo == null)
+                    if ((object)objTaskInfo == null)
                     {
                         objTaskInfo = new CTaskInfo();
                     }
