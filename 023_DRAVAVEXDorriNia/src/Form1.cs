@@ -219,7 +219,8 @@ namespace DRAVAVEX.DorriNia
         {
             bool bret = false;
 
-            var info = new System.Diagnostics.ProcessStartInfo(strCommand, strParams);
+            // The paths are built with "\"; Mono finds a program's assemblies only under the system's separator.
+            var info = new System.Diagnostics.ProcessStartInfo(strCommand.Replace('\\', System.IO.Path.DirectorySeparatorChar), strParams);
             if (bfShow)
                 info.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
             else

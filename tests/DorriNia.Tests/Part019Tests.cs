@@ -106,6 +106,12 @@ namespace DorriNia.Tests
         }
 
         /// <summary>The system file as the server manager writes it: System, Option, Security and the jobs.</summary>
+        /// <summary>Starts a helper program as 019 does (SCExecuteTool) and returns its exit code.</summary>
+        private static int RunHelper(string strExe, string strArgs)
+        {
+            return SCExecuteTool.StartProcess(true, new ProcessStartInfo(strExe, strArgs));
+        }
+
         private static XmlDocument MakeSystemFile(CSystemInfo s, COptionInfo option, IEnumerable<CJobInfo> security, IEnumerable<CJobInfo> jobs)
         {
             XmlDocument doc = new XmlDocument();
@@ -219,29 +225,36 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void Schedule_CreatedThroughTheTaskScheduler_ReportsStatusAndIsDeleted()
+        public void Schedule_CreatedThroughTheElevationHelper_IsReplacedRunsTheJobManagerAndIsDeleted()
         {
             CSystemInfo s = new CSystemInfo(null);
-            CSchedulingInfo schedule = new CSchedulingInfo(s) { JobID = s.GetID(), Name = "p019_" + Guid.NewGuid().ToString("N") };
-            SCTaskScheduler.CTaskInfo task = schedule.GetTaskInfo();
-            task.TaskName = schedule.Name;
-            task.Account = Environment.UserName;
-            task.Password = "";
-            task.ApplicationPath = s.PathJobMngr;
-            task.Parameters = schedule.GetParameter();
-            string strError;
+            string strOldName = "p019_" + Guid.NewGuid().ToString("N");
+            CSchedulingInfo schedule = new CSchedulingInfo(s) { JobID = s.GetID(), Name = strOldName };
+            schedule.TaskInfo.TriggerType = ETriggerType.Weekly;
+            schedule.TaskInfo.DaysOfWeek = DaysOfWeek.Monday | DaysOfWeek.Thursday;
+            schedule.TaskInfo.Account = Environment.UserName;
+            schedule.TaskInfo.Password = "";
+            schedule.TaskInfo.ApplicationPath = s.PathJobMngr;
+            schedule.TaskInfo.Parameters = schedule.GetParameter();
+            string strMessage;
 
-            Assert.True(SCTaskScheduler.CreateTask(task, out strError), strError);
+            schedule.TaskInfo.TaskName = strOldName;
+            Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), "", out strMessage), strMessage);
+            Assert.NotNull(SCTaskScheduler.GetTask(strOldName));
+            schedule.Name = schedule.TaskInfo.TaskName = strOldName + "_2";
+            Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), strOldName, out strMessage), strMessage);
+            Assert.Null(SCTaskScheduler.GetTask(strOldName));
             Task created = SCTaskScheduler.GetTask(schedule.Name);
-            Assert.NotNull(created);
             Assert.Equal(schedule.GetParameter(), created.Parameters);
             Assert.NotEqual(TaskStatus.NotScheduled, created.Status);
-            Assert.True(SCTaskScheduler.DeleteTask(schedule.Name));
+            created.Run();
+            Assert.True(created.HadRun());
+            Assert.True(CSchedulingInfo.DeleteTask(schedule.Name, out strMessage), strMessage);
             Assert.Null(SCTaskScheduler.GetTask(schedule.Name));
         }
 
         [Fact]
-        public void Licence_WithNoKey_TrialIsOverAndOptionsAreOff()
+        public void Licence_WithNoKey_TrialIsOverOptionsAreOff_AndAKeyIsRefused()
         {
             CSystemInfo s = new CSystemInfo(null);
             string strMessage;
@@ -249,6 +262,9 @@ namespace DorriNia.Tests
             Assert.True(s.IsOverTrialLimit);
             Assert.False(s.Option_Security || s.Option_Extract || s.Option_Cleansing || s.Option_OutputExcel || s.Option_OutputWebReport || s.Option_Scheduling);
             Assert.False(s.RegLicenseKeyForServer("ABCD-EFGH-IJKL-MNOP", out strMessage));
+            // dnaExecCmd.exe hands the key to 005's licence code: it does not decode, nothing is registered
+            Assert.Equal(SCExcecCmdDefine.STR_MSG_ERR_NOT_WELLFORMED, strMessage);
+            Assert.False(s.DecodeLicenseKeyForServer());
         }
 
         [Fact]
@@ -331,13 +347,17 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void ScheduleCreate_WithoutTheElevationHelper_IsRefusedWithAMessage()
+        public void HelperPrograms_WrongModeOrMissingParameter_AnswerTheirErrorCodes()
         {
             CSystemInfo s = new CSystemInfo(null);
-            string strMessage;
+            string strElevate = Path.Combine(Path.GetDirectoryName(s.PathJobMngr), "dnepElevate.exe");
+            string strExecCmd = Path.Combine(Path.GetDirectoryName(s.PathJobMngr), "dnaExecCmd.exe");
 
-            Assert.False(CSchedulingInfo.CreateTask(new CSchedulingInfo(s).GetTaskInfo(), "", out strMessage));
-            Assert.False(string.IsNullOrEmpty(strMessage));
+            Assert.Equal((int)SCElevateDefine.EElevateErrorCode.INVALID_MODE, RunHelper(strElevate, "Foo"));
+            Assert.Equal((int)SCElevateDefine.EElevateErrorCode.INVALID_CheckParams, RunHelper(strElevate, "CreateTask"));
+            Assert.Equal((int)SCElevateDefine.EElevateErrorCode.FAILED_ReadParam, RunHelper(strElevate, "CreateTask \"" + Path.Combine(m_strRoot, "none.xml") + "\""));
+            Assert.Equal((int)SCExcecCmdDefine.EExecCmdErrorCode.INVALID_MODE, RunHelper(strExecCmd, "SavePassword"));
+            Assert.Equal((int)SCExcecCmdDefine.EExecCmdErrorCode.INVALID_CheckParams, RunHelper(strExecCmd, "RegLicenseKeyForServer"));
         }
 
         // ---- 009 (ETL wrapper) ----

@@ -91,6 +91,34 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void OutputSystemInformationWithTheHelperInX64BinWritesItOnTheDesktop()
+        {
+            string desktop = Path.Combine(Path.GetTempPath(), "p023_" + Guid.NewGuid().ToString("N"));
+            string oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                using (var form = OpenLauncher())
+                {
+                    string bin = ((string)typeof(Form1).GetField("m_strFolderRoot64", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Replace('\\', '/') + "Bin";
+                    Directory.CreateDirectory(bin);
+                    // the helper with its assemblies, as an installer's Bin folder holds them
+                    System.Diagnostics.Process.Start("sh", string.Format("-c 'ln -s \"$0\"/dnaExecCmd.exe \"$0\"/*.dll \"$1\"' \"{0}\" \"{1}\"", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'), bin)).WaitForExit();
+                    ((RadioButton)form.Controls["rbtn64bit"]).Checked = true;
+                    Assert.Equal("デスクトップにシステム情報(SupportSystemInfo.txt)を出力しました。", ClickForMessage(form, "btnSupport"));
+                }
+                string[] lines = File.ReadAllLines(Path.Combine(desktop, "SupportSystemInfo.txt"));
+                Assert.Contains("HostName: " + Environment.MachineName, lines);
+                Assert.Contains(lines, l => l.StartsWith("OSVersion: "));
+                Assert.Contains(lines, l => l.StartsWith("PhysicalMemorySize: ") && !l.EndsWith(" 0 MB"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", oldDesktop);
+            }
+        }
+
+        [Fact]
         public void SettingsXmlWithAnUndefinedEditionDoesNotLoad()
         {
             string folder = Path.Combine(Path.GetTempPath(), "p023_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
