@@ -42,6 +42,10 @@ namespace DRAVAVEX.DorriNia
         private int m_nWaitClose = 1;
         private bool m_fShowProgress;
         private int m_nResultCode;
+        /// <summary>
+        /// The files that classify wrote, in order.
+        /// </summary>
+        public List<string> OutputFiles { get; } = new List<string>();
       
         public bool ShowProgress { get { return m_fShowProgress; } }  
         /// <summary>
@@ -222,17 +226,27 @@ namespace DRAVAVEX.DorriNia
 
                 switch(eJobType) 
                 {
-                    // Summarize and classify add only a step that does no work, so such a job just
-                    // reads the base file.
+                    // Summarize and classify read their key items from their own section; without
+                    // one the load fails with the local key error.
                     case CFileTransform.EOuterJobType.EOTJOB_TYPE_SUMMARIZE: // 集約の場合
                         {
-                            m_vProcFlow.Add(new CSummarizeProc());
+                            List<uint> vKeyColumns = new List<uint>();
+                            List<uint> vSumColumns = new List<uint>();
+                            bool fOutputCount = false;
+                            fOK = iniParam.LoadSummarizeSection(vKeyColumns, vSumColumns, ref fOutputCount);
+                            if (fOK) m_vProcFlow.Add(new CSummarizeProc(CFileTransform.INT_BASEFILE_ID, vKeyColumns, vSumColumns, fOutputCount));
+                            else SCErrorInfo.NotifyErrorOccured(SCErrorInfo.ELocalRule.ELOCAL_ERR_KEYITEM_NOTEXIST);
                         }
                         break;
 
                     case CFileTransform.EOuterJobType.EOTJOB_TYPE_CLASSIFY: // 分類の場合
                         {
-                            m_vProcFlow.Add(new CClassifyProc());
+                            List<uint> vKeyColumns = new List<uint>();
+                            int nLimit = 0;
+                            string strBaseName = "";
+                            fOK = iniParam.LoadClassifySection(vKeyColumns, ref nLimit, ref strBaseName);
+                            if (fOK) m_vProcFlow.Add(new CClassifyProc(CFileTransform.INT_BASEFILE_ID, vKeyColumns, nLimit, strBaseName));
+                            else SCErrorInfo.NotifyErrorOccured(SCErrorInfo.ELocalRule.ELOCAL_ERR_KEYITEM_NOTEXIST);
                         }
                         break;
 
@@ -415,6 +429,20 @@ namespace DRAVAVEX.DorriNia
             }
 
             return fOK;
+        }
+        /// <summary>
+        /// Writes the files of OutputFiles to the [RESULT] section (OutputCount, OutputFile1, ...)
+        /// when there are any.
+        /// </summary>
+        public void WriteResult(string strIniFile)
+        {
+            if (OutputFiles.Count == 0) return;
+            CIniFile iniFile = new CIniFile(strIniFile);
+            iniFile.WriteValue(CIniParam.STR_SECT_RESULT, "OutputCount", OutputFiles.Count);
+            for (int i = 0; i < OutputFiles.Count; i++)
+            {
+                iniFile.WriteValue(CIniParam.STR_SECT_RESULT, string.Format("OutputFile{0}", i + 1), OutputFiles[i]);
+            }
         }
         // 疑似ファイル初期化後
         public bool GetDeputyFile(int nidFile, ref CDeputyFile objDeputyFile)

@@ -33,6 +33,7 @@ namespace DRAVAVEX.DorriNia
     public const string STR_SECT_FIT_MERGE   = "FIT_MERGE";
     public const string STR_SECT_OUTPUTS     = "OUTPUTS";
     public const string STR_SECT_ERROR       = "ERROR";
+    public const string STR_SECT_RESULT      = "RESULT";
     //--------------------------------------------------------------------------
     public const string STR_KEY_TYPE         = "TYPE";
     public const string STR_KEY_SOURCE       = "SOURCE";
@@ -138,9 +139,10 @@ namespace DRAVAVEX.DorriNia
       // the failure signal.
       try {
         m_objParam = new CIniFile( strParameter );
-        // Clearing the ERROR section first means a report written after this run never shows an
-        // error left over from an earlier run.
+        // Clearing the ERROR and RESULT sections first means a report written after this run never
+        // shows an error or files left over from an earlier run.
         m_objParam.DeleteSection( STR_SECT_ERROR );
+        m_objParam.DeleteSection( STR_SECT_RESULT );
       } catch( Exception ) {
         // パラメータファイルが開けません
       }
@@ -581,6 +583,39 @@ namespace DRAVAVEX.DorriNia
       fRet = true;
     EXIT:;
       return fRet;
+    }
+
+    //------------------------------------------------------------------------
+    public bool LoadSummarizeSection( List<uint> vKeyColumns, List<uint> vSumColumns, ref bool fOutputCount )
+    {
+      // TARGET (key items) and NUMITEM (sum items) are 1-based column numbers joined by commas or
+      // spaces, as the summary job writes them; COUNT other than 0 adds the record count of each
+      // key. Without a key item the method returns false.
+      _SplitColumns( m_objParam.GetString( STR_SECT_SUMMARIZE, STR_KEY_TARGET, STR_VAL_NODATA ), vKeyColumns );
+      _SplitColumns( m_objParam.GetString( STR_SECT_SUMMARIZE, STR_KEY_NUMITEM, STR_VAL_NODATA ), vSumColumns );
+      fOutputCount = m_objParam.GetInt32( STR_SECT_SUMMARIZE, STR_KEY_COUNT, ZERO_COUNT ) != ZERO_COUNT;
+      return vKeyColumns.Count > 0;
+    }
+
+    //------------------------------------------------------------------------
+    public bool LoadClassifySection( List<uint> vKeyColumns, ref int nLimit, ref string strBaseName )
+    {
+      // TARGET as in SUMMARIZE; LIMIT is the most files written (0: no limit); BASENAME names the
+      // files BASENAME1.csv, BASENAME2.csv, ... and, when empty, each file is named after its key.
+      _SplitColumns( m_objParam.GetString( STR_SECT_CLASSIFY, STR_KEY_TARGET, STR_VAL_NODATA ), vKeyColumns );
+      nLimit = m_objParam.GetInt32( STR_SECT_CLASSIFY, STR_KEY_LIMIT, ZERO_COUNT );
+      strBaseName = m_objParam.GetString( STR_SECT_CLASSIFY, STR_KEY_BASENAME, STR_VAL_NODATA );
+      return vKeyColumns.Count > 0;
+    }
+
+    //------------------------------------------------------------------------
+    private static void _SplitColumns( string strValue, List<uint> vColumns )
+    {
+      // Parts that are not a positive number are skipped.
+      foreach ( string strItem in strValue.Split( new char[]{',',' '}, StringSplitOptions.RemoveEmptyEntries ) ) {
+        int nColumn = CCommon.ConvertString2int( strItem, 0 );
+        if ( nColumn > 0 ) vColumns.Add( (uint)nColumn );
+      }
     }
 
     //==========================================================================

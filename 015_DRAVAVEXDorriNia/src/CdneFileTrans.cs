@@ -38,6 +38,7 @@ namespace DRAVAVEX.DorriNia
 	  }
 	  // 処理報告状況の保存
 	  CFileTransform.SCErrorInfo.WriteReport( args[0] );
+	  objTransform.WriteResult( args[0] );
 	  Environment.ExitCode = CFileTransform.SCErrorInfo.ErrorCode();
           nRetCode = Environment.ExitCode;
 	} catch( Exception ) {
