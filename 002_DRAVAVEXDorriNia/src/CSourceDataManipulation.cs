@@ -119,8 +119,9 @@ namespace DRAVAVEX.DorriNia
                 // Loops over the updated count from the native call, not over the array length.
                 for (int i = 0; i < unFieldCount; i++)
                 {
-                    pItemName = Marshal.ReadIntPtr(
-                                    itemNames, i * Marshal.SizeOf(typeof(IntPtr)));
+                    // The array element itself (Marshal.ReadIntPtr on a managed array throws
+                    // NotImplementedException under Mono).
+                    pItemName = itemNames[i];
                     // The strings are copied into managed memory here, so listItemNames remains
                     // valid after the native memory is released. A zero pointer becomes a null
                     // entry.
