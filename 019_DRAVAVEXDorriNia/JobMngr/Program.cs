@@ -87,7 +87,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// The job program the kind names, with the job's parameter file (the batch programs' order:
-        /// FuncKind JobExecuteID "param" AccountDataNature AccountWindows; dnepFileTrans takes the file alone).
+        /// FuncKind JobExecuteID "param" AccountDataNature AccountWindows; dnepFileTrans and dnepFileProc take the file alone).
         /// </summary>
         private static ProcessStartInfo MakeStartInfo(CSystemInfo cSystemInfo, CJobInfo cJobInfo, string strPathParam)
         {
@@ -97,10 +97,11 @@ namespace DRAVAVEX.DorriNia
                 case CJobInfo.EFuncKind.EXTRACT: strExe = "dnepDBAccess.exe"; break;
                 case CJobInfo.EFuncKind.CLEANSING: strExe = "dnepCleasing.exe"; break;
                 case CJobInfo.EFuncKind.DATA_MATCHING:
-                case CJobInfo.EFuncKind.SUMMARY:
                 case CJobInfo.EFuncKind.FILE_APPEND:
-                case CJobInfo.EFuncKind.APPEND:
                     return MakeProcess(Path.Combine(cSystemInfo.FolderSystem, "dnepFileTrans.exe"), string.Format("\"{0}\"", strPathParam));
+                case CJobInfo.EFuncKind.SUMMARY:
+                case CJobInfo.EFuncKind.APPEND:
+                    return MakeProcess(Path.Combine(cSystemInfo.FolderSystem, "dnepFileProc.exe"), string.Format("\"{0}\"", strPathParam));
                 case CJobInfo.EFuncKind.FILTER:
                 case CJobInfo.EFuncKind.AUTOFILTER: strExe = "dnepFilter.exe"; break;
                 case CJobInfo.EFuncKind.DATANATURE:

@@ -1038,11 +1038,22 @@ namespace DRAVAVEX.DorriNia
                 return false;
             }
             m_strPathSource = iniFile.GetString("COMMON", "SOURCE", "");
+            m_eColumnExists_PathSource = iniFile.GetInt32("COMMON", "ITEM", 1) != 0 ? EColumnRecordExists.EXISTS : EColumnRecordExists.NOT_EXISTS;
             m_strPathExport = iniFile.GetString("JOIN_APPEND", "OUTPUT", ""); 
+            m_nStartDataRecord_Append = iniFile.GetInt32("JOIN_APPEND", "TOPDATA", DEF_START_RECORD);
+            m_eColumnExists_PathMaster = iniFile.GetInt32("JOIN_APPEND", "MF_ITEM", 1) != 0 ? EColumnRecordExists.EXISTS : EColumnRecordExists.NOT_EXISTS;
+            m_eMatchingKind = (EMatchingKind)CCommon.ConvertString2Enum(iniFile.GetString("JOIN_APPEND", "MATCHING", "EQUAL"), EMatchingKind.EQUAL);
+            // ORDER is written as the order codes 0 (key order), 1 (base file) and 2 (master file).
+            strTmp = iniFile.GetString("JOIN_APPEND", "ORDER", "0");
+            m_eExportOrder = strTmp == "1" ? EExportOrder.SOURCE : (strTmp == "2" ? EExportOrder.MASTER : EExportOrder.MATCHING);
+            string[] keyItem = iniFile.GetString("JOIN_APPEND", "KEYITEM", "0-0").Split('-');
+            m_nRelationalIndex_PathSource = CCommon.ConvertString2int(keyItem[0], 0) - 1;
+            m_nRelationalIndex_PathMaster = CCommon.ConvertString2int(keyItem[keyItem.Length - 1], 0) - 1;
+            // An empty ITEMLIST (plain APPEND writes none) keeps the export columns as they are.
+            strTmp = iniFile.GetString("JOIN_APPEND", "ITEMLIST", "");
+            if (strTmp != "") ExportColumnPropertyString = strTmp;
             strTmp = iniFile.GetString("JOIN_APPEND", "OPERATION", "");
-            // Only the paths are restored. Key columns, matching, order, header flags and export
-            // columns keep their current values, and an unknown OPERATION leaves the kind
-            // unchanged.
+            // An unknown OPERATION leaves the kind unchanged.
             switch (strTmp)
             {
                 case "APPEND":

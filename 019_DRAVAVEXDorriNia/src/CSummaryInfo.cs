@@ -1110,15 +1110,27 @@ namespace DRAVAVEX.DorriNia
 
             //基ファイル
             m_strPathSource = ini.GetString("COMMON", "SOURCE", "");
-            // Only the output location of the active kind is read; the other keeps its current
-            // value.
+            m_eColumnRecordExists = ini.GetInt32("COMMON", "ITEM", 1) != 0 ? EColumnRecordExists.EXISTS : EColumnRecordExists.NOT_EXISTS;
+            m_eDelimiterKind = ini.GetString("COMMON", "FLDDELIMITER", "2c") == "09" ? EDelimiterKind.TAB : EDelimiterKind.COMMA;
+            strTemp = ini.GetString("COMMON", "LINEDELIMITER", "0d,0a");
+            m_eLineFeedCodeKind = strTemp == "0a" ? ELineFeedCodeKind.LF : (strTemp == "0d" ? ELineFeedCodeKind.CR : ELineFeedCodeKind.CRLF);
+            m_nStartRecord = ini.GetInt32("COMMON", "DATASTART", DEF_START_RECORD);
+            m_strProcTargetColumns = ini.GetString("COMMON", "TARGET", "");
+            // Only the settings of the active kind are read; the other kind's keep their current
+            // values.
             if (m_eSummaryKind == CSummaryInfo.ESummaryKind.SUMMARY)
             {
                 m_strPathExport = ini.GetString("SUMMARY", "OUTPUT", "");
+                m_strCalcTargetColumns = ini.GetString("SUMMARY", "TARGET", "");
+                m_eExportSummaryCount = ini.GetInt32("SUMMARY", "COUNT", 1) != 0 ? EExportSummaryCount.EXPORT : EExportSummaryCount.NOT_EXPORT;
             }
             else
             {
                 m_strFolderExport = ini.GetString("SELECTION", "FOLDER", "");
+                m_nMaxExportFiles = ini.GetInt32("SELECTION", "LIMIT", 0);
+                // An empty BASE is what reference naming writes.
+                m_strDefaultFileName = ini.GetString("SELECTION", "BASE", "");
+                m_eNamingKind = m_strDefaultFileName == "" ? ENamingKind.REFERENCE : ENamingKind.CONSECUTIVE;
             }
 
             return bRes;
