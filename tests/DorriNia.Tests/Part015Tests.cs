@@ -86,6 +86,16 @@ namespace DorriNia.Tests
                 "[OUTPUTS]", "OUTPUT=" + Out, "ITEMS=3", "ITEMINFO1=BF,1,コード", "ITEMINFO2=BF,2,名前", "ITEMINFO3=M1,2,分類" };
         }
 
+        private string Sales()
+        {
+            return Csv("sales.csv", "支店,商品,売上,数量", "東京,りんご,100,1", "大阪,みかん,200,2", "東京,みかん,300,3", "大阪,りんご,,4", "名古屋,りんご,50,5");
+        }
+
+        private string[] Lines(string strPath)
+        {
+            return File.ReadAllText(strPath, SJIS).Split('\n').Select(s => s.TrimEnd('\r')).Where(s => s != "").ToArray();
+        }
+
         // ---- jobs ---------------------------------------------------------------------------
 
         [Fact]
@@ -163,6 +173,29 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void SummarizeByOneKeyWithTwoSumItemsAndTheCount()
+        {
+            string strIni = Ini("[INPUT]", "TYPE=SUMMARIZE", "SOURCE=" + Sales(),
+                "[SUMMARIZE]", "TARGET=1", "NUMITEM=3,4", "COUNT=1", "[OUTPUTS]", "OUTPUT=" + Out);
+            Assert.Equal(0, Run(strIni));
+            Assert.Equal(new[] { "支店,売上,数量,件数", "名古屋,50,5,1", "大阪,200,6,2", "東京,400,4,2" }, ReadOut());
+        }
+
+        [Fact]
+        public void ClassifyByKeyIntoNumberedFilesUpToTheLimit()
+        {
+            string strFolder = Path.Combine(m_strDir, "split");
+            Directory.CreateDirectory(strFolder);
+            string strIni = Ini("[INPUT]", "TYPE=CLASSIFY", "SOURCE=" + Sales(),
+                "[CLASSIFY]", "TARGET=1", "LIMIT=2", "BASENAME=店", "[OUTPUTS]", "FOLDER=" + strFolder);
+            Assert.Equal(0, Run(strIni));
+            // Keys in ordinal order (名古屋, 大阪, 東京); the limit leaves 東京 without a file.
+            Assert.Equal(new[] { "店1.csv", "店2.csv" }, Directory.GetFiles(strFolder).Select(Path.GetFileName).OrderBy(s => s));
+            Assert.Equal(new[] { "支店,商品,売上,数量", "大阪,みかん,200,2", "大阪,りんご,,4" }, Lines(Path.Combine(strFolder, "店2.csv")));
+            Assert.Equal("2", new CIniFile(strIni).GetString("RESULT", "OutputCount", null));
+        }
+
+        [Fact]
         public void ProgressWindowShowsAndClosesAfterTheWait()
         {
             // As a user starts it: the exe in its own process, with wait:1 (the window needs a display).
@@ -227,6 +260,40 @@ namespace DorriNia.Tests
             string strIni = Ini(lines);
             Assert.Equal(CFileTransform.SCErrorInfo.ERROR_LOCAL, Run(strIni));
             Assert.Equal("関連付けキー項目がありません。", ErrorValue(strIni, "ERRMSG"));
+        }
+
+        [Fact]
+        public void SummarizeOnTwoKeysWhereAnEmptyKeyIsAGroupAndNonNumbersAddNothing()
+        {
+            string strIni = Ini("[INPUT]", "TYPE=SUMMARIZE",
+                "SOURCE=" + Csv("s.csv", "支店,商品,売上", "東京,りんご,100", ",りんご,5", "東京,みかん,x", "東京,りんご,1.5"),
+                "[SUMMARIZE]", "TARGET=1 2", "NUMITEM=3", "COUNT=0", "[OUTPUTS]", "OUTPUT=" + Out);
+            Assert.Equal(0, Run(strIni));
+            Assert.Equal(new[] { "支店,商品,売上", ",りんご,5", "東京,みかん,0", "東京,りんご,101.5" }, ReadOut());
+        }
+
+        [Theory]
+        [InlineData("TARGET=")]     // no key item
+        [InlineData("TARGET=9")]    // beyond the file's items
+        public void SummarizeWithoutAKeyItemOfTheFileIsALocalError(string strTarget)
+        {
+            string strIni = Ini("[INPUT]", "TYPE=SUMMARIZE", "SOURCE=" + Sales(),
+                "[SUMMARIZE]", strTarget, "NUMITEM=3", "[OUTPUTS]", "OUTPUT=" + Out);
+            Assert.Equal(CFileTransform.SCErrorInfo.ERROR_LOCAL, Run(strIni));
+            Assert.Equal("関連付けキー項目がありません。", ErrorValue(strIni, "ERRMSG"));
+            Assert.False(File.Exists(Out));
+        }
+
+        [Fact]
+        public void ClassifyWithoutABaseNameNamesEachFileAfterItsKey()
+        {
+            string strFolder = Path.Combine(m_strDir, "split");
+            Directory.CreateDirectory(strFolder);
+            string strIni = Ini("[INPUT]", "TYPE=CLASSIFY", "SOURCE=" + Csv("s.csv", "支店,売上", "東京,1", ",2", "東京,3"),
+                "[CLASSIFY]", "TARGET=1", "[OUTPUTS]", "FOLDER=" + strFolder);
+            Assert.Equal(0, Run(strIni));
+            Assert.Equal(new[] { "支店,売上", ",2" }, Lines(Path.Combine(strFolder, "_.csv")));   // the empty key
+            Assert.Equal(new[] { "支店,売上", "東京,1", "東京,3" }, Lines(Path.Combine(strFolder, "東京.csv")));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using DRAVAVEX.DorriNia;
@@ -267,6 +268,87 @@ namespace DorriNia.Tests
                 p.WaitForExit(60000);
                 Assert.Equal(3, p.ExitCode);
             }
+        }
+
+        private string Csv(string strName, params string[] rows)
+        {
+            string strPath = Path.Combine(m_strRoot, strName);
+            File.WriteAllText(strPath, string.Join("\r\n", rows) + "\r\n", Encoding.GetEncoding(932));
+            return strPath;
+        }
+
+        private static string[] Lines(string strPath)
+        {
+            return File.ReadAllLines(strPath, Encoding.GetEncoding(932));
+        }
+
+        /// <summary>The job saved in the system file and run by dnepJobMngr, as the server manager runs it.</summary>
+        private static int RunThroughTheJobManager(CSystemInfo s, CJobInfo job)
+        {
+            MakeSystemFile(s, new COptionInfo(), new CJobInfo[0], new CJobInfo[] { job }).Save(s.PathSystemFile);
+            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" SvrMngr {1} {2} 0", s.PathJobMngr, job.FuncKind, job.JobID));
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(60000));
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void AppendJob_OfTwoFilesWithAHeaderRow_RunsThroughDnepFileProcIntoOneFile()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CAppendInfo job = new CAppendInfo(s) { JobID = s.GetID(), Name = "append1", AppendKind = CAppendInfo.EAppendKind.APPEND,
+                PathSource = Csv("a.csv", "コード,名前", "1,佐藤", "2,鈴木"), PathAppend = Csv("c.csv", "コード,名前", "3,高橋", "4,田中"),
+                PathExport = Path.Combine(m_strRoot, "out.csv") };
+            Assert.Equal(0, RunThroughTheJobManager(s, job));
+            Assert.Equal(new[] { "コード,名前", "1,佐藤", "2,鈴木", "3,高橋", "4,田中" }, Lines(job.PathExport));
+        }
+
+        [Fact]
+        public void SummaryJob_ByOneKeySummingTwoItems_RunsThroughDnepFileProc()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CSummaryInfo job = new CSummaryInfo(s) { JobID = s.GetID(), Name = "summary1", SummaryKind = CSummaryInfo.ESummaryKind.SUMMARY,
+                PathSource = Csv("sales.csv", "支店,商品,売上,数量", "東京,りんご,100,1", "大阪,みかん,200,2", "東京,みかん,300,3"),
+                ProcTargetColumns = "1", CalcTargetColumns = "3,4", ExportSummaryCount = CSummaryInfo.EExportSummaryCount.NOT_EXPORT,
+                PathExport = Path.Combine(m_strRoot, "sum.csv") };
+            Assert.Equal(0, RunThroughTheJobManager(s, job));
+            Assert.Equal(new[] { "支店,売上,数量", "大阪,200,2", "東京,400,4" }, Lines(job.PathExport));
+        }
+
+        [Fact]
+        public void SelectionJob_SplitsTheRecordsByKey_AndReadsBackTheFilesWritten()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            Directory.CreateDirectory(Path.Combine(m_strRoot, "split"));
+            CSummaryInfo job = new CSummaryInfo(s) { JobID = s.GetID(), Name = "split1", SummaryKind = CSummaryInfo.ESummaryKind.SPLIT,
+                PathSource = Csv("sales.csv", "支店,売上", "東京,100", "大阪,200", "東京,300"), ProcTargetColumns = "1",
+                NamingKind = CSummaryInfo.ENamingKind.CONSECUTIVE, DefaultFileName = "店", FolderExport = Path.Combine(m_strRoot, "split") };
+            string strParam = Path.Combine(m_strRoot, "param.ini");
+            Assert.True(job.CreateParamFile(strParam, 0));
+            Assert.Equal(0, CFileProc.Main(new[] { strParam }));
+            job.GetOutputFileInfo(strParam);
+            Assert.Equal(new[] { "店1.csv", "店2.csv" }, job.OutputFile.Select(Path.GetFileName));
+            Assert.Equal(new[] { "支店,売上", "東京,100", "東京,300" }, Lines(job.OutputFile[1]));
+        }
+
+        [Fact]
+        public void ParameterFile_NamingAMissingSource_AnswersTheCodeAndMessageOfTheForm()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CAppendInfo job = new CAppendInfo(s) { JobID = 7, Name = "append1", PathSource = Path.Combine(m_strRoot, "nothere.csv"),
+                PathAppend = Csv("c.csv", "コード", "3"), PathExport = Path.Combine(m_strRoot, "out.csv") };
+            string strParam = Path.Combine(m_strRoot, "param.ini");
+            Assert.True(job.CreateParamFile(strParam, 0));
+            int nRet = CFileProc.Main(new[] { strParam });
+            Assert.Equal(0x20000002, nRet);
+            string strInfo = CSummaryInfo.GetErrorInfo(strParam, nRet)[0];
+            Assert.Contains("基ファイル：" + job.PathSource, strInfo);
+            Assert.Contains("ファイルが存在しません。", strInfo);
+            Assert.False(File.Exists(job.PathExport));
         }
 
         // ---- rules ----
