@@ -319,7 +319,7 @@ namespace DRAVAVEX.DorriNia
 
                     // SMTPサーバー
                     SmtpClient sc = new SmtpClient(m_OptionInfo.SmtpServer, m_OptionInfo.SmtpPort);
-                    sc.ServicePoint.MaxIdleTime = 1000;
+                    if (Type.GetType("Mono.Runtime") == null) sc.ServicePoint.MaxIdleTime = 1000;   // Mono's SmtpClient has no service point
                     if (m_OptionInfo.SSLKind != COptionInfo.ESSLKind.NONE)
                     {
                         sc.DeliveryMethod = SmtpDeliveryMethod.Network;
@@ -544,7 +544,7 @@ namespace DRAVAVEX.DorriNia
                     mailMessage.IsBodyHtml = false;
 
                     SmtpClient smtpClient = new SmtpClient(m_OptionInfo.SmtpServer, m_OptionInfo.SmtpPort);
-                    smtpClient.ServicePoint.MaxIdleTime = 1000;
+                    if (Type.GetType("Mono.Runtime") == null) smtpClient.ServicePoint.MaxIdleTime = 1000;   // Mono's SmtpClient has no service point
                     if (m_OptionInfo.SSLKind != COptionInfo.ESSLKind.NONE)
                     {
                         smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
@@ -882,7 +882,7 @@ namespace DRAVAVEX.DorriNia
 
                     // SMTPサーバー
                     SmtpClient sc = new SmtpClient(m_OptionInfo.SmtpServer, m_OptionInfo.SmtpPort);
-                    sc.ServicePoint.MaxIdleTime = 1000;
+                    if (Type.GetType("Mono.Runtime") == null) sc.ServicePoint.MaxIdleTime = 1000;   // Mono's SmtpClient has no service point
                     if (m_OptionInfo.SSLKind != COptionInfo.ESSLKind.NONE) {
                         sc.DeliveryMethod = SmtpDeliveryMethod.Network;
                         // SMTP認証情報を設定
