@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using DRAVAVEX.DorriNia;
@@ -51,7 +55,7 @@ namespace DorriNia.Tests
             try { Directory.Delete(m_strRoot, true); } catch (Exception) { }
         }
 
-        private static string RepoDir()
+        internal static string RepoDir()
         {
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(strDir, "019_DRAVAVEXDorriNia")))
@@ -91,13 +95,13 @@ namespace DorriNia.Tests
         }
 
         /// <summary>A tree node in a tree, as the server manager's tree holds them (FullPath needs the tree).</summary>
-        private static TreeNode Node(string strName)
+        internal static TreeNode Node(string strName)
         {
             TreeView tree = new TreeView();
             return tree.Nodes.Add(strName);
         }
 
-        private static XmlElement SaveItem(XmlDocument doc, XmlElement parent, CJobInfo job)
+        internal static XmlElement SaveItem(XmlDocument doc, XmlElement parent, CJobInfo job)
         {
             XmlElement e = doc.CreateElement(job.Element);
             Assert.True(job.SaveElement_Item(job, Node(job.Name), e, doc), job.FuncKind.ToString());
@@ -106,7 +110,7 @@ namespace DorriNia.Tests
         }
 
         /// <summary>The system file as the server manager writes it: System, Option, Security and the jobs.</summary>
-        private static XmlDocument MakeSystemFile(CSystemInfo s, COptionInfo option, IEnumerable<CJobInfo> security, IEnumerable<CJobInfo> jobs)
+        internal static XmlDocument MakeSystemFile(CSystemInfo s, COptionInfo option, IEnumerable<CJobInfo> security, IEnumerable<CJobInfo> jobs)
         {
             XmlDocument doc = new XmlDocument();
             XmlElement app = doc.CreateElement("DNApp");
@@ -434,6 +438,303 @@ namespace DorriNia.Tests
             Assert.Equal("3", exApp.RetuenCodeSuccess.Single().Explanation);
             foreach (TreeNode root in jobSetting.Nodes) Assert.Equal("DNE3.2", root.Nodes[0].Text);
             Assert.True(File.Exists(conv.PathLog));
+        }
+    }
+
+    /// <summary>
+    /// One server folder for the job manager's tests, made once: HKLM AppPath, the programs beside the job manager,
+    /// the inputs, a system file written through 019's job classes with one job of each kind and two schedules, the
+    /// options' mail settings (an SMTP port of this machine) and the log daemon the programs log to.
+    /// </summary>
+    public class Part019JobMngrFixture : IDisposable
+    {
+        private const string REG_KEY = @"SOFTWARE\FENTEREX\DataNature Smart Server\4.0.0.0";
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "p019j_" + Guid.NewGuid().ToString("N"));
+        public readonly Dictionary<string, CJobInfo> Jobs = new Dictionary<string, CJobInfo>();
+        public readonly int SmtpPort;
+        private readonly object m_oldAppPath;
+        private readonly Process m_Daemon;
+
+        public string P(string strName) { return Path.Combine(Root, strName); }
+
+        public Part019JobMngrFixture()
+        {
+            new Part022DatabaseFixture();
+            string strServer = P("Server");
+            Directory.CreateDirectory(Path.Combine(strServer, "Info"));
+            Directory.CreateDirectory(P("out"));
+            File.Copy(Path.Combine(Part019Tests.RepoDir(), "019_DRAVAVEXDorriNia", "Info", "DneSvrMngr.def"), Path.Combine(strServer, "Info", "DneSvrMngr.def"));
+            foreach (string strFile in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory)) File.Copy(strFile, Path.Combine(strServer, Path.GetFileName(strFile)));
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(REG_KEY))
+            {
+                m_oldAppPath = key.GetValue("AppPath");
+                key.SetValue("AppPath", Root);
+            }
+            string strSample = Path.Combine(Part019Tests.RepoDir(), "examples", "Example008", "sample");
+            Encoding sjis = Encoding.GetEncoding(932);
+            File.WriteAllText(P("sales.csv"), "支店,商品,売上,数量\r\n東京,りんご,100,4\r\n東京,みかん,30,3\r\n大阪,りんご,50,2\r\n", sjis);
+            File.WriteAllText(P("branch.csv"), "支店,地域\r\n東京,関東\r\n大阪,関西\r\n", sjis);
+            // the template list the engine stand-in reads (ID, type, name, row and column levels, graph, alert conditions)
+            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n4,TEIKEI_BUTTON,売上アラート,0,0,,高売上:売上>=100\r\n", Encoding.UTF8);
+            File.WriteAllText(P("sales_utf8.csv"), File.ReadAllText(P("sales.csv"), sjis), Encoding.UTF8);
+
+            CSystemInfo s = new CSystemInfo(null);
+            Add(s, new CExtractInfo(s) { PathSpx = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox"), PathExport = P("out/ext.csv") });
+            Add(s, new CCleansingInfo(s) { PathSource = Path.Combine(strSample, "staff.csv"), PathCle = Path.Combine(strSample, "staff.clex"), PathExport = P("out/cle.csv") });
+            CDataMatchingInfo dm = new CDataMatchingInfo(s) { PathSource = P("sales.csv"), PathMaster1 = P("branch.csv"), PathExport = P("out/joined.csv") };
+            dm.DataMatchingRelations.Add(new CDataMatchingRelation { MasterFileID = CDataMatchingInfo.EMasterFileKind.MASTER1, SourceKeyItem = 0, MasterKeyItem = 0 });
+            dm.ExportColumnProperty.Add(new CExportColumnPropertyForDataMatching { ExportFileColumnKind = CDataMatchingInfo.EExportFileColumnKind.SOURCE, ColumnIndex = 1 });
+            dm.ExportColumnProperty.Add(new CExportColumnPropertyForDataMatching { ExportFileColumnKind = CDataMatchingInfo.EExportFileColumnKind.MASTER1, ColumnIndex = 2 });
+            Add(s, dm);
+            CExportCsvInfo csv = Output(new CExportCsvInfo(s));
+            csv.ExportCsvDetailedInfo.Add(2, new CExportCsvDetailedInfo { SystemInfo = s, ID = 2, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_LIST_TRANS, IsExport = true, PathExport = P("out/list.csv") });
+            CExportExcelInfo excel = Output(new CExportExcelInfo(s));
+            excel.ExportExcelDetailedInfo.Add(1, new CExportExcelDetailedInfo { SystemInfo = s, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/sales.xls"), SheetName = "支店別" });
+            CExportPdfInfo pdf = Output(new CExportPdfInfo(s));
+            pdf.ExportPdfDetailedInfo.Add(3, new CExportPdfDetailedInfo { SystemInfo = s, ID = 3, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_PDF_CROSS, IsExport = true, PathExport = P("out/sales.pdf") });
+            CExportHtmlInfo html = Output(new CExportHtmlInfo(s));
+            html.ExportHtmlDetailedInfo.Add(1, new CExportHtmlDetailedInfo { SystemInfo = s, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/sales.html") });
+            CExportDataNatureInfo dn = Output(new CExportDataNatureInfo(s) { PathExport = P("out/sales.dsf"), ActionType = CExportDataNatureInfo.EActionType.ALL });
+            dn.CheckTemplateInfo.Add(4, true);
+            foreach (CJobInfo job in new CJobInfo[] { csv, excel, pdf, html, dn, new CEtlInfo(s) { WahaID = 7 } }) Add(s, job);
+            CSchedulingInfo failing = new CSchedulingInfo(s) { Name = "failing" };
+            foreach (string strJob in new[] { "first", "second", "third" })
+            {
+                CExAppInfo exApp = new CExAppInfo(s);
+                exApp.ExecuteProgram.PathApp = "/bin/sh";
+                exApp.ExecuteProgram.Parameter = string.Format("-c \"echo ran > {0}; exit {1}\"", P("out/" + strJob + ".txt"), strJob == "second" ? 3 : 0);
+                Add(s, exApp, strJob);
+                failing.SelectedJobInfo.Add(new CSelectedJobInfo { ID = exApp.JobID, FuncKind = exApp.FuncKind });
+            }
+            Add(s, failing, "failing");
+            CSchedulingInfo alert = new CSchedulingInfo(s);
+            alert.SelectedJobInfo.Add(new CSelectedJobInfo { ID = dn.JobID, FuncKind = dn.FuncKind });
+            CSchedulingInfo.stMailDataAlert mail = alert.MailDataAlert;
+            mail.eUseDefault = CSchedulingInfo.EMailAlertDefault.NONE;
+            mail.eMailDataAlertKind = CSchedulingInfo.EMailDataAlertKind.ALERT;
+            mail.lstAddress.Add(new CSchedulingInfo.stAddress { ulID = 1, eAddressType = CSchedulingInfo.EAddressType.TO });
+            alert.MailDataAlert = mail;
+            Add(s, alert, "alert");
+
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            SmtpPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            COptionInfo option = new COptionInfo { SmtpServer = "127.0.0.1", SmtpPort = SmtpPort, From = "dn@localhost", UseMailDataAlert = COptionInfo.EUseMailAlert.YES };
+            option.ToMasterInfo.Add(new CMailAddressInfo("ops", "ops@localhost", false, 1));
+            // saving the system file writes its logging port to HKLM Logging\TCP, where the daemon and the programs read it
+            int nPort;
+            CCommonFile.GetLoggingTcpPort(out nPort);
+            s.Port_Logging = (uint)(nPort > 0 ? nPort : 4701);
+            Part019Tests.MakeSystemFile(s, option, new CJobInfo[0], Jobs.Values).Save(s.PathSystemFile);
+
+            m_Daemon = Start("dneLogdV4.exe", string.Format("\"{0}\"", P("Log")));
+            Assert.True(WaitFor(() => Directory.Exists(P("Log/JobDetailed"))), "the log daemon did not start");
+        }
+
+        private void Add(CSystemInfo s, CJobInfo job, string strKey = null)
+        {
+            job.JobID = s.GetID();
+            job.Name = job.Name == "新しいジョブ" || string.IsNullOrEmpty(job.Name) ? "job_" + job.FuncKind : job.Name;
+            Jobs.Add(strKey ?? job.FuncKind.ToString(), job);
+        }
+
+        private T Output<T>(T job) where T : CExportFileInfo
+        {
+            job.PathSource = P("sales_utf8.csv");
+            job.PathTheme = P("sales.thm");
+            job.ExecuteNewTemplate = false;
+            return job;
+        }
+
+        public Process Start(string strExe, string strArguments)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" {1}", P("Server/" + strExe), strArguments)) { UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + P("eventlog");
+            return Process.Start(psi);
+        }
+
+        /// <summary>dnepJobMngr.exe as the server manager starts it; its exit code (the low byte on Linux).</summary>
+        public int Run(string strJob)
+        {
+            using (Process p = Start("dnepJobMngr.exe", string.Format("Task X {0} 0", Jobs.ContainsKey(strJob) ? Jobs[strJob].JobID : 9999)))
+            {
+                Assert.True(p.WaitForExit(180000));
+                return p.ExitCode;
+            }
+        }
+
+        /// <summary>The daemon's job log entries of a job, once there are nCount (it writes its file once a second).</summary>
+        public List<XmlElement> JobLog(string strJob, int nCount = 1)
+        {
+            List<XmlElement> list = new List<XmlElement>();
+            WaitFor(() =>
+            {
+                XmlDocument doc = new XmlDocument();
+                try { doc.Load(P("Log/Job.dnlog")); } catch (Exception) { return false; }
+                list = doc.SelectNodes(string.Format("//Job[IdJob='{0}']", Jobs[strJob].JobID)).Cast<XmlElement>().ToList();
+                return list.Count >= nCount;
+            });
+            return list;
+        }
+
+        public static bool WaitFor(Func<bool> fnDone)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(30);
+            while (!fnDone() && DateTime.Now < dtEnd) Thread.Sleep(200);
+            return fnDone();
+        }
+
+        public void Dispose()
+        {
+            if (!m_Daemon.HasExited) m_Daemon.Kill();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(REG_KEY))
+            {
+                if (m_oldAppPath != null) key.SetValue("AppPath", m_oldAppPath);
+                else key.DeleteValue("AppPath", false);
+            }
+            try { Directory.Delete(Root, true); } catch (Exception) { }
+        }
+    }
+
+    /// <summary>
+    /// The job manager dnepJobMngr.exe (019 JobMngr) running each kind of job of the system file, the way the job
+    /// programs read their arguments, with the job logs and the data-alert mail.
+    /// </summary>
+    public class Part019JobMngrTests : IClassFixture<Part019JobMngrFixture>
+    {
+        private readonly Part019JobMngrFixture F;
+
+        public Part019JobMngrTests(Part019JobMngrFixture fixture) { F = fixture; }
+
+        private string Read(string strName) { return File.ReadAllText(F.P(strName), Encoding.GetEncoding(932)); }
+
+        [Fact]
+        public void Extract_RunsDnepDBAccessOnTheDsn()
+        {
+            Assert.Equal(0, F.Run("EXTRACT"));
+            Assert.Contains("Aoki", Read("out/ext.csv"));
+        }
+
+        [Fact]
+        public void Cleansing_RunsDnepCleasing()
+        {
+            Assert.Equal(0, F.Run("CLEANSING"));
+            Assert.Contains("A003-鈴木一郎", Read("out/cle.csv"));
+        }
+
+        [Fact]
+        public void DataMatching_RunsDnepFileTrans()
+        {
+            Assert.Equal(0, F.Run("DATA_MATCHING"));
+            Assert.Contains("東京,関東", Read("out/joined.csv"));
+        }
+
+        [Fact]
+        public void Csv_RunsDnepOutput_AndTheJobAndItsDetailedLogAreWritten()
+        {
+            Assert.Equal(0, F.Run("CSV"));
+            Assert.Contains("大阪,りんご,50", Read("out/list.csv"));
+            // the detailed log was opened before dnepOutput wrote to it and closed (saved) after
+            XmlElement job = F.JobLog("CSV").Last();
+            Assert.Equal(CLogInfo.STR_STATUS_NORMAL, job.GetAttribute("status"));
+            string strDetail = File.ReadAllText(F.P("Log/JobDetailed/" + job["IdJobExecut"].InnerText + ".dnlog"));
+            Assert.Contains("dnepOutput.exe", strDetail);
+        }
+
+        [Fact]
+        public void Excel_RunsDnepOutput()
+        {
+            Assert.Equal(0, F.Run("EXCEL"));
+            using (FileStream fs = File.OpenRead(F.P("out/sales.xls")))
+            {
+                Assert.NotNull(new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheet("支店別"));
+            }
+        }
+
+        [Fact]
+        public void Pdf_RunsDnepOutput()
+        {
+            Assert.Equal(0, F.Run("PDF"));
+            Assert.StartsWith("%PDF", File.ReadAllText(F.P("out/sales.pdf")));
+        }
+
+        [Fact]
+        public void Html_RunsDnepOutput()
+        {
+            Assert.Equal(0, F.Run("HTML"));
+            Assert.Contains("130", Read("out/sales.html"));
+        }
+
+        [Fact]
+        public void DataNature_RunsDnepOutput()
+        {
+            Assert.Equal(0, F.Run("DATANATURE"));
+            Assert.Contains("大阪,りんご", File.ReadAllText(F.P("out/sales.dsf")));
+        }
+
+        [Fact]
+        public void Etl_WithNoToolInstalled_ReturnsTheNotInstalledCode_AndAJobNotInTheFileReturns1()
+        {
+            Assert.Equal((int)CWahaWrapper.EErrorCode.FAILED_CHECK_Execute & 0xFF, F.Run("ETL"));
+            Assert.Equal(CLogInfo.STR_STATUS_ERROR, F.JobLog("ETL").Last().GetAttribute("status"));
+            Assert.Equal(1, F.Run("no such job"));
+        }
+
+        [Fact]
+        public void Schedule_StopsWithTheFailingJobsCode_AndItsJobsShareOneExecuteID()
+        {
+            Assert.Equal(3, F.Run("failing"));
+            Assert.True(File.Exists(F.P("out/first.txt")));
+            Assert.False(File.Exists(F.P("out/third.txt")));
+            string strID = F.JobLog("failing").Last()["IdJobExecut"].InnerText;
+            Assert.Equal(strID, F.JobLog("first").Last()["IdJobExecut"].InnerText);
+            Assert.Equal(strID, F.JobLog("second").Last()["IdJobExecut"].InnerText);
+            Assert.Equal(CLogInfo.STR_STATUS_ERROR, F.JobLog("failing").Last().GetAttribute("status"));
+        }
+
+        [Fact]
+        public void AlertSchedule_SendsTheDataAlertMail_OrLogsWhyItCouldNot()
+        {
+            TcpListener sink = new TcpListener(IPAddress.Loopback, F.SmtpPort);
+            sink.Start();
+            System.Threading.Tasks.Task<string> mail = System.Threading.Tasks.Task.Run(() => ReceiveMail(sink));
+            Assert.Equal(0, F.Run("alert"));
+            bool fArrived = mail.Wait(30000);
+            sink.Stop();
+            Assert.True(fArrived);
+            Assert.Contains("高売上", mail.Result);
+            Assert.Contains("東京", mail.Result);
+
+            // with no SMTP server the mail's own failure message goes to the schedule's job detailed log
+            Assert.Equal(0, F.Run("alert"));
+            XmlElement job = F.JobLog("alert", 2).Last();
+            Assert.Contains("dnepJobMngr.exe", File.ReadAllText(F.P("Log/JobDetailed/" + job["IdJobExecut"].InnerText + ".dnlog")));
+        }
+
+        /// <summary>A one-message SMTP server: answers the commands and returns the message's decoded text.</summary>
+        private static string ReceiveMail(TcpListener listener)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            using (NetworkStream ns = client.GetStream())
+            {
+                StreamReader reader = new StreamReader(ns, Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(ns, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                writer.WriteLine("220 sink");
+                List<string> data = new List<string>();
+                for (string strLine = reader.ReadLine(); strLine != null && !strLine.StartsWith("QUIT"); strLine = reader.ReadLine())
+                {
+                    if (strLine.StartsWith("DATA"))
+                    {
+                        writer.WriteLine("354 go on");
+                        for (strLine = reader.ReadLine(); strLine != "."; strLine = reader.ReadLine()) data.Add(strLine);
+                    }
+                    writer.WriteLine("250 ok");
+                }
+                writer.WriteLine("221 bye");
+                return Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(data.SkipWhile(l => l.Length > 0))));
+            }
         }
     }
 }
