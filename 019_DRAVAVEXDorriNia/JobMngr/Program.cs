@@ -69,6 +69,7 @@ namespace DRAVAVEX.DorriNia
                         return RunJob(cSystemInfo, cJobInfo, eParent, nDataCount, LogClient);
                     }
                     DateTime dtStart = DateTime.Now;
+                    cJobInfo.ParentProcessType = eParent;
                     int nRet = 0;
                     foreach (CSelectedJobInfo cSelected in ((CSchedulingInfo)cJobInfo).SelectedJobInfo)
                     {
