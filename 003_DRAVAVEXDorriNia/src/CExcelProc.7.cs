@@ -102,7 +102,7 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 // 補總計
-                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
+                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     // nColDepth goes in as the callee's unColLoop argument. The callee reads it
                     // only to decide whether the total cell is closed at the bottom.
@@ -360,9 +360,9 @@ namespace DRAVAVEX.DorriNia
                     WriteBorderRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol - 1].CellFormat, Color.Black, CellBorderLineStyle.Default);
                 }
 
-                // Head-position totals go after the data columns. The check against m_nMaxCol
+                // Regular-position totals go after the data columns. The check against m_nMaxCol
                 // keeps them within the sheet.
-                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP && unCellCol < m_nMaxCol)
+                if (cCrossSetting.ShowColSum == true && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR && unCellCol < m_nMaxCol)
                 {
                     GetLayerColumnItemNameBlock_ColumnTotoal(ref cCrossSetting, wsSheet, unCellCol, ref unCellRow, ref unColFloor, ref nColDepth);
                 }
@@ -379,9 +379,9 @@ namespace DRAVAVEX.DorriNia
                 CFormat sumFormat = m_cSumFormat.Clone();
 
                 unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
-                // With tail totals, the subtotal names start after the grand-total columns, which
+                // With top totals, the subtotal names start after the grand-total columns, which
                 // sit first.
-                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
+                if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     unCellCol += (uint)cCrossSetting.ColTotalSumItemNameList.Count;
                 }
@@ -411,9 +411,9 @@ namespace DRAVAVEX.DorriNia
                 // [2007/09/18 Bug 748]
                 if (cCrossSetting.ShowColSum)
                 {
-                    // Tail totals go back to the first data column, into the columns left free for
-                    // them. Head totals carry on from where the subtotal names ended.
-                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
+                    // Top totals go back to the first data column, into the columns left free for
+                    // them. Regular totals carry on from where the subtotal names ended.
+                    if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
                         unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
                     }
@@ -432,8 +432,8 @@ namespace DRAVAVEX.DorriNia
                         CellBorderLineStyle right = CellBorderLineStyle.Default;
 
                         // A double border sets the totals apart from the data: on the right of the
-                        // last tail total, or on the left of the first head total.
-                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
+                        // last top total, or on the left of the first regular total.
+                        if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                         {
                             if (size == (cCrossSetting.ColTotalSumItemNameList.Count > 0 ? (cCrossSetting.ColTotalSumItemNameList.Count - 1) : 0)) 
                             {
@@ -483,9 +483,9 @@ namespace DRAVAVEX.DorriNia
             CellBorderLineStyle left = CellBorderLineStyle.Default;
             CellBorderLineStyle right = CellBorderLineStyle.Default;
 
-            // The double border faces the data columns: on the left when totals come first, on the
-            // right when they come last.
-            if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
+            // The double border faces the data columns: on the left when totals follow the data, on the
+            // right when they come first.
+            if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR)
             {
                 left = CellBorderLineStyle.Double;
             }

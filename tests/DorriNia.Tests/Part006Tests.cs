@@ -175,6 +175,20 @@ namespace DorriNia.Tests
             Assert.True(string.IsNullOrEmpty(Cell(sheet, 2, 0)));   // the spanned parent heading is written once
         }
 
+        [Theory]
+        [InlineData("layer.xlsx")]
+        [InlineData("layer.xls")]
+        public void LayeredCrossToExcel_PutsEachColumnHeadingOverItsValues(string strName)
+        {
+            LoadCross();
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CCrossOutputMngr().LayerOutPutToExcel(P(strName), 2, 1));
+
+            ISheet sheet = FirstSheet(P(strName));
+            Assert.Equal(new[] { "2023年", "2024年", "合計" }, new[] { Cell(sheet, 0, 2), Cell(sheet, 0, 3), Cell(sheet, 0, 4) });
+            Assert.Equal(new[] { "1200", "1500", "2700" }, new[] { Cell(sheet, 1, 2), Cell(sheet, 1, 3), Cell(sheet, 1, 4) });
+        }
+
         [Fact]
         public void Chart_WritesTheImageAndItsHtmlPage()
         {
@@ -243,6 +257,18 @@ namespace DorriNia.Tests
             string[] lines = Lines(P("cross.csv"));
             Assert.StartsWith("合計,", lines[1]);
             Assert.StartsWith("東日本,", lines[2]);
+        }
+
+        [Fact]
+        public void LayeredExcel_WithColumnTotalsFirst_PutsTheTotalHeadingOverTheTotalColumn()
+        {
+            LoadCross().ColTotalFirst = true;
+
+            new CCrossOutputMngr().LayerOutPutToExcel(P("layer.xlsx"), 2, 1);
+
+            ISheet sheet = FirstSheet(P("layer.xlsx"));
+            Assert.Equal(new[] { "合計", "2023年", "2024年" }, new[] { Cell(sheet, 0, 2), Cell(sheet, 0, 3), Cell(sheet, 0, 4) });
+            Assert.Equal(new[] { "2700", "1200", "1500" }, new[] { Cell(sheet, 1, 2), Cell(sheet, 1, 3), Cell(sheet, 1, 4) });
         }
 
         [Fact]
