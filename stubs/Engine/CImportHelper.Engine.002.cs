@@ -436,9 +436,9 @@ namespace DRAVAVEX.DorriNia
         public static bool GetAllBtnClassIDList(uint[] aunAllBtnClassID, uint unBtnClassCount, ref uint unCount)
         {
             object[] v;
-            bool f = EngineStore.TryGet("GetAllBtnClassIDList", out v, unBtnClassCount);
+            bool f = EngineStore.TryGet("GetAllBtnClassIDList", out v);
             if (!f) return false;
-            unCount = (uint)v[2];
+            unCount = Math.Min((uint)v[2], unBtnClassCount);
             EngineStore.CopyTo(v[0], aunAllBtnClassID);
             return true;
         }

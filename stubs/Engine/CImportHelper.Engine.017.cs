@@ -342,7 +342,7 @@ namespace DRAVAVEX.DorriNia
                 EngineStore.Set("GetBtnOrdListOfBtnClass", new object[] { btnIds.ToArray() }, unClass);
             }
             EngineStore.Set("GetBtnClassCount", new object[] { (uint)classes.Count });
-            EngineStore.Set("GetAllBtnClassIDList", new object[] { classes.ToArray(), (uint)classes.Count, (uint)classes.Count }, (uint)classes.Count);
+            EngineStore.Set("GetAllBtnClassIDList", new object[] { classes.ToArray(), (uint)classes.Count, (uint)classes.Count });
         }
 
         #endregion

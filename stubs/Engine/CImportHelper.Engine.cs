@@ -218,6 +218,15 @@ namespace DRAVAVEX.DorriNia
             EngineStore.Set("Table.Cross", cross);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_ROW);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_COL);
+            // データ項目 (ID = 列番号) の名前は見出し、ボタン項目は数値でない列
+            List<uint> classes = new List<uint>();
+            for (int c = 0; c < cross.Header.Count; c++)
+            {
+                EngineStore.Set("GetDataItemName", new object[] { (uint)c, cross.Header[c] }, (uint)c);
+                if (!cross.NumCols.Contains(c)) classes.Add((uint)c);
+            }
+            EngineStore.Set("GetBtnClassCount", new object[] { (uint)classes.Count });
+            EngineStore.Set("GetAllBtnClassIDList", new object[] { classes.ToArray(), (uint)classes.Count, (uint)classes.Count });
             return cross;
         }
 

@@ -133,6 +133,20 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void CrossToExcel_WithItemNames_WritesTheRowAndColumnItemNames()
+        {
+            LoadCross();
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.ColumnName = true;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToExcel(P("cross.xlsx")));
+
+            ISheet sheet = FirstSheet(P("cross.xlsx"));
+            Assert.Equal("地域×年", Cell(sheet, 0, 0));
+            Assert.Equal("東日本", Cell(sheet, 1, 0));
+        }
+
+        [Fact]
         public void ListToCsv_QuotesCommasAndQuotes()
         {
             LoadList();
