@@ -78,16 +78,16 @@ namespace DRAVAVEX.DorriNia
         #region 集計項目の書式 (hsmGetSumItem*)
         public static EDisplayCamma hsmGetSumItemDisplayCamma(uint unSumID)
         {
-            return EngineSumFormat(unSumID, 0, EDisplayCamma.DISPLAY_CAMMA_DEFAULT);
+            return EngineSumFormatOrData(unSumID, 0, EDisplayCamma.DISPLAY_CAMMA_DEFAULT);
         }
         public static EDecimalPoint hsmGetSumItemDecimalPoint(uint unSumID)
         {
-            return EngineSumFormat(unSumID, 1, EDecimalPoint.DECIMAL_POINT_DEFAULT);
+            return EngineSumFormatOrData(unSumID, 1, EDecimalPoint.DECIMAL_POINT_DEFAULT);
         }
         public static EDisplayPercent hsmGetSumItemDisplayPercent(uint unSumID) { return Answer("hsmGetSumItemDisplayPercent", 1, EDisplayPercent.DISPLAY_PERCENT_DEFAULT, unSumID); }
         public static EMinusMarkType hsmGetSumItemMinusMarkType(uint unSumID)
         {
-            return EngineSumFormat(unSumID, 2, EMinusMarkType.MINUS_MARK_TYPE_DEFAULT);
+            return EngineSumFormatOrData(unSumID, 2, EMinusMarkType.MINUS_MARK_TYPE_DEFAULT);
         }
         public static EHorizontalAlign hsmGetSumItemHorizontalAlign(uint unSumID) { return Answer("hsmGetSumItemHorizontalAlign", 1, EHorizontalAlign.HSM_HALIGN_DEFAULT, unSumID); }
         public static EAddWordHandle hsmGetSumItemAddWordHandle(uint unSumID) { return Answer("hsmGetSumItemAddWordHandle", 1, EAddWordHandle.ADD_WORD_HANDLE_ADD_TO_NONE, unSumID); }

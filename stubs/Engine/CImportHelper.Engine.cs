@@ -24,6 +24,8 @@
 //     FontName/FontSize. The first nLevels columns are the list's hierarchy: then the list shows its summary view
 //     (HSM_MODE_SUMVIEW), the records grouped by the current floor's column among those of the drilled items (ListDrill*).
 //   CImportHelper.EngineSetSumItemFormat(sumItemId, comma, decimals, minusMark): the display format of a sum item.
+//     Without one, the Excel format (hsmGetSumItem*) is what the loaded data shows: commas, the decimals in use
+//     (up to 2), a hyphen for minus.
 //   Without a loaded table, the cross table is built from the source data file the caller opened
 //   (SetPathSourceDataFile): text columns alternately row and column hierarchy; the list is then that file's records.
 using System;
@@ -227,6 +229,7 @@ namespace DRAVAVEX.DorriNia
             }
             EngineStore.Set("GetBtnClassCount", new object[] { (uint)classes.Count });
             EngineStore.Set("GetAllBtnClassIDList", new object[] { classes.ToArray(), (uint)classes.Count, (uint)classes.Count });
+            EngineSetDataFormats(cross.Rows, cross.NumCols);
             return cross;
         }
 
@@ -246,6 +249,7 @@ namespace DRAVAVEX.DorriNia
             for (int c = 0; c < nLevels; c++) list.HierarchyCols.Add(c);
             EngineStore.Set("Table.List", list);
             EngineStore.Set("List.DrillPath", new List<uint>());
+            EngineSetDataFormats(list.Rows, list.NumCols);
             return list;
         }
 
@@ -266,6 +270,31 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             return EngineStore.TryGet("Table.SumFormat", out v, unSumItemId) ? (T)v[nIndex] : defaultValue;
+        }
+
+        /// <summary>
+        /// 書式を与えられていない集計項目 (数値の列) の書式: データのとおり (桁区切り, 使われている小数点以下の桁 (表示文字列と同じく
+        /// 2 桁まで), マイナスはハイフン)
+        /// </summary>
+        private static void EngineSetDataFormats(List<List<string>> rows, List<int> numCols)
+        {
+            foreach (int c in numCols)
+            {
+                int nDecimals = 0;
+                foreach (List<string> r in rows)
+                {
+                    int nPoint = r[c].IndexOf('.');
+                    if (nPoint >= 0) nDecimals = Math.Max(nDecimals, r[c].TrimEnd('0').Length - nPoint - 1);
+                }
+                EngineStore.Set("Table.DataFormat", new object[] { EDisplayCamma.DISPLAY_CAMMA_DO, (EDecimalPoint)Math.Min(nDecimals, 2), EMinusMarkType.MINUS_MARK_TYPE_NONE }, (uint)c);
+            }
+        }
+
+        /// <summary>集計項目の書式 (与えられた書式, なければデータのとおり)</summary>
+        private static T EngineSumFormatOrData<T>(uint unSumItemId, int nIndex, T defaultValue)
+        {
+            object[] v;
+            return EngineSumFormat(unSumItemId, nIndex, EngineStore.TryGet("Table.DataFormat", out v, unSumItemId) ? (T)v[nIndex] : defaultValue);
         }
 
         /// <summary>保持しているクロス集計表。読み込まれていなければ開いた元データファイルから作る。なければ null</summary>

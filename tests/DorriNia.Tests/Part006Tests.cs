@@ -174,6 +174,21 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void ListToExcel_ShowsTheSignAndDecimalsOfTheData()
+        {
+            CImportHelper.EngineLoadList(new[] { "支店", "金額" }, new[] { new[] { "東京", "-30" }, new[] { "大阪", "1500.25" } });
+            CListOutputMngr mngr = new CListOutputMngr();
+            mngr.ExportExcelKind = SCOutputCommon.EExportExcelKind.DATA_FORMAT;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToExcel(P("list.xlsx")));
+
+            ISheet sheet = FirstSheet(P("list.xlsx"));
+            DataFormatter shown = new DataFormatter(System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Equal("-30.00", shown.FormatCellValue(sheet.GetRow(1).GetCell(1)));
+            Assert.Equal("1,500.25", shown.FormatCellValue(sheet.GetRow(2).GetCell(1)));
+        }
+
+        [Fact]
         public void LayeredCross_ToTextAndExcel_ExpandsTheRowHierarchy()
         {
             LoadCross();
