@@ -416,6 +416,7 @@ namespace DRAVAVEX.DorriNia
 
                     // クライアントログ情報
                     cCLogInfo.OperationResult = EOperationResult.OPERESULT_SUCCESS;
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
 
                     // ユーザ値に追加指定されているときユーザ設定のクリップボード出力設定情報(クロス)の保存処理
                     if (EExportSaveUserSetting.SAVE == m_eUserSaveFlag)
@@ -428,8 +429,8 @@ namespace DRAVAVEX.DorriNia
                 //キャンセル
                 else if (ERet.ERR_CANCEL == eRes)
                 {
-                    // The OK button's DialogResult is already OK when Click runs. None keeps the
-                    // dialog open after a cancel.
+                    // Only the output closes the dialog (btnOK has no DialogResult of its own:
+                    // Mono closes a dialog once a button set OK): it stays open after a cancel.
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                 }
                 //システムエラー、ユーザエラー
@@ -439,6 +440,7 @@ namespace DRAVAVEX.DorriNia
                     SCMessageBoxWrapper.ShowMsgBoxError(
                         String.Format("{0}\r\n\r\n{1}", "システム上の問題が検出されたため、出力に失敗しました。", eRes.ToString()),
                         this.Text);
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
 
                 // The finally block still runs after this return and writes the log entry.

@@ -469,9 +469,8 @@ namespace DRAVAVEX.DorriNia
                     || ( string.Empty == System.IO.Path.GetDirectoryName( sfcPathExcel.FilePathText ) ) )
                 {
                     SCMessageBoxWrapper.ShowMsgBoxWarning( "出力するファイルのパスを指定してください。", this.Text );
-                    // btnOK has DialogResult.OK, which the form has already taken by the time
-                    // Click runs. Resetting to None is what keeps the dialog open for the user to
-                    // correct the input.
+                    // The dialog stays open for the user to correct the input: only the output
+                    // closes it (btnOK has no DialogResult of its own: Mono closes a dialog once a button set OK).
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -599,6 +598,7 @@ namespace DRAVAVEX.DorriNia
                         System.Diagnostics.Process.Start( sfcPathExcel.FilePathText );
                     }
                     stLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
+                    DialogResult = DialogResult.OK;
                     //ユーザー設定保存
                     if( m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE )
                     {
@@ -621,9 +621,9 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    // DialogResult is still OK here, taken from the button, so the dialog closes
-                    // once the error has been shown.
+                    // The dialog closes once the error has been shown.
                     SCMessageBoxWrapper.ShowMsgBoxError( string.Format( "システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}", eRet.ToString() ), this.Text );
+                    DialogResult = DialogResult.OK;
                 }
             }
             catch( System.OutOfMemoryException omex )
@@ -679,7 +679,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ( (System.Windows.Forms.AnchorStyles)( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right ) ) );
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point( 207, 426 );
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size( 86, 23 );

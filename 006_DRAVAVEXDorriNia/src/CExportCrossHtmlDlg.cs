@@ -149,8 +149,8 @@ namespace DRAVAVEX.DorriNia
                     // rejected here. Characters that GetDirectoryName refuses raise an exception,
                     // which the general catch reports.
                     SCMessageBoxWrapper.ShowMsgBoxWarning("出力するファイルのパスを指定してください。", this.Text);
-                    // btnOK carries DialogResult.OK, so the form would close after this handler;
-                    // None keeps it open so the path can be corrected.
+                    // The dialog stays open so the path can be corrected: only the output closes it
+                    // (btnOK has no DialogResult of its own: Mono closes a dialog once a button set OK).
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -260,6 +260,7 @@ namespace DRAVAVEX.DorriNia
 
                     // 操作結果情報に「0:成功」を設定する
                     cLogInfo.OperationResult = EOperationResult.OPERESULT_SUCCESS;
+                    this.DialogResult = DialogResult.OK;
 
                     // HTML出力 クロス集計表 入力内容保存
                     if (m_eUserSaveFlag == EExportSaveUserSetting.SAVE)
@@ -277,6 +278,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // システム上の問題が検出されたため、出力に失敗しました
                     SCMessageBoxWrapper.ShowMsgBoxError(string.Format("システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}", ret.ToString()), this.Text);
+                    this.DialogResult = DialogResult.OK;
                 }
 
             }

@@ -122,8 +122,8 @@ namespace DRAVAVEX.DorriNia
                     // directory part is empty. A path with invalid characters makes
                     // GetDirectoryName throw, which ends in the general catch.
                     SCMessageBoxWrapper.ShowMsgBoxWarning("出力するファイルのパスを指定してください。", this.Text);
-                    // btnOK carries DialogResult.OK, so the form would close after this handler.
-                    // Resetting to None keeps the dialog open so the user can correct the path.
+                    // The dialog stays open so the user can correct the path: only the output
+                    // closes it (btnOK has no DialogResult of its own: Mono closes a dialog once a button set OK).
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                     return;
                 }
@@ -243,6 +243,7 @@ namespace DRAVAVEX.DorriNia
                     // to the general catch, which leaves the result NG and skips saving the
                     // settings.
                     log.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     //規定値保存が有効になっていない場合
                     if (this.m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
                     {
@@ -258,9 +259,10 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    // DialogResult stays OK from the button here, so the dialog closes after the
-                    // error. The exception path below keeps it open instead.
+                    // The dialog closes after the error. The exception path below keeps it open
+                    // instead.
                     SCMessageBoxWrapper.ShowMsgBoxError(string.Format("システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}", eRet.ToString()), this.Text);
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
             }
             catch (OutOfMemoryException oev)
@@ -644,7 +646,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(173, 278);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);

@@ -324,6 +324,7 @@ namespace DRAVAVEX.DorriNia
 
                     // クライアントログ情報
                     cCLogInfo.OperationResult = EOperationResult.OPERESULT_SUCCESS;
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
 
                     //ユーザ値に追加指定されていた場合
                     if(EExportSaveUserSetting.SAVE == m_eUserSaveFlag)
@@ -336,8 +337,8 @@ namespace DRAVAVEX.DorriNia
                 //キャンセル
                 else if (ERet.ERR_CANCEL == eRes)
                 {
-                    // The OK button's DialogResult is already OK when Click runs. Resetting it to
-                    // None keeps the dialog open after a cancel.
+                    // Only the output closes the dialog (btnOK has no DialogResult of its own:
+                    // Mono closes a dialog once a button set OK): it stays open after a cancel.
                     this.DialogResult = System.Windows.Forms.DialogResult.None;
                 }
                 //システムエラー、ユーザエラー
@@ -347,6 +348,7 @@ namespace DRAVAVEX.DorriNia
                     SCMessageBoxWrapper.ShowMsgBoxError(
                         String.Format("{0}\r\n\r\n{1}","システム上の問題が検出されたため、出力に失敗しました。", eRes.ToString()),
                         this.Text);
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
 
                 // The finally block still runs after this return and writes the log entry.

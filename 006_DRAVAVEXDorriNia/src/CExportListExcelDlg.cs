@@ -610,6 +610,7 @@ namespace DRAVAVEX.DorriNia
                     // Set after Process.Start. If opening the file throws, the log keeps Fail and
                     // the settings are not saved, even though the file was written.
                     cInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
+                    DialogResult = DialogResult.OK;
                     // Settings are written back only after a successful export, and only when the
                     // registry default-use value was 0.
                     if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
@@ -635,9 +636,9 @@ namespace DRAVAVEX.DorriNia
                 else
                 {
                     
-                    // DialogResult is left at OK from the button, so the dialog closes after the
-                    // error is shown. The log stays Fail.
+                    // The dialog closes after the error is shown. The log stays Fail.
                     SCMessageBoxWrapper.ShowMsgBoxError(string.Format("システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}", cRet.ToString()), Text);
+                    DialogResult = DialogResult.OK;
                 }
                 #endregion "出力処理"
 
@@ -762,7 +763,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(202, 325);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);

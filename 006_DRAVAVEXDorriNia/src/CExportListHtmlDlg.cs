@@ -278,8 +278,8 @@ namespace DRAVAVEX.DorriNia
                     SCMessageBoxWrapper.ShowMsgBoxWarning(
                         "出力するファイルのパスを指定してください。",
                         this.Text);
-                    // btnOK carries DialogResult.OK, and resetting it to None keeps the dialog
-                    // open so the user can correct the path.
+                    // The dialog stays open so the user can correct the path: only the output
+                    // closes it (btnOK has no DialogResult of its own: Mono closes a dialog once a button set OK).
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -363,6 +363,7 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     logInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
+                    this.DialogResult = DialogResult.OK;
                     // Settings are saved only after a successful export, so a cancelled or failed
                     // run keeps the previous choices.
                     if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
@@ -385,6 +386,7 @@ namespace DRAVAVEX.DorriNia
                     SCMessageBoxWrapper.ShowMsgBoxError(
                         string.Format("システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}", eRet.ToString()),
                         this.Text);
+                    this.DialogResult = DialogResult.OK;
                 }
                 return;
             }

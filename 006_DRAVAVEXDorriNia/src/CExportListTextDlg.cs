@@ -170,8 +170,8 @@ namespace DRAVAVEX.DorriNia
                     SCMessageBoxWrapper.ShowMsgBoxWarning
                     ("出力するファイルのパスを指定してください。", this.Text);
 
-                    // btnOK carries DialogResult OK, so without resetting to None the dialog would
-                    // close after the warning.
+                    // The dialog stays open after the warning: only the output closes it (btnOK
+                    // has no DialogResult of its own: Mono closes a dialog once a button set OK).
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -281,6 +281,7 @@ namespace DRAVAVEX.DorriNia
                             System.Diagnostics.Process.Start(this.sfcPathText.FilePathText);
                         }
                         cClientLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
+                        this.DialogResult = DialogResult.OK;
 
                         // ユーザデータの場合は退避
                         if (m_eUserSaveFlag == SCOutputCommon.EExportSaveUserSetting.SAVE)
@@ -298,11 +299,11 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        // Other results leave DialogResult OK, so the dialog closes after this
-                        // message.
+                        // Other results close the dialog after this message.
                         SCMessageBoxWrapper.ShowMsgBoxError
                         (string.Format("システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}", eRet.ToString())
                                         , this.Text);
+                        this.DialogResult = DialogResult.OK;
                     }
                 }
             }

@@ -125,9 +125,9 @@ namespace DRAVAVEX.DorriNia
             // so a rejected OK writes nothing to the stored defaults.
             if (!CheckSetting())
             {
-                // btnOK carries DialogResult.OK from the designer, so the click alone would close
-                // the dialog. Resetting it to None keeps the dialog open, so the user can correct
-                // the setting that CheckSetting just reported.
+                // The dialog stays open, so the user can correct the setting that CheckSetting
+                // just reported: only a saved setting closes it (btnOK has no DialogResult of its
+                // own: Mono closes a dialog once a button set OK).
                 DialogResult = DialogResult.None;
                 return;
             }
@@ -135,6 +135,7 @@ namespace DRAVAVEX.DorriNia
             // Reached only after every check has passed. Cancel never gets here, because btnCancel
             // only carries DialogResult.Cancel.
             SaveSetting();
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -2739,8 +2740,8 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// tcMain receives its pages in the order Clipboard, PDF, Text, Excel, HTML, and that is
-        /// the order shown. btnOK carries DialogResult.OK, which btnOK_Click clears when a check
-        /// fails. CancelButton is btnCancel, so Esc closes without saving. Load and
+        /// the order shown. btnOK_Click sets DialogResult.OK once the checks pass and the
+        /// setting is saved. CancelButton is btnCancel, so Esc closes without saving. Load and
         /// HelpButtonClicked are wired here.
         /// </summary>
         private void InitializeComponent()
@@ -2833,7 +2834,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(396, 537);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);

@@ -119,9 +119,8 @@ namespace DRAVAVEX.DorriNia
                     String.Empty == Path.GetDirectoryName(this.sfcPathPDF.FilePathText))
                 {
                     SCMessageBoxWrapper.ShowMsgBoxWarning("出力するファイルのパスを指定してください。", this.Text);
-                    // btnOK carries DialogResult.OK from the designer, so the dialog closes when
-                    // this handler returns unless DialogResult is reset to None. Each rejected
-                    // input resets it to keep the dialog open.
+                    // Each rejected input keeps the dialog open: only the output closes it (btnOK
+                    // has no DialogResult of its own: Mono closes a dialog once a button set OK).
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -186,6 +185,7 @@ namespace DRAVAVEX.DorriNia
                         System.Diagnostics.Process.Start(this.sfcPathPDF.FilePathText);
                     }
                     cLogInfo.OperationResult = SCLog.EOperationResult.OPERESULT_SUCCESS;
+                    this.DialogResult = DialogResult.OK;
                     // データを確定保存用領域に保存
                     this.SetPdfSetting(this.m_PrintSettingInfo);
                     // 各項目の値をレジストリに保存
@@ -201,13 +201,13 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    // DialogResult is still OK on this path, so the dialog closes after the error
-                    // message.
+                    // The dialog closes after the error message.
                     SCMessageBoxWrapper.ShowMsgBoxError(
                         string.Format(
                             "システム上の問題が検出されたため、PDF出力に失敗しました。\r\n\r\n{0}", 
                             eRet.ToString()), 
                         this.Text);
+                    this.DialogResult = DialogResult.OK;
                 }
             }
             catch (OutOfMemoryException ex)
@@ -758,7 +758,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(227, 425);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);

@@ -404,6 +404,56 @@ namespace DorriNia.Tests
             }
         }
 
+        [Theory]
+        [InlineData("CExportCrossTextDlg", "sfcPathText", "cross.csv")]
+        [InlineData("CExportListTextDlg", "sfcPathText", "list.txt")]
+        [InlineData("CExportCrossHtmlDlg", "sfcPathText", "cross.html")]
+        [InlineData("CExportListHtmlDlg", "sfcPathText", "list.html")]
+        [InlineData("CExportCrossExcelDlg", "sfcPathExcel", "cross.xlsx")]
+        [InlineData("CExportListExcelDlg", "sfcPathExcel", "list.xls")]
+        public void ExportDialog_WithNoOutputPath_WarnsAndStaysOpen_ThenWritesTheFile(string strDialog, string strPathField, string strFile)
+        {
+            LoadCross();
+            LoadList();
+            CRegistryParameterInf reg = new CRegistryParameterInf(new string[0]);
+            IActionFrm client = (IActionFrm)new ClientProxy().GetTransparentProxy();
+            SCOutputCommon.EListMode eMode = SCOutputCommon.EListMode.DETAILS;
+            Func<DialogResult> show = strDialog == "CExportCrossTextDlg" ? () => SCOutputDialog.ShowExportCrossTextDialog(reg, client)
+                : strDialog == "CExportListTextDlg" ? () => SCOutputDialog.ShowExportListTextDialog(eMode, reg, client)
+                : strDialog == "CExportCrossHtmlDlg" ? () => SCOutputDialog.ShowExportCrossHtmlDialog(reg, client)
+                : strDialog == "CExportListHtmlDlg" ? () => SCOutputDialog.ShowExportListHtmlDialog(eMode, reg, client)
+                : strDialog == "CExportCrossExcelDlg" ? () => SCOutputDialog.ShowExportCrossExcelDialog(reg, client)
+                : (Func<DialogResult>)(() => SCOutputDialog.ShowExportListExcelDialog(eMode, reg, client));
+            string strWarning = null;
+            bool fOpenAfterWarning = false;
+            int nStep = 0;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strDialog);
+                if (dlg == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) return;
+                CSelectFileControl path = F<CSelectFileControl>(dlg, strPathField);
+                if (nStep++ == 0)
+                {
+                    path.FilePathText = "";
+                    strWarning = ClickForMessage(F<Button>(dlg, "btnOK"));
+                    return;
+                }
+                timer.Stop();
+                fOpenAfterWarning = true;
+                path.FilePathText = P(strFile);
+                ClickForMessage(F<Button>(dlg, "btnOK"));
+            };
+            timer.Start();
+            DialogResult result = show();
+            timer.Stop();
+
+            Assert.Equal("出力するファイルのパスを指定してください。", strWarning);
+            Assert.True(fOpenAfterWarning);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(new FileInfo(P(strFile)).Length > 0);
+        }
+
         [Fact]
         public void TextDialog_WithNoOutputPath_AsksForThePath()
         {

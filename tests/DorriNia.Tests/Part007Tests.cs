@@ -193,17 +193,32 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void ExportPdf_WithNoPathSaysSo()
+        public void ExportPdf_WithNoPathSaysSo_AndStaysOpenForThePath()
         {
+            string strPdf = Path.Combine(m_strDir, "cross.pdf");
             string strMessage = null;
-            WhileOpen(() => m_preview.ShowExportPdfDlg(), "CExportPdfDlg", dlg =>
+            int nClicks = 0;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
             {
-                Field<CSelectFileControl>(dlg, "sfcPathPDF").FilePathText = "";
-                strMessage = WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.Close());
-                dlg.Close();
-            });
+                // first OK with no path (the warning), then, on the dialog still open, OK with the path
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CExportPdfDlg);
+                if (dlg == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) return;
+                Field<CSelectFileControl>(dlg, "sfcPathPDF").FilePathText = nClicks == 0 ? "" : strPdf;
+                if (nClicks++ == 0) strMessage = WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.Close());
+                else
+                {
+                    timer.Stop();
+                    WhileOpen(() => Field<Button>(dlg, "btnOK").PerformClick(), "MessageBoxForm", box => box.DialogResult = DialogResult.No);
+                }
+            };
+            timer.Start();
+            DialogResult result = m_preview.ShowExportPdfDlg();
+            timer.Stop();
 
             Assert.Equal("出力するファイルのパスを指定してください。", strMessage);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(File.Exists(strPdf));
         }
 
         [Fact]
