@@ -287,6 +287,20 @@ namespace DRAVAVEX.DorriNia
                 EngineStore.Set("CrossGetFocusIdList", new object[] { ids });
                 foreach (uint id in ids) EngineStore.Set("CrossGetFocusStatus", new object[] { id, true }, id);
             }
+            if (strType.Contains("CHART"))
+            {
+                // a chart template: what the client set before drawing (as Example001 does): the chart handler of the
+                // template's table, no row or column limit, white backgrounds, its first sum item selected
+                bool fList = strType.Contains("LIST");
+                SetCurrentChartMngrHandler(fList ? ESumType.ST_LIST : ESumType.ST_CROSS);
+                SetUnlimitedCrossRow(true);
+                SetUnlimitedCrossCol(true);
+                SetUnlimitedList(true);
+                SetBackgroundColor(0xFFFFFFFF, 0xFFF4F4F4);
+                ClearSelectedNumIds();
+                List<int> numCols = fList ? EngineList().NumCols : EngineCross().NumCols;
+                if (numCols.Count > 0) AddSelectedNumId((uint)numCols[0]);
+            }
             return true;
         }
 

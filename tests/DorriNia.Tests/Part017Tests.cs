@@ -36,7 +36,7 @@ namespace DorriNia.Tests
             Directory.CreateDirectory(P("out"));
             File.WriteAllText(P("sales.csv"), "支店,商品,売上,数量\r\n東京,りんご,100,4\r\n東京,みかん,30,3\r\n大阪,りんご,50,2\r\n", Encoding.UTF8);
             // the template list the engine stand-in reads: ID, type, name, row levels, column levels
-            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n4,TEIKEI_BUTTON,売上アラート,0,0,,高売上:売上>=100;大量:数量>=10\r\n", Encoding.UTF8);
+            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n4,TEIKEI_BUTTON,売上アラート,0,0,,高売上:売上>=100;大量:数量>=10\r\n5,TEIKEI_CHART_CROSS,支店別グラフ,1,1\r\n6,TEIKEI_CHART_LIST_TRANS,売上グラフ,1,0\r\n", Encoding.UTF8);
         }
 
         public void Dispose()
@@ -150,6 +150,18 @@ namespace DorriNia.Tests
             string strHtml = File.ReadAllText(P("out/sales.html"), Encoding.GetEncoding(932));
             Assert.Contains("東京", strHtml);
             Assert.Contains("130", strHtml);
+        }
+
+        [Theory]
+        [InlineData(5, CImportHelper.ETeikeiType.TEIKEI_CHART_CROSS)]
+        [InlineData(6, CImportHelper.ETeikeiType.TEIKEI_CHART_LIST_TRANS)]
+        public void Html_ChartTemplate_WritesThePageAndTheChartImage(uint unID, CImportHelper.ETeikeiType eType)
+        {
+            CExportHtmlInfo job = Job(new CExportHtmlInfo(Sys));
+            job.ExportHtmlDetailedInfo.Add(unID, new CExportHtmlDetailedInfo { SystemInfo = Sys, ID = unID, TeikeiType = eType, IsExport = true, PathExport = P("out/chart.html") });
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("HTML", job));
+            Assert.Contains("chart.png", File.ReadAllText(P("out/chart.html"), Encoding.GetEncoding(932)));
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(P("out/chart.png"))) Assert.True(bmp.Width > 0);
         }
 
         [Fact]
