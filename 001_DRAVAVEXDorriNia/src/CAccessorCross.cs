@@ -191,7 +191,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         //---------------------------------------------------
-        // 値 (集計項目ごとに [行, 列])
+        // 値 (集計項目ごとに [行, 列]; 最後の行と列は列ごと・行ごとの合計, 右下は総計)
         public List<double[,]> NumValues
         {
             get
@@ -202,13 +202,17 @@ namespace DRAVAVEX.DorriNia
                     m_numValues = new List<double[,]>();
                     foreach (CNumDataItem item in NumDataItems)
                     {
-                        double[,] values = new double[rows, cols];
+                        double[,] values = new double[rows + 1, cols + 1];
                         for (int r = 0; r < rows; r++)
                         {
                             for (int c = 0; c < cols; c++)
                             {
                                 double v = 0;
                                 values[r, c] = CImportHelper.hsmCrossGetCellValue(item.Id, (uint)r, (uint)c, ref v) ? v : (m_nullToZero ? 0 : double.NaN);
+                                if (double.IsNaN(values[r, c])) continue;
+                                values[r, cols] += values[r, c];
+                                values[rows, c] += values[r, c];
+                                values[rows, cols] += values[r, c];
                             }
                         }
                         m_numValues.Add(values);
@@ -233,7 +237,7 @@ namespace DRAVAVEX.DorriNia
             }
         }
 
-        /// <summary>集計項目ごとの順位 (各列の中で大きい順, 1 から)</summary>
+        /// <summary>集計項目ごとの順位 (各列の中で大きい順, 1 から。合計の行とは比べない)</summary>
         public List<int[,]> RankingsForAll
         {
             get
@@ -246,7 +250,7 @@ namespace DRAVAVEX.DorriNia
                         for (int r = 0; r < rows; r++)
                         {
                             int n = 1;
-                            for (int k = 0; k < rows; k++) if (values[k, c] > values[r, c]) n++;
+                            for (int k = 0; k < rows - 1; k++) if (values[k, c] > values[r, c]) n++;
                             rank[r, c] = n;
                         }
                     return rank;
@@ -276,16 +280,12 @@ namespace DRAVAVEX.DorriNia
             get { return NumValuesColTotal.ConvertAll(t => Array.ConvertAll(t, v => v.ToString("#,0.##"))); }
         }
 
+        /// <summary>the totals of NumValues: its last column (byRow) or last row</summary>
         private static double[] Totals(double[,] values, bool byRow)
         {
-            int n = values.GetLength(byRow ? 0 : 1), m = values.GetLength(byRow ? 1 : 0);
+            int n = values.GetLength(byRow ? 0 : 1) - 1, nLast = values.GetLength(byRow ? 1 : 0) - 1;
             double[] total = new double[n];
-            for (int i = 0; i < n; i++)
-                for (int j = 0; j < m; j++)
-                {
-                    double v = byRow ? values[i, j] : values[j, i];
-                    if (!double.IsNaN(v)) total[i] += v;
-                }
+            for (int i = 0; i < n; i++) total[i] = byRow ? values[i, nLast] : values[nLast, i];
             return total;
         }
 

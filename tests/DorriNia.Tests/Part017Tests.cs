@@ -36,7 +36,7 @@ namespace DorriNia.Tests
             Directory.CreateDirectory(P("out"));
             File.WriteAllText(P("sales.csv"), "支店,商品,売上,数量\r\n東京,りんご,100,4\r\n東京,みかん,30,3\r\n大阪,りんご,50,2\r\n", Encoding.UTF8);
             // the template list the engine stand-in reads: ID, type, name, row levels, column levels
-            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n4,TEIKEI_BUTTON,売上アラート,0,0,,高売上:売上>=100;大量:数量>=10\r\n5,TEIKEI_CHART_CROSS,支店別グラフ,1,1\r\n6,TEIKEI_CHART_LIST_TRANS,売上グラフ,1,0\r\n", Encoding.UTF8);
+            File.WriteAllText(P("sales.thm"), "ID,種類,名称,行,列\r\n1,TEIKEI_CROSS,支店別売上,1,1\r\n2,TEIKEI_LIST_TRANS,売上一覧,0,0\r\n3,TEIKEI_PDF_CROSS,支店別売上(帳票),1,1\r\n4,TEIKEI_BUTTON,売上アラート,0,0,,高売上:売上>=100;大量:数量>=10\r\n5,TEIKEI_CHART_CROSS,支店別グラフ,1,1,GRAPHDISP_TOP\r\n6,TEIKEI_CHART_LIST_TRANS,売上グラフ,1,0\r\n", Encoding.UTF8);
         }
 
         public void Dispose()
@@ -181,6 +181,30 @@ namespace DorriNia.Tests
             job.ExportWebReportDetailedInfo.Add(1, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/part.html"), DisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE });
             Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("WEBREPORT", job));
             Assert.Contains("東京", File.ReadAllText(P("web/Info/Part/1_1.pat"), Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
+        public void WebReport_TableAndChartParts_AreWrittenAndReadBack()
+        {
+            CExportWebReportPageInfo page = new CExportWebReportPageInfo { PageName = "売上", IsLayout = true };
+            page.GroupIdList.Add(1);
+            page.PartsList.Add(new CExportWebReportPartInfo { JobID = 1, TemplateId = 5, PartFileName = "1_5.pat" });
+            CExportWebReportPageSettingInfo pages = new CExportWebReportPageSettingInfo();
+            Assert.True(pages.AddPage(page));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            Assert.True(pages.Save(doc));
+            Directory.CreateDirectory(P("web/Info/Manage"));
+            doc.Save(P("web/Info/Manage/PageSetting.wmt"));
+            CExportWebReportInfo job = Job(new CExportWebReportInfo(Sys));
+            job.ExportWebReportDetailedInfo.Add(5, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = 5, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CHART_CROSS, IsExport = true, PathExport = P("out/part.html"), DisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_BOTTOM });
+            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("WEBREPORT", job));
+
+            CViewInfo view;
+            Assert.True(new CPartFileInfo(P("web/Info/Part/1_5.pat")).GetViewInstance(out view));
+            CViewGraphInfo graph;
+            Assert.True(new CPartFileInfo(P("web/Info/Part/1_5_Chart.pat")).GetViewGraphInstance(out graph));
+            Assert.True(graph.Update());
+            Assert.Equal(new[] { "東京", "大阪" }, graph.RowItemName);
         }
 
         [Fact]
