@@ -19,7 +19,8 @@
 //     row hierarchy, the next nColLevels the column hierarchy, numeric columns the sum items; or the same from
 //     arrays: EngineLoadCrossTable(header, records, nRowLevels, nColLevels). Returns the table; its fields
 //     Title, FontName/FontSize (display format), TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
-//     SumItemsInRows (sum items side by side down the rows) set the layout.
+//     SumItemsInRows (sum items side by side down the rows) set the layout. The cross loader also answers the
+//     data item names (GetDataItemName: the header, ID = column number) and the button classes (the text columns).
 //   CImportHelper.EngineLoadList(csvPath[, nLevels]) / EngineLoadList(header, records[, nLevels]); its fields Title and
 //     FontName/FontSize. The first nLevels columns are the list's hierarchy: then the list shows its summary view
 //     (HSM_MODE_SUMVIEW), the records grouped by the current floor's column among those of the drilled items (ListDrill*).
