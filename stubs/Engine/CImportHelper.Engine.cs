@@ -19,11 +19,14 @@
 //     row hierarchy, the next nColLevels the column hierarchy, numeric columns the sum items; or the same from
 //     arrays: EngineLoadCrossTable(header, records, nRowLevels, nColLevels). Returns the table; its fields
 //     Title, FontName/FontSize (display format), TotalName, RowTotalFirst/ColTotalFirst (totals first: HSM_PATLIST_TOP), ShowRowTotal/ShowColTotal and
-//     SumItemsInRows (sum items side by side down the rows) set the layout.
+//     SumItemsInRows (sum items side by side down the rows) set the layout. The cross loader also answers the
+//     data item names (GetDataItemName: the header, ID = column number) and the button classes (the text columns).
 //   CImportHelper.EngineLoadList(csvPath[, nLevels]) / EngineLoadList(header, records[, nLevels]); its fields Title and
 //     FontName/FontSize. The first nLevels columns are the list's hierarchy: then the list shows its summary view
 //     (HSM_MODE_SUMVIEW), the records grouped by the current floor's column among those of the drilled items (ListDrill*).
 //   CImportHelper.EngineSetSumItemFormat(sumItemId, comma, decimals, minusMark): the display format of a sum item.
+//     Without one, the Excel format (hsmGetSumItem*) is what the loaded data shows: commas, the decimals in use
+//     (up to 2), a hyphen for minus.
 //   Without a loaded table, the cross table is built from the source data file the caller opened
 //   (SetPathSourceDataFile): text columns alternately row and column hierarchy; the list is then that file's records.
 using System;
@@ -218,6 +221,16 @@ namespace DRAVAVEX.DorriNia
             EngineStore.Set("Table.Cross", cross);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_ROW);
             EngineStore.Set("Cross.DrillPath", new List<uint>(), ECrossDir.HSM_COL);
+            // データ項目 (ID = 列番号) の名前は見出し、ボタン項目は数値でない列
+            List<uint> classes = new List<uint>();
+            for (int c = 0; c < cross.Header.Count; c++)
+            {
+                EngineStore.Set("GetDataItemName", new object[] { (uint)c, cross.Header[c] }, (uint)c);
+                if (!cross.NumCols.Contains(c)) classes.Add((uint)c);
+            }
+            EngineStore.Set("GetBtnClassCount", new object[] { (uint)classes.Count });
+            EngineStore.Set("GetAllBtnClassIDList", new object[] { classes.ToArray(), (uint)classes.Count, (uint)classes.Count });
+            EngineSetDataFormats(cross.Rows, cross.NumCols);
             return cross;
         }
 
@@ -237,6 +250,7 @@ namespace DRAVAVEX.DorriNia
             for (int c = 0; c < nLevels; c++) list.HierarchyCols.Add(c);
             EngineStore.Set("Table.List", list);
             EngineStore.Set("List.DrillPath", new List<uint>());
+            EngineSetDataFormats(list.Rows, list.NumCols);
             return list;
         }
 
@@ -257,6 +271,31 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             return EngineStore.TryGet("Table.SumFormat", out v, unSumItemId) ? (T)v[nIndex] : defaultValue;
+        }
+
+        /// <summary>
+        /// 書式を与えられていない集計項目 (数値の列) の書式: データのとおり (桁区切り, 使われている小数点以下の桁 (表示文字列と同じく
+        /// 2 桁まで), マイナスはハイフン)
+        /// </summary>
+        private static void EngineSetDataFormats(List<List<string>> rows, List<int> numCols)
+        {
+            foreach (int c in numCols)
+            {
+                int nDecimals = 0;
+                foreach (List<string> r in rows)
+                {
+                    int nPoint = r[c].IndexOf('.');
+                    if (nPoint >= 0) nDecimals = Math.Max(nDecimals, r[c].TrimEnd('0').Length - nPoint - 1);
+                }
+                EngineStore.Set("Table.DataFormat", new object[] { EDisplayCamma.DISPLAY_CAMMA_DO, (EDecimalPoint)Math.Min(nDecimals, 2), EMinusMarkType.MINUS_MARK_TYPE_NONE }, (uint)c);
+            }
+        }
+
+        /// <summary>集計項目の書式 (与えられた書式, なければデータのとおり)</summary>
+        private static T EngineSumFormatOrData<T>(uint unSumItemId, int nIndex, T defaultValue)
+        {
+            object[] v;
+            return EngineSumFormat(unSumItemId, nIndex, EngineStore.TryGet("Table.DataFormat", out v, unSumItemId) ? (T)v[nIndex] : defaultValue);
         }
 
         /// <summary>保持しているクロス集計表。読み込まれていなければ開いた元データファイルから作る。なければ null</summary>

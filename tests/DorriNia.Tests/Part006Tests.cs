@@ -133,6 +133,20 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void CrossToExcel_WithItemNames_WritesTheRowAndColumnItemNames()
+        {
+            LoadCross();
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.ColumnName = true;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToExcel(P("cross.xlsx")));
+
+            ISheet sheet = FirstSheet(P("cross.xlsx"));
+            Assert.Equal("地域×年", Cell(sheet, 0, 0));
+            Assert.Equal("東日本", Cell(sheet, 1, 0));
+        }
+
+        [Fact]
         public void ListToCsv_QuotesCommasAndQuotes()
         {
             LoadList();
@@ -160,6 +174,21 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void ListToExcel_ShowsTheSignAndDecimalsOfTheData()
+        {
+            CImportHelper.EngineLoadList(new[] { "支店", "金額" }, new[] { new[] { "東京", "-30" }, new[] { "大阪", "1500.25" } });
+            CListOutputMngr mngr = new CListOutputMngr();
+            mngr.ExportExcelKind = SCOutputCommon.EExportExcelKind.DATA_FORMAT;
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToExcel(P("list.xlsx")));
+
+            ISheet sheet = FirstSheet(P("list.xlsx"));
+            DataFormatter shown = new DataFormatter(System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Equal("-30.00", shown.FormatCellValue(sheet.GetRow(1).GetCell(1)));
+            Assert.Equal("1,500.25", shown.FormatCellValue(sheet.GetRow(2).GetCell(1)));
+        }
+
+        [Fact]
         public void LayeredCross_ToTextAndExcel_ExpandsTheRowHierarchy()
         {
             LoadCross();
@@ -173,6 +202,20 @@ namespace DorriNia.Tests
             ISheet sheet = FirstSheet(P("layer.xls"));
             Assert.Equal("仙台", Cell(sheet, 2, 1));
             Assert.True(string.IsNullOrEmpty(Cell(sheet, 2, 0)));   // the spanned parent heading is written once
+        }
+
+        [Theory]
+        [InlineData("layer.xlsx")]
+        [InlineData("layer.xls")]
+        public void LayeredCrossToExcel_PutsEachColumnHeadingOverItsValues(string strName)
+        {
+            LoadCross();
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, new CCrossOutputMngr().LayerOutPutToExcel(P(strName), 2, 1));
+
+            ISheet sheet = FirstSheet(P(strName));
+            Assert.Equal(new[] { "2023年", "2024年", "合計" }, new[] { Cell(sheet, 0, 2), Cell(sheet, 0, 3), Cell(sheet, 0, 4) });
+            Assert.Equal(new[] { "1200", "1500", "2700" }, new[] { Cell(sheet, 1, 2), Cell(sheet, 1, 3), Cell(sheet, 1, 4) });
         }
 
         [Fact]
@@ -243,6 +286,18 @@ namespace DorriNia.Tests
             string[] lines = Lines(P("cross.csv"));
             Assert.StartsWith("合計,", lines[1]);
             Assert.StartsWith("東日本,", lines[2]);
+        }
+
+        [Fact]
+        public void LayeredExcel_WithColumnTotalsFirst_PutsTheTotalHeadingOverTheTotalColumn()
+        {
+            LoadCross().ColTotalFirst = true;
+
+            new CCrossOutputMngr().LayerOutPutToExcel(P("layer.xlsx"), 2, 1);
+
+            ISheet sheet = FirstSheet(P("layer.xlsx"));
+            Assert.Equal(new[] { "合計", "2023年", "2024年" }, new[] { Cell(sheet, 0, 2), Cell(sheet, 0, 3), Cell(sheet, 0, 4) });
+            Assert.Equal(new[] { "2700", "1200", "1500" }, new[] { Cell(sheet, 1, 2), Cell(sheet, 1, 3), Cell(sheet, 1, 4) });
         }
 
         [Fact]
@@ -347,6 +402,56 @@ namespace DorriNia.Tests
                 Assert.True(F<CheckBox>(F<CCrossOptionControl>(options, "CrossOptionControl"), "chkbAddInfo_Title").Checked);
                 Assert.True(F<CheckBox>(options, "chkbDoubleQuotation").Checked);
             }
+        }
+
+        [Theory]
+        [InlineData("CExportCrossTextDlg", "sfcPathText", "cross.csv")]
+        [InlineData("CExportListTextDlg", "sfcPathText", "list.txt")]
+        [InlineData("CExportCrossHtmlDlg", "sfcPathText", "cross.html")]
+        [InlineData("CExportListHtmlDlg", "sfcPathText", "list.html")]
+        [InlineData("CExportCrossExcelDlg", "sfcPathExcel", "cross.xlsx")]
+        [InlineData("CExportListExcelDlg", "sfcPathExcel", "list.xls")]
+        public void ExportDialog_WithNoOutputPath_WarnsAndStaysOpen_ThenWritesTheFile(string strDialog, string strPathField, string strFile)
+        {
+            LoadCross();
+            LoadList();
+            CRegistryParameterInf reg = new CRegistryParameterInf(new string[0]);
+            IActionFrm client = (IActionFrm)new ClientProxy().GetTransparentProxy();
+            SCOutputCommon.EListMode eMode = SCOutputCommon.EListMode.DETAILS;
+            Func<DialogResult> show = strDialog == "CExportCrossTextDlg" ? () => SCOutputDialog.ShowExportCrossTextDialog(reg, client)
+                : strDialog == "CExportListTextDlg" ? () => SCOutputDialog.ShowExportListTextDialog(eMode, reg, client)
+                : strDialog == "CExportCrossHtmlDlg" ? () => SCOutputDialog.ShowExportCrossHtmlDialog(reg, client)
+                : strDialog == "CExportListHtmlDlg" ? () => SCOutputDialog.ShowExportListHtmlDialog(eMode, reg, client)
+                : strDialog == "CExportCrossExcelDlg" ? () => SCOutputDialog.ShowExportCrossExcelDialog(reg, client)
+                : (Func<DialogResult>)(() => SCOutputDialog.ShowExportListExcelDialog(eMode, reg, client));
+            string strWarning = null;
+            bool fOpenAfterWarning = false;
+            int nStep = 0;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strDialog);
+                if (dlg == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) return;
+                CSelectFileControl path = F<CSelectFileControl>(dlg, strPathField);
+                if (nStep++ == 0)
+                {
+                    path.FilePathText = "";
+                    strWarning = ClickForMessage(F<Button>(dlg, "btnOK"));
+                    return;
+                }
+                timer.Stop();
+                fOpenAfterWarning = true;
+                path.FilePathText = P(strFile);
+                ClickForMessage(F<Button>(dlg, "btnOK"));
+            };
+            timer.Start();
+            DialogResult result = show();
+            timer.Stop();
+
+            Assert.Equal("出力するファイルのパスを指定してください。", strWarning);
+            Assert.True(fOpenAfterWarning);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(new FileInfo(P(strFile)).Length > 0);
         }
 
         [Fact]
