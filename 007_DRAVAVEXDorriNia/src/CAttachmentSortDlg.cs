@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -19,6 +20,102 @@ namespace DRAVAVEX.DorriNia
 			this.InitControl();
 			this.InitListView();
 			return;
+		}
+
+		/// <summary>
+		/// 付加情報の並び (対象アイテム) と各アイテムの表示位置
+		/// </summary>
+		private List<string> m_ItemList = new List<string>();
+		private List<int> m_PositionList = new List<int>();
+
+		/// <summary>
+		/// 並び替えた対象アイテムの並び (OK 後に開いた側が読む)
+		/// </summary>
+		public List<string> ItemList
+		{
+			get { return m_ItemList; }
+		}
+
+		/// <summary>
+		/// 付加情報の並びを受け取って開く。表示位置が nPosition のアイテムから表示する
+		/// </summary>
+		public CAttachmentSortDlg(List<string> itemList, List<int> positionList, int nPosition) : this()
+		{
+			m_ItemList = new List<string>(itemList);
+			m_PositionList = new List<int>(positionList);
+			this.cbDisplayPosition.SelectedIndexChanged += delegate { SetListViewItems(); };
+			this.btnMoveForward.Click += delegate { MoveSelectedItem(-1); };
+			this.btnMoveNext.Click += delegate { MoveSelectedItem(1); };
+			this.cbDisplayPosition.SelectedIndex = nPosition;
+			SetListViewItems();
+		}
+
+		/// <summary>
+		/// 選択中の表示位置のアイテムを並び順に表示する
+		/// </summary>
+		private void SetListViewItems()
+		{
+			this.lvAttachmentItemList.Items.Clear();
+			for (int nIdx = 0; nIdx < m_ItemList.Count; nIdx++)
+			{
+				if (m_PositionList[nIdx] == this.cbDisplayPosition.SelectedIndex)
+				{
+					this.lvAttachmentItemList.Items.Add(m_ItemList[nIdx]);
+				}
+			}
+		}
+
+		/// <summary>
+		/// 選択中のアイテムを、同じ表示位置の前 (nStep = -1) または後 (nStep = 1) のアイテムと入れ替える
+		/// </summary>
+		private void MoveSelectedItem(int nStep)
+		{
+			if (this.lvAttachmentItemList.SelectedItems.Count == 0) return;
+			int nSelected = this.lvAttachmentItemList.SelectedIndices[0];
+			int nTarget = nSelected + nStep;
+			if (nTarget < 0 || nTarget >= this.lvAttachmentItemList.Items.Count) return;
+
+			int nFrom = m_ItemList.IndexOf(this.lvAttachmentItemList.Items[nSelected].Text);
+			int nTo = m_ItemList.IndexOf(this.lvAttachmentItemList.Items[nTarget].Text);
+			m_ItemList[nFrom] = this.lvAttachmentItemList.Items[nTarget].Text;
+			m_ItemList[nTo] = this.lvAttachmentItemList.Items[nSelected].Text;
+
+			SetListViewItems();
+			this.lvAttachmentItemList.Items[nTarget].Selected = true;
+			this.lvAttachmentItemList.Focus();
+		}
+
+		/// <summary>
+		/// 付加情報の一覧 (列 0 対象アイテム、列 1 表示位置) の並び替えダイアログを開き、OK なら一覧の行を並び替える
+		/// </summary>
+		public static DialogResult ShowSortDialog(DataGridView dgvExtraInfomation)
+		{
+			List<string> itemList = new List<string>();
+			List<int> positionList = new List<int>();
+			List<object[]> valueList = new List<object[]>();
+			foreach (DataGridViewRow row in dgvExtraInfomation.Rows)
+			{
+				itemList.Add((string)row.Cells[0].Value);
+				positionList.Add((int)row.Cells[1].Value);
+				object[] values = new object[row.Cells.Count];
+				for (int nCol = 0; nCol < values.Length; nCol++) values[nCol] = row.Cells[nCol].Value;
+				valueList.Add(values);
+			}
+			int nPosition = (dgvExtraInfomation.CurrentCell != null) ? positionList[dgvExtraInfomation.CurrentCell.RowIndex] : positionList[0];
+
+			using (CAttachmentSortDlg dlg = new CAttachmentSortDlg(itemList, positionList, nPosition))
+			{
+				DialogResult dialogResult = dlg.ShowDialog();
+				if (dialogResult == DialogResult.OK)
+				{
+					for (int nRow = 0; nRow < dlg.ItemList.Count; nRow++)
+					{
+						object[] values = valueList[itemList.IndexOf(dlg.ItemList[nRow])];
+						for (int nCol = 0; nCol < values.Length; nCol++) dgvExtraInfomation.Rows[nRow].Cells[nCol].Value = values[nCol];
+					}
+				}
+				return dialogResult;
+			}
 		}
 
 		/// <summary>

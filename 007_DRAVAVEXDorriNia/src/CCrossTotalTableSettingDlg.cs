@@ -98,12 +98,19 @@ namespace DRAVAVEX.DorriNia
         private Label label16;
         #endregion
 
-        public CCrossTotalTableSettingDlg()
+        /// <summary>
+        /// 印刷設定情報 (プレビューのもの。OK で書き戻す)
+        /// </summary>
+        private CPrintSettingInfo m_PrintSettingInfo;
+
+        public CCrossTotalTableSettingDlg(CPrintSettingInfo cPrintSettingInfo)
         {
             InitializeComponent();
             // This must run after InitializeComponent because it overrides designer settings: the
             // grid's row height, header wrap mode and all of its columns.
             InitControl();
+            m_PrintSettingInfo = cPrintSettingInfo;
+            SetSettingData();
         }
 
         /// <summary>
@@ -113,6 +120,33 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // 行名称固定・列名称固定 (「する」が 0)
+            m_PrintSettingInfo.IsFixRowItemName = (this.cOptionPanel1.Value == 0);
+            m_PrintSettingInfo.IsFixColItemName = (this.cOptionPanel2.Value == 0);
+            // グラフ出力 (0 しない, 1 する, 2 グラフのみ は EPrintChartType の値)
+            m_PrintSettingInfo.PrintChartType_Crosss = (CImportHelper.EPrintChartType)this.opnlExportChartDetails.Value;
+            // 合計行・合計列の色付け
+            m_PrintSettingInfo.IsColoringTotalRow = this.cCrossCalcDisplaySettingControl1.IsColoringTotalRow;
+            m_PrintSettingInfo.IsColoringTotalCol = this.cCrossCalcDisplaySettingControl1.IsColoringTotalCol;
+        }
+
+        /// <summary>
+        /// 印刷設定情報をコントロールに設定する
+        /// </summary>
+        private void SetSettingData()
+        {
+            this.cOptionPanel1.Value = m_PrintSettingInfo.IsFixRowItemName ? 0 : 1;
+            this.cOptionPanel2.Value = m_PrintSettingInfo.IsFixColItemName ? 0 : 1;
+            this.opnlExportChartDetails.Value = (int)m_PrintSettingInfo.PrintChartType_Crosss;
+            //グラフ出力不可の場合はグラフ非表示のみ選択できるようにする
+            if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_CROSS) == false)
+            {
+                this.opnlExportChartDetails.Value = 0;
+                this.opExportChartDetails2.Enabled = false;
+                this.opExportChartDetails3.Enabled = false;
+            }
+            this.cCrossCalcDisplaySettingControl1.IsColoringTotalRow = m_PrintSettingInfo.IsColoringTotalRow;
+            this.cCrossCalcDisplaySettingControl1.IsColoringTotalCol = m_PrintSettingInfo.IsColoringTotalCol;
         }
 
         /// <summary>
@@ -188,10 +222,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void btnSort_Click(object sender, System.EventArgs e)
         {
-            using (CAttachmentSortDlg dlg = new CAttachmentSortDlg())
-            {
-                dlg.ShowDialog();
-            }
+            CAttachmentSortDlg.ShowSortDialog(dgvExtraInfomation);
         }
 
         #region Windows フォーム デザイナで生成されたコード

@@ -10,18 +10,47 @@ namespace DRAVAVEX.DorriNia
     {
         private const int DATAGRID_ROWS_HEIGHT = 20;
 
-        public CHierarkyCrossTotalTableSettingDlg()
+        // 印刷設定情報 (プレビューのもの。OK で書き戻す)
+        private CPrintSettingInfo m_PrintSettingInfo;
+
+        public CHierarkyCrossTotalTableSettingDlg(CPrintSettingInfo cPrintSettingInfo)
         {
             InitializeComponent();
 
             // This runs after InitializeComponent because it uses the designer-created grid and
             // combo box.
             InitControl();
+            m_PrintSettingInfo = cPrintSettingInfo;
+            SetSettingData();
         }
         
         private void btnOK_Click(object sender, EventArgs e)
         {
-        
+            // 行名称固定・列名称固定 (「する」が 0)
+            m_PrintSettingInfo.IsFixRowItemName = (this.cOptionPanel1.Value == 0);
+            m_PrintSettingInfo.IsFixColItemName = (this.cOptionPanel2.Value == 0);
+            // グラフ出力 (0 しない, 1 する, 2 グラフのみ は EPrintChartType の値)
+            m_PrintSettingInfo.PrintChartType_Crosss = (CImportHelper.EPrintChartType)this.opnlExportChartDetails.Value;
+            // 合計行・合計列の色付け
+            m_PrintSettingInfo.IsColoringTotalRow = this.cCrossCalcDisplaySettingControl1.IsColoringTotalRow;
+            m_PrintSettingInfo.IsColoringTotalCol = this.cCrossCalcDisplaySettingControl1.IsColoringTotalCol;
+        }
+
+        // 印刷設定情報をコントロールに設定する
+        private void SetSettingData()
+        {
+            this.cOptionPanel1.Value = m_PrintSettingInfo.IsFixRowItemName ? 0 : 1;
+            this.cOptionPanel2.Value = m_PrintSettingInfo.IsFixColItemName ? 0 : 1;
+            this.opnlExportChartDetails.Value = (int)m_PrintSettingInfo.PrintChartType_Crosss;
+            //グラフ出力不可の場合はグラフ非表示のみ選択できるようにする
+            if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_CROSS) == false)
+            {
+                this.opnlExportChartDetails.Value = 0;
+                this.opExportChartDetails2.Enabled = false;
+                this.opExportChartDetails3.Enabled = false;
+            }
+            this.cCrossCalcDisplaySettingControl1.IsColoringTotalRow = m_PrintSettingInfo.IsColoringTotalRow;
+            this.cCrossCalcDisplaySettingControl1.IsColoringTotalCol = m_PrintSettingInfo.IsColoringTotalCol;
         }
         private void dgvExtraInfomation_CurrentCellDirtyStateChanged(object sender, System.EventArgs e)
         {
@@ -72,10 +101,7 @@ namespace DRAVAVEX.DorriNia
 
         private void btnSort_Click(object sender, EventArgs e)
         {
-            using (CAttachmentSortDlg dlg = new CAttachmentSortDlg())
-            {
-                dlg.ShowDialog();
-            }
+            CAttachmentSortDlg.ShowSortDialog(dgvExtraInfomation);
         }
 
         // リソースなどを使用するすべてのクリーンアップ関数

@@ -10,16 +10,79 @@ namespace DRAVAVEX.DorriNia
 	    /// </summary>
 	    private const int DATAGRID_ROWS_HEIGHT = 20;
 
-	    public CListTotalTableSettingDlg()
+	    /// <summary>
+	    /// 印刷設定情報 (プレビューのもの。OK で書き戻す)
+	    /// </summary>
+	    private CPrintSettingInfo m_PrintSettingInfo;
+
+	    public CListTotalTableSettingDlg(CPrintSettingInfo cPrintSettingInfo)
 	    {
 		    InitializeComponent();
 
 		    // Must follow InitializeComponent, which creates the controls configured here.
 		    InitControl();
+		    m_PrintSettingInfo = cPrintSettingInfo;
+		    SetSettingData();
+	    }
+
+	    /// <summary>
+	    ///		明細モード (リスト表) なら「集計（明細モード）」タブ、それ以外は「集計（集計モード）」タブの設定を使う
+	    /// </summary>
+	    private bool IsDetailsMode()
+	    {
+		    return CImportHelper.EViewMode.HSM_MODE_DATAVIEW == CImportHelper.hsmGetViewMode(CImportHelper.ESumTable.SUMTABLE_LIST);
 	    }
 
 	    private void btnOK_Click(object sender, EventArgs e)
 	    {
+		    //--グラフ出力 (0 しない, 1 する, 2 グラフのみ は EPrintChartType の値)
+		    m_PrintSettingInfo.PrintChartType_List = (CImportHelper.EPrintChartType)(IsDetailsMode() ? this.opnlExportChartDetails.Value : this.opnlExportChartTotal.Value);
+		    //--階層表示 (列項目の重複データを省略する)
+		    m_PrintSettingInfo.OmitRepeatedDataListKind = (IsDetailsMode() ? this.chkboxHierarchyDetails.Checked : this.chkboxHierarchyTotal.Checked)
+			    ? CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_DO : CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_NONE;
+		    //--グループ項目をグループヘッダーとする
+		    m_PrintSettingInfo.FeedPageGroupKind = this.chkboxGroupColumnHeader.Checked
+			    ? CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO : CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_NONE;
+		    // As in the page settings, the ID is written only when the feature is on.
+		    if (this.chkboxGroupColumnHeader.Checked)
+		    {
+			    m_PrintSettingInfo.FeedPageGroupKindID = SCPrintCommon.GetFeedPageColumnItemsID(this.cbGroupColumnHeader);
+		    }
+		    //--グループ単位で改ページ
+		    m_PrintSettingInfo.FeedPageColumnKind = this.chkboxGroupFeedPageTotal.Checked
+			    ? CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO : CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_NONE;
+		    if (this.chkboxGroupFeedPageTotal.Checked)
+		    {
+			    m_PrintSettingInfo.FeedPageColumnKindID = SCPrintCommon.GetFeedPageColumnItemsID(this.cbGroupFeedPageTotal);
+		    }
+	    }
+
+	    /// <summary>
+	    ///		印刷設定情報をコントロールに設定する
+	    /// </summary>
+	    private void SetSettingData()
+	    {
+		    this.opnlExportChartDetails.Value = (int)m_PrintSettingInfo.PrintChartType_List;
+		    this.opnlExportChartTotal.Value = (int)m_PrintSettingInfo.PrintChartType_List;
+		    //グラフ出力不可の場合はグラフ非表示のみ選択できるようにする
+		    if (CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_LIST) == false)
+		    {
+			    this.opnlExportChartDetails.Value = 0;
+			    this.opnlExportChartTotal.Value = 0;
+			    this.opExportChartDetails2.Enabled = this.opExportChartDetails3.Enabled = false;
+			    this.opExportChartTotal2.Enabled = this.opExportChartTotal3.Enabled = false;
+		    }
+		    this.chkboxHierarchyDetails.Checked = this.chkboxHierarchyTotal.Checked =
+			    (m_PrintSettingInfo.OmitRepeatedDataListKind == CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_DO);
+
+		    // The combo boxes list the feed-page items as the page settings do.
+		    this.cbGroupColumnHeader.DropDownStyle = this.cbGroupFeedPageTotal.DropDownStyle = ComboBoxStyle.DropDownList;
+		    SCPrintCommon.SetFeedPageColumnItems(m_PrintSettingInfo, this.cbGroupColumnHeader);
+		    SCPrintCommon.SetFeedPageColumnItems(m_PrintSettingInfo, this.cbGroupFeedPageTotal);
+		    this.chkboxGroupColumnHeader.Checked = (m_PrintSettingInfo.FeedPageGroupKind == CImportHelper.EFeedPageGroupKind.FEED_PAGE_GROUP_KIND_DO);
+		    this.cbGroupColumnHeader.SelectedIndex = SCPrintCommon.GetSelectedIndexFromFeedPageColumnItemsComboBox(m_PrintSettingInfo.FeedPageGroupKindID, this.cbGroupColumnHeader);
+		    this.chkboxGroupFeedPageTotal.Checked = (m_PrintSettingInfo.FeedPageColumnKind == CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_DO);
+		    this.cbGroupFeedPageTotal.SelectedIndex = SCPrintCommon.GetSelectedIndexFromFeedPageColumnItemsComboBox(m_PrintSettingInfo.FeedPageColumnKindID, this.cbGroupFeedPageTotal);
 	    }
 
 	    /// <summary>
@@ -88,10 +151,7 @@ namespace DRAVAVEX.DorriNia
 	    /// </summary>
 	    private void btnSort_Click(object sender, EventArgs e)
 	    {
-		    using (var dlg = new CAttachmentSortDlg())
-		    {
-				dlg.ShowDialog();
-		    }
+		    CAttachmentSortDlg.ShowSortDialog(dgvExtraInfomation);
 	    }
 
     }

@@ -2352,9 +2352,16 @@ namespace DRAVAVEX.DorriNia
 		{
 			DialogResult diaResult = DialogResult.No;
 
-			using (CListTotalTableSettingDlg dlgPrintOption = new CListTotalTableSettingDlg())
+			using (CListTotalTableSettingDlg dlgPrintOption = new CListTotalTableSettingDlg(this.m_PrintSettingInfo))
 			{
 				diaResult = dlgPrintOption.ShowDialog();
+				// 印刷のプレビュー再描画処理
+				if (diaResult == DialogResult.OK)
+				{
+					SetSettingData();
+					SaveTemplate();
+					InvalidatePreview();
+				}
 			}
 			return diaResult;
 		}
@@ -2367,9 +2374,16 @@ namespace DRAVAVEX.DorriNia
 		{
 			DialogResult diaResult = DialogResult.No;
 
-			using (CCrossTotalTableSettingDlg dlgCrossTableOption = new CCrossTotalTableSettingDlg())
+			using (CCrossTotalTableSettingDlg dlgCrossTableOption = new CCrossTotalTableSettingDlg(this.m_PrintSettingInfo))
 			{
 				diaResult = dlgCrossTableOption.ShowDialog();
+				// 印刷のプレビュー再描画処理
+				if (diaResult == DialogResult.OK)
+				{
+					SetSettingData();
+					SaveTemplate();
+					InvalidatePreview();
+				}
 			}
 			return diaResult;
 		}
@@ -2381,9 +2395,16 @@ namespace DRAVAVEX.DorriNia
         {
             DialogResult diaResult = DialogResult.No;
 
-            using (CHierarkyCrossTotalTableSettingDlg dlgHierarkyCrossTableOption = new CHierarkyCrossTotalTableSettingDlg())
+            using (CHierarkyCrossTotalTableSettingDlg dlgHierarkyCrossTableOption = new CHierarkyCrossTotalTableSettingDlg(this.m_PrintSettingInfo))
             {
                 diaResult = dlgHierarkyCrossTableOption.ShowDialog();
+                // 印刷のプレビュー再描画処理
+                if (diaResult == DialogResult.OK)
+                {
+                    SetSettingData();
+                    SaveTemplate();
+                    InvalidatePreview();
+                }
             }
             return diaResult;
         }
