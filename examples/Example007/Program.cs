@@ -103,6 +103,14 @@ namespace Example007
             set.Invoke(null, new object[] { "CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } }, new object[0] });
             set.Invoke(null, new object[] { "CrossGetFocusStatus", new object[] { 1u, true }, new object[] { 1u } });
             set.Invoke(null, new object[] { "CrossGetFocusStatus", new object[] { 2u, true }, new object[] { 2u } });
+            // the colours by total the table gives its value cells, asked for when the print options colour totals
+            // (here: by row total the first branch's cells, by column total the first item's cells, both for both)
+            int nColor = System.Drawing.Color.LightSkyBlue.ToArgb();
+            foreach (CImportHelper.ECrossDir eDir in new[] { CImportHelper.ECrossDir.HSM_ROW, CImportHelper.ECrossDir.HSM_COL, CImportHelper.ECrossDir.HSM_ROWCOL })
+                for (uint r = 0; r < nRows; r++)
+                    for (uint c = 0; c < astrCol.Length; c++)
+                        if ((eDir != CImportHelper.ECrossDir.HSM_COL && r == 0) || (eDir != CImportHelper.ECrossDir.HSM_ROW && c == 0))
+                            set.Invoke(null, new object[] { "hsmCrossGetBackColorOfTotalValue", new object[] { eDir, r, c, nColor }, new object[] { eDir, r, c } });
         }
     }
 }
