@@ -122,8 +122,8 @@ namespace DorriNia.Tests
             Assert.NotNull(ppc.Document);
         }
 
-        [Fact]
-        public void ListPreview_LaysTheRowsOutOverPages()
+        /// <summary>The preview of a list of 60 rows, loaded into the engine stand-in, shown in form.</summary>
+        private static CPrintForm ListPreview(Form form)
         {
             Engine("Clear");
             string[][] rows = Enumerable.Range(0, 60).Select(r => new[] { "東京", "りんご", "1", "2", "3", "4", "5" }).ToArray();
@@ -133,12 +133,19 @@ namespace DorriNia.Tests
             list.LoadTemplate();
             list.SetPrinterInfo();
             list.SetSettingData();
+            form.Controls.Add(list);
+            form.Show();   // the preview lays the table out when it becomes visible
+            list.InvalidatePreview();
+            Application.DoEvents();
+            return list;
+        }
+
+        [Fact]
+        public void ListPreview_LaysTheRowsOutOverPages()
+        {
             using (Form form = new Form { Size = m_form.Size })
             {
-                form.Controls.Add(list);
-                form.Show();   // the preview lays the table out when it becomes visible
-                list.InvalidatePreview();
-                Application.DoEvents();
+                CPrintForm list = ListPreview(form);
 
                 // 60 rows of 18 px take two pages down, 7 columns two across
                 Assert.Equal("/ 4 (2×2)", Field<Label>(list, "labelPageMax").Text);
@@ -224,22 +231,98 @@ namespace DorriNia.Tests
             Assert.Equal("<ページ番号>", info.HeaderInfo[0].Center.HeaderList[0]);
         }
 
-        [Theory]
-        [InlineData("ShowListTotalTableSettingDlg", "CListTotalTableSettingDlg")]
-        [InlineData("ShowCrossTotalTableSettingDlg", "CCrossTotalTableSettingDlg")]
-        [InlineData("ShowHierarkyCrossTotalTableSettingDlg", "CHierarkyCrossTotalTableSettingDlg")]
-        public void PrintOptions_OpenTheAttachmentSort(string strShow, string strDialog)
+        [Fact]
+        public void CrossOptions_FixTheRowNamesAndColourTheTotalsInTheEngineAndThePages()
         {
-            string strSort = null;
-            WhileOpen(() => typeof(CPrintForm).GetMethod(strShow).Invoke(m_preview, null), strDialog, dlg =>
+            DialogResult result = DialogResult.None;
+            WhileOpen(() => result = m_preview.ShowCrossTotalTableSettingDlg(), "CCrossTotalTableSettingDlg", dlg =>
+            {
+                Assert.Equal(1, Field<COptionPanel>(dlg, "cOptionPanel1").Value);   // starts from the preview's: not fixed
+                Field<COptionPanel>(dlg, "cOptionPanel1").Value = 0;               // 行名称固定: する
+                Field<CCrossCalcDisplaySettingControl>(dlg, "cCrossCalcDisplaySettingControl1").IsColoringTotalRow = true;
+                Field<Button>(dlg, "btnOK").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(CImportHelper.hpmGetIsFixRowItemName());
+            Assert.True(CImportHelper.hpmGetIsColoringTotalRow());
+            Assert.False(CImportHelper.hpmGetIsColoringTotalCol());
+            Assert.True(Field<CPrintSettingInfo>(Field<CDrawCrossMngr>(m_preview, "m_cDrawCrossMngr"), "m_cPrintSettingInfo").IsFixRowItemName);
+        }
+
+        [Fact]
+        public void CrossOptions_CancelLeavesTheSettings()
+        {
+            DialogResult result = DialogResult.None;
+            WhileOpen(() => result = m_preview.ShowCrossTotalTableSettingDlg(), "CCrossTotalTableSettingDlg", dlg =>
+            {
+                Field<COptionPanel>(dlg, "cOptionPanel1").Value = 0;
+                Field<Button>(dlg, "btnCancel").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.False(CImportHelper.hpmGetIsFixRowItemName());
+            Assert.False(Field<CPrintSettingInfo>(m_preview, "m_PrintSettingInfo").IsFixRowItemName);
+        }
+
+        [Fact]
+        public void HierarchicalCrossOptions_FixTheColumnNames()
+        {
+            DialogResult result = DialogResult.None;
+            WhileOpen(() => result = m_preview.ShowHierarkyCrossTotalTableSettingDlg(), "CHierarkyCrossTotalTableSettingDlg", dlg =>
+            {
+                Field<COptionPanel>(dlg, "cOptionPanel2").Value = 0;               // 列名称固定: する
+                Field<Button>(dlg, "btnOK").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(CImportHelper.hpmGetIsFixColItemName());
+            Assert.False(CImportHelper.hpmGetIsFixRowItemName());
+        }
+
+        [Fact]
+        public void ListOptions_HierarchyOmitsTheRepeatedData()
+        {
+            using (Form form = new Form { Size = m_form.Size })
+            {
+                CPrintForm list = ListPreview(form);
+                DialogResult result = DialogResult.None;
+                WhileOpen(() => result = list.ShowListTotalTableSettingDlg(), "CListTotalTableSettingDlg", dlg =>
+                {
+                    Field<CheckBox>(dlg, "chkboxHierarchyTotal").Checked = true;   // 階層表示 (集計モード)
+                    Field<Button>(dlg, "btnOK").PerformClick();
+                });
+
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(CImportHelper.EOmitRepeatedDataListKind.OMIT_REPEATED_DATA_LIST_KIND_DO, CImportHelper.hpmGetOmitRepeatedDataListKind());
+            }
+        }
+
+        [Fact]
+        public void AttachmentSort_MovesAnItemUpAndHandsTheOrderBack()
+        {
+            string[] order = null;
+            WhileOpen(() => m_preview.ShowCrossTotalTableSettingDlg(), "CCrossTotalTableSettingDlg", dlg =>
             {
                 // the button sits on a tab page not shown, so its click handler is called as the click would
                 MethodInfo click = dlg.GetType().GetMethod("btnSort_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                strSort = WhileOpen(() => click.Invoke(dlg, new object[] { dlg, EventArgs.Empty }), "CAttachmentSortDlg", sort => sort.Close());
+                WhileOpen(() => click.Invoke(dlg, new object[] { dlg, EventArgs.Empty }), "CAttachmentSortDlg", sort =>
+                {
+                    Field<ListView>(sort, "lvAttachmentItemList").Items[3].Selected = true;   // 強調表示
+                    Field<Button>(sort, "btnMoveForward").PerformClick();
+                    Field<Button>(sort, "btnMoveForward").PerformClick();
+                    Field<Button>(sort, "btnOK").PerformClick();
+                });
+                // reopened, the sort dialog lists the new order
+                WhileOpen(() => click.Invoke(dlg, new object[] { dlg, EventArgs.Empty }), "CAttachmentSortDlg", sort =>
+                {
+                    order = Field<ListView>(sort, "lvAttachmentItemList").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    sort.Close();
+                });
                 dlg.Close();
             });
 
-            Assert.Equal("並び替え", strSort);
+            Assert.Equal(new[] { "対象データ", "強調表示", "単位", "数値条件", "集計表コメント", "任意指定" }, order);
         }
 
         [Fact]
