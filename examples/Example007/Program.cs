@@ -74,7 +74,7 @@ namespace Example007
     /// </summary>
     public static class SampleTables
     {
-        /// <summary>A list: branch, item, then five amount columns; nRows rows.</summary>
+        /// <summary>A list: branch, item, then five amount columns; nRows rows, in branch order.</summary>
         public static void LoadList(int nRows)
         {
             string[] astrBranch = { "東京", "大阪", "名古屋", "福岡" }, astrItem = { "りんご", "みかん", "ぶどう" };
@@ -83,7 +83,7 @@ namespace Example007
             for (int r = 0; r < nRows; r++)
             {
                 rows[r] = new string[header.Length];
-                for (int c = 0; c < header.Length; c++) rows[r][c] = c == 0 ? astrBranch[r % 4] : c == 1 ? astrItem[r % 3] : ((r + 1) * 100 + c).ToString();
+                for (int c = 0; c < header.Length; c++) rows[r][c] = c == 0 ? astrBranch[r * 4 / nRows] : c == 1 ? astrItem[r % 3] : ((r + 1) * 100 + c).ToString();
             }
             CImportHelper.EngineLoadList(header, rows);
         }

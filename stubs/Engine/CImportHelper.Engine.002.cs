@@ -1368,6 +1368,8 @@ namespace DRAVAVEX.DorriNia
         {
             object[] v;
             bool f = EngineStore.TryGet("ListIsSameDataOverheadCell", out v, unRowNo, unColNo);
+            // not given: whether the loaded list's cell holds the same data as the cell above it
+            if (!f && EngineList() != null) return unRowNo > 0 && ListCell(unRowNo, unColNo) != null && ListCell(unRowNo, unColNo) == ListCell(unRowNo - 1, unColNo);
             if (!f) return false;
             return true;
         }
