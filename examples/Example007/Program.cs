@@ -74,7 +74,7 @@ namespace Example007
     /// </summary>
     public static class SampleTables
     {
-        /// <summary>A list: branch, item, then five amount columns; nRows rows.</summary>
+        /// <summary>A list: branch, item, then five amount columns; nRows rows, in branch order.</summary>
         public static void LoadList(int nRows)
         {
             string[] astrBranch = { "東京", "大阪", "名古屋", "福岡" }, astrItem = { "りんご", "みかん", "ぶどう" };
@@ -83,7 +83,7 @@ namespace Example007
             for (int r = 0; r < nRows; r++)
             {
                 rows[r] = new string[header.Length];
-                for (int c = 0; c < header.Length; c++) rows[r][c] = c == 0 ? astrBranch[r % 4] : c == 1 ? astrItem[r % 3] : ((r + 1) * 100 + c).ToString();
+                for (int c = 0; c < header.Length; c++) rows[r][c] = c == 0 ? astrBranch[r * 4 / nRows] : c == 1 ? astrItem[r % 3] : ((r + 1) * 100 + c).ToString();
             }
             CImportHelper.EngineLoadList(header, rows);
         }
@@ -103,6 +103,14 @@ namespace Example007
             set.Invoke(null, new object[] { "CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } }, new object[0] });
             set.Invoke(null, new object[] { "CrossGetFocusStatus", new object[] { 1u, true }, new object[] { 1u } });
             set.Invoke(null, new object[] { "CrossGetFocusStatus", new object[] { 2u, true }, new object[] { 2u } });
+            // the colours by total the table gives its value cells, asked for when the print options colour totals
+            // (here: by row total the first branch's cells, by column total the first item's cells, both for both)
+            int nColor = System.Drawing.Color.LightSkyBlue.ToArgb();
+            foreach (CImportHelper.ECrossDir eDir in new[] { CImportHelper.ECrossDir.HSM_ROW, CImportHelper.ECrossDir.HSM_COL, CImportHelper.ECrossDir.HSM_ROWCOL })
+                for (uint r = 0; r < nRows; r++)
+                    for (uint c = 0; c < astrCol.Length; c++)
+                        if ((eDir != CImportHelper.ECrossDir.HSM_COL && r == 0) || (eDir != CImportHelper.ECrossDir.HSM_ROW && c == 0))
+                            set.Invoke(null, new object[] { "hsmCrossGetBackColorOfTotalValue", new object[] { eDir, r, c, nColor }, new object[] { eDir, r, c } });
         }
     }
 }
