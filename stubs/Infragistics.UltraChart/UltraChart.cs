@@ -564,7 +564,7 @@ namespace Infragistics.Win.UltraWinChart
                 List<Tuple<Rectangle, int>> pies = new List<Tuple<Rectangle, int>>();
                 foreach (ChartLayerAppearance layer in m_drawLayers)
                     if (layer.ChartArea != null && layer.Series.Count > 0 && data.Series.IndexOf(layer.Series[0]) >= 0)
-                        pies.Add(Tuple.Create(Rectangle.Intersect(layer.ChartArea.Bounds, plot), data.Series.IndexOf(layer.Series[0])));
+                        pies.Add(Tuple.Create(Rectangle.Intersect(layer.ChartArea.Bounds, new Rectangle(0, 0, Width, Height)), data.Series.IndexOf(layer.Series[0])));
                 if (pies.Count < 2 || pies.Any(pie => pie.Item1.Width < 2 || pie.Item1.Height < 2)) pies = new List<Tuple<Rectangle, int>> { Tuple.Create(plot, 0) };
                 foreach (Tuple<Rectangle, int> pie in pies)
                 {

@@ -216,10 +216,36 @@ namespace DorriNia.Tests
                 Assert.Equal(v.Item3, cell(v.Item1, v.Item2) ?? cell(v.Item2, v.Item1));
         }
 
-        private static Infragistics.Win.UltraWinChart.UltraChart DrawnChart(CChartMngrNoWindow mngr)
+        /// <summary>A pie of two series draws one pie per series, each in its own area, for the cross and the list.</summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void PieOfTwoSeriesDrawsTwoPies(bool fCross)
+        {
+            CImportHelper.SetChartType(CImportHelper.EChartType.NI_CHTTYPE_2D_PIE);
+            if (!fCross)
+            {
+                CImportHelper.EngineLoadList(Path.Combine(m_strWork, "sales.csv"), 3);
+                CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+                CImportHelper.SetUnlimitedList(true);
+            }
+            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(fCross);
+            if (fCross) { mngr.GetCrossChartSpec(); mngr.SetCrossChartSize(400, 300); mngr.DrawCrossChart(); }
+            else { mngr.GetListChartSpec(); mngr.SetListChartSize(400, 300); mngr.DrawListChart(); }
+            Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr, fCross);
+            System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Wedge> wedges = new System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Wedge>();
+            chart.ChartDrawItem += (s, e) => { if (e.Primitive is Infragistics.UltraChart.Core.Primitives.Wedge w) wedges.Add(w); };
+            chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+
+            // two pies (the cross: one per product, of the two regions' shares; the list: one per region)
+            Assert.Equal(2, System.Linq.Enumerable.Count(System.Linq.Enumerable.Distinct(wedges.ConvertAll(w => w.Column))));
+            Assert.Equal(fCross ? 4 : 2, wedges.Count);
+        }
+
+        private static Infragistics.Win.UltraWinChart.UltraChart DrawnChart(CChartMngrNoWindow mngr, bool fCross = true)
         {
             return (Infragistics.Win.UltraWinChart.UltraChart)typeof(CChartMngrNoWindow)
-                .GetField("m_ultraChartCross", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(mngr);
+                .GetField(fCross ? "m_ultraChartCross" : "m_ultraChartList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(mngr);
         }
 
         [Fact]
