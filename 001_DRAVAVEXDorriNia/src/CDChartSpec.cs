@@ -21,7 +21,15 @@ namespace DRAVAVEX.DorriNia
 		private readonly CWSpecItemAxis m_itemAxis = new CWSpecItemAxis();
 		private readonly CWSpecNumAxis m_numAxis = new CWSpecNumAxis();
 		private readonly CWSpecBackColor m_backColor = new CWSpecBackColor();
+		private readonly Panel m_annotationPage = new Panel();
 		private readonly ListBox m_annotations = new ListBox();
+		private readonly TextBox m_annotationText = new TextBox();
+		private readonly CFontFamilyComboBox m_annotationFontFamily = new CFontFamilyComboBox();
+		private readonly CFontSizeComboBox m_annotationFontSize = new CFontSizeComboBox();
+		private readonly CColorComboBox m_annotationFillColor = new CColorComboBox();
+		private readonly CWTransPercentPicker m_annotationTransparent = new CWTransPercentPicker();
+		private readonly CheckBox m_annotationBorder = new CheckBox();
+		private int m_annotationIndex = -1;	// 編集欄に出している注釈
 		private readonly Button m_buttonOK = new Button();
 		private readonly Button m_buttonCancel = new Button();
 		private readonly Button m_buttonApply = new Button();
@@ -46,11 +54,12 @@ namespace DRAVAVEX.DorriNia
 			AddPage("項目軸", m_itemAxis);
 			AddPage("数値軸", m_numAxis);
 			AddPage("背景色", m_backColor);
-			AddPage("注釈", m_annotations);
+			InitAnnotationPage();
+			AddPage("注釈", m_annotationPage);
 
 			m_buttonOK.Text = "OK";
 			m_buttonOK.SetBounds(266, 424, 78, 26);
-			m_buttonOK.Click += (s, e) => { ApplyPages(); DialogResult = DialogResult.OK; };
+			m_buttonOK.Click += (s, e) => { if (ApplyPages()) DialogResult = DialogResult.OK; };
 			m_buttonCancel.Text = "キャンセル";
 			m_buttonCancel.DialogResult = DialogResult.Cancel;
 			m_buttonCancel.SetBounds(350, 424, 78, 26);
@@ -63,6 +72,55 @@ namespace DRAVAVEX.DorriNia
 			Controls.Add(m_buttonOK);
 			Controls.Add(m_buttonCancel);
 			Controls.Add(m_buttonApply);
+		}
+
+		/// <summary>注釈のページ: 注釈の一覧と、選んだ注釈の文字列・フォント・背景色・透過率・外枠線</summary>
+		private void InitAnnotationPage()
+		{
+			m_annotations.SetBounds(8, 8, 160, 360);
+			m_annotations.SelectedIndexChanged += (s, e) => ShowAnnotation(m_annotations.SelectedIndex);
+			m_annotationText.Multiline = true;
+			m_annotationText.SetBounds(180, 28, 300, 96);
+			m_annotationFontFamily.InitComboBoxItem();
+			m_annotationFontFamily.SetBounds(180, 154, 180, 23);
+			m_annotationFontSize.InitComboBoxItem();
+			m_annotationFontSize.SetBounds(366, 154, 60, 23);
+			m_annotationFillColor.SetBounds(180, 208, 180, 23);
+			m_annotationTransparent.SetBounds(180, 242, 130, 25);
+			m_annotationBorder.Text = "外枠線を表示する";
+			m_annotationBorder.SetBounds(180, 276, 200, 24);
+			m_annotationPage.Controls.AddRange(new Control[] {
+				m_annotations, new Label { Text = "文字列", Bounds = new System.Drawing.Rectangle(180, 8, 200, 18) }, m_annotationText,
+				new Label { Text = "フォント", Bounds = new System.Drawing.Rectangle(180, 134, 200, 18) }, m_annotationFontFamily, m_annotationFontSize,
+				new Label { Text = "背景色", Bounds = new System.Drawing.Rectangle(180, 188, 200, 18) }, m_annotationFillColor, m_annotationTransparent, m_annotationBorder });
+		}
+
+		/// <summary>編集欄の値を今の注釈に戻し、index の注釈を編集欄に出す</summary>
+		private void ShowAnnotation(int index)
+		{
+			StoreAnnotation();
+			m_annotationIndex = index;
+			if (index < 0 || index >= m_spec.AnnotationList.Annotations.Count) return;
+			CAnnotation annotation = m_spec.AnnotationList.Annotations[index];
+			m_annotationText.Text = annotation.Text;
+			m_annotationFontFamily.SelectedFontFamily = annotation.Font.FontFamily.Name;
+			m_annotationFontSize.SelectedFontSize = annotation.Font.Size;
+			m_annotationFillColor.SelectedColor = annotation.FillColor;
+			m_annotationTransparent.TransparentPercent = annotation.TransparentPercent;
+			m_annotationBorder.Checked = annotation.VisibleBorder;
+		}
+
+		/// <summary>編集欄の値を編集中の注釈 (仕様の AnnotationList の項目) に書き戻す</summary>
+		private void StoreAnnotation()
+		{
+			if (m_spec == null || m_annotationIndex < 0 || m_annotationIndex >= m_spec.AnnotationList.Annotations.Count) return;
+			CAnnotation annotation = m_spec.AnnotationList.Annotations[m_annotationIndex];
+			annotation.Text = m_annotationText.Text;
+			annotation.Font = CCommon.CreateFont(m_annotationFontFamily.SelectedFontFamily, m_annotationFontSize.SelectedFontSize);
+			annotation.FillColor = m_annotationFillColor.SelectedColor;
+			annotation.TransparentPercent = m_annotationTransparent.TransparentPercent;
+			annotation.VisibleBorder = m_annotationBorder.Checked;
+			if (!Equals(m_annotations.Items[m_annotationIndex], annotation.Text)) m_annotations.Items[m_annotationIndex] = annotation.Text;
 		}
 
 		private void AddPage(string caption, Control page)
@@ -82,6 +140,7 @@ namespace DRAVAVEX.DorriNia
 			get { return m_spec; }
 			set
 			{
+				m_annotationIndex = -1;
 				m_spec = (CChartSpec)value.Clone();
 				m_mainTitle.TitleSpec = m_spec.Maintitle;
 				m_subTitle.TitleSpec = m_spec.Subtitle;
@@ -122,10 +181,24 @@ namespace DRAVAVEX.DorriNia
 			if (index > 0) { m_tab.SelectedIndex = 0; m_tab.SelectedIndex = index; }
 		}
 
-		/// <summary>ページの設定を仕様に戻し、グラフに反映する</summary>
-		private void ApplyPages()
+		/// <summary>ページの値を確かめる (ValidateSettings の形)</summary>
+		private delegate bool PageValidator(out string message);
+
+		/// <summary>ページの設定を仕様に戻し、グラフに反映する。値の不正なページがあれば、そのページを出して知らせ、false を返す</summary>
+		private bool ApplyPages()
 		{
-			if (m_spec == null) return;
+			if (m_spec == null) return false;
+			// 各ページの値をまず確かめる (タブの並びと同じ順)
+			PageValidator[] validators = { m_mainTitle.ValidateSettings, m_subTitle.ValidateSettings, m_legend.ValidateSettings, m_itemAxis.ValidateSettings, m_numAxis.ValidateSettings, m_backColor.ValidateSettings };
+			for (int i = 0; i < validators.Length; i++)
+			{
+				string message;
+				if (validators[i](out message)) continue;
+				m_tab.SelectedIndex = i;
+				MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return false;
+			}
+			StoreAnnotation();
 			m_spec.Maintitle = new CSpecMainTitle(m_mainTitle.TitleSpec);
 			m_spec.Subtitle = new CSpecSubTitle(m_subTitle.TitleSpec);
 			m_spec.Legend = m_legend.LegendSpec;
@@ -134,6 +207,7 @@ namespace DRAVAVEX.DorriNia
 			m_spec.MainBackColor = m_backColor.MainBackColor;
 			m_spec.ChartBackColor = m_backColor.ChartBackColor;
 			m_GraphAdapterEvent?.Invoke();
+			return true;
 		}
 	}
 }

@@ -781,6 +781,9 @@ namespace DRAVAVEX.DorriNia
             bool ret = false;
             CAnnotationList list = spec.AnnotationList;
 
+            // A fresh dialog, as in ShowChartSpecDialog (a reused one keeps the page it was closed on)
+            m_configureDialog = new CDChartSpec();
+            m_configureDialog.SumTableType = ESumTableType.SS_CROSS;
             m_configureDialog.ChartSpec = spec;
             // Page 0 is the page used for annotations here.
             m_configureDialog.SelectPage(0);

@@ -661,7 +661,9 @@ namespace DRAVAVEX.DorriNia
             bool bSaveAnnotation = false;
             CAnnotationList backupList = spec.AnnotationList;
 
-            // ダイアログにデータ表示
+            // ダイアログにデータ表示 (ShowChartSpecDialog と同じく新しいダイアログで: 使い回すと閉じたときのページが残る)
+            m_configureDialog = new CDChartSpec();
+            m_configureDialog.SumTableType = DRAVAVEX.DorriNia.ESumTableType.SS_LIST;
             m_configureDialog.ChartSpec = spec;
             m_configureDialog.SelectPage(0);
             m_configureDialog.SelectAnnotation(nAnnotationID);

@@ -361,6 +361,114 @@ namespace DorriNia.Tests
             }
         }
 
+        /// <summary>The cross chart window with vertical bars, and its main view (where the right-click menu adds annotations).</summary>
+        private CWMainBase CrossWindow(out CChartMngr mngr)
+        {
+            System.Windows.Forms.Form form = Host();
+            mngr = CChartMngr.GetInstance();
+            mngr.InitCrossChart(form);
+            mngr.DrawCrossChart();
+            mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_BAR_VER, ESumTableType.SS_CROSS);
+            return System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<CWMainBase>(AllControls(form)));
+        }
+
+        /// <summary>Runs an action that opens the design dialog; onOpen gets the dialog while it is shown (and closes it).</summary>
+        private static void WhileDesignDialog(Action open, Action<CDChartSpec> onOpen)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                CDChartSpec dlg = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<CDChartSpec>(System.Windows.Forms.Application.OpenForms), f => f.Visible);
+                if (dlg == null) return;
+                timer.Stop();
+                onOpen(dlg);
+            };
+            timer.Start();
+            open();
+            timer.Stop();
+        }
+
+        private static T Field<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void AnnotationAddedAfterTheDialogClosedOnTheNumericAxisPageShowsTheAnnotationPage()
+        {
+            CChartMngr mngr;
+            CWMainBase main = CrossWindow(out mngr);
+            WhileDesignDialog(() => mngr.ShowCrossChartSpecConfigDlg(m_host), dlg => { dlg.SelectPage(4); Field<System.Windows.Forms.Button>(dlg, "m_buttonOK").PerformClick(); });
+
+            string page = null, text = null;
+            WhileDesignDialog(() => typeof(CWMainBase).GetMethod("chartViewCross_AnnotationAdd", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { 1, 40 }), dlg =>
+            {
+                // the pages shown (a reused dialog under Mono keeps the page it was closed on shown as well)
+                page = string.Join(",", System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(System.Linq.Enumerable.OfType<System.Windows.Forms.TabPage>(Field<System.Windows.Forms.TabControl>(dlg, "m_tab").TabPages), p => p.Visible), p => p.Text));
+                text = Field<System.Windows.Forms.TextBox>(dlg, "m_annotationText").Text;
+                dlg.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            });
+            Assert.Equal("注釈", page);
+            Assert.Equal("新規注釈", text);
+            Assert.Empty(mngr.GetCrossChartSpec().AnnotationList.Annotations);
+        }
+
+        [Fact]
+        public void EditedAnnotationTextIsDrawnOnTheChart()
+        {
+            CChartMngr mngr;
+            CWMainBase main = CrossWindow(out mngr);
+            CChartSpec spec = (CChartSpec)mngr.GetCrossChartSpec().Clone();
+            spec.AnnotationList.Annotations.Add(new CAnnotation { Text = "注釈" });
+            mngr.SetCrossChartSpec(spec);
+            mngr.UpdateCrossChart();
+
+            WhileDesignDialog(() => typeof(CWMainBase).GetMethod("chartViewCross_AnnotationEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { 0 }), dlg =>
+            {
+                Field<System.Windows.Forms.TextBox>(dlg, "m_annotationText").Text = "売上の山";
+                Field<System.Windows.Forms.CheckBox>(dlg, "m_annotationBorder").Checked = false;
+                Field<System.Windows.Forms.Button>(dlg, "m_buttonOK").PerformClick();
+            });
+            CAnnotation saved = mngr.GetCrossChartSpec().AnnotationList.Annotations[0];
+            Assert.Equal("売上の山", saved.Text);
+            Assert.False(saved.VisibleBorder);
+            Infragistics.Win.UltraWinChart.UltraChart chart = FindCharts(m_host).Find(c => c.CompositeChart.ChartLayers.Count > 0);
+            Assert.Contains("売上の山", System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<Infragistics.UltraChart.Resources.Appearance.BoxAnnotation>(chart.Annotations.Annotations), a => a.Text));
+        }
+
+        [Fact]
+        public void AnAxisMaximumThatIsNoNumberIsRefusedAndTheDialogStaysOpen()
+        {
+            CChartMngr mngr;
+            CrossWindow(out mngr);
+            string message = null, page = null;
+            bool fOpenAfter = false;
+            WhileDesignDialog(() => mngr.ShowCrossChartSpecConfigDlg(m_host), dlg =>
+            {
+                CWSpecNumAxis axis = Field<CWSpecNumAxis>(dlg, "m_numAxis");
+                Field<System.Windows.Forms.CheckBox>(axis, "checkBoxAutoRange").Checked = false;
+                Field<System.Windows.Forms.TextBox>(axis, "textBoxMax").Text = "abc";
+                System.Windows.Forms.Timer box = new System.Windows.Forms.Timer { Interval = 200 };
+                box.Tick += (s, e) =>
+                {
+                    System.Windows.Forms.Form f = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), x => x.GetType().Name == "MessageBoxForm");
+                    if (f == null) return;
+                    box.Stop();
+                    message = Field<string>(f, "msgbox_text");
+                    f.Close();
+                };
+                box.Start();
+                Field<System.Windows.Forms.Button>(dlg, "m_buttonOK").PerformClick();
+                box.Stop();
+                page = Field<System.Windows.Forms.TabControl>(dlg, "m_tab").SelectedTab.Text;
+                fOpenAfter = dlg.Visible && dlg.DialogResult == System.Windows.Forms.DialogResult.None;
+                dlg.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            });
+            Assert.Equal("軸範囲の最大値は、数値を入力してください。", message);
+            Assert.Equal("数値軸", page);
+            Assert.True(fOpenAfter);
+        }
+
         private static System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> FindCharts(System.Windows.Forms.Control parent)
         {
             System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> charts = new System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart>();
