@@ -65,7 +65,8 @@ namespace DRAVAVEX.DorriNia
 
         protected virtual void Dispose(bool fDisposing)
         {
-            if (!m_fDisposed)
+            // A writer used again after Dispose (InnerWrite reopens it) still writes what it holds
+            if (!m_fDisposed || m_sbWriteData.Length > 0)
             {
                 if (fDisposing)
                 {
@@ -152,9 +153,9 @@ namespace DRAVAVEX.DorriNia
         // 書き込み終了を明示的に表現する必要がでてきた場合は、Disposeが呼ばれるまでにこれを実行させる
         public void WriteEnd()
         {
-            // Only the first call writes the buffer. Dispose also calls this, so calling WriteEnd
-            // first does not write twice.
-            if (!m_fDoEndWrite)
+            // The first call writes the buffer; a later one only what was added since (Dispose also
+            // calls this, so calling WriteEnd first does not write twice).
+            if (!m_fDoEndWrite || m_sbWriteData.Length > 0)
             {
                 InnerWrite();
             }

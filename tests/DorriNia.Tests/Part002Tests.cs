@@ -78,6 +78,16 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void SortSplitByItemKeepsEveryRowPastFiveThousandKeys()
+        {
+            // 9,000 rows of 6,000 keys with no sort memory: one part file per key, more than the 5,000 writers kept open
+            List<string> rows = Enumerable.Range(0, 9000).Select(i => "K" + (i < 6000 ? i : 8999 - i).ToString("D5") + "," + i).ToList();
+            File.WriteAllText(PathOf("keys.csv"), "key,no\r\n" + string.Concat(rows.Select(r => r + "\r\n")), Encoding.GetEncoding(932));
+            Assert.True(Sort(PathOf("keys.csv"), PathOf("sorted.csv"), 0, new CStringColumnSortCondition(SCFileSortDefine.EOrder.Ascending), 0));
+            Assert.Equal(new[] { "key,no" }.Concat(rows.OrderBy(r => r.Substring(0, 6), StringComparer.Ordinal)), ReadAll(PathOf("sorted.csv")).Select(r => string.Join(",", r)));
+        }
+
+        [Fact]
         public void CsvWriteQuotesAndReadsBackShiftJis()
         {
             List<string> row = new List<string> { "漢字", "a,b", "say \"hi\"", "" };
