@@ -102,6 +102,13 @@ namespace DRAVAVEX.DorriNia
             CParameterFileForm.CPublicFolderInfo cPublicFolderInfo = new CParameterFileForm.CPublicFolderInfo();
             cPublicFolderInfo.IsUsePublicFolder = false;
             cPublicFolderInfo.PublicFolderEnable = false;
+            // the public-folder info file, as the desktop client hands the form one (here with no public groups)
+            string strPublicDirInfoFile = Path.Combine(Path.GetTempPath(), "Example002PublicFolder.xml");
+            cPublicFolderInfo.GetPublicDirInfoFile = fRenewal =>
+            {
+                if (fRenewal || !File.Exists(strPublicDirInfoFile)) new CPublicFolderXml().CreateXml(strPublicDirInfoFile, new List<CPublicFolderXml.SFolderInfo>());
+                return strPublicDirInfoFile;
+            };
             using (CParameterFileForm cForm = new CParameterFileForm(cParameterFile, cPublicFolderInfo, true))
             {
                 Console.WriteLine(cForm.ShowDialog());

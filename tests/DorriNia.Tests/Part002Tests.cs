@@ -194,6 +194,51 @@ namespace DorriNia.Tests
             Assert.Equal(SCFileDifine.EEncodeType.SHIFT_JIS, CCommon.ConvertString2Enum("不明", SCFileDifine.EEncodeType.SHIFT_JIS));
         }
 
+        private static T Field<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Example002 param as a user runs it: on-memory mode ticked, 保存, a file name in the save dialog; the file read back.</summary>
+        [Fact]
+        public void ExampleParamSavesAParameterFileThatReadsBack()
+        {
+            string strSaved = PathOf("param.xdnp");
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                // (by name: the example, loaded from the build folder, has its own copy of dnaCommon beside the test's shadow copy)
+                System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "CParameterFileForm");
+                if (form == null) return;
+                // Mono's save dialog (its fields are FileDialog's): the file name, then its Save button
+                System.Windows.Forms.SaveFileDialog save = Field<System.Windows.Forms.SaveFileDialog>(form, "SaveDialog");
+                Func<string, object> saveField = n => typeof(System.Windows.Forms.FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(save);
+                if (((System.Windows.Forms.Form)saveField("form")).Visible)
+                {
+                    timer.Stop();
+                    ((System.Windows.Forms.ComboBox)saveField("fileNameComboBox")).Text = strSaved;
+                    ((System.Windows.Forms.Button)saveField("openSaveButton")).PerformClick();
+                    return;
+                }
+                if (Field<System.Windows.Forms.CheckBox>(form, "cbOnMemMode").Checked) return;
+                Field<System.Windows.Forms.CheckBox>(form, "cbOnMemMode").Checked = true;
+                System.Windows.Forms.Button btnSave = Field<System.Windows.Forms.Button>(form, "btnSave");
+                form.BeginInvoke((Action)(() => { try { btnSave.PerformClick(); } catch (Exception ex) { error = ex; form.Close(); } }));
+            };
+            timer.Start();
+            System.Reflection.Assembly example = System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Example002.exe"));
+            example.GetType("DRAVAVEX.DorriNia.Program").GetMethod("Param", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { null });
+            timer.Stop();
+            Assert.Null(error);
+
+            CParameterFile cRead = new CParameterFile();
+            cRead.Read(strSaved);
+            int nOnMem;
+            Assert.True(cRead.GetSrcOnMemFlg(out nOnMem));
+            Assert.Equal(1, nOnMem);
+        }
+
         [Fact]
         public void ProgressDialogShowsAndCloses()
         {
