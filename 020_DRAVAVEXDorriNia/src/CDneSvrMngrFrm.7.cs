@@ -19,6 +19,88 @@ namespace DRAVAVEX.DorriNia
 			treeView1.LabelEdit = false;
 			treeView1.AfterLabelEdit += treeView1_AfterLabelEdit;
 			listViewNodes.ItemSelectionChanged += listViewNodes_ItemSelectionChanged;
+
+			JobMenuItemRun.Click += StripMenuRun_Click;
+			JobMenuItemExport.Click += StripMenuExport_Click;
+			JobMenuItemCut.Click += StripMenuCut_Click;
+			JobMenuItemCopy.Click += StripMenuCopy_Click;
+			JobMenuItemDelete.Click += StripMenuDelete_Click;
+			JobMenuItemEditName.Click += StripMenuEditName_Click;
+			JobMenuItemExecuteDBAMngr.Click += StripMenuParamFile_Click;
+			JobMenuItemExecuteCleansing.Click += StripMenuParamFile_Click;
+			JobMenuItemExecuteDesigner.Click += (s, e) => StartEtlTool("Designer.exe");
+			JobMenuItemExecuteWebReportEnvironment.Click += JobMenuItemJobMenuItemExecuteWebReportEnvironment_Click;
+			JobMenuItemParamFile.Click += StripMenuParamFile_Click;
+			JobMenuItemProperty.Click += StripMenuProperty_Click;
+
+			FolderMenuItemCreateJob.Click += MenuItemCreateJob_Click;
+			FolderMenuItemCreateFolder.Click += StripMenuCreateFolder_Click;
+			FolderMenuItemImport.Click += StripMenuImport_Click;
+			FolderMenuItemExport.Click += StripMenuExport_Click;
+			FolderMenuItemCut.Click += StripMenuCut_Click;
+			FolderMenuItemCopy.Click += StripMenuCopy_Click;
+			FolderMenuItemPaste.Click += StripMenuPaste_Click;
+			FolderMenuItemEditName.Click += StripMenuEditName_Click;
+			FolderMenuItemDelete.Click += StripMenuDelete_Click;
+
+			RootMenuItemNewJob.Click += MenuItemCreateJob_Click;
+			RootMenuItemNewFolder.Click += StripMenuCreateFolder_Click;
+			RootMenuItemImport.Click += StripMenuImport_Click;
+			RootMenuItemExport.Click += StripMenuExport_Click;
+			RootMenuItemPaste.Click += StripMenuPaste_Click;
+
+			SchedulingMenuItemNewJob.Click += StripMenuCreateSchedule_Click;
+			SchedulingMenuItemNewFolder.Click += StripMenuCreateFolder_Click;
+			SchedulingMenuItemImport.Click += StripMenuImport_Click;
+			SchedulingMenuItemExport.Click += StripMenuExport_Click;
+			SchedulingMenuItemPaste.Click += StripMenuPaste_Click;
+
+			MenuItemNewUser.Click += StripMenuCreateUser_Click;
+			MenuItemImportUser.Click += ToolStripMenuItemImportUser_Click;
+			MenuItemExportUser.Click += ToolStripMenuItemExportUser_Click;
+			MenuItemNewGroup.Click += StripMenuCreateGroup_Click;
+			MenuItemImportGroup.Click += ToolStripMenuItemImportGroup_Click;
+			MenuItemExportGroup.Click += ToolStripMenuItemExportGroup_Click;
+			MenuItemImportGroupMember.Click += SecurityMenuItemImportMember_Click;
+			MenuItemExportGroupMember.Click += SecurityMenuItemExportMember_Click;
+			MenuItemNewFuncButton.Click += StripMenuCreateFuncButton_Click;
+			MenuItemNewFilter.Click += StripMenuCreateFilter_Click;
+			MenuItemNewAutoFilter.Click += StripMenuCreateAutoFilter_Click;
+
+			SecurityMenuItemDelete.Click += StripMenuDelete_Click;
+			SecurityMenuItemEditName.Click += StripMenuEditName_Click;
+			SecurityMenuItemClearPassword.Click += SecurityMenuItemClearPassword_Click;
+			SecurityMenuItemImportMember.Click += SecurityMenuItemImportMember_Click;
+			SecurityMenuItemExportMember.Click += SecurityMenuItemExportMember_Click;
+			SecurityMenuItemProperty.Click += StripMenuProperty_Click;
+
+			SchedulingMenuItemRun.Click += StripMenuRun_Click;
+			SchedulingMenuItemExportItem.Click += StripMenuExport_Click;
+			SchedulingMenuItemCut.Click += StripMenuCut_Click;
+			SchedulingMenuItemCopy.Click += StripMenuCopy_Click;
+			SchedulingMenuItemDelete.Click += StripMenuDelete_Click;
+			SchedulingMenuItemEditItem.Click += StripMenuEditName_Click;
+			SchedulingMenuItemProperty.Click += StripMenuProperty_Click;
+		}
+
+		/// <summary>新しいジョブ（右クリック）：選んだフォルダー／最上位の機能のジョブを作る</summary>
+		private void MenuItemCreateJob_Click(object sender, EventArgs e)
+		{
+			CJobInfo JobInfo = GetTargetJobInfo();
+			if (JobInfo == null) return;
+			if (JobInfo.FuncKind == CJobInfo.EFuncKind.SCHEDULING) StripMenuCreateSchedule_Click(sender, e);
+			else CreateJob(JobInfo.FuncKind);
+		}
+
+		/// <summary>パスワードの初期化（空にする）</summary>
+		private void SecurityMenuItemClearPassword_Click(object sender, EventArgs e)
+		{
+			CUserInfo UserInfo = GetTargetJobInfo() as CUserInfo;
+			if (UserInfo == null || !IsAdministrator()) return;
+			if (DialogResult.Yes != SCMessageBoxWrapper.ShowMsgBoxQuestionYesNo(string.Format("「{0}」のパスワードを初期化しますか？", UserInfo.Name), Text)) return;
+			UserInfo.Password = "";
+			bool fRet = CUserInfo.SavePassword(UserInfo);
+			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.USER, CLogInfo.EOpeLogActionCode.CLEAR_PASSWORD, UserInfo.Name, "", "");
 		}
 
 		private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -497,8 +579,28 @@ namespace DRAVAVEX.DorriNia
 			{
 				case CJobInfo.EElementType.ITEM:	ShowContextMenuItem(JobInfo.FuncKind, JobInfo.ElementType, pt, JobInfo.Readonly); break;
 				case CJobInfo.EElementType.FOLDER:	ShowContextMenuFolder(JobInfo.FuncKind, JobInfo.ElementType, pt); break;
+				case CJobInfo.EElementType.ROOT_USER:		ShowContextMenuSetting(ContextMenuUserSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_GROUP:		ShowContextMenuSetting(ContextMenuGroupSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_FUNCBUTTON:	ShowContextMenuSetting(ContextMenuFuncButtonSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_FILTER:		ShowContextMenuSetting(ContextMenuFilterSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_AUTOFILTER:	ShowContextMenuSetting(ContextMenuAutoFilterSetting, pt); break;
+				case CJobInfo.EElementType.SCHEDULING:		ShowContextMenuSetting(ContextMenuScheduling, pt); break;
 				default:				ShowContextMenuRoot(pt, JobInfo.FuncKind); break;
 			}
+		}
+
+		/// <summary>セキュリティとスケジュールの最上位の右クリックメニュー（作成はメニューバーと同じ可否）</summary>
+		private void ShowContextMenuSetting(ContextMenuStrip Menu, Point pt)
+		{
+			if (!IsAdministrator()) return;
+			MenuItemNewUser.Enabled = StripMenuCreateUser.Enabled;
+			MenuItemNewGroup.Enabled = StripMenuCreateGroup.Enabled;
+			MenuItemNewFuncButton.Enabled = StripMenuCreateFuncButton.Enabled;
+			MenuItemNewFilter.Enabled = StripMenuCreateFilter.Enabled;
+			MenuItemNewAutoFilter.Enabled = StripMenuCreateAutoFilter.Enabled;
+			SchedulingMenuItemNewJob.Enabled = SchedulingMenuItemNewFolder.Enabled = StripMenuCreateSchedule.Enabled;
+			SchedulingMenuItemPaste.Enabled = StripMenuPaste.Enabled;
+			Menu.Show(this, pt);
 		}
 
 		private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) { ShowProperty(e.Node); }
