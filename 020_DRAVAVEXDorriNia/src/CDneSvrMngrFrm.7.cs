@@ -348,6 +348,7 @@ namespace DRAVAVEX.DorriNia
 				tn.Text = JobInfo.Name;
 				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");
 			}
+			else JobInfo.Name = tn.Text;
 		}
 		#endregion
 

@@ -217,11 +217,12 @@ namespace DRAVAVEX.DorriNia
                     SCMessageBoxWrapper.ShowMsgBoxWarning(
                         "実行するジョブを指定してください。",
                         "ジョブ設定");
-                    // btnOK carries DialogResult.OK, which would close the form after this handler
-                    // returns. Setting None keeps the form open.
+                    // None keeps the form open.
                     this.DialogResult = DialogResult.None;
+                    return;
                 }
             }
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>

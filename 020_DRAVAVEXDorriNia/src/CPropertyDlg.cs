@@ -250,6 +250,21 @@ namespace DRAVAVEX.DorriNia
                 textboxJobName.Text = m_JobInfo.Name;
                 textboxComment.Text = m_JobInfo.Comment;
                 btnOK.Click += btnOK_Click;
+                btnExecute.Click += btnExecute_Click;
+            }
+        }
+
+        /// <summary>
+        /// 実行ボタン：メニューの実行と同じライセンスの確認をして dnepJobMngr.exe でジョブを実行する
+        /// </summary>
+        private void btnExecute_Click(object sender, EventArgs e)
+        {
+            if (!SCDneSvrMngrCommon.HasLicense(m_JobInfo, m_JobInfo.SystemInfo)) {
+                SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
+                return;
+            }
+            if (CheckValues()) {
+                SCDneSvrMngrCommon.ExecuteJobMngr(m_JobInfo, CJobInfo.EParentProcessType.SvrMngr, LogClient);
             }
         }
 
@@ -294,8 +309,8 @@ namespace DRAVAVEX.DorriNia
                 m_JobInfo.Comment = textboxComment.Text;
             }
             if (false == CheckValues()) {
-                // btnOK has DialogResult.OK set in the designer, so the form would close on every
-                // click. Resetting to None keeps the dialog open when a check fails.
+                // The dialog stays open when a check fails: only the last line closes it with OK
+                // (btnOK has no DialogResult of its own: Mono closes a dialog once a button set OK).
                 DialogResult = DialogResult.None;
                 return;
             }
@@ -655,7 +670,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(306, 3);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);

@@ -299,9 +299,12 @@ namespace DRAVAVEX.DorriNia
         {
             if (!CheckValues())
             {
-                // btnOK carries DialogResult.OK, which would close the dialog. Resetting it to
                 // None keeps the dialog open so the focused item can be corrected.
                 this.DialogResult = DialogResult.None;
+            }
+            else
+            {
+                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -465,7 +468,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(510, 526);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);

@@ -130,10 +130,13 @@ namespace DRAVAVEX.DorriNia
 		{
             if( IsCheckInputData( ) == false )
 			{
-                // The OK button's DialogResult would close the form. Setting None keeps it open
-                // after a failed check.
+                // None keeps the form open after a failed check.
                 this.DialogResult = DialogResult.None;
 			}
+            else
+            {
+                this.DialogResult = DialogResult.OK;
+            }
 		}
         #endregion
 
@@ -498,7 +501,6 @@ namespace DRAVAVEX.DorriNia
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(232, 211);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(86, 23);
