@@ -345,6 +345,14 @@ namespace DRAVAVEX.DorriNia
 				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
 				return;
 			}
+			if (eFuncKind == CJobInfo.EFuncKind.FILTER || eFuncKind == CJobInfo.EFuncKind.AUTOFILTER)
+			{
+				if (DialogResult.OK != SCDneSvrMngrCommon.ShowFilterDefDlg(this, JobInfo, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE, m_SvrDataMngr.JobInfo, m_SvrDataMngr.LogClient,
+					m_SvrDataMngr, GetJobSettingNode(), imageList, null, null, ConvertVirPathIntoPhyPath)) return;
+				AddJobNode(JobInfo, Parent);
+				WriteOperationLog(true, GetOpeLogCategory(eFuncKind), CLogInfo.EOpeLogActionCode.ITEM_CREATE, JobInfo.Name, "", "");
+				return;
+			}
 			using (CPropertyDlg dlg = SCDneSvrMngrCommon.CreatePropertyDlg(JobInfo, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr.JobInfo))
 			{
 				dlg.TargetNode = Parent;

@@ -343,12 +343,19 @@ namespace DRAVAVEX.DorriNia
 			SCDneDataMngrCommon.stFindDlgOption stFind = new SCDneDataMngrCommon.stFindDlgOption();
 			stFind.Init();
 			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn.Parent, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind),
-				SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
+				imageList, dgConvertVirPathIntoPhyPath: ConvertVirPathIntoPhyPath, SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
 			{
 				tn.Text = JobInfo.Name;
 				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");
 			}
 			else JobInfo.Name = tn.Text;
+		}
+
+		/// <summary>公開フォルダーの仮想パスをグループの公開フォルダーの物理パスにする（フィルターの定義ダイアログが使う）</summary>
+		private bool ConvertVirPathIntoPhyPath(string strVirPath, ulong ullGroupID, ref string strPhyPath)
+		{
+			CGroupInfo GroupInfo = SCDneSvrMngrCommon.GetItem(ullGroupID, m_SvrDataMngr.JobInfo) as CGroupInfo;
+			return GroupInfo != null && SCDneDataMngrCommon.ConvertVirtual2PhysicalPath(strVirPath, GroupInfo.FolderPublic, ref strPhyPath, false);
 		}
 		#endregion
 
@@ -378,7 +385,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			CJobInfo JobInfo = GetTargetJobInfo();
 			CJobInfo.EFuncKind eFuncKind = JobInfo != null && JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER ? CJobInfo.EFuncKind.AUTOFILTER : CJobInfo.EFuncKind.FILTER;
-			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, null, null))
+			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, null, ConvertVirPathIntoPhyPath))
 			{
 				dlg.ShowDialog(this);
 			}

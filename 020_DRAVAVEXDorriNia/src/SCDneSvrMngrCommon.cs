@@ -309,6 +309,13 @@ namespace DRAVAVEX.DorriNia
 			TreeNode SchedulingRootNode = null, TreeNode JobNode = null)
 		{
 			if (JobInfo == null) return DialogResult.Cancel;
+			if (JobInfo.FuncKind == CJobInfo.EFuncKind.FILTER || JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER)
+			{
+				DialogResult drFilter = ShowFilterDefDlg(owner, JobInfo, eMode, dictJobInfo, LogClient, SvrDataMngr, JobNode, imgIcons,
+					JobInfo.FuncKind == CJobInfo.EFuncKind.FILTER ? listFilterNames : listAutoFilterNames, dgGetPublicDirInfoFile, dgConvertVirPathIntoPhyPath);
+				if (drFilter == DialogResult.OK && SvrDataMngr != null) SvrDataMngr.UpdateJobInfo(JobInfo.JobID, JobInfo);
+				return drFilter;
+			}
 			using (CPropertyDlg dlg = CreatePropertyDlg(JobInfo, eMode, OptionInfo, LogClient, dictJobInfo))
 			{
 				dlg.TargetNode = TargetNode;
@@ -322,6 +329,78 @@ namespace DRAVAVEX.DorriNia
 				}
 				return dr;
 			}
+		}
+
+		/// <summary>データフィルター・テーブルフィルターを 010 の定義ダイアログで編集し、OKならフィルターファイル（&lt;管理ID&gt;.fil／.afil）を書く</summary>
+		public static DialogResult ShowFilterDefDlg(IWin32Window owner, CJobInfo JobInfo, CPropertyDlg.EJobPropertyMode eMode, Dictionary<ulong, CJobInfo> dictJobInfo,
+			CLogClient LogClient, CDneSvrDataMngr SvrDataMngr, TreeNode JobNode, ImageList imgIcons, List<string> listNames,
+			COpenPublicFolder.DGetPublicDirInfoFile dgGetPublicDirInfoFile, CNarrowCndTmpDefDlg.DConvertVirPathIntoPhyPath dgConvertVirPathIntoPhyPath)
+		{
+			// 同じ名前の確認に使う名前（自分を除く）
+			List<string> listUsed = new List<string>();
+			foreach (CJobInfo ji in SCDneDataMngrCommon.GetFuncItemList(JobInfo.FuncKind, dictJobInfo).Values)
+			{
+				if (ji.JobID != JobInfo.JobID && (listNames == null || listNames.Contains(ji.Name))) listUsed.Add(ji.Name);
+			}
+			string strCreate = JobInfo.DateCreate.ToString(SCDneSvrMngrStrDef.FORMAT_DATETIME_STRING);
+			string strUpdate = JobInfo.DateUpdate.ToString(SCDneSvrMngrStrDef.FORMAT_DATETIME_STRING);
+			uint unRet;
+			if (JobInfo is CFilterInfo)
+			{
+				CFilterInfo FilterInfo = (CFilterInfo)JobInfo;
+				using (CNarrowCndTmpDefDlg dlg = new CNarrowCndTmpDefDlg(LogClient, JobInfo.SystemInfo.FolderTemp, FilterInfo.PathFilterSetting,
+					SvrDataMngr.GetUsedDataFileLists(JobInfo.JobID), dgGetPublicDirInfoFile, dgConvertVirPathIntoPhyPath))
+				{
+					dlg.FilterName = FilterInfo.Name;
+					dlg.FilterComment = FilterInfo.Comment;
+					dlg.FilterEffective = FilterInfo.FilterEffective;
+					dlg.CreateDateTime = strCreate;
+					dlg.UpdateDateTime = strUpdate;
+					dlg.UsedFilterNames = listUsed;
+					dlg.AutoFilterNameList = SvrDataMngr.GetAutoFilterNameListForFilter();
+					dlg.TargetDataFileList = FilterInfo.TargetDataFile;
+					if (dlg.ShowDialog(owner) != DialogResult.OK || eMode == CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_READONLY) return DialogResult.Cancel;
+					FilterInfo.Name = dlg.FilterName;
+					FilterInfo.Comment = dlg.FilterComment;
+					FilterInfo.FilterEffective = dlg.FilterEffective;
+					FilterInfo.TargetDataFile = dlg.TargetDataFileList;
+					unRet = dlg.WriteNarrowCndTmpFile(FilterInfo.PathFilterSetting);
+				}
+			}
+			else
+			{
+				CAutoFilterInfo AutoFilterInfo = (CAutoFilterInfo)JobInfo;
+				using (CAutoFilterDefDlg dlg = new CAutoFilterDefDlg(LogClient, JobInfo.SystemInfo.FolderTemp, AutoFilterInfo.PathAutoFilterSetting, JobNode, imgIcons,
+					SvrDataMngr.GetUsedDataFileListsForAutoFilter(JobInfo.JobID), dgGetPublicDirInfoFile, dgConvertVirPathIntoPhyPath,
+					SvrDataMngr.GetUserNameList(), SvrDataMngr.GetGroupNameList(), SvrDataMngr.GetGroupIDListPerUser()))
+				{
+					dlg.AutoFilterName = AutoFilterInfo.Name;
+					dlg.AutoFilterComment = AutoFilterInfo.Comment;
+					dlg.AutoFilterEffective = AutoFilterInfo.AutoFilterEffective;
+					dlg.CreateDateTime = strCreate;
+					dlg.UpdateDateTime = strUpdate;
+					dlg.UsedAutoFilterNames = listUsed;
+					dlg.FilterNameList = SvrDataMngr.GetFilterNameListForAutoFilter();
+					dlg.UsedJobIDLists = SvrDataMngr.GetUsedJobIDListsForAutoFilter(JobInfo.JobID);
+					dlg.JobInfoList = SvrDataMngr.GetJobInfoListForAutoFilter();
+					dlg.TargetDataFileList = AutoFilterInfo.TargetDataFile;
+					dlg.TargetJobIDList = AutoFilterInfo.TargetJobID;
+					if (dlg.ShowDialog(owner) != DialogResult.OK || eMode == CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_READONLY) return DialogResult.Cancel;
+					AutoFilterInfo.Name = dlg.AutoFilterName;
+					AutoFilterInfo.Comment = dlg.AutoFilterComment;
+					AutoFilterInfo.AutoFilterEffective = dlg.AutoFilterEffective;
+					AutoFilterInfo.TargetDataFile = dlg.TargetDataFileList;
+					AutoFilterInfo.TargetJobID = dlg.TargetJobIDList;
+					unRet = dlg.WriteAutoFilterFile(AutoFilterInfo.PathAutoFilterSetting);
+				}
+			}
+			if (unRet != 0)
+			{
+				SCMessageBoxWrapper.ShowMsgBoxError(string.Format("フィルターファイルを保存できませんでした。（{0}）", unRet));
+				return DialogResult.Cancel;
+			}
+			if (eMode != CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE) JobInfo.UpdateJob();
+			return DialogResult.OK;
 		}
 
 		/// <summary>dnepJobMngr.exeでジョブを実行する</summary>
