@@ -581,6 +581,13 @@ namespace DRAVAVEX.DorriNia
 				// shown inside LoadXml and produces a false entry here.
 				bool bLogIsSuccess = LoadXml( fileDlg.FileName );
 				WriteOperationLog(bLogIsSuccess, CLogInfo.EOpeLogCategory.FILE, CLogInfo.EOpeLogActionCode.OPEN_SYSTEM_FILE, fileDlg.FileName, "", "" );
+				// 開くと同じく、最上位の名前とメニューを付け直して並べる
+				if (bLogIsSuccess)
+				{
+					SetFuncNodeText();
+					SetMenuJobText();
+					SortTreeViewNode();
+				}
 			}
 			fileDlg = null;
 		}

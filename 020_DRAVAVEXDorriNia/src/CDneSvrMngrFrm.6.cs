@@ -509,6 +509,31 @@ namespace DRAVAVEX.DorriNia
 			listViewNodes.EndUpdate();
 		}
 
+		/// <summary>下の一覧：項目ならジョブ情報（「■名前」の次の行が値、ファイルなら更新日時）と使用するスケジュール、それ以外はノードの位置</summary>
+		private void ShowListViewJobs(TreeNode tnNode)
+		{
+			listViewJobs.BeginUpdate();
+			listViewJobs.Items.Clear();
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tnNode, m_SvrDataMngr.JobInfo);
+			if (JobInfo != null && JobInfo.ElementType == CJobInfo.EElementType.ITEM)
+			{
+				ListViewItem item = null;
+				foreach (string strLine in JobInfo.GetJobInfoString().Split(new[] { "\r\n" }, StringSplitOptions.None))
+				{
+					if (strLine.StartsWith("■")) item = listViewJobs.Items.Add(strLine.Substring(1));
+					else if (item != null && item.SubItems.Count == 1) item.SubItems.Add(strLine);
+					else if (item != null && strLine.Length > 0) listViewJobs.Items.Add(new ListViewItem(new[] { "", strLine }));
+				}
+				ShowLastWriteTime();
+				AddSchdulingItems(JobInfo.JobID);
+			}
+			else if (tnNode != null)
+			{
+				AddNodeDebugInfo(tnNode);
+			}
+			listViewJobs.EndUpdate();
+		}
+
 		/// <summary>メニューとボタンの使用可否（管理者、選んだ項目、ライセンス）</summary>
 		private void EnabledMenuItem(bool fIsAdministrator)
 		{

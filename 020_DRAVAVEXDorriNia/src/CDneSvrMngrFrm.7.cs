@@ -461,7 +461,8 @@ namespace DRAVAVEX.DorriNia
 
 		private void StripMenuItemVersion_Click(object sender, EventArgs e)
 		{
-			using (CVersionInfo dlg = new CVersionInfo()) dlg.ShowDialog(this);
+			CSystemInfo s = m_SvrDataMngr.System;
+			using (CVersionInfo dlg = new CVersionInfo(CVersionInfo.EMode.SVRMNGR, s.Company, s.User, s.Serial, s.Revision)) dlg.ShowDialog(this);
 		}
 
 		private void StripMenuODBC_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteODBCAdministrator(); }
@@ -545,6 +546,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			m_tnSelectedOnListView = null;
 			ShowListViewNodes(e.Node);
+			ShowListViewJobs(e.Node);
 			ShowNodeInfo(e.Node);
 			EnabledMenuItem(IsAdministrator());
 		}
