@@ -288,7 +288,7 @@ namespace DRAVAVEX.DorriNia
         private void btnAdd_Click(object sender, System.EventArgs e)
         {
             // Selection is read from the index collection, which also works for a virtual list.
-            ListView.SelectedIndexCollection lvicFuncBtn = new ListView.SelectedIndexCollection(clvDefFunctionBtn);
+            ListView.SelectedIndexCollection lvicFuncBtn = clvDefFunctionBtn.SelectedIndices;
             if (0 < lvicFuncBtn.Count)
             {
                 int nScreen = cmbSelScreen.SelectedIndex;
@@ -359,7 +359,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Mirrors the add handler in the other direction. Removed buttons are appended to the
             // end of the available list, not returned to their earlier position.
-            ListView.SelectedIndexCollection lvicFuncBtn = new ListView.SelectedIndexCollection(clvSelFunctionBtn);
+            ListView.SelectedIndexCollection lvicFuncBtn = clvSelFunctionBtn.SelectedIndices;
             if (0 < lvicFuncBtn.Count)
             {
                 int nScreen = cmbSelScreen.SelectedIndex;
@@ -1239,7 +1239,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Only a single selected item is moved. A multiple selection leaves the order
             // unchanged.
-            ListView.SelectedIndexCollection lvicFuncBtn = new ListView.SelectedIndexCollection(clvSelFunctionBtn);
+            ListView.SelectedIndexCollection lvicFuncBtn = clvSelFunctionBtn.SelectedIndices;
             if (0 < lvicFuncBtn.Count)
             {
                 List<int> lstIndex = new List<int>();
@@ -1310,7 +1310,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void ListViewItemMoveBtnEnabled()
         {
-            ListView.SelectedIndexCollection lvicFuncBtn = new ListView.SelectedIndexCollection(clvSelFunctionBtn);
+            ListView.SelectedIndexCollection lvicFuncBtn = clvSelFunctionBtn.SelectedIndices;
             // Moving is offered only for exactly one selected item. The first item cannot move up,
             // the last cannot move down, and a lone item can do neither. Example: 5 items with
             // index 4 selected enables only up.

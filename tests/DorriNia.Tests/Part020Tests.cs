@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,114 @@ namespace DorriNia.Tests
                 if (found != null) return found;
             }
             return null;
+        }
+
+        /// <summary>Answers the windows the code opens, in order (a modal dialog's loop runs the timer): each step gets the next shown window.</summary>
+        private void Answer(params Action<Form>[] steps)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
+            List<Form> listDone = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                if (queue.Count == 0) { timer.Stop(); return; }
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f != m_Frm && !listDone.Contains(f));
+                if (form == null) return;
+                listDone.Add(form);
+                queue.Dequeue()(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Clicks the button whose text starts with one of the texts (a message box's buttons are named by Mono).</summary>
+        private static void Press(Form form, params string[] texts)
+        {
+            Button btn = FindButton(form, texts);
+            if (btn == null) throw new InvalidOperationException("no button " + texts[0] + " in " + form.Text);
+            btn.PerformClick();
+        }
+
+        private static Button FindButton(Control parent, string[] texts)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button && texts.Any(t => c.Text.Replace("&", "").StartsWith(t))) return (Button)c;
+                Button btn = FindButton(c, texts);
+                if (btn != null) return btn;
+            }
+            return null;
+        }
+
+        /// <summary>A click on a menu item (Mono's PerformClick answers only an item on a shown menu).</summary>
+        private void ClickItem(string strItem)
+        {
+            typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<ToolStripMenuItem>(strItem), new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void RightClickMenus_RunTheMenuBarsPropertyCopyPasteDeleteAndPasswordReset()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            TreeNode tnUser = Find(Tree.Nodes, "user1");
+            Tree.SelectedNode = tnUser;
+            string strOpened = null;
+            Answer(dlg => { strOpened = dlg.GetType().Name; Press(dlg, "キャンセル"); });
+            ClickItem("SecurityMenuItemProperty");
+            Assert.Equal("CUserPropertyDlg", strOpened);
+
+            ClickItem("JobMenuItemCopy");
+            Tree.SelectedNode = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.USER);
+            ClickItem("RootMenuItemPaste");
+            Assert.NotNull(Find(Tree.Nodes, "user1 - コピー"));
+
+            CUserInfo user = (CUserInfo)SCDneSvrMngrCommon.GetItem(tnUser, m_Mngr.JobInfo);
+            user.Password = "secret";
+            CUserInfo.SavePassword(user);
+            Tree.SelectedNode = tnUser;
+            Answer(box => Press(box, "はい", "Yes"));
+            ClickItem("SecurityMenuItemClearPassword");
+            CUserInfo.LoadPassword(user);
+            Assert.Equal("", user.Password);
+
+            Tree.SelectedNode = Find(Tree.Nodes, "user1 - コピー");
+            Answer(box => Press(box, "はい", "Yes"));
+            ClickItem("SecurityMenuItemDelete");
+            Assert.Null(Find(Tree.Nodes, "user1 - コピー"));
+        }
+
+        [Fact]
+        public void UserWithAnEmptyName_IsWarned_TheDialogStaysOpen_AndTheOldNameIsKept()
+        {
+            Tree.SelectedNode = Find(Tree.Nodes, "user1");
+            bool fOpenAfterWarning = false;
+            Answer(dlg => { Member<TextBox>(dlg, "textboxUserName").Text = ""; dlg.BeginInvoke((Action)(() => Press(dlg, "OK"))); },
+                box => Press(box, "OK"));
+            Form dlgUser = null;
+            System.Windows.Forms.Timer check = new System.Windows.Forms.Timer { Interval = 1500 };
+            check.Tick += (s, e) =>
+            {
+                check.Stop();
+                dlgUser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CUserPropertyDlg);
+                fOpenAfterWarning = dlgUser != null && dlgUser.Visible;
+                if (dlgUser != null) Press(dlgUser, "キャンセル");
+            };
+            check.Start();
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(fOpenAfterWarning);
+            Assert.Equal("user1", SCDneSvrMngrCommon.GetItem(Find(Tree.Nodes, "user1"), m_Mngr.JobInfo).Name);
+        }
+
+        [Fact]
+        public void RunFromThePropertyDialog_IsRefusedWithNoKey()
+        {
+            AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
+            Form dlgJob = null;
+            bool fWarned = false;
+            Answer(dlg => { dlgJob = dlg; dlg.BeginInvoke((Action)(() => Press(dlg, "実行"))); },
+                box => { fWarned = box.GetType().Name == "MessageBoxForm"; Press(box, "OK"); dlgJob.BeginInvoke((Action)(() => Press(dlgJob, "キャンセル"))); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(fWarned);
+            Assert.False(SCDneSvrMngrCommon.HasLicense(SCDneSvrMngrCommon.GetItem(Tree.SelectedNode, m_Mngr.JobInfo), m_Mngr.System));
         }
 
         [Fact]
