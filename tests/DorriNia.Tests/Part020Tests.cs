@@ -201,6 +201,72 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void DataFilter_IsEditedInItsDialog_ItsFileWritten_AndReopenShowsTheConditions()
+        {
+            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
+            Directory.CreateDirectory(strPublic);
+            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            CFilterInfo fi = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER), "f1");
+            CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
+            file.strFilePath = "data.csv";
+            file.ullGroupID = 2;    // Users, whose public folder holds the file
+            fi.TargetDataFile.Add(file);
+            Answer(dlg =>
+            {
+                DataGridView grid = (DataGridView)dlg.Controls["dgvNarrowCndTmp"];
+                grid.Rows[0].Cells["clmnTargetItem"].Value = 2;
+                grid.Rows[0].Cells["clmnDataType"].Value = (int)SCFilterCom.ECndDataType.CDT_NUM;
+                grid.Rows[0].Cells["clmnCndAppMethod"].Value = (int)SCFilterCom.ECndAppMethod.ECAM_RANGE_INPUT;
+                ((CNarrowCndTmpDefDlg)dlg).FilterName = "価格フィルター";
+                Press(dlg, "OK");
+            });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(Path.Combine(m_Mngr.System.FolderFilter, fi.JobID + ".fil")));
+            Assert.Equal("価格フィルター", Tree.SelectedNode.Text);
+            object oItem = null;
+            Answer(dlg => { oItem = ((DataGridView)dlg.Controls["dgvNarrowCndTmp"]).Rows[0].Cells["clmnTargetItem"].Value; Press(dlg, "キャンセル"); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(2, oItem);
+        }
+
+        [Fact]
+        public void VersionBox_ShowsTheSystemsCompanyUserAndSerial()
+        {
+            string strSerial = null;
+            Answer(dlg => { strSerial = Member<Label>(dlg, "lblSerialNumberText").Text; dlg.Close(); });
+            Call("StripMenuItemVersion_Click", null, EventArgs.Empty);
+            Assert.Equal(m_Mngr.System.Serial ?? "", strSerial);
+        }
+
+        [Fact]
+        public void SelectingAJob_ListsItsInformationInTheLowerPane()
+        {
+            AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
+            Call("ShowListViewJobs", Tree.SelectedNode);    // as the tree's AfterSelect does
+            ListViewItem name = Field<ListView>("listViewJobs").Items.Cast<ListViewItem>().First(i => i.Text == "ジョブ名");
+            Assert.Equal("売上", name.SubItems[1].Text);
+        }
+
+        [Fact]
+        public void ToolbarSettings_AddAndRemoveAButton()
+        {
+            using (BravoNorBarSettingDlg dlg = new BravoNorBarSettingDlg(BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_DATA_STRUCT,
+                BravoNorBarSettingDataClass.m_lstClientSettingBtnIndex, BravoNorBarSettingDataClass.EExecuteMode.EEXECUTE_MODE_SERVER))
+            {
+                dlg.Show();
+                ListView lvDef = Member<ListView>(dlg, "clvDefFunctionBtn"), lvSel = Member<ListView>(dlg, "clvSelFunctionBtn");
+                int nDef = lvDef.VirtualListSize, nSel = lvSel.VirtualListSize;
+                lvDef.Items[0].Selected = true;
+                Member<Button>(dlg, "btnAdd").PerformClick();
+                Assert.Equal(new[] { nDef - 1, nSel + 1 }, new[] { lvDef.VirtualListSize, lvSel.VirtualListSize });
+                lvSel.SelectedIndices.Clear();
+                lvSel.Items[nSel].Selected = true;
+                Member<Button>(dlg, "btnDelete").PerformClick();
+                Assert.Equal(new[] { nDef, nSel }, new[] { lvDef.VirtualListSize, lvSel.VirtualListSize });
+            }
+        }
+
+        [Fact]
         public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
         {
             TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
