@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -220,13 +221,86 @@ namespace DRAVAVEX.DorriNia
 
 		private void StripMenuSaveAs_Click(object sender, EventArgs e) { ExportXml(); }
 		private void StripMenuRestore_Click(object sender, EventArgs e) { ImportXml(); EnabledMenuItem(IsAdministrator()); }
-		private void StripMenuImport_Click(object sender, EventArgs e) { ImportXml(); EnabledMenuItem(IsAdministrator()); }
+
+		/// <summary>ジョブのインポート：ジョブのエクスポートのファイル（.export）を選んで、その項目を選んだフォルダーに加える</summary>
+		private void StripMenuImport_Click(object sender, EventArgs e)
+		{
+			if (!IsAdministrator()) return;
+			using (OpenFileDialog dlg = new OpenFileDialog() { Title = "インポート", Filter = "エクスポートファイル(*.export)|*.export|すべてのファイル|*.*", CheckFileExists = true })
+			{
+				if (DialogResult.OK != dlg.ShowDialog(this)) return;
+				int nCount = ImportJobs(dlg.FileName);
+				WriteOperationLog(nCount >= 0, CLogInfo.EOpeLogCategory.TOOL, CLogInfo.EOpeLogActionCode.IMPORT, dlg.FileName, "", "");
+			}
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		/// <summary>
+		/// CExportJobDlg のファイル（ExportId.xml の管理ID、ExportItem.xml のシステムファイル、Filter・AutoFilter フォルダー）を読み、
+		/// 各項目を新しい管理IDで選んだフォルダー（違う機能ならその最上位）に加え、フィルターファイルを新しい管理IDの名前で写す。
+		/// 同じ機能に同じ名前の項目があれば加えない。加えた数（読めなければ -1）を返す。
+		/// </summary>
+		internal int ImportJobs(string strPath)
+		{
+			string strFolder = Path.Combine(m_SvrDataMngr.System.FolderTemp, "Import");
+			try
+			{
+				if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
+				System.IO.Compression.ZipFile.ExtractToDirectory(strPath, strFolder);
+				XmlDocument xmlIds = new XmlDocument(), xmlItems = new XmlDocument();
+				xmlIds.Load(Path.Combine(strFolder, "ExportId.xml"));
+				xmlItems.Load(Path.Combine(strFolder, "ExportItem.xml"));
+				int nCount = 0;
+				foreach (XmlElement xmlId in xmlIds.SelectNodes("//Export/Item"))
+				{
+					ulong ulOldID;
+					if (!ulong.TryParse(xmlId.GetAttribute("ID"), out ulOldID)) continue;
+					XmlElement xmlItem = xmlItems.SelectSingleNode(string.Format("//*[@{0}='{1}' and @{2}='{3}']", CJobInfo.XML_ATR_JOB_ID, ulOldID,
+						CJobInfo.XML_ATR_ELEMENT_TYPE, CJobInfo.EElementType.ITEM)) as XmlElement;
+					if (xmlItem == null) continue;
+					CJobInfo JobInfo = NewJobInfo((CJobInfo.EFuncKind)Enum.Parse(typeof(CJobInfo.EFuncKind), xmlItem.GetAttribute(CJobInfo.XML_ATR_FUNC_KIND)));
+					if (JobInfo == null) continue;
+					ulong ulNewID = JobInfo.JobID;
+					JobInfo.LoadElement_Item(xmlItem, new TreeNode());
+					JobInfo.JobID = ulNewID;
+					if (SCDneSvrMngrCommon.FindSameNode(GetFuncRootNode(JobInfo.FuncKind).Nodes, JobInfo.Name, CJobInfo.EElementType.ITEM, m_SvrDataMngr.JobInfo) != null)
+					{
+						SCDneSvrMngrCommon.ShowMessage_ExistsSameItem(JobInfo.FuncKind);
+						continue;
+					}
+					if (JobInfo is CFilterInfo)
+					{
+						CFilterInfo FilterInfo = (CFilterInfo)JobInfo;
+						string strSrc = Path.Combine(strFolder, "Filter", Path.GetFileName(FilterInfo.PathFilterSetting));
+						FilterInfo.PathFilterSetting = string.Format("{0}.fil", ulNewID);
+						if (File.Exists(strSrc)) File.Copy(strSrc, FilterInfo.PathFilterSetting, true);
+					}
+					else if (JobInfo is CAutoFilterInfo)
+					{
+						CAutoFilterInfo AutoFilterInfo = (CAutoFilterInfo)JobInfo;
+						string strSrc = Path.Combine(strFolder, "AutoFilter", Path.GetFileName(AutoFilterInfo.PathAutoFilterSetting));
+						AutoFilterInfo.PathAutoFilterSetting = string.Format("{0}.afil", ulNewID);
+						if (File.Exists(strSrc)) File.Copy(strSrc, AutoFilterInfo.PathAutoFilterSetting, true);
+					}
+					AddJobNode(JobInfo, GetCreateParentNode(JobInfo.FuncKind));
+					nCount++;
+				}
+				return nCount;
+			}
+			catch (Exception ex)
+			{
+				SCMessageBoxWrapper.ShowMsgBoxError(CEventLog.MakeExceptionMessage("インポート中に例外が発生しました。", ex), Text);
+				return -1;
+			}
+		}
 
 		/// <summary>ジョブのエクスポート</summary>
 		private void StripMenuExport_Click(object sender, EventArgs e)
 		{
 			// The dialog finds the selected node by its FullPath under the root it is given, so the root is the tree's top
 			TreeNode tnRootUI = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace];
+			// The export copies the system file as saved, so the items made since are saved first (as the run does)
+			SaveXml(m_SvrDataMngr.System.PathSystemFile);
 			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnRootUI, GetTargetNode() ?? tnRootUI, imageList))
 			{
 				dlg.ShowDialog(this);

@@ -267,6 +267,49 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void TwoFiltersExported_AreImportedIntoAnotherFolder_WithNewIDsAndFiles_AndNotTwiceByTheSameName()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            TreeNode tnRoot = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER);
+            TreeNode tnFrom = m_Frm.CreateFolder(tnRoot, "元"), tnTo = m_Frm.CreateFolder(tnRoot, "先");
+            CFilterInfo fa = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, tnFrom, "fa"), fb = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, tnFrom, "fb");
+            File.WriteAllText(fa.PathFilterSetting, "fa");
+            File.WriteAllText(fb.PathFilterSetting, "fb");
+            string strExport = Path.Combine(m_strRoot, "two.export");
+            Tree.SelectedNode = tnFrom;
+            Answer(dlg =>
+                {
+                    TreeView tv = Member<TreeView>(dlg, "tvJobs");
+                    Assert.True(Find(tv.Nodes, "fa").Checked && Find(tv.Nodes, "fb").Checked);    // the folder's items
+                    dlg.BeginInvoke((Action)(() => Press(dlg, "出力")));
+                },
+                save =>
+                {
+                    Func<Control, IEnumerable<Control>> all = null;
+                    all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                    all(save).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*.export")).Text = strExport;
+                    Press(save, "Save");
+                },
+                box => Press(box, "OK"));
+            ClickItem("FolderMenuItemExport");
+            Assert.True(File.Exists(strExport));
+
+            m_Frm.DeleteNode(Find(Tree.Nodes, "fa"));
+            m_Frm.DeleteNode(Find(Tree.Nodes, "fb"));
+            Tree.SelectedNode = tnTo;
+            Assert.Equal(2, m_Frm.ImportJobs(strExport));
+            CFilterInfo imported = (CFilterInfo)SCDneSvrMngrCommon.GetItem(Find(tnTo.Nodes, "fa"), m_Mngr.JobInfo);
+            Assert.NotEqual(fa.JobID, imported.JobID);
+            Assert.Equal("fa", File.ReadAllText(imported.PathFilterSetting));
+            Assert.NotNull(Find(tnTo.Nodes, "fb"));
+
+            int nWarned = 0;
+            Answer(box => { nWarned++; Press(box, "OK"); }, box => { nWarned++; Press(box, "OK"); });
+            Assert.Equal(0, m_Frm.ImportJobs(strExport));
+            Assert.Equal(2, nWarned);
+        }
+
+        [Fact]
         public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
         {
             TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
