@@ -16,11 +16,20 @@ namespace DRAVAVEX.DorriNia
 		{
 			FolderBrowserDialog fbd = new FolderBrowserDialog() { Description = "DataNature/E ver 3.2 のシステムフォルダーを選択してください" };
 			if (fbd.ShowDialog(this) != DialogResult.OK) return;
-			CDne3ConvertMngr cMngr = new CDne3ConvertMngr(fbd.SelectedPath, m_SvrDataMngr, treeView1);
-			bool fRet = cMngr.Load() && cMngr.Convert() && cMngr.Register();
+			ConvertDne3Folder(fbd.SelectedPath);
+		}
+
+		/// <summary>Ver3のシステムフォルダーの各ジョブを読み、変換し、登録する（各段はすべての種類を通し、Convert は件数にかかわらず false を返すので、段の結果で止めない）</summary>
+		internal bool ConvertDne3Folder(string strSystemFolder)
+		{
+			CDne3ConvertMngr cMngr = new CDne3ConvertMngr(strSystemFolder, m_SvrDataMngr, treeView1);
+			cMngr.Load();
+			cMngr.Convert();
+			bool fRet = cMngr.Register();
 			cMngr.CloseLog();
-			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.TOOL, CLogInfo.EOpeLogActionCode.CONVERT_FROM_DNE3_2, fbd.SelectedPath, cMngr.PathLog, "");
+			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.TOOL, CLogInfo.EOpeLogActionCode.CONVERT_FROM_DNE3_2, strSystemFolder, cMngr.PathLog, "");
 			SortTreeViewNode();
+			return fRet;
 		}
 	}
 }

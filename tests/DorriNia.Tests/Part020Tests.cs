@@ -310,6 +310,19 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void Version3Folder_IsConverted_AndItsJobsAppearInTheTree()
+        {
+            string strDne3 = Path.Combine(m_strRoot, "dne3");
+            Directory.CreateDirectory(strDne3);
+            File.WriteAllText(Path.Combine(strDne3, "ExApp.de3"),
+                "[Head]\r\nRecCount=2\r\n[Data1]\r\nState=0\r\nProcess=nightly\r\nPathApp=/bin/true\r\nParam=-v\r\n[Data2]\r\nState=1\r\nProcess=deleted\r\n");
+            Assert.True(m_Frm.ConvertDne3Folder(strDne3));
+            TreeNode tn = Find(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXAPP).Nodes, "nightly");
+            Assert.Equal("/bin/true", ((CExAppInfo)SCDneSvrMngrCommon.GetItem(tn, m_Mngr.JobInfo)).ExecuteProgram.PathApp);
+            Assert.Null(Find(Tree.Nodes, "deleted"));
+        }
+
+        [Fact]
         public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
         {
             TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
