@@ -547,10 +547,10 @@ namespace DRAVAVEX.DorriNia
 			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, "dneLogViewer.exe"), "");
 		}
 
-		/// <summary>別名設定（dnaDBA.exe）</summary>
+		/// <summary>別名設定（022 の別名管理：接続してからテーブルと項目の別名を付ける）</summary>
 		private void StripMenuDataSource_Click(object sender, EventArgs e)
 		{
-			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, "dnaDBA.exe"), "");
+			SCExport.DataSourceMngr(new CDBASourceDataInfo() { SystemDirectory = m_SvrDataMngr.System.FolderSystem }, false);
 		}
 
 		private void StartTool(string strPath, string strArgs)

@@ -323,6 +323,15 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void AliasSetting_OpensTheAliasManagersConnectDialog()
+        {
+            string strOpened = null;
+            Answer(dlg => { strOpened = dlg.GetType().Name; dlg.DialogResult = DialogResult.Cancel; });
+            Call("StripMenuDataSource_Click", null, EventArgs.Empty);
+            Assert.Equal("CDatabaseConnectDlg", strOpened);
+        }
+
+        [Fact]
         public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
         {
             TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
