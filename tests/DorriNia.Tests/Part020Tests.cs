@@ -332,6 +332,26 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void WithNoKey_TheRightClickNewFilterAndTheExternalApplicationsRun_AreRefused()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            Tree.SelectedNode = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER);
+            int nBoxes = 0;
+            Answer(box => { nBoxes += box.GetType().Name == "MessageBoxForm" ? 1 : 0; Press(box, "OK"); });
+            ClickItem("MenuItemNewFilter");
+            Assert.Equal(1, nBoxes);
+            Assert.Empty(Tree.SelectedNode.Nodes);
+
+            CExAppInfo app = (CExAppInfo)AddItem(CJobInfo.EFuncKind.EXAPP, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXAPP), "app");
+            app.ExecuteProgram.PathApp = "/bin/true";
+            Form dlgApp = null;
+            Answer(dlg => { dlgApp = dlg; dlg.BeginInvoke((Action)(() => Press(dlg, "実行"))); },
+                box => { nBoxes += box.GetType().Name == "MessageBoxForm" ? 1 : 0; Press(box, "OK"); dlgApp.BeginInvoke((Action)(() => Press(dlgApp, "キャンセル"))); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(2, nBoxes);
+        }
+
+        [Fact]
         public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
         {
             TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
