@@ -352,6 +352,32 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void TableFilter_IsEditedInItsDialog_ItsFileWritten_AndReopenShowsItsItems()
+        {
+            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
+            Directory.CreateDirectory(strPublic);
+            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            CAutoFilterInfo afi = (CAutoFilterInfo)AddItem(CJobInfo.EFuncKind.AUTOFILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.AUTOFILTER), "af1");
+            CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
+            file.strFilePath = "data.csv";
+            file.ullGroupID = 2;    // Users, whose public folder holds the file
+            afi.TargetDataFile.Add(file);
+            Answer(dlg =>
+            {
+                // the items of the data file, read through the manager's public-folder path (as 読み込み does)
+                dlg.GetType().GetMethod("ReadItemAndData", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(dlg, new object[] { "data.csv", 2UL, 0u, 1u, CItemAndDataReadDlg.EReadType.READTYP_ITEM });
+                Press(dlg, "OK");
+            });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(Path.Combine(m_Mngr.System.FolderAutoFilter, afi.JobID + ".afil")));
+            int nItems = 0;
+            Answer(dlg => { nItems = Member<DataGridView>(dlg, "dgvItem").RowCount; Press(dlg, "キャンセル"); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(2, nItems);
+        }
+
+        [Fact]
         public void LoadSystemFile_BuildsTheTree_WithTheFilesUsersAndEveryRoot()
         {
             TreeNode tnSecurity = Tree.Nodes["Root_UI"].Nodes["Security"];
