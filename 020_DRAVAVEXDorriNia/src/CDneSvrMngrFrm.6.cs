@@ -345,6 +345,14 @@ namespace DRAVAVEX.DorriNia
 				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
 				return;
 			}
+			if (eFuncKind == CJobInfo.EFuncKind.FILTER || eFuncKind == CJobInfo.EFuncKind.AUTOFILTER)
+			{
+				if (DialogResult.OK != SCDneSvrMngrCommon.ShowFilterDefDlg(this, JobInfo, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE, m_SvrDataMngr.JobInfo, m_SvrDataMngr.LogClient,
+					m_SvrDataMngr, GetJobSettingNode(), imageList, null, null, ConvertVirPathIntoPhyPath)) return;
+				AddJobNode(JobInfo, Parent);
+				WriteOperationLog(true, GetOpeLogCategory(eFuncKind), CLogInfo.EOpeLogActionCode.ITEM_CREATE, JobInfo.Name, "", "");
+				return;
+			}
 			using (CPropertyDlg dlg = SCDneSvrMngrCommon.CreatePropertyDlg(JobInfo, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr.JobInfo))
 			{
 				dlg.TargetNode = Parent;
@@ -499,6 +507,31 @@ namespace DRAVAVEX.DorriNia
 				listViewNodes.Items.Add(item);
 			}
 			listViewNodes.EndUpdate();
+		}
+
+		/// <summary>下の一覧：項目ならジョブ情報（「■名前」の次の行が値、ファイルなら更新日時）と使用するスケジュール、それ以外はノードの位置</summary>
+		private void ShowListViewJobs(TreeNode tnNode)
+		{
+			listViewJobs.BeginUpdate();
+			listViewJobs.Items.Clear();
+			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tnNode, m_SvrDataMngr.JobInfo);
+			if (JobInfo != null && JobInfo.ElementType == CJobInfo.EElementType.ITEM)
+			{
+				ListViewItem item = null;
+				foreach (string strLine in JobInfo.GetJobInfoString().Split(new[] { "\r\n" }, StringSplitOptions.None))
+				{
+					if (strLine.StartsWith("■")) item = listViewJobs.Items.Add(strLine.Substring(1));
+					else if (item != null && item.SubItems.Count == 1) item.SubItems.Add(strLine);
+					else if (item != null && strLine.Length > 0) listViewJobs.Items.Add(new ListViewItem(new[] { "", strLine }));
+				}
+				ShowLastWriteTime();
+				AddSchdulingItems(JobInfo.JobID);
+			}
+			else if (tnNode != null)
+			{
+				AddNodeDebugInfo(tnNode);
+			}
+			listViewJobs.EndUpdate();
 		}
 
 		/// <summary>メニューとボタンの使用可否（管理者、選んだ項目、ライセンス）</summary>

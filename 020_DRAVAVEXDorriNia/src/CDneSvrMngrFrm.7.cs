@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -19,6 +20,88 @@ namespace DRAVAVEX.DorriNia
 			treeView1.LabelEdit = false;
 			treeView1.AfterLabelEdit += treeView1_AfterLabelEdit;
 			listViewNodes.ItemSelectionChanged += listViewNodes_ItemSelectionChanged;
+
+			JobMenuItemRun.Click += StripMenuRun_Click;
+			JobMenuItemExport.Click += StripMenuExport_Click;
+			JobMenuItemCut.Click += StripMenuCut_Click;
+			JobMenuItemCopy.Click += StripMenuCopy_Click;
+			JobMenuItemDelete.Click += StripMenuDelete_Click;
+			JobMenuItemEditName.Click += StripMenuEditName_Click;
+			JobMenuItemExecuteDBAMngr.Click += StripMenuParamFile_Click;
+			JobMenuItemExecuteCleansing.Click += StripMenuParamFile_Click;
+			JobMenuItemExecuteDesigner.Click += (s, e) => StartEtlTool("Designer.exe");
+			JobMenuItemExecuteWebReportEnvironment.Click += JobMenuItemJobMenuItemExecuteWebReportEnvironment_Click;
+			JobMenuItemParamFile.Click += StripMenuParamFile_Click;
+			JobMenuItemProperty.Click += StripMenuProperty_Click;
+
+			FolderMenuItemCreateJob.Click += MenuItemCreateJob_Click;
+			FolderMenuItemCreateFolder.Click += StripMenuCreateFolder_Click;
+			FolderMenuItemImport.Click += StripMenuImport_Click;
+			FolderMenuItemExport.Click += StripMenuExport_Click;
+			FolderMenuItemCut.Click += StripMenuCut_Click;
+			FolderMenuItemCopy.Click += StripMenuCopy_Click;
+			FolderMenuItemPaste.Click += StripMenuPaste_Click;
+			FolderMenuItemEditName.Click += StripMenuEditName_Click;
+			FolderMenuItemDelete.Click += StripMenuDelete_Click;
+
+			RootMenuItemNewJob.Click += MenuItemCreateJob_Click;
+			RootMenuItemNewFolder.Click += StripMenuCreateFolder_Click;
+			RootMenuItemImport.Click += StripMenuImport_Click;
+			RootMenuItemExport.Click += StripMenuExport_Click;
+			RootMenuItemPaste.Click += StripMenuPaste_Click;
+
+			SchedulingMenuItemNewJob.Click += StripMenuCreateSchedule_Click;
+			SchedulingMenuItemNewFolder.Click += StripMenuCreateFolder_Click;
+			SchedulingMenuItemImport.Click += StripMenuImport_Click;
+			SchedulingMenuItemExport.Click += StripMenuExport_Click;
+			SchedulingMenuItemPaste.Click += StripMenuPaste_Click;
+
+			MenuItemNewUser.Click += StripMenuCreateUser_Click;
+			MenuItemImportUser.Click += ToolStripMenuItemImportUser_Click;
+			MenuItemExportUser.Click += ToolStripMenuItemExportUser_Click;
+			MenuItemNewGroup.Click += StripMenuCreateGroup_Click;
+			MenuItemImportGroup.Click += ToolStripMenuItemImportGroup_Click;
+			MenuItemExportGroup.Click += ToolStripMenuItemExportGroup_Click;
+			MenuItemImportGroupMember.Click += SecurityMenuItemImportMember_Click;
+			MenuItemExportGroupMember.Click += SecurityMenuItemExportMember_Click;
+			MenuItemNewFuncButton.Click += StripMenuCreateFuncButton_Click;
+			MenuItemNewFilter.Click += StripMenuCreateFilter_Click;
+			MenuItemNewAutoFilter.Click += StripMenuCreateAutoFilter_Click;
+
+			SecurityMenuItemDelete.Click += StripMenuDelete_Click;
+			SecurityMenuItemEditName.Click += StripMenuEditName_Click;
+			SecurityMenuItemClearPassword.Click += SecurityMenuItemClearPassword_Click;
+			SecurityMenuItemImportMember.Click += SecurityMenuItemImportMember_Click;
+			SecurityMenuItemExportMember.Click += SecurityMenuItemExportMember_Click;
+			SecurityMenuItemProperty.Click += StripMenuProperty_Click;
+
+			SchedulingMenuItemRun.Click += StripMenuRun_Click;
+			SchedulingMenuItemExportItem.Click += StripMenuExport_Click;
+			SchedulingMenuItemCut.Click += StripMenuCut_Click;
+			SchedulingMenuItemCopy.Click += StripMenuCopy_Click;
+			SchedulingMenuItemDelete.Click += StripMenuDelete_Click;
+			SchedulingMenuItemEditItem.Click += StripMenuEditName_Click;
+			SchedulingMenuItemProperty.Click += StripMenuProperty_Click;
+		}
+
+		/// <summary>新しいジョブ（右クリック）：選んだフォルダー／最上位の機能のジョブを作る</summary>
+		private void MenuItemCreateJob_Click(object sender, EventArgs e)
+		{
+			CJobInfo JobInfo = GetTargetJobInfo();
+			if (JobInfo == null) return;
+			if (JobInfo.FuncKind == CJobInfo.EFuncKind.SCHEDULING) StripMenuCreateSchedule_Click(sender, e);
+			else CreateJob(JobInfo.FuncKind);
+		}
+
+		/// <summary>パスワードの初期化（空にする）</summary>
+		private void SecurityMenuItemClearPassword_Click(object sender, EventArgs e)
+		{
+			CUserInfo UserInfo = GetTargetJobInfo() as CUserInfo;
+			if (UserInfo == null || !IsAdministrator()) return;
+			if (DialogResult.Yes != SCMessageBoxWrapper.ShowMsgBoxQuestionYesNo(string.Format("「{0}」のパスワードを初期化しますか？", UserInfo.Name), Text)) return;
+			UserInfo.Password = "";
+			bool fRet = CUserInfo.SavePassword(UserInfo);
+			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.USER, CLogInfo.EOpeLogActionCode.CLEAR_PASSWORD, UserInfo.Name, "", "");
 		}
 
 		private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -138,13 +221,86 @@ namespace DRAVAVEX.DorriNia
 
 		private void StripMenuSaveAs_Click(object sender, EventArgs e) { ExportXml(); }
 		private void StripMenuRestore_Click(object sender, EventArgs e) { ImportXml(); EnabledMenuItem(IsAdministrator()); }
-		private void StripMenuImport_Click(object sender, EventArgs e) { ImportXml(); EnabledMenuItem(IsAdministrator()); }
+
+		/// <summary>ジョブのインポート：ジョブのエクスポートのファイル（.export）を選んで、その項目を選んだフォルダーに加える</summary>
+		private void StripMenuImport_Click(object sender, EventArgs e)
+		{
+			if (!IsAdministrator()) return;
+			using (OpenFileDialog dlg = new OpenFileDialog() { Title = "インポート", Filter = "エクスポートファイル(*.export)|*.export|すべてのファイル|*.*", CheckFileExists = true })
+			{
+				if (DialogResult.OK != dlg.ShowDialog(this)) return;
+				int nCount = ImportJobs(dlg.FileName);
+				WriteOperationLog(nCount >= 0, CLogInfo.EOpeLogCategory.TOOL, CLogInfo.EOpeLogActionCode.IMPORT, dlg.FileName, "", "");
+			}
+			EnabledMenuItem(IsAdministrator());
+		}
+
+		/// <summary>
+		/// CExportJobDlg のファイル（ExportId.xml の管理ID、ExportItem.xml のシステムファイル、Filter・AutoFilter フォルダー）を読み、
+		/// 各項目を新しい管理IDで選んだフォルダー（違う機能ならその最上位）に加え、フィルターファイルを新しい管理IDの名前で写す。
+		/// 同じ機能に同じ名前の項目があれば加えない。加えた数（読めなければ -1）を返す。
+		/// </summary>
+		internal int ImportJobs(string strPath)
+		{
+			string strFolder = Path.Combine(m_SvrDataMngr.System.FolderTemp, "Import");
+			try
+			{
+				if (Directory.Exists(strFolder)) Directory.Delete(strFolder, true);
+				System.IO.Compression.ZipFile.ExtractToDirectory(strPath, strFolder);
+				XmlDocument xmlIds = new XmlDocument(), xmlItems = new XmlDocument();
+				xmlIds.Load(Path.Combine(strFolder, "ExportId.xml"));
+				xmlItems.Load(Path.Combine(strFolder, "ExportItem.xml"));
+				int nCount = 0;
+				foreach (XmlElement xmlId in xmlIds.SelectNodes("//Export/Item"))
+				{
+					ulong ulOldID;
+					if (!ulong.TryParse(xmlId.GetAttribute("ID"), out ulOldID)) continue;
+					XmlElement xmlItem = xmlItems.SelectSingleNode(string.Format("//*[@{0}='{1}' and @{2}='{3}']", CJobInfo.XML_ATR_JOB_ID, ulOldID,
+						CJobInfo.XML_ATR_ELEMENT_TYPE, CJobInfo.EElementType.ITEM)) as XmlElement;
+					if (xmlItem == null) continue;
+					CJobInfo JobInfo = NewJobInfo((CJobInfo.EFuncKind)Enum.Parse(typeof(CJobInfo.EFuncKind), xmlItem.GetAttribute(CJobInfo.XML_ATR_FUNC_KIND)));
+					if (JobInfo == null) continue;
+					ulong ulNewID = JobInfo.JobID;
+					JobInfo.LoadElement_Item(xmlItem, new TreeNode());
+					JobInfo.JobID = ulNewID;
+					if (SCDneSvrMngrCommon.FindSameNode(GetFuncRootNode(JobInfo.FuncKind).Nodes, JobInfo.Name, CJobInfo.EElementType.ITEM, m_SvrDataMngr.JobInfo) != null)
+					{
+						SCDneSvrMngrCommon.ShowMessage_ExistsSameItem(JobInfo.FuncKind);
+						continue;
+					}
+					if (JobInfo is CFilterInfo)
+					{
+						CFilterInfo FilterInfo = (CFilterInfo)JobInfo;
+						string strSrc = Path.Combine(strFolder, "Filter", Path.GetFileName(FilterInfo.PathFilterSetting));
+						FilterInfo.PathFilterSetting = string.Format("{0}.fil", ulNewID);
+						if (File.Exists(strSrc)) File.Copy(strSrc, FilterInfo.PathFilterSetting, true);
+					}
+					else if (JobInfo is CAutoFilterInfo)
+					{
+						CAutoFilterInfo AutoFilterInfo = (CAutoFilterInfo)JobInfo;
+						string strSrc = Path.Combine(strFolder, "AutoFilter", Path.GetFileName(AutoFilterInfo.PathAutoFilterSetting));
+						AutoFilterInfo.PathAutoFilterSetting = string.Format("{0}.afil", ulNewID);
+						if (File.Exists(strSrc)) File.Copy(strSrc, AutoFilterInfo.PathAutoFilterSetting, true);
+					}
+					AddJobNode(JobInfo, GetCreateParentNode(JobInfo.FuncKind));
+					nCount++;
+				}
+				return nCount;
+			}
+			catch (Exception ex)
+			{
+				SCMessageBoxWrapper.ShowMsgBoxError(CEventLog.MakeExceptionMessage("インポート中に例外が発生しました。", ex), Text);
+				return -1;
+			}
+		}
 
 		/// <summary>ジョブのエクスポート</summary>
 		private void StripMenuExport_Click(object sender, EventArgs e)
 		{
 			// The dialog finds the selected node by its FullPath under the root it is given, so the root is the tree's top
 			TreeNode tnRootUI = treeView1.Nodes[SCDneSvrMngrStrDef.XML_ELE_UserInterFace];
+			// The export copies the system file as saved, so the items made since are saved first (as the run does)
+			SaveXml(m_SvrDataMngr.System.PathSystemFile);
 			using (CExportJobDlg dlg = new CExportJobDlg(m_SvrDataMngr, tnRootUI, GetTargetNode() ?? tnRootUI, imageList))
 			{
 				dlg.ShowDialog(this);
@@ -261,11 +417,19 @@ namespace DRAVAVEX.DorriNia
 			SCDneDataMngrCommon.stFindDlgOption stFind = new SCDneDataMngrCommon.stFindDlgOption();
 			stFind.Init();
 			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn.Parent, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind),
-				SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
+				imageList, dgConvertVirPathIntoPhyPath: ConvertVirPathIntoPhyPath, SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
 			{
 				tn.Text = JobInfo.Name;
 				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");
 			}
+			else JobInfo.Name = tn.Text;
+		}
+
+		/// <summary>公開フォルダーの仮想パスをグループの公開フォルダーの物理パスにする（フィルターの定義ダイアログが使う）</summary>
+		private bool ConvertVirPathIntoPhyPath(string strVirPath, ulong ullGroupID, ref string strPhyPath)
+		{
+			CGroupInfo GroupInfo = SCDneSvrMngrCommon.GetItem(ullGroupID, m_SvrDataMngr.JobInfo) as CGroupInfo;
+			return GroupInfo != null && SCDneDataMngrCommon.ConvertVirtual2PhysicalPath(strVirPath, GroupInfo.FolderPublic, ref strPhyPath, false);
 		}
 		#endregion
 
@@ -295,7 +459,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			CJobInfo JobInfo = GetTargetJobInfo();
 			CJobInfo.EFuncKind eFuncKind = JobInfo != null && JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER ? CJobInfo.EFuncKind.AUTOFILTER : CJobInfo.EFuncKind.FILTER;
-			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, null, null))
+			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, null, ConvertVirPathIntoPhyPath))
 			{
 				dlg.ShowDialog(this);
 			}
@@ -371,7 +535,8 @@ namespace DRAVAVEX.DorriNia
 
 		private void StripMenuItemVersion_Click(object sender, EventArgs e)
 		{
-			using (CVersionInfo dlg = new CVersionInfo()) dlg.ShowDialog(this);
+			CSystemInfo s = m_SvrDataMngr.System;
+			using (CVersionInfo dlg = new CVersionInfo(CVersionInfo.EMode.SVRMNGR, s.Company, s.User, s.Serial, s.Revision)) dlg.ShowDialog(this);
 		}
 
 		private void StripMenuODBC_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteODBCAdministrator(); }
@@ -382,10 +547,10 @@ namespace DRAVAVEX.DorriNia
 			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, "dneLogViewer.exe"), "");
 		}
 
-		/// <summary>別名設定（dnaDBA.exe）</summary>
+		/// <summary>別名設定（022 の別名管理：接続してからテーブルと項目の別名を付ける）</summary>
 		private void StripMenuDataSource_Click(object sender, EventArgs e)
 		{
-			StartTool(Path.Combine(m_SvrDataMngr.System.FolderSystem, "dnaDBA.exe"), "");
+			SCExport.DataSourceMngr(new CDBASourceDataInfo() { SystemDirectory = m_SvrDataMngr.System.FolderSystem }, false);
 		}
 
 		private void StartTool(string strPath, string strArgs)
@@ -455,6 +620,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			m_tnSelectedOnListView = null;
 			ShowListViewNodes(e.Node);
+			ShowListViewJobs(e.Node);
 			ShowNodeInfo(e.Node);
 			EnabledMenuItem(IsAdministrator());
 		}
@@ -497,8 +663,28 @@ namespace DRAVAVEX.DorriNia
 			{
 				case CJobInfo.EElementType.ITEM:	ShowContextMenuItem(JobInfo.FuncKind, JobInfo.ElementType, pt, JobInfo.Readonly); break;
 				case CJobInfo.EElementType.FOLDER:	ShowContextMenuFolder(JobInfo.FuncKind, JobInfo.ElementType, pt); break;
+				case CJobInfo.EElementType.ROOT_USER:		ShowContextMenuSetting(ContextMenuUserSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_GROUP:		ShowContextMenuSetting(ContextMenuGroupSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_FUNCBUTTON:	ShowContextMenuSetting(ContextMenuFuncButtonSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_FILTER:		ShowContextMenuSetting(ContextMenuFilterSetting, pt); break;
+				case CJobInfo.EElementType.ROOT_AUTOFILTER:	ShowContextMenuSetting(ContextMenuAutoFilterSetting, pt); break;
+				case CJobInfo.EElementType.SCHEDULING:		ShowContextMenuSetting(ContextMenuScheduling, pt); break;
 				default:				ShowContextMenuRoot(pt, JobInfo.FuncKind); break;
 			}
+		}
+
+		/// <summary>セキュリティとスケジュールの最上位の右クリックメニュー（作成はメニューバーと同じ可否）</summary>
+		private void ShowContextMenuSetting(ContextMenuStrip Menu, Point pt)
+		{
+			if (!IsAdministrator()) return;
+			MenuItemNewUser.Enabled = StripMenuCreateUser.Enabled;
+			MenuItemNewGroup.Enabled = StripMenuCreateGroup.Enabled;
+			MenuItemNewFuncButton.Enabled = StripMenuCreateFuncButton.Enabled;
+			MenuItemNewFilter.Enabled = StripMenuCreateFilter.Enabled;
+			MenuItemNewAutoFilter.Enabled = StripMenuCreateAutoFilter.Enabled;
+			SchedulingMenuItemNewJob.Enabled = SchedulingMenuItemNewFolder.Enabled = StripMenuCreateSchedule.Enabled;
+			SchedulingMenuItemPaste.Enabled = StripMenuPaste.Enabled;
+			Menu.Show(this, pt);
 		}
 
 		private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e) { ShowProperty(e.Node); }

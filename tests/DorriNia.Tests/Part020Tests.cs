@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,291 @@ namespace DorriNia.Tests
                 if (found != null) return found;
             }
             return null;
+        }
+
+        /// <summary>Answers the windows the code opens, in order (a modal dialog's loop runs the timer): each step gets the next shown window.</summary>
+        private void Answer(params Action<Form>[] steps)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
+            List<Form> listDone = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                if (queue.Count == 0) { timer.Stop(); return; }
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f != m_Frm && !listDone.Contains(f));
+                if (form == null) return;
+                listDone.Add(form);
+                queue.Dequeue()(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Clicks the button whose text starts with one of the texts (a message box's buttons are named by Mono).</summary>
+        private static void Press(Form form, params string[] texts)
+        {
+            Button btn = FindButton(form, texts);
+            if (btn == null) throw new InvalidOperationException("no button " + texts[0] + " in " + form.Text);
+            btn.PerformClick();
+        }
+
+        private static Button FindButton(Control parent, string[] texts)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button && texts.Any(t => c.Text.Replace("&", "").StartsWith(t))) return (Button)c;
+                Button btn = FindButton(c, texts);
+                if (btn != null) return btn;
+            }
+            return null;
+        }
+
+        /// <summary>A click on a menu item (Mono's PerformClick answers only an item on a shown menu).</summary>
+        private void ClickItem(string strItem)
+        {
+            typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<ToolStripMenuItem>(strItem), new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void RightClickMenus_RunTheMenuBarsPropertyCopyPasteDeleteAndPasswordReset()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            TreeNode tnUser = Find(Tree.Nodes, "user1");
+            Tree.SelectedNode = tnUser;
+            string strOpened = null;
+            Answer(dlg => { strOpened = dlg.GetType().Name; Press(dlg, "キャンセル"); });
+            ClickItem("SecurityMenuItemProperty");
+            Assert.Equal("CUserPropertyDlg", strOpened);
+
+            ClickItem("JobMenuItemCopy");
+            Tree.SelectedNode = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.USER);
+            ClickItem("RootMenuItemPaste");
+            Assert.NotNull(Find(Tree.Nodes, "user1 - コピー"));
+
+            CUserInfo user = (CUserInfo)SCDneSvrMngrCommon.GetItem(tnUser, m_Mngr.JobInfo);
+            user.Password = "secret";
+            CUserInfo.SavePassword(user);
+            Tree.SelectedNode = tnUser;
+            Answer(box => Press(box, "はい", "Yes"));
+            ClickItem("SecurityMenuItemClearPassword");
+            CUserInfo.LoadPassword(user);
+            Assert.Equal("", user.Password);
+
+            Tree.SelectedNode = Find(Tree.Nodes, "user1 - コピー");
+            Answer(box => Press(box, "はい", "Yes"));
+            ClickItem("SecurityMenuItemDelete");
+            Assert.Null(Find(Tree.Nodes, "user1 - コピー"));
+        }
+
+        [Fact]
+        public void UserWithAnEmptyName_IsWarned_TheDialogStaysOpen_AndTheOldNameIsKept()
+        {
+            Tree.SelectedNode = Find(Tree.Nodes, "user1");
+            bool fOpenAfterWarning = false;
+            Answer(dlg => { Member<TextBox>(dlg, "textboxUserName").Text = ""; dlg.BeginInvoke((Action)(() => Press(dlg, "OK"))); },
+                box => Press(box, "OK"));
+            Form dlgUser = null;
+            System.Windows.Forms.Timer check = new System.Windows.Forms.Timer { Interval = 1500 };
+            check.Tick += (s, e) =>
+            {
+                check.Stop();
+                dlgUser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CUserPropertyDlg);
+                fOpenAfterWarning = dlgUser != null && dlgUser.Visible;
+                if (dlgUser != null) Press(dlgUser, "キャンセル");
+            };
+            check.Start();
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(fOpenAfterWarning);
+            Assert.Equal("user1", SCDneSvrMngrCommon.GetItem(Find(Tree.Nodes, "user1"), m_Mngr.JobInfo).Name);
+        }
+
+        [Fact]
+        public void RunFromThePropertyDialog_IsRefusedWithNoKey()
+        {
+            AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
+            Form dlgJob = null;
+            bool fWarned = false;
+            Answer(dlg => { dlgJob = dlg; dlg.BeginInvoke((Action)(() => Press(dlg, "実行"))); },
+                box => { fWarned = box.GetType().Name == "MessageBoxForm"; Press(box, "OK"); dlgJob.BeginInvoke((Action)(() => Press(dlgJob, "キャンセル"))); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(fWarned);
+            Assert.False(SCDneSvrMngrCommon.HasLicense(SCDneSvrMngrCommon.GetItem(Tree.SelectedNode, m_Mngr.JobInfo), m_Mngr.System));
+        }
+
+        [Fact]
+        public void DataFilter_IsEditedInItsDialog_ItsFileWritten_AndReopenShowsTheConditions()
+        {
+            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
+            Directory.CreateDirectory(strPublic);
+            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            CFilterInfo fi = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER), "f1");
+            CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
+            file.strFilePath = "data.csv";
+            file.ullGroupID = 2;    // Users, whose public folder holds the file
+            fi.TargetDataFile.Add(file);
+            Answer(dlg =>
+            {
+                DataGridView grid = (DataGridView)dlg.Controls["dgvNarrowCndTmp"];
+                grid.Rows[0].Cells["clmnTargetItem"].Value = 2;
+                grid.Rows[0].Cells["clmnDataType"].Value = (int)SCFilterCom.ECndDataType.CDT_NUM;
+                grid.Rows[0].Cells["clmnCndAppMethod"].Value = (int)SCFilterCom.ECndAppMethod.ECAM_RANGE_INPUT;
+                ((CNarrowCndTmpDefDlg)dlg).FilterName = "価格フィルター";
+                Press(dlg, "OK");
+            });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(Path.Combine(m_Mngr.System.FolderFilter, fi.JobID + ".fil")));
+            Assert.Equal("価格フィルター", Tree.SelectedNode.Text);
+            object oItem = null;
+            Answer(dlg => { oItem = ((DataGridView)dlg.Controls["dgvNarrowCndTmp"]).Rows[0].Cells["clmnTargetItem"].Value; Press(dlg, "キャンセル"); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(2, oItem);
+        }
+
+        [Fact]
+        public void VersionBox_ShowsTheSystemsCompanyUserAndSerial()
+        {
+            string strSerial = null;
+            Answer(dlg => { strSerial = Member<Label>(dlg, "lblSerialNumberText").Text; dlg.Close(); });
+            Call("StripMenuItemVersion_Click", null, EventArgs.Empty);
+            Assert.Equal(m_Mngr.System.Serial ?? "", strSerial);
+        }
+
+        [Fact]
+        public void SelectingAJob_ListsItsInformationInTheLowerPane()
+        {
+            AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
+            Call("ShowListViewJobs", Tree.SelectedNode);    // as the tree's AfterSelect does
+            ListViewItem name = Field<ListView>("listViewJobs").Items.Cast<ListViewItem>().First(i => i.Text == "ジョブ名");
+            Assert.Equal("売上", name.SubItems[1].Text);
+        }
+
+        [Fact]
+        public void ToolbarSettings_AddAndRemoveAButton()
+        {
+            using (BravoNorBarSettingDlg dlg = new BravoNorBarSettingDlg(BravoNorBarSettingDataClass.ESelScreen.ESEL_SCREEN_DATA_STRUCT,
+                BravoNorBarSettingDataClass.m_lstClientSettingBtnIndex, BravoNorBarSettingDataClass.EExecuteMode.EEXECUTE_MODE_SERVER))
+            {
+                dlg.Show();
+                ListView lvDef = Member<ListView>(dlg, "clvDefFunctionBtn"), lvSel = Member<ListView>(dlg, "clvSelFunctionBtn");
+                int nDef = lvDef.VirtualListSize, nSel = lvSel.VirtualListSize;
+                lvDef.Items[0].Selected = true;
+                Member<Button>(dlg, "btnAdd").PerformClick();
+                Assert.Equal(new[] { nDef - 1, nSel + 1 }, new[] { lvDef.VirtualListSize, lvSel.VirtualListSize });
+                lvSel.SelectedIndices.Clear();
+                lvSel.Items[nSel].Selected = true;
+                Member<Button>(dlg, "btnDelete").PerformClick();
+                Assert.Equal(new[] { nDef, nSel }, new[] { lvDef.VirtualListSize, lvSel.VirtualListSize });
+            }
+        }
+
+        [Fact]
+        public void TwoFiltersExported_AreImportedIntoAnotherFolder_WithNewIDsAndFiles_AndNotTwiceByTheSameName()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            TreeNode tnRoot = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER);
+            TreeNode tnFrom = m_Frm.CreateFolder(tnRoot, "元"), tnTo = m_Frm.CreateFolder(tnRoot, "先");
+            CFilterInfo fa = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, tnFrom, "fa"), fb = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, tnFrom, "fb");
+            File.WriteAllText(fa.PathFilterSetting, "fa");
+            File.WriteAllText(fb.PathFilterSetting, "fb");
+            string strExport = Path.Combine(m_strRoot, "two.export");
+            Tree.SelectedNode = tnFrom;
+            Answer(dlg =>
+                {
+                    TreeView tv = Member<TreeView>(dlg, "tvJobs");
+                    Assert.True(Find(tv.Nodes, "fa").Checked && Find(tv.Nodes, "fb").Checked);    // the folder's items
+                    dlg.BeginInvoke((Action)(() => Press(dlg, "出力")));
+                },
+                save =>
+                {
+                    Func<Control, IEnumerable<Control>> all = null;
+                    all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                    all(save).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*.export")).Text = strExport;
+                    Press(save, "Save");
+                },
+                box => Press(box, "OK"));
+            ClickItem("FolderMenuItemExport");
+            Assert.True(File.Exists(strExport));
+
+            m_Frm.DeleteNode(Find(Tree.Nodes, "fa"));
+            m_Frm.DeleteNode(Find(Tree.Nodes, "fb"));
+            Tree.SelectedNode = tnTo;
+            Assert.Equal(2, m_Frm.ImportJobs(strExport));
+            CFilterInfo imported = (CFilterInfo)SCDneSvrMngrCommon.GetItem(Find(tnTo.Nodes, "fa"), m_Mngr.JobInfo);
+            Assert.NotEqual(fa.JobID, imported.JobID);
+            Assert.Equal("fa", File.ReadAllText(imported.PathFilterSetting));
+            Assert.NotNull(Find(tnTo.Nodes, "fb"));
+
+            int nWarned = 0;
+            Answer(box => { nWarned++; Press(box, "OK"); }, box => { nWarned++; Press(box, "OK"); });
+            Assert.Equal(0, m_Frm.ImportJobs(strExport));
+            Assert.Equal(2, nWarned);
+        }
+
+        [Fact]
+        public void Version3Folder_IsConverted_AndItsJobsAppearInTheTree()
+        {
+            string strDne3 = Path.Combine(m_strRoot, "dne3");
+            Directory.CreateDirectory(strDne3);
+            File.WriteAllText(Path.Combine(strDne3, "ExApp.de3"),
+                "[Head]\r\nRecCount=2\r\n[Data1]\r\nState=0\r\nProcess=nightly\r\nPathApp=/bin/true\r\nParam=-v\r\n[Data2]\r\nState=1\r\nProcess=deleted\r\n");
+            Assert.True(m_Frm.ConvertDne3Folder(strDne3));
+            TreeNode tn = Find(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXAPP).Nodes, "nightly");
+            Assert.Equal("/bin/true", ((CExAppInfo)SCDneSvrMngrCommon.GetItem(tn, m_Mngr.JobInfo)).ExecuteProgram.PathApp);
+            Assert.Null(Find(Tree.Nodes, "deleted"));
+        }
+
+        [Fact]
+        public void AliasSetting_OpensTheAliasManagersConnectDialog()
+        {
+            string strOpened = null;
+            Answer(dlg => { strOpened = dlg.GetType().Name; dlg.DialogResult = DialogResult.Cancel; });
+            Call("StripMenuDataSource_Click", null, EventArgs.Empty);
+            Assert.Equal("CDatabaseConnectDlg", strOpened);
+        }
+
+        [Fact]
+        public void WithNoKey_TheRightClickNewFilterAndTheExternalApplicationsRun_AreRefused()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            Tree.SelectedNode = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER);
+            int nBoxes = 0;
+            Answer(box => { nBoxes += box.GetType().Name == "MessageBoxForm" ? 1 : 0; Press(box, "OK"); });
+            ClickItem("MenuItemNewFilter");
+            Assert.Equal(1, nBoxes);
+            Assert.Empty(Tree.SelectedNode.Nodes);
+
+            CExAppInfo app = (CExAppInfo)AddItem(CJobInfo.EFuncKind.EXAPP, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXAPP), "app");
+            app.ExecuteProgram.PathApp = "/bin/true";
+            Form dlgApp = null;
+            Answer(dlg => { dlgApp = dlg; dlg.BeginInvoke((Action)(() => Press(dlg, "実行"))); },
+                box => { nBoxes += box.GetType().Name == "MessageBoxForm" ? 1 : 0; Press(box, "OK"); dlgApp.BeginInvoke((Action)(() => Press(dlgApp, "キャンセル"))); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(2, nBoxes);
+        }
+
+        [Fact]
+        public void TableFilter_IsEditedInItsDialog_ItsFileWritten_AndReopenShowsItsItems()
+        {
+            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
+            Directory.CreateDirectory(strPublic);
+            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            CAutoFilterInfo afi = (CAutoFilterInfo)AddItem(CJobInfo.EFuncKind.AUTOFILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.AUTOFILTER), "af1");
+            CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
+            file.strFilePath = "data.csv";
+            file.ullGroupID = 2;    // Users, whose public folder holds the file
+            afi.TargetDataFile.Add(file);
+            Answer(dlg =>
+            {
+                // the items of the data file, read through the manager's public-folder path (as 読み込み does)
+                dlg.GetType().GetMethod("ReadItemAndData", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(dlg, new object[] { "data.csv", 2UL, 0u, 1u, CItemAndDataReadDlg.EReadType.READTYP_ITEM });
+                Press(dlg, "OK");
+            });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(Path.Combine(m_Mngr.System.FolderAutoFilter, afi.JobID + ".afil")));
+            int nItems = 0;
+            Answer(dlg => { nItems = Member<DataGridView>(dlg, "dgvItem").RowCount; Press(dlg, "キャンセル"); });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(2, nItems);
         }
 
         [Fact]
