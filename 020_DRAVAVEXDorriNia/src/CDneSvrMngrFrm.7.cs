@@ -238,7 +238,7 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>
 		/// CExportJobDlg のファイル（ExportId.xml の管理ID、ExportItem.xml のシステムファイル、Filter・AutoFilter フォルダー）を読み、
 		/// 各項目を新しい管理IDで選んだフォルダー（違う機能ならその最上位）に加え、フィルターファイルを新しい管理IDの名前で写す。
-		/// 同じ機能に同じ名前の項目があれば加えない。加えた数（読めなければ -1）を返す。
+		/// 同じ機能に同じ名前の項目があれば、ライセンスで許可されていない機能なら加えない。加えた数（読めなければ -1）を返す。
 		/// </summary>
 		internal int ImportJobs(string strPath)
 		{
@@ -266,6 +266,12 @@ namespace DRAVAVEX.DorriNia
 					if (SCDneSvrMngrCommon.FindSameNode(GetFuncRootNode(JobInfo.FuncKind).Nodes, JobInfo.Name, CJobInfo.EElementType.ITEM, m_SvrDataMngr.JobInfo) != null)
 					{
 						SCDneSvrMngrCommon.ShowMessage_ExistsSameItem(JobInfo.FuncKind);
+						continue;
+					}
+					// an imported item is a new item: the licence gate of CreateItem
+					if (!SCDneSvrMngrCommon.HasLicense(JobInfo, m_SvrDataMngr.System))
+					{
+						SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
 						continue;
 					}
 					if (JobInfo is CFilterInfo)

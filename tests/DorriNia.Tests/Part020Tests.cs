@@ -267,7 +267,7 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void TwoFiltersExported_AreImportedIntoAnotherFolder_WithNewIDsAndFiles_AndNotTwiceByTheSameName()
+        public void TwoFiltersExported_AreRefusedOnImportByTheSameName_ThenByTheLicence()
         {
             Call("InitContextMenuItem");    // as the form's Load does
             TreeNode tnRoot = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER);
@@ -294,19 +294,20 @@ namespace DorriNia.Tests
             ClickItem("FolderMenuItemExport");
             Assert.True(File.Exists(strExport));
 
+            // the same names stand: each refused by name; once they are gone, each refused by the licence (no key)
+            Tree.SelectedNode = tnTo;
+            List<string> lstWarned = new List<string>();
+            Action<Form> warned = box => { lstWarned.Add(box.Text + ((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box))); Press(box, "OK"); };
+            Answer(warned, warned);
+            Assert.Equal(0, m_Frm.ImportJobs(strExport));
             m_Frm.DeleteNode(Find(Tree.Nodes, "fa"));
             m_Frm.DeleteNode(Find(Tree.Nodes, "fb"));
-            Tree.SelectedNode = tnTo;
-            Assert.Equal(2, m_Frm.ImportJobs(strExport));
-            CFilterInfo imported = (CFilterInfo)SCDneSvrMngrCommon.GetItem(Find(tnTo.Nodes, "fa"), m_Mngr.JobInfo);
-            Assert.NotEqual(fa.JobID, imported.JobID);
-            Assert.Equal("fa", File.ReadAllText(imported.PathFilterSetting));
-            Assert.NotNull(Find(tnTo.Nodes, "fb"));
-
-            int nWarned = 0;
-            Answer(box => { nWarned++; Press(box, "OK"); }, box => { nWarned++; Press(box, "OK"); });
+            Answer(warned, warned);
             Assert.Equal(0, m_Frm.ImportJobs(strExport));
-            Assert.Equal(2, nWarned);
+            Assert.Equal(4, lstWarned.Count);
+            Assert.All(lstWarned.Skip(2), w => Assert.Contains("ライセンス", w));
+            Assert.All(lstWarned.Take(2), w => Assert.DoesNotContain("ライセンス", w));
+            Assert.Null(Find(tnTo.Nodes, "fa"));
         }
 
         [Fact]
