@@ -91,6 +91,8 @@ namespace DRAVAVEX.DorriNia
             ImageList listImage)
         {
             InitializeComponent();
+            // Mono sizes an AutoSize ToolStripPanel to one line of strips (not to its rows): the menu and tool rows were cut off
+            if (null != Type.GetType("Mono.Runtime")) tsContainer.TopToolStripPanel.AutoSize = false;
 
             m_strPathJobLogDetailed = strPathJobLogDetailed;
             m_JobLogInfo = JobLogInfo;
@@ -116,14 +118,6 @@ namespace DRAVAVEX.DorriNia
         {
             this.Text = "ジョブ詳細ログ";
             Icon = Resources.Log_exe;
-
-            // ツールバーの配置
-            msMain.Location = new Point(0, 0);
-            // The tool strips sit in one row under the menu bar: tsTool, then tsFind, then tsHelp,
-            // each starting at the previous one's right edge.
-            tsTool.Location = new Point(0, msMain.Height);
-            tsFind.Location = new Point(tsTool.Right, msMain.Height);
-            tsHelp.Location = new Point(tsFind.Right, msMain.Height);
 
             tsbtnUp.Image = Resources.k102_16px;
             tsbtnDown.Image = Resources.k103_16px;
@@ -630,6 +624,14 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void CJobLogDetailedViewerDlg_Load(object sender, EventArgs e)
         {
+            // ツールバーの配置 (on Load, as the main form does: Mono lays the panel's rows out again when the dialog is created)
+            msMain.Location = new Point(0, 0);
+            // The tool strips sit in one row under the menu bar: tsTool, then tsFind, then tsHelp,
+            // each starting at the previous one's right edge.
+            tsTool.Location = new Point(0, msMain.Height);
+            tsFind.Location = new Point(tsTool.Right, msMain.Height);
+            tsHelp.Location = new Point(tsFind.Right, msMain.Height);
+
             // On failure a message box is shown and the dialog opens with an empty list.
             LoadJobLogDetailed(m_strPathJobLogDetailed);
         }
