@@ -242,7 +242,7 @@ namespace DRAVAVEX.DorriNia
                 ShowProgressDialog(ProgressBarStyle.Marquee, true, "読み込み中...");
 
                 // XML Load
-                using (XmlReader xmlReader = XmlReader.Create(strPathJobLog, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
+                using (XmlReader xmlReader = XmlReader.Create(strPathJobLog, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null, IgnoreWhitespace = true }))
                 {
                     xDoc = XDocument.Load(xmlReader);
                 }
@@ -458,7 +458,7 @@ namespace DRAVAVEX.DorriNia
                 ShowProgressDialog(ProgressBarStyle.Marquee, true, "読み込み中...");
 
                 // XML Load
-                using (XmlReader xmlReader = XmlReader.Create(strPathOperationLog, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
+                using (XmlReader xmlReader = XmlReader.Create(strPathOperationLog, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null, IgnoreWhitespace = true }))
                 {
                     xDoc = XDocument.Load(xmlReader);
                 }
