@@ -369,7 +369,11 @@ namespace DRAVAVEX.DorriNia
             /// <summary>
             /// ロギング用コマンド
             /// </summary>
-            WRITE = 3
+            WRITE = 3,
+            /// <summary>
+            /// ログの削除（ログビューアーの「ログの削除」）
+            /// </summary>
+            DELETE = 4
         }
 
         /// <summary>

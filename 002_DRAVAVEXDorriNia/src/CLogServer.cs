@@ -305,6 +305,9 @@ namespace DRAVAVEX.DorriNia
                     case CLogInfo.ELogCommand.WRITE:
                         WriteLog(eLogValue);
                         break;
+                    case CLogInfo.ELogCommand.DELETE:
+                        DeleteLog(eLogValue);
+                        break;
                 }
 
                 WriteDebugLog(eLogValue);   //  起動／停止ログ等をCDebugにトレースする。
@@ -588,6 +591,54 @@ namespace DRAVAVEX.DorriNia
                     break;
             }
             return fReturn;
+        }
+
+        //------------------------------------------------------------------------
+        //
+        // 処理概要   ：ログの削除（保持している内容ごと削除し、空のログを作り直す）
+        //              ジョブ詳細ログは閉じたものを削除し、書き込み中のものは空にする。
+        //
+        // 引数       ：　eLogValue               ：　ログ情報（ログ種類）
+        //
+        // 戻り値     ：　成功、失敗
+        //
+        //-------------------------------------------------------------------------
+        public bool DeleteLog(CLogRemoteTrance.CLogRemoteTranceEventArg eLogValue)
+        {
+            switch (eLogValue.LogInfo.LogKind)
+            {
+                case CLogInfo.ELogKind.USER_ACCESS:
+                    return InitUserAccessLog(true, true) && OpenUserAccessLog();
+                case CLogInfo.ELogKind.SYSTEM:
+                    return InitSystemLog(true, true) && OpenSystemLog();
+                case CLogInfo.ELogKind.JOB:
+                    return InitJobLog(true, true) && OpenJobLog();
+                case CLogInfo.ELogKind.OPERATION:
+                    return InitOperationLog(true, true) && OpenOperationLog();
+                case CLogInfo.ELogKind.FILE_ACCESS:
+                    return InitFileAccessLog(true, true) && OpenFileAccessLog();
+                case CLogInfo.ELogKind.WEB_ACCESS:
+                    return InitWebAccessLog(true, true) && OpenWebAccessLog();
+                case CLogInfo.ELogKind.JOB_DETAIL:
+                    lock (m_dicPathJobDetailedLog)
+                    {
+                        foreach (String strPath in Directory.GetFiles(m_strFolderJobDetailedLog, "*" + CLogInfo.EXT_LOG))
+                        {
+                            CDicJobDetailedLog cDic;
+                            if (!m_dicPathJobDetailedLog.TryGetValue(Path.GetFileNameWithoutExtension(strPath), out cDic))
+                            {
+                                File.Delete(strPath);
+                            }
+                            else if (cDic.XmlDocument != null)
+                            {
+                                cDic.XmlNodeTrace.RemoveAll();
+                                cDic.XmlDocument.Save(cDic.PathLogDetailed);
+                            }
+                        }
+                    }
+                    return true;
+            }
+            return false;
         }
 
         //------------------------------------------------------------------------

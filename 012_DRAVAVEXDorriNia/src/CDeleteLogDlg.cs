@@ -15,6 +15,7 @@ namespace DRAVAVEX.DorriNia
     {
         private readonly string m_strFolderLog;
         private readonly string m_strFolderJobMngr;
+        private readonly CLogClient m_LogClient;
         private CheckedListBox clbTarget;
         private Button btnOK;
         private Button btnCancel;
@@ -22,16 +23,25 @@ namespace DRAVAVEX.DorriNia
         /// <summary>削除対象（表示名, フォルダー, 検索パターン）</summary>
         private readonly List<string[]> m_listTarget = new List<string[]>();
 
+        /// <summary>
+        /// ログデーモンが開いているログ（削除対象の先頭から同じ順）。デーモンは各ログの内容を保持して次の書き込みで丸ごと書き戻すため、
+        /// 削除はデーモンに依頼する（デーモンが削除して空のログを作り直す）。
+        /// </summary>
+        private static readonly CLogInfo.ELogKind[] DAEMON_LOG_KIND = { CLogInfo.ELogKind.USER_ACCESS, CLogInfo.ELogKind.SYSTEM, CLogInfo.ELogKind.JOB,
+            CLogInfo.ELogKind.OPERATION, CLogInfo.ELogKind.FILE_ACCESS, CLogInfo.ELogKind.WEB_ACCESS, CLogInfo.ELogKind.JOB_DETAIL };
+
         /// <summary>最後の削除で消したファイル数</summary>
         public int DeletedCount { get; private set; }
 
         /// <summary>コンストラクタ</summary>
         /// <param name="strFolderLog">ログフォルダー</param>
         /// <param name="strFolderJobMngr">ジョブ管理プログラムのアプリケーションデータフォルダー</param>
-        public CDeleteLogDlg(string strFolderLog, string strFolderJobMngr)
+        /// <param name="LogClient">ログデーモンのクライアント（null ならファイルを直接削除する）</param>
+        public CDeleteLogDlg(string strFolderLog, string strFolderJobMngr, CLogClient LogClient)
         {
             m_strFolderLog = strFolderLog;
             m_strFolderJobMngr = strFolderJobMngr;
+            m_LogClient = LogClient;
 
             m_listTarget.Add(new[] { "ユーザーアクセスログ", m_strFolderLog, "UserAccess.dnlog" });
             m_listTarget.Add(new[] { "システムログ", m_strFolderLog, "System.dnlog" });
@@ -98,6 +108,12 @@ namespace DRAVAVEX.DorriNia
             DeletedCount = 0;
             foreach (int nIndex in clbTarget.CheckedIndices)
             {
+                if (m_LogClient != null && nIndex < DAEMON_LOG_KIND.Length)
+                {
+                    DeletedCount += GetFiles(m_listTarget[nIndex]).Length;
+                    m_LogClient.PutLog(new CLogInfo(DAEMON_LOG_KIND[nIndex], CLogInfo.ELogCommand.DELETE));
+                    continue;
+                }
                 foreach (string strPath in GetFiles(m_listTarget[nIndex]))
                 {
                     try

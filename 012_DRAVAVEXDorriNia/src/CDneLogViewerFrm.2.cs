@@ -216,9 +216,9 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="e"></param>
 		private void tsmiDeleteLog_Click(object sender, System.EventArgs e)
 		{
-			// The dialog gets the log folder and the job manager's app data folder; what is
-			// deleted is decided inside CDeleteLogDlg.
-			using (var dlg = new CDeleteLogDlg(m_SvrDataMngr.System.FolderLog, m_SvrDataMngr.System.FolderAppData_dneJobMngr))
+			// The dialog gets the log folder, the job manager's app data folder and the log client (the
+			// daemon deletes the logs it holds); what is deleted is decided inside CDeleteLogDlg.
+			using (var dlg = new CDeleteLogDlg(m_SvrDataMngr.System.FolderLog, m_SvrDataMngr.System.FolderAppData_dneJobMngr, m_SvrDataMngr.LogClient))
 			{
 				dlg.ShowDialog();
 			}
