@@ -305,6 +305,12 @@ namespace DRAVAVEX.DorriNia {
     /// in a row, as the loaders do, swaps the title and the cancel button.
     /// </summary>
     private void ShowProgressDialog(ProgressBarStyle eStyle, bool fCancelButtonVisible, string strTitle) {
+      // The loaders run on their background workers: the dialog is made and closed on the form's thread
+      // (under Mono, windows drawn from two threads corrupted libgdiplus/pango's heap and the process crashed)
+      if (InvokeRequired) {
+        Invoke((Action)(() => ShowProgressDialog(eStyle, fCancelButtonVisible, strTitle)));
+        return;
+      }
       CloseProgressDialog();
 
       m_ProgressDialog = new CProgressDialog();
@@ -318,6 +324,10 @@ namespace DRAVAVEX.DorriNia {
     /// Does nothing when no dialog is open, so it can be called again from a finally block.
     /// </summary>
     private void CloseProgressDialog() {
+      if (InvokeRequired) {
+        Invoke((Action)CloseProgressDialog);
+        return;
+      }
       if (null != m_ProgressDialog) {
         m_ProgressDialog.Close();
         m_ProgressDialog.Dispose();
