@@ -67,6 +67,9 @@ namespace DorriNia.Tests
 
         public static string BinDir => AppDomain.CurrentDomain.BaseDirectory;
 
+        /// <summary>The fixture daemon's remoting URL, as CLogClient takes it.</summary>
+        public string LogUrl => string.Format("tcp://localhost:{0}/DnTcpLogMngrV4", m_nPort);
+
         /// <summary>The viewer, started once as the exe starts it (one per process, as the program runs).</summary>
         public CDneLogViewerFrm Frm;
 
@@ -121,7 +124,7 @@ namespace DorriNia.Tests
         /// <summary>One entry of each kind (two system entries: levels 30 and 90), a job with its detailed trace.</summary>
         private void WriteLogs()
         {
-            using (CLogClient c = new CLogClient(string.Format("tcp://localhost:{0}/DnTcpLogMngrV4", m_nPort)))
+            using (CLogClient c = new CLogClient(LogUrl))
             {
                 CLogInfo u = new CLogInfo(CLogInfo.ELogKind.USER_ACCESS, CLogInfo.ELogCommand.WRITE);
                 u.UserAccessLogInfo.DateTime = DateTime.Now;
@@ -319,7 +322,8 @@ namespace DorriNia.Tests
         /// each kind picked in the tree lists its entries (the system log up to the checked level only); a job's
         /// detailed trace loads; a date range of each kind is exported to CSV through the output dialog; a keyword is
         /// searched with the options dialog's front match (case ignored, then kept); the output dialog warns of no kind
-        /// and of an end before the start; another log file is opened and saved as; a log is deleted.
+        /// and of an end before the start; another log file is opened and saved as; the operation log and the job detailed logs
+        /// (one of a job still running) are deleted and take only the entries written after.
         /// </summary>
         [Fact]
         public void Session_ListsEachKind_ShowsJobDetail_ExportsToCsv_Searches_OpensSavesDeletes()
@@ -350,19 +354,30 @@ namespace DorriNia.Tests
                 steps.Add(() => Listed(kind.Item2) && Get<CLogViewerDataMngr>(m_Frm, kind.Item3).ListViewItemInfo
                     .Any(i => i.Tag.GetType().GetProperties().Any(pi => pi.PropertyType == typeof(string) && ((string)pi.GetValue(i.Tag) ?? "").Contains(m_Env.Mark))));
             }
+            // the job's detail window: its trace listed, the menu bar and under it the find bar, a search in it
             int nDetail = 0;
+            bool fBars = false;
+            string strFoundDetail = null;
+            CJobLogDetailedViewerDlg dlgDetail = null;
             steps.Add(() =>
             {
                 CJobLogInfo job = (CJobLogInfo)Get<CLogViewerDataMngr>(m_Frm, "m_JobLogDataMngr").ListViewItemInfo.First(i => ((CJobLogInfo)i.Tag).Summary.Contains(m_Env.Mark)).Tag;
                 // the link's path, with the folder separator of this system
                 string strPath = Path.Combine(m_Env.FolderLog, job.LinkJobDetailedInfo.Replace('\\', Path.DirectorySeparatorChar));
-                using (CJobLogDetailedViewerDlg dlg = new CJobLogDetailedViewerDlg(strPath, job, Get<ImageList>(m_Frm, "imglistResultIcons")))
-                {
-                    // what the dialog's Load does
-                    typeof(CJobLogDetailedViewerDlg).GetMethod("LoadJobLogDetailed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { strPath });
-                    ListView lvDetail = Get<ListView>(dlg, "lvJobLogDetailed");
-                    nDetail = lvDetail.Items.Count + lvDetail.VirtualListSize;
-                }
+                dlgDetail = new CJobLogDetailedViewerDlg(strPath, job, Get<ImageList>(m_Frm, "imglistResultIcons"));
+                dlgDetail.Show();
+                return true;
+            });
+            steps.Add(() =>
+            {
+                ListView lvDetail = Get<ListView>(dlgDetail, "lvJobLogDetailed");
+                nDetail = lvDetail.Items.Count;
+                Control ms = Get<MenuStrip>(dlgDetail, "msMain"), find = Get<ToolStrip>(dlgDetail, "tsFind");
+                fBars = ms.Top == 0 && find.Top >= ms.Bottom && find.Bottom <= find.Parent.Height;
+                Get<ToolStripTextBox>(dlgDetail, "tstKeyword").Text = "one";
+                Get<ToolStripItem>(dlgDetail, "toolStripBtnFindNext").PerformClick();
+                strFoundDetail = lvDetail.SelectedItems.Count > 0 ? lvDetail.SelectedItems[0].SubItems[1].Text : null;
+                dlgDetail.Close();
                 return true;
             });
             steps.Add(() => { Answer(answers.ToArray()); return Click("tsmiOutputTxt"); });
@@ -411,11 +426,30 @@ namespace DorriNia.Tests
             steps.Add(() => Get<CLogViewerDataMngr>(m_Frm, "m_SystemLogDataMngr").ListViewItemInfo.Any(i => ((CSystemLogInfo)i.Tag).Summary == "other " + m_Env.Mark));
             steps.Add(() => { Answer(fileDialog(strSaved, "Save")); return Click("tsmiSaveAs"); });
 
-            // delete the web access log (clearing the event log is left out: with it Mono's finalizers throw when the test domain unloads)
+            // delete the operation log and the job detailed logs while a job writes its detailed log (clearing the event log
+            // is left out: with it Mono's finalizers throw when the test domain unloads); the viewer's log client goes to
+            // this fixture's daemon (HKLM names the shipped port)
+            CLogClient client = null;
+            Action<CLogInfo.ELogCommand> detailed = eCommand =>
+            {
+                CLogInfo info = new CLogInfo(CLogInfo.ELogKind.JOB_DETAIL, eCommand);
+                info.JobLogDetailedInfo.ID = client.JobExecutID;
+                client.PutLog(info);
+            };
             steps.Add(() =>
             {
-                Answer(On("CDeleteLogDlg", dlg => { ((CDeleteLogDlg)dlg).SetChecked(5, true); dlg.BeginInvoke((Action)(() => Press(dlg, "削除"))); }),
-                    On(BOX, box => Press(box, "Yes")), On(BOX, box => Press(box, "OK")));
+                CDneSvrDataMngr mngr = Get<CDneSvrDataMngr>(m_Frm, "m_SvrDataMngr");
+                mngr.LogClient.End();
+                client = mngr.LogClient = new CLogClient(m_Env.LogUrl);
+                client.JobExecutID = "running_" + m_Env.Mark;
+                detailed(CLogInfo.ELogCommand.OPEN);
+                SCLog.WriteJobDetailedLog(client, "正常", "dnepDBAccess.exe", "old " + m_Env.Mark, 30);
+                Answer(On("CDeleteLogDlg", dlg =>
+                {
+                    ((CDeleteLogDlg)dlg).SetChecked(3, true);
+                    ((CDeleteLogDlg)dlg).SetChecked(6, true);
+                    dlg.BeginInvoke((Action)(() => Press(dlg, "削除")));
+                }), On(BOX, box => Press(box, "Yes")), On(BOX, box => Press(box, "OK")));
                 return Click("tsmiDeleteLog");
             });
             Run(steps.ToArray());
@@ -424,9 +458,18 @@ namespace DorriNia.Tests
             // the system log shows levels up to the one checked (standard, 60): the level-90 entry stays out
             Assert.DoesNotContain(Get<CLogViewerDataMngr>(m_Frm, "m_SystemLogDataMngr").ListViewItemInfo, i => ((CSystemLogInfo)i.Tag).Summary.Contains("detailed " + m_Env.Mark));
             Assert.True(nDetail >= 2);
+            Assert.True(fBars, "the detail window's menu bar and find bar");
+            Assert.Equal("step one " + m_Env.Mark, strFoundDetail);
             foreach (var kind in kinds)
             {
                 Assert.Contains(m_Env.Mark, File.ReadAllText(Path.Combine(strOut, kind + ".csv")));
+            }
+            // the operation and job logs: one line per record (the header and the fixture's entry), as many fields
+            foreach (var kind in new[] { CDneLogViewerFrm.ELogKind.OPERATION, CDneLogViewerFrm.ELogKind.JOB })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(strOut, kind + ".csv"));
+                Assert.Equal(2, lines.Length);
+                Assert.Equal(lines[0].Split(',').Length, lines[1].Split(',').Length);
             }
             Assert.Equal("extract " + m_Env.Mark, ((CJobLogInfo)Get<CLogViewerDataMngr>(m_Frm, "m_JobLogDataMngr").ListViewItemInfo[nFound].Tag).JobName);
             foreach (string strMessage in new[] { "最後まで検索しました。", "出力するログを選択してください。", "開始日と終了日を確認してください。" })
@@ -434,7 +477,16 @@ namespace DorriNia.Tests
                 Assert.Contains(m_listMessage, m => m.StartsWith(strMessage));
             }
             Assert.Equal(File.ReadAllText(strOther), File.ReadAllText(strSaved));
-            Assert.False(File.Exists(Path.Combine(m_Env.FolderLog, "WebAccess.dnlog")));
+            // after the deletion the daemon writes only the new entries
+            SCLog.WriteOperationLog(client, CLogInfo.EOpeLogCategory.FILE, "Edit", CLogInfo.STR_STATUS_SUCCESS, "new " + m_Env.Mark, "d", "");
+            SCLog.WriteJobDetailedLog(client, "正常", "dnepDBAccess.exe", "new " + m_Env.Mark, 30);
+            detailed(CLogInfo.ELogCommand.CLOSE);
+            string strOperation = Path.Combine(m_Env.FolderLog, "Operation.dnlog");
+            Assert.True(Part012Fixture.WaitFor(() => File.ReadAllText(strOperation).Contains("new " + m_Env.Mark)));
+            Assert.DoesNotContain("operation " + m_Env.Mark, File.ReadAllText(strOperation));
+            string strDetail = Assert.Single(Directory.GetFiles(Path.Combine(m_Env.FolderLog, "JobDetailed")));
+            Assert.Contains("new " + m_Env.Mark, File.ReadAllText(strDetail));
+            Assert.DoesNotContain("old " + m_Env.Mark, File.ReadAllText(strDetail));
         }
 
         [Fact]
