@@ -321,6 +321,18 @@ namespace DRAVAVEX.DorriNia {
     }
 
     /// <summary>
+    /// A loader's error message, shown on the form's thread as the progress dialog is (the loaders run on their
+    /// background workers).
+    /// </summary>
+    private void ShowLoadError(string strMessage, string strTitle) {
+      if (InvokeRequired) {
+        Invoke((Action)(() => ShowLoadError(strMessage, strTitle)));
+        return;
+      }
+      SCMessageBoxWrapper.ShowMsgBoxError(strMessage, strTitle);
+    }
+
+    /// <summary>
     /// Does nothing when no dialog is open, so it can be called again from a finally block.
     /// </summary>
     private void CloseProgressDialog() {
@@ -527,7 +539,7 @@ namespace DRAVAVEX.DorriNia {
           // The path is reset to the configured default, so the next reload does not reuse the
           // rejected file.
           m_UserAccessLogDataMngr.PathLog = m_SvrDataMngr.System.PathUserAccessLog;
-          SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはユーザーアクセスログではありません。", Text);
+          ShowLoadError("指定されたファイルはユーザーアクセスログではありません。", Text);
           return false;
         }
         
@@ -582,7 +594,7 @@ namespace DRAVAVEX.DorriNia {
           m_UserAccessLogDataMngr.ListViewItemInfo.Add(Item);
         }
       } catch (System.Exception ex) {
-        SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、ユーザーアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
+        ShowLoadError(string.Format("問題が検出されたため、ユーザーアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
         return false;
       }
 

@@ -138,7 +138,7 @@ namespace DRAVAVEX.DorriNia
                     m_JobLogDataMngr.PathLog = m_SvrDataMngr.System.PathJobLog;
 
                     // 指定されたファイルはジョブログではない
-                    SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはジョブログではありません。", Text);
+                    ShowLoadError("指定されたファイルはジョブログではありません。", Text);
                     return false;
                 }
                 ShowProgressDialog(ProgressBarStyle.Marquee, true, "読み込み中...");
@@ -210,7 +210,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、ジョブログが取得できませんでした。\r\n{0}", ex.Message), Text);
+                ShowLoadError(string.Format("問題が検出されたため、ジョブログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
 
@@ -356,7 +356,7 @@ namespace DRAVAVEX.DorriNia
                     m_OperationLogDataMngr.PathLog = m_SvrDataMngr.System.PathOperationLog;
 
                     // 指定されたファイルはオペレーションログではない
-                    SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはオペレーションログではありません。", Text);
+                    ShowLoadError("指定されたファイルはオペレーションログではありません。", Text);
                     return false;
                 }
                 ShowProgressDialog(ProgressBarStyle.Marquee, true, "読み込み中...");
@@ -428,7 +428,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、オペレーションログが取得できませんでした。\r\n{0}", ex.Message), Text);
+                ShowLoadError(string.Format("問題が検出されたため、オペレーションログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
 
@@ -570,7 +570,7 @@ namespace DRAVAVEX.DorriNia
                     m_FileAccessLogDataMngr.PathLog = m_SvrDataMngr.System.PathFileAccessLog;
 
                     // 指定されたファイルはファイルアクセスログではない
-                    SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはファイルアクセスログではありません。", Text);
+                    ShowLoadError("指定されたファイルはファイルアクセスログではありません。", Text);
                     return false;
                 }
                 ShowProgressDialog(ProgressBarStyle.Marquee, true, "読み込み中...");
@@ -634,7 +634,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、ファイルアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
+                ShowLoadError(string.Format("問題が検出されたため、ファイルアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
 
@@ -764,7 +764,7 @@ namespace DRAVAVEX.DorriNia
                     m_WebAccessLogDataMngr.PathLog = m_SvrDataMngr.System.PathWebAccessLog;
 
                     // 指定されたファイルはWebアクセスログではない
-                    SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはWebアクセスログではありません。", Text);
+                    ShowLoadError("指定されたファイルはWebアクセスログではありません。", Text);
                     return false;
                 }
                 ShowProgressDialog(ProgressBarStyle.Marquee, true, "読み込み中...");
@@ -827,7 +827,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
-                SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、ファイルアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
+                ShowLoadError(string.Format("問題が検出されたため、ファイルアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
 

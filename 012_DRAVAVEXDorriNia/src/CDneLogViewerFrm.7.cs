@@ -332,7 +332,7 @@ namespace DRAVAVEX.DorriNia
             catch (System.Exception e)
             {
                 //メッセージボックスを表示して、終了
-                SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、イベントログが取得できませんでした。\r\n{0}", e.Message), this.Text);
+                ShowLoadError(string.Format("問題が検出されたため、イベントログが取得できませんでした。\r\n{0}", e.Message), this.Text);
                 return false;
             }
 

@@ -17,7 +17,7 @@ namespace DRAVAVEX.DorriNia {
           // The path is reset to the configured default, so the next reload does not retry the
           // rejected file.
           m_SystemLogDataMngr.PathLog = m_SvrDataMngr.System.PathSystemLog;
-          SCMessageBoxWrapper.ShowMsgBoxError("指定されたファイルはシステムログではありません。", Text);
+          ShowLoadError("指定されたファイルはシステムログではありません。", Text);
           return false;
         }
 
@@ -73,7 +73,7 @@ namespace DRAVAVEX.DorriNia {
           m_SystemLogDataMngr.ListViewItemInfo.Add(Item);
         }
       } catch (System.Exception ex) {
-        SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、システムログが取得できませんでした。\r\n{0}", ex.Message), Text);
+        ShowLoadError(string.Format("問題が検出されたため、システムログが取得できませんでした。\r\n{0}", ex.Message), Text);
         return false;
       }
 
