@@ -229,8 +229,13 @@ namespace DorriNia.Tests
                 finally { fBusy = false; }
             };
             timer.Start();
+            // the program's context (WinForms installs it only where no other is set, and xunit sets its own): the log
+            // loaders' background workers complete on this thread, as in the program, not on the thread pool
+            SynchronizationContext xunitContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             m_Frm.Show();
             Application.Run(context);
+            SynchronizationContext.SetSynchronizationContext(xunitContext);
             m_listAnswered.ForEach(f => f.Dispose());
             Assert.True(i == steps.Length, "stopped at step " + i);
         }
