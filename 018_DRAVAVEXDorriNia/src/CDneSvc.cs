@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Diagnostics;
 using System.Runtime.Remoting;
@@ -349,12 +348,11 @@ namespace DRAVAVEX.DorriNia
 
                 WriteEventLog(String.Format("ログプロセスの起動に成功しました。\r\n{0}", strLogdPath), EventLogEntryType.SuccessAudit);
 
-                // 起動したログプロセスが受け付けを始めるまで待つ（最大10秒）
-                Uri uriLogd = new Uri(CCommonFile.GetLoggingTcpURI());
+                // 起動したログプロセスが答えるまで待つ（最大10秒）
                 for (int i = 0; (i < 20) && (false == m_LogdProcess.HasExited()); ++i)
                 {
-                    try { using (new TcpClient(uriLogd.Host, uriLogd.Port)) { break; } }
-                    catch (SocketException) { Thread.Sleep(500); }
+                    try { m_SvrDataMngr.LogClient.SetLogFolder(m_SvrDataMngr.System.FolderLog); break; }
+                    catch (Exception) { Thread.Sleep(500); }
                 }
             }
             catch (Exception ex)
