@@ -177,6 +177,15 @@ namespace DRAVAVEX.DorriNia
             m_FileAccessLogDataMngr.PathLog = m_SvrDataMngr.System.PathFileAccessLog;
             m_WebAccessLogDataMngr.PathLog  = m_SvrDataMngr.System.PathWebAccessLog;
 
+            // The start kind's node is selected once the form is shown, so that its load opens the progress dialog
+            // (a window on a thread of its own) as a load chosen later does: under Mono, the dialog's thread and the
+            // form's thread showing windows at once crashed in libX11.
+            Shown += CDneLogViewerFrm_Shown;
+        }
+
+        /// <summary>フォーム表示時の処理（起動時のログ種別を選択）</summary>
+        private void CDneLogViewerFrm_Shown(object sender, EventArgs e)
+        {
             // Tree nodes are looked up by key, so the node keys must match the ELogKind names. A
             // missing key yields null, and the lookups below then throw.
             TreeNode nodeRoot = tvLog.Nodes[ELogKind.ROOT.ToString()];

@@ -323,12 +323,13 @@ namespace DorriNia.Tests
         }
 
         /// <summary>
-        /// The viewer's jobs in one session (the form runs its message loop once per test process under Mono):
-        /// each kind picked in the tree lists its entries (the system log up to the checked level only); a job's
-        /// detailed trace loads; a date range of each kind is exported to CSV through the output dialog; a keyword is
-        /// searched with the options dialog's front match (case ignored, then kept); the output dialog warns of no kind
-        /// and of an end before the start; another log file is opened and saved as; the operation log and the job detailed logs
-        /// (one of a job still running) are deleted and take only the entries written after.
+        /// The viewer's jobs in one session (the form runs its message loop once per test process under Mono): the start
+        /// kind (the system log) lists its entries once the form is shown; each kind picked in the tree lists its entries
+        /// (the system log up to the checked level only); a job's detailed trace loads; a date range of each kind is
+        /// exported to CSV through the output dialog; a keyword is searched with the options dialog's front match (case
+        /// ignored, then kept); the output dialog warns of no kind and of an end before the start; another log file is
+        /// opened and saved as; the operation log and the job detailed logs (one of a job still running) are deleted and
+        /// take only the entries written after.
         /// </summary>
         [Fact]
         public void Session_ListsEachKind_ShowsJobDetail_ExportsToCsv_Searches_OpensSavesDeletes()
@@ -351,6 +352,7 @@ namespace DorriNia.Tests
             answers.Add(On("COutputLogDlg", dlg => Press(dlg, "キャンセル")));
 
             List<Func<bool>> steps = new List<Func<bool>>();
+            steps.Add(() => Listed("lvSystemLog"));
             foreach (var kind in new[] { Tuple.Create(CDneLogViewerFrm.ELogKind.USER_ACCESS, "lvUserAccessLog", "m_UserAccessLogDataMngr"),
                 Tuple.Create(CDneLogViewerFrm.ELogKind.SYSTEM, "lvSystemLog", "m_SystemLogDataMngr"), Tuple.Create(CDneLogViewerFrm.ELogKind.OPERATION, "lvOperationLog", "m_OperationLogDataMngr"),
                 Tuple.Create(CDneLogViewerFrm.ELogKind.FILE_ACCESS, "lvFileAccessLog", "m_FileAccessLogDataMngr"), Tuple.Create(CDneLogViewerFrm.ELogKind.JOB, "lvJobLog", "m_JobLogDataMngr") })
