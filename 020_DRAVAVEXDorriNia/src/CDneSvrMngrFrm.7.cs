@@ -80,6 +80,7 @@ namespace DRAVAVEX.DorriNia
 			SchedulingMenuItemCut.Click += StripMenuCut_Click;
 			SchedulingMenuItemCopy.Click += StripMenuCopy_Click;
 			SchedulingMenuItemDelete.Click += StripMenuDelete_Click;
+			SchedulingMenuTaskDelete.Click += SchedulingMenuTaskDelete_Click;
 			SchedulingMenuItemEditItem.Click += StripMenuEditName_Click;
 			SchedulingMenuItemProperty.Click += StripMenuProperty_Click;
 		}
@@ -102,6 +103,20 @@ namespace DRAVAVEX.DorriNia
 			UserInfo.Password = "";
 			bool fRet = CUserInfo.SavePassword(UserInfo);
 			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.USER, CLogInfo.EOpeLogActionCode.CLEAR_PASSWORD, UserInfo.Name, "", "");
+		}
+
+		/// <summary>タスクの削除：選んだスケジュールのタスク（スケジュールと同じ名前）を削除する</summary>
+		private void SchedulingMenuTaskDelete_Click(object sender, EventArgs e)
+		{
+			CSchedulingInfo SchedulingInfo = GetTargetJobInfo() as CSchedulingInfo;
+			if (SchedulingInfo == null || !IsAdministrator()) return;
+			string strErrMsg;
+			bool fRet = CSchedulingInfo.DeleteTask(SchedulingInfo.Name, out strErrMsg);
+			if (!fRet)
+			{
+				SCMessageBoxWrapper.ShowMsgBoxError(string.Format("問題が検出されたため、タスクの削除ができませんでした。\r\n{0}", strErrMsg), Text);
+			}
+			WriteOperationLog(fRet, CLogInfo.EOpeLogCategory.SCHEDULING, CLogInfo.EOpeLogActionCode.TASK_DELETE, SchedulingInfo.Name, "", "");
 		}
 
 		private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)

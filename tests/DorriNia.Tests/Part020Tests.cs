@@ -558,5 +558,34 @@ namespace DorriNia.Tests
             Call("EnabledMenuItem", true);
             Assert.False(Field<ToolStripMenuItem>("StripMenuRun").Enabled);
         }
+
+        /// <summary>The text of a message box (Mono's MessageBoxForm keeps it in a field).</summary>
+        private static string BoxText(Form box)
+        {
+            return box.Text + Member<string>(box, "msgbox_text");
+        }
+
+        [Fact]
+        public void TaskDelete_FromTheScheduleMenu_DeletesTheSchedulesTask_AndReportsAFailure()
+        {
+            Call("InitContextMenuItem");    // as the form's Load does
+            CSchedulingInfo sch = (CSchedulingInfo)AddItem(CJobInfo.EFuncKind.SCHEDULING, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), "p020_" + Guid.NewGuid().ToString("N"));
+            // no elevation helper beside the server yet: the code's own failure message
+            string strBox = null;
+            Answer(box => { strBox = BoxText(box); Press(box, "OK"); });
+            ClickItem("SchedulingMenuTaskDelete");
+            Assert.Contains("タスクの削除ができませんでした。\r\n環境が適切に設定されていません。", strBox);
+
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dnepElevate.exe"), Path.Combine(m_strRoot, "Server", "dnepElevate.exe"));
+            // the task as the schedule dialog registers it: named after the schedule
+            sch.TaskInfo.TaskName = sch.Name;
+            sch.TaskInfo.Account = Environment.UserName;
+            sch.TaskInfo.ApplicationPath = m_Mngr.System.PathJobMngr;
+            sch.TaskInfo.Parameters = sch.GetParameter();
+            string strMessage;
+            Assert.True(CSchedulingInfo.CreateTask(sch.GetTaskInfo(), "", out strMessage), strMessage);
+            ClickItem("SchedulingMenuTaskDelete");
+            Assert.Null(SCTaskScheduler.GetTask(sch.Name));
+        }
     }
 }
