@@ -33,6 +33,14 @@ namespace DRAVAVEX.DorriNia
             get { return m_cLogWriter.PathLog; }
         }
 
+        /// <summary>
+        /// 各機能の変換（登録の順）
+        /// </summary>
+        public VCDne3JobMngr[] JobMngrs
+        {
+            get { return new VCDne3JobMngr[] { m_cExtractMngr, m_cCleansingMngr, m_cSummaryMngr, m_cEtlMngr, m_cAppendMngr, m_cExAppMngr }; }
+        }
+
 
         // Function
 

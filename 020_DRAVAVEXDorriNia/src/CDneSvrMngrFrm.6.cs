@@ -410,12 +410,19 @@ namespace DRAVAVEX.DorriNia
 				return tn;
 			}
 			if (m_CopyBuffer.IsEmpty || m_CopyBuffer.JobInfo.FuncKind != TargetInfo.FuncKind) return null;
-			return CopyNode(m_CopyBuffer.Node, Target);
+			// an item the licence refuses has shown its message: the target stays as it was, with no second message
+			return CopyNode(m_CopyBuffer.Node, Target) ?? Target;
 		}
 
 		private TreeNode CopyNode(TreeNode Source, TreeNode Target)
 		{
 			CJobInfo JobInfo = (CJobInfo)m_SvrDataMngr.GetJobInfo((ulong)Source.Tag).DeepCopy();
+			// a pasted item is a new item: the licence gate of CreateItem (a folder pastes, each item under it passes the gate)
+			if (JobInfo.ElementType == CJobInfo.EElementType.ITEM && !SCDneSvrMngrCommon.HasLicense(JobInfo, m_SvrDataMngr.System))
+			{
+				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
+				return null;
+			}
 			JobInfo.JobID = m_SvrDataMngr.System.GetID();
 			JobInfo.SystemInfo = m_SvrDataMngr.System;
 			if (SCDneSvrMngrCommon.FindSameNode(Target.Nodes, JobInfo.Name, JobInfo.ElementType, m_SvrDataMngr.JobInfo) != null)

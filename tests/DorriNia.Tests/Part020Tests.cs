@@ -147,8 +147,11 @@ namespace DorriNia.Tests
 
             ClickItem("JobMenuItemCopy");
             Tree.SelectedNode = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.USER);
-            ClickItem("RootMenuItemPaste");
-            Assert.NotNull(Find(Tree.Nodes, "user1 - コピー"));
+            string strBox = null;
+            Answer(box => { strBox = BoxText(box); Press(box, "OK"); });
+            ClickItem("RootMenuItemPaste");     // a pasted user is a new user: refused with no key
+            Assert.Contains("ライセンス", strBox);
+            Assert.Null(Find(Tree.Nodes, "user1 - コピー"));
 
             CUserInfo user = (CUserInfo)SCDneSvrMngrCommon.GetItem(tnUser, m_Mngr.JobInfo);
             user.Password = "secret";
@@ -159,10 +162,10 @@ namespace DorriNia.Tests
             CUserInfo.LoadPassword(user);
             Assert.Equal("", user.Password);
 
-            Tree.SelectedNode = Find(Tree.Nodes, "user1 - コピー");
+            Tree.SelectedNode = tnUser;
             Answer(box => Press(box, "はい", "Yes"));
             ClickItem("SecurityMenuItemDelete");
-            Assert.Null(Find(Tree.Nodes, "user1 - コピー"));
+            Assert.Null(Find(Tree.Nodes, "user1"));
         }
 
         [Fact]
@@ -311,16 +314,17 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void Version3Folder_IsConverted_AndItsJobsAppearInTheTree()
+        public void Version3Folder_WithNoKey_IsRefusedByTheLicence_AndNothingIsAdded()
         {
             string strDne3 = Path.Combine(m_strRoot, "dne3");
             Directory.CreateDirectory(strDne3);
             File.WriteAllText(Path.Combine(strDne3, "ExApp.de3"),
                 "[Head]\r\nRecCount=2\r\n[Data1]\r\nState=0\r\nProcess=nightly\r\nPathApp=/bin/true\r\nParam=-v\r\n[Data2]\r\nState=1\r\nProcess=deleted\r\n");
-            Assert.True(m_Frm.ConvertDne3Folder(strDne3));
-            TreeNode tn = Find(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXAPP).Nodes, "nightly");
-            Assert.Equal("/bin/true", ((CExAppInfo)SCDneSvrMngrCommon.GetItem(tn, m_Mngr.JobInfo)).ExecuteProgram.PathApp);
-            Assert.Null(Find(Tree.Nodes, "deleted"));
+            string strBox = null;
+            Answer(box => { strBox = BoxText(box); Press(box, "OK"); });
+            Assert.False(m_Frm.ConvertDne3Folder(strDne3));
+            Assert.Contains("ライセンス", strBox);
+            Assert.Empty(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.EXAPP).Nodes);
         }
 
         [Fact]
@@ -441,15 +445,22 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void Paste_CopiesWithinItsKind_AndRefusesAnotherKind()
+        public void Paste_CopiesAFolderWithinItsKind_RefusesAnotherKind_AndWithNoKeyItsJob()
         {
-            TreeNode tnUser = Find(Tree.Nodes, "user1");
-            Tree.SelectedNode = tnUser;
+            TreeNode tnRoot = m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV);
+            TreeNode tnFolder = m_Frm.CreateFolder(tnRoot, "月次");
+            AddItem(CJobInfo.EFuncKind.CSV, tnFolder, "売上");
+            Tree.SelectedNode = tnFolder;
             Call("StripMenuCopy_Click", null, EventArgs.Empty);
-            Assert.Null(m_Frm.PasteNode(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.GROUP)));
-            TreeNode tnCopy = m_Frm.PasteNode(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.USER));
-            Assert.Equal("user1 - コピー", tnCopy.Text);
-            Assert.NotEqual((ulong)tnUser.Tag, (ulong)tnCopy.Tag);
+            Assert.Null(m_Frm.PasteNode(m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.PDF)));
+            // the folder pastes with a new ID; the job under it is a new job, refused with no key
+            string strBox = null;
+            Answer(box => { strBox = BoxText(box); Press(box, "OK"); });
+            TreeNode tnCopy = m_Frm.PasteNode(tnRoot);
+            Assert.Equal("月次 - コピー", tnCopy.Text);
+            Assert.NotEqual((ulong)tnFolder.Tag, (ulong)tnCopy.Tag);
+            Assert.Empty(tnCopy.Nodes);
+            Assert.Contains("ライセンス", strBox);
         }
 
         [Fact]
