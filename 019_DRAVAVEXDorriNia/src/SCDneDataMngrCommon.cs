@@ -170,12 +170,12 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// 公開フォルダーの仮想パス（公開フォルダー内の相対パス）を物理パスにする
+        /// 公開フォルダーの仮想パス（グループ名\公開フォルダー内の相対パス、COpenPublicFolder.FilePath）を物理パスにする
         /// </summary>
         public static bool ConvertVirtual2PhysicalPath(string strVirtualPath, string strFolderPublic, ref string strPhysicalPath, bool fCheckExists)
         {
             if (string.IsNullOrEmpty(strVirtualPath) || string.IsNullOrEmpty(strFolderPublic)) return false;
-            strPhysicalPath = Path.Combine(strFolderPublic, strVirtualPath.TrimStart('\\', '/'));
+            strPhysicalPath = Path.Combine(strFolderPublic, strVirtualPath.Substring(strVirtualPath.IndexOfAny(CCommonFile.PUBLICPATH_DELIMITER) + 1));
             return !fCheckExists || File.Exists(strPhysicalPath);
         }
 
