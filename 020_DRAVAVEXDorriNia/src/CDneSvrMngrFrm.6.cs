@@ -348,7 +348,7 @@ namespace DRAVAVEX.DorriNia
 			if (eFuncKind == CJobInfo.EFuncKind.FILTER || eFuncKind == CJobInfo.EFuncKind.AUTOFILTER)
 			{
 				if (DialogResult.OK != SCDneSvrMngrCommon.ShowFilterDefDlg(this, JobInfo, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE, m_SvrDataMngr.JobInfo, m_SvrDataMngr.LogClient,
-					m_SvrDataMngr, GetJobSettingNode(), imageList, null, null, ConvertVirPathIntoPhyPath)) return;
+					m_SvrDataMngr, GetJobSettingNode(), imageList, null, GetPublicDirInfoFile, ConvertVirPathIntoPhyPath)) return;
 				AddJobNode(JobInfo, Parent);
 				WriteOperationLog(true, GetOpeLogCategory(eFuncKind), CLogInfo.EOpeLogActionCode.ITEM_CREATE, JobInfo.Name, "", "");
 				return;

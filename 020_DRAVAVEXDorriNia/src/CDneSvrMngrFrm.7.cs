@@ -423,7 +423,7 @@ namespace DRAVAVEX.DorriNia
 			SCDneDataMngrCommon.stFindDlgOption stFind = new SCDneDataMngrCommon.stFindDlgOption();
 			stFind.Init();
 			if (DialogResult.OK == SCDneSvrMngrCommon.ShowPropertyDlg(this, JobInfo, eMode, IsAdministrator(), tn.Parent, m_SvrDataMngr.JobInfo, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, stFind, m_SvrDataMngr, GetFuncRootNode(JobInfo.FuncKind),
-				imageList, dgConvertVirPathIntoPhyPath: ConvertVirPathIntoPhyPath, SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
+				imageList, dgGetPublicDirInfoFile: GetPublicDirInfoFile, dgConvertVirPathIntoPhyPath: ConvertVirPathIntoPhyPath, SchedulingRootNode: GetFuncRootNode(CJobInfo.EFuncKind.SCHEDULING), JobNode: GetJobSettingNode()))
 			{
 				tn.Text = JobInfo.Name;
 				WriteOperationLog(true, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.ITEM_UPDATE, JobInfo.Name, "", "");
@@ -436,6 +436,13 @@ namespace DRAVAVEX.DorriNia
 		{
 			CGroupInfo GroupInfo = SCDneSvrMngrCommon.GetItem(ullGroupID, m_SvrDataMngr.JobInfo) as CGroupInfo;
 			return GroupInfo != null && SCDneDataMngrCommon.ConvertVirtual2PhysicalPath(strVirPath, GroupInfo.FolderPublic, ref strPhyPath, false);
+		}
+
+		/// <summary>公開フォルダー情報ファイル（フィルターの定義ダイアログの追加...が使う）：更新を求められたときとないときにシステムの公開フォルダーから書く</summary>
+		private string GetPublicDirInfoFile(bool fRenewal)
+		{
+			if (fRenewal || !File.Exists(m_SvrDataMngr.System.PathPublicFolderInfo)) m_SvrDataMngr.CreatePublicFolderInfo();
+			return m_SvrDataMngr.System.PathPublicFolderInfo;
 		}
 		#endregion
 
@@ -465,7 +472,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			CJobInfo JobInfo = GetTargetJobInfo();
 			CJobInfo.EFuncKind eFuncKind = JobInfo != null && JobInfo.FuncKind == CJobInfo.EFuncKind.AUTOFILTER ? CJobInfo.EFuncKind.AUTOFILTER : CJobInfo.EFuncKind.FILTER;
-			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, null, ConvertVirPathIntoPhyPath))
+			using (CFindDlg dlg = new CFindDlg(eFuncKind, m_SvrDataMngr.JobInfo, treeView1.Nodes[0], imageList, m_SvrDataMngr.Option, m_SvrDataMngr.LogClient, m_SvrDataMngr, GetPublicDirInfoFile, ConvertVirPathIntoPhyPath))
 			{
 				dlg.ShowDialog(this);
 			}

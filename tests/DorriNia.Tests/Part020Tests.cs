@@ -558,5 +558,32 @@ namespace DorriNia.Tests
             Call("EnabledMenuItem", true);
             Assert.False(Field<ToolStripMenuItem>("StripMenuRun").Enabled);
         }
+
+        [Fact]
+        public void TableFilter_AddsATargetFile_FromThePublicFoldersTheManagerHands()
+        {
+            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
+            Directory.CreateDirectory(strPublic);
+            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            CAutoFilterInfo afi = (CAutoFilterInfo)AddItem(CJobInfo.EFuncKind.AUTOFILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.AUTOFILTER), "af1");
+            string[] astrListed = null;
+            int nItems = 0;
+            // the added file's items are read at once, from its place in the group's public folder
+            Answer(dlg => dlg.BeginInvoke((Action)(() => { Member<Button>(dlg, "btnAddDataFile").PerformClick(); nItems = Member<DataGridView>(dlg, "dgvItem").RowCount; Press(dlg, "OK"); })),
+                open =>
+                {
+                    // 更新 has the manager write the file afresh from the system's public folders (Users only)
+                    Member<Button>(open, "btnReflesh").PerformClick();
+                    TreeView tv = Member<TreeView>(open, "tvFolders");
+                    tv.SelectedNode = tv.Nodes[0];
+                    astrListed = Member<ListView>(open, "lvFiles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    ((COpenPublicFolder)open).FileName = "data.csv";
+                    Press(open, "開く");
+                });
+            Call("StripMenuProperty_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "data.csv" }, astrListed);
+            Assert.Equal("Users\\data.csv", Assert.Single(afi.TargetDataFile).strFilePath);
+            Assert.Equal(2, nItems);
+        }
     }
 }
