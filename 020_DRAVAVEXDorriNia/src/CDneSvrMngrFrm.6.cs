@@ -340,11 +340,7 @@ namespace DRAVAVEX.DorriNia
 			TreeNode Parent = GetCreateParentNode(eFuncKind);
 			CJobInfo JobInfo = NewJobInfo(eFuncKind);
 			if (Parent == null || JobInfo == null) return;
-			if (!SCDneSvrMngrCommon.HasLicense(JobInfo, m_SvrDataMngr.System))
-			{
-				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
-				return;
-			}
+			if (!SCDneSvrMngrCommon.CheckLicense(JobInfo, m_SvrDataMngr.System, Text)) return;
 			if (eFuncKind == CJobInfo.EFuncKind.FILTER || eFuncKind == CJobInfo.EFuncKind.AUTOFILTER)
 			{
 				if (DialogResult.OK != SCDneSvrMngrCommon.ShowFilterDefDlg(this, JobInfo, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_CREATE, m_SvrDataMngr.JobInfo, m_SvrDataMngr.LogClient,
@@ -418,11 +414,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			CJobInfo JobInfo = (CJobInfo)m_SvrDataMngr.GetJobInfo((ulong)Source.Tag).DeepCopy();
 			// a pasted item is a new item: the licence gate of CreateItem (a folder pastes, each item under it passes the gate)
-			if (JobInfo.ElementType == CJobInfo.EElementType.ITEM && !SCDneSvrMngrCommon.HasLicense(JobInfo, m_SvrDataMngr.System))
-			{
-				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
-				return null;
-			}
+			if (JobInfo.ElementType == CJobInfo.EElementType.ITEM && !SCDneSvrMngrCommon.CheckLicense(JobInfo, m_SvrDataMngr.System, Text)) return null;
 			JobInfo.JobID = m_SvrDataMngr.System.GetID();
 			JobInfo.SystemInfo = m_SvrDataMngr.System;
 			if (SCDneSvrMngrCommon.FindSameNode(Target.Nodes, JobInfo.Name, JobInfo.ElementType, m_SvrDataMngr.JobInfo) != null)

@@ -284,11 +284,7 @@ namespace DRAVAVEX.DorriNia
 						continue;
 					}
 					// an imported item is a new item: the licence gate of CreateItem
-					if (!SCDneSvrMngrCommon.HasLicense(JobInfo, m_SvrDataMngr.System))
-					{
-						SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
-						continue;
-					}
+					if (!SCDneSvrMngrCommon.CheckLicense(JobInfo, m_SvrDataMngr.System, Text)) continue;
 					if (JobInfo is CFilterInfo)
 					{
 						CFilterInfo FilterInfo = (CFilterInfo)JobInfo;
@@ -468,11 +464,7 @@ namespace DRAVAVEX.DorriNia
 			TreeNode tn = GetTargetNode();
 			CJobInfo JobInfo = SCDneSvrMngrCommon.GetItem(tn, m_SvrDataMngr.JobInfo);
 			if (JobInfo == null || JobInfo.ElementType != CJobInfo.EElementType.ITEM) return;
-			if (!HasLicense(tn))
-			{
-				SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
-				return;
-			}
+			if (!SCDneSvrMngrCommon.CheckLicense(JobInfo, m_SvrDataMngr.System, Text)) return;
 			SaveXml(m_SvrDataMngr.System.PathSystemFile);
 			bool fRet = SCDneSvrMngrCommon.ExecuteJobMngr(JobInfo, CJobInfo.EParentProcessType.SvrMngr, m_SvrDataMngr.LogClient);
 			WriteOperationLog(fRet, GetOpeLogCategory(JobInfo.FuncKind), CLogInfo.EOpeLogActionCode.EXEC_JOB, JobInfo.Name, "", "");

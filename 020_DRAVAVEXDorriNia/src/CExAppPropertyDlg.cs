@@ -129,10 +129,7 @@ namespace DRAVAVEX.DorriNia {
 		/// <param name="e">EventArgsオブジェクト（未使用・固定値）</param>
 		private void btnExecute_Click( object sender, EventArgs e ) {
 
-			if ( !SCDneSvrMngrCommon.HasLicense( m_ExAppInfo, m_ExAppInfo.SystemInfo ) ) {
-				SCMessageBoxWrapper.ShowMsgBoxWarning( "この機能はライセンスで許可されていません。", Text );
-				return;
-			}
+			if ( !SCDneSvrMngrCommon.CheckLicense( m_ExAppInfo, m_ExAppInfo.SystemInfo, Text ) ) return;
 			// 入力値ﾁｪｯｸ
 			if ( CheckValues() ) {
 				// ｼﾞｮﾌﾞ実行

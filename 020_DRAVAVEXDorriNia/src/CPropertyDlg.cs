@@ -259,10 +259,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void btnExecute_Click(object sender, EventArgs e)
         {
-            if (!SCDneSvrMngrCommon.HasLicense(m_JobInfo, m_JobInfo.SystemInfo)) {
-                SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", Text);
-                return;
-            }
+            if (!SCDneSvrMngrCommon.CheckLicense(m_JobInfo, m_JobInfo.SystemInfo, Text)) return;
             if (CheckValues()) {
                 SCDneSvrMngrCommon.ExecuteJobMngr(m_JobInfo, CJobInfo.EParentProcessType.SvrMngr, LogClient);
             }

@@ -39,6 +39,14 @@ namespace DRAVAVEX.DorriNia
 			return JobInfo == null ? CJobInfo.EElementType.INVALID : JobInfo.ElementType;
 		}
 
+		/// <summary>機能がライセンスで許可されているか（許可されていなければそう伝える）：新しい項目、実行の確認</summary>
+		public static bool CheckLicense(CJobInfo JobInfo, CSystemInfo SystemInfo, string strTitle)
+		{
+			if (HasLicense(JobInfo, SystemInfo)) return true;
+			SCMessageBoxWrapper.ShowMsgBoxWarning("この機能はライセンスで許可されていません。", strTitle);
+			return false;
+		}
+
 		/// <summary>機能がライセンスで許可されているか</summary>
 		public static bool HasLicense(CJobInfo JobInfo, CSystemInfo SystemInfo)
 		{
