@@ -164,13 +164,12 @@ namespace DorriNia.Tests
             using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(P("out/chart.png"))) Assert.True(bmp.Width > 0);
         }
 
-        [Fact]
-        public void WebReport_WritesThePart()
+        /// <summary>Runs a web report job whose page (as the page design dialog saves it) places template unID of job 1 as the part strPart.</summary>
+        private void RunWebReport(uint unID, string strPart, CImportHelper.ETeikeiType eType, CExportWebReportDetailedInfo.EDisplayKind eDisplay)
         {
-            // the report page (as the page design dialog saves it) places template 1 of job 1 as a part
             CExportWebReportPageInfo page = new CExportWebReportPageInfo { PageName = "売上", IsLayout = true };
             page.GroupIdList.Add(1);
-            page.PartsList.Add(new CExportWebReportPartInfo { JobID = 1, TemplateId = 1, PartFileName = "1_1.pat" });
+            page.PartsList.Add(new CExportWebReportPartInfo { JobID = 1, TemplateId = unID, PartFileName = strPart });
             CExportWebReportPageSettingInfo pages = new CExportWebReportPageSettingInfo();
             Assert.True(pages.AddPage(page));
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
@@ -178,26 +177,21 @@ namespace DorriNia.Tests
             Directory.CreateDirectory(P("web/Info/Manage"));
             doc.Save(P("web/Info/Manage/PageSetting.wmt"));
             CExportWebReportInfo job = Job(new CExportWebReportInfo(Sys));
-            job.ExportWebReportDetailedInfo.Add(1, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = 1, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CROSS, IsExport = true, PathExport = P("out/part.html"), DisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE });
+            job.ExportWebReportDetailedInfo.Add(unID, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = unID, TeikeiType = eType, IsExport = true, PathExport = P("out/part.html"), DisplayKind = eDisplay });
             Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("WEBREPORT", job));
+        }
+
+        [Fact]
+        public void WebReport_WritesThePart()
+        {
+            RunWebReport(1, "1_1.pat", CImportHelper.ETeikeiType.TEIKEI_CROSS, CExportWebReportDetailedInfo.EDisplayKind.TABLE);
             Assert.Contains("東京", File.ReadAllText(P("web/Info/Part/1_1.pat"), Encoding.GetEncoding(932)));
         }
 
         [Fact]
         public void WebReport_TableAndChartParts_AreWrittenAndReadBack()
         {
-            CExportWebReportPageInfo page = new CExportWebReportPageInfo { PageName = "売上", IsLayout = true };
-            page.GroupIdList.Add(1);
-            page.PartsList.Add(new CExportWebReportPartInfo { JobID = 1, TemplateId = 5, PartFileName = "1_5.pat" });
-            CExportWebReportPageSettingInfo pages = new CExportWebReportPageSettingInfo();
-            Assert.True(pages.AddPage(page));
-            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            Assert.True(pages.Save(doc));
-            Directory.CreateDirectory(P("web/Info/Manage"));
-            doc.Save(P("web/Info/Manage/PageSetting.wmt"));
-            CExportWebReportInfo job = Job(new CExportWebReportInfo(Sys));
-            job.ExportWebReportDetailedInfo.Add(5, new CExportWebReportDetailedInfo { SystemInfo = Sys, ID = 5, TeikeiType = CImportHelper.ETeikeiType.TEIKEI_CHART_CROSS, IsExport = true, PathExport = P("out/part.html"), DisplayKind = CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_BOTTOM });
-            Assert.Equal(Code(CJobInfo.EErrCode_Execute.SUCCESS), Run("WEBREPORT", job));
+            RunWebReport(5, "1_5.pat", CImportHelper.ETeikeiType.TEIKEI_CHART_CROSS, CExportWebReportDetailedInfo.EDisplayKind.TABLE_CHART_BOTTOM);
 
             CViewInfo view;
             Assert.True(new CPartFileInfo(P("web/Info/Part/1_5.pat")).GetViewInstance(out view));

@@ -92,6 +92,14 @@ namespace DorriNia.Tests
             return null;
         }
 
+        /// <summary>The data file the filter tests add: data.csv in the public folder of the group Users.</summary>
+        private void WritePublicDataFile()
+        {
+            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
+            Directory.CreateDirectory(strPublic);
+            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+        }
+
         /// <summary>Answers the windows the code opens, in order (a modal dialog's loop runs the timer): each step gets the next shown window.</summary>
         private void Answer(params Action<Form>[] steps)
         {
@@ -206,9 +214,7 @@ namespace DorriNia.Tests
         [Fact]
         public void DataFilter_IsEditedInItsDialog_ItsFileWritten_AndReopenShowsTheConditions()
         {
-            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
-            Directory.CreateDirectory(strPublic);
-            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            WritePublicDataFile();
             CFilterInfo fi = (CFilterInfo)AddItem(CJobInfo.EFuncKind.FILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.FILTER), "f1");
             CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
             file.strFilePath = "data.csv";
@@ -359,9 +365,7 @@ namespace DorriNia.Tests
         [Fact]
         public void TableFilter_IsEditedInItsDialog_ItsFileWritten_AndReopenShowsItsItems()
         {
-            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
-            Directory.CreateDirectory(strPublic);
-            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            WritePublicDataFile();
             CAutoFilterInfo afi = (CAutoFilterInfo)AddItem(CJobInfo.EFuncKind.AUTOFILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.AUTOFILTER), "af1");
             CNarrowCndTmpDefDlg.STargetDataFile file = new CNarrowCndTmpDefDlg.STargetDataFile();
             file.strFilePath = "data.csv";
@@ -602,9 +606,7 @@ namespace DorriNia.Tests
         [Fact]
         public void TableFilter_AddsATargetFile_FromThePublicFoldersTheManagerHands()
         {
-            string strPublic = Path.Combine(m_strRoot, "Public", "Users");
-            Directory.CreateDirectory(strPublic);
-            File.WriteAllText(Path.Combine(strPublic, "data.csv"), "name,price\napple,100\n");
+            WritePublicDataFile();
             CAutoFilterInfo afi = (CAutoFilterInfo)AddItem(CJobInfo.EFuncKind.AUTOFILTER, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.AUTOFILTER), "af1");
             string[] astrListed = null;
             int nItems = 0;
