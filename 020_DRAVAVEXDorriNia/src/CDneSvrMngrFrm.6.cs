@@ -400,6 +400,8 @@ namespace DRAVAVEX.DorriNia
 			{
 				if (m_CutBuffer.JobInfo.FuncKind != TargetInfo.FuncKind) return null;
 				TreeNode tn = m_CutBuffer.Node;
+				// a folder into itself or a folder under it is refused, as the tree's drop refuses it (CanDrop)
+				for (TreeNode tnUp = Target; tnUp != null; tnUp = tnUp.Parent) if (tnUp == tn) return null;
 				tn.Remove();
 				Target.Nodes.Add(tn);
 				m_CutBuffer = new STreeNodeInfo();
@@ -410,7 +412,8 @@ namespace DRAVAVEX.DorriNia
 			return CopyNode(m_CopyBuffer.Node, Target) ?? Target;
 		}
 
-		private TreeNode CopyNode(TreeNode Source, TreeNode Target)
+		/// <summary>tnCopyRoot: the pasted copy, not copied again when the target is the source or lies under it</summary>
+		private TreeNode CopyNode(TreeNode Source, TreeNode Target, TreeNode tnCopyRoot = null)
 		{
 			CJobInfo JobInfo = (CJobInfo)m_SvrDataMngr.GetJobInfo((ulong)Source.Tag).DeepCopy();
 			// a pasted item is a new item: the licence gate of CreateItem (a folder pastes, each item under it passes the gate)
@@ -422,7 +425,8 @@ namespace DRAVAVEX.DorriNia
 				JobInfo.Name = JobInfo.Name + " - コピー";
 			}
 			TreeNode tn = AddJobNode(JobInfo, Target);
-			foreach (TreeNode child in Source.Nodes) CopyNode(child, tn);
+			tnCopyRoot = tnCopyRoot ?? tn;
+			foreach (TreeNode child in Source.Nodes) if (child != tnCopyRoot) CopyNode(child, tn, tnCopyRoot);
 			return tn;
 		}
 

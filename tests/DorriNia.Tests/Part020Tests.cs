@@ -465,6 +465,18 @@ namespace DorriNia.Tests
             Assert.NotEqual((ulong)tnFolder.Tag, (ulong)tnCopy.Tag);
             Assert.Empty(tnCopy.Nodes);
             Assert.Contains("ライセンス", strBox);
+            // into itself: one copy lands inside it; a cut into itself or a folder under it is refused, the tree stays
+            Answer(box => Press(box, "OK"));
+            TreeNode tnInner = m_Frm.PasteNode(tnFolder);
+            Assert.Same(tnFolder, tnInner.Parent);
+            Assert.Empty(tnInner.Nodes);
+            TreeNode tnSub = m_Frm.CreateFolder(tnFolder, "週次");
+            Tree.SelectedNode = tnFolder;
+            Call("StripMenuCut_Click", null, EventArgs.Empty);
+            Assert.Null(m_Frm.PasteNode(tnFolder));
+            Assert.Null(m_Frm.PasteNode(tnSub));
+            Assert.Same(tnRoot, tnFolder.Parent);
+            Assert.Equal(3, tnFolder.Nodes.Count);
         }
 
         [Fact]
