@@ -401,7 +401,7 @@ namespace DRAVAVEX.DorriNia
 				if (m_CutBuffer.JobInfo.FuncKind != TargetInfo.FuncKind) return null;
 				TreeNode tn = m_CutBuffer.Node;
 				// a folder into itself or a folder under it is refused, as the tree's drop refuses it (CanDrop)
-				for (TreeNode tnUp = Target; tnUp != null; tnUp = tnUp.Parent) if (tnUp == tn) return null;
+				if (IsSelfOrUnder(Target, tn)) return null;
 				tn.Remove();
 				Target.Nodes.Add(tn);
 				m_CutBuffer = new STreeNodeInfo();

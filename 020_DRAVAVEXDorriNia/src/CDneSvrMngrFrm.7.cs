@@ -745,8 +745,15 @@ namespace DRAVAVEX.DorriNia
 		{
 			CJobInfo Drop = SCDneSvrMngrCommon.GetItem(tnDrop, m_SvrDataMngr.JobInfo), Target = SCDneSvrMngrCommon.GetItem(tnTarget, m_SvrDataMngr.JobInfo);
 			if (Drop == null || Target == null || tnDrop == tnTarget || Drop.Readonly) return false;
-			for (TreeNode tn = tnTarget; tn != null; tn = tn.Parent) if (tn == tnDrop) return false;
+			if (IsSelfOrUnder(tnTarget, tnDrop)) return false;
 			return Drop.FuncKind == Target.FuncKind && Target.ElementType != CJobInfo.EElementType.ITEM && tnDrop.Parent != tnTarget;
+		}
+
+		/// <summary>tn は tnNode 自身かその配下か（フォルダーを自身の中へ移すドロップと切り取りの貼り付けは拒む）</summary>
+		private static bool IsSelfOrUnder(TreeNode tn, TreeNode tnNode)
+		{
+			for (; tn != null; tn = tn.Parent) if (tn == tnNode) return true;
+			return false;
 		}
 
 		private void listViewNodes_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
