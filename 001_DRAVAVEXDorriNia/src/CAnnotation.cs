@@ -46,9 +46,9 @@ namespace DRAVAVEX.DorriNia
         public CAnnotation(CAnnotation src)//copy constructor
         {
             m_content = src.m_content;
-            // A new Font is made from name and size only, so the copy does not share the source's
-            // Font object; bold, italic and unit are not copied.
-            m_font = CCommon.CreateFont(src.m_font.Name, src.m_font.Size);
+            // A new Font is made from the source's font and style, so the copy does not share the
+            // source's Font object; bold, italic and unit are kept.
+            m_font = new Font(src.m_font, src.m_font.Style);
             m_transparent = src.m_transparent;
             m_fillColor = src.m_fillColor;
             m_visibleBorder = src.m_visibleBorder;
