@@ -116,11 +116,11 @@ namespace DRAVAVEX.DorriNia
             }
             else // 指定時
             {
-                // In custom mode the tick interval is used as a percentage of the range.
+                // In custom mode the tick interval is used as a data interval on the range.
                 chart.Axis.Y.RangeType = AxisRangeType.Custom;
                 chart.Axis.Y.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.Y.RangeMax = m_spec.NumAxis.RangeMax;
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
              
