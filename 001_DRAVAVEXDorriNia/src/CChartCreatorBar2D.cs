@@ -197,14 +197,14 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.Y.RangeMax                   = m_axisRange.m_dMax;
 				m_spec.NumAxis.RangeMin					= m_axisRange.m_dMin;
 				m_spec.NumAxis.RangeMax					= m_axisRange.m_dMax;
-                chart.Axis.Y.TickmarkStyle              = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle              = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval           = m_axisRange.m_IntervalValue;
             }
             else
             {
                 chart.Axis.Y.RangeMin					= m_spec.NumAxis.RangeMin;
                 chart.Axis.Y.RangeMax					= m_spec.NumAxis.RangeMax;
-                chart.Axis.Y.TickmarkStyle				= AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle				= AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval			= m_spec.NumAxis.ScaleInterval;
             }
 
@@ -363,9 +363,8 @@ namespace DRAVAVEX.DorriNia
 				List<Text>			textItemList	= e.SceneGraph.OfType<Text>()
 																		.Where( t => dataList.Any( s => s.Name == t.GetTextString() ) )
 																		.ToList();
-				// With no matching labels there is nothing to realign, and the standard axis
-				// passes below are also skipped.
-				if( textItemList.Count == 0 ) return;
+				// With no matching labels there is nothing to realign.
+				if( textItemList.Count > 0 )
 
 				// Label widths are measured with the item-axis scale font, so they match the font
 				// the labels are drawn in.
