@@ -53,25 +53,25 @@ namespace DRAVAVEX.DorriNia
 
             IAdvanceAxis axisY = e.Grid["Y"] as IAdvanceAxis;
             IAdvanceAxis axisX = e.Grid["X"] as IAdvanceAxis;
-            // The line is horizontal at the mapped Y position and is inset 15 pixels from each end
-            // of the X axis.
-            int line_top = (int)axisY.Map(dTarget);
-            int line_left = (int)axisX.MapMinimum + 15;
-            int line_right = (int)axisX.MapMaximum - 15;
+            // The numeric axis of this horizontal chart is X, so the line is vertical at the mapped
+            // X position and is inset 15 pixels from each end of the Y axis.
+            int line_x = (int)axisX.Map(dTarget);
+            int line_top = (int)axisY.MapMinimum + 15;
+            int line_bottom = (int)axisY.MapMaximum - 15;
 
-            Line line = new Line(new Point(line_left, line_top), new Point(line_right, line_top),
+            Line line = new Line(new Point(line_x, line_top), new Point(line_x, line_bottom),
                 numSpec.TargetLine.LineAppearance.LineStyle);
             line.PE.Stroke = numSpec.TargetLine.LineColor;
             line.PE.StrokeWidth = numSpec.TargetLine.LineAppearance.Thickness;
             e.SceneGraph.Add(line);
 
             Text textString = new Text();
-            // The label shows the unshifted target value and sits just above the left end of the
+            // The label shows the unshifted target value and sits just above the top end of the
             // line.
             textString.SetTextString(numSpec.TargetValue.ToString());
 
             Size textSize = Size.Ceiling(Platform.GetLabelSizePixels(textString.GetTextString(), textString.labelStyle));
-            textString.bounds = new Rectangle(line_left, line_top - textSize.Height, textSize.Width, textSize.Height);
+            textString.bounds = new Rectangle(line_x, line_top - textSize.Height, textSize.Width, textSize.Height);
             e.SceneGraph.Add(textString);
         }
 
@@ -161,14 +161,14 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.X.RangeMax = AxisRange.m_dMax;
                 m_spec.NumAxis.RangeMin = AxisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = AxisRange.m_dMax;
-                chart.Axis.X.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.X.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.X.TickmarkInterval = AxisRange.m_IntervalValue;
             }
             else
             {
                 chart.Axis.X.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.X.RangeMax = m_spec.NumAxis.RangeMax;
-                chart.Axis.X.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.X.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.X.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
             // The format string is built from the range just applied, so it must come after the
