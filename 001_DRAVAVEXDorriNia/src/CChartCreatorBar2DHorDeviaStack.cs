@@ -125,9 +125,13 @@ namespace DRAVAVEX.DorriNia
                 case CSpecItemAxis.ETextOrientation.TO_CUSTOM:
                     // 角度を取得
                     double angle = m_spec.ItemAxis.OrientationAngle * Math.PI / 180.0;
-                    // ia is still 0 here, so this case always yields 0 before the axis-visible
-                    // padding is added.
-                    ia = Math.Abs((int)(ia * Math.Cos(angle)));
+                    // The rotated label's extent combines the longest name's width and the glyph height.
+                    CChartSourceCross customSrc = (CChartSourceCross)ChartSource;
+                    int labelWidth = !m_spec.RowColSwitched
+                        ? (int)customSrc.CrossTable.MeasureMaxColDataStringWidth(m_spec.ItemAxis.Font)
+                        : (int)customSrc.CrossTable.MeasureMaxRowDataStringWidth(m_spec.ItemAxis.Font);
+                    int labelHeight = (int)device.MeasureString("高", m_spec.ItemAxis.Font).Height;
+                    ia = Math.Abs((int)(labelWidth * Math.Cos(angle))) + Math.Abs((int)(labelHeight * Math.Sin(angle)));
                     break;
                 case CSpecItemAxis.ETextOrientation.TO_HORIZONTAL:
                     CChartSourceCross src = (CChartSourceCross)ChartSource;
@@ -295,16 +299,16 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.X.RangeMax = AxisRange.m_dMax;
                 m_spec.NumAxis.RangeMin = AxisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = AxisRange.m_dMax;
-                // Both the auto and the manual range use Percentage ticks, which replaces the
+                // Both the auto and the manual range use DataInterval ticks, which replaces the
                 // Smart style set above.
-                chart.Axis.X.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.X.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.X.TickmarkInterval = AxisRange.m_IntervalValue;
             }
             else
             {
                 chart.Axis.X.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.X.RangeMax = m_spec.NumAxis.RangeMax;
-                chart.Axis.X.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.X.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.X.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
 
