@@ -67,14 +67,13 @@ namespace DRAVAVEX.DorriNia
 
             Infragistics.UltraChart.Core.IAdvanceAxis yAxis = e.Grid["Y"] as Infragistics.UltraChart.Core.IAdvanceAxis;
             Infragistics.UltraChart.Core.IAdvanceAxis xAxis = e.Grid["X"] as Infragistics.UltraChart.Core.IAdvanceAxis;
-            // The pixel position comes from the Y grid axis, so the line is drawn horizontally
-            // across the plot. It runs from 15 pixels before the X axis minimum to 15 pixels past
-            // its maximum.
-            int iLinePositionY = (int)yAxis.Map(targetValue);
-            int iLinePositionXMin = (int)xAxis.MapMinimum - 15;
-            int iLinePositionXMax = (int)xAxis.MapMaximum + 15;
-            Line AverageTargetLine = new Line(new Point(iLinePositionXMin, iLinePositionY),
-                                              new Point(iLinePositionXMax, iLinePositionY),
+            // The pixel position comes from the X grid axis, so the line is drawn vertically
+            // across the plot. It runs from 15 pixels beyond each end of the Y axis.
+            int iLinePositionX = (int)xAxis.Map(targetValue);
+            int iLinePositionYMin = (int)Math.Min(yAxis.MapMinimum, yAxis.MapMaximum) - 15;
+            int iLinePositionYMax = (int)Math.Max(yAxis.MapMinimum, yAxis.MapMaximum) + 15;
+            Line AverageTargetLine = new Line(new Point(iLinePositionX, iLinePositionYMin),
+                                              new Point(iLinePositionX, iLinePositionYMax),
                                               numAxis.TargetLine.LineAppearance.LineStyle);
             AverageTargetLine.PE.Stroke = numAxis.TargetLine.LineColor;
             AverageTargetLine.PE.StrokeWidth = numAxis.TargetLine.LineAppearance.Thickness;
@@ -84,8 +83,8 @@ namespace DRAVAVEX.DorriNia
             // used for positioning.
             TargetValueText.SetTextString(numAxis.TargetValue.ToString());
             Size textSize = Size.Ceiling(Platform.GetLabelSizePixels(TargetValueText.GetTextString(), TargetValueText.labelStyle));
-            // The label's bottom edge rests on the line, at its left end.
-            TargetValueText.bounds = new Rectangle(iLinePositionXMin, iLinePositionY - textSize.Height, textSize.Width, textSize.Height);
+            // The label's left edge rests on the line, at its top end.
+            TargetValueText.bounds = new Rectangle(iLinePositionX, iLinePositionYMin, textSize.Width, textSize.Height);
             e.SceneGraph.Add(TargetValueText);
         }
 
@@ -110,9 +109,9 @@ namespace DRAVAVEX.DorriNia
                     break;
                 case CSpecItemAxis.ETextOrientation.TO_CUSTOM:
                     double angle = m_spec.ItemAxis.OrientationAngle * Math.PI / 180;
-                    // nExtentPix is still 0 here, so this case always gives 0 before the common
-                    // addition below.
-                    nExtentPix = Math.Abs((int)(nExtentPix * Math.Cos(angle)));
+                    // The widest item text is projected onto the axis width for the given angle.
+                    nExtentPix = Math.Abs((int)(((CChartSourceList)this.ChartSource).ListTable.MeasureMaxDataStringWidth(m_spec.ItemAxis.ScaleFont) * Math.Cos(angle)))
+                               + Math.Abs((int)(g.MeasureString("高", m_spec.ItemAxis.ScaleFont).Height * Math.Sin(angle)));
                     break;
                 case CSpecItemAxis.ETextOrientation.TO_HORIZONTAL:
                     CChartSourceList chartSourceList = (CChartSourceList)this.ChartSource;
