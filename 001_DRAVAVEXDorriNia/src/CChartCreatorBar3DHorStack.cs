@@ -133,7 +133,7 @@ namespace DRAVAVEX.DorriNia
                 m_spec.NumAxis.RangeMin = AxisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = AxisRange.m_dMax;
 
-                chart.Axis.X.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.X.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.X.TickmarkInterval = AxisRange.m_IntervalValue;
             }
             else
@@ -142,7 +142,7 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.X.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.X.RangeMax = m_spec.NumAxis.RangeMax;
 
-                chart.Axis.X.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.X.TickmarkStyle = AxisTickStyle.DataInterval;
 
                 chart.Axis.X.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
