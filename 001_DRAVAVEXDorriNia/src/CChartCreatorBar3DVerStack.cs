@@ -130,7 +130,7 @@ namespace DRAVAVEX.DorriNia
                 m_spec.NumAxis.RangeMin = AxisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = AxisRange.m_dMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = AxisRange.m_IntervalValue;
             }
             else
@@ -139,7 +139,7 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.Y.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.Y.RangeMax = m_spec.NumAxis.RangeMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;    // 目盛りの値
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;    // 目盛りの値
                 chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
 
