@@ -390,7 +390,7 @@ namespace DRAVAVEX.DorriNia
 
                                 cta.ItemFormatString = SCSpecElement.GetProcessValueTextForName(
                                     m_crossContents,
-                                    listCol.Count, y, x);
+                                    numid, y, x);
 
                                 cta.ChartTextFont = m_spec.NumAxis.ValueFont;
 
