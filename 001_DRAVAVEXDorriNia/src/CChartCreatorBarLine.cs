@@ -316,10 +316,15 @@ namespace DRAVAVEX.DorriNia
 			double minBar;
 			double maxBar;
 
-			if(indexOfFirstBarElement < crossTableRows)
+			if(!m_spec.RowColSwitched && indexOfFirstBarElement < crossTableRows)
 			{
 				minBar = data[numParamId][indexOfFirstBarElement, 0];
 				maxBar = data[numParamId][indexOfFirstBarElement, 0];
+			}
+			else if(m_spec.RowColSwitched && indexOfFirstBarElement < crossTableCols)
+			{
+				minBar = data[numParamId][0, indexOfFirstBarElement];
+				maxBar = data[numParamId][0, indexOfFirstBarElement];
 			}
 			else
 			{
@@ -330,10 +335,15 @@ namespace DRAVAVEX.DorriNia
 			double minLine;
 			double maxLine;
 
-			if(indexOfFirstLineElement < crossTableRows)
+			if(!m_spec.RowColSwitched && indexOfFirstLineElement < crossTableRows)
 			{
 				minLine = data[numParamId][indexOfFirstLineElement, 0];
 				maxLine = data[numParamId][indexOfFirstLineElement, 0];
+			}
+			else if(m_spec.RowColSwitched && indexOfFirstLineElement < crossTableCols)
+			{
+				minLine = data[numParamId][0, indexOfFirstLineElement];
+				maxLine = data[numParamId][0, indexOfFirstLineElement];
 			}
 			else
 			{
