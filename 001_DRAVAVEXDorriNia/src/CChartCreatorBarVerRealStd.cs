@@ -1205,11 +1205,11 @@ namespace DRAVAVEX.DorriNia
             switch (m_spec.NullHandling)
             {
                 case ENullHandling.NH_ZERO:
-                    ((ColumnChart3DAppearance)(ColumnChartAppearance)chartLayer.ChartTypeAppearance).NullHandling
+                    ((ColumnChartAppearance)chartLayer.ChartTypeAppearance).NullHandling
                         = NullHandling.InterpretAsZero;
                     break;
                 case ENullHandling.NH_DONTPLOT:
-                    ((ColumnChart3DAppearance)(ColumnChartAppearance)chartLayer.ChartTypeAppearance).NullHandling
+                    ((ColumnChartAppearance)chartLayer.ChartTypeAppearance).NullHandling
                         = NullHandling.DontPlot;
                     break;
             }
