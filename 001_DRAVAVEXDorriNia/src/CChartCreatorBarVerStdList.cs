@@ -605,10 +605,10 @@ namespace DRAVAVEX.DorriNia
             switch (m_spec.NullHandling)
             {
                 case ENullHandling.NH_ZERO:
-                    ((ColumnChart3DAppearance)(layerApp.ChartTypeAppearance)).NullHandling = Infragistics.UltraChart.Shared.Styles.NullHandling.Zero;
+                    ((ColumnChartAppearance)(layerApp.ChartTypeAppearance)).NullHandling = Infragistics.UltraChart.Shared.Styles.NullHandling.Zero;
                     break;
                 case ENullHandling.NH_DONTPLOT:
-                    ((ColumnChart3DAppearance)(layerApp.ChartTypeAppearance)).NullHandling = Infragistics.UltraChart.Shared.Styles.NullHandling.DontPlot;
+                    ((ColumnChartAppearance)(layerApp.ChartTypeAppearance)).NullHandling = Infragistics.UltraChart.Shared.Styles.NullHandling.DontPlot;
                     break;
             }
 
