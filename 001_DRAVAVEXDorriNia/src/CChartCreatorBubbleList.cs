@@ -76,6 +76,11 @@ namespace DRAVAVEX.DorriNia
 
 			if (isValid)
 			{
+				if (forBubbleSpec.ForX == forBubbleSpec.ForY || forBubbleSpec.ForX == forBubbleSpec.ForZ || forBubbleSpec.ForY == forBubbleSpec.ForZ)
+				{
+					invalidReason = CChartConst.INF_BUBBLE_NUM_SETTING_INVALID;
+					return false;
+				}
 				invalidReason = "";
 			}
 			else
@@ -138,9 +143,9 @@ namespace DRAVAVEX.DorriNia
 				int recordId;
 				for (recordId = 0; recordId < countOfRecord; recordId++)
 				{
-					if (listTable.RecordDataList[recordId].NumDataValues[numIdForXAxis] > max)
+					if (Double.IsNaN(max) || listTable.RecordDataList[recordId].NumDataValues[numIdForXAxis] > max)
 						max = listTable.RecordDataList[recordId].NumDataValues[numIdForXAxis];
-					if (listTable.RecordDataList[recordId].NumDataValues[numIdForXAxis] < min)
+					if (Double.IsNaN(min) || listTable.RecordDataList[recordId].NumDataValues[numIdForXAxis] < min)
 						min = listTable.RecordDataList[recordId].NumDataValues[numIdForXAxis];
 				}
 
@@ -154,9 +159,9 @@ namespace DRAVAVEX.DorriNia
 
 				for (recordId = 0; recordId < countOfRecord; recordId++)
 				{
-					if (listTable.RecordDataList[recordId].NumDataValues[numIdForYAxis] > max)
+					if (Double.IsNaN(max) || listTable.RecordDataList[recordId].NumDataValues[numIdForYAxis] > max)
 						max = listTable.RecordDataList[recordId].NumDataValues[numIdForYAxis];
-					if (listTable.RecordDataList[recordId].NumDataValues[numIdForYAxis] < min)
+					if (Double.IsNaN(min) || listTable.RecordDataList[recordId].NumDataValues[numIdForYAxis] < min)
 						min = listTable.RecordDataList[recordId].NumDataValues[numIdForYAxis];
 				}
 				m_autoRangeYAxis = new CMinMaxVal();
