@@ -39,10 +39,10 @@ namespace DRAVAVEX.DorriNia
             // other creators' three-type check.
             if (m_spec.NumAxis.ShowValueType != CSpecNumAxis.EShowValueType.SV_HIDE)
             {
-                m_chart.DoughnutChart.Labels.LeaderLinesVisible = true;
-                m_chart.DoughnutChart.Labels.Visible = true;
-                m_chart.DoughnutChart.Labels.Font = m_spec.NumAxis.ValueFont;
-                m_chart.DoughnutChart.Labels.FormatString = SCSpecElement.GetPieCartItemString(m_spec);
+                m_chart.DoughnutChart3D.Labels.LeaderLinesVisible = true;
+                m_chart.DoughnutChart3D.Labels.Visible = true;
+                m_chart.DoughnutChart3D.Labels.Font = m_spec.NumAxis.ValueFont;
+                m_chart.DoughnutChart3D.Labels.FormatString = SCSpecElement.GetPieCartItemString(m_spec);
             }
             // Null is returned instead of a chart text collection, as with the 3D pie.
             return null;
