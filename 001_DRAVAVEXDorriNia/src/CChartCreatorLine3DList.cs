@@ -96,7 +96,7 @@ namespace DRAVAVEX.DorriNia
                 m_spec.NumAxis.RangeMin = m_axisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = m_axisRange.m_dMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = m_axisRange.m_IntervalValue;
             }
             else
@@ -104,7 +104,7 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.Y.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.Y.RangeMax = m_spec.NumAxis.RangeMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
             chart.Axis.Y.Labels.ItemFormatString = SCSpecElement.CreateItemFormatString(chart.Axis.Y.RangeMax, chart.Axis.Y.RangeMin, m_spec.NumAxis.ScaleComma);
