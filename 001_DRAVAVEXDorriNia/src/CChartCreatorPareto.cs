@@ -178,9 +178,13 @@ namespace DRAVAVEX.DorriNia
             //
             bool ret = true;
 
-            // Only the last character of LayerID is parsed as the layer number, so this holds only
-            // for layers 1 through 9; a two-digit suffix would be read as its last digit alone.
-            string layerStr = e.LayerID.Substring(e.LayerID.Length - 1);
+            // The trailing digits of LayerID are parsed as the layer number.
+            int digitStart = e.LayerID.Length;
+            while (digitStart > 0 && char.IsDigit(e.LayerID[digitStart - 1]))
+            {
+                digitStart--;
+            }
+            string layerStr = e.LayerID.Substring(digitStart);
 
             switch (IdentChartCategory())
             {
@@ -305,11 +309,9 @@ namespace DRAVAVEX.DorriNia
                         }
                         break;
                     case CSpecItemAxis.ETextOrientation.TO_COLUMNAR:
-                        // Hashtable.Add throws if "VERT" is already present, so a second pass over
-                        // a layer with the columnar setting fails unless m_labelHash has been
-                        // cleared.
+                        // The "VERT" entry is set, replacing any entry from an earlier layer.
                         Hashtable hashTable = m_labelHash;
-                        hashTable.Add("VERT", new CCustomLabelItem());
+                        hashTable["VERT"] = new CCustomLabelItem();
                         axisItem.Labels.ItemFormat = AxisItemLabelFormat.Custom;
                         axisItem.Labels.ItemFormatString = "<VERT>";
                         axisItem.Labels.Orientation = TextOrientation.Horizontal;
