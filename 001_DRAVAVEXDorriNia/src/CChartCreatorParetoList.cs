@@ -81,7 +81,9 @@ namespace DRAVAVEX.DorriNia
 		public override bool DetectRowColumnFromEventArg(ChartDataEventArgs e, out int row, out int column)
 		{
 			// レコードとセグメントを得る
-			string seg = e.LayerID.Substring(e.LayerID.Length - 1);
+			int segStart = e.LayerID.Length;
+			while (segStart > 0 && e.LayerID[segStart - 1] >= '0' && e.LayerID[segStart - 1] <= '9') segStart--;
+			string seg = e.LayerID.Substring(segStart);
 
 			if (!m_spec.RowColSwitched)
 			{
@@ -392,8 +394,8 @@ namespace DRAVAVEX.DorriNia
 			m_rankingTableRCSwitched = new DataTable();
 
 			// The columns are named by the absolute index of the numeric item, not by the selected
-			// position. DrawChart sets ValueColumn to counter.ToString(), which matches only when
-			// the selected items are the leading indices.
+			// position. DrawChart sets ValueColumn to the same absolute index of each selected
+			// item.
 			m_tableRCSwitched.Columns.Add("legend", System.Type.GetType("System.String"));
 			m_rankingTableRCSwitched.Columns.Add("legend", System.Type.GetType("System.String"));
 
@@ -495,7 +497,7 @@ namespace DRAVAVEX.DorriNia
 
 					// 凡例(ラベル)に数値アイテムを表示する(絶対位置)
 					ns.Label = source.ListTable.ListSpec.NumDataItems[selectedOrderNumList[counter]].Name;
-					ns.Data.ValueColumn = counter.ToString();
+					ns.Data.ValueColumn = selectedOrderNumList[counter].ToString();
 					chart.CompositeChart.Series.Add(ns);
 					NumSeries[counter] = ns;
 				}
