@@ -84,6 +84,7 @@ namespace DRAVAVEX.DorriNia
             // Reset before drawing so that ChartDrawItem recomputes the doughnut hole whenever
             // GetInnerRadius yields 0.
             m_doughnutInnerRadius = 0;
+            m_doneTextValue = false;
 
             SCSpecElement.SetChartType(chart, Infragistics.UltraChart.Shared.Styles.ChartType.Composite);
             chart.ColorModel.AlphaLevel = CChartConst.ConvertTransPercentToAlphaLevel(m_spec.ElementColorSetting.TransparentPercent);
@@ -635,7 +636,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// Adds chart text labels (name, ranking or number) to each pie. Runs at most once per
-        /// instance after labels have been produced, because of m_doneTextValue.
+        /// draw after labels have been produced, because of m_doneTextValue.
         /// </summary>
         protected override void ProcessValueText()
         {
@@ -647,8 +648,8 @@ namespace DRAVAVEX.DorriNia
             ChartLayerCollection agsclc = ccha.ChartLayers;
 
 
-            // The final layer is excluded because it is the legend layer.
-            int cntLayeredItems = ccha.ChartLayers.Count - 1;
+            // The final layer is excluded when it is the legend layer.
+            int cntLayeredItems = ccha.ChartLayers.Count - (m_spec.Legend.Visible ? 1 : 0);
             for (int intN = 0; intN < cntLayeredItems; intN++)
             {
                 //いったん、すべてのボーダーポイントをクリアしておく
@@ -705,7 +706,7 @@ namespace DRAVAVEX.DorriNia
             CChartSourceCross source = (CChartSourceCross)m_source;
 
             ChartLayerCollection agsclc = m_chart.CompositeChart.ChartLayers;
-            int cntLayeredItems = agsclc.Count - 1;
+            int cntLayeredItems = agsclc.Count - (m_spec.Legend.Visible ? 1 : 0);
 
             CCrossTableContents wCrossTable = ((CChartSourceCross)m_source).CrossTable;
 
