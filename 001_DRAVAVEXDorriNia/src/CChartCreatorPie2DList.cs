@@ -42,6 +42,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Reset on every redraw. ChartDrawItem treats 0 as "inner radius not yet measured".
             m_doughnutInnerRadius = 0;
+            m_doneTextValue = false;
 
             SCSpecElement.SetChartType(chart, ChartType.Composite);
             chart.ColorModel.AlphaLevel = CChartConst.ConvertTransPercentToAlphaLevel(m_spec.ElementColorSetting.TransparentPercent);
@@ -452,7 +453,7 @@ namespace DRAVAVEX.DorriNia
         }
         protected override void ProcessValueText()
         {
-            // Value text is built only once per chart object. After a success, later calls return
+            // Value text is built only once per draw. After a success, later calls return
             // at once.
             if (m_doneTextValue)
             {
@@ -460,8 +461,8 @@ namespace DRAVAVEX.DorriNia
             }
             CompositeChartAppearance cca = m_chart.CompositeChart;
             ChartLayerCollection chartLayers = cca.ChartLayers;
-            // Count - 1 leaves out the last layer before clearing chart text.
-            int amountOfChartLayers = cca.ChartLayers.Count - 1;
+            // The last layer is left out before clearing chart text when it is the legend layer.
+            int amountOfChartLayers = cca.ChartLayers.Count - (m_spec.Legend.Visible ? 1 : 0);
             for (int i = 0; i < amountOfChartLayers; i++)
             {
                 PieChartAppearance pcap = (PieChartAppearance)chartLayers[i].ChartTypeAppearance;
@@ -522,6 +523,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         continue;
                     }
+                    if (layerIdx >= 36)
+                    {
+                        break;
+                    }
                     if (!tc.ListSpec.IsRankingEnabled(ii))
                     {
                         layerIdx++;
@@ -555,7 +560,7 @@ namespace DRAVAVEX.DorriNia
                 // Without the switch, each record is its own layer. Inside it, layerIdx counts
                 // only selected items, including ones with ranking disabled, so it gives the
                 // text's row within that chart.
-                for (int ii = 0; ii < records.Count; ii++)
+                for (int ii = 0; ii < records.Count && ii < 36; ii++)
                 {
                     ChartTextCollection ctc = ((PieChartAppearance)clc[ii].ChartTypeAppearance).ChartText;
                     ctc.Clear();
