@@ -40,10 +40,10 @@ namespace DRAVAVEX.DorriNia
                 m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_NAME ||
                 m_spec.NumAxis.ShowValueType == CSpecNumAxis.EShowValueType.SV_RATE)
             {
-                m_chart.PieChart.Labels.LeaderLinesVisible = true;
-                m_chart.PieChart.Labels.Visible = true;
-                m_chart.PieChart.Labels.Font = m_spec.NumAxis.ValueFont;
-                m_chart.PieChart.Labels.FormatString = SCSpecElement.GetPieCartItemString(m_spec);
+                m_chart.PieChart3D.Labels.LeaderLinesVisible = true;
+                m_chart.PieChart3D.Labels.Visible = true;
+                m_chart.PieChart3D.Labels.Font = m_spec.NumAxis.ValueFont;
+                m_chart.PieChart3D.Labels.FormatString = SCSpecElement.GetPieCartItemString(m_spec);
             }
             // Null is returned instead of a chart text collection for the 3D pie.
             return null;
