@@ -193,9 +193,11 @@ namespace  DRAVAVEX.DorriNia
 		}
 		public override string GetRankingStringAt( int rowContext, int columnContext, string RowItemName, string ColumnItemName )
 		{
-			// The cell is cast straight to double, so a rank cell never set (ranking disabled for
-			// that measure) holds DBNull and this cast throws.
-			double v = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
+			// A rank cell never set (ranking disabled for that measure) holds DBNull and shows as
+			// an empty string.
+			object cell = RankingTableForUltraChart.Rows[rowContext][columnContext];
+			if ( cell is DBNull ) return "";
+			double v = (double)cell;
 			// A rank of 0 shows as an empty string instead of "0".
 			if ( 0 == v ) return "";
 			return v.ToString();
@@ -574,14 +576,14 @@ namespace  DRAVAVEX.DorriNia
 				m_spec.NumAxis.RangeMin = rangeMin;
 				m_spec.NumAxis.RangeMax = rangeMax;
 
-				chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+				chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
 				chart.Axis.Y.TickmarkInterval = AxisRange.m_IntervalValue;
 				
 			} else {
 				rangeMin = m_spec.NumAxis.RangeMin;
 				rangeMax = m_spec.NumAxis.RangeMax;
 
-				chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+				chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
 				chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
 			}
 			chart.Axis.Y.RangeMin = rangeMin;
