@@ -129,9 +129,14 @@ namespace DRAVAVEX.DorriNia
             string ColumnItemName)
         {
             // This cast assumes the ranking cell holds a double. A ranking cell that was never
-            // filled holds DBNull, and the cast would throw on it.
+            // filled holds DBNull and is shown as an empty string.
+            object oValue = RankingTableForUltraChart.Rows[rowContext][columnContext];
+            if (oValue == System.DBNull.Value)
+            {
+                return "";
+            }
             double dValue
-                = (double)(RankingTableForUltraChart.Rows[rowContext][columnContext]);
+                = (double)(oValue);
 
             // A ranking of 0.0 is shown as an empty string rather than as "0".
             if (dValue == 0.0)
