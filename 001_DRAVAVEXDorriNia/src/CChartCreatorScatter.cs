@@ -108,6 +108,11 @@ namespace DRAVAVEX.DorriNia
 			{
 				errStr += "Y,"; ret = false;
 			}
+			if (ret == true && forScatterChart.ForX == forScatterChart.ForY)
+			{
+				invalidReason = CChartConst.INF_SCATTER_NUM_SETTING_INVALID;
+				return false;
+			}
 
 			if (ret == true)
 			{
@@ -184,13 +189,13 @@ namespace DRAVAVEX.DorriNia
 					double[,] tmpData = crossTable.NumDataValues[realForX];
 					// Starts the min and max from the first cell, so ColDataList must not be
 					// empty. NaN cells are compared as they are, and every comparison with NaN is
-					// false, so a NaN never becomes the min or max unless it is the first cell.
+					// false, so a NaN never becomes the min or max unless every cell is NaN.
 					double minX = tmpData[itemCount, 0];
 					double maxX = minX;
 					for (int i = 0; i < crossTable.ColDataList.Count; i++)
 					{
-						if (tmpData[itemCount, i] > maxX) maxX = tmpData[itemCount, i];
-						if (tmpData[itemCount, i] < minX) minX = tmpData[itemCount, i];
+						if (tmpData[itemCount, i] > maxX || double.IsNaN(maxX)) maxX = tmpData[itemCount, i];
+						if (tmpData[itemCount, i] < minX || double.IsNaN(minX)) minX = tmpData[itemCount, i];
 					}
 					m_autoRangeXAxis = new CMinMaxVal();
 					m_autoRangeXAxis.m_enabled = true;
@@ -202,8 +207,8 @@ namespace DRAVAVEX.DorriNia
 					double maxY = minY;
 					for (int i = 0; i < crossTable.ColDataList.Count; i++)
 					{
-						if (tmpData[itemCount, i] > maxY) maxY = tmpData[itemCount, i];
-						if (tmpData[itemCount, i] < minY) minY = tmpData[itemCount, i];
+						if (tmpData[itemCount, i] > maxY || double.IsNaN(maxY)) maxY = tmpData[itemCount, i];
+						if (tmpData[itemCount, i] < minY || double.IsNaN(minY)) minY = tmpData[itemCount, i];
 					}
 					m_autoRangeYAxis = new CMinMaxVal();
 					m_autoRangeYAxis.m_enabled = true;
@@ -224,8 +229,8 @@ namespace DRAVAVEX.DorriNia
 					double maxX = minX;
 					for (int i = 0; i < crossTable.RowDataList.Count; i++)
 					{
-						if (tmpData[i, itemCount] > maxX) maxX = tmpData[i, itemCount];
-						if (tmpData[i, itemCount] < minX) minX = tmpData[i, itemCount];
+						if (tmpData[i, itemCount] > maxX || double.IsNaN(maxX)) maxX = tmpData[i, itemCount];
+						if (tmpData[i, itemCount] < minX || double.IsNaN(minX)) minX = tmpData[i, itemCount];
 					}
 					m_autoRangeXAxis = new CMinMaxVal();
 					m_autoRangeXAxis.m_enabled = true;
@@ -237,8 +242,8 @@ namespace DRAVAVEX.DorriNia
 					double maxY = minY;
 					for (int i = 0; i < crossTable.RowDataList.Count; i++)
 					{
-						if (tmpData[i, itemCount] > maxY) maxY = tmpData[i, itemCount];
-						if (tmpData[i, itemCount] < minY) minY = tmpData[i, itemCount];
+						if (tmpData[i, itemCount] > maxY || double.IsNaN(maxY)) maxY = tmpData[i, itemCount];
+						if (tmpData[i, itemCount] < minY || double.IsNaN(minY)) minY = tmpData[i, itemCount];
 					}
 					m_autoRangeYAxis = new CMinMaxVal();
 					m_autoRangeYAxis.m_enabled = true;
