@@ -121,11 +121,11 @@ namespace DRAVAVEX.DorriNia
                 double limitL = limitR;
                 for (int i = 0; i < dataCount; i++)
                 {
-                    if (ls.RecordDataList[i].NumDataValues[xNumId] > limitL)
+                    if (ls.RecordDataList[i].NumDataValues[xNumId] > limitL || double.IsNaN(limitL))
                     {
                         limitL = ls.RecordDataList[i].NumDataValues[xNumId];
                     }
-                    if (ls.RecordDataList[i].NumDataValues[xNumId] < limitR)
+                    if (ls.RecordDataList[i].NumDataValues[xNumId] < limitR || double.IsNaN(limitR))
                     {
                         limitR = ls.RecordDataList[i].NumDataValues[xNumId];
                     }
@@ -141,11 +141,11 @@ namespace DRAVAVEX.DorriNia
                 limitL = limitR;                                      // 上
                 for (int i = 0; i < dataCount; i++)
                 {
-                    if (ls.RecordDataList[i].NumDataValues[yNumId] > limitL)
+                    if (ls.RecordDataList[i].NumDataValues[yNumId] > limitL || double.IsNaN(limitL))
                     {
                         limitL = ls.RecordDataList[i].NumDataValues[yNumId];
                     }
-                    if (ls.RecordDataList[i].NumDataValues[yNumId] < limitR)
+                    if (ls.RecordDataList[i].NumDataValues[yNumId] < limitR || double.IsNaN(limitR))
                     {
                         limitR = ls.RecordDataList[i].NumDataValues[yNumId];
                     }
@@ -232,7 +232,7 @@ namespace DRAVAVEX.DorriNia
             DataColumn dc2 = new DataColumn();
             dc2.DataType = Type.GetType("System.Double");
             dc2.Caption = Convert.ToString(1);
-            dc2.ColumnName = numberItemList[yNumId].Name;
+            dc2.ColumnName = (yNumId == xNumId) ? numberItemList[yNumId].Name + "(Y)" : numberItemList[yNumId].Name;
             dt.Columns.Add(dc2);
 
             DataColumn dc3 = new DataColumn();
@@ -274,16 +274,16 @@ namespace DRAVAVEX.DorriNia
                 {
                     if (ENullHandling.NH_ZERO == m_spec.NullHandling)
                     {
-                        dr[numberItemList[yNumId].Name] = 0;
+                        dr[dc2] = 0;
                     }
                     else
                     {
-                        dr[numberItemList[yNumId].Name] = DBNull.Value;
+                        dr[dc2] = DBNull.Value;
                     }
                 }
                 else
                 {
-                    dr[numberItemList[yNumId].Name] = dataValue;
+                    dr[dc2] = dataValue;
                     exist = true;
                 }
 
@@ -308,7 +308,7 @@ namespace DRAVAVEX.DorriNia
             // shows inside the plot area. Its dummy value of 2.0 differs from the 1.0 given to
             // real points.
             dr[numberItemList[xNumId].Name] = (m_autoRangeXAxis.m_dMax - m_autoRangeXAxis.m_dMin) * 100.0;
-            dr[numberItemList[yNumId].Name] = (m_autoRangeYAxis.m_dMax - m_autoRangeYAxis.m_dMin) * 100.0;
+            dr[dc2] = (m_autoRangeYAxis.m_dMax - m_autoRangeYAxis.m_dMin) * 100.0;
             dr["name"] = "nothing";
             dr["dummy"] = 2.0;
             dt.Rows.Add(dr);
