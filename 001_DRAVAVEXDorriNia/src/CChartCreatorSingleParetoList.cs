@@ -407,10 +407,9 @@ namespace DRAVAVEX.DorriNia
             bottomLabelExtent = (int)(bottomLabelExtent + 10.0); // center margin
             topLabelExtent = 0; // Pareto上の余計な目盛り
 
-            // This overwrites every orientation-specific width worked out above. The X extent is
-            // always bottomLabelExtent + 0 + 17, which gives 27 plus a text height for custom
-            // orientation and 27 for the rest.
-            stringExtent = (int)(bottomLabelExtent + topLabelExtent + 12 + 5);
+            // The X extent is the orientation-specific width worked out above plus
+            // bottomLabelExtent + 0 + 17.
+            stringExtent = (int)(stringExtent + bottomLabelExtent + topLabelExtent + 12 + 5);
 
             // Caps the item axis extent at 500 px so long labels cannot squeeze out the plot area.
             if ( stringExtent >= 500 ) stringExtent = 500;
@@ -482,7 +481,7 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.Y.RangeMax = this.AxisRange.m_dMax;
                 m_spec.NumAxis.RangeMin = this.AxisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = this.AxisRange.m_dMax;
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = this.AxisRange.m_IntervalValue;
             }
             else
