@@ -1430,7 +1430,7 @@ namespace DRAVAVEX.DorriNia
         //==============================================================================
         private void mainBase_ShowChartCrossDesignPanel()
         {
-            ShowChartCrossDesignPanel();
+            if (ShowChartCrossDesignPanel != null) { ShowChartCrossDesignPanel(); }
         }
 
         //==============================================================================
@@ -1448,7 +1448,7 @@ namespace DRAVAVEX.DorriNia
         //==============================================================================
         private void mainBase_CloseChartCrossDesignPanel()
         {
-            CloseChartCrossDesignPanel();
+            if (CloseChartCrossDesignPanel != null) { CloseChartCrossDesignPanel(); }
         }
 
         //==============================================================================
@@ -1466,7 +1466,7 @@ namespace DRAVAVEX.DorriNia
         //==============================================================================
         private void mainBase_ShowChartListDesignPanel()
         {
-            ShowChartListDesignPanel();
+            if (ShowChartListDesignPanel != null) { ShowChartListDesignPanel(); }
         }
 
         //==============================================================================
@@ -1484,7 +1484,7 @@ namespace DRAVAVEX.DorriNia
         //==============================================================================
         private void mainBase_CloseChartListDesignPanel()
         {
-            CloseChartListDesignPanel();
+            if (CloseChartListDesignPanel != null) { CloseChartListDesignPanel(); }
         }
 
         //==============================================================================
