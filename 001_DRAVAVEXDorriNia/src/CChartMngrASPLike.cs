@@ -102,9 +102,10 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public static CChartMngrASPLike CreateInstanceByForce(bool fIsCross)
         {
-            // Always builds a new manager and replaces the shared instance, but unlike GetInstance
-            // it leaves m_fIsCross as it was.
+            // Always builds a new manager and replaces the shared instance, and records its kind
+            // as GetInstance does.
             m_instance = new CChartMngrASPLike(fIsCross);
+            m_fIsCross = fIsCross;
             return m_instance;
         }
 
@@ -330,8 +331,9 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void crossChart_FillSceneGraph(object sender, FillSceneGraphEventArgs e)
         {
-            // Depends on a draw having built the creator first, because before that the field is
+            // Does nothing until a draw has built the creator, because before that the field is
             // null.
+            if (m_chartCreatorCross == null) { return; }
             m_chartCreatorCross.FillSceneGraph(sender, e);
         }
 
@@ -340,12 +342,14 @@ namespace DRAVAVEX.DorriNia
         //ユーザーがRefresh/ResetChartメソッドを使用してスーパークラスコントロールの全体再描画を起動するたびに内部的に呼び出されます。
         private void crossChart_ChartDrawItem(object sender, Infragistics.UltraChart.Shared.Events.ChartDrawItemEventArgs e)
         {
+            if (m_chartCreatorCross == null) { return; }
             m_chartCreatorCross.ChartDrawItem(sender, e);
         }
 
         private void listChart_FillSceneGraph(object sender, Infragistics.UltraChart.Shared.Events.FillSceneGraphEventArgs e)
         {
-            // Depends on a list draw having built the creator first.
+            // Does nothing until a list draw has built the creator.
+            if (m_chartCreatorList == null) { return; }
             m_chartCreatorList.FillSceneGraph(sender, e);
         }
 
@@ -354,6 +358,7 @@ namespace DRAVAVEX.DorriNia
         //ユーザーがRefresh/ResetChartメソッドを使用してスーパークラスコントロールの全体再描画を起動するたびに内部的に呼び出されます。
         private void listChart_ChartDrawItem(object sender, Infragistics.UltraChart.Shared.Events.ChartDrawItemEventArgs e)
         {
+            if (m_chartCreatorList == null) { return; }
             m_chartCreatorList.ChartDrawItem(sender, e);
         }
     }
