@@ -1080,6 +1080,7 @@ namespace DRAVAVEX.DorriNia
             CChartSpec obj = new CChartSpec(m_numSel.NumericIDs, m_cDataUnitInfo);
  
             obj.chartType      = this.chartType;
+            obj.m_eCategorySpec = m_eCategorySpec;
             obj.m_visibleSidebar = m_visibleSidebar;
             obj.m_switchRC     = m_switchRC;
             obj.m_scrollAxis   = m_scrollAxis;
