@@ -191,7 +191,7 @@ namespace DRAVAVEX.DorriNia
         public List<int[,]> Rankings//src.Rankings [a = m_lnumItems.Count, c = m_ldataRows.Count] (行)縦に並んだ箱
         {//[サム行rows、サム列cols]で表示したいので、[そのまま,特殊ケース両方]をそれぞれ保持しておくべきかも
             get { return m_lRankings; }
-            set { m_lRankings = value; m_ldAbsTotalRow = null; }//参照先変わるのでキャッシュ飛ばしとく
+            set { m_lRankings = value; m_ldAbsVals = null; m_ldAbsTotalRow = null; m_ldAbsTotalCol = null; }//参照先変わるのでキャッシュ飛ばしとく
         }
         public bool IsRankingEnabled(int numId)//Rankingが有効(TrueかFalseか)
         {
@@ -225,14 +225,14 @@ namespace DRAVAVEX.DorriNia
         public List<double[]> NumDataValuesRowTotal//m_lnumItems.Count (ex) 20
         {
             get { return m_ldTotalRow; }
-            set { m_ldTotalRow = value; m_ldAbsTotalCol = null; }
+            set { m_ldTotalRow = value; m_ldAbsVals = null; m_ldAbsTotalRow = null; m_ldAbsTotalCol = null; }
         }
 
         //クロス集計表データの数値列合計実データ一覧
         public List<double[]> NumDataValuesColTotal
         {
             get { return m_ldTotalCol; }
-            set { m_ldTotalCol = value; }
+            set { m_ldTotalCol = value; m_ldAbsVals = null; m_ldAbsTotalRow = null; m_ldAbsTotalCol = null; }
         }
         //クロス集計表データの文字列行合計実データ一覧
         public List<string[]> StrNumDataValuesRowTotal
