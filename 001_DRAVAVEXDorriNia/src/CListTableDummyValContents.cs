@@ -7,6 +7,7 @@ using System.Windows.Forms;
 namespace DRAVAVEX.DorriNia {
     public class CListTableDummyValContents: CListTableContents {
         protected List<CListTableRecord> m_lDummyRecords;
+        private double m_dDummyMin;
 
         public CListTableDummyValContents(CListTableContents src) : base(src) { }
 
@@ -18,10 +19,11 @@ namespace DRAVAVEX.DorriNia {
         public List<CListTableRecord> GetDummyNumValue(CMinMaxVal minMax){
             if (!minMax.m_enabled) { return m_lRecords; }
             if (!(minMax.m_dMin < 0)) { return m_lRecords; }
-            // Built only once. A later call with a different min gets the first result.
-            if(m_lDummyRecords != null) { return m_lDummyRecords; }
+            // Reused while min stays the same. A different min rebuilds the records.
+            if(m_lDummyRecords != null && m_dDummyMin == minMax.m_dMin) { return m_lDummyRecords; }
 
             m_lDummyRecords = new List<CListTableRecord>();
+            m_dDummyMin = minMax.m_dMin;
             int n = m_lRecords.Count;
             int n2 = ListSpec.NumDataItems.Count;//数値データ項目リスト
             if (n == 0) { return m_lRecords; }
