@@ -151,6 +151,10 @@ namespace DRAVAVEX.DorriNia
 
                             ++currDataRow;
                         }
+                        else
+                        {
+                            ++currDataRow;
+                        }
                     }
                 }
             }
@@ -186,9 +190,14 @@ namespace DRAVAVEX.DorriNia
 
         public override string GetRankingStringAt(int rowContext, int columnContext, string RowItemName, string ColumnItemName)
         {
-            // A zero ranking is shown as empty text. This covers cells read as 0 where ranking is
-            // not set for the row.
-            double dbl = (double)(RankingTableForUltraChart.Rows[rowContext][1]);
+            // A zero ranking is shown as empty text. An unset cell, where ranking is not set for
+            // the row, is shown the same way.
+            object cell = RankingTableForUltraChart.Rows[rowContext][1];
+            if (cell == DBNull.Value)
+            {
+                return "";
+            }
+            double dbl = (double)cell;
             if (dbl == 0)
             {
                 return "";
