@@ -6,9 +6,9 @@ namespace DRAVAVEX.DorriNia
     {
         public void Clear()
         {
-            // Clear leaves m_index unchanged, so after clearing it can point past the end of the
-            // list.
+            // Clear resets m_index, so after clearing there is nothing to undo.
             m_undoList.Clear();
+            m_index = -1;
         }
 
         List<CChartSpec> m_undoList = new List<CChartSpec>();
