@@ -253,8 +253,10 @@ namespace DRAVAVEX.DorriNia
                 if (this.listViewChart.Items.Count > 0) return this.listViewChart.Items[ChartTypeIndex(type)].Text;
                 else return null;
             }
-            // With a selection present, the focused item's text is returned and type is ignored.
-            return this.listViewChart.FocusedItem.Text;
+            // With a selection present, the focused item's text (or the selected item's text when
+            // no item has focus) is returned and type is ignored.
+            ListViewItem focused = this.listViewChart.FocusedItem ?? this.listViewChart.SelectedItems[0];
+            return focused.Text;
         }
 
         // フォーカスアイテムを設定する
