@@ -306,10 +306,7 @@ namespace DRAVAVEX.DorriNia
                     m_dMenuToDataId[toolStripButtonDrillDown.DropDownItems[i]] = i;
                     // A record whose Id equals uint.MaxValue - 1 still gets a menu item so that
                     // positions stay aligned, but the item cannot be chosen.
-                    if (records[i].DataUnit.Id == uint.MaxValue - 1)
-                    {
-                        toolStripButtonDrillDown.DropDownItems[i].Enabled = false;
-                    }
+                    toolStripButtonDrillDown.DropDownItems[i].Enabled = (records[i].DataUnit.Id != uint.MaxValue - 1);
                 }
             }
             else
