@@ -73,6 +73,7 @@ namespace DRAVAVEX.DorriNia {
             this.toolStripMenuItemClearSelection.Name = "toolStripMenuItemClearSelection";
             this.toolStripMenuItemClearSelection.Size = new System.Drawing.Size(170, 22);
             this.toolStripMenuItemClearSelection.Text = "すべての選択を解除";
+            this.toolStripMenuItemClearSelection.Click += new System.EventHandler(this.toolStripMenuItemClearSelection_Click);
             // 
             // panelInf
             // 

@@ -173,6 +173,23 @@ namespace DRAVAVEX.DorriNia{
 
         }
         /// <summary>
+        /// 「すべての選択を解除」メニューをクリックしたときのイベント
+        /// </summary>
+        /// <param name="sender">イベントを呼んだオブジェクト</param>
+        /// <param name="e">イベント引数</param>
+        private void toolStripMenuItemClearSelection_Click(object sender, EventArgs e) {
+
+            // Unticks every item; checkedListBox_ItemCheck keeps the last ticked one ticked.
+            for (int i = 0; i < checkedListBox.Items.Count; i++) {
+
+                checkedListBox.SetItemChecked(i, false);
+            }
+
+            //選択状態の変化を通知する
+            SelectionChanged();
+
+        }
+        /// <summary>
         /// 右クリックメニューを表示する前のイベント
         /// </summary>
         /// <param name="sender">イベントを呼んだオブジェクト</param>
