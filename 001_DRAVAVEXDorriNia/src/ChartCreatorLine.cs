@@ -341,7 +341,7 @@ namespace DRAVAVEX.DorriNia
 						int itemNo = m_spec.ItemSelection;
 						if (itemNo == -1)
 						{
-							itemNo = table.RowDataList.Count;
+							itemNo = table.ColDataList.Count;
 						}
 
 						for (int i = 0; i < rowList.Count; i++)
@@ -469,7 +469,7 @@ namespace DRAVAVEX.DorriNia
 			if (sender is Infragistics.Win.UltraWinChart.UltraChart)
 			{
 				// Only Text primitives with no Path are gathered; these are the numeric axis tick
-				// labels, and they are added to the scene graph again after the scan so the scene
+				// labels, and they are removed from the scene graph after the scan so the scene
 				// graph is not changed while it is being enumerated.
 				foreach (object primitive in e.SceneGraph)				// SCENE GRAPH を走査し数値軸目盛数値(path = null)を対象リストに追加する.
 				{
@@ -482,7 +482,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			foreach (Text str in removeTarget)
 			{
-				e.SceneGraph.Add(str);
+				e.SceneGraph.Remove(str);
 			}
 			//////-----------------------------------------------
 
