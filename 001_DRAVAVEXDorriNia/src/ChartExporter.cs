@@ -24,9 +24,8 @@ namespace DRAVAVEX.DorriNia {
 
         protected override ChartTextCollection GetChartTextCollection() {
           if (m_spec.NumAxis.ShowValueType != CSpecNumAxis.EShowValueType.SV_HIDE) {
-            // Configures m_chart.DoughnutChart, while DrawChart renders with DoughnutChart3D, so
-            // these label settings sit on the appearance that DrawChart does not select.
-            PieChartAppearance ap = m_chart.DoughnutChart;
+            // Configures m_chart.DoughnutChart3D, the appearance that DrawChart renders with.
+            PieChartAppearance ap = m_chart.DoughnutChart3D;
             ap.Labels.LeaderLinesVisible = true;
             ap.Labels.Visible = true;
             ap.Labels.Font = m_spec.NumAxis.ValueFont;
@@ -246,7 +245,9 @@ namespace DRAVAVEX.DorriNia {
 
         public override string GetRankingStringAt(int rowContext, int columnContext,
                         string RowItemName, string ColumnItemName) {
-            double rnk = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
+            object cell = RankingTableForUltraChart.Rows[rowContext][columnContext];
+            if (cell == DBNull.Value) return "";
+            double rnk = (double)cell;
             // Zero stands for no ranking and is shown as an empty string.
             if (rnk == 0.0) return "";
 
