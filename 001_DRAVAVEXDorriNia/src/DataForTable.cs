@@ -238,7 +238,8 @@ namespace DRAVAVEX.DorriNia
             // stale IDs are still stored.
             if (selectedOrderIndexes.Count == 0 && 0 < m_NumericIDs.Count)
             {
-                m_selectedIds.Add(m_NumericIDs[0]);
+                if (Selected(m_NumericIDs[0]) != true)
+                { m_selectedIds.Add(m_NumericIDs[0]); }
                 for (int index = 0; index < allNumItems.Count; ++index)
                 {
                     if (Selected(allNumItems[index].OrderId))
