@@ -107,6 +107,7 @@ namespace DRAVAVEX.DorriNia
 
 			// The total entry takes the last button, after the data unit names, which matches the
 			// index that SelectedId treats as total.
+			m_totalAdded = addTotalItem;
 			if (addTotalItem)
 			{
 				m_totalAdded = true;
@@ -134,6 +135,7 @@ namespace DRAVAVEX.DorriNia
 				rad.Dispose();
 			}
 			m_radios.Clear();
+			m_totalAdded = false;
 
 			int i = 0;
 			foreach (CNumDataItem numItem in lnumData)
