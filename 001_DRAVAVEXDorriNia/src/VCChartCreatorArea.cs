@@ -529,7 +529,10 @@ namespace DRAVAVEX.DorriNia
 
 		public override string GetRankingStringAt( int rowContext, int columnContext, string RowItemName, string ColumnItemName )
 		{
-			double ranking = (double)RankingTableForUltraChart.Rows[ rowContext ][ columnContext ];
+			object cell = RankingTableForUltraChart.Rows[ rowContext ][ columnContext ];
+			if( cell == DBNull.Value )
+				return "";
+			double ranking = (double)cell;
 			// A rank of 0 means there is no rank, so an empty string is shown.
 			if( ranking == 0 )
 				return "";
