@@ -322,7 +322,7 @@ namespace DRAVAVEX.DorriNia
 
                             if (m_spec.NumAxis.ScaleComma)
                             {
-                                textAppear.ItemFormatString = "<DATA_VALUE:#,0>";
+                                textAppear.ItemFormatString = records[j].Rankings[i].ToString() + "位";
                             }
 
 
@@ -369,7 +369,7 @@ namespace DRAVAVEX.DorriNia
 
                             if (m_spec.NumAxis.ScaleComma)
                             {
-                                textAppear.ItemFormatString = "<DATA_VALUE:#,0>";
+                                textAppear.ItemFormatString = records[j].Rankings[i].ToString() + "位";
                             }
 
                             textCollection.Add(textAppear);
@@ -414,6 +414,8 @@ namespace DRAVAVEX.DorriNia
         public override string GetRankingStringAt(int rowContext, int columnContext, 
                                                 string RowItemName, string ColumnItemName)
         {
+            // An unset (DBNull) cell, of an item without ranking, shows as empty text.
+            if (RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext)) return "";
             double rank = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
             // A rank of zero is taken as no rank and shows as empty text.
             if (rank == 0)
