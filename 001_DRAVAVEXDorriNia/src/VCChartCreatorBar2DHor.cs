@@ -16,9 +16,8 @@ namespace DRAVAVEX.DorriNia
     internal abstract class VCChartCreatorBar2DHor : VCChartCreatorBar
     {
         /// <summary>
-        /// The extent is measured on first use while it is zero. This class's SetAxisExtent never
-        /// sets m_numAxisExtent, so unless it is set elsewhere every read measures again and
-        /// returns zero.
+        /// The extent is measured on first use while it is zero. This class's SetAxisExtent
+        /// stores the measured numeric axis extent in m_numAxisExtent.
         /// </summary>
         protected int NumAxisExtent
         {
@@ -105,6 +104,7 @@ namespace DRAVAVEX.DorriNia
                 extNum = 500;
             }
             m_chart.Axis.X.Extent = extNum;
+            m_numAxisExtent = extNum;
 
             graphics.Dispose();
         }
