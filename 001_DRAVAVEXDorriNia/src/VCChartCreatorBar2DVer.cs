@@ -93,12 +93,16 @@ namespace DRAVAVEX.DorriNia
             nTitleWidth = (int)graphics.MeasureString("高", m_spec.ItemAxis.Font).Height;
             labelHeight = labelWidth + (m_spec.ItemAxis.AxisVisible ? nTitleWidth + 12 + 5 : 0);
             // 24 pixels are taken back because the chart already enlarges the item axis label
-            // area; this can make small extents negative.
+            // area; a negative extent is then raised to 0, the least the chart takes.
             labelHeight -= 24; // ItemAxisLabelsが大きくなるのでそれの調整用
 
             if (labelHeight >= 500)
             {
                 labelHeight = 500;
+            }
+            if (labelHeight < 0)
+            {
+                labelHeight = 0;
             }
             m_chart.Axis.X.Extent = labelHeight;   
 
