@@ -85,7 +85,7 @@ namespace DRAVAVEX.DorriNia
 
 					// sin の結果が負になる角度もあるので絶対値をとる
 					// 項目軸ラベルの表示角度のサイズ
-					itemAxisMaxStringWidth = Math.Abs( (int)( itemAxisMaxStringWidth * Math.Sin( rad ) ) );
+					itemAxisMaxStringWidth = Math.Abs( (int)( itemAxisMaxStringWidth * Math.Sin( rad ) ) ) + itemAxisFontHeight;
 
 					break;
 
