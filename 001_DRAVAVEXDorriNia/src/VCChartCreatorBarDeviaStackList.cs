@@ -172,8 +172,12 @@ namespace DRAVAVEX.DorriNia
             }
             List<int> selections = m_spec.NumSelection.ExtractSelectedOrders(tableContents.ListSpec.NumDataItems);
 
-            // With an empty selection these arrays are empty, and reading accuP[0] or accuN[0]
-            // throws.
+            if (selections.Count == 0)
+            {
+                return new CMinMaxVal();
+            }
+
+            // These arrays hold one sum per selected item.
             double[] accuP = new double[selections.Count];
             double[] accuN = new double[selections.Count];
             bool xP = false;
