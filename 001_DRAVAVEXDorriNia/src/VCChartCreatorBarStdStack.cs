@@ -360,9 +360,8 @@ namespace DRAVAVEX.DorriNia{
 			if(rowCount == 0 || columnCount == 0)	return	new CMinMaxVal();
 			double[]		valuesColSum			= new double[numCount];
 			if(itemOrder == -1){	// Item sum selected.
-				// The total case reads the row-total list but indexes it by column, so the
-				// row-total arrays must be at least columnCount long here.
-				List<double[]>	valueSets			= crossTable.NumDataAbsValuesRowTotal;
+				// The total case reads the column-total list and indexes it by column.
+				List<double[]>	valueSets			= crossTable.NumDataAbsValuesColTotal;
 				for(int iSel = 0; iSel < numCount; iSel++){
 					valuesColSum[iSel]				= 0.0;
 					for(int iCol = 0; iCol < columnCount; iCol++){
