@@ -150,8 +150,11 @@ namespace DRAVAVEX.DorriNia
             }
             List<int> selections = m_spec.NumSelection.ExtractSelectedOrders(tableContents.ListSpec.NumDataItems);
 
-            // If no item is selected, the array is empty and reading aaa[0] below throws
-            // IndexOutOfRangeException.
+            // If no item is selected there is no bar, so a default CMinMaxVal is returned.
+            if (selections.Count == 0)
+            {
+                return new CMinMaxVal();
+            }
             double[] aaa = new double[selections.Count];
             for (int i = 0; i < selections.Count; i++)
             {
