@@ -134,10 +134,11 @@ namespace DRAVAVEX.DorriNia
             List<int[,]> rankings = ctn.Rankings;
             int chartSwitchSelection = m_spec.ChartSwitchSelection;
             ChartTextCollection rankingTextCollection = GetChartTextCollection();
+            rankingTextCollection.Clear();
 
             EChartCategoryFromSpec identCategory = IdentChartCategory();
-            // Unlike the value and name label paths, this method does not clear the collection, so
-            // ranking labels are added to whatever it already holds.
+            // Like the value and name label paths, this method clears the collection first, so
+            // only ranking labels remain in it.
             switch (identCategory)
             {
                 case EChartCategoryFromSpec.CFS_ROWNUM_SINGLENUM_RCSWOFF:		    // ○△[×]△【×】
@@ -280,7 +281,8 @@ namespace DRAVAVEX.DorriNia
                         }
                         for (int iItem = 0; iItem < selectedItemCount; iItem++)
                         {									// [o]
-                            if (ctn.IsRankingEnabled(chartSwitchSelection, iItem, itemSelection))
+                            int numItemSelection = m_spec.NumSelection.GetSelectedNumId(chartSwitchSelection);
+                            if (ctn.IsRankingEnabled(numItemSelection, iItem, itemSelection))
                             {
                                 ChartTextAppearance appearance = new ChartTextAppearance();
                                 appearance.Visible = true;
@@ -289,7 +291,7 @@ namespace DRAVAVEX.DorriNia
 
                                 appearance.Column = -2;
 
-                                appearance.ItemFormatString = rankings[chartSwitchSelection][iItem, itemSelection].ToString() + "位";
+                                appearance.ItemFormatString = rankings[numItemSelection][iItem, itemSelection].ToString() + "位";
                                 appearance.ChartTextFont = m_spec.NumAxis.ValueFont;
 
                                 rankingTextCollection.Add(appearance);
@@ -310,7 +312,8 @@ namespace DRAVAVEX.DorriNia
                         }
                         for (int iItem = 0; iItem < selectedItemCount; iItem++)
                         {									// [o]
-                            if (ctn.IsRankingEnabled(chartSwitchSelection, itemSelection, iItem))
+                            int numItemSelection = m_spec.NumSelection.GetSelectedNumId(chartSwitchSelection);
+                            if (ctn.IsRankingEnabled(numItemSelection, itemSelection, iItem))
                             {
                                 ChartTextAppearance appearance = new ChartTextAppearance();
                                 appearance.Visible = true;
@@ -319,7 +322,7 @@ namespace DRAVAVEX.DorriNia
 
                                 appearance.Column = -2;
 
-                                appearance.ItemFormatString = rankings[chartSwitchSelection][itemSelection, iItem].ToString() + "位";
+                                appearance.ItemFormatString = rankings[numItemSelection][itemSelection, iItem].ToString() + "位";
                                 appearance.ChartTextFont = m_spec.NumAxis.ValueFont;
 
                                 rankingTextCollection.Add(appearance);
@@ -455,6 +458,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The ranking table keeps the chart table's layout, so the same row and column address
             // the rank of the hovered slice.
+            if (RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext)) return "";
             double v = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
             // A zero rank is treated as "no rank" and shows as an empty string instead of the
             // number 0.
