@@ -198,15 +198,17 @@ namespace DRAVAVEX.DorriNia
         static public float MeasureMaxStringWidth(List<string> lsrc, Font font)
         {
             // An empty list gives width 0.
-            Graphics g = ms_label.CreateGraphics();
-            SizeF size = new SizeF(0,0);
-            foreach (string str in lsrc)
+            using (Graphics g = ms_label.CreateGraphics())
             {
-                SizeF sz = g.MeasureString(str, font);
-                if (sz.Width > size.Width)
-                    size.Width = sz.Width;
+                SizeF size = new SizeF(0,0);
+                foreach (string str in lsrc)
+                {
+                    SizeF sz = g.MeasureString(str, font);
+                    if (sz.Width > size.Width)
+                        size.Width = sz.Width;
+                }
+                return size.Width;
             }
-            return size.Width;
         }
     }
 
