@@ -177,6 +177,7 @@ namespace DRAVAVEX.DorriNia
             // buttons.
             clvDefFunctionBtn.Invalidate();
             clvSelFunctionBtn.Invalidate();
+            ListViewItemMoveBtnEnabled();
             return;
         }//void cmbSelScreen_SelectionChangeCommitted(object sender, EventArgs e)
 
@@ -193,6 +194,7 @@ namespace DRAVAVEX.DorriNia
             clvSelFunctionBtn.VirtualListSize = m_lstSelFuncBtnInfo[cmbSelScreen.SelectedIndex][cmbSelToolBar.SelectedIndex].Count;
             clvDefFunctionBtn.Invalidate();
             clvSelFunctionBtn.Invalidate();
+            ListViewItemMoveBtnEnabled();
             return;
         }//void cmbSelToolBar_SelectionChangeCommitted(object sender, EventArgs e)
 
