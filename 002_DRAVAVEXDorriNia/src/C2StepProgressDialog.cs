@@ -322,8 +322,8 @@ namespace DRAVAVEX.DorriNia
             m_fIsCancel = false;
             m_fIsClose = false;
 
-            // The event is set only by form_Activated, so Show blocks until the form first gets
-            // focus. If it never activates, Show waits forever.
+            // The event is set only by form_Activated, which runs when the form is first shown,
+            // so Show blocks until the form first appears.
             m_StartEvent = new ManualResetEvent(false);
             m_OwnerForm = owner;
             // プログレスダイアログ表示用スレッド作成
@@ -356,7 +356,7 @@ namespace DRAVAVEX.DorriNia
             m_cProgressFrm.Text = m_FormTitle;
             m_cProgressFrm.btnCancel.Click += new EventHandler(this.Cancel_Click);
             m_cProgressFrm.FormClosing += new FormClosingEventHandler(this.form_Closing);
-            m_cProgressFrm.Activated += new EventHandler(this.form_Activated);
+            m_cProgressFrm.Shown += new EventHandler(this.form_Activated);
 
             // Minimum and Maximum are set before Value, because ProgressBar.Value throws
             // ArgumentOutOfRangeException outside the current range.
@@ -559,7 +559,7 @@ namespace DRAVAVEX.DorriNia
             if (m_cProgressFrm != null)
             {
                 //一度のみ通過路とするためのイベント削除
-                m_cProgressFrm.Activated -= new EventHandler(this.form_Activated);
+                m_cProgressFrm.Shown -= new EventHandler(this.form_Activated);
                 this.m_StartEvent.Set();
             }
         }
