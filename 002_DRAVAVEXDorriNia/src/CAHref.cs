@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Text;
 
 namespace DRAVAVEX.DorriNia
@@ -89,8 +90,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// Only the link text is HTML-encoded. The path, target and name are inserted as given, so
-        /// quotes in them end the attribute early.
+        /// The link text, path, target and name are all HTML-encoded before they are written.
         /// </summary>
         public string CreateHyperLink()
         {
@@ -99,16 +99,16 @@ namespace DRAVAVEX.DorriNia
             strHyperLink.Append("<");
             // The href is always written, even when the path is null or empty. Target and name are
             // only added when set.
-            strHyperLink.AppendFormat(STR_A_HREF, m_strLinkPath);
+            strHyperLink.AppendFormat(STR_A_HREF, WebUtility.HtmlEncode(m_strLinkPath));
             //ターゲット指定がある場合 
             if (!String.IsNullOrEmpty(m_strTarget))
             {
-                strHyperLink.AppendFormat(STR_TARGET, m_strTarget);
+                strHyperLink.AppendFormat(STR_TARGET, WebUtility.HtmlEncode(m_strTarget));
             }
             //Name属性がある場合 
             if (!String.IsNullOrEmpty(m_strName))
             {
-                strHyperLink.AppendFormat(STR_NAME, m_strName);
+                strHyperLink.AppendFormat(STR_NAME, WebUtility.HtmlEncode(m_strName));
             }
             strHyperLink.Append(">");
             strHyperLink.Append(SCHtmlDefine.HtmlEncode(m_strLinkData));
