@@ -82,7 +82,7 @@ namespace DRAVAVEX.DorriNia
                         break;
                     }
                     Array.Copy(m_ReadBuffArea, nTmpRdPointerPos, m_LineBuffArea, nBgnLinePointerPos, nEndLinePointerPos - nBgnLinePointerPos);
-                    nBgnLinePointerPos = nEndLinePointerPos - nBgnLinePointerPos;
+                    nBgnLinePointerPos = nEndLinePointerPos;
                     // Blocks are at most 32000 bytes. For example, a 70000-byte file is read as
                     // 32000, 32000 and 6000 bytes.
                     m_nReadSize = (int)Math.Min(32000, m_lFileSize - m_lFilePointerPos);
@@ -91,6 +91,12 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 byte cWork = m_ReadBuffArea[m_nReadPointerPos++];
+                if ((0x0D == cWork) || (0x0A == cWork))
+                {
+                    Array.Copy(m_ReadBuffArea, nTmpRdPointerPos, m_LineBuffArea, nBgnLinePointerPos, nEndLinePointerPos - nBgnLinePointerPos);
+                    nBgnLinePointerPos = nEndLinePointerPos;
+                    nTmpRdPointerPos = m_nReadPointerPos;
+                }
                 // CR is only noted and never stored, so in LF or CRLF mode a CR never appears in
                 // the returned text.
                 if (0x0D == cWork)      // CR
