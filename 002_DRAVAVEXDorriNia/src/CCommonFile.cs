@@ -569,7 +569,14 @@ namespace DRAVAVEX.DorriNia
 
                 //■サーバー環境フォルダ(実行時に指定される)
                 case EDneSpecialFolder.DNE3ServerSystem:
-                    strKeyPath = @"SOFTWARE\FENTEREX\DataNature Enterprise Server\3.0.0\";
+                    if (CCommon.IsX64Process() == false)
+                    {
+                        strKeyPath = @"SOFTWARE\FENTEREX\DataNature Enterprise Server\3.0.0\";
+                    }
+                    else
+                    {
+                        strKeyPath = @"SOFTWARE\Wow6432Node\FENTEREX\DataNature Enterprise Server\3.0.0\";
+                    }
                     strValueName = "AppPath";
                     if (CRegistry.GetLocalMachineValue(strKeyPath, strValueName, out strValue) == true)
                     {
@@ -2673,7 +2680,11 @@ namespace DRAVAVEX.DorriNia
                 }
 
                 int nTryCount = 1;
+                bool fRetry = false;
 
+                do
+                {
+                fRetry = false;
                 try
                 {
                     //■アップロード結果値を入力
@@ -2693,6 +2704,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 //■プロキシサーバーの認証に失敗したので、保存済みの認証資格情報をWebRequestに設定する
                                 WebRequest.DefaultWebProxy.Credentials = new NetworkCredential(strAccount, strPassword);
+                                fRetry = true;
                                 //■初回フル認証挑戦周回をオフにして、2打目へ行かないように
 
                                 fFirstTry = false;
@@ -2720,6 +2732,8 @@ namespace DRAVAVEX.DorriNia
                                                                                                            dlgAccountSetting.Account,
                                                                                                            dlgAccountSetting.Password
                                                                                                           );
+                                            nTryCount++;
+                                            fRetry = true;
                                         }
                                     }
                                 }
@@ -2731,6 +2745,7 @@ namespace DRAVAVEX.DorriNia
                         throw;
                     }
                 }
+                } while (fRetry == true);
                 
                 // The upload counts as successful when the response body, read as ASCII, contains
                 // "ok" in any letter case. An empty or failed response returns false.
