@@ -81,6 +81,7 @@ namespace DRAVAVEX.DorriNia
                         // そのため、ここでm_nReadCountをゼロクリアしてあげることで、週末からの呼び出しに際して
                         // m_nReadCountをはじめから初期化した場合と同じ状態にセットしてあげる
                         m_nReadCount = 0;
+                        m_nReadPointerPos = 0;
                         break;  // EOFまで検出したら終了
                     }
 
