@@ -205,11 +205,16 @@ namespace DRAVAVEX.DorriNia
                 m_nCompMode = m_nCompModes[m_nColIdx];
             }
 
+            // 空セルは値のあるセルより小さいものとして比較
+            if (dgvRow1.Cells[m_nColIdx].Value == null || dgvRow2.Cells[m_nColIdx].Value == null)
+            {
+                nResult = (dgvRow1.Cells[m_nColIdx].Value == null ? 0 : 1)
+                        - (dgvRow2.Cells[m_nColIdx].Value == null ? 0 : 1);
+            }
             // 比較モードに応じて比較
-            switch (m_nCompMode)
+            else switch (m_nCompMode)
             {
                 case (int)EComparerMode.MODE_STRING:
-                    // A null cell Value throws NullReferenceException here and in the other modes;
                     // String.Compare is culture-sensitive.
                     nResult = String.Compare(dgvRow1.Cells[m_nColIdx].Value.ToString()
                                            , dgvRow2.Cells[m_nColIdx].Value.ToString());
