@@ -394,7 +394,7 @@ namespace DRAVAVEX.DorriNia
                 }
             }
             // A row already at the last index cannot move down, so the method returns false.
-            if (r >= RowCount - 1)
+            if (r >= RowCount - 1 || (NewRowIndex != -1 && r >= NewRowIndex - 1))
             {
                 return blnRet;
             }
@@ -430,7 +430,7 @@ namespace DRAVAVEX.DorriNia
             // One past the bottom selected row; e.g. selection {3,4,5} targets 6, then 5 and 4 as
             // the loop walks upward.
             index = selectedIndex[selectedIndex.Count - 1] + 1;
-            if (index < (Rows.Count))
+            if (index < (Rows.Count) && (NewRowIndex == -1 || index < NewRowIndex))
             {
                 // Walking from the bottom up keeps the smaller indices still pending unchanged as
                 // each lower row is moved.
@@ -487,10 +487,10 @@ namespace DRAVAVEX.DorriNia
             }
             selectedIndex.Sort();
 
-            // Rows.Count includes the new-row placeholder when AllowUserToAddRows is on, so this
-            // target can be that row's index.
-            index = Rows.Count - 1;
-            // Rows.Count - 1 is always below Rows.Count, so the else branch is never taken.
+            // Rows.Count includes the new-row placeholder when AllowUserToAddRows is on, so the
+            // target is the row just above that placeholder.
+            index = (NewRowIndex != -1) ? NewRowIndex - 1 : Rows.Count - 1;
+            // The index is always below Rows.Count, so the else branch is never taken.
             if (index < (Rows.Count))
             {
                 for (int i = selectedIndex.Count - 1; i >= 0; i--)
@@ -906,7 +906,7 @@ namespace DRAVAVEX.DorriNia
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             //AutoSizeModeがFillであるため
-            if (Columns[e.ColumnIndex].Name == "BlankAdjust")
+            if (e.ColumnIndex >= 0 && Columns[e.ColumnIndex].Name == "BlankAdjust")
             {
                 return;
             }
