@@ -441,6 +441,7 @@ namespace DRAVAVEX.DorriNia
             for (; focusedControl is SplitContainer; focusedControl = (focusedControl as SplitContainer).ActiveControl) ;
             if (focusedControl == this)
             {
+                base.OnValidating(e);
                 return;
             }
 
@@ -702,6 +703,10 @@ namespace DRAVAVEX.DorriNia
             {
                 //入力文字含め数値として正しいかチェック
                 //まずは数値文字列のStringBuilderを作って入力文字を挿入
+                if (this.Text.StartsWith("-") && this.SelectionStart == 0 && this.SelectionLength == 0)
+                {
+                    return false;
+                }
                 strCheck = new StringBuilder(this.Text);
                 // The text is rebuilt as it would look after the keystroke replaces the selection,
                 // and the digit counts are measured on that.
