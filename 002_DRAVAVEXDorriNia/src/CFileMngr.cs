@@ -56,7 +56,9 @@ namespace DRAVAVEX.DorriNia
             // Windows ACLs; Mono has none (PlatformNotSupportedException) and the file keeps its mode.
             if (null == Type.GetType("Mono.Runtime"))
             {
-                File.GetAccessControl(m_TemporaryFileName).SetAccessRuleProtection(false, true);
+                FileSecurity security = File.GetAccessControl(m_TemporaryFileName);
+                security.SetAccessRuleProtection(false, true);
+                File.SetAccessControl(m_TemporaryFileName, security);
             }
 
             return (m_TemporaryFileName);
