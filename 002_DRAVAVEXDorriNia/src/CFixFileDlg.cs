@@ -576,7 +576,10 @@ namespace DRAVAVEX.DorriNia
             dgvFixFile.RowsRemoved += new DataGridViewRowsRemovedEventHandler( dgvFixFile_RowsRemoved );
 
             // This puts the cursor on the first width cell and needs at least one row to exist.
-            dgvFixFile.CurrentCell = dgvFixFile.Rows[0].Cells[1];
+            if ( dgvFixFile.Rows.Count > 0 )
+            {
+                dgvFixFile.CurrentCell = dgvFixFile.Rows[0].Cells[1];
+            }
         }
         #endregion
 
