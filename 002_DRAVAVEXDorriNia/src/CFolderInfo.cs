@@ -39,7 +39,8 @@ namespace DRAVAVEX.DorriNia
 
 			// フォルダパスの末尾が BackSlash の場合
 			// GetFolderInfo のパスは末尾の \ は不要のため取り除く
-			if (TargetFolderPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+			if (TargetFolderPath.EndsWith(Path.DirectorySeparatorChar.ToString())
+				&& (EMode.PUBLIC == Mode || TargetFolderPath != Path.GetPathRoot(TargetFolderPath)))
 			{
 				// Only one trailing separator is removed, so "a\b\" becomes "a\b" before the split
 				// into path segments.
