@@ -22,9 +22,9 @@ namespace DRAVAVEX.DorriNia
 			{
 				double dValue = 0.0;
 
-				// Reads the list item when one is selected but the text differs from it; otherwise
+				// Reads the list item when one is selected and the text matches it; otherwise
 				// the typed text is parsed, and text that fails to parse gives 0.
-				if ((SelectedIndex != -1) && (Text != Items[SelectedIndex].ToString()))
+				if ((SelectedIndex != -1) && (Text == Items[SelectedIndex].ToString()))
 				{
 					// 項目が選択されている場合
 					double.TryParse(Items[SelectedIndex].ToString(), System.Globalization.NumberStyles.Any, null, out dValue);
