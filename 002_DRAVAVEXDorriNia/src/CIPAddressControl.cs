@@ -104,7 +104,7 @@ namespace DRAVAVEX.DorriNia
                     if ((char)Keys.Back == e.KeyChar)
                     {
                         //カーソルが先頭の位置にある
-                        if (cTextBox.Text.Length == 0 || cTextBox.SelectionStart == 0)
+                        if ((cTextBox.Text.Length == 0 || cTextBox.SelectionStart == 0) && cTextBox.SelectionLength == 0)
                         {
                             //前のテキストボックスを取得
                             TextBox cBackTextbox = GetMoveBackTextBox(cTextBox);
