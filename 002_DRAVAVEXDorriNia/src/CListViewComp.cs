@@ -118,12 +118,13 @@ namespace DRAVAVEX.DorriNia
             itemY = (ListViewItem)y;
 
             // 個別モード指定があればそれを使用
+            int nCompMode = m_nCompMode;
             if (m_nCompModes != null)
                 if (m_nCompModes.Length > m_nColIdx)
-                    m_nCompMode = m_nCompModes[m_nColIdx];
+                    nCompMode = m_nCompModes[m_nColIdx];
 
             // 各モードでの分岐
-            switch (m_nCompMode)
+            switch (nCompMode)
             {
                 // 列の値を文字列型としてソート
                 case (int)EComparerMode.MODE_STRING:
