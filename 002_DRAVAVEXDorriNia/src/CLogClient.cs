@@ -133,7 +133,7 @@ namespace DRAVAVEX.DorriNia
             try
             {
                 // 通信チャネルを生成
-                m_ClientChannel = new TcpClientChannel();
+                m_ClientChannel = new TcpClientChannel("tcp_" + Guid.NewGuid().ToString("N"), null);
 
                 // 通信チャネルの登録 (Mono's channels are not securable: security on .NET only)
                 ChannelServices.RegisterChannel(m_ClientChannel, Type.GetType("Mono.Runtime") == null);
