@@ -1084,10 +1084,10 @@ namespace DRAVAVEX.DorriNia
                 bool fIsAdmin, 
                 bool fIsAdminDataNature)
         {
-            // The arguments are joined with single spaces and nothing is quoted or escaped. An ID
-            // or account containing a space therefore shifts every argument after it. The kind is
+            // The arguments are joined with single spaces, and the ID and account are enclosed in
+            // double quotes so that a space inside them stays within one argument. The kind is
             // written by its enum name, such as "OPERATION", and the flags as "True" or "False".
-            return string.Format("{0} {1} {2} {3} {4}",
+            return string.Format("\"{0}\" \"{1}\" {2} {3} {4}",
                 strLogClientID, strAccountDataNature, eLogKind.ToString(),
                 fIsAdmin.ToString(), fIsAdminDataNature.ToString());
         }
