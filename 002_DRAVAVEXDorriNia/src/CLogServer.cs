@@ -167,6 +167,7 @@ namespace DRAVAVEX.DorriNia
             catch (Exception e)
             {
                 CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CEventLog.MakeExceptionMessage(e), 0, 0);
+                return false;
             }
             CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Information, "end Start()", 0, 0);
             return true;
@@ -186,7 +187,24 @@ namespace DRAVAVEX.DorriNia
         {
             CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Information, "start End()", 0, 0);
 
-            m_dicPathJobDetailedLog.Clear();
+            lock (m_dicPathJobDetailedLog)
+            {
+                foreach (CDicJobDetailedLog cDic in m_dicPathJobDetailedLog.Values)
+                {
+                    try
+                    {
+                        if (cDic.XmlDocument != null)
+                        {
+                            cDic.XmlDocument.Save(cDic.PathLogDetailed);    //  XMLファイルを保存する。
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CEventLog.MakeExceptionMessage("End", e), 0, 0);
+                    }
+                }
+                m_dicPathJobDetailedLog.Clear();
+            }
 
             CloseJobLog(false);
             CloseOperationLog(false);
@@ -340,6 +358,7 @@ namespace DRAVAVEX.DorriNia
 
                     String strPathLogDetailed = "";
 
+                    lock (m_dicPathJobDetailedLog)
                     if (!m_dicPathJobDetailedLog.ContainsKey(eLogValue.LogInfo.JobLogDetailedInfo.ID))
                     {
                         try
@@ -428,16 +447,17 @@ namespace DRAVAVEX.DorriNia
             switch (eLogValue.LogInfo.LogKind)
             {
                 case CLogInfo.ELogKind.USER_ACCESS:
-                    m_UserAccessLogMngr.LogEntries.Add(eLogValue.LogInfo);
+                    lock (m_UserAccessLogMngr.LogEntries) { m_UserAccessLogMngr.LogEntries.Add(eLogValue.LogInfo); }
                     break;
                 case CLogInfo.ELogKind.SYSTEM:
-                    m_SystemLogMngr.LogEntries.Add(eLogValue.LogInfo);
+                    lock (m_SystemLogMngr.LogEntries) { m_SystemLogMngr.LogEntries.Add(eLogValue.LogInfo); }
                     break;
                 case CLogInfo.ELogKind.JOB:
-                    m_JobLogMngr.LogEntries.Add(eLogValue.LogInfo);
+                    lock (m_JobLogMngr.LogEntries) { m_JobLogMngr.LogEntries.Add(eLogValue.LogInfo); }
                     break;
                 case CLogInfo.ELogKind.JOB_DETAIL:
 
+                    lock (m_dicPathJobDetailedLog)
                     try
                     {
                         if (m_dicPathJobDetailedLog.ContainsKey(eLogValue.LogInfo.JobLogDetailedInfo.ID))
@@ -500,13 +520,13 @@ namespace DRAVAVEX.DorriNia
 
                     break;
                 case CLogInfo.ELogKind.OPERATION:
-                    m_OperationLogMngr.LogEntries.Add(eLogValue.LogInfo);
+                    lock (m_OperationLogMngr.LogEntries) { m_OperationLogMngr.LogEntries.Add(eLogValue.LogInfo); }
                     break;
                 case CLogInfo.ELogKind.FILE_ACCESS:
-                    m_FileAccessLogMngr.LogEntries.Add(eLogValue.LogInfo);
+                    lock (m_FileAccessLogMngr.LogEntries) { m_FileAccessLogMngr.LogEntries.Add(eLogValue.LogInfo); }
                     break;
                 case CLogInfo.ELogKind.WEB_ACCESS:
-                    m_WebAccessLogMngr.LogEntries.Add(eLogValue.LogInfo);
+                    lock (m_WebAccessLogMngr.LogEntries) { m_WebAccessLogMngr.LogEntries.Add(eLogValue.LogInfo); }
                     break;
             }
 
@@ -539,6 +559,7 @@ namespace DRAVAVEX.DorriNia
                     break;
                 case CLogInfo.ELogKind.JOB_DETAIL:
 
+                    lock (m_dicPathJobDetailedLog)
                     if (m_dicPathJobDetailedLog.ContainsKey(eLogValue.LogInfo.JobLogDetailedInfo.ID))
                     {
                         try
@@ -1074,7 +1095,7 @@ namespace DRAVAVEX.DorriNia
                         Monitor.Exit(m_JobLogMngr.LogEntries);
                     }
 
-                    if (fRetry)
+                    if (fRetry && m_JobLogMngr.IsRunning)
                     {
                         continue; //　リトライ
                     }
@@ -1432,7 +1453,7 @@ namespace DRAVAVEX.DorriNia
                         Monitor.Exit(m_OperationLogMngr.LogEntries);
                     }
 
-                    if (fRetry)
+                    if (fRetry && m_OperationLogMngr.IsRunning)
                     {
                         continue; //　リトライ
                     }
@@ -2549,10 +2570,11 @@ namespace DRAVAVEX.DorriNia
 
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("UserAccess_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
+                                CloseUserAccessLog(false);      //  待機中のログを書き込んでからコピーする
                                 ExcecuteBackupLog(eLogKind, m_UserAccessLogMngr, strBackupTo);
 
-                                // ログを再作成してデータを初期化
-                                InitUserAccessLog(true, true);
+                                // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
+                                InitUserAccessLog(true, m_UserAccessLogMngr.IsLocking);
                                 OpenUserAccessLog();
 
                                 m_UserAccessLogMngr.IsLocking = false;
@@ -2568,10 +2590,11 @@ namespace DRAVAVEX.DorriNia
 
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("System_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
+                                CloseSystemLog(false);      //  待機中のログを書き込んでからコピーする
                                 ExcecuteBackupLog(eLogKind, m_SystemLogMngr, strBackupTo);
 
-                                // ログを再作成してデータを初期化
-                                InitSystemLog(true, true);
+                                // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
+                                InitSystemLog(true, m_SystemLogMngr.IsLocking);
                                 OpenSystemLog();
 
                                 m_SystemLogMngr.IsLocking = false;
@@ -2587,10 +2610,11 @@ namespace DRAVAVEX.DorriNia
 
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("Job_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
+                                CloseJobLog(false);      //  待機中のログを書き込んでからコピーする
                                 ExcecuteBackupLog(eLogKind, m_JobLogMngr, strBackupTo);
 
-                                // ログを再作成してデータを初期化
-                                InitJobLog(true, true);
+                                // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
+                                InitJobLog(true, m_JobLogMngr.IsLocking);
                                 OpenJobLog();
 
                                 m_JobLogMngr.IsLocking = false;
@@ -2606,10 +2630,11 @@ namespace DRAVAVEX.DorriNia
 
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("Operation_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
+                                CloseOperationLog(false);      //  待機中のログを書き込んでからコピーする
                                 ExcecuteBackupLog(eLogKind, m_OperationLogMngr, strBackupTo);
 
-                                // ログを再作成してデータを初期化
-                                InitOperationLog(true, true);
+                                // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
+                                InitOperationLog(true, m_OperationLogMngr.IsLocking);
                                 OpenOperationLog();
 
                                 m_OperationLogMngr.IsLocking = false;
@@ -2625,10 +2650,11 @@ namespace DRAVAVEX.DorriNia
 
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("FileAccess_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
+                                CloseFileAccessLog(false);      //  待機中のログを書き込んでからコピーする
                                 ExcecuteBackupLog(eLogKind, m_FileAccessLogMngr, strBackupTo);
 
-                                // ログを再作成してデータを初期化
-                                InitFileAccessLog(true, true);
+                                // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
+                                InitFileAccessLog(true, m_FileAccessLogMngr.IsLocking);
                                 OpenFileAccessLog();
 
                                 m_FileAccessLogMngr.IsLocking = false;
@@ -2644,10 +2670,11 @@ namespace DRAVAVEX.DorriNia
 
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("WebAccess_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
+                                CloseWebAccessLog(false);      //  待機中のログを書き込んでからコピーする
                                 ExcecuteBackupLog(eLogKind, m_WebAccessLogMngr, strBackupTo);
 
-                                // ログを再作成してデータを初期化
-                                InitWebAccessLog(true, true);
+                                // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
+                                InitWebAccessLog(true, m_WebAccessLogMngr.IsLocking);
                                 OpenWebAccessLog();
 
                                 m_WebAccessLogMngr.IsLocking = false;
@@ -2714,6 +2741,7 @@ namespace DRAVAVEX.DorriNia
                     CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CEventLog.MakeExceptionMessage(strMessage, e), 0, 0);
 
                     System.Threading.Thread.Sleep(100);
+                    cLogWriteMngr.IsLocking = false;    //  コピー失敗時は元のログを削除しない
                     return;
                 }
             }
