@@ -102,6 +102,8 @@ namespace DRAVAVEX.DorriNia
 			AccessFilePassword = cOpenFileInfo.AccessFilePassword;
 			GroupID = cOpenFileInfo.GroupID;
 			VirtualFilePath = cOpenFileInfo.VirtualFilePath;
+			VirtualFileLastWriteTime = cOpenFileInfo.VirtualFileLastWriteTime;
+			AdoName = cOpenFileInfo.AdoName;
 			// Set after AccessFilePath, whose setter may read the time from disk, so the copy
 			// keeps the source's recorded time.
 			m_AccessFileLastWriteTime = cOpenFileInfo.AccessFileLastWriteTime;
