@@ -613,8 +613,9 @@ namespace DRAVAVEX.DorriNia {
                 // With no separator, IndexOf gives -1 and Substring(0) keeps the whole string. For
                 // "DEV" the group name itself then becomes the only token. For "DEV\仕様書\A" the
                 // tokens are 仕様書 and A.
-                int nIndex = m_strDefaultFolder.IndexOf('\\');
-                string strDefaulPath = m_strDefaultFolder.Substring(nIndex + 1);
+                string strDefaultFolder = m_strDefaultFolder ?? string.Empty;
+                int nIndex = strDefaultFolder.IndexOf('\\');
+                string strDefaulPath = strDefaultFolder.Substring(nIndex + 1);
                 while (-1 != (nIndex = strDefaulPath.IndexOf('\\'))) {
                     strToken.Add(strDefaulPath.Substring(0, nIndex));
                     strDefaulPath = strDefaulPath.Substring(nIndex + 1);
