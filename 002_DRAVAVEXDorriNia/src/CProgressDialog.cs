@@ -458,9 +458,9 @@ namespace DRAVAVEX.DorriNia
                 // zero when max is 0.
                 if (m_cProgressFrm.ProgressBar.Style != ProgressBarStyle.Marquee && 0 <= m_nProgressMinValue && m_nProgressMinValue < m_nProgressMaxValue && 0 <= m_nProgressValue)
                 {
-                    // Worked example with min 0, max 200, value 50: (50 - 0) * 100 / 200 - 0 = 25,
+                    // Worked example with min 0, max 200, value 50: (50 - 0) * 100 / (200 - 0) = 25,
                     // shown as "25%".
-                    int nPercent = (((m_nProgressValue - m_nProgressMinValue) * PROGRESS_PERCENT) / m_nProgressMaxValue) - m_nProgressMinValue;
+                    int nPercent = ((m_nProgressValue - m_nProgressMinValue) * PROGRESS_PERCENT) / (m_nProgressMaxValue - m_nProgressMinValue);
 
                     // Caps the label at 100 when the value runs past the maximum.
                     if (PROGRESS_PERCENT < nPercent)
