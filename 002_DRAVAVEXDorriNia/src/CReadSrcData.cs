@@ -524,10 +524,11 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // When the caller supplies a password, it is used and the password
                                 // dialog is never shown.
-                                if (!CImportHelper.SetSourceDataPassword(strPassWord))
+                                if (nCheckCount > 0 || !CImportHelper.SetSourceDataPassword(strPassWord))
                                 {
                                     return ERet.ERROR;
                                 }
+                                nCheckCount++;
                             }
                             else
                             {
@@ -562,6 +563,7 @@ namespace DRAVAVEX.DorriNia
             catch (SEHException ex)
             {
                 CCommon.GetLastExceptionMessage(ex);
+                return ERet.ERROR;
             }
 
             ret = ERet.SUCCESS;
