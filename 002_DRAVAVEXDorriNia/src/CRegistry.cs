@@ -576,12 +576,12 @@ namespace DRAVAVEX.DorriNia
 			
 			try
 			{
-				// DeleteSubKey throws when the key has subkeys or does not exist, and both cases
-				// are logged and return false.
+				// DeleteSubKeyTree removes the key with all its subkeys. It throws when the key does
+				// not exist, and that case is logged and returns false.
 				RegistryKey rootKey = Registry.ClassesRoot;
 				if(rootKey != null)
 				{
-					rootKey.DeleteSubKey(strKeyName);
+					rootKey.DeleteSubKeyTree(strKeyName);
 					rootKey.Close();
 					bRet = true;
 				}
