@@ -37,6 +37,9 @@ namespace DRAVAVEX.DorriNia
 		[DllImport("advapi32.dll", CharSet = CharSet.Auto)]
 		public static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int ulOptions, int samDesired, out int phkResult);
 
+		[DllImport("advapi32.dll", CharSet = CharSet.Auto)]
+		private static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int ulOptions, int samDesired, out IntPtr phkResult);
+
         public static RegistryKey OpenSubKey(RegistryKey parentKey, string subKeyName, bool writable, ERegWow64Options options)
         {
             if (parentKey == null || _getRegistryKeyHandle(parentKey) == IntPtr.Zero)
@@ -52,9 +55,9 @@ namespace DRAVAVEX.DorriNia
                 num = 131078;
             }
 
-            int result;
-            // The int overload receives the handle, so on a 64-bit process a handle that does not
-            // fit in 32 bits would be cut short.
+            IntPtr result;
+            // The IntPtr overload receives the handle, so it keeps its full pointer width on both
+            // 32-bit and 64-bit processes.
             int num2 = RegOpenKeyEx(_getRegistryKeyHandle(parentKey), subKeyName, 0, num | (int)options, out result);
             // Any nonzero return is a Win32 error code, wrapped so the caller sees its system
             // message.
@@ -64,7 +67,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // ownsHandle is false, so disposing the returned key does not close the native handle.
-            return _pointerToRegistryKey((IntPtr)result, writable, ownsHandle: false);
+            return _pointerToRegistryKey(result, writable, ownsHandle: false);
         }
 
         private static IntPtr _getRegistryKeyHandle(RegistryKey registryKey)
