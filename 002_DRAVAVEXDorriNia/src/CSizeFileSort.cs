@@ -118,7 +118,7 @@ namespace DRAVAVEX.DorriNia
 		}
 		/// <summary>
 		/// Merges the header file and all runs into Combine.tmp and then copies that over the
-		/// output. Copy failures are swallowed.
+		/// output. A failed copy throws to the caller; false means a cancel.
 		/// </summary>
 		private bool FileCombine(CFileSortCondition cFileSortCondition, CSortProgressWrapper cSortProgressWrapper, int nProgressValueRange)
 		{
@@ -160,9 +160,9 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 			}
+			File.Copy(CombineFilePath, m_SortedFilePath, true);
 			try
 			{
-				File.Copy(CombineFilePath, m_SortedFilePath, true);
 				File.Delete(CombineFilePath);
 			}
 			catch
