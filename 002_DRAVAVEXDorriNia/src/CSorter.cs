@@ -22,7 +22,7 @@ namespace DRAVAVEX.DorriNia
     {
         int System.Collections.IComparer.Compare(Object x, Object y)
         {
-            return (int)y - (int)x;
+            return (short)y - (short)x;
         }
     }
 
