@@ -12,6 +12,14 @@ namespace DRAVAVEX.DorriNia
     /// </summary>
     public class CTcpRemoteTrance : MarshalByRefObject
     {
+        /// <summary>
+        /// The published object stays connected for the lifetime of the process.
+        /// </summary>
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         /// <summary>処理モード</summary>	
         public enum EProcessMode
         {
