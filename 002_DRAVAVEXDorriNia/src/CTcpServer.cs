@@ -115,12 +115,12 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception e)
             {
-                // Start failures are only logged; the method still returns true, so the return
-                // value does not show success.
+                // Start failures are logged and reported to the caller through the return value.
                 CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, EventLogEntryType.Error, CEventLog.MakeExceptionMessage(e), 0, 0);
+                return false;
             }
 
-            // Always true, even after an exception.
+            // Reached only when start succeeded.
             return true;
         }
 
