@@ -88,12 +88,12 @@ namespace DRAVAVEX.DorriNia
 		{
 			// 時間をセットし、秒２桁（59）を超えるか？
 			m_dSeconds += dNextSecond / SECONDS_UNIT;
-			// Seconds accumulate as fractions. Once they pass 59, for example 59.4 + 1.0 = 60.4,
-			// they reset to 0, and the fractional remainder is dropped instead of carried.
-			if (MAX_SECONDS < m_dSeconds)
+			// Seconds accumulate as fractions. Once they reach 60, for example 59.4 + 1.0 = 60.4,
+			// 60 is subtracted and the fractional remainder is carried.
+			if (MAX_SECONDS + 1 <= m_dSeconds)
 			{
-				// 超えた場合は秒数をリセット
-				m_dSeconds = 0;
+				// 超えた場合は60秒を分へ繰り上げる
+				m_dSeconds -= MAX_SECONDS + 1;
 
 				// そのうえで、分を +1し、分２桁（59）を超えるか？
 				m_dMinutes++;
