@@ -567,18 +567,16 @@ namespace DRAVAVEX.DorriNia
         {
             get
             {
-                // The getter also writes the flag. With no ToolTip it becomes false; with one it
-                // mirrors ToolTip.ShowAlways.
+                // With no ToolTip it returns the stored flag; with one it mirrors
+                // ToolTip.ShowAlways.
                 if (m_tooltip == null)
                 {
-                    m_fShowAlways = false;
+                    return m_fShowAlways;
                 }
                 else
                 {
-                    m_fShowAlways = m_tooltip.ShowAlways; 
+                    return m_tooltip.ShowAlways; 
                 }
-
-                return m_fShowAlways; 
             }
             set
             {
@@ -720,10 +718,9 @@ namespace DRAVAVEX.DorriNia
         public void SetToolTip(bool fMouseEnter)
         {
             // ツールチップを表示しない場合は、なにもしない。
-            if (this.ShowToolTip == false)
+            if (this.ShowToolTip == false || m_tooltip == null)
             {
-                // ShowToolTip is only true while m_tooltip exists, so past this point m_tooltip is
-                // non-null.
+                // Past this point m_tooltip is non-null.
                 return;
             }
 
@@ -1632,9 +1629,8 @@ namespace DRAVAVEX.DorriNia
                 m_tooltip.ShowAlways = m_fShowAlways;
             }
 
-            // Must run after the ToolTip is created above. SetToolTip reads ShowToolTip, and that
-            // getter resets m_fShowAlways to false whenever no ToolTip exists, which would stop
-            // this handler from recreating it on later entries.
+            // Must run after the ToolTip is created above, because SetToolTip does nothing while
+            // no ToolTip exists.
             SetToolTip(true);
 
             if (this.m_fManualHighLight == false)
