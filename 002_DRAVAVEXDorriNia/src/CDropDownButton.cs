@@ -422,9 +422,11 @@ namespace DRAVAVEX.DorriNia
             if (this.DropDownOpening != null)
             {
                 DropDownArgs ddArg = new DropDownArgs();
-                // Items[0] must exist here. Opening with nothing hosted would fail once a handler
-                // is attached.
-                ddArg.ChildName = tsDropDown.Items[0].Name;
+                // Items[0] is read only when a control is hosted; otherwise ChildName stays empty.
+                if (tsDropDown.Items.Count > 0)
+                {
+                    ddArg.ChildName = tsDropDown.Items[0].Name;
+                }
                 this.DropDownOpening(this, ddArg);
             }
         }
@@ -452,8 +454,12 @@ namespace DRAVAVEX.DorriNia
             if (this.DropDownClosed != null)
             {
                 DropDownArgs ddArg = new DropDownArgs();
-                // Items[0] is needed here as in the opening handler.
-                ddArg.ChildName = tsDropDown.Items[0].Name;
+                // As on opening, Items[0] is read only when a control is hosted; an empty
+                // drop-down still opens and closes under Mono.
+                if (tsDropDown.Items.Count > 0)
+                {
+                    ddArg.ChildName = tsDropDown.Items[0].Name;
+                }
                 this.DropDownClosed(this, ddArg);
             }
         }
