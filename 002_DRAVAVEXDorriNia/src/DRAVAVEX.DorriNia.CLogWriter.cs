@@ -52,7 +52,13 @@ namespace DRAVAVEX.DorriNia
         ~CLogWriter()
         {
             // Close checks for null, so calling it from here after an explicit Close does nothing.
-            this.Close();
+            try
+            {
+                this.Close();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         //---------------------------------------------------
