@@ -156,7 +156,7 @@ namespace DRAVAVEX.DorriNia
                     searcher.SearchScope = SearchScope.Subtree;
 
                     string ldapFilter = "(&(objectClass=user)(sAMAccountName={0}))";
-                    searcher.Filter = ldapFilter;
+                    searcher.Filter = string.Format(ldapFilter, strUserName);
 
                     foreach (SearchResult result in searcher.FindAll())
                     {
