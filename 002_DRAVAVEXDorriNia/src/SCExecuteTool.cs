@@ -113,6 +113,10 @@ namespace DRAVAVEX.DorriNia
 					{
 						fOK = true;
 					}
+					else
+					{
+						fOK = false;
+					}
 				}
 			}
 			catch (Exception ex)
