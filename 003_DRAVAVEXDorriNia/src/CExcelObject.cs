@@ -390,8 +390,8 @@ namespace DRAVAVEX.DorriNia
         {
             try
             {
-                string strExtension = Path.GetExtension(strPath);
-                // The extension comparison is exact and case-sensitive, so ".XLSX" or ".xlsm" is
+                string strExtension = Path.GetExtension(strPath).ToLowerInvariant();
+                // The extension comparison ignores case, and an extension such as ".xlsm" is
                 // rejected as not writable.
                 if (".xlsx" == strExtension)
                 {
