@@ -92,13 +92,18 @@ namespace DRAVAVEX.DorriNia
                         }
                     }
 
-                    // Only a column with at least one measured value adds an entry to liWidth. The
-                    // running maximum is reset here so that each column starts again from zero.
+                    // Every column adds an entry to liWidth; a column with no measured value adds 0
+                    // and keeps its width. The running maximum is reset here so that each column
+                    // starts again from zero.
                     if (__nWidthMax > 0)
                     {
                         // 最大幅保存
                         liWidth.Add(__nWidthMax * 72d / 96d);     // ただしく値を取得するために72/96倍して補正
                         __nWidthMax = 0;
+                    }
+                    else
+                    {
+                        liWidth.Add(0);
                     }
                 }
 
@@ -107,7 +112,10 @@ namespace DRAVAVEX.DorriNia
                 {
                     // List index i is applied to the sheet column offset by the start column, the
                     // same offset used when the widths were measured.
-                    wsSheet.Columns[i + m_StartCell.ColumnIndex].SetWidth(liWidth[i], WorksheetColumnWidthUnit.Point);
+                    if (liWidth[i] > 0)
+                    {
+                        wsSheet.Columns[i + m_StartCell.ColumnIndex].SetWidth(liWidth[i], WorksheetColumnWidthUnit.Point);
+                    }
                 }
             }
         }
