@@ -714,7 +714,7 @@ namespace DRAVAVEX.DorriNia
                 if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
                     //列集計が左側
-                    unCell += (uint)cCrossSetting.ColTotalSumItemNameList.Count;
+                    unCell += (uint)((cCrossSetting.ColTotalSumItemNameList.Count > 0) ? cCrossSetting.ColTotalSumItemNameList.Count : 1);
                 }
 
                 // The summary names repeat once per data column, filling ColCount × summary-count
