@@ -211,7 +211,7 @@ namespace DRAVAVEX.DorriNia
 							wsSheet.Rows[nCellRow].Cells[nCellCol].Value = cCrossSetting.ColNameList[nColCount].ToString();
 							this.SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[nCellRow].Cells[nCellCol].CellFormat, m_cColumnNameFormat);
 							nColCount++;
-							if (nColCount > cCrossSetting.MaxColFloor + unRowFloor)
+							if (nColCount > cCrossSetting.MaxColFloor + unColFloor)
 							{
 								break;
 							}
