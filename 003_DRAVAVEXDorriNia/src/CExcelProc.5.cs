@@ -389,6 +389,7 @@ namespace DRAVAVEX.DorriNia {
 						//セルに対してデータを設定する．
 						SetCellDataForCross(wsSheet, unDstR, unC, unTargetRow, unLoopCountCol, unR,
 							unRowSumLoop, ref format, bCalcPivot);
+						bThickBorderTopForColumn = false;
 
 						if (CImportHelper.hsmCrossIsExpandableCell(CImportHelper.ECrossDir.HSM_COL, unLoopCountCol, ref unSpanInCellForColumn, 
 							ref bIsMainItemSpanningCellForColumn, ref bTailInExpandableCellForColumn))
