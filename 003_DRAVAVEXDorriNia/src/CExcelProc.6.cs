@@ -29,7 +29,7 @@ namespace DRAVAVEX.DorriNia
             uint unMaxFloor = cCrossSetting.MaxRowFloor;
             uint unSaveCol = 0;
             bool blnExportEMF = (cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT);
-            for (uint i = 0; i < nRowTotalSumItemCount && unCol < m_nMaxCol; ++i)
+            for (uint i = 0; i < nRowTotalSumItemCount; ++i)
             {
                 unCurRow = unStartRow + i + 1;
                 // Rows past the output area stop the block early. The returned row lets the caller
@@ -355,8 +355,8 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
             }
-            // Returns the last row written. When the row loop ends early on the column limit, this
-            // may be the start row itself.
+            // Returns the last row written. Each row checks the column limit by itself, so every
+            // total row is visited.
             return unCurRow;
         }
         //--------------------------------------
