@@ -565,11 +565,16 @@ namespace DRAVAVEX.DorriNia
             NumericList.Clear();
 
             #region "列名描画"
-            // Unlike GetRowLine, this loop has no m_nMaxCol check and writes every column name.
+            // Like GetRowLine, this loop stops at m_nMaxCol.
             for( uint unColNameLoop = 0; unColNameLoop < cListSetting.ColCount; unColNameLoop++ )
             {
                 uint unRow = unStartRow;
                 uint unCol = (uint)(m_StartCell.ColumnIndex + unColNameLoop);
+                // 最大列数を超えたら打ち切る
+                if (unCol >= m_nMaxCol)
+                {
+                    break;
+                }
                 // ColumnItemName must hold at least ColCount entries.
                 wsSheet.Rows[ (int)unRow ].Cells[ (int)unCol ].Value = cListSetting.ColumnItemName[ (int)unColNameLoop ];
                 //リストの列見出しの色をセット
