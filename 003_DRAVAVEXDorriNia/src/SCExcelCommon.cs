@@ -330,9 +330,9 @@ namespace DRAVAVEX.DorriNia
         public static int GetExcelRowSpec(WorkbookFormat eWorkbookFormat)
         {
             int nExcelRowMax;
-            // Only Excel2007 gets the large grid. Every other WorkbookFormat, including
-            // macro-enabled or template formats, is given the old 65,536-row limit.
-            if (WorkbookFormat.Excel2007 == eWorkbookFormat)
+            // The 2007-style formats, including macro-enabled and template formats, get the large
+            // grid. Every other WorkbookFormat is given the old 65,536-row limit.
+            if (IsExcel2007Grid(eWorkbookFormat))
             {
                 // 2^20 = 1,048,576 rows. Math.Pow returns a double, and the power of two is exact,
                 // so the cast loses nothing.
@@ -355,7 +355,7 @@ namespace DRAVAVEX.DorriNia
             int nExcelColMax;
             // The same format test as the row limit, so rows and columns always agree on which
             // grid applies.
-            if (WorkbookFormat.Excel2007 == eWorkbookFormat)
+            if (IsExcel2007Grid(eWorkbookFormat))
             {
                 // 2^14 = 16,384 columns, which is column XFD.
                 nExcelColMax = (int)(Math.Pow(2, 14));
@@ -384,7 +384,7 @@ namespace DRAVAVEX.DorriNia
             // unchanged.
             unRowAfter = unRowBefore;
 
-            if(WorkbookFormat.Excel2007 == eWorkbookFormat)
+            if(IsExcel2007Grid(eWorkbookFormat))
             {
                 // The comparison is strictly greater, so a value exactly at the limit is not
                 // corrected. For example, 1,048,577 becomes 1,048,576 and the method returns true.
@@ -395,7 +395,7 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                // The same clamp for non-Excel2007 formats. For example, 70,000 becomes 65,536.
+                // The same clamp for the older formats. For example, 70,000 becomes 65,536.
                 if( (uint)(Math.Pow(2, 16)) < unRowBefore)
                 {
                     unRowAfter = (uint)(Math.Pow(2, 16));
@@ -424,7 +424,7 @@ namespace DRAVAVEX.DorriNia
             // strictly-greater comparison, and a clamp to the limit.
             unColAfter = unColBefore;
 
-            if(WorkbookFormat.Excel2007 == eWorkbookFormat)
+            if(IsExcel2007Grid(eWorkbookFormat))
             {
                 if( (uint)(Math.Pow(2, 14)) < unColBefore)
                 {
@@ -444,6 +444,15 @@ namespace DRAVAVEX.DorriNia
                 fCorrection = true;
             }
             return fCorrection;
+        }
+
+        // 2007形式(マクロ有効・テンプレートを含む)かを判定
+        private static bool IsExcel2007Grid(WorkbookFormat eWorkbookFormat)
+        {
+            return WorkbookFormat.Excel2007 == eWorkbookFormat
+                || WorkbookFormat.Excel2007MacroEnabled == eWorkbookFormat
+                || WorkbookFormat.Excel2007MacroEnabledTemplate == eWorkbookFormat
+                || WorkbookFormat.Excel2007Template == eWorkbookFormat;
         }
 
         // 文字列が数値か判定

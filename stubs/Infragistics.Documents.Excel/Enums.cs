@@ -6,6 +6,9 @@ namespace Infragistics.Documents.Excel
     public enum WorkbookFormat
     {
         Excel2007,
+        Excel2007MacroEnabled,
+        Excel2007MacroEnabledTemplate,
+        Excel2007Template,
         Excel97To2003,
     }
 
