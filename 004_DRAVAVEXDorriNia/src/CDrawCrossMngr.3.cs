@@ -370,7 +370,7 @@ namespace DRAVAVEX.DorriNia
                                 {
                                     break;
                                 }
-                                nStart += m_ColumnWidthList[i] * m_nPrintScale / 100;
+                                nStart += m_ColumnWidthList[i + iTotalColumn] * m_nPrintScale / 100;
                             }
                             m_cColumnItemOfNet.Rectangle.Width = nStart;
 
