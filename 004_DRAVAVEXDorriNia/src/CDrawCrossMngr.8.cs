@@ -375,10 +375,9 @@ namespace DRAVAVEX.DorriNia
                             if ((m_fShowColSum && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP) && (StartPosition.ItemNameIndex == 0)))
                             {
                                 nInitValue = (int)m_unColTotalSumItemCount;
-                                for (; nColumnIndex < EndPosition.ItemNameIndex; nColumnIndex++)
+                                for (; nColumnIndex <= StartPosition.ItemNameIndex; nColumnIndex++)
                                 {
-                                    for (; ((nColumnIndex < EndPosition.ItemNameIndex) && (nColumnSumItemIndex < m_unColTotalSumItemCount)) ||
-                                           ((nColumnIndex == EndPosition.ItemNameIndex) && (nColumnSumItemIndex < EndPosition.SumItemIndex)); nColumnSumItemIndex++)
+                                    for (; nColumnSumItemIndex < m_unColTotalSumItemCount; nColumnSumItemIndex++)
                                     {
                                         cRect.Width = (m_PdfColumnWidthList[(nColumnIndex * (int)m_unColSumItemCount) + nColumnSumItemIndex] * m_nPrintScale / 100);
                                         DrawAllTotalValueString(cnForm, cDrawCell, cRect, nRowIndex, nRowSumItemIndex, nColumnIndex, nColumnSumItemIndex);
