@@ -573,7 +573,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             // 書いた項目の上に同じ文字があったら次の文字の判定にうつる。
                             // 同じ文字と判定しない場合は次は出力を行なう
-                            if (false == CImportHelper.ListIsSameDataOverheadCell(row, (uint)i2))
+                            if (false == CImportHelper.ListIsSameDataOverheadCell(row, m_IgnoreColumnList[i2]))
                             {
                                 // セルのレイアウト種別
                                 uint row_level = 0;
@@ -612,14 +612,14 @@ namespace DRAVAVEX.DorriNia
 
                         // Group breaks are merged into any list already built by the column feed
                         // for the same key.
-                        if (m_cPrintSettingInfo.PageBreakList.ContainsKey((uint)i2))
+                        if (m_cPrintSettingInfo.PageBreakList.ContainsKey(m_IgnoreColumnList[i2]))
                         {
-                            m_cPrintSettingInfo.PageBreakList[(uint)i2].AddRange(WriteNextPageall);
+                            m_cPrintSettingInfo.PageBreakList[m_IgnoreColumnList[i2]].AddRange(WriteNextPageall);
                         }
                         else
                         {
                             // ページ区切り位置を追加
-                            m_cPrintSettingInfo.PageBreakList.Add((uint)i2, WriteNextPageall);
+                            m_cPrintSettingInfo.PageBreakList.Add(m_IgnoreColumnList[i2], WriteNextPageall);
                         }
                     }
                 }
@@ -833,7 +833,11 @@ namespace DRAVAVEX.DorriNia
             // 印刷倍率
             this.m_nPrintScale = nPrintScale;
 
-            InitListInfo();
+            if (!InitListInfo())
+            {
+                // 列項目名が取得できない場合はデータ無しとして扱う
+                this.m_unListColCount = 0;
+            }
         }
 
 
