@@ -705,6 +705,52 @@ namespace DRAVAVEX.DorriNia
                 prm_cPrintSettingInfo.RowWidthList.Add(n);
             }
             //---高速印刷1110<--
+            //---高速印刷1150-->
+            prm_cPrintSettingInfo.CrossColumnWidthMngr = new CImportHelper.CCrossColumnWidthMngr();
+            foreach (var u in this.CrossColumnWidthMngr.LayerButtonClassID)
+            {
+                prm_cPrintSettingInfo.CrossColumnWidthMngr.LayerButtonClassID.Add(u);
+            }
+            foreach (var cCol in this.CrossColumnWidthMngr.WidthList)
+            {
+                CImportHelper.CColumnWidth w_Col = new CImportHelper.CColumnWidth();
+                foreach (var u in cCol.ButtonIDList)
+                {
+                    w_Col.ButtonIDList.Add(u);
+                }
+                w_Col.Width = cCol.Width;
+                foreach (var u in cCol.SumItemIDList)
+                {
+                    w_Col.SumItemIDList.Add(u);
+                }
+                prm_cPrintSettingInfo.CrossColumnWidthMngr.WidthList.Add(w_Col);
+            }
+            prm_cPrintSettingInfo.CrossRowWidthMngr = new CImportHelper.CCrossRowWidthMngr();
+            foreach (var u in this.CrossRowWidthMngr.LayerButtonClassID)
+            {
+                prm_cPrintSettingInfo.CrossRowWidthMngr.LayerButtonClassID.Add(u);
+            }
+            foreach (var n in this.CrossRowWidthMngr.WidthList)
+            {
+                prm_cPrintSettingInfo.CrossRowWidthMngr.WidthList.Add(n);
+            }
+            foreach (var n in this.CrossRowWidthMngr.SumItemWidth)
+            {
+                prm_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth.Add(n);
+            }
+            prm_cPrintSettingInfo.ListGetHierarchyInfo = new Dictionary<uint, string>(this.ListGetHierarchyInfo);
+            prm_cPrintSettingInfo.ListWidthMngr = new CImportHelper.CListWidthMngr();
+            foreach (var cListWidth in this.ListWidthMngr.ListWidth)
+            {
+                CImportHelper.CListWidth w_ListWidth = new CImportHelper.CListWidth();
+                foreach (var u in cListWidth.IDList)
+                {
+                    w_ListWidth.IDList.Add(u);
+                }
+                w_ListWidth.Width = cListWidth.Width;
+                prm_cPrintSettingInfo.ListWidthMngr.ListWidth.Add(w_ListWidth);
+            }
+            //---高速印刷1150<--
             //Title, Subtitile
             prm_cPrintSettingInfo.m_Title = (CPrintTitleInfo)this.m_Title.DeepCopy();
             prm_cPrintSettingInfo.m_SubTitle = (CPrintTitleInfo)this.m_SubTitle.DeepCopy();
