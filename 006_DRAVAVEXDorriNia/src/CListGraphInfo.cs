@@ -437,9 +437,9 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public bool DrillDown(int nIndex)
         {
-            // The upper bound is compared against m_nHierarchyPosition - 1, so positions up to 9
-            // pass this check, while m_HierarchyIndex has only eight slots.
-            if ((m_nHierarchyPosition < 0) || (8 < (m_nHierarchyPosition - 1)) || (nIndex <= 0))
+            // The upper bound keeps m_nHierarchyPosition within the eight slots of
+            // m_HierarchyIndex.
+            if ((m_nHierarchyPosition < 0) || (8 <= m_nHierarchyPosition) || (nIndex <= 0))
             {
                 return false;
             }
