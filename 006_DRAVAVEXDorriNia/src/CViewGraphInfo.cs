@@ -517,7 +517,7 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		private bool DrillDown(int nIndex, List<uint> ItemID, ref int[] TargetHierarchy, ref int nHierarchyIndex)
 		{
-			if ((nHierarchyIndex < 0) || (8 < (nHierarchyIndex - 1)) || (nIndex < 1))
+			if ((nHierarchyIndex < 0) || (7 < (nHierarchyIndex + 1)) || (nIndex < 1))
 			{
 				return false;
 			}
