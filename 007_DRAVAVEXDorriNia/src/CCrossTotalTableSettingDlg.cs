@@ -1243,6 +1243,7 @@ namespace DRAVAVEX.DorriNia
             //****************************
             //フォントコンボボックスの設定
             this.cboxFontReferenceCol.InitComboBoxItem();
+            this.cFontFamilyComboBox1.InitComboBoxItem();
 
             //****************************
             //「表の付加情報」タブ
