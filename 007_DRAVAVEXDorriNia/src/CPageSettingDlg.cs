@@ -22,6 +22,9 @@ namespace DRAVAVEX.DorriNia
         /// placeholder. After a successful OK the field is set to null.
         /// </summary>
         private CPrintSettingInfo m_PrintSettingInfo = new CPrintSettingInfo();
+        // Copy of the caller's settings as passed in, used to put back handler writes when the
+        // dialog closes without OK.
+        private CPrintSettingInfo m_SavedPrintSettingInfo;
         private CCustomTabControl tcPageSetting;
         private System.Windows.Forms.TabPage tpForm;
         private System.Windows.Forms.TabPage tpBlank;
@@ -179,6 +182,7 @@ namespace DRAVAVEX.DorriNia
             // caller's values from this field. From here on, every handler write and the final
             // GetSettingData go into the caller's own object, not a copy.
             m_PrintSettingInfo = cPrintSettingInfo;
+            m_SavedPrintSettingInfo = (CPrintSettingInfo)cPrintSettingInfo.DeepCopy();
             // 設定情報のセットをおこなう
             SetSettingData();
 
@@ -226,8 +230,22 @@ namespace DRAVAVEX.DorriNia
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
             // btnCancel carries DialogResult.Cancel, so closing here ends ShowDialog with Cancel.
-            // Handler writes made earlier are not undone.
+            // Handler writes made earlier are put back in OnFormClosed.
             Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Unless OK completed, the list page-feed values written by the handlers are put
+            // back to what the caller passed in.
+            if ((m_PrintSettingInfo != null) && (m_SavedPrintSettingInfo != null))
+            {
+                m_PrintSettingInfo.FeedPageGroupKind = m_SavedPrintSettingInfo.FeedPageGroupKind;
+                m_PrintSettingInfo.FeedPageGroupKindID = m_SavedPrintSettingInfo.FeedPageGroupKindID;
+                m_PrintSettingInfo.FeedPageColumnKind = m_SavedPrintSettingInfo.FeedPageColumnKind;
+                m_PrintSettingInfo.FeedPageColumnKindID = m_SavedPrintSettingInfo.FeedPageColumnKindID;
+            }
+            base.OnFormClosed(e);
         }
         # endregion
  
@@ -331,8 +349,8 @@ namespace DRAVAVEX.DorriNia
                     : false;
 
             // This writes straight to m_PrintSettingInfo on every change. Once the constructor has
-            // run, that is the caller's object, so the change is stored even if the dialog is
-            // later cancelled.
+            // run, that is the caller's object. If the dialog closes without OK, the value is put
+            // back in OnFormClosed.
             m_PrintSettingInfo.FeedPageColumnKind = (CImportHelper.EFeedPageColumnKind)opnlFeedPageColumnKind.Value;
         }
         #endregion
