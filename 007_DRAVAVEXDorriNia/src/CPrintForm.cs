@@ -1162,10 +1162,10 @@ namespace DRAVAVEX.DorriNia
         public void MoveLastPage()
         {
             // もし最終ページでなければ
-            if (m_nNowPage != (MAX_PAGE - m_nShowPageCount +1))
+            if (m_nNowPage != Math.Max(MIN_PAGE, MAX_PAGE - m_nShowPageCount + 1))
             {
-                m_nNowPage = MAX_PAGE - m_nShowPageCount + 1;
-                m_nNowPrintingPage = MAX_PAGE - m_nShowPageCount + 1;
+                m_nNowPage = Math.Max(MIN_PAGE, MAX_PAGE - m_nShowPageCount + 1);
+                m_nNowPrintingPage = m_nNowPage;
                 ExecutePreview();
             }
 
