@@ -1689,13 +1689,13 @@ namespace DRAVAVEX.DorriNia
 						}
 						else if (')' == UpperStr[nCount])
 						{
-							nNumber++;
+							nNumber--;
 						}
 						//numberが0になったらストップ、計算式確認
 						if (0 == nNumber)
 						{
 							// The inner part of a parenthesized group is checked recursively.
-							if (!CheckWholeForm(UpperStr.Substring(nBegin + 1, nCount - nBegin)))
+							if (nCount - nBegin - 1 <= 0 || !CheckWholeForm(UpperStr.Substring(nBegin + 1, nCount - nBegin - 1)))
 							{
 								return false;
 							}
