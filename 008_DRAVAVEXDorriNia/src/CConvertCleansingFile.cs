@@ -1625,6 +1625,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // An RC with no digits after it is kept literally as "RC".
                                 strBuilder.Append("RC");
+                                nIndex--;
                                 break;
                             }
                         }
@@ -1667,7 +1668,7 @@ namespace DRAVAVEX.DorriNia
             }
             else
             {
-                return BaseString.Substring(1, BaseString.Length - 2);
+                return BaseString.Length < 2 ? string.Empty : BaseString.Substring(1, BaseString.Length - 2);
             }
         }
 
