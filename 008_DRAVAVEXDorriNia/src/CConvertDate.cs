@@ -73,9 +73,9 @@ namespace DRAVAVEX.DorriNia
         public CConvertDate(CConvertDate cConvertDate)
         {
             // The cached format string m_ConvertFormat is not copied here, so the copy needs
-            // Prepare before Processing. The date item is assigned rather than rebuilt.
+            // Prepare before Processing. The date item is copied into a new object.
             m_fIsConvertDate = cConvertDate.m_fIsConvertDate;
-            m_cDateItem = cConvertDate.m_cDateItem;
+            m_cDateItem = new CDateItem(cConvertDate.m_cDateItem);
             m_eConvertDateType = cConvertDate.m_eConvertDateType;
             m_eAddDateSeparator = cConvertDate.m_eAddDateSeparator;
         }
