@@ -102,9 +102,9 @@ namespace DRAVAVEX.DorriNia
         }
         public CDateCalculation(CDateCalculation cDateCalculation)
         {
-            // The date items are taken from the source instance, not newly built.
-            m_cLeftDateItem = cDateCalculation.m_cLeftDateItem;
-            m_cRightDateItem = cDateCalculation.m_cRightDateItem;
+            // The date items are copied from the source instance into new objects.
+            m_cLeftDateItem = new CDateItem(cDateCalculation.m_cLeftDateItem);
+            m_cRightDateItem = new CDateItem(cDateCalculation.m_cRightDateItem);
             m_eSameDate = cDateCalculation.m_eSameDate;
             m_eDisableCalculation = cDateCalculation.m_eDisableCalculation;
             m_eOperator = cDateCalculation.m_eOperator;
