@@ -189,6 +189,7 @@ namespace DRAVAVEX.DorriNia
             m_eDataType = cDateItem.m_eDataType;
             m_eNumericType = cDateItem.m_eNumericType;
             m_nComboBoxIndex = cDateItem.m_nComboBoxIndex;
+            m_nNowYear = cDateItem.m_nNowYear;
         }
 
         /// <summary>
@@ -600,8 +601,8 @@ namespace DRAVAVEX.DorriNia
 
             for (int i = 0; i < DateString.Length && b; i++)
             {
-                // int.Parse throws OverflowException for a run that is too long to fit in an int,
-                // such as 2012071120120711 without separators.
+                // A run too long to fit in an int, such as 2012071120120711, fails the
+                // conversion.
                 if (char.IsDigit(DateString[i]))
                 {
                     NumericString.Append(DateString[i]);
@@ -612,13 +613,13 @@ namespace DRAVAVEX.DorriNia
                     switch (nCount++)
                     {
                         case 0:
-                            nYear = int.Parse(NumericString.ToString());
+                            b = int.TryParse(NumericString.ToString(), out nYear);
                             break;
                         case 1:
-                            nMonth = int.Parse(NumericString.ToString());
+                            b = int.TryParse(NumericString.ToString(), out nMonth);
                             break;
                         case 2:
-                            nDay = int.Parse(NumericString.ToString());
+                            b = int.TryParse(NumericString.ToString(), out nDay);
                             break;
                     }
 
@@ -626,7 +627,7 @@ namespace DRAVAVEX.DorriNia
                     if (nCount >= 3)
                     {
                         // 年月日の取得が終わった
-                        return true;
+                        return b;
                     }
                 }
                 else
@@ -644,13 +645,13 @@ namespace DRAVAVEX.DorriNia
                 switch (nCount++)
                 {
                     case 0:
-                        nYear = int.Parse(NumericString.ToString());
+                        b = int.TryParse(NumericString.ToString(), out nYear);
                         break;
                     case 1:
-                        nMonth = int.Parse(NumericString.ToString());
+                        b = int.TryParse(NumericString.ToString(), out nMonth);
                         break;
                     case 2:
-                        nDay = int.Parse(NumericString.ToString());
+                        b = int.TryParse(NumericString.ToString(), out nDay);
                         break;                   
                 }
                 NumericString.Length = 0;
