@@ -123,6 +123,7 @@ namespace DRAVAVEX.DorriNia
             for (int i = 0; i < Value.Length; i++)
             {
                 bool bFind = false; // 一致フラグ
+                string sFindString = string.Empty;
                 // 検索用文字列配列ループ
                 foreach(string SearchString in m_DividStringList )
                 {
@@ -169,6 +170,7 @@ namespace DRAVAVEX.DorriNia
 
                         // Moves past the delimiter. The loop's own i++ supplies the last step.
                         i += SearchString.Length - 1;
+                        sFindString = SearchString;
                         bFind = true;
                         break;
                     }
@@ -184,7 +186,7 @@ namespace DRAVAVEX.DorriNia
                         // 指定位置の文字列
                         if (m_nDividCount == m_nUseIndex && i < Value.Length)
                         {
-                            outString[outString.Count - 1] = outString[outString.Count - 1] + sbString.ToString() + Value.Substring(i + 1);
+                            outString[outString.Count - 1] = outString[outString.Count - 1] + (m_ePartCharType == SCDefine.EPartCharType.NONE ? sFindString : sbString.ToString()) + Value.Substring(i + 1);
                         }
 
                         break;
