@@ -48,10 +48,11 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cQuotation"></param>
         public CQuotation(CQuotation cQuotation)
         {
-            // The two divider objects are assigned by reference, not constructed anew.
+            // The two divider objects are copied into new objects, so the copy owns its own
+            // settings.
             m_eDivisionType = cQuotation.m_eDivisionType;
-            m_cDividDigit = cQuotation.m_cDividDigit;
-            m_cDividString = cQuotation.m_cDividString;
+            m_cDividDigit = new CDividDigit(cQuotation.m_cDividDigit);
+            m_cDividString = new CDividString(cQuotation.m_cDividString);
         }
 
         /// <summary>
