@@ -360,19 +360,17 @@ namespace DRAVAVEX.DorriNia
         {
             cXmlWriter.WriteStartElement(XML_ELEMENT);
             cXmlWriter.WriteAttributeString(XML_ATTR_RANK_TYPE, string.Empty, m_eRankType.ToString());
-            // count is written before the FILE branch clears the names, so in FILE mode it holds
-            // the rank count held in memory, not the number of RankName children written.
+            // count holds the rank count held in memory, so in FILE mode it is not the number of
+            // RankName children written.
             cXmlWriter.WriteAttributeString(XML_ATTR_COUNT, string.Empty, m_RankNameList.Count.ToString());
             if (SCDefine.ERankType.FILE == m_eRankType)
             {
                 cXmlWriter.WriteAttributeString(XML_ATTR_RANK_FILE, string.Empty, m_strRankFile);
-                // In FILE mode the names are cleared so no RankName children are written and the
-                // ranks come back from the file on load. This also empties the in-memory name
-                // list, so RankCount reads 0 afterwards.
-                m_RankNameList.Clear();
+                // In FILE mode no RankName children are written and the ranks come back from the
+                // file on load. The in-memory ranks are kept as they are.
             }
             m_cAutoRankInfo.Write(cXmlWriter);
-            for (int i = 0; i < m_RankNameList.Count; i++)
+            for (int i = 0; SCDefine.ERankType.FILE != m_eRankType && i < m_RankNameList.Count; i++)
             {
                 cXmlWriter.WriteStartElement(XML_SUB_ELEMENT);
                 cXmlWriter.WriteAttributeString(XML_ATTR_NAME, string.Empty, m_RankNameList[i]);
