@@ -353,6 +353,7 @@ namespace DRAVAVEX.DorriNia
                                 if (RetValue.Length == 0)
                                 {
                                     RetValue = cReplaceString.Replace;
+                                    replaceFlag = true;
                                 }
                             }
                             // そうでないなら入力文字列の部位一致で置き換え
