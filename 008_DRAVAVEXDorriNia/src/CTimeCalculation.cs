@@ -93,10 +93,10 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cTimeCalculation">コピー元</param>
         public CTimeCalculation(CTimeCalculation cTimeCalculation)
         {
-            // The left and right items are shared with the source object, not cloned. Changing an
-            // item, for example through AdjustDeleteCreateColumn, therefore affects both objects.
-            this.m_cLeftTimeItem = cTimeCalculation.m_cLeftTimeItem;
-            this.m_cRightTimeItem = cTimeCalculation.m_cRightTimeItem;
+            // The left and right items are copied into new objects, so changing an item on one
+            // object, for example through AdjustDeleteCreateColumn, does not affect the other.
+            this.m_cLeftTimeItem = new CTimeItem(cTimeCalculation.m_cLeftTimeItem);
+            this.m_cRightTimeItem = new CTimeItem(cTimeCalculation.m_cRightTimeItem);
             this.m_eTimeFormat = cTimeCalculation.m_eTimeFormat;
             this.m_eDisableCalculation = cTimeCalculation.m_eDisableCalculation;
         }
