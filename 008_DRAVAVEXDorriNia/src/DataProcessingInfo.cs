@@ -560,7 +560,7 @@ namespace DRAVAVEX.DorriNia
 										switch (reader.Name)
 										{
 											case XML_ATTR_ORDER:
-												stringList = new List<string>(reader.Value.Split(',')); break;
+												stringList = new List<string>(reader.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
 											case XML_ATTR_USED_ID:
 												m_unUsedID = uint.Parse(reader.Value); break;
 										}
@@ -612,7 +612,7 @@ namespace DRAVAVEX.DorriNia
 										switch (reader.Name)
 										{
 											case XML_ATTR_ORDER:
-												stringList = new List<string>(reader.Value.Split(',')); break;
+												stringList = new List<string>(reader.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)); break;
 										}
 									}
 
