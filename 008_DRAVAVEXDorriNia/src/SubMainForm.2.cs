@@ -829,6 +829,11 @@ namespace DRAVAVEX.DorriNia
                     {
                         return;
                     }
+                    //99個を超えていたら99個になるまで削除を続ける
+                    while (99 < lstImportList.Count)
+                    {
+                        lstImportList.RemoveAt(lstImportList.Count - 1);
+                    }
                 }
 
                 //ランク設定リスト初期化
@@ -1031,6 +1036,11 @@ namespace DRAVAVEX.DorriNia
                     if (cWarningMassage.ShowMessage() != DialogResult.OK)
                     {
                         return;
+                    }
+                    //99個を超えていたら99個になるまで削除を続ける
+                    while (99 < lstImportList.Count)
+                    {
+                        lstImportList.RemoveAt(lstImportList.Count - 1);
                     }
                 }
 
