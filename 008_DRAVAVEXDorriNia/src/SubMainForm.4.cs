@@ -686,9 +686,13 @@ namespace DRAVAVEX.DorriNia
 				return;
 			}
 			CAutoRankInfo cRankInfo = new CAutoRankInfo();
-			// This throws on non-numeric text; only empty text is guarded above.
-			cRankInfo.MinValue = double.Parse(tbRankMinValue.Text);
-			cRankInfo.MaxValue = double.Parse(tbRankMaxValue.Text);
+			// Non-numeric text is skipped in the same way as empty text.
+			if (!double.TryParse(tbRankMinValue.Text, out double dMinValue) || !double.TryParse(tbRankMaxValue.Text, out double dMaxValue))
+			{
+				return;
+			}
+			cRankInfo.MinValue = dMinValue;
+			cRankInfo.MaxValue = dMaxValue;
 			cRankInfo.AddLessThan = cbLessThan.Checked;
 			cRankInfo.AddMoreThan = cbMoreThan.Checked;
 			cRankInfo.DividCount = (int)nudDividCount.Value;
