@@ -618,6 +618,12 @@ namespace DRAVAVEX.DorriNia
                             // The right column name is filled again the same way as above, so this
                             // case leaves tbDateItemB as the already computed name.
                             tbDateItemB.Text = this.GetTargetColumnName(new SCDefine.CColumnInfo(m_eRightDateItemType, m_nRightDateItemIndex));
+                            if (SCDefine.EDateCalculationItemType.NUMERIC == cDateCalculation.DateCalculationItemType)
+                            {
+                                m_eRightDateNumericItemType = m_eRightDateItemType;
+                                m_nRightDateNumericItemIndex = m_nRightDateItemIndex;
+                                tbSelectNumericValue.Text = this.GetTargetColumnName(new SCDefine.CColumnInfo(m_eRightDateNumericItemType, m_nRightDateNumericItemIndex));
+                            }
                         }
                         break;
                 }
