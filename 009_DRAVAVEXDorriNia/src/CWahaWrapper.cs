@@ -476,9 +476,8 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		/// <summary>
-		/// fWait false returns success as soon as the process has started. fWait true still returns
-		/// success whenever the start succeeded, because the exit code read from the process is
-		/// overwritten below.
+		/// fWait false returns success as soon as the process has started. fWait true returns
+		/// the exit code read from the process.
 		/// </summary>
 		public int Execute(bool fWait, string PathExe, string strCmd)
 		{
@@ -522,7 +521,10 @@ namespace DRAVAVEX.DorriNia
 
 			if (fStart == true)
 			{
-				nResult = CWahaWrapper.RETURN_CODE_SUCCESS;
+				if (fWait == false)
+				{
+					nResult = CWahaWrapper.RETURN_CODE_SUCCESS;
+				}
 			}
 			else
 			{
@@ -536,7 +538,7 @@ namespace DRAVAVEX.DorriNia
 
 		/// <summary>
 		/// This version stores the result in ErrorCode and, when standard error is redirected,
-		/// reads it only after the process exits, so the text is available from ErrorMessage.
+		/// reads it to its end before waiting for the exit, so the text is available from ErrorMessage.
 		/// </summary>
 		public int Execute(bool fWait, ProcessStartInfo psi)
 		{
@@ -556,22 +558,19 @@ namespace DRAVAVEX.DorriNia
 			if (fWait == true)
 			{
 				Process p = Process.Start(psi);
-				p.WaitForExit ();
-				nResult = p.ExitCode;
-
 				if(psi.RedirectStandardError == true)
 				{
-					// Standard error is read only after WaitForExit. Output large enough to fill
-					// the pipe buffer can therefore block the child process before it exits.
+					// Standard error is read to its end before WaitForExit.
 					this.m_strStandardError = p.StandardError.ReadToEnd();
 				}
+				p.WaitForExit ();
+				nResult = p.ExitCode;
 			}
 			else
 			{
 				Process p = Process.Start(psi);
-				// When the caller does not wait, ExitCode is read from a process that may still be
-				// running.
-				nResult = p.ExitCode;
+				// When the caller does not wait, success is returned once the process has started.
+				nResult = CWahaWrapper.RETURN_CODE_SUCCESS;
 			}
 			this.m_nErrorCode = nResult;
 
@@ -782,7 +781,7 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			string strCmd = string.Format(WAHA_JobListCommand, this.GetRepogitry(), WAHA_DneUser, WAHA_DnePassword
-				, strBasePath);
+				, "\"" + strBasePath + "\"");
 			// The execution key comes after the login and the output options, preceded by a space.
 			strCmd += string.Format(" {0}{1}", WAHA_ExcecCommand, WAHA_ExcecKey);
 
@@ -827,7 +826,7 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			// RepList gets only the repository name, with no user or password, unlike JobList.
-			string strCmd = string.Format("/C {0} /F {1}", WAHA_DneRpository31
+			string strCmd = string.Format("/C {0} /F \"{1}\"", WAHA_DneRpository31
 				, strBasePath);
 			strCmd += string.Format(" /A /O REPNAME /O PATH");
 			strCmd += string.Format(" {0}{1}", WAHA_ExcecCommand, WAHA_ExcecKey);
@@ -870,7 +869,7 @@ namespace DRAVAVEX.DorriNia
 				strBasePath = this.m_strPathRepList50;
 			}
 
-			string strCmd = string.Format("/C {0} /F {1}", WAHA_DneRpository50
+			string strCmd = string.Format("/C {0} /F \"{1}\"", WAHA_DneRpository50
 				, strBasePath);
 			strCmd += string.Format(" /A /O REPNAME /O PATH");
 			strCmd += string.Format(" {0}{1}", WAHA_ExcecCommand, WAHA_ExcecKey);
@@ -916,7 +915,7 @@ namespace DRAVAVEX.DorriNia
 				strBasePath = this.m_strPathRepList31;
 			}
 
-			string strCmd = string.Format("/C {0} /F {1}", WAHA_DneRpository24
+			string strCmd = string.Format("/C {0} /F \"{1}\"", WAHA_DneRpository24
 				, strBasePath);
 			strCmd += string.Format(" /A /O REPNAME /O PATH");
 			strCmd += string.Format(" {0}{1}", WAHA_ExcecCommand, WAHA_ExcecKey);
@@ -987,9 +986,8 @@ namespace DRAVAVEX.DorriNia
 				return this.m_nErrorCode;
 			}
 
-			// strRepFolder is inserted without quotes, so a folder path containing spaces is split
-			// into separate arguments.
-			string strCmd = string.Format("/G {0} /N {1}", strRepFolder, this.GetRepogitry());
+			// strRepFolder is quoted, so a folder path containing spaces stays one argument.
+			string strCmd = string.Format("/G \"{0}\" /N {1}", strRepFolder, this.GetRepogitry());
 			strCmd += string.Format(" {0}{1}", WAHA_ExcecCommand, WAHA_ExcecKey);
 
 			ProcessStartInfo psi = new ProcessStartInfo(this.GetWahaInfo().PathRepUpdate, strCmd);
@@ -1058,7 +1056,9 @@ namespace DRAVAVEX.DorriNia
 			File.Delete(this.m_strPathRepList24);
 
 			// リポジトリを解除する。
-			nResult = this.ClearRep();
+			EExecuteVersion eVersion = this.m_eExecuteVersion;
+			this.m_eExecuteVersion = EExecuteVersion.V3;
+			try { nResult = this.ClearRep(); } finally { this.m_eExecuteVersion = eVersion; }
 			if (nResult != 0)
 			{
 				throw (new Exception(this.ErrorMessage));
@@ -1079,7 +1079,8 @@ namespace DRAVAVEX.DorriNia
 			CWahaWrapper.CopyDirectory(strOldPath, strNewPath, false);
 
 			// リポジトリを登録する。
-			nResult = this.RegisterRep(strNewPath);
+			this.m_eExecuteVersion = EExecuteVersion.V3;
+			try { nResult = this.RegisterRep(strNewPath); } finally { this.m_eExecuteVersion = eVersion; }
 			if (nResult != 0)
 			{
 				throw (new Exception(this.ErrorMessage));
