@@ -825,12 +825,16 @@ namespace DRAVAVEX
                         this.dgvTargetDataFile.Rows[nRowIndex].Height = CCommon.CalcDpiPixel(TARGETDATAFILE_DATAGRIDVIEW_ROW_HEIGHT);
 
                         string strUniVirPath = null;
-                        // The key is added only when the virtual path resolves. If it does not,
-                        // m_pTargetDataFileKeys ends up shorter than the other lists, and later
-                        // updates and deletes index it by row.
+                        // A key is added for every row, null when the virtual path does not
+                        // resolve, so m_pTargetDataFileKeys stays the same length as the other
+                        // lists that later updates and deletes index by row.
                         if (CCommonFile.GetPublicFileUniVirPath(pTargetDataFile.strFilePath, pTargetDataFile.ullGroupID, out strUniVirPath))
                         {
                             this.m_pTargetDataFileKeys.Add(strUniVirPath);
+                        }
+                        else
+                        {
+                            this.m_pTargetDataFileKeys.Add(null);
                         }
 
                         // A negative m_nItemNameRefRowIndex means no row supplies the item names
