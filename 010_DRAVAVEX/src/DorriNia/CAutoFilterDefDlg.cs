@@ -1084,12 +1084,13 @@ namespace DRAVAVEX.DorriNia
                     dgvTargetDataFile.Rows[nRowIndex].Height = CCommon.CalcDpiPixel(TARGET_DATAGRIDVIEW_ROW_HEIGHT);
 
                     strUniVirPath = null;
-                    // The key list only grows when the virtual path resolves, so on failure it
-                    // ends up one entry shorter than the grid and the other lists.
-                    if (CCommonFile.GetPublicFileUniVirPath(targetDataFile.strFilePath,targetDataFile.ullGroupID,out strUniVirPath))
+                    // An unresolved virtual path is stored as a null key, so the key list stays
+                    // the same length as the grid and the other lists.
+                    if (!CCommonFile.GetPublicFileUniVirPath(targetDataFile.strFilePath,targetDataFile.ullGroupID,out strUniVirPath))
                     {
-                        m_pTargetDataFileKeys.Add(strUniVirPath);
+                        strUniVirPath = null;
                     }
+                    m_pTargetDataFileKeys.Add(strUniVirPath);
 
                     // Adding is capped at TARGET_MAXCNT (256) rows; the delete handler turns the
                     // button back on once the count drops below it.
@@ -1674,8 +1675,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 m_pTargetDataFileIcons.RemoveAt(lstDelIndex[i]);
                 m_pTargetDataFileInfos.RemoveAt(lstDelIndex[i]);
-                // This throws if the key list is shorter than the grid, which happens when path
-                // resolution failed on add.
+                // The key list is kept the same length as the grid, so the same index applies.
                 m_pTargetDataFileKeys.RemoveAt(lstDelIndex[i]);
             }
             // 0行の場合
