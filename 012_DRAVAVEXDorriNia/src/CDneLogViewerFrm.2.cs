@@ -330,6 +330,12 @@ namespace DRAVAVEX.DorriNia
 		{
 			int iListItemTopItemIndex;
 
+			// 表示項目が無い場合は並び替えない
+			if ((m_UserAccessLogDataMngr.ListViewItemInfo == null) || (m_UserAccessLogDataMngr.ListViewItemInfo.Count == 0) || (lvUserAccessLog.TopItem == null))
+			{
+				return;
+			}
+
 			// ソートの対象となる列を選択した場合
 			switch (e.Column)
 			{
@@ -442,6 +448,12 @@ namespace DRAVAVEX.DorriNia
 		private void lvSystemLog_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			int iListItemTopItemIndex;
+
+			// 表示項目が無い場合は並び替えない
+			if ((m_SystemLogDataMngr.ListViewItemInfo == null) || (m_SystemLogDataMngr.ListViewItemInfo.Count == 0) || (lvSystemLog.TopItem == null))
+			{
+				return;
+			}
 
 			// ソートの対象となる列を選択した場合
 			switch (e.Column)
@@ -569,6 +581,12 @@ namespace DRAVAVEX.DorriNia
 		private void lvJobLog_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			int iListItemTopItemIndex;
+
+			// 表示項目が無い場合は並び替えない
+			if ((m_JobLogDataMngr.ListViewItemInfo == null) || (m_JobLogDataMngr.ListViewItemInfo.Count == 0) || (lvJobLog.TopItem == null))
+			{
+				return;
+			}
 
 			// ソートの対象となる列を選択した場合
 			switch (e.Column)
@@ -719,6 +737,12 @@ namespace DRAVAVEX.DorriNia
 		private void lvOperationLog_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			int iListItemTopItemIndex;
+
+			// 表示項目が無い場合は並び替えない
+			if ((m_OperationLogDataMngr.ListViewItemInfo == null) || (m_OperationLogDataMngr.ListViewItemInfo.Count == 0) || (lvOperationLog.TopItem == null))
+			{
+				return;
+			}
 
 			// ソートの対象となる列を選択した場合
 			switch (e.Column)
