@@ -23,6 +23,10 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void lvFileAccessLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
+            // 表示項目が無い場合は並び替えない
+            if (m_FileAccessLogDataMngr.ListViewItemInfo == null || m_FileAccessLogDataMngr.ListViewItemInfo.Count == 0 || lvFileAccessLog.TopItem == null) {
+                return;
+            }
             switch (e.Column)
             {
                 case 0: // 日時
@@ -135,6 +139,10 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void lvDataNatureEventLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
+            // 表示項目が無い場合は並び替えない
+            if (m_DataNatureEventLogDataMngr.ListViewItemInfo == null || m_DataNatureEventLogDataMngr.ListViewItemInfo.Count == 0 || lvDataNatureEventLog.TopItem == null) {
+                return;
+            }
             switch (e.Column)
             {
                 case 0: // 日時
@@ -231,6 +239,10 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void lvWebAccessLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
+            // 表示項目が無い場合は並び替えない
+            if (m_WebAccessLogDataMngr.ListViewItemInfo == null || m_WebAccessLogDataMngr.ListViewItemInfo.Count == 0 || lvWebAccessLog.TopItem == null) {
+                return;
+            }
             switch (e.Column)
             {
                 case 0: // 日時
