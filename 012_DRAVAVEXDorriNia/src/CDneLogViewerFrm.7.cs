@@ -419,6 +419,12 @@ namespace DRAVAVEX.DorriNia
                     return;
             }
 
+            //表示項目が無い場合は検索しない
+            if (listViewItemInfo == null)
+            {
+                return;
+            }
+
             //最初の検索開始行の場合
             if (fCheckStartIndex)
             {
@@ -481,12 +487,12 @@ namespace DRAVAVEX.DorriNia
                 dispListView.SelectedIndices.Clear();
 
                 //見えるように移動してください
-                if (fDesination)
+                if (fDesination && 0 < dispListView.Items.Count)
                 {
                     //順方向検索の場合は最初のアイテムを表示
                     dispListView.EnsureVisible(0);
                 }
-                else
+                else if (!fDesination && 0 < listViewItemInfo.Count)
                 {
                     //逆方向検索の場合は、最後のアイテムを表示
                     dispListView.EnsureVisible(listViewItemInfo.Count - 1);
