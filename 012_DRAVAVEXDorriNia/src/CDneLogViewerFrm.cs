@@ -304,6 +304,7 @@ namespace DRAVAVEX.DorriNia
                 case ELogKind.SYSTEM:
                 case ELogKind.JOB:
                 case ELogKind.OPERATION:
+                case ELogKind.FILE_ACCESS:
                 case ELogKind.EVENT:
                 case ELogKind.WEB_ACCESS:
                     CCommon.MoveVirtualListViewItemUp(GetCurrentListViwe((ELogKind)tvLog.SelectedNode.Tag));
