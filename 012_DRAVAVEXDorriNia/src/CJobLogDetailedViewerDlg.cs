@@ -245,6 +245,8 @@ namespace DRAVAVEX.DorriNia
                     select varSystemLog;
 
                 lvJobLogDetailed.BeginUpdate();
+                try
+                {
                 // A reload replaces every row, so the previous selection is lost.
                 lvJobLogDetailed.Items.Clear();
 
@@ -320,7 +322,11 @@ namespace DRAVAVEX.DorriNia
                     lvJobLogDetailed.Items.Insert(0, lvItem);
                 }
 
-                lvJobLogDetailed.EndUpdate();
+                }
+                finally
+                {
+                    lvJobLogDetailed.EndUpdate();
+                }
 
                 if (lvJobLogDetailed.Items.Count > 0)
                 {
