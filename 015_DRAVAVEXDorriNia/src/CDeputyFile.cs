@@ -262,7 +262,7 @@ namespace DRAVAVEX.DorriNia
                             }
                             if (objCSVRead.MoveRowIndex(m_objSourceInfo.DataPosition))
                             {
-                                fOK = true;
+                                fOK = fOK || m_objSourceInfo.HaveName != CTextFileInfo.ENameRecord.ENMREC_HAVE_NAME;
                             }
                             else // データ行の指定不正（エラー）
                             {
@@ -574,7 +574,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Returns -1 when this master has never been linked.
                 int nRegister = -1;
-                for (int i = 0; i < m_vMasterLink.Count; i++)
+                for (int i = 0; m_vMasterLink != null && i < m_vMasterLink.Count; i++)
                 {
                     if (m_vMasterLink[i].m_nidFile == nidFile)
                     {
@@ -600,7 +600,7 @@ namespace DRAVAVEX.DorriNia
                 // Takes a chosen position. It gives INVALID_RECNO when the master is not linked or
                 // the position is invalid.
                 int nRegister = -1;
-                for (int i = 0; i < m_vMasterLink.Count; i++)
+                for (int i = 0; m_vMasterLink != null && i < m_vMasterLink.Count; i++)
                 {
                     if (m_vMasterLink[i].m_nidFile == nidFile)
                     {
