@@ -512,9 +512,10 @@ namespace DRAVAVEX.DorriNia
             {
                 // Error info is cleared so that the report covers only this run.
                 CFileTransform.SCErrorInfo.Clear();
+                m_fAbortRequest = false;
                 m_objThread = new Thread(ExecuteProcessFlow);
-                m_objThread.Start();
                 NowRunning();
+                m_objThread.Start();
                 // Without waiting, the method returns at once and the caller watches IsRunning.
                 if (fWaitComplete)
                 {
