@@ -88,7 +88,7 @@ namespace DRAVAVEX.DorriNia
                         if (!_CollectFilesInTheFolder(strSourceFolder, m_strWildCard, ref vMergeFiles))
                         {
                             CFileTransform.NotifyProcessMessage("\r\n【ファイル統合】終了");
-                            return fOK;
+                            return false;
                         }
                         CFileTransform.NotifyProcessMessage("終了");
                     }
