@@ -244,8 +244,8 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     bool fAppend = false;
-                    // m_cnWriteRecords is raised only when the header row is written, so append
-                    // mode follows an earlier header write.
+                    // m_cnWriteRecords is raised for the header row and for each data row, so append
+                    // mode follows any earlier write.
                     if (m_cnWriteRecords > 0)
                     {
                         fAppend = true; // APPEND MODE
@@ -271,6 +271,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             _CollectItemDatas(i, objBaseFile, ref vColumnDatas); // Nの先頭
                             objCsvWrite.WriteCellData(vColumnDatas);
+                            m_cnWriteRecords++;
                         }
                         // Closes the replica streams of every input file, so no replica file stays
                         // open between steps.
