@@ -184,7 +184,7 @@ namespace DRAVAVEX.DorriNia
             // デストラクタ
             ~CReplica()
             {
-                Dispose();
+                Dispose(false);
             }
             public void Dispose()
             {
@@ -312,7 +312,7 @@ namespace DRAVAVEX.DorriNia
 
                 Array.Clear(m_arbBuffer, 0, MAX_BYTE_BUFFER);
 
-                if (cnColumns != 0)
+                if (m_cnItems > 0)
                 {
                     try
                     {
@@ -485,6 +485,7 @@ namespace DRAVAVEX.DorriNia
                 try
                 {
                     int nDataLength = _AssembleRecord(ref vColumnDatas);
+                    m_nRecNoInBuffer = 0;
                     long lWriteAt = 0;
 
                     // The replica stays in memory until a record no longer fits, then switches to
