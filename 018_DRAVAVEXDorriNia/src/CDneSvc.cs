@@ -209,7 +209,10 @@ namespace DRAVAVEX.DorriNia
         // システムファイルから読み取った情報を反映してください！
         public bool SetSystemFileInfo()
         {
-            LoadSystemFile();
+            if (!LoadSystemFile())
+            {
+                return false;
+            }
             ReflectLoadSystemInfo(m_cSocketMngr, m_cAuthentication);
 
             return true;
