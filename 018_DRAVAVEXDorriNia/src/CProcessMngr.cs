@@ -45,6 +45,7 @@ namespace DRAVAVEX.DorriNia
             else if (m_ExePath == null && m_CommondLine == null)
             {
                 psInfo = new ProcessStartInfo();
+                return bRet;
             }
             else
             {
