@@ -223,9 +223,9 @@ namespace DRAVAVEX.DorriNia
                 XmlDeclaration  xmldecl = xmlDoc.CreateXmlDeclaration(STR_ATTRVALUE_VERSION, "UTF-8", "yes");
                 XmlElement      documentElem;
 
-                documentElem    = xmlDoc.CreateElement(STR_ELENAME_ALERTMAIL);
+                documentElem    = xmlDoc.CreateElement(STR_ELENAME_ALERTMAIL, CCommonAppInfo.DRAVAVEX_APP_URI);
                 documentElem.SetAttribute(STR_ATTRNAME_VERSION,STR_ATTRVALUE_VERSION);
-                // The root element is created without a namespace, but the xmlns attributes make
+                // The root element is created in the app namespace, and the xmlns attributes make
                 // the saved file bind AlertMail to the app URI, so the XPath matches it after a
                 // reload.
                 documentElem.SetAttribute("xmlns", CCommonAppInfo.DRAVAVEX_APP_URI);
@@ -264,7 +264,7 @@ namespace DRAVAVEX.DorriNia
                     if (sendHistoriesNode == null) {
                         // On a new document SendHistories is created through this branch; its
                         // namespace is then used for the new SendHistory below.
-                        sendHistoriesNode   = xmlDoc.DocumentElement.AppendChild(xmlDoc.CreateElement(STR_ELENAME_SENDHISTORIES));
+                        sendHistoriesNode   = xmlDoc.DocumentElement.AppendChild(xmlDoc.CreateElement(STR_ELENAME_SENDHISTORIES, CCommonAppInfo.DRAVAVEX_APP_URI));
                     }
 
                     // エレメントの作成と値の設定
