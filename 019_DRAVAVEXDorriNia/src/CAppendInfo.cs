@@ -416,9 +416,8 @@ namespace DRAVAVEX.DorriNia
                 // パラメータからリストへ
                 //------------------------
                 m_strExportColumns = value;
-                // Splitting an empty string gives one empty element, so an empty parameter yields
-                // a single master column 1 rather than an empty list.
-                string[] cArray = m_strExportColumns.Split(new char[] { ',' });
+                // Empty elements are dropped, so an empty parameter yields an empty list.
+                string[] cArray = m_strExportColumns.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 int nValue = 0;
                 // The list is rebuilt from scratch on every assignment, so setting this property
                 // replaces any columns chosen earlier.
@@ -428,8 +427,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     CExportColumnProperty column = new CExportColumnProperty();
                     // Any entry that does not parse becomes -1 and is then read as master column
-                    // 1, so a malformed or empty entry still adds a column rather than being
-                    // skipped.
+                    // 1, so a malformed entry still adds a column rather than being skipped.
                     nValue = CCommon.ConvertString2int(strValue, -1);
                     // Master column 0 cannot be told apart from source column 0, because "-0"
                     // parses to 0; both load back as SOURCE.
