@@ -96,12 +96,15 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// A shallow copy: the copy shares the TargetDataFile and TargetJobID lists with this
+        /// A copy that gets its own TargetDataFile and TargetJobID lists, separate from this
         /// object.
         /// </summary>
         public override object DeepCopy()
         {
-            return this.MemberwiseClone();
+            CAutoFilterInfo copy = (CAutoFilterInfo)this.MemberwiseClone();
+            copy.m_listTargetDataFile = (m_listTargetDataFile == null) ? null : new List<CNarrowCndTmpDefDlg.STargetDataFile>(m_listTargetDataFile);
+            copy.m_listTargetJobID = (m_listTargetJobID == null) ? null : new List<ulong>(m_listTargetJobID);
+            return copy;
         }
 
 
