@@ -56,9 +56,9 @@ namespace DRAVAVEX.DorriNia
 			
 			strbuf_Path.Append( ((DRAVAVEX.DorriNia.CCleansingInfo)context.Instance).PathCle );
 
-			// The capacity argument is the current path length after the append, not the 261
-			// reserved; a return of 0 means the new path in strbuf_Path is accepted.
-			int iRet = CImportHelper.cdshowMainSet( strbuf_SrcPath, strbuf_Path, strbuf_Name, strbuf_Name.Length, strbuf_InitPath, strbuf_Path.Length );
+			// The capacity argument is the full buffer capacity of strbuf_Path; a return of 0
+			// means the new path in strbuf_Path is accepted.
+			int iRet = CImportHelper.cdshowMainSet( strbuf_SrcPath, strbuf_Path, strbuf_Name, strbuf_Name.Length, strbuf_InitPath, strbuf_Path.Capacity );
 			if( 0 == iRet ){
 				((DRAVAVEX.DorriNia.CCleansingInfo)context.Instance).PathCle = strbuf_Path.ToString();
 			}
