@@ -408,7 +408,7 @@ namespace DRAVAVEX.DorriNia
                 m_spec.NumAxis.RangeMin = AxisRange.m_dMin;
                 m_spec.NumAxis.RangeMax = AxisRange.m_dMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 // In auto mode the interval comes from the same computed range object as the min
                 // and max.
                 chart.Axis.Y.TickmarkInterval = m_axisRange.m_IntervalValue;
@@ -417,7 +417,7 @@ namespace DRAVAVEX.DorriNia
             {
                 chart.Axis.Y.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.Y.RangeMax = m_spec.NumAxis.RangeMax;
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
 
                 chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
