@@ -72,7 +72,7 @@ namespace DRAVAVEX.DorriNia
 
                 // This overrides the Smart style set just above. Smart is kept only if neither
                 // branch runs, which cannot happen.
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = m_axisRange.m_IntervalValue;
 
             }
@@ -81,7 +81,7 @@ namespace DRAVAVEX.DorriNia
                 chart.Axis.Y.RangeMin = m_spec.NumAxis.RangeMin;
                 chart.Axis.Y.RangeMax = m_spec.NumAxis.RangeMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
             // The number format is built from the final range, so it must come after RangeMin and
