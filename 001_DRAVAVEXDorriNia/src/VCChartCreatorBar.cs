@@ -1246,14 +1246,14 @@ namespace DRAVAVEX.DorriNia
 				chart.Axis.X.RangeMax         = AxisRange.m_dMax;
 				m_spec.NumAxis.RangeMin		  = AxisRange.m_dMin;
 				m_spec.NumAxis.RangeMax		  = AxisRange.m_dMax;
-				chart.Axis.X.TickmarkStyle	  = AxisTickStyle.Percentage;
+				chart.Axis.X.TickmarkStyle	  = AxisTickStyle.DataInterval;
 				chart.Axis.X.TickmarkInterval = AxisRange.m_IntervalValue;
 			}
 			else
 			{
 				chart.Axis.X.RangeMin         = m_spec.NumAxis.RangeMin;
 				chart.Axis.X.RangeMax         = m_spec.NumAxis.RangeMax;
-				chart.Axis.X.TickmarkStyle	  = AxisTickStyle.Percentage;
+				chart.Axis.X.TickmarkStyle	  = AxisTickStyle.DataInterval;
 				chart.Axis.X.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
 			}
 			// The label format is chosen from whichever range was applied above, so it has to stay
