@@ -434,9 +434,8 @@ namespace DRAVAVEX.DorriNia
                 m_spec.NumAxis.RangeMin = numMin;
                 m_spec.NumAxis.RangeMax = numMax;
 
-                // With Percentage tick marks, the interval is read as a percentage of the range,
-                // not as a data value.
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                // With DataInterval tick marks, the interval is read as a data value.
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = this.AxisRange.m_IntervalValue;
             }
             else
@@ -444,7 +443,7 @@ namespace DRAVAVEX.DorriNia
                 numMin = m_spec.NumAxis.RangeMin;
                 numMax = m_spec.NumAxis.RangeMax;
 
-                chart.Axis.Y.TickmarkStyle = AxisTickStyle.Percentage;
+                chart.Axis.Y.TickmarkStyle = AxisTickStyle.DataInterval;
                 chart.Axis.Y.TickmarkInterval = m_spec.NumAxis.ScaleInterval;
             }
 
