@@ -53,14 +53,14 @@ namespace DRAVAVEX.DorriNia
 			}
 			IAdvanceAxis yAxis = e.Grid[ "Y" ] as IAdvanceAxis;
 			IAdvanceAxis xAxis = e.Grid[ "X" ] as IAdvanceAxis;
-			// The shifted value is mapped on the Y axis, so the line is horizontal across the
-			// plot.
-			int nY = (int) yAxis.Map(axisMagni);
-			// Inset 15 pixels from both ends of the X axis, the opposite of the vertical chart,
+			// The shifted value is mapped on the X axis, the numeric axis of this horizontal
+			// chart, so the line is vertical across the plot.
+			int nX = (int) xAxis.Map(axisMagni);
+			// Inset 15 pixels from both ends of the Y axis, the opposite of the vertical chart,
 			// which extends past them.
-			int nXmin = (int) xAxis.MapMinimum + 15;
-			int nXmax = (int) xAxis.MapMaximum - 15;
-			Line line = new Line( new Point( nXmin, nY ), new Point( nXmax, nY ),
+			int nYmin = (int) yAxis.MapMinimum + 15;
+			int nYmax = (int) yAxis.MapMaximum - 15;
+			Line line = new Line( new Point( nX, nYmin ), new Point( nX, nYmax ),
 									numAxis.TargetLine.LineAppearance.LineStyle );
 			line.PE.Stroke = numAxis.TargetLine.LineColor;
 			line.PE.StrokeWidth = numAxis.TargetLine.LineAppearance.Thickness;
@@ -71,9 +71,9 @@ namespace DRAVAVEX.DorriNia
 			text.SetTextString(numAxis.TargetValue.ToString());
 			Size size = Size.Ceiling( Platform.GetLabelSizePixels( text.GetTextString(),
 																	text.labelStyle ) );
-			// The label sits just above the line, left-aligned with its start, its height taken
-			// from the measured text.
-			text.bounds = new Rectangle(nXmin, nY - size.Height, size.Width, size.Height);
+			// The label sits just above the line's top end, left-aligned with the line, its height
+			// taken from the measured text.
+			text.bounds = new Rectangle(nX, nYmin - size.Height, size.Width, size.Height);
 			e.SceneGraph.Add(text);
 		}
         #endregion
