@@ -2446,8 +2446,8 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public static void ProcessValueTextForNum(CompositeChartAppearance compa, CCrossTableContents cCrossTableContents, CChartSpec cChartSpec, EChartCategoryFromSpec cat)
         {
-            // The last layer is left out of the loop, so only Count - 1 layers get labels.
-            int ChartSetTextCountAll = compa.ChartLayers.Count - 1;
+            // The last layer is left out of the loop when it is the legend layer.
+            int ChartSetTextCountAll = compa.ChartLayers.Count - (cChartSpec.Legend.Visible ? 1 : 0);
             ChartLayerCollection chartLayer = compa.ChartLayers;
             for (int i = 0; i < ChartSetTextCountAll; i++)
             {
@@ -2649,7 +2649,7 @@ namespace DRAVAVEX.DorriNia
         #region 選択された数値項目に対してデータラベルを表示する
         public static void ProcessValueTextForName(CompositeChartAppearance compa, CCrossTableContents cCrossTableContents, CChartSpec cChartSpec, EChartCategoryFromSpec cat)
         {
-            int ChartSetTextCountAll = compa.ChartLayers.Count - 1;
+            int ChartSetTextCountAll = compa.ChartLayers.Count - (cChartSpec.Legend.Visible ? 1 : 0);
             ChartLayerCollection chartLayer = compa.ChartLayers;
             for (int i = 0; i < ChartSetTextCountAll; i++)
             {
@@ -3048,14 +3048,14 @@ namespace DRAVAVEX.DorriNia
 
         #region 選択された数値項目に対してデータラベルを表示する
         /// <summary>
-        /// Composite list pie: layer i plays the role of ChartSwitchSelection, and the last layer
-        /// is skipped as in the cross-table version.
+        /// Composite list pie: layer i plays the role of ChartSwitchSelection, and the last (legend)
+        /// layer is skipped as in the cross-table version.
         /// </summary>
         public static void ProcessValueTextForNum(CompositeChartAppearance compa, CListTableContents cListTableContents, CChartSpec cChartSpec)
         {
             int nNumCount = cListTableContents.ListSpec.NumDataItems.Count;
             List<CListTableRecord> record = cListTableContents.RecordDataList;
-            int ChartSetTextCountAll = compa.ChartLayers.Count - 1;
+            int ChartSetTextCountAll = compa.ChartLayers.Count - (cChartSpec.Legend.Visible ? 1 : 0);
             ChartLayerCollection chartLayer = compa.ChartLayers;
             for (int i = 0; i < ChartSetTextCountAll; i++)
             {
@@ -3195,7 +3195,7 @@ namespace DRAVAVEX.DorriNia
         {
             int nNumCount = cListTableContents.ListSpec.NumDataItems.Count;
             List<CListTableRecord> record = cListTableContents.RecordDataList;
-            int ChartSetTextCountAll = compa.ChartLayers.Count - 1;
+            int ChartSetTextCountAll = compa.ChartLayers.Count - (cChartSpec.Legend.Visible ? 1 : 0);
             ChartLayerCollection chartLayer = compa.ChartLayers;
             for (int i = 0; i < ChartSetTextCountAll; i++)
             {
