@@ -116,6 +116,12 @@ namespace DRAVAVEX.DorriNia {
             }
 
             if(flag) {
+                // Each axis needs its own numeric item: the table names its columns after the
+                // items, so a repeated item cannot be drawn.
+                if(pSpec.ForX == pSpec.ForY || pSpec.ForX == pSpec.ForZ || pSpec.ForY == pSpec.ForZ) {
+                    invalidReason = CChartConst.INF_BUBBLE_NUM_SETTING_INVALID;
+                    return false;
+                }
                 invalidReason = "";
             }
             else {
@@ -198,8 +204,8 @@ namespace DRAVAVEX.DorriNia {
                     max = min = data[itemSelection, 0];
                     for (int m = 0; m < pContents.ColDataList.Count; m++)
                     {
-                        max = (data[itemSelection, m] > max) ? data[itemSelection, m] : max;
-                        min = (data[itemSelection, m] < min) ? data[itemSelection, m] : min;
+                        max = (data[itemSelection, m] > max || Double.IsNaN(max)) ? data[itemSelection, m] : max;
+                        min = (data[itemSelection, m] < min || Double.IsNaN(min)) ? data[itemSelection, m] : min;
                     }
 
                     m_autoRangeXAxis = new CMinMaxVal();
@@ -212,8 +218,8 @@ namespace DRAVAVEX.DorriNia {
                     max = min = data2[itemSelection, 0];
                     for (int m = 0; m < pContents.ColDataList.Count; m++)
                     {
-                        max = (data2[itemSelection, m] > max) ? data2[itemSelection, m] : max;
-                        min = (data2[itemSelection, m] < min) ? data2[itemSelection, m] : min;
+                        max = (data2[itemSelection, m] > max || Double.IsNaN(max)) ? data2[itemSelection, m] : max;
+                        min = (data2[itemSelection, m] < min || Double.IsNaN(min)) ? data2[itemSelection, m] : min;
                     }
 
                     m_autoRangeYAxis = new CMinMaxVal();
@@ -236,8 +242,8 @@ namespace DRAVAVEX.DorriNia {
                     max = min = data[0, itemSelection];
                     for (int m = 0; m < pContents.RowDataList.Count; m++)
                     {
-                        max = (data[m, itemSelection] > max) ? data[m, itemSelection] : max;
-                        min = (data[m, itemSelection] < min) ? data[m, itemSelection] : min;
+                        max = (data[m, itemSelection] > max || Double.IsNaN(max)) ? data[m, itemSelection] : max;
+                        min = (data[m, itemSelection] < min || Double.IsNaN(min)) ? data[m, itemSelection] : min;
                     }
 
                     m_autoRangeXAxis = new CMinMaxVal();
@@ -250,8 +256,8 @@ namespace DRAVAVEX.DorriNia {
                     max = min = data2[0, itemSelection];
                     for (int m = 0; m < pContents.RowDataList.Count; m++)
                     {
-                        max = (data2[m, itemSelection] > max) ? data2[m, itemSelection] : max;
-                        min = (data2[m, itemSelection] < min) ? data2[m, itemSelection] : min;
+                        max = (data2[m, itemSelection] > max || Double.IsNaN(max)) ? data2[m, itemSelection] : max;
+                        min = (data2[m, itemSelection] < min || Double.IsNaN(min)) ? data2[m, itemSelection] : min;
                     }
 
                     m_autoRangeYAxis = new CMinMaxVal();
