@@ -537,5 +537,28 @@ namespace DorriNia.Tests
             acc.DrillUpRow();
             Assert.Equal(0u, acc.CurrentLayerRow);
         }
+
+        /// <summary>The value axis of the stacked and deviation bars ticks at the interval worked out for its range, a
+        /// data interval (a percentage tick style would leave that interval unused).</summary>
+        [Theory]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTACK, false)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTACK_ROTXY, true)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_3D_BARSTACK, false)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_3D_BARSTACK_ROTXY, true)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATION, false)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATIONSTACK, false)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATIONSTACK_ROTXY, true)]
+        public void ValueAxisTicksAtTheComputedDataInterval(CImportHelper.EChartType type, bool fHorizontal)
+        {
+            CImportHelper.SetChartType(type);
+            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
+            mngr.GetCrossChartSpec();
+            mngr.SetCrossChartSize(400, 300);
+            mngr.DrawCrossChart();
+            Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr);
+            Infragistics.UltraChart.Resources.Appearance.AxisAppearance axis = fHorizontal ? chart.Axis.X : chart.Axis.Y;
+            Assert.Equal(Infragistics.UltraChart.Shared.Styles.AxisTickStyle.DataInterval, axis.TickmarkStyle);
+            Assert.True(axis.TickmarkInterval > 0);
+        }
     }
 }
