@@ -560,5 +560,37 @@ namespace DorriNia.Tests
             Assert.Equal(Infragistics.UltraChart.Shared.Styles.AxisTickStyle.DataInterval, axis.TickmarkStyle);
             Assert.True(axis.TickmarkInterval > 0);
         }
+
+        /// <summary>With the legend hidden no legend layer is added, so every layer is a pie and each pie shows its
+        /// values (the cross: one pie per product).</summary>
+        [Fact]
+        public void EveryPieShowsItsValuesWhenTheLegendIsHidden()
+        {
+            CImportHelper.SetChartType(CImportHelper.EChartType.NI_CHTTYPE_2D_PIE);
+            CImportHelper.SetLegend(false, false, CImportHelper.ELegendLocation.LC_RIGHT, 25, "Arial", 8f);
+            SetValueText(CImportHelper.EShowValueType.SV_VALUE);
+            try
+            {
+                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
+                mngr.GetCrossChartSpec();
+                mngr.SetCrossChartSize(400, 300);
+                mngr.DrawCrossChart();
+                Infragistics.UltraChart.Resources.Appearance.ChartLayerCollection layers = DrawnChart(mngr).CompositeChart.ChartLayers;
+                Assert.Equal(2, layers.Count);
+                foreach (Infragistics.UltraChart.Resources.Appearance.ChartLayerAppearance l in layers)
+                    Assert.NotEmpty(((Infragistics.UltraChart.Resources.Appearance.PieChartAppearance)l.ChartTypeAppearance).ChartText);
+            }
+            finally
+            {
+                SetValueText(CImportHelper.EShowValueType.SV_HIDE);
+            }
+        }
+
+        /// <summary>The document's value text setting as the host keeps it in the engine (the rest as the spec's defaults).</summary>
+        private static void SetValueText(CImportHelper.EShowValueType show)
+        {
+            CImportHelper.SetNumAxisBasic(show, CImportHelper.EValuePosition.Near, true, false, false, "Arial", 8f, 0u, 1,
+                CImportHelper.ELineDrawStyle.LDS_SOLID, "Arial", 8f, "Arial", 8f, "Arial", 8f, 2, true);
+        }
     }
 }
