@@ -592,5 +592,52 @@ namespace DorriNia.Tests
             CImportHelper.SetNumAxisBasic(show, CImportHelper.EValuePosition.Near, true, false, false, "Arial", 8f, 0u, 1,
                 CImportHelper.ELineDrawStyle.LDS_SOLID, "Arial", 8f, "Arial", 8f, "Arial", 8f, 2, true);
         }
+
+        /// <summary>On the horizontal deviation bars the values run along X, so the target line stands upright at the
+        /// target's place on X (the cross, and the list's stacked form).</summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TargetLineOfHorizontalDeviationBarsStandsAtItsValue(bool fCross)
+        {
+            if (!fCross)
+            {
+                CImportHelper.EngineLoadList(Path.Combine(m_strWork, "sales.csv"), 3);
+                CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+                CImportHelper.SetUnlimitedList(true);
+            }
+            CImportHelper.SetChartType(fCross ? CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATION_ROTXY : CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATIONSTACK_ROTXY);
+            SetTargetLine(true);
+            try
+            {
+                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(fCross);
+                if (fCross) { mngr.GetCrossChartSpec(); mngr.SetCrossChartSize(400, 300); mngr.DrawCrossChart(); }
+                else { mngr.GetListChartSpec(); mngr.SetListChartSize(400, 300); mngr.DrawListChart(); }
+                Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr, fCross);
+                System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Line> lines = new System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Line>();
+                int x = 0;
+                chart.FillSceneGraph += (s, e) =>
+                {
+                    x = (int)((Infragistics.UltraChart.Core.IAdvanceAxis)e.Grid["X"]).Map(40);
+                    lines.AddRange(System.Linq.Enumerable.OfType<Infragistics.UltraChart.Core.Primitives.Line>(e.SceneGraph));
+                };
+                chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+
+                Infragistics.UltraChart.Core.Primitives.Line line = Assert.Single(lines);
+                Assert.Equal(x, line.p1.X);
+                Assert.Equal(x, line.p2.X);
+                Assert.NotEqual(line.p1.Y, line.p2.Y);
+            }
+            finally
+            {
+                SetTargetLine(false);
+            }
+        }
+
+        /// <summary>The document's target line setting as the host keeps it in the engine (the rest as the spec's defaults).</summary>
+        private static void SetTargetLine(bool fShow)
+        {
+            CImportHelper.SetNumAxisExt(true, 0.0, 100.0, true, fShow, 40.0, 0u, 1, CImportHelper.ELineDrawStyle.LDS_SOLID, false, 0.0, false, false);
+        }
     }
 }
