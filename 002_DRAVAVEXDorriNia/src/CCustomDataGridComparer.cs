@@ -200,9 +200,10 @@ namespace DRAVAVEX.DorriNia
             dgvRow2 = (DataGridViewRow)y;
 
             // 項目毎のモード指定されている場合
+            int nCompMode = m_nCompMode;
             if (m_nCompModes != null && m_nCompModes.Length > m_nColIdx)
             {
-                m_nCompMode = m_nCompModes[m_nColIdx];
+                nCompMode = m_nCompModes[m_nColIdx];
             }
 
             // 空セルは値のあるセルより小さいものとして比較
@@ -212,7 +213,7 @@ namespace DRAVAVEX.DorriNia
                         - (dgvRow2.Cells[m_nColIdx].Value == null ? 0 : 1);
             }
             // 比較モードに応じて比較
-            else switch (m_nCompMode)
+            else switch (nCompMode)
             {
                 case (int)EComparerMode.MODE_STRING:
                     // String.Compare is culture-sensitive.
