@@ -320,7 +320,7 @@ namespace DRAVAVEX.DorriNia
 
             m_Thread.Start();
 
-            // Blocks the caller until the form's first Activated event sets the event, so
+            // Blocks the caller until the form's Shown event sets the event, so
             // m_cProgressFrm is assigned and Invoke calls made right after Show can reach the
             // form.
             m_StartEvent.WaitOne();
@@ -351,7 +351,7 @@ namespace DRAVAVEX.DorriNia
                 m_cProgressFrm.Text = this.m_FormTitle;
                 m_cProgressFrm.btnCancel.Click += new EventHandler(Cancel_Click);
                 m_cProgressFrm.FormClosing += new FormClosingEventHandler(form_Closing);
-                m_cProgressFrm.Activated += new EventHandler(form_Activated);
+                m_cProgressFrm.Shown += new EventHandler(form_Activated);
 
                 m_cProgressFrm.ProgressBar.Minimum = m_nProgressMinValue;
                 m_cProgressFrm.ProgressBar.Maximum = m_nProgressMaxValue;
@@ -579,9 +579,8 @@ namespace DRAVAVEX.DorriNia
         {
             if (m_cProgressFrm != null)
             {
-                // Unsubscribes on first activation so the start event is set only once; later
-                // reactivations must not touch it.
-                m_cProgressFrm.Activated -= new EventHandler(form_Activated);
+                // Unsubscribes on first showing so the start event is set only once.
+                m_cProgressFrm.Shown -= new EventHandler(form_Activated);
                 m_StartEvent.Set();
             }
         }
