@@ -109,6 +109,29 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void CsvReadWithFixedNewLineGivesEmptyLinesPastEndOfFile()
+        {
+            // The last line has no new-line code, so reading it reaches the end of the file.
+            File.WriteAllText(PathOf("lf.csv"), "a,1\nb,2", Encoding.ASCII);
+            CReadFileInfo cInfo = new CReadFileInfo(PathOf("lf.csv"));
+            cInfo.NewLineCode = SCFileDifine.ENewLineCode.LF;
+            using (CCsvRead cRead = new CCsvRead(cInfo))
+            {
+                List<string> cells = new List<string>();
+                cRead.GetCellData(ref cells);
+                cRead.GetCellData(ref cells);
+                Assert.Equal(new[] { "b", "2" }, cells);
+                Assert.False(cRead.Peek);
+
+                // Read again at the end: an empty line, as at the end of any file.
+                cRead.GetCellData(ref cells);
+                Assert.True(cells.All(string.IsNullOrEmpty));
+                cRead.GetCellData(ref cells);
+                Assert.True(cells.All(string.IsNullOrEmpty));
+            }
+        }
+
+        [Fact]
         public void HtmlWriterWritesHeadLineTableListAndLink()
         {
             CHtml cHtml = new CHtml();
