@@ -155,6 +155,28 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void Stop_WhileAJobDetailedLogIsOpen_KeepsItsEntries()
+        {
+            StartDaemon();
+
+            string strID;
+            using (CLogClient LogClient = new CLogClient(CCommonFile.GetLoggingTcpURI()))
+            {
+                strID = LogClient.JobExecutID = CLogInfo.GetJobDetailedLogID(Process.GetCurrentProcess().Id);
+                CLogInfo Open = new CLogInfo(CLogInfo.ELogKind.JOB_DETAIL, CLogInfo.ELogCommand.OPEN);
+                Open.JobLogDetailedInfo.ID = strID;
+                LogClient.PutLog(Open);
+                SCLog.WriteJobDetailedLog(LogClient, CLogInfo.STR_STATUS_NORMAL, "dnepDBAccess.exe", "step C3", 30);
+            }
+
+            // The job is still running (its detailed log not closed) when the daemon is stopped.
+            new CIpcClient(CCommonFile.GetLoggingIpcURI()).SetMode(CIpcRemoteTrance.EProcessMode.STOP);
+
+            Assert.True(m_Daemon.WaitForExit(30000));
+            Assert.Contains("step C3", ReadLog(Path.Combine(CLogServer.FOLDER_JOBDETAILED_LOG, CLogInfo.MakeJobDetailedLogFileName(strID))));
+        }
+
+        [Fact]
         public void Renew_RestartsServers_AndLogsStillLand()
         {
             StartDaemon();
