@@ -173,13 +173,14 @@ namespace DRAVAVEX.DorriNia
 
             row_x = (DataGridViewRow)x;
             row_y = (DataGridViewRow)y;
-            // A per-column mode, when present for this column, overrides ComparerMode and is
-            // written back into it, so the last compared column's mode persists.
+            // A per-column mode, when present for this column, overrides ComparerMode for this
+            // comparison only.
+            int nCompMode = m_nCompMode;
             if (m_nCompModes != null && m_nCompModes.Length > m_nColIdx)
             {
-                m_nCompMode = m_nCompModes[m_nColIdx];
+                nCompMode = m_nCompModes[m_nColIdx];
             }
-            switch (m_nCompMode)
+            switch (nCompMode)
             {
                 case (int)EComparerMode.MODE_STRING:                //文字列モード：デフォルト
                     // Every cell must have a non-null Value; a null cell throws here, and the same
