@@ -180,11 +180,15 @@ namespace DRAVAVEX.DorriNia
             {
                 nCompMode = m_nCompModes[m_nColIdx];
             }
-            switch (nCompMode)
+            // 空セルは値のあるセルより小さいものとして比較
+            if (row_x.Cells[m_nColIdx].Value == null || row_y.Cells[m_nColIdx].Value == null)
+            {
+                nRes = (row_x.Cells[m_nColIdx].Value == null ? 0 : 1)
+                     - (row_y.Cells[m_nColIdx].Value == null ? 0 : 1);
+            }
+            else switch (nCompMode)
             {
                 case (int)EComparerMode.MODE_STRING:                //文字列モード：デフォルト
-                    // Every cell must have a non-null Value; a null cell throws here, and the same
-                    // applies to the other modes.
                     nRes = string.Compare(row_x.Cells[m_nColIdx].Value.ToString(), row_y.Cells[m_nColIdx].Value.ToString());
                     break;
                 case (int)EComparerMode.MODE_NUMERIC:               //数値モード
