@@ -88,6 +88,20 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void SortSplitToDiskFailsWhenTheOutputCannotBeWritten()
+        {
+            // No sort memory sends even a small file through the runs; the output's folder does
+            // not exist, so the merged result cannot be copied there.
+            File.WriteAllText(PathOf("in.csv"), "key\r\nb\r\na\r\n", Encoding.GetEncoding(932));
+            CFileSortCondition cFileSortCondition = new CFileSortCondition { DividType = CFileSortCondition.EDividType.SIZE };
+            cFileSortCondition.AddCondition(0, new CStringColumnSortCondition(SCFileSortDefine.EOrder.Ascending));
+            cFileSortCondition.UseMemorySize = 0;
+            CSortMngr cSortMngr = new CSortMngr(PathOf("in.csv"), Path.Combine(PathOf("missing"), "out.csv"));
+            cSortMngr.ProgressDialogVisible = false;
+            Assert.ThrowsAny<IOException>(() => cSortMngr.Sort(cFileSortCondition, m_strWork));
+        }
+
+        [Fact]
         public void CsvWriteQuotesAndReadsBackShiftJis()
         {
             List<string> row = new List<string> { "漢字", "a,b", "say \"hi\"", "" };
