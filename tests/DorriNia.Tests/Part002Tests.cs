@@ -291,5 +291,20 @@ namespace DorriNia.Tests
                 cDlg.Close();
             }
         }
+
+        [Fact]
+        public void PublicFolderDialogOpensOnTheGroupOfItsGroupID()
+        {
+            // A group ID and no default folder: the dialog opens with that group selected.
+            new CPublicFolderXml().CreateXml(PathOf("pub.xml"), new List<CPublicFolderXml.SFolderInfo> { new CPublicFolderXml.SFolderInfo { JobID = 2, GroupName = "g", PublicFolder = m_strWork } });
+            using (COpenPublicFolder cDlg = new COpenPublicFolder(COpenPublicFolder.EMode.SOURCE_CSV_XDSF, PathOf("pub.xml")))
+            {
+                cDlg.GroupID = 2;
+                cDlg.Show();
+                System.Windows.Forms.TreeView tvFolders = (System.Windows.Forms.TreeView)cDlg.Controls.Find("tvFolders", true)[0];
+                Assert.Equal("g", tvFolders.SelectedNode.Text);
+                cDlg.Close();
+            }
+        }
     }
 }
