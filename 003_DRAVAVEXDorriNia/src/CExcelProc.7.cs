@@ -383,7 +383,7 @@ namespace DRAVAVEX.DorriNia
                 // sit first.
                 if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                 {
-                    unCellCol += (uint)cCrossSetting.ColTotalSumItemNameList.Count;
+                    unCellCol += (uint)((cCrossSetting.ColTotalSumItemNameList.Count > 0) ? cCrossSetting.ColTotalSumItemNameList.Count : 1);
                 }
                 // Each visible data column gets one boxed cell per subtotal name, so the row lines
                 // up with the unSumCount repeat above.
