@@ -73,9 +73,9 @@ namespace DRAVAVEX.DorriNia
             uint CellSpan = CImportHelper.hsmCrossExpGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unTargetTotalRow, 0);
             bool bIsExcelCSV = cCrossSetting.ExportExcelKind == SCOutputCommon.EExportExcelKind.DATA_FORMAT;
             
-            // The check on unCol stops output once the column limit is reached. unCol starts at 0,
-            // so the first pass always runs.
-            for (uint unRowSumItemIdx = 0; unRowSumItemIdx < unRowSumItemCnt && unCol < this.m_nMaxCol; unRowSumItemIdx++)
+            // Every summary row is written; unCol starts again for each row, and the loops inside
+            // stop at the column limit.
+            for (uint unRowSumItemIdx = 0; unRowSumItemIdx < unRowSumItemCnt; unRowSumItemIdx++)
             {
                 // The +1 puts the first summary item on the row below unStartRow, which is the
                 // previous group's last row (or the row before this group).
