@@ -132,6 +132,7 @@ namespace DRAVAVEX.DorriNia
         {
             this.Text = "階層クロス集計表設定";
             cboxFontReferenceCol.InitComboBoxItem();
+            cFontFamilyComboBox2.InitComboBoxItem();
 
             dgvExtraInfomation.RowHeadersVisible = false;
             dgvExtraInfomation.AllowUserToResizeRows = false;
