@@ -247,6 +247,19 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void SpreadView_LastPageOfAOnePageTableStaysOnPageOne()
+        {
+            Field<NumericUpDown>(m_preview, "nudZoomPercent").Value = 50;   // the whole table on one page
+            ComboBox columns = Field<ComboBox>(m_preview, "cboxPreviewColumns");
+            columns.SelectedIndex = 1;                                      // 見開き
+            typeof(CPrintForm).GetMethod("SetPreviewColumns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_preview, null);
+
+            m_preview.MoveLastPage();
+
+            Assert.Equal("1 / 1 (1×1)", PageText);
+        }
+
+        [Fact]
         public void CrossOptions_FixTheRowNamesAndColourTheTotalsInTheEngineAndThePages()
         {
             DialogResult result = DialogResult.None;
