@@ -260,6 +260,26 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void PageSetup_CancelLeavesTheListPageFeed()
+        {
+            using (Form form = new Form { Size = m_form.Size })
+            {
+                CPrintForm list = ListPreview(form);
+                CPrintSettingInfo info = Field<CPrintSettingInfo>(list, "m_PrintSettingInfo");
+                CImportHelper.EFeedPageColumnKind eBefore = info.FeedPageColumnKind;
+                DialogResult result = DialogResult.None;
+                WhileOpen(() => result = list.ShowPageSettingDlg(SCPrintCommon.EPageKind.FORM), "CPageSettingDlg", dlg =>
+                {
+                    Field<COptionPanel>(dlg, "opnlFeedPageColumnKind").Value = eBefore == CImportHelper.EFeedPageColumnKind.FEED_PAGE_COLUMN_KIND_NONE ? 1 : 0;
+                    Field<Button>(dlg, "btnCancel").PerformClick();
+                });
+
+                Assert.Equal(DialogResult.Cancel, result);
+                Assert.Equal(eBefore, Field<CPrintSettingInfo>(list, "m_PrintSettingInfo").FeedPageColumnKind);
+            }
+        }
+
+        [Fact]
         public void CrossOptions_FixTheRowNamesAndColourTheTotalsInTheEngineAndThePages()
         {
             DialogResult result = DialogResult.None;
