@@ -279,6 +279,23 @@ namespace DorriNia.Tests
             }
         }
 
+        [Theory]
+        [InlineData("ShowCrossTotalTableSettingDlg", "CCrossTotalTableSettingDlg", "cFontFamilyComboBox1")]
+        [InlineData("ShowHierarkyCrossTotalTableSettingDlg", "CHierarkyCrossTotalTableSettingDlg", "cFontFamilyComboBox2")]
+        public void CrossOptions_ColumnItemsFontListOffersTheFonts(string strShow, string strDlg, string strCombo)
+        {
+            int nRowFonts = -1, nColFonts = -1;
+            WhileOpen(() => typeof(CPrintForm).GetMethod(strShow).Invoke(m_preview, null), strDlg, dlg =>
+            {
+                nRowFonts = Field<ComboBox>(dlg, "cboxFontReferenceCol").Items.Count;   // 行項目
+                nColFonts = Field<ComboBox>(dlg, strCombo).Items.Count;                 // 列項目
+                dlg.Close();
+            });
+
+            Assert.True(nRowFonts > 0);
+            Assert.Equal(nRowFonts, nColFonts);
+        }
+
         [Fact]
         public void CrossOptions_FixTheRowNamesAndColourTheTotalsInTheEngineAndThePages()
         {
