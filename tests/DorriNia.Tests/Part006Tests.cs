@@ -257,6 +257,31 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "", "800", "800" }, data[1]);
         }
 
+        [Fact]
+        public void ChartPart_DrillingDownToTheBottomIsRefusedThere()
+        {
+            LoadCross();
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
+            CImportHelper.SetUnlimitedCrossRow(true);
+            CImportHelper.SetUnlimitedCrossCol(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
+            using (CWebReportOutputMngr mngr = new CWebReportOutputMngr())
+            {
+                Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.WritePartFile(P("cross_chart.part"), SCPartFile.EViewType.CROSS, SCPartFile.EExpressGraphType.ONLY, "月次", 2, 1, false, 0, 0));
+            }
+            CViewGraphInfo graph;
+            Assert.True(new CPartFileInfo(P("cross_chart.part")).GetViewGraphInstance(out graph));
+            Assert.True(graph.Update());
+            Assert.Equal(new[] { "東日本", "西日本" }, graph.RowItemName);
+
+            // a client drills down on the first row until the chart refuses
+            int nDown = 0;
+            while (nDown < 10 && graph.RowDrillDown(1)) nDown++;
+
+            Assert.True(nDown < 8);   // the eight levels of the hierarchy path (0 to 7)
+        }
+
         // ---- layout rules ----
 
         [Theory]
