@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using DRAVAVEX.DorriNia;
 using NPOI.SS.UserModel;
@@ -282,6 +283,24 @@ namespace DorriNia.Tests
             Assert.Equal(300, Cell(sheet, "B2").NumericCellValue);
             Assert.Equal(BorderStyle.Double, Cell(sheet, "B2").CellStyle.BorderBottom);
             Assert.Equal("北海道", Cell(sheet, "A3").StringCellValue);
+        }
+
+        [Theory]
+        [InlineData("cross.xlsx", false)]
+        [InlineData("layer.xlsx", true)]
+        public void CrossExport_WithColumnTotalsFirst_PutsEachSumNameOverItsValues(string strName, bool fLayer)
+        {
+            LoadCross().ColTotalFirst = true;
+            CExcelProc.CCrossSetting s = CrossSetting(P(strName));
+            s.ShowColSum = true;
+            s.ColSumItemNameList.Add("売上");   // the sum-name row, with no total sum names
+
+            Assert.Equal(SCOutputCommon.ERet.ERR_NONE, fLayer ? new CExcelProc().LayerExportExcel(s, 1, 1, null) : new CExcelProc().ExportExcel(s, null));
+
+            ISheet sheet = Open(P(strName)).GetSheet("クロス");
+            Assert.Equal(new[] { "合計", "2023年", "2024年" }, new[] { "B1", "C1", "D1" }.Select(a => Cell(sheet, a).StringCellValue).ToArray());
+            Assert.Equal(new[] { "売上", "売上" }, new[] { "C2", "D2" }.Select(a => Cell(sheet, a).StringCellValue).ToArray());
+            Assert.Equal(100, Cell(sheet, "C3").NumericCellValue);
         }
 
         [Fact]
