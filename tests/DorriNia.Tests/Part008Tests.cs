@@ -454,6 +454,17 @@ namespace DorriNia.Tests
             Assert.Equal("07/19", cut(5, 10, SCDefine.EPartTearType.FRONT, "2012/07/19"));  // clipped at the end
         }
 
+        [Fact]
+        public void Replace_EmptyTargetReplacesAnEmptyValueBeforeNotSame()
+        {
+            // PART: an entry with an empty target replaces only an empty value; values no entry matches take NotSame (empty)
+            CReplace r = new CReplace { SameCondition = SCDefine.ESameCondition.PART, NotSame = SCDefine.ENotSame.NULL };
+            r.Add(new CReplaceString(string.Empty, "未設定"));
+            r.Add(new CReplaceString("営業", "SALES"));
+            string[] csv = { "番号,部署", "1,", "2,営業部", "3,開発部" };
+            Assert.Equal(new[] { "未設定", "SALES部", "" }, Run(csv, Col("部署", 1, r)));
+        }
+
         // ---------------------------------------------------------------------------------
         // UI script: steps run one after another from a WinForms timer, inside whatever modal
         // dialog is open at the time (a step that opens a dialog returns only when it closes).
