@@ -465,6 +465,23 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "未設定", "SALES部", "" }, Run(csv, Col("部署", 1, r)));
         }
 
+        [Fact]
+        public void DividString_LastPieceKeepsTheDelimitersOfTheRest()
+        {
+            // three pieces on "/", the third wanted: the rest of the value stays in it with its delimiters
+            Func<SCDefine.EPartCharType, string> cut = ePart =>
+            {
+                CDividString d = new CDividString { PartCharType = ePart, DividCount = 3, UseIndex = 3 };
+                d.SetDividStringList(new List<string> { "/" });
+                string strRet;
+                Assert.Equal(SCProcessing.ERetValue.SUCCESS, d.Processing("2012/07/11/09/30", out strRet));
+                return strRet;
+            };
+            Assert.Equal("11/09/30", cut(SCDefine.EPartCharType.NONE));
+            Assert.Equal("11/09/30", cut(SCDefine.EPartCharType.FRONT));
+            Assert.Equal("/11/09/30", cut(SCDefine.EPartCharType.BACK));
+        }
+
         // ---------------------------------------------------------------------------------
         // UI script: steps run one after another from a WinForms timer, inside whatever modal
         // dialog is open at the time (a step that opens a dialog returns only when it closes).
