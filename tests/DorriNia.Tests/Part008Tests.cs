@@ -482,6 +482,27 @@ namespace DorriNia.Tests
             Assert.Equal("/11/09/30", cut(SCDefine.EPartCharType.BACK));
         }
 
+        [Fact]
+        public void Ranking_FileRanksStillRankAfterTheSpecIsSaved()
+        {
+            // the editor keeps the ranks of a file ranking in memory (GetRanking) and runs its preview on them after a save
+            File.WriteAllText(P("rank.csv"), "C,0,1000\r\nB,1000,3000\r\nA,3000,10000\r\n", SJIS);
+            CRanking r = new CRanking { RankType = SCDefine.ERankType.FILE, RankFile = P("rank.csv") };
+            r.AddRankInfo("C", double.NaN, 1000);
+            r.AddRankInfo("B", 1000, 3000);
+            r.AddRankInfo("A", 3000, double.NaN);
+            CDataProcessingInfo cSpec = new CDataProcessingInfo();
+            cSpec.AddColumnData(Col("ランク", 4, r));
+            cSpec.SetOutputOrderList(new List<int> { 0 });
+            cSpec.Write(P("rank.clex"));
+            string strRank;
+            Assert.Equal(SCProcessing.ERetValue.SUCCESS, r.Processing(null, "1200", out strRank));
+            Assert.Equal("B", strRank);
+            // the saved file holds no ranks of its own: they come back from the rank file
+            Assert.DoesNotContain("RankName", File.ReadAllText(P("rank.clex")));
+            Assert.Equal(new[] { "B", "A", "A", "C" }, Run(SOURCE, Col("ランク", 4, r)));
+        }
+
         // ---------------------------------------------------------------------------------
         // UI script: steps run one after another from a WinForms timer, inside whatever modal
         // dialog is open at the time (a step that opens a dialog returns only when it closes).
