@@ -503,6 +503,37 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "B", "A", "A", "C" }, Run(SOURCE, Col("ランク", 4, r)));
         }
 
+        [Fact]
+        public void SpecFiles_EmptyListsAndOldFillCharacterLoad()
+        {
+            // a definition saved with no create columns, and one with columns but no output items, load again
+            new CDataProcessingInfo().Write(P("none.clex"));
+            Assert.True(new CDataProcessingInfo().Read(P("none.clex")));
+            CDataProcessingInfo cSpec = new CDataProcessingInfo();
+            cSpec.AddColumnData(Col("氏名", 1, new CCleansing()));
+            cSpec.SetOutputOrderList(new List<int>());
+            cSpec.Write(P("nooutput.clex"));
+            CDataProcessingInfo cRead = new CDataProcessingInfo();
+            Assert.True(cRead.Read(P("nooutput.clex")));
+            string strName;
+            Assert.False(cRead.GetOutputItemName(0, out strName));
+
+            // an old .cle whose fill character is a lone double quote converts (as an unset fill character)
+            string[] cle =
+            {
+                "[Head]", "作成列数=1", "文字コード変換=0", "改行コード最適化=0", "項目名称行の取り扱い=0", "行数=0",
+                "[Data001]", "項目名称=氏名", "処理の数=1", "処理の種類01=クレンジング",
+                "[Data001_01]", "対象項目列=1", "トリミング設定=4", "追加文字=\"",
+                "[並び順の設定]", "出力列数=1", "001列目=Data001",
+            };
+            File.WriteAllText(P("quote.cle"), string.Join("\r\n", cle) + "\r\n", SJIS);
+            CDataCleaningInfo cJob = Job("quote.cle", "quote.csv");
+            CDataProcessingInfo cConverted;
+            Assert.True(new CConvertCleansingFile().ConvertDataProcessingInfo(ref cJob, out cConverted));
+            Assert.True(cConverted.GetOutputItemName(0, out strName));
+            Assert.Equal("氏名", strName);
+        }
+
         // ---------------------------------------------------------------------------------
         // UI script: steps run one after another from a WinForms timer, inside whatever modal
         // dialog is open at the time (a step that opens a dialog returns only when it closes).
