@@ -70,7 +70,7 @@ namespace DRAVAVEX.DorriNia
 
         public CPeriod(CPeriod cPeriod)
         {
-            m_cDateItem = cPeriod.m_cDateItem;
+            m_cDateItem = new CDateItem(cPeriod.m_cDateItem);
             m_ePeriodType = cPeriod.m_ePeriodType;
             m_nStartMonth = cPeriod.m_nStartMonth;
             m_nCloseDay = cPeriod.m_nCloseDay;
