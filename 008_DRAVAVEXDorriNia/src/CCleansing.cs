@@ -170,12 +170,12 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cCleansing"></param>
         public CCleansing(CCleansing cCleansing)
         {
-            // These assign the same instances, so the copy and the source share and see each
-            // other's setting changes.
-            m_cAdjustExpress = cCleansing.m_cAdjustExpress;
-            m_cInvalidData = cCleansing.m_cInvalidData;
-            m_cAdjustDigit = cCleansing.m_cAdjustDigit;
-            m_cConvertDate = cCleansing.m_cConvertDate;
+            // The settings are copied into new objects, so the copy and the source do not see
+            // each other's setting changes.
+            m_cAdjustExpress = new CAdjustExpress(cCleansing.m_cAdjustExpress);
+            m_cInvalidData = new CInvalidData(cCleansing.m_cInvalidData);
+            m_cAdjustDigit = new CAdjustDigit(cCleansing.m_cAdjustDigit);
+            m_cConvertDate = new CConvertDate(cCleansing.m_cConvertDate);
         }
 
         /// <summary>
