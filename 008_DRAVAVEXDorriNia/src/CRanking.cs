@@ -46,11 +46,11 @@ namespace DRAVAVEX.DorriNia
         /// <param name="cRanking">コピー元</param>
         public CRanking(CRanking cRanking)
         {
-            // Only the rank type, the range lists and the file path are copied; the auto-rank
-            // settings object is shared with the source, so editing AutoRankInfo on either copy
-            // changes both.
+            // The rank type, the auto-rank settings, the range lists and the file path are copied;
+            // the auto-rank settings go into a new object, so editing AutoRankInfo on one copy
+            // leaves the other as it was.
             m_eRankType = cRanking.m_eRankType;
-            m_cAutoRankInfo = cRanking.m_cAutoRankInfo;
+            m_cAutoRankInfo = new CAutoRankInfo(cRanking.m_cAutoRankInfo);
             // The name list and the range list are parallel: index i of one always pairs with
             // index i of the other, so every add, set and delete must touch both.
             m_RankNameList = new List<string>(cRanking.m_RankNameList);
