@@ -256,6 +256,34 @@ namespace DorriNia.Tests
             Assert.Equal(new[] { "氏名=佐藤花子", "入社30日後=2020/11/14", "部署頭=ｴｲｷ", "コード氏名=A002-佐藤花子", "売上ランク=ランク04", "高売上=1" }, lstHeader);
         }
 
+        /// <summary>
+        /// Automatic ranking with a bound that is not a number (a lone minus sign) left in its box
+        /// when the user turns automatic ranking off and on again: the editor carries on.
+        /// </summary>
+        [Fact]
+        public void Editor_AutoRankWithNonNumericBoundCarriesOn()
+        {
+            Script s = new Script();
+            s.Do(() => { MainForm m = Top<MainForm>(); if (m == null) return false; Click(m, "btnAdd"); return true; });
+            Sub(s, f =>
+            {
+                Tab(f, "tabProcessing", "tabpRanking");
+                Ctl<RadioButton>(f, "rbAutoRank").Checked = true;
+                Ctl<TextBox>(f, "tbRankMinValue").Text = "-";
+                Ctl<TextBox>(f, "tbRankMaxValue").Text = "4000";
+                Ctl<RadioButton>(f, "rbRangeRank").Checked = true;
+                Ctl<RadioButton>(f, "rbAutoRank").Checked = true;
+            });
+            Sub(s, f => Click(f, "btnCancel"));
+            Main(s, m => Click(m, "btnCancel"));
+            s.Start();
+            SCCleaningExport.ERetValue ret = SCCleaningExport.OutPutSpecFile(Job("none.clex"));
+            s.Stop();
+            Assert.Null(s.Error);
+            Assert.True(s.Done, string.Join("|", s.Messages));
+            Assert.Equal(SCCleaningExport.ERetValue.CANCEL, ret);
+        }
+
         /// <summary>A create column of one step on a source column (or none).</summary>
         private static CColumnData Col(string strName, int nSource, VCProcessing cStep)
         {
