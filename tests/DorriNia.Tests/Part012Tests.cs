@@ -511,6 +511,38 @@ namespace DorriNia.Tests
             Assert.True(frm.CheckParams(new[] { "LC1", "dnadmin", "SYSTEM", "true", "true" }));
         }
 
+        /// <summary>
+        /// A column header clicked on a list with no entries (none loaded yet, or a load that found none) sorts
+        /// nothing and does not throw.
+        /// </summary>
+        [Theory]
+        [InlineData("lvUserAccessLog", "m_UserAccessLogDataMngr")]
+        [InlineData("lvDataNatureEventLog", "m_DataNatureEventLogDataMngr")]
+        public void ColumnClick_OnAListWithNoEntries_SortsNothing(string strList, string strMngr)
+        {
+            ListView lv = Get<ListView>(m_Frm, strList);
+            CLogViewerDataMngr mngr = Get<CLogViewerDataMngr>(m_Frm, strMngr);
+            List<ListViewItem> listOld = mngr.ListViewItemInfo;
+            int nOldSize = lv.VirtualListSize;
+            // the list's ColumnClick handler (the form wires it on load)
+            MethodInfo columnClick = typeof(CDneLogViewerFrm).GetMethod(strList + "_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                lv.VirtualListSize = 0;
+                foreach (List<ListViewItem> list in new[] { null, new List<ListViewItem>() })
+                {
+                    mngr.ListViewItemInfo = list;
+                    columnClick.Invoke(m_Frm, new object[] { lv, new ColumnClickEventArgs(0) });
+                    Assert.Same(list, mngr.ListViewItemInfo);
+                }
+            }
+            finally
+            {
+                mngr.ListViewItemInfo = listOld;
+                lv.VirtualListSize = nOldSize;
+            }
+        }
+
         [Theory]
         [InlineData(SCDneDataMngrCommon.EOptionOfSearch.PARTIAL, false, "Job Error at X", "error", true)]
         [InlineData(SCDneDataMngrCommon.EOptionOfSearch.PARTIAL, true, "Job Error at X", "error", false)]
