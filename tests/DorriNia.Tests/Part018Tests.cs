@@ -454,6 +454,29 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void SendExtract_CountOnly_WhenTheCountFails_AnswersAnError()
+        {
+            new Part022DatabaseFixture();
+            StartService();
+
+            // the spec names a table the test database does not have: the count is not taken
+            string strSpec = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox")).Replace("customers", "customers_gone");
+            using (Client client = new Client(m_nPort))
+            {
+                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(1UL) });
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+                {
+                    byte[] bySpec = System.Text.Encoding.UTF8.GetBytes(strSpec);
+                    tcp.GetStream().Write(bySpec, 0, bySpec.Length);
+                }
+                msg = client.Receive();
+                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+                Assert.NotEqual(SCProtocol.EExtractError.EXTRACT_ERR_NONE, (SCProtocol.EExtractError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
+            }
+        }
+
+        [Fact]
         public void SetSystemFileInfo_ReloadsTheSystemFile()
         {
             StartService(x => string.Join("\n", x.Split('\n').Where(s => !s.Contains("name=\"user1\""))));
