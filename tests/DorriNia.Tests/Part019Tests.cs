@@ -327,6 +327,17 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void JoinJob_WithNoExportColumnsChosen_WritesEverySourceColumn()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CAppendInfo job = new CAppendInfo(s) { JobID = s.GetID(), Name = "join1", AppendKind = CAppendInfo.EAppendKind.JOIN,
+                PathSource = Csv("a.csv", "コード,名前", "1,佐藤", "2,鈴木"), PathMaster = Csv("m.csv", "コード,支店", "1,東京", "2,大阪"),
+                RelationalIndex_PathSource = 0, RelationalIndex_PathMaster = 0, PathExport = Path.Combine(m_strRoot, "out.csv") };
+            Assert.Equal(0, RunThroughTheJobManager(s, job));
+            Assert.Equal(new[] { "コード,名前", "1,佐藤", "2,鈴木" }, Lines(job.PathExport));
+        }
+
+        [Fact]
         public void SummaryJob_ByOneKeySummingTwoItems_RunsThroughDnepFileProc()
         {
             CSystemInfo s = new CSystemInfo(null);
