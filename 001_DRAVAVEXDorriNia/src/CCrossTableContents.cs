@@ -857,6 +857,7 @@ namespace DRAVAVEX.DorriNia
                 if (sz.Width > size.Width)
                     size.Width = sz.Width;
             }
+            g.Dispose();
             return size.Width;
         }
     }
