@@ -155,6 +155,7 @@ namespace DRAVAVEX.DorriNia {
                     maxSize.Width = size.Width;
                 }
             }
+            g.Dispose();
             return maxSize.Width;
         }
 
