@@ -664,7 +664,9 @@ namespace DRAVAVEX.DorriNia
         public override string GetRankingStringAt( int rowContext, int columnContext, string RowItemName, string ColumnItemName)
         {
             // The ranking table keeps the text "name" column first, so data column N is at index
-            // N+1. A zero ranking counts as no ranking and gives an empty string.
+            // N+1. A zero ranking, or an unset (DBNull) cell of an item without ranking, counts as
+            // no ranking and gives an empty string.
+            if( this.RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext+1) ) return "";
             double dValue=(double)this.RankingTableForUltraChart.Rows[rowContext][columnContext+1];
             if( dValue==0 )
             {
