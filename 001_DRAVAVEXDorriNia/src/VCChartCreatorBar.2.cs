@@ -296,8 +296,9 @@ namespace DRAVAVEX.DorriNia
         // 指定位置のランキング値(順位 or 順位表記)を取得
         public override string GetRankingStringAt(int rowContext, int columnContext, string RowItemName, string ColumnItemName)
         {
-            // A stored rank of 0 means there is no rank, and it is shown as an empty string. The
-            // cell must hold a boxed double, or the cast throws.
+            // A stored rank of 0 means there is no rank, and it is shown as an empty string, as is
+            // an unset (DBNull) cell of an item without ranking.
+            if (RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext)) return "";
             double dRank = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
             if (dRank == 0)
             {
