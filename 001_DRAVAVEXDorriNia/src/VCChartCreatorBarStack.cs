@@ -196,8 +196,9 @@ namespace DRAVAVEX.DorriNia{
 													   string	RowItemName,	//!< [in]  Nessesary for under drill-down state.
 													   string	ColumnItemName)	//!< [in]  Nessesary for under drill-down state.
 		{
-			// The ranking table is indexed without that shift; the cell must hold a boxed double
-			// or the cast throws.
+			// The ranking table is indexed without that shift; an unset (DBNull) cell, of an item
+			// without ranking, is shown as an empty string.
+			if(RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext))	return	"";
 			double	rankingVal = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
 
 			// A rank of zero is shown as an empty string rather than "0".
