@@ -127,7 +127,8 @@ namespace DRAVAVEX.DorriNia
 		public override string GetRankingStringAt( int rowContext, int columnContext, string RowItemName, string ColumnItemName )
 		{
 			// The ranking table holds one leading column before the values, so chart column 0
-			// reads table column 1.
+			// reads table column 1. An unset (DBNull) cell, of an item without ranking, shows no rank.
+			if( RankingTableForUltraChart.Rows[rowContext].IsNull( columnContext + 1 ) ) return "";
 			double value = (double)RankingTableForUltraChart.Rows[rowContext][columnContext + 1];
 			// A ranking of zero yields an empty string, so no rank is shown.
 			if( value == 0.0 ) {
