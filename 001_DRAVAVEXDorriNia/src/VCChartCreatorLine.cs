@@ -256,7 +256,8 @@ namespace DRAVAVEX.DorriNia {
         public override string GetRankingStringAt(int rowContext, int columnContext, 
             string RowItemName, string ColumnItemName) {
 
-            // The cell is unboxed straight to double, so it must hold a boxed double.
+            // An unset (DBNull) cell, of an item without ranking, is shown as an empty string.
+            if( RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext) ) return "";
             double r = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
 
             // A rank of 0 is shown as an empty string.
