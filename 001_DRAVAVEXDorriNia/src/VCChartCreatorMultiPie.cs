@@ -752,7 +752,8 @@ namespace DRAVAVEX.DorriNia
 		string
 			GetRankingStringAt( int rowContext, int columnContext, string RowItemName, string ColumnItemName )
 			{
-			// Ranking columns are double, so a DBNull cell would fail this cast.
+			// An unset (DBNull) cell, of an item without ranking, is shown as no text.
+			if ( RankingTableForUltraChart.Rows[rowContext].IsNull( columnContext ) ) return "";
 			double value = ( double ) RankingTableForUltraChart.Rows[rowContext][columnContext];
 			// A rank of 0 is shown as no text.
 			if ( value == 0 )
