@@ -469,6 +469,25 @@ namespace DorriNia.Tests
             Assert.True(fOpenAfter);
         }
 
+        // ---- cases for the chart mends of issue 39 (helper h2) ----
+
+        /// <summary>The cross chart's design button in a host that shows no design panel of its own (no
+        /// handler for the manager's design panel events): the design page is switched on and off.</summary>
+        [Fact]
+        public void DesignButtonWithoutAHostPanelSwitchesTheDesignPage()
+        {
+            CChartMngr mngr;
+            CrossWindow(out mngr);
+            CImportHelper.hsmNotifyShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS, false);
+            System.Windows.Forms.ToolStripItem design = null;
+            foreach (System.Windows.Forms.Control c in AllControls(m_host))
+                if (c is System.Windows.Forms.ToolStrip ts && ts.Items.ContainsKey("toolStripButtonChartSpec")) design = ts.Items["toolStripButtonChartSpec"];
+            design.PerformClick();
+            Assert.True(CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS));
+            design.PerformClick();
+            Assert.False(CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS));
+        }
+
         private static System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> FindCharts(System.Windows.Forms.Control parent)
         {
             System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> charts = new System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart>();
