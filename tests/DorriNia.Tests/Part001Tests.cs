@@ -488,6 +488,39 @@ namespace DorriNia.Tests
             Assert.False(CImportHelper.hsmIsShowChartDesignPage(CImportHelper.ESumTable.SUMTABLE_CROSS));
         }
 
+        /// <summary>Stacked vertical bars of two sum items laid side by side across the columns, rows and
+        /// columns switched and the item total chosen, on a table of 2 branches by 3 products: one stack per
+        /// sum item, summed over the total row (sales 30+32+34, quantity 2+4+6), so the axis reaches 96.</summary>
+        [Fact]
+        public void SwitchedStackedBarsOfTheTotalsDrawOnATableWiderThanItIsTall()
+        {
+            string[] astrRow = { "東京", "大阪" }, astrCol = { "りんご", "みかん", "ぶどう" };
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (int r = 0; r < 2; r++)
+                for (int c = 0; c < 3; c++)
+                    records.Add(new[] { astrRow[r], astrCol[c], (10 * (r + 1) + c).ToString(), (c + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = false;
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(2);
+            CImportHelper.AddSelectedNumId(3);
+            CImportHelper.SetChartType(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTACK);
+            CImportHelper.SetRowColSwitched(true);
+            CImportHelper.SetItemSelectionID(uint.MaxValue);
+            try
+            {
+                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
+                mngr.GetCrossChartSpec();
+                mngr.SetCrossChartSize(400, 300);
+                mngr.DrawCrossChart();
+                Assert.True(DrawnChart(mngr).Axis.Y.RangeMax >= 96, DrawnChart(mngr).Axis.Y.RangeMax.ToString());
+            }
+            finally
+            {
+                CImportHelper.SetRowColSwitched(false);
+                CImportHelper.SetItemSelectionID(0);
+            }
+        }
+
         private static System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> FindCharts(System.Windows.Forms.Control parent)
         {
             System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> charts = new System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart>();
