@@ -521,6 +521,66 @@ namespace DorriNia.Tests
             }
         }
 
+        /// <summary>Lines of two sum items laid down the rows (3 branches by 2 products), ranks shown, rows and
+        /// columns switched and the side bar's total (合計) chosen: each point shows its branch's rank in the
+        /// total column (totals 210, 410, 610 in sales and 212, 412, 612 in quantity: 3, 2, 1).</summary>
+        [Fact]
+        public void SwitchedLinesOfTheTotalShowTheRanksOfTheTotals()
+        {
+            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" };
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (int r = 0; r < 3; r++)
+                for (int c = 0; c < 2; c++)
+                    records.Add(new[] { astrRow[r], astrCol[c], ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(2);
+            CImportHelper.AddSelectedNumId(3);
+            CChartMngr mngr;
+            CWMainBase main = CrossWindow(out mngr);
+            mngr.mainBase_ChartDesignSetChartType(EChartType.CT_2D_LINE, ESumTableType.SS_CROSS);
+            CChartSpec original = (CChartSpec)mngr.GetCrossChartSpec().Clone();
+            CChartSpec spec = (CChartSpec)original.Clone();
+            spec.NumAxis.ShowValueType = CSpecNumAxis.EShowValueType.SV_RANK;
+            spec.RowColSwitched = true;
+            mngr.SetCrossChartSpec(spec);
+            mngr.UpdateCrossChart();
+            // the side bar's item switcher (the columns' products, then the total), as the user clicks it
+            Func<System.Collections.Generic.List<System.Windows.Forms.RadioButton>> radios = () =>
+                Field<System.Collections.Generic.List<System.Windows.Forms.RadioButton>>(Field<CWSideItemSwitcher>(Field<System.Windows.Forms.UserControl>(main, "m_sideBar"), "itemSwitcher"), "m_radios");
+            // a drawing error is shown in a message box: it is noted and closed
+            string message = null;
+            System.Windows.Forms.Timer box = new System.Windows.Forms.Timer { Interval = 200 };
+            box.Tick += (s, e) =>
+            {
+                System.Windows.Forms.Form f = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), x => x.GetType().Name == "MessageBoxForm");
+                if (f == null) return;
+                message = message ?? Field<string>(f, "msgbox_text");
+                f.Close();
+            };
+            box.Start();
+            try
+            {
+                Assert.Equal("合計", radios()[radios().Count - 1].Text);
+                radios()[radios().Count - 1].Checked = true;
+                Assert.Null(message);
+
+                System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+                foreach (Infragistics.Win.UltraWinChart.UltraChart chart in FindCharts(m_host))
+                    foreach (Infragistics.UltraChart.Resources.Appearance.ChartTextAppearance t in chart.LineChart.ChartText) texts.Add(t.ItemFormatString);
+                Assert.Equal(new[] { "3位", "3位", "2位", "2位", "1位", "1位" }, texts);
+            }
+            finally
+            {
+                // the chart state as it was, saved back into the engine by the side bar
+                mngr.SetCrossChartSpec(original);
+                mngr.UpdateCrossChart();
+                radios()[1].Checked = true;
+                radios()[0].Checked = true;
+                box.Stop();
+            }
+        }
+
         private static System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> FindCharts(System.Windows.Forms.Control parent)
         {
             System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart> charts = new System.Collections.Generic.List<Infragistics.Win.UltraWinChart.UltraChart>();
