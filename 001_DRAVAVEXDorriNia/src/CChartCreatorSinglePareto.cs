@@ -293,11 +293,12 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// A stored ranking of 0 is shown as an empty string, so 0 means "no rank" rather than
-        /// first place. Cells never set in the ranking row are DBNull. The double cast would throw
-        /// for them, so callers must only ask for cells that were filled.
+        /// first place. Cells never set in the ranking row are DBNull and are shown as an empty
+        /// string too.
         /// </summary>
         public override string GetRankingStringAt(int rowContext, int columnContext, string RowItemName, string ColumnItemName)
         {
+            if (RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext)) return "";
             double rank = (double)RankingTableForUltraChart.Rows[rowContext][columnContext];
             if (rank == 0)
             {
