@@ -170,6 +170,8 @@ namespace DRAVAVEX.DorriNia
         /// <summary> ランキングを求める処理 </summary>
         public override String GetRankingStringAt(int rowContext, int columnContext, String RowItemName, String ColumnItemName)
         {
+            // An unset (DBNull) cell, of an item without ranking, is shown as an empty string.
+            if (this.RankingTableForUltraChart.Rows[rowContext].IsNull(columnContext)) return "";
             double rank = (double)this.RankingTableForUltraChart.Rows[rowContext][columnContext];
             // A rank of zero means no ranking and is shown as an empty string.
             return rank == 0 ? "" : rank.ToString();
@@ -248,7 +250,7 @@ namespace DRAVAVEX.DorriNia
                         isExistsValue = true;
                     }
                     // Ranking cells are filled only for items with ranking enabled. Others stay
-                    // DBNull, and casting such a cell to double in GetRankingStringAt throws.
+                    // DBNull, which GetRankingStringAt shows as an empty string.
                     if (listTable.ListSpec.IsRankingEnabled(j))
                     {
                         drRank[numItems[j].Name] = records[selectedRowID].Rankings[j];
