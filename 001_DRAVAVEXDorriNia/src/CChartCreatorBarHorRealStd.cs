@@ -874,6 +874,8 @@ namespace DRAVAVEX.DorriNia
             // With one numeric the series were not reversed against the table in this way, so only
             // the "name" column is skipped: context 0 reads column 1.
             if (1 == ((CChartSourceCross)m_source).CrossTable.NumDataItems.Count) rknColumn = columnContext + 1;
+            // An unset (DBNull) cell, of a numeric without ranking, is shown as an empty string.
+            if (RankingTableForUltraChart.Rows[rowContext].IsNull(rknColumn)) return "";
             double rknValue = (double)RankingTableForUltraChart.Rows[rowContext][rknColumn];
             // A rank of 0 is shown as an empty string.
             if (rknValue == 0)
