@@ -321,6 +321,12 @@ namespace DRAVAVEX.DorriNia
 		{
 		}
 
+		// 表示項目が無い(一覧が未読込・空、または先頭項目が無い)か
+		private static bool IsNothingToSort(CLogViewerDataMngr cDataMngr, ListView lvList)
+		{
+			return (cDataMngr.ListViewItemInfo == null) || (cDataMngr.ListViewItemInfo.Count == 0) || (lvList.TopItem == null);
+		}
+
 		/// <summary>
 		/// ユーザーアクセスログアクティビティ表示リストビューイベント ColumnClick
 		/// </summary>
@@ -331,7 +337,7 @@ namespace DRAVAVEX.DorriNia
 			int iListItemTopItemIndex;
 
 			// 表示項目が無い場合は並び替えない
-			if ((m_UserAccessLogDataMngr.ListViewItemInfo == null) || (m_UserAccessLogDataMngr.ListViewItemInfo.Count == 0) || (lvUserAccessLog.TopItem == null))
+			if (IsNothingToSort(m_UserAccessLogDataMngr, lvUserAccessLog))
 			{
 				return;
 			}
@@ -450,7 +456,7 @@ namespace DRAVAVEX.DorriNia
 			int iListItemTopItemIndex;
 
 			// 表示項目が無い場合は並び替えない
-			if ((m_SystemLogDataMngr.ListViewItemInfo == null) || (m_SystemLogDataMngr.ListViewItemInfo.Count == 0) || (lvSystemLog.TopItem == null))
+			if (IsNothingToSort(m_SystemLogDataMngr, lvSystemLog))
 			{
 				return;
 			}
@@ -583,7 +589,7 @@ namespace DRAVAVEX.DorriNia
 			int iListItemTopItemIndex;
 
 			// 表示項目が無い場合は並び替えない
-			if ((m_JobLogDataMngr.ListViewItemInfo == null) || (m_JobLogDataMngr.ListViewItemInfo.Count == 0) || (lvJobLog.TopItem == null))
+			if (IsNothingToSort(m_JobLogDataMngr, lvJobLog))
 			{
 				return;
 			}
@@ -739,7 +745,7 @@ namespace DRAVAVEX.DorriNia
 			int iListItemTopItemIndex;
 
 			// 表示項目が無い場合は並び替えない
-			if ((m_OperationLogDataMngr.ListViewItemInfo == null) || (m_OperationLogDataMngr.ListViewItemInfo.Count == 0) || (lvOperationLog.TopItem == null))
+			if (IsNothingToSort(m_OperationLogDataMngr, lvOperationLog))
 			{
 				return;
 			}

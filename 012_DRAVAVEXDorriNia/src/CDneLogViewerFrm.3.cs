@@ -24,7 +24,7 @@ namespace DRAVAVEX.DorriNia
         private void lvFileAccessLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             // 表示項目が無い場合は並び替えない
-            if (m_FileAccessLogDataMngr.ListViewItemInfo == null || m_FileAccessLogDataMngr.ListViewItemInfo.Count == 0 || lvFileAccessLog.TopItem == null) {
+            if (IsNothingToSort(m_FileAccessLogDataMngr, lvFileAccessLog)) {
                 return;
             }
             switch (e.Column)
@@ -140,7 +140,7 @@ namespace DRAVAVEX.DorriNia
         private void lvDataNatureEventLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             // 表示項目が無い場合は並び替えない
-            if (m_DataNatureEventLogDataMngr.ListViewItemInfo == null || m_DataNatureEventLogDataMngr.ListViewItemInfo.Count == 0 || lvDataNatureEventLog.TopItem == null) {
+            if (IsNothingToSort(m_DataNatureEventLogDataMngr, lvDataNatureEventLog)) {
                 return;
             }
             switch (e.Column)
@@ -240,7 +240,7 @@ namespace DRAVAVEX.DorriNia
         private void lvWebAccessLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             // 表示項目が無い場合は並び替えない
-            if (m_WebAccessLogDataMngr.ListViewItemInfo == null || m_WebAccessLogDataMngr.ListViewItemInfo.Count == 0 || lvWebAccessLog.TopItem == null) {
+            if (IsNothingToSort(m_WebAccessLogDataMngr, lvWebAccessLog)) {
                 return;
             }
             switch (e.Column)
