@@ -53,10 +53,7 @@ namespace DorriNia.Tests
         {
             // the chart type as the document keeps it in the engine (the manager reloads its spec from there)
             CImportHelper.SetChartType(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTANDARD);
-            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-            mngr.GetCrossChartSpec();
-            mngr.SetCrossChartSize(400, 300);
-            mngr.DrawCrossChart();
+            CChartMngrNoWindow mngr = DrawnManager();
             string png = Path.Combine(m_strWork, "chart.png");
             mngr.SaveCrossChartImageTo(png, ImageFormat.Png);
 
@@ -164,10 +161,7 @@ namespace DorriNia.Tests
             foreach (CImportHelper.EChartType type in new[] { CImportHelper.EChartType.NI_CHTTYPE_2D_SCATTERPLOT, CImportHelper.EChartType.NI_CHTTYPE_2D_BUBBLE })
             {
                 CImportHelper.SetChartType(type);
-                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-                mngr.GetCrossChartSpec();
-                mngr.SetCrossChartSize(400, 300);
-                mngr.DrawCrossChart();
+                CChartMngrNoWindow mngr = DrawnManager();
                 string png = Path.Combine(m_strWork, type + ".png");
                 mngr.SaveCrossChartImageTo(png, ImageFormat.Png);
                 using (Bitmap bmp = new Bitmap(png)) Assert.True(CountColouredPixels(bmp) > 20, type.ToString());
@@ -195,10 +189,7 @@ namespace DorriNia.Tests
         public void CreatorsHandTheChartTheLoadedTable(CImportHelper.EChartType type, string series)
         {
             CImportHelper.SetChartType(type);
-            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-            mngr.GetCrossChartSpec();
-            mngr.SetCrossChartSize(400, 300);
-            mngr.DrawCrossChart();
+            CChartMngrNoWindow mngr = DrawnManager();
             Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr);
 
             // the series of the data layers (those of the first layer's kind; later layers serve the legend)
@@ -229,9 +220,7 @@ namespace DorriNia.Tests
                 CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
                 CImportHelper.SetUnlimitedList(true);
             }
-            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(fCross);
-            if (fCross) { mngr.GetCrossChartSpec(); mngr.SetCrossChartSize(400, 300); mngr.DrawCrossChart(); }
-            else { mngr.GetListChartSpec(); mngr.SetListChartSize(400, 300); mngr.DrawListChart(); }
+            CChartMngrNoWindow mngr = DrawnManager(fCross);
             Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr, fCross);
             System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Wedge> wedges = new System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Wedge>();
             chart.ChartDrawItem += (s, e) => { if (e.Primitive is Infragistics.UltraChart.Core.Primitives.Wedge w) wedges.Add(w); };
@@ -240,6 +229,15 @@ namespace DorriNia.Tests
             // two pies (the cross: one per product, of the two regions' shares; the list: one per region)
             Assert.Equal(2, System.Linq.Enumerable.Count(System.Linq.Enumerable.Distinct(wedges.ConvertAll(w => w.Column))));
             Assert.Equal(fCross ? 4 : 2, wedges.Count);
+        }
+
+        /// <summary>The no-window manager of the cross (or list) chart, drawn at 400×300 from the spec the engine keeps.</summary>
+        private static CChartMngrNoWindow DrawnManager(bool fCross = true)
+        {
+            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(fCross);
+            if (fCross) { mngr.GetCrossChartSpec(); mngr.SetCrossChartSize(400, 300); mngr.DrawCrossChart(); }
+            else { mngr.GetListChartSpec(); mngr.SetListChartSize(400, 300); mngr.DrawListChart(); }
+            return mngr;
         }
 
         private static Infragistics.Win.UltraWinChart.UltraChart DrawnChart(CChartMngrNoWindow mngr, bool fCross = true)
@@ -508,10 +506,7 @@ namespace DorriNia.Tests
             CImportHelper.SetItemSelectionID(uint.MaxValue);
             try
             {
-                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-                mngr.GetCrossChartSpec();
-                mngr.SetCrossChartSize(400, 300);
-                mngr.DrawCrossChart();
+                CChartMngrNoWindow mngr = DrawnManager();
                 Assert.True(DrawnChart(mngr).Axis.Y.RangeMax >= 96, DrawnChart(mngr).Axis.Y.RangeMax.ToString());
             }
             finally
@@ -663,10 +658,7 @@ namespace DorriNia.Tests
         public void ValueAxisTicksAtTheComputedDataInterval(CImportHelper.EChartType type, bool fHorizontal)
         {
             CImportHelper.SetChartType(type);
-            CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-            mngr.GetCrossChartSpec();
-            mngr.SetCrossChartSize(400, 300);
-            mngr.DrawCrossChart();
+            CChartMngrNoWindow mngr = DrawnManager();
             Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr);
             Infragistics.UltraChart.Resources.Appearance.AxisAppearance axis = fHorizontal ? chart.Axis.X : chart.Axis.Y;
             Assert.Equal(Infragistics.UltraChart.Shared.Styles.AxisTickStyle.DataInterval, axis.TickmarkStyle);
@@ -683,10 +675,7 @@ namespace DorriNia.Tests
             SetValueText(CImportHelper.EShowValueType.SV_VALUE);
             try
             {
-                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(true);
-                mngr.GetCrossChartSpec();
-                mngr.SetCrossChartSize(400, 300);
-                mngr.DrawCrossChart();
+                CChartMngrNoWindow mngr = DrawnManager();
                 Infragistics.UltraChart.Resources.Appearance.ChartLayerCollection layers = DrawnChart(mngr).CompositeChart.ChartLayers;
                 Assert.Equal(2, layers.Count);
                 foreach (Infragistics.UltraChart.Resources.Appearance.ChartLayerAppearance l in layers)
@@ -722,9 +711,7 @@ namespace DorriNia.Tests
             SetTargetLine(true);
             try
             {
-                CChartMngrNoWindow mngr = CChartMngrNoWindow.CreateInstanceByForce(fCross);
-                if (fCross) { mngr.GetCrossChartSpec(); mngr.SetCrossChartSize(400, 300); mngr.DrawCrossChart(); }
-                else { mngr.GetListChartSpec(); mngr.SetListChartSize(400, 300); mngr.DrawListChart(); }
+                CChartMngrNoWindow mngr = DrawnManager(fCross);
                 Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(mngr, fCross);
                 System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Line> lines = new System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Line>();
                 int x = 0;

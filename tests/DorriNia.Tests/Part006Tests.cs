@@ -50,6 +50,17 @@ namespace DorriNia.Tests
             return cross;
         }
 
+        /// <summary>The cross loaded, and the chart set to draw it: every row and column, the sales figure (item 3).</summary>
+        private static void LoadCrossChart()
+        {
+            LoadCross();
+            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
+            CImportHelper.SetUnlimitedCrossRow(true);
+            CImportHelper.SetUnlimitedCrossCol(true);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(3);
+        }
+
         private static void LoadList()
         {
             CImportHelper.EngineLoadList(new[] { "支店", "商品", "金額" }, new[]
@@ -221,12 +232,7 @@ namespace DorriNia.Tests
         [Fact]
         public void Chart_WritesTheImageAndItsHtmlPage()
         {
-            LoadCross();
-            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
-            CImportHelper.SetUnlimitedCrossRow(true);
-            CImportHelper.SetUnlimitedCrossCol(true);
-            CImportHelper.ClearSelectedNumIds();
-            CImportHelper.AddSelectedNumId(3);
+            LoadCrossChart();
             CCrossOutputMngr mngr = new CCrossOutputMngr();
 
             Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.OutPutToChart(P("chart.png"), 400, 300, ImageFormat.Png));
@@ -260,12 +266,7 @@ namespace DorriNia.Tests
         [Fact]
         public void ChartPart_DrillingDownToTheBottomIsRefusedThere()
         {
-            LoadCross();
-            CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_CROSS);
-            CImportHelper.SetUnlimitedCrossRow(true);
-            CImportHelper.SetUnlimitedCrossCol(true);
-            CImportHelper.ClearSelectedNumIds();
-            CImportHelper.AddSelectedNumId(3);
+            LoadCrossChart();
             using (CWebReportOutputMngr mngr = new CWebReportOutputMngr())
             {
                 Assert.Equal(SCOutputCommon.ERet.ERR_NONE, mngr.WritePartFile(P("cross_chart.part"), SCPartFile.EViewType.CROSS, SCPartFile.EExpressGraphType.ONLY, "月次", 2, 1, false, 0, 0));
