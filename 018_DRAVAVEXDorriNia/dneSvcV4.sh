@@ -4,7 +4,8 @@
 # <data>/Server/Info/DneSvrMngr.xml the system file), puts the HKLM settings in place (011's logging
 # settings, the sample users' passwords admin/admin and user1/user1 from registry/, AppPath), then runs the
 # service in the foreground with a file-backed event log. It starts the log daemon dneLogdV4.exe itself.
-# Loading the users builds a Windows Forms TreeView (019 LoadSecurity), so without a DISPLAY it runs under Xvfb.
+# Loading the users builds a Windows Forms TreeView (019 LoadSecurity), so without a DISPLAY it runs under Xvfb
+# (-noreset: a connection that meets the X server's reset after an earlier client left cannot open the display).
 # usage: 018_DRAVAVEXDorriNia/dneSvcV4.sh [<data folder>] &    (default $HOME/.dorrinia/server)
 #        stop: kill "$(cat <data folder>/dneSvcV4.lock)"        (write access to /etc/mono/registry needed)
 set -euo pipefail
@@ -24,5 +25,5 @@ mkdir -p "$data"/{Data,Theme,DataNature,Excel,PDF,SPX,CLE,Web,WebReport}
 [ -f "$data/Server/Info/DneSvrMngr.xml" ] || sed "s|@DATA@|$data|g" "$here/server/DneSvrMngr.xml" > "$data/Server/Info/DneSvrMngr.xml"
 export MONO_IOMAP=all
 export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$HOME/.dorrinia/eventlog}"
-xvfb=(); [ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a)
+xvfb=(); [ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24 -noreset")
 exec "${xvfb[@]}" mono-service --no-daemon -l:"$data/dneSvcV4.lock" -d:"$data/Server" -m:dneSvcV4 "$data/Server/dneSvcV4.exe"
