@@ -522,12 +522,7 @@ namespace DorriNia.Tests
         [Fact]
         public void SwitchedLinesOfTheTotalShowTheRanksOfTheTotals()
         {
-            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" };
-            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
-            for (int r = 0; r < 3; r++)
-                for (int c = 0; c < 2; c++)
-                    records.Add(new[] { astrRow[r], astrCol[c], ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
-            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
+            Part004Tests.LoadBranchProductCross();
             CImportHelper.ClearSelectedNumIds();
             CImportHelper.AddSelectedNumId(2);
             CImportHelper.AddSelectedNumId(3);

@@ -52,6 +52,18 @@ namespace DorriNia.Tests
             CImportHelper.EngineLoadList(header, rows);
         }
 
+        /// <summary>The engine stand-in's cross table of 3 branches (東京, 大阪, 名古屋) by 2 items (りんご, みかん), with the
+        /// 2 sum items 売上 and 数量 laid down the rows (Part001 draws it too).</summary>
+        internal static void LoadBranchProductCross()
+        {
+            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" };
+            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
+            for (uint r = 0; r < 3; r++)
+                for (uint c = 0; c < 2; c++)
+                    records.Add(new[] { astrRow[r], astrCol[c], ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
+        }
+
         /// <summary>A cross table of 3 branches by 2 items with 2 sum items per row, totals shown, loaded into the engine stand-in.</summary>
         private static void LoadCross()
         {
@@ -60,12 +72,7 @@ namespace DorriNia.Tests
                 Give("CrossGetDispFormFontSize", new object[] { eKind, 9.0 }, eKind);
             }
             Give("CrossGetValuesCellFontSize", new object[] { 9.0 });
-            string[] astrRow = { "東京", "大阪", "名古屋" }, astrCol = { "りんご", "みかん" };
-            System.Collections.Generic.List<string[]> records = new System.Collections.Generic.List<string[]>();
-            for (uint r = 0; r < 3; r++)
-                for (uint c = 0; c < 2; c++)
-                    records.Add(new[] { astrRow[r], astrCol[c], ((r + 1) * 100 + c * 10).ToString(), ((r + 1) * 100 + c * 10 + 1).ToString() });
-            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上", "数量" }, records.ToArray(), 1, 1).SumItemsInRows = true;
+            LoadBranchProductCross();
             Give("CrossGetFocusIdList", new object[] { new uint[] { 1u, 2u } });
             Give("CrossGetFocusStatus", new object[] { 1u, true }, 1u);
             Give("CrossGetFocusStatus", new object[] { 2u, true }, 2u);
