@@ -3343,8 +3343,11 @@ namespace DRAVAVEX.DorriNia
                     this.m_nPort = nPort;
 
                     // 稼働中であれば、現行のリスナーソケットを終了し、新ポートで開始する。
-                    this.ListenEnd();
-                    this.ListenStart();
+                    if (this.m_ListenerSocket != null)
+                    {
+                        this.ListenEnd();
+                        this.ListenStart();
+                    }
                 }
             }
             catch

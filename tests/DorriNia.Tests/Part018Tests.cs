@@ -322,6 +322,24 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void PortNumber_OpensNothingBeforeTheStart_AndMovesARunningListener()
+        {
+            // the service sets the port from the system file before it starts: the port must not open then
+            // (it opened, and the start closed it again for two seconds, refusing the clients that came)
+            CSocketMngr mngr = new CSocketMngr(new CAuthentication());
+            mngr.SetPortNumber(m_nPort);
+            Assert.False(PortAnswers());
+            mngr.SetPortNumber(FreePort());
+            using (mngr.AsDisposable())
+            {
+                mngr.Start();
+                Assert.False(PortAnswers());
+                mngr.SetPortNumber(m_nPort);
+                Assert.True(PortAnswers());
+            }
+        }
+
+        [Fact]
         public void Login_FromAnotherMajorVersion_IsTheVersionError()
         {
             // With no key the trial check answers first; the version check lies behind it (licence state set here).
