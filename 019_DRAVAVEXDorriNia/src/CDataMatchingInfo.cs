@@ -1677,7 +1677,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Having slots is not enough: at least one master must have a non-empty path.
                 // Otherwise the result is EPROBLEM_FILE_MASTERS.
-                if (0 == nFileCount)
+                if (bRet && 0 == nFileCount)
                 {
                     eProblemFile = EProblemFile.EPROBLEM_FILE_MASTERS;
                     bRet = false;
@@ -2696,7 +2696,8 @@ namespace DRAVAVEX.DorriNia
                 // ColumnIndex is 1-based, so entry n maps to list position n-1. For example,
                 // ColumnIndex 3 reads ColumnNames[2]. An index past the known names still emits
                 // the item, with an empty name.
-                if (cProperty.ColumnIndex > DicColumnNames[cProperty.ExportFileColumnKind].Count)
+                if (!DicColumnNames.ContainsKey(cProperty.ExportFileColumnKind) ||
+                    cProperty.ColumnIndex > DicColumnNames[cProperty.ExportFileColumnKind].Count)
                 {
                     strVal = string.Format("{0},{1},{2}", CCommon.GetEnumMessage(cProperty.ExportFileColumnKind, typeof(EExportFileColumnKind)), cProperty.ColumnIndex, "");
                 }
