@@ -379,12 +379,15 @@ namespace DRAVAVEX.DorriNia
                     break;
                 }
             }
-            // The working rule starts on the first master entry in the combo.
-            this.m_DataMatchingRelation.MasterFileID = ((CMasterType)cboxMasterFiles.SelectedItem).FileType;
+            if (cboxMasterFiles.SelectedItem != null)
+            {
+                // The working rule starts on the first master entry in the combo.
+                this.m_DataMatchingRelation.MasterFileID = ((CMasterType)cboxMasterFiles.SelectedItem).FileType;
 
-            // Set the path box explicitly, since this may not run through the user-driven
-            // handlers.
-            this.ChangeMasterFile((int)((CMasterType)cboxMasterFiles.SelectedItem).FileType);
+                // Set the path box explicitly, since this may not run through the user-driven
+                // handlers.
+                this.ChangeMasterFile((int)((CMasterType)cboxMasterFiles.SelectedItem).FileType);
+            }
         }
         /// <summary>
         /// リビューのアイテム選択イベントハンドラー
