@@ -249,7 +249,7 @@ namespace DRAVAVEX.DorriNia {
             // 開始ログ出力
             PutLog("情報", "外部アプリケーション設定のコンバートを開始しました。");
 
-            bool bRtn = false;
+            bool bRtn = true;
 
             // ジョブ情報順に処理する
             int iCnt = 1;

@@ -227,7 +227,7 @@ namespace DRAVAVEX.DorriNia
         public override bool Convert()
         {
             PutLog("情報", "ファイル加工設定のコンバートを開始しました。");
-            bool bRet = false;
+            bool bRet = true;
 
             int iCntSrc = 1;
 

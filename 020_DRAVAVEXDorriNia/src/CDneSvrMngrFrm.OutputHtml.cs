@@ -19,7 +19,7 @@ namespace DRAVAVEX.DorriNia
 			ConvertDne3Folder(fbd.SelectedPath);
 		}
 
-		/// <summary>Ver3のシステムフォルダーの各ジョブを読み、変換し、ライセンスで許可されている機能のものを登録する（各段はすべての種類を通し、Convert は件数にかかわらず false を返すので、段の結果で止めない）</summary>
+		/// <summary>Ver3のシステムフォルダーの各ジョブを読み、変換し、ライセンスで許可されている機能のものを登録する（各段はすべての種類を通すので、段の結果で止めない）</summary>
 		internal bool ConvertDne3Folder(string strSystemFolder)
 		{
 			CDne3ConvertMngr cMngr = new CDne3ConvertMngr(strSystemFolder, m_SvrDataMngr, treeView1);
