@@ -646,10 +646,10 @@ namespace DRAVAVEX.DorriNia
                                 // サブノード存在時要素を取り込む
                                 if (tagSingleNode.ChildNodes != null)
                                 {
-                                    // Unlike LoadElement_Item, this method never clears the two
-                                    // return code lists before adding. Entries read here are
-                                    // appended after whatever the lists already hold, including
-                                    // the default success code 0 added by the constructor.
+                                    // Like LoadElement_Item, this method clears the two return
+                                    // code lists when a RetuenCodeSetting element is found, so the
+                                    // entries read here replace whatever the lists already hold,
+                                    // including the default success code 0 added by the constructor.
                                     foreach (XmlNode subNode in tagSingleNode.ChildNodes)
                                     {
                                         /* 以下の要素を走査する
@@ -662,6 +662,10 @@ namespace DRAVAVEX.DorriNia
                                         // リターンコード設定要素
                                         if (XML_ELE_RETURN_CODE_SETTING == subNode.Name)
                                         {
+                                            // リスト初期化
+                                            m_listRetuenCodeSuccess.Clear();
+                                            m_listRetuenCodeError.Clear();
+
                                             // サブノードのピックアップ
                                             foreach (XmlNode subNodeChild in subNode.ChildNodes)
                                             {
