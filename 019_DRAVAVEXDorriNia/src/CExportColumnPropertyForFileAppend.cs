@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -101,7 +102,9 @@ namespace DRAVAVEX.DorriNia
                 return false;
             return ColumnIndex == objSrc.ColumnIndex && ColumnName == objSrc.ColumnName &&
                 ExportFileColumnKind == objSrc.ExportFileColumnKind && m_nNo == objSrc.No &&
-                m_strOutputColumnName == objSrc.OutputColumnName && m_listData == objSrc.Data;
+                OutputColumnName == objSrc.OutputColumnName &&
+                (m_listData == objSrc.Data ||
+                 (m_listData != null && objSrc.Data != null && m_listData.SequenceEqual(objSrc.Data)));
         }
 
         /// <summary>
