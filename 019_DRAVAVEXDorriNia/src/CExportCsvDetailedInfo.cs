@@ -223,7 +223,7 @@ namespace DRAVAVEX.DorriNia
 		public object Clone()
 		{
 			// This is a shallow copy: HierarchyRange and the three option objects stay shared with
-			// the original until DeepCopy assigns into them.
+			// the original until DeepCopy replaces them.
 			return this.MemberwiseClone();
 		}
 		#endregion
@@ -231,13 +231,18 @@ namespace DRAVAVEX.DorriNia
 		//ディープコピー
 		public object DeepCopy()
 		{
-			// Every assignment below writes into objects the clone still shares with this
-			// instance, so each copies a value onto itself and the two instances keep sharing
-			// those objects.
+			// The clone gets its own range and option objects, and the assignments below copy
+			// this instance's values into them.
 			CExportCsvDetailedInfo clone = (CExportCsvDetailedInfo)Clone();
 
 			if (clone != null)
 			{
+				clone.m_HierarchyRange = new CHierarchyRange();
+				clone.m_ExportOption = new CExportOption();
+				clone.m_ExportCrossOptionForCooperation = new CExportCrossOptionForCooperation();
+				clone.m_ExportListOptionForCooperation = new CExportListOptionForCooperation();
+				clone.HierarchyRange.Row = this.m_HierarchyRange.Row;
+				clone.HierarchyRange.Col = this.m_HierarchyRange.Col;
 				//--- 付加情報をディープコピー ---//
 				clone.ExportOption.Title	= this.m_ExportOption.Title;
 				clone.ExportOption.DataInfo	= this.m_ExportOption.DataInfo;
@@ -248,8 +253,9 @@ namespace DRAVAVEX.DorriNia
 				{
 					//クロス集計
 					case CImportHelper.ETeikeiType.TEIKEI_CROSS:
-						// Only the CROSS case copies HierarchyRange; for other template types the
-						// clone shares the range purely through the shallow copy.
+					case CImportHelper.ETeikeiType.TOTAL_TABLE:
+					case CImportHelper.ETeikeiType.SINGLE_LAYER_TOTAL_TABLE_NEW:
+						// The range is already copied above for every template type.
 						clone.HierarchyRange.Row				 = this.m_HierarchyRange.Row;
 						clone.HierarchyRange.Col				 = this.m_HierarchyRange.Col;
 						clone.ExportCrossOptionForCooperation.RowCount	= this.m_ExportCrossOptionForCooperation.RowCount;
@@ -263,6 +269,10 @@ namespace DRAVAVEX.DorriNia
 					//一覧集計
 					case CImportHelper.ETeikeiType.TEIKEI_LIST:
 					case CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH:
+					case CImportHelper.ETeikeiType.SPLIT_ATTRIBUTE:
+					case CImportHelper.ETeikeiType.SPLIT_KEYWORD:
+					case CImportHelper.ETeikeiType.SPLIT_ATTRIBUTE_NEW:
+					case CImportHelper.ETeikeiType.SPLIT_KEYWORD_NEW:
 						clone.ExportListOptionForCooperation.Mode		= this.m_ExportListOptionForCooperation.Mode;
 						clone.ExportListOptionForCooperation.KeyCount	= this.m_ExportListOptionForCooperation.KeyCount;
 						clone.ExportListOptionForCooperation.KeyPos		= this.m_ExportListOptionForCooperation.KeyPos;
