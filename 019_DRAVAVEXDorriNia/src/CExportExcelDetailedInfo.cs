@@ -516,7 +516,7 @@ namespace DRAVAVEX.DorriNia
         }
         /// <summary>
         /// インスタンスのコピーを作成します。（オブジェクト型で返却）
-        /// ※参照型のメンバはコピーされず参照のみコピーされます。
+        /// ※帳票種別で使う出力オプションと階層範囲は新しいインスタンスにコピーされ、それ以外の参照型のメンバは参照のみコピーされます。
         /// </summary>
         /// <returns>インスタンスコピー</returns>
         public object DeepCopy()
@@ -526,6 +526,7 @@ namespace DRAVAVEX.DorriNia
             if (copyExportExcelDetailedInfo != null)
             {
                 //繰返表
+                copyExportExcelDetailedInfo.ExportOption = new CExportOption();
                 copyExportExcelDetailedInfo.ExportOption.Title = m_ExportOption.Title;
                 copyExportExcelDetailedInfo.ExportOption.DataInfo = m_ExportOption.DataInfo;
                 //単位
@@ -536,10 +537,14 @@ namespace DRAVAVEX.DorriNia
                 {
                     //クロス集計表の場合
                     case CImportHelper.ETeikeiType.TEIKEI_CROSS:
+                    case CImportHelper.ETeikeiType.TOTAL_TABLE:
+                    case CImportHelper.ETeikeiType.SINGLE_LAYER_TOTAL_TABLE_NEW:
                         //階層
+                        copyExportExcelDetailedInfo.HierarchyRange = new CHierarchyRange();
                         copyExportExcelDetailedInfo.HierarchyRange.Row = m_HierarchyRange.Row;
                         copyExportExcelDetailedInfo.HierarchyRange.Col = m_HierarchyRange.Col;
                         //連携
+                        copyExportExcelDetailedInfo.ExportCrossOptionForCooperation = new CExportCrossOptionForCooperation();
                         copyExportExcelDetailedInfo.ExportCrossOptionForCooperation.RowCount = m_ExportCrossOptionForCooperation.RowCount;
                         copyExportExcelDetailedInfo.ExportCrossOptionForCooperation.ColCount = m_ExportCrossOptionForCooperation.ColCount;
                         copyExportExcelDetailedInfo.ExportCrossOptionForCooperation.RowName = m_ExportCrossOptionForCooperation.RowName;
@@ -551,7 +556,12 @@ namespace DRAVAVEX.DorriNia
                     //リスト集計表／一覧表の場合
                     case CImportHelper.ETeikeiType.TEIKEI_LIST:
                     case CImportHelper.ETeikeiType.IUD:
+                    case CImportHelper.ETeikeiType.SPLIT_ATTRIBUTE:
+                    case CImportHelper.ETeikeiType.SPLIT_KEYWORD:
+                    case CImportHelper.ETeikeiType.SPLIT_ATTRIBUTE_NEW:
+                    case CImportHelper.ETeikeiType.SPLIT_KEYWORD_NEW:
                         //連携
+                        copyExportExcelDetailedInfo.ExportListOptionForCooperation = new CExportListOptionForCooperation();
                         copyExportExcelDetailedInfo.ExportListOptionForCooperation.Mode = m_ExportListOptionForCooperation.Mode;
                         copyExportExcelDetailedInfo.ExportListOptionForCooperation.KeyCount = m_ExportListOptionForCooperation.KeyCount;
                         copyExportExcelDetailedInfo.ExportListOptionForCooperation.KeyPos = m_ExportListOptionForCooperation.KeyPos;
