@@ -328,8 +328,8 @@ namespace DRAVAVEX.DorriNia
 		#region ICloneable メンバ
 		public object Clone()
 		{
-			// Shallow copy: the range and the option objects stay shared until DeepCopy assigns
-			// into them.
+			// Shallow copy: the range and the option objects stay shared until DeepCopy replaces
+			// them.
 			return this.MemberwiseClone();
 		}
 		#endregion
@@ -337,12 +337,18 @@ namespace DRAVAVEX.DorriNia
 		//ディープコピー
 		public object DeepCopy()
 		{
-			// The assignments below go into objects shared with this instance, so the clone stays
-			// linked to the original through them.
+			// The clone gets its own range and option objects, and the values are copied into them.
 			CExportHtmlDetailedInfo clone = (CExportHtmlDetailedInfo)Clone();
 
 			if (clone != null)
 			{
+				clone.m_HierarchyRange = new CHierarchyRange();
+				clone.m_HierarchyRange.Row = this.m_HierarchyRange.Row;
+				clone.m_HierarchyRange.Col = this.m_HierarchyRange.Col;
+
+				clone.m_ExportOption = new CExportOption();
+				clone.m_ExportCrossOptionForCooperation = new CExportCrossOptionForCooperation();
+				clone.m_ExportListOptionForCooperation = new CExportListOptionForCooperation();
 				//--- 付加情報をディープコピー ---//
 				clone.ExportOption.Title	= this.m_ExportOption.Title;
 				clone.ExportOption.DataInfo	= this.m_ExportOption.DataInfo;
@@ -353,6 +359,8 @@ namespace DRAVAVEX.DorriNia
 				{
 					//クロス集計
 					case CImportHelper.ETeikeiType.TEIKEI_CROSS:
+					case CImportHelper.ETeikeiType.TOTAL_TABLE:
+					case CImportHelper.ETeikeiType.SINGLE_LAYER_TOTAL_TABLE_NEW:
 						clone.ExportCrossOptionForCooperation.RowCount	= this.m_ExportCrossOptionForCooperation.RowCount;
 						clone.ExportCrossOptionForCooperation.ColCount	= this.m_ExportCrossOptionForCooperation.ColCount;
 						clone.ExportCrossOptionForCooperation.RowName	= this.m_ExportCrossOptionForCooperation.RowName;
@@ -364,6 +372,10 @@ namespace DRAVAVEX.DorriNia
 					//一覧集計
 					case CImportHelper.ETeikeiType.TEIKEI_LIST:
 					case CImportHelper.ETeikeiType.TEIKEI_LISTGRAPH:
+					case CImportHelper.ETeikeiType.SPLIT_ATTRIBUTE:
+					case CImportHelper.ETeikeiType.SPLIT_KEYWORD:
+					case CImportHelper.ETeikeiType.SPLIT_ATTRIBUTE_NEW:
+					case CImportHelper.ETeikeiType.SPLIT_KEYWORD_NEW:
 						clone.ExportListOptionForCooperation.Mode		= this.m_ExportListOptionForCooperation.Mode;
 						clone.ExportListOptionForCooperation.KeyCount	= this.m_ExportListOptionForCooperation.KeyCount;
 						clone.ExportListOptionForCooperation.KeyPos		= this.m_ExportListOptionForCooperation.KeyPos;
