@@ -328,8 +328,8 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public object DeepCopy()
         {
-            // The clone still shares m_HierarchyRange with this instance, so the assignments below
-            // copy a value onto the same object and do not detach it.
+            // For ETYPE_B and ETYPE_Z the clone gets its own m_HierarchyRange holding this
+            // instance's values.
             CExportWebReportDetailedInfo cClone = (CExportWebReportDetailedInfo)this.Clone();
             if (cClone != null)
             {
@@ -338,6 +338,7 @@ namespace DRAVAVEX.DorriNia
                     case CImportHelper.ETeikeiType.ETYPE_B:
                     case CImportHelper.ETeikeiType.ETYPE_Z:
                         {
+                            cClone.HierarchyRange = new CHierarchyRange();
                             cClone.HierarchyRange.Row = this.m_HierarchyRange.Row;
                             cClone.HierarchyRange.Col = this.m_HierarchyRange.Col;
                         }
