@@ -185,10 +185,9 @@ namespace DRAVAVEX.DorriNia {
 				m_strPageFileName	= ((XmlElement)xmlNode).GetAttribute(XML_ATR_pageFileName);
 
                 string groupIdStrList = ((XmlElement)xmlNode).GetAttribute(XML_ATR_groupIdList);
-                // A page with no group list is rejected, although the fields above are already
-                // overwritten at this point.
+                // A page with no group list loads with an empty group list.
                 if (string.IsNullOrEmpty (groupIdStrList)) {
-                    return false;
+                    groupIdStrList = "";
                 }
                 m_GroupIdList.Clear ();
                 // Zero, unparsable and repeated ids are dropped, so "3,0,3,x,5" becomes [3, 5].
@@ -244,7 +243,7 @@ namespace DRAVAVEX.DorriNia {
 				xmlTop.SetAttribute(XML_ATR_pageFileName, m_strPageFileName);
 
 				// Joined with commas and no trailing separator, for example [3, 5] becomes "3,5".
-				// An empty list writes "", which LoadElement_Item then rejects.
+				// An empty list writes "", which LoadElement_Item reads back as an empty list.
 				string groupIdStrList = "";
 				for (int i = 0; i < m_GroupIdList.Count; i++) {
 					groupIdStrList += m_GroupIdList [i].ToString ();

@@ -854,10 +854,7 @@ namespace DRAVAVEX.DorriNia
 				case XML_ELE_PAGE:
 					{
 						string	strGroupIDs	= ((XmlElement)xmlNode).GetAttribute( XML_ATR_groupIdList );
-						// A Folder or Page without groupIdList fails to load and is dropped with
-						// all its descendants. Name, path, page ID and link are already set on
-						// this object by the time it returns false.
-						if (string.IsNullOrEmpty(strGroupIDs)) { return false; }
+						// A Folder or Page without groupIdList loads with an empty group list.
 						m_GroupIdList.Clear();
 
 						string[] aGroupIDs	= strGroupIDs.Split(',');
@@ -942,7 +939,7 @@ namespace DRAVAVEX.DorriNia
 							if (i < m_GroupIdList.Count - 1) {
 								// IDs are joined with commas and no trailing comma, so [3,5]
 								// becomes "3,5". An empty list is written as an empty attribute,
-								// and LoadElement_Item treats that as a failed load.
+								// which LoadElement_Item reads back as an empty list.
 								strGroupIDs	+= ",";
 							}
 						}
