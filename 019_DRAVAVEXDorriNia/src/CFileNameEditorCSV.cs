@@ -206,7 +206,7 @@ namespace DRAVAVEX.DorriNia
                     // An empty strPathAbs (unmatched property) gives an empty file name and a null
                     // or empty directory, so the dialog opens in the documents folder.
                     m_OpenFileDialog.FileName = Path.GetFileName(strPathAbs);
-                    string strDirName = Path.GetDirectoryName(strPathAbs);
+                    string strDirName = String.IsNullOrEmpty(strPathAbs) ? null : Path.GetDirectoryName(strPathAbs);
                     if ((strDirName == null) || (0 >= strDirName.Length))
                     {
                         m_OpenFileDialog.InitialDirectory = GetDefaultInitialDirectory();
