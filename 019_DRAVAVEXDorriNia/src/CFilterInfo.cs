@@ -121,6 +121,10 @@ namespace DRAVAVEX.DorriNia
 		{
             // シャローコピーを作成
             CFilterInfo tagCopied = (CFilterInfo)MemberwiseClone();
+            if (m_listTargetDataFile != null)
+            {
+                tagCopied.m_listTargetDataFile = new List<CNarrowCndTmpDefDlg.STargetDataFile>(m_listTargetDataFile);
+            }
             return tagCopied;
 		}
 		/// <summary>
