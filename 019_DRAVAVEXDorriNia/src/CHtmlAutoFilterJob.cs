@@ -685,7 +685,7 @@ namespace DRAVAVEX.DorriNia
                 Dictionary<string, string> dicProcessDetail = new Dictionary<string, string>();
                 // fnTargetFldNum is zero-based and shown one-based, e.g. 0 appears as "1".
                 dicProcessDetail.Add("No", (sAutoFilterPartList.fnTargetFldNum + 1).ToString());
-                dicProcessDetail.Add("項目名", sAutoFilterPartList.pstrTargetFldName);
+                dicProcessDetail.Add("項目名", SCHtmlDefine.HtmlEncode(sAutoFilterPartList.pstrTargetFldName));
                 dicProcessDetail.Add("テーブルフィルターを設定する", sAutoFilterPartList.fExecAutoFilter ? "する" : "しない");
                 CTable cTable;
                 fRet = SCHtmlDefine.CreateTable(dicProcessDetail, out cTable);
@@ -716,7 +716,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             goto SETAUTOFILTERPARTTABLE_END;
                         }
-                        cRowHeader.AddHeader(cJobInfo.Name);
+                        cRowHeader.AddHeader(SCHtmlDefine.HtmlEncode(cJobInfo.Name));
                     }
                     cTableAutoFilter.Add(cRowHeader);
 
@@ -796,7 +796,7 @@ namespace DRAVAVEX.DorriNia
                                         // A null or empty value is shown as the STR_EMPTYDATA
                                         // label. A null value still reaches dicAutoFilterRow as a
                                         // key, where it would throw.
-                                        fRet = cRowAutoFilter.AddData(string.IsNullOrEmpty(sAutoFilterData.pstrData) ? CAutoFilterDefDlg.STR_EMPTYDATA : sAutoFilterData.pstrData);
+                                        fRet = cRowAutoFilter.AddData(string.IsNullOrEmpty(sAutoFilterData.pstrData) ? CAutoFilterDefDlg.STR_EMPTYDATA : SCHtmlDefine.HtmlEncode(sAutoFilterData.pstrData));
                                         if (!fRet)
                                         {
                                             break;
