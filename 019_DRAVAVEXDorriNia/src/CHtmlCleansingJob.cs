@@ -1201,7 +1201,7 @@ namespace DRAVAVEX.DorriNia
             if (cPartision.DivisionType == SCDefine.EDivisionType.DIGIT)
             {
                 //Partition digits
-                string strPartDigits = string.Format("開始位置：{0} 幅：{1}", cPartision.DividDigit.StartIndex, (cPartision.DividDigit.StartIndex + cPartision.DividDigit.Length));
+                string strPartDigits = string.Format("開始位置：{0} 幅：{1}", cPartision.DividDigit.StartIndex, cPartision.DividDigit.Length);
                 lstField.Add("分割する桁数");
                 lstData.Add(strPartDigits);
                 //If an error occurs
