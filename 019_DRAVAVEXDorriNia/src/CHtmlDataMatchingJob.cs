@@ -431,9 +431,9 @@ namespace DRAVAVEX.DorriNia
                         cCellFilter.SetClassName("Lhead");
                         cRowFilter.Add(cCellFilter);
 
-                        // A filter is shown only when its column index is greater than 0 and its
+                        // A filter is shown only when its column index is set (not -1) and its
                         // condition is not empty. In every other case the cell is left empty.
-                        if((0 < prop.FilterByItem) &&
+                        if((-1 < prop.FilterByItem) &&
                            (!String.IsNullOrEmpty(prop.FilterCondition)))
                         {
                             // The column name and the value are encoded separately before they are
