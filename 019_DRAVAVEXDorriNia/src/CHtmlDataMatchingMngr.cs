@@ -100,6 +100,7 @@ namespace DRAVAVEX.DorriNia
                 // The page is written only after every job has been added to the body. An error in
                 // any step before this point means no file is written.
                 cHtml.WriteHTML(strHTMLPath);
+                bRetVal = true;
             }
             catch (Exception )
             {
