@@ -93,6 +93,7 @@ namespace DRAVAVEX.DorriNia
                 //最後にかく
                 cHtml.WriteHTML(strHTMLPath);
 
+                bRet = true;
             }
             catch (Exception)
             {

@@ -66,8 +66,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns>作成成否</returns>
         public bool CreateDetailHTML(string strHTMLPath, CHtmlOption cHtmlOption)
         {
-            // fRet is never set to true here, so this method always returns false when it returns;
-            // failures are thrown to the caller.
+            // fRet is set to true once the page is written; failures are thrown to the caller.
             bool fRet = false;
 
             try
@@ -103,6 +102,8 @@ namespace DRAVAVEX.DorriNia
 
                 // Nothing is written to disk until every job has been added to the page.
                 cHtml.WriteHTML(strHTMLPath);
+
+                fRet = true;
             }
             catch (Exception)
             {

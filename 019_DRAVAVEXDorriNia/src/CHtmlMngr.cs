@@ -789,6 +789,8 @@ namespace DRAVAVEX.DorriNia
             
             // HTMLファイル出力
             cHtml.WriteHTML(strHTMLPath);
+
+            bRet = true;
             // This page's result does not affect the caller: CreateHtml ignores it.
             return bRet;
         }

@@ -97,14 +97,15 @@ namespace DRAVAVEX.DorriNia
                 cHtml.AddBody(clCopyRight);
 
                 cHtml.WriteHTML(strHTMLPath);
+
+                fRet = true;
             }
             catch
             {
                 throw;
             }
 
-            // fRet is never set to true, so this always returns false. Exceptions are rethrown
-            // rather than signalled through the return value.
+            // Exceptions are rethrown rather than signalled through the return value.
             return (fRet);
         }
 
