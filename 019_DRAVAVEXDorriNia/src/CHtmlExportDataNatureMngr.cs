@@ -81,6 +81,7 @@ namespace DRAVAVEX.DorriNia
 				#endregion
 				#region HTML作成
 				cHtml.WriteHTML(strHTMLPath);
+				IsSuccess = true;
 				#endregion
 			}
 			catch (Exception)
@@ -90,7 +91,7 @@ namespace DRAVAVEX.DorriNia
 			finally
 			{
 			}
-			// IsSuccess is never set to true here, so this always returns false even when the page
+			// IsSuccess is set to true once the page
 			// is written; failures are thrown instead.
 			return IsSuccess;
 		}
