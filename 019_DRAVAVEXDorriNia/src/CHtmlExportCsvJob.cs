@@ -177,9 +177,10 @@ namespace DRAVAVEX.DorriNia
 
                 CCreateCsvItemNameHTML csvItemNameHtml = new CCreateCsvItemNameHTML();
 
-                // The item-name page takes its name from the source file name with the extension
-                // changed to .html. For example, "sales.csv" gives "sales.html".
-                string fileName = Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html");
+                // The item-name page takes its name from the job ID and the source file name with
+                // the extension changed to .html. For example, job 12 with "sales.csv" gives
+                // "12_sales.html".
+                string fileName = string.Format("{0}_{1}", m_cJobInfo.JobID, Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html"));
                 //CSV項目名リストのファイルを作成
                 if (csvItemNameHtml.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, fileName), m_cJobInfo.PathSource) == false)
                 {

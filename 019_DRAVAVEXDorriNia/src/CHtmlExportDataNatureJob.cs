@@ -164,9 +164,9 @@ namespace DRAVAVEX.DorriNia
 				dicTrInfo.Add("属性", SCHtmlDefine.GetAttribute(m_cJobInfo.Readonly));
 				// 基ファイル -> ファイル情報定義（標準）ファイル
 				CCreateCsvItemNameHTML cJobCsvItemNameHTML = new CCreateCsvItemNameHTML();
-				// The generated item-name page is named after the source file, so two jobs sharing
-				// a source file name write to the same html file.
-				string strCsvItemNameHtmlFile = Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html");
+				// The generated item-name page is named after the job ID and the source file, so two
+				// jobs sharing a source file name write to different html files.
+				string strCsvItemNameHtmlFile = string.Format("{0}_{1}", m_cJobInfo.JobID, Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html"));
 				if (!cJobCsvItemNameHTML.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, strCsvItemNameHtmlFile), m_cJobInfo.PathSource))
 				{
 					// When the item-name page cannot be built, the path is shown as plain text and

@@ -153,7 +153,7 @@ namespace DRAVAVEX.DorriNia
 				dicTrInfo.Add("属性", SCHtmlDefine.GetAttribute(m_cJobInfo.Readonly));
 				// 基ファイル -> ファイル情報定義（標準）ファイル
 				CCreateCsvItemNameHTML cJobCsvItemNameHTML = new CCreateCsvItemNameHTML();
-				string strCsvItemNameHtmlFile = Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html");
+				string strCsvItemNameHtmlFile = string.Format("{0}_{1}", m_cJobInfo.JobID, Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html"));
 				if (!cJobCsvItemNameHTML.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, strCsvItemNameHtmlFile), m_cJobInfo.PathSource))
 				{
 					// Fallback shows the raw path without HTML encoding.

@@ -196,10 +196,10 @@ namespace DRAVAVEX.DorriNia
                 //基ファイル
                 //htmlファイルを作成する
                 CCreateCsvItemNameHTML cCreateCsvItemNameHTML = new CCreateCsvItemNameHTML();
-                // The source file's page goes into the csv folder under the source file name with
-                // a .html extension, so two jobs with the same source file name write to the same
-                // page.
-                string strHtmlFileName = Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html");
+                // The source file's page goes into the csv folder under the job ID and the source
+                // file name with a .html extension, so two jobs with the same source file name
+                // write to different pages.
+                string strHtmlFileName = string.Format("{0}_{1}", m_cJobInfo.JobID, Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html"));
                 // A link is added only when the field-name page could be created; otherwise the
                 // raw path is shown.
                 if (cCreateCsvItemNameHTML.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, strHtmlFileName), m_cJobInfo.PathSource))

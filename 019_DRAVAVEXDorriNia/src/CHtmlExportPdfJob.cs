@@ -160,10 +160,10 @@ namespace DRAVAVEX.DorriNia {
                 dicJobInfo.Add("属性", SCHtmlDefine.GetAttribute(m_cJobInfo.Readonly));
 
                 CCreateCsvItemNameHTML cCreateCsvNameHtml = new CCreateCsvItemNameHTML();
-                // Makes a companion page for the source file with the same name and an .html
-                // extension, for example "a.csv" becomes "a.html", in the csv folder beside the
-                // detail page.
-                string strHTMLName = Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html");
+                // Makes a companion page for the source file named after the job ID and the file
+                // with an .html extension, for example job 12 with "a.csv" becomes "12_a.html", in
+                // the csv folder beside the detail page.
+                string strHTMLName = string.Format("{0}_{1}", m_cJobInfo.JobID, Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html"));
                 // If the companion page cannot be created, the raw source path is shown instead of
                 // a link.
                 if (!cCreateCsvNameHtml.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, strHTMLName), m_cJobInfo.PathSource)) {

@@ -43,6 +43,8 @@ namespace DRAVAVEX.DorriNia
         private string m_strBtnClsGrpName;
         /// <summary>フィールド名アクセサ</summary>
         private Dictionary<uint, string> m_dicFldName;
+        /// <summary>ヘルパーオブジェクトの生成状態</summary>
+        private bool m_fHelperCreated;
         #endregion
 
         #region コンストラクタ
@@ -59,13 +61,12 @@ namespace DRAVAVEX.DorriNia
 
         #region デストラクタ
         /// <summary>
-        /// The helper object is created in LoadTemplateInfo and stays alive until this finalizer
-        /// runs, but only when a full load succeeded. A failed load never sets the flag, so the
-        /// object is not destroyed here.
+        /// The helper object is created in LoadTemplateInfo and destroyed when CreateHTML ends,
+        /// so this finalizer only destroys one that is still marked as created.
         /// </summary>
         ~CHtmlExportWebRepJob()
         {
-            if (m_fLoadTemplate)
+            if (m_fHelperCreated)
             {
                 CImportHelper.DestoryHelperLeaderObject();
             }
@@ -190,9 +191,10 @@ namespace DRAVAVEX.DorriNia
 
                 // 基ファイルURLリンク作成
                 CCreateCsvItemNameHTML cCreateCsvItemNameHTML = new CCreateCsvItemNameHTML();
-                // The item-name page is named after the source file, e.g. "data.csv" becomes
-                // "data.html".
-                string strAliasName = Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html");
+                // The item-name page is named after the job ID and the source file, e.g. job 12
+                // with "data.csv" becomes "12_data.html".
+                string strAliasName = string.Format("{0}_{1}", m_cJobInfo.JobID,
+                                        Path.ChangeExtension(Path.GetFileName(m_cJobInfo.PathSource), ".html"));
                 // If that page cannot be made, the raw path is shown without a link and without
                 // HTML encoding.
                 if (!cCreateCsvItemNameHTML.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, strAliasName), m_cJobInfo.PathSource))
@@ -511,6 +513,8 @@ namespace DRAVAVEX.DorriNia
 
                 // 各種テンプレート情報読み込み
                 LoadTemplateInfo();
+                uint unUnsavedBase = (m_cJobInfo.ExportWebBtnDetailedInfo.Count == 0) ? 0u
+                                    : m_cJobInfo.ExportWebBtnDetailedInfo.Values.Max(o => o.OrderNum) + 1;
 
                 /* 出力順序と列番号の取得 */
                 for (unFldIdx = 0; unFldIdx < m_dicFldName.Count; ++unFldIdx)
@@ -527,10 +531,9 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        // Unsaved fields are ordered after the saved ones by count plus index,
-                        // e.g. 3 saved fields and index 5 give key 8. This key can still clash
-                        // with a saved OrderNum.
-                        sdOutColOrder.Add((uint)(m_cJobInfo.ExportWebBtnDetailedInfo.Count + unFldIdx), unFld);
+                        // Unsaved fields are ordered after the saved ones by the highest saved
+                        // order plus one plus index, e.g. highest order 3 and index 5 give key 9.
+                        sdOutColOrder.Add(unUnsavedBase + unFldIdx, unFld);
                     }
                 }
                 // Stays false only when GetFLDID failed part way. In that case nothing is written
@@ -652,12 +655,13 @@ namespace DRAVAVEX.DorriNia
                 StringBuilder objFldNameBuilder = new StringBuilder(CImportHelper.CELLDATA_MAXLEN);
                 IntPtr pTmpObj = IntPtr.Zero;
 
+                ReleaseHelper();
                 m_dicFldName = new Dictionary<uint, string>();
 
                 // The 10,000,000 value is passed through to the helper as given. All three steps
                 // must succeed in order: create the object, open the theme, and build the button
                 // info.
-                if (CImportHelper.CreateHelperLeaderObject(0x00989680)// 10,000,000
+                if ((m_fHelperCreated = CImportHelper.CreateHelperLeaderObject(0x00989680))// 10,000,000
                     && CImportHelper.ThemeFileOpen(m_cJobInfo.PathTheme_Absolute, out eStageErr)
                     && CImportHelper.BuildBtnInfo(false))
                 {
@@ -700,6 +704,18 @@ namespace DRAVAVEX.DorriNia
             return bResult;
         }
 
+        /// <summary>
+        /// 生成済みのヘルパーオブジェクトを破棄
+        /// </summary>
+        private void ReleaseHelper()
+        {
+            if (m_fHelperCreated)
+            {
+                CImportHelper.DestoryHelperLeaderObject();
+                m_fHelperCreated = false;
+            }
+        }
+
         #endregion
         #region Publicメソッド
         /// <summary>
@@ -711,8 +727,8 @@ namespace DRAVAVEX.DorriNia
         public bool CreateHTML(CHtml cHtml, CHtmlOption cHtmlOption)
         {
             bool bResult = false;
-            // State is reset so one instance can build several pages. The old helper object is not
-            // destroyed here; only the finalizer does that.
+            // State is reset so one instance can build several pages. The helper object is
+            // destroyed when each call ends.
             m_fLoadTemplate = false;
             m_fExistTemplate = false;
             m_strTemplateName = string.Empty;
@@ -753,6 +769,10 @@ namespace DRAVAVEX.DorriNia
             catch (Exception ex)
             {
                 SCHtmlDefine.SetErrorMessageOfHtml(cHtml, ex.Message);
+            }
+            finally
+            {
+                ReleaseHelper();
             }
             return bResult;
         }
