@@ -490,7 +490,7 @@ namespace DRAVAVEX.DorriNia
                         CTableRow row = new CTableRow();
                         // Row numbers start at 1 and count every output column.
                         row.AddData(string.Format(STR_FORMAT_NO, iCnt));
-                        row.AddData(itemProperty.ColumnIndex.ToString());
+                        row.AddData((itemProperty.ColumnIndex + 1).ToString());
 
                         // A non-empty OutputColumnName overrides the name read from the source
                         // file.
