@@ -121,6 +121,8 @@ namespace DRAVAVEX.DorriNia
                 // The page is written only after every job is added. An exception before this
                 // point means no file is written.
                 cHtml.WriteHTML(strHTMLPath);
+
+                blRet = true;
             }
             catch(Exception)
             {
