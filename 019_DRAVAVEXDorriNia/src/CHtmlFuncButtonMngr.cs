@@ -56,7 +56,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="strHTMLPath"></param>
         public bool CreateDetailHTML(string strHTMLPath, CHtmlOption cHtmlOption)
         {
-            // Nothing in this method sets this to true, so callers always get false back; failures
+            // Set to true once the file has been written; failures
             // surface as exceptions instead.
             bool fRet = false;
             try
@@ -103,6 +103,8 @@ namespace DRAVAVEX.DorriNia
 
                 //指定したパスにHTMLファイルを生成
                 cHtml.WriteHTML(strHTMLPath);
+
+                fRet = true;
             }
             catch (Exception e)
             {
