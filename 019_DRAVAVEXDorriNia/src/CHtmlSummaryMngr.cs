@@ -90,6 +90,8 @@ namespace DRAVAVEX.DorriNia {
                 cHtml.AddBody(cSpanCopy);
 
                 cHtml.WriteHTML(strHTMLPath);
+
+                bRet = true;
             } catch (Exception) {
                 throw;
             }
