@@ -201,7 +201,7 @@ namespace DRAVAVEX.DorriNia
 
                 // 見出し作成
                 CHeadLine cHeadLine
-                    = new CHeadLine(CHeadLine.EHeadLineType.H2, string.Format("＜{0}＞", strTaskName));
+                    = new CHeadLine(CHeadLine.EHeadLineType.H2, string.Format("＜{0}＞", SCHtmlDefine.HtmlEncode(strTaskName)));
                 // クラス名をセットしておく
                 cHeadLine.SetClassName(string.Format("{0}", "Title"));
                 cHtml.AddBody(cHeadLine);
@@ -217,7 +217,7 @@ namespace DRAVAVEX.DorriNia
                 // 表生成処理
                 Dictionary<string, string> dicJobInfoTable = new Dictionary<string, string>();
                 dicJobInfoTable.Add("No", string.Format("{0:D4}", nNo));
-                dicJobInfoTable.Add(STR_TASK_NAME, strTaskName);
+                dicJobInfoTable.Add(STR_TASK_NAME, SCHtmlDefine.HtmlEncode(strTaskName));
 
                 // タスクの種類
                 if (0 <= objTask.ApplicationPath.IndexOf( STR_FILE_NAME_DNEP_JOBMNGR))
@@ -266,7 +266,7 @@ namespace DRAVAVEX.DorriNia
                 dicJobInfoTable.Add(STR_EXIT_CODE, objTask.GetExitCode().ToString());
 
                 // 作成者
-                dicJobInfoTable.Add(STR_CREATOR, objTask.Creator);
+                dicJobInfoTable.Add(STR_CREATOR, SCHtmlDefine.HtmlEncode(objTask.Creator));
 
                 CTable cTable;  // Table
                 // The result of CreateTable is overwritten just below, so this method returns true
