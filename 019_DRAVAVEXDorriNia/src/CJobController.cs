@@ -453,12 +453,12 @@ namespace DRAVAVEX.DorriNia
                 CFuncButtonInfo cFuncButtonInfo = (CFuncButtonInfo)jobInfo;
                 CCommon.SFuncButtonInfo sFuncButtonInfo;
                 sFuncButtonInfo = new CCommon.SFuncButtonInfo();
-                // These are read from this object, not from the jobInfo cast above, so saving
-                // another job through this instance writes this instance's toolbar layout.
-                sFuncButtonInfo.strToolBarSetting_Struct = ToolBarSetting_Struct;
-                sFuncButtonInfo.strToolBarSetting_Button = ToolBarSetting_Button;
-                sFuncButtonInfo.strToolBarSetting_Cross = ToolBarSetting_Cross;
-                sFuncButtonInfo.strToolBarSetting_List = ToolBarSetting_List;
+                // These are read from the jobInfo cast above, so saving another job through this
+                // instance writes that job's toolbar layout.
+                sFuncButtonInfo.strToolBarSetting_Struct = cFuncButtonInfo.ToolBarSetting_Struct;
+                sFuncButtonInfo.strToolBarSetting_Button = cFuncButtonInfo.ToolBarSetting_Button;
+                sFuncButtonInfo.strToolBarSetting_Cross = cFuncButtonInfo.ToolBarSetting_Cross;
+                sFuncButtonInfo.strToolBarSetting_List = cFuncButtonInfo.ToolBarSetting_List;
                 fOk = CCommon.SaveFuncButtonElement(xmlElement, sFuncButtonInfo);
             }
             return fOk;
@@ -662,12 +662,12 @@ namespace DRAVAVEX.DorriNia
                 string strMemberID = "";
 
                 // Members are joined with commas and no trailing comma, for example 3, 7, 12 gives
-                // "3,7,12". This is the form the loader splits. They come from this instance's
-                // list, not from cGroupInfo.
-                for (int i = 0; i < m_listMemberID.Count; i++)
+                // "3,7,12". This is the form the loader splits. They come from cGroupInfo's
+                // list.
+                for (int i = 0; i < cGroupInfo.MemberID.Count; i++)
                 {
-                    strMemberID += m_listMemberID[i].ToString();
-                    if (i < (m_listMemberID.Count - 1))
+                    strMemberID += cGroupInfo.MemberID[i].ToString();
+                    if (i < (cGroupInfo.MemberID.Count - 1))
                     {
                         strMemberID += ",";
                     }

@@ -774,8 +774,7 @@ namespace DRAVAVEX.DorriNia
             if( fChkSts )
             {
                 // The values are written from jobInfo, which must be a CSchedulingInfo or the cast
-                // throws; the one-time test below reads this object's own TaskInfo instead of
-                // jobInfo's.
+                // throws.
                 CSchedulingInfo cInfo = (CSchedulingInfo)jobInfo;
 
                 XmlElement XmlElement = xmlDoc.CreateElement( XML_ELE_SCHEDULING );
@@ -796,7 +795,7 @@ namespace DRAVAVEX.DorriNia
 
                 // Repeating triggers only: the end date, flags and durations are left out for a
                 // one-time trigger, matching the load side.
-                if( ! ( m_TaskInfo.TriggerKind == ETriggerKind.Once ) )
+                if( ! ( cInfo.TaskInfo.TriggerKind == ETriggerKind.Once ) )
                 {
                     xmlTrigger.SetAttribute(XML_ATR_END_DATE, cInfo.TaskInfo.EndDate.ToString());
                     // Each flag is written as "True" or "False" by bool.ToString, the exact form
