@@ -962,6 +962,7 @@ namespace DRAVAVEX.DorriNia
         public override bool CreateParamFile( string strPathParam, int nDataCount )
         {
             bool fChkSts = false;
+            string strOrgName = null;
 
             try
             {
@@ -991,13 +992,14 @@ namespace DRAVAVEX.DorriNia
                 XmlElement xmlChild = xmlDoc.CreateElement( XML_ELE_ITEM_SCHEDULING );
 
                 // A job with a positive id gets its parent process type put in front of the name,
-                // for example "【Task】Daily" from "Daily"; this changes this.Name itself, so each
-                // call adds the prefix again.
+                // for example "【Task】Daily" from "Daily"; the prefixed name is used only while the
+                // file is written, and the original name is restored afterwards.
                 if( 0 < this.JobID )
                 {
                     if (EParentProcessType.Invalid != this.ParentProcessType
                         && 0 != this.ParentProcessType)
                     {
+                        strOrgName = this.Name;
                         this.Name = string.Format("【{0}】{1}", this.ParentProcessType.ToString(), this.Name);
                     }
 
@@ -1020,6 +1022,10 @@ namespace DRAVAVEX.DorriNia
                 // Elementに値を設定
                 // -----------------------------
                 SaveElement_Item( this, new TreeNode( "dummy" ), xmlChild, xmlDoc );
+                if( null != strOrgName )
+                {
+                    this.Name = strOrgName;
+                }
 
 
                 xmlDoc.Save( strPathParam );
@@ -1028,6 +1034,10 @@ namespace DRAVAVEX.DorriNia
             }
             catch
             {
+                if( null != strOrgName )
+                {
+                    this.Name = strOrgName;
+                }
                 return false;
             }
             return fChkSts;
