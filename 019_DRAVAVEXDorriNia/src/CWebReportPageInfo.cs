@@ -83,6 +83,9 @@ namespace DRAVAVEX.DorriNia
                 //Name
                 Name = ((XmlElement)xmlNode).GetAttribute(XML_ATR_name);
 
+                //LayoutType の読み込み
+                LayoutType = ((XmlElement)xmlNode).GetAttribute(XML_ATR_layouttype);
+
                 //Comment の読み込み
                 Comment = ((XmlElement)xmlNode).GetAttribute(XML_ATR_comment);
                 //ファイルリスト の読み込み
