@@ -152,6 +152,8 @@ namespace DRAVAVEX.DorriNia
                 iCnt++;
             }
 
+            bRet = true;
+
             PutLog("情報", string.Format("コンバート完了データ数：{0}", m_listJobTo.Count));
             PutLog("情報", "データ加工設定のコンバートが終了しました。");
 

@@ -179,6 +179,8 @@ namespace DRAVAVEX.DorriNia
                     }
                     iCnt++;
                 }
+
+                bRet = true;
             }
             catch (Exception ex)
             {
