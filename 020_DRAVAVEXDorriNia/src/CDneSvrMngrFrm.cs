@@ -36,6 +36,7 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		private string m_strFindKewword;
 		private int m_nHitCount;
+		private bool m_fHelperCreated;
 		#endregion
 
 		#region controls
@@ -381,15 +382,17 @@ namespace DRAVAVEX.DorriNia
 		private void Form1_Load( object sender, EventArgs e)
 		{
 			// If the import helper object cannot be created, startup stops here with an error and
-			// the rest of Load never runs. The form is not closed in this case.
+			// the rest of Load never runs. The form is then closed.
 			try
 			{
 				CImportHelper.CreateDnhSvrMngrObject();
+				m_fHelperCreated = true;
 			}
 			catch (Exception ex)
 			{
 				SCMessageBoxWrapper.ShowMsgBoxError("問題が検出されたため、DataNatureサーバ管理ツールの起動を中止します。", Text);
 				WriteSystemLog(60, "CreateDnhSvrMngrObject", "エラー", "問題が検出されたため、DataNatureサーバ管理ツールの起動を中止します。", "", ex);
+				Close();
 				return;
 			}
 			try
@@ -463,6 +466,9 @@ namespace DRAVAVEX.DorriNia
 				// saved.
 				SCMessageBoxWrapper.ShowMsgBoxError("ログオフに失敗しました。", Text);
 				WriteSystemLog(60, "LogOff", "エラー", "ログオフに失敗しました。", "", null);
+			}
+			if ( !m_fHelperCreated ) {
+				return;
 			}
 
 			/// 変数ファイル保存
