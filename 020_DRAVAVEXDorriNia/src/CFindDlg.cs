@@ -410,7 +410,7 @@ namespace DRAVAVEX.DorriNia
             {
                 if (strFullPath.IndexOf(m_TopNode.Text) == 0)
                 {
-                    strPath = strFullPath.Remove(0, m_TopNode.Text.Length + 1);
+                    strPath = strFullPath.Remove(0, Math.Min(m_TopNode.Text.Length + 1, strFullPath.Length));
                 }
                 else
                 {
