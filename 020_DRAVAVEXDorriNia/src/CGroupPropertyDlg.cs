@@ -214,14 +214,14 @@ namespace DRAVAVEX.DorriNia
             }
 
             //フォルダ公開ディレクトリの値チェック
-            if ( true == String.IsNullOrEmpty( textFolderPublic.Text ) )
+            if ( true == chkboxFolderPublicControl.Checked && true == String.IsNullOrEmpty( textFolderPublic.Text ) )
             {
                 SCMessageBoxWrapper.ShowMsgBoxWarning("パブリックフォルダーを設定してください。", this.Text);
 
                 return false;
             }
 
-            if ( false == Directory.Exists( textFolderPublic.Text ) )
+            if ( true == chkboxFolderPublicControl.Checked && false == Directory.Exists( textFolderPublic.Text ) )
             {
                 SCMessageBoxWrapper.ShowMsgBoxWarning( "DataNature Smartフォルダーが存在しません。", this.Text );
 
@@ -370,8 +370,8 @@ namespace DRAVAVEX.DorriNia
 
         private void chkboxFolderPublicControl_CheckedChanged(object sender, EventArgs e)
         {
-            this.textFolderPublic.Enabled = this.chkboxFolderPublicControl.Checked;
-            this.btnFolderPublic.Enabled = this.chkboxFolderPublicControl.Checked;
+            this.textFolderPublic.Enabled = this.chkboxFolderPublicControl.Checked && this.labelFolderPublic.Enabled;
+            this.btnFolderPublic.Enabled = this.chkboxFolderPublicControl.Checked && this.labelFolderPublic.Enabled;
         }
 
         #endregion // イベント ハンドラ
