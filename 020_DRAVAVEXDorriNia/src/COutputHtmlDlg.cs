@@ -268,12 +268,15 @@ namespace DRAVAVEX.DorriNia {
                             cProgress.ProcessContents = STR_PROGRESS_DIALOG;
                             cProgress.Show();
 
-                            ControlEnable(false);
-                            // The options are built from the tree at the moment of the click, so
-                            // changes made during the export cannot reach it because the tree is
-                            // disabled.
-                            fOutputSuccess = new CHtmlMngr().CreateHtml(strSaveFolder, m_cDneSvrDataMngr, CreateHtmlOptionOfTreeView());
-                            ControlEnable(true);
+                            try {
+                                ControlEnable(false);
+                                // The options are built from the tree at the moment of the click, so
+                                // changes made during the export cannot reach it because the tree is
+                                // disabled.
+                                fOutputSuccess = new CHtmlMngr().CreateHtml(strSaveFolder, m_cDneSvrDataMngr, CreateHtmlOptionOfTreeView());
+                            } finally {
+                                ControlEnable(true);
+                            }
                         }
 
                         // Only a successful export offers to open the result. Process.Start hands
