@@ -82,7 +82,10 @@ namespace DRAVAVEX.DorriNia
 
 				using (CoTaskMem cm = (CoTaskMem)workingDirectory)
 				{
-					DirectoryInfo di = new DirectoryInfo(cm.ReadString(System.Runtime.InteropServices.CharSet.Unicode));
+					string directory = cm.ReadString(System.Runtime.InteropServices.CharSet.Unicode);
+					if (directory.Length == 0)
+						return directory;
+					DirectoryInfo di = new DirectoryInfo(directory);
 					return di.FullName; // 正規化
 				}
 			}
@@ -225,7 +228,7 @@ namespace DRAVAVEX.DorriNia
 				TaskTrigger trigger = new TaskTrigger();
 				// The scheduler fills the managed TaskTrigger in place. This depends on its
 				// sequential, Pack = 2 layout matching the native structure.
-				iTaskTrigger.GetTrigger(trigger);
+				CheckHR(iTaskTrigger.GetTrigger(trigger));
 				return trigger;
 			}
 			finally
@@ -254,10 +257,10 @@ namespace DRAVAVEX.DorriNia
 			try
 			{
 				// The old values are read before the new ones are written, so the caller gets back
-				// the replaced trigger. The HRESULTs of these two calls are not checked.
+				// the replaced trigger. The HRESULTs of these two calls are checked.
 				TaskTrigger deletedTrigger = new TaskTrigger();
-				iTaskTrigger.GetTrigger(deletedTrigger);
-				iTaskTrigger.SetTrigger(trigger);
+				CheckHR(iTaskTrigger.GetTrigger(deletedTrigger));
+				CheckHR(iTaskTrigger.SetTrigger(trigger));
 				return deletedTrigger;
 			}
 			finally
@@ -631,9 +634,9 @@ namespace DRAVAVEX.DorriNia
 				CheckHR(this.ITask.GetWorkItemData(out dataLength, out workItemData));
 
 				// dataLength is read as signed Int16. The setter allows lengths up to 65535, so
-				// lengths above 32767 would come back negative here.
+				// it is reread as unsigned to keep lengths above 32767 positive.
 				using (CoTaskMem cm = (CoTaskMem)workItemData)
-					return cm.ReadBytes(dataLength);
+					return cm.ReadBytes((UInt16)dataLength);
 			}
 
 			set
