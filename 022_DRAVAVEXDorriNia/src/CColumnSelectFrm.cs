@@ -1969,10 +1969,10 @@ namespace DRAVAVEX.DorriNia {
 				cNewItem.SubItems.Add(ColumnInfo.SchemaName);
 				// The table alias is used in place of the table name when one is set, and must
 				// match the table node text for the re-check to find it.
-				cNewItem.SubItems.Add((ColumnInfo.TableAliasName != null) ? ColumnInfo.TableAliasName : ColumnInfo.TableName);
+				cNewItem.SubItems.Add(!string.IsNullOrEmpty(ColumnInfo.TableAliasName) ? ColumnInfo.TableAliasName : ColumnInfo.TableName);
 				SSelectTable SelectTable;
 				SelectTable.SchemaName = ColumnInfo.SchemaName;
-				SelectTable.TableName = (ColumnInfo.TableAliasName != null) ? ColumnInfo.TableAliasName : ColumnInfo.TableName;
+				SelectTable.TableName = !string.IsNullOrEmpty(ColumnInfo.TableAliasName) ? ColumnInfo.TableAliasName : ColumnInfo.TableName;
 				cSelectTableList.Add(SelectTable);
 				cNewItem.SubItems.Add(ColumnInfo.ColumnName);
 				cNewItem.SubItems.Add(ColumnInfo.AttributeName);
