@@ -434,10 +434,9 @@ namespace DRAVAVEX.DorriNia
             // reading rows.
             if (nColumnCnt < m_cDataReader.FieldCount)
             {
-                // Read is evaluated before the limit check, so reaching nMaxRecord consumes one
-                // extra row that is lost to later reads. A nMaxRecord of 0 or less still consumes
-                // one row.
-                for (int iRowCnt = 0; m_cDataReader.Read() && (iRowCnt < nMaxRecord); iRowCnt++)
+                // The limit is checked before Read, so no row beyond nMaxRecord is consumed and
+                // later reads continue from the next row.
+                for (int iRowCnt = 0; (iRowCnt < nMaxRecord) && m_cDataReader.Read(); iRowCnt++)
                 {
                     // DBNull becomes an empty string through ToString.
                     ColumnDBData.Add(m_cDataReader[nColumnCnt].ToString());
