@@ -773,9 +773,9 @@ namespace DRAVAVEX.DorriNia
 						StrSchemaName	= PartString[0].Trim();
 						string StrTableName		= PartString[1].Trim();
 					
-						// This test is the reverse of the one in the other readers, so tables are
-						// read again only for schemas that have already been read.
-						if ( cSchemaMngr.IsReadTableName(StrSchemaName) )
+						// As in the other readers, tables are read only for schemas that have
+						// not been read yet.
+						if (! cSchemaMngr.IsReadTableName(StrSchemaName) )
 						{
 							try
 							{
