@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -1720,7 +1721,8 @@ namespace DRAVAVEX.DorriNia
                 cSQLInformationMngr.SelectedColumnList.Clear();
 
                 // 柔らかくした
-                for (int i = 0, j = 0; i < iMaxCount; j++)
+                int iMaxKey = dicColumn.Count > 0 ? dicColumn.Keys.Max() : 0;
+                for (int i = 0, j = 0; i < iMaxCount && j < iMaxKey; j++)
                 {
                     if (dicColumn.ContainsKey((j + 1)))
                     {
