@@ -161,6 +161,11 @@ namespace DRAVAVEX.DorriNia
                         }
 
                         //後ろの文字列が半角スペース、改行、タブ等であること
+                        if (bValid_1 && ((index + word.Length) >= SqlSentence.Length))
+                        {
+                            NonUsedWord = word;
+                            return EError.EXIST_FILTER_WORD;
+                        }
                         if (bValid_1 && ((index + word.Length) < SqlSentence.Length))
                         {
                             if (   SqlSentence[index + word.Length] == ' '
@@ -170,7 +175,11 @@ namespace DRAVAVEX.DorriNia
                                 || SqlSentence[index + word.Length] == ';'
                                 || SqlSentence[index + word.Length] == '"'
                                 || SqlSentence[index + word.Length] == '\''
-                                || SqlSentence[index + word.Length] == '/')
+                                || SqlSentence[index + word.Length] == '/'
+                                || SqlSentence[index + word.Length] == '('
+                                || SqlSentence[index + word.Length] == ')'
+                                || SqlSentence[index + word.Length] == '['
+                                || SqlSentence[index + word.Length] == ']')
                             {
                                 NonUsedWord = word;
                                 return EError.EXIST_FILTER_WORD;
