@@ -1422,11 +1422,19 @@ namespace DRAVAVEX.DorriNia
                     if (SCDBAccessCommon.EFormType.STEP4 == eFormType
                      || SCDBAccessCommon.EFormType.STEP5 == eFormType)
                     {
-                        // Having no selected columns sends STEP4 or STEP5 to STEP1 only when
-                        // coming from SQL mode. In UI mode the switch goes ahead with no columns.
-                        if (0 == m_cColumnSelectFrm.GetSelectColumnNum() && SCDBAccessCommon.EModeType.SQL_MODE == m_eModeType)
+                        // Having no selected columns sends STEP4 or STEP5 to STEP1 when coming
+                        // from SQL mode. From UI mode, the message is shown and nothing changes.
+                        if (0 == m_cColumnSelectFrm.GetSelectColumnNum())
                         {
-                            eFormType = SCDBAccessCommon.EFormType.STEP1;
+                            if (SCDBAccessCommon.EModeType.SQL_MODE == m_eModeType)
+                            {
+                                eFormType = SCDBAccessCommon.EFormType.STEP1;
+                            }
+                            else
+                            {
+                                new CDBAException(MSG_NON_SELECT_COLUMN_ON_STEP3, "データ抽出設定") { IconType = MessageBoxIcon.Exclamation }.OutPutMessage();
+                                return;
+                            }
                         }
                     }
 
