@@ -574,7 +574,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// Returns true and fills m_MaximumSize when the cursor has gone past the parent's bottom
-        /// or right. Only one side is capped per call, and the bottom is tested first. Requires the
+        /// or right on the dragged edge. Only one side is capped per call, and the bottom is tested first. Requires the
         /// control to have a parent.
         /// </summary>
         private bool GetBtnMaxSize(Size aNewSize)
@@ -595,7 +595,7 @@ namespace DRAVAVEX.DorriNia
             int nParentWidth = this.Control.Parent.Width;
 
             //コントロールの高さを上限にする
-            if (nParentHeight < nCursorY)
+            if (this.DraggingKind == ELocationKind.Lower && nParentHeight < nCursorY)
             {
                 // Example: parent 200 high and control top at 50 give a maximum height of 148,
                 // which leaves a 2-pixel gap.
@@ -604,7 +604,7 @@ namespace DRAVAVEX.DorriNia
                 fIsParentOver = true;
             }
             //コントロールの幅を上限にする
-            else if (nParentWidth < nCursorX)
+            else if (this.DraggingKind == ELocationKind.Right && nParentWidth < nCursorX)
             {
                 m_MaximumSize.Height = aNewSize.Height;
                 m_MaximumSize.Width = this.Control.Parent.Width - nControlX - 2;
