@@ -568,7 +568,7 @@ namespace DRAVAVEX.DorriNia
                 if (ColumnNameList.Count == 0)
                 {
                     //「カラム名取得メソッド」を実行
-                    GetColumnNamesOfOracle(String.Format("select column_name,data_type from all_synonyms a,all_tab_columns b where synonym_name = '{0}' and a.table_name = b.table_name and a.table_owner = b.owner order by column_id;", EscapeSqlLiteral(TableName)), ColumnNameList, ColumnAttrNameList);
+                    GetColumnNamesOfOracle(String.Format("select column_name,data_type from all_synonyms a,all_tab_columns b where synonym_name = '{0}' and a.table_name = b.table_name and a.table_owner = b.owner order by column_id", EscapeSqlLiteral(TableName)), ColumnNameList, ColumnAttrNameList);
                 }
 
                 bRtn = true;
@@ -688,7 +688,7 @@ namespace DRAVAVEX.DorriNia
                 if (ColumnAttrList.Count == 0)
                 {
                     //「カラム名取得メソッド」を実行
-                    GetDataTypeInfoOfOracle(String.Format("select column_name,data_type from all_synonyms a,all_tab_columns b where synonym_name = '{0}' and a.table_name = b.table_name and a.table_owner = b.owner order by column_id;", EscapeSqlLiteral(TableName)), ColumnAttrList);
+                    GetDataTypeInfoOfOracle(String.Format("select column_name,data_type from all_synonyms a,all_tab_columns b where synonym_name = '{0}' and a.table_name = b.table_name and a.table_owner = b.owner order by column_id", EscapeSqlLiteral(TableName)), ColumnAttrList);
                 }
 
                 bRtn = true;
@@ -790,7 +790,7 @@ namespace DRAVAVEX.DorriNia
             // returned. A valid column returns true even if no rows remain.
             if (nColumnCnt < m_cDataReader.FieldCount)
             {
-                for (int i = 0; m_cDataReader.Read(); i++)
+                for (int i = 0; i < nMaxRecord && m_cDataReader.Read(); i++)
                 {
                     //ループ終了条件
                     if (i >= nMaxRecord)
