@@ -28,7 +28,7 @@ namespace DRAVAVEX.DorriNia
         public const Int16 SQL_NEED_DATA = 99;
         public const string SQL_DRIVER_STR = "DRIVER=SQL SERVER";
         public const Int16 DEFAULT_RESULT_SIZE = 1024;
-        public const int SQL_NULL_HANDLE = -2;
+        public const int SQL_NULL_HANDLE = 0;
         public const int SQL_SUCCESS_WITH_INFO = 1;
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace DRAVAVEX.DorriNia
         /// into the bound buffer on every later SQLFetch, so the buffer has to stay pinned and
         /// alive until fetching ends.
         /// </summary>
-        [DllImport("odbc32.dll", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("odbc32.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern Int16 SQLBindCol(IntPtr StatementHandle, Int16 ColumnNumber, Int16 TargetType, 
             HandleRef TargetValue, Int32 BufferLength, out IntPtr StrLen_or_Ind);
 
