@@ -278,9 +278,9 @@ namespace DRAVAVEX.DorriNia
                 //初期化
                 SynonymNameList.Clear();
 
-                // Like tables, this returns one row per column, and Distinct leaves one entry per
+                // This returns one row per synonym, and Distinct leaves one entry per
                 // synonym.
-                SQLPublication(string.Format(GET_TABLES_NAME_FORMAT, EscapeLiteral(SchemaName), STR_SYNONYM));
+                SQLPublication(string.Format("Select OBJECT_NAME from ALL_OBJECTS where OWNER='{0}' and OBJECT_TYPE='{1}'", EscapeLiteral(SchemaName), STR_SYNONYM));
 
                 //SchemaName.シノニム名 のカラムを一つだけ作る
                 //SELECT句に複数カラム指定してあるものについては、最初のみを見る
@@ -362,8 +362,8 @@ namespace DRAVAVEX.DorriNia
                 return bResult;
             }
 
-            // This restriction array has three entries, while GetDataTypeInfo and GetIndexsInfo
-            // pass four. Each array maps by position to that collection's restriction columns.
+            // This restriction array has three entries, like GetDataTypeInfo, while GetIndexsInfo
+            // passes four. Each array maps by position to that collection's restriction columns.
             DataTable SchemaTable = m_cConnection.GetSchema(STR_COLUMN, new string[] { SchemaName, TableName, null });
 
             ColumnNameList.Clear();
@@ -496,7 +496,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             SchemaTable = m_cConnection.GetSchema(
-                                    STR_COLUMN, new string[] { null, SchemaName, TableName, null });
+                                    STR_COLUMN, new string[] { SchemaName, TableName, null });
 
             ColumnAttrList.Clear();
             
@@ -580,7 +580,7 @@ namespace DRAVAVEX.DorriNia
             DataTable SchemaTable = new System.Data.DataTable();
             if (m_cConnection != null)
             {
-                SchemaTable = m_cConnection.GetSchema(STR_INDEX, new string[] { null, SchemaName, TableName, null });
+                SchemaTable = m_cConnection.GetSchema(STR_INDEX, new string[] { null, null, SchemaName, TableName });
             }
 
             return SchemaTable;
@@ -633,9 +633,8 @@ namespace DRAVAVEX.DorriNia
             if (nColumnCnt < m_cDataReader.FieldCount)
             {
                 int nGetCnt = 0;
-                // Read is evaluated before the count check. When the limit is hit, one more row
-                // has already been consumed and is dropped.
-                while (m_cDataReader.Read() && nGetCnt < nMaxRecord)
+                // The count is checked before Read, so no row beyond nMaxRecord is consumed.
+                while (nGetCnt < nMaxRecord && m_cDataReader.Read())
                 {
                     ColumnDBData.Add(m_cDataReader[nColumnCnt].ToString());
                     nGetCnt++;
