@@ -367,7 +367,7 @@ namespace DRAVAVEX.DorriNia
             // The last row is the new-row placeholder and is never copied.
             for (int nCount = 0; nCount < cdgvReplace.Rows.Count - 1 && nCount < MAX_FILEITEM_COUNT; nCount++)
             {
-                cVariableItem.ItemNameList.Add(cdgvReplace.Rows[nCount].Cells[0].Value.ToString());
+                cVariableItem.ItemNameList.Add(Convert.ToString(cdgvReplace.Rows[nCount].Cells[0].Value));
             }
             cVariableItem.SetUseItemInformation();
 
@@ -551,7 +551,7 @@ namespace DRAVAVEX.DorriNia
         private void btnReplacePartClear_Click(object sender, EventArgs e)
         {
             // This guard keeps the call from running when only the placeholder row exists.
-            if (1 < cdgvReplace.Rows.Count)
+            if (1 < cdgvReplace.Rows.Count && false == cdgvReplace.Rows[cdgvReplace.CurrentCell.RowIndex].IsNewRow)
                 cdgvReplace.Rows.RemoveAt(cdgvReplace.CurrentCell.RowIndex);
         }
 
