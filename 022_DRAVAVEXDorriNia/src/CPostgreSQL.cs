@@ -384,10 +384,13 @@ namespace DRAVAVEX.DorriNia
 
             string strColumnType = SCDBAccessCommon.GetRemoveIdentity(ColumnType).ToUpper();
             
-            // TEXT and BYTEA columns are excluded from DISTINCT. All other types, including
-            // unknown ones, are allowed.
+            // TEXT, BYTEA, JSON, XML and POINT columns are excluded from DISTINCT. All other types,
+            // including unknown ones, are allowed.
             if ((strColumnType == CPostgreSQL.STR_TEXT) ||
-                (strColumnType == CPostgreSQL.STR_BYTEA))
+                (strColumnType == CPostgreSQL.STR_BYTEA) ||
+                (strColumnType == CPostgreSQL.STR_JSON) ||
+                (strColumnType == CPostgreSQL.STR_XML) ||
+                (strColumnType == CPostgreSQL.STR_POINT))
             {
                 Ret = false;
             }
