@@ -66,8 +66,9 @@ namespace DRAVAVEX.DorriNia
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "ファイルへの保存に失敗しました。" + Environment.NewLine + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
         }
