@@ -373,9 +373,13 @@ namespace DRAVAVEX.DorriNia
 
             //SQL文
             this.m_PreCountConfirm = new StringBuilder(cSQLInformationMngr.m_PreCountConfirm.ToString());
-            // Only the list is new. The CSelectPhase objects are shared with the source, so
-            // calling Release on either instance clears the other instance's builders too.
-            this.m_SelectPhraseList = new List<CSelectPhase>(cSQLInformationMngr.m_SelectPhraseList);
+            // Each CSelectPhase is copied with its own builders, so Release on one instance
+            // leaves the other instance's phrases intact.
+            this.m_SelectPhraseList = cSQLInformationMngr.m_SelectPhraseList.Select(p => new CSelectPhase
+            {
+                SelectPhase = new StringBuilder(p.SelectPhase.ToString()),
+                AsPhase = new StringBuilder(p.AsPhase.ToString())
+            }).ToList();
             this.m_CrossCombineFromPhrase = new StringBuilder(cSQLInformationMngr.m_CrossCombineFromPhrase.ToString());
             this.m_FromPhrase = new StringBuilder(cSQLInformationMngr.m_FromPhrase.ToString());
             this.m_WherePhrase = new StringBuilder(cSQLInformationMngr.m_WherePhrase.ToString());
@@ -434,7 +438,7 @@ namespace DRAVAVEX.DorriNia
             for (int i = 0; i < m_SelectPhraseList.Count; i++)
             {
                 // Each phrase's builders are detached before the list is cleared. Copies made with
-                // the copy constructor hold the same phrase objects.
+                // the copy constructor hold their own phrase objects.
                 m_SelectPhraseList[i].Relase();              //SELECT定型句
             }
             m_SelectPhraseList.Clear();
