@@ -518,12 +518,30 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベント</param>
         private void btnSqlExpand_Click(object sender, EventArgs e)
         {
-            CSQLInformationMngr cSQLInformationMngr = m_cMainFrm.CrateSQLInformation();
-            // This shows the expanded SQL on the confirm tab without running it.
-            scrtbExpandSqlSentence.Text = cSQLInformationMngr.CompleteConvertSQL(scrtbSqlSentence.Text).ToString();
-            tabMainControl.SelectedTab = tbpConfirm;
-            tabMainConfirm.SelectedTab = tbpSqlSentence;
-            cSQLInformationMngr.Release();
+            CSQLInformationMngr cSQLInformationMngr = null;
+            try
+            {
+                cSQLInformationMngr = m_cMainFrm.CrateSQLInformation();
+                // This shows the expanded SQL on the confirm tab without running it.
+                scrtbExpandSqlSentence.Text = cSQLInformationMngr.CompleteConvertSQL(scrtbSqlSentence.Text).ToString();
+                tabMainControl.SelectedTab = tbpConfirm;
+                tabMainConfirm.SelectedTab = tbpSqlSentence;
+            }
+            catch (CDBAException cdbaExp)
+            {
+                cdbaExp.OutPutMessage();
+            }
+            catch (Exception exp)
+            {
+                new CDBAException(exp.Message, "データ抽出設定") { Exception = exp }.OutPutMessage();
+            }
+            finally
+            {
+                if (cSQLInformationMngr != null)
+                {
+                    cSQLInformationMngr.Release();
+                }
+            }
         }
 
         /// <summary>
