@@ -40,13 +40,13 @@ namespace DRAVAVEX.DorriNia
             bool containSemicolon = false;
 
             //先頭文字が引用符、またはセミコロンが含まれている場合、パスワードを変数として定義する
-            if (sConnectInfo.DB2PassWord.Length > 0 && (sConnectInfo.DB2PassWord[0] == '\'' || sConnectInfo.DB2PassWord[0] == '\"'))
+            if (!String.IsNullOrEmpty(sConnectInfo.DB2PassWord) && (sConnectInfo.DB2PassWord[0] == '\'' || sConnectInfo.DB2PassWord[0] == '\"'))
             {
                 containSemicolon = true;
             }
             else
             {
-                if (sConnectInfo.DB2PassWord.Contains(STR_SEMICOLON))
+                if (sConnectInfo.DB2PassWord != null && sConnectInfo.DB2PassWord.Contains(STR_SEMICOLON))
                 {
                     containSemicolon = true;
                 }

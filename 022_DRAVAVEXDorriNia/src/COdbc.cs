@@ -104,7 +104,7 @@ namespace DRAVAVEX.DorriNia
                 needToParse = true;
             else
             {
-                foreach (var cha in sConnectInfo.PassWord)
+                foreach (var cha in sConnectInfo.PassWord ?? string.Empty)
                 {
                     if (symbols.Contains(cha))
                     {

@@ -109,7 +109,7 @@ namespace DRAVAVEX.DorriNia
         {
             string strConnection = STR_DSN + sConnectInfo.DataSourceName + ";";
             strConnection += STR_UID + sConnectInfo.UserName + ";";
-            if (sConnectInfo.PassWord.Contains(STR_SEMICOLON))
+            if (sConnectInfo.PassWord != null && sConnectInfo.PassWord.Contains(STR_SEMICOLON))
             {
                 //パスワードにｾﾐｺﾛﾝが入っている場合は"{}"で括る
                 strConnection += STR_PWD + STR_LEFT_CURLY_BRACKET + sConnectInfo.PassWord + STR_RIGHT_CURLY_BRACKET + STR_SEMICOLON;

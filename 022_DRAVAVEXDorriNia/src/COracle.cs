@@ -59,7 +59,7 @@ namespace DRAVAVEX.DorriNia
             // パスワードにセミコロンが入っていたら、ダブルクォートでパスワードを囲む必要あり
             // ダブルクォートが入っていたら、ダブルクォートを２つ重ねる
             bool IsIncludeSemicolon = false;
-            foreach (char c in sConnectInfo.OraclePassWord)
+            foreach (char c in sConnectInfo.OraclePassWord ?? string.Empty)
             {
                 if (STR_SEMICOLON.Contains(c))
                 {

@@ -79,7 +79,7 @@ namespace DRAVAVEX.DorriNia
                 bAddFlag = true;
             }
             //セミコロンが含まれている
-            else if (sConnectInfo.SqlPassWord.Contains(STR_SEMICOLON))
+            else if (sConnectInfo.SqlPassWord != null && sConnectInfo.SqlPassWord.Contains(STR_SEMICOLON))
             {
                 // A bare semicolon would end the Password entry early and turn the rest of the
                 // password into a separate, unknown keyword, so such passwords are wrapped as
@@ -703,10 +703,10 @@ namespace DRAVAVEX.DorriNia
             //リードできない時にループを抜ける
             if (nColumnCnt < m_cDataReader.FieldCount)
             {
-                // Read is checked before the count, so the row read when nCnt reaches nMaxRecord
-                // is consumed and dropped. A later call starts after that row. If nColumnCnt is
+                // The count is checked before Read, so no row is consumed once nCnt reaches
+                // nMaxRecord. A later call starts at the next unread row. If nColumnCnt is
                 // out of range, nothing is read and false is returned.
-                for (int nCnt=0; m_cDataReader.Read()  && nCnt <nMaxRecord ; nCnt++)
+                for (int nCnt=0; nCnt <nMaxRecord && m_cDataReader.Read() ; nCnt++)
                 {
                     //総レコード分ループし、対象の列の各レコードを格納
                     ColumnDBData.Add(m_cDataReader[nColumnCnt].ToString());
