@@ -1397,7 +1397,7 @@ namespace DRAVAVEX.DorriNia
 						break;
 					case SCDBAccessCommon.ESpecificDateType.VARIABLE:
 						rightString += "{";
-						rightString += string.Format(STR_YYYYMMDD_CONST_FORMAT, cSQLDateRelationalOperation.StartDateComOpe.VariableYear, cSQLDateRelationalOperation.StartDateComOpe.VariableMonth, 1);
+						rightString += string.Format(STR_YYYYMMDD_CONST_FORMAT, ConvertFourFig(cSQLDateRelationalOperation.StartDateComOpe.VariableYear), ConvertTwoFig(cSQLDateRelationalOperation.StartDateComOpe.VariableMonth), 1);
 						rightString += "}";
 						rightYearString = string.Format(STR_COMPARE_YYYY_OF_YYYYMM_FORMAT, "", operetionString, operetionVariableString, rightString);
 						rightMonthString = string.Format(STR_COMPARE_MM_OF_YYYYMM_FORMAT, "", operetionString, operetionVariableString, rightString);

@@ -1659,8 +1659,8 @@ namespace DRAVAVEX.DorriNia
                         break;
                     case SCDBAccessCommon.ESpecificDateType.VARIABLE:       //可変
                         RightColumn = string.Format(STR_YYYYMMDD_CONST_FORMAT
-                                                    , cSQLDateRelationalOperation.StartDateComOpe.VariableYear
-                                                    , cSQLDateRelationalOperation.StartDateComOpe.VariableMonth
+                                                    , ConvertFourFig(cSQLDateRelationalOperation.StartDateComOpe.VariableYear)
+                                                    , ConvertTwoFig(cSQLDateRelationalOperation.StartDateComOpe.VariableMonth)
                                                     , 1);
                         break;
                 }

@@ -1908,8 +1908,8 @@ namespace DRAVAVEX.DorriNia
                         tmpStartDateString = "";
                         tmpStartDateString += "{";
                         tmpStartDateString += string.Format(STR_YYYYMMDD_CONST_FORMAT,
-                                                            cSQLDateRelationalOperation.StartDateComOpe.VariableYear,
-                                                            cSQLDateRelationalOperation.StartDateComOpe.VariableMonth,
+                                                            ConvertFourFig(cSQLDateRelationalOperation.StartDateComOpe.VariableYear),
+                                                            ConvertTwoFig(cSQLDateRelationalOperation.StartDateComOpe.VariableMonth),
                                                             1);
                         tmpStartDateString += "}";
                         ConvertSqlStartYearString = string.Format(STR_COMPARE_YYYY_OF_YYYYMM_FORMAT,
@@ -1922,8 +1922,8 @@ namespace DRAVAVEX.DorriNia
                         tmpStartDateString = "";
                         tmpStartDateString += "{";
                         tmpStartDateString += string.Format(STR_YYYYMMDD_CONST_FORMAT,
-                                                            cSQLDateRelationalOperation.StartDateComOpe.VariableYear,
-                                                            cSQLDateRelationalOperation.StartDateComOpe.VariableMonth,
+                                                            ConvertFourFig(cSQLDateRelationalOperation.StartDateComOpe.VariableYear),
+                                                            ConvertTwoFig(cSQLDateRelationalOperation.StartDateComOpe.VariableMonth),
                                                             1);
                         tmpStartDateString += "}";
                         ConvertSqlStartMonthString = string.Format(STR_COMPARE_MM_OF_YYYYMM_FORMAT,
