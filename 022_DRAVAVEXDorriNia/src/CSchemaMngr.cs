@@ -818,7 +818,7 @@ namespace DRAVAVEX.DorriNia
             CAdonetODBC cCAdonetODBC;
 
             // 読んでいなｒならば・・・
-            if (!m_ReadSchemaFlag.ContainsKey(SchemaName))
+            if (SchemaName == null || !m_ReadSchemaFlag.ContainsKey(SchemaName))
             {
                 cCAdonetODBC = new CAdonetODBC(m_sConnectInfo);
                 cCAdonetODBC.OpenConnection();
