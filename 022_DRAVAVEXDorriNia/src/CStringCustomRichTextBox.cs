@@ -218,6 +218,7 @@ namespace DRAVAVEX.DorriNia
 					//Ctl+C (Copy)
 					if(e.KeyChar == 3)
 					{
+						if(!m_fCopyPasteFlg)	{return;}
 						if(this.SelectedText!=null)
 						{
 							Clipboard.SetDataObject(this.SelectedText, true);
@@ -409,9 +410,14 @@ namespace DRAVAVEX.DorriNia
 				m_fIsAllSelect = true;
 				return;
 			}
+			if(e.KeyCode==Keys.C && e.Control && !m_fCopyPasteFlg)
+			{
+				e.Handled = true;
+				return;
+			}
 			if(e.KeyCode==Keys.V && e.Control)
 			{
-				Paste_TypeString();
+				if(m_fCopyPasteFlg)	{Paste_TypeString();}
 				e.Handled = true;
 			}
 		}
