@@ -358,7 +358,7 @@ namespace DRAVAVEX.DorriNia
             int lnClipByte = 0;
             int lbMargin = 0;
 
-            if (ldObj == null && DataFormats.Text == null)
+            if (ldObj == null || DataFormats.Text == null)
             {
                 return false;
             }
