@@ -222,12 +222,18 @@ namespace DRAVAVEX.DorriNia
             // 情報保存を行わない設定の場合は、ユーザーID、パスワードを空文字列で上書きを行う
             if (false == sODBCConnectInfo.fIsSave)
             {
-                // When saving is turned off, only the ODBC user name and password are cleared. The
-                // SQL Server, Oracle and DB2 credentials are still written as given.
+                // When saving is turned off, the ODBC, SQL Server, Oracle and DB2 user names and
+                // passwords are all cleared.
                 sODBCConnectInfo.UserName = "";
                 // The caller does not see this change: the struct is passed by value and only this
                 // local copy is modified.
                 sODBCConnectInfo.PassWord = "";
+                sODBCConnectInfo.SqlUserName = "";
+                sODBCConnectInfo.SqlPassWord = "";
+                sODBCConnectInfo.OracleUserName = "";
+                sODBCConnectInfo.OraclePassWord = "";
+                sODBCConnectInfo.DB2UserName = "";
+                sODBCConnectInfo.DB2PassWord = "";
             }
 
             // 旧接続情報フォーマットを作成
