@@ -586,7 +586,14 @@ namespace DRAVAVEX.DorriNia {
                                 cAddListViewItem.UseItemStyleForSubItems = false;
                                 cAddListViewItem.SubItems[0].BackColor = cblvJoinList.Items[nInsertIndex].BackColor;
                                 cAddListViewItem.SubItems[0].ForeColor = cblvJoinList.Items[nInsertIndex].ForeColor;
+                                ListViewItem cOldItem = cblvJoinList.Items[nInsertIndex];
+                                List<ListViewItem> cColorList;
+                                if (m_ListViewItemColorMngr.TryGetValue(cOldItem.BackColor, out cColorList) && cColorList.Contains(cOldItem))
+                                {
+                                    cColorList[cColorList.IndexOf(cOldItem)] = cAddListViewItem;
+                                }
                                 cblvJoinList.Items[nInsertIndex] = cAddListViewItem;
+                                ListViewNoRefresh();
 
                                 EditCombineWarningLabelText();
                                 UpdateExtract = true;
@@ -1380,7 +1387,9 @@ namespace DRAVAVEX.DorriNia {
                 // Repaints the row the previous line was drawn on, to erase that line. A line on
                 // the bottom edge of the last row lies outside the rows, so the whole list is
                 // refreshed in that case.
-                cblvJoinList.RedrawItems(m_nReDrawItemIndex, m_nReDrawItemIndex, true);
+                if (m_nReDrawItemIndex < cblvJoinList.Items.Count) {
+                    cblvJoinList.RedrawItems(m_nReDrawItemIndex, m_nReDrawItemIndex, true);
+                }
                 if (m_nReDrawItemIndex + 1 == cblvJoinList.Items.Count) {
                     cblvJoinList.Refresh();
                 }
