@@ -1187,10 +1187,14 @@ namespace DRAVAVEX.DorriNia {
             int i = 0;
             // While tables are checked for removal, aliasing is refused for a table whose tree
             // entry at the same list position is checked.
-            if (this.btnSelectedTableDelete.Enabled) {
+            Dictionary<string, List<string>> SelectTypeList;
+            List<string> SelectNameList;
+            if (this.btnSelectedTableDelete.Enabled
+                && m_SelectedTableList.TryGetValue(m_SelectedSchemaName, out SelectTypeList)
+                && SelectTypeList.TryGetValue(m_SelectedTableType, out SelectNameList)) {
                 //TreeViewの状態確認
-                for (i = 0; i < m_SelectedTableList[m_SelectedSchemaName][m_SelectedTableType].Count;i++) {
-                    if (ButtonName == m_SelectedTableList[m_SelectedSchemaName][m_SelectedTableType][i]){
+                for (i = 0; i < SelectNameList.Count;i++) {
+                    if (ButtonName == SelectNameList[i]){
 
                         foreach (TreeNode n in tvSelectedTable.Nodes) {
                             if (n.Text == m_SelectedSchemaName && n.Nodes[i].Checked) {
@@ -1324,9 +1328,11 @@ namespace DRAVAVEX.DorriNia {
                         //selectviewに同じボタンがあった時別名を付ける
                         int nCount = 0;
                         // Counts the earlier entries in the whole saved list that have the same
-                        // table name.
+                        // schema, table type and table name.
                         for (int iCount = i - 1; 0 <= iCount; --iCount) {
-                            if (args.TableName == cSQLInformationMngr.SelectedTableList[iCount].TableName) {
+                            if (args.SchemaName == cSQLInformationMngr.SelectedTableList[iCount].SchemaName
+                                && args.TableType == cSQLInformationMngr.SelectedTableList[iCount].TableType
+                                && args.TableName == cSQLInformationMngr.SelectedTableList[iCount].TableName) {
                                 ++nCount;
                             }
                         }
