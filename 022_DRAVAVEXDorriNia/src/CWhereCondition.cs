@@ -49,9 +49,9 @@ namespace DRAVAVEX.DorriNia
 				m_nShowButtonIndex = cbTableName.SelectedIndex = cbTableName.Items.Count - 1;
 			} else {
 				m_fExistColumnSelectItem = false;
-				// With no table nodes and no selected columns the combo is empty, and setting
-				// index 0 throws ArgumentOutOfRangeException.
-				m_nShowButtonIndex = cbTableName.SelectedIndex = 0;
+				// With no table nodes and no selected columns the combo is empty, so no item is
+				// selected.
+				m_nShowButtonIndex = cbTableName.SelectedIndex = (0 < cbTableName.Items.Count) ? 0 : -1;
 			}
 		}
 
