@@ -1887,7 +1887,7 @@ namespace DRAVAVEX.DorriNia
             EDatePattern eDatePattern = EDatePattern.THIS_DAY;
             if (EConstantDay.NEXT_DAY == eConstantDay)
             {
-                eDatePattern = EDatePattern.THIS_DAY;
+                eDatePattern = EDatePattern.NEXT_DAY;
             }
             else if (EConstantDay.LAST_DAY == eConstantDay)
             {
@@ -1917,7 +1917,7 @@ namespace DRAVAVEX.DorriNia
             EDatePattern eDatePattern = EDatePattern.THIS_MONTH;
             if (EConstantMonth.NEXT_MONTH == eConstantMonth)
             {
-                eDatePattern = EDatePattern.THIS_MONTH;
+                eDatePattern = EDatePattern.NEXT_MONTH;
             }
             else if (EConstantMonth.LAST_MONTH == eConstantMonth)
             {
@@ -1947,7 +1947,7 @@ namespace DRAVAVEX.DorriNia
             EDatePattern eDatePattern = EDatePattern.THIS_YEAR;
             if (EConstantYear.NEXT_YEAR == eConstantYear)
             {
-                eDatePattern = EDatePattern.THIS_YEAR;
+                eDatePattern = EDatePattern.NEXT_YEAR;
             }
             else if (EConstantYear.LAST_YEAR == eConstantYear)
             {
