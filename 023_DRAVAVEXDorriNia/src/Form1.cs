@@ -108,9 +108,9 @@ namespace DRAVAVEX.DorriNia
                 string strFileName = settingXml.ProductName.Replace(" ", "_");
                 strFileName = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\" + strFileName + ".log";
                 // Spaces in the product name become underscores. Example: "Foo Bar" gives /v"/L*v
-                // <Desktop>\Foo_Bar.log". /L*v is the Windows Installer switch for a verbose log
+                // \"<Desktop>\Foo_Bar.log\"". /L*v is the Windows Installer switch for a verbose log
                 // of all messages.
-                strLogOpt = @"/v""/L*v " + strFileName+@"""";
+                strLogOpt = @"/v""/L*v \""" + strFileName+@"\""""";
             }
 
             // This does not wait. Success only means the process started, and the form closes
