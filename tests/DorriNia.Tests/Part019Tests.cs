@@ -381,6 +381,47 @@ namespace DorriNia.Tests
             Assert.False(File.Exists(job.PathExport));
         }
 
+        [Fact]
+        public void DataMatchingParameterFile_WithAColumnOfAMasterNoRelationUses_IsWritten()
+        {
+            CDataMatchingInfo dm = new CDataMatchingInfo(new CSystemInfo(null)) { JobID = 7, Name = "dm1", PathSource = Csv("sales.csv", "支店,売上", "東京,100"),
+                PathMaster1 = Csv("branch.csv", "支店,地域", "東京,関東"), PathMaster2 = Csv("area.csv", "地域,名称", "関東,東日本"), PathExport = Path.Combine(m_strRoot, "out.csv") };
+            dm.DataMatchingRelations.Add(new CDataMatchingRelation { MasterFileID = CDataMatchingInfo.EMasterFileKind.MASTER1, SourceKeyItem = 0, MasterKeyItem = 0 });
+            dm.ExportColumnProperty.Add(new CExportColumnPropertyForDataMatching { ExportFileColumnKind = CDataMatchingInfo.EExportFileColumnKind.MASTER2, ColumnIndex = 2 });
+            string strParam = Path.Combine(m_strRoot, "param.ini");
+            Assert.True(dm.CreateParamFile(strParam, 0));
+            Assert.Contains("ITEMINFO1=M2,2,", Lines(strParam));
+        }
+
+        [Fact]
+        public void DataMatchingRelationDialog_WithNoMasterFile_Opens()
+        {
+            CDataMatchingInfo dm = new CDataMatchingInfo(new CSystemInfo(null)) { PathSource = Csv("sales.csv", "支店,売上", "東京,100") };
+            using (CDataMatchingRelationColumnDlg dlg = new CDataMatchingRelationColumnDlg(dm))
+            {
+                dlg.Show();
+                Assert.True(dlg.Visible);
+            }
+        }
+
+        [Fact]
+        public void TemplateSettings_DeepCopied_KeepTheirOptions_AndEditingTheCopyLeavesTheOriginal()
+        {
+            CExportCsvDetailedInfo csv = new CExportCsvDetailedInfo { TeikeiType = CImportHelper.ETeikeiType.TOTAL_TABLE };
+            CExportHtmlDetailedInfo html = new CExportHtmlDetailedInfo { TeikeiType = CImportHelper.ETeikeiType.TOTAL_TABLE };
+            CExportExcelDetailedInfo excel = new CExportExcelDetailedInfo { TeikeiType = CImportHelper.ETeikeiType.TOTAL_TABLE };
+            CExportCrossOptionForCooperation[] originals = { csv.ExportCrossOptionForCooperation, html.ExportCrossOptionForCooperation, excel.ExportCrossOptionForCooperation };
+            foreach (CExportCrossOptionForCooperation option in originals) option.RowName = CExportFileInfo.EExportOptionFlag.EXPORT;
+            CExportCrossOptionForCooperation[] copies = { ((CExportCsvDetailedInfo)csv.DeepCopy()).ExportCrossOptionForCooperation,
+                ((CExportHtmlDetailedInfo)html.DeepCopy()).ExportCrossOptionForCooperation, ((CExportExcelDetailedInfo)excel.DeepCopy()).ExportCrossOptionForCooperation };
+            foreach (CExportCrossOptionForCooperation copy in copies)
+            {
+                Assert.Equal(CExportFileInfo.EExportOptionFlag.EXPORT, copy.RowName);
+                copy.RowName = CExportFileInfo.EExportOptionFlag.NOT_EXPORT;
+            }
+            Assert.All(originals, option => Assert.Equal(CExportFileInfo.EExportOptionFlag.EXPORT, option.RowName));
+        }
+
         // ---- rules ----
 
         [Fact]
