@@ -229,6 +229,26 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void DataMatchingPage_FilterOnTheFirstMasterColumn_IsShown()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CDataMatchingInfo job = new CDataMatchingInfo(s) { JobID = 41, Name = "照合1",
+                PathSource = Csv("a.csv", "コード,名前", "1,佐藤"), PathMaster1 = Csv("m.csv", "支店,コード", "東京,1") };
+            job.DataMatchingRelations.Add(new CDataMatchingRelation { MasterFileID = CDataMatchingInfo.EMasterFileKind.MASTER1,
+                SourceKeyItem = 0, MasterKeyItem = 1, FilterByItem = 0, FilterCondition = "東京" });
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement("JobSetting"));
+            CDataMatchingInfo back = new CDataMatchingInfo(s);    // as the server manager loads it
+            Assert.True(back.LoadElement_Item(SaveItem(doc, doc.DocumentElement, job), new TreeNode()));
+            CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s };
+            mngr.JobInfo.Add(back.JobID, back);
+            string strOut = Path.Combine(m_strRoot, "info");
+
+            Assert.True(new CHtmlMngr().CreateHtml(strOut, mngr, new CHtmlOption { IsCreateDataMatching = true }));
+            Assert.Contains("支店=\"東京\"のレコードを使用", File.ReadAllText(Path.Combine(strOut, "DataMatching", "detail.html"), Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
         public void Schedule_CreatedThroughTheElevationHelper_IsReplacedRunsTheJobManagerAndIsDeleted()
         {
             CSystemInfo s = new CSystemInfo(null);
@@ -439,6 +459,23 @@ namespace DorriNia.Tests
                 Assert.Equal(job.FuncKind, back.FuncKind);
                 Assert.Equal(job.JobID, back.JobID);
             }
+        }
+
+        [Fact]
+        public void WebReportPageAndMenuFolder_WithNoGroupChosen_ComeBackOnReload()
+        {
+            // as created: no group chosen yet
+            CExportWebReportPageSettingInfo pages = new CExportWebReportPageSettingInfo();
+            Assert.True(pages.AddPage(new CExportWebReportPageInfo { PageName = "売上" }));
+            XmlDocument doc = new XmlDocument();
+            Assert.True(pages.Save(doc));
+            CExportWebReportPageSettingInfo back = new CExportWebReportPageSettingInfo();
+            Assert.True(back.Load(doc));
+            Assert.Equal("売上", Assert.Single(back.PageSetting.Values).PageName);
+
+            XmlElement folder = doc.CreateElement("Folder");
+            Assert.True(new CExportWebReportMenuInfo { Element = "Folder", MenuID = 1, Name = "営業" }.SaveElement_Item(doc, folder));
+            Assert.True(new CExportWebReportMenuInfo().LoadElement_Item(folder));
         }
 
         [Fact]
