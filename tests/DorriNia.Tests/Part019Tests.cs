@@ -584,6 +584,40 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void WebReportDetail_TwoSourcesOfOneFileName_EachLinksToItsOwnItemNames()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            Directory.CreateDirectory(Path.Combine(m_strRoot, "a"));
+            Directory.CreateDirectory(Path.Combine(m_strRoot, "b"));
+            CHtmlExportWebRepMngr web = new CHtmlExportWebRepMngr();
+            web.SetExportWebReportInfo(new CExportWebReportInfo(s) { JobID = 1, Name = "w1", PathSource = Csv(Path.Combine("a", "data.csv"), "支店,売上") });
+            web.SetExportWebReportInfo(new CExportWebReportInfo(s) { JobID = 2, Name = "w2", PathSource = Csv(Path.Combine("b", "data.csv"), "商品,数量") });
+            string strDetail = Path.Combine(m_strRoot, "detail.html");
+            Encoding sjis = Encoding.GetEncoding(932);
+
+            Assert.True(web.CreateDetailHTML(strDetail, new CHtmlOption(), null));
+            string[] links = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(strDetail, sjis), "href = \"(csv/[^\"]+)\"")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => Path.Combine(m_strRoot, m.Groups[1].Value)).ToArray();
+            Assert.Equal(2, links.Length);
+            Assert.Contains("支店", File.ReadAllText(links[0], sjis));
+            Assert.Contains("商品", File.ReadAllText(links[1], sjis));
+        }
+
+        [Fact]
+        public void FileAppendDetail_OutputColumns_AreNumberedFromOneAsTheRelationTable()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CFileAppendInfo job = new CFileAppendInfo(s) { JobID = 3, Name = "fa", PathSource = Csv("base.csv", "コード,名前,売上", "1,佐藤,100") };
+            job.ExportColumnProperty.Add(new CExportColumnPropertyForFileAppend { ColumnIndex = 2 });
+            CHtml html = new CHtml { CsvItemNameHtmFolder = Path.Combine(m_strRoot, "csv"), CsvItemNameHtmlLinkFolder = "csv" };
+            string strPage = Path.Combine(m_strRoot, "fa.html");
+
+            Assert.True(new CHtmlFileAppendJob(job).CreateHTML(html, new CHtmlOption()));
+            html.WriteHTML(strPage);
+            Assert.Matches("0001</td>\\s*<td[^>]*>3</td>\\s*<td[^>]*>売上<", File.ReadAllText(strPage, Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
         public void Dne3Folder_JobsOfTheSixKinds_AreConvertedAndRegistered()
         {
             CSystemInfo s = LoadedSystem();
