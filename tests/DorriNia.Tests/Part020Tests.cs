@@ -522,6 +522,32 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void GroupDialog_ReadOnlyKeepsTheFolderShut_AndOkSavesAGroupPublishingNoFolder()
+        {
+            CGroupInfo group = (CGroupInfo)SCDneSvrMngrCommon.GetItem(Find(Tree.Nodes, "Users"), m_Mngr.JobInfo);
+            using (CPropertyDlg dlg = SCDneSvrMngrCommon.CreatePropertyDlg(group, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_READONLY, m_Mngr.Option, m_Mngr.LogClient, m_Mngr.JobInfo))
+            {
+                dlg.Show();
+                Assert.False(Member<TextBox>(dlg, "textFolderPublic").Enabled || Member<Button>(dlg, "btnFolderPublic").Enabled);
+            }
+            // its public folder is not on disk; with publishing off, OK saves the group with no warning
+            string strBox = null;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 })
+            using (CPropertyDlg dlg = SCDneSvrMngrCommon.CreatePropertyDlg(group, CPropertyDlg.EJobPropertyMode.JOB_PROPERTY_MODE_UPDATE, m_Mngr.Option, m_Mngr.LogClient, m_Mngr.JobInfo))
+            {
+                timer.Tick += (s, e) => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"); if (box != null) { strBox = BoxText(box); box.Close(); } };
+                timer.Start();
+                dlg.TargetNode = dlg.RootNode = Find(Tree.Nodes, "Users").Parent;
+                dlg.Show();
+                Member<CheckBox>(dlg, "chkboxFolderPublicControl").Checked = false;
+                Member<Button>(dlg, "btnOK").PerformClick();
+                Assert.Null(strBox);
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            }
+            Assert.Equal(CGroupInfo.EPublicColderControl.NONE, group.PublicColderControl);
+        }
+
+        [Fact]
         public void JobDialog_ShowsTheJobInItsGrid_AndOkRenamesIt()
         {
             CJobInfo job = AddItem(CJobInfo.EFuncKind.CSV, m_Frm.GetFuncRootNode(CJobInfo.EFuncKind.CSV), "売上");
