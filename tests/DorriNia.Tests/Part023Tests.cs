@@ -82,6 +82,33 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void NextWithTheLogCheckedHandsTheInstallerTheLogPathQuoted()
+        {
+            string desktop = Path.Combine(Path.GetTempPath(), "p023 " + Guid.NewGuid().ToString("N"));
+            string oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                string setup;
+                using (var form = OpenLauncher())
+                {
+                    // an installer that writes down the arguments it is given
+                    setup = ((string)typeof(Form1).GetField("m_strFolderRoot32", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Replace('\\', '/') + "setup.exe";
+                    File.WriteAllText(setup, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"$0.tmp\" && mv \"$0.tmp\" \"$0.args\"\n");
+                    System.Diagnostics.Process.Start("chmod", "+x \"" + setup + "\"").WaitForExit();
+                    ((CheckBox)form.Controls["chkInstLog"]).Checked = true;
+                    ((Button)form.Controls["btnNext"]).PerformClick();
+                }
+                for (int i = 0; i < 50 && !File.Exists(setup + ".args"); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal("/v/L*v \"" + desktop + "\\DataNature_Smart.log\"", File.ReadAllText(setup + ".args").TrimEnd('\n'));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", oldDesktop);
+            }
+        }
+
+        [Fact]
         public void OutputSystemInformationWithoutTheHelperFails()
         {
             using (var form = OpenLauncher())
