@@ -145,6 +145,15 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void ColumnCountAboveTheColumnsKeptStillRuns()
+        {
+            // The count says three columns, two are kept: the load takes the two, once each.
+            string csv = Path.Combine(m_strWork, "count.csv");
+            Assert.Equal(SCExport.ERetValue.SUCCESS, SCExport.TestExecute(ExecuteInfo(SpecWith("<SelectColumns count=\"2\">", "<SelectColumns count=\"3\">"), csv)));
+            Assert.Equal("customer_name,amount", File.ReadAllLines(csv)[0]);
+        }
+
+        [Fact]
         public void CountOfSavedConditionIsTheJoinedRows()
         {
             int nCount;
