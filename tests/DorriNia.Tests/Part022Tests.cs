@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using DRAVAVEX.DorriNia;
 using Xunit;
 
@@ -193,6 +195,33 @@ namespace DorriNia.Tests
         {
             Assert.Equal("\"public\".\"orders\".\"amount\"", new CPostgreSQL().CreateSelectColumnName("public", "orders", "amount", true).ToString());
             Assert.Equal("`orders`.`amount`", new CMySQL().CreateSelectColumnName("", "orders", "amount", false).ToString());
+        }
+
+        private static T Field<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void VariableListWithAnEmptyRowIsRegistered()
+        {
+            // A list for $1 with a row left empty; 行削除 pressed on the new-row line first.
+            CVariableMngr vars = new CVariableMngr(Path.Combine(m_strWork, "DneVariable.xml"));
+            CSQLInformationMngr sql = new CSQLInformationMngr((CSchemaMngr)null, vars) { ModeType = SCDBAccessCommon.EModeType.UI_MODE, WhereConditionString = "region = 【変数:$1】" };
+            using (COutputConditionFrm frm = new COutputConditionFrm(sql, vars))
+            {
+                frm.Show();
+                Field<ComboBox>(frm, "cbInputType").SelectedIndex = (int)SCDBAccessCommon.EInputType.List;
+                DataGridView grid = Field<DataGridView>(frm, "cdgvReplace");
+                grid.Rows.Add("East");
+                grid.Rows.Add();
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+                Field<Button>(frm, "btnReplacePartClear").PerformClick();
+                Field<Button>(frm, "btnRegister").PerformClick();
+            }
+            CVariableItemMngr.CVariableItem item;
+            Assert.True(sql.VariableItemMngr.GetVariableItem(1, out item));
+            Assert.Equal(new[] { "East", "" }, item.ItemNameList);
         }
 
         [Fact]
