@@ -243,5 +243,24 @@ namespace DorriNia.Tests
                 Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
             }
         }
+
+        [Fact]
+        public void YearMonthWithAnOffsetFromVariablesIsAFullDateLiteral()
+        {
+            // order_date's year and month equal those of $001-$002 (2024, 3) plus one month
+            CSQLDateRelationalOperation op = new CSQLDateRelationalOperation();
+            op.MethodType = SCDBAccessCommon.EMethodType.DATE;
+            op.DateUnit = SCDBAccessCommon.EDateUnit.YYYYMM;
+            op.Operation = SCDBAccessCommon.EComOpe.EQUAL;
+            op.CalOperator = SCDBAccessCommon.ECalOperator.PLUS;
+            op.CalOpeDateType = SCDBAccessCommon.ESpecificDateType.CONST_VALUE;
+            op.OperatorValue = 1;
+            op.LeftColumnInfo = new SCDBAccessCommon.SDataSourceTable { SchemaName = "dbo", TableName = "orders", ColumnName = "order_date" };
+            op.LeftColumnAttrName = "date";
+            op.StartDateComOpe = new SCDBAccessCommon.SDateComOpe { eDateType = SCDBAccessCommon.ESpecificDateType.VARIABLE, VariableYear = "2024", VariableMonth = "3" };
+            Assert.Contains("{d '2024-03-01'}", new CSQLServer2005().ConvertSqlDateRlationalOperation("", op));
+            Assert.Contains("{d '2024-03-01'}", new CAccess2003().ConvertSqlDateRlationalOperation("", op));
+            Assert.Contains("date('2024-03-01')", new CDB2_V82().ConvertSqlDateRlationalOperation("", op));
+        }
     }
 }
