@@ -1022,10 +1022,6 @@ namespace DRAVAVEX.DorriNia
                 // Elementに値を設定
                 // -----------------------------
                 SaveElement_Item( this, new TreeNode( "dummy" ), xmlChild, xmlDoc );
-                if( null != strOrgName )
-                {
-                    this.Name = strOrgName;
-                }
 
 
                 xmlDoc.Save( strPathParam );
@@ -1034,11 +1030,14 @@ namespace DRAVAVEX.DorriNia
             }
             catch
             {
+                return false;
+            }
+            finally
+            {
                 if( null != strOrgName )
                 {
                     this.Name = strOrgName;
                 }
-                return false;
             }
             return fChkSts;
         }
