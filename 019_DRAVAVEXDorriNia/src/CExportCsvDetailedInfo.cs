@@ -255,9 +255,6 @@ namespace DRAVAVEX.DorriNia
 					case CImportHelper.ETeikeiType.TEIKEI_CROSS:
 					case CImportHelper.ETeikeiType.TOTAL_TABLE:
 					case CImportHelper.ETeikeiType.SINGLE_LAYER_TOTAL_TABLE_NEW:
-						// The range is already copied above for every template type.
-						clone.HierarchyRange.Row				 = this.m_HierarchyRange.Row;
-						clone.HierarchyRange.Col				 = this.m_HierarchyRange.Col;
 						clone.ExportCrossOptionForCooperation.RowCount	= this.m_ExportCrossOptionForCooperation.RowCount;
 						clone.ExportCrossOptionForCooperation.ColCount	= this.m_ExportCrossOptionForCooperation.ColCount;
 						clone.ExportCrossOptionForCooperation.RowName	= this.m_ExportCrossOptionForCooperation.RowName;

@@ -186,9 +186,6 @@ namespace DRAVAVEX.DorriNia {
 
                 string groupIdStrList = ((XmlElement)xmlNode).GetAttribute(XML_ATR_groupIdList);
                 // A page with no group list loads with an empty group list.
-                if (string.IsNullOrEmpty (groupIdStrList)) {
-                    groupIdStrList = "";
-                }
                 m_GroupIdList.Clear ();
                 // Zero, unparsable and repeated ids are dropped, so "3,0,3,x,5" becomes [3, 5].
                 foreach (string groupIdStr in groupIdStrList.Split (',')) {

@@ -792,11 +792,6 @@ namespace DRAVAVEX.DorriNia
             {
                 for (int i = 0; i < nMaxRecord && m_cDataReader.Read(); i++)
                 {
-                    //ループ終了条件
-                    if (i >= nMaxRecord)
-                    {
-                        break;
-                    }
                     ColumnDBData.Add(m_cDataReader[nColumnCnt].ToString());
                 }
                 bRtn = true;
