@@ -231,7 +231,7 @@ namespace DorriNia.Tests
             Assert.Equal(SCFileDifine.EEncodeType.SHIFT_JIS, CCommon.ConvertString2Enum("不明", SCFileDifine.EEncodeType.SHIFT_JIS));
         }
 
-        private static T Field<T>(object o, string strName)
+        internal static T Field<T>(object o, string strName)
         {
             return (T)o.GetType().GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DRAVAVEX.DorriNia;
 using Xunit;
@@ -197,11 +196,6 @@ namespace DorriNia.Tests
             Assert.Equal("`orders`.`amount`", new CMySQL().CreateSelectColumnName("", "orders", "amount", false).ToString());
         }
 
-        private static T Field<T>(object o, string strName)
-        {
-            return (T)o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         [Fact]
         public void VariableListWithAnEmptyRowIsRegistered()
         {
@@ -211,13 +205,13 @@ namespace DorriNia.Tests
             using (COutputConditionFrm frm = new COutputConditionFrm(sql, vars))
             {
                 frm.Show();
-                Field<ComboBox>(frm, "cbInputType").SelectedIndex = (int)SCDBAccessCommon.EInputType.List;
-                DataGridView grid = Field<DataGridView>(frm, "cdgvReplace");
+                Part002Tests.Field<ComboBox>(frm, "cbInputType").SelectedIndex = (int)SCDBAccessCommon.EInputType.List;
+                DataGridView grid = Part002Tests.Field<DataGridView>(frm, "cdgvReplace");
                 grid.Rows.Add("East");
                 grid.Rows.Add();
                 grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
-                Field<Button>(frm, "btnReplacePartClear").PerformClick();
-                Field<Button>(frm, "btnRegister").PerformClick();
+                Part002Tests.Field<Button>(frm, "btnReplacePartClear").PerformClick();
+                Part002Tests.Field<Button>(frm, "btnRegister").PerformClick();
             }
             CVariableItemMngr.CVariableItem item;
             Assert.True(sql.VariableItemMngr.GetVariableItem(1, out item));
