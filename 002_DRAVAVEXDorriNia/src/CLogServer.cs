@@ -2550,6 +2550,7 @@ namespace DRAVAVEX.DorriNia
         {
             bool fRet = true;
             String strBackupTo = "";
+            bool fCopied = false;
             try
             {
                 switch (eLogKind)
@@ -2571,10 +2572,10 @@ namespace DRAVAVEX.DorriNia
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("UserAccess_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
                                 CloseUserAccessLog(false);      //  待機中のログを書き込んでからコピーする
-                                ExcecuteBackupLog(eLogKind, m_UserAccessLogMngr, strBackupTo);
+                                fCopied = ExcecuteBackupLog(eLogKind, m_UserAccessLogMngr, strBackupTo);
 
                                 // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
-                                InitUserAccessLog(true, m_UserAccessLogMngr.IsLocking);
+                                InitUserAccessLog(true, fCopied);
                                 OpenUserAccessLog();
 
                                 m_UserAccessLogMngr.IsLocking = false;
@@ -2591,10 +2592,10 @@ namespace DRAVAVEX.DorriNia
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("System_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
                                 CloseSystemLog(false);      //  待機中のログを書き込んでからコピーする
-                                ExcecuteBackupLog(eLogKind, m_SystemLogMngr, strBackupTo);
+                                fCopied = ExcecuteBackupLog(eLogKind, m_SystemLogMngr, strBackupTo);
 
                                 // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
-                                InitSystemLog(true, m_SystemLogMngr.IsLocking);
+                                InitSystemLog(true, fCopied);
                                 OpenSystemLog();
 
                                 m_SystemLogMngr.IsLocking = false;
@@ -2611,10 +2612,10 @@ namespace DRAVAVEX.DorriNia
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("Job_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
                                 CloseJobLog(false);      //  待機中のログを書き込んでからコピーする
-                                ExcecuteBackupLog(eLogKind, m_JobLogMngr, strBackupTo);
+                                fCopied = ExcecuteBackupLog(eLogKind, m_JobLogMngr, strBackupTo);
 
                                 // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
-                                InitJobLog(true, m_JobLogMngr.IsLocking);
+                                InitJobLog(true, fCopied);
                                 OpenJobLog();
 
                                 m_JobLogMngr.IsLocking = false;
@@ -2631,10 +2632,10 @@ namespace DRAVAVEX.DorriNia
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("Operation_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
                                 CloseOperationLog(false);      //  待機中のログを書き込んでからコピーする
-                                ExcecuteBackupLog(eLogKind, m_OperationLogMngr, strBackupTo);
+                                fCopied = ExcecuteBackupLog(eLogKind, m_OperationLogMngr, strBackupTo);
 
                                 // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
-                                InitOperationLog(true, m_OperationLogMngr.IsLocking);
+                                InitOperationLog(true, fCopied);
                                 OpenOperationLog();
 
                                 m_OperationLogMngr.IsLocking = false;
@@ -2651,10 +2652,10 @@ namespace DRAVAVEX.DorriNia
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("FileAccess_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
                                 CloseFileAccessLog(false);      //  待機中のログを書き込んでからコピーする
-                                ExcecuteBackupLog(eLogKind, m_FileAccessLogMngr, strBackupTo);
+                                fCopied = ExcecuteBackupLog(eLogKind, m_FileAccessLogMngr, strBackupTo);
 
                                 // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
-                                InitFileAccessLog(true, m_FileAccessLogMngr.IsLocking);
+                                InitFileAccessLog(true, fCopied);
                                 OpenFileAccessLog();
 
                                 m_FileAccessLogMngr.IsLocking = false;
@@ -2671,10 +2672,10 @@ namespace DRAVAVEX.DorriNia
                                 strBackupTo = Path.Combine(GetBackupLogFolder(), String.Format("WebAccess_{0}.bak", DateTime.Now.ToString("yyyy_MM_dd")));
                                 strBackupTo = CCommonFile.GetNumberingFileName(strBackupTo);
                                 CloseWebAccessLog(false);      //  待機中のログを書き込んでからコピーする
-                                ExcecuteBackupLog(eLogKind, m_WebAccessLogMngr, strBackupTo);
+                                fCopied = ExcecuteBackupLog(eLogKind, m_WebAccessLogMngr, strBackupTo);
 
                                 // ログを再作成してデータを初期化（コピー失敗時は元のログを削除しない）
-                                InitWebAccessLog(true, m_WebAccessLogMngr.IsLocking);
+                                InitWebAccessLog(true, fCopied);
                                 OpenWebAccessLog();
 
                                 m_WebAccessLogMngr.IsLocking = false;
@@ -2722,9 +2723,9 @@ namespace DRAVAVEX.DorriNia
         //          cLogWriteMngr   ：　バックアップするログ
         //          strTo           ：　コピー先
         //
-        // 戻り値　：なし
+        // 戻り値　：成功、失敗
         //------------------------------------------------------------------------
-        public void ExcecuteBackupLog(CLogInfo.ELogKind eLogKind, CLogWriteMngr cLogWriteMngr, String strTo)
+        public bool ExcecuteBackupLog(CLogInfo.ELogKind eLogKind, CLogWriteMngr cLogWriteMngr, String strTo)
         {
             String strMessage = "";
             lock (cLogWriteMngr)
@@ -2741,13 +2742,13 @@ namespace DRAVAVEX.DorriNia
                     CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Error, CEventLog.MakeExceptionMessage(strMessage, e), 0, 0);
 
                     System.Threading.Thread.Sleep(100);
-                    cLogWriteMngr.IsLocking = false;    //  コピー失敗時は元のログを削除しない
-                    return;
+                    return false;   //  コピー失敗時は元のログを削除しない
                 }
             }
 
             strMessage = String.Format("ログのバックアップが正常に終了しました。\r\nログの種類：{0}\r\nコピー元　：{1}\r\nコピー先　：{2}", eLogKind.ToString(), cLogWriteMngr.PathLog, strTo);
             CEventLog.WriteDataNatureApplicationLog(EVENT_SOURCE_NAME, null, System.Diagnostics.EventLogEntryType.Information, strMessage, 0, 0);
+            return true;
         }
 
         public class CDicJobDetailedLog
