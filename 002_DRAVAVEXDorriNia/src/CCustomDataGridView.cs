@@ -372,6 +372,14 @@ namespace DRAVAVEX.DorriNia
         // ---------- ▼ボタン処理 ----------
 
         /// <summary>
+        /// 新規行（プレースホルダー）を除いた最後の行のインデックス
+        /// </summary>
+        private int LastDataRowIndex
+        {
+            get { return (NewRowIndex != -1) ? NewRowIndex - 1 : Rows.Count - 1; }
+        }
+
+        /// <summary>
         /// 一つ下に選択項目を移動する
         /// </summary>
         /// <returns></returns>
@@ -393,8 +401,8 @@ namespace DRAVAVEX.DorriNia
                     r = SelectedRows[i].Index;
                 }
             }
-            // A row already at the last index cannot move down, so the method returns false.
-            if (r >= RowCount - 1 || (NewRowIndex != -1 && r >= NewRowIndex - 1))
+            // A row already at the last data row cannot move down, so the method returns false.
+            if (r >= LastDataRowIndex)
             {
                 return blnRet;
             }
@@ -430,7 +438,7 @@ namespace DRAVAVEX.DorriNia
             // One past the bottom selected row; e.g. selection {3,4,5} targets 6, then 5 and 4 as
             // the loop walks upward.
             index = selectedIndex[selectedIndex.Count - 1] + 1;
-            if (index < (Rows.Count) && (NewRowIndex == -1 || index < NewRowIndex))
+            if (index <= LastDataRowIndex)
             {
                 // Walking from the bottom up keeps the smaller indices still pending unchanged as
                 // each lower row is moved.
@@ -489,7 +497,7 @@ namespace DRAVAVEX.DorriNia
 
             // Rows.Count includes the new-row placeholder when AllowUserToAddRows is on, so the
             // target is the row just above that placeholder.
-            index = (NewRowIndex != -1) ? NewRowIndex - 1 : Rows.Count - 1;
+            index = LastDataRowIndex;
             // The index is always below Rows.Count, so the else branch is never taken.
             if (index < (Rows.Count))
             {
