@@ -826,16 +826,10 @@ namespace DRAVAVEX
 
                         string strUniVirPath = null;
                         // A key is added for every row, null when the virtual path does not
-                        // resolve, so m_pTargetDataFileKeys stays the same length as the other
-                        // lists that later updates and deletes index by row.
-                        if (CCommonFile.GetPublicFileUniVirPath(pTargetDataFile.strFilePath, pTargetDataFile.ullGroupID, out strUniVirPath))
-                        {
-                            this.m_pTargetDataFileKeys.Add(strUniVirPath);
-                        }
-                        else
-                        {
-                            this.m_pTargetDataFileKeys.Add(null);
-                        }
+                        // resolve (the call leaves it null), so m_pTargetDataFileKeys stays the same
+                        // length as the other lists that later updates and deletes index by row.
+                        CCommonFile.GetPublicFileUniVirPath(pTargetDataFile.strFilePath, pTargetDataFile.ullGroupID, out strUniVirPath);
+                        this.m_pTargetDataFileKeys.Add(strUniVirPath);
 
                         // A negative m_nItemNameRefRowIndex means no row supplies the item names
                         // yet, so the newly added file may now provide them.

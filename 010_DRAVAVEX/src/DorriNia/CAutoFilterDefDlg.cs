@@ -1084,12 +1084,9 @@ namespace DRAVAVEX.DorriNia
                     dgvTargetDataFile.Rows[nRowIndex].Height = CCommon.CalcDpiPixel(TARGET_DATAGRIDVIEW_ROW_HEIGHT);
 
                     strUniVirPath = null;
-                    // An unresolved virtual path is stored as a null key, so the key list stays
-                    // the same length as the grid and the other lists.
-                    if (!CCommonFile.GetPublicFileUniVirPath(targetDataFile.strFilePath,targetDataFile.ullGroupID,out strUniVirPath))
-                    {
-                        strUniVirPath = null;
-                    }
+                    // An unresolved virtual path is stored as a null key (the call leaves it null),
+                    // so the key list stays the same length as the grid and the other lists.
+                    CCommonFile.GetPublicFileUniVirPath(targetDataFile.strFilePath,targetDataFile.ullGroupID,out strUniVirPath);
                     m_pTargetDataFileKeys.Add(strUniVirPath);
 
                     // Adding is capped at TARGET_MAXCNT (256) rows; the delete handler turns the
