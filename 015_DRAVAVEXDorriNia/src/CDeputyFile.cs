@@ -599,15 +599,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Takes a chosen position. It gives INVALID_RECNO when the master is not linked or
                 // the position is invalid.
-                int nRegister = -1;
-                for (int i = 0; m_vMasterLink != null && i < m_vMasterLink.Count; i++)
-                {
-                    if (m_vMasterLink[i].m_nidFile == nidFile)
-                    {
-                        nRegister = i;
-                        break;
-                    }
-                }
+                int nRegister = FindLinkedMaster(nidFile);
                 if (nRegister >= 0 && _ConvertReplicaRecordNo(nRecNo, ref nRecNo))
                 {
                     return m_vMasterLink[nRegister].m_LinkRecNo[nRecNo - 1];
