@@ -44,7 +44,6 @@ namespace DRAVAVEX.DorriNia
             }
             else if (m_ExePath == null && m_CommondLine == null)
             {
-                psInfo = new ProcessStartInfo();
                 return bRet;
             }
             else

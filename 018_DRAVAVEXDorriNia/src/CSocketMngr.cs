@@ -445,12 +445,6 @@ namespace DRAVAVEX.DorriNia
                 if (SCProtocol.EMsgIDDiv.MSGIDDIV_CLIENT == sMessage.enMsgIDDiv)
                 {
                     cClientSocket.ConnectType = CClientSocket.EConnectType.CLIENT;
-                    if (!cClientSocket.IsAuthentication && RequiresAuthentication(sMessage.enMsgKey))
-                    {
-                        ReplyMessage(cClientSocket, sMessage, new List<byte[]>(), SCProtocol.EMsgKey.MSGKEY_SRV_MSG_NOT_VALID);
-                        WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, "受信データの解析", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "未認証の要求\r\n" + sMessage.enMsgKey.ToString(), null);
-                        return ret;
-                    }
                     switch (sMessage.enMsgKey)
                     {
                         case SCProtocol.EMsgKey.MSGKEY_CLNT_LOGIN:		    // 認証要求
@@ -486,6 +480,16 @@ namespace DRAVAVEX.DorriNia
                             break;
 
                         case SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_PUBFILE:   // アップロード要求
+                            // 認証済みであることが必要な要求
+                            // Only the upload: a connection that has not logged on (job ID 0, the users group) still
+                            // gets public files, filter counts and extractions, as clients ask them before logon;
+                            // USER_INFO tells it that it may not upload.
+                            if (!cClientSocket.IsAuthentication)
+                            {
+                                ReplyMessage(cClientSocket, sMessage, new List<byte[]>(), SCProtocol.EMsgKey.MSGKEY_SRV_MSG_NOT_VALID);
+                                WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, "受信データの解析", CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), "未認証の要求\r\n" + sMessage.enMsgKey.ToString(), null);
+                                break;
+                            }
                             ret = this.UpLoadToPublicFolder(cClientSocket, sMessage);
                             break;
 
@@ -904,17 +908,11 @@ namespace DRAVAVEX.DorriNia
                     cClientSocket.InvalidLivedTime();
 
                     CUserInfo cUserInfo = new CUserInfo();
-                    ulong ulLogJobID = 0;
-                    if (m_cAuthentication.GetUserInfo(cClientSocket.LogonUserName, out cUserInfo))
+                    if (!m_cAuthentication.GetUserInfo(cClientSocket.LogonUserName, out cUserInfo))
                     {
-                        ulLogJobID = cUserInfo.JobID;
+                        cUserInfo = new CUserInfo();    // ジョブID 0
                     }
-                    else
-                    {
-                        cUserInfo = new CUserInfo();
-                        ulLogJobID = 0;
-                    }
-                    List<string> groupName = GetValidGroupName(ulLogJobID);
+                    List<string> groupName = GetValidGroupName(cUserInfo.JobID);
 
                     string group = string.Empty;
                     if (0 < groupName.Count)
@@ -2458,16 +2456,16 @@ namespace DRAVAVEX.DorriNia
                                 if (SCExport.ERetValue.SUCCESS == eRetVal)
                                 {
                                     fRet = true;
+                                    eExtractError = SCProtocol.EExtractError.EXTRACT_ERR_NONE;
                                     this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), string.Format("取得件数：{0:#,0}", iDataCount), null);
                                 }
                                 else
                                 {
+                                    eExtractError = SCProtocol.EExtractError.EXTRACT_ERR_CREATE_FILE;
                                     this.WriteSystemLog(CLogInfo.ELogLevelDisplay.SIMPLE, functionName, CSocketMngr.STR_ERROR, GetConnectIDString(cClientSocket), eRetVal.ToString(), null);
                                 }
                                 
                                 this.WriteSystemLog(CLogInfo.ELogLevelDisplay.STANDARD, functionName, CSocketMngr.STR_SUCCESS, GetConnectIDString(cClientSocket), "件数取得終了", null);
-
-                                eExtractError = (SCExport.ERetValue.SUCCESS == eRetVal) ? SCProtocol.EExtractError.EXTRACT_ERR_NONE : SCProtocol.EExtractError.EXTRACT_ERR_CREATE_FILE;
                             }
 
                             // 返事をセット
@@ -2952,21 +2950,6 @@ namespace DRAVAVEX.DorriNia
                 cClientSocket.DeleteFileList.Add(strFileId, new List<string>()); 
             }
             cClientSocket.DeleteFileList[strFileId].Add(DeleteFilePath);
-        }
-
-        // 認証済みであることが必要な要求か
-        // Only the upload: a connection that has not logged on (job ID 0, the users group) still gets public
-        // files, filter counts and extractions, as clients ask them before logon; USER_INFO tells it that it
-        // may not upload.
-        private static bool RequiresAuthentication(SCProtocol.EMsgKey eMsgKey)
-        {
-            switch (eMsgKey)
-            {
-                case SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_PUBFILE:
-                    return true;
-                default:
-                    return false;
-            }
         }
 
         // プロセス引数として引用符内に埋め込む値のエスケープ
