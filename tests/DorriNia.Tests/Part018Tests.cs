@@ -446,15 +446,7 @@ namespace DorriNia.Tests
             foreach (ulong ulCountOnly in new[] { 1UL, 0UL })
             using (Client client = new Client(m_nPort))
             {
-                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(ulCountOnly) });
-                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
-                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
-                {
-                    byte[] bySpec = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox"));
-                    tcp.GetStream().Write(bySpec, 0, bySpec.Length);
-                }
-                msg = client.Receive();
-                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+                SCProtocol.SMessage msg = SendExtract(client, ulCountOnly, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox")));
                 Assert.Equal(SCProtocol.EExtractError.EXTRACT_ERR_NONE, (SCProtocol.EExtractError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
                 // the count of records; the extraction answers the lines it wrote, its header included
                 Assert.Equal(ulCountOnly == 1UL ? 5 : 6, BitConverter.ToInt32(msg.lstbyDataArr[1], 0));
@@ -481,17 +473,23 @@ namespace DorriNia.Tests
             string strSpec = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Part022_pg.ecox")).Replace("customers", "customers_gone");
             using (Client client = new Client(m_nPort))
             {
-                SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(1UL) });
-                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
-                using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
-                {
-                    byte[] bySpec = System.Text.Encoding.UTF8.GetBytes(strSpec);
-                    tcp.GetStream().Write(bySpec, 0, bySpec.Length);
-                }
-                msg = client.Receive();
-                Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+                SCProtocol.SMessage msg = SendExtract(client, 1UL, System.Text.Encoding.UTF8.GetBytes(strSpec));
                 Assert.NotEqual(SCProtocol.EExtractError.EXTRACT_ERR_NONE, (SCProtocol.EExtractError)BitConverter.ToUInt32(msg.lstbyDataArr[0], 0));
             }
+        }
+
+        /// <summary>An extraction request and its spec, as a client sends them; the service's result message.</summary>
+        private static SCProtocol.SMessage SendExtract(Client client, ulong ulCountOnly, byte[] bySpec)
+        {
+            SCProtocol.SMessage msg = client.Ask(SCProtocol.EMsgKey.MSGKEY_CLNT_SEND_EXTRACT, new List<byte[]> { BitConverter.GetBytes(ulCountOnly) });
+            Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+            using (TcpClient tcp = new TcpClient("localhost", BitConverter.ToInt32(msg.lstbyDataArr[0], 0)))
+            {
+                tcp.GetStream().Write(bySpec, 0, bySpec.Length);
+            }
+            msg = client.Receive();
+            Assert.Equal(SCProtocol.EMsgKey.MSGKEY_SRV_SEND_EXTRACT, msg.enMsgKey);
+            return msg;
         }
 
         [Fact]
