@@ -363,11 +363,9 @@ namespace DRAVAVEX.DorriNia
 				List<Text>			textItemList	= e.SceneGraph.OfType<Text>()
 																		.Where( t => dataList.Any( s => s.Name == t.GetTextString() ) )
 																		.ToList();
-				// With no matching labels there is nothing to realign.
+				// With no matching labels there is nothing to realign. Label widths are measured with
+				// the item-axis scale font, so they match the font the labels are drawn in.
 				if( textItemList.Count > 0 )
-
-				// Label widths are measured with the item-axis scale font, so they match the font
-				// the labels are drawn in.
 				using( Graphics g = this.CreateGraphics() )
 				{
 					//	ここは360度対応

@@ -132,11 +132,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         // An item with ranking disabled still takes up a slice, so the row counter
                         // moves on even though no label is added.
-                        if (!tableContents.ListSpec.IsRankingEnabled(iNumItem))
-                        {
-                            ++currDataRow;
-                        }
-                        else if (records[rowOrCol].IsRankingEnabled(iNumItem))
+                        if (tableContents.ListSpec.IsRankingEnabled(iNumItem) && records[rowOrCol].IsRankingEnabled(iNumItem))
                         {
                             ChartTextAppearance applier = new ChartTextAppearance();
                             applier.Visible = true;
@@ -148,13 +144,8 @@ namespace DRAVAVEX.DorriNia
                             applier.ChartTextFont = m_spec.NumAxis.ValueFont;
 
                             chartTextAppearance.Add(applier);
-
-                            ++currDataRow;
                         }
-                        else
-                        {
-                            ++currDataRow;
-                        }
+                        ++currDataRow;
                     }
                 }
             }

@@ -110,7 +110,6 @@ namespace DRAVAVEX.DorriNia
 			m_totalAdded = addTotalItem;
 			if (addTotalItem)
 			{
-				m_totalAdded = true;
 				int lastInd = m_radios.Count - 1;
 				m_radios[lastInd].Text = "合計";
 				m_toolTipInf.SetToolTip(m_radios[lastInd], m_radios[lastInd].Text);

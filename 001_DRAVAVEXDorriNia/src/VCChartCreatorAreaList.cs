@@ -320,11 +320,6 @@ namespace DRAVAVEX.DorriNia
                             textAppear.ItemFormatString = records[j].Rankings[i].ToString() + "位";
                             textAppear.ChartTextFont = m_spec.NumAxis.ValueFont;
 
-                            if (m_spec.NumAxis.ScaleComma)
-                            {
-                                textAppear.ItemFormatString = records[j].Rankings[i].ToString() + "位";
-                            }
-
 
                             textCollection.Add(textAppear);
                         }
@@ -366,11 +361,6 @@ namespace DRAVAVEX.DorriNia
                             textAppear.Column = j;
                             textAppear.ItemFormatString = records[j].Rankings[i].ToString() + "位";
                             textAppear.ChartTextFont = m_spec.NumAxis.ValueFont;
-
-                            if (m_spec.NumAxis.ScaleComma)
-                            {
-                                textAppear.ItemFormatString = records[j].Rankings[i].ToString() + "位";
-                            }
 
                             textCollection.Add(textAppear);
 

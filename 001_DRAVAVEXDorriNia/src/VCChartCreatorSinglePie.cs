@@ -279,9 +279,9 @@ namespace DRAVAVEX.DorriNia
                         {
                             itemSelection = ctn.ColDataList.Count;
                         }
+                        int numItemSelection = m_spec.NumSelection.GetSelectedNumId(chartSwitchSelection);
                         for (int iItem = 0; iItem < selectedItemCount; iItem++)
                         {									// [o]
-                            int numItemSelection = m_spec.NumSelection.GetSelectedNumId(chartSwitchSelection);
                             if (ctn.IsRankingEnabled(numItemSelection, iItem, itemSelection))
                             {
                                 ChartTextAppearance appearance = new ChartTextAppearance();
@@ -310,9 +310,9 @@ namespace DRAVAVEX.DorriNia
                         {
                             itemSelection = ctn.RowDataList.Count;
                         }
+                        int numItemSelection = m_spec.NumSelection.GetSelectedNumId(chartSwitchSelection);
                         for (int iItem = 0; iItem < selectedItemCount; iItem++)
                         {									// [o]
-                            int numItemSelection = m_spec.NumSelection.GetSelectedNumId(chartSwitchSelection);
                             if (ctn.IsRankingEnabled(numItemSelection, itemSelection, iItem))
                             {
                                 ChartTextAppearance appearance = new ChartTextAppearance();
