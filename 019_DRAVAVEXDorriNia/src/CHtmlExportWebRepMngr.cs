@@ -7,8 +7,6 @@ using System.Windows.Forms;
 
 namespace DRAVAVEX.DorriNia
 {
-    using ExportOptionTable = System.Collections.Generic.Dictionary<CHtmlAllJobList.EJobKind, CTable>;
-
     /// <summary>
     /// Builds the web-report pages: a detail page with one section per registered job, and a list
     /// page that adds the registered report pages and the menu tree.
@@ -354,7 +352,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="dicAllJobListTable">HTML全体一覧表</param>
         /// <param name="cHtmlOption">HTMLオプション情報</param>
         /// <returns></returns>
-        public bool CreateListHtml(string strHTMLPath, ExportOptionTable dicAllJobListTable, CHtmlOption cHtmlOption, CDneSvrDataMngr cDneSvrDataMngr)
+        public bool CreateListHtml(string strHTMLPath, Dictionary<CHtmlAllJobList.EJobKind, CTable> dicAllJobListTable, CHtmlOption cHtmlOption, CDneSvrDataMngr cDneSvrDataMngr)
         {
             bool fResult = false;
 
