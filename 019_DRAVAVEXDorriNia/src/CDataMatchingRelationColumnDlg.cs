@@ -648,7 +648,7 @@ namespace DRAVAVEX.DorriNia
             if (lvSource.SelectedItems != null && this.lvSource.SelectedItems.Count > 0)
             {
                 // The row index equals the column index, and the displayed number is index+1.
-                m_DataMatchingRelation.SourceKeyItem = (int)(this.lvSource.SelectedItems[0].Index);
+                m_DataMatchingRelation.SourceKeyItem = this.lvSource.SelectedItems[0].Index;
             }
             else
             {
@@ -665,7 +665,7 @@ namespace DRAVAVEX.DorriNia
         {
             if (lvMaster.SelectedItems != null && this.lvMaster.SelectedItems.Count > 0)
             {
-                m_DataMatchingRelation.MasterKeyItem = (int)this.lvMaster.SelectedItems[0].Index;
+                m_DataMatchingRelation.MasterKeyItem = this.lvMaster.SelectedItems[0].Index;
             }
             else
             {
@@ -850,7 +850,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // Start after the current selection, so repeated clicks step to the next
                     // match.
-                    nCurrentPosition = (int)(lvTarget.SelectedItems[0].Index)+1;
+                    nCurrentPosition = lvTarget.SelectedItems[0].Index+1;
                 }
                 for (int nIndex = nCurrentPosition; nIndex < lvTarget.Items.Count; nIndex++)
                 {

@@ -60,7 +60,7 @@ namespace DRAVAVEX.DorriNia
             if (CExportWebReportDetailedInfo.EUseDataSelector.YES == m_cExportWebReportDetailedInfo.UseDataSelector)
             {
                 // 項目をチェックしていなければ、エラー
-                if (0 >= (int)lvSelectorItems.CheckedIndices.Count)
+                if (0 >= lvSelectorItems.CheckedIndices.Count)
                 {
                     SCMessageBoxWrapper.ShowMsgBoxWarning("項目を選択してください", this.Text);
                     // btnOK has DialogResult.OK, so resetting it to None keeps the dialog open

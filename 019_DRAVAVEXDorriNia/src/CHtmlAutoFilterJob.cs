@@ -171,7 +171,7 @@ namespace DRAVAVEX.DorriNia
                 cList.SetClassName("Contentslist");
 
                 // 処理内容詳細
-                CAHref cAHrefDetail = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, (int)ID_DETAIL_LIST), "処理内容詳細");
+                CAHref cAHrefDetail = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "処理内容詳細");
                 fRet = cList.Add(cAHrefDetail.CreateHyperLink());
                 if (!fRet)
                 {
@@ -181,7 +181,7 @@ namespace DRAVAVEX.DorriNia
                 if (fReadXML)
                 {
                     // 対象となるデータファイル
-                    CAHref cAHrefTargetDateFile = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, (int)ID_TARGET_DATE_FILE), STR_TITLE_TARGET_DATE_FILE);
+                    CAHref cAHrefTargetDateFile = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_TARGET_DATE_FILE), STR_TITLE_TARGET_DATE_FILE);
                     fRet = cList.Add(cAHrefTargetDateFile.CreateHyperLink());
                     if (!fRet)
                     {
@@ -189,7 +189,7 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     // 対象となるWebボタン
-                    CAHref cAHrefTargetJob = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, (int)ID_TARGET_JOB), STR_TITLE_TARGET_JOB);
+                    CAHref cAHrefTargetJob = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_TARGET_JOB), STR_TITLE_TARGET_JOB);
                     fRet = cList.Add(cAHrefTargetJob.CreateHyperLink());
                     if (!fRet)
                     {
@@ -197,7 +197,7 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     // テーブルフィルター
-                    CAHref cAHrefAutoFilter = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, (int)ID_AUTO_FILTER), STR_TITLE_AUTO_FILTER);
+                    CAHref cAHrefAutoFilter = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_AUTO_FILTER), STR_TITLE_AUTO_FILTER);
                     fRet = cList.Add(cAHrefAutoFilter.CreateHyperLink());
                     if (!fRet)
                     {
@@ -297,7 +297,7 @@ namespace DRAVAVEX.DorriNia
             {
                 CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHL.SetClassName("Caption");
-                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_DETAIL_LIST));
+                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cHL);
 
                 Dictionary<string, string> dicProcessDetail = new Dictionary<string, string>();
@@ -351,7 +351,7 @@ namespace DRAVAVEX.DorriNia
             {
                 CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_TARGET_DATE_FILE);
                 cHL.SetClassName("Caption");
-                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_TARGET_DATE_FILE));
+                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TARGET_DATE_FILE));
                 cHtml.AddBody(cHL);
 
                 CTable cTable = new CTable();
@@ -497,7 +497,7 @@ namespace DRAVAVEX.DorriNia
             {
                 CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_TARGET_JOB);
                 cHL.SetClassName("Caption");
-                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_TARGET_JOB));
+                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_TARGET_JOB));
                 cHtml.AddBody(cHL);
 
                 CTable cTable = new CTable();
@@ -648,7 +648,7 @@ namespace DRAVAVEX.DorriNia
             {
                 CHeadLine cHL = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_AUTO_FILTER);
                 cHL.SetClassName("Caption");
-                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_AUTO_FILTER));
+                cHL.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_AUTO_FILTER));
                 cHtml.AddBody(cHL);
                 foreach (CManagedAutoFilter.SAutoFilterPart sAutoFilterPartList in lsAutoFilterPartList)
                 {

@@ -116,10 +116,10 @@ namespace DRAVAVEX.DorriNia
 
                 // The contents anchors use the unpadded JobID, e.g. 12-1, unlike the padded top
                 // heading ID.
-                CAHref cAHrefDetail = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, (int)ID_DETAIL_LIST), "処理内容詳細");
+                CAHref cAHrefDetail = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST), "処理内容詳細");
                 cListContents.Add(cAHrefDetail.CreateHyperLink());
 
-                CAHref cAHrefTemplateSetting = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, (int)ID_TEMPLATE_SETTING), "テンプレート毎の設定");
+                CAHref cAHrefTemplateSetting = new CAHref(string.Format("#{0}-{1}", m_cJobInfo.JobID, ID_TEMPLATE_SETTING), "テンプレート毎の設定");
                 cListContents.Add(cAHrefTemplateSetting.CreateHyperLink());
 
                 cHtml.AddBody(cListContents);
@@ -176,7 +176,7 @@ namespace DRAVAVEX.DorriNia
                 //見出し$Caption
                 CHeadLine cHeadLine = new CHeadLine(CHeadLine.EHeadLineType.H3, "処理内容詳細");
                 cHeadLine.SetClassName("Caption");
-                cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, (int)ID_DETAIL_LIST));
+                cHeadLine.SetID(string.Format("{0}-{1}", m_cJobInfo.JobID, ID_DETAIL_LIST));
                 cHtml.AddBody(cHeadLine);
 
                 Dictionary<string, string> dicJobDetail = new Dictionary<string, string>();

@@ -218,7 +218,7 @@ namespace DRAVAVEX.DorriNia
                                         {
                                             if (cjob.JobID == cpart.JobID)
                                             {
-                                                unTemplateID = (uint)cjob.TemplateID;
+                                                unTemplateID = cjob.TemplateID;
                                                 break;
                                             }
                                         }

@@ -92,13 +92,13 @@ namespace DRAVAVEX.DorriNia
 
                 // Each link target "#n" must equal the ID given to the matching section heading,
                 // so ID_SECURITY and the others must stay unique and match SetID below.
-                CAHref cAHrefSecurity = new CAHref(string.Format("#{0}", (int)ID_SECURITY), STR_TITLE_SECURITY);
+                CAHref cAHrefSecurity = new CAHref(string.Format("#{0}", ID_SECURITY), STR_TITLE_SECURITY);
                 cList.Add(cAHrefSecurity.CreateHyperLink());
-                CAHref cAHrefExportFile = new CAHref(string.Format("#{0}", (int)ID_EXPORT_FILE), STR_TITLE_EXPORT_FILE);
+                CAHref cAHrefExportFile = new CAHref(string.Format("#{0}", ID_EXPORT_FILE), STR_TITLE_EXPORT_FILE);
                 cList.Add(cAHrefExportFile.CreateHyperLink());
-                CAHref cAHrefSchedule = new CAHref(string.Format("#{0}", (int)ID_SCHEDULE), STR_TITLE_SCHEDULE);
+                CAHref cAHrefSchedule = new CAHref(string.Format("#{0}", ID_SCHEDULE), STR_TITLE_SCHEDULE);
                 cList.Add(cAHrefSchedule.CreateHyperLink());
-                CAHref cAHrefOther = new CAHref(string.Format("#{0}", (int)ID_OTHER), STR_TITLE_OTHER);
+                CAHref cAHrefOther = new CAHref(string.Format("#{0}", ID_OTHER), STR_TITLE_OTHER);
                 cList.Add(cAHrefOther.CreateHyperLink());
 
                 cHtml.AddBody(cList);
@@ -156,7 +156,7 @@ namespace DRAVAVEX.DorriNia
                 CHeadLine cHeadlineAuthenticateData = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_SECURITY);
                 cHeadlineAuthenticateData.SetClassName("Title");
                 // This ID is the anchor the table of contents links to.
-                cHeadlineAuthenticateData.SetID(string.Format("{0}", (int)ID_SECURITY));
+                cHeadlineAuthenticateData.SetID(string.Format("{0}", ID_SECURITY));
                 cHtml.AddBody(cHeadlineAuthenticateData);
 
                 // Dictionary order sets the row order, and a repeated label would make Add throw,
@@ -259,7 +259,7 @@ namespace DRAVAVEX.DorriNia
                 // ファイル出力
                 CHeadLine cHeadlineExportFileData = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_EXPORT_FILE);
                 cHeadlineExportFileData.SetClassName("Title");
-                cHeadlineExportFileData.SetID(string.Format("{0}", (int)ID_EXPORT_FILE));
+                cHeadlineExportFileData.SetID(string.Format("{0}", ID_EXPORT_FILE));
                 cHtml.AddBody(cHeadlineExportFileData);
 
                 Dictionary<string, string> dicMessage = new Dictionary<string, string>();
@@ -355,7 +355,7 @@ namespace DRAVAVEX.DorriNia
                 // スケジュール設定
                 CHeadLine cHeadlineScheduleData = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_SCHEDULE);
                 cHeadlineScheduleData.SetClassName("Title");
-                cHeadlineScheduleData.SetID(string.Format("{0}", (int)ID_SCHEDULE));
+                cHeadlineScheduleData.SetID(string.Format("{0}", ID_SCHEDULE));
                 cHtml.AddBody(cHeadlineScheduleData);
 
                 Dictionary<string, string> dicMessage = new Dictionary<string, string>();
@@ -526,7 +526,7 @@ namespace DRAVAVEX.DorriNia
                 // その他設定
                 CHeadLine cHeadlineOtherData = new CHeadLine(CHeadLine.EHeadLineType.H3, STR_TITLE_OTHER);
                 cHeadlineOtherData.SetClassName("Title");
-                cHeadlineOtherData.SetID(string.Format("{0}", (int)ID_OTHER));
+                cHeadlineOtherData.SetID(string.Format("{0}", ID_OTHER));
                 cHtml.AddBody(cHeadlineOtherData);
 
                 Dictionary<string, string> dicMessage = new Dictionary<string, string>();

@@ -212,7 +212,7 @@ namespace DRAVAVEX.DorriNia
                 cMailAddressInfo.MailAddress = new MailAddress(m_cMailAddress.Address, m_cMailAddress.DisplayName);
             }
 
-            return cMailAddressInfo as Object;
+            return cMailAddressInfo;
         }
 
     }

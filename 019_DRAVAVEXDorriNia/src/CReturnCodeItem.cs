@@ -37,7 +37,7 @@ namespace DRAVAVEX.DorriNia
         {
             // This returns the first item whose ErrorCode matches, so later duplicates are
             // ignored. It returns null when nothing matches.
-            CReturnCodeItem FindObj = (CReturnCodeItem)List.Find(delegate(CReturnCodeItem Item)
+            CReturnCodeItem FindObj = List.Find(delegate(CReturnCodeItem Item)
             {
                 return Item.ErrorCode == nFindCode;
             });
