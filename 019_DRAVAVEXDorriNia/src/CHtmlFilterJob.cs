@@ -543,7 +543,7 @@ namespace DRAVAVEX.DorriNia
                 int nCnt = 0;
                 // Rows follow the list order, which is also the order the parentheses and
                 // operators are read in.
-                foreach (CManagedNarrowCndTmp.SNarrowCndPart excuteStartList in lsNarrowCndPartList)
+                foreach (CManagedNarrowCndTmp.SNarrowCndPart pPart in lsNarrowCndPartList)
                 {
                     // データ行
                     CTableRow cDataRow = new CTableRow();
@@ -551,49 +551,49 @@ namespace DRAVAVEX.DorriNia
                     cDataRow.AddData(string.Format(STR_FORMAT_NO, ++nCnt));
 
                     //変換
-                    cDataRow.AddData(ExtendClassOfFilter.ConvertOpenParenthesisCntString(excuteStartList.ulOpenParenthesisCnt));
+                    cDataRow.AddData(ExtendClassOfFilter.ConvertOpenParenthesisCntString(pPart.ulOpenParenthesisCnt));
                     //no,項目名の:に対応
-                    if (m_lsCsvItemName.Count == 0 || m_lsCsvItemName.Count <= (int)excuteStartList.fnTargetFldNum)
+                    if (m_lsCsvItemName.Count == 0 || m_lsCsvItemName.Count <= (int)pPart.fnTargetFldNum)
                     {
-                        cDataRow.AddData(lsDataFileName[(int)excuteStartList.fnTargetFldNum]);
+                        cDataRow.AddData(lsDataFileName[(int)pPart.fnTargetFldNum]);
                     }
                     else
                     {
-                        cDataRow.AddData(string.Format(STR_FORMAT_CSV_ITEM_NAME, (int)excuteStartList.fnTargetFldNum + 1, m_lsCsvItemName[(int)excuteStartList.fnTargetFldNum]));
+                        cDataRow.AddData(string.Format(STR_FORMAT_CSV_ITEM_NAME, (int)pPart.fnTargetFldNum + 1, m_lsCsvItemName[(int)pPart.fnTargetFldNum]));
                     }
-                    cDataRow.AddData(excuteStartList.pstrDataType);
-                    cDataRow.AddData(excuteStartList.pstrCndAppMethod);
+                    cDataRow.AddData(pPart.pstrDataType);
+                    cDataRow.AddData(pPart.pstrCndAppMethod);
 
                     // csv項目名のhtml化
-                    string fileName = Path.ChangeExtension(Path.GetFileName(excuteStartList.pstrMasterFilePath), ".html");
+                    string fileName = Path.ChangeExtension(Path.GetFileName(pPart.pstrMasterFilePath), ".html");
                     CCreateCsvItemNameHTML cCreateCsvItemHtml = new CCreateCsvItemNameHTML();
 
 
                     // Unlike the target file table, this call passes an HTML-encoded path as the
                     // source file, and is attempted even when no master file path is set.
-                    if (cCreateCsvItemHtml.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, fileName), SCHtmlDefine.HtmlEncode(excuteStartList.pstrMasterFilePath)) == false)
+                    if (cCreateCsvItemHtml.CreateHTML(Path.Combine(cHtml.CsvItemNameHtmFolder, fileName), SCHtmlDefine.HtmlEncode(pPart.pstrMasterFilePath)) == false)
                     {
                         // 失敗
-                        cDataRow.AddData(SCHtmlDefine.HtmlEncode(excuteStartList.pstrMasterFilePath));
+                        cDataRow.AddData(SCHtmlDefine.HtmlEncode(pPart.pstrMasterFilePath));
                     }
                     else
                     {
-                        CAHref cCSVFilePathLink = new CAHref(SCHtmlDefine.ReplaceRelativePath(Path.Combine(cHtml.CsvItemNameHtmlLinkFolder, fileName)), excuteStartList.pstrMasterFilePath);
+                        CAHref cCSVFilePathLink = new CAHref(SCHtmlDefine.ReplaceRelativePath(Path.Combine(cHtml.CsvItemNameHtmlLinkFolder, fileName)), pPart.pstrMasterFilePath);
                         cDataRow.AddData(cCSVFilePathLink.CreateHyperLink());
                     }
 
                     //選択ファイルがある場合はﾌｧｲﾙの列、開始行が記入されています。未設定の場合は空欄です。
-                    bool fmasterPath = !string.IsNullOrEmpty(excuteStartList.pstrMasterFilePath);
-                    cDataRow.AddData(fmasterPath ? (excuteStartList.fnMasterFileFldNum + 1).ToString() : String.Empty);
-                    cDataRow.AddData(fmasterPath ? (excuteStartList.rnMasterFileStartRecNum + 1).ToString() : String.Empty);
+                    bool fmasterPath = !string.IsNullOrEmpty(pPart.pstrMasterFilePath);
+                    cDataRow.AddData(fmasterPath ? (pPart.fnMasterFileFldNum + 1).ToString() : String.Empty);
+                    cDataRow.AddData(fmasterPath ? (pPart.rnMasterFileStartRecNum + 1).ToString() : String.Empty);
 
 
                     // Shows "する" when empty filter conditions are forbidden and "しない" otherwise.
-                    cDataRow.AddData(excuteStartList.fForbidAllData ? "する" : "しない");
+                    cDataRow.AddData(pPart.fForbidAllData ? "する" : "しない");
 
 
-                    cDataRow.AddData(ExtendClassOfFilter.ConvertCloseParenthesisCntString(excuteStartList.ulCloseParenthesisCnt));
-                    cDataRow.AddData(excuteStartList.pstrBoolOperator);
+                    cDataRow.AddData(ExtendClassOfFilter.ConvertCloseParenthesisCntString(pPart.ulCloseParenthesisCnt));
+                    cDataRow.AddData(pPart.pstrBoolOperator);
 
                     cSQLFuncBtnCallParamTable.Add(cDataRow);
                 }
