@@ -74,12 +74,12 @@ namespace DRAVAVEX.DorriNia
 
                 bRet = true;
             }
-            catch (Exception fatalError)
+            catch (Exception ex)
             {
                 // Errors are written into the page instead of thrown, so one bad job leaves a
                 // message and the other jobs are still rendered. The manager ignores the return
                 // value.
-                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, fatalError.Message);
+                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, ex.Message);
             }
 
             return bRet;
@@ -111,9 +111,9 @@ namespace DRAVAVEX.DorriNia
 
                 bRet = true;
             }
-            catch (Exception fatalError)
+            catch (Exception ex)
             {
-                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, fatalError.Message);
+                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, ex.Message);
             }
 
             return bRet;
@@ -136,9 +136,9 @@ namespace DRAVAVEX.DorriNia
 
                 bRet = true;
             }
-            catch (Exception fatalError)
+            catch (Exception ex)
             {
-                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, fatalError.Message);
+                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, ex.Message);
             }
 
             return bRet;
@@ -238,9 +238,9 @@ namespace DRAVAVEX.DorriNia
 
                 bRet = true;
             }
-            catch (Exception fatalError)
+            catch (Exception ex)
             {
-                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, fatalError.Message);
+                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, ex.Message);
             }
 
             return bRet;
@@ -443,9 +443,9 @@ namespace DRAVAVEX.DorriNia
 
                 bRet = true;
             }
-            catch (Exception fatalError)
+            catch (Exception ex)
             {
-                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, fatalError.Message);
+                SCHtmlDefine.SetErrorMessageOfHtml(cHtml, ex.Message);
             }
 
             return bRet;
