@@ -120,12 +120,12 @@ namespace DRAVAVEX.DorriNia
 		public override object DeepCopy()
 		{
             // シャローコピーを作成
-            CFilterInfo tagCopied = (CFilterInfo)MemberwiseClone();
+            CFilterInfo copy = (CFilterInfo)MemberwiseClone();
             if (m_listTargetDataFile != null)
             {
-                tagCopied.m_listTargetDataFile = new List<CNarrowCndTmpDefDlg.STargetDataFile>(m_listTargetDataFile);
+                copy.m_listTargetDataFile = new List<CNarrowCndTmpDefDlg.STargetDataFile>(m_listTargetDataFile);
             }
-            return tagCopied;
+            return copy;
 		}
 		/// <summary>
 		/// ジョブ情報を作成します。
