@@ -738,18 +738,18 @@ namespace DRAVAVEX.DorriNia
                 {
                     if (ji.FuncKind == CJobInfo.EFuncKind.GROUP && ji.ElementType == CJobInfo.EElementType.ITEM && ji is CGroupInfo && ((CGroupInfo)ji).PublicColderControl != CGroupInfo.EPublicColderControl.NONE )
                     {
-                        CPublicFolderXml.SFolderInfo temporary = default(CPublicFolderXml.SFolderInfo);
-                        temporary.JobID = ji.JobID;
-                        temporary.GroupName = ji.Name;
-                        temporary.PublicFolder = ((CGroupInfo)ji).FolderPublic;
-                        if (Directory.Exists(temporary.PublicFolder))
+                        CPublicFolderXml.SFolderInfo sFolderInfo = default(CPublicFolderXml.SFolderInfo);
+                        sFolderInfo.JobID = ji.JobID;
+                        sFolderInfo.GroupName = ji.Name;
+                        sFolderInfo.PublicFolder = ((CGroupInfo)ji).FolderPublic;
+                        if (Directory.Exists(sFolderInfo.PublicFolder))
                         {
-                            PublicFolderInfo.Add(temporary);
+                            PublicFolderInfo.Add(sFolderInfo);
                         }
                         else
                         {
                             m_SystemInfo.WriteSystemLog(60, m_eServerModuleName, "GetPublicFolderInfoList", "エラー", "パブリックフォルダーが存在しません。",
-                                                        string.Format("管理ID：{0}\r\nグループ名：{1}\r\nパブリックフォルダーパス：{2}", temporary.JobID, temporary.GroupName, temporary.PublicFolder));
+                                                        string.Format("管理ID：{0}\r\nグループ名：{1}\r\nパブリックフォルダーパス：{2}", sFolderInfo.JobID, sFolderInfo.GroupName, sFolderInfo.PublicFolder));
 
                         }
                     }
