@@ -184,32 +184,32 @@ namespace DRAVAVEX.DorriNia
 
             if (fRet)
             {
-                CAutoFilterInfo now = (CAutoFilterInfo)jobInfo;
-                xmlElement.SetAttribute(CAutoFilterInfo.XML_ATR_AUTOFILTER_EFFECTIVE, now.AutoFilterEffective.ToString());
-                xmlElement.SetAttribute(CAutoFilterInfo.XML_ATR_PATH_AUTOFILTER_SETTING, now.PathAutoFilterSetting.ToString());
+                CAutoFilterInfo autoFilterInfo = (CAutoFilterInfo)jobInfo;
+                xmlElement.SetAttribute(CAutoFilterInfo.XML_ATR_AUTOFILTER_EFFECTIVE, autoFilterInfo.AutoFilterEffective.ToString());
+                xmlElement.SetAttribute(CAutoFilterInfo.XML_ATR_PATH_AUTOFILTER_SETTING, autoFilterInfo.PathAutoFilterSetting.ToString());
                 // Empty lists write no element, and loading such a node leaves the lists empty.
-                if (now.TargetDataFile.Count > 0)
+                if (autoFilterInfo.TargetDataFile.Count > 0)
                 {
                     XmlElement targetDataFileElement = xmlDoc.CreateElement(CAutoFilterInfo.XML_ELE_TARGETDATAFILE);
-                    targetDataFileElement.SetAttribute(CAutoFilterInfo.XML_ATR_COUNT, now.TargetDataFile.Count.ToString());
+                    targetDataFileElement.SetAttribute(CAutoFilterInfo.XML_ATR_COUNT, autoFilterInfo.TargetDataFile.Count.ToString());
                     xmlElement.AppendChild(targetDataFileElement);
-                    for (int i = 0; i < now.TargetDataFile.Count; i++)
+                    for (int i = 0; i < autoFilterInfo.TargetDataFile.Count; i++)
                     {
                         XmlElement itemElemntTargetDataFile = xmlDoc.CreateElement(CAutoFilterInfo.XML_ELE_ITEM);
-                        itemElemntTargetDataFile.SetAttribute(CAutoFilterInfo.XML_ATR_PATH_VIRTUAL, now.TargetDataFile[i].strFilePath);
-                        itemElemntTargetDataFile.SetAttribute(CAutoFilterInfo.XML_ATR_JOB_ID, now.TargetDataFile[i].ullGroupID.ToString());
+                        itemElemntTargetDataFile.SetAttribute(CAutoFilterInfo.XML_ATR_PATH_VIRTUAL, autoFilterInfo.TargetDataFile[i].strFilePath);
+                        itemElemntTargetDataFile.SetAttribute(CAutoFilterInfo.XML_ATR_JOB_ID, autoFilterInfo.TargetDataFile[i].ullGroupID.ToString());
                         targetDataFileElement.AppendChild(itemElemntTargetDataFile);
                     }
                 }
-                if (now.TargetJobID.Count > 0)
+                if (autoFilterInfo.TargetJobID.Count > 0)
                 {
                     XmlElement targetJobIDElement = xmlDoc.CreateElement(CAutoFilterInfo.XML_ELE_TARGETJOBID);
-                    targetJobIDElement.SetAttribute(CAutoFilterInfo.XML_ATR_COUNT, now.TargetJobID.Count.ToString());
+                    targetJobIDElement.SetAttribute(CAutoFilterInfo.XML_ATR_COUNT, autoFilterInfo.TargetJobID.Count.ToString());
                     xmlElement.AppendChild(targetJobIDElement);
-                    for (int i = 0; i < now.TargetJobID.Count; i++)
+                    for (int i = 0; i < autoFilterInfo.TargetJobID.Count; i++)
                     {
                         XmlElement itemElemntTargetJobID = xmlDoc.CreateElement(CAutoFilterInfo.XML_ELE_ITEM);
-                        itemElemntTargetJobID.SetAttribute(CAutoFilterInfo.XML_ATR_JOB_ID, now.TargetJobID[i].ToString());
+                        itemElemntTargetJobID.SetAttribute(CAutoFilterInfo.XML_ATR_JOB_ID, autoFilterInfo.TargetJobID[i].ToString());
                         targetJobIDElement.AppendChild(itemElemntTargetJobID);
                     }
                 }
