@@ -540,8 +540,7 @@ namespace DRAVAVEX.DorriNia
 		public object DeepCopy()
 		{
 			// This is the same shallow clone, so SystemInfo is still shared with the original.
-			CExportPdfDetailedInfo exportInfo = (CExportPdfDetailedInfo)this.Clone();
-			return exportInfo;
+			return (CExportPdfDetailedInfo)this.Clone();
 		}
 
 		/// <summary>

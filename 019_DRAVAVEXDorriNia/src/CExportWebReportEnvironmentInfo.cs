@@ -163,9 +163,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public object DeepCopy()
         {
-            CExportWebReportEnvironmentInfo cClone = (CExportWebReportEnvironmentInfo)this.Clone();
-
-            return cClone;
+            return (CExportWebReportEnvironmentInfo)this.Clone();
         }
 
         /// <summary>

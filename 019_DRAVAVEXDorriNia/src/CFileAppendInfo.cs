@@ -150,8 +150,7 @@ namespace DRAVAVEX.DorriNia {
 		[Browsable(false)]
 		public SCFileDifine.ENewLineCode NewLineCode_PathSource {
 			get {
-				SCFileDifine.ENewLineCode eCode = CSummaryInfo.ConvertToNewLineCode(m_eLineFeedCodeKind_PathSource);
-				return eCode;
+				return CSummaryInfo.ConvertToNewLineCode(m_eLineFeedCodeKind_PathSource);
 			}
 		}
 
@@ -276,8 +275,7 @@ namespace DRAVAVEX.DorriNia {
 		[Browsable(false)]
 		public SCFileDifine.ENewLineCode NewLineCode_PathAppend {
 			get {
-				SCFileDifine.ENewLineCode eCode = CSummaryInfo.ConvertToNewLineCode(m_eLineFeedCodeKind_PathAppend);
-				return eCode;
+				return CSummaryInfo.ConvertToNewLineCode(m_eLineFeedCodeKind_PathAppend);
 			}
 		}
 		/// <summary>

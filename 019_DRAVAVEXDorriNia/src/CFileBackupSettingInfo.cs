@@ -268,8 +268,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public virtual object DeepCopy()
         {
-            CFileBackupSettingInfo Ri_CFileBackupSettingInfo = (CFileBackupSettingInfo)MemberwiseClone();
-            return Ri_CFileBackupSettingInfo;
+            return (CFileBackupSettingInfo)MemberwiseClone();
         }
 
       

@@ -398,8 +398,7 @@ namespace DRAVAVEX.DorriNia
         public override object DeepCopy()
         {
             // A shallow copy is enough here because all the added state is immutable strings.
-            CFuncButtonInfo cFuncButtonInfo = (CFuncButtonInfo)this.MemberwiseClone();
-            return cFuncButtonInfo;
+            return (CFuncButtonInfo)this.MemberwiseClone();
         }
 
         public override bool CreateJob()

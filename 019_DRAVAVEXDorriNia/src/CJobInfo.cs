@@ -916,9 +916,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public virtual object DeepCopy()
         {
-            CJobInfo clone = (CJobInfo)this.MemberwiseClone();
-
-            return clone;
+            return (CJobInfo)this.MemberwiseClone();
         }
 
         /// <summary>
@@ -1225,11 +1223,10 @@ namespace DRAVAVEX.DorriNia
         {
             // Lines are joined with "\r\n" for Windows text controls. The kind is shown by its
             // display name, not by its enum identifier.
-            string strRet = String.Format("【ジョブ情報】\r\n■管理ID\r\n{0}\r\n■ジョブの種類\r\n{1}\r\n■ジョブ名\r\n{2}"
+            return String.Format("【ジョブ情報】\r\n■管理ID\r\n{0}\r\n■ジョブの種類\r\n{1}\r\n■ジョブ名\r\n{2}"
                                           ,this.JobID
                                           ,CCommon.GetEnumMessage(this.FuncKind, typeof(EFuncKind))
                                           ,this.Name);
-            return strRet;
         }
 
 

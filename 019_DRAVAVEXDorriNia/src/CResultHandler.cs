@@ -247,8 +247,7 @@ namespace DRAVAVEX.DorriNia
         {
             // This matches Clone here. Because it is virtual, a derived class can override it to
             // copy more.
-            CResultHandler CopyObj = (CResultHandler)MemberwiseClone();
-            return CopyObj;
+            return (CResultHandler)MemberwiseClone();
         }
 
         /// <summary>

@@ -37,12 +37,10 @@ namespace DRAVAVEX.DorriNia
         {
             // This returns the first item whose ErrorCode matches, so later duplicates are
             // ignored. It returns null when nothing matches.
-            CReturnCodeItem FindObj = List.Find(delegate(CReturnCodeItem Item)
+            return List.Find(delegate(CReturnCodeItem Item)
             {
                 return Item.ErrorCode == nFindCode;
             });
-
-            return FindObj;
         }
     }
 }

@@ -245,8 +245,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public object DeepCopy()
         {
-            CUserSettingInfo o = (CUserSettingInfo)Clone();
-            return o;
+            return (CUserSettingInfo)Clone();
         }
 
         // ------------------------------

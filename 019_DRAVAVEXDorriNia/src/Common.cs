@@ -33,8 +33,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         private string GetStartLocation()
         {
-            string FolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            return FolderPath;
+            return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
         }
 
         /// 関    数: InitializeDialog
@@ -162,8 +161,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         private string GetStartLocation()
         {
-            string FolderPath = "C:\\";
-            return FolderPath;
+            return "C:\\";
         }
 
         /// 関    数: InitializeDialog

@@ -87,14 +87,12 @@ namespace DRAVAVEX.DorriNia
     /// </summary>
     public string GetInfoString()
     {
-      string strResult = string.Format(
+      return string.Format(
         "■付加情報\r\n　▼表題文字列\r\n　{0}\r\n　▼対象データ情報\r\n　{1}\r\n　▼単位\r\n　{2}",
         CCommon.GetEnumMessage(m_eTitle, typeof(CExportFileInfo.EExportOptionFlag)),
         CCommon.GetEnumMessage(m_eDataInfo, typeof(CExportFileInfo.EExportOptionFlag)),
         CCommon.GetEnumMessage(m_eUnit, typeof(CExportFileInfo.EExportOptionFlag))
       );
-
-      return strResult;
     }
 
     /// <summary>
@@ -265,7 +263,7 @@ namespace DRAVAVEX.DorriNia
     {
 
       // The leading line break lets this text be appended directly after another summary block.
-      string strResult = string.Format(
+      return string.Format(
         "\r\n■クロス連携用オプション\r\n　▼集計表の行階層数\r\n　{0}\r\n　▼集計表の列階層数\r\n　{1}\r\n　▼集計表の行層項目名\r\n　{2}\r\n　▼集計表の列層項目名\r\n　{3}\r\n　▼表題文字列\r\n　{4}\r\n　▼対象データ情報\r\n　{5}",
         CCommon.GetEnumMessage(m_eRowCount, typeof(CExportFileInfo.EExportOptionFlag)),
         CCommon.GetEnumMessage(m_eColCount, typeof(CExportFileInfo.EExportOptionFlag)),
@@ -274,8 +272,6 @@ namespace DRAVAVEX.DorriNia
         CCommon.GetEnumMessage(m_eTitle, typeof(CExportFileInfo.EExportOptionFlag)),
         CCommon.GetEnumMessage(m_eDataInfo, typeof(CExportFileInfo.EExportOptionFlag))
       );
-
-      return strResult;
     }
 
     /// <summary>
@@ -443,7 +439,7 @@ namespace DRAVAVEX.DorriNia
     public string GetInfoString()
     {
       // Starts with a line break so this block can follow another summary.
-      string strResult = string.Format(
+      return string.Format(
         "\r\n■リスト連携用オプション\r\n　▼表示モードの種別\r\n　{0}\r\n　▼集計キーの項目数\r\n　{1}\r\n　▼集計キー項目の位置\r\n　{2}\r\n　▼表題文字列\r\n　{3}\r\n　▼対象データ情報\r\n　{4}",
         CCommon.GetEnumMessage(m_eMode, typeof(CExportFileInfo.EExportOptionFlag)),
         CCommon.GetEnumMessage(m_eKeyCount, typeof(CExportFileInfo.EExportOptionFlag)),
@@ -451,8 +447,6 @@ namespace DRAVAVEX.DorriNia
         CCommon.GetEnumMessage(m_eTitle, typeof(CExportFileInfo.EExportOptionFlag)),
         CCommon.GetEnumMessage(m_eDataInfo, typeof(CExportFileInfo.EExportOptionFlag))
       );
-
-      return strResult;
     }
 
     /// <summary>
