@@ -140,7 +140,7 @@ namespace DRAVAVEX.DorriNia
 		/// <returns>成功した場合：true、　失敗：false</returns>
 		public bool Load( XmlDocument xmlDoc, TreeView tvTarget, CExportWebReportPageSettingInfo cExportWebReportPageSettingInfo )
         {
-			bool		nRecNo	= true;
+			bool		rec	= true;
 
 			try {
 				XmlNode	node	= xmlDoc.SelectSingleNode("DNApp/MenuSetting");
@@ -189,7 +189,7 @@ namespace DRAVAVEX.DorriNia
 			}catch( Exception e ) {
 				throw e;
 			}
-			return nRecNo;
+			return rec;
 		}
 
 
