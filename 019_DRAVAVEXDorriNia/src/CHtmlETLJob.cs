@@ -140,21 +140,21 @@ namespace DRAVAVEX.DorriNia
 
                 // When a job is used by no schedule, the row is still added with an empty value.
                 if (cHtmlOption.ScheduleInfo.ContainsKey(cJobInfo.JobID)) {                
-                    foreach (SCHtmlDefine.SScheduleInfo unItem in cHtmlOption.ScheduleInfo[cJobInfo.JobID]) {
+                    foreach (SCHtmlDefine.SScheduleInfo sScheduleInfo in cHtmlOption.ScheduleInfo[cJobInfo.JobID]) {
                         if (cHtmlOption.IsCreateSchedule) {
                             // Path.Combine uses the Windows separator, so ReplaceRelativePath
                             // turns the result into a URL. The link goes up one folder to
                             // Schedule/detail.html#scheduleID.
                             string strSchedulePath = System.IO.Path.Combine("..", "Schedule");
-                            string strFilePath     = string.Format("detail.html#{0}", unItem.unID);
+                            string strFilePath     = string.Format("detail.html#{0}", sScheduleInfo.unID);
                             string strStrURL       = SCHtmlDefine.ReplaceRelativePath(System.IO.Path.Combine(strSchedulePath, strFilePath));
-                            CAHref cAHref = new CAHref(strStrURL, unItem.strName);
+                            CAHref cAHref = new CAHref(strStrURL, sScheduleInfo.strName);
                             strbSchedule.Append(cAHref.CreateHyperLink());
                         }
                         else {
                             // Without schedule pages, the name is shown as plain encoded text so
                             // there are no broken links.
-                            strbSchedule.Append(SCHtmlDefine.HtmlEncode(unItem.strName));
+                            strbSchedule.Append(SCHtmlDefine.HtmlEncode(sScheduleInfo.strName));
                         }
                         // Each schedule goes on its own line with <br>. The CRLF only affects how
                         // the HTML source reads.

@@ -201,18 +201,18 @@ namespace DRAVAVEX.DorriNia
                 StringBuilder strbSchedule = new StringBuilder();
 
                 if (cHtmlOption.ScheduleInfo.ContainsKey(m_cJobInfo.JobID)) {                
-                    foreach (SCHtmlDefine.SScheduleInfo unItem in cHtmlOption.ScheduleInfo[m_cJobInfo.JobID]) {
+                    foreach (SCHtmlDefine.SScheduleInfo sScheduleInfo in cHtmlOption.ScheduleInfo[m_cJobInfo.JobID]) {
                         // The link goes to ../Schedule/detail.html#scheduleID. ReplaceRelativePath
                         // converts the Windows path separators.
                         if (cHtmlOption.IsCreateSchedule) {
                             string strSchedulePath = System.IO.Path.Combine("..", "Schedule");
-                            string strFilePath     = string.Format("detail.html#{0}", unItem.unID);
+                            string strFilePath     = string.Format("detail.html#{0}", sScheduleInfo.unID);
                             string strStrURL       = SCHtmlDefine.ReplaceRelativePath(System.IO.Path.Combine(strSchedulePath, strFilePath));
-                            CAHref cAHref          = new CAHref(strStrURL, unItem.strName);
+                            CAHref cAHref          = new CAHref(strStrURL, sScheduleInfo.strName);
                             strbSchedule.Append(cAHref.CreateHyperLink());
                         }
                         else {
-                            strbSchedule.Append(SCHtmlDefine.HtmlEncode(unItem.strName));
+                            strbSchedule.Append(SCHtmlDefine.HtmlEncode(sScheduleInfo.strName));
                         }
                         strbSchedule.Append("<br>");
                         strbSchedule.Append("\r\n");
