@@ -163,7 +163,7 @@ namespace DRAVAVEX.DorriNia {
 			// テキストボックスをデフォルトで不可視状態にする
 			tbSynonymn.Multiline = false;
 			// This 128-byte limit replaces the designer's 32000.
-			tbSynonymn.MaxByteLength = 128;
+			tbSynonymn.MaxByteLength = SCDBAccessCommon.MAX_SYNONYMN_NAME_LEN;
 			tbSynonymn.SendToBack();
 			// ボタンテキスト
 			btnAllDelete.Text = "全削除";
@@ -173,7 +173,7 @@ namespace DRAVAVEX.DorriNia {
 			btnBelow.Text = "▼";
 			lblContents.Text = STR_FORM_CONTENTS;
 			// The shown maximum of 255 matches the limit enforced in ReflectListView.
-			lblSelectedColumn.Text = string.Format(STR_SELECT_COLUMN_PANEL_TITLE, 255);
+			lblSelectedColumn.Text = string.Format(STR_SELECT_COLUMN_PANEL_TITLE, SCDBAccessCommon.MAX_SELECT_COLUMN_NUM);
 			cblvSelectedColumn.MultiSelect = true;
 		}
 
@@ -1351,7 +1351,7 @@ namespace DRAVAVEX.DorriNia {
 			m_cMainFrm.SchemaMngr.GetDBTableName(SchemaName, TableName, out DBTableName);
 			CButtonPanel	cButtonPanel = new CButtonPanel();
 			// The starting width is 120 until a remembered width replaces it in GetButtonPanel.
-			cButtonPanel.Width = 120;
+			cButtonPanel.Width = SCDBAccessCommon.DEFAULT_BUTTON_PANEL_WIDTH;
 			//カラム取得
 			System.Collections.Generic.Dictionary<string, string> ColumnNameList;
 			if (m_cMainFrm.SchemaMngr.GetColumnNameList(SchemaName, DBTableName, out ColumnNameList)) {
@@ -1434,7 +1434,7 @@ namespace DRAVAVEX.DorriNia {
 			for (int nCnt = 0; nCnt < SelectNodeNames.Count; ++nCnt) {
 				// The list holds at most 255 columns, the same figure shown in the title. Names
 				// beyond that are unselected on the panel again, and one warning is shown.
-				if (cblvSelectedColumn.Items.Count < 255) {
+				if (cblvSelectedColumn.Items.Count < SCDBAccessCommon.MAX_SELECT_COLUMN_NUM) {
 					string	DBTableName = null;
 					string	DBColumnName = null;
 					string	DefaultValue = null;
@@ -1472,7 +1472,7 @@ namespace DRAVAVEX.DorriNia {
 			}
 			if (0 < ButtonNameList.Count) {
 				cButtonPanel.SetSelectCancelButtonName(ButtonNameList);
-				new CDBAException(string.Format("選択可能なカラム数の上限({0}個)を超えています。", 255), "データ抽出設定") { IconType = System.Windows.Forms.MessageBoxIcon.Warning }.OutPutMessage();
+				new CDBAException(string.Format("選択可能なカラム数の上限({0}個)を超えています。", SCDBAccessCommon.MAX_SELECT_COLUMN_NUM), "データ抽出設定") { IconType = System.Windows.Forms.MessageBoxIcon.Warning }.OutPutMessage();
 			}
 			for (int nCnt = 0; nCnt < NotNeedDeleteItems.Count; ++nCnt) {
 				DeleteListViewItem(NotNeedDeleteItems[nCnt]);

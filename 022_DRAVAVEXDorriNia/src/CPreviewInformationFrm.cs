@@ -152,12 +152,12 @@ namespace DRAVAVEX.DorriNia
             this.SaveFileDialog.Filter = "csvファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
 
             //プレビューの件数設定
-            this.numUpDown.Maximum = 10000;
+            this.numUpDown.Maximum = SCDBAccessCommon.MAX_PREVIEW_COUNT;
             // 50 is also the value numUpDown_Leave restores when the box is left empty.
             this.numUpDown.Value = 50;
             // Keep this text in step with the 10,000 used in ExePreview and with
             // numUpDown.Maximum. For example, 10000 is shown as "10,000".
-            this.rbAllNum.Text = string.Format("指定無し(最大{0}件)", string.Format("{0:#,##0}", 10000));
+            this.rbAllNum.Text = string.Format("指定無し(最大{0}件)", string.Format("{0:#,##0}", SCDBAccessCommon.MAX_PREVIEW_COUNT));
 
             //件数取得処理の設定上限
             this.numUpDownOutput.Maximum = int.MaxValue;
@@ -548,7 +548,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // This equals numUpDown.Maximum and the 10,000 shown on rbAllNum. "No limit"
                     // for the preview still means at most 10,000 rows.
-                    int iRow = 10000;
+                    int iRow = SCDBAccessCommon.MAX_PREVIEW_COUNT;
 
                     //件数取得モードの場合
                     if (this.rbNumSpecify.Checked)

@@ -150,10 +150,10 @@ namespace DRAVAVEX.DorriNia
             // designer text.
             gbSqlHistory.Text = string.Format(STR_HISTORY_GROUP_TEXT, MAX_HISTORY_COUNT);
 
-            numUpDown.Maximum = 10000;
+            numUpDown.Maximum = SCDBAccessCommon.MAX_PREVIEW_COUNT;
             // The label reads 指定無し(最大10,000件). Its number must match numUpDown.Maximum and the
             // preview cap in ExePreview.
-            rbAllNum.Text = string.Format("指定無し(最大{0}件)", string.Format("{0:#,##0}", 10000));
+            rbAllNum.Text = string.Format("指定無し(最大{0}件)", string.Format("{0:#,##0}", SCDBAccessCommon.MAX_PREVIEW_COUNT));
 
             // This raises the designer limit of 10000 so that any row count up to int.MaxValue can
             // be entered for CSV output.
@@ -600,7 +600,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     // This 10000 matches numUpDown.Maximum and the label on rbAllNum, so all three
                     // must change together.
-                    int maxCount = 10000;
+                    int maxCount = SCDBAccessCommon.MAX_PREVIEW_COUNT;
                     if (rbNumSpecify.Checked)
                     {
                         maxCount = (int)numUpDown.Value;

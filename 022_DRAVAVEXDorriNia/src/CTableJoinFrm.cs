@@ -208,7 +208,7 @@ namespace DRAVAVEX.DorriNia {
             m_cMainFrm.SchemaMngr.GetDBTableName(SchemaName, TableName, out sTableNameByDB);
 
             CButtonPanel cButtonPanel = new CButtonPanel();
-            cButtonPanel.Width = 120;
+            cButtonPanel.Width = SCDBAccessCommon.DEFAULT_BUTTON_PANEL_WIDTH;
 
             Dictionary<string, string> dicDBInisideColumnNameList;
             if (m_cMainFrm.SchemaMngr.GetColumnNameList(SchemaName, sTableNameByDB, out dicDBInisideColumnNameList))

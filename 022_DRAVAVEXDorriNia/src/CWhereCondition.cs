@@ -174,7 +174,7 @@ namespace DRAVAVEX.DorriNia
 			m_cMainFrm.SchemaMngr.GetDBTableName(SchemaName, TableName, out DBTableName);
 
 			CButtonPanel CreateButtonPanel = new CButtonPanel();
-			CreateButtonPanel.Width = 120;
+			CreateButtonPanel.Width = SCDBAccessCommon.DEFAULT_BUTTON_PANEL_WIDTH;
 
 			Dictionary<string, string> dicColumnList;
 			if (m_cMainFrm.SchemaMngr.GetColumnNameList(SchemaName, DBTableName, out dicColumnList)) {
@@ -243,7 +243,7 @@ namespace DRAVAVEX.DorriNia
 				if (0 < m_SelectedColumnSchemaName.Count && 0 < m_SelectedColumnTableName.Count) {
 					// カラム選択設定機能用のボタンパネル取得(初めて開いた場合)
 					cButtonPanel = new CButtonPanel();
-					cButtonPanel.Width = 120;
+					cButtonPanel.Width = SCDBAccessCommon.DEFAULT_BUTTON_PANEL_WIDTH;
 
 					// 属性名一覧を作成
 					List<string> ButtonAttrList = new List<string>();
