@@ -169,7 +169,7 @@ namespace DRAVAVEX.DorriNia
             this.tabMainConfirm.SizeMode = TabSizeMode.Fixed;                           // サイズに関して固定
             // Only the width is changed, from the designer's 100 to 150. The height stays as
             // designed, and Fixed size mode is needed for ItemSize to apply.
-            this.tabMainConfirm.ItemSize = new Size(150, this.tabMainConfirm.ItemSize.Height);       // タブの幅を設定
+            this.tabMainConfirm.ItemSize = new Size(SCDBAccessCommon.TAB_CONTROL_WIDTH, this.tabMainConfirm.ItemSize.Height);       // タブの幅を設定
 
             //ダブルバッファリングを有効にする
             this.dgvDataPreview.DoubleBufferedProperty = true;

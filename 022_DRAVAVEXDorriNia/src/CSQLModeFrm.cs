@@ -174,11 +174,11 @@ namespace DRAVAVEX.DorriNia
             // タブコントロールのサイズを固定にする
             tabMainControl.SizeMode = TabSizeMode.Fixed;
             // タブのサイズを調整する
-            tabMainControl.ItemSize = new Size(150, tabMainControl.ItemSize.Height);
+            tabMainControl.ItemSize = new Size(SCDBAccessCommon.TAB_CONTROL_WIDTH, tabMainControl.ItemSize.Height);
             // タブコントロールのサイズを固定にする
             tabMainConfirm.SizeMode = TabSizeMode.Fixed;
             // タブのサイズを調整する
-            tabMainConfirm.ItemSize = new Size(150, tabMainConfirm.ItemSize.Height);
+            tabMainConfirm.ItemSize = new Size(SCDBAccessCommon.TAB_CONTROL_WIDTH, tabMainConfirm.ItemSize.Height);
 
             // This stays disabled until a history row is selected.
             btnReflect.Enabled = false;
