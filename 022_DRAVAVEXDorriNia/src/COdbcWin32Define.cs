@@ -286,8 +286,8 @@ namespace DRAVAVEX.DorriNia
         static public bool IsSuccess(Int32 nResultCode)
         {
             //Success or successWithInfo
-            if (nResultCode == (Int32)SQL_SUCCESS ||
-                nResultCode == (Int32)SQL_SUCCESS_WITH_INFO)
+            if (nResultCode == SQL_SUCCESS ||
+                nResultCode == SQL_SUCCESS_WITH_INFO)
             {
                 return true;
             }

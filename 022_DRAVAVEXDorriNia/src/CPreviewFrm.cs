@@ -91,8 +91,8 @@ namespace DRAVAVEX.DorriNia
         private void CPreviewFrm_Load(object sender, EventArgs e)
         {
             // Requires an owner; if Owner is null this throws.
-            Location = new Point((int)Owner.Location.X + (Owner.Width - this.Width) / 2,
-                                 (int)Owner.Location.Y + (Owner.Height - this.Height) / 2);
+            Location = new Point(Owner.Location.X + (Owner.Width - this.Width) / 2,
+                                 Owner.Location.Y + (Owner.Height - this.Height) / 2);
         }
 
         private void btnCancl_Click(object sender, EventArgs e)

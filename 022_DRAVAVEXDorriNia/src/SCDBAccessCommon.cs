@@ -2803,7 +2803,7 @@ namespace DRAVAVEX.DorriNia
                 // 基準日付指定ノードを取得
                 foreach (XmlNode vDateComOpeNode in DateComOpeNode.ChildNodes)
                 {
-                    switch ((string)vDateComOpeNode.Name)
+                    switch (vDateComOpeNode.Name)
                     {
                         // 日付指定方法
                         case ELEMENT_DATE_TYPE:
@@ -2814,13 +2814,13 @@ namespace DRAVAVEX.DorriNia
                         case ELEMENT_COLUMN_VALUE:
                             foreach (XmlNode vColumnValueNode in vDateComOpeNode.ChildNodes)
                             {
-                                switch ((string)vColumnValueNode.Name)
+                                switch (vColumnValueNode.Name)
                                 {
                                     case ELEMENT_DATASOURCE_TABLE:
                                         sDateComOpe.sDataSourceTable.ReadXml(vColumnValueNode, ref sDateComOpe.sDataSourceTable);
                                         break;
                                     case ELEMENT_COLUMN_ATTR_NAME:
-                                        sDateComOpe.ColumnAttrName = (string)vColumnValueNode.InnerText;
+                                        sDateComOpe.ColumnAttrName = vColumnValueNode.InnerText;
                                         break;
 
                                 }
