@@ -337,12 +337,12 @@ namespace DRAVAVEX.DorriNia
 			int nSumCount = 0;
 			if(string.IsNullOrEmpty(strTarget))	{return(true);}
 
-			System.Text.Encoding euc = System.Text.Encoding.GetEncoding("Shift_JIS");		//エンコードの種類はShift_JIS統一
-			nSumCount = euc.GetByteCount(strTarget);										//追加文字列のバイト数取得
+			System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");		//エンコードの種類はShift_JIS統一
+			nSumCount = enc.GetByteCount(strTarget);										//追加文字列のバイト数取得
 			// The byte budget is current text minus the selection that will be replaced plus the
 			// new text, all in Shift_JIS, so a full-width char counts as 2 bytes. Example: limit
 			// 10, text 9 bytes, nothing selected, one full-width char makes 11, so it is rejected.
-			if( (euc.GetByteCount(this.Text)-euc.GetByteCount(this.SelectedText)+nSumCount) > this.MaxByteLength)
+			if( (enc.GetByteCount(this.Text)-enc.GetByteCount(this.SelectedText)+nSumCount) > this.MaxByteLength)
 			{	return(false);	}															//オーバーフロー
 			return(true);
 		}
@@ -355,7 +355,7 @@ namespace DRAVAVEX.DorriNia
 			int nBytes		= 0;
 			int nClipBytes	= 0;
 			int nRoom		= 0;
-			System.Text.Encoding euc;
+			System.Text.Encoding enc;
 			IDataObject ClipBoardData = Clipboard.GetDataObject();
 			string		strInputData = "";
 			#region 貼り付け不可情報
@@ -364,11 +364,11 @@ namespace DRAVAVEX.DorriNia
 			strInputData = ClipBoardData.GetData(DataFormats.Text).ToString();
 			if(strInputData==null)	{return;}
 			#endregion
-			euc = System.Text.Encoding.GetEncoding("Shift_JIS");			//エンコードの種類はShift_JIS統一
+			enc = System.Text.Encoding.GetEncoding("Shift_JIS");			//エンコードの種類はShift_JIS統一
 			// Room is counted the same way as CheckByteCount: the selected text is subtracted
 			// because the paste replaces it.
-			nBytes = euc.GetByteCount(this.Text)-euc.GetByteCount(this.SelectedText);
-			nClipBytes = euc.GetByteCount(strInputData);
+			nBytes = enc.GetByteCount(this.Text)-enc.GetByteCount(this.SelectedText);
+			nClipBytes = enc.GetByteCount(strInputData);
 			nRoom = this.MaxByteLength - nBytes;
 			// With no room left the paste does nothing and the selection stays. Otherwise the
 			// clipboard text is cut to the remaining byte count before it replaces the selection.
