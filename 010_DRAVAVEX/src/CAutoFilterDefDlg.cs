@@ -270,11 +270,11 @@ namespace DRAVAVEX.DorriNia
 			        // Purge files that cannot be deleted because of an IOException are skipped
 			        // silently; any other exception ends cleanup early, but base.Dispose still
 			        // runs.
-			        foreach (var issue in this.m_plstPurgeFiles)
+			        foreach (var strPurgeFile in this.m_plstPurgeFiles)
 			        {
 				        try
 				        {
-					        System.IO.File.Delete(issue);
+					        System.IO.File.Delete(strPurgeFile);
 				        }
 				        catch (System.IO.IOException)
 				        {
