@@ -292,7 +292,7 @@ namespace DRAVAVEX.DorriNia
                                 }
                                 // Integer division counts the full weeks elapsed since the first
                                 // StartWeek day, and week 1 begins on that day.
-                                nWeekCount = (int)(cConvertDate - cFirstDateTime).Days / 7 + 1;
+                                nWeekCount = (cConvertDate - cFirstDateTime).Days / 7 + 1;
 
                                 // Under ONE, a month that does not begin on StartWeek already used
                                 // week 1 for its leading partial days. Counting from nFirst is
@@ -337,7 +337,7 @@ namespace DRAVAVEX.DorriNia
                                 // The same week arithmetic is used as in MONTH format. With
                                 // StartMonth 7, a Monday start and START_WEEK, 2012-07-01 counts
                                 // from 2011-07-04: 363 / 7 + 1 = 52週.
-                                nWeekCount = (int)(cConvertDate - cFirstDateTime).Days / 7 + 1;
+                                nWeekCount = (cConvertDate - cFirstDateTime).Days / 7 + 1;
 
                                 if (m_eFirstWeek == SCDefine.EFirstWeekType.ONE && 1 < nFirst)
                                 {
