@@ -1066,7 +1066,7 @@ namespace DRAVAVEX.DorriNia
                                 // A stored 0 for the closing day becomes 32, which is past any day
                                 // of the month and presumably stands for month-end closing. Other
                                 // values, including out-of-range ones, are kept as given.
-                                cPeriod.CloseDay = 32;
+                                cPeriod.CloseDay = CPeriod.MONTH_LAST_DAY;
                             }
                         }
                         break;
