@@ -1928,12 +1928,11 @@ namespace DRAVAVEX.DorriNia
 							&& ('F' == CalculationFormula[1] || 'f' == CalculationFormula[1]))
 						{
 							string RetLogicString, RetTrueString, RetFalseString, RetBeforeString;
-							string eStr = CalculationFormula.ToString();
 							// GetLogicMethod gets the whole remaining text. It returns the
 							// condition, the true and false parts, and the text after the IF's
 							// closing parenthesis.
 							eRetValue = GetLogicMethod(
-								eStr
+								CalculationFormula.ToString()
 								, out RetLogicString
 								, out RetTrueString
 								, out RetFalseString
