@@ -1127,10 +1127,10 @@ namespace DRAVAVEX
                 {
                     bool IsNotInputtableMasterFilePath = true;
 
-                    object row3cell0 = this.dgvNarrowCndTmp.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                    if (row3cell0 != null)
+                    object objCndAppMethod = this.dgvNarrowCndTmp.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    if (objCndAppMethod != null)
                     {
-                        IsNotInputtableMasterFilePath = SCFilterCom.MST_PFCSFL_IsNotInputtableMasterFilePath((ECndAppMethod)(int)row3cell0);
+                        IsNotInputtableMasterFilePath = SCFilterCom.MST_PFCSFL_IsNotInputtableMasterFilePath((ECndAppMethod)(int)objCndAppMethod);
                     }
 
                     this.dgvNarrowCndTmp.Rows[e.RowIndex].Cells[this.clmnMasterFilePath.Index].ReadOnly = IsNotInputtableMasterFilePath;
