@@ -59,13 +59,13 @@ namespace DRAVAVEX.DorriNia
             GC.KeepAlive((object) this);
         }
 
-        public unsafe CImportHelper.EMthRetOfReadXML BuildFilterTmp(string A_0)
+        public unsafe CImportHelper.EMthRetOfReadXML BuildFilterTmp(string strNarrowCndTmpFilePath)
         {
             CImportHelper.EMthRetOfReadXML emthRetOfReadXml = unchecked((CImportHelper.EMthRetOfReadXML)(-1));
             IntPtr zero = IntPtr.Zero;
             try
             {
-              zero = Marshal.StringToHGlobalAnsi(A_0);
+              zero = Marshal.StringToHGlobalAnsi(strNarrowCndTmpFilePath);
               emthRetOfReadXml = Module1.dec(this.m_pFilterMngr, (sbyte*) zero.ToPointer());
             }
             finally
@@ -78,14 +78,14 @@ namespace DRAVAVEX.DorriNia
             return emthRetOfReadXml;
         }
 
-        public unsafe CImportHelper.EMthRetOfReadXML BuildFilterData(string A_0)
+        public unsafe CImportHelper.EMthRetOfReadXML BuildFilterData(string strNarrowCndDataFilePath)
         {
             CImportHelper.EMthRetOfReadXML emthRetOfReadXml ;
             IntPtr zero = IntPtr.Zero;
             emthRetOfReadXml = unchecked((CImportHelper.EMthRetOfReadXML)(-1));
             try
             {
-              zero = Marshal.StringToHGlobalAnsi(A_0);
+              zero = Marshal.StringToHGlobalAnsi(strNarrowCndDataFilePath);
               emthRetOfReadXml = Module1.ded(this.m_pFilterMngr, (sbyte*) zero.ToPointer());
             }
             finally
@@ -99,15 +99,15 @@ namespace DRAVAVEX.DorriNia
         /// <summary>
         /// 自動フィルターファイルを読み込み、指定されたグループIDに対する自動フィルターを作成します。
         /// </summary>
-        public unsafe CImportHelper.EMthRetOfReadXML BuildAutoFilter(string A_0, List<ulong> A_1)
+        public unsafe CImportHelper.EMthRetOfReadXML BuildAutoFilter(string strAutoFilterFilePath, List<ulong> lstGroupID)
         {
             CManagedAutoFilter autoFilter = new CManagedAutoFilter();
-            CImportHelper.EMthRetOfReadXML emthRetOfReadXml = autoFilter.ReadSpecByXML(A_0);
+            CImportHelper.EMthRetOfReadXML emthRetOfReadXml = autoFilter.ReadSpecByXML(strAutoFilterFilePath);
             if (emthRetOfReadXml == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
             {
                 CFilterMngrState state = CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr);
                 state.AutoFilter = autoFilter;
-                state.GroupIDs = new List<ulong>(A_1 ?? new List<ulong>());
+                state.GroupIDs = new List<ulong>(lstGroupID ?? new List<ulong>());
             }
             GC.KeepAlive((object) this);
             return emthRetOfReadXml;
@@ -115,14 +115,14 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// フィルター処理を実施して該当件数ファイルを出力します。
-        /// A_4 / A_5 には対象データファイル / 出力ファイルを開いた結果(0 = 成功, 0以外 = Windowsシステムコード)を返します。
+        /// unTargetDataFileRet / unOutputFileRet には対象データファイル / 出力ファイルを開いた結果(0 = 成功, 0以外 = Windowsシステムコード)を返します。
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool ExecFilter(string A_0, string A_1, string A_2, ref uint A_3, ref uint A_4, ref uint A_5)
+        public unsafe bool ExecFilter(string strTargetDataFilePath, string strTargetDataFilePassword, string strOutputFilePath, ref uint unHitRecCnt, ref uint unTargetDataFileRet, ref uint unOutputFileRet)
         {
-            A_4 = 0;
-            A_5 = 0;
-            bool fRet = CFilterEngine.Execute(CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr), A_0, A_2 ?? string.Empty, ref A_3, ref A_4, ref A_5);
+            unTargetDataFileRet = 0;
+            unOutputFileRet = 0;
+            bool fRet = CFilterEngine.Execute(CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr), strTargetDataFilePath, strOutputFilePath ?? string.Empty, ref unHitRecCnt, ref unTargetDataFileRet, ref unOutputFileRet);
             GC.KeepAlive((object) this);
             return fRet;
         }
@@ -130,48 +130,48 @@ namespace DRAVAVEX.DorriNia
         /// <summary>
         /// フィルター処理を実施して該当件数のみ求めます。対象データファイルを開いた結果を返します。
         /// </summary>
-        public unsafe uint ExecFilter(string A_0, string A_1, ref uint A_2)
+        public unsafe uint ExecFilter(string strTargetDataFilePath, string strTargetDataFilePassword, ref uint unHitRecCnt)
         {
             uint unDataRet = 0;
             uint unOutputRet = 0;
-            CFilterEngine.Execute(CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr), A_0, null, ref A_2, ref unDataRet, ref unOutputRet);
+            CFilterEngine.Execute(CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr), strTargetDataFilePath, null, ref unHitRecCnt, ref unDataRet, ref unOutputRet);
             GC.KeepAlive((object) this);
             return unDataRet;
         }
 
         /// <summary>
         /// ひな形と対象データファイル(またはひな形の選択条件ファイル)から、条件値の入力に使う補足ファイルを作成します。
-        /// A_5 にはデータファイルを開いた結果、A_6 にはひな形の読み込み結果、A_7 には失敗したファイルのパスを返します。
+        /// unFileRet にはデータファイルを開いた結果、enTmpRet にはひな形の読み込み結果、strErrFilePath には失敗したファイルのパスを返します。
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public static bool WriteNarrowCndSppFile(string A_0, string A_1, ulong A_2, string A_3, string A_4, ref uint A_5, ref CImportHelper.EMthRetOfReadXML A_6, ref string A_7)
+        public static bool WriteNarrowCndSppFile(string strTargetDataFilePath, string strTargetDataFilePassword, ulong ullGroupID, string strNarrowCndTmpFilePath, string strNarrowCndSppFilePath, ref uint unFileRet, ref CImportHelper.EMthRetOfReadXML enTmpRet, ref string strErrFilePath)
         {
             CManagedNarrowCndTmp tmp = new CManagedNarrowCndTmp();
             CNarrowCndSppState spp = new CNarrowCndSppState();
-            A_5 = 0;
-            A_6 = tmp.ReadSpecByXML(A_3);
-            if (A_6 != CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
+            unFileRet = 0;
+            enTmpRet = tmp.ReadSpecByXML(strNarrowCndTmpFilePath);
+            if (enTmpRet != CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
             {
-                A_7 = A_3;
+                strErrFilePath = strNarrowCndTmpFilePath;
                 return false;
             }
-            A_5 = CFilterEngine.BuildSupplement(tmp, A_0, spp);
-            if (A_5 != 0)
+            unFileRet = CFilterEngine.BuildSupplement(tmp, strTargetDataFilePath, spp);
+            if (unFileRet != 0)
             {
-                A_7 = A_0;
+                strErrFilePath = strTargetDataFilePath;
                 return false;
             }
-            A_5 = CFilterEngine.WriteNarrowCndSpp(A_4, spp);
-            if (A_5 != 0)
+            unFileRet = CFilterEngine.WriteNarrowCndSpp(strNarrowCndSppFilePath, spp);
+            if (unFileRet != 0)
             {
-                A_7 = A_4;
+                strErrFilePath = strNarrowCndSppFilePath;
                 return false;
             }
             return true;
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             this.DestroyNative();
         }

@@ -8,18 +8,18 @@ namespace DRAVAVEX.DorriNia
 	public partial class CNarrowCndDataSetDlg
 	{
 		/// <summary>
-		/// A_0: 表示名(一意な仮想パス)、A_1: 対象データファイルのパス、A_2: 一時フォルダ(入力履歴ファイルの作成先)、A_3: グループID
+		/// strDispName: 表示名(一意な仮想パス)、strDataFilePath: 対象データファイルのパス、strTmpDirPath: 一時フォルダ(入力履歴ファイルの作成先)、ullGroupID: グループID
 		/// </summary>
-		private void Initialize(string A_0, string A_1, string A_2, ulong A_3)
+		private void Initialize(string strDispName, string strDataFilePath, string strTmpDirPath, ulong ullGroupID)
 		{
 			InitializeComponent();
-			m_pstrDataFilePath = A_1;
+			m_pstrDataFilePath = strDataFilePath;
 			m_pstrDataFilePassword = null;
-			m_ullGroupID = A_3;
-			m_pstrTmpDirPath = string.IsNullOrEmpty(A_2) ? Path.GetTempPath() : A_2;
+			m_ullGroupID = ullGroupID;
+			m_pstrTmpDirPath = string.IsNullOrEmpty(strTmpDirPath) ? Path.GetTempPath() : strTmpDirPath;
 			m_pstrNarrowCndTmpFilePath = null;
 			m_pNarrowCndDataSetCtrl = null;
-			Text = Path.GetFileName(A_0 ?? string.Empty);
+			Text = Path.GetFileName(strDispName ?? string.Empty);
 
 			// 入力履歴ファイル: 一時フォルダに重ならない名前で作る
 			m_pstrHistoryFilePath = null;
@@ -37,27 +37,27 @@ namespace DRAVAVEX.DorriNia
 		/// 条件ごとの入力コントロールを作成し、コメントを表示します。
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		private unsafe bool BuildNarrowCndDataSetCtrls(CNarrowCndTmp* A_0, CNarrowCndSpp* A_1)
+		private unsafe bool BuildNarrowCndDataSetCtrls(CNarrowCndTmp* pTmp, CNarrowCndSpp* pSpp)
 		{
-			m_pNarrowCndDataSetCtrl = new CNarrowCndDataSetCtrl(A_0, A_1);
+			m_pNarrowCndDataSetCtrl = new CNarrowCndDataSetCtrl(pTmp, pSpp);
 			m_pNarrowCndDataSetCtrl.Parent = gbNarrowCndData;
 			m_pNarrowCndDataSetCtrl.Dock = DockStyle.Fill;
-			txtComment.Text = CNativeFilterExports.Tmp(A_0).Comment;
-			return m_pNarrowCndDataSetCtrl.GetNarrowCndDataSetCtrlCount() == Module1.dff(A_0);
+			txtComment.Text = CNativeFilterExports.Tmp(pTmp).Comment;
+			return m_pNarrowCndDataSetCtrl.GetNarrowCndDataSetCtrlCount() == Module1.dff(pTmp);
 		}
 
 		/// <summary>
-		/// 入力内容から条件値オブジェクトを作成します。入力に誤りがあれば null(エラーの条件番号は A_0)。
+		/// 入力内容から条件値オブジェクトを作成します。入力に誤りがあれば null(エラーの条件番号は unErrCndIndex)。
 		/// </summary>
-		private unsafe CNarrowCndData* CreateNarrowCndDataObject(ref uint A_0, ref CNarrowCndDataSetCtrl_Base.EMthRetOfGetData A_1)
+		private unsafe CNarrowCndData* CreateNarrowCndDataObject(ref uint unErrCndIndex, ref CNarrowCndDataSetCtrl_Base.EMthRetOfGetData enRet)
 		{
 			CNarrowCndData* ptr = CNativeFilterExports.NarrowCndDataNew((CNarrowCndData*)AllocateNativeObject(40uL));
 			uint unErrIndex = 0;
-			A_1 = (m_pNarrowCndDataSetCtrl != null)
+			enRet = (m_pNarrowCndDataSetCtrl != null)
 				? m_pNarrowCndDataSetCtrl.GetData(ptr, &unErrIndex)
 				: CNarrowCndDataSetCtrl_Base.EMthRetOfGetData.MRGD_ERR_NONE;
-			A_0 = unErrIndex;
-			if (A_1 != CNarrowCndDataSetCtrl_Base.EMthRetOfGetData.MRGD_ERR_NONE)
+			unErrCndIndex = unErrIndex;
+			if (enRet != CNarrowCndDataSetCtrl_Base.EMthRetOfGetData.MRGD_ERR_NONE)
 			{
 				FinalizeNarrowCndData(ptr);
 				FreeNativeObject((void*)ptr, 40uL);
@@ -119,7 +119,7 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>
 		/// 該当件数を確認: 呼び出し元の件数取得処理(なければこの場で対象データファイルにフィルターを実施)の結果を表示します。
 		/// </summary>
-		private unsafe void btnCheckRec_Click(object A_0, EventArgs A_1)
+		private unsafe void btnCheckRec_Click(object sender, EventArgs e)
 		{
 			uint unErrIndex = 0;
 			CNarrowCndDataSetCtrl_Base.EMthRetOfGetData enRet = CNarrowCndDataSetCtrl_Base.EMthRetOfGetData.MRGD_ERR_NONE;

@@ -9,10 +9,10 @@ namespace DRAVAVEX.DorriNia
 	public partial class CNarrowCndDataSetDlg : Form
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
-		public delegate bool GetHitRecCountByFile(string A_0, string A_1, ulong A_2, string A_3, ref uint A_4);
+		public delegate bool GetHitRecCountByFile(string strDataFilePath, string strDataFilePassword, ulong ullGroupID, string strNarrowCndDataFilePath, ref uint unHitRecCnt);
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe delegate bool GetHitRecCountByObject(string A_0, string A_1, CNarrowCndData* A_2, ref uint A_3);
+		public unsafe delegate bool GetHitRecCountByObject(string strDataFilePath, string strNarrowCndTmpFilePath, CNarrowCndData* pData, ref uint unHitRecCnt);
 
 		private Label lblComment;
 
@@ -206,34 +206,34 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		// dneFilter.dll: the native half of this assembly (stand-in in stubs/dneFilterNative)
-		private unsafe static void* AllocateNativeObject(ulong A_0) => CNativeFilterExports.AllocateNativeObject(A_0);
+		private unsafe static void* AllocateNativeObject(ulong size) => CNativeFilterExports.AllocateNativeObject(size);
 
-		private unsafe static void FreeNativeObject(void* A_0, ulong A_1) => CNativeFilterExports.FreeNativeObject(A_0, A_1);
+		private unsafe static void FreeNativeObject(void* p, ulong size) => CNativeFilterExports.FreeNativeObject(p, size);
 
-		private unsafe static CNarrowCndTmp* NarrowCndTmpNew_CNarrowCndDataSetDlg(CNarrowCndTmp* A_0) => CNativeFilterExports.NarrowCndTmpNew(A_0);
+		private unsafe static CNarrowCndTmp* NarrowCndTmpNew_CNarrowCndDataSetDlg(CNarrowCndTmp* pTmp) => CNativeFilterExports.NarrowCndTmpNew(pTmp);
 
-		private unsafe static CNarrowCndSpp* NarrowCndSppNew_CNarrowCndDataSetDlg(CNarrowCndSpp* A_0) => CNativeFilterExports.NarrowCndSppNew(A_0);
+		private unsafe static CNarrowCndSpp* NarrowCndSppNew_CNarrowCndDataSetDlg(CNarrowCndSpp* pSpp) => CNativeFilterExports.NarrowCndSppNew(pSpp);
 
-		private unsafe static uint ImportNarrowCndSpp(CNarrowCndSpp* A_0, sbyte* A_1) => CNativeFilterExports.ImportNarrowCndSpp(A_0, A_1);
+		private unsafe static uint ImportNarrowCndSpp(CNarrowCndSpp* pSpp, sbyte* pszFilePath) => CNativeFilterExports.ImportNarrowCndSpp(pSpp, pszFilePath);
 
-		private unsafe static CImportHelper.EMthRetOfReadXML ImportNarrowCndTmp(CNarrowCndTmp* A_0, sbyte* A_1) => CNativeFilterExports.ImportNarrowCndTmp(A_0, A_1);
+		private unsafe static CImportHelper.EMthRetOfReadXML ImportNarrowCndTmp(CNarrowCndTmp* pTmp, sbyte* pszFilePath) => CNativeFilterExports.ImportNarrowCndTmp(pTmp, pszFilePath);
 
-		private unsafe static void ClearNarrowCndTmpData(CNarrowCndTmp* A_0) => CNativeFilterExports.ClearNarrowCndTmpData(A_0);
+		private unsafe static void ClearNarrowCndTmpData(CNarrowCndTmp* pTmp) => CNativeFilterExports.ClearNarrowCndTmpData(pTmp);
 
-		private unsafe static void ClearNarrowCndSppData(CNarrowCndSpp* A_0) => CNativeFilterExports.ClearNarrowCndSppData(A_0);
+		private unsafe static void ClearNarrowCndSppData(CNarrowCndSpp* pSpp) => CNativeFilterExports.ClearNarrowCndSppData(pSpp);
 
-		private unsafe static uint WriteNarrowCndDataFile(CNarrowCndData* A_0, sbyte* A_1) => CNativeFilterExports.WriteNarrowCndDataFile(A_0, A_1);
+		private unsafe static uint WriteNarrowCndDataFile(CNarrowCndData* pData, sbyte* pszFilePath) => CNativeFilterExports.WriteNarrowCndDataFile(pData, pszFilePath);
 
-		private unsafe static void FinalizeNarrowCndData(CNarrowCndData* A_0) => CNativeFilterExports.FinalizeNarrowCndData(A_0);
+		private unsafe static void FinalizeNarrowCndData(CNarrowCndData* pData) => CNativeFilterExports.FinalizeNarrowCndData(pData);
 
 		/// <summary>
 		/// On disposing, the components and the condition controls are released first; base
 		/// disposal runs even if that cleanup throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -267,18 +267,18 @@ namespace DRAVAVEX.DorriNia
 			m_pNarrowCndDataSetCtrl = null;
 		}
 
-		public CNarrowCndDataSetDlg(string A_0, ulong A_1, string A_2, string A_3)
+		public CNarrowCndDataSetDlg(string strTargetDataFilePath, ulong ullGroupID, string strDataFilePath, string strTmpDirPath)
 		{
 			// If Initialize throws, the half-built form is disposed before the exception leaves
 			// the constructor, so no window handle or native state is left behind.
 			bool flag = false;
 			try
 			{
-				string A_4 = string.Empty;
+				string strUniVirPath = string.Empty;
 				// The data file path is resolved from the name and group ID before Initialize sees
 				// it.
-				CCommonFile.GetPublicFileUniVirPath(A_0, A_1, false, out A_4);
-				Initialize(A_4, A_2, A_3, 0uL);
+				CCommonFile.GetPublicFileUniVirPath(strTargetDataFilePath, ullGroupID, false, out strUniVirPath);
+				Initialize(strUniVirPath, strDataFilePath, strTmpDirPath, 0uL);
 				flag = true;
 			}
 			finally
@@ -290,12 +290,12 @@ namespace DRAVAVEX.DorriNia
 			}
 		}
 
-		public CNarrowCndDataSetDlg(string A_0, string A_1, string A_2)
+		public CNarrowCndDataSetDlg(string strDispName, string strDataFilePath, string strTmpDirPath)
 		{
 			bool flag = false;
 			try
 			{
-				Initialize(A_0, A_1, A_2, 0uL);
+				Initialize(strDispName, strDataFilePath, strTmpDirPath, 0uL);
 				flag = true;
 			}
 			finally
@@ -307,14 +307,14 @@ namespace DRAVAVEX.DorriNia
 			}
 		}
 
-		public CNarrowCndDataSetDlg(string A_0, string A_1, ulong A_2)
+		public CNarrowCndDataSetDlg(string strDataFilePath, string strTmpDirPath, ulong ullGroupID)
 		{
 			bool flag = false;
 			try
 			{
-				string A_3 = string.Empty;
-				CCommonFile.GetPublicFileUniVirPath(A_0, A_2, false, out A_3);
-				Initialize(A_3, A_0, A_1, A_2);
+				string strUniVirPath = string.Empty;
+				CCommonFile.GetPublicFileUniVirPath(strDataFilePath, ullGroupID, false, out strUniVirPath);
+				Initialize(strUniVirPath, strDataFilePath, strTmpDirPath, ullGroupID);
 				flag = true;
 			}
 			finally
@@ -327,14 +327,14 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		/// <summary>
-		/// Here A_0 serves as both the data file path and the second Initialize argument.
+		/// Here strDataFilePath serves as both the display name and the data file path.
 		/// </summary>
-		public CNarrowCndDataSetDlg(string A_0, string A_1)
+		public CNarrowCndDataSetDlg(string strDataFilePath, string strTmpDirPath)
 		{
 			bool flag = false;
 			try
 			{
-				Initialize(A_0, A_0, A_1, 0uL);
+				Initialize(strDataFilePath, strDataFilePath, strTmpDirPath, 0uL);
 				flag = true;
 			}
 			finally
@@ -347,7 +347,7 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe bool BuildNarrowCndDataSetCtrls(string A_0, string A_1, ref CImportHelper.EMthRetOfReadXML A_2, ref uint A_3)
+		public unsafe bool BuildNarrowCndDataSetCtrls(string strNarrowCndTmpFilePath, string strNarrowCndSppFilePath, ref CImportHelper.EMthRetOfReadXML enTmpRet, ref uint unSppRet)
 		{
 			bool result = false;
 			IntPtr intPtr = IntPtr.Zero;
@@ -402,20 +402,20 @@ namespace DRAVAVEX.DorriNia
 					}
 				}
 				ptr2 = ptr4;
-				intPtr = Marshal.StringToHGlobalAnsi(A_0);
-				intPtr2 = Marshal.StringToHGlobalAnsi(A_1);
-				A_2 = ImportNarrowCndTmp(ptr3, (sbyte*)(void*)intPtr);
-				if (A_2 == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
+				intPtr = Marshal.StringToHGlobalAnsi(strNarrowCndTmpFilePath);
+				intPtr2 = Marshal.StringToHGlobalAnsi(strNarrowCndSppFilePath);
+				enTmpRet = ImportNarrowCndTmp(ptr3, (sbyte*)(void*)intPtr);
+				if (enTmpRet == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
 				{
 					// The settings file is imported only when the template imported with MRRX_ERR_NONE.
-					// A_3 receives the settings result; a nonzero value leaves the dialog without
+					// unSppRet receives the settings result; a nonzero value leaves the dialog without
 					// controls and returns false.
-					uint num2 = A_3 = ImportNarrowCndSpp(ptr4, (sbyte*)(void*)intPtr2);
+					uint num2 = unSppRet = ImportNarrowCndSpp(ptr4, (sbyte*)(void*)intPtr2);
 					if (num2 == 0)
 					{
 						// The template path is recorded only when both imports succeed, so after
 						// any failure it stays null, because it was reset above.
-						m_pstrNarrowCndTmpFilePath = A_0;
+						m_pstrNarrowCndTmpFilePath = strNarrowCndTmpFilePath;
 						result = BuildNarrowCndDataSetCtrls(ptr3, ptr4);
 					}
 				}
@@ -446,18 +446,18 @@ namespace DRAVAVEX.DorriNia
 		}
 
 		/// <summary>
-		/// Writes the current conditions to the file at A_0 and returns the native result code.
+		/// Writes the current conditions to the file at strFilePath and returns the native result code.
 		/// When the condition object cannot be created, 13 is returned without calling the native
 		/// writer.
 		/// </summary>
-		public unsafe uint WriteNarrowCndDataFile(string A_0)
+		public unsafe uint WriteNarrowCndDataFile(string strFilePath)
 		{
 			uint result = 0u;
 			IntPtr intPtr = IntPtr.Zero;
 			CNarrowCndData* ptr = null;
 			try
 			{
-				intPtr = Marshal.StringToHGlobalAnsi(A_0);
+				intPtr = Marshal.StringToHGlobalAnsi(strFilePath);
 				ptr = CreateNarrowCndDataObject();
 				if (ptr != null)
 				{
@@ -487,7 +487,7 @@ namespace DRAVAVEX.DorriNia
 		/// disabled, and its value returns to CCommonData.MIN_REC_LIMIT, which must lie inside the
 		/// updown range of 1 to 10000 or setting Value throws.
 		/// </summary>
-		private unsafe void btnClear_Click(object A_0, EventArgs A_1)
+		private unsafe void btnClear_Click(object sender, EventArgs e)
 		{
 			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
 			string text = Marshal.PtrToStringAnsi(intPtr);
@@ -507,13 +507,13 @@ namespace DRAVAVEX.DorriNia
 		/// The label and updown follow the checkbox, so the limit can only be edited while it is
 		/// checked.
 		/// </summary>
-		private void chkRecLimit_Click(object A_0, EventArgs A_1)
+		private void chkRecLimit_Click(object sender, EventArgs e)
 		{
 			lblRecLimit.Enabled = chkRecLimit.Checked;
 			nudRecLimit.Enabled = chkRecLimit.Checked;
 		}
 
-		private void CNarrowCndDataSetDlg_HelpButtonClicked(object A_0, System.ComponentModel.CancelEventArgs A_1)
+		private void CNarrowCndDataSetDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			SCServerHelp.ShowHelp(15, 45);
 		}
@@ -521,40 +521,40 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>
 		/// OK is held back while IsValidData fails, so the dialog stays open; Cancel always closes.
 		/// </summary>
-		private void CNarrowCndDataSetDlg_FormClosing(object A_0, FormClosingEventArgs A_1)
+		private void CNarrowCndDataSetDlg_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (DialogResult == DialogResult.OK && !IsValidData())
 			{
-				A_1.Cancel = true;
+				e.Cancel = true;
 			}
 		}
 
 		/// <summary>
-		/// A_1 receives the shared caption and A_0 the message body, both read as ANSI strings from
+		/// strCaption receives the shared caption and strMessage the message body, both read as ANSI strings from
 		/// native message storage.
 		/// </summary>
-		public static unsafe void GetRetryFilterMessageString(ref string A_0, ref string A_1)
+		public static unsafe void GetRetryFilterMessageString(ref string strMessage, ref string strCaption)
 		{
 			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
-			A_1 = Marshal.PtrToStringAnsi(intPtr);
+			strCaption = Marshal.PtrToStringAnsi(intPtr);
 			intPtr = new IntPtr((void*)CMessageInfo.BODY_RETRY_FILTER);
-			A_0 = Marshal.PtrToStringAnsi(intPtr);
+			strMessage = Marshal.PtrToStringAnsi(intPtr);
 		}
 
-		public static unsafe void GetStartFilterErrorMessageString(ref string A_0, ref string A_1)
+		public static unsafe void GetStartFilterErrorMessageString(ref string strMessage, ref string strCaption)
 		{
 			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
-			A_1 = Marshal.PtrToStringAnsi(intPtr);
+			strCaption = Marshal.PtrToStringAnsi(intPtr);
 			intPtr = new IntPtr((void*)CMessageInfo.BODY_START_FILTER);
-			A_0 = Marshal.PtrToStringAnsi(intPtr);
+			strMessage = Marshal.PtrToStringAnsi(intPtr);
 		}
 
-		public static unsafe void GetExecuteFilterErrorMessageString(ref string A_0, ref string A_1)
+		public static unsafe void GetExecuteFilterErrorMessageString(ref string strMessage, ref string strCaption)
 		{
 			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
-			A_1 = Marshal.PtrToStringAnsi(intPtr);
+			strCaption = Marshal.PtrToStringAnsi(intPtr);
 			intPtr = new IntPtr((void*)CMessageInfo.BODY_EXECUTE_FILTER);
-			A_0 = Marshal.PtrToStringAnsi(intPtr);
+			strMessage = Marshal.PtrToStringAnsi(intPtr);
 		}
 	}
 }
