@@ -43,7 +43,7 @@ namespace DRAVAVEX.DorriNia
             }
             this.m_pFilterMngr = __dest;
             // Keeps this instance reachable until the native pointer has been stored.
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
         }        
         
         unsafe private void DestroyNative()
@@ -56,7 +56,7 @@ namespace DRAVAVEX.DorriNia
             }
             // Clearing the pointer makes a second Dispose a no-op rather than a double delete.
             this.m_pFilterMngr = null;
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
         }
 
         public unsafe CImportHelper.EMthRetOfReadXML BuildFilterTmp(string strNarrowCndTmpFilePath)
@@ -74,7 +74,7 @@ namespace DRAVAVEX.DorriNia
               // IntPtr.Zero, so an early failure is covered.
               Marshal.FreeHGlobal(zero);
             }
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
             return emthRetOfReadXml;
         }
 
@@ -92,7 +92,7 @@ namespace DRAVAVEX.DorriNia
             {
               Marshal.FreeHGlobal(zero);
             }
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
             return emthRetOfReadXml;
         }
         
@@ -109,7 +109,7 @@ namespace DRAVAVEX.DorriNia
                 state.AutoFilter = autoFilter;
                 state.GroupIDs = new List<ulong>(lstGroupID ?? new List<ulong>());
             }
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
             return emthRetOfReadXml;
         }
 
@@ -123,7 +123,7 @@ namespace DRAVAVEX.DorriNia
             unTargetDataFileRet = 0;
             unOutputFileRet = 0;
             bool fRet = CFilterEngine.Execute(CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr), strTargetDataFilePath, strOutputFilePath ?? string.Empty, ref unHitRecCnt, ref unTargetDataFileRet, ref unOutputFileRet);
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
             return fRet;
         }
 
@@ -135,7 +135,7 @@ namespace DRAVAVEX.DorriNia
             uint unDataRet = 0;
             uint unOutputRet = 0;
             CFilterEngine.Execute(CNativeHeap.Get<CFilterMngrState>(this.m_pFilterMngr), strTargetDataFilePath, null, ref unHitRecCnt, ref unDataRet, ref unOutputRet);
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
             return unDataRet;
         }
 
@@ -179,7 +179,7 @@ namespace DRAVAVEX.DorriNia
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object) this);
+            GC.SuppressFinalize(this);
         }
         
         static CManagedFilterMngr()
