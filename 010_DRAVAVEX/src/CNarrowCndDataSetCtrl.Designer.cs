@@ -58,24 +58,24 @@ namespace DRAVAVEX.DorriNia
 
         protected unsafe void BuildNarrowCndDataSetCtrls(CNarrowCndTmp* pTmp, CNarrowCndSpp* pSpp)
         {
-            int num2 = 4;
+            int nTop = 4;
             this.ClearNarrowCndDataSetCtrls();
-            uint num3 = 0;
+            uint unCndIndex = 0;
             if (0 < global::Module1.dff(pTmp))
             {
                 do
                 {
-                    CNarrowCndDataSetCtrl_Base base2 = new CNarrowCndDataSetCtrl_Base(num3, pTmp, pSpp);
-                    base2.Parent = this;
-                    base2.Top = num2;
-                    base2.Left = 0;
-                    base2.RelocateDataSetCtrlToThisParent();
-                    base2.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-                    this.m_pBaseArr.Add(base2);
-                    num2 += base2.Height;
-                    num3++;
+                    CNarrowCndDataSetCtrl_Base pBase = new CNarrowCndDataSetCtrl_Base(unCndIndex, pTmp, pSpp);
+                    pBase.Parent = this;
+                    pBase.Top = nTop;
+                    pBase.Left = 0;
+                    pBase.RelocateDataSetCtrlToThisParent();
+                    pBase.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+                    this.m_pBaseArr.Add(pBase);
+                    nTop += pBase.Height;
+                    unCndIndex++;
                 }
-                while (num3 < global::Module1.dff(pTmp));
+                while (unCndIndex < global::Module1.dff(pTmp));
             }
             GC.KeepAlive(this);
         }

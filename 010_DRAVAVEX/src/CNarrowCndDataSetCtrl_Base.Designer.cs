@@ -88,14 +88,14 @@ namespace DRAVAVEX.DorriNia
             if (this.Parent != null)
             {
                 this.m_pDataSetCtrl.Parent = this.Parent;
-                int num2 = this.lblOpenParenthesis.Top - 8;
-                this.m_pDataSetCtrl.Top = this.Top + num2;
+                int nOffset = this.lblOpenParenthesis.Top - 8;
+                this.m_pDataSetCtrl.Top = this.Top + nOffset;
                 this.m_pDataSetCtrl.Left = (this.lblCaption.Left + this.Left) + 14;
                 this.m_pDataSetCtrl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 this.m_pDataSetCtrl.BringToFront();
                 this.lblCaption.Parent = this.Parent;
-                num2 = this.lblCaption.Top - 2;
-                this.lblCaption.Top = this.Top + num2;
+                nOffset = this.lblCaption.Top - 2;
+                this.lblCaption.Top = this.Top + nOffset;
                 this.lblCaption.Left = this.Left;
                 this.lblCaption.BringToFront();
                 flag = true;

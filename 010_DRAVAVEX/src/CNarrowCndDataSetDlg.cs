@@ -350,10 +350,10 @@ namespace DRAVAVEX.DorriNia
 		public unsafe bool BuildNarrowCndDataSetCtrls(string strNarrowCndTmpFilePath, string strNarrowCndSppFilePath, ref CImportHelper.EMthRetOfReadXML enTmpRet, ref uint unSppRet)
 		{
 			bool result = false;
-			IntPtr intPtr = IntPtr.Zero;
-			IntPtr intPtr2 = IntPtr.Zero;
-			CNarrowCndTmp* ptr = null;
-			CNarrowCndSpp* ptr2 = null;
+			IntPtr ptrTmpFilePath = IntPtr.Zero;
+			IntPtr ptrSppFilePath = IntPtr.Zero;
+			CNarrowCndTmp* pOwnedTmp = null;
+			CNarrowCndSpp* pOwnedSpp = null;
 			// Any controls from a previous build are disposed first, so calling this again
 			// replaces the old condition set instead of leaking it.
 			CNarrowCndDataSetCtrl pNarrowCndDataSetCtrl = m_pNarrowCndDataSetCtrl;
@@ -366,14 +366,14 @@ namespace DRAVAVEX.DorriNia
 			try
 			{
 				// Each native object is allocated raw and then constructed in place; if the
-				// constructor throws, the finally frees the raw block, because ptr is still null
+				// constructor throws, the finally frees the raw block, because pOwnedTmp is still null
 				// and the outer finally would not release it.
 				CNarrowCndTmp* pTmpMem = (CNarrowCndTmp*)AllocateNativeObject(88uL);
-				CNarrowCndTmp* ptr3;
+				CNarrowCndTmp* pTmp;
 				bool tmpCreated = false;
 				try
 				{
-					ptr3 = (pTmpMem != null) ? NarrowCndTmpNew_CNarrowCndDataSetDlg(pTmpMem) : null;
+					pTmp = (pTmpMem != null) ? NarrowCndTmpNew_CNarrowCndDataSetDlg(pTmpMem) : null;
 					tmpCreated = true;
 				}
 				finally
@@ -385,13 +385,13 @@ namespace DRAVAVEX.DorriNia
 				}
 				// Assigned only after construction succeeds, so the outer finally clears and frees
 				// exactly the objects that were built, and nothing else.
-				ptr = ptr3;
+				pOwnedTmp = pTmp;
 				CNarrowCndSpp* pSppMem = (CNarrowCndSpp*)AllocateNativeObject(56uL);
-				CNarrowCndSpp* ptr4;
+				CNarrowCndSpp* pSpp;
 				bool sppCreated = false;
 				try
 				{
-					ptr4 = (pSppMem != null) ? NarrowCndSppNew_CNarrowCndDataSetDlg(pSppMem) : null;
+					pSpp = (pSppMem != null) ? NarrowCndSppNew_CNarrowCndDataSetDlg(pSppMem) : null;
 					sppCreated = true;
 				}
 				finally
@@ -401,22 +401,22 @@ namespace DRAVAVEX.DorriNia
 						FreeNativeObject((void*)pSppMem, 56uL);
 					}
 				}
-				ptr2 = ptr4;
-				intPtr = Marshal.StringToHGlobalAnsi(strNarrowCndTmpFilePath);
-				intPtr2 = Marshal.StringToHGlobalAnsi(strNarrowCndSppFilePath);
-				enTmpRet = ImportNarrowCndTmp(ptr3, (sbyte*)(void*)intPtr);
+				pOwnedSpp = pSpp;
+				ptrTmpFilePath = Marshal.StringToHGlobalAnsi(strNarrowCndTmpFilePath);
+				ptrSppFilePath = Marshal.StringToHGlobalAnsi(strNarrowCndSppFilePath);
+				enTmpRet = ImportNarrowCndTmp(pTmp, (sbyte*)(void*)ptrTmpFilePath);
 				if (enTmpRet == CImportHelper.EMthRetOfReadXML.MRRX_ERR_NONE)
 				{
 					// The settings file is imported only when the template imported with MRRX_ERR_NONE.
 					// unSppRet receives the settings result; a nonzero value leaves the dialog without
 					// controls and returns false.
-					uint num2 = unSppRet = ImportNarrowCndSpp(ptr4, (sbyte*)(void*)intPtr2);
+					uint num2 = unSppRet = ImportNarrowCndSpp(pSpp, (sbyte*)(void*)ptrSppFilePath);
 					if (num2 == 0)
 					{
 						// The template path is recorded only when both imports succeed, so after
 						// any failure it stays null, because it was reset above.
 						m_pstrNarrowCndTmpFilePath = strNarrowCndTmpFilePath;
-						result = BuildNarrowCndDataSetCtrls(ptr3, ptr4);
+						result = BuildNarrowCndDataSetCtrls(pTmp, pSpp);
 					}
 				}
 			}
@@ -424,20 +424,20 @@ namespace DRAVAVEX.DorriNia
 			{
 				// FreeHGlobal accepts IntPtr.Zero, so this is correct even when
 				// StringToHGlobalAnsi never ran or threw.
-				Marshal.FreeHGlobal(intPtr);
-				Marshal.FreeHGlobal(intPtr2);
+				Marshal.FreeHGlobal(ptrTmpFilePath);
+				Marshal.FreeHGlobal(ptrSppFilePath);
 				// Each native object is cleared before its memory is freed, and freed with the
 				// same size it was allocated with (88 for the template, 56 for the settings); the
 				// sizes must stay paired with the AllocateNativeObject calls.
-				if (ptr != null)
+				if (pOwnedTmp != null)
 				{
-					ClearNarrowCndTmpData(ptr);
-					FreeNativeObject((void*)ptr, 88uL);
+					ClearNarrowCndTmpData(pOwnedTmp);
+					FreeNativeObject((void*)pOwnedTmp, 88uL);
 				}
-				if (ptr2 != null)
+				if (pOwnedSpp != null)
 				{
-					ClearNarrowCndSppData(ptr2);
-					FreeNativeObject((void*)ptr2, 56uL);
+					ClearNarrowCndSppData(pOwnedSpp);
+					FreeNativeObject((void*)pOwnedSpp, 56uL);
 				}
 			}
 			// Keeps the form reachable until the native calls above have returned.
@@ -489,10 +489,10 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		private unsafe void btnClear_Click(object sender, EventArgs e)
 		{
-			IntPtr intPtr = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
-			string text = Marshal.PtrToStringAnsi(intPtr);
-			IntPtr intPtr2 = new IntPtr((void*)CMessageInfo.QUES_INITIALIZE_NARROW_CND_LIST);
-			if (MessageBox.Show(Marshal.PtrToStringAnsi(intPtr2), text, MessageBoxButtons.YesNo, MessageBoxIcon.None) != DialogResult.Yes)
+			IntPtr ptrCaption = new IntPtr((void*)CMessageInfo.WORK_PRIVATE_STRINGS_TO_FILTER);
+			string strCaption = Marshal.PtrToStringAnsi(ptrCaption);
+			IntPtr ptrMessage = new IntPtr((void*)CMessageInfo.QUES_INITIALIZE_NARROW_CND_LIST);
+			if (MessageBox.Show(Marshal.PtrToStringAnsi(ptrMessage), strCaption, MessageBoxButtons.YesNo, MessageBoxIcon.None) != DialogResult.Yes)
 			{
 				return;
 			}
