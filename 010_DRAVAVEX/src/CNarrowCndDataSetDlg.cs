@@ -410,8 +410,8 @@ namespace DRAVAVEX.DorriNia
 					// The settings file is imported only when the template imported with MRRX_ERR_NONE.
 					// unSppRet receives the settings result; a nonzero value leaves the dialog without
 					// controls and returns false.
-					uint num2 = unSppRet = ImportNarrowCndSpp(pSpp, (sbyte*)(void*)ptrSppFilePath);
-					if (num2 == 0)
+					unSppRet = ImportNarrowCndSpp(pSpp, (sbyte*)(void*)ptrSppFilePath);
+					if (unSppRet == 0)
 					{
 						// The template path is recorded only when both imports succeed, so after
 						// any failure it stays null, because it was reset above.
