@@ -382,16 +382,12 @@ namespace DRAVAVEX.DorriNia
         private SCDefine.EColumnType m_eRightTimeItemType = SCDefine.EColumnType.NONE;
         private int m_nRightTimeItemIndex = 0;
 
-        /// <summary>
-        /// The first parameter has the same name as the field, so the assignment below needs
-        /// "this." to reach the field; without it the parameter would be assigned to itself.
-        /// </summary>
-        public SubMainForm(CDataProcessingInfo m_cDataProcessingInfo, CSourceDataMngr cSourceDataMngr, CCreateDataMngr cCreateDataMngr, CColumnData cColumnData, int nCurrentCreateIndex, CLogClient cLogClient)
+        public SubMainForm(CDataProcessingInfo cDataProcessingInfo, CSourceDataMngr cSourceDataMngr, CCreateDataMngr cCreateDataMngr, CColumnData cColumnData, int nCurrentCreateIndex, CLogClient cLogClient)
         {
             // Must run first, because every later step reads or writes designer-created controls.
             InitializeComponent();
 
-            this.m_cDataProcessingInfo  = m_cDataProcessingInfo;
+            this.m_cDataProcessingInfo  = cDataProcessingInfo;
             this.m_cSourceDataMngr      = cSourceDataMngr;
             this.m_cCreateDataMngr      = cCreateDataMngr;
             this.m_cColumnData = cColumnData;
