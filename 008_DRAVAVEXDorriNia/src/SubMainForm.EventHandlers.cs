@@ -1202,7 +1202,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベントパラメータ</param>
         private void SubMainForm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 114);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DataProcess_DLG_MakeRevise);
         }
         #region 20160318
         /// <summary>
