@@ -1429,7 +1429,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベント パラメータ。</param>
         private void CAutoFilterDefDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 213);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_TableFilterProp);
         }
 
         /// <summary>

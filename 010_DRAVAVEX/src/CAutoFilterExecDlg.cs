@@ -249,7 +249,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CAutoFilterExecDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 215);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_TableFilter_Run);
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace DRAVAVEX.DorriNia {
 		/// <summary>[ヘルプ]ボタンクリック時</summary>
 		private void CItemAndDataReadDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e) {
 			// Opens the help topic for this dialog.
-			SCServerHelp.ShowHelp(15, 214);
+			SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_TableFilter_ColReading);
 		}
 
 		/// <summary>選択行変更時</summary>

@@ -173,7 +173,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CJobSelDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 217);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_TableFilter_WebBtnSelect);
         }
 
         private void treeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)

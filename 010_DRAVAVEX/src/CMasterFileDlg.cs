@@ -299,7 +299,7 @@ public class CMasterFileDlg : Form
     /** ヘルプボタンクリック */
     private void CMasterFileDlg_HelpButtonClicked( Object sender, CancelEventArgs e )
     {
-        SCServerHelp.ShowHelp( 15, 44 );
+        SCServerHelp.ShowHelp( SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_DataFilterProp_ConditionSet );
     }
 
     /** 「ファイルを開く」ボタンクリック */

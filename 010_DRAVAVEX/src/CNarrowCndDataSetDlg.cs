@@ -515,7 +515,7 @@ namespace DRAVAVEX.DorriNia
 
 		private void CNarrowCndDataSetDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			SCServerHelp.ShowHelp(15, 45);
+			SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_DataFilter_Exec);
 		}
 
 		/// <summary>
