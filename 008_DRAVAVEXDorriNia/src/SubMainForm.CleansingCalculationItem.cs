@@ -28,7 +28,7 @@ namespace DRAVAVEX.DorriNia
             {
                 case SCDefine.EProcessType.CLEANSING:
                     {
-                        tabProcessing.SelectedIndex = 0;
+                        tabProcessing.SelectedIndex = MAIN_TAB_CLEASING;
                         tabCleasing.SelectedIndex = 0;
                         CCleansing cCleansing = vCProcessing as CCleansing;
                         if (null != cCleansing)
@@ -44,38 +44,38 @@ namespace DRAVAVEX.DorriNia
                     }
                     break;
                 case SCDefine.EProcessType.NUMERIC_CALCULATION:
-                    tabProcessing.SelectedIndex = 1;
-                    tabCalculation.SelectedIndex = 0;
+                    tabProcessing.SelectedIndex = MAIN_TAB_CALCULATION;
+                    tabCalculation.SelectedIndex = SUB_CAL_TAB_NUM;
                     break;
                 case SCDefine.EProcessType.DATE_CALCULATION:
-                    tabProcessing.SelectedIndex = 1;
-                    tabCalculation.SelectedIndex = 1;
+                    tabProcessing.SelectedIndex = MAIN_TAB_CALCULATION;
+                    tabCalculation.SelectedIndex = SUB_CAL_TAB_DATE;
                     break;
                 case SCDefine.EProcessType.TIME_CALCULATION:
-                    tabProcessing.SelectedIndex = 1;
-                    tabCalculation.SelectedIndex = 2;
+                    tabProcessing.SelectedIndex = MAIN_TAB_CALCULATION;
+                    tabCalculation.SelectedIndex = SUB_CAL_TAB_TIME;
                     break;
                 case SCDefine.EProcessType.QUOTE:
-                    tabProcessing.SelectedIndex = 2;
-                    tabItemOperate.SelectedIndex = 0;
+                    tabProcessing.SelectedIndex = MAIN_TAB_ITEM;
+                    tabItemOperate.SelectedIndex = SUB_ITEM_TAB_DIVID;
                     break;
                 case SCDefine.EProcessType.COMBINE:
-                    tabProcessing.SelectedIndex = 2;
-                    tabItemOperate.SelectedIndex = 1;
+                    tabProcessing.SelectedIndex = MAIN_TAB_ITEM;
+                    tabItemOperate.SelectedIndex = SUB_ITEM_TAB_COMBINE;
                     break;
                 case SCDefine.EProcessType.ASSIST:
                     // The tab indexes are out of enum order here: ASSIST uses 4 and RANK uses 3,
                     // and these must match the tab page order in the designer.
-                    tabProcessing.SelectedIndex = 4;
+                    tabProcessing.SelectedIndex = MAIN_TAB_ASSIST;
                     break;
                 case SCDefine.EProcessType.RANK:
-                    tabProcessing.SelectedIndex = 3;
+                    tabProcessing.SelectedIndex = MAIN_TAB_RANKING;
                     break;
                 case SCDefine.EProcessType.PERIOD:
-                    tabProcessing.SelectedIndex = 5;
+                    tabProcessing.SelectedIndex = MAIN_TAB_PERIOD;
                     break;
                 case SCDefine.EProcessType.REPLACE:
-                    tabProcessing.SelectedIndex = 6;
+                    tabProcessing.SelectedIndex = MAIN_TAB_REPLACE;
                     break;
                 default:
                     bHit = false;

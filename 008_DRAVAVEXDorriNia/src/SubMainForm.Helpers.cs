@@ -923,20 +923,20 @@ namespace DRAVAVEX.DorriNia
 			switch (tabProcessing.SelectedIndex)
 			{
 				// クレンジング
-				case 0:
+				case MAIN_TAB_CLEASING:
 					eProcessType = SCDefine.EProcessType.CLEANSING;
 					break;
 				// 計算
-				case 1:
+				case MAIN_TAB_CALCULATION:
 					switch (tabCalculation.SelectedIndex)
 					{
-						case 0:
+						case SUB_CAL_TAB_NUM:
 							eProcessType = SCDefine.EProcessType.NUMERIC_CALCULATION;
 							break;
-						case 1:
+						case SUB_CAL_TAB_DATE:
 							eProcessType = SCDefine.EProcessType.DATE_CALCULATION;
 							break;
-						case 2:
+						case SUB_CAL_TAB_TIME:
 							eProcessType = SCDefine.EProcessType.TIME_CALCULATION;
 							break;
 						default:
@@ -945,13 +945,13 @@ namespace DRAVAVEX.DorriNia
 					}
 					break;
 				// 項目操作
-				case 2:
+				case MAIN_TAB_ITEM:
 					switch (tabItemOperate.SelectedIndex)
 					{
-						case 0:
+						case SUB_ITEM_TAB_DIVID:
 							eProcessType = SCDefine.EProcessType.QUOTE;
 							break;
-						case 1:
+						case SUB_ITEM_TAB_COMBINE:
 							eProcessType = SCDefine.EProcessType.COMBINE;
 							break;
 						default:
@@ -960,19 +960,19 @@ namespace DRAVAVEX.DorriNia
 					}
 					break;
 				// 集計
-				case 3:
+				case MAIN_TAB_RANKING:
 					eProcessType = SCDefine.EProcessType.RANK;
 					break;
 				// 補助列
-				case 4:
+				case MAIN_TAB_ASSIST:
 					eProcessType = SCDefine.EProcessType.ASSIST;
 					break;
 				// 期間
-				case 5:
+				case MAIN_TAB_PERIOD:
 					eProcessType = SCDefine.EProcessType.PERIOD;
 					break;
 				// 置換
-				case 6:
+				case MAIN_TAB_REPLACE:
 					eProcessType = SCDefine.EProcessType.REPLACE;
 					break;
 				default:
