@@ -599,7 +599,7 @@ namespace DRAVAVEX.DorriNia
 			nudDigitStartPos.Value = Math.Min(m_nDividStartPos, m_nDividEndPos);
 			nudDigitLength.Value = Math.Abs(m_nDividEndPos - m_nDividStartPos);
 			// The total is capped at 256, so start plus length can never exceed 256.
-			nudDigitLength.Maximum = 256 - nudDigitStartPos.Value;
+			nudDigitLength.Maximum = SCDefine.QUOTE_WIDTH_MAX - nudDigitStartPos.Value;
 			nudDigitStartPos.ValueChanged += nudStartPosAndLength_ValueChanged;
 			nudDigitLength.ValueChanged += nudStartPosAndLength_ValueChanged;
 		}

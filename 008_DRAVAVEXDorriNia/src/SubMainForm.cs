@@ -426,9 +426,9 @@ namespace DRAVAVEX.DorriNia
             // クレンジングタブ
             //------------------------
             // 文字挿入
-            nudInsertCharDigit.Minimum = 1;
+            nudInsertCharDigit.Minimum = SCDefine.CHAR_DIGIT_MIN;
             // The padding width for character insertion is limited to 1..256.
-            nudInsertCharDigit.Maximum = 256;
+            nudInsertCharDigit.Maximum = SCDefine.CHAR_DIGIT_MAX;
 
             // 項目の分割(文字列指定)
             gbDividString.Visible = false;
@@ -490,26 +490,26 @@ namespace DRAVAVEX.DorriNia
             nudDigitRowNo.Value = nudDigitRowNo.Minimum;
 
             // 分割開始位置
-            nudDigitStartPos.Minimum = 0;
+            nudDigitStartPos.Minimum = SCDefine.QUOTE_START_MIN;
             // Start position 0..255 and length 0..256 together fit the 256-character width given
             // to the ruler area below.
-            nudDigitStartPos.Maximum = 255;
+            nudDigitStartPos.Maximum = SCDefine.QUOTE_START_MAX;
             nudDigitStartPos.Value = nudDigitStartPos.Minimum;
 
             // 分割文字数
-            nudDigitLength.Minimum = 0;
-            nudDigitLength.Maximum = 256;
+            nudDigitLength.Minimum = SCDefine.QUOTE_WIDTH_MIN;
+            nudDigitLength.Maximum = SCDefine.QUOTE_WIDTH_MAX;
             nudDigitLength.Value = nudDigitLength.Minimum;
 
             // 分割個数
-            nudDividStringCount.Minimum = 2;			// 分割個数  Min
+            nudDividStringCount.Minimum = SCDefine.QUOTE_DIVID_MIN_COUNT;			// 分割個数  Min
             // A string split yields between 2 and 20 parts.
-            nudDividStringCount.Maximum = 20;			// 分割個数  Max	
+            nudDividStringCount.Maximum = SCDefine.QUOTE_DIVID_MAX_COUNT;			// 分割個数  Max	
             nudDividStringCount.Value = nudDividStringCount.Minimum;
 
-            nudDividStringTargetPos.Minimum = 1;		// 分割対象位置  Min
+            nudDividStringTargetPos.Minimum = SCDefine.QUOTE_USE_MIN_POS;		// 分割対象位置  Min
             // The target position starts limited to 1..2, matching the initial split count of 2.
-            nudDividStringTargetPos.Maximum = 2;		// 分割対象位置  Max	
+            nudDividStringTargetPos.Maximum = SCDefine.QUOTE_USE_MAX_POS;		// 分割対象位置  Max	
             nudDividStringTargetPos.Value = nudDividStringTargetPos.Minimum;
 
             // LUineの初期化
