@@ -647,8 +647,8 @@ namespace DRAVAVEX.DorriNia
 				if (2 < cdgvRankList.ColumnCount)
 				{
 					// 表示設定
-					cdgvRankList.Columns[1].ReadOnly = rbAutoRank.Checked;
-					cdgvRankList.Columns[2].ReadOnly = rbAutoRank.Checked;
+					cdgvRankList.Columns[SCDefine.RANK_OVER_COLUMN].ReadOnly = rbAutoRank.Checked;
+					cdgvRankList.Columns[SCDefine.RANK_UNDER_COLUMN].ReadOnly = rbAutoRank.Checked;
 					cdgvRankList.AllowUserToAddRows = !rbAutoRank.Checked;
 				}
 
@@ -702,7 +702,7 @@ namespace DRAVAVEX.DorriNia
 			int nRowCnt = GetRankRangeRowCount();
 			for (int i = 0; i < nRowCnt; i++)
 			{
-				tmpLevelNameList.Add(ConvertStringFromObject(cdgvRankList.Rows[i].Cells[0].Value));
+				tmpLevelNameList.Add(ConvertStringFromObject(cdgvRankList.Rows[i].Cells[SCDefine.RANK_NAME_COLUMN].Value));
 			}
 
 			List<string> tmpRankNameList = new List<string>();
@@ -716,16 +716,16 @@ namespace DRAVAVEX.DorriNia
 			cdgvRankList.RowCount = tmpRankNameList.Count;
 			for (int i = 0; i < tmpRankNameList.Count; ++i)
 			{
-				cdgvRankList.Rows[i].Cells[0].Value = tmpRankNameList[i];
+				cdgvRankList.Rows[i].Cells[SCDefine.RANK_NAME_COLUMN].Value = tmpRankNameList[i];
 				// A NaN bound is shown as an empty cell, marking an open-ended rank such as "less
 				// than" or "more than".
-				cdgvRankList.Rows[i].Cells[1].Value = double.IsNaN(tmpAutoRankRangeList[i].MinValue) ? string.Empty : tmpAutoRankRangeList[i].MinValue.ToString();
-				cdgvRankList.Rows[i].Cells[2].Value = double.IsNaN(tmpAutoRankRangeList[i].MaxValue) ? string.Empty : tmpAutoRankRangeList[i].MaxValue.ToString();
+				cdgvRankList.Rows[i].Cells[SCDefine.RANK_OVER_COLUMN].Value = double.IsNaN(tmpAutoRankRangeList[i].MinValue) ? string.Empty : tmpAutoRankRangeList[i].MinValue.ToString();
+				cdgvRankList.Rows[i].Cells[SCDefine.RANK_UNDER_COLUMN].Value = double.IsNaN(tmpAutoRankRangeList[i].MaxValue) ? string.Empty : tmpAutoRankRangeList[i].MaxValue.ToString();
 			}
 
 			// 表示設定
-			cdgvRankList.Columns[1].ReadOnly = true;
-			cdgvRankList.Columns[2].ReadOnly = true;
+			cdgvRankList.Columns[SCDefine.RANK_OVER_COLUMN].ReadOnly = true;
+			cdgvRankList.Columns[SCDefine.RANK_UNDER_COLUMN].ReadOnly = true;
 			cdgvRankList.AllowUserToAddRows = false;
 		}
 

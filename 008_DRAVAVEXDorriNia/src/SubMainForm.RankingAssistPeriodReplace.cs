@@ -165,20 +165,20 @@ namespace DRAVAVEX.DorriNia
                     double dNotUsedValue = double.NaN;
                     if (cRanking.GetRankInfo(iWkLoop, out sRankName, out dPosition, out dNotUsedValue))
                     {
-                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[0].Value = sRankName;
-                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[1].Value = string.Empty;
+                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_NAME_COLUMN].Value = sRankName;
+                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value = string.Empty;
                         // NaN stands for an unset bound and is shown as an empty cell. GetRanking
                         // turns an empty cell back into NaN through ConvertDoubleFromObject, so
                         // the round trip is kept.
                         if (!double.IsNaN(dPosition))
                         {
-                            ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[1].Value = dPosition.ToString();
+                            ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value = dPosition.ToString();
                         }
 
-                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[2].Value = string.Empty;
+                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value = string.Empty;
                         if (!double.IsNaN(dNotUsedValue))
                         {
-                            ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[2].Value = dNotUsedValue.ToString();
+                            ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value = dNotUsedValue.ToString();
                         }
                     }
                 }
@@ -228,9 +228,9 @@ namespace DRAVAVEX.DorriNia
             int iRowCount = GetRankRangeRowCount();
             for (int iWkLoop = 0; iWkLoop < iRowCount; iWkLoop++)
             {
-                string sRankName = ConvertStringFromObject(this.cdgvRankList.Rows[iWkLoop].Cells[0].Value);
-                double dPosition = ConvertDoubleFromObject(this.cdgvRankList.Rows[iWkLoop].Cells[1].Value);
-                double dNotUsedValue = ConvertDoubleFromObject(this.cdgvRankList.Rows[iWkLoop].Cells[2].Value);
+                string sRankName = ConvertStringFromObject(this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_NAME_COLUMN].Value);
+                double dPosition = ConvertDoubleFromObject(this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value);
+                double dNotUsedValue = ConvertDoubleFromObject(this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value);
                 cRankingResult.AddRankInfo(sRankName, dPosition, dNotUsedValue);
             }
             return cRankingResult;
@@ -370,7 +370,7 @@ namespace DRAVAVEX.DorriNia
                 for (int iWkLoop = 0; iWkLoop < iRowCount; iWkLoop++)
                 {
                     //  ランク名称の必須チェック
-                    object objValue = this.cdgvRankList.Rows[iWkLoop].Cells[0].Value;
+                    object objValue = this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_NAME_COLUMN].Value;
                     if (objValue == null || string.IsNullOrEmpty(objValue.ToString()))
                     {
                         // ランク名称が未指定の場合はエラー
@@ -379,7 +379,7 @@ namespace DRAVAVEX.DorriNia
                     }
 
                     //  下限値の入力チェック
-                    object objValueA = this.cdgvRankList.Rows[iWkLoop].Cells[1].Value;
+                    object objValueA = this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value;
                     bool bRangeAisNull = false;
                     bool bConvertAError = false;
                     double dPositionA = 0;
@@ -396,7 +396,7 @@ namespace DRAVAVEX.DorriNia
                         }
                     }
                     //  上限値の入力チェック
-                    object objValueB = this.cdgvRankList.Rows[iWkLoop].Cells[2].Value;
+                    object objValueB = this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value;
                     bool bRangeBisNull = false;
                     bool bConvertBError = false;
                     double dPositionB = 0;
@@ -879,8 +879,8 @@ namespace DRAVAVEX.DorriNia
                     CReplaceString cReplaceStringWk;
                     if (cReplace.GetReplaceList(iWkLoop, out cReplaceStringWk))
                     {
-                        ((DataGridView)this.cdgvReplace).Rows[iRowIndex].Cells[0].Value = cReplaceStringWk.Target;
-                        ((DataGridView)this.cdgvReplace).Rows[iRowIndex].Cells[1].Value = cReplaceStringWk.Replace;
+                        ((DataGridView)this.cdgvReplace).Rows[iRowIndex].Cells[SCDefine.REPLACE_TARGET_COLUMN].Value = cReplaceStringWk.Target;
+                        ((DataGridView)this.cdgvReplace).Rows[iRowIndex].Cells[SCDefine.REPLACE_REPLACE_COLUMN].Value = cReplaceStringWk.Replace;
                         iRowIndex++;
                     }
                 }
@@ -944,8 +944,8 @@ namespace DRAVAVEX.DorriNia
             // 文字を取得する
             for (int iWkLoop = 0; iWkLoop < this.cdgvReplace.RowCount; iWkLoop++)
             {
-                string sTargetString = ConvertStringFromObject(this.cdgvReplace.Rows[iWkLoop].Cells[0].Value);
-                string sReplaceString = ConvertStringFromObject(this.cdgvReplace.Rows[iWkLoop].Cells[1].Value);
+                string sTargetString = ConvertStringFromObject(this.cdgvReplace.Rows[iWkLoop].Cells[SCDefine.REPLACE_TARGET_COLUMN].Value);
+                string sReplaceString = ConvertStringFromObject(this.cdgvReplace.Rows[iWkLoop].Cells[SCDefine.REPLACE_REPLACE_COLUMN].Value);
                 // 両方の値が空文字の場合はスルーする
                 if (string.IsNullOrEmpty(sTargetString) && string.IsNullOrEmpty(sReplaceString))
                 {
@@ -1009,8 +1009,8 @@ namespace DRAVAVEX.DorriNia
                 // reported as a duplicate.
                 for (int iWkLoop = 0; iWkLoop < this.cdgvReplace.RowCount - 1; iWkLoop++)
                 {
-                    object TargetString = this.cdgvReplace.Rows[iWkLoop].Cells[0].Value;
-                    object ReplaceString = this.cdgvReplace.Rows[iWkLoop].Cells[1].Value;
+                    object TargetString = this.cdgvReplace.Rows[iWkLoop].Cells[SCDefine.REPLACE_TARGET_COLUMN].Value;
+                    object ReplaceString = this.cdgvReplace.Rows[iWkLoop].Cells[SCDefine.REPLACE_REPLACE_COLUMN].Value;
                     string sTargetString = string.Empty;
                     if (TargetString != null)
                     {

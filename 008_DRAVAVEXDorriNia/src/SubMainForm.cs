@@ -465,14 +465,14 @@ namespace DRAVAVEX.DorriNia
             cdgvRankList.AddColumn_TypeString("ランク名称", 256);
             // The width is set after the column is added because Columns[0] exists only from this
             // point.
-            cdgvRankList.Columns[0].Width = 200;
+            cdgvRankList.Columns[SCDefine.RANK_NAME_COLUMN].Width = 200;
 
             cdgvRankList.AddColumn_TypeNumeric("以上",	15,15,15,true);
             cdgvRankList.AddColumn_TypeNumeric("未満",	15,15,15,true);
 
             // 編集可能を初期化
-            cdgvRankList.Columns[1].ReadOnly = false;
-            cdgvRankList.Columns[2].ReadOnly = false;
+            cdgvRankList.Columns[SCDefine.RANK_OVER_COLUMN].ReadOnly = false;
+            cdgvRankList.Columns[SCDefine.RANK_UNDER_COLUMN].ReadOnly = false;
             cdgvRankList.AllowUserToAddRows = false;
 
             // The file-based rank settings occupy the same place as the automatic settings and
