@@ -543,8 +543,8 @@ namespace DRAVAVEX.DorriNia
         {
             // 基本項目リストに選択されているアイテムを挿入する
             ListViewItem item = new ListViewItem();
-            item.Text = this.lvSort.SelectedItems[0].SubItems[1].Text;
-            item.SubItems.Add(this.lvSort.SelectedItems[0].SubItems[2].Text);
+            item.Text = this.lvSort.SelectedItems[0].SubItems[INT_NO_COLUMN].Text;
+            item.SubItems.Add(this.lvSort.SelectedItems[0].SubItems[INT_ITEM_NAME_COLUMN].Text);
 
             int nNo = int.Parse(item.Text);
             bool flg = false;
@@ -603,8 +603,8 @@ namespace DRAVAVEX.DorriNia
             for (int i = 0; i < this.lvSort.Items.Count; ++i)
             {
                 ListViewItem item = new ListViewItem();
-                item.Text = lvSort.Items[i].SubItems[1].Text;
-                item.SubItems.Add(this.lvSort.Items[i].SubItems[2].Text);
+                item.Text = lvSort.Items[i].SubItems[INT_NO_COLUMN].Text;
+                item.SubItems.Add(this.lvSort.Items[i].SubItems[INT_ITEM_NAME_COLUMN].Text);
 
                 int nNo = int.Parse(item.Text);
                 bool flg = false;
@@ -681,20 +681,20 @@ namespace DRAVAVEX.DorriNia
             // Only sub-items 1 to 4 are swapped; the priority text in sub-item 0 stays in place,
             // so ranks remain 1..n without renumbering, and the selection stays on the row at
             // nFromIndex.
-            string str1 = this.lvSort.Items[nFromIndex].SubItems[1].Text;
-            string str2 = this.lvSort.Items[nFromIndex].SubItems[2].Text;
-            string str3 = this.lvSort.Items[nFromIndex].SubItems[3].Text;
-            string str4 = this.lvSort.Items[nFromIndex].SubItems[4].Text;
+            string str1 = this.lvSort.Items[nFromIndex].SubItems[INT_NO_COLUMN].Text;
+            string str2 = this.lvSort.Items[nFromIndex].SubItems[INT_ITEM_NAME_COLUMN].Text;
+            string str3 = this.lvSort.Items[nFromIndex].SubItems[INT_DATA_TYPE_COLUMN].Text;
+            string str4 = this.lvSort.Items[nFromIndex].SubItems[INT_SORT_ORDER_COLUMN].Text;
             
-            this.lvSort.Items[nFromIndex].SubItems[1].Text = this.lvSort.Items[nToIndex].SubItems[1].Text;
-            this.lvSort.Items[nFromIndex].SubItems[2].Text = this.lvSort.Items[nToIndex].SubItems[2].Text;
-            this.lvSort.Items[nFromIndex].SubItems[3].Text = this.lvSort.Items[nToIndex].SubItems[3].Text;
-            this.lvSort.Items[nFromIndex].SubItems[4].Text = this.lvSort.Items[nToIndex].SubItems[4].Text;
+            this.lvSort.Items[nFromIndex].SubItems[INT_NO_COLUMN].Text = this.lvSort.Items[nToIndex].SubItems[INT_NO_COLUMN].Text;
+            this.lvSort.Items[nFromIndex].SubItems[INT_ITEM_NAME_COLUMN].Text = this.lvSort.Items[nToIndex].SubItems[INT_ITEM_NAME_COLUMN].Text;
+            this.lvSort.Items[nFromIndex].SubItems[INT_DATA_TYPE_COLUMN].Text = this.lvSort.Items[nToIndex].SubItems[INT_DATA_TYPE_COLUMN].Text;
+            this.lvSort.Items[nFromIndex].SubItems[INT_SORT_ORDER_COLUMN].Text = this.lvSort.Items[nToIndex].SubItems[INT_SORT_ORDER_COLUMN].Text;
             
-            this.lvSort.Items[nToIndex].SubItems[1].Text = str1;
-            this.lvSort.Items[nToIndex].SubItems[2].Text = str2;
-            this.lvSort.Items[nToIndex].SubItems[3].Text = str3;
-            this.lvSort.Items[nToIndex].SubItems[4].Text = str4;
+            this.lvSort.Items[nToIndex].SubItems[INT_NO_COLUMN].Text = str1;
+            this.lvSort.Items[nToIndex].SubItems[INT_ITEM_NAME_COLUMN].Text = str2;
+            this.lvSort.Items[nToIndex].SubItems[INT_DATA_TYPE_COLUMN].Text = str3;
+            this.lvSort.Items[nToIndex].SubItems[INT_SORT_ORDER_COLUMN].Text = str4;
         }
         #endregion
         #region 連番出力チェックボックス値変更時
