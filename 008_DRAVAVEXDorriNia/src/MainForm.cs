@@ -578,7 +578,7 @@ namespace DRAVAVEX.DorriNia {
             // The source must have between 1 and 500 columns. Outside that range it is treated as
             // not loaded correctly.
             if( m_cSourceDataMngr.ColumnCount == 0
-            ||  500 < m_cSourceDataMngr.ColumnCount ) {
+            ||  SCDefine.MAX_COLUMN_COUNT < m_cSourceDataMngr.ColumnCount ) {
                 CWarningMassage cMessage = new CWarningMassage( "基ファイルプレビューを表示できません。\r\n基ファイルが正常に読み込まれていない可能性があります。\r\n基ファイル情報設定が正しいか、または、基ファイルを他のアプリケーションで開いていないか、ご確認ください。" );
                 cMessage.ShowMessage();
                 return;

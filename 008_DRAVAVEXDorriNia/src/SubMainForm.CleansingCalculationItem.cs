@@ -530,7 +530,7 @@ namespace DRAVAVEX.DorriNia
                         ErrorMessage = "計算式の設定が正しくありません。\r\n設定内容を確認してください。";
                         bRet = false;
                     }
-                    else if (10 < cCalcForCheck.IfMethodCount)
+                    else if (SCDefine.LIMIT_IF_METHOD_COUNT < cCalcForCheck.IfMethodCount)
                     {
                         ErrorMessage = "設定可能なIF関数の上限(10個)を超えています。";
                         bRet = false;

@@ -649,7 +649,7 @@ namespace DRAVAVEX.DorriNia
         {
             // A column holds at most 10 steps; the add is refused once the count reaches that
             // number.
-            if ( m_cColumnData.ProcessingCount >= 10 )
+            if ( m_cColumnData.ProcessingCount >= SCDefine.LIMIT_ROW_PROCCESS_COUNT )
             {
                 CWarningMassage dlg = new CWarningMassage("これ以上、処理を追加することは出来ません。");
                 dlg.ShowMessage();
