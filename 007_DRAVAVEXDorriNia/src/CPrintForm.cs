@@ -7,8 +7,6 @@ using System.Globalization;
 using System.Drawing.Text;
 using System.Reflection;
 using System.IO;
-using ExArgsOfPrintPage = System.Drawing.Printing.PrintPageEventArgs;
-using EventHandOfPrtPg = System.Drawing.Printing.PrintPageEventHandler;
 using System.Collections.Generic;
 
 namespace DRAVAVEX.DorriNia
@@ -405,7 +403,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         /// <param name="sender">コントロールイベント</param>
         /// <param name="e">イベントパラメータ</param>
-        private void OnPrintPage(object sender, ExArgsOfPrintPage e)
+        private void OnPrintPage(object sender, PrintPageEventArgs e)
         {
             try
             {
@@ -1876,7 +1874,7 @@ namespace DRAVAVEX.DorriNia
             // InitializeComponent subscribed earlier, so the page number and header/footer data
             // are loaded before this one draws the page. Preview renders raise the same events, so
             // the preview and real printing both go through this pair.
-            this.pdDocument.PrintPage += new EventHandOfPrtPg(this.OnPrintPage);
+            this.pdDocument.PrintPage += new PrintPageEventHandler(this.OnPrintPage);
             //印刷プレビューコントロールの初期化
             this.ppPreview.Columns = 1;
             this.ppPreview.StartPage = MIN_PAGE;
