@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using DRAVAVEX.DorriNia;
 
-using CImportHelper = DRAVAVEX.DorriNia.CImportHelper;
-
 namespace DRAVAVEX.DorriNia
 {
 	public partial class CHeaderSettingPanalControl : System.Windows.Forms.UserControl
