@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Documents.Excel;
-using Inf = Infragistics.Documents.Excel;
 using System.Windows.Forms;
 
 namespace DRAVAVEX.DorriNia
