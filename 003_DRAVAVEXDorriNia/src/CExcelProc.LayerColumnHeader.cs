@@ -378,7 +378,7 @@ namespace DRAVAVEX.DorriNia
 
                 CFormat sumFormat = m_cSumFormat.Clone();
 
-                unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
+                unCellCol = nRowDepth + (uint)m_StartCell.ColumnIndex;
                 // With top totals, the subtotal names start after the grand-total columns, which
                 // sit first.
                 if (cCrossSetting.ShowColSum && m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
@@ -415,7 +415,7 @@ namespace DRAVAVEX.DorriNia
                     // them. Regular totals carry on from where the subtotal names ended.
                     if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
-                        unCellCol = (uint)nRowDepth + (uint)m_StartCell.ColumnIndex;
+                        unCellCol = nRowDepth + (uint)m_StartCell.ColumnIndex;
                     }
 
                     // Grand-total name cells take the total shade of the sum format. Because the

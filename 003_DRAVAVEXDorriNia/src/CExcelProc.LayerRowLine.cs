@@ -108,7 +108,7 @@ namespace DRAVAVEX.DorriNia
                         uint span = CImportHelper.hsmCrossExpGetCellSpan(
                                         CImportHelper.ECrossDir.HSM_ROW
                                         , ref parentRow
-                                        , (uint)unRowHeaderIdx - 1
+                                        , unRowHeaderIdx - 1
                                     );
                         // When the target row is the last row of the parent level's span, the item
                         // name is not decorated with referenced items.
@@ -165,7 +165,7 @@ namespace DRAVAVEX.DorriNia
                     if (1 < spanLoc && Row == unTargetRow)
                     {
                         // 縦フィールド改行の最終行数を登録
-                        m_RowInnerTotalList.Add((uint)unTargetRow + spanLoc - 1);
+                        m_RowInnerTotalList.Add(unTargetRow + spanLoc - 1);
                     }
 
                     // Without continuation display, a header text is written only on the first

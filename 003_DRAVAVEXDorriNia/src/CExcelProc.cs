@@ -842,9 +842,9 @@ namespace DRAVAVEX.DorriNia
 
             if ((nStartColNo + nMaxError) > m_nMaxCol)
             { // Excel全体規定サイズ外なので、範囲内に収めます。
-                nMaxError = (int)m_nMaxCol - nStartColNo;
+                nMaxError = m_nMaxCol - nStartColNo;
 
-                nSumColSetCnt = nMaxError - (int)nMaxRowCount;
+                nSumColSetCnt = nMaxError - nMaxRowCount;
                 if (nSumColSetCnt < 0)
                 { // 負の数になってしまったので０に修正する。
                     nSumColSetCnt = 0;
@@ -852,7 +852,7 @@ namespace DRAVAVEX.DorriNia
             }
             if ((nStartRowNo + nMaxHorror) > m_nMaxRow)
             { // Excel全体規定サイズ外なので、範囲内に収めます。
-                nMaxHorror = (int)m_nMaxRow - nStartRowNo;
+                nMaxHorror = m_nMaxRow - nStartRowNo;
 
                 nSumRowSetCnt = nMaxHorror - nMaxColCount;
                 if (nSumRowSetCnt < 0)
