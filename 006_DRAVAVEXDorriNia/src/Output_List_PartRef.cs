@@ -418,7 +418,7 @@ namespace DRAVAVEX.DorriNia
 
             using (FileStream cFileStream = File.OpenWrite(FilePath))
             {
-                cFileStream.Seek((long)lStartPos, SeekOrigin.Begin);
+                cFileStream.Seek(lStartPos, SeekOrigin.Begin);
 
                 // Placeholder for the header size; it is patched after the header is written, so
                 // this must stay the first 4 bytes at lStartPos.
