@@ -281,9 +281,9 @@ namespace DRAVAVEX.DorriNia
                 dgvExtraInfomation.Rows[iRow].Cells[0].Value = tmpItem[iRow];
 
                 // The value 1 selects 上部左側, 先頭ページ and 折り返して全体を表示 in the three combo columns.
-                dgvExtraInfomation.Rows[iRow].Cells["dgvcolDisplayPosition"].Value = (object)1;
-                dgvExtraInfomation.Rows[iRow].Cells["dgvcolTargetPage"].Value = (object)1;
-                dgvExtraInfomation.Rows[iRow].Cells["dgvcolStringControl"].Value = (object)1;
+                dgvExtraInfomation.Rows[iRow].Cells["dgvcolDisplayPosition"].Value = 1;
+                dgvExtraInfomation.Rows[iRow].Cells["dgvcolTargetPage"].Value = 1;
+                dgvExtraInfomation.Rows[iRow].Cells["dgvcolStringControl"].Value = 1;
             }
         }
     } // end of public class CHierarkyCrossTotalTableSettingDlg : Form 
