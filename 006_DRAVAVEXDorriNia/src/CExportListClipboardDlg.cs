@@ -354,7 +354,7 @@ namespace DRAVAVEX.DorriNia
                 // The finally block still runs after this return and writes the log entry.
                 return;
             }
-		    catch (OutOfMemoryException messageString)
+		    catch (OutOfMemoryException ex)
 		    {
                 // メッセージボックスの重なり順序を最前面に表示する
                 this.TopMost = true;
@@ -370,10 +370,10 @@ namespace DRAVAVEX.DorriNia
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
 
 		        // Set after the message box. The entry goes out in finally with result eERR.
-		        cCLogInfo.SupplementInfo = messageString.Message;
+		        cCLogInfo.SupplementInfo = ex.Message;
                 return;
 		    }
-		    catch (Exception messageString)
+		    catch (Exception ex)
 		    {
                 // メッセージボックスの重なり順序を最前面に表示する
                 this.TopMost = true;
@@ -382,13 +382,13 @@ namespace DRAVAVEX.DorriNia
 			    //「システム上の問題が検出されたため、出力に失敗しました。」
                 SCMessageBoxWrapper.ShowMsgBoxError(
                     String.Format("システム上の問題が検出されたため、出力に失敗しました。\r\n\r\n{0}",
-				    messageString.Message),
+				    ex.Message),
 				    this.Text);
 
                 // Keeps the dialog open after a general exception.
                 this.DialogResult = System.Windows.Forms.DialogResult.None;
 
-			    cCLogInfo.SupplementInfo = messageString.Message;
+			    cCLogInfo.SupplementInfo = ex.Message;
                 return;
             }
 		    finally
