@@ -265,10 +265,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         List<string> Field = new List<string>(m_cListData.ManyReferTable[nColumnIndex][id].Split('\t'));
                         // The reference entry needs at least two tab-separated fields.
-                        string nvAccess = Field[0];
+                        string RefDataString1 = Field[0];
                         string SetReferAddress = Field[1];
 
-                        CellData = SCPartFile.GetReferAddString(CellData, nvAccess, SetReferAddress, m_cListData.ManyReferPosition1[nColumnIndex], m_cListData.ManyReferPosition2[nColumnIndex]);
+                        CellData = SCPartFile.GetReferAddString(CellData, RefDataString1, SetReferAddress, m_cListData.ManyReferPosition1[nColumnIndex], m_cListData.ManyReferPosition2[nColumnIndex]);
 
                         CellData = CellData.Replace("\r\n", "<br>");
                     }
