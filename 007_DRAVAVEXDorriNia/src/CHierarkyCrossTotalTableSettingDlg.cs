@@ -239,14 +239,14 @@ namespace DRAVAVEX.DorriNia
             dgvExtraInfomation.Columns.Add(dgvColStringControl);
 
 
-            DataGridViewButtonColumn color = new DataGridViewButtonColumn();
-            color.Name = "dgvcolFontButton";
-            color.HeaderText = "";
-            color.UseColumnTextForButtonValue = true;
-            color.Text = "フォント...";
-            color.Width = 70;
+            DataGridViewButtonColumn dgvColFontButton = new DataGridViewButtonColumn();
+            dgvColFontButton.Name = "dgvcolFontButton";
+            dgvColFontButton.HeaderText = "";
+            dgvColFontButton.UseColumnTextForButtonValue = true;
+            dgvColFontButton.Text = "フォント...";
+            dgvColFontButton.Width = 70;
 
-            dgvExtraInfomation.Columns.Add(color);
+            dgvExtraInfomation.Columns.Add(dgvColFontButton);
 
             //行設定
             SetDataGridViewRows();
