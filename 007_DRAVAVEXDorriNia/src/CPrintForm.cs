@@ -2455,22 +2455,22 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>
 		/// 印刷ダイアログのプライベートプロパティの取得
 		/// </summary>
-		/// <param name="ppcTarget"></param>
+		/// <param name="pdTarget"></param>
 		/// <param name="cPaperSize">用紙サイズの格納先</param>
 		/// <param name="fLandScape">印刷の向きの格納先</param>
-		private void GetPrintDialogPrivateProperty(PrintDialog ppcTarget, out PaperSize cPaperSize, out bool fLandScape)
+		private void GetPrintDialogPrivateProperty(PrintDialog pdTarget, out PaperSize cPaperSize, out bool fLandScape)
 		{
 			// Public settings are the default. If the dialog type has no non-public PageSettings
 			// property, these values are returned.
 			cPaperSize = pdPrintDialog.PrinterSettings.DefaultPageSettings.PaperSize;
 			fLandScape = pdPrintDialog.PrinterSettings.DefaultPageSettings.Landscape;
 
-			Type objType = ppcTarget.GetType();
+			Type objType = pdTarget.GetType();
 
 			PropertyInfo target1 = objType.GetProperty("PageSettings", BindingFlags.Instance | BindingFlags.NonPublic);
 			if (null != target1)
 			{
-				PageSettings objPageSettings = (PageSettings)target1.GetValue(ppcTarget, null);
+				PageSettings objPageSettings = (PageSettings)target1.GetValue(pdTarget, null);
 
 				cPaperSize = objPageSettings.PaperSize;
 				fLandScape = objPageSettings.Landscape;
