@@ -179,8 +179,7 @@ namespace DRAVAVEX.DorriNia
 
             // Returns the stream position after the block; lStartPos is not used, so the caller
             // must have already placed the stream there.
-            long lEndPos = cFileStream.Seek(0, SeekOrigin.Current);
-            return lEndPos;
+            return cFileStream.Seek(0, SeekOrigin.Current);
         }
 
         public void Read(string FilePath, CLinearPosition cStartPosition)
