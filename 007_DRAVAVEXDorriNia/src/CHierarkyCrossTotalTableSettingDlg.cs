@@ -80,11 +80,8 @@ namespace DRAVAVEX.DorriNia
                 // A row index of -1 is the column header.
                 if (e.RowIndex >= 0)
                 {
-                    int tmpSelRow = e.RowIndex;
-                    int tmpSelCol = e.ColumnIndex;
-
                     //選択行・列正常
-                    SCMessageBoxWrapper.ShowMsgBoxInformation(string.Format("Row{0} Col{1} がクリックされました。", tmpSelRow, tmpSelCol));
+                    SCMessageBoxWrapper.ShowMsgBoxInformation(string.Format("Row{0} Col{1} がクリックされました。", e.RowIndex, e.ColumnIndex));
                 }
             }
         }
