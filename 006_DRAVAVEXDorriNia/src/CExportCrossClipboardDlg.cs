@@ -55,7 +55,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultClipCrossUseDefault(out iSet);
 
             //取得値でユーザ設定値を使用するかを判定
-            if (0 == iSet)
+            if (NOT_CHECKED == iSet)
             {
                 m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
             }
@@ -331,32 +331,32 @@ namespace DRAVAVEX.DorriNia
                 // manager keeps its own value.
                 if (m_cRegInf.GetDefaultClipCrossOptionCooperationRowCount(out iSet))
                 {
-                    if (1 == iSet) { m_cCrossOutputMngr.RowLayerVisible = true; };
+                    if (CHECKED == iSet) { m_cCrossOutputMngr.RowLayerVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipCrossOptionCooperationColCount(out iSet))
                 {
-                    if (1 == iSet) { m_cCrossOutputMngr.ColumnLayerVisible = true; };
+                    if (CHECKED == iSet) { m_cCrossOutputMngr.ColumnLayerVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipCrossOptionCooperationRowName(out iSet))
                 {
-                    if (1 == iSet) { m_cCrossOutputMngr.RowItemNameVisible = true; };
+                    if (CHECKED == iSet) { m_cCrossOutputMngr.RowItemNameVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipCrossOptionOptionCooperationColName(out iSet))
                 {
-                    if (1 == iSet) { m_cCrossOutputMngr.ColumnItemNameVisible = true; };
+                    if (CHECKED == iSet) { m_cCrossOutputMngr.ColumnItemNameVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipCrossOptionCooperationTitle(out iSet))
                 {
-                    if (1 == iSet) { m_cCrossOutputMngr.ViewTitleVisible = true; };
+                    if (CHECKED == iSet) { m_cCrossOutputMngr.ViewTitleVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipCrossOptionCooperationDataInfo(out iSet))
                 {
-                    if (1 == iSet) { m_cCrossOutputMngr.TargetDataVisible = true; };
+                    if (CHECKED == iSet) { m_cCrossOutputMngr.TargetDataVisible = true; };
                 }
 
                 // The dialog is disabled for the run and owns the progress dialog. The finally

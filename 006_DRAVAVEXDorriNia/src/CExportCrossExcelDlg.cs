@@ -158,11 +158,11 @@ namespace DRAVAVEX.DorriNia
             //ユーザー列見出し
             if( ucExportCrossExcelOption.chkbColumnName.Checked == false )
             {
-                nColumnName = 0;
+                nColumnName = NOT_CHECKED;
             }
             else
             {
-                nColumnName = 1;
+                nColumnName = CHECKED;
             }
             m_cRegInf.SetUserExcelColumnName( nColumnName );
 
@@ -260,15 +260,15 @@ namespace DRAVAVEX.DorriNia
 
             // Checkboxes are only ever set to true here, never cleared. This relies on their
             // initial unchecked state, since this runs once from Load.
-            if( nContinue == 1 )
+            if( nContinue == CHECKED )
             {
                 ucExportCrossExcelOption.chkbContinuousDisplayData.Checked = true;
             }
-            if( nDoubleQuotation == 1 )
+            if( nDoubleQuotation == CHECKED )
             {
                 ucExportCrossExcelOption.chkbDoubleQuotation.Checked = true;
             }
-            if( nColumnName == 1 )
+            if( nColumnName == CHECKED )
             {
                 ucExportCrossExcelOption.chkbColumnName.Checked = true;
             }
@@ -309,15 +309,15 @@ namespace DRAVAVEX.DorriNia
                     break;
             }
 
-            if( nDataInfo == 1 )
+            if( nDataInfo == CHECKED )
             {
                 ucExportCrossExcelOption.cCrossOptionControl1.chkbAddInfo_DataInfo.Checked = true;
             }
-            if( nTitle == 1 )
+            if( nTitle == CHECKED )
             {
                 ucExportCrossExcelOption.cCrossOptionControl1.chkbAddInfo_Title.Checked = true;
             }
-            if( nUnit == 1 )
+            if( nUnit == CHECKED )
             {
                 ucExportCrossExcelOption.cCrossOptionControl1.chkbAddInfo_Unit.Checked = true;
             }
@@ -366,7 +366,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultExcelCrossOptionCooperationDataInfo( out nCooperationDataInfo );
             m_cRegInf.GetDefaultExcelCrossUseDefault( out nUseDefault );
 
-            if( nContinue == 1 )
+            if( nContinue == CHECKED )
             {
                 ucExportCrossExcelOption.chkbContinuousDisplayData.Checked = true;
             }
@@ -396,11 +396,11 @@ namespace DRAVAVEX.DorriNia
                 ucExportCrossExcelOption.sfcPathExcelTemplate.FilePathText = strExcelTemplatePath;
             }
 
-            if( nDoubleQuotation == 1 )
+            if( nDoubleQuotation == CHECKED )
             {
                 ucExportCrossExcelOption.chkbDoubleQuotation.Checked = true;
             }
-            if( nColumnName == 1 )
+            if( nColumnName == CHECKED )
             {
                 ucExportCrossExcelOption.chkbColumnName.Checked = true;
             }
@@ -414,15 +414,15 @@ namespace DRAVAVEX.DorriNia
                 }
             }
 
-            if( nDataInfo == 1 )
+            if( nDataInfo == CHECKED )
             {
                 ucExportCrossExcelOption.cCrossOptionControl1.chkbAddInfo_DataInfo.Checked = true;
             }
-            if( nTitle == 1 )
+            if( nTitle == CHECKED )
             {
                 ucExportCrossExcelOption.cCrossOptionControl1.chkbAddInfo_Title.Checked = true;
             }
-            if( nUnit == 1 )
+            if( nUnit == CHECKED )
             {
                 ucExportCrossExcelOption.cCrossOptionControl1.chkbAddInfo_Unit.Checked = true;
             }

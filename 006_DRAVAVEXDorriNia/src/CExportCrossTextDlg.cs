@@ -145,42 +145,42 @@ namespace DRAVAVEX.DorriNia
                 // failed read or any other value leaves the manager's own setting.
                 if (m_cRegInf.GetDefaultTextCrossOptionCooperationRowCount(out iVal))
                 {
-                    if (1 == iVal)
+                    if (CHECKED == iVal)
                     {
                         cOutputMngr.RowLayerVisible = true;
                     }
                 }
                 if (m_cRegInf.GetDefaultTextCrossOptionCooperationColCount(out iVal))
                 {
-                    if (1 == iVal)
+                    if (CHECKED == iVal)
                     {
                         cOutputMngr.ColumnLayerVisible = true;
                     }
                 }
                 if (m_cRegInf.GetDefaultTextCrossOptionCooperationRowName(out iVal))
                 {
-                    if (1 == iVal)
+                    if (CHECKED == iVal)
                     {
                         cOutputMngr.RowItemNameVisible = true;
                     }
                 }
                 if (m_cRegInf.GetDefaultTextCrossOptionOptionCooperationColName(out iVal))
                 {
-                    if (1 == iVal)
+                    if (CHECKED == iVal)
                     {
                         cOutputMngr.ColumnItemNameVisible = true;
                     }
                 }
                 if (m_cRegInf.GetDefaultTextCrossOptionCooperationTitle(out iVal))
                 {
-                    if (1 == iVal)
+                    if (CHECKED == iVal)
                     {
                         cOutputMngr.ViewTitleVisible = true;
                     }
                 }
                 if (m_cRegInf.GetDefaultTextCrossOptionCooperationDataInfo(out iVal))
                 {
-                    if (1 == iVal)
+                    if (CHECKED == iVal)
                     {
                         cOutputMngr.TargetDataVisible = true;
                     }

@@ -53,7 +53,7 @@ namespace DRAVAVEX.DorriNia
             m_cRegInf.GetDefaultClipListUseDefault(out iSet);
 
             //取得値でユーザ設定値を使用するかを判定
-            if (0 == iSet)
+            if (NOT_CHECKED == iSet)
             {
                 m_eUserSaveFlag = EExportSaveUserSetting.SAVE;
             }
@@ -259,27 +259,27 @@ namespace DRAVAVEX.DorriNia
                 // when the read succeeds and returns 1. Otherwise the manager keeps its own value.
                 if (m_cRegInf.GetDefaultClipListOptionCooperationMode(out iSet))
                 {
-                    if (1 == iSet) { cListOutputMngr.ViewModeVisible = true; };
+                    if (CHECKED == iSet) { cListOutputMngr.ViewModeVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipListOptionCooperationKeyCount(out iSet))
                 {
-                    if (1 == iSet) { cListOutputMngr.SumKeyCountVisible = true; };
+                    if (CHECKED == iSet) { cListOutputMngr.SumKeyCountVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipListOptionCooperationKeyPos(out iSet))
                 {
-                    if (1 == iSet) { cListOutputMngr.SumKeyPositionVisible = true; };
+                    if (CHECKED == iSet) { cListOutputMngr.SumKeyPositionVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipListOptionCooperationTitle(out iSet))
                 {
-                    if (1 == iSet) { cListOutputMngr.ViewTitleVisible = true; };
+                    if (CHECKED == iSet) { cListOutputMngr.ViewTitleVisible = true; };
                 }
 
                 if (m_cRegInf.GetDefaultClipListOptionCooperationDataInfo(out iSet))
                 {
-                    if (1 == iSet) { cListOutputMngr.TargetDataVisible = true; };
+                    if (CHECKED == iSet) { cListOutputMngr.TargetDataVisible = true; };
                 }
 
                 // The dialog is disabled for the run and given as owner of the progress dialog.

@@ -47,7 +47,7 @@ namespace DRAVAVEX.DorriNia
             // A stored 0 means the user's last choices are restored on load and saved after a
             // successful export; any other value uses the default settings and saves nothing.
             m_cRegInf.GetDefaultHtmlListUseDefault(out iUserData);
-            if (0 == iUserData)
+            if (NOT_CHECKED == iUserData)
             {
                 m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;// ユーザー情報保存にする
             }
@@ -113,49 +113,49 @@ namespace DRAVAVEX.DorriNia
 
             if (!this.ehocOptions.chkbExcludeSameData.Checked)
             {
-                iExcluded = 0;
+                iExcluded = NOT_CHECKED;
             }
             else
             {
-                iExcluded = 1;
+                iExcluded = CHECKED;
             }
             this.m_cRegInf.SetUserHtmlListExcludeSameData(iExcluded);
             if (!this.ehocOptions.chkbTableScroll.Checked)
             {
-                iScroll = 0;
+                iScroll = NOT_CHECKED;
             }
             else
             {
-                iScroll = 1;
+                iScroll = CHECKED;
             }
             this.m_cRegInf.SetUserHtmlListTableScroll(iScroll);
             if (!this.ehocOptions.ListOptionControl.chkbAddInfo_Title.Checked)
             {
-                iCommonInfo = 0;
+                iCommonInfo = NOT_CHECKED;
             }
             else
             {
-                iCommonInfo = 1;
+                iCommonInfo = CHECKED;
             }
             m_cRegInf.SetUserHtmlListOptionTitle(iCommonInfo);
             //追加情報
             if (!this.ehocOptions.ListOptionControl.chkbAddInfo_DataInfo.Checked)
             {
-                iDataInfo = 0;
+                iDataInfo = NOT_CHECKED;
             }
             else
             {
-                iDataInfo = 1;
+                iDataInfo = CHECKED;
             }
             m_cRegInf.SetUserHtmlListOptionDataInfo(iDataInfo);
 
             if (!this.ehocOptions.ListOptionControl.chkbAddInfo_Unit.Checked)
             {
-                iUnit = 0;
+                iUnit = NOT_CHECKED;
             }
             else
             {
-                iUnit = 1;
+                iUnit = CHECKED;
             }
             m_cRegInf.SetUserHtmlListOptionUnit(iUnit);
         }
@@ -296,35 +296,35 @@ namespace DRAVAVEX.DorriNia
                 // m_eUserSaveFlag. Only a successful read that returns exactly 1 turns one on.
                 if (this.m_cRegInf.GetDefaultHtmlListOptionCooperationMode(out outFlg))
                 {
-                    if (1 == outFlg)
+                    if (CHECKED == outFlg)
                     {
                         cOutputMngr.ViewModeVisible = true;
                     }
                 }
                 if (this.m_cRegInf.GetDefaultHtmlListOptionCooperationKeyCount(out outFlg))
                 {
-                    if (1 == outFlg)
+                    if (CHECKED == outFlg)
                     {
                         cOutputMngr.SumKeyCountVisible = true;
                     }
                 }
                 if (this.m_cRegInf.GetDefaultHtmlListOptionCooperationKeyPos(out outFlg))
                 {
-                    if (1 == outFlg)
+                    if (CHECKED == outFlg)
                     {
                         cOutputMngr.SumKeyPositionVisible = true;
                     }
                 }
                 if (this.m_cRegInf.GetDefaultHtmlListOptionCooperationTitle(out outFlg))
                 {
-                    if (1 == outFlg)
+                    if (CHECKED == outFlg)
                     {
                         cOutputMngr.ViewTitleVisible = true;
                     }
                 }
                 if (this.m_cRegInf.GetDefaultHtmlListOptionCooperationDataInfo(out outFlg))
                 {
-                    if (1 == outFlg)
+                    if (CHECKED == outFlg)
                     {
                         cOutputMngr.TargetDataVisible = true;
                     }

@@ -75,7 +75,7 @@ namespace DRAVAVEX.DorriNia
             // defaults. The flag is read once, when the dialog is built.
             int iRetInt = 0;
             m_cRegInf.GetDefaultTextListUseDefault(out iRetInt);
-            if (iRetInt == 0)
+            if (iRetInt == NOT_CHECKED)
             {
                 m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
@@ -371,29 +371,29 @@ namespace DRAVAVEX.DorriNia
 
 
             // リスト表示で重複するデータを除外して出力する
-            if (1 == iExclude)
+            if (CHECKED == iExclude)
             {
                 this.etocOptions.chkbExcludeSameData.Checked = true;
             }
 
             // 各データの要素ごとを二重引用符（"）で囲む
-            if (1 == iDQ)
+            if (CHECKED == iDQ)
             {
                 etocOptions.chkbDoubleQuotation.Checked = true;
             }
 
             // リスト表示の条件を出力する
-            if (1 == iDataInfo)
+            if (CHECKED == iDataInfo)
             {
                 etocOptions.ListOptionControl.chkbAddInfo_DataInfo.Checked = true;
             }
             // 表題を出力する
-            if (1 == iTitle)
+            if (CHECKED == iTitle)
             {
                 etocOptions.ListOptionControl.chkbAddInfo_Title.Checked = true;
             }
             // 単位を表示する
-            if (1 == iUnit)
+            if (CHECKED == iUnit)
             {
                 etocOptions.ListOptionControl.chkbAddInfo_Unit.Checked = true;
             }
@@ -423,30 +423,30 @@ namespace DRAVAVEX.DorriNia
 
 
             // リスト表示で重複するデータを除外して出力する
-            if (1 == iExclude)
+            if (CHECKED == iExclude)
             {
                 this.etocOptions.chkbExcludeSameData.Checked = true;
             }
 
             // 各データの要素ごとを二重引用符（"）で囲む
-            if (1 == iDQ)
+            if (CHECKED == iDQ)
             {
                 etocOptions.chkbDoubleQuotation.Checked = true;
             }
 
 
             // 表題を出力する
-            if (1 == iTitle)
+            if (CHECKED == iTitle)
             {
                 etocOptions.ListOptionControl.chkbAddInfo_Title.Checked = true;
             }
             // 単位を表示する
-            if (1 == iUnit)
+            if (CHECKED == iUnit)
             {
                 etocOptions.ListOptionControl.chkbAddInfo_Unit.Checked = true;
             }
             // リスト表示の条件を出力する
-            if (1 == iDataInfo)
+            if (CHECKED == iDataInfo)
             {
                 etocOptions.ListOptionControl.chkbAddInfo_DataInfo.Checked = true;
             }
@@ -469,55 +469,55 @@ namespace DRAVAVEX.DorriNia
             // リスト表示で重複するデータを除外して出力する
             if (etocOptions.chkbExcludeSameData.Checked == false)
             {
-                iExclude = 0;
+                iExclude = NOT_CHECKED;
             }
             else
             {
-                iExclude = 1;
+                iExclude = CHECKED;
             }
             m_cRegInf.SetUserTextListExcludeSameData(iExclude);
 
             // 各データの要素ごとを二重引用符（"）で囲む
             if (etocOptions.chkbDoubleQuotation.Checked == false)
             {
-                iDQ = 0;
+                iDQ = NOT_CHECKED;
             }
             else
             {
-                iDQ = 1;
+                iDQ = CHECKED;
             }
             m_cRegInf.SetUserTextListDoubleQuotation(iDQ);
 
             // 表題を出力する
             if (etocOptions.ListOptionControl.chkbAddInfo_Title.Checked == false)
             {
-                iTitle = 0;
+                iTitle = NOT_CHECKED;
             }
             else
             {
-                iTitle = 1;
+                iTitle = CHECKED;
             }
             m_cRegInf.SetUserTextListOptionTitle(iTitle);
 
             // 対象データを出力する
             if (etocOptions.ListOptionControl.chkbAddInfo_DataInfo.Checked == false)
             {
-                iDataInfo = 0;
+                iDataInfo = NOT_CHECKED;
             }
             else
             {
-                iDataInfo = 1;
+                iDataInfo = CHECKED;
             }
             m_cRegInf.SetUserTextListOptionDataInfo(iDataInfo);
 
             // 単位を表示する
             if (etocOptions.ListOptionControl.chkbAddInfo_Unit.Checked == false)
             {
-                iUnit = 0;
+                iUnit = NOT_CHECKED;
             }
             else
             {
-                iUnit = 1;
+                iUnit = CHECKED;
             }
             m_cRegInf.SetUserTextListOptionUnit(iUnit);
         }
