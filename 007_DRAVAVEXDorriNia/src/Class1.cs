@@ -283,7 +283,7 @@ namespace DRAVAVEX.DorriNia
             Int32 nDefaultFlg = 0;
             this.m_cRegInf.GetDefaultPdfUseDefault(out nDefaultFlg);
             // Only a stored 0 selects SAVE (the last settings). Any other value selects NONE.
-            if (nDefaultFlg == 0)
+            if (nDefaultFlg == NOT_CHECKED)
             {
                 this.m_eUserSaveFlag = SCOutputCommon.EExportSaveUserSetting.SAVE;
             }
