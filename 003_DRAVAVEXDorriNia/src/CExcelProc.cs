@@ -435,14 +435,14 @@ namespace DRAVAVEX.DorriNia
                     if (m_StartCell.ColumnIndex < m_nMaxCol) // 検索コードの1列目
                     {
                         // 検索コードのキー
-                        wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].Value = strKey;
-                        SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
+                        wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].Value = strKey;
+                        SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
                     }
                     if ((m_StartCell.ColumnIndex + 1) < m_nMaxCol) // 検索コードの2列目
                     {
                         // 検索コードの値
-                        wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].Value = cCommonSetting.OptionDictionary[strKey];
-                        SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
+                        wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].Value = cCommonSetting.OptionDictionary[strKey];
+                        SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
                     }
 
                     // ==================================
@@ -457,14 +457,14 @@ namespace DRAVAVEX.DorriNia
                 if (m_StartCell.ColumnIndex < m_nMaxCol) // 検索コードの1列目
                 {
                     // 表題
-                    wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].Value = STR_TITLE;
-                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
+                    wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].Value = STR_TITLE;
+                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
                 }
                 if ((m_StartCell.ColumnIndex + 1) < m_nMaxCol) // 検索コードの2列目
                 {
                     // 表題値
-                    wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].Value = cCommonSetting.AddInfo.Title;
-                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
+                    wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].Value = cCommonSetting.AddInfo.Title;
+                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
                 }
 
                 // 次行
@@ -477,14 +477,14 @@ namespace DRAVAVEX.DorriNia
                 if (m_StartCell.ColumnIndex < m_nMaxCol) // 検索コードの1列目
                 {
                     // 対象データ
-                    wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].Value = STR_TARGET_DATA;
-                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
+                    wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].Value = STR_TARGET_DATA;
+                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
                 }
                 if ((m_StartCell.ColumnIndex + 1) < m_nMaxCol) // 検索コードの2列目
                 {
                     // 対象データ値
-                    wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].Value = cCommonSetting.AddInfo.DataInfo;
-                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
+                    wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].Value = cCommonSetting.AddInfo.DataInfo;
+                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
                 }
 
                 // 次行
@@ -497,14 +497,14 @@ namespace DRAVAVEX.DorriNia
                 if (m_StartCell.ColumnIndex < m_nMaxCol) // 検索コードの1列目
                 {
                     // 単位
-                    wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].Value = STR_UNIT;
-                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
+                    wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].Value = STR_UNIT;
+                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex].CellFormat, m_cColumnNameFormat);
                 }
                 if ((m_StartCell.ColumnIndex + 1) < m_nMaxCol) // 検索コードの2列目
                 {
                     // 単位値
-                    wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].Value = cCommonSetting.AddInfo.Unit;
-                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[(int)m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
+                    wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].Value = cCommonSetting.AddInfo.Unit;
+                    SetCellFormat(cCommonSetting.ExportExcelKind, wsSheet.Rows[(int)unStartRow].Cells[m_StartCell.ColumnIndex + 1].CellFormat, m_cColumnNameFormat);
                 }
 
                 // 次行
