@@ -111,8 +111,7 @@ namespace DRAVAVEX.DorriNia {
 					{
 						uint unBeforeOrgTargetRow = unTargetRow;
 						uint unBeforeSpanInCell = CImportHelper.hsmCrossGetCellSpan(CImportHelper.ECrossDir.HSM_ROW, ref unBeforeOrgTargetRow, i - 1);
-						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
-						switch (kind)
+						switch (cCrossSetting.PatCrossRow)
 						{
 						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE:
 						case CImportHelper.EPatCross.HSM_PATCROSS_BEFORE_FLAT:
@@ -146,8 +145,7 @@ namespace DRAVAVEX.DorriNia {
 					if (0 != i)
 					{
 						uint unOrgTargetRowBefore = unTargetRow;
-						CImportHelper.EPatCross kind = cCrossSetting.PatCrossRow;
-						switch (kind)
+						switch (cCrossSetting.PatCrossRow)
 						{
 						case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 							//斜棒．
@@ -294,8 +292,7 @@ namespace DRAVAVEX.DorriNia {
 					bool bRowCondition = false;
 					// Conditional formats are tested only on the lowest-level header cell, so
 					// upper floors of multi-level headers keep their normal style.
-					CImportHelper.EPatCross kind2 = cCrossSetting.PatCrossRow;
-					switch (kind2)
+					switch (cCrossSetting.PatCrossRow)
 					{
 					case CImportHelper.EPatCross.HSM_PATCROSS_REGULAR:
 						bRowCondition = (unOrgTargetRow == unTargetRow);
@@ -357,8 +354,7 @@ namespace DRAVAVEX.DorriNia {
 				//行の集計値項目を出力する．
 				if (unC < m_nMaxCol && 1 <= cCrossSetting.RowSumItemNameList.Count  &&(unR < cCrossSetting.RowSumItemNameList.Count))
 				{
-					CFormat rowSumFormat = m_cSumFormat;
-					SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, rowSumFormat);
+					SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, m_cSumFormat);
 					wsSheet.Rows[(int)unDstR].Cells[(int)unC].Value = cCrossSetting.RowSumItemNameList[(int)unR];
 					WriteBorderTopBottomLeftRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unDstR].Cells[(int)unC].CellFormat, Color.Black, CellBorderLineStyle.Default, Color.Black, CellBorderLineStyle.Default, Color.Black, CellBorderLineStyle.Default, Color.Black, CellBorderLineStyle.Default);
 					unC++;

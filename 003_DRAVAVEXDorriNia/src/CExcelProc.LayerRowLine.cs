@@ -248,10 +248,9 @@ namespace DRAVAVEX.DorriNia
                 if (1 <= cCrossSetting.RowSumItemNameList.Count && unRowSumItemIdx < cCrossSetting.RowSumItemNameList.Count && unCol < this.m_nMaxCol)
                 {
                     wsSheet.Rows[(int)unRow].Cells[(int)unCol].Value = cCrossSetting.RowSumItemNameList[(int)unRowSumItemIdx];
-                    // This assigns the shared sum format without cloning it, so SetCellFormat must
+                    // This passes the shared sum format without cloning it, so SetCellFormat must
                     // not change it.
-                    CFormat sumFormat = this.m_cSumFormat;
-                    this.SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat, sumFormat);
+                    this.SetCellFormat(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat, this.m_cSumFormat);
                     WriteBorderTopBottomLeftRight(cCrossSetting.ExportExcelKind, wsSheet.Rows[(int)unRow].Cells[(int)unCol].CellFormat, Color.Black, CellBorderLineStyle.Default,Color.Black, CellBorderLineStyle.Default,Color.Black, CellBorderLineStyle.Default,Color.Black, CellBorderLineStyle.Default);
                     unCol++;
                 }
