@@ -624,10 +624,10 @@ namespace DRAVAVEX.DorriNia
             for (int lp = 0; lp < nListCount; lp++)
             {
                 int nKey = SCPartFile.ReadInt32(binaryData, ref nIndex);
-                bool nValue = SCPartFile.ReadBoolean(binaryData, ref nIndex);
+                bool fVisible = SCPartFile.ReadBoolean(binaryData, ref nIndex);
                 if (TotalRowVisibleList.ContainsKey(nKey) == false)
                 {
-                    TotalRowVisibleList.Add(nKey, nValue);
+                    TotalRowVisibleList.Add(nKey, fVisible);
                 }
             }
 
