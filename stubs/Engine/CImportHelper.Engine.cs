@@ -1,5 +1,5 @@
 // Stands in for the native analysis engine (the static functions of CImportHelper, which called into the
-// engine DLL): plain stand-in. This file holds the store every part's CImportHelper.Engine.<NNN>.cs uses:
+// engine DLL): plain stand-in. This file holds the store every other CImportHelper.Engine.*.cs uses:
 // a value set is the value read back; nothing is answered that was not given.
 //
 // THE TABLE THE ENGINE HOLDS (one model for every part: 001 charts, 003 Excel, 004 PDF/print, 006 text/HTML,

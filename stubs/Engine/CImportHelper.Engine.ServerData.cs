@@ -80,7 +80,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ExecTeikei (CHtmlExportWebRepJob.cs:667)</summary>
         public static bool ExecTeikei(uint unID, out EStageErr eStageErr)
         {
-            // a template read from the template file runs on the opened source data (CImportHelper.Engine.017.cs)
+            // a template read from the template file runs on the opened source data (CImportHelper.Engine.OutputJob.cs)
             eStageErr = EStageErr.STAGE_ErrNone;
             if (EngineExecTemplate(unID)) return true;
             object[] v;

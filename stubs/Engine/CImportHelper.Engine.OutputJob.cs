@@ -1,6 +1,6 @@
 // Stands in for the native analysis engine: the CImportHelper static functions that 017 (dnepOutput) calls.
 // Plain stand-in: a value set is the value read back; the source data is the file the job opened
-// (SetPathSourceDataFile, CImportHelper.Engine.002.cs); DSFFileSave writes that data to the output path.
+// (SetPathSourceDataFile, CImportHelper.Engine.Common.cs); DSFFileSave writes that data to the output path.
 using System;
 using System.Collections.Generic;
 using System.IO;

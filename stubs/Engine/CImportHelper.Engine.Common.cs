@@ -998,7 +998,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ThemeFileOpen (CTemplateMngr.cs:369)</summary>
         public static bool ThemeFileOpen(string strPathTemplate, out CImportHelper.EStageErr eStageErr)
         {
-            // the template list in the file (CImportHelper.Engine.017.cs)
+            // the template list in the file (CImportHelper.Engine.OutputJob.cs)
             eStageErr = CImportHelper.EStageErr.STAGE_ErrNone;
             if (File.Exists(strPathTemplate) && EngineLoadThemeFile(strPathTemplate)) return true;
             object[] v;
