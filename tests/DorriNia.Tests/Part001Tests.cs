@@ -467,7 +467,7 @@ namespace DorriNia.Tests
             Assert.True(fOpenAfter);
         }
 
-        // ---- cases for the chart mends of issue 39 (helper h2) ----
+        // ---- chart cases: design page, switched rows and columns, axes, drill-down, titles, annotations ----
 
         /// <summary>The cross chart's design button in a host that shows no design panel of its own (no
         /// handler for the manager's design panel events): the design page is switched on and off.</summary>
