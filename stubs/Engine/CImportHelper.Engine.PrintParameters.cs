@@ -44,7 +44,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     foreach (CColumnWidth dst in WidthList)
                     {
-                        if (Hpm004SameIds(dst.ButtonIDList, src.ButtonIDList) && Hpm004SameIds(dst.SumItemIDList, src.SumItemIDList))
+                        if (HpmSameIds(dst.ButtonIDList, src.ButtonIDList) && HpmSameIds(dst.SumItemIDList, src.SumItemIDList))
                         {
                             dst.Width = src.Width;
                         }
@@ -54,7 +54,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>IDの並びが同じか</summary>
-        private static bool Hpm004SameIds(List<uint> a, List<uint> b)
+        private static bool HpmSameIds(List<uint> a, List<uint> b)
         {
             if (a.Count != b.Count) return false;
             for (int i = 0; i < a.Count; i++) if (a[i] != b[i]) return false;
@@ -98,7 +98,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     foreach (CListWidth dst in ListWidth)
                     {
-                        if (Hpm004SameIds(dst.IDList, src.IDList))
+                        if (HpmSameIds(dst.IDList, src.IDList))
                         {
                             dst.Width = src.Width;
                         }
@@ -112,7 +112,7 @@ namespace DRAVAVEX.DorriNia
         #region 印刷パラメータ (hpm*)
 
         /// <summary>保持した文字列をネイティブ文字列で返す (キーごとに1つ、次の設定で解放)</summary>
-        private static IntPtr Hpm004NativeString(string strName, params object[] keys)
+        private static IntPtr HpmNativeString(string strName, params object[] keys)
         {
             string value;
             if (!EngineStore.TryGet("hpm." + strName, out value, keys) || value == null) return IntPtr.Zero;
@@ -137,7 +137,7 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetAutoSize(int nValue) { HpmSet("AutoSize", nValue); }
         public static bool hpmGetMarginLineVisible() { return HpmGet("MarginLineVisible", false); }
         public static void hpmSetMarginLineVisible(bool fValue) { HpmSet("MarginLineVisible", fValue); }
-        public static IntPtr hpmGetPaperName() { return Hpm004NativeString("PaperName"); }
+        public static IntPtr hpmGetPaperName() { return HpmNativeString("PaperName"); }
         public static void hpmSetPaperName(string strValue) { HpmSet("PaperName", strValue); }
         public static void hpmSetPaperKind(int nValue) { HpmSet("PaperKind", nValue); }
         public static int hpmGetPaperRawKind() { return HpmGet("PaperRawKind", 0); }
@@ -186,7 +186,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>ヘッダ・フッタの行の文字列。設定されていない行は false</summary>
         public static bool hpmGetPrintHeaderString(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, int nLine, out IntPtr pcString)
         {
-            pcString = Hpm004NativeString("PrintHeaderString", eType, eTab, ePosition, nLine);
+            pcString = HpmNativeString("PrintHeaderString", eType, eTab, ePosition, nLine);
             return pcString != IntPtr.Zero;
         }
 
@@ -201,14 +201,14 @@ namespace DRAVAVEX.DorriNia
             string value;
             pcString = IntPtr.Zero;
             if (!EngineStore.TryGet("hpm.PrintHeaderString", out value, eType, eTab, ePosition, nLine) || value == null) return false;
-            HpmSet("PrintHeaderStringConverted", Hpm004Convert(value, eType), eType, eTab, ePosition, nLine);
-            pcString = Hpm004NativeString("PrintHeaderStringConverted", eType, eTab, ePosition, nLine);
+            HpmSet("PrintHeaderStringConverted", HpmConvert(value, eType), eType, eTab, ePosition, nLine);
+            pcString = HpmNativeString("PrintHeaderStringConverted", eType, eTab, ePosition, nLine);
             return pcString != IntPtr.Zero;
         }
 
         public static bool hpmGetPrintHeaderFont(EPrintHeaderType eType, EPrintHeaderTabKind eTab, EPrintHeaderPosition ePosition, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign)
         {
-            pcFontName = Hpm004NativeString("PrintHeaderFontName", eType, eTab, ePosition);
+            pcFontName = HpmNativeString("PrintHeaderFontName", eType, eTab, ePosition);
             if (pcFontName == IntPtr.Zero) return false;
             dFontSize = HpmGet("PrintHeaderFontSize", dFontSize, eType, eTab, ePosition);
             eAlign = HpmGet("PrintHeaderAlign", eAlign, eType, eTab, ePosition);
@@ -229,7 +229,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>定型文の名前 (画面の「定型文の挿入」と同じ) と値の種類</summary>
-        private static readonly KeyValuePair<string, ETemplateInfoKind>[] s_Hpm004Templates =
+        private static readonly KeyValuePair<string, ETemplateInfoKind>[] s_HpmTemplates =
         {
             new KeyValuePair<string, ETemplateInfoKind>("ページ番号 / 総ページ数", ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_NUMBER_COUNT),
             new KeyValuePair<string, ETemplateInfoKind>("ページ番号", ETemplateInfoKind.TEMPLATE_INFO_KIND_PAGE_NUMBER),
@@ -262,16 +262,16 @@ namespace DRAVAVEX.DorriNia
         /// &lt;定型文&gt; のうち値が設定されたものを置き換える。印刷日付・時刻は設定がなければ今の日時を
         /// ヘッダ (eType) の日付・時刻の形式で書く。ほかの値のないものはそのまま
         /// </summary>
-        private static string Hpm004Convert(string strText, EPrintHeaderType eType)
+        private static string HpmConvert(string strText, EPrintHeaderType eType)
         {
-            foreach (KeyValuePair<string, ETemplateInfoKind> template in s_Hpm004Templates)
+            foreach (KeyValuePair<string, ETemplateInfoKind> template in s_HpmTemplates)
             {
                 string value;
                 string token = "<" + template.Key + ">";
                 if (!strText.Contains(token)) continue;
                 if (!EngineStore.TryGet("hpm.TemplateInfo", out value, template.Value) || value == null)
                 {
-                    value = Hpm004PrintDateTime(template.Value, eType);
+                    value = HpmPrintDateTime(template.Value, eType);
                 }
                 if (value != null)
                 {
@@ -282,7 +282,7 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>印刷日付・時刻 (今の日時、ヘッダ・フッタで設定した形式)。ほかの種類は null</summary>
-        private static string Hpm004PrintDateTime(ETemplateInfoKind eKind, EPrintHeaderType eType)
+        private static string HpmPrintDateTime(ETemplateInfoKind eKind, EPrintHeaderType eType)
         {
             DateTime now = DateTime.Now;
             string strDate = null, strTime = null;
@@ -329,10 +329,10 @@ namespace DRAVAVEX.DorriNia
             return strDate ?? strTime;
         }
 
-        private static bool Hpm004GetTitle(string strName, out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
+        private static bool HpmGetTitle(string strName, out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
         {
-            pcTitle = Hpm004NativeString(strName);
-            pcFontName = Hpm004NativeString(strName + "FontName");
+            pcTitle = HpmNativeString(strName);
+            pcFontName = HpmNativeString(strName + "FontName");
             if (pcTitle == IntPtr.Zero) return false;
             dFontSize = HpmGet(strName + "FontSize", dFontSize);
             eAlign = HpmGet(strName + "Align", eAlign);
@@ -341,7 +341,7 @@ namespace DRAVAVEX.DorriNia
             return true;
         }
 
-        private static void Hpm004SetTitle(string strName, string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
+        private static void HpmSetTitle(string strName, string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
         {
             HpmSet(strName, strTitle);
             HpmSet(strName + "FontName", strFontName);
@@ -351,39 +351,39 @@ namespace DRAVAVEX.DorriNia
             HpmSet(strName + "Format", eFormat);
         }
 
-        private static bool Hpm004GetConverted(string strName, out IntPtr pcConverted)
+        private static bool HpmGetConverted(string strName, out IntPtr pcConverted)
         {
             string value;
             pcConverted = IntPtr.Zero;
             if (!EngineStore.TryGet("hpm." + strName, out value) || value == null) return false;
-            HpmSet(strName + "Converted", Hpm004Convert(value, EPrintHeaderType.PRINT_HEADER_TYPE_HEADER));
-            pcConverted = Hpm004NativeString(strName + "Converted");
+            HpmSet(strName + "Converted", HpmConvert(value, EPrintHeaderType.PRINT_HEADER_TYPE_HEADER));
+            pcConverted = HpmNativeString(strName + "Converted");
             return pcConverted != IntPtr.Zero;
         }
 
         public static bool hpmGetTitleInfo(out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
         {
-            return Hpm004GetTitle("Title", out pcTitle, out pcFontName, ref dFontSize, ref eAlign, ref eKind, ref eFormat);
+            return HpmGetTitle("Title", out pcTitle, out pcFontName, ref dFontSize, ref eAlign, ref eKind, ref eFormat);
         }
 
         public static void hpmSetTitleInfo(string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
         {
-            Hpm004SetTitle("Title", strTitle, strFontName, dFontSize, eAlign, eKind, eFormat);
+            HpmSetTitle("Title", strTitle, strFontName, dFontSize, eAlign, eKind, eFormat);
         }
 
-        public static bool hpmGetTitleConverted(out IntPtr pcConverted) { return Hpm004GetConverted("Title", out pcConverted); }
+        public static bool hpmGetTitleConverted(out IntPtr pcConverted) { return HpmGetConverted("Title", out pcConverted); }
 
         public static bool hpmGetSubTitleInfo(out IntPtr pcTitle, out IntPtr pcFontName, ref double dFontSize, ref ETextAlign eAlign, ref EPrintTitleKind eKind, ref EPrintTitleFormat eFormat)
         {
-            return Hpm004GetTitle("SubTitle", out pcTitle, out pcFontName, ref dFontSize, ref eAlign, ref eKind, ref eFormat);
+            return HpmGetTitle("SubTitle", out pcTitle, out pcFontName, ref dFontSize, ref eAlign, ref eKind, ref eFormat);
         }
 
         public static void hpmSetSubTitleInfo(string strTitle, string strFontName, double dFontSize, ETextAlign eAlign, EPrintTitleKind eKind, EPrintTitleFormat eFormat)
         {
-            Hpm004SetTitle("SubTitle", strTitle, strFontName, dFontSize, eAlign, eKind, eFormat);
+            HpmSetTitle("SubTitle", strTitle, strFontName, dFontSize, eAlign, eKind, eFormat);
         }
 
-        public static bool hpmGetSubTitleConverted(out IntPtr pcConverted) { return Hpm004GetConverted("SubTitle", out pcConverted); }
+        public static bool hpmGetSubTitleConverted(out IntPtr pcConverted) { return HpmGetConverted("SubTitle", out pcConverted); }
 
         // クロス集計表
         public static bool hpmGetIsFixRowItemName() { return HpmGet("IsFixRowItemName", false); }
@@ -411,7 +411,7 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetHeightTotal(double dValue) { HpmSet("HeightTotal", dValue); }
 
         /// <summary>クロス集計表の列幅管理 (与えられたものを保持)</summary>
-        private static CCrossColumnWidthMngr Hpm004CrossColumnWidthMngr()
+        private static CCrossColumnWidthMngr HpmCrossColumnWidthMngr()
         {
             CCrossColumnWidthMngr cMngr;
             if (!EngineStore.TryGet("hpm.CrossColumnWidthMngr", out cMngr))
@@ -422,18 +422,18 @@ namespace DRAVAVEX.DorriNia
             return cMngr;
         }
 
-        public static void hpmInitCrossColumnWidthMngr() { Hpm004CrossColumnWidthMngr().Clear(); }
+        public static void hpmInitCrossColumnWidthMngr() { HpmCrossColumnWidthMngr().Clear(); }
 
         public static void hpmSetCrossColumnWidthMngr_LayerButtonClassID(uint[] pnIDList, uint nCount)
         {
-            List<uint> list = Hpm004CrossColumnWidthMngr().LayerButtonClassID;
+            List<uint> list = HpmCrossColumnWidthMngr().LayerButtonClassID;
             list.Clear();
             for (uint i = 0; i < nCount && i < pnIDList.Length; i++) list.Add(pnIDList[i]);
         }
 
         public static bool hpmGetCrossColumnWidthMngr_LayerButtonClassID(uint[] pnIDList, uint nDim, ref uint nCount)
         {
-            List<uint> list = Hpm004CrossColumnWidthMngr().LayerButtonClassID;
+            List<uint> list = HpmCrossColumnWidthMngr().LayerButtonClassID;
             nCount = 0;
             for (int i = 0; i < list.Count && i < nDim; i++) pnIDList[nCount++] = list[i];
             return true;
@@ -445,14 +445,14 @@ namespace DRAVAVEX.DorriNia
             for (uint i = 0; i < nButtonCount && i < pnButtonIDList.Length; i++) cWidth.ButtonIDList.Add(pnButtonIDList[i]);
             cWidth.Width = nWidth;
             for (uint i = 0; i < nSumItemCount && i < pnSumItemIDList.Length; i++) cWidth.SumItemIDList.Add(pnSumItemIDList[i]);
-            Hpm004CrossColumnWidthMngr().WidthList.Add(cWidth);
+            HpmCrossColumnWidthMngr().WidthList.Add(cWidth);
         }
 
-        public static uint hpmGetCrossColumnWidthMngr_WidthListCount() { return (uint)Hpm004CrossColumnWidthMngr().WidthList.Count; }
+        public static uint hpmGetCrossColumnWidthMngr_WidthListCount() { return (uint)HpmCrossColumnWidthMngr().WidthList.Count; }
 
         public static bool hpmGetCrossColumnWidthMngr_WidthList(uint nIndex, uint[] pnButtonIDList, uint nButtonDim, ref uint nButtonCount, ref int nWidth, uint[] pnSumItemIDList, uint nSumItemDim, ref uint nSumItemCount)
         {
-            List<CColumnWidth> list = Hpm004CrossColumnWidthMngr().WidthList;
+            List<CColumnWidth> list = HpmCrossColumnWidthMngr().WidthList;
             if (nIndex >= list.Count) return false;
             CColumnWidth cWidth = list[(int)nIndex];
             nButtonCount = 0;
@@ -502,7 +502,7 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetHeightRowDataItemCell(double dValue) { HpmSet("HeightRowDataItemCell", dValue); }
 
         /// <summary>一覧表の列幅管理 (与えられたものを保持)</summary>
-        private static CListWidthMngr Hpm004ListWidthMngr()
+        private static CListWidthMngr HpmListWidthMngr()
         {
             CListWidthMngr cMngr;
             if (!EngineStore.TryGet("hpm.ListWidthMngr", out cMngr))
@@ -513,21 +513,21 @@ namespace DRAVAVEX.DorriNia
             return cMngr;
         }
 
-        public static void hpmInitListWidthMngr() { Hpm004ListWidthMngr().ListWidth.Clear(); }
+        public static void hpmInitListWidthMngr() { HpmListWidthMngr().ListWidth.Clear(); }
 
         public static void hpmSetListWidthMngr_WidthList(uint[] pnIDList, uint nCount, int nWidth)
         {
             CListWidth cWidth = new CListWidth();
             for (uint i = 0; i < nCount && i < pnIDList.Length; i++) cWidth.IDList.Add(pnIDList[i]);
             cWidth.Width = nWidth;
-            Hpm004ListWidthMngr().ListWidth.Add(cWidth);
+            HpmListWidthMngr().ListWidth.Add(cWidth);
         }
 
-        public static uint hpmGetListWidthMngr_WidthListCount() { return (uint)Hpm004ListWidthMngr().ListWidth.Count; }
+        public static uint hpmGetListWidthMngr_WidthListCount() { return (uint)HpmListWidthMngr().ListWidth.Count; }
 
         public static bool hpmGetListWidthMngr_WidthList(uint nIndex, uint[] pnIDList, uint nDim, ref uint nCount, ref int nWidth)
         {
-            List<CListWidth> list = Hpm004ListWidthMngr().ListWidth;
+            List<CListWidth> list = HpmListWidthMngr().ListWidth;
             if (nIndex >= list.Count) return false;
             nCount = 0;
             for (int i = 0; i < list[(int)nIndex].IDList.Count && i < nDim; i++) pnIDList[nCount++] = list[(int)nIndex].IDList[i];
@@ -539,7 +539,7 @@ namespace DRAVAVEX.DorriNia
         #region 実行モード・集計表の表示 (cross and list display queries)
 
         /// <summary>実行モード (0: サーバー)。与えられていなければ -1</summary>
-        public static int GetExecuteMode() { return Answer004("GetExecuteMode", 0, -1); }
+        public static int GetExecuteMode() { return AnswerGiven("GetExecuteMode", 0, -1); }
 
         /// <summary>クロス集計表の合計の表示位置 (行または列方向)</summary>
         public static EPatList CrossGetTotalPosition(ECrossDir eDir)
@@ -554,20 +554,20 @@ namespace DRAVAVEX.DorriNia
         // (the record the other engine stand-in files keep).
 
         /// <summary>与えられた記録。なければ false</summary>
-        private static bool Given004(string strName, out object[] v, params object[] keys)
+        private static bool Given(string strName, out object[] v, params object[] keys)
         {
             return EngineStore.TryGet(strName, out v, keys) && v != null;
         }
 
         /// <summary>記録の nIndex 番目 (型が合わなければ既定値)</summary>
-        private static T Answer004<T>(string strName, int nIndex, T defaultValue, params object[] keys)
+        private static T AnswerGiven<T>(string strName, int nIndex, T defaultValue, params object[] keys)
         {
             object[] v;
-            return Given004(strName, out v, keys) && nIndex < v.Length && v[nIndex] is T ? (T)v[nIndex] : defaultValue;
+            return Given(strName, out v, keys) && nIndex < v.Length && v[nIndex] is T ? (T)v[nIndex] : defaultValue;
         }
 
         /// <summary>記録の nIndex 番目 (ID の並び) を配列に入れ、入れた数を返す</summary>
-        private static uint Copy004(object[] v, int nIndex, uint[] pnIds, long nDim)
+        private static uint CopyIds(object[] v, int nIndex, uint[] pnIds, long nDim)
         {
             uint[] ids = (v != null && nIndex < v.Length) ? v[nIndex] as uint[] : null;
             if (ids == null || pnIds == null) return 0;
@@ -577,26 +577,26 @@ namespace DRAVAVEX.DorriNia
         }
 
         // 条件付き書式 (集計表の種類と書式番号ごと)
-        public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return Answer004("hsmGetUseFrameColorConditionalFormatStyle", 2, false, eTable, nStyleNo); }
+        public static bool hsmGetUseFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return AnswerGiven("hsmGetUseFrameColorConditionalFormatStyle", 2, false, eTable, nStyleNo); }
         /// <summary>枠の色 (ARGB)</summary>
-        public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return Answer004("hsmGetFrameColorConditionalFormatStyle", 2, 0, eTable, nStyleNo); }
+        public static int hsmGetFrameColorConditionalFormatStyle(ESumTable eTable, uint nStyleNo) { return AnswerGiven("hsmGetFrameColorConditionalFormatStyle", 2, 0, eTable, nStyleNo); }
 
         // 参照項目
-        public static uint hsmGetRefItem(ESumTable eTable, int nIndex) { return Answer004("hsmGetRefItem", 2, 0u, eTable, nIndex); }
-        public static uint hsmGetRefTargetItem(ESumTable eTable) { return Answer004("hsmGetRefTargetItem", 1, 0u, eTable); }
-        public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return Answer004("hsmGetJointPosRefItem", 2, default(EJoinRefItem), eTable, nIndex); }
-        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return Answer004("hsmGetJointPosManyRefItem", 3, default(EJoinRefItem), eTable, nIndex, nBtnClsId); }
+        public static uint hsmGetRefItem(ESumTable eTable, int nIndex) { return AnswerGiven("hsmGetRefItem", 2, 0u, eTable, nIndex); }
+        public static uint hsmGetRefTargetItem(ESumTable eTable) { return AnswerGiven("hsmGetRefTargetItem", 1, 0u, eTable); }
+        public static EJoinRefItem hsmGetJointPosRefItem(ESumTable eTable, int nIndex) { return AnswerGiven("hsmGetJointPosRefItem", 2, default(EJoinRefItem), eTable, nIndex); }
+        public static EJoinRefItem hsmGetJointPosManyRefItem(ESumTable eTable, int nIndex, uint nBtnClsId) { return AnswerGiven("hsmGetJointPosManyRefItem", 3, default(EJoinRefItem), eTable, nIndex, nBtnClsId); }
 
         // 一覧表 (リスト集計表)
-        public static EPatList ListGetTotalPosition() { return Answer004("ListGetTotalPosition", 0, default(EPatList)); }
-        public static EPatList ListGetAllTotalPosition() { return Answer004("ListGetAllTotalPosition", 0, default(EPatList)); }
-        public static bool ListGetFlagDisplayTotal(uint nLevel) { return Answer004("ListGetFlagDisplayTotal", 1, false, nLevel); }
-        public static bool ListGetFlagShowItemDoubleLine() { return Answer004("ListGetFlagShowItemDoubleLine", 0, false); }
+        public static EPatList ListGetTotalPosition() { return AnswerGiven("ListGetTotalPosition", 0, default(EPatList)); }
+        public static EPatList ListGetAllTotalPosition() { return AnswerGiven("ListGetAllTotalPosition", 0, default(EPatList)); }
+        public static bool ListGetFlagDisplayTotal(uint nLevel) { return AnswerGiven("ListGetFlagDisplayTotal", 1, false, nLevel); }
+        public static bool ListGetFlagShowItemDoubleLine() { return AnswerGiven("ListGetFlagShowItemDoubleLine", 0, false); }
 
         public static bool ListGetDispFormWordCtrl(uint nItemId, EDataAttribute eAttr, ref EShowWordCtrl eCtrl)
         {
             object[] v;
-            if (!Given004("ListGetDispFormWordCtrl", out v, nItemId, eAttr)) return false;
+            if (!Given("ListGetDispFormWordCtrl", out v, nItemId, eAttr)) return false;
             eCtrl = (EShowWordCtrl)v[2];
             return true;
         }
@@ -604,16 +604,16 @@ namespace DRAVAVEX.DorriNia
         /// <summary>列で最も長い表示文字列</summary>
         public static bool hsmListGetMaxLengthString(uint nCol, out IntPtr pcString)
         {
-            pcString = EngineStore.NativeString(Answer004<string>("hsmListGetMaxLengthString", 1, null, nCol));
+            pcString = EngineStore.NativeString(AnswerGiven<string>("hsmListGetMaxLengthString", 1, null, nCol));
             return pcString != IntPtr.Zero;
         }
 
         // クロス集計表
         /// <summary>行方向と列方向の二つの数。与えられていなければ false</summary>
-        private static bool Pair004(string strName, ref uint nFirst, ref uint nSecond)
+        private static bool Pair(string strName, ref uint nFirst, ref uint nSecond)
         {
             object[] v;
-            if (!Given004(strName, out v)) return false;
+            if (!Given(strName, out v)) return false;
             nFirst = (uint)v[0];
             nSecond = (uint)v[1];
             return true;
@@ -678,24 +678,24 @@ namespace DRAVAVEX.DorriNia
         public static bool hsmCrossGetCurrentColDataItemId(uint nCol, uint[] pnIds, ref uint nCount)
         {
             object[] v;
-            if (!Given004("hsmCrossGetCurrentColDataItemId", out v, nCol)) return false;
-            nCount = Copy004(v, 1, pnIds, pnIds.Length);
+            if (!Given("hsmCrossGetCurrentColDataItemId", out v, nCol)) return false;
+            nCount = CopyIds(v, 1, pnIds, pnIds.Length);
             return true;
         }
 
-        public static uint hsmCrossGetSumItemTypeId(ECrossDir eDir, uint nIndex) { return Answer004("hsmCrossGetSumItemTypeId", 2, 0u, eDir, nIndex); }
-        public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return Answer004("hsmCrossGetColTotalSumItemTypeId", 2, 0u, eDir, nIndex); }
-        public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return Answer004("hsmCrossIsSameSumItemAtEachList", 1, false, eDir); }
+        public static uint hsmCrossGetSumItemTypeId(ECrossDir eDir, uint nIndex) { return AnswerGiven("hsmCrossGetSumItemTypeId", 2, 0u, eDir, nIndex); }
+        public static uint hsmCrossGetColTotalSumItemTypeId(ECrossDir eDir, uint nIndex) { return AnswerGiven("hsmCrossGetColTotalSumItemTypeId", 2, 0u, eDir, nIndex); }
+        public static bool hsmCrossIsSameSumItemAtEachList(ECrossDir eDir) { return AnswerGiven("hsmCrossIsSameSumItemAtEachList", 1, false, eDir); }
 
         public static bool hsmCrossGetMaxLengthString(uint nCol, uint nElem, out IntPtr pcString)
         {
-            pcString = EngineStore.NativeString(Answer004<string>("hsmCrossGetMaxLengthString", 2, null, nCol, nElem));
+            pcString = EngineStore.NativeString(AnswerGiven<string>("hsmCrossGetMaxLengthString", 2, null, nCol, nElem));
             return pcString != IntPtr.Zero;
         }
 
         public static bool hsmCrossGetMaxLengthStringAtTotal(uint nCol, uint nElem, out IntPtr pcString)
         {
-            pcString = EngineStore.NativeString(Answer004<string>("hsmCrossGetMaxLengthStringAtTotal", 2, null, nCol, nElem));
+            pcString = EngineStore.NativeString(AnswerGiven<string>("hsmCrossGetMaxLengthStringAtTotal", 2, null, nCol, nElem));
             return pcString != IntPtr.Zero;
         }
 
@@ -703,27 +703,27 @@ namespace DRAVAVEX.DorriNia
         public static bool hsmCrossGetBackColorOfTotalValue(ECrossDir eDir, uint nRow, uint nCol, ref int nColor)
         {
             object[] v;
-            if (!Given004("hsmCrossGetBackColorOfTotalValue", out v, eDir, nRow, nCol)) return false;
+            if (!Given("hsmCrossGetBackColorOfTotalValue", out v, eDir, nRow, nCol)) return false;
             nColor = (int)v[3];
             return true;
         }
 
         // 表示書式 (行・列・集計項目のラベルごと)
-        public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return Answer004("CrossGetDispFormStringTurn", 1, false, eKind); }
-        public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return Answer004("CrossGetDispFormStringReduce", 1, false, eKind); }
+        public static bool CrossGetDispFormStringTurn(EKindDispForm eKind) { return AnswerGiven("CrossGetDispFormStringTurn", 1, false, eKind); }
+        public static bool CrossGetDispFormStringReduce(EKindDispForm eKind) { return AnswerGiven("CrossGetDispFormStringReduce", 1, false, eKind); }
 
         // 出力対象 (フォーカス)
         /// <summary>フォーカスIDを配列に入れ、その数を返す (配列が null なら数だけ)</summary>
         public static uint CrossGetFocusIdList(uint[] pnIds, uint nDim)
         {
             object[] v;
-            if (!Given004("CrossGetFocusIdList", out v)) return 0;
+            if (!Given("CrossGetFocusIdList", out v)) return 0;
             uint[] ids = v[0] as uint[];
             if (pnIds == null) return ids == null ? 0u : (uint)ids.Length;
-            return Copy004(v, 0, pnIds, nDim);
+            return CopyIds(v, 0, pnIds, nDim);
         }
 
-        public static bool CrossGetFocusStatus(uint nFocusId) { return Answer004("CrossGetFocusStatus", 1, false, nFocusId); }
+        public static bool CrossGetFocusStatus(uint nFocusId) { return AnswerGiven("CrossGetFocusStatus", 1, false, nFocusId); }
 
         #endregion
     }

@@ -33,7 +33,7 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetFileCreateTime(short nDayOfWeek, short nYear, short nMonth, short nDay, short nHour, short nMinute, short nSecond, short nMilliseconds)
         {
             DateTime dt;
-            if (Engine007TryMakeDate(nYear, nMonth, nDay, nHour, nMinute, nSecond, nMilliseconds, out dt))
+            if (EngineTryMakeDate(nYear, nMonth, nDay, nHour, nMinute, nSecond, nMilliseconds, out dt))
             {
                 EngineStore.Set("hpm.FileCreateTime", dt);
             }
@@ -43,14 +43,14 @@ namespace DRAVAVEX.DorriNia
         public static void hpmSetFileUpdateTime(short nDayOfWeek, short nYear, short nMonth, short nDay, short nHour, short nMinute, short nSecond, short nMilliseconds)
         {
             DateTime dt;
-            if (!Engine007TryMakeDate(nYear, nMonth, nDay, nHour, nMinute, nSecond, nMilliseconds, out dt)) return;
+            if (!EngineTryMakeDate(nYear, nMonth, nDay, nHour, nMinute, nSecond, nMilliseconds, out dt)) return;
             EngineStore.Set("hpm.FileUpdateTime", dt);
             hpmSetTemplateInfo(ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_DATE, dt.ToString("yyyy/MM/dd"));
             hpmSetTemplateInfo(ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_TIME, dt.ToString("HH:mm:ss"));
             hpmSetTemplateInfo(ETemplateInfoKind.TEMPLATE_INFO_KIND_FILE_UPDATE_DATETIME, dt.ToString("yyyy/MM/dd HH:mm:ss"));
         }
 
-        private static bool Engine007TryMakeDate(short nYear, short nMonth, short nDay, short nHour, short nMinute, short nSecond, short nMilliseconds, out DateTime dt)
+        private static bool EngineTryMakeDate(short nYear, short nMonth, short nDay, short nHour, short nMinute, short nSecond, short nMilliseconds, out DateTime dt)
         {
             try
             {
