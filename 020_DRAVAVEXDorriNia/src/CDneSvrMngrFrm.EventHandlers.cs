@@ -193,14 +193,12 @@ namespace DRAVAVEX.DorriNia
 			{
 				ToolStripMenuItem mi = item as ToolStripMenuItem;
 				if (mi == null) continue;
-				Control dummy = null;
 				foreach (ToolStripMenuItem src in new[] { FuncButtonMenuItemFile, FuncButtonMenuItemSecurity, FuncButtonMenuItemJob, FuncButtonMenuItemScheduling,
 					FuncButtonMenuItemExecute, FuncButtonMenuItemEdit, FuncButtonMenuItemDisplay, FuncButtonMenuItemTool, FuncButtonMenuItemHelp,
 					FuncButtonMenuItemShowBtnName, FuncButtonMenuItemFixedToolBar })
 				{
 					if (src.Name == mi.Name) mi.Checked = src.Checked;
 				}
-				if (dummy != null) break;
 			}
 		}
 		#endregion
