@@ -557,8 +557,7 @@ namespace DRAVAVEX.DorriNia
                 if (i < parts.Count - 1) tokens.Add(p.pstrBoolOperator == CManagedNarrowCndTmp.STR_OR ? "OR" : "AND");
             }
             int pos = 0;
-            bool result = ParseOr(tokens, ref pos);
-            return result;
+            return ParseOr(tokens, ref pos);
         }
 
         private static bool ParseOr(List<object> t, ref int pos)
