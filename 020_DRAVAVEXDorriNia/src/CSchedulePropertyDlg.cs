@@ -42,7 +42,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         // The snapshot is created once and then overwritten by the deep copy.
                         // Later assignments refresh it.
-                        m_SchedulingInfoBefore = new CSchedulingInfo(((CJobInfo)m_SchedulingInfo).SystemInfo);
+                        m_SchedulingInfoBefore = new CSchedulingInfo(m_SchedulingInfo.SystemInfo);
                     }
                     m_SchedulingInfoBefore
                         = (CSchedulingInfo)(this.m_SchedulingInfo).DeepCopy();
@@ -814,7 +814,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The mail data alert is stored as a clone, so later use of the dialog object cannot
             // change the model.
-            CMailSettingDlg frm = new CMailSettingDlg(m_SchedulingInfo.JobID, m_SchedulingInfo.MailAlert, m_SchedulingInfo.MailDataAlert, m_OptionInfo, ((CJobInfo)m_SchedulingInfo).SystemInfo);
+            CMailSettingDlg frm = new CMailSettingDlg(m_SchedulingInfo.JobID, m_SchedulingInfo.MailAlert, m_SchedulingInfo.MailDataAlert, m_OptionInfo, m_SchedulingInfo.SystemInfo);
             if (DialogResult.OK == frm.ShowDialog())
             {
                 m_SchedulingInfo.MailAlert = frm.MailAlert;
