@@ -405,7 +405,7 @@ namespace DRAVAVEX.DorriNia
 				// skipped, so the array can be shorter than count.
 				for (int i = 0; i < count; ++i)
 				{
-					SystemTimeClass systemTime = ((SimpleMemory)cm).ReadStructure<SystemTimeClass>(runTimeClassSize * i);
+					SystemTimeClass systemTime = cm.ReadStructure<SystemTimeClass>(runTimeClassSize * i);
 					if (!systemTime.IsInvalid)
 						result.Add(systemTime.ToDateTime());
 				}
@@ -923,7 +923,7 @@ namespace DRAVAVEX.DorriNia
 				while ((int)(hr = enumWorkItems.Next(1, out pPoints, IntPtr.Zero)) == 0)
 				{
 					using (CoTaskMem bytePtrMem = (CoTaskMem)pPoints)
-					using (CoTaskMem stringPtrMem = (CoTaskMem)((SimpleMemory)bytePtrMem).ReadStructure<IntPtr>())
+					using (CoTaskMem stringPtrMem = (CoTaskMem)bytePtrMem.ReadStructure<IntPtr>())
 					{
 						string taskName = stringPtrMem.ReadString(System.Runtime.InteropServices.CharSet.Unicode);
 						Console.WriteLine(taskName);
