@@ -387,7 +387,7 @@ namespace DRAVAVEX.DorriNia
 			// that may come with fewer or no entries, so it falls through to the read loop.
 			HResult hr = this.ITask.GetRunTimes(minDateTime, maxDateTime, ref count, out runTimes);
 
-			if ((int)hr != 0 && hr != HResult.False)
+			if (hr != HResult.OK && hr != HResult.False)
 			{
 				// CheckHR is expected to throw for failure codes. The empty array is returned only
 				// if it does not.
@@ -920,7 +920,7 @@ namespace DRAVAVEX.DorriNia
 				// One item is fetched per call. Each call returns a CoTaskMem array holding one
 				// pointer to a CoTaskMem string, so both blocks are freed. S_FALSE ends the loop
 				// normally.
-				while ((int)(hr = enumWorkItems.Next(1, out pPoints, IntPtr.Zero)) == 0)
+				while ((hr = enumWorkItems.Next(1, out pPoints, IntPtr.Zero)) == HResult.OK)
 				{
 					using (CoTaskMem bytePtrMem = (CoTaskMem)pPoints)
 					using (CoTaskMem stringPtrMem = (CoTaskMem)bytePtrMem.ReadStructure<IntPtr>())
@@ -969,7 +969,7 @@ namespace DRAVAVEX.DorriNia
 			ITask iTask;
 			HResult hr = this.ITaskScheduler.NewWorkItem(taskName, ref CTaskClsid, ref ITaskIid, out iTask);
 
-			if ((int)hr == 0)
+			if (hr == HResult.OK)
 			{
 				Task task = new Task(iTask);
 
