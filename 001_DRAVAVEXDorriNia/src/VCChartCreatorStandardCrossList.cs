@@ -6,11 +6,7 @@ namespace DRAVAVEX.DorriNia
     using System.Linq;
     using System.Drawing;
     using System.Windows.Forms;
-    using Inner = Infragistics.UltraChart;
-    using Com = Infragistics.UltraChart.Shared;
     using Stl = Infragistics.UltraChart.Shared.Styles;
-    using Cor = Infragistics.UltraChart.Core;
-    using Lyr = Infragistics.UltraChart.Core.Layers;
     using Apr = Infragistics.UltraChart.Resources.Appearance;
     using Exc = Infragistics.UltraChart.Shared.Events;
     using Cpc = Infragistics.Win.UltraWinChart;
