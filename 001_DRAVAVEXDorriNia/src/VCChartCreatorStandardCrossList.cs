@@ -8,8 +8,8 @@ namespace DRAVAVEX.DorriNia
     using System.Windows.Forms;
     using Stl = Infragistics.UltraChart.Shared.Styles;
     using Apr = Infragistics.UltraChart.Resources.Appearance;
-    using Exc = Infragistics.UltraChart.Shared.Events;
-    using Cpc = Infragistics.Win.UltraWinChart;
+    using Infragistics.UltraChart.Shared.Events;
+    using Infragistics.Win.UltraWinChart;
 
     /// <summary>
     /// クロス集計表からグラフを作る、標準グラフ作成クラス
@@ -53,7 +53,7 @@ namespace DRAVAVEX.DorriNia
         /// Copies the legend settings from the spec onto the chart and, for a framed legend on the
         /// left or right, sizes its bottom margin so the frame fits the items.
         /// </summary>
-        protected void ProcessLegend(Cpc.UltraChart chart)
+        protected void ProcessLegend(UltraChart chart)
         {
             chart.Legend.Visible = this.m_spec.Legend.Visible;
 
@@ -274,7 +274,7 @@ namespace DRAVAVEX.DorriNia
         /// Drills down only when there is a lower summary level; returns false when no cell is hit
         /// or the current level is already the deepest.
         /// </summary>
-        public override bool DrillDown(Exc.ChartDataEventArgs e)
+        public override bool DrillDown(ChartDataEventArgs e)
         {
             bool ret = false;
 
@@ -748,7 +748,7 @@ namespace DRAVAVEX.DorriNia
             }
         }
 
-        protected void ProcessLegend(Cpc.UltraChart chart)
+        protected void ProcessLegend(UltraChart chart)
         {
             chart.Legend.Visible = this.m_spec.Legend.Visible;
 
