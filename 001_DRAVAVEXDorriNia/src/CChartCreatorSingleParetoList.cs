@@ -11,7 +11,6 @@ using Infragistics.UltraChart.Shared;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinChart;
-using Color = System.Drawing.Color;
 
 namespace DRAVAVEX.DorriNia
 {
