@@ -9,7 +9,6 @@ using System.Linq;
 using System.ComponentModel;
 
 
-using Resource = DRAVAVEX.DorriNia.Properties.Resources;
 
 namespace DRAVAVEX.DorriNia
 {
@@ -181,20 +180,20 @@ namespace DRAVAVEX.DorriNia
             labelUnavailable.Visible = false;
 
             //Cursor
-            Bitmap tempbmp = Resource.C93_24px;
+            Bitmap tempbmp = Properties.Resources.C93_24px;
             m_cursorRotate = new Cursor(tempbmp.GetHicon());
             // The bitmap can be disposed here because the cursor is built from the icon handle
             // GetHicon returned, not from the bitmap.
             tempbmp.Dispose();
-            Bitmap tempbmp2 = Resource.C90_24px;
+            Bitmap tempbmp2 = Properties.Resources.C90_24px;
             m_cursorCanMove = new Cursor(tempbmp2.GetHicon());
             tempbmp2.Dispose();
-            Bitmap tempbmp3 = Resource.C91_24px;
+            Bitmap tempbmp3 = Properties.Resources.C91_24px;
             m_cursorMoving = new Cursor(tempbmp3.GetHicon());
             tempbmp3.Dispose();
 
             // The icon handle returned through m_ipOnItem is kept so the finalizer can release it.
-            m_cursorOnItem = SCSpecElement.ConvertCursor(Resource.C92_24px, 10, 4, out m_ipOnItem);
+            m_cursorOnItem = SCSpecElement.ConvertCursor(Properties.Resources.C92_24px, 10, 4, out m_ipOnItem);
 
             Cursor = m_cursorCanMove;
             labelUnavailable.Cursor = m_cursorCanMove;
