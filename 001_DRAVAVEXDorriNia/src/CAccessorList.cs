@@ -320,7 +320,7 @@ namespace DRAVAVEX.DorriNia
                             IntPtr pItemName;
                             CImportHelper.EItemAtrb itemAtrib = CImportHelper.EItemAtrb.HSM_ATRB_NUM;
 
-                            if (!CImportHelper.ListGetColItemName((UInt32)i, out pItemName, ref itemAtrib))
+                            if (!CImportHelper.ListGetColItemName(i, out pItemName, ref itemAtrib))
                             {
                                 m_currentItemName = "不明";
                                 return m_currentItemName;
@@ -357,7 +357,7 @@ namespace DRAVAVEX.DorriNia
                     {
                         m_lRecords = new List<CListTableRecord>();
 
-                        UInt32 dataCount = (UInt32)DataCount;
+                        UInt32 dataCount = DataCount;
 
                         // Reading NumDataItems first fills m_sumItemColNos, m_rankingColNos and
                         // m_sumItemIndex2rankIndex, which the loop below indexes. It must come
@@ -406,7 +406,7 @@ namespace DRAVAVEX.DorriNia
                                 {
                                     // Ranks come from the library as doubles and are truncated to
                                     // int.
-                                    rankings[(int)j] = (int)valuesArray[j];
+                                    rankings[j] = (int)valuesArray[j];
                                 }
                                 ranking.Add(rankings);
                             }
@@ -493,7 +493,7 @@ namespace DRAVAVEX.DorriNia
                     else
                     {
                         m_lRecords = new List<CListTableRecord>();
-                        UInt32 dataCount = (UInt32)DataCount;
+                        UInt32 dataCount = DataCount;
                         UInt32 sumItemCount = (UInt32)NumDataItems.Count;
                         List<double[]> values = new List<double[]>();
                         List<int[]> existing = new List<int[]>();

@@ -184,7 +184,7 @@ namespace DRAVAVEX.DorriNia
 			SizeF sizefTxt = Platform.GetLabelSizePixels(txtMax.GetTextString(), txtMax.labelStyle);
 			Size sizeSqTxt = Size.Ceiling(sizefTxt);
 			// The label sits just above the top end of the line, starting at the line's x.
-			txtMax.bounds = new Rectangle(x, (int)yAxisMin - sizeSqTxt.Height, sizeSqTxt.Width, sizeSqTxt.Height);
+			txtMax.bounds = new Rectangle(x, yAxisMin - sizeSqTxt.Height, sizeSqTxt.Width, sizeSqTxt.Height);
 			e.SceneGraph.Add(txtMax);
 		}
 	}

@@ -179,7 +179,7 @@ namespace DRAVAVEX.DorriNia
                     break;
             }
 
-                nVertAxisLabelExt = (int)(nVertAxisLabelExt + 10); //余裕を見る
+                nVertAxisLabelExt = nVertAxisLabelExt + 10; //余裕を見る
                 nLabelHeight = (int)g.MeasureString("高", m_spec.ItemAxis.Font).Height;
 
             // When the axis title is visible, the extent also gets the title height plus 12 and 5
@@ -1070,7 +1070,7 @@ namespace DRAVAVEX.DorriNia
 
             var numItems = m_spec.NumSelection.ExtractSelected(m_crossContents.NumDataItems);
             int numItemCount = m_spec.NumSelection.GetSelectedCount();
-            CCrossTableSpec.ENumDirection dir = (CCrossTableSpec.ENumDirection)cs.CrossTable.CrossSpec.NumDirection;
+            CCrossTableSpec.ENumDirection dir = cs.CrossTable.CrossSpec.NumDirection;
 
             // This is the visible numeric axis. It keeps the real, unshifted range so its labels
             // show the true values while the hidden Y axis positions the bars on the shifted

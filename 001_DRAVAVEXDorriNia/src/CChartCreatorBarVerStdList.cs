@@ -210,7 +210,7 @@ namespace DRAVAVEX.DorriNia
         {
             CListTableContents listTable = ((CChartSourceList)m_source).ListTable;
             m_listContents = new CListTableDummyValContents(listTable);      // 前缀是虚值
-            List<CListTableRecord> listRecords = ((CListTableDummyValContents)m_listContents).GetDummyNumValue(this.AxisRange);   // 前缀是虚值
+            List<CListTableRecord> listRecords = m_listContents.GetDummyNumValue(this.AxisRange);   // 前缀是虚值
             int now_col = listRecords.Count;
             List<CNumDataItem> listDataItems = listTable.ListSpec.NumDataItems;
             int pre_col = listDataItems.Count;
@@ -296,7 +296,7 @@ namespace DRAVAVEX.DorriNia
         {
             CListTableContents listTable = ((CChartSourceList)m_source).ListTable;
             m_listContents = new CListTableDummyValContents(listTable);      // 前缀是虚值
-            List<CListTableRecord> listRecords = ((CListTableDummyValContents)m_listContents).GetDummyNumValue(this.AxisRange);   // 前缀是虚值
+            List<CListTableRecord> listRecords = m_listContents.GetDummyNumValue(this.AxisRange);   // 前缀是虚值
             int now_col = listRecords.Count;
             List<CNumDataItem> listDataItems = listTable.ListSpec.NumDataItems;
             int pre_col = listDataItems.Count;
@@ -532,7 +532,7 @@ namespace DRAVAVEX.DorriNia
             axisY.Labels.FontColor = axisColor;
 
             // 选择了的数字项目数
-            List<int> listSelected = m_spec.NumSelection.ExtractSelectedOrders(((CListTableDummyValContents)m_listContents).ListSpec.NumDataItems);
+            List<int> listSelected = m_spec.NumSelection.ExtractSelectedOrders(m_listContents.ListSpec.NumDataItems);
             int selCount = m_spec.NumSelection.GetSelectedCount(); // 根据选择项数增减serias数量
             CSpecColor[] colorElements = m_spec.ElementColorSetting.ElementColors;
             byte transAlphaLevel = CChartConst.ConvertTransPercentToAlphaLevel(m_spec.ElementColorSetting.TransparentPercent);

@@ -241,7 +241,7 @@ namespace DRAVAVEX.DorriNia
 			}
 			// This overwrites the extent1 value set in the custom case. In every case the final
 			// extent is the measured size + 10, capped at 500.
-			extent1 = (int)(extent + 10);
+			extent1 = extent + 10;
 			extent = extent1;
 			if (extent >= 500) extent = 500;
 

@@ -277,12 +277,12 @@ namespace DRAVAVEX.DorriNia
             Color wFontColor = CChartConst.GetReverseColor(m_spec.MainBackColor);
 
             // Integer cell size. Any remainder pixels stay unused at the right and bottom edges.
-            int wChartAreaWidth = (int)(wChartArea_Width / effCntX);
-            int wChartAreaHeight = (int)(wChartArea_Height / effCntY);
+            int wChartAreaWidth = wChartArea_Width / effCntX;
+            int wChartAreaHeight = wChartArea_Height / effCntY;
 
             // Half a cell, used to place the doughnut total at the centre of its cell.
-            int wHalfChartAreaWidth1 = (int)((wChartArea_Width / effCntX) / 2);
-            int wHalfChartAreaHeight1 = (int)((wChartArea_Height / effCntY) / 2);
+            int wHalfChartAreaWidth1 = (wChartArea_Width / effCntX) / 2;
+            int wHalfChartAreaHeight1 = (wChartArea_Height / effCntY) / 2;
 
 
             // Captions for the measure-along-column case, indexed by chart index, so there must be
@@ -723,7 +723,7 @@ namespace DRAVAVEX.DorriNia
 
                         // Single-measure charts use the first selected measure. If ranking is off
                         // for it, no ranking text is added at all.
-                        int wNumId = (int)m_spec.NumSelection.GetSelectedNumId(0);
+                        int wNumId = m_spec.NumSelection.GetSelectedNumId(0);
                         if (!wCrossTable.IsRankingEnabled(wNumId))
                         {
                             //表データ取得設定：順位：OFF、あるいは、指標：0ので、そのまま戻る
@@ -762,7 +762,7 @@ namespace DRAVAVEX.DorriNia
 
 
 
-                        int wNumId = (int)m_spec.NumSelection.GetSelectedNumId(0);
+                        int wNumId = m_spec.NumSelection.GetSelectedNumId(0);
                         if (!wCrossTable.IsRankingEnabled(wNumId))
                         {
                             //表データ取得設定：順位：OFF、あるいは、指標：0ので、そのまま戻る
@@ -812,7 +812,7 @@ namespace DRAVAVEX.DorriNia
                             // ranking of its own measure.
                             for (int intN1 = 0; intN1 < wCntSelected; intN1++)
                             {
-                                int wNumId1 = (int)m_spec.NumSelection.GetSelectedNumId(intN1);
+                                int wNumId1 = m_spec.NumSelection.GetSelectedNumId(intN1);
 
                                 if (wCrossTable.IsRankingEnabled(wNumId1, wNumId, intN))
                                 {
@@ -844,7 +844,7 @@ namespace DRAVAVEX.DorriNia
 
                             for (int intN1 = 0; intN1 < wCntSelected; intN1++)
                             {
-                                int wNumId1 = (int)m_spec.NumSelection.GetSelectedNumId(intN1);
+                                int wNumId1 = m_spec.NumSelection.GetSelectedNumId(intN1);
 
                                 if (wCrossTable.IsRankingEnabled(wNumId1, intN, wNumId))
                                 {
@@ -871,7 +871,7 @@ namespace DRAVAVEX.DorriNia
 
                         for (int intN = 0; intN < cntLayeredItems; intN++)
                         {
-                            int wNumId1 = (int)m_spec.NumSelection.GetSelectedNumId(intN);
+                            int wNumId1 = m_spec.NumSelection.GetSelectedNumId(intN);
 
                             // A chart whose measure has ranking turned off is skipped entirely and
                             // keeps the text it had before.
@@ -910,7 +910,7 @@ namespace DRAVAVEX.DorriNia
 
                         for (int intN = 0; intN < cntLayeredItems; intN++)
                         {
-                            int wNumId1 = (int)m_spec.NumSelection.GetSelectedNumId(intN);
+                            int wNumId1 = m_spec.NumSelection.GetSelectedNumId(intN);
 
                             if (wCrossTable.IsRankingEnabled(wNumId1))
                             {

@@ -466,8 +466,8 @@ namespace DRAVAVEX.DorriNia
                 labelAreas[d] = new ChartArea();
                 chart.CompositeChart.ChartAreas.Add(labelAreas[d]);
 
-                int icol = (int)(d % rowForNum);
-                int irow = (int)(d / rowForNum);
+                int icol = d % rowForNum;
+                int irow = d / rowForNum;
                 // The "- icol" and "- irow" terms pull each cell back one pixel per step, so
                 // neighbouring borders overlap instead of doubling. For d=4 with rowForNum=3:
                 // icol=1 and irow=1, so the cell starts at (chartX+dx-1, chartY+dy-1).
@@ -512,7 +512,7 @@ namespace DRAVAVEX.DorriNia
                 PaintElement pe1 = new PaintElement();
                 // chart.Series[d] is pSeries[d]: the series list was cleared at line 253 and
                 // filled in the same order.
-                pe1.Fill = (Color)this.m_spec.ElementColorSetting.ElementColors[(int)(d % 36)].MainColor;
+                pe1.Fill = this.m_spec.ElementColorSetting.ElementColors[d % 36].MainColor;
                 chart.Series[d].PEs.Add(pe1);
 
                 // ドラッグ
@@ -536,9 +536,9 @@ namespace DRAVAVEX.DorriNia
                 // Start at the same corner as the cell at line 432, then move the caption in by
                 // half the label width plus 2 and one font height plus 1, so it sits inside the
                 // cell's top-left.
-                int lax = chartX + (int)(d % rowForNum) *  dx - (int)(d % rowForNum)  ;
+                int lax = chartX + (d % rowForNum) *  dx - (d % rowForNum)  ;
                 lax += m_labelCaptionMulti.Width / 2 + 2;
-                int lay = chartY + (int)(d / rowForNum) * dy - (int)(d / rowForNum);
+                int lay = chartY + (d / rowForNum) * dy - (d / rowForNum);
                 lay += (int)m_labelCaptionMulti.Font.GetHeight() + 1;
 
                 anoForDrag.Location.LocationX = lax;

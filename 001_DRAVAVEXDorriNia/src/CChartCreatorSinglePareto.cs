@@ -513,7 +513,7 @@ namespace DRAVAVEX.DorriNia
             // -1 selects the total line, which is read at index rowCount, one past the last item
             // row. For example, with 4 rows the totals are at row index 4. The axis range is taken
             // from the same line, so the bars and the axis agree.
-            int whichLineSelected = (int)m_spec.ItemSelection;
+            int whichLineSelected = m_spec.ItemSelection;
             if (whichLineSelected == -1)
             {
                 whichLineSelected = rowCount;
@@ -596,7 +596,7 @@ namespace DRAVAVEX.DorriNia
             /***************************/
             int rowItem = m_spec.ChartSwitchSelection;
             List<int> selOrderOfNum = m_spec.NumSelection.ExtractSelectedOrders(NumItems);
-            int whichLineSelected = (int)m_spec.ItemSelection;
+            int whichLineSelected = m_spec.ItemSelection;
             if (whichLineSelected == -1)
             {
                 whichLineSelected = colCount;
@@ -680,7 +680,7 @@ namespace DRAVAVEX.DorriNia
             // position.
             int numType = m_spec.NumSelection.GetSelectedNumId(colItem);
             List<int> selOrderOfNum = m_spec.NumSelection.ExtractSelectedOrders(NumItems);
-            int whichLineSelected = (int)m_spec.ItemSelection;
+            int whichLineSelected = m_spec.ItemSelection;
             if (whichLineSelected == -1)
             {
                 whichLineSelected = colCount;
@@ -757,7 +757,7 @@ namespace DRAVAVEX.DorriNia
             int rowItem = m_spec.ChartSwitchSelection;
             int numType = m_spec.NumSelection.GetSelectedNumId(rowItem);
             List<int> selOrderOfNum = m_spec.NumSelection.ExtractSelectedOrders(NumItems);
-            int whichLineSelected = (int)m_spec.ItemSelection;
+            int whichLineSelected = m_spec.ItemSelection;
             if (whichLineSelected == -1)
             {
                 whichLineSelected = rowCount;
@@ -963,7 +963,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     break;
             }
-            int sideMargin = (int)(10);
+            int sideMargin = 10;
             itemStringExtent += sideMargin;
             axisItemVol = 0;
             itemMargin = 5;

@@ -410,7 +410,7 @@ namespace DRAVAVEX.DorriNia
 
             // The X extent is the orientation-specific width worked out above plus
             // bottomLabelExtent + 0 + 17.
-            stringExtent = (int)(stringExtent + bottomLabelExtent + topLabelExtent + 12 + 5);
+            stringExtent = stringExtent + bottomLabelExtent + topLabelExtent + 12 + 5;
 
             // Caps the item axis extent at 500 px so long labels cannot squeeze out the plot area.
             if ( stringExtent >= 500 ) stringExtent = 500;

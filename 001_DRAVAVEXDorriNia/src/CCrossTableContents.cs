@@ -178,9 +178,9 @@ namespace DRAVAVEX.DorriNia
                         }
                         // All three lists get exactly one entry per numeric item, so the same item
                         // index is valid in each.
-                        m_ldAbsVals.Add((double[,])tmp);
-                        m_ldAbsTotalCol.Add((double[])tmpcol);
-                        m_ldAbsTotalRow.Add((double[])tmprow);
+                        m_ldAbsVals.Add(tmp);
+                        m_ldAbsTotalCol.Add(tmpcol);
+                        m_ldAbsTotalRow.Add(tmprow);
                     }
                 }
                 return m_ldAbsVals;

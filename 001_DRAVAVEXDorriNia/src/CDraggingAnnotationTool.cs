@@ -58,8 +58,8 @@ namespace DRAVAVEX.DorriNia
 						(int)(n.Location.LocationY * (double)this.UltraChart.Height / 100.0)
 					);
 					Size			Size = n.GetBoxSize();
-					XY.X -= (int)(Size.Width / 2);
-					XY.Y -= (int)(Size.Height / 2);
+					XY.X -= Size.Width / 2;
+					XY.Y -= Size.Height / 2;
 					Rectangle		Rect = new Rectangle(XY, Size);
 
 					if(Rect.Contains(this.LastInput.ViewPoint)){

@@ -167,7 +167,7 @@ namespace DRAVAVEX.DorriNia {
             ret.m_lRecords = new List<CListTableRecord>(m_lRecords);
             int n = ret.m_lRecords.Count;
             for (int i = 0; i < n; i++) {
-                ret.m_lRecords[i] = (CListTableRecord)(((CListTableRecord)(m_lRecords[i])).Clone());
+                ret.m_lRecords[i] = (CListTableRecord)(m_lRecords[i].Clone());
             }
             return ret;
         }

@@ -214,7 +214,7 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		public EChartCategoryFromSpec IdentChartCategory() 
 		{
-			CChartSourceCross src = m_src as CChartSourceCross;
+			CChartSourceCross src = m_src;
 
 			if (m_spec.RowColSwitched == true)
 			{

@@ -2264,7 +2264,7 @@ namespace DRAVAVEX.DorriNia {
 					CImportHelper.SetDoughnutChartDispCenterInf(sDSpec.DisplayCenterInf);
 
 					// 内径
-					CImportHelper.SetDoughnutChartFleshRate((int)sDSpec.InnerRadius);
+					CImportHelper.SetDoughnutChartFleshRate(sDSpec.InnerRadius);
 
 					// カンマ付けるか
 					CImportHelper.SetDoughnutChartDispCenterComma(sDSpec.DisplayCenterComma);

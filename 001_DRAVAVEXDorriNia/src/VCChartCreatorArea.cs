@@ -734,7 +734,7 @@ namespace DRAVAVEX.DorriNia
 			this.m_rankingTable.Columns.Add( column );
 
 			List<int> sltdNumIdxs = m_spec.NumSelection.ExtractSelectedOrders( numDataItems );
-			int itemIndex = (int)m_spec.ItemSelection;
+			int itemIndex = m_spec.ItemSelection;
 			// An item index of -1 points at the totals, which are stored one past the last row
 			// (index rowNum) of each value array.
 			if( itemIndex == - 1 )
@@ -835,7 +835,7 @@ namespace DRAVAVEX.DorriNia
 			this.m_rankingTableRCSwitched.Columns.Add( column );
 
 			List<int> sltdNumIdxs = m_spec.NumSelection.ExtractSelectedOrders( numDataItems );
-			int itemIndex = (int)m_spec.ItemSelection;
+			int itemIndex = m_spec.ItemSelection;
 			// When the switch is on, the item is a column, so -1 maps to the totals column at
 			// index colNum.
 			if( itemIndex == - 1 )
@@ -934,7 +934,7 @@ namespace DRAVAVEX.DorriNia
 			this.m_rankingTable.Columns.Add( column );
 
 			List<int> sltdNumIdxs = m_spec.NumSelection.ExtractSelectedOrders( numDataItems );
-			int itemIndex = (int)m_spec.ItemSelection;
+			int itemIndex = m_spec.ItemSelection;
 			// Here the chosen item indexes columns of the value arrays, so -1 maps to colNum.
 			if( itemIndex == - 1 )
 				itemIndex = colNum;
@@ -1031,7 +1031,7 @@ namespace DRAVAVEX.DorriNia
 			this.m_rankingTableRCSwitched.Columns.Add( column );
 
 			List<int> sltdNumIdxs = m_spec.NumSelection.ExtractSelectedOrders( numDataItems );
-			int itemIndex = (int)m_spec.ItemSelection;
+			int itemIndex = m_spec.ItemSelection;
 			// Here the chosen item indexes rows of the value arrays, so -1 maps to rowNum.
 			if( itemIndex == - 1 )
 				itemIndex = rowNum;

@@ -128,7 +128,7 @@ namespace DRAVAVEX.DorriNia
                 int nColCount = table.ColDataList.Count;
 
                 // 数量項目
-                int nSelectedNumId = (int)m_spec.NumSelection.GetSelectedNumId(0);
+                int nSelectedNumId = m_spec.NumSelection.GetSelectedNumId(0);
 
                 // 項目項目
                 long nSelectedRowId = m_spec.ItemSelection;
@@ -223,7 +223,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     break;
                 case EChartCategoryFromSpec.CFS_ROWNUM_MULTINUM_RCSWOFF:
-                    row = (int)m_spec.ItemSelection;
+                    row = m_spec.ItemSelection;
                     column = e.DataRow;
                     if (m_spec.ChartType == EChartType.CT_3D_BAR_HOR_COMPO)
                     {
@@ -232,7 +232,7 @@ namespace DRAVAVEX.DorriNia
                     break;
                 case EChartCategoryFromSpec.CFS_ROWNUM_MULTINUM_RCSWON:
                     row = e.DataRow;
-                    column = (int)m_spec.ItemSelection;
+                    column = m_spec.ItemSelection;
                     if (m_spec.ChartType == EChartType.CT_3D_BAR_HOR_COMPO)
                     {
                         row = crossTable.RowDataList.Count - row - 1;
@@ -242,10 +242,10 @@ namespace DRAVAVEX.DorriNia
                 // bar.
                 case EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWOFF:
                     row = nDataColumn - 1;
-                    column = (int)m_spec.ItemSelection;
+                    column = m_spec.ItemSelection;
                     break;
                 case EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWON:
-                    row = (int)m_spec.ItemSelection;
+                    row = m_spec.ItemSelection;
                     column = nDataColumn - 1;
                     if (m_spec.ChartType == EChartType.CT_3D_BAR_HOR_COMPO)
                     {

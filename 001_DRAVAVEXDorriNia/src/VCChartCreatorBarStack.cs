@@ -111,7 +111,7 @@ namespace DRAVAVEX.DorriNia{
 			case	EChartCategoryFromSpec.CFS_ROWNUM_MULTINUM_RCSWOFF:
 				// With several measures on rows, the row is the single selected item and the
 				// clicked series picks the column.
-				row		= (int)m_spec.ItemSelection;
+				row		= m_spec.ItemSelection;
 				column	= e.DataRow;
 				if(m_spec.ChartType == EChartType.CT_3D_BAR_HOR_STACK)
 				{
@@ -120,7 +120,7 @@ namespace DRAVAVEX.DorriNia{
 				break;
 			case	EChartCategoryFromSpec.CFS_ROWNUM_MULTINUM_RCSWON:
 				row		= e.DataRow;
-				column	= (int)m_spec.ItemSelection;
+				column	= m_spec.ItemSelection;
 				if(m_spec.ChartType == EChartType.CT_3D_BAR_HOR_STACK)
 				{
 					row		= crossTable.RowDataList.Count - row - 1;
@@ -130,10 +130,10 @@ namespace DRAVAVEX.DorriNia{
 				// Unlike the other cases, this layout is not mirrored for the horizontal stacked
 				// chart.
 				row		= dataColumn - 1;
-				column	= (int)m_spec.ItemSelection;
+				column	= m_spec.ItemSelection;
 				break;
 			case	EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWON:
-				row		= (int)m_spec.ItemSelection;
+				row		= m_spec.ItemSelection;
 				column	= dataColumn - 1;
 				if(m_spec.ChartType == EChartType.CT_3D_BAR_HOR_STACK)
 				{

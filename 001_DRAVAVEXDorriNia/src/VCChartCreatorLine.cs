@@ -205,19 +205,19 @@ namespace DRAVAVEX.DorriNia {
             case EChartCategoryFromSpec.CFS_ROWNUM_MULTINUM_RCSWOFF:
                 // With several measures, the single selected item fixes the row, and the chart
                 // column picks the measure column.
-                row = (int)m_spec.ItemSelection;
+                row = m_spec.ItemSelection;
                 column = colContext - 1;
                 break;
             case EChartCategoryFromSpec.CFS_ROWNUM_MULTINUM_RCSWON:
                 row = colContext-1;
-                column = (int)m_spec.ItemSelection;
+                column = m_spec.ItemSelection;
                 break;
             case EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWOFF:
                 row = e.DataRow;
-                column = (int)m_spec.ItemSelection;
+                column = m_spec.ItemSelection;
                 break;
             case EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWON:
-                row = (int)m_spec.ItemSelection;
+                row = m_spec.ItemSelection;
                 column = e.DataRow;
                 break;
             default:

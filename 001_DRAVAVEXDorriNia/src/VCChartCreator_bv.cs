@@ -181,8 +181,8 @@ namespace DRAVAVEX.DorriNia
             int Inde = Math.Abs(m_LegendList.Count - 1 - (int)Context["ITEM_NUMBER"])/*←''横向き棒グラフ'横反転''防止'*/;
             // An index outside the list falls back to the chart's item label. Example: 3 entries
             // and item 5 give 3, which is out of range, so ITEM_LABEL is used.
-            string Leg = (((int)Inde < m_LegendList.Count)
-                ? m_LegendList[(int)Inde]
+            string Leg = ((Inde < m_LegendList.Count)
+                ? m_LegendList[Inde]
                 : ((string)Context["ITEM_LABEL"]));
             return Leg;
         }
