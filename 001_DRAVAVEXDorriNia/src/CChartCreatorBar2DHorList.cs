@@ -105,7 +105,7 @@ namespace DRAVAVEX.DorriNia
 			chart.Axis.PE.StrokeWidth = 0;
 
 			// for DataBind
-			chart.Data.DataSource = (object)TableForUltraChart; // CChartCreator
+			chart.Data.DataSource = TableForUltraChart; // CChartCreator
 
 			if( m_spec.NumAxis.AutoMinMaxRange == true )
 			{

@@ -104,7 +104,7 @@ namespace DRAVAVEX.DorriNia
 
 
 			// for DataBind
-			chart.Data.DataSource = (object)TableForUltraChart; // CChartCreator
+			chart.Data.DataSource = TableForUltraChart; // CChartCreator
 
 			if( m_spec.NumAxis.AutoMinMaxRange == true )
 			{

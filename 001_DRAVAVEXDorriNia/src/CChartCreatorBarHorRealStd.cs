@@ -82,7 +82,7 @@ namespace DRAVAVEX.DorriNia
                                 int y = listRow.Count - j - 1;
 
                                 cta.ItemFormatString = SCSpecElement.GetProcessValueTextForNum(
-                                  (CCrossTableContents)m_crossContents,
+                                  m_crossContents,
                                   numid, y, x);
 
                                 cta.ChartTextFont = m_spec.NumAxis.ValueFont;
@@ -119,7 +119,7 @@ namespace DRAVAVEX.DorriNia
                                 int y = listCol.Count - j - 1;
 
                                 cta.ItemFormatString = SCSpecElement.GetProcessValueTextForNum(
-                                    (CCrossTableContents)m_crossContents,
+                                    m_crossContents,
                                     numid, x, y);
 
                                 cta.ChartTextFont = m_spec.NumAxis.ValueFont;
@@ -169,7 +169,7 @@ namespace DRAVAVEX.DorriNia
                                     int numid = m_spec.NumSelection.GetSelectedNumId(selectedCount - selectedNum - 1);
 
                                     cta.ItemFormatString = SCSpecElement.GetProcessValueTextForNum(
-                                        (CCrossTableContents)m_crossContents,
+                                        m_crossContents,
                                         numid, itemSelection, x);
 
                                     cta.ChartTextFont = m_spec.NumAxis.ValueFont;
@@ -211,7 +211,7 @@ namespace DRAVAVEX.DorriNia
                                     int x = listRow.Count - i - 1;
                                     int numid = m_spec.NumSelection.GetSelectedNumId(selectedCount - selectedNum - 1);
                                     cta.ItemFormatString = SCSpecElement.GetProcessValueTextForNum(
-                                        (CCrossTableContents)m_crossContents,
+                                        m_crossContents,
                                         numid, x ,itemSelection);
 
                                     cta.ChartTextFont = m_spec.NumAxis.ValueFont;
@@ -259,7 +259,7 @@ namespace DRAVAVEX.DorriNia
                                     // = 0 reads row 4.
                                     int x = listRow.Count - j - 1;
                                     cta.ItemFormatString = SCSpecElement.GetProcessValueTextForNum(
-                                        (CCrossTableContents)m_crossContents,
+                                        m_crossContents,
                                         numid, x, itemSelection);
 
                                     cta.ChartTextFont = m_spec.NumAxis.ValueFont;
@@ -306,7 +306,7 @@ namespace DRAVAVEX.DorriNia
                                     int numid = m_spec.NumSelection.GetSelectedNumId(selectedCount - selectedNum - 1);
                                     int x = listCol.Count - j - 1;
                                     cta.ItemFormatString = SCSpecElement.GetProcessValueTextForNum(
-                                        (CCrossTableContents)m_crossContents,
+                                        m_crossContents,
                                         numid, itemSelection, x);
 
                                     cta.ChartTextFont = m_spec.NumAxis.ValueFont;

@@ -39,12 +39,12 @@ namespace DRAVAVEX.DorriNia
 
         protected override void ProcessValueTextForNum()
         {
-            SCSpecElement.ProcessValueTextForNum(GetChartTextCollection(), (CCrossTableContents)m_crossContents, m_spec, IdentChartCategory(), m_spec.GetValueTextPosition(), StringAlignment.Center, true);
+            SCSpecElement.ProcessValueTextForNum(GetChartTextCollection(), m_crossContents, m_spec, IdentChartCategory(), m_spec.GetValueTextPosition(), StringAlignment.Center, true);
         }
 
         protected override void ProcessValueTextForName()
         {
-            SCSpecElement.ProcessValueTextForName(GetChartTextCollection(), (CCrossTableContents)m_crossContents, m_spec, IdentChartCategory(), m_spec.GetValueTextPosition(), StringAlignment.Center, true);
+            SCSpecElement.ProcessValueTextForName(GetChartTextCollection(), m_crossContents, m_spec, IdentChartCategory(), m_spec.GetValueTextPosition(), StringAlignment.Center, true);
         }
 
         /// <summary>

@@ -129,7 +129,7 @@ namespace DRAVAVEX.DorriNia
 
 			// DataBind must run after all appearance settings; reading TableForUltraChart also
 			// rebuilds the tables and totals and may throw when there is no data.
-			chart.Data.DataSource = ( object ) TableForUltraChart;
+			chart.Data.DataSource = TableForUltraChart;
 			chart.DataBind();
 			}
 

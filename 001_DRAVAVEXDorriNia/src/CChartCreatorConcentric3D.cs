@@ -185,7 +185,7 @@ namespace DRAVAVEX.DorriNia
 			chart.Axis.BackColor= m_spec.ChartBackColor;
 			// DataBind comes last, after rotation and appearance are set; reading
 			// TableForUltraChart rebuilds the tables.
-			chart.Data.DataSource = ( object ) TableForUltraChart;
+			chart.Data.DataSource = TableForUltraChart;
 			chart.DataBind();
 			}
 

@@ -287,7 +287,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Goes through the copying constructor, so the clone shares no lists with this record;
             // throws when DataUnit is null.
-            return (object)new CListTableRecord(m_data, m_ldVals, Rankings, StrDataValues);
+            return new CListTableRecord(m_data, m_ldVals, Rankings, StrDataValues);
         }
         #endregion
     }

@@ -334,7 +334,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			// Clone goes through the copy constructor, so any field added to the class must also
 			// be copied there or clones will keep its default value.
-			return (object)new CSpecColor(this);
+			return new CSpecColor(this);
 		}
 		#endregion メソッド
 	}
@@ -514,7 +514,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			// Clone goes through the copy constructor, which copies each element, so the clone
 			// shares no CSpecColor entries with this object.
-			return (object)new CSpecColorElements(this);
+			return new CSpecColorElements(this);
 		}
 		#endregion メソッド
 	}

@@ -51,7 +51,7 @@ namespace DRAVAVEX.DorriNia
 			InitializeComponent();
 
 			m_stdChart = new UltraChart();
-			m_stdChart.Parent = (Control)this;
+			m_stdChart.Parent = this;
 			m_stdChart.Dock = DockStyle.Fill;
 			m_stdChart.Top = 0;
 			m_stdChart.Left = 0;
@@ -91,7 +91,7 @@ namespace DRAVAVEX.DorriNia
 			m_stdChart.Cursor = m_cursorCanMove;
 
 			m_compoChart = new UltraChart();
-			m_compoChart.Parent = (Control)this;
+			m_compoChart.Parent = this;
 			m_compoChart.Dock = DockStyle.Fill;
 			m_compoChart.Top = 0;
 			m_compoChart.Left = 0;
@@ -130,7 +130,7 @@ namespace DRAVAVEX.DorriNia
 			m_compoChart.Cursor = m_cursorCanMove;
 			//
 			m_3dChart = new UltraChart();
-			m_3dChart.Parent = (Control)this;
+			m_3dChart.Parent = this;
 			m_3dChart.Dock = DockStyle.Fill;
 			m_3dChart.Top = 0;
 			m_3dChart.Left = 0;
