@@ -187,8 +187,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public Object Clone()
         {
-            CAnnotation cln = new CAnnotation(this);
-            return cln;
+            return new CAnnotation(this);
         }
     }
 }

@@ -54,8 +54,7 @@ namespace DRAVAVEX.DorriNia
         /// <returns></returns>
         public Object Clone()
         {
-            CAnnotationList cln = new CAnnotationList(this);
-            return cln;
+            return new CAnnotationList(this);
         }
     }
 }

@@ -45,8 +45,7 @@ namespace DRAVAVEX.DorriNia
                 if (this.listViewChart.SelectedIndices.Count == 0) return EChartType.CT_NONE;
                 // The controller decodes the selected index against m_limit, so a narrowed list
                 // still reports the right type.
-                EChartType type = CChartPrevListController.GetInstance().GetSelectedChartType(this.listViewChart, m_limit);
-                return type;
+                return CChartPrevListController.GetInstance().GetSelectedChartType(this.listViewChart, m_limit);
             }
             set
             {

@@ -459,8 +459,7 @@ namespace DRAVAVEX.DorriNia {
 
         protected override ChartTextCollection GetChartTextCollection() {
             Infragistics.UltraChart.Resources.Appearance.PieChartAppearance pap = m_chart.DoughnutChart;
-            ChartTextCollection texts = pap.ChartText;
-            return texts;
+            return pap.ChartText;
         }
 
         protected override void ProcessValueTextForNum() {

@@ -110,8 +110,7 @@ namespace DRAVAVEX.DorriNia
 			get
 				{
 				// Doughnuts have no value axis, so an empty range is returned.
-				CMinMaxVal result = new CMinMaxVal();
-				return result;
+				return new CMinMaxVal();
 				}
 			}
 
