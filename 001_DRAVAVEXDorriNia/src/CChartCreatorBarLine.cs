@@ -367,7 +367,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							// Row index picks bar or line when rows are series; the column index
 							// is used in the switched branch. Specs wrap every 36.
-							if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+							if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 							{
 								if(data[numParamId][row, col] > maxBar)
 									maxBar = data[numParamId][row, col];
@@ -395,7 +395,7 @@ namespace DRAVAVEX.DorriNia
 					{
 						if(!double.IsNaN(data[numParamId][row, col]))
 						{
-							if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+							if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 							{
 								if(data[numParamId][row, col] > maxBar)
 									maxBar = data[numParamId][row, col];
@@ -536,7 +536,7 @@ namespace DRAVAVEX.DorriNia
 					{
 						// Bar or line is decided by numeric item index, not by position in the
 						// selection.
-						if(forBarLineChart.BarLineSpecs[columns[index] % 36].IsBar)
+						if(forBarLineChart.BarLineSpecs[columns[index] % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 						{
 							if(data[columns[index]][row, col] > maxBar)
 								maxBar = data[columns[index]][row, col];
@@ -669,7 +669,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if(!double.IsNaN(data[columns[index]][row, col]))
 					{
-						if(forBarLineChart.BarLineSpecs[columns[index] % 36].IsBar)
+						if(forBarLineChart.BarLineSpecs[columns[index] % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 						{
 							if(data[columns[index]][row, col] > maxBar)
 								maxBar = data[columns[index]][row, col];
@@ -803,7 +803,7 @@ namespace DRAVAVEX.DorriNia
 					{
 						// Here rows decide bar or line even though numeric items are iterated in
 						// the outer loop.
-						if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+						if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 						{
 							if(data[rows[index]][row, col] > maxBar)
 								maxBar = data[rows[index]][row, col];
@@ -935,7 +935,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					if(!double.IsNaN(data[rows[index]][row, col]))
 					{
-						if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+						if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 						{
 							if(data[rows[index]][row, col] > maxBar)
 								maxBar = data[rows[index]][row, col];
@@ -1491,7 +1491,7 @@ namespace DRAVAVEX.DorriNia
 
 				// BarLineSpecs and ElementColors hold 36 entries, and the modulo wraps longer
 				// series lists onto them. Example: slot 37 uses spec 1.
-				CSpecForBarLineChart.CSpecBarLine bl = m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[(index - numYOrNReversalCount) % 36];
+				CSpecForBarLineChart.CSpecBarLine bl = m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[(index - numYOrNReversalCount) % CChartConst.MAX_LEGEND_BAR_LINE_COUNT];
 
 				series1s[index - numYOrNReversalCount].PEs.Clear();
 				series2s[index - numYOrNReversalCount].PEs.Clear();
@@ -1842,7 +1842,7 @@ namespace DRAVAVEX.DorriNia
 							// later labels land on the right series.
 							if(!contents.IsRankingEnabled(numParamId, row, col))
 							{
-								if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+								if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 									barOrder++;
 								else
 									lineOrder++;
@@ -1855,7 +1855,7 @@ namespace DRAVAVEX.DorriNia
 							chartTextApp2.Visible = true;
 							chartTextApp2.VerticalAlign = m_spec.GetValueTextPosition();
 							
-							if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+							if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 							{
 								// For bar-layer text, Row is the item and Column is the bar order,
 								// because the bar layer swaps rows and columns. Line-layer text
@@ -1907,7 +1907,7 @@ namespace DRAVAVEX.DorriNia
 						{
 							if(!contents.IsRankingEnabled(numParamId, row, col))
 							{
-								if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+								if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 									barOrder++;
 								else
 									lineOrder++;
@@ -1920,7 +1920,7 @@ namespace DRAVAVEX.DorriNia
 							chartTextApp2.Visible = true;
 							chartTextApp2.VerticalAlign = m_spec.GetValueTextPosition();
 
-							if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+							if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 							{
 								chartTextApp2.Row = row;
 								chartTextApp2.Column = barOrder;
@@ -1972,7 +1972,7 @@ namespace DRAVAVEX.DorriNia
 									// Bar or line is chosen by selection order here, but the
 									// per-cell skip below chooses by numeric item index. Both
 									// index into the same 36-entry spec array.
-									if(forBarLineChart.BarLineSpecs[order % 36].IsBar)
+									if(forBarLineChart.BarLineSpecs[order % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 										barOrder++;
 									else
 										lineOrder++;
@@ -1983,7 +1983,7 @@ namespace DRAVAVEX.DorriNia
 
 								if(!contents.IsRankingEnabled(row, rowItemId, col))
 								{
-									if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+									if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 										barOrder++;
 									else
 										lineOrder++;
@@ -1998,7 +1998,7 @@ namespace DRAVAVEX.DorriNia
 								chartTextApp2.VerticalAlign = m_spec.GetValueTextPosition();
 								chartTextApp2.ItemFormatString = rankings[row][rowItemId, col].ToString() + "位";
 
-								if(forBarLineChart.BarLineSpecs[order % 36].IsBar)
+								if(forBarLineChart.BarLineSpecs[order % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 								{
 									chartTextApp2.Row = col; // 二つのcolを固定するためのコマンド
 									chartTextApp2.Column = barOrder;
@@ -2045,7 +2045,7 @@ namespace DRAVAVEX.DorriNia
 							{
 								if(!contents.IsRankingEnabled(col))
 								{
-									if(forBarLineChart.BarLineSpecs[order % 36].IsBar)
+									if(forBarLineChart.BarLineSpecs[order % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 										barOrder++;
 									else
 										lineOrder++;
@@ -2056,7 +2056,7 @@ namespace DRAVAVEX.DorriNia
 
 								if(!contents.IsRankingEnabled(col, row, colItemId))
 								{
-									if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+									if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 										barOrder++;
 									else
 										lineOrder++;
@@ -2071,7 +2071,7 @@ namespace DRAVAVEX.DorriNia
 								chartTextApp2.VerticalAlign = m_spec.GetValueTextPosition();
 								chartTextApp2.ItemFormatString = rankings[col][row, colItemId].ToString() + "位";
 
-								if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+								if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 								{
 									// 注意: こっちはこっちでなぜかrows⇔colが逆順になる
 									chartTextApp2.Row = row;
@@ -2128,7 +2128,7 @@ namespace DRAVAVEX.DorriNia
 								// and as [item, unit] in the switched one.
 								if(!contents.IsRankingEnabled(row, col, colItemId))
 								{
-									if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+									if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 										barOrder++;
 									else
 										lineOrder++;
@@ -2142,7 +2142,7 @@ namespace DRAVAVEX.DorriNia
 								chartTextApp2.VerticalAlign = m_spec.GetValueTextPosition();
 								chartTextApp2.ItemFormatString = rankings[row][col, colItemId].ToString() + "位";
 
-								if(forBarLineChart.BarLineSpecs[col % 36].IsBar)
+								if(forBarLineChart.BarLineSpecs[col % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 								{
 									chartTextApp2.Row = preOrder;
 									chartTextApp2.Column = barOrder;
@@ -2196,7 +2196,7 @@ namespace DRAVAVEX.DorriNia
 							{
 								if(!contents.IsRankingEnabled(col, rowItemId, row))
 								{
-									if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+									if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 										barOrder++;
 									else
 										lineOrder++;
@@ -2210,7 +2210,7 @@ namespace DRAVAVEX.DorriNia
 								chartTextApp2.VerticalAlign = m_spec.GetValueTextPosition();
 								chartTextApp2.ItemFormatString = rankings[col][rowItemId, row].ToString() + "位";
 
-								if(forBarLineChart.BarLineSpecs[row % 36].IsBar)
+								if(forBarLineChart.BarLineSpecs[row % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 								{
 									chartTextApp2.Row = preOrder;
 									chartTextApp2.Column = barOrder;
@@ -2461,7 +2461,7 @@ namespace DRAVAVEX.DorriNia
 
 			for(int index = 0; index < count; ++ index)
 			{
-				if(m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[index % 36].IsBar)
+				if(m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[index % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
 				{
 					if(type && cnt == order)
 						return index;

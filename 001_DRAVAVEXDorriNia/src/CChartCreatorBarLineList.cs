@@ -363,7 +363,7 @@ namespace DRAVAVEX
 							double val = listTable.RecordDataList[i].NumDataValues[selectedOrders[n]] ;
 							// Without switching, bar or line is decided by the column (series)
 							// index n.
-							if( barLineSpec.BarLineSpecs[n % 36].IsBar )
+							if( barLineSpec.BarLineSpecs[n % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 							{
 								if( ( val > highNumBar ) || double.IsNaN( highNumBar ) )
 								{
@@ -427,7 +427,7 @@ namespace DRAVAVEX
 						{
 							double val = listTable.RecordDataList[i].NumDataValues[selectedOrders[n]] ;
 							// Uses i, not n, because in switched mode each record is one series.
-							if( barLineSpec.BarLineSpecs[i % 36].IsBar )
+							if( barLineSpec.BarLineSpecs[i % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 							{
 								if( val > highNumBar )
 								{
@@ -932,7 +932,7 @@ namespace DRAVAVEX
 					}
 					// The bar/line spec table is read modulo 36, so a 37th series reuses the
 					// settings of the first.
-					barLineSpec = m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[( numSelOrder - actualCnt ) % 36] ;
+					barLineSpec = m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[( numSelOrder - actualCnt ) % CChartConst.MAX_LEGEND_BAR_LINE_COUNT] ;
 
 					// シリーズのPEを削除する
 					numericSeries1[numSelOrder - actualCnt].PEs.Clear() ;
@@ -1311,7 +1311,7 @@ namespace DRAVAVEX
 							// keep their positions.
 							if( !listRecord[n].IsRankingEnabled( m ) )
 							{
-								if( barLineSpec.BarLineSpecs[n % 36].IsBar )
+								if( barLineSpec.BarLineSpecs[n % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 								{
 									numBar++ ;
 								}
@@ -1328,7 +1328,7 @@ namespace DRAVAVEX
 							// The label is the rank followed by the rank suffix character.
 							chartTextAppearance.ItemFormatString = listRecord[n].Rankings[m].ToString() + "位" ;
 
-							if( barLineSpec.BarLineSpecs[n % 36].IsBar )
+							if( barLineSpec.BarLineSpecs[n % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 							{
 								// Bar text uses (series, position) while line text uses (position,
 								// series), the opposite orientation of the two layers.
@@ -1368,7 +1368,7 @@ namespace DRAVAVEX
 							// series.
 							if( !listTable.ListSpec.IsRankingEnabled( n ) )
 							{
-								if( barLineSpec.BarLineSpecs[numItemCount % 36].IsBar )
+								if( barLineSpec.BarLineSpecs[numItemCount % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 								{
 									numBar++ ;
 								}
@@ -1381,7 +1381,7 @@ namespace DRAVAVEX
 							}
 							if( !listRecord[i].IsRankingEnabled( n ) )
 							{
-								if( barLineSpec.BarLineSpecs[numItemCount % 36].IsBar )
+								if( barLineSpec.BarLineSpecs[numItemCount % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 								{
 									numBar++;
 								}
@@ -1398,7 +1398,7 @@ namespace DRAVAVEX
 							chartTextAppearance.VerticalAlign = m_spec.GetValueTextPosition();
 							chartTextAppearance.ItemFormatString = listRecord[i].Rankings[n].ToString() + "位" ;
 
-							if( barLineSpec.BarLineSpecs[numItemCount % 36].IsBar )
+							if( barLineSpec.BarLineSpecs[numItemCount % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 							{
 								chartTextAppearance.Row = i ;
 								chartTextAppearance.Column = numBar ;
@@ -1644,7 +1644,7 @@ namespace DRAVAVEX
 
 				for( int index = 0 ; index < COUNT ; index++ )
 				{
-					if( m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[index % 36].IsBar )
+					if( m_spec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[index % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar )
 					{
 						if( type && barNum == order )				// Bar and first one
 						{

@@ -196,18 +196,18 @@ namespace DRAVAVEX.DorriNia
 		/// The size 36 is repeated in every loop over this array, so changing it means changing
 		/// each loop.
 		/// </summary>
-		private CSpecLine[]		m_specLines = new CSpecLine[36];
+		private CSpecLine[]		m_specLines = new CSpecLine[CChartConst.MAX_LEGEND_BAR_LINE_COUNT];
 		/// <summary>ｺﾝｽﾄﾗｸﾀ</summary>
 		public CSpecForLineChart()
 		{
-			for (int i = 0; i < 36; i++) { m_specLines[i] = new CSpecLine(); }
+			for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++) { m_specLines[i] = new CSpecLine(); }
 		}
 		/// <summary>ｺﾝｽﾄﾗｸﾀ</summary>
 		public CSpecForLineChart(CSpecForLineChart src)
 		{
 			// Assumes src holds at least 36 entries. A shorter array set through LineSpecs makes
 			// this throw.
-			for (int i = 0; i < 36; i++) { m_specLines[i] = new CSpecLine(src.m_specLines[i]); }
+			for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++) { m_specLines[i] = new CSpecLine(src.m_specLines[i]); }
 			m_midPointAnchors = src.m_midPointAnchors;
 		}
 		/// <summary>ﾌﾟﾛﾊﾟﾃｨ 折線仕様</summary>
@@ -282,12 +282,12 @@ namespace DRAVAVEX.DorriNia
 		/// <summary>
 		/// Every loop in this class is fixed at 36, matching this array's size.
 		/// </summary>
-		private	CSpecBarLine[]			m_specBarLines = new CSpecBarLine[36];
+		private	CSpecBarLine[]			m_specBarLines = new CSpecBarLine[CChartConst.MAX_LEGEND_BAR_LINE_COUNT];
 		private	ELineNumAxisType		m_lineAxisType = ELineNumAxisType.LNAT_AUTO;
 		/// <summary>ｺﾝｽﾄﾗｸﾀ</summary>
 		public CSpecForBarLineChart()
 		{
-			for (int i = 0; i < 36; i++) { m_specBarLines[i] = new CSpecBarLine(); }
+			for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++) { m_specBarLines[i] = new CSpecBarLine(); }
 			m_rangeMin		= 0.0;
 			// The default range is 0 to 100. Nothing here checks that RangeMin is less than
 			// RangeMax.
@@ -303,7 +303,7 @@ namespace DRAVAVEX.DorriNia
 		{
 			// Each entry is copied through CSpecBarLine(src), which goes through the CSpecLine
 			// copy constructor and then copies IsBar.
-			for (int i = 0; i < 36; i++) { m_specBarLines[i] = new CSpecBarLine(src.m_specBarLines[i]); }
+			for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++) { m_specBarLines[i] = new CSpecBarLine(src.m_specBarLines[i]); }
 			m_midPointAnchors = src.m_midPointAnchors;
 			m_lineAxisType = src.m_lineAxisType;
 			m_rangeMin		= src.m_rangeMin;
@@ -350,7 +350,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				// Scans all 36 slots whether or not they are in use. It gives -1 when no slot is
 				// flagged as a bar.
-				for (int i = 0; i < 36; i++)
+				for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++)
 				{
 					if (m_specBarLines[i].IsBar) return i ;
 				}
@@ -364,7 +364,7 @@ namespace DRAVAVEX.DorriNia
 			int					iFirstBarIdx = -1;
 			int					iNotSelectedNumber = 0;
 			//
-			for (int i = 0; i < 36; i++)
+			for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++)
 			{
 				// iSeIdx packs the selected items together: it is the position among selected
 				// items only. With items 0 and 2 selected and 1 not, item 2 reads
@@ -394,7 +394,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				// Every new CSpecBarLine starts with IsBar false, so on fresh settings this
 				// returns 0.
-				for (int i = 0; i < 36; i++)
+				for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++)
 				{
 					if (!m_specBarLines[i].IsBar) return i ;
 				}
@@ -408,7 +408,7 @@ namespace DRAVAVEX.DorriNia
 			int					iFirstLineIdx = -1;
 			int					iNotSelectedNumber = 0;
 			//
-			for (int i = 0; i < 36; i++)
+			for (int i = 0; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++)
 			{
 				// Works like GetIndexOfFirstBarElement with the test flipped: selected items are
 				// mapped to packed spec slots, and the unpacked index i is returned.

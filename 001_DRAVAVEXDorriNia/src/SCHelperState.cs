@@ -925,11 +925,11 @@ namespace DRAVAVEX.DorriNia {
 
 			int cntLine = CImportHelper.GetLineChartElementCount();
 			// Only the first 36 line entries are read, to fit the fixed 36-slot array below.
-			int cntLineUse = (cntLine > 36) ? 36 : cntLine;
+			int cntLineUse = (cntLine > CChartConst.MAX_LEGEND_BAR_LINE_COUNT) ? CChartConst.MAX_LEGEND_BAR_LINE_COUNT : cntLine;
 
 			// The array always has 36 slots. SaveAll writes all 36 back, not just the count read
 			// here.
-			CSpecLine[] lineSpecs = new CSpecLine[36];
+			CSpecLine[] lineSpecs = new CSpecLine[CChartConst.MAX_LEGEND_BAR_LINE_COUNT];
 
 			for (int i = 0; i < cntLineUse; i++) {
 				int lineThick = 3;
@@ -1000,7 +1000,7 @@ namespace DRAVAVEX.DorriNia {
 			}
 
 			// 残りは既定値
-			for (int i = cntLine; i < 36; i++) {
+			for (int i = cntLine; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++) {
 				lineSpecs[i] = new CSpecLine();
 			}
 
@@ -1052,10 +1052,10 @@ namespace DRAVAVEX.DorriNia {
 			// 線の数
 			int cntBarLine = CImportHelper.GetBarLineChartElementCount();
 			// Capped at 36, the same as for the line chart.
-			int cntBarLineUse = (cntBarLine > 36) ? 36 : cntBarLine;
+			int cntBarLineUse = (cntBarLine > CChartConst.MAX_LEGEND_BAR_LINE_COUNT) ? CChartConst.MAX_LEGEND_BAR_LINE_COUNT : cntBarLine;
 
 			CSpecForBarLineChart.CSpecBarLine[] barLineSpecs
-				= new CSpecForBarLineChart.CSpecBarLine[36];
+				= new CSpecForBarLineChart.CSpecBarLine[CChartConst.MAX_LEGEND_BAR_LINE_COUNT];
 
 			for (int i = 0; i < cntBarLineUse; i++) {
 				bool isLine = false;
@@ -1128,7 +1128,7 @@ namespace DRAVAVEX.DorriNia {
 			}
 
 			// 残りは既定値（先頭は棒）
-			for (int i = cntBarLine; i < 36; i++) {
+			for (int i = cntBarLine; i < CChartConst.MAX_LEGEND_BAR_LINE_COUNT; i++) {
 				barLineSpecs[i] = new CSpecForBarLineChart.CSpecBarLine();
 				if (i == 0) {
 					barLineSpecs[i].IsBar = true;

@@ -3774,7 +3774,7 @@ namespace DRAVAVEX.DorriNia
                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, nSelectedNum, fSwitch ? nColIndex : i, fSwitch ? i : nColIndex);
 
                 // Only 36 series specs exist, so series 36 reuses the setting of series 0.
-                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % 36].IsBar)
+                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                 {
                     // Bar labels use Row = category and Column = bar ordinal, while line labels
                     // use Row = line ordinal and Column = category. Each collection counts its own
@@ -3823,7 +3823,7 @@ namespace DRAVAVEX.DorriNia
 
                 app.ItemFormatString = GetProcessValueTextForName(cCrossTableContents, nSelectedNum, fSwitch ? nColIndex : i, fSwitch ? i : nColIndex);
 
-                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % 36].IsBar)
+                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                 {
                     app.Row = nColIndex;
                     app.Column = barCount++;
@@ -3896,7 +3896,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, nSel7, j);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = j;
                                     app.Column = nBarCount7;
@@ -3925,7 +3925,7 @@ namespace DRAVAVEX.DorriNia
 
                             // The ordinal for the series kind is advanced only after all its
                             // points are added, so every point of one series shares it.
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 nBarCount7++;
                             }
@@ -3958,7 +3958,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, j, nSel8);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = j;
                                     app.Column = nBarCount8;
@@ -3988,7 +3988,7 @@ namespace DRAVAVEX.DorriNia
                                 }
                             }
 
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 nBarCount8++;
                             }
@@ -4026,7 +4026,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, j, nSel9);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = nSeriesIndex9;
                                     app.Column = barCount9++;
@@ -4078,7 +4078,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, nSel10, j);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = nSeriesIndex10;
                                     app.Column = barCount10++;
@@ -4164,7 +4164,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, nSel7, j);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = j;
                                     app.Column = nBarCount7;
@@ -4184,7 +4184,7 @@ namespace DRAVAVEX.DorriNia
                                 }
                             }
 
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 nBarCount7++;
                             }
@@ -4217,7 +4217,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, j, nSel8);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = j;
                                     app.Column = nBarCount8;
@@ -4237,7 +4237,7 @@ namespace DRAVAVEX.DorriNia
                                 }
                             }
 
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[nSeriesIndex8 % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 nBarCount8++;
                             }
@@ -4272,7 +4272,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, j, nSel9);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = nSeriesIndex9;
                                     app.Column = barCount9++;
@@ -4317,7 +4317,7 @@ namespace DRAVAVEX.DorriNia
                                 app.VerticalAlign = cChartSpec.GetValueTextPosition();
                                 app.ItemFormatString = GetProcessValueTextForNum(cCrossTableContents, i, nSel10, j);
 
-                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % 36].IsBar)
+                                if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[j % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                                 {
                                     app.Row = nSeriesIndex10;
                                     app.Column = barCount10++;
@@ -4375,7 +4375,7 @@ namespace DRAVAVEX.DorriNia
                             app.ItemFormatString = GetProcessValueTextForNum(record[i], num);
                             // When switched, records are the series and pick their bar or line
                             // spec by record position.
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 app.Row = colCount;
                                 app.Column = barCount++;
@@ -4420,7 +4420,7 @@ namespace DRAVAVEX.DorriNia
                             app.ItemFormatString = GetProcessValueTextForNum(record[i], num);
                             // When not switched, selected numeric items are the series, counted by
                             // seriesNumber among selected items only.
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[seriesNumber % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[seriesNumber % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 app.Row = i;
                                 app.Column = barCount++;
@@ -4478,7 +4478,7 @@ namespace DRAVAVEX.DorriNia
                             app.Visible = true;
                             app.VerticalAlign = cChartSpec.GetValueTextPosition();
                             app.ItemFormatString = GetProcessValueTextForNum(record[i], num);
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[i % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 app.Row = colCount;
                                 app.Column = barCount++;
@@ -4512,7 +4512,7 @@ namespace DRAVAVEX.DorriNia
                             app.Visible = true;
                             app.VerticalAlign = cChartSpec.GetValueTextPosition();
                             app.ItemFormatString = GetProcessValueTextForNum(record[i], num);
-                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[seriesNumber % 36].IsBar)
+                            if (cChartSpec.ForOwnChartTypes.ForBarLineChart.BarLineSpecs[seriesNumber % CChartConst.MAX_LEGEND_BAR_LINE_COUNT].IsBar)
                             {
                                 app.Row = i;
                                 app.Column = barCount++;
