@@ -952,7 +952,7 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			// Adding is disabled once the spec holds 36 annotations.
-			if (m_spec.AnnotationList.Annotations.Count < 36)
+			if (m_spec.AnnotationList.Annotations.Count < CChartConst.ANNOTATION_MAX_COUNT)
 			{
 				toolStripMenuItemAddAnno.Enabled = true;
 			}

@@ -966,7 +966,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // No more than 36 annotations can be added from the menu.
-            if (m_spec.AnnotationList.Annotations.Count < 36)
+            if (m_spec.AnnotationList.Annotations.Count < CChartConst.ANNOTATION_MAX_COUNT)
             {
                 toolStripMenuItemAddAnno.Enabled = true;
             }
