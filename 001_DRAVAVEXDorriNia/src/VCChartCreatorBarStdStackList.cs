@@ -85,10 +85,10 @@ namespace DRAVAVEX.DorriNia
             }
             List<int> selections = m_spec.NumSelection.ExtractSelectedOrders(tableContents.ListSpec.NumDataItems);
 
-            double[] aaa = new double[nDatas];
+            double[] stackTotals = new double[nDatas];
             for (int i = 0; i < nDatas; i++)
             {
-                aaa[i] = 0;
+                stackTotals[i] = 0;
                 for (int j = 0; j < selections.Count; j++)
                 {
                     double num = tableContents.RecordDataList[i].NumDataValues[selections[j]];
@@ -102,10 +102,10 @@ namespace DRAVAVEX.DorriNia
                         // written into the chart table.
                         num = (-1) * num;
                     }
-                    aaa[i] += num;
+                    stackTotals[i] += num;
                 }
             }
-            double nMin = aaa[0];
+            double nMin = stackTotals[0];
             double nMax = nMin;
 
             // Sums start at 0 and skip NaN, so they are never NaN here; this check and the one in
@@ -116,17 +116,17 @@ namespace DRAVAVEX.DorriNia
             }
             for (int i = 0; i < nDatas; i++)
             {
-                if (double.IsNaN(aaa[i]))
+                if (double.IsNaN(stackTotals[i]))
                 {
                     continue;
                 }
-                if (aaa[i] > nMax)
+                if (stackTotals[i] > nMax)
                 {
-                    nMax = aaa[i];
+                    nMax = stackTotals[i];
                 }
-                if (aaa[i] < nMin)
+                if (stackTotals[i] < nMin)
                 {
-                    nMin = aaa[i];
+                    nMin = stackTotals[i];
                 }
             }
             return new CMinMaxVal {
@@ -155,10 +155,10 @@ namespace DRAVAVEX.DorriNia
             {
                 return new CMinMaxVal();
             }
-            double[] aaa = new double[selections.Count];
+            double[] stackTotals = new double[selections.Count];
             for (int i = 0; i < selections.Count; i++)
             {
-                aaa[i] = 0;
+                stackTotals[i] = 0;
                 for (int j = 0; j < nDatas; j++)
                 {
                     double num = tableContents.RecordDataList[j].NumDataValues[selections[i]];
@@ -170,10 +170,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         num = (-1) * num;
                     }
-                    aaa[i] += num;
+                    stackTotals[i] += num;
                 }
             }
-            double nMin = aaa[0];
+            double nMin = stackTotals[0];
             double nMax = nMin;
 
             if (double.IsNaN(nMin))
@@ -182,17 +182,17 @@ namespace DRAVAVEX.DorriNia
             }
             for (int i = 0; i < selections.Count; i++)
             {
-                if (double.IsNaN(aaa[i]))
+                if (double.IsNaN(stackTotals[i]))
                 {
                     continue;
                 }
-                if (aaa[i] > nMax)
+                if (stackTotals[i] > nMax)
                 {
-                    nMax = aaa[i];
+                    nMax = stackTotals[i];
                 }
-                if (aaa[i] < nMin)
+                if (stackTotals[i] < nMin)
                 {
-                    nMin = aaa[i];
+                    nMin = stackTotals[i];
                 }
             }
             return new CMinMaxVal {

@@ -92,8 +92,8 @@ namespace DRAVAVEX.DorriNia
                 {
                     if (m_spec.NumSelection.Selected(j))
                     {
-                        double aaa = records[i].NumDataValues[j];
-                        if (double.IsNaN(aaa))
+                        double cellValue = records[i].NumDataValues[j];
+                        if (double.IsNaN(cellValue))
                         {
                             // NaN is stored as DBNull, so the cell holds no number rather than
                             // NaN.
@@ -101,13 +101,13 @@ namespace DRAVAVEX.DorriNia
                         }
                         else
                         {
-                            if (aaa < 0)
+                            if (cellValue < 0)
                             {
                                 // Bars are drawn by size only, so the sign is dropped; for
                                 // example, -7 is charted as 7.
-                                aaa = (-1) * aaa;
+                                cellValue = (-1) * cellValue;
                             }
-                            dr[dataItems[j].Name] = aaa;
+                            dr[dataItems[j].Name] = cellValue;
                             dataFound = true;
                         }
                         // Ranking cells are filled only for items with ranking enabled, and the
@@ -200,18 +200,18 @@ namespace DRAVAVEX.DorriNia
                     drRanking["name"] = dataItems[i].Name;
                     for (int j = 0; j < nRecords; j++)
                     {
-                        double aaa = records[j].NumDataValues[i];
-                        if (double.IsNaN(aaa))
+                        double cellValue = records[j].NumDataValues[i];
+                        if (double.IsNaN(cellValue))
                         {
                             dr[records[j].DataUnit.Name] = System.DBNull.Value;
                         }
                         else
                         {
-                            if (aaa < 0)
+                            if (cellValue < 0)
                             {
-                                aaa = (-1) * aaa;
+                                cellValue = (-1) * cellValue;
                             }
-                            dr[records[j].DataUnit.Name] = aaa;
+                            dr[records[j].DataUnit.Name] = cellValue;
                             dataFound = true;
                         }
                         if (tableContents.ListSpec.IsRankingEnabled(i))

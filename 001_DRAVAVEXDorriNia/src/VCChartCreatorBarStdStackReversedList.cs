@@ -88,18 +88,18 @@ namespace DRAVAVEX.DorriNia
                 {
                     if (m_spec.NumSelection.Selected(j))
                     {
-                        double aaa = records[i].NumDataValues[j];
-                        if (double.IsNaN(aaa))
+                        double cellValue = records[i].NumDataValues[j];
+                        if (double.IsNaN(cellValue))
                         {
                             dr[dataItems[j].Name] = System.DBNull.Value;
                         }
                         else
                         {
-                            if (aaa < 0)
+                            if (cellValue < 0)
                             {
-                                aaa = (-1) * aaa;
+                                cellValue = (-1) * cellValue;
                             }
-                            dr[dataItems[j].Name] = aaa;
+                            dr[dataItems[j].Name] = cellValue;
                             dataFound = true;
                         }
                         if (tableContents.ListSpec.IsRankingEnabled(j))
@@ -189,18 +189,18 @@ namespace DRAVAVEX.DorriNia
                     drRanking["name"] = dataItems[i].Name;
                     for (int j = 0; j < nRecords; j++)
                     {
-                        double aaa = records[j].NumDataValues[i];
-                        if (double.IsNaN(aaa))
+                        double cellValue = records[j].NumDataValues[i];
+                        if (double.IsNaN(cellValue))
                         {
                             dr[records[j].DataUnit.Name] = System.DBNull.Value;
                         }
                         else
                         {
-                            if (aaa < 0)
+                            if (cellValue < 0)
                             {
-                                aaa = (-1) * aaa;
+                                cellValue = (-1) * cellValue;
                             }
-                            dr[records[j].DataUnit.Name] = aaa;
+                            dr[records[j].DataUnit.Name] = cellValue;
                             dataFound = true;
                         }
                         // Ranking is checked per item, so either the whole row gets ranks or none
