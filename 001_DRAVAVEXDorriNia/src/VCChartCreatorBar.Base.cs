@@ -55,15 +55,15 @@ namespace DRAVAVEX.DorriNia
                         // the "VERT" key, which the format string "<VERT>" refers to.
                         // Hashtable.Add throws on a duplicate key, so this case must run at most
                         // once per label hash.
-                        Hashtable f = m_labelHash;
-                        f.Add("VERT", new CCustomLabelSeries());
+                        Hashtable labelHash = m_labelHash;
+                        labelHash.Add("VERT", new CCustomLabelSeries());
                         itemAxis.Labels.SeriesLabels.Format = AxisSeriesLabelFormat.CustomText;
                         itemAxis.Labels.SeriesLabels.FormatString = "<VERT>";
                         // The renderer lays out the columnar text itself, so the chart's own
                         // orientation stays horizontal with no angle.
                         itemAxis.Labels.SeriesLabels.Orientation = TextOrientation.Horizontal;
                         itemAxis.Labels.SeriesLabels.OrientationAngle = 0;
-                        chart.LabelHash = f;   
+                        chart.LabelHash = labelHash;   
                     }
                     break;
             }
