@@ -2128,7 +2128,7 @@ namespace DRAVAVEX.DorriNia
                 ((Infragistics.UltraChart.Data.Series.SeriesBase)doNumericSeries[i]).PEs.Clear();
                 PaintElement pe = new PaintElement();
                 // Colours cycle every 36 series, so ElementColors must hold at least 36 entries.
-                CSpecColor color = colors[i % 36];
+                CSpecColor color = colors[i % CChartConst.MAX_LEGEND_COLOR_COUNT];
                 pe.FillGradientStyle = color.FillGradientStyle;
                 pe.Hatch = color.Hatch;
 

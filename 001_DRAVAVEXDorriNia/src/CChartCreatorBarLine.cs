@@ -1499,7 +1499,7 @@ namespace DRAVAVEX.DorriNia
 				// カラーは数値データごとだから、おかしくなる...。
 				PaintElement pe2 = new PaintElement();
 
-				CSpecColor curElementColor = tmp[(index - numYOrNReversalCount) % 36];
+				CSpecColor curElementColor = tmp[(index - numYOrNReversalCount) % CChartConst.MAX_LEGEND_COLOR_COUNT];
 
 				pe2.FillGradientStyle = curElementColor.FillGradientStyle;
 				pe2.Hatch = curElementColor.Hatch;

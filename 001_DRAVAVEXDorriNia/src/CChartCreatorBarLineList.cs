@@ -941,7 +941,7 @@ namespace DRAVAVEX
 					PaintElement pe = new PaintElement() ;
 					// Colours use the same modulo-36 wrap as the bar/line specs, so a series and
 					// its colour always share an index.
-					CSpecColor element = colorSetting[( numSelOrder - actualCnt ) % 36] ;
+					CSpecColor element = colorSetting[( numSelOrder - actualCnt ) % CChartConst.MAX_LEGEND_COLOR_COUNT] ;
 					pe.FillGradientStyle = element.FillGradientStyle;
 					pe.Hatch = element.Hatch;
 

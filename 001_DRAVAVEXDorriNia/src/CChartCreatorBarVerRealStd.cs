@@ -1229,7 +1229,7 @@ namespace DRAVAVEX.DorriNia
                 PaintElement pe = new PaintElement();
                 // Colours cycle every 36 series, so series 0 and 36 share a colour. The colour
                 // setting must therefore hold at least 36 entries.
-                CSpecColor specColor = colorSetting[i % 36];
+                CSpecColor specColor = colorSetting[i % CChartConst.MAX_LEGEND_COLOR_COUNT];
                 pe.FillGradientStyle = specColor.FillGradientStyle;
                 pe.Hatch = specColor.Hatch;
 

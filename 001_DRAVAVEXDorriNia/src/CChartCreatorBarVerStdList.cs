@@ -661,7 +661,7 @@ namespace DRAVAVEX.DorriNia
                 PaintElement paintElem = new PaintElement();
                 // Colours repeat every 36 series, so series 36 reuses the colour of series 0. This
                 // needs at least 36 entries in ElementColors, or the index throws.
-                CSpecColor paintData = colorElements[s % 36];
+                CSpecColor paintData = colorElements[s % CChartConst.MAX_LEGEND_COLOR_COUNT];
 
                 paintElem.FillGradientStyle = paintData.FillGradientStyle;  // 对PEs无效？
                 paintElem.Hatch = paintData.Hatch;

@@ -582,7 +582,7 @@ namespace DRAVAVEX.DorriNia
                     wNumericSeries[intN].PEs.Clear();
                     PaintElement pe2 = new PaintElement();
                     // The index wraps every 36, matching the chart cap.
-                    CSpecColor wSpecColor = wSpecColors[(intN % 36)];
+                    CSpecColor wSpecColor = wSpecColors[(intN % CChartConst.MAX_LEGEND_COLOR_COUNT)];
                     pe2.FillGradientStyle = wSpecColor.FillGradientStyle;
                     pe2.Hatch = wSpecColor.Hatch;
                     switch (wSpecColor.PaintType)

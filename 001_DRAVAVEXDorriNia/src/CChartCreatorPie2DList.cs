@@ -393,7 +393,7 @@ namespace DRAVAVEX.DorriNia
 
                     // Legend colours cycle through the 36 configured colours. Index 36 reuses
                     // colour 0.
-                    CSpecColor specColor = colorArray[i % 36];
+                    CSpecColor specColor = colorArray[i % CChartConst.MAX_LEGEND_COLOR_COUNT];
                     pe2.FillGradientStyle = specColor.FillGradientStyle;
                     pe2.Hatch = specColor.Hatch;
 

@@ -956,7 +956,7 @@ return retVal;
 				// Each layer holds exactly one series, so unit u draws only value column u.
 				chartLayerAppearance.Series.Add( numericSeries[u] );
 				PaintElement pe = new PaintElement();
-				pe.Fill = m_spec.ElementColorSetting.ElementColors[u % 36].MainColor;
+				pe.Fill = m_spec.ElementColorSetting.ElementColors[u % CChartConst.MAX_LEGEND_COLOR_COUNT].MainColor;
 				// Only the main colour is used for the radar lines; the legend below adds gradient
 				// and transparency.
 				chart.Series[u].PEs.Add( pe );
@@ -1084,7 +1084,7 @@ return retVal;
 				chartLayerAppearanceForLegend.Series.Add( dummyNumericSeriesForLegend[i] );//本来はchartのコレクションだがやっつけ
 				dummyNumericSeriesForLegend[i].PEs.Clear();
 				PaintElement wPETF = new PaintElement();
-				CSpecColor csp = ElementColorsForLegend[i % 36];
+				CSpecColor csp = ElementColorsForLegend[i % CChartConst.MAX_LEGEND_COLOR_COUNT];
 				wPETF.FillGradientStyle = csp.FillGradientStyle;
 				wPETF.Hatch = csp.Hatch;
 				wPETF.ElementType = PaintElementType.Gradient;

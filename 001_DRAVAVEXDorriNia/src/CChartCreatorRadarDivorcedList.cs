@@ -512,7 +512,7 @@ namespace DRAVAVEX.DorriNia
                 PaintElement pe1 = new PaintElement();
                 // chart.Series[d] is pSeries[d]: the series list was cleared at line 253 and
                 // filled in the same order.
-                pe1.Fill = this.m_spec.ElementColorSetting.ElementColors[d % 36].MainColor;
+                pe1.Fill = this.m_spec.ElementColorSetting.ElementColors[d % CChartConst.MAX_LEGEND_COLOR_COUNT].MainColor;
                 chart.Series[d].PEs.Add(pe1);
 
                 // ドラッグ
@@ -617,7 +617,7 @@ namespace DRAVAVEX.DorriNia
                     pDummySeriesArray[i].PEs.Clear(); //グラフの色設定クリア このクリアの影響でToStrokeの設定のPaintElementも合わせて再設定する
                     PaintElement pe1 = new PaintElement();
 
-                    CSpecColor colorItem = ldSpecColor[i % 36];
+                    CSpecColor colorItem = ldSpecColor[i % CChartConst.MAX_LEGEND_COLOR_COUNT];
                     pe1.FillGradientStyle = colorItem.FillGradientStyle;
                     pe1.Hatch = colorItem.Hatch;
                     pe1.ElementType = PaintElementType.Gradient;

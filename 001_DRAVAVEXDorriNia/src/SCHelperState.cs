@@ -439,8 +439,8 @@ namespace DRAVAVEX.DorriNia {
 
 			int cnt = CImportHelper.GetColorElementCount();
 			// At most 36 element colours are read. Any extra native entries are ignored.
-			if (cnt > 36) {
-				cnt = 36;
+			if (cnt > CChartConst.MAX_LEGEND_COLOR_COUNT) {
+				cnt = CChartConst.MAX_LEGEND_COLOR_COUNT;
 			}
 
 			// 種類は「ペイントタイプ」

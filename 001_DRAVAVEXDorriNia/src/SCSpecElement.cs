@@ -4865,7 +4865,7 @@ namespace DRAVAVEX.DorriNia
         {
             // Example: nLegendCount 5 and Column 0 use colour 4. Abs and % 36 keep the index in
             // the 36-entry table even when Column is past the legend count.
-            CSpecColor tmpColor = cChartSpec.ElementColorSetting.ElementColors[Math.Abs(nLegendCount - 1 - e.Primitive.Column) % 36];
+            CSpecColor tmpColor = cChartSpec.ElementColorSetting.ElementColors[Math.Abs(nLegendCount - 1 - e.Primitive.Column) % CChartConst.MAX_LEGEND_COLOR_COUNT];
             Byte nAlphaLevel = CChartConst.ConvertTransPercentToAlphaLevel(cChartSpec.ElementColorSetting.TransparentPercent);
             switch (tmpColor.PaintType)
             {
