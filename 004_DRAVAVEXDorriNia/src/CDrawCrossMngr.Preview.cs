@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 using Hos.CnDraw;
 
-using COMMON_VALUE = DRAVAVEX.DorriNia.SCPrintCommon;
 using System.Windows.Forms;
 
 using static DRAVAVEX.DorriNia.SCdnaHOSCommon;
@@ -356,7 +355,7 @@ namespace DRAVAVEX.DorriNia
             {
                 int nHardMarginX = 0;
                 int nHardMarginY = 0;
-                if( COMMON_VALUE.EProcessKind.PRINT == (COMMON_VALUE.EProcessKind)m_cPrintSettingInfo.ProcessKind )
+                if( SCPrintCommon.EProcessKind.PRINT == (SCPrintCommon.EProcessKind)m_cPrintSettingInfo.ProcessKind )
                 {   //ヘッダ、フッタ、上下余白、左右余白はフォーム描画側でプリンタのハードマージンの分をさ引いているため
                     //ここで調整しない。
                     nHardMarginX = m_cPrintSettingInfo.HardMarginX;
@@ -771,7 +770,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Only preview changed the margin fields, so only preview puts them back, even
                 // when drawing throws.
-                if(COMMON_VALUE.EProcessKind.PRINT != (COMMON_VALUE.EProcessKind)m_cPrintSettingInfo.ProcessKind)
+                if(SCPrintCommon.EProcessKind.PRINT != (SCPrintCommon.EProcessKind)m_cPrintSettingInfo.ProcessKind)
                 {
                     m_nHeaderHeight = nTmpPageHeaderHeight;
                     m_nFooterHeight = nTmpPageFooterHeight;
