@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using ArrayList = System.Collections.ArrayList;
 
 
 
