@@ -156,36 +156,36 @@ namespace DRAVAVEX.DorriNia
 				while (System.Windows.Forms.DialogResult.OK == dlg.ShowDialog())
 				{
 					// 出力結果を表示するかどうか
-					bool reveal = false;
+					bool fShowResult = false;
 
 					switch (dlg.LogKind)
 					{
 						case ELogKind.USER_ACCESS:
 							// テキストに出力
-							reveal = OutputUserAccessLog(m_UserAccessLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
+							fShowResult = OutputUserAccessLog(m_UserAccessLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
 							break;
 						case ELogKind.SYSTEM:
 							// テキストに出力
-							reveal = OutputSystemLog(m_SystemLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
+							fShowResult = OutputSystemLog(m_SystemLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
 							break;
 						case ELogKind.JOB:
 							// テキストに出力
-							reveal = OutputJobLog(m_JobLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
+							fShowResult = OutputJobLog(m_JobLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
 							break;
 						case ELogKind.OPERATION:
 							// テキストに出力
-							reveal = OutputOperationLog(m_OperationLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
+							fShowResult = OutputOperationLog(m_OperationLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
 							break;
 						case ELogKind.FILE_ACCESS:
 							// テキストに出力
-							reveal = OutputFileAccessLog(m_FileAccessLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
+							fShowResult = OutputFileAccessLog(m_FileAccessLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
 							break;
 						case ELogKind.WEB_ACCESS:
 							// Web閲覧アクセスログを出力するかどうか
 							if (m_SvrDataMngr.System.Option_OutputWebReport)
 							{
 								// テキストに出力
-								reveal = OutputWebAccessLog(m_WebAccessLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
+								fShowResult = OutputWebAccessLog(m_WebAccessLogDataMngr.PathLog, dlg.PathOutput, dlg.StartTime, dlg.EndTime);
 							}
 							else
 							{
@@ -195,7 +195,7 @@ namespace DRAVAVEX.DorriNia
 					}
 					// When output fails or the user declines to view it, the loop goes on and
 					// shows the dialog again.
-					if (reveal)
+					if (fShowResult)
 					{
 						if (DialogResult.Yes == SCMessageBoxWrapper.ShowMsgBoxQuestionYesNo("データ出力が正常に終了しました。\r\n出力結果を表示しますか？", this.Text))
 						{
