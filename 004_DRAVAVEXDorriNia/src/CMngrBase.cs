@@ -621,76 +621,76 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected int DrawTitle(CnForm cnForm, bool fIsRowStart, bool fIsColumnStart)
         {
-            int num = 0;
-            bool flag = false;
-            bool flag2 = false;
+            int nTitleHeight = 0;
+            bool fIsShowTitle = false;
+            bool fIsShowSubTitle = false;
             // SAME_ALL draws on every page. START_ONLY draws only on the page that starts
             // both a row and a column. The & is used on bools and gives the same result as &&.
             if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
-                flag = true;
+                fIsShowTitle = true;
             }
             if ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
-                flag2 = true;
+                fIsShowSubTitle = true;
             }
-            if (flag || flag2)
+            if (fIsShowTitle || fIsShowSubTitle)
             {
                 CRectangle cRectangle = new CRectangle();
                 cRectangle.X = this.m_nPdfBlankLeft;
                 cRectangle.Y = this.m_nPdfBlankTop;
                 cRectangle.Height = this.m_nPdfTitleHeight;
                 cRectangle.Width = (this.m_nPdfPageWidth - this.m_nPdfBlankLeft) - this.m_nPdfBlankRight;
-                this.DrawTitle(cnForm, cRectangle, flag, flag2);
-                num = this.m_nPdfTitleHeight;
+                this.DrawTitle(cnForm, cRectangle, fIsShowTitle, fIsShowSubTitle);
+                nTitleHeight = this.m_nPdfTitleHeight;
             }
             else if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE))
             {
                 if (fIsRowStart || this.m_cPrintSettingInfo.PrintPosition)
                 {
-                    num = this.m_nPdfTitleHeight;
+                    nTitleHeight = this.m_nPdfTitleHeight;
                 }
             }
-            num += (int) SCdnaHOSCommon.ConvertPixcelToMilimeter(0f);
-            return num;
+            nTitleHeight += (int) SCdnaHOSCommon.ConvertPixcelToMilimeter(0f);
+            return nTitleHeight;
         }
 
         protected int DrawTitle(Graphics g, bool fIsRowStart, bool fIsColumnStart)
         {
-            int num = 0;
-            bool flag = false;
-            bool flag2 = false;
+            int nTitleHeight = 0;
+            bool fIsShowTitle = false;
+            bool fIsShowSubTitle = false;
             if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.TitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
-                flag = true;
+                fIsShowTitle = true;
             }
             if ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_SAME_ALL) || ((this.m_cPrintSettingInfo.SubTitleInfo.TitleKind == EPrintTitleKind.PRINT_TITLE_KIND_START_ONLY) & (fIsRowStart && fIsColumnStart)))
             {
-                flag2 = true;
+                fIsShowSubTitle = true;
             }
             // m_nIsShowTitle is reset on every call, so it only describes the page drawn most
             // recently.
             this.m_nIsShowTitle = false;
-            if (flag || flag2)
+            if (fIsShowTitle || fIsShowSubTitle)
             {
                 CRectangle cRectangle = new CRectangle();
                 cRectangle.X = this.m_nBlankLeft;
                 cRectangle.Y = this.m_nBlankTop;
                 cRectangle.Height = this.m_nTitleHeight;
                 cRectangle.Width = (this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight;
-                this.DrawTitle(g, cRectangle, flag, flag2);
-                num = this.m_nTitleHeight;
+                this.DrawTitle(g, cRectangle, fIsShowTitle, fIsShowSubTitle);
+                nTitleHeight = this.m_nTitleHeight;
                 this.m_nIsShowTitle = true;
             }
             else if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE))
             {
                 if (fIsRowStart || this.m_cPrintSettingInfo.PrintPosition)
                 {
-                    num = this.m_nTitleHeight;
+                    nTitleHeight = this.m_nTitleHeight;
                     this.m_nIsShowTitle = true;
                 }
             }
-            return num;
+            return nTitleHeight;
         }
 
         protected void DrawTitleDrawCellOfNET(Graphics g, CPrintTitleInfo cPrintTitleInfo, CRectangle cRectangle)
@@ -815,14 +815,14 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected CnForm GetCnForm(CnDraw cnDraw)
         {
-            CCommonFile.EDneSpecialFolder common = CCommonFile.EDneSpecialFolder.ClientSystem;
+            CCommonFile.EDneSpecialFolder eSpecialFolder = CCommonFile.EDneSpecialFolder.ClientSystem;
             // Execute mode 0 (the server) reads templates from the server system folder. Every other
             // mode uses the client system folder.
             if (CImportHelper.GetExecuteMode() == 0)
             {
-                common = CCommonFile.EDneSpecialFolder.ServerSystem;
+                eSpecialFolder = CCommonFile.EDneSpecialFolder.ServerSystem;
             }
-            CCommonFile.GetDneSpecialFolder(common, out string specialFolderPath);
+            CCommonFile.GetDneSpecialFolder(eSpecialFolder, out string specialFolderPath);
             cnDraw.FormPath = Path.Combine(specialFolderPath, "Hos");
             string fileName = string.Empty;
             switch (this.m_cPrintSettingInfo.PaperForm)
@@ -935,28 +935,28 @@ namespace DRAVAVEX.DorriNia
                 {
                     document.CryptoType = ConPdfCryptoType.ORIGINAL;
                 }
-                ConPdfAccess access = ConPdfAccess.NONE;
-                ConPdfAccess access2 = ConPdfAccess.NONE;
-                ConPdfAccess access3 = ConPdfAccess.NONE;
-                ConPdfAccess access4 = ConPdfAccess.NONE;
+                ConPdfAccess eAccessExtract = ConPdfAccess.NONE;
+                ConPdfAccess eAccessEdit = ConPdfAccess.NONE;
+                ConPdfAccess eAccessPrint = ConPdfAccess.NONE;
+                ConPdfAccess eAccessPrintLow = ConPdfAccess.NONE;
                 if (this.m_cPrintSettingInfo.CanCopy)
                 {
-                    access = ConPdfAccess.EXTRACT;
+                    eAccessExtract = ConPdfAccess.EXTRACT;
                 }
                 if (this.m_cPrintSettingInfo.CanEdit)
                 {
-                    access2 = ConPdfAccess.EDIT;
+                    eAccessEdit = ConPdfAccess.EDIT;
                 }
                 // Low-resolution printing is granted only together with printing.
                 if (this.m_cPrintSettingInfo.CanPrint)
                 {
-                    access3 = ConPdfAccess.PRINT;
+                    eAccessPrint = ConPdfAccess.PRINT;
                     if (this.m_cPrintSettingInfo.CanLowResolutionPrint)
                     {
-                        access4 = ConPdfAccess.PRINT_LOW;
+                        eAccessPrintLow = ConPdfAccess.PRINT_LOW;
                     }
                 }
-                document.Access = ((access | access2) | access3) | access4;
+                document.Access = ((eAccessExtract | eAccessEdit) | eAccessPrint) | eAccessPrintLow;
             }
             job.NullBlank = false;
             return job;
