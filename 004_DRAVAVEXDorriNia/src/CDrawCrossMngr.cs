@@ -83,12 +83,12 @@ namespace DRAVAVEX.DorriNia
         {
             get
             {
-                int num = this.m_nColPageCount * this.m_nRowPageCount;
+                int nTotalPage = this.m_nColPageCount * this.m_nRowPageCount;
                 if ((this.m_cPrintSettingInfo.PrintChartType_Crosss != CImportHelper.EPrintChartType.PRINT_CHART_TYPE_NONE) && this.m_fIsShowChart)
                 {
-                    num++;
+                    nTotalPage++;
                 }
-                return num;
+                return nTotalPage;
             }
         }
 
@@ -194,7 +194,7 @@ namespace DRAVAVEX.DorriNia
                     this.m_RowTotalSumItemNameList.Clear();
                 }
             }
-            CImportHelper.CCrossRowWidthMngr src = new CImportHelper.CCrossRowWidthMngr();
+            CImportHelper.CCrossRowWidthMngr cRowWidthMngr = new CImportHelper.CCrossRowWidthMngr();
             uint unFloor = 0;
             uint unRowFloor = 0;
             // The current floor is an offset into the full hierarchy. The expanded floors start
@@ -202,139 +202,139 @@ namespace DRAVAVEX.DorriNia
             CImportHelper.hsmCrossGetCurrentFloor(ref unRowFloor, ref unFloor);
             // The hierarchy is read into a fixed array of 8. The copy below needs the offset plus
             // the maximum floor to stay under 8.
-            uint[] destination = new uint[8];
-            CImportHelper.CrossGetRowHierarchy(destination, 8);
-            uint[] numArray2 = new uint[this.m_unMaxRowFloor + 1];
+            uint[] aunRowHierarchy = new uint[8];
+            CImportHelper.CrossGetRowHierarchy(aunRowHierarchy, 8);
+            uint[] aunRowLayerButtonClassID = new uint[this.m_unMaxRowFloor + 1];
             for (int i = 0; i < (this.m_unMaxRowFloor + 1); i++)
             {
-                numArray2[i] = destination[i + unRowFloor];
+                aunRowLayerButtonClassID[i] = aunRowHierarchy[i + unRowFloor];
             }
             // Every row floor starts at a width of 100, and one sum item width of 100 is added
             // only when sum items are drawn on rows.
-            foreach (uint num5 in numArray2)
+            foreach (uint unLayerButtonClassID in aunRowLayerButtonClassID)
             {
-                src.LayerButtonClassID.Add(num5);
-                src.WidthList.Add(100);
+                cRowWidthMngr.LayerButtonClassID.Add(unLayerButtonClassID);
+                cRowWidthMngr.WidthList.Add(100);
             }
             if (this.m_bfRowDrawSumItem)
             {
-                src.SumItemWidth.Add(100);
+                cRowWidthMngr.SumItemWidth.Add(100);
             }
             // Saved row widths are reused only when the layer count, width count and every layer
             // ID match in order. Any difference leaves all widths at 100, so a changed row
             // hierarchy never inherits widths from another layout.
-            if ((this.m_cPrintSettingInfo.CrossRowWidthMngr.LayerButtonClassID.Count == src.LayerButtonClassID.Count) && (this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList.Count == src.WidthList.Count))
+            if ((this.m_cPrintSettingInfo.CrossRowWidthMngr.LayerButtonClassID.Count == cRowWidthMngr.LayerButtonClassID.Count) && (this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList.Count == cRowWidthMngr.WidthList.Count))
             {
-                bool flag2 = true;
-                for (int j = 0; j < src.LayerButtonClassID.Count; j++)
+                bool fIsSameLayers = true;
+                for (int j = 0; j < cRowWidthMngr.LayerButtonClassID.Count; j++)
                 {
-                    if (this.m_cPrintSettingInfo.CrossRowWidthMngr.LayerButtonClassID[j] != src.LayerButtonClassID[j])
+                    if (this.m_cPrintSettingInfo.CrossRowWidthMngr.LayerButtonClassID[j] != cRowWidthMngr.LayerButtonClassID[j])
                     {
-                        flag2 = false;
+                        fIsSameLayers = false;
                         break;
                     }
                 }
-                if (flag2)
+                if (fIsSameLayers)
                 {
-                    for (int k = 0; k < src.WidthList.Count; k++)
+                    for (int k = 0; k < cRowWidthMngr.WidthList.Count; k++)
                     {
-                        src.WidthList[k] = this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList[k];
+                        cRowWidthMngr.WidthList[k] = this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList[k];
                     }
                 }
             }
             // Sum item widths are kept whenever the counts match, even when the layer IDs above
             // did not.
-            if (this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth.Count == src.SumItemWidth.Count)
+            if (this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth.Count == cRowWidthMngr.SumItemWidth.Count)
             {
-                src.SumItemWidth = new List<int>(this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth);
+                cRowWidthMngr.SumItemWidth = new List<int>(this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth);
             }
             // The settings object is replaced, so later reads of CrossRowWidthMngr see only this
             // rebuilt layout.
-            this.m_cPrintSettingInfo.CrossRowWidthMngr = src;
-            CImportHelper.CCrossColumnWidthMngr mngr2 = new CImportHelper.CCrossColumnWidthMngr();
-            uint[] numArray3 = new uint[8];
-            CImportHelper.CrossGetColumnHierarchy(numArray3, 8);
-            uint[] collection = new uint[this.m_unMaxColFloor + 1];
+            this.m_cPrintSettingInfo.CrossRowWidthMngr = cRowWidthMngr;
+            CImportHelper.CCrossColumnWidthMngr cColumnWidthMngr = new CImportHelper.CCrossColumnWidthMngr();
+            uint[] aunColHierarchy = new uint[8];
+            CImportHelper.CrossGetColumnHierarchy(aunColHierarchy, 8);
+            uint[] aunColLayerButtonClassID = new uint[this.m_unMaxColFloor + 1];
             for (int m = 0; m < (this.m_unMaxColFloor + 1); m++)
             {
-                collection[m] = numArray3[m + unFloor];
+                aunColLayerButtonClassID[m] = aunColHierarchy[m + unFloor];
             }
-            mngr2.LayerButtonClassID.AddRange(collection);
-            List<uint> list = new List<uint>();
+            cColumnWidthMngr.LayerButtonClassID.AddRange(aunColLayerButtonClassID);
+            List<uint> lstSumItemTypeId = new List<uint>();
             // Sum item type IDs are gathered only when there is more than one column sum item.
             // Otherwise each data column gets a single width entry with no sum item ID.
             if (1 < this.m_unColSumItemCount)
             {
                 for (uint q = 0; q < this.m_unColSumItemCount; q++)
                 {
-                    list.Add(CImportHelper.hsmCrossGetSumItemTypeId(CImportHelper.ECrossDir.HSM_COL, q));
+                    lstSumItemTypeId.Add(CImportHelper.hsmCrossGetSumItemTypeId(CImportHelper.ECrossDir.HSM_COL, q));
                 }
             }
-            uint[] numArray4 = new uint[8];
-            uint[] numArray5 = new uint[this.m_unMaxColFloor + 1];
+            uint[] aunDataItemId = new uint[8];
+            uint[] aunColButtonID = new uint[this.m_unMaxColFloor + 1];
             uint unDataCount = 0;
             // One width entry is made per data column and per sum item. For example, 4 data
             // columns with 3 sum items give 12 entries, and with one sum item they give 4.
             for (uint n = 0; n < this.m_unCrossColCount; n++)
             {
-                CImportHelper.hsmCrossGetCurrentColDataItemId(n, numArray4, ref unDataCount);
-                for (int num10 = 0; num10 < (this.m_unMaxColFloor + 1); num10++)
+                CImportHelper.hsmCrossGetCurrentColDataItemId(n, aunDataItemId, ref unDataCount);
+                for (int nFloor = 0; nFloor < (this.m_unMaxColFloor + 1); nFloor++)
                 {
                     // Only the first maximum floor plus one button IDs are copied, so columns are
                     // keyed by the floors that are actually expanded.
-                    numArray5[num10] = numArray4[num10];
+                    aunColButtonID[nFloor] = aunDataItemId[nFloor];
                 }
-                if (0 < list.Count)
+                if (0 < lstSumItemTypeId.Count)
                 {
-                    foreach (uint num11 in list)
+                    foreach (uint unSumItemTypeId in lstSumItemTypeId)
                     {
-                        CImportHelper.CColumnWidth width = new CImportHelper.CColumnWidth();
-                        width.ButtonIDList.AddRange(numArray5);
-                        width.SumItemIDList.Add(num11);
-                        width.Width = 100;
-                        mngr2.WidthList.Add(width);
+                        CImportHelper.CColumnWidth cColumnWidth = new CImportHelper.CColumnWidth();
+                        cColumnWidth.ButtonIDList.AddRange(aunColButtonID);
+                        cColumnWidth.SumItemIDList.Add(unSumItemTypeId);
+                        cColumnWidth.Width = 100;
+                        cColumnWidthMngr.WidthList.Add(cColumnWidth);
                     }
                 }
                 else
                 {
-                    CImportHelper.CColumnWidth width2 = new CImportHelper.CColumnWidth();
-                    width2.ButtonIDList.AddRange(numArray5);
-                    width2.Width = 100;
-                    mngr2.WidthList.Add(width2);
+                    CImportHelper.CColumnWidth cColumnWidth = new CImportHelper.CColumnWidth();
+                    cColumnWidth.ButtonIDList.AddRange(aunColButtonID);
+                    cColumnWidth.Width = 100;
+                    cColumnWidthMngr.WidthList.Add(cColumnWidth);
                 }
             }
             // Total column widths are added only when column totals are shown, and they are keyed
             // by TOTAL_ITEM_ID instead of button IDs.
             if (this.m_fShowColSum)
             {
-                List<uint> list3 = new List<uint>();
+                List<uint> lstTotalSumItemTypeId = new List<uint>();
                 if (1 < this.m_unColTotalSumItemCount)
                 {
                     for (uint n = 0; n < this.m_unColTotalSumItemCount; n++)
                     {
-                        list3.Add(CImportHelper.hsmCrossGetColTotalSumItemTypeId(CImportHelper.ECrossDir.HSM_COL, n));
+                        lstTotalSumItemTypeId.Add(CImportHelper.hsmCrossGetColTotalSumItemTypeId(CImportHelper.ECrossDir.HSM_COL, n));
                     }
-                    foreach (uint num12 in list3)
+                    foreach (uint unTotalSumItemTypeId in lstTotalSumItemTypeId)
                     {
-                        CImportHelper.CColumnWidth width3 = new CImportHelper.CColumnWidth();
-                        width3.ButtonIDList.Add(TOTAL_ITEM_ID);
-                        width3.SumItemIDList.Add(num12);
-                        width3.Width = 100;
-                        mngr2.WidthList.Add(width3);
+                        CImportHelper.CColumnWidth cTotalColumnWidth = new CImportHelper.CColumnWidth();
+                        cTotalColumnWidth.ButtonIDList.Add(TOTAL_ITEM_ID);
+                        cTotalColumnWidth.SumItemIDList.Add(unTotalSumItemTypeId);
+                        cTotalColumnWidth.Width = 100;
+                        cColumnWidthMngr.WidthList.Add(cTotalColumnWidth);
                     }
                 }
                 else
                 {
-                    CImportHelper.CColumnWidth width4 = new CImportHelper.CColumnWidth();
-                    width4.ButtonIDList.Add(TOTAL_ITEM_ID);
-                    width4.Width = 100;
-                    mngr2.WidthList.Add(width4);
+                    CImportHelper.CColumnWidth cTotalColumnWidth = new CImportHelper.CColumnWidth();
+                    cTotalColumnWidth.ButtonIDList.Add(TOTAL_ITEM_ID);
+                    cTotalColumnWidth.Width = 100;
+                    cColumnWidthMngr.WidthList.Add(cTotalColumnWidth);
                 }
             }
             // Saved widths are merged in through OverWrite before the new manager replaces the
             // stored one.
-            mngr2.OverWrite(this.m_cPrintSettingInfo.CrossColumnWidthMngr);
-            this.m_cPrintSettingInfo.CrossColumnWidthMngr = mngr2;
+            cColumnWidthMngr.OverWrite(this.m_cPrintSettingInfo.CrossColumnWidthMngr);
+            this.m_cPrintSettingInfo.CrossColumnWidthMngr = cColumnWidthMngr;
             // Sets a default of 18 pixels here; the final cell height is written back near the end
             // of this method.
             this.m_cPrintSettingInfo.CellHeight = 0x12;
@@ -343,9 +343,9 @@ namespace DRAVAVEX.DorriNia
             this.m_fIsShowChart = CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_CROSS);
             // Only floors that exist read a saved height. A negative saved value marks an unset
             // height and is reset to 18 pixels, with the millimetre setting rewritten to match.
-            for (int num13 = 0; num13 < (this.m_unMaxColFloor + 1); num13++)
+            for (int nFloor = 0; nFloor < (this.m_unMaxColFloor + 1); nFloor++)
             {
-                switch (num13)
+                switch (nFloor)
                 {
                     case 0:
                         this.m_nFirstColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightFirst);
@@ -377,9 +377,9 @@ namespace DRAVAVEX.DorriNia
             }
             // Floors beyond the expanded count get zero height and a saved value of -1, so they
             // take no space and are treated as unset the next time.
-            for (int num14 = (int)(this.m_unMaxColFloor + 1); num14 <= 2; num14++)
+            for (int nFloor = (int)(this.m_unMaxColFloor + 1); nFloor <= 2; nFloor++)
             {
-                switch (num14)
+                switch (nFloor)
                 {
                     case 0:
                         this.m_nFirstColumnCellHeight = 0;
@@ -435,66 +435,66 @@ namespace DRAVAVEX.DorriNia
             }
             // Each reference item line adds 80 percent of an 18 pixel line. For example, two extra
             // lines add (int)(18 × 0.8 × 2) = 28 pixels.
-            double num15 = 0.80000000000000004;
+            double dfRefLineRate = 0.80000000000000004;
             uint originalItem = CImportHelper.hsmGetRefTargetItem(CImportHelper.ESumTable.SUMTABLE_CROSS);
             // Extra height is added only when the reference target is one of the expanded column
             // floors, and only to that floor's heading.
-            int index = Array.IndexOf<uint>(collection, originalItem);
+            int index = Array.IndexOf<uint>(aunColLayerButtonClassID, originalItem);
             if (0 <= index)
             {
-                CImportHelper.EJoinRefItem item4;
-                int num18 = 0;
+                CImportHelper.EJoinRefItem eJoinPos;
+                int nRefLineCount = 0;
                 // Counts the two reference slots that are set and whose join position is at or
                 // below HSM_REFJOIN_BOTTOM.
-                for (int num20 = 0; num20 < 2; num20++)
+                for (int nRefSlot = 0; nRefSlot < 2; nRefSlot++)
                 {
-                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num20) != 0)
+                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, nRefSlot) != 0)
                     {
-                        item4 = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num20);
-                        if (item4 <= CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM)
+                        eJoinPos = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, nRefSlot);
+                        if (eJoinPos <= CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM)
                         {
-                            num18++;
+                            nRefLineCount++;
                         }
                     }
                 }
-                int num19 = num18;
+                int nExtraLineCount = nRefLineCount;
                 // In the normal pattern the extra lines are reduced by the floors below the
                 // target. For example, target at index 0, 2 reference lines and 1 maximum floor
                 // give 0 + 2 − 1 = 1 extra line.
                 if (this.m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                 {
-                    num19 = (index + num18) - ((int)this.m_unMaxColFloor);
+                    nExtraLineCount = (index + nRefLineCount) - ((int)this.m_unMaxColFloor);
                 }
-                if (0 < num19)
+                if (0 < nExtraLineCount)
                 {
                     switch (index)
                     {
                         case 0:
-                            this.m_nFirstColumnCellHeight += (int)((18.0 * num15) * num19);
+                            this.m_nFirstColumnCellHeight += (int)((18.0 * dfRefLineRate) * nExtraLineCount);
                             break;
 
                         case 1:
-                            this.m_nSecondColumnCellHeight += (int)((18.0 * num15) * num19);
+                            this.m_nSecondColumnCellHeight += (int)((18.0 * dfRefLineRate) * nExtraLineCount);
                             break;
 
                         case 2:
-                            this.m_nThirdColumnCellHeight += (int)((18.0 * num15) * num19);
+                            this.m_nThirdColumnCellHeight += (int)((18.0 * dfRefLineRate) * nExtraLineCount);
                             break;
                     }
                 }
             }
-            index = Array.IndexOf<uint>(numArray2, originalItem);
+            index = Array.IndexOf<uint>(aunRowLayerButtonClassID, originalItem);
             if (0 <= index)
             {
-                int num22 = 0;
-                for (int num24 = 0; num24 < 2; num24++)
+                int nRowRefLineCount = 0;
+                for (int nRefSlot = 0; nRefSlot < 2; nRefSlot++)
                 {
-                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num24) != 0)
+                    if (CImportHelper.hsmGetRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, nRefSlot) != 0)
                     {
-                        CImportHelper.EJoinRefItem item5 = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, num24);
-                        if (item5 <= CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM)
+                        CImportHelper.EJoinRefItem eJoinPos = CImportHelper.hsmGetJointPosRefItem(CImportHelper.ESumTable.SUMTABLE_CROSS, nRefSlot);
+                        if (eJoinPos <= CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM)
                         {
-                            num22++;
+                            nRowRefLineCount++;
                         }
                     }
                 }
@@ -520,8 +520,8 @@ namespace DRAVAVEX.DorriNia
         private bool GetTargetRangeOfPage(int nPage, ref CCrossDataPosition cStartColumnPosition, ref CCrossDataPosition cEndColumnPosition, ref CCrossDataPosition cStartRowPosition, ref CCrossDataPosition cEndRowPosition)
         {
             bool flag = false;
-            int index = 0;
-            int item = 0;
+            int nColPage = 0;
+            int nRowPage = 0;
             if ((this.m_nColPageCount != 0) && (this.m_nRowPageCount != 0))
             {
                 // When PrintDirection is true pages run across first. For example, with 3 column
@@ -529,20 +529,20 @@ namespace DRAVAVEX.DorriNia
                 // first.
                 if (this.m_cPrintSettingInfo.PrintDirection)
                 {
-                    item = nPage / this.m_nColPageCount;
-                    index = nPage % this.m_nColPageCount;
+                    nRowPage = nPage / this.m_nColPageCount;
+                    nColPage = nPage % this.m_nColPageCount;
                 }
                 else
                 {
-                    index = nPage / this.m_nRowPageCount;
-                    item = nPage % this.m_nRowPageCount;
+                    nColPage = nPage / this.m_nRowPageCount;
+                    nRowPage = nPage % this.m_nRowPageCount;
                 }
-                if (((index + 1) < this.m_ColomnCountOfPage.Count) && ((item + 1) < this.m_RowCountOfPage.Count))
+                if (((nColPage + 1) < this.m_ColomnCountOfPage.Count) && ((nRowPage + 1) < this.m_RowCountOfPage.Count))
                 {
-                    cStartColumnPosition = this.m_ColomnCountOfPage[index];
-                    cEndColumnPosition = this.m_ColomnCountOfPage[index + 1];
-                    cStartRowPosition = this.m_RowCountOfPage[item];
-                    cEndRowPosition = this.m_RowCountOfPage[item + 1];
+                    cStartColumnPosition = this.m_ColomnCountOfPage[nColPage];
+                    cEndColumnPosition = this.m_ColomnCountOfPage[nColPage + 1];
+                    cStartRowPosition = this.m_RowCountOfPage[nRowPage];
+                    cEndRowPosition = this.m_RowCountOfPage[nRowPage + 1];
                     flag = true;
                 }
             }
