@@ -62,8 +62,8 @@ namespace DRAVAVEX.DorriNia
             {
                 if( 0 == m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth[i] )
                 {
-                    m_cPrintSettingInfo.RowWidthList.Add( 100 );
-                    m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth[i] = 100;
+                    m_cPrintSettingInfo.RowWidthList.Add( DEFAULT_CELL_WIDTH );
+                    m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth[i] = DEFAULT_CELL_WIDTH;
                 }
                 else
                 {

@@ -214,11 +214,11 @@ namespace DRAVAVEX.DorriNia
             foreach (uint unLayerButtonClassID in aunRowLayerButtonClassID)
             {
                 cRowWidthMngr.LayerButtonClassID.Add(unLayerButtonClassID);
-                cRowWidthMngr.WidthList.Add(100);
+                cRowWidthMngr.WidthList.Add(DEFAULT_CELL_WIDTH);
             }
             if (this.m_bfRowDrawSumItem)
             {
-                cRowWidthMngr.SumItemWidth.Add(100);
+                cRowWidthMngr.SumItemWidth.Add(DEFAULT_CELL_WIDTH);
             }
             // Saved row widths are reused only when the layer count, width count and every layer
             // ID match in order. Any difference leaves all widths at 100, so a changed row
@@ -291,7 +291,7 @@ namespace DRAVAVEX.DorriNia
                         CImportHelper.CColumnWidth cColumnWidth = new CImportHelper.CColumnWidth();
                         cColumnWidth.ButtonIDList.AddRange(aunColButtonID);
                         cColumnWidth.SumItemIDList.Add(unSumItemTypeId);
-                        cColumnWidth.Width = 100;
+                        cColumnWidth.Width = DEFAULT_CELL_WIDTH;
                         cColumnWidthMngr.WidthList.Add(cColumnWidth);
                     }
                 }
@@ -299,7 +299,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     CImportHelper.CColumnWidth cColumnWidth = new CImportHelper.CColumnWidth();
                     cColumnWidth.ButtonIDList.AddRange(aunColButtonID);
-                    cColumnWidth.Width = 100;
+                    cColumnWidth.Width = DEFAULT_CELL_WIDTH;
                     cColumnWidthMngr.WidthList.Add(cColumnWidth);
                 }
             }
@@ -319,7 +319,7 @@ namespace DRAVAVEX.DorriNia
                         CImportHelper.CColumnWidth cTotalColumnWidth = new CImportHelper.CColumnWidth();
                         cTotalColumnWidth.ButtonIDList.Add(TOTAL_ITEM_ID);
                         cTotalColumnWidth.SumItemIDList.Add(unTotalSumItemTypeId);
-                        cTotalColumnWidth.Width = 100;
+                        cTotalColumnWidth.Width = DEFAULT_CELL_WIDTH;
                         cColumnWidthMngr.WidthList.Add(cTotalColumnWidth);
                     }
                 }
@@ -327,7 +327,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     CImportHelper.CColumnWidth cTotalColumnWidth = new CImportHelper.CColumnWidth();
                     cTotalColumnWidth.ButtonIDList.Add(TOTAL_ITEM_ID);
-                    cTotalColumnWidth.Width = 100;
+                    cTotalColumnWidth.Width = DEFAULT_CELL_WIDTH;
                     cColumnWidthMngr.WidthList.Add(cTotalColumnWidth);
                 }
             }
@@ -337,7 +337,7 @@ namespace DRAVAVEX.DorriNia
             this.m_cPrintSettingInfo.CrossColumnWidthMngr = cColumnWidthMngr;
             // Sets a default of 18 pixels here; the final cell height is written back near the end
             // of this method.
-            this.m_cPrintSettingInfo.CellHeight = 0x12;
+            this.m_cPrintSettingInfo.CellHeight = DEFAULT_CELL_HEIGHT;
             this.m_ePatCrossRow = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_ROW);
             this.m_ePatCrossCol = CImportHelper.hsmCrossGetPatternExpandHierarcyOnSide(CImportHelper.ECrossDir.HSM_COL);
             this.m_fIsShowChart = CImportHelper.hsmIsShowChart(CImportHelper.ESumTable.SUMTABLE_CROSS);
@@ -351,7 +351,7 @@ namespace DRAVAVEX.DorriNia
                         this.m_nFirstColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightFirst);
                         if (this.m_cPrintSettingInfo.HeightFirst < 0M)
                         {
-                            this.m_nFirstColumnCellHeight = 0x12;
+                            this.m_nFirstColumnCellHeight = DEFAULT_CELL_HEIGHT;
                             this.m_cPrintSettingInfo.HeightFirst = SCdnaHOSCommon.ConvertPixcelToMilimeter(18f);
                         }
                         break;
@@ -360,7 +360,7 @@ namespace DRAVAVEX.DorriNia
                         this.m_nSecondColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightSecond);
                         if (this.m_cPrintSettingInfo.HeightSecond < 0M)
                         {
-                            this.m_nSecondColumnCellHeight = 0x12;
+                            this.m_nSecondColumnCellHeight = DEFAULT_CELL_HEIGHT;
                             this.m_cPrintSettingInfo.HeightSecond = SCdnaHOSCommon.ConvertPixcelToMilimeter(18f);
                         }
                         break;
@@ -369,7 +369,7 @@ namespace DRAVAVEX.DorriNia
                         this.m_nThirdColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightThird);
                         if (this.m_cPrintSettingInfo.HeightThird < 0M)
                         {
-                            this.m_nThirdColumnCellHeight = 0x12;
+                            this.m_nThirdColumnCellHeight = DEFAULT_CELL_HEIGHT;
                             this.m_cPrintSettingInfo.HeightThird = SCdnaHOSCommon.ConvertPixcelToMilimeter(18f);
                         }
                         break;
@@ -413,7 +413,7 @@ namespace DRAVAVEX.DorriNia
                 this.m_nSumItemCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightSum);
                 if (this.m_cPrintSettingInfo.HeightSum < 0M)
                 {
-                    this.m_nSumItemCellHeight = 0x12;
+                    this.m_nSumItemCellHeight = DEFAULT_CELL_HEIGHT;
                     this.m_cPrintSettingInfo.HeightSum = SCdnaHOSCommon.ConvertPixcelToMilimeter((float)this.m_nSumItemCellHeight);
                 }
             }
@@ -424,13 +424,13 @@ namespace DRAVAVEX.DorriNia
             this.m_nCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightCell);
             if (this.m_cPrintSettingInfo.HeightCell < 0M)
             {
-                this.m_nCellHeight = 0x12;
+                this.m_nCellHeight = DEFAULT_CELL_HEIGHT;
                 this.m_cPrintSettingInfo.HeightCell = SCdnaHOSCommon.ConvertPixcelToMilimeter(18f);
             }
             this.m_nTotalItemCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightTotal);
             if (this.m_cPrintSettingInfo.HeightTotal < 0M)
             {
-                this.m_nTotalItemCellHeight = 0x12;
+                this.m_nTotalItemCellHeight = DEFAULT_CELL_HEIGHT;
                 this.m_cPrintSettingInfo.HeightTotal = SCdnaHOSCommon.ConvertPixcelToMilimeter(18f);
             }
             // Each reference item line adds 80 percent of an 18 pixel line. For example, two extra

@@ -374,7 +374,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     CImportHelper.CListWidth width = new CImportHelper.CListWidth();
                     width.IDList.Add(unColDataItemId);
-                    width.Width = 100;
+                    width.Width = DEFAULT_CELL_WIDTH;
                     cListWidthMngr.ListWidth.Add(width);
                 }
                 //デフォルトリスト幅の上書き

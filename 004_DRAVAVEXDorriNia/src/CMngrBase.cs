@@ -1690,19 +1690,19 @@ namespace DRAVAVEX.DorriNia
         {
             for (int i = 0; i < this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList.Count; i++)
             {
-                this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList[i] = 100;
+                this.m_cPrintSettingInfo.CrossRowWidthMngr.WidthList[i] = DEFAULT_CELL_WIDTH;
             }
             for (int j = 0; j < this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth.Count; j++)
             {
-                this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth[j] = 100;
+                this.m_cPrintSettingInfo.CrossRowWidthMngr.SumItemWidth[j] = DEFAULT_CELL_WIDTH;
             }
             for (int k = 0; k < this.m_cPrintSettingInfo.CrossColumnWidthMngr.Count; k++)
             {
-                this.m_cPrintSettingInfo.CrossColumnWidthMngr.WidthList[k].Width = 100;
+                this.m_cPrintSettingInfo.CrossColumnWidthMngr.WidthList[k].Width = DEFAULT_CELL_WIDTH;
             }
             for (int m = 0; m < this.m_cPrintSettingInfo.ListWidthMngr.Count; m++)
             {
-                this.m_cPrintSettingInfo.ListWidthMngr.ListWidth[m].Width = 100;
+                this.m_cPrintSettingInfo.ListWidthMngr.ListWidth[m].Width = DEFAULT_CELL_WIDTH;
             }
         }
 
