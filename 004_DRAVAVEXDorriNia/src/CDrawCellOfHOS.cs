@@ -144,9 +144,9 @@ namespace DRAVAVEX.DorriNia
                 cnText.Frame = false;
                 // The text box is inset on both sides by the same font-based amount (see
                 // POSITION_ADJUST).
-                cnText.StartX = REmphasis.X + (int)((double)(double)SCdnaHOSCommon.ConvertPointToMilimeter(this.CellFont.Size * 100) * POSITION_ADJUST);
+                cnText.StartX = REmphasis.X + (int)((double)SCdnaHOSCommon.ConvertPointToMilimeter(this.CellFont.Size * 100) * POSITION_ADJUST);
                 cnText.StartY = REmphasis.Y;
-                cnText.Width = REmphasis.Width - (int)((double)(double)SCdnaHOSCommon.ConvertPointToMilimeter(this.CellFont.Size * 100) * POSITION_ADJUST) * 2;
+                cnText.Width = REmphasis.Width - (int)((double)SCdnaHOSCommon.ConvertPointToMilimeter(this.CellFont.Size * 100) * POSITION_ADJUST) * 2;
                 cnText.Height = REmphasis.Height;
 
                 switch (this.Alignment)

@@ -355,7 +355,7 @@ namespace DRAVAVEX.DorriNia
             {
                 int nHardMarginX = 0;
                 int nHardMarginY = 0;
-                if( SCPrintCommon.EProcessKind.PRINT == (SCPrintCommon.EProcessKind)m_cPrintSettingInfo.ProcessKind )
+                if( SCPrintCommon.EProcessKind.PRINT == m_cPrintSettingInfo.ProcessKind )
                 {   //ヘッダ、フッタ、上下余白、左右余白はフォーム描画側でプリンタのハードマージンの分をさ引いているため
                     //ここで調整しない。
                     nHardMarginX = m_cPrintSettingInfo.HardMarginX;
@@ -770,7 +770,7 @@ namespace DRAVAVEX.DorriNia
             {
                 // Only preview changed the margin fields, so only preview puts them back, even
                 // when drawing throws.
-                if(SCPrintCommon.EProcessKind.PRINT != (SCPrintCommon.EProcessKind)m_cPrintSettingInfo.ProcessKind)
+                if(SCPrintCommon.EProcessKind.PRINT != m_cPrintSettingInfo.ProcessKind)
                 {
                     m_nHeaderHeight = nTmpPageHeaderHeight;
                     m_nFooterHeight = nTmpPageFooterHeight;

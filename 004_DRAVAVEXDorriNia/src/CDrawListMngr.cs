@@ -721,10 +721,10 @@ namespace DRAVAVEX.DorriNia
             // the grid returns false, as does the chart page placed after the grid.
             if (nColPage + 1 < m_ColomnCountOfPage.Count && nRowPage + 1 < m_RowCountOfPage.Count)
             {
-                cStartColumnPosition = m_ColomnCountOfPage[(int)nColPage];
-                cEndColumnPosition = m_ColomnCountOfPage[(int)nColPage + 1];
-                cStartRowPosition = m_RowCountOfPage[(int)nRowPage];
-                cEndRowPosition = m_RowCountOfPage[(int)nRowPage + 1];
+                cStartColumnPosition = m_ColomnCountOfPage[nColPage];
+                cEndColumnPosition = m_ColomnCountOfPage[nColPage + 1];
+                cStartRowPosition = m_RowCountOfPage[nRowPage];
+                cEndRowPosition = m_RowCountOfPage[nRowPage + 1];
                 fRet = true;
             }
             return fRet;
