@@ -100,12 +100,12 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private bool InitCrossInfo()
         {
-            bool flag = false;
+            bool fRet = false;
             // Without the row and column counts nothing else can be sized, so this is the one
             // early exit.
             if (!CImportHelper.hsmCrossGetDisplayItemsCount(ref this.m_unCrossRowCount, ref this.m_unCrossColCount))
             {
-                return flag;
+                return fRet;
             }
             CImportHelper.hsmCrossGetCellBlockElementsCount(ref this.m_unRowSumItemCount, ref this.m_unColSumItemCount);
             // When the total block counts cannot be read, one total item per direction is assumed
@@ -519,7 +519,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private bool GetTargetRangeOfPage(int nPage, ref CCrossDataPosition cStartColumnPosition, ref CCrossDataPosition cEndColumnPosition, ref CCrossDataPosition cStartRowPosition, ref CCrossDataPosition cEndRowPosition)
         {
-            bool flag = false;
+            bool fInRange = false;
             int nColPage = 0;
             int nRowPage = 0;
             if ((this.m_nColPageCount != 0) && (this.m_nRowPageCount != 0))
@@ -543,10 +543,10 @@ namespace DRAVAVEX.DorriNia
                     cEndColumnPosition = this.m_ColomnCountOfPage[nColPage + 1];
                     cStartRowPosition = this.m_RowCountOfPage[nRowPage];
                     cEndRowPosition = this.m_RowCountOfPage[nRowPage + 1];
-                    flag = true;
+                    fInRange = true;
                 }
             }
-            return flag;
+            return fInRange;
         }
 
         /// <summary>
@@ -593,16 +593,16 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private bool DrawRefItemName(CImportHelper.ECrossDir eCrossDir, string ItemName, uint unCellNo, uint nFloor, CImportHelper.EJoinRefItem EJoin1, CImportHelper.EJoinRefItem EJoin2, out string RefItemName)
         {
-            bool flag = false;
+            bool fExistRefData = false;
             RefItemName = ItemName;
-            string str;
-            string str2;
-            if (SCOutputCommon.CrossGetRefItemDataString(eCrossDir, unCellNo, nFloor, out str, out str2))
+            string strRefData1;
+            string strRefData2;
+            if (SCOutputCommon.CrossGetRefItemDataString(eCrossDir, unCellNo, nFloor, out strRefData1, out strRefData2))
             {
-                flag = true;
-                RefItemName = SCOutputCommon.GetReferAddString(ItemName, str, str2, EJoin1, EJoin2);
+                fExistRefData = true;
+                RefItemName = SCOutputCommon.GetReferAddString(ItemName, strRefData1, strRefData2, EJoin1, EJoin2);
             }
-            return flag;
+            return fExistRefData;
         }
 
         /// <summary>
@@ -611,10 +611,10 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void GetTotalItemName(CImportHelper.ECrossDir eCrossDir, uint unLevel, out string ToralItemName)
         {
-            IntPtr zero = IntPtr.Zero;
-            if (CImportHelper.hsmCrossGetTotalItemName(eCrossDir, unLevel, out zero))
+            IntPtr ptrItemName = IntPtr.Zero;
+            if (CImportHelper.hsmCrossGetTotalItemName(eCrossDir, unLevel, out ptrItemName))
             {
-                ToralItemName = Marshal.PtrToStringAnsi(zero);
+                ToralItemName = Marshal.PtrToStringAnsi(ptrItemName);
             }
             else
             {
