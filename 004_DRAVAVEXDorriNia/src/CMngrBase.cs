@@ -109,41 +109,41 @@ namespace DRAVAVEX.DorriNia
         {
             this.UnitConvert();
             this.m_ColumnWidthList.Clear();
-            foreach (int num in this.m_cPrintSettingInfo.ColumnWidthList)
+            foreach (int nColumnWidth in this.m_cPrintSettingInfo.ColumnWidthList)
             {
-                this.m_ColumnWidthList.Add(num);
+                this.m_ColumnWidthList.Add(nColumnWidth);
             }
             this.m_RowWidthList.Clear();
-            foreach (int num2 in this.m_cPrintSettingInfo.RowWidthList)
+            foreach (int nRowWidth in this.m_cPrintSettingInfo.RowWidthList)
             {
-                this.m_RowWidthList.Add(num2);
+                this.m_RowWidthList.Add(nRowWidth);
             }
-            int num3 = 0;
+            int nScaledWidth = 0;
             this.m_PdfColumnWidthList.Clear();
-            foreach (int num4 in this.m_cPrintSettingInfo.ColumnWidthList)
+            foreach (int nColumnWidth in this.m_cPrintSettingInfo.ColumnWidthList)
             {
                 // The width is scaled first with integer division, so the fraction is lost before
                 // conversion. For example, width 100 at scale 33 becomes 33. The converted value
                 // is then multiplied by 100 and divided by the scale, which turns it back into an
                 // unscaled PDF width.
-                num3 = (num4 * this.m_nPrintScale) / 100;
-                this.m_PdfColumnWidthList.Add((int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num3 * 100) * 100M) / this.m_nPrintScale));
+                nScaledWidth = (nColumnWidth * this.m_nPrintScale) / 100;
+                this.m_PdfColumnWidthList.Add((int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledWidth * 100) * 100M) / this.m_nPrintScale));
             }
             this.m_PdfRowWidthList.Clear();
-            foreach (int num5 in this.m_cPrintSettingInfo.RowWidthList)
+            foreach (int nRowWidth in this.m_cPrintSettingInfo.RowWidthList)
             {
-                num3 = (num5 * this.m_nPrintScale) / 100;
-                this.m_PdfRowWidthList.Add((int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num3 * 100) * 100M) / this.m_nPrintScale));
+                nScaledWidth = (nRowWidth * this.m_nPrintScale) / 100;
+                this.m_PdfRowWidthList.Add((int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledWidth * 100) * 100M) / this.m_nPrintScale));
             }
             // The three column-header row heights go through the same scale, convert and unscale
             // steps as the widths. That keeps the PDF rows in the same proportion as the screen
             // rows.
-            int num6 = (this.m_nFirstColumnCellHeight * this.m_nPrintScale) / 100;
-            int num7 = (this.m_nSecondColumnCellHeight * this.m_nPrintScale) / 100;
-            int num8 = (this.m_nThirdColumnCellHeight * this.m_nPrintScale) / 100;
-            this.m_nPdfFirstColumnCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num6 * 100) * 100M) / this.m_nPrintScale);
-            this.m_nPdfSecondColumnCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num7 * 100) * 100M) / this.m_nPrintScale);
-            this.m_nPdfThirdColumnCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num8 * 100) * 100M) / this.m_nPrintScale);
+            int nScaledFirstHeight = (this.m_nFirstColumnCellHeight * this.m_nPrintScale) / 100;
+            int nScaledSecondHeight = (this.m_nSecondColumnCellHeight * this.m_nPrintScale) / 100;
+            int nScaledThirdHeight = (this.m_nThirdColumnCellHeight * this.m_nPrintScale) / 100;
+            this.m_nPdfFirstColumnCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledFirstHeight * 100) * 100M) / this.m_nPrintScale);
+            this.m_nPdfSecondColumnCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledSecondHeight * 100) * 100M) / this.m_nPrintScale);
+            this.m_nPdfThirdColumnCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledThirdHeight * 100) * 100M) / this.m_nPrintScale);
         }
 
         /// <summary>
@@ -174,45 +174,45 @@ namespace DRAVAVEX.DorriNia
             this.DrawHeader(g, nPage, fLastPage, nHardMarginX, nHardMarginY, this.m_nHeaderHeight - nHardMarginY, (this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight);
             int height = 0;
             string fileName = Path.Combine(this.GetTempFolderPath(), Path.GetRandomFileName());
-            GetChartSizeMethod(out int num3, out int nph);
+            GetChartSizeMethod(out int nChartWidth, out int nChartHeight);
             // height is always 0 here, so the chart gets the whole area between the margins, with
             // no title band.
-            int num6 = ((this.m_nPageHeight - this.m_nBlankTop) - this.m_nBlankBottom) - height;
-            int num7 = (this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight;
-            int num8 = 0;
+            int nAreaHeight = ((this.m_nPageHeight - this.m_nBlankTop) - this.m_nBlankBottom) - height;
+            int nAreaWidth = (this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight;
+            int nDrawHeight = 0;
             int width = 0;
-            num8 = num6;
+            nDrawHeight = nAreaHeight;
             // The chart is first fitted to the available height with its aspect ratio kept. If
             // that makes it too wide, it is fitted to the width instead. For example, a 400×300
             // chart in 500 wide by 600 high gets 800 wide at full height, which is too wide, so it
             // becomes 500×375. A zero chart height or width makes this divide by zero.
-            width = (num3 * num6) / nph;
-            if (num7 < width)
+            width = (nChartWidth * nAreaHeight) / nChartHeight;
+            if (nAreaWidth < width)
             {
-                width = num7;
-                num8 = (nph * num7) / num3;
+                width = nAreaWidth;
+                nDrawHeight = (nChartHeight * nAreaWidth) / nChartWidth;
             }
-            SetChartSizeMethod(width, num8);
+            SetChartSizeMethod(width, nDrawHeight);
             DrawChartMethod();
             SaveChartImageToMethod(fileName, ImageFormat.Png);
             // The image file stays locked until it is disposed, so File.Delete must come after the
             // using block.
             using (Image image = Image.FromFile(fileName))
             {
-                int num9 = 0;
+                int nOffsetX = 0;
                 if (this.m_cPrintSettingInfo.CenteringH)
                 {
-                    num9 = (((this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight) - image.Width) / 2;
+                    nOffsetX = (((this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight) - image.Width) / 2;
                 }
-                int num10 = 0;
+                int nOffsetY = 0;
                 if (this.m_cPrintSettingInfo.CenteringV)
                 {
                     // Centering uses the pixel size of the saved image, while drawing uses the
                     // computed size. If the chart control saves at a different size, the offset
                     // will not match the drawn image.
-                    num10 = ((((this.m_nPageHeight - this.m_nBlankTop) - this.m_nBlankBottom) - height) - image.Height) / 2;
+                    nOffsetY = ((((this.m_nPageHeight - this.m_nBlankTop) - this.m_nBlankBottom) - height) - image.Height) / 2;
                 }
-                g.DrawImage(image, (float) (this.m_nBlankLeft + num9), (float) ((this.m_nBlankTop + num10) + height), (float) width, (float) num8);
+                g.DrawImage(image, (float) (this.m_nBlankLeft + nOffsetX), (float) ((this.m_nBlankTop + nOffsetY) + height), (float) width, (float) nDrawHeight);
             }
             File.Delete(fileName);
             this.DrawFooter(g, nPage, this.m_nBlankLeft, this.m_nPageHeight - this.m_nFooterHeight, this.m_nFooterHeight - nHardMarginY, (this.m_nPageWidth - this.m_nBlankLeft) - this.m_nBlankRight);
@@ -233,36 +233,36 @@ namespace DRAVAVEX.DorriNia
             this.DrawHeader(cnForm, nPage, fLastPage, 0, 0, this.m_nPdfHeaderHeight, this.m_nPdfPageWidth);
             int height = 0;
             ChartPath = Path.Combine(this.GetTempFolderPath(), Path.GetRandomFileName());
-            // In this overload the first out value goes into nph and the second into num3.
-            GetChartSizeMethod(out int nph, out int num3);
-            int num5 = ((this.m_nPdfPageHeight - this.m_nPdfBlankTop) - this.m_nPdfBlankBottom) - height;
-            int num6 = (this.m_nPdfPageWidth - this.m_nPdfBlankLeft) - this.m_nPdfBlankRight;
-            int num7 = 0;
-            int num8 = 0;
-            num7 = num5;
-            num8 = (nph * num5) / num3;
-            if (num6 < num8)
+            // In this overload the first out value goes into nChartWidth and the second into nChartHeight.
+            GetChartSizeMethod(out int nChartWidth, out int nChartHeight);
+            int nAreaHeight = ((this.m_nPdfPageHeight - this.m_nPdfBlankTop) - this.m_nPdfBlankBottom) - height;
+            int nAreaWidth = (this.m_nPdfPageWidth - this.m_nPdfBlankLeft) - this.m_nPdfBlankRight;
+            int nDrawHeight = 0;
+            int nDrawWidth = 0;
+            nDrawHeight = nAreaHeight;
+            nDrawWidth = (nChartWidth * nAreaHeight) / nChartHeight;
+            if (nAreaWidth < nDrawWidth)
             {
-                num8 = num6;
-                num7 = (num3 * num6) / nph;
+                nDrawWidth = nAreaWidth;
+                nDrawHeight = (nChartHeight * nAreaWidth) / nChartWidth;
             }
-            // num8 / 100 is integer division, so parts of a millimetre are dropped before the
+            // nDrawWidth / 100 is integer division, so parts of a millimetre are dropped before the
             // pixel conversion. For example, 12345 becomes 123 mm.
-            SetChartSizeMethod((int) SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (num8 / 100)), (int) SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (num7 / 100)));
+            SetChartSizeMethod((int) SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (nDrawWidth / 100)), (int) SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (nDrawHeight / 100)));
             DrawChartMethod();
             SaveChartImageToMethod(ChartPath, ImageFormat.Png);
-            Size size = new Size(num8, num7);
-            int num9 = 0;
+            Size size = new Size(nDrawWidth, nDrawHeight);
+            int nOffsetX = 0;
             if (this.m_cPrintSettingInfo.CenteringH)
             {
-                num9 = (((this.m_nPdfPageWidth - this.m_nPdfBlankLeft) - this.m_nPdfBlankRight) - size.Width) / 2;
+                nOffsetX = (((this.m_nPdfPageWidth - this.m_nPdfBlankLeft) - this.m_nPdfBlankRight) - size.Width) / 2;
             }
-            int num10 = 0;
+            int nOffsetY = 0;
             if (this.m_cPrintSettingInfo.CenteringV)
             {
-                num10 = ((((this.m_nPdfPageHeight - this.m_nPdfBlankTop) - this.m_nPdfBlankBottom) - height) - size.Height) / 2;
+                nOffsetY = ((((this.m_nPdfPageHeight - this.m_nPdfBlankTop) - this.m_nPdfBlankBottom) - height) - size.Height) / 2;
             }
-            Point point = new Point(this.m_nPdfBlankLeft + num9, (this.m_nPdfBlankTop + height) + num10);
+            Point point = new Point(this.m_nPdfBlankLeft + nOffsetX, (this.m_nPdfBlankTop + height) + nOffsetY);
             cnForm.Draw(new CnImage(ChartPath, point, size));
             this.DrawFooter(cnForm, nPage, 0, this.m_nPdfPageHeight - this.m_nPdfFooterHeight, this.m_nPdfFooterHeight, this.m_nPdfPageWidth);
             return true;
@@ -1012,12 +1012,12 @@ namespace DRAVAVEX.DorriNia
         {
             get
             {
-                bool flag = false;
+                bool fRet = false;
                 if (this.m_cPrintSettingInfo.MarginLineVisible && (this.m_cPrintSettingInfo.ProcessKind == SCPrintCommon.EProcessKind.PREVIEW))
                 {
-                    flag = true;
+                    fRet = true;
                 }
-                return flag;
+                return fRet;
             }
         }
 
@@ -1028,13 +1028,13 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected bool IsPageBreakRow(uint unRowIndex)
         {
-            bool flag = false;
+            bool fRet = false;
             if (((0 < unRowIndex) && (this.m_nPageBreakIndex < this.m_PageBreakList.Count)) && (this.m_PageBreakList[this.m_nPageBreakIndex] == (unRowIndex - 1)))
             {
                 this.m_nPageBreakIndex++;
-                flag = true;
+                fRet = true;
             }
-            return flag;
+            return fRet;
         }
 
         /// <summary>
@@ -1042,12 +1042,12 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected bool IsPageBreakRowOfRandom(uint unRowIndex)
         {
-            bool flag = false;
+            bool fRet = false;
             if ((0 < unRowIndex) && this.m_PageBreakList.Contains(unRowIndex - 1))
             {
-                flag = true;
+                fRet = true;
             }
-            return flag;
+            return fRet;
         }
 
         /// <summary>
