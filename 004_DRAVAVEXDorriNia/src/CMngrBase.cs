@@ -732,10 +732,10 @@ namespace DRAVAVEX.DorriNia
             // in a 400-pixel box gives 900/400+1 = 3 lines. Three pixels are added above and
             // below.
             Size size = TextRenderer.MeasureText(g, cPrintTitleInfo.Title, eOfNET.CellFont);
-            int num = (eOfNET.AutoLineFeed == EAutoLineFeed.TRUE) ? ((size.Width / cRectangle.Width) + 1) : 1;
-            int num2 = ((size.Height * num) + 3) + 3;
-            cRectangle.Y += num2;
-            cRectangle.Height -= num2;
+            int nLineCount = (eOfNET.AutoLineFeed == EAutoLineFeed.TRUE) ? ((size.Width / cRectangle.Width) + 1) : 1;
+            int nTitleHeight = ((size.Height * nLineCount) + 3) + 3;
+            cRectangle.Y += nTitleHeight;
+            cRectangle.Height -= nTitleHeight;
             if (cRectangle.Height < 0)
             {
                 cRectangle.Height = 0;
@@ -779,11 +779,11 @@ namespace DRAVAVEX.DorriNia
             eOfHOS.DrawFront(cnForm);
             // The text width is estimated as character count times font height, converted to PDF
             // units. This is a rough value, not a measurement.
-            int num = (int) (cPrintTitleInfo.Title.Length * SCdnaHOSCommon.ConvertPixcelToMilimeter(eOfHOS.CellFont.Height * 100));
-            int num2 = (eOfHOS.AutoLineFeed == EAutoLineFeed.TRUE) ? ((num / cRectangle.Width) + 1) : 1;
-            int num3 = ((int) (SCdnaHOSCommon.ConvertPixcelToMilimeter(eOfHOS.CellFont.Height * 100) * num2)) + ((int) SCdnaHOSCommon.ConvertPixcelToMilimeter(600f));
-            cRectangle.Y += num3;
-            cRectangle.Height -= num3;
+            int nTextWidth = (int) (cPrintTitleInfo.Title.Length * SCdnaHOSCommon.ConvertPixcelToMilimeter(eOfHOS.CellFont.Height * 100));
+            int nLineCount = (eOfHOS.AutoLineFeed == EAutoLineFeed.TRUE) ? ((nTextWidth / cRectangle.Width) + 1) : 1;
+            int nTitleHeight = ((int) (SCdnaHOSCommon.ConvertPixcelToMilimeter(eOfHOS.CellFont.Height * 100) * nLineCount)) + ((int) SCdnaHOSCommon.ConvertPixcelToMilimeter(600f));
+            cRectangle.Y += nTitleHeight;
+            cRectangle.Height -= nTitleHeight;
             if (cRectangle.Height < 0)
             {
                 cRectangle.Height = 0;
@@ -1058,34 +1058,34 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected bool IsSetBlankAssistLineWidth(SCdnaHOSCommon.EAssistType eAssistType, int nAssistLineOrder, int nDifference)
         {
-            bool flag = false;
-            decimal pixcelToMilimeter = SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_cPrintSettingInfo.PaperSize.Height);
-            decimal num2 = SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_cPrintSettingInfo.PaperSize.Width);
+            bool fRet = false;
+            decimal paperHeight = SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_cPrintSettingInfo.PaperSize.Height);
+            decimal paperWidth = SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_cPrintSettingInfo.PaperSize.Width);
             decimal blankTop = this.m_cPrintSettingInfo.BlankTop;
             decimal blankBottom = this.m_cPrintSettingInfo.BlankBottom;
             // A negative stored height is counted here as zero, meaning the row takes no vertical
             // space. Every height is multiplied by the print scale so the limits are compared in
             // printed millimetres.
-            decimal num5 = (this.m_cPrintSettingInfo.HeightFirst < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightFirst * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num6 = (this.m_cPrintSettingInfo.HeightSecond < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightSecond * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num7 = (this.m_cPrintSettingInfo.HeightThird < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightThird * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num8 = (this.m_cPrintSettingInfo.HeightSum < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightSum * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num9 = (this.m_cPrintSettingInfo.HeightCell < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightCell * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num10 = (this.m_cPrintSettingInfo.HeightTotal < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightTotal * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num11 = (this.m_cPrintSettingInfo.HeightColumnItemName < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightColumnItemName * this.m_cPrintSettingInfo.PrintScale) / 100M);
-            decimal num12 = (this.m_cPrintSettingInfo.HeightRowDataItemCell < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightRowDataItemCell * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightFirst = (this.m_cPrintSettingInfo.HeightFirst < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightFirst * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightSecond = (this.m_cPrintSettingInfo.HeightSecond < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightSecond * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightThird = (this.m_cPrintSettingInfo.HeightThird < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightThird * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightSum = (this.m_cPrintSettingInfo.HeightSum < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightSum * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightCell = (this.m_cPrintSettingInfo.HeightCell < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightCell * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightTotal = (this.m_cPrintSettingInfo.HeightTotal < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightTotal * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightColumnItemName = (this.m_cPrintSettingInfo.HeightColumnItemName < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightColumnItemName * this.m_cPrintSettingInfo.PrintScale) / 100M);
+            decimal heightRowDataItemCell = (this.m_cPrintSettingInfo.HeightRowDataItemCell < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightRowDataItemCell * this.m_cPrintSettingInfo.PrintScale) / 100M);
             if (this.m_cPrintSettingInfo.Landscape)
             {
-                decimal num13 = pixcelToMilimeter;
-                pixcelToMilimeter = num2;
-                num2 = num13;
+                decimal paperSide = paperHeight;
+                paperHeight = paperWidth;
+                paperWidth = paperSide;
             }
-            decimal num14 = 0M;
+            decimal titleHeight = 0M;
             // Title space is reserved only when the title or the subtitle is something other than
             // NONE. This mirrors the reservation rule in DrawTitle.
             if ((this.m_cPrintSettingInfo.TitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE) || (this.m_cPrintSettingInfo.SubTitleInfo.TitleKind != EPrintTitleKind.PRINT_TITLE_KIND_NONE))
             {
-                num14 += this.m_cPrintSettingInfo.TitleHeight;
+                titleHeight += this.m_cPrintSettingInfo.TitleHeight;
             }
             switch (eAssistType)
             {
@@ -1094,146 +1094,146 @@ namespace DRAVAVEX.DorriNia
                     // A top or title drag is refused once the tallest column header plus the
                     // tallest cell, plus the title, would fill the page height between the top and
                     // bottom margins.
-                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnItemHeight + this.m_cPrintSettingInfo.MaxCellHeight) * this.m_cPrintSettingInfo.PrintScale) / 100) + nDifference) + num14) >= (pixcelToMilimeter - (this.m_cPrintSettingInfo.BlankTop + this.m_cPrintSettingInfo.BlankBottom)))
+                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnItemHeight + this.m_cPrintSettingInfo.MaxCellHeight) * this.m_cPrintSettingInfo.PrintScale) / 100) + nDifference) + titleHeight) >= (paperHeight - (this.m_cPrintSettingInfo.BlankTop + this.m_cPrintSettingInfo.BlankBottom)))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
 
                 case SCdnaHOSCommon.EAssistType.BOTTOM:
-                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnItemHeight + this.m_cPrintSettingInfo.MaxCellHeight) * this.m_cPrintSettingInfo.PrintScale) / 100) - nDifference) + num14) >= (pixcelToMilimeter - (this.m_cPrintSettingInfo.BlankTop + this.m_cPrintSettingInfo.BlankBottom)))
+                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnItemHeight + this.m_cPrintSettingInfo.MaxCellHeight) * this.m_cPrintSettingInfo.PrintScale) / 100) - nDifference) + titleHeight) >= (paperHeight - (this.m_cPrintSettingInfo.BlankTop + this.m_cPrintSettingInfo.BlankBottom)))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
 
                 case SCdnaHOSCommon.EAssistType.LEFT:
-                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnWidth + this.m_cPrintSettingInfo.MaxRowWidth) * this.m_cPrintSettingInfo.PrintScale) / 100) + nDifference) + this.m_cPrintSettingInfo.BlankRight) >= (num2 - this.m_cPrintSettingInfo.BlankLeft))
+                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnWidth + this.m_cPrintSettingInfo.MaxRowWidth) * this.m_cPrintSettingInfo.PrintScale) / 100) + nDifference) + this.m_cPrintSettingInfo.BlankRight) >= (paperWidth - this.m_cPrintSettingInfo.BlankLeft))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
 
                 case SCdnaHOSCommon.EAssistType.RIGHT:
-                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnWidth + this.m_cPrintSettingInfo.MaxRowWidth) * this.m_cPrintSettingInfo.PrintScale) / 100) - nDifference) + this.m_cPrintSettingInfo.BlankRight) >= (num2 - this.m_cPrintSettingInfo.BlankLeft))
+                    if ((SCdnaHOSCommon.ConvertPixcelToMilimeter((((this.m_cPrintSettingInfo.MaxColumnWidth + this.m_cPrintSettingInfo.MaxRowWidth) * this.m_cPrintSettingInfo.PrintScale) / 100) - nDifference) + this.m_cPrintSettingInfo.BlankRight) >= (paperWidth - this.m_cPrintSettingInfo.BlankLeft))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
 
                 case SCdnaHOSCommon.EAssistType.FIRST:
                 {
-                    // For each row band, num15 is the pixel position of the line after the drag
-                    // and num16 is the lowest position it may take, which is the page height minus
+                    // For each row band, linePos is the pixel position of the line after the drag
+                    // and lineLimit is the lowest position it may take, which is the page height minus
                     // every band below it and the bottom margin. Only growth is checked against
                     // this limit; shrinking always goes on to the common check.
-                    int num15 = SCdnaHOSCommon.ConvertMilimeterToPixcel((blankTop + num14) + num5) + this.m_nVerticalCentering;
-                    int num16 = SCdnaHOSCommon.ConvertMilimeterToPixcel((pixcelToMilimeter - ((num6 + num7) + num8)) - ((num9 + num10) + blankBottom));
-                    if ((nDifference >= 0) && ((num15 + nDifference) >= num16))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel((blankTop + titleHeight) + heightFirst) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel((paperHeight - ((heightSecond + heightThird) + heightSum)) - ((heightCell + heightTotal) + blankBottom));
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.SECOND:
                 {
-                    int num17 = SCdnaHOSCommon.ConvertMilimeterToPixcel(((blankTop + num14) + num5) + num6) + this.m_nVerticalCentering;
-                    int num18 = SCdnaHOSCommon.ConvertMilimeterToPixcel((pixcelToMilimeter - (num7 + num8)) - ((num9 + num10) + blankBottom));
-                    if ((nDifference >= 0) && ((num17 + nDifference) >= num18))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel(((blankTop + titleHeight) + heightFirst) + heightSecond) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel((paperHeight - (heightThird + heightSum)) - ((heightCell + heightTotal) + blankBottom));
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.THIRD:
                 {
-                    int num19 = SCdnaHOSCommon.ConvertMilimeterToPixcel((((blankTop + num14) + num5) + num6) + num7) + this.m_nVerticalCentering;
-                    int num20 = SCdnaHOSCommon.ConvertMilimeterToPixcel((pixcelToMilimeter - (num8 + (num9 + num10))) - blankBottom);
-                    if ((nDifference >= 0) && ((num19 + nDifference) >= num20))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel((((blankTop + titleHeight) + heightFirst) + heightSecond) + heightThird) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel((paperHeight - (heightSum + (heightCell + heightTotal))) - blankBottom);
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.SUM:
                 {
-                    int num21 = SCdnaHOSCommon.ConvertMilimeterToPixcel(((((blankTop + num14) + num5) + num6) + num7) + num8) + this.m_nVerticalCentering;
-                    int num22 = SCdnaHOSCommon.ConvertMilimeterToPixcel((pixcelToMilimeter - (num9 + num10)) - blankBottom);
-                    if ((nDifference >= 0) && ((num21 + nDifference) >= num22))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel(((((blankTop + titleHeight) + heightFirst) + heightSecond) + heightThird) + heightSum) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel((paperHeight - (heightCell + heightTotal)) - blankBottom);
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.CELL:
                 {
-                    // This recomputes the same value as num9.
-                    decimal num23 = (this.m_cPrintSettingInfo.HeightCell < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightCell * this.m_cPrintSettingInfo.PrintScale) / 100M);
-                    int num24 = SCdnaHOSCommon.ConvertMilimeterToPixcel((((((blankTop + num14) + num5) + num6) + num7) + num8) + num23) + this.m_nVerticalCentering;
-                    int num25 = SCdnaHOSCommon.ConvertMilimeterToPixcel(pixcelToMilimeter - (num10 + blankBottom));
-                    if ((nDifference >= 0) && ((num24 + nDifference) >= num25))
+                    // This recomputes the same value as heightCell.
+                    decimal heightCellRecomputed = (this.m_cPrintSettingInfo.HeightCell < 0M) ? 0M : ((this.m_cPrintSettingInfo.HeightCell * this.m_cPrintSettingInfo.PrintScale) / 100M);
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel((((((blankTop + titleHeight) + heightFirst) + heightSecond) + heightThird) + heightSum) + heightCellRecomputed) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel(paperHeight - (heightTotal + blankBottom));
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.TOTAL:
                 {
-                    uint num26 = 0;
+                    uint sumItemCount = 0;
                     // Counts row sum item names until the first empty name. It uses at least 1, so
                     // the total band always reserves room for one row.
-                    while (string.Empty != SCOutputCommon.GetRowSumItemName(num26))
+                    while (string.Empty != SCOutputCommon.GetRowSumItemName(sumItemCount))
                     {
-                        num26 += (uint) 1;
+                        sumItemCount += (uint) 1;
                     }
-                    if (num26 == 0)
+                    if (sumItemCount == 0)
                     {
-                        num26 = 1;
+                        sumItemCount = 1;
                     }
                     // The total height is multiplied by the number of sum items because one total
                     // row is stacked for each item. For example, 3 items at 6 mm reserve 18 mm.
-                    int num27 = SCdnaHOSCommon.ConvertMilimeterToPixcel(((((((blankTop + num14) + num5) + num6) + num7) + num8) + num9) + (num10 * num26)) + this.m_nVerticalCentering;
-                    int num28 = SCdnaHOSCommon.ConvertMilimeterToPixcel(pixcelToMilimeter - blankBottom);
-                    if ((nDifference >= 0) && ((num27 + nDifference) >= num28))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel(((((((blankTop + titleHeight) + heightFirst) + heightSecond) + heightThird) + heightSum) + heightCell) + (heightTotal * sumItemCount)) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel(paperHeight - blankBottom);
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.COLUMN_ITEM_NAME:
                 {
-                    int num29 = SCdnaHOSCommon.ConvertMilimeterToPixcel((blankTop + num14) + num11) + this.m_nVerticalCentering;
-                    int num30 = SCdnaHOSCommon.ConvertMilimeterToPixcel((pixcelToMilimeter - num12) - blankBottom);
-                    if ((nDifference >= 0) && ((num29 + nDifference) >= num30))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel((blankTop + titleHeight) + heightColumnItemName) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel((paperHeight - heightRowDataItemCell) - blankBottom);
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.ROW_DATA_ITEM:
                 {
-                    int num31 = SCdnaHOSCommon.ConvertMilimeterToPixcel(((blankTop + num14) + num11) + num12) + this.m_nVerticalCentering;
-                    int num32 = SCdnaHOSCommon.ConvertMilimeterToPixcel(pixcelToMilimeter - blankBottom);
-                    if ((nDifference >= 0) && ((num31 + nDifference) >= num32))
+                    int linePos = SCdnaHOSCommon.ConvertMilimeterToPixcel(((blankTop + titleHeight) + heightColumnItemName) + heightRowDataItemCell) + this.m_nVerticalCentering;
+                    int lineLimit = SCdnaHOSCommon.ConvertMilimeterToPixcel(paperHeight - blankBottom);
+                    if ((nDifference >= 0) && ((linePos + nDifference) >= lineLimit))
                     {
                         break;
                     }
-                    flag = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
+                    fRet = this.IsSetCommonAssistLineWidth(eAssistType, nAssistLineOrder, nDifference);
                     break;
                 }
             }
-            return flag;
+            return fRet;
         }
 
         protected bool IsSetCommonAssistLineWidth(SCdnaHOSCommon.EAssistType eAssistType, int nAssistLineOrder, int nDifference)
