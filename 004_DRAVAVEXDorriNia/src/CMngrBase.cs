@@ -1238,59 +1238,59 @@ namespace DRAVAVEX.DorriNia
 
         protected bool IsSetCommonAssistLineWidth(SCdnaHOSCommon.EAssistType eAssistType, int nAssistLineOrder, int nDifference)
         {
-            bool flag = false;
-            // num is 100 mm in pixels. It is the upper limit for any margin or title height that a
+            bool fRet = false;
+            // nMaxPixels is 100 mm in pixels. It is the upper limit for any margin or title height that a
             // drag may produce.
-            int num = SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) 100M);
+            int nMaxPixels = SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) 100M);
             switch (eAssistType)
             {
                 case SCdnaHOSCommon.EAssistType.TOP:
                 {
-                    int num2 = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankTop);
+                    int nCurrent = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankTop);
                     // A new top margin is accepted only when it stays greater than the printer's
                     // hard margin and no greater than 100 mm. Bottom and right subtract
                     // nDifference because dragging those lines toward the page edge makes the
                     // margin smaller.
-                    if ((this.m_cPrintSettingInfo.HardMarginY < (num2 + nDifference)) && ((num2 + nDifference) <= num))
+                    if ((this.m_cPrintSettingInfo.HardMarginY < (nCurrent + nDifference)) && ((nCurrent + nDifference) <= nMaxPixels))
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.BOTTOM:
                 {
-                    int num3 = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankBottom);
-                    if ((this.m_cPrintSettingInfo.HardMarginY < (num3 - nDifference)) && ((num3 - nDifference) <= num))
+                    int nCurrent = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankBottom);
+                    if ((this.m_cPrintSettingInfo.HardMarginY < (nCurrent - nDifference)) && ((nCurrent - nDifference) <= nMaxPixels))
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.LEFT:
                 {
-                    int num4 = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankLeft);
-                    if ((this.m_cPrintSettingInfo.HardMarginX < (num4 + nDifference)) && ((num4 + nDifference) <= num))
+                    int nCurrent = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankLeft);
+                    if ((this.m_cPrintSettingInfo.HardMarginX < (nCurrent + nDifference)) && ((nCurrent + nDifference) <= nMaxPixels))
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.RIGHT:
                 {
-                    int num5 = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankRight);
-                    if ((this.m_cPrintSettingInfo.HardMarginX < (num5 - nDifference)) && ((num5 - nDifference) <= num))
+                    int nCurrent = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.BlankRight);
+                    if ((this.m_cPrintSettingInfo.HardMarginX < (nCurrent - nDifference)) && ((nCurrent - nDifference) <= nMaxPixels))
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
                 case SCdnaHOSCommon.EAssistType.TITLE:
                 {
-                    int num6 = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.TitleHeight);
+                    int nCurrent = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.TitleHeight);
                     // The title height only has to stay above zero; it has no hard-margin floor.
-                    if ((0 < (num6 + nDifference)) && ((num6 + nDifference) <= num))
+                    if ((0 < (nCurrent + nDifference)) && ((nCurrent + nDifference) <= nMaxPixels))
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1303,12 +1303,12 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightFirst = 0x12;
                     }
-                    int num7 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightFirst * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightFirst * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
                     // The row must stay taller than 5 pixels after the drag. The data cell in the
                     // CELL case only has to stay above 0.
-                    if (5 < num7)
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1318,10 +1318,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightSecond = 0x12;
                     }
-                    int num8 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightSecond * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (5 < num8)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightSecond * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1331,10 +1331,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightThird = 0x12;
                     }
-                    int num9 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightThird * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (5 < num9)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightThird * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1344,10 +1344,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightSum = 0x12;
                     }
-                    int num10 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightSum * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (5 < num10)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightSum * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1357,10 +1357,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightCell = 0x12;
                     }
-                    int num11 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightCell * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (0 < num11)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightCell * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (0 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1370,10 +1370,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightTotal = 0x12;
                     }
-                    int num12 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightTotal * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (5 < num12)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightTotal * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1383,10 +1383,10 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightColumnItemName = 0x12;
                     }
-                    int num13 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightColumnItemName * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (5 < num13)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightColumnItemName * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
@@ -1396,15 +1396,15 @@ namespace DRAVAVEX.DorriNia
                     {
                         this.m_cPrintSettingInfo.HeightRowDataItemCell = 0x12;
                     }
-                    int num14 = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightRowDataItemCell * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
-                    if (5 < num14)
+                    int nNewHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel((this.m_cPrintSettingInfo.HeightRowDataItemCell * this.m_cPrintSettingInfo.PrintScale) / 100M) + nDifference;
+                    if (5 < nNewHeight)
                     {
-                        flag = true;
+                        fRet = true;
                     }
                     break;
                 }
             }
-            return flag;
+            return fRet;
         }
 
         /// <summary>
@@ -1416,16 +1416,16 @@ namespace DRAVAVEX.DorriNia
         {
             this.UnitConvert();
             this.m_ColumnWidthList.Clear();
-            foreach (int num in this.m_cPrintSettingInfo.ColumnWidthList)
+            foreach (int nColumnWidth in this.m_cPrintSettingInfo.ColumnWidthList)
             {
-                this.m_ColumnWidthList.Add(num);
+                this.m_ColumnWidthList.Add(nColumnWidth);
             }
-            int num2 = 0;
+            int nScaledWidth = 0;
             this.m_PdfColumnWidthList.Clear();
-            foreach (int num3 in this.m_cPrintSettingInfo.ColumnWidthList)
+            foreach (int nColumnWidth in this.m_cPrintSettingInfo.ColumnWidthList)
             {
-                num2 = (num3 * this.m_nPrintScale) / 100;
-                this.m_PdfColumnWidthList.Add((int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num2 * 100) * 100M) / this.m_nPrintScale));
+                nScaledWidth = (nColumnWidth * this.m_nPrintScale) / 100;
+                this.m_PdfColumnWidthList.Add((int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledWidth * 100) * 100M) / this.m_nPrintScale));
             }
         }
 
@@ -1436,17 +1436,17 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public bool CanMoveHorizontalBlankLine(int nYpoint, out SCdnaHOSCommon.EAssistType eOutAssistType, out int nOutLineOrder, out int nOutPosition)
         {
-            bool flag = false;
+            bool fHit = false;
             eOutAssistType = SCdnaHOSCommon.EAssistType.NONE;
             nOutPosition = nOutLineOrder = 0;
             if (this.IsDrawBlankLine)
             {
-                foreach (int num in this.m_HorizentalAssistLinePosition)
+                foreach (int nLinePos in this.m_HorizentalAssistLinePosition)
                 {
-                    if (((num - 10) <= nYpoint) && (nYpoint <= (num + 10)))
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         // The order number keeps counting across the first two lists. Floor-item
                         // lines map to FIRST, SECOND and THIRD only when exactly three lines come
                         // before them: top, bottom and title.
@@ -1468,12 +1468,12 @@ namespace DRAVAVEX.DorriNia
                     }
                     nOutLineOrder++;
                 }
-                foreach (int num2 in this.m_FloorItemAssistLinePosition)
+                foreach (int nLinePos in this.m_FloorItemAssistLinePosition)
                 {
-                    if (((num2 - 10) <= nYpoint) && (nYpoint <= (num2 + 10)))
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num2;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         switch (nOutLineOrder)
                         {
                             case 3:
@@ -1494,12 +1494,12 @@ namespace DRAVAVEX.DorriNia
                 }
                 // From this loop onward there is no break, so when lines overlap, the last list
                 // that matches decides the result.
-                foreach (int num3 in this.m_SumItemAssistLinePosition)
+                foreach (int nLinePos in this.m_SumItemAssistLinePosition)
                 {
-                    if (((num3 - 10) <= nYpoint) && (nYpoint <= (num3 + 10)))
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num3;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         eOutAssistType = SCdnaHOSCommon.EAssistType.SUM;
                     }
                 }
@@ -1507,43 +1507,43 @@ namespace DRAVAVEX.DorriNia
                 // height.
                 if (this.m_DataItemAssistLinePosition.Count > 0)
                 {
-                    int num4 = this.m_DataItemAssistLinePosition[0];
-                    if (((num4 - 10) <= nYpoint) && (nYpoint <= (num4 + 10)))
+                    int nLinePos = this.m_DataItemAssistLinePosition[0];
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num4;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         eOutAssistType = SCdnaHOSCommon.EAssistType.CELL;
                     }
                 }
-                foreach (int num5 in this.m_TotalItemAssistLinePosition)
+                foreach (int nLinePos in this.m_TotalItemAssistLinePosition)
                 {
-                    if (((num5 - 10) <= nYpoint) && (nYpoint <= (num5 + 10)))
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num5;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         eOutAssistType = SCdnaHOSCommon.EAssistType.TOTAL;
                     }
                 }
-                foreach (int num6 in this.m_ColumnItemNameAssistLinePosition)
+                foreach (int nLinePos in this.m_ColumnItemNameAssistLinePosition)
                 {
-                    if (((num6 - 10) <= nYpoint) && (nYpoint <= (num6 + 10)))
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num6;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         eOutAssistType = SCdnaHOSCommon.EAssistType.COLUMN_ITEM_NAME;
                     }
                 }
-                foreach (int num7 in this.m_RowDataItemAssistLinePosition)
+                foreach (int nLinePos in this.m_RowDataItemAssistLinePosition)
                 {
-                    if (((num7 - 10) <= nYpoint) && (nYpoint <= (num7 + 10)))
+                    if (((nLinePos - 10) <= nYpoint) && (nYpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num7;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         eOutAssistType = SCdnaHOSCommon.EAssistType.ROW_DATA_ITEM;
                     }
                 }
             }
-            return flag;
+            return fHit;
         }
 
         /// <summary>
@@ -1553,38 +1553,38 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         public bool CanMoveVirticalBlankLine(int nXpoint, out SCdnaHOSCommon.EAssistType eOutAssistType, out int nOutLineOrder, out int nOutPosition)
         {
-            bool flag = false;
+            bool fHit = false;
             eOutAssistType = SCdnaHOSCommon.EAssistType.NONE;
             nOutPosition = nOutLineOrder = 0;
             if (this.IsDrawBlankLine)
             {
-                foreach (int num in this.m_VerticalAssistLinePosition)
+                foreach (int nLinePos in this.m_VerticalAssistLinePosition)
                 {
-                    if (((num - 10) <= nXpoint) && (nXpoint <= (num + 10)))
+                    if (((nLinePos - 10) <= nXpoint) && (nXpoint <= (nLinePos + 10)))
                     {
-                        flag = true;
-                        nOutPosition = num;
+                        fHit = true;
+                        nOutPosition = nLinePos;
                         // Only two vertical margin lines are expected: index 0 is the left margin
                         // and any other index is treated as the right.
                         if (nOutLineOrder == 0)
                         {
                             eOutAssistType = SCdnaHOSCommon.EAssistType.LEFT;
-                            return flag;
+                            return fHit;
                         }
                         eOutAssistType = SCdnaHOSCommon.EAssistType.RIGHT;
-                        return flag;
+                        return fHit;
                     }
                     nOutLineOrder++;
                 }
-                if (!flag)
+                if (!fHit)
                 {
                     nOutLineOrder = 0;
-                    foreach (int num2 in this.m_RowAssistLinePosition)
+                    foreach (int nLinePos in this.m_RowAssistLinePosition)
                     {
-                        if (((num2 - 10) <= nXpoint) && (nXpoint <= (num2 + 10)))
+                        if (((nLinePos - 10) <= nXpoint) && (nXpoint <= (nLinePos + 10)))
                         {
-                            flag = true;
-                            nOutPosition = num2;
+                            fHit = true;
+                            nOutPosition = nLinePos;
                             nOutLineOrder += this.m_nAssistStartIndex;
                             eOutAssistType = SCdnaHOSCommon.EAssistType.ROW;
                             break;
@@ -1592,15 +1592,15 @@ namespace DRAVAVEX.DorriNia
                         nOutLineOrder++;
                     }
                 }
-                if (!flag)
+                if (!fHit)
                 {
                     nOutLineOrder = 0;
-                    foreach (int num3 in this.m_ColumnAssistLinePosition)
+                    foreach (int nLinePos in this.m_ColumnAssistLinePosition)
                     {
-                        if (((num3 - 10) <= nXpoint) && (nXpoint <= (num3 + 10)))
+                        if (((nLinePos - 10) <= nXpoint) && (nXpoint <= (nLinePos + 10)))
                         {
-                            flag = true;
-                            nOutPosition = num3;
+                            fHit = true;
+                            nOutPosition = nLinePos;
                             nOutLineOrder += this.m_nAssistStartIndex;
                             eOutAssistType = SCdnaHOSCommon.EAssistType.COLUMN;
                             break;
@@ -1609,7 +1609,7 @@ namespace DRAVAVEX.DorriNia
                     }
                 }
             }
-            return flag;
+            return fHit;
         }
 
         /// <summary>
@@ -1619,7 +1619,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected void SetCommonAssistLineWidth(SCdnaHOSCommon.EAssistType eAssistType, int nAssistLineOrder, int nXPoint, int nYPoint, int nDifference)
         {
-            decimal num = (SCdnaHOSCommon.ConvertPixcelToMilimeter(nDifference) * 100M) / this.m_cPrintSettingInfo.PrintScale;
+            decimal dcDifference = (SCdnaHOSCommon.ConvertPixcelToMilimeter(nDifference) * 100M) / this.m_cPrintSettingInfo.PrintScale;
             switch (eAssistType)
             {
                 case SCdnaHOSCommon.EAssistType.TOP:
@@ -1649,35 +1649,35 @@ namespace DRAVAVEX.DorriNia
                 case SCdnaHOSCommon.EAssistType.FIRST:
                     // The compound assignment updates the stored millimetre height first, then
                     // converts the new value to pixels for the field.
-                    this.m_nFirstColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightFirst += num);
+                    this.m_nFirstColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightFirst += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.SECOND:
-                    this.m_nSecondColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightSecond += num);
+                    this.m_nSecondColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightSecond += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.THIRD:
-                    this.m_nThirdColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightThird += num);
+                    this.m_nThirdColumnCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightThird += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.SUM:
-                    this.m_nSumItemCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightSum += num);
+                    this.m_nSumItemCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightSum += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.CELL:
-                    this.m_nCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightCell += num);
+                    this.m_nCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightCell += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.TOTAL:
-                    this.m_nTotalItemCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightTotal += num);
+                    this.m_nTotalItemCellHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightTotal += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.COLUMN_ITEM_NAME:
-                    this.m_nColumnItemNameHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightColumnItemName += num);
+                    this.m_nColumnItemNameHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightColumnItemName += dcDifference);
                     return;
 
                 case SCdnaHOSCommon.EAssistType.ROW_DATA_ITEM:
-                    this.m_nRowDataItemlHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightRowDataItemCell += num);
+                    this.m_nRowDataItemlHeight = SCdnaHOSCommon.ConvertMilimeterToPixcel(this.m_cPrintSettingInfo.HeightRowDataItemCell += dcDifference);
                     return;
             }
         }
