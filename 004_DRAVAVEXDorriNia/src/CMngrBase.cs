@@ -1193,7 +1193,7 @@ namespace DRAVAVEX.DorriNia
                     // the total band always reserves room for one row.
                     while (string.Empty != SCOutputCommon.GetRowSumItemName(sumItemCount))
                     {
-                        sumItemCount += (uint) 1;
+                        sumItemCount += 1;
                     }
                     if (sumItemCount == 0)
                     {
@@ -1241,7 +1241,7 @@ namespace DRAVAVEX.DorriNia
             bool fRet = false;
             // nMaxPixels is 100 mm in pixels. It is the upper limit for any margin or title height that a
             // drag may produce.
-            int nMaxPixels = SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) 100M);
+            int nMaxPixels = SCdnaHOSCommon.ConvertMilimeterToPixcel(100M);
             switch (eAssistType)
             {
                 case SCdnaHOSCommon.EAssistType.TOP:
