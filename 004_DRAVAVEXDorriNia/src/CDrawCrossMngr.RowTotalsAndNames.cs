@@ -212,15 +212,15 @@ namespace DRAVAVEX.DorriNia
                 // 列方向段ごとの横座標取得は、ここで取得(項目数がない段も入っているListのデータを扱う)
                 int wx = nStartX;
                 int wy = nStartY;
-                for(int num = 0; num < m_RowWidthList.Count; num++)
+                for(int nFloor = 0; nFloor < m_RowWidthList.Count; nFloor++)
                 {
                     // Only the floors to the left of the current floor add to X, so floor 0 starts
                     // at nStartX and floor 2 starts after the widths of floors 0 and 1.
-                    if (num >= unCrossFloor)
+                    if (nFloor >= unCrossFloor)
                     {
                         break;
                     }
-                    wx += m_RowWidthList[num] * m_nPrintScale / 100;  // 列方向段ごとの横座標取得
+                    wx += m_RowWidthList[nFloor] * m_nPrintScale / 100;  // 列方向段ごとの横座標取得
                 }
                 
 

@@ -555,36 +555,36 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private int GetDataPositionCount(uint unLastDataPosition, uint unRowSumItemCount, CCrossDataPosition cNowDataPosition, CCrossDataPosition cEndDataPosition)
         {
-            int num = 0;
+            int nCount = 0;
             // When the last data item comes before the end item, counting stops at that item. For
             // example, with 3 sum items, current (2,1) and last item 5: (5 − 2) × 3 + (3 − 1) =
             // 11.
             if (unLastDataPosition < cEndDataPosition.ItemNameIndex)
             {
-                num = (((int)unLastDataPosition) - cNowDataPosition.ItemNameIndex) * ((int)unRowSumItemCount);
-                num += ((int)unRowSumItemCount) - cNowDataPosition.SumItemIndex;
+                nCount = (((int)unLastDataPosition) - cNowDataPosition.ItemNameIndex) * ((int)unRowSumItemCount);
+                nCount += ((int)unRowSumItemCount) - cNowDataPosition.SumItemIndex;
                 cNowDataPosition.ItemNameIndex = (int)unLastDataPosition;
                 cNowDataPosition.SumItemIndex = 0;
-                return num;
+                return nCount;
             }
             if (cEndDataPosition.ItemNameIndex == cNowDataPosition.ItemNameIndex)
             {
-                num = cEndDataPosition.SumItemIndex - cNowDataPosition.SumItemIndex;
+                nCount = cEndDataPosition.SumItemIndex - cNowDataPosition.SumItemIndex;
             }
             else
             {
                 // Counts the whole items strictly between the two positions, then the rest of the
                 // current item, then the end item up to its sum index. For example, with 3 sum
                 // items, (2,1) to (4,0): 1 × 3 + 2 + 0 = 5.
-                num = ((cEndDataPosition.ItemNameIndex - cNowDataPosition.ItemNameIndex) - 1) * ((int)unRowSumItemCount);
-                num += ((int)unRowSumItemCount) - cNowDataPosition.SumItemIndex;
-                num += cEndDataPosition.SumItemIndex;
+                nCount = ((cEndDataPosition.ItemNameIndex - cNowDataPosition.ItemNameIndex) - 1) * ((int)unRowSumItemCount);
+                nCount += ((int)unRowSumItemCount) - cNowDataPosition.SumItemIndex;
+                nCount += cEndDataPosition.SumItemIndex;
             }
             cNowDataPosition.ItemNameIndex = cEndDataPosition.ItemNameIndex;
             // The next call starts just past the end cell. This index can reach unRowSumItemCount,
             // which the first branch's subtraction then reads as zero remaining cells.
             cNowDataPosition.SumItemIndex = cEndDataPosition.SumItemIndex + 1;
-            return num;
+            return nCount;
         }
 
         /// <summary>
@@ -631,15 +631,15 @@ namespace DRAVAVEX.DorriNia
             // The value call fills in the alignment and text colour. The −1 start falls to the
             // default case when it is left unset, which aligns left.
             CImportHelper.EHorizontalAlign eHAlign = (CImportHelper.EHorizontalAlign)(-1);
-            System.Drawing.Color black = System.Drawing.Color.Black;
+            System.Drawing.Color cTextColor = System.Drawing.Color.Black;
             cDrawCellOfNET.SetDefault();
             cDrawCellOfNET.Rectangle = cRectangle;
-            cDrawCellOfNET.CellText = SCOutputCommon.CrossGetSumValueString((uint)nRowIndex, (uint)nRowSumIndex, (uint)nColIndex, (uint)nColSumIndex, ref eHAlign, ref black);
+            cDrawCellOfNET.CellText = SCOutputCommon.CrossGetSumValueString((uint)nRowIndex, (uint)nRowSumIndex, (uint)nColIndex, (uint)nColSumIndex, ref eHAlign, ref cTextColor);
             cDrawCellOfNET.CellBackColor = COL_BRUSH_DETAIL;
-            cDrawCellOfNET.CellTextColor = black;
+            cDrawCellOfNET.CellTextColor = cTextColor;
             if (this.m_cPrintSettingInfo.IsColoringTotalRow || this.m_cPrintSettingInfo.IsColoringTotalCol)
             {
-                int num = 0;
+                int nBackColor = 0;
                 CImportHelper.ECrossDir eCrossDir = CImportHelper.ECrossDir.HSM_ROWCOL;
                 // When only one total direction is coloured, the lookup is limited to that
                 // direction. When both are coloured, it asks with no direction.
@@ -651,9 +651,9 @@ namespace DRAVAVEX.DorriNia
                 {
                     eCrossDir = CImportHelper.ECrossDir.HSM_ROW;
                 }
-                if (CImportHelper.hsmCrossGetBackColorOfTotalValue(eCrossDir, (uint)nRowIndex, (uint)nColIndex, ref num))
+                if (CImportHelper.hsmCrossGetBackColorOfTotalValue(eCrossDir, (uint)nRowIndex, (uint)nColIndex, ref nBackColor))
                 {
-                    cDrawCellOfNET.CellBackColor = System.Drawing.Color.FromArgb(num);
+                    cDrawCellOfNET.CellBackColor = System.Drawing.Color.FromArgb(nBackColor);
                 }
             }
             uint unConditionalStyleId = 0;
@@ -707,12 +707,12 @@ namespace DRAVAVEX.DorriNia
         private void DrawColumnTotalValueString(Graphics g, CDrawCellOfNET cDrawCellOfNET, SCdnaHOSCommon.CRectangle cRectangle, int nRowIndex, int nRowSumIndex, int nColIndex, int nColSumIndex)
         {
             CImportHelper.EHorizontalAlign eHAlign = (CImportHelper.EHorizontalAlign)(-1);
-            System.Drawing.Color black = System.Drawing.Color.Black;
+            System.Drawing.Color cTextColor = System.Drawing.Color.Black;
             cDrawCellOfNET.SetDefault();
             cDrawCellOfNET.Rectangle = cRectangle;
-            cDrawCellOfNET.CellText = SCOutputCommon.CrossGetColumnTotalValueString((uint)nRowIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref eHAlign, ref black);
+            cDrawCellOfNET.CellText = SCOutputCommon.CrossGetColumnTotalValueString((uint)nRowIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref eHAlign, ref cTextColor);
             cDrawCellOfNET.CellBackColor = CCommon.GetTotalColor(COL_BRUSH_DETAIL);
-            cDrawCellOfNET.CellTextColor = black;
+            cDrawCellOfNET.CellTextColor = cTextColor;
             uint unConditionalStyleId = 0;
             if (CImportHelper.CrossGetHitConditionalFormatForTotalValueCell(CImportHelper.ECrossDir.HSM_COL, (uint)nRowIndex, (uint)nRowSumIndex, (uint)nColSumIndex, ref unConditionalStyleId))
             {

@@ -990,9 +990,9 @@ namespace DRAVAVEX.DorriNia
         {
             this.m_nPageBreakIndex = 0;
             this.m_PageBreakList.Clear();
-            foreach (uint num in this.m_cPrintSettingInfo.PageBreakList.Keys)
+            foreach (uint unKey in this.m_cPrintSettingInfo.PageBreakList.Keys)
             {
-                this.m_PageBreakList.AddRange(this.m_cPrintSettingInfo.PageBreakList[num]);
+                this.m_PageBreakList.AddRange(this.m_cPrintSettingInfo.PageBreakList[unKey]);
             }
             this.m_PageBreakList.Sort();
             for (int i = this.m_PageBreakList.Count - 2; 0 <= i; i--)
@@ -1740,8 +1740,8 @@ namespace DRAVAVEX.DorriNia
             this.m_nPdfTitleHeight = (int) (this.m_cPrintSettingInfo.TitleHeight * 100M);
             // Only the data-cell height is scaled before conversion. The sum-item, total-item,
             // column-item-name and row-data-item heights are converted without the print scale.
-            int num = (this.m_cPrintSettingInfo.CellHeight * this.m_nPrintScale) / 100;
-            this.m_nPdfCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(num * 100) * 100M) / this.m_nPrintScale);
+            int nScaledCellHeight = (this.m_cPrintSettingInfo.CellHeight * this.m_nPrintScale) / 100;
+            this.m_nPdfCellHeight = (int) ((SCdnaHOSCommon.ConvertPixcelToMilimeter(nScaledCellHeight * 100) * 100M) / this.m_nPrintScale);
             this.m_nPdfSumItemCellHeight = (int) SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_cPrintSettingInfo.SumItemCellHeight * 100);
             this.m_nPdfTotalItemCellHeight = (int) SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_cPrintSettingInfo.TotalItemCellHeight * 100);
             this.m_nPdfColumnItemNamwHeight = (int) SCdnaHOSCommon.ConvertPixcelToMilimeter(this.m_nColumnItemNameHeight * 100);
