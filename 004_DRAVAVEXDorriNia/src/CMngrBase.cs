@@ -450,45 +450,45 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         protected void DrawHeader(Graphics g, CPrintHeaderInfo cPrintHeaderInfo, CRectangle cRectangle, EVerticalAlignment eVerticalAlignment)
         {
-            CDrawCellOfNET eOfNET = new CDrawCellOfNET();
-            eOfNET.CellFont = new System.Drawing.Font(cPrintHeaderInfo.FontName, (float) cPrintHeaderInfo.FontSize);
-            eOfNET.Rectangle = cRectangle;
+            CDrawCellOfNET cDrawCellOfNET = new CDrawCellOfNET();
+            cDrawCellOfNET.CellFont = new System.Drawing.Font(cPrintHeaderInfo.FontName, (float) cPrintHeaderInfo.FontSize);
+            cDrawCellOfNET.Rectangle = cRectangle;
             switch (cPrintHeaderInfo.TextAlign)
             {
                 case ETextAlign.TEXT_ALIGN_CENTER:
-                    eOfNET.Alignment = EAlignment.CENTER;
+                    cDrawCellOfNET.Alignment = EAlignment.CENTER;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_LEFT:
-                    eOfNET.Alignment = EAlignment.LEFT;
+                    cDrawCellOfNET.Alignment = EAlignment.LEFT;
                     // Only left-aligned text wraps automatically. Centered and right-aligned text
                     // stays on a single line.
-                    eOfNET.AutoLineFeed = EAutoLineFeed.TRUE;
+                    cDrawCellOfNET.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_RIGHT:
-                    eOfNET.Alignment = EAlignment.RIGHT;
+                    cDrawCellOfNET.Alignment = EAlignment.RIGHT;
                     break;
 
                 default:
-                    eOfNET.Alignment = EAlignment.LEFT;
+                    cDrawCellOfNET.Alignment = EAlignment.LEFT;
                     break;
             }
-            eOfNET.VerticalAlignment = eVerticalAlignment;
+            cDrawCellOfNET.VerticalAlignment = eVerticalAlignment;
             foreach (string str in cPrintHeaderInfo.HeaderListConverted)
             {
                 // An empty first entry leaves CellText empty, so the next entry is added without a
                 // line break.
-                if (eOfNET.CellText.Length == 0)
+                if (cDrawCellOfNET.CellText.Length == 0)
                 {
-                    eOfNET.CellText = str;
+                    cDrawCellOfNET.CellText = str;
                 }
                 else
                 {
-                    eOfNET.CellText = eOfNET.CellText + "\r\n" + str;
+                    cDrawCellOfNET.CellText = cDrawCellOfNET.CellText + "\r\n" + str;
                 }
             }
-            eOfNET.DrawFront(g);
+            cDrawCellOfNET.DrawFront(g);
         }
 
         protected void DrawHeader(CnForm cnForm, int nPage, bool fLastPage, int nStartX, int nStartY, int nHeight, int nWidth)
@@ -547,41 +547,41 @@ namespace DRAVAVEX.DorriNia
 
         protected void DrawHeader(CnForm cnForm, CPrintHeaderInfo cPrintHeaderInfo, CRectangle cRectangle, EVerticalAlignment eVerticalAlignment)
         {
-            CDrawCellOfHOS eOfHOS = new CDrawCellOfHOS();
-            eOfHOS.CellFont = new System.Drawing.Font(cPrintHeaderInfo.FontName, (float) cPrintHeaderInfo.FontSize);
-            eOfHOS.Rectangle = cRectangle;
+            CDrawCellOfHOS cDrawCellOfHOS = new CDrawCellOfHOS();
+            cDrawCellOfHOS.CellFont = new System.Drawing.Font(cPrintHeaderInfo.FontName, (float) cPrintHeaderInfo.FontSize);
+            cDrawCellOfHOS.Rectangle = cRectangle;
             switch (cPrintHeaderInfo.TextAlign)
             {
                 case ETextAlign.TEXT_ALIGN_CENTER:
-                    eOfHOS.Alignment = EAlignment.CENTER;
+                    cDrawCellOfHOS.Alignment = EAlignment.CENTER;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_LEFT:
-                    eOfHOS.Alignment = EAlignment.LEFT;
-                    eOfHOS.AutoLineFeed = EAutoLineFeed.TRUE;
+                    cDrawCellOfHOS.Alignment = EAlignment.LEFT;
+                    cDrawCellOfHOS.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_RIGHT:
-                    eOfHOS.Alignment = EAlignment.RIGHT;
+                    cDrawCellOfHOS.Alignment = EAlignment.RIGHT;
                     break;
 
                 default:
-                    eOfHOS.Alignment = EAlignment.LEFT;
+                    cDrawCellOfHOS.Alignment = EAlignment.LEFT;
                     break;
             }
-            eOfHOS.VerticalAlignment = eVerticalAlignment;
+            cDrawCellOfHOS.VerticalAlignment = eVerticalAlignment;
             foreach (string str in cPrintHeaderInfo.HeaderListConverted)
             {
-                if (eOfHOS.CellText.Length == 0)
+                if (cDrawCellOfHOS.CellText.Length == 0)
                 {
-                    eOfHOS.CellText = str;
+                    cDrawCellOfHOS.CellText = str;
                 }
                 else
                 {
-                    eOfHOS.CellText = eOfHOS.CellText + "\r\n" + str;
+                    cDrawCellOfHOS.CellText = cDrawCellOfHOS.CellText + "\r\n" + str;
                 }
             }
-            eOfHOS.DrawFront(cnForm);
+            cDrawCellOfHOS.DrawFront(cnForm);
         }
 
         protected void DrawHardMargin(Graphics g, int nHardMarginX, int nHardMarginY)
@@ -695,44 +695,44 @@ namespace DRAVAVEX.DorriNia
 
         protected void DrawTitleDrawCellOfNET(Graphics g, CPrintTitleInfo cPrintTitleInfo, CRectangle cRectangle)
         {
-            CDrawCellOfNET eOfNET = new CDrawCellOfNET();
-            eOfNET.CellFont = new System.Drawing.Font(cPrintTitleInfo.FontName, (float) cPrintTitleInfo.FontSize);
+            CDrawCellOfNET cDrawCellOfNET = new CDrawCellOfNET();
+            cDrawCellOfNET.CellFont = new System.Drawing.Font(cPrintTitleInfo.FontName, (float) cPrintTitleInfo.FontSize);
             switch (cPrintTitleInfo.TextAlign)
             {
                 case ETextAlign.TEXT_ALIGN_CENTER:
-                    eOfNET.Alignment = EAlignment.CENTER;
+                    cDrawCellOfNET.Alignment = EAlignment.CENTER;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_LEFT:
-                    eOfNET.Alignment = EAlignment.LEFT;
+                    cDrawCellOfNET.Alignment = EAlignment.LEFT;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_RIGHT:
-                    eOfNET.Alignment = EAlignment.RIGHT;
+                    cDrawCellOfNET.Alignment = EAlignment.RIGHT;
                     break;
             }
             switch (cPrintTitleInfo.TitleFormat)
             {
                 case EPrintTitleFormat.PRINT_TITLE_FORMAT_REDUCES:
-                    eOfNET.ShrinkToFit = EShrinkToFit.TRUE;
+                    cDrawCellOfNET.ShrinkToFit = EShrinkToFit.TRUE;
                     break;
 
                 case EPrintTitleFormat.PRINT_TITLE_FORMAT_RETURN:
-                    eOfNET.AutoLineFeed = EAutoLineFeed.TRUE;
+                    cDrawCellOfNET.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
                 case EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR:
                     break;
             }
-            eOfNET.CellText = cPrintTitleInfo.TitleConverted;
-            eOfNET.Rectangle = cRectangle;
-            eOfNET.CellLineVisible = false;
-            eOfNET.DrawFront(g);
+            cDrawCellOfNET.CellText = cPrintTitleInfo.TitleConverted;
+            cDrawCellOfNET.Rectangle = cRectangle;
+            cDrawCellOfNET.CellLineVisible = false;
+            cDrawCellOfNET.DrawFront(g);
             // Wrapped lines are estimated from the measured width. For example, 900 pixels of text
             // in a 400-pixel box gives 900/400+1 = 3 lines. Three pixels are added above and
             // below.
-            Size size = TextRenderer.MeasureText(g, cPrintTitleInfo.Title, eOfNET.CellFont);
-            int nLineCount = (eOfNET.AutoLineFeed == EAutoLineFeed.TRUE) ? ((size.Width / cRectangle.Width) + 1) : 1;
+            Size size = TextRenderer.MeasureText(g, cPrintTitleInfo.Title, cDrawCellOfNET.CellFont);
+            int nLineCount = (cDrawCellOfNET.AutoLineFeed == EAutoLineFeed.TRUE) ? ((size.Width / cRectangle.Width) + 1) : 1;
             int nTitleHeight = ((size.Height * nLineCount) + 3) + 3;
             cRectangle.Y += nTitleHeight;
             cRectangle.Height -= nTitleHeight;
@@ -744,44 +744,44 @@ namespace DRAVAVEX.DorriNia
 
         protected void DrawTitleDrawCellOfHOS(CnForm cnForm, CPrintTitleInfo cPrintTitleInfo, CRectangle cRectangle)
         {
-            CDrawCellOfHOS eOfHOS = new CDrawCellOfHOS();
-            eOfHOS.CellFont = new System.Drawing.Font(cPrintTitleInfo.FontName, (float) cPrintTitleInfo.FontSize);
+            CDrawCellOfHOS cDrawCellOfHOS = new CDrawCellOfHOS();
+            cDrawCellOfHOS.CellFont = new System.Drawing.Font(cPrintTitleInfo.FontName, (float) cPrintTitleInfo.FontSize);
             switch (cPrintTitleInfo.TextAlign)
             {
                 case ETextAlign.TEXT_ALIGN_CENTER:
-                    eOfHOS.Alignment = EAlignment.CENTER;
+                    cDrawCellOfHOS.Alignment = EAlignment.CENTER;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_LEFT:
-                    eOfHOS.Alignment = EAlignment.LEFT;
+                    cDrawCellOfHOS.Alignment = EAlignment.LEFT;
                     break;
 
                 case ETextAlign.TEXT_ALIGN_RIGHT:
-                    eOfHOS.Alignment = EAlignment.RIGHT;
+                    cDrawCellOfHOS.Alignment = EAlignment.RIGHT;
                     break;
             }
             switch (cPrintTitleInfo.TitleFormat)
             {
                 case EPrintTitleFormat.PRINT_TITLE_FORMAT_REDUCES:
-                    eOfHOS.ShrinkToFit = EShrinkToFit.TRUE;
+                    cDrawCellOfHOS.ShrinkToFit = EShrinkToFit.TRUE;
                     break;
 
                 case EPrintTitleFormat.PRINT_TITLE_FORMAT_RETURN:
-                    eOfHOS.AutoLineFeed = EAutoLineFeed.TRUE;
+                    cDrawCellOfHOS.AutoLineFeed = EAutoLineFeed.TRUE;
                     break;
 
                 case EPrintTitleFormat.PRINT_TITLE_FORMAT_OMIT_REAR:
                     break;
             }
-            eOfHOS.CellText = cPrintTitleInfo.TitleConverted;
-            eOfHOS.Rectangle = cRectangle;
-            eOfHOS.CellLineVisible = false;
-            eOfHOS.DrawFront(cnForm);
+            cDrawCellOfHOS.CellText = cPrintTitleInfo.TitleConverted;
+            cDrawCellOfHOS.Rectangle = cRectangle;
+            cDrawCellOfHOS.CellLineVisible = false;
+            cDrawCellOfHOS.DrawFront(cnForm);
             // The text width is estimated as character count times font height, converted to PDF
             // units. This is a rough value, not a measurement.
-            int nTextWidth = (int) (cPrintTitleInfo.Title.Length * SCdnaHOSCommon.ConvertPixcelToMilimeter(eOfHOS.CellFont.Height * 100));
-            int nLineCount = (eOfHOS.AutoLineFeed == EAutoLineFeed.TRUE) ? ((nTextWidth / cRectangle.Width) + 1) : 1;
-            int nTitleHeight = ((int) (SCdnaHOSCommon.ConvertPixcelToMilimeter(eOfHOS.CellFont.Height * 100) * nLineCount)) + ((int) SCdnaHOSCommon.ConvertPixcelToMilimeter(600f));
+            int nTextWidth = (int) (cPrintTitleInfo.Title.Length * SCdnaHOSCommon.ConvertPixcelToMilimeter(cDrawCellOfHOS.CellFont.Height * 100));
+            int nLineCount = (cDrawCellOfHOS.AutoLineFeed == EAutoLineFeed.TRUE) ? ((nTextWidth / cRectangle.Width) + 1) : 1;
+            int nTitleHeight = ((int) (SCdnaHOSCommon.ConvertPixcelToMilimeter(cDrawCellOfHOS.CellFont.Height * 100) * nLineCount)) + ((int) SCdnaHOSCommon.ConvertPixcelToMilimeter(600f));
             cRectangle.Y += nTitleHeight;
             cRectangle.Height -= nTitleHeight;
             if (cRectangle.Height < 0)
