@@ -427,10 +427,10 @@ namespace DRAVAVEX.DorriNia
                     CImportHelper.SetMaxFieldLength(CCommonFile.GetFieldLength(CCommonFile.EExecuteType.Server));
 
                     // インメモリフラグ設定
-                    CImportHelper.SetOnMemFlgForSrcData(((CExportFileInfo)JobInfo).ExecMode == CExportFileInfo.EExecMode.ONMEMORY ? true : false);
+                    CImportHelper.SetOnMemFlgForSrcData(JobInfo.ExecMode == CExportFileInfo.EExecMode.ONMEMORY ? true : false);
 
                     // ヘルパーリーダーオブジェクトの生成(出力処理用)
-                    if (!CImportHelper.CreateHelperLeaderObjectForOutProc((uint)((CJobInfo)JobInfo).DataCount))
+                    if (!CImportHelper.CreateHelperLeaderObjectForOutProc((uint)JobInfo.DataCount))
                     {
                         // Creation failure stops the setup before any import option is applied.
                         eRet = CJobInfo.EErrCode_Execute.FAILED_CreateHelperLeaderObject;
