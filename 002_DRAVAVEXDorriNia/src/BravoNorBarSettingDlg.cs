@@ -612,12 +612,12 @@ namespace DRAVAVEX.DorriNia
             {
                 case BravoNorBarSettingDataClass.EExecuteMode.EEXECUTE_MODE_DEFAULT:
                     {
-                        SCClientHelp.ShowHelp(15, 223);
+                        SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 223);
                     }
                     break;
                 case BravoNorBarSettingDataClass.EExecuteMode.EEXECUTE_MODE_SERVER:
                     {
-                        SCServerHelp.ShowHelp(15, 41);
+                        SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_FuncBtnSet);
                     }
                     break;
                 default:

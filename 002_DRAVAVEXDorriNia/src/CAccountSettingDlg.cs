@@ -299,7 +299,7 @@ namespace DRAVAVEX.DorriNia{
         //---------------------------------------------------------------------------
         private void CAccountSettingDlg_HelpButtonClicked(object sender, CancelEventArgs e) {
             // Topic group 15 with the per-mode ID chosen in InitControl.
-            SCServerHelp.ShowHelp(15, m_nHelpID);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, m_nHelpID);
         }
 
 		//---------------------------------------------------------------------------

@@ -358,7 +358,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">送信されたイベント</param>
         private void CFixFileDlg_HelpButtonClicked( object sender, CancelEventArgs e )
         {
-            SCClientHelp.ShowHelp( 15, 227 );
+            SCClientHelp.ShowHelp( SCHelp.HH_HELP_CONTEXT, 227 );
         }
         #endregion
 

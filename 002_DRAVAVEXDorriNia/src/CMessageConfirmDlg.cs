@@ -66,7 +66,7 @@ namespace DRAVAVEX.DorriNia
 
 		private void CMessageConfirmDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			SCServerHelp.ShowHelp(15, 180);
+			SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Import_Check);
 		}
 
 		/// <summary>

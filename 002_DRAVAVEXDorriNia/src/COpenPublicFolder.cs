@@ -306,9 +306,9 @@ namespace DRAVAVEX.DorriNia {
                         // The help topic depends on the mode only when run as SVRMNGR. Other
                         // execute modes show no help.
                         if (this.m_vcModeType.GetMode() == EMode.WEB_REPORT_LINK) {
-                            SCServerHelp.ShowHelp(15, 193);
+                            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_WebRepo_Prop_PageSet_Link_Prop_select);
                         } else {
-                            SCServerHelp.ShowHelp(15, 46);
+                            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_DataFilterProp_Open);
                         }
 
                         break;
@@ -921,7 +921,7 @@ namespace DRAVAVEX.DorriNia {
             /// ヘルプ表示
             /// </summary>
             public virtual void ShowHelp() {
-                SCClientHelp.ShowHelp(15, 204);
+                SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 204);
             }
         }
 
@@ -1754,7 +1754,7 @@ namespace DRAVAVEX.DorriNia {
             /// ヘルプ表示
             /// </summary>
             public override void ShowHelp() {
-                SCClientHelp.ShowHelp(15, 607);
+                SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 607);
             }
         }
 

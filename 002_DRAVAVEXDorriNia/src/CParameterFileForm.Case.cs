@@ -1399,7 +1399,7 @@ namespace DRAVAVEX.DorriNia
                         nHelpChapter = 620;
                     }
                     // クライアント特有ヘルプを表示する
-                    SCClientHelp.ShowHelp(15, nHelpChapter);
+                    SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, nHelpChapter);
 
                     break;
 
@@ -1420,7 +1420,7 @@ namespace DRAVAVEX.DorriNia
                         nHelpChapter = 208;
                     }
                     // サーバー特有ヘルプを表示する
-                    SCServerHelp.ShowHelp(15, nHelpChapter);
+                    SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, nHelpChapter);
 
                     break;
             }

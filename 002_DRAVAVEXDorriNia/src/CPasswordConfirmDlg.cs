@@ -143,7 +143,7 @@ namespace DRAVAVEX.DorriNia
         private void CPasswordConfirmDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {	
 	        // ヘルプの表示
-            SCServerHelp.ShowHelp(15, m_nHelpID);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, m_nHelpID);
         }
 
         /// <summary>

@@ -664,7 +664,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void CExportCrossExcelDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCClientHelp.ShowHelp( 15, 388 );
+            SCClientHelp.ShowHelp( SCHelp.HH_HELP_CONTEXT, 388 );
         }
 
         private void InitializeComponent()

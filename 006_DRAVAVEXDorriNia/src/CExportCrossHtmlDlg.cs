@@ -521,7 +521,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベント発生時の引数</param>
         private void CExportCrossHtmlDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCClientHelp.ShowHelp(15, 389);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 389);
         }
     }
 }

@@ -720,7 +720,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportListExcelDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             //上位のヘルプ画面を表示
-            SCClientHelp.ShowHelp(15, 345);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 345);
         }
         #endregion
 

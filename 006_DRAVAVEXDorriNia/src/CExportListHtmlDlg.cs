@@ -428,7 +428,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CExportListHtmlDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCClientHelp.ShowHelp(15, 346);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 346);
         }
     }
 }

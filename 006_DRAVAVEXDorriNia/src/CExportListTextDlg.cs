@@ -530,7 +530,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportListTextDlg_HelpButtonClicked(object sender,
                                                   System.ComponentModel.CancelEventArgs e)
         {
-            SCClientHelp.ShowHelp(15, 344);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 344);
         }
 
         #endregion

@@ -2719,7 +2719,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // The first argument is the same for every tab; only nSubId varies.
-            SCClientHelp.ShowHelp(15, nSubId);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, nSubId);
 
         }
 

@@ -460,7 +460,7 @@ namespace DRAVAVEX.DorriNia
                 return;
             }
 
-            SCClientHelp.ShowHelp(15, helpIndex);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, helpIndex);
         }
         #endregion //ヘルプボタン
 

@@ -250,7 +250,7 @@ namespace DRAVAVEX.DorriNia
         private void CExportPdfDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             // ヘルプ表示
-            SCClientHelp.ShowHelp(15, 395);
+            SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 395);
         }
         /// <summary>
         /// 各フィールドの初期化

@@ -242,7 +242,7 @@ namespace DRAVAVEX.DorriNia
 		/// <param name="e"></param>
 		private void tsbHelp_Click(object sender, System.EventArgs e)
 		{
-			SCServerHelp.ShowHelp(15, 22);
+			SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_LogViewer);
 		}
 
 

@@ -801,7 +801,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void tsmiContents_Click(object sender, EventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 23);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_LogViewer_JobDetail);
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void CDeleteLogDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_LogViewer_LogDelete);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_LogViewer_LogDelete);
         }
 
         ///------------------------------------------------------------

@@ -436,7 +436,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベント情報</param>
         private void CDataMatchingRelationColumnDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 220);     // ヘルピングID指定
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_DataMatching_Prop_RelationSet);     // ヘルピングID指定
         }
 
         /// <summary>

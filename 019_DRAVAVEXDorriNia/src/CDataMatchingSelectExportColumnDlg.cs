@@ -496,7 +496,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">チェック情報</param>
         private void CDataMatchingSelectExportColumnDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 222);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_DataMatching_Prop_ItemSet);
         }
         #endregion
 

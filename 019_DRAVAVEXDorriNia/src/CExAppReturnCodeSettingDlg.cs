@@ -348,7 +348,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e"></param>
         private void CExAppReturnCodeSettingDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 80);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_External_Prop_ProgramSelect_CodeSet);
         }
 
         #endregion

@@ -599,7 +599,7 @@ namespace DRAVAVEX.DorriNia
 		private void StripMenuETLRepoC_Click(object sender, EventArgs e) { StartEtlTool("RepositoryMaintenance.exe"); }
 		private void StripMenuETLExecuteWtgjl_Click(object sender, EventArgs e) { StartEtlTool("wtgjl.exe"); }
 		private void StripMenuETLConvertRep_Click(object sender, EventArgs e) { StartEtlTool("ConvertRepository.exe"); }
-		private void StripMenuETLHelp_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_ETL); }
+		private void StripMenuETLHelp_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_About_ETL); }
 
 		private void StripMenuETLVersion_Click(object sender, EventArgs e)
 		{
@@ -620,13 +620,13 @@ namespace DRAVAVEX.DorriNia
 		#endregion
 
 		#region ヘルプ
-		private void CDneSvrMngrFrm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
-		private void StripMenuContents_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
-		private void StripMenuKeyword_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
-		private void StripMenuCategory_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
-		private void StripMenuFindHint_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_SearchNodeOption); }
-		private void StripMenuItemHint_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_About_Server); }
-		private void StripMenuSupport_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_SupportInfo); }
+		private void CDneSvrMngrFrm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuContents_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuKeyword_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuCategory_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuFindHint_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_SearchNodeOption); }
+		private void StripMenuItemHint_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_About_Server); }
+		private void StripMenuSupport_Click(object sender, EventArgs e) { SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_SupportInfo); }
 		private void StripMenuDataNatureHomePage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureHomePage(); }
 		private void StripMenuDataNatureManualPage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureManualPage(); }
 		private void StripMenuDataNatureExperiencePage_Click(object sender, EventArgs e) { SCExecuteTool.ExecuteDataNatureExperiencePage(); }

@@ -198,7 +198,7 @@ namespace DRAVAVEX.DorriNia {
         /// <param name="e">引数オブジェクト（未使用・null）</param>
         private void CExAppPropertyDlg_HelpButtonClicked( object sender, CancelEventArgs e ) {
             // 画面へのヘルプメニュー表示
-            SCServerHelp.ShowHelp( 15, SCServerHelp.XDNS_DLG_External_Prop );	// 外部アプリケーション（ｻｰﾊﾞ設定）画面
+            SCServerHelp.ShowHelp( SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_External_Prop );	// 外部アプリケーション（ｻｰﾊﾞ設定）画面
         }
     }
 }

@@ -435,7 +435,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CFindDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 21);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_SearchTarget);
         }
 
         #region Windows Form Designer generated code

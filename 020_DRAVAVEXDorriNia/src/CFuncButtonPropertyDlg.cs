@@ -155,7 +155,7 @@ namespace DRAVAVEX.DorriNia
         private void CFuncButtonPropertyDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             //ヘルプ表示
-            SCServerHelp.ShowHelp(15, 40);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_FuncBtnprop);
         }
 
         /// <summary>

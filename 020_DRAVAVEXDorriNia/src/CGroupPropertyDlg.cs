@@ -365,7 +365,7 @@ namespace DRAVAVEX.DorriNia
         private void CGroupPropertyDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             // ヘルプ付きダイアログにカレント表示中のヘルプを明示させる
-            SCServerHelp.ShowHelp( 15, 36 );
+            SCServerHelp.ShowHelp( SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_GroupProp );
         }
 
         private void chkboxFolderPublicControl_CheckedChanged(object sender, EventArgs e)

@@ -234,7 +234,7 @@ namespace DRAVAVEX.DorriNia
         {
             //サーバーマネージャのヘルプの
             //ダイアログボックスとリストを表示する
-            SCServerHelp.ShowHelp(15, 87);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Schedule_Prop_JobSet);
 
         }
 

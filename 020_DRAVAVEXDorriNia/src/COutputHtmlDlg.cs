@@ -1027,7 +1027,7 @@ namespace DRAVAVEX.DorriNia {
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベント発生情報</param>
         private void COutputHtmlDlg_HelpButtonClicked(object sender, CancelEventArgs e) {
-            SCServerHelp.ShowHelp(15, SCServerHelp.XDNS_DLG_RegistrationInfoOut);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_RegistrationInfoOut);
         }
 
         /// <summary>

@@ -340,7 +340,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private new void CSchedulePropertyDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 81);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Schedule_Prop);
         }
 
         #endregion

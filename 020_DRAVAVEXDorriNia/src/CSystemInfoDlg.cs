@@ -230,7 +230,7 @@ namespace DRAVAVEX.DorriNia
         /// <param name="e">イベントハンドラ</param>
         private void CSystemInfoDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 26);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_EnvironmentSet);
         }
 
         private void buttonLicense_Click(object sender, EventArgs e)

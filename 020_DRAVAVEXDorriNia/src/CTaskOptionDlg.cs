@@ -424,7 +424,7 @@ namespace DRAVAVEX.DorriNia
         #region ヘルプボタンが押された時
         private void CTaskOptionDlg_HelpButtonClicked( object sender, CancelEventArgs e )
         {
-            SCServerHelp.ShowHelp( 15, 84 );
+            SCServerHelp.ShowHelp( SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Schedule_Prop_TaskSet_DetailSet );
         }
         #endregion
 

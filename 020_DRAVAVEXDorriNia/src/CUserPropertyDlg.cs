@@ -576,7 +576,7 @@ namespace DRAVAVEX.DorriNia
 		private void CUserPropertyDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// ヘルプを表示
-			SCServerHelp.ShowHelp(15, 33);
+			SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Security_UserProp);
 		}
 
 		#endregion

@@ -115,10 +115,10 @@ namespace DRAVAVEX.DorriNia
             switch (m_eMode)
             {
                 case CVersionInfo.EMode.CLIENT:
-                    SCClientHelp.ShowHelp(15, 452);
+                    SCClientHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, 452);
                     break;
                 case CVersionInfo.EMode.SVRMNGR:
-                    SCServerHelp.ShowHelp(15, 186);
+                    SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_VersionInfo);
                     break;
             }
         }

@@ -239,7 +239,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CConnectUsersDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 170);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_CheckConnection);
         }
 
         /// <summary>

@@ -230,7 +230,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CExportJobDlg_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 91);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DLG_Export);
         }
 
         /// <summary>ダイアログを初期化する</summary>

@@ -307,7 +307,7 @@ namespace DRAVAVEX.DorriNia
 		***************************************************************************/
 		private void CDataSourceFileMngrFrm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			SCServerHelp.ShowHelp(15, 106);
+			SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_TableColNameChg_DLG_Discrepancy);
 		}
 
 		/**************************************************************************

@@ -2053,7 +2053,7 @@ namespace DRAVAVEX.DorriNia
     }
 
     void ShowHelp() {
-      SCServerHelp.ShowHelp(15, 105);
+      SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_TableColNameChg);
     }
 
     /// <summary>

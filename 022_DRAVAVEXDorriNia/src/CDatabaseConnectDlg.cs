@@ -409,7 +409,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CDatabaseConnectDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            DRAVAVEX.DorriNia.SCServerHelp.ShowHelp(15, 95);
+            DRAVAVEX.DorriNia.SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_DLG_DatasourceOpen);
         }
         /******************************************************
                  * 

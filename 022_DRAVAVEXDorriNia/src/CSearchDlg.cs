@@ -222,7 +222,7 @@ namespace DRAVAVEX.DorriNia {
         /// </summary>
         /// <param name="sender">イベント発生オブジェクト</param>
         private void CSearchDlg_HelpButtonClicked(object sender, CancelEventArgs e) {
-            SCServerHelp.ShowHelp(15, 108);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_DLG_Search);
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace DRAVAVEX.DorriNia
         /// -------------------------------------------------
         private void CSelectSearchTargetFrm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 109);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_DLG_Search_Target);
         }
         #endregion
 

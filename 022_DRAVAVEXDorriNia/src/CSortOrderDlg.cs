@@ -145,7 +145,7 @@ namespace DRAVAVEX.DorriNia
 
         private void CSortOrderDlg_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            SCServerHelp.ShowHelp(15, 101);
+            SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, SCServerHelp.XDNS_DBA_Step3_DLG_SortChg);
         }
 
         private void timer_Tick(object sender, EventArgs e)
