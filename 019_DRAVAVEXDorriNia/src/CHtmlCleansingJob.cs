@@ -1038,7 +1038,7 @@ namespace DRAVAVEX.DorriNia
             lstField.Add("締め日");
             // A closing day of 32 stands for the last day of the month. Any other value prints as
             // is, for example 15 gives "15日".
-            lstData.Add(cPeriod.CloseDay == 32 ? "末日" : string.Format("{0}日", cPeriod.CloseDay));
+            lstData.Add(cPeriod.CloseDay == CPeriod.MONTH_LAST_DAY ? "末日" : string.Format("{0}日", cPeriod.CloseDay));
 
             // reflect closing day
             lstField.Add("締め日を反映させる");
