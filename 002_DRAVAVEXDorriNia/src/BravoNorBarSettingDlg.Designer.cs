@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using xRela = DRAVAVEX.DorriNia;
-using xApp = DRAVAVEX.DorriNia;
 using DRAVAVEX.DorriNia;
 
 namespace DRAVAVEX.DorriNia
@@ -226,7 +224,7 @@ namespace DRAVAVEX.DorriNia
         /// These lists are filled through the virtual mode set up in InitControl, not through the
         /// designer.
         /// </summary>
-        private xApp.CCustomListView clvDefFunctionBtn;
+        private CCustomListView clvDefFunctionBtn;
         private System.Windows.Forms.ComboBox cmbSelScreen;
         private System.Windows.Forms.ComboBox cmbSelToolBar;
         private System.Windows.Forms.Label lblSelToolBar;
@@ -234,7 +232,7 @@ namespace DRAVAVEX.DorriNia
         private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.Button btnAdd;
-        private xApp.CCustomListView clvSelFunctionBtn;
+        private CCustomListView clvSelFunctionBtn;
         private System.Windows.Forms.Button btnDown;
         private System.Windows.Forms.Button btnUp;
         private System.Windows.Forms.Button btnCancel;

@@ -5,8 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using xRela = DRAVAVEX.DorriNia;
-using xApp = DRAVAVEX.DorriNia;
 using DRAVAVEX.DorriNia;
 
 namespace DRAVAVEX.DorriNia
