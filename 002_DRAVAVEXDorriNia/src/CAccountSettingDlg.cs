@@ -164,7 +164,7 @@ namespace DRAVAVEX.DorriNia{
                     cptbPassword2.EditType = CPasswordTextBox.EEditType.Windows;
 
                     chkboxApplyAllItems.Visible = false;
-                    m_nHelpID = 28;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_OptionSet_DomainAccountSet;
                     
                     break;
                 case CAccountSettingDlg.EAccountSettingDlgMode.TASK:
@@ -178,7 +178,7 @@ namespace DRAVAVEX.DorriNia{
                     cptbPassword2.EditType = CPasswordTextBox.EEditType.Windows;
 
                     chkboxApplyAllItems.Visible = false;
-                    m_nHelpID = 29;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_OptionSet_TaskAccountSet;
 
                     break;
                 case CAccountSettingDlg.EAccountSettingDlgMode.IMPORT:
@@ -197,7 +197,7 @@ namespace DRAVAVEX.DorriNia{
                     chkboxApplyAllItems.Visible = true;
                     // Import, SSL and proxy modes keep the dialog above other windows.
                     TopMost = true;
-                    m_nHelpID = 29;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_OptionSet_TaskAccountSet;
 
                     break;
 
@@ -212,7 +212,7 @@ namespace DRAVAVEX.DorriNia{
                     cptbPassword2.EditType = CPasswordTextBox.EEditType.Windows;
                     chkboxApplyAllItems.Visible = false;
                     TopMost = true;
-                    m_nHelpID = 209;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_OptionSet_MailSet_SSL;
                     break;
 
                 case CAccountSettingDlg.EAccountSettingDlgMode.PROXY_ACCOUNT:
@@ -242,7 +242,7 @@ namespace DRAVAVEX.DorriNia{
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
 
                     chkboxApplyAllItems.Visible = false;
-                    m_nHelpID = 28;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_OptionSet_DomainAccountSet;
 
                     break;
             }

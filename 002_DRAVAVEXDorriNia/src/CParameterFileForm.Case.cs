@@ -1409,15 +1409,15 @@ namespace DRAVAVEX.DorriNia
 
                     if (this.tvMenu.SelectedNode == null) // 選択項目が無い時
                     {
-                        nHelpChapter = 207;
+                        nHelpChapter = SCServerHelp.XDNS_DLG_MakeParameter;
                     }
                     else if ("CommonNode" == this.tvMenu.SelectedNode.Name) // 一般設定
                     {
-                        nHelpChapter = 207;
+                        nHelpChapter = SCServerHelp.XDNS_DLG_MakeParameter;
                     }
                     else if ("SophisticatedNode" == this.tvMenu.SelectedNode.Name) // 高度な設定
                     {
-                        nHelpChapter = 208;
+                        nHelpChapter = SCServerHelp.XDNS_DLG_MakeParameter_HighSet;
                     }
                     // サーバー特有ヘルプを表示する
                     SCServerHelp.ShowHelp(SCHelp.HH_HELP_CONTEXT, nHelpChapter);

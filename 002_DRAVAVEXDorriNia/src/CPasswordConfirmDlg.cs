@@ -63,56 +63,56 @@ namespace DRAVAVEX.DorriNia
                     cptbPassword.EditType = CPasswordTextBox.EEditType.DataNature;
                     cptbPassword.EnableCopy = false;
                     cptbPassword.EnablePaste = true;
-                    m_nHelpID = 34;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_Security_UserPSWSet;
                     break;
                 case EPasswordConfirmDlgMode.DATANATURE_FILE:
                     this.Text = "パスワード(DataNature Smart)の設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 58;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_PivateOut_Prop_PSWSet;
                     break;
                 case EPasswordConfirmDlgMode.EXCEL_DEFAULT:
                     this.Text = "パスワード(Excel)の設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 60;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_ExcelOut_Prop_DPSWSet;
                     break;
                 case EPasswordConfirmDlgMode.EXCEL_TEMPLATE:
                     this.Text = "テンプレート毎のパスワード(Excel)の設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 60;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_ExcelOut_Prop_DPSWSet;
                     break;
                 case EPasswordConfirmDlgMode.OUTPUT_HTML:
                     this.Text = "パスワードの設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 120;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_RegistrationInfoOut_PSWSet;
                     break;
                 case EPasswordConfirmDlgMode.PDF_OWNER:
                     this.Text = "パスワード(PDFオーナー)の設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 68;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_PDFOut_Prop_MUPSWSet;
                     break;
                 case EPasswordConfirmDlgMode.PDF_USER:
                     this.Text = "パスワード(PDFユーザー)の設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 67;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_PDFOut_Prop_UPSWSet;
                     break;
                 case EPasswordConfirmDlgMode.WEBREPORT:
                     this.Text = "パスワード(WEB)の設定";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 74;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_WebRepo_Prop_PSWSet;
                     break;
                 case EPasswordConfirmDlgMode.DEFAULT:
                 default:
                     this.Text = "";
                     lblPassTitle.Text = STR_LBL_PASSWORD;
                     lblPassTitle2.Text = STR_LBL_PASSWORD2;
-                    m_nHelpID = 34;
+                    m_nHelpID = SCServerHelp.XDNS_DLG_Security_UserPSWSet;
                     break;
             }
         }
