@@ -34,7 +34,7 @@ namespace DRAVAVEX.DorriNia
 
             m_cEncoding = Encoding.GetEncoding((int)cReadFileInfo.EncodeType);
 
-            m_ReadBuffArea = new byte[32000];
+            m_ReadBuffArea = new byte[SCFileDifine.BUFF_SIZE];
 
             // Sized from LineMaxSize; with the CReadFileInfo default this is 2048 bytes per line.
             m_LineBuffArea = new byte[m_nLineMaxSize];
@@ -85,13 +85,13 @@ namespace DRAVAVEX.DorriNia
                     nBgnLinePointerPos = nEndLinePointerPos;
                     // Blocks are at most 32000 bytes. For example, a 70000-byte file is read as
                     // 32000, 32000 and 6000 bytes.
-                    m_nReadSize = (int)Math.Min(32000, m_lFileSize - m_lFilePointerPos);
+                    m_nReadSize = (int)Math.Min(SCFileDifine.BUFF_SIZE, m_lFileSize - m_lFilePointerPos);
                     m_ReadBuffArea = m_cBinaryReader.ReadBytes(m_nReadSize);
                     nTmpRdPointerPos = m_nReadPointerPos = 0;
                 }
 
                 byte cWork = m_ReadBuffArea[m_nReadPointerPos++];
-                if ((0x0D == cWork) || (0x0A == cWork))
+                if ((SCFileDifine.BYTE_CR == cWork) || (SCFileDifine.BYTE_LF == cWork))
                 {
                     Array.Copy(m_ReadBuffArea, nTmpRdPointerPos, m_LineBuffArea, nBgnLinePointerPos, nEndLinePointerPos - nBgnLinePointerPos);
                     nBgnLinePointerPos = nEndLinePointerPos;
@@ -99,7 +99,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 // CR is only noted and never stored, so in LF or CRLF mode a CR never appears in
                 // the returned text.
-                if (0x0D == cWork)      // CR
+                if (SCFileDifine.BYTE_CR == cWork)      // CR
                 {
                     fCROn = true;
                     if (m_eNewLineCode == SCFileDifine.ENewLineCode.CR)
@@ -107,7 +107,7 @@ namespace DRAVAVEX.DorriNia
                         break;  // 改行コードがCRの場合は改行した事になる
                     }
                 }
-                else if (0x0A == cWork) // LF
+                else if (SCFileDifine.BYTE_LF == cWork) // LF
                 {
                     // In CRLF mode an LF that does not follow a CR ends nothing and is dropped.
                     if ((m_eNewLineCode == SCFileDifine.ENewLineCode.LF) ||

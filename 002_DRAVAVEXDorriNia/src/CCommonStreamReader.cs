@@ -38,7 +38,7 @@ namespace DRAVAVEX.DorriNia
 
             m_nReadCount = 0;
 
-            m_ReadBuffArea = new char[32000];
+            m_ReadBuffArea = new char[SCFileDifine.BUFF_SIZE];
         }
 
         ~CCommonStreamReader()
@@ -88,7 +88,7 @@ namespace DRAVAVEX.DorriNia
                     // ReadBlock returns fewer than 32000 characters only near the end of the
                     // stream. The position is kept between calls, so the rest of the block serves
                     // the following lines.
-                    m_nReadCount = m_cStreamReader.ReadBlock(m_ReadBuffArea, 0, 32000);   // ブロック読み込み
+                    m_nReadCount = m_cStreamReader.ReadBlock(m_ReadBuffArea, 0, SCFileDifine.BUFF_SIZE);   // ブロック読み込み
 
                     m_nReadPointerPos = 0;
 
@@ -137,7 +137,7 @@ namespace DRAVAVEX.DorriNia
                 {
                     return (false);
                 }
-                m_nReadCount = m_cStreamReader.ReadBlock(m_ReadBuffArea, 0, 32000);   // ブロック読み込み
+                m_nReadCount = m_cStreamReader.ReadBlock(m_ReadBuffArea, 0, SCFileDifine.BUFF_SIZE);   // ブロック読み込み
                 m_nReadPointerPos = 0;
             }
 

@@ -126,7 +126,7 @@ namespace DRAVAVEX.DorriNia
             // Rows always end in CRLF, as Environment.NewLine gives on Windows (on Mono it is LF).
             m_sbWriteData.Append("\r\n");
 
-            if (32000 < m_sbWriteData.Length)
+            if (SCFileDifine.BUFF_SIZE < m_sbWriteData.Length)
             {
                 Flush();// 書き込みバッファーがいっぱいになったのでFlush
             }
