@@ -96,10 +96,10 @@ namespace DRAVAVEX.DorriNia
                     if (eRegistryID != SCRegistryInf.ERegistryID.REGISTRY_ID_NONE)
                     {
                         nOutNumeric = this.cRegistryMngr.GetNumericValue(eRegistryID);
-                        // GetNumericValue returns int.MaxValue (0x7fffffff) when it has no value
+                        // GetNumericValue returns int.MaxValue when it has no value
                         // to give. This code treats that as "no value", resets the output to 0 and
                         // reports false.
-                        if (0x7fffffff == nOutNumeric)
+                        if (int.MaxValue == nOutNumeric)
                         {
                             nOutNumeric = 0;
                         }
@@ -118,7 +118,7 @@ namespace DRAVAVEX.DorriNia
             if (eRegistryID != SCRegistryInf.ERegistryID.REGISTRY_ID_NONE)
             {
                 nOutNumeric = this.cRegistryMngr.GetNumericValue(eRegistryID);
-                if (0x7fffffff == nOutNumeric)
+                if (int.MaxValue == nOutNumeric)
                 {
                     nOutNumeric = 0;
                 }
@@ -393,7 +393,7 @@ namespace DRAVAVEX.DorriNia
         {
             bool flag = false;
             nValue = 0;
-            if (this.GetNumericTemplate(SCParameterInf.EParameterID.PARAMETER_ID_NONE, SCRegistryInf.ERegistryID.REGISTRY_ID_DATASTRUCT_HEIGHT, out nValue) && (nValue != 0x7fffffff))
+            if (this.GetNumericTemplate(SCParameterInf.EParameterID.PARAMETER_ID_NONE, SCRegistryInf.ERegistryID.REGISTRY_ID_DATASTRUCT_HEIGHT, out nValue) && (nValue != int.MaxValue))
             {
                 flag = true;
             }
@@ -1249,19 +1249,19 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// The result is clamped to 256..10000 (0x100..0x2710) even when the parameter is missing.
+        /// The result is clamped to 256..10000 (MIN_FIELD_LENGTH..MAX_FIELD_LENGTH) even when the parameter is missing.
         /// A missing parameter gives 0, which becomes 256 while false is returned.
         /// </summary>
         public bool GetFieldLength(out int nFieldLength)
         {
             bool flag = this.GetNumericTemplate(SCParameterInf.EParameterID.PARAMETER_ID_FILED_LENGTH, SCRegistryInf.ERegistryID.REGISTRY_ID_NONE, out nFieldLength);
-            nFieldLength = Math.Max(nFieldLength, 0x100);
-            nFieldLength = Math.Min(nFieldLength, 0x2710);
+            nFieldLength = Math.Max(nFieldLength, CCommonFile.MIN_FIELD_LENGTH);
+            nFieldLength = Math.Min(nFieldLength, CCommonFile.MAX_FIELD_LENGTH);
             return flag;
         }
 
         /// <summary>
-        /// Only stored values 0..102 (below 0x67) are cast to the file type. Anything else,
+        /// Only stored values 0..102 (below SRCFILE_TYPE_ALL) are cast to the file type. Anything else,
         /// including a negative number, falls back to XDSF. The returned flag still reports whether
         /// a value was found.
         /// </summary>
@@ -1269,7 +1269,7 @@ namespace DRAVAVEX.DorriNia
         {
             int nOutNumeric = 0;
             bool numericTemplate = this.GetNumericTemplate(SCParameterInf.EParameterID.PARAMETER_ID_NONE, SCRegistryInf.ERegistryID.REGISTRY_ID_ROOT_FILE_FILTER, out nOutNumeric);
-            if ((0 <= nOutNumeric) && (nOutNumeric < 0x67))
+            if ((0 <= nOutNumeric) && (nOutNumeric < (int)CImportHelper.ESourceFileType.SRCFILE_TYPE_ALL))
             {
                 eSourceFileType = (CImportHelper.ESourceFileType) nOutNumeric;
                 return numericTemplate;
@@ -1534,14 +1534,14 @@ namespace DRAVAVEX.DorriNia
         }
 
         /// <summary>
-        /// The result is clamped to 4096..10000000 (0x1000..0x989680). A missing parameter
+        /// The result is clamped to 4096..10000000 (MIN_RECORD_LENGTH..MAX_RECORD_LENGTH). A missing parameter
         /// therefore yields 4096 with false.
         /// </summary>
         public bool GetRecordLength(out int nRecordLength)
         {
             bool flag = this.GetNumericTemplate(SCParameterInf.EParameterID.PARAMETER_ID_RECORD_LENGTH, SCRegistryInf.ERegistryID.REGISTRY_ID_NONE, out nRecordLength);
-            nRecordLength = Math.Max(nRecordLength, 0x1000);
-            nRecordLength = Math.Min(nRecordLength, 0x989680);
+            nRecordLength = Math.Max(nRecordLength, CCommonFile.MIN_RECORD_LENGTH);
+            nRecordLength = Math.Min(nRecordLength, CCommonFile.MAX_RECORD_LENGTH);
             return flag;
         }
 
