@@ -2519,7 +2519,7 @@ namespace DRAVAVEX.DorriNia
                 if (GetLoggingTcpPort(out nPort) == false) 
                 {
                     //取れなかった場合はデフォルトを使用
-                    nPort = 4701;
+                    nPort = CCommonNum.REG_DEF_PortNum_Logging;
                 }
                 //■リモーティングに必要なURIの取得
                 if (GetLoggingTcpURI(out strServerUniqueName) == false) 
@@ -2573,7 +2573,7 @@ namespace DRAVAVEX.DorriNia
             if (CRegistry.GetLocalMachineValue(REG_KEY_LOGGING_TCP, "Port", out nPort) == false)
             {
                 // 4701 is the default port when the registry has no Port value.
-                nPort = 4701;
+                nPort = CCommonNum.REG_DEF_PortNum_Logging;
             }
 
             return true;

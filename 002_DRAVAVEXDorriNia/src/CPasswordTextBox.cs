@@ -76,12 +76,12 @@ namespace DRAVAVEX.DorriNia
 	        // 編集モードの チェック
             switch (m.Msg)
             {
-                case 0x0301:
+                case CCommonNum.WM_COPY:
     	            // クリップボードへのコピーの場合
     	            if (!EnableCopy)
                         return;
                     break;
-                case 0x0302:
+                case CCommonNum.WM_PASTE:
     	            // クリップボードからの貼り付けの場合
     	            if (!EnablePaste)
                         return;

@@ -146,12 +146,12 @@ namespace DRAVAVEX.DorriNia
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // 0x0301 and 0x0302 are the Win32 WM_COPY and WM_PASTE messages, which cover both
+            // The Win32 WM_COPY and WM_PASTE messages cover both
             // shortcut keys and context-menu commands.
             switch (m.Msg)
             {
                 // Copyのキー操作
-                case 0x0301:
+                case CCommonNum.WM_COPY:
                     if (!EnableCopy)
                     {
                         // Returning without calling base swallows the message, so nothing is put
@@ -162,7 +162,7 @@ namespace DRAVAVEX.DorriNia
                     break;
 
                 // Pasteのキー操作
-                case 0x0302:
+                case CCommonNum.WM_PASTE:
                     if (!EnablePaste)
                     {
                         return;

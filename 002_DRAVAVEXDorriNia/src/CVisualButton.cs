@@ -111,7 +111,7 @@ namespace DRAVAVEX.DorriNia
         private ContentAlignment m_ImageCndWatchAlign = ContentAlignment.TopLeft; //アラートの描画位置
         private	bool m_fSetCndWatch = false;                                //アラート設定ボタン
         private	bool m_fShowAlways = false;                                 //ボタン上のToolTip表示設定
-        private int m_nAutoPopDelay = 5000;                                  //toolTip表示時間
+        private int m_nAutoPopDelay = CCommonNum.TOOLTIP_DEFAULT_AUTOPOPDELAY;                                  //toolTip表示時間
         private string m_strToolTipText = string.Empty;                     //toolTipテキスト
         /// <summary>
         /// Both IDs must be nonzero before CImportHelper is asked about this button.
@@ -614,7 +614,7 @@ namespace DRAVAVEX.DorriNia
         /// <value></value>
         [Category("CVisualButtonの設定")]
         [Description("ツールチップに表示時間を設定します。")]
-        [DefaultValue(5000)]
+        [DefaultValue(CCommonNum.TOOLTIP_DEFAULT_AUTOPOPDELAY)]
         public int SetAutoPopDelay
         {
             get { return m_nAutoPopDelay; }

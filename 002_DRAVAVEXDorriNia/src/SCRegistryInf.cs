@@ -382,7 +382,7 @@ namespace DRAVAVEX.DorriNia {
                     // The port follows the same machine-wide-first rule. 4700 is used only when
                     // the machine-level read fails.
                     if (!CRegistry.GetLocalMachineValue("SOFTWARE\\FENTEREX\\DataNature Smart Client\\4.0.0.0\\Option\\","PortNum",out nDefaultValue)) {
-                        nDefaultValue = 4700;
+                        nDefaultValue = CCommonNum.REG_DEF_PortNum;
                     }
                     break;
                 case ERegistryID.REGISTRY_ID_OPTION_CONNECTKIND:
