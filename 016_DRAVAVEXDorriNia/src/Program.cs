@@ -187,8 +187,8 @@ namespace DRAVAVEX.DorriNia
 							// taken from the same file.
 							uint	unTmpRetCode
 							= ( (unTargetDataFileRet != 0)
-								? (uint)unTargetDataFileRet
-								: (uint)unOutputFileRet );
+								? unTargetDataFileRet
+								: unOutputFileRet );
 							string		strTmpTitle
 							= ( (unTargetDataFileRet != 0)
 								? clsFilter.TargetDataFilePath
@@ -211,7 +211,7 @@ namespace DRAVAVEX.DorriNia
 								// The value 0x1000 asks FormatMessage to read the text from the
 								// system message table for the given code, written into the
 								// 1024-character buffer.
-								CImportHelper.FormatMessage( 0x1000, IntPtr.Zero, (uint)unTmpRetCode, 0, strWinSysCode, strWinSysCode.Capacity, IntPtr.Zero );
+								CImportHelper.FormatMessage( 0x1000, IntPtr.Zero, unTmpRetCode, 0, strWinSysCode, strWinSysCode.Capacity, IntPtr.Zero );
 							}
 
 							strMsg			= ( strWinSysCode.ToString() );
