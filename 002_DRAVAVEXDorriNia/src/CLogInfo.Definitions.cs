@@ -1050,9 +1050,8 @@ namespace DRAVAVEX.DorriNia
             // The ID is the local time to the second, then an underscore, then the process ID. For
             // example, process 1234 at 2:30:05 PM on 3 April 2024 gives "20240403_143005_1234".
             // Two calls from the same process within one second return the same ID.
-            string result = string.Format("{0}_{1}",
+            return string.Format("{0}_{1}",
                 System.DateTime.Now.ToString(CLogInfo.FORMAT_DATETIME_STRING_ID), nProcessID);
-            return result;
         }
 
         /// <summary>
@@ -1064,8 +1063,7 @@ namespace DRAVAVEX.DorriNia
         {
             // The extension is appended as is, with no checks. For example, "20240403_143005_1234"
             // becomes "20240403_143005_1234.dnlog", and a null ID gives just ".dnlog".
-            string result = string.Format("{0}{1}", strJobExecuteID, CLogInfo.EXT_LOG);
-            return result;
+            return string.Format("{0}{1}", strJobExecuteID, CLogInfo.EXT_LOG);
         }
 
         /// <summary>
