@@ -709,10 +709,10 @@ namespace DRAVAVEX.DorriNia
             }
             else if (lByteSize >= 1048576L)
             {
-                double dbまんわりKB = lByteSize;
+                double dbByteSize = lByteSize;
                 // Uses floating-point division so "#,##0" rounds: 1,572,864 bytes is 1.5 MB and
                 // shows as "2MB".
-                return string.Format("{0:#,##0}MB", dbまんわりKB / 1024 / 1024);
+                return string.Format("{0:#,##0}MB", dbByteSize / 1024 / 1024);
             }
             // Integer division truncates: 1536 bytes shows "1KB" and 1,048,575 bytes shows
             // "1,023KB".
