@@ -5,8 +5,6 @@ using System.Xml;
 
 namespace DRAVAVEX.DorriNia
 {
-    using Field = String;
-
     /// <summary>
     /// 「時刻」変数アイテムクラス
     /// </summary>

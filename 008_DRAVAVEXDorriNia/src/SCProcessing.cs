@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace DRAVAVEX.DorriNia
 {
-    using Field = String;
-
 
     /// <summary>クリーニング該当処理クラス</summary>
     public static class SCProcessing
