@@ -128,7 +128,7 @@ namespace DRAVAVEX.DorriNia
         /// </summary>
         private void AddProcessingName(StringBuilder sbString, string ProcessingName)
         {
-            if((int)0 == sbString.Length)
+            if(0 == sbString.Length)
             {
                 sbString.Append("(");
             }

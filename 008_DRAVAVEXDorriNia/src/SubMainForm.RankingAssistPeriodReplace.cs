@@ -165,20 +165,20 @@ namespace DRAVAVEX.DorriNia
                     double dNotUsedValue = double.NaN;
                     if (cRanking.GetRankInfo(iWkLoop, out sRankName, out dPosition, out dNotUsedValue))
                     {
-                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_NAME_COLUMN].Value = sRankName;
-                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value = string.Empty;
+                        this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_NAME_COLUMN].Value = sRankName;
+                        this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value = string.Empty;
                         // NaN stands for an unset bound and is shown as an empty cell. GetRanking
                         // turns an empty cell back into NaN through ConvertDoubleFromObject, so
                         // the round trip is kept.
                         if (!double.IsNaN(dPosition))
                         {
-                            ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value = dPosition.ToString();
+                            this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_OVER_COLUMN].Value = dPosition.ToString();
                         }
 
-                        ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value = string.Empty;
+                        this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value = string.Empty;
                         if (!double.IsNaN(dNotUsedValue))
                         {
-                            ((DataGridView)this.cdgvRankList).Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value = dNotUsedValue.ToString();
+                            this.cdgvRankList.Rows[iWkLoop].Cells[SCDefine.RANK_UNDER_COLUMN].Value = dNotUsedValue.ToString();
                         }
                     }
                 }
@@ -879,8 +879,8 @@ namespace DRAVAVEX.DorriNia
                     CReplaceString cReplaceStringWk;
                     if (cReplace.GetReplaceList(iWkLoop, out cReplaceStringWk))
                     {
-                        ((DataGridView)this.cdgvReplace).Rows[iRowIndex].Cells[SCDefine.REPLACE_TARGET_COLUMN].Value = cReplaceStringWk.Target;
-                        ((DataGridView)this.cdgvReplace).Rows[iRowIndex].Cells[SCDefine.REPLACE_REPLACE_COLUMN].Value = cReplaceStringWk.Replace;
+                        this.cdgvReplace.Rows[iRowIndex].Cells[SCDefine.REPLACE_TARGET_COLUMN].Value = cReplaceStringWk.Target;
+                        this.cdgvReplace.Rows[iRowIndex].Cells[SCDefine.REPLACE_REPLACE_COLUMN].Value = cReplaceStringWk.Replace;
                         iRowIndex++;
                     }
                 }
