@@ -169,7 +169,7 @@ namespace DRAVAVEX.DorriNia {
       // Each box takes half of the growth over the default control width. For example, going from
       // 396 to 496 with a default box width of 160 gives a target of 210. A box currently 160 wide
       // gets iInc 50.
-      iAllIncWidth = ((int)this.Width - (int)m_ulDefUserCtrlWidth) / 2 - this.txtOrMore.Width;
+      iAllIncWidth = (this.Width - (int)m_ulDefUserCtrlWidth) / 2 - this.txtOrMore.Width;
       iInc = (int)m_ulDefInputCtrlWidth + iAllIncWidth;
       this.txtOrMore.Width += iInc;
       this.lblOrMore.Left += iInc;

@@ -152,7 +152,7 @@ namespace DRAVAVEX.DorriNia {
 
       // Half the growth over the default width becomes each list's target width, and iInc is the
       // change from the current width.
-      iAllIncWidth = ((int)this.Width - (int)m_ulDefUserCtrlWidth) / 2 - this.cmbOrMore.Width;
+      iAllIncWidth = (this.Width - (int)m_ulDefUserCtrlWidth) / 2 - this.cmbOrMore.Width;
       iInc = (int)m_ulDefInputCtrlWidth + iAllIncWidth;
       this.cmbOrMore.Width += iInc;
       this.lblOrMore.Left += iInc;

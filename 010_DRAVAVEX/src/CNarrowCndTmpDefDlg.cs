@@ -1013,7 +1013,7 @@ namespace DRAVAVEX
                     // 行ヘッダーの描画
                     // ------------------
 
-                    Rectangle rect = (Rectangle)e.ClipBounds;
+                    Rectangle rect = e.ClipBounds;
                     e.Paint(rect, DataGridViewPaintParts.All);
 
                     string strViewRowNum;
@@ -1028,7 +1028,7 @@ namespace DRAVAVEX
                     }
 
                     Color pForeColor = e.CellStyle.ForeColor;
-                    Rectangle pCellBounds = (Rectangle)e.CellBounds;
+                    Rectangle pCellBounds = e.CellBounds;
 
                     TextRenderer.DrawText(
                         e.Graphics,
@@ -1061,31 +1061,31 @@ namespace DRAVAVEX
                             {
                                 if (this.dgvNarrowCndTmp.Rows[e.RowIndex].Selected)
                                 {
-                                    Rectangle rect = (Rectangle)e.CellBounds;
+                                    Rectangle rect = e.CellBounds;
                                     e.Paint(rect, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
                                 }
                                 else
                                 {
-                                    Rectangle rect = (Rectangle)e.CellBounds;
+                                    Rectangle rect = e.CellBounds;
                                     e.Paint(rect, DataGridViewPaintParts.Background);
                                 }
                             }
 
                             if ((e.PaintParts & DataGridViewPaintParts.Border) != 0)
                             {
-                                Rectangle rect = (Rectangle)e.CellBounds;
+                                Rectangle rect = e.CellBounds;
                                 e.Paint(rect, DataGridViewPaintParts.Border);
                             }
 
                             if (pRowCurrentCell.GetType() == typeof(DataGridViewButtonCell))
                             {
-                                Rectangle pButtonRect = (Rectangle)e.CellBounds;
+                                Rectangle pButtonRect = e.CellBounds;
                                 ButtonRenderer.DrawButton(e.Graphics, pButtonRect, System.Windows.Forms.VisualStyles.PushButtonState.Disabled);
 
                                 if (pRowCurrentCell.FormattedValueType == typeof(string))
                                 {
                                     Color pForeColor = SystemColors.GrayText;
-                                    Rectangle rect = (Rectangle)e.CellBounds;
+                                    Rectangle rect = e.CellBounds;
                                     TextRenderer.DrawText(e.Graphics, (string)pRowCurrentCell.FormattedValue, e.CellStyle.Font, rect, pForeColor);
                                 }
                             }
@@ -1093,10 +1093,10 @@ namespace DRAVAVEX
                             {
                                 if (pRowCurrentCell.FormattedValueType == typeof(string))
                                 {
-                                    Rectangle pCellBounds = (Rectangle)e.CellBounds;
+                                    Rectangle pCellBounds = e.CellBounds;
 
-                                    Rectangle pCellBounds2 = (Rectangle)e.CellBounds;
-                                    Rectangle pCellBounds3 = (Rectangle)e.CellBounds;
+                                    Rectangle pCellBounds2 = e.CellBounds;
+                                    Rectangle pCellBounds3 = e.CellBounds;
                                     int nFontSize = (int)Math.Round(e.CellStyle.Font.Size);
                                     // This centres the text by vertical padding. For example, a 24
                                     // px row with a font rounded to 9 gives (24 - 9) / 2 = 7.
@@ -1244,7 +1244,7 @@ namespace DRAVAVEX
                     // 行ヘッダーの描画
                     // ------------------
 
-                    Rectangle rect = (Rectangle)e.ClipBounds;
+                    Rectangle rect = e.ClipBounds;
                     e.Paint(rect, DataGridViewPaintParts.All);
 
                     string strViewRowNum;
@@ -1259,7 +1259,7 @@ namespace DRAVAVEX
                     }
 
                     Color pForeColor = e.CellStyle.ForeColor;
-                    Rectangle pCellBounds = (Rectangle)e.CellBounds;
+                    Rectangle pCellBounds = e.CellBounds;
 
                     TextRenderer.DrawText(
                         e.Graphics,
@@ -1276,7 +1276,7 @@ namespace DRAVAVEX
                     // データファイルパスのセルの描画
                     // ---------------------
 
-                    Rectangle rect = (Rectangle)e.ClipBounds;
+                    Rectangle rect = e.ClipBounds;
                     e.Paint(rect, DataGridViewPaintParts.All);
 
                     // The count checks guard against painting before the icon and info lists have
@@ -1288,16 +1288,16 @@ namespace DRAVAVEX
                         {
                             if (this.m_pTargetDataFileIcons[e.RowIndex] != null)
                             {
-                                Rectangle pOuterCellBounds2 = (Rectangle)e.CellBounds;
-                                Rectangle pOuterCellBounds3 = (Rectangle)e.CellBounds;
+                                Rectangle pOuterCellBounds2 = e.CellBounds;
+                                Rectangle pOuterCellBounds3 = e.CellBounds;
                                 e.Graphics.DrawIcon(this.m_pTargetDataFileIcons[e.RowIndex], pOuterCellBounds3.Left + 1, pOuterCellBounds2.Top + 1);
                             }
                         }
                         else
                         {
                             // アイコン実体の存在しないエラーアイコンを描画
-                            Rectangle pOuterCellBounds = (Rectangle)e.CellBounds;
-                            Rectangle pOuterCellBounds2 = (Rectangle)e.CellBounds;
+                            Rectangle pOuterCellBounds = e.CellBounds;
+                            Rectangle pOuterCellBounds2 = e.CellBounds;
                             e.Graphics.DrawImage(this.m_imgError, pOuterCellBounds2.Left + 1, pOuterCellBounds.Top + 1);
                         }
                     }
