@@ -26,7 +26,7 @@ namespace DRAVAVEX.DorriNia
         {
             bool bRet = false;
             CExtractConditionFile cExtractConditionFile = new CExtractConditionFile();
-            cSQLInformationMngr = new CSQLInformationMngr((CSchemaMngr)null, (CVariableMngr)null);
+            cSQLInformationMngr = new CSQLInformationMngr(null, null);
             sDataBaseInfo = new SCDBAccessCommon.SDataBaseInfo();
             sConnectInfo = new SCDBAccessCommon.SODBCConnectInfo();
 

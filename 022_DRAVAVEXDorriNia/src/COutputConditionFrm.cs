@@ -118,7 +118,7 @@ namespace DRAVAVEX.DorriNia
             tbSQL.Text = SCDBAccessCommon.EModeType.UI_MODE == m_cSQLInformationMngr.ModeType
                             ? m_cSQLInformationMngr.WhereConditionString
                             : m_cSQLInformationMngr.SqlModeSentence.Replace("\n", "\r\n");
-            ((TextBox)tbComment).Text = m_cSQLInformationMngr.VariableItemMngr.Comment;
+            tbComment.Text = m_cSQLInformationMngr.VariableItemMngr.Comment;
         }
 
         /// <summary>

@@ -399,7 +399,7 @@ namespace DRAVAVEX.DorriNia
 
 					// 選択中ボタンパネルから、押下中ボタンのID取得
 					// 押下中の位置取得
-					Point ClickPoint = (Point)cButtonPanel.PointToClient(System.Windows.Forms.Cursor.Position);
+					Point ClickPoint = cButtonPanel.PointToClient(System.Windows.Forms.Cursor.Position);
 					int ButtonID = 0;
 					if (cButtonPanel.GetPointButtonID(ClickPoint, ref ButtonID)) {
 						// 使用不可ボタンの場合は、処理を抜ける
@@ -680,7 +680,7 @@ namespace DRAVAVEX.DorriNia
 			ShowData.Enabled = true;
 			// The click point is stored for tsmiShowData_Click, which runs after the menu has
 			// closed and the cursor may have moved.
-			m_ContextMenuPoint = (Point)cButtonPanel.PointToClient(System.Windows.Forms.Cursor.Position);
+			m_ContextMenuPoint = cButtonPanel.PointToClient(System.Windows.Forms.Cursor.Position);
 			string t = cButtonPanel.GetPointButtonName(m_ContextMenuPoint);
 			// ボタンがない又は、データ参照中の場合は無効とする。
 			if (t == null) {
