@@ -62,17 +62,17 @@ namespace DRAVAVEX.DorriNia
         public unsafe CImportHelper.EMthRetOfReadXML BuildFilterTmp(string strNarrowCndTmpFilePath)
         {
             CImportHelper.EMthRetOfReadXML emthRetOfReadXml = unchecked((CImportHelper.EMthRetOfReadXML)(-1));
-            IntPtr zero = IntPtr.Zero;
+            IntPtr ptrTmpFilePath = IntPtr.Zero;
             try
             {
-              zero = Marshal.StringToHGlobalAnsi(strNarrowCndTmpFilePath);
-              emthRetOfReadXml = Module1.dec(this.m_pFilterMngr, (sbyte*) zero.ToPointer());
+              ptrTmpFilePath = Marshal.StringToHGlobalAnsi(strNarrowCndTmpFilePath);
+              emthRetOfReadXml = Module1.dec(this.m_pFilterMngr, (sbyte*) ptrTmpFilePath.ToPointer());
             }
             finally
             {
               // This runs even when conversion or the native call throws. FreeHGlobal ignores
               // IntPtr.Zero, so an early failure is covered.
-              Marshal.FreeHGlobal(zero);
+              Marshal.FreeHGlobal(ptrTmpFilePath);
             }
             GC.KeepAlive(this);
             return emthRetOfReadXml;
@@ -81,16 +81,16 @@ namespace DRAVAVEX.DorriNia
         public unsafe CImportHelper.EMthRetOfReadXML BuildFilterData(string strNarrowCndDataFilePath)
         {
             CImportHelper.EMthRetOfReadXML emthRetOfReadXml ;
-            IntPtr zero = IntPtr.Zero;
+            IntPtr ptrDataFilePath = IntPtr.Zero;
             emthRetOfReadXml = unchecked((CImportHelper.EMthRetOfReadXML)(-1));
             try
             {
-              zero = Marshal.StringToHGlobalAnsi(strNarrowCndDataFilePath);
-              emthRetOfReadXml = Module1.ded(this.m_pFilterMngr, (sbyte*) zero.ToPointer());
+              ptrDataFilePath = Marshal.StringToHGlobalAnsi(strNarrowCndDataFilePath);
+              emthRetOfReadXml = Module1.ded(this.m_pFilterMngr, (sbyte*) ptrDataFilePath.ToPointer());
             }
             finally
             {
-              Marshal.FreeHGlobal(zero);
+              Marshal.FreeHGlobal(ptrDataFilePath);
             }
             GC.KeepAlive(this);
             return emthRetOfReadXml;
