@@ -581,11 +581,11 @@ namespace DRAVAVEX.DorriNia
                 if (5 == sMessage.lstbyDataArr.Count)
                 {
                     // クライアントから受信した情報
-                    cClientSocket.LogonUserName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.LOGIN_USER_NAME]));
-                    string       strPassword    = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.PASSWORD             ]));
-                    cClientSocket.MachineName   = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.MACHINE_NAME          ]));
-                    cClientSocket.WindowsAccountName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.WINDOWS_ACCOUNT_NAME]));
-                    int          nOutTime       = (Int32)BitConverter.ToUInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.OUT_TIME            ]), 0);
+                    cClientSocket.LogonUserName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.LOGIN_USER_NAME]);
+                    string       strPassword    = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.PASSWORD             ]);
+                    cClientSocket.MachineName   = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.MACHINE_NAME          ]);
+                    cClientSocket.WindowsAccountName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.WINDOWS_ACCOUNT_NAME]);
+                    int          nOutTime       = (Int32)BitConverter.ToUInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_LOGON.OUT_TIME            ], 0);
                     cClientSocket.InitializeLivedTime(nOutTime);
 
                     SCProtocol.ELoginError eLoginErr = SCProtocol.ELoginError.LOGIN_ERR_USERNAME_OR_PASSWORD;
@@ -736,14 +736,14 @@ namespace DRAVAVEX.DorriNia
                 if (8 == sMessage.lstbyDataArr.Count)
                 {
                     // クライアントから受信した情報
-                    cClientSocket.LogonUserName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.LOGIN_USER_NAME]));
-                    string strPassword          = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.PASSWORD      ]));
-                    bool fWebChangeKick         = BitConverter.ToBoolean(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.CHANGE_KICK  ]),0);
-                    string strWebChangePassword = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.CHANGE_PASSWORD]));
-                    cClientSocket.WindowsAccountName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.WINDOWS_ACCOUNT_NAME]));
-                    cClientSocket.MachineName   = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.MACHINE_NAME       ]));
-                    cClientSocket.IPAddress     = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.IP_ADDRESS       ]));
-                    cClientSocket.SessionID     = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.SESSION_ID       ]));
+                    cClientSocket.LogonUserName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.LOGIN_USER_NAME]);
+                    string strPassword          = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.PASSWORD      ]);
+                    bool fWebChangeKick         = BitConverter.ToBoolean(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.CHANGE_KICK  ],0);
+                    string strWebChangePassword = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.CHANGE_PASSWORD]);
+                    cClientSocket.WindowsAccountName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.WINDOWS_ACCOUNT_NAME]);
+                    cClientSocket.MachineName   = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.MACHINE_NAME       ]);
+                    cClientSocket.IPAddress     = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.IP_ADDRESS       ]);
+                    cClientSocket.SessionID     = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_LOGIN.SESSION_ID       ]);
                     cClientSocket.InvalidLivedTime();
 
                     SCProtocol.EAuthenticateError eAuthenticErr = SCProtocol.EAuthenticateError.AUTHENTICATE_ERR_USERNAME_OR_PASSWORD;
@@ -899,11 +899,11 @@ namespace DRAVAVEX.DorriNia
                 if (5 == sMessage.lstbyDataArr.Count)
                 {
                     // クライアントから受信した情報
-                    cClientSocket.LogonUserName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.LOGIN_USER_NAME]));
-                    cClientSocket.WindowsAccountName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.WINDOWS_ACCOUNT_NAME]));
-                    cClientSocket.MachineName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.MACHINE_NAME]));
-                    cClientSocket.IPAddress = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.IP_ADDRESS]));
-                    string folderName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.FOLDER_NAME]));
+                    cClientSocket.LogonUserName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.LOGIN_USER_NAME]);
+                    cClientSocket.WindowsAccountName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.WINDOWS_ACCOUNT_NAME]);
+                    cClientSocket.MachineName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.MACHINE_NAME]);
+                    cClientSocket.IPAddress = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.IP_ADDRESS]);
+                    string folderName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_WEB_ACCESSLOG.FOLDER_NAME]);
 
                     cClientSocket.InvalidLivedTime();
 
@@ -1035,7 +1035,7 @@ namespace DRAVAVEX.DorriNia
                 // 受信メッセージに不足がないかチェックする
                 if (1 == sMessage.lstbyDataArr.Count)
                 {
-                    UInt32 iInfoKind = BitConverter.ToUInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_USERINFO.INFORMATION_KIND]), 0);
+                    UInt32 iInfoKind = BitConverter.ToUInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_USERINFO.INFORMATION_KIND], 0);
 
                     // xmlを用意する
                     string strFileName = string.Format(PUB_XML_UNIQUE_FORMAT, cClientSocket.ID, sMessage.unMsgID);
@@ -1210,9 +1210,9 @@ namespace DRAVAVEX.DorriNia
                 // 受信メッセージに不足がないかチェックする
                 if (3 == sMessage.lstbyDataArr.Count)
                 {
-                    string strLoginName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CHANGE_PASSWORD.LOGON_NAME]));
-                    string strOldPassWord = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CHANGE_PASSWORD.OLD_PASSWORD]));
-                    string strNewPassWord = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CHANGE_PASSWORD.NEW_PASSWORD]));
+                    string strLoginName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CHANGE_PASSWORD.LOGON_NAME]);
+                    string strOldPassWord = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CHANGE_PASSWORD.OLD_PASSWORD]);
+                    string strNewPassWord = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CHANGE_PASSWORD.NEW_PASSWORD]);
 
                     SCProtocol.EChangePassError eChangePassError = SCProtocol.EChangePassError.CHANGEPASS_ERR_OTHERS;
 
@@ -1298,8 +1298,8 @@ namespace DRAVAVEX.DorriNia
                 // 受信メッセージに不足がないかチェックする
                 if (2 == sMessage.lstbyDataArr.Count)
                 {
-                    string strPublicFilePath = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI_UPDATE.GET_FILE_PATH]));
-                    ulong  nGroupId          = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI_UPDATE.GROUP_ID     ]), 0);
+                    string strPublicFilePath = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI_UPDATE.GET_FILE_PATH]);
+                    ulong  nGroupId          = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI_UPDATE.GROUP_ID     ], 0);
 
                     string strPublicPath = string.Empty;
                     if (this.GetPublicFileAuthority(cClientSocket, nGroupId, strPublicFilePath, out strPublicPath) &&
@@ -1361,13 +1361,13 @@ namespace DRAVAVEX.DorriNia
                 if ((3 == sMessage.lstbyDataArr.Count)||
                     (4 == sMessage.lstbyDataArr.Count))
                 {
-                    string strPublicPath = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.GET_FILE_PATH]));
-                    ulong nGroupId       = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.GROUP_ID]), 0);
-                    bool fFilter         = BitConverter.ToBoolean(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.FILTER_USE  ]), 0);
+                    string strPublicPath = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.GET_FILE_PATH]);
+                    ulong nGroupId       = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.GROUP_ID], 0);
+                    bool fFilter         = BitConverter.ToBoolean(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.FILTER_USE  ], 0);
                     string strPassword   = String.Empty;
                     if (4 == sMessage.lstbyDataArr.Count)
                     {
-                        strPassword = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.PASSWORD]));
+                        strPassword = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_PUBINFI.PASSWORD]);
                     }
 
                     string summary = string.Empty;
@@ -1729,7 +1729,7 @@ namespace DRAVAVEX.DorriNia
                 // 受信メッセージに不足がないかチェックする
                 if (1 == sMessage.lstbyDataArr.Count)
                 {
-                    int iTransferResult = BitConverter.ToInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_TRANSFERRESULT.RESULT]), 0);
+                    int iTransferResult = BitConverter.ToInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_TRANSFERRESULT.RESULT], 0);
 
                     string strStatus = STR_SUCCESS;
                     CLogInfo.ELogLevelDisplay level = CLogInfo.ELogLevelDisplay.STANDARD;
@@ -1820,8 +1820,8 @@ namespace DRAVAVEX.DorriNia
                     throw new CBaseException();
                 }
 
-                string strPublicRelatePath = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_PUBFILE.RELATIVE_FILE_PATH]));
-                ulong nGroupId = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_PUBFILE.GROUP_ID]), 0);
+                string strPublicRelatePath = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_PUBFILE.RELATIVE_FILE_PATH]);
+                ulong nGroupId = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_PUBFILE.GROUP_ID], 0);
                 string strPublicFilePath = string.Empty;
                 bool fExistAuthority = GetPublicFileAuthority(cClientSocket, nGroupId, strPublicRelatePath, out strPublicFilePath);
                 string strTempFilePath = Path.Combine(m_DataNatureTempFolderPath, string.Format(TEMP_FILE_NAME_FORMAT, cClientSocket.ID, sMessage.unMsgID, DateTime.Now.Ticks));
@@ -1927,12 +1927,12 @@ namespace DRAVAVEX.DorriNia
                 if ((2 == sMessage.lstbyDataArr.Count) ||
                     (3 == sMessage.lstbyDataArr.Count))
                 {
-                    string strPublicPath = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_COUNT.PUBLIC_FILE_PATH]));
-                    ulong  nGroupId       = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_COUNT.GROUP_ID]), 0);
+                    string strPublicPath = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_COUNT.PUBLIC_FILE_PATH]);
+                    ulong  nGroupId       = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_COUNT.GROUP_ID], 0);
                     string strPassword    = String.Empty;
                     if (3 == sMessage.lstbyDataArr.Count)
                     {
-                        strPassword = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_COUNT_ENC.PASSWORD]));
+                        strPassword = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_COUNT_ENC.PASSWORD]);
                     }
 
                     string summary = string.Empty;
@@ -2141,12 +2141,12 @@ namespace DRAVAVEX.DorriNia
                 if ((2 == sMessage.lstbyDataArr.Count) ||
                     (3 == sMessage.lstbyDataArr.Count))
                 {
-                    string strPublicPath = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_SUPLEMENT.PUBLIC_FILE_PATH]));
-                    ulong nGroupId       = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_SUPLEMENT.GROUP_ID]), 0);
+                    string strPublicPath = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_SUPLEMENT.PUBLIC_FILE_PATH]);
+                    ulong nGroupId       = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_SUPLEMENT.GROUP_ID], 0);
                     string strPassword = null;
                     if (3 == sMessage.lstbyDataArr.Count)
                     {
-                        strPassword = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_SUPLEMENT_ENC.PASSWORD]));
+                        strPassword = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_SUPLEMENT_ENC.PASSWORD]);
                     }
 
 
@@ -2285,8 +2285,8 @@ namespace DRAVAVEX.DorriNia
                 // 受信メッセージに不足がないかチェックする
                 if (2 == sMessage.lstbyDataArr.Count)
                 {
-                    string strPublicPath = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_RECIPE.PUBLIC_FILE_PATH]));
-                    ulong  nGroupId      = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_RECIPE.GROUP_ID]), 0);
+                    string strPublicPath = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_RECIPE.PUBLIC_FILE_PATH]);
+                    ulong  nGroupId      = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_GET_FILTER_RECIPE.GROUP_ID], 0);
 
                     string summary = string.Empty;
 
@@ -2383,7 +2383,7 @@ namespace DRAVAVEX.DorriNia
                     throw new CBaseException();
                 }
 
-                ulong  nCountOnly      = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_EXTRACT.COUNT_ONLY]), 0);
+                ulong  nCountOnly      = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_SEND_EXTRACT.COUNT_ONLY], 0);
                 string strTempFilePath = Path.Combine(m_DataNatureTempFolderPath, string.Format(TEMP_FILE_NAME_FORMAT, cClientSocket.ID, sMessage.unMsgID, DateTime.Now.Ticks));
                 strTempFilePath = Path.ChangeExtension(strTempFilePath, SCDBAccessCommon.EXTRACT_FILE_EXT);
 
@@ -2613,14 +2613,14 @@ namespace DRAVAVEX.DorriNia
             {
                 if (9 == sMessage.lstbyDataArr.Count)
                 {
-                    UInt32 unCategory = BitConverter.ToUInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.CATEGORY]), 0);
-                    UInt32 unOperation = BitConverter.ToUInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.OPERATION]), 0);
-                    UInt32 unStatus = BitConverter.ToUInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.STATUS]), 0);
-                    string strLogMsg = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.LOG_MESSAGE]));
-                    UInt64 unGroupId = BitConverter.ToUInt64(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.GROUP_ID]), 0);
-                    Int32 nProcessId = BitConverter.ToInt32(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.PROCESS_ID]), 0);
-                    string strProcName = SCProtocol.GetString(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.PROCESS_NAME]));
-                    bool fSrcOnMemMode = BitConverter.ToBoolean(((Byte[])sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.FILE_SRC_ONMEM_MODE]), 0);
+                    UInt32 unCategory = BitConverter.ToUInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.CATEGORY], 0);
+                    UInt32 unOperation = BitConverter.ToUInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.OPERATION], 0);
+                    UInt32 unStatus = BitConverter.ToUInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.STATUS], 0);
+                    string strLogMsg = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.LOG_MESSAGE]);
+                    UInt64 unGroupId = BitConverter.ToUInt64(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.GROUP_ID], 0);
+                    Int32 nProcessId = BitConverter.ToInt32(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.PROCESS_ID], 0);
+                    string strProcName = SCProtocol.GetString(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.PROCESS_NAME]);
+                    bool fSrcOnMemMode = BitConverter.ToBoolean(sMessage.lstbyDataArr[(int)SCProtocol.INDEX_MESSAGE_CLIENTLOG.FILE_SRC_ONMEM_MODE], 0);
 
                     string strPath = String.Empty;
                     if (GetPublicFileAuthority(cClientSocket, unGroupId, strLogMsg, out strPath))
