@@ -287,7 +287,7 @@ namespace DRAVAVEX.DorriNia
             CAccessorList accsList = CAccessorList.GetInstance();
             // CurrentLayer is zero-based and uint. With 3 levels and layer 1, 3 - 2 = 1 allows one
             // more step; at the last layer the result is 0.
-            if ((accsList.SumLevelCount - (accsList.CurrentLayer + (uint)1)) > 0)
+            if ((accsList.SumLevelCount - (accsList.CurrentLayer + 1)) > 0)
             {
                 // List data drills down by record only, so the column is ignored.
                 accsList.DrillDown(row);
