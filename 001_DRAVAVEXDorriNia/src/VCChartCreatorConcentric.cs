@@ -99,7 +99,7 @@ namespace DRAVAVEX.DorriNia
             }
             // A transparent legend background lets the chart background show through.
             chart.Legend.BackgroundColor = Color.Transparent;
-            // SizeRate is truncated to an int percentage of the chart taken by the legend.
+            // SizeRate is the int percentage of the chart taken by the legend.
             chart.Legend.SpanPercentage = m_spec.Legend.SizeRate;
             chart.Legend.Font = m_spec.Legend.Font;
         }
