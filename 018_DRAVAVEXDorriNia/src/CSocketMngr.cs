@@ -1783,14 +1783,14 @@ namespace DRAVAVEX.DorriNia
                 // 終了したプロセスに関する情報を削除する
                 lock (cClientSocket)
                 {
-                    string iFileId = string.Format(FILE_ID_FORMAT, cClientSocket.ID, sMessage.unMsgID);
-                    if (cClientSocket.DeleteFileList.ContainsKey(iFileId))
+                    string strFileId = string.Format(FILE_ID_FORMAT, cClientSocket.ID, sMessage.unMsgID);
+                    if (cClientSocket.DeleteFileList.ContainsKey(strFileId))
                     {
-                        foreach (string DeleteFilePath in cClientSocket.DeleteFileList[iFileId])
+                        foreach (string DeleteFilePath in cClientSocket.DeleteFileList[strFileId])
                         {
                             File.Delete(DeleteFilePath);
                         }
-                        cClientSocket.DeleteFileList.Remove(iFileId);
+                        cClientSocket.DeleteFileList.Remove(strFileId);
                     }
                 }
             }
