@@ -82,7 +82,7 @@ namespace DRAVAVEX.DorriNia
 
         protected override void ProcessValueTextForRanking()
         {
-            ChartTextCollection chartTextAppearance = GetChartTextCollection();
+            ChartTextCollection chartTextCollection = GetChartTextCollection();
             CListTableContents tableContents = ((CChartSourceList)m_source).ListTable; 
             // Ranking text is drawn as chart text on each slice, so the leader lines for the
             // built-in labels are switched off.
@@ -103,17 +103,17 @@ namespace DRAVAVEX.DorriNia
                     {
                         if (records[i].IsRankingEnabled(numId))
                         {
-                            ChartTextAppearance applier = new ChartTextAppearance();
-                            applier.Visible = true;
-                            applier.VerticalAlign = valueTextVAlign;
+                            ChartTextAppearance chartTextAppearance = new ChartTextAppearance();
+                            chartTextAppearance.Visible = true;
+                            chartTextAppearance.VerticalAlign = valueTextVAlign;
 
-                            applier.Row = i;
+                            chartTextAppearance.Row = i;
                             // Column 1 is the value column; column 0 holds the names.
-                            applier.Column = 1;
-                             applier.ItemFormatString = records[i].Rankings[numId].ToString() + "位";
-                            applier.ChartTextFont = m_spec.NumAxis.ValueFont;
+                            chartTextAppearance.Column = 1;
+                             chartTextAppearance.ItemFormatString = records[i].Rankings[numId].ToString() + "位";
+                            chartTextAppearance.ChartTextFont = m_spec.NumAxis.ValueFont;
 
-                            chartTextAppearance.Add(applier);
+                            chartTextCollection.Add(chartTextAppearance);
                         }
                     }
                 }
@@ -134,16 +134,16 @@ namespace DRAVAVEX.DorriNia
                         // moves on even though no label is added.
                         if (tableContents.ListSpec.IsRankingEnabled(iNumItem) && records[rowOrCol].IsRankingEnabled(iNumItem))
                         {
-                            ChartTextAppearance applier = new ChartTextAppearance();
-                            applier.Visible = true;
-                            applier.VerticalAlign = valueTextVAlign;
+                            ChartTextAppearance chartTextAppearance = new ChartTextAppearance();
+                            chartTextAppearance.Visible = true;
+                            chartTextAppearance.VerticalAlign = valueTextVAlign;
 
-                            applier.Row = currDataRow;
-                            applier.Column = 1;
-                            applier.ItemFormatString = records[rowOrCol].Rankings[iNumItem].ToString() + "位";
-                            applier.ChartTextFont = m_spec.NumAxis.ValueFont;
+                            chartTextAppearance.Row = currDataRow;
+                            chartTextAppearance.Column = 1;
+                            chartTextAppearance.ItemFormatString = records[rowOrCol].Rankings[iNumItem].ToString() + "位";
+                            chartTextAppearance.ChartTextFont = m_spec.NumAxis.ValueFont;
 
-                            chartTextAppearance.Add(applier);
+                            chartTextCollection.Add(chartTextAppearance);
                         }
                         ++currDataRow;
                     }
@@ -839,12 +839,12 @@ namespace DRAVAVEX.DorriNia
 
         protected override void ProcessValueText()
         {
-            ChartTextCollection chartTextAppearance = GetChartTextCollection();
+            ChartTextCollection chartTextCollection = GetChartTextCollection();
             // Since the collection here is always null, the method returns at this point and the
             // built-in labels set above are the only value text.
-            if (null != chartTextAppearance)
+            if (null != chartTextCollection)
             {
-                chartTextAppearance.Clear();
+                chartTextCollection.Clear();
             }
             else
             {

@@ -173,7 +173,7 @@ namespace DRAVAVEX.DorriNia
         /// <summary>順位表示をする</summary>
         protected override void ProcessValueTextForRanking()
         {
-            Apr.ChartTextCollection valIndex = base.GetChartTextCollection();
+            Apr.ChartTextCollection rankingTextCollection = base.GetChartTextCollection();
             CListTableContents listTable = ((CChartSourceList)m_source).ListTable;
 
             StringAlignment ConstVTAlign = this.m_spec.GetValueTextPosition();
@@ -221,7 +221,7 @@ namespace DRAVAVEX.DorriNia
                                 // suffix added.
                                 cta.ItemFormatString = listData[j].Rankings[i].ToString() + "位";
 
-                                valIndex.Add(cta);
+                                rankingTextCollection.Add(cta);
                             }
                         }
                         newRow++;
@@ -262,7 +262,7 @@ namespace DRAVAVEX.DorriNia
                             cta.Column = newColumn;
                             cta.ItemFormatString = listData[i].Rankings[j].ToString() + "位";
 
-                            valIndex.Add(cta);
+                            rankingTextCollection.Add(cta);
                             newColumn++;
                         }
                     }
