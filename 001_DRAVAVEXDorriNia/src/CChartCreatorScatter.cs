@@ -1072,8 +1072,8 @@ namespace DRAVAVEX.DorriNia
 			{
 				numAxisNameWidth = (int)g.MeasureString("幅", m_spec.NumAxis.Font).Width;
 			}
-			int bias = 1; if (m_spec.NumAxis.ScaleComma == true) bias = 2;
-			m_yAxisExtent += numAxisNameWidth + 15 * bias;
+			int comma = 1; if (m_spec.NumAxis.ScaleComma == true) comma = 2;
+			m_yAxisExtent += numAxisNameWidth + 15 * comma;
 			if (m_yAxisExtent >= 500) m_yAxisExtent = 500;
 			m_chart.CompositeChart.ChartLayers[0].AxisY.Extent = m_yAxisExtent;
 

@@ -569,7 +569,7 @@ namespace DRAVAVEX.DorriNia
 			Graphics g = CreateGraphics();
 
 			int step = 0;
-			int hitarx = 0;
+			int itemAxisExtent = 0;
 			int itemtextheight = 0;
 			CChartSourceCross cross = (CChartSourceCross)ChartSource;
 
@@ -625,19 +625,19 @@ namespace DRAVAVEX.DorriNia
 
 			// When the item axis title is visible, room is added for its text height, 12px below
 			// the labels and 5px between labels and title.
-			hitarx = step + (m_spec.ItemAxis.AxisVisible ? (itemtextheight + 12 + 5) : 0);	// 12px はラベル下に余分を出したい際に抑えておく.. 5pxは見出し変えの余白.
+			itemAxisExtent = step + (m_spec.ItemAxis.AxisVisible ? (itemtextheight + 12 + 5) : 0);	// 12px はラベル下に余分を出したい際に抑えておく.. 5pxは見出し変えの余白.
 
 			// 項目軸と数値軸被り対策..
-			hitarx -= 24;
+			itemAxisExtent -= 24;
 
 			// Both axis extents are capped at 500px, so very long labels cannot squeeze out the
 			// plot area.
-			if (hitarx >= 500)
+			if (itemAxisExtent >= 500)
 			{
-				hitarx = 500;
+				itemAxisExtent = 500;
 			}
 
-			m_chart.Axis.X.Extent = hitarx;
+			m_chart.Axis.X.Extent = itemAxisExtent;
 
 
 			// 数値軸
@@ -668,10 +668,10 @@ namespace DRAVAVEX.DorriNia
 			{
 				m_numAxisExtent = maxw;
 			}
-			int heying = 0;
+			int numAxisNameWidth = 0;
 			if (m_spec.IsVisibleNumericAxis() && !m_spec.IsVisibleNumericAxisTop())
 			{
-				heying = (int)g.MeasureString("幅", m_spec.NumAxis.Font).Width;	// 項目軸数値軸間のマージン検出
+				numAxisNameWidth = (int)g.MeasureString("幅", m_spec.NumAxis.Font).Width;	// 項目軸数値軸間のマージン検出
 			}
 			// With thousands separators the margin doubles from 15px to 30px to leave room for the
 			// extra commas.
@@ -680,7 +680,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				comma = 2;
 			}
-			m_numAxisExtent += heying + 15 * comma;		// マージン確保
+			m_numAxisExtent += numAxisNameWidth + 15 * comma;		// マージン確保
 
 			if (m_numAxisExtent >= 500)
 			{
