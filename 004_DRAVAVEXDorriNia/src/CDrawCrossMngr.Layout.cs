@@ -765,7 +765,7 @@ namespace DRAVAVEX.DorriNia
             int nColumnNumber = 0;
             // Total columns sit before or after the cross columns, depending on
             // m_eColTotalPosition. WidthList has to have a slot for each width written.
-            if ((lstTotalItemWidth.Count != (int)0) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP))
+            if ((lstTotalItemWidth.Count != 0) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP))
             {
                 for (int nDataCount = 0; nDataCount < lstTotalItemWidth.Count; nDataCount++)
                 {
@@ -781,7 +781,7 @@ namespace DRAVAVEX.DorriNia
                 nColumnNumber++;
             }
 
-            if ((lstTotalItemWidth.Count != (int)0) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR))
+            if ((lstTotalItemWidth.Count != 0) && (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_REGULAR))
             {
                 for (int nDataCount = 0; nDataCount < lstTotalItemWidth.Count; nDataCount++)
                 {

@@ -92,7 +92,7 @@ namespace DRAVAVEX.DorriNia
                                 // 始端が先頭の場合の集計名行
                                 lstIndexItmName = (m_ColumnTotalSumItemNameList.Count == 0)
                                                 ? (int)m_unColSumItemCount
-                                                : (int)m_ColumnTotalSumItemNameList.Count;
+                                                : m_ColumnTotalSumItemNameList.Count;
                                 // lstIndexItmName keeps this offset for later iterations of the
                                 // loop, so the order of the two branches matters.
                                 nWidthIndex = lstIndexItmName;
@@ -480,7 +480,7 @@ namespace DRAVAVEX.DorriNia
                 int nEndW = nStartW + nTotalItemCount;
                 // The width is limited to the space left before the right margin, so a total
                 // heading wider than the page is cut at a whole column.
-                int nMaxW = (int)m_nPdfPageWidth - m_nPdfBlankRight - nX;
+                int nMaxW = m_nPdfPageWidth - m_nPdfBlankRight - nX;
                 int nWidth = 0;
 
                 for (int nNum = nStartW; nNum < nEndW; nNum++)
@@ -618,7 +618,7 @@ namespace DRAVAVEX.DorriNia
                         cPosition.SumItemIndex = cPosition.SumItemIndex + 1;
                         // After the last total summary name, the position moves to the next item
                         // at summary index 0.
-                        if ((int)m_ColumnTotalSumItemNameList.Count <= cPosition.SumItemIndex)
+                        if (m_ColumnTotalSumItemNameList.Count <= cPosition.SumItemIndex)
                         {
                             cPosition.ItemNameIndex++;
                             cPosition.SumItemIndex = 0;

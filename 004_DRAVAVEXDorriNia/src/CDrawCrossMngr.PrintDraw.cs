@@ -185,12 +185,12 @@ namespace DRAVAVEX.DorriNia
                         if (cStartRowPosition.ItemNameIndex == cCrossDataPosition.ItemNameIndex)
                         {
                             // 始点と同じ大分類の場合
-                            nRowCount = cCrossDataPosition.SumItemIndex - (int)cStartRowPosition.SumItemIndex;
+                            nRowCount = cCrossDataPosition.SumItemIndex - cStartRowPosition.SumItemIndex;
                         }
                         else
                         {
                             // 始点よりも上の大分類の場合
-                            nRowCount = (cCrossDataPosition.ItemNameIndex - (int)cStartRowPosition.ItemNameIndex - 1) * (int)m_unRowSumItemCount + ((int)m_unRowSumItemCount - cStartRowPosition.SumItemIndex);
+                            nRowCount = (cCrossDataPosition.ItemNameIndex - cStartRowPosition.ItemNameIndex - 1) * (int)m_unRowSumItemCount + ((int)m_unRowSumItemCount - cStartRowPosition.SumItemIndex);
                         }
                         // The height is kept as a decimal and only truncated per position, so
                         // rounding does not add up over many rows.
@@ -454,7 +454,7 @@ namespace DRAVAVEX.DorriNia
                         // 開始も終了も大項目
                         if (cStartRowPosition.ItemNameIndex == cEndRowPosition.ItemNameIndex)
                         {
-                            nRowSumCount = cEndRowPosition.SumItemIndex - (int)cStartRowPosition.SumItemIndex;
+                            nRowSumCount = cEndRowPosition.SumItemIndex - cStartRowPosition.SumItemIndex;
                         }
                         else
                         // 終了が大項目
@@ -465,7 +465,7 @@ namespace DRAVAVEX.DorriNia
                     else if (cStartRowPosition.ItemNameIndex == m_unCrossRowCount)
                     {
                         // 開始が大項目
-                        nRowSumCount = (int)m_unRowTotalSumItemCount - (int)cStartRowPosition.SumItemIndex;
+                        nRowSumCount = (int)m_unRowTotalSumItemCount - cStartRowPosition.SumItemIndex;
                     }
                     else
                     {
@@ -475,7 +475,7 @@ namespace DRAVAVEX.DorriNia
                     // its remaining rows are counted from the start sum index.
                     if (m_eRowTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                     {
-                        nRowSumCount = (int)m_unRowTotalSumItemCount - (int)cStartRowPosition.SumItemIndex;
+                        nRowSumCount = (int)m_unRowTotalSumItemCount - cStartRowPosition.SumItemIndex;
                     }
                     // Integer arithmetic, unlike the decimal heights above, e.g. 25 at 150 % gives
                     // 37, and 2 rows give 74.
@@ -582,14 +582,14 @@ namespace DRAVAVEX.DorriNia
                     {
                         m_cSumItemOfHos.Rectangle.Height = (int)nPdfTotalItemCellHeight;
 
-                        m_cSumItemOfHos.CellText = m_RowTotalSumItemNameList[(int)cCrossDataPosition.SumItemIndex];
+                        m_cSumItemOfHos.CellText = m_RowTotalSumItemNameList[cCrossDataPosition.SumItemIndex];
                         m_cSumItemOfHos.CellBackColor = m_TotalSumItemBackColor;
                         m_cSumItemOfHos.CellTextColor = m_TotalSumItemTextColor;
                         nSumItemY += (int)nPdfTotalItemCellHeight;
                     }
                     else
                     {
-                        m_cSumItemOfHos.CellText = m_RowSumItemNameList[(int)cCrossDataPosition.SumItemIndex];
+                        m_cSumItemOfHos.CellText = m_RowSumItemNameList[cCrossDataPosition.SumItemIndex];
                         m_cSumItemOfHos.CellBackColor = m_SumItemBackColor;
                         m_cSumItemOfHos.CellTextColor = m_SumItemTextColor;
                         nSumItemY += nHeight;

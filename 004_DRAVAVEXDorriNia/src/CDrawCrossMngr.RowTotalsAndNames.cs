@@ -658,7 +658,7 @@ namespace DRAVAVEX.DorriNia
                         m_cSumItemOfNet.Rectangle.Height = (int)dRowTotalHeight;
                         // SumItemIndex must stay below the count of the list that applies here,
                         // and the limit check below keeps it there.
-                        m_cSumItemOfNet.CellText = m_RowTotalSumItemNameList[(int)DrawPosition.SumItemIndex];   // 集計名描画
+                        m_cSumItemOfNet.CellText = m_RowTotalSumItemNameList[DrawPosition.SumItemIndex];   // 集計名描画
                         m_cSumItemOfNet.CellBackColor = m_TotalSumItemBackColor;                                // 背景色（ここで、背景色を「一番上」もしくは「一番下」の場合は変えている）
                         m_cSumItemOfNet.CellTextColor = m_TotalSumItemTextColor;                                // 文字色
 
@@ -666,7 +666,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     else
                     {
-                        m_cSumItemOfNet.CellText = m_RowSumItemNameList[(int)DrawPosition.SumItemIndex];        // 集計名描画
+                        m_cSumItemOfNet.CellText = m_RowSumItemNameList[DrawPosition.SumItemIndex];        // 集計名描画
                         m_cSumItemOfNet.CellBackColor = m_SumItemBackColor;                                     // 背景色（ここで、背景色を「一番上」もしくは「一番下」の場合は変えている）
                         m_cSumItemOfNet.CellTextColor = m_SumItemTextColor;                                     // 文字色
 
@@ -688,7 +688,7 @@ namespace DRAVAVEX.DorriNia
                     { limit = m_RowSumItemNameList.Count; }
 
                     // 最大集計数を超えた場合は、次の段へ行く
-                    if (limit <= (int)DrawPosition.SumItemIndex)
+                    if (limit <= DrawPosition.SumItemIndex)
                     {
                         DrawPosition.ItemNameIndex++;
                         DrawPosition.SumItemIndex = 0;

@@ -643,7 +643,7 @@ namespace DRAVAVEX.DorriNia
                 // セルのレイアウト種別
                 uint row_level = 0;
                 CImportHelper.ELinesType CellDataType = CImportHelper.ELinesType.HSM_ELINETYPE_NORMAL;
-                uint row = (uint)(CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatListAllTotal ? m_unListRowCount - 1 : 0);
+                uint row = CImportHelper.EPatList.HSM_PATLIST_REGULAR == m_ePatListAllTotal ? m_unListRowCount - 1 : 0;
                 // 行のタイプ・行のレベルを取得
                 if (true == CImportHelper.ListGetRowType(row, ref CellDataType, ref row_level))
                 {
@@ -771,8 +771,8 @@ namespace DRAVAVEX.DorriNia
             if (nColPageCount < m_nColPageCount || nRowPageCount < m_nRowPageCount || (this.m_nColPageCount * this.m_nRowPageCount) > this.TotalPageCount)
             {
                 // 調整後の横ページと縦ページを設定
-                nAdjustColPageCount = (int)m_nColPageCount;
-                nAdjustRowPageCount = (int)m_nRowPageCount;
+                nAdjustColPageCount = m_nColPageCount;
+                nAdjustRowPageCount = m_nRowPageCount;
 
                 // パンフレット印刷時2を追加したのでここで１を追加する。
                 // 印刷倍率を小さくして印刷プロセス用ページ数を計算し、ユーザのページ数より多い場合以下の処理
@@ -870,7 +870,7 @@ namespace DRAVAVEX.DorriNia
 
                         // A column can be no wider than the paper width less the left and right
                         // blanks. The paper height is used in landscape.
-                        int maxLength2 = (int)maxLength - SCdnaHOSCommon.ConvertMilimeterToPixcel(m_cPrintSettingInfo.BlankLeft + m_cPrintSettingInfo.BlankRight);
+                        int maxLength2 = maxLength - SCdnaHOSCommon.ConvertMilimeterToPixcel(m_cPrintSettingInfo.BlankLeft + m_cPrintSettingInfo.BlankRight);
 
                         SizeF size;
                         // 列幅
@@ -1065,8 +1065,8 @@ namespace DRAVAVEX.DorriNia
 
                     // データ一覧表の列の幅が最大値の場合
                     // 最大値を更新
-                    if (nMaxColumnWidth < (int)m_ColumnWidthList[(int)unCol])
-                        nMaxColumnWidth = (int)m_ColumnWidthList[(int)unCol];
+                    if (nMaxColumnWidth < m_ColumnWidthList[(int)unCol])
+                        nMaxColumnWidth = m_ColumnWidthList[(int)unCol];
 
                 }
 
@@ -1210,7 +1210,7 @@ namespace DRAVAVEX.DorriNia
                 cColumnItemName.CellText = m_ColumnItemNameList[colIdx];
 
                 // 描画色
-                switch (this.m_unColumnAttrList[(int)colIdx])
+                switch (this.m_unColumnAttrList[colIdx])
                 {
                     case CImportHelper.EDataAttribute.DATA_ATR_NUMBER:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListButtomItemColor;
@@ -1284,7 +1284,7 @@ namespace DRAVAVEX.DorriNia
                 cColumnItemName.CellText = m_ColumnItemNameList[colIdx];
 
                 // 描画色
-                switch (this.m_unColumnAttrList[(int)colIdx])
+                switch (this.m_unColumnAttrList[colIdx])
                 {
                     case CImportHelper.EDataAttribute.DATA_ATR_NUMBER:
                         cColumnItemName.CellBackColor = SCOutputCommon.ListButtomItemColor;
@@ -1433,7 +1433,7 @@ namespace DRAVAVEX.DorriNia
                             if (false == m_IgnoreColumnList.Contains((uint)colIdx))
                             {
                                 // 開始列から終了列までのサイズを格納
-                                unTotalColumnWidth += (int)(m_ColumnWidthList[colIdx] * m_nPrintScale / 100);
+                                unTotalColumnWidth += m_ColumnWidthList[colIdx] * m_nPrintScale / 100;
                             }
                         }
                         // 中央から少し上を追加
@@ -1535,7 +1535,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 if (false == m_IgnoreColumnList.Contains(colIdx))
                                 {
-                                    unItemLength += (int)(this.m_ColumnWidthList[(int)colIdx] * m_nPrintScale / 100);
+                                    unItemLength += this.m_ColumnWidthList[(int)colIdx] * m_nPrintScale / 100;
                                 }
                             }
                             //データ一覧表のセルサイズ
@@ -1827,7 +1827,7 @@ namespace DRAVAVEX.DorriNia
                             // 印刷範囲外枠位置は無視する
                             if (false == m_IgnoreColumnList.Contains((uint)colIdx))
                             {
-                                lineX += (int)(m_ColumnWidthList[colIdx] * m_nPrintScale / 100);
+                                lineX += m_ColumnWidthList[colIdx] * m_nPrintScale / 100;
                                 point1.X = lineX;
                                 point2.X = lineX;
 
@@ -2381,7 +2381,7 @@ namespace DRAVAVEX.DorriNia
                         {
                             if (false == m_IgnoreColumnList.Contains(colIdx))
                             {
-                                unItemLength += (int)(m_PdfColumnWidthList[(int)colIdx] * m_nPrintScale / 100);
+                                unItemLength += m_PdfColumnWidthList[(int)colIdx] * m_nPrintScale / 100;
                             }
                         }
 

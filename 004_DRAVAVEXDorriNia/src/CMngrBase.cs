@@ -248,7 +248,7 @@ namespace DRAVAVEX.DorriNia
             }
             // nDrawWidth / 100 is integer division, so parts of a millimetre are dropped before the
             // pixel conversion. For example, 12345 becomes 123 mm.
-            SetChartSizeMethod((int) SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (nDrawWidth / 100)), (int) SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (nDrawHeight / 100)));
+            SetChartSizeMethod(SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (nDrawWidth / 100)), SCdnaHOSCommon.ConvertMilimeterToPixcel((decimal) (nDrawHeight / 100)));
             DrawChartMethod();
             SaveChartImageToMethod(ChartPath, ImageFormat.Png);
             Size size = new Size(nDrawWidth, nDrawHeight);

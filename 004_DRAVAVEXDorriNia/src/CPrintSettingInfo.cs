@@ -1017,7 +1017,7 @@ namespace DRAVAVEX.DorriNia
                         w_Col.Width = w_nWidth;
                         for (UInt32 w_nIdx = 0; w_nIdx < w_nListCount_Ret; w_nIdx++)
                         {
-                            w_Col.SumItemIDList.Add((UInt32)w_pnIDList_Ret[w_nIdx]);
+                            w_Col.SumItemIDList.Add(w_pnIDList_Ret[w_nIdx]);
                         }
                         cPrintSettingInfo.CrossColumnWidthMngr.WidthList.Add(w_Col);
                     }
@@ -1345,7 +1345,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     CImportHelper.hpmSetPrintHeaderFont(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_HEADER, prm_eTabKind
                                                         , prm_ePositionKind, prm_cPageHeader.FontName, (double)prm_cPageHeader.FontSize
-                                                        , (CImportHelper.ETextAlign)prm_cPageHeader.TextAlign);
+                                                        , prm_cPageHeader.TextAlign);
                 }
             }
             //ヘッダー日時種類
@@ -1395,7 +1395,7 @@ namespace DRAVAVEX.DorriNia
                     }
                     CImportHelper.hpmSetPrintHeaderFont(CImportHelper.EPrintHeaderType.PRINT_HEADER_TYPE_FOOTER, prm_eTabKind
                                                         , prm_ePositionKind, prm_cPageHeader.FontName, (double)prm_cPageHeader.FontSize
-                                                        , (CImportHelper.ETextAlign)prm_cPageHeader.TextAlign);
+                                                        , prm_cPageHeader.TextAlign);
                 }
             }
             //フッター日時種類
@@ -1405,7 +1405,7 @@ namespace DRAVAVEX.DorriNia
 
             //タイトルをミドルウェアに設定する
             CImportHelper.hpmSetTitleInfo(cPrintSettingInfo.TitleInfo.Title, cPrintSettingInfo.TitleInfo.FontName, cPrintSettingInfo.TitleInfo.FontSize
-                                        , (CImportHelper.ETextAlign)cPrintSettingInfo.TitleInfo.TextAlign, cPrintSettingInfo.TitleInfo.TitleKind, cPrintSettingInfo.TitleInfo.TitleFormat);
+                                        , cPrintSettingInfo.TitleInfo.TextAlign, cPrintSettingInfo.TitleInfo.TitleKind, cPrintSettingInfo.TitleInfo.TitleFormat);
             // The converted title is read back right after it is set, so it reflects the text just
             // saved. If the read fails, it is cleared.
             prm_pszCacheHeader = IntPtr.Zero;
@@ -1420,7 +1420,7 @@ namespace DRAVAVEX.DorriNia
 
             //サブタイトルをミドルウェアに設定する
             CImportHelper.hpmSetSubTitleInfo(cPrintSettingInfo.SubTitleInfo.Title, cPrintSettingInfo.SubTitleInfo.FontName, cPrintSettingInfo.SubTitleInfo.FontSize
-                                            , (CImportHelper.ETextAlign)cPrintSettingInfo.SubTitleInfo.TextAlign, cPrintSettingInfo.SubTitleInfo.TitleKind, cPrintSettingInfo.SubTitleInfo.TitleFormat);
+                                            , cPrintSettingInfo.SubTitleInfo.TextAlign, cPrintSettingInfo.SubTitleInfo.TitleKind, cPrintSettingInfo.SubTitleInfo.TitleFormat);
             prm_pszCacheHeader = IntPtr.Zero;
             if (CImportHelper.hpmGetSubTitleConverted(out prm_pszCacheHeader))
             {
