@@ -2512,7 +2512,7 @@ namespace DRAVAVEX.DorriNia
             // Anything other than EXPRESS_CROSS shows the list tab.
             this.tcPageSetting.InitItems();
             //Tabページの表示・非表示設定
-            if((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == (cPrintSettingInfo.ExpressKind))
+            if(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == (cPrintSettingInfo.ExpressKind))
             {
                 this.tcPageSetting.TabPageVisible(tpCross.Name, true);
                 this.tcPageSetting.TabPageVisible(tpList.Name, false);
@@ -2555,7 +2555,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // ズーム印刷
-            cPrintSettingInfo.ZoomKind = (CImportHelper.EZoomKind)(int)this.opnlZoom.Value;	// 拡大率
+            cPrintSettingInfo.ZoomKind = (CImportHelper.EZoomKind)this.opnlZoom.Value;	// 拡大率
             // The percent and both page counts are stored whichever zoom kind is selected.
             // BlankCheck and ZoomCheck scale by PrintScale even in fit-to-pages mode.
             cPrintSettingInfo.PrintScale = (int)this.nudZoomPercent.Value;			        // ％印刷の場合
@@ -2618,7 +2618,7 @@ namespace DRAVAVEX.DorriNia
 
             //リスト集計なページのコントロール
             //--重複データの省略する
-            cPrintSettingInfo.OmitRepeatedDataListKind = (CImportHelper.EOmitRepeatedDataListKind)(int)this.opnlOmitRepeatedDataListKind.Value;
+            cPrintSettingInfo.OmitRepeatedDataListKind = (CImportHelper.EOmitRepeatedDataListKind)this.opnlOmitRepeatedDataListKind.Value;
 
             //--グループ項目をヘッダー出力
             cPrintSettingInfo.FeedPageGroupKind = (CImportHelper.EFeedPageGroupKind)this.opnlFeedPageGroupKind.Value;
@@ -2851,7 +2851,7 @@ namespace DRAVAVEX.DorriNia
             decimal fColumnProperty = 0.0M;
             // If ExpressKind is neither cross nor list, fCellWH and fColumnProperty stay 0, so
             // only the margins themselves are checked against the paper.
-            if ((CImportHelper.EExpressKind)(int)CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == (cPrintSettingInfo.ExpressKind))
+            if (CImportHelper.EExpressKind.EXPRESS_KIND_CROSS == (cPrintSettingInfo.ExpressKind))
             {
                 fCellWH = SCdnaHOSCommon.ConvertPixcelToMilimeter(cPrintSettingInfo.MaxColumnItemHeight + cPrintSettingInfo.MaxCellHeight);
                 // The cell height is scaled by the percent field, but TitleHeight is added
@@ -3051,7 +3051,7 @@ namespace DRAVAVEX.DorriNia
         private bool CheckSettingInfo()
         {
             //リスト集計ページ設定なのにグループ項目orボタンは【有】だけどグループ項目が【未設定】の場合
-            if((CImportHelper.EExpressKind)CImportHelper.EExpressKind.EXPRESS_KIND_LIST == this.m_PrintSettingInfo.ExpressKind)
+            if(CImportHelper.EExpressKind.EXPRESS_KIND_LIST == this.m_PrintSettingInfo.ExpressKind)
             {
                 // With header grouping on but no group chosen (-1), OK is refused. GetSettingData
                 // would otherwise have no item to take an ID from.

@@ -1963,12 +1963,12 @@ namespace DRAVAVEX.DorriNia
             {
                 // The managers are initialised with the current scale and their widths adjusted.
                 // Inisialize calls this before InvalidatePreview.
-                m_cDrawCrossMngr.Initial((int)m_PrintSettingInfo.PrintScale);
+                m_cDrawCrossMngr.Initial(m_PrintSettingInfo.PrintScale);
                 m_cDrawCrossMngr.AdjustWidth();
             }
             else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
             {
-                m_cDrawListMngr.Initial((int)m_PrintSettingInfo.PrintScale);
+                m_cDrawListMngr.Initial(m_PrintSettingInfo.PrintScale);
                 m_cDrawListMngr.AdjustWidth();
             }
         }
@@ -2038,7 +2038,7 @@ namespace DRAVAVEX.DorriNia
             nudZoomPercent.Enabled = true;
 			// Must lie within 25–400. If the control's value changes, ValueChanged runs but does
 			// nothing because PrintScale already equals it.
-			this.nudZoomPercent.Value = (int)m_PrintSettingInfo.PrintScale;
+			this.nudZoomPercent.Value = m_PrintSettingInfo.PrintScale;
             // Zoom kind Width disables manual scale entry.
             if (CImportHelper.EZoomKind.ZOOM_KIND_PAGE == m_PrintSettingInfo.ZoomKind)
             {
@@ -2661,7 +2661,7 @@ namespace DRAVAVEX.DorriNia
 			// 印刷設定パネルを書く
 			using (SolidBrush textBrush = new SolidBrush(Color.White))
 			{
-				using (Font ft = new Font("Meiryo UI", 9f, (System.Drawing.FontStyle)this.Font.Style))
+				using (Font ft = new Font("Meiryo UI", 9f, this.Font.Style))
 				{
                     CCommon.DrawString_Custom(e.Graphics, "印刷設定パネル", ft, textBrush,
                                               r, CImportHelper.EHorizontalAlign.HSM_HALIGN_LEFT, CImportHelper.EVirticalAlign.HSM_VALIGN_CENTER);
@@ -2733,13 +2733,13 @@ namespace DRAVAVEX.DorriNia
                         // PageAnalysis recomputes the page split, and MAX_PAGE becomes the
                         // zero-based index of the last page. Example: 12 pages in 3 rows × 4
                         // columns give MAX_PAGE 11 and the label "/ 12 (3×4)".
-                        m_cDrawCrossMngr.PageAnalysis((int)m_PrintSettingInfo.PrintScale);
+                        m_cDrawCrossMngr.PageAnalysis(m_PrintSettingInfo.PrintScale);
                         MAX_PAGE = m_cDrawCrossMngr.TotalPageCount - 1;       //最大ページを更新
                         this.labelPageMax.Text = string.Format(STR_PAGE_FORMAT, (MAX_PAGE + 1), m_cDrawCrossMngr.RowPageCount, m_cDrawCrossMngr.ColPageCount);
                     }
                     else if (CImportHelper.EExpressKind.EXPRESS_KIND_LIST == m_PrintSettingInfo.ExpressKind)
                     {
-                        m_cDrawListMngr.PageAnalysis((int)m_PrintSettingInfo.PrintScale);
+                        m_cDrawListMngr.PageAnalysis(m_PrintSettingInfo.PrintScale);
                         MAX_PAGE = m_cDrawListMngr.TotalPageCount - 1;       //最大ページを更新
                         this.labelPageMax.Text = string.Format(STR_PAGE_FORMAT, (MAX_PAGE + 1), m_cDrawListMngr.RowPageCount, m_cDrawListMngr.ColPageCount);
                     }
