@@ -419,7 +419,7 @@ namespace DRAVAVEX.DorriNia
                 try
                 {
                     // FileMode.Create truncates any existing file.
-                    m_objWriter = new BinaryWriter((Stream)File.Open(m_strMyPath, FileMode.Create));
+                    m_objWriter = new BinaryWriter(File.Open(m_strMyPath, FileMode.Create));
                 }
                 catch (Exception e)
                 {
@@ -437,7 +437,7 @@ namespace DRAVAVEX.DorriNia
                 if (m_eModeSwitch == CReplica.EReplicaMode.EREPLICA_ON_MEMORY) return true;
                 try
                 {
-                    m_objWriter = new BinaryWriter((Stream)File.Open(m_strMyPath, FileMode.Append));
+                    m_objWriter = new BinaryWriter(File.Open(m_strMyPath, FileMode.Append));
                 }
                 catch (Exception e)
                 {
@@ -455,7 +455,7 @@ namespace DRAVAVEX.DorriNia
                 }
                 try
                 {
-                    m_objReader = new BinaryReader((Stream)File.Open(m_strMyPath, FileMode.Open));
+                    m_objReader = new BinaryReader(File.Open(m_strMyPath, FileMode.Open));
                 }
                 catch (Exception e)
                 {
