@@ -750,16 +750,16 @@ namespace DRAVAVEX.DorriNia
             nSumRowSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.HSM_ROW);
             nSumRowSetCnt = (nSumRowSetCnt * nSumItemCnt) + nSumItemTotalSetting;
 
-            // This is the column extent despite the name: row header levels, plus data columns,
+            // This is the column extent: row header levels, plus data columns,
             // plus one sum-name column when row sum items exist. Example: MaxRowFloor 1 gives 2,
             // plus 9 plus 1 makes 12 columns, so a start column of 0 ends at column 11.
-            int nMaxError = (int)nMaxRowCount + nSumColSetCnt + ((fRowOutputFlag == true) ? 1 : 0);
+            int nTableColCount = (int)nMaxRowCount + nSumColSetCnt + ((fRowOutputFlag == true) ? 1 : 0);
             // This is the row extent: column header levels, plus data rows, plus one sum-name row
             // when column sum items exist.
-            int nMaxHorror = nMaxColCount + nSumRowSetCnt + ((fColOutputFlag == true) ? 1 : 0);
+            int nTableRowCount = nMaxColCount + nSumRowSetCnt + ((fColOutputFlag == true) ? 1 : 0);
 
-            nEndColNo = nStartColNo + nMaxError - 1;
-            nEndRowNo = nStartRowNo + nMaxHorror - 1;
+            nEndColNo = nStartColNo + nTableColCount - 1;
+            nEndRowNo = nStartRowNo + nTableRowCount - 1;
 
             // An index equal to the limit is already outside, hence >=.
             if (nEndColNo >= m_nMaxCol)
@@ -837,24 +837,24 @@ namespace DRAVAVEX.DorriNia
             nSumRowSetCnt = AdjustCellCountByCrossPatternOnExpand(cCrossSetting, CImportHelper.ECrossDir.HSM_ROW);
             nSumRowSetCnt = (nSumRowSetCnt * nSumItemCnt) + nSumItemTotalSetting;
 
-            int nMaxError = nMaxRowCount + nSumColSetCnt + ((fRowOutputFlag == true) ? 1 : 0);
-            int nMaxHorror = nMaxColCount + nSumRowSetCnt + ((fColOutputFlag == true) ? 1 : 0);
+            int nTableColCount = nMaxRowCount + nSumColSetCnt + ((fRowOutputFlag == true) ? 1 : 0);
+            int nTableRowCount = nMaxColCount + nSumRowSetCnt + ((fColOutputFlag == true) ? 1 : 0);
 
-            if ((nStartColNo + nMaxError) > m_nMaxCol)
+            if ((nStartColNo + nTableColCount) > m_nMaxCol)
             { // Excel全体規定サイズ外なので、範囲内に収めます。
-                nMaxError = m_nMaxCol - nStartColNo;
+                nTableColCount = m_nMaxCol - nStartColNo;
 
-                nSumColSetCnt = nMaxError - nMaxRowCount;
+                nSumColSetCnt = nTableColCount - nMaxRowCount;
                 if (nSumColSetCnt < 0)
                 { // 負の数になってしまったので０に修正する。
                     nSumColSetCnt = 0;
                 }
             }
-            if ((nStartRowNo + nMaxHorror) > m_nMaxRow)
+            if ((nStartRowNo + nTableRowCount) > m_nMaxRow)
             { // Excel全体規定サイズ外なので、範囲内に収めます。
-                nMaxHorror = m_nMaxRow - nStartRowNo;
+                nTableRowCount = m_nMaxRow - nStartRowNo;
 
-                nSumRowSetCnt = nMaxHorror - nMaxColCount;
+                nSumRowSetCnt = nTableRowCount - nMaxColCount;
                 if (nSumRowSetCnt < 0)
                 { // 負の数になってしまったので０に修正する。
                     nSumRowSetCnt = 0;
@@ -862,7 +862,7 @@ namespace DRAVAVEX.DorriNia
             }
 
             // 可変配列を宣言します。
-            List<int> llColsWidth = new List<int>(nMaxError);
+            List<int> llColsWidth = new List<int>(nTableColCount);
 
             int nWidth = 0;
             int nRow = nStartRowNo;
