@@ -422,7 +422,7 @@ namespace DRAVAVEX.DorriNia
                     // format is shared, this is set only after the subtotal cells are written.
                     sumFormat.BackColor = CCommon.GetTotalColor(sumFormat.BackColor);
                     
-                    int size = 0;
+                    int nTotalNameIndex = 0;
                     foreach (string tmpStr in cCrossSetting.ColTotalSumItemNameList)
                     {
                         wsSheet.Rows[(int)unCellRow].Cells[(int)unCellCol].Value = tmpStr;
@@ -435,14 +435,14 @@ namespace DRAVAVEX.DorriNia
                         // last top total, or on the left of the first regular total.
                         if (m_eColTotalPosition == CImportHelper.EPatList.HSM_PATLIST_TOP)
                         {
-                            if (size == (cCrossSetting.ColTotalSumItemNameList.Count > 0 ? (cCrossSetting.ColTotalSumItemNameList.Count - 1) : 0)) 
+                            if (nTotalNameIndex == (cCrossSetting.ColTotalSumItemNameList.Count > 0 ? (cCrossSetting.ColTotalSumItemNameList.Count - 1) : 0)) 
                             {
                                 right = CellBorderLineStyle.Double;
                             }
                         }
                         else
                         {
-                            if (size == 0)
+                            if (nTotalNameIndex == 0)
                             {
                                 left = CellBorderLineStyle.Double;
                             }    
@@ -456,7 +456,7 @@ namespace DRAVAVEX.DorriNia
                                                             , Color.Black, right);
 
                         unCellCol++;
-                        size++;
+                        nTotalNameIndex++;
                     }
                 }
             }
