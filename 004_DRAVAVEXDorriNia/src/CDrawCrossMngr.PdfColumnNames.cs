@@ -279,9 +279,9 @@ namespace DRAVAVEX.DorriNia
                         // above this one. With floor 1 it is the second plus the third height, so
                         // the cell reaches the bottom of the header.
                         int nH = m_nPdfFirstColumnCellHeight + m_nPdfSecondColumnCellHeight + m_nPdfThirdColumnCellHeight;
-                        for (uint unFoo = 0; unFoo < unFloorIndex; unFoo++)
+                        for (uint unUpperFloor = 0; unUpperFloor < unFloorIndex; unUpperFloor++)
                         {
-                            switch (unFoo)
+                            switch (unUpperFloor)
                             {
                                 case 0:
                                     nH -= m_nPdfFirstColumnCellHeight; break;
