@@ -105,7 +105,7 @@ namespace DRAVAVEX.DorriNia
             /// All bits set, the largest uint; new codes must stay below it, and because the base
             /// type is uint a cast to int gives -1.
             /// </summary>
-            MRBBI_ERR_OTHERS = (uint)(0xffffffff)           // その他のエラー
+            MRBBI_ERR_OTHERS = 0xffffffff           // その他のエラー
         };
         /// <summary>
         ///  対象条件の生成で返される終了状態データの定義
@@ -132,7 +132,7 @@ namespace DRAVAVEX.DorriNia
             [EnumDisplayName("条件式の内容が正しくありません。")]
             MRCCE_ERR_EACH,           // 項別の表現が正しくない
             [EnumDisplayName("システム上の問題を検出しました。")]
-            MRCCE_ERR_OTHERS = (uint)(0xFFFFFFFF)     // その他のエラー           
+            MRCCE_ERR_OTHERS = 0xFFFFFFFF     // その他のエラー           
         };
         /// <summary>
         /// 7.(NB-2)通常ボタンクラスグループ作成情報の登録関連
@@ -148,7 +148,7 @@ namespace DRAVAVEX.DorriNia
             /// </summary>
             MRCNBCG_ERR_REPNAME,        // 名称重複（本リリースでは発生しないエラー）
             MRCNBCG_ERR_REPID,          // 一時保存ファイル名が重複（本リリースでは発生しないエラー）
-            MRCNBCG_ERR_OTHERS = (uint)(0xFFFFFFFF)     // その他のエラー
+            MRCNBCG_ERR_OTHERS = 0xFFFFFFFF     // その他のエラー
         };
         /// <summary>
         /// 8.(NB-3)特殊ボタングループ作成情報の登録関連
@@ -164,7 +164,7 @@ namespace DRAVAVEX.DorriNia
             MRCS_ERR_BTNTYPE,        // 不正な特殊ボタンの区分
             MRCS_ERR_MMBBTNSELMTH,   // 不正な特殊ボタンのメンバボタン選択方法の指定
             MRCS_ERR_MMBBTN,         // 存在しないメンバボタンが指定された
-            MRCS_ERR_OTHERS = (uint)(0xFFFFFFFF)     // その他のエラー
+            MRCS_ERR_OTHERS = 0xFFFFFFFF     // その他のエラー
         };
         /// <summary>
         /// 6.(NB-1)仮想ボタンクラスの作成関連
@@ -177,7 +177,7 @@ namespace DRAVAVEX.DorriNia
             MRCVBC_ERR_REPNAME,      // 名称重複（本リリースでは発生しないエラー）
             MRCVBC_ERR_ID,           // ボタンIDの割当てが重複
             MRCVBC_ERR_REPID,        // 一時保存ファイル名が重複（本リリースでは発生しないエラー）
-            MRCVBC_ERR_OTHERS = (uint)(0xFFFFFFFF)   // その他のエラー
+            MRCVBC_ERR_OTHERS = 0xFFFFFFFF   // その他のエラー
         };
         /// <summary>
         /// 3.4. イベント処理対象ボタンのメンバボタン特定処理
@@ -192,7 +192,7 @@ namespace DRAVAVEX.DorriNia
             MROM_ERR_MMBBTN,        // 予期しないメンバボタンが存在する
             MROM_ERR_REPID,         // 一時保存ファイル名が重複（本リリースでは発生しないエラー）
             MROM_ERR_MMBBTNID,      // メンバボタンID一覧が設定されていない
-            MROM_ERR_OTHERS = (uint)(0xFFFFFFFF)    // 言語が未設定/想定外のエラー
+            MROM_ERR_OTHERS = 0xFFFFFFFF    // 言語が未設定/想定外のエラー
         };
         /// <summary>
         /// 18.(SEAR-14)選択されたレコードを出力する
@@ -230,7 +230,7 @@ namespace DRAVAVEX.DorriNia
             /// All bits set, so it sits above every group base and is never taken for a group
             /// member.
             /// </summary>
-            MROSR_ERR_OTHERS = (uint)(0xFFFFFFFF)         // その他のエラー
+            MROSR_ERR_OTHERS = 0xFFFFFFFF         // その他のエラー
         };
         /// <summary>
         /// 8.(K-12)ブラウザ情報作成
@@ -266,7 +266,7 @@ namespace DRAVAVEX.DorriNia
             [EnumDisplayName("不適切なタグの位置でした。")]
             MRRX_ERR_NOT_SUITABLE_POS,  // タグの記述箇所が不適切だった
             [EnumDisplayName("不明なエラーが発生しました。")]
-            MRRX_ERR_OTHERS = (uint)(0xFFFFFFFF),            // その他のエラー
+            MRRX_ERR_OTHERS = 0xFFFFFFFF,            // その他のエラー
         };
         /// <summary>
         ///  ナキワカレの加工順の位置
@@ -981,7 +981,7 @@ namespace DRAVAVEX.DorriNia
             [EnumDisplayName("メモリ不足が発生しました。\r\n使用可能な空きメモリが不足していると思われます。")]
             HSM_MSG_ERR_OCCUR_BAD_ALLOC,// メモリ確保に失敗
             [EnumDisplayName("システム上の問題を検出しました。")]
-            HSM_MSG_ERR_OCCUR_SYSTEM_TROUBLE = (uint)(0xFFFFFFFF),   // システム異常 暫定
+            HSM_MSG_ERR_OCCUR_SYSTEM_TROUBLE = 0xFFFFFFFF,   // システム異常 暫定
         }
         public enum ESumType : uint
         {

@@ -84,7 +84,7 @@ namespace DRAVAVEX.DorriNia
             this.Name = "";
             this.Type = 0;
             this.Contract = 0;
-            this.TemplateCount = (uint)(0);
+            this.TemplateCount = 0;
         }
 
         /// <summary>
