@@ -83,8 +83,8 @@ namespace DRAVAVEX.DorriNia
 			SlicingInfo = new CSlicingInfo();
 			SlicingItemNameList = new List<string>();
 
-			PositionRowTotal = (CImportHelper.EPatList)CImportHelper.EPatList.HSM_PATLIST_REGULAR;
-			PositionColumnTotal = (CImportHelper.EPatList)CImportHelper.EPatList.HSM_PATLIST_REGULAR;
+			PositionRowTotal = CImportHelper.EPatList.HSM_PATLIST_REGULAR;
+			PositionColumnTotal = CImportHelper.EPatList.HSM_PATLIST_REGULAR;
 			m_fVisibleRowSumItem = false;
 			m_fVisibleColSumItem = false;
 		}//Initial()
@@ -105,7 +105,7 @@ namespace DRAVAVEX.DorriNia
 			ColumnHierarchyName = new List<string>(cViewHeaderInfo.ColumnLayerItemName.Split(new char[] { '\t' }));
 
 			VisibleRowTotal = cViewHeaderInfo.RowTotalVisible;
-			PositionRowTotal = (CImportHelper.EPatList)cViewHeaderInfo.RowTotalPosition;
+			PositionRowTotal = cViewHeaderInfo.RowTotalPosition;
 			RowTotalSumItemName = new List<string>(cViewHeaderInfo.RowTotalSumItemName.Split(new char[] { '\t' }));
 			// Runs backward so RemoveAt does not shift entries still to be checked. Splitting an
 			// empty string yields one empty entry, which is dropped here, leaving an empty list.
@@ -118,7 +118,7 @@ namespace DRAVAVEX.DorriNia
 			}
 
 			VisibleColumnTotal = cViewHeaderInfo.ColumnTotalVisible;
-			PositionColumnTotal = (CImportHelper.EPatList)cViewHeaderInfo.ColumnTotalPosition;
+			PositionColumnTotal = cViewHeaderInfo.ColumnTotalPosition;
 			ColumnTotalSumItemName = new List<string>(cViewHeaderInfo.ColumnTotalSumItemName.Split(new char[] { '\t' }));
 			for (int i = (ColumnTotalSumItemName.Count - 1); 0 <= i; i--)
 			{
@@ -149,7 +149,7 @@ namespace DRAVAVEX.DorriNia
 			GetVisibleInfoOfSumItem(RowSumItemName, RowTotalSumItemName, ColumnSumItemName, ColumnTotalSumItemName,
 									out m_fVisibleRowSumItem, out m_fVisibleColSumItem);
 
-			WidthAdjust = (SCPartFile.EWidthAdjust)(cViewHeaderInfo.AutoWidth ? (SCPartFile.EWidthAdjust.AUTO) : (SCPartFile.EWidthAdjust.FIX));
+			WidthAdjust = cViewHeaderInfo.AutoWidth ? (SCPartFile.EWidthAdjust.AUTO) : (SCPartFile.EWidthAdjust.FIX);
 
 			ConditionFormatList = new Dictionary<int, CConditionFormat>();
 			// If condition format numbers repeat, the first one wins.

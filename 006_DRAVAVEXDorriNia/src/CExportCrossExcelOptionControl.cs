@@ -19,13 +19,13 @@ namespace DRAVAVEX.DorriNia
             // 出力レベル選択肢初期化
             this.opnlExportKind.Value = -1;
             this.soExportKind1.Text =
-                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.DATA,
+                CCommon.GetEnumMessage(SCOutputCommon.EExportExcelKind.DATA,
                     typeof(SCOutputCommon.EExportExcelKind));
             this.soExportKind2.Text =
-                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.DATA_FORMAT,
+                CCommon.GetEnumMessage(SCOutputCommon.EExportExcelKind.DATA_FORMAT,
                     typeof(SCOutputCommon.EExportExcelKind));
             this.soExportKind3.Text =
-                CCommon.GetEnumMessage((Enum)SCOutputCommon.EExportExcelKind.TEMPLATE,
+                CCommon.GetEnumMessage(SCOutputCommon.EExportExcelKind.TEMPLATE,
                     typeof(SCOutputCommon.EExportExcelKind));
             // These enum values replace the designer's 1 to 3, and the change handler compares the
             // panel value against the same enum, so each option must keep a distinct enum value.

@@ -211,7 +211,7 @@ namespace DRAVAVEX.DorriNia
 		public CViewGraphInfo(string PartFilePath, CLinearPosition cGraphPosition)
 			: base(PartFilePath, cGraphPosition)
 		{
-			m_eViewType = (SCPartFile.EViewType)SCPartFile.EViewType.CROSS;
+			m_eViewType = SCPartFile.EViewType.CROSS;
 			HierarchySelectArrayInit();
 			// Starts on the first slice at the top of both hierarchies.
 			ChangeSlicingItem(0);

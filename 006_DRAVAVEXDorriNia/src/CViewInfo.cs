@@ -315,7 +315,7 @@ namespace DRAVAVEX.DorriNia
         public bool GetRowItemID(int nRowItemNo, out int nRowItemID)
         {
             bool bResult = false;
-            nRowItemID = (int)0;
+            nRowItemID = 0;
             if ((0 < nRowItemNo) && (nRowItemNo - 1 < m_RowItemID.Count))
             {
                 nRowItemID = (int)m_RowItemID[nRowItemNo - 1];
@@ -326,7 +326,7 @@ namespace DRAVAVEX.DorriNia
         public bool GetColumnItemID(int nColumnItemNo, out int nColumnItemID)
         {
             bool bResult = false;
-            nColumnItemID = (int)0;
+            nColumnItemID = 0;
             if ((0 < nColumnItemNo) && (nColumnItemNo - 1 < m_ColumnItemID.Count))
             {
                 nColumnItemID = (int)m_ColumnItemID[nColumnItemNo - 1];

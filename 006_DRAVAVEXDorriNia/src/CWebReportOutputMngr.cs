@@ -135,13 +135,13 @@ namespace DRAVAVEX.DorriNia
 			IntPtr IPbyUniPtr = CImportHelper.hsmRefPtrTitleString(eSumTable);
 			if (IPbyUniPtr != IntPtr.Zero)
 			{
-				cTitle.Name = (String)Marshal.PtrToStringAnsi(IPbyUniPtr);
+				cTitle.Name = Marshal.PtrToStringAnsi(IPbyUniPtr);
 			}
 
 			IntPtr strPtr = CImportHelper.hsmGetTitleFontName(eSumTable);
 			if (strPtr != IntPtr.Zero)
 			{
-				cTitle.FontName = (String)Marshal.PtrToStringAnsi(strPtr);
+				cTitle.FontName = Marshal.PtrToStringAnsi(strPtr);
 			}
 			cTitle.FontSize = (int)CImportHelper.hsmGetTitleFontSize(eSumTable);
 			cTitle.Horizotal = ((int)CImportHelper.hsmGetTitleHAlign(eSumTable)).ToHorizontalAlign();

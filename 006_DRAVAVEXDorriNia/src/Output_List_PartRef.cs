@@ -190,7 +190,7 @@ namespace DRAVAVEX.DorriNia
             using (FileStream cFileStream = File.OpenRead(FilePath))
             {
                 cFileStream.Seek(cStartPosition.StartPosition, SeekOrigin.Begin);
-                cFileStream.Read(binaryData, 0, (int)(cStartPosition.Size));
+                cFileStream.Read(binaryData, 0, cStartPosition.Size);
             }
 
             int nIndex = 0;
