@@ -312,7 +312,7 @@ namespace DRAVAVEX.DorriNia {
 
                     // The password stays empty unless the password box is checked. An empty
                     // password is still passed to the zip step and is logged as not set.
-                    string stPassWyrd = string.Empty;
+                    string strPassword = string.Empty;
                     //パスワード付加にチェックがある時
                     if (cbPassword.Checked) {
 
@@ -320,7 +320,7 @@ namespace DRAVAVEX.DorriNia {
                         CPasswordConfirmDlg passwordConfirm = new CPasswordConfirmDlg(CPasswordConfirmDlg.EPasswordConfirmDlgMode.OUTPUT_HTML);
                         if (DialogResult.OK == passwordConfirm.ShowDialog()) {
                             //テキストを一時保存
-                            stPassWyrd = passwordConfirm.GetPasswordText;
+                            strPassword = passwordConfirm.GetPasswordText;
                         } else {
                             // Cancelling the password dialog ends before the save dialog, so no
                             // file is written and nothing is logged.
@@ -353,7 +353,7 @@ namespace DRAVAVEX.DorriNia {
                                 // The zip is made only from a complete HTML export, so bFlg ends
                                 // true only when both steps succeed.
                                 if (bFlg) {
-                                    bFlg = CImportHelper.CreateZipFile(new StringBuilder(strSaveFolder), new StringBuilder(SaveDialog.FileName), new StringBuilder(stPassWyrd));
+                                    bFlg = CImportHelper.CreateZipFile(new StringBuilder(strSaveFolder), new StringBuilder(SaveDialog.FileName), new StringBuilder(strPassword));
                                 }
                             } finally {
                                 // The controls come back even if the export or the zip step
@@ -377,7 +377,7 @@ namespace DRAVAVEX.DorriNia {
                         // text.
                         strNote = string.Format("■出力先\r\n{0}\r\n■パスワード\r\n{1}",
                                                     SaveDialog.FileName,
-                                                    string.IsNullOrEmpty(stPassWyrd) ? "未設定" : "設定済"
+                                                    string.IsNullOrEmpty(strPassword) ? "未設定" : "設定済"
                                                 );
 
                         if (bFlg) {
