@@ -408,11 +408,11 @@ namespace DRAVAVEX.DorriNia
             }
 
             // 仕様ファイル出力
-            uint scFileInputMove = m_dOutputSPX(strPathSpx, strPathOutput);
+            uint uRet = m_dOutputSPX(strPathSpx, strPathOutput);
             // A status of 0 means success. Any other value is logged as the native error code.
-            if (scFileInputMove != 0u)
+            if (uRet != 0u)
             {
-                PutLog("警告", string.Format("インターフェース内部でエラー({0})が発生しました。", scFileInputMove));
+                PutLog("警告", string.Format("インターフェース内部でエラー({0})が発生しました。", uRet));
                 return false;
             }
 
