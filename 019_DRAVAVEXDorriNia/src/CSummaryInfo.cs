@@ -907,7 +907,7 @@ namespace DRAVAVEX.DorriNia
         {
             string buf;
             string strResult;
-            string strOhno;
+            string strTarget;
             //ArrayListの可変用配列を用意
             ArrayList arr = new ArrayList();
             //ファイル名
@@ -924,10 +924,10 @@ namespace DRAVAVEX.DorriNia
             switch (typ)
             {
                 case 0x0000:
-                    strOhno = "ファイル操作以外";
+                    strTarget = "ファイル操作以外";
                     break;
                 case 0x1000:
-                    strOhno = string.Format("条件設定ファイル：{0}", strPathParam);
+                    strTarget = string.Format("条件設定ファイル：{0}", strPathParam);
                     break;
                 case 0x2000:
                     // For these cases the path is read back from the parameter file written by
@@ -937,36 +937,36 @@ namespace DRAVAVEX.DorriNia
                     {
                         strFileName = buf;
                     }
-                    strOhno = string.Format("基ファイル：{0}", strFileName);
+                    strTarget = string.Format("基ファイル：{0}", strFileName);
                     break;
                 case 0x3000:
                     if (SCDneDataMngrCommon.GetIniString(strPathParam, "SUMMARY", "OUTPUT", "", out buf))
                     {
                         strFileName= buf;
                     }
-                    strOhno = string.Format("レコード集計出力ファイル：{0}", strFileName);
+                    strTarget = string.Format("レコード集計出力ファイル：{0}", strFileName);
                     break;
                 case 0x4000:
                     if (SCDneDataMngrCommon.GetIniString(strPathParam, "SELECTION", "FOLDER", "", out buf))
                     {
                         strFileName = buf;
                     }
-                    strOhno = string.Format("ファイル分割出力ファイル：{0}", strFileName);
+                    strTarget = string.Format("ファイル分割出力ファイル：{0}", strFileName);
                     break;
                 case 0x5000:
-                    strOhno = "一時作業ファイル";
+                    strTarget = "一時作業ファイル";
                     strFileName = "";
                     break;
                 case 0x6000:
-                    strOhno = "マスターファイル";
+                    strTarget = "マスターファイル";
                     strFileName = "";
                     break;
                 case 0x7000:
-                    strOhno = "連結用ファイル";
+                    strTarget = "連結用ファイル";
                     strFileName = "";
                     break;
                 default:
-                    strOhno = "未定義ファイル";
+                    strTarget = "未定義ファイル";
                     strFileName = "";
                     break;
             }
@@ -1040,7 +1040,7 @@ namespace DRAVAVEX.DorriNia
             }
             // エラー情報を作成
             strResult = string.Format("■対象\r\n{0}\r\n■原因\r\n{1}\r\n■エラーコード\r\n{2}\r\n■発生箇所\r\n{3}\r\n■詳細\r\n{4}",
-        strOhno, strResult, strErrno, strFunc, strErrMsg);
+        strTarget, strResult, strErrno, strFunc, strErrMsg);
             //戻り用配列へ追加
             arr.Add(strResult);
 
