@@ -177,15 +177,15 @@ namespace DRAVAVEX.DorriNia
                 }
                 else
                 {
-                    CListOutputMngr cPayParaMngr = new CListOutputMngr();
+                    CListOutputMngr cListOutputMngr = new CListOutputMngr();
 
                     // 機能設定
-                    cPayParaMngr.OmitRepetition = etocOptions.chkbExcludeSameData.Checked;
-                    cPayParaMngr.Enclose = etocOptions.chkbDoubleQuotation.Checked;
+                    cListOutputMngr.OmitRepetition = etocOptions.chkbExcludeSameData.Checked;
+                    cListOutputMngr.Enclose = etocOptions.chkbDoubleQuotation.Checked;
 
-                    cPayParaMngr.AddTitleVisible = etocOptions.ListOptionControl.chkbAddInfo_Title.Checked;
-                    cPayParaMngr.AddDataInfoVisible = etocOptions.ListOptionControl.chkbAddInfo_DataInfo.Checked;
-                    cPayParaMngr.AddUnitVisible = etocOptions.ListOptionControl.chkbAddInfo_Unit.Checked;
+                    cListOutputMngr.AddTitleVisible = etocOptions.ListOptionControl.chkbAddInfo_Title.Checked;
+                    cListOutputMngr.AddDataInfoVisible = etocOptions.ListOptionControl.chkbAddInfo_DataInfo.Checked;
+                    cListOutputMngr.AddUnitVisible = etocOptions.ListOptionControl.chkbAddInfo_Unit.Checked;
 
                     // 外部連携項目のチェック
                     int iValue = 0;
@@ -197,35 +197,35 @@ namespace DRAVAVEX.DorriNia
                     {
                         if (CHECKED == iValue)
                         {
-                            cPayParaMngr.ViewModeVisible = true;
+                            cListOutputMngr.ViewModeVisible = true;
                         }
                     }
                     if (m_cRegInf.GetDefaultTextListOptionCooperationKeyCount(out iValue))
                     {
                         if (CHECKED == iValue)
                         {
-                            cPayParaMngr.SumKeyCountVisible = true;
+                            cListOutputMngr.SumKeyCountVisible = true;
                         }
                     }
                     if (m_cRegInf.GetDefaultTextListOptionCooperationKeyPos(out iValue))
                     {
                         if (CHECKED == iValue)
                         {
-                            cPayParaMngr.SumKeyPositionVisible = true;
+                            cListOutputMngr.SumKeyPositionVisible = true;
                         }
                     }
                     if (m_cRegInf.GetDefaultTextListOptionCooperationTitle(out iValue))
                     {
                         if (CHECKED == iValue)
                         {
-                            cPayParaMngr.ViewTitleVisible = true;
+                            cListOutputMngr.ViewTitleVisible = true;
                         }
                     }
                     if (m_cRegInf.GetDefaultTextListOptionCooperationDataInfo(out iValue))
                     {
                         if (CHECKED == iValue)
                         {
-                            cPayParaMngr.TargetDataVisible = true;
+                            cListOutputMngr.TargetDataVisible = true;
                         }
                     }
 
@@ -253,16 +253,16 @@ namespace DRAVAVEX.DorriNia
                         this.DialogResult = DialogResult.None;
                         return;
                     }
-                    cPayParaMngr.Format = eFormat;
+                    cListOutputMngr.Format = eFormat;
 
                     // 出力実施
-                    cPayParaMngr.ShowProgressDialog = true;
+                    cListOutputMngr.ShowProgressDialog = true;
                     // The dialog is disabled during the export so OK cannot be pressed again; the
                     // finally block re-enables it if the export throws.
-                    cPayParaMngr.OwnerForm = this;
+                    cListOutputMngr.OwnerForm = this;
                     this.Enabled = false;
                     SCOutputCommon.ERet eRet =
-                        cPayParaMngr.OutPutToFile(this.sfcPathText.FilePathText);
+                        cListOutputMngr.OutPutToFile(this.sfcPathText.FilePathText);
                     this.Enabled = true;
 
                     TopMost = true; TopMost = false; // メッセージボックス表示位置の調整
