@@ -201,10 +201,10 @@ namespace DRAVAVEX.DorriNia
             for (int i = 0; i < nReadCount; i++)
             {
                 // ID を取得
-                int List = SCPartFile.ReadInt32(bytes, ref nReadLen);
+                int nID = SCPartFile.ReadInt32(bytes, ref nReadLen);
                 // IDs are written as uint and read back as Int32; this cast restores the same bit
                 // pattern, so values above Int32.MaxValue round-trip.
-                IdList.Add((uint)List);
+                IdList.Add((uint)nID);
             }
         }
 
