@@ -251,46 +251,46 @@ namespace DRAVAVEX.DorriNia
 		/// </summary>
 		private bool ReadViewData(CLinearPosition cLinearPosition)
 		{
-			CViewGraphData cViewGraphInfo = new CViewGraphData();
-			cViewGraphInfo.Read(m_PartFilePath, cLinearPosition);
+			CViewGraphData cViewGraphData = new CViewGraphData();
+			cViewGraphData.Read(m_PartFilePath, cLinearPosition);
 
-			m_cChartCrossDataASP.RowDataList = cViewGraphInfo.RowItemName;
+			m_cChartCrossDataASP.RowDataList = cViewGraphData.RowItemName;
 			m_RowItemName.Clear();
 			m_RowItemID.Clear();
-			foreach (CDataUnit Data in cViewGraphInfo.RowItemName)
+			foreach (CDataUnit Data in cViewGraphData.RowItemName)
 			{
 				m_RowItemName.Add(Data.Name);
 				m_RowItemID.Add(Data.Id);
 			}
 
-			m_cChartCrossDataASP.ColDataList = cViewGraphInfo.ColumnItemName;
+			m_cChartCrossDataASP.ColDataList = cViewGraphData.ColumnItemName;
 			m_ColumnItemName.Clear();
 			m_ColumnItemID.Clear();
-			foreach (CDataUnit Data in cViewGraphInfo.ColumnItemName)
+			foreach (CDataUnit Data in cViewGraphData.ColumnItemName)
 			{
 				m_ColumnItemName.Add(Data.Name);
 				m_ColumnItemID.Add(Data.Id);
 			}
 
-			m_NumericItemName = cViewGraphInfo.NumericDataItem;
+			m_NumericItemName = cViewGraphData.NumericDataItem;
 			m_cChartCrossDataASP.NumSumItems = new List<string>();
-			foreach (CNumDataItem Data in cViewGraphInfo.NumericDataItem)
+			foreach (CNumDataItem Data in cViewGraphData.NumericDataItem)
 			{
 				m_cChartCrossDataASP.NumSumItems.Add(Data.Name);
 			}
 
-			m_cChartCrossDataASP.SumValues = cViewGraphInfo.NumericValue;
-			m_cChartCrossDataASP.RowTotalValues = cViewGraphInfo.RowTotalValue;
-			m_cChartCrossDataASP.ColTotalValues = cViewGraphInfo.ColumnTotalValue;
-			m_cChartCrossDataASP.SumStringValues = cViewGraphInfo.NumericStringValue;
-			m_cChartCrossDataASP.RowTotalStringValues = cViewGraphInfo.RowTotalStringValue;
-			m_cChartCrossDataASP.ColTotalStringValues = cViewGraphInfo.ColumnTotalStringValue;
-			m_cChartCrossDataASP.RankingsForAll = cViewGraphInfo.RankingsForAll;
+			m_cChartCrossDataASP.SumValues = cViewGraphData.NumericValue;
+			m_cChartCrossDataASP.RowTotalValues = cViewGraphData.RowTotalValue;
+			m_cChartCrossDataASP.ColTotalValues = cViewGraphData.ColumnTotalValue;
+			m_cChartCrossDataASP.SumStringValues = cViewGraphData.NumericStringValue;
+			m_cChartCrossDataASP.RowTotalStringValues = cViewGraphData.RowTotalStringValue;
+			m_cChartCrossDataASP.ColTotalStringValues = cViewGraphData.ColumnTotalStringValue;
+			m_cChartCrossDataASP.RankingsForAll = cViewGraphData.RankingsForAll;
 
 			m_cChartCrossDataASP.RowDataItemName = RowHierarchyName[m_nRowHierarchyIndex];
 			m_cChartCrossDataASP.ColDataItemName = ColumnHierarchyName[m_nColumnHierarchyIndex];
-			m_GraphTitle = cViewGraphInfo.MainTitle;
-			m_TargetName = cViewGraphInfo.TargetData;
+			m_GraphTitle = cViewGraphData.MainTitle;
+			m_TargetName = cViewGraphData.TargetData;
 
 			m_cChartCrossDataASP.NumDirection = NumDirection;
 			m_NumericSwitchList = new List<string>(m_cChartCrossDataASP.NumSumItems);
