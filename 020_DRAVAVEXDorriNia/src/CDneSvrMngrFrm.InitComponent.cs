@@ -890,9 +890,9 @@ namespace DRAVAVEX.DorriNia
 			// the second level of the copied menu here, in the same order as under the original
 			// StripMenuWebSite. An item added to StripMenuWebSite after this point will not appear
 			// in the copy.
-			foreach (CCustomToolStripMenuItem clone in StripMenuWebSite.DropDownItems)
+			foreach (CCustomToolStripMenuItem webSiteItem in StripMenuWebSite.DropDownItems)
 			{
-				((CCustomToolStripMenuItem)((CCustomToolStripMenuItem)tsddbtnHelp.DropDownItems[StripMenuHelp.Name]).DropDownItems[StripMenuWebSite.Name]).DropDownItems.Add((CCustomToolStripMenuItem)clone.Clone());
+				((CCustomToolStripMenuItem)((CCustomToolStripMenuItem)tsddbtnHelp.DropDownItems[StripMenuHelp.Name]).DropDownItems[StripMenuWebSite.Name]).DropDownItems.Add((CCustomToolStripMenuItem)webSiteItem.Clone());
 			}
 		
 			//キーワード
