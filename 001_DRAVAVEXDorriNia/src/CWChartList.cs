@@ -9,7 +9,6 @@ using System.Linq;
 using System.ComponentModel;
 
 
-
 namespace DRAVAVEX.DorriNia
 {
     /// <summary>
