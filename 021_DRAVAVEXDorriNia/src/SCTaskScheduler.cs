@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -234,7 +235,7 @@ namespace DRAVAVEX.DorriNia
 
         /// <summary>
         /// The settings travel as XML through XmlSerializer, so every public read/write property
-        /// without XmlIgnore is written and read back, including Password in plain text.
+        /// without XmlIgnore is written and read back; Password is written DPAPI-protected for the current user.
         /// </summary>
         [Serializable]
         [XmlRoot("TaskInfo")]
@@ -444,7 +445,7 @@ namespace DRAVAVEX.DorriNia
             public string Account { get; set; }
 
             /// <summary>
-            /// Password is written to XML as is and compared in ==, so changing only the password
+            /// Password is written to XML protected (see WriteXML) and compared in ==, so changing only the password
             /// makes two settings unequal.
             /// </summary>
             [XmlElement("Password")]
@@ -705,7 +706,10 @@ namespace DRAVAVEX.DorriNia
                     // ファイルを開きます。
                     sw = new StreamWriter(strPath, false, new UTF8Encoding(false));
 
-                    serializer.Serialize(sw, objTaskInfo);
+                    // The password is kept in the file only in its DPAPI-protected form.
+                    CTaskInfo cFileTaskInfo = (CTaskInfo)objTaskInfo.Clone();
+                    cFileTaskInfo.Password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(objTaskInfo.Password ?? string.Empty), null, DataProtectionScope.CurrentUser));
+                    serializer.Serialize(sw, cFileTaskInfo);
                 }
                 catch (Exception ex)
                 {
@@ -755,6 +759,7 @@ namespace DRAVAVEX.DorriNia
                     // Deserialize runs the property setters, so TaskDuration or WatchInterval text
                     // that is not a valid TimeSpan fails the whole read here.
                     objTaskInfo = (CTaskInfo)serializer.Deserialize(fs);
+                    objTaskInfo.Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(objTaskInfo.Password ?? string.Empty), null, DataProtectionScope.CurrentUser));
                 }
                 catch (Exception ex)
                 {

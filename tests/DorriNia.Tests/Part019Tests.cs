@@ -257,7 +257,7 @@ namespace DorriNia.Tests
             schedule.TaskInfo.TriggerType = ETriggerType.Weekly;
             schedule.TaskInfo.DaysOfWeek = DaysOfWeek.Monday | DaysOfWeek.Thursday;
             schedule.TaskInfo.Account = Environment.UserName;
-            schedule.TaskInfo.Password = "";
+            schedule.TaskInfo.Password = "pw019";
             schedule.TaskInfo.ApplicationPath = s.PathJobMngr;
             schedule.TaskInfo.Parameters = schedule.GetParameter();
             string strMessage;
@@ -265,6 +265,11 @@ namespace DorriNia.Tests
             schedule.TaskInfo.TaskName = strOldName;
             Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), "", out strMessage), strMessage);
             Assert.NotNull(SCTaskScheduler.GetTask(strOldName));
+            string strParamPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FENTEREX", "DataNature Smart v4", "Server", "TaskParam.xml");
+            Assert.DoesNotContain("pw019", File.ReadAllText(strParamPath));
+            SCTaskScheduler.CTaskInfo back;
+            Assert.True(SCTaskScheduler.CTaskInfo.ReadXML(strParamPath, out back));
+            Assert.Equal("pw019", back.Password);
             schedule.Name = schedule.TaskInfo.TaskName = strOldName + "_2";
             Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), strOldName, out strMessage), strMessage);
             Assert.Null(SCTaskScheduler.GetTask(strOldName));
