@@ -461,7 +461,7 @@ namespace DRAVAVEX.DorriNia
                 // In the normal pattern the extra lines are reduced by the floors below the
                 // target. For example, target at index 0, 2 reference lines and 1 maximum floor
                 // give 0 + 2 − 1 = 1 extra line.
-                if (this.m_ePatCrossRow == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
+                if (this.m_ePatCrossCol == CImportHelper.EPatCross.HSM_PATCROSS_REGULAR)
                 {
                     nExtraLineCount = (index + nRefLineCount) - ((int)this.m_unMaxColFloor);
                 }

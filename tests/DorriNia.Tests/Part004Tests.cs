@@ -120,6 +120,25 @@ namespace DorriNia.Tests
             Assert.Equal(1, PdfPageCount(cInfo.PdfFilePath));
         }
 
+        [Fact]
+        public void CrossColumnHeading_GrowsByTheReferenceLineWhereTheColumnPatternIsNotRegular()
+        {
+            // columns 地域 > 商品, drilled down a level: two column floors, the first of them 商品
+            LoadCross();
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "地域", "商品", "売上" }, new[] { new[] { "東京", "東", "りんご", "100" }, new[] { "大阪", "西", "みかん", "200" } }, 1, 2);
+            CImportHelper.hsmCrossDrillDown(CImportHelper.ECrossDir.HSM_COL, 0);
+            // one reference item joined to the item floor; rows regular, columns BEFORE
+            Give("hsmGetRefTargetItem", new object[] { CImportHelper.ESumTable.SUMTABLE_CROSS, 2u }, CImportHelper.ESumTable.SUMTABLE_CROSS);
+            Give("hsmGetRefItem", new object[] { CImportHelper.ESumTable.SUMTABLE_CROSS, 0, 3u }, CImportHelper.ESumTable.SUMTABLE_CROSS, 0);
+            Give("hsmCrossGetPatternExpandHierarcyOnSide", new object[] { CImportHelper.ECrossDir.HSM_COL, CImportHelper.EPatCross.HSM_PATCROSS_BEFORE }, CImportHelper.ECrossDir.HSM_COL);
+            CPrintSettingInfo cInfo = PdfSettings(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS, "ref.pdf");
+
+            new CDrawCrossMngr(cInfo).OutputPdf();
+
+            // two floors of 18 px, the item floor 0.8 of a line (14 px) higher
+            Assert.Equal(18 + 14 + 18, cInfo.MaxColumnItemHeight);
+        }
+
         [Theory]
         [InlineData(100, 2)]   // 12 columns of 100 px: 6 fit across the A4 width between 25 mm margins
         [InlineData(50, 1)]    // at half scale all 12 fit
