@@ -1145,13 +1145,9 @@ namespace DRAVAVEX.DorriNia
 						}
 					}
 
-					// j + unSpan is zero only when both are zero. In that case unSpan - 1 would
-					// wrap the unsigned counter, so j is held at 0 instead.
-					if ((j + unSpan) == 0)
-					{
-						j = 0;
-					}
-					else
+					// With a span of 0, unSpan - 1 would wrap the unsigned counter and step j back,
+					// so j is held and the loop moves on to the next column.
+					if (0 < unSpan)
 					{
 						j += unSpan - 1;
 					}
