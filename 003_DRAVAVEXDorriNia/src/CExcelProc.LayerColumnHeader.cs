@@ -315,13 +315,9 @@ namespace DRAVAVEX.DorriNia
                         }
                     }
 
-                    // unColLoop + unColSpan is 0 only when both are 0. Resetting unColLoop to 0
-                    // lets the loop's increment move on to column 1.
-                    if ((unColLoop + unColSpan) == 0)
-                    {
-                        unColLoop = 0;
-                    }
-                    else
+                    // With a span of 0, unColSpan - 1 would wrap the unsigned counter and step
+                    // unColLoop back, so it is held and the loop moves on to the next column.
+                    if (0 < unColSpan)
                     {
                         // Jumps past the columns covered by this span. The loop's own ++ moves to
                         // the next group.
