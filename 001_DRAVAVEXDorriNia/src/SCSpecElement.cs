@@ -951,7 +951,7 @@ namespace DRAVAVEX.DorriNia
 
                     if (-1 == Item)
                     {
-                        Item = nColumnCount;	// 全体を選択した場合
+                        Item = nRowCount;	// 全体を選択した場合
                     }
 
                     value = cCrossTableContents.StrDataValues[selNumId][row1, Item];
@@ -980,7 +980,7 @@ namespace DRAVAVEX.DorriNia
 
                     if (-1 == Item)
                     {
-                        Item = nRowCount;	// 全体を選択した場合
+                        Item = nColumnCount;	// 全体を選択した場合
                     }
 
                     value = cCrossTableContents.StrDataValues[selNumId2][Item, row2];

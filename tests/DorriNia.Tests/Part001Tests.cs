@@ -640,6 +640,28 @@ namespace DorriNia.Tests
             Assert.Equal(0u, acc.CurrentLayerRow);
         }
 
+        /// <summary>A single pie of several sum items laid out in the columns, with the whole set selected, reads the
+        /// totals: of a region (the total column), or switched, of a product (the total row); three regions, two products.</summary>
+        [Fact]
+        public void SinglePieOfColumnSumItemsReadsTheTotals()
+        {
+            string csv = Path.Combine(m_strWork, "three.csv");
+            File.WriteAllText(csv, "地域,商品,売上,数量\n東日本,りんご,30,3\n東日本,みかん,50,6\n西日本,りんご,20,2\n西日本,みかん,10,1\n九州,りんご,5,1\n九州,みかん,7,1\n");
+            CImportHelper.SetPathSourceDataFile(csv, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
+            CImportHelper.PrologueReadTheSourceData(Environment.Is64BitProcess);
+            CImportHelper.ClearSelectedNumIds();
+            CImportHelper.AddSelectedNumId(2);
+            CImportHelper.AddSelectedNumId(3);
+            CChartSpec spec = CChartMngrNoWindow.CreateInstanceByForce(true).GetCrossChartSpec();
+            spec.ItemSelection = -1;
+            CCrossTableContents table = new CChartSourceCross().CrossTable;
+
+            Assert.Equal("80", SCSpecElement.GetDataStringOfPie(table, spec, EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWOFF, 0, 0));
+            spec.RowColSwitched = true;
+            spec.ItemSelection = -1;
+            Assert.Equal("55", SCSpecElement.GetDataStringOfPie(table, spec, EChartCategoryFromSpec.CFS_COLNUM_MULTINUM_RCSWON, 0, 0));
+        }
+
         /// <summary>The value axis of the stacked and deviation bars ticks at the interval worked out for its range, a
         /// data interval (a percentage tick style would leave that interval unused).</summary>
         [Theory]
