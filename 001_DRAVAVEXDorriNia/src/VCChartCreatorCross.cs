@@ -451,11 +451,11 @@ namespace DRAVAVEX.DorriNia
             switch (m_spec.DrillDownDir) {
                 case EDrillDownDir.DD_ROW:
                     // 行方向に掘る
-                    CAccessorCross.GetInstance().DrillUpCol();
+                    CAccessorCross.GetInstance().DrillUpRow();
                     break;
                 case EDrillDownDir.DD_COL:
                     // 列方向に掘る
-                    CAccessorCross.GetInstance().DrillUpRow();
+                    CAccessorCross.GetInstance().DrillUpCol();
                     break;
                 case EDrillDownDir.DD_ROWCOL:
                 default:

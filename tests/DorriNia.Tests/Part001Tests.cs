@@ -640,6 +640,27 @@ namespace DorriNia.Tests
             Assert.Equal(0u, acc.CurrentLayerRow);
         }
 
+        /// <summary>With the drill direction on rows, the chart's drill-up goes back on the rows it drilled down.</summary>
+        [Fact]
+        public void ChartDrillUpOnRowsGoesBackOnTheRows()
+        {
+            CImportHelper.SetDrillDownDirection(CImportHelper.EDrillDownDir.DD_ROW);
+            CAccessorCross acc = CAccessorCross.GetInstance();
+            try
+            {
+                object creator = typeof(CChartMngrNoWindow).GetField("m_chartCreatorCross", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(DrawnManager());
+                creator.GetType().GetMethod("DrillDown", new[] { typeof(int), typeof(int) }).Invoke(creator, new object[] { 0, 0 });
+                Assert.Equal(1u, acc.CurrentLayerRow);
+                creator.GetType().GetMethod("DrillUp", Type.EmptyTypes).Invoke(creator, null);
+                Assert.Equal(0u, acc.CurrentLayerRow);
+            }
+            finally
+            {
+                while (acc.CurrentLayerRow > 0) acc.DrillUpRow();
+                CImportHelper.SetDrillDownDirection(CImportHelper.EDrillDownDir.DD_ROWCOL);
+            }
+        }
+
         /// <summary>A single pie of several sum items laid out in the columns, with the whole set selected, reads the
         /// totals: of a region (the total column), or switched, of a product (the total row); three regions, two products.</summary>
         [Fact]
