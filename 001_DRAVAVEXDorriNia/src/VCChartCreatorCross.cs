@@ -446,8 +446,7 @@ namespace DRAVAVEX.DorriNia
         // クロス集計表からのドリルアップ
         public override void DrillUp()
         {
-            // The accessor call for each direction is taken as it stands. Changes here should be
-            // checked against DrillDown, which pairs DD_ROW with the row calls.
+            // Each direction drills up on the side that DrillDown drills down (DD_ROW: the rows).
             switch (m_spec.DrillDownDir) {
                 case EDrillDownDir.DD_ROW:
                     // 行方向に掘る
