@@ -199,6 +199,7 @@ namespace DRAVAVEX.DorriNia
                 // Links match sections only when the tables were added in this same order with one
                 // table per entry.
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateSummary, STR_TITLE_SUMMARY, String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.SummaryCount, ref nNo);
+                SetMenuTitle(dicListElement, cHtmlOption.IsCreateFileAppend, STR_TITLE_FILE_APPEND, String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.FileAppendCount, ref nNo);
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateETL,     STR_TITLE_ETL,     String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.ETLCount, ref nNo);
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateAppend,  STR_TITLE_APPEND,  String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.AppendCount, ref nNo);
 

@@ -589,6 +589,21 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void RegisteredJobList_WithAFileAppendJobBeforeAnEtlJob_LinksEachContentsEntryToItsOwnSection()
+        {
+            CSystemInfo s = LoadedSystem();
+            CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s, Option = new COptionInfo() };
+            mngr.JobInfo.Add(31, new CFileAppendInfo(s) { JobID = 31, Name = "統合31", FullPath = @"DataNatureの管理\ジョブ設定\ファイル統合設定\統合31" });
+            mngr.JobInfo.Add(32, new CEtlInfo(s) { JobID = 32, Name = "etl32", FullPath = @"DataNatureの管理\ジョブ設定\ETL機能\etl32" });
+            string strDir = Path.Combine(m_strRoot, "reg");
+
+            Assert.True(new CHtmlMngr().CreateHtml(strDir, mngr, new CHtmlOption { IsCreateFileAppend = true, IsCreateETL = true }));
+            string strList = File.ReadAllText(Path.Combine(strDir, "AllJobList", "list.html"), Encoding.GetEncoding(932));
+            Assert.Contains("<h3 id = \"2\" class = \"Caption\">-ETL機能-</h3>", strList);
+            Assert.Contains("<a href = \"#2\">ETL機能</a>", strList);
+        }
+
+        [Fact]
         public void WebReportDetail_TwoSourcesOfOneFileName_EachLinksToItsOwnItemNames()
         {
             CSystemInfo s = new CSystemInfo(null);
