@@ -23,10 +23,7 @@ namespace DRAVAVEX.DorriNia
         // 目次名側の定義
         private const String STR_TITLE_EXTRACT = "データ抽出設定";
         private const String STR_TITLE_CLEANSING = "データ加工設定";
-        /// <summary>
-        /// Same caption as cleansing; it is not used in the table of contents.
-        /// </summary>
-        private const String STR_TITLE_DATA_MATCHING = "データ加工設定";
+        private const String STR_TITLE_DATA_MATCHING = "データ結合設定";
         private const String STR_TITLE_SUMMARY = "ファイル加工設定";
         private const String STR_TITLE_FILE_APPEND = "ファイル統合設定";
         private const String STR_TITLE_ETL = "ETL機能";
@@ -56,10 +53,7 @@ namespace DRAVAVEX.DorriNia
             OTHER,
             [EnumDisplayNameAttribute("データ抽出設定")]
             EXTRACT,
-            /// <summary>
-            /// Shares a display name with CLEANSING, so both sections get the same heading.
-            /// </summary>
-            [EnumDisplayNameAttribute("データ加工設定")]
+            [EnumDisplayNameAttribute("データ結合設定")]
             DATA_MATCHING,
             [EnumDisplayNameAttribute("データ加工設定")]
             CLEANSING,
@@ -196,6 +190,7 @@ namespace DRAVAVEX.DorriNia
                 // gaps; for example, if extract is skipped, cleansing links to #1.
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateExtract, STR_TITLE_EXTRACT,   String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.ExtractCount, ref nNo);
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateCleansing, STR_TITLE_CLEANSING,   String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.CleansingCount, ref nNo);
+                SetMenuTitle(dicListElement, cHtmlOption.IsCreateDataMatching, STR_TITLE_DATA_MATCHING, String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.DataMatchingCount, ref nNo);
                 // Links match sections only when the tables were added in this same order with one
                 // table per entry.
                 SetMenuTitle(dicListElement, cHtmlOption.IsCreateSummary, STR_TITLE_SUMMARY, String.Format(STR_FORMAT_CONTANTS_LINK, nNo), cHtmlOption.SummaryCount, ref nNo);

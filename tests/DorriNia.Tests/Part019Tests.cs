@@ -589,18 +589,19 @@ namespace DorriNia.Tests
         }
 
         [Fact]
-        public void RegisteredJobList_WithAFileAppendJobBeforeAnEtlJob_LinksEachContentsEntryToItsOwnSection()
+        public void RegisteredJobList_WithDataMatchingAndFileAppendJobsBeforeAnEtlJob_LinksEachContentsEntryToItsOwnSection()
         {
             CSystemInfo s = LoadedSystem();
             CDneSvrDataMngr mngr = new CDneSvrDataMngr(false, CLogInfo.EServerModuleName.dneSvrMngr) { System = s, Option = new COptionInfo() };
+            mngr.JobInfo.Add(30, new CDataMatchingInfo(s) { JobID = 30, Name = "結合30", FullPath = @"DataNatureの管理\ジョブ設定\データ結合設定\結合30" });
             mngr.JobInfo.Add(31, new CFileAppendInfo(s) { JobID = 31, Name = "統合31", FullPath = @"DataNatureの管理\ジョブ設定\ファイル統合設定\統合31" });
             mngr.JobInfo.Add(32, new CEtlInfo(s) { JobID = 32, Name = "etl32", FullPath = @"DataNatureの管理\ジョブ設定\ETL機能\etl32" });
             string strDir = Path.Combine(m_strRoot, "reg");
 
-            Assert.True(new CHtmlMngr().CreateHtml(strDir, mngr, new CHtmlOption { IsCreateFileAppend = true, IsCreateETL = true }));
+            Assert.True(new CHtmlMngr().CreateHtml(strDir, mngr, new CHtmlOption { IsCreateDataMatching = true, IsCreateFileAppend = true, IsCreateETL = true }));
             string strList = File.ReadAllText(Path.Combine(strDir, "AllJobList", "list.html"), Encoding.GetEncoding(932));
-            Assert.Contains("<h3 id = \"2\" class = \"Caption\">-ETL機能-</h3>", strList);
-            Assert.Contains("<a href = \"#2\">ETL機能</a>", strList);
+            Assert.Contains("<h3 id = \"3\" class = \"Caption\">-ETL機能-</h3>", strList);
+            Assert.Contains("<a href = \"#3\">ETL機能</a>", strList);
         }
 
         [Fact]
