@@ -359,7 +359,7 @@ namespace DRAVAVEX.DorriNia
                 if ( chkboxEndDate.Checked )
                 {
                     cTaskInfo.EndDate = dtpEndData.Value;
-                    cTaskInfo.TriggerFlags = ETriggerFlags.HasEndDate;
+                    cTaskInfo.TriggerFlags |= ETriggerFlags.HasEndDate;
                 }
                 else
                 {

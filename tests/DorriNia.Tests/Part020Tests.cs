@@ -436,6 +436,18 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void TaskOptions_EndDateTicked_OnADisabledTrigger_KeepsItDisabled()
+        {
+            SCTaskScheduler.CTaskInfo info = new SCTaskScheduler.CTaskInfo { TriggerType = ETriggerType.Daily, StartDateTime = DateTime.Now, TriggerFlags = ETriggerFlags.Disabled };
+            using (CTaskOptionDlg dlg = new CTaskOptionDlg(info))
+            {
+                ((CheckBox)typeof(CTaskOptionDlg).GetField("chkboxEndDate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).Checked = true;
+                dlg.GetTaskInfo(info);
+            }
+            Assert.Equal(ETriggerFlags.Disabled | ETriggerFlags.HasEndDate, info.TriggerFlags);
+        }
+
+        [Fact]
         public void WithNoLicenceKey_TheGatedMenusAreGreyed_AndSecurityStaysOpenToAdministrators()
         {
             Tree.SelectedNode = Find(Tree.Nodes, "admin");
