@@ -163,22 +163,18 @@ namespace DRAVAVEX.DorriNia
                 // 列の値を MB,KB を含んだサイズでソート
                 case (int)EComparerMode.MODE_FILESIZE:
                     {
-                        // '0' ～ '9' までを抜き出し、
-                        // 文字列にして long に変換
+                        // 単位の前までの数値（桁区切り・小数点を含む）を抜き出し、
+                        // 単位（K, M, G, T）に応じて 1024 の累乗をかけてバイト数で比較
                         char[] arText1 = itemX.SubItems[m_nColIdx].Text.ToCharArray();
                         char[] arText2 = itemY.SubItems[m_nColIdx].Text.ToCharArray();
 
-                        string strFileSize1 = new string(arText1.Where(p => p >= '0' && p <= '9').ToArray());
-                        string strFileSize2 = new string(arText2.Where(p => p >= '0' && p <= '9').ToArray());
+                        string strFileSize1 = new string(arText1.TakeWhile(p => !char.IsLetter(p)).ToArray());
+                        string strFileSize2 = new string(arText2.TakeWhile(p => !char.IsLetter(p)).ToArray());
 
-                        nCompResultTmp = long.Parse(strFileSize1.ToString()) - long.Parse(strFileSize2.ToString());
+                        double dFileSize1 = double.Parse(strFileSize1) * Math.Pow(1024, "KMGT".IndexOf(arText1.ElementAtOrDefault(strFileSize1.Length)) + 1);
+                        double dFileSize2 = double.Parse(strFileSize2) * Math.Pow(1024, "KMGT".IndexOf(arText2.ElementAtOrDefault(strFileSize2.Length)) + 1);
 
-                        if (nCompResultTmp < 0)
-                            nCompResult = -1;
-                        else if (nCompResultTmp > 0)
-                            nCompResult = 1;
-                        else
-                            nCompResult = 0;
+                        nCompResult = dFileSize1.CompareTo(dFileSize2);
 
                         break;
                     }

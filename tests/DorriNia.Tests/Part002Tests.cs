@@ -306,5 +306,15 @@ namespace DorriNia.Tests
                 cDlg.Close();
             }
         }
+
+        [Fact]
+        public void ListViewSizeSortComparesMegabytesKilobytesAndDecimalsAsSizes()
+        {
+            // Size texts as CCommonFile writes them: 1,500KB is less than 2MB, 1.5 KB less than 12 KB.
+            CListViewComp cComp = new CListViewComp(1, System.Windows.Forms.SortOrder.Ascending, CListViewComp.EComparerMode.MODE_FILESIZE);
+            Func<string, System.Windows.Forms.ListViewItem> item = s => new System.Windows.Forms.ListViewItem(new[] { "file", s });
+            Assert.True(cComp.Compare(item("1,500KB"), item("2MB")) < 0);
+            Assert.True(cComp.Compare(item("1.5 KB"), item("12 KB")) < 0);
+        }
     }
 }
