@@ -219,6 +219,7 @@ namespace DRAVAVEX.DorriNia
                         "Excelブックファイル(*.xls,*.xlsx)|*.xls;*.xlsx|" + "\r\n" +
                         "MS-Accessデータベース(*.mdb,*.accdb)|*.mdb;*.accdb|" + "\r\n" +
                         "抽出条件ファイル(*.ecox)|*.ecox|" + "\r\n" +
+                        "カンマ区切りUTF-8テキストファイル(*.csv)|*.csv|" + "\r\n" +
                         "すべてのファイル(*.*)|*.*";
                 this.TemplateOpenDialog.Filter = "テンプレートファイル(*.dtmx)|*.dtmx";
                 this.ParameterOpenDialog.Filter = "パラメータファイル(*.xdnp)|*.xdnp";

@@ -276,6 +276,34 @@ namespace DorriNia.Tests
             Assert.Equal(1, nOnMem);
         }
 
+        /// <summary>Server default form: a .xls picked in the source dialog under its last entry, all files, gets no file type.</summary>
+        [Fact]
+        public void ServerDefaultFormRecordsNoTypeForAFilePickedUnderAllFiles()
+        {
+            File.WriteAllText(PathOf("sales.xls"), "");
+            CParameterFileForm.CPublicFolderInfo cPublicFolderInfo = new CParameterFileForm.CPublicFolderInfo { IsUsePublicFolder = false, PublicFolderEnable = false };
+            using (CParameterFileForm cForm = new CParameterFileForm(new CParameterFile(), cPublicFolderInfo, true, CParameterFileForm.EFormType.SERVER_DEFAULT))
+            {
+                System.Windows.Forms.OpenFileDialog open = Field<System.Windows.Forms.OpenFileDialog>(cForm, "SourceOpenDialog");
+                open.FilterIndex = open.Filter.Split('|').Length / 2;
+                Func<string, object> openField = n => typeof(System.Windows.Forms.FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(open);
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    if (!((System.Windows.Forms.Form)openField("form")).Visible) return;
+                    timer.Stop();
+                    ((System.Windows.Forms.ComboBox)openField("fileNameComboBox")).Text = PathOf("sales.xls");
+                    ((System.Windows.Forms.Button)openField("openSaveButton")).PerformClick();
+                };
+                timer.Start();
+                cForm.GetType().GetMethod("OpenPrivateSourceFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(cForm, null);
+                timer.Stop();
+
+                Assert.Equal(PathOf("sales.xls"), Field<System.Windows.Forms.TextBox>(cForm, "tbSourceFile").Text);
+                Assert.Equal(CImportHelper.ESourceFileType.SRCFILE_TYPE_DEFAULT, Field<CImportHelper.ESourceFileType>(cForm, "m_SourceFileType"));
+            }
+        }
+
         [Fact]
         public void ProgressDialogShowsAndCloses()
         {
