@@ -278,6 +278,7 @@ namespace DRAVAVEX.DorriNia
                             this.SetCellDataForExpCross(wsSheet, unRow, unCol, unTargetRow, unColHitIdx, unRowSumItemIdx, unColSumItemIdx, ref eachformat, bIsExcelCSV);
 
                             // 列の開閉状態取得
+                            bColRowFormat2 = false;
                             if (CImportHelper.hsmCrossExpIsExpandableCellEx(
                                    CImportHelper.ECrossDir.HSM_COL
                                     , unColHitIdx
@@ -289,8 +290,7 @@ namespace DRAVAVEX.DorriNia
                             {
                                 // This re-evaluates each column and reuses nColCnt and the
                                 // first/last flags that were set by the row check. bColRowFormat2
-                                // keeps its last true value whenever the column check returns
-                                // false.
+                                // stays false whenever the column check returns false.
                                 bColRowFormat2 = nColCnt == 0 && bIsLastValue ? true : false;
                             }
 
