@@ -285,8 +285,6 @@ namespace DorriNia.Tests
             File.WriteAllText(fa.PathFilterSetting, "fa");
             File.WriteAllText(fb.PathFilterSetting, "fb");
             string strExport = Path.Combine(m_strRoot, "two.export");
-            // With no public documents folder (Mono) the save dialog opens on the desktop; a missing one adds a box.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Tree.SelectedNode = tnFrom;
             Answer(dlg =>
                 {
