@@ -648,7 +648,7 @@ namespace DorriNia.Tests
             CAccessorCross acc = CAccessorCross.GetInstance();
             try
             {
-                object creator = typeof(CChartMngrNoWindow).GetField("m_chartCreatorCross", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(DrawnManager());
+                object creator = Field<object>(DrawnManager(), "m_chartCreatorCross");
                 creator.GetType().GetMethod("DrillDown", new[] { typeof(int), typeof(int) }).Invoke(creator, new object[] { 0, 0 });
                 Assert.Equal(1u, acc.CurrentLayerRow);
                 creator.GetType().GetMethod("DrillUp", Type.EmptyTypes).Invoke(creator, null);

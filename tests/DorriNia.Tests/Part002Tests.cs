@@ -236,6 +236,17 @@ namespace DorriNia.Tests
             return (T)o.GetType().GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
         }
 
+        /// <summary>Mono's file dialog (its fields are FileDialog's), once it shows: the timer stops, the file name goes in and its Open/Save button is pressed.</summary>
+        private static bool AnswerFileDialog(System.Windows.Forms.FileDialog dlg, string strPath, System.Windows.Forms.Timer timer)
+        {
+            Func<string, object> dlgField = n => typeof(System.Windows.Forms.FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg);
+            if (!((System.Windows.Forms.Form)dlgField("form")).Visible) return false;
+            timer.Stop();
+            ((System.Windows.Forms.ComboBox)dlgField("fileNameComboBox")).Text = strPath;
+            ((System.Windows.Forms.Button)dlgField("openSaveButton")).PerformClick();
+            return true;
+        }
+
         /// <summary>Example002 param as a user runs it: on-memory mode ticked, 保存, a file name in the save dialog; the file read back.</summary>
         [Fact]
         public void ExampleParamSavesAParameterFileThatReadsBack()
@@ -248,16 +259,7 @@ namespace DorriNia.Tests
                 // (by name: the example, loaded from the build folder, has its own copy of dnaCommon beside the test's shadow copy)
                 System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "CParameterFileForm");
                 if (form == null) return;
-                // Mono's save dialog (its fields are FileDialog's): the file name, then its Save button
-                System.Windows.Forms.SaveFileDialog save = Field<System.Windows.Forms.SaveFileDialog>(form, "SaveDialog");
-                Func<string, object> saveField = n => typeof(System.Windows.Forms.FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(save);
-                if (((System.Windows.Forms.Form)saveField("form")).Visible)
-                {
-                    timer.Stop();
-                    ((System.Windows.Forms.ComboBox)saveField("fileNameComboBox")).Text = strSaved;
-                    ((System.Windows.Forms.Button)saveField("openSaveButton")).PerformClick();
-                    return;
-                }
+                if (AnswerFileDialog(Field<System.Windows.Forms.SaveFileDialog>(form, "SaveDialog"), strSaved, timer)) return;
                 if (Field<System.Windows.Forms.CheckBox>(form, "cbOnMemMode").Checked) return;
                 Field<System.Windows.Forms.CheckBox>(form, "cbOnMemMode").Checked = true;
                 System.Windows.Forms.Button btnSave = Field<System.Windows.Forms.Button>(form, "btnSave");
@@ -286,15 +288,8 @@ namespace DorriNia.Tests
             {
                 System.Windows.Forms.OpenFileDialog open = Field<System.Windows.Forms.OpenFileDialog>(cForm, "SourceOpenDialog");
                 open.FilterIndex = open.Filter.Split('|').Length / 2;
-                Func<string, object> openField = n => typeof(System.Windows.Forms.FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(open);
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    if (!((System.Windows.Forms.Form)openField("form")).Visible) return;
-                    timer.Stop();
-                    ((System.Windows.Forms.ComboBox)openField("fileNameComboBox")).Text = PathOf("sales.xls");
-                    ((System.Windows.Forms.Button)openField("openSaveButton")).PerformClick();
-                };
+                timer.Tick += (s, e) => AnswerFileDialog(open, PathOf("sales.xls"), timer);
                 timer.Start();
                 cForm.GetType().GetMethod("OpenPrivateSourceFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(cForm, null);
                 timer.Stop();

@@ -265,7 +265,9 @@ namespace DorriNia.Tests
             schedule.TaskInfo.TaskName = strOldName;
             Assert.True(CSchedulingInfo.CreateTask(schedule.GetTaskInfo(), "", out strMessage), strMessage);
             Assert.NotNull(SCTaskScheduler.GetTask(strOldName));
-            string strParamPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FENTEREX", "DataNature Smart v4", "Server", "TaskParam.xml");
+            string strParamPath;
+            Assert.True(CCommonFile.GetDneSpecialFolder(CCommonFile.EDneSpecialFolder.ServerLocalAppData, out strParamPath));
+            strParamPath = Path.Combine(strParamPath, "TaskParam.xml");
             Assert.DoesNotContain("pw019", File.ReadAllText(strParamPath));
             SCTaskScheduler.CTaskInfo back;
             Assert.True(SCTaskScheduler.CTaskInfo.ReadXML(strParamPath, out back));

@@ -441,7 +441,7 @@ namespace DorriNia.Tests
             SCTaskScheduler.CTaskInfo info = new SCTaskScheduler.CTaskInfo { TriggerType = ETriggerType.Daily, StartDateTime = DateTime.Now, TriggerFlags = ETriggerFlags.Disabled };
             using (CTaskOptionDlg dlg = new CTaskOptionDlg(info))
             {
-                ((CheckBox)typeof(CTaskOptionDlg).GetField("chkboxEndDate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).Checked = true;
+                Member<CheckBox>(dlg, "chkboxEndDate").Checked = true;
                 dlg.GetTaskInfo(info);
             }
             Assert.Equal(ETriggerFlags.Disabled | ETriggerFlags.HasEndDate, info.TriggerFlags);
