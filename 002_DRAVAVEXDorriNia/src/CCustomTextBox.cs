@@ -763,8 +763,8 @@ namespace DRAVAVEX.DorriNia
                     fResult = CheckPaste_TypeAlphaNumeric();
                     break;
                 case ETextBoxType.TYPE_NUMERIC:
-                // TYPE_NUMBER shares the numeric paste check, so a sign or point allowed there may
-                // pass a paste even though typing rejects it.
+                // TYPE_NUMBER shares the numeric paste check, which refuses a minus sign for it as
+                // typing does.
                 case ETextBoxType.TYPE_NUMBER:
                     fResult = CheckPaste_TypeNumeric();
                     break;
@@ -901,6 +901,11 @@ namespace DRAVAVEX.DorriNia
             }
             //数値判定⇒数値以外ならダメ
             if (!CCommon.IsNumeric(strClipBoardData))
+            {
+                return false;
+            }
+            //マイナス入力不可ならマイナス記号付きはダメ
+            if (strClipBoardData.IndexOf('-') >= 0 && (this.TextBoxType == ETextBoxType.TYPE_NUMBER || !MinusValueFlg))
             {
                 return false;
             }

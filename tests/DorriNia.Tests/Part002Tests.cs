@@ -316,6 +316,22 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void NumberBoxesRefuseAPastedMinusSignThatTypingRefuses()
+        {
+            // TYPE_NUMBER takes digits only, TYPE_NUMERIC a sign only with MinusValueFlg.
+            using (CCustomTextBox box = new CCustomTextBox { TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMBER, MaxByteLength = 5 })
+            {
+                Func<string, bool> paste = s => { System.Windows.Forms.Clipboard.SetText(s); return (bool)typeof(CCustomTextBox).GetMethod("CheckPasteProcess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, null); };
+                Assert.True(paste("12"));
+                Assert.False(paste("-12"));
+                box.TextBoxType = CCustomTextBox.ETextBoxType.TYPE_NUMERIC;
+                Assert.False(paste("-12"));
+                box.MinusValueFlg = true;
+                Assert.True(paste("-12"));
+            }
+        }
+
+        [Fact]
         public void PublicFolderDialogOpensOnTheGroupOfItsGroupID()
         {
             // A group ID and no default folder: the dialog opens with that group selected.
