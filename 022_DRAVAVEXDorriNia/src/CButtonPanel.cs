@@ -1151,8 +1151,8 @@ namespace DRAVAVEX.DorriNia
 			}
 		}
 		/// <summary>
-		/// Resets every button to the default colour and clears search marks. Passing true also
-		/// sets IsFixColor on all of them; false leaves that flag unchanged.
+		/// Resets every button to the default colour and clears search marks. Passing true first
+		/// clears IsFixColor on all of them, releasing fixed colours; false leaves that flag unchanged.
 		/// </summary>
 		public void ChangeDefaultColor( bool fFixedCancel )
 		{
@@ -1160,7 +1160,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				if( fFixedCancel )
 				{
-					this.m_ListButtonInfo[i].IsFixColor = fFixedCancel;
+					this.m_ListButtonInfo[i].IsFixColor = false;
 				}
 				this.m_ListButtonInfo[i].ButtonCurrentColor = this.m_ButtonDefaultColor;
 				this.m_ListButtonInfo[i].ButtonSearch = CVisualButton.EButtonSearch.None;

@@ -256,5 +256,24 @@ namespace DorriNia.Tests
             Assert.Contains("{d '2024-03-01'}", new CAccess2003().ConvertSqlDateRlationalOperation("", op));
             Assert.Contains("date('2024-03-01')", new CDB2_V82().ConvertSqlDateRlationalOperation("", op));
         }
+
+        /// <summary>dnaDBA's button panel (table and column buttons) holding the given button texts.</summary>
+        private static CButtonPanel ButtonPanel(params string[] names)
+        {
+            CButtonPanel panel = new CButtonPanel { Size = new System.Drawing.Size(300, 300), SelectMode = CButtonPanel.ESelectMode.NEW_POLY };
+            panel.SetButtonName(new List<string>(names));
+            return panel;
+        }
+
+        [Fact]
+        public void ButtonPanelReleasesFixedColoursToTheDefault()
+        {
+            CButtonPanel panel = ButtonPanel("a");
+            panel.SetFixedButtonColor("a", System.Drawing.Color.Red);
+            panel.ChangeDefaultColor(true);
+            System.Drawing.Color color = System.Drawing.Color.Empty;
+            panel.GetButtonColor("a", ref color);
+            Assert.Equal(panel.ButtonDefaultColor, color);
+        }
     }
 }
