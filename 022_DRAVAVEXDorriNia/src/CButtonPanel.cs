@@ -955,11 +955,11 @@ namespace DRAVAVEX.DorriNia
 				{
 					this.GetRangeButtonSelect( this.m_nLastSelectButtonID, nButtonID, ref newSelectedButtonIDList );
 					int nCount = 0;
-					while( nCount<newSelectedButtonIDList.Count && this.m_SelectMaxNum>nCount )
+					while( 1<this.m_CurrentSelectButtonIDList.Count && nCount<this.m_CurrentSelectButtonIDList.Count && this.m_SelectMaxNum>nCount )
 					{
-						if( !newSelectedButtonIDList.Contains( newSelectedButtonIDList[nCount] ) )
+						if( !newSelectedButtonIDList.Contains( this.m_CurrentSelectButtonIDList[nCount] ) )
 						{
-							CancelSelectButtonNameList.Add( this.m_ListButtonInfo[newSelectedButtonIDList[nCount]].ButtonText );
+							CancelSelectButtonNameList.Add( this.m_ListButtonInfo[this.m_CurrentSelectButtonIDList[nCount]].ButtonText );
 						}
 						nCount++;
 					}
@@ -975,11 +975,11 @@ namespace DRAVAVEX.DorriNia
 				{
 					this.GetRangeButtonSelect( this.m_nLastSelectButtonID, nButtonID, ref newSelectedButtonIDList );
 					int nCount = 0;
-					while( nCount<newSelectedButtonIDList.Count && this.m_SelectMaxNum>nCount )
+					while( 1<this.m_CurrentSelectButtonIDList.Count && nCount<this.m_CurrentSelectButtonIDList.Count && this.m_SelectMaxNum>nCount )
 					{
-						if( !newSelectedButtonIDList.Contains( newSelectedButtonIDList[nCount] ) )
+						if( !newSelectedButtonIDList.Contains( this.m_CurrentSelectButtonIDList[nCount] ) )
 						{
-							CancelSelectButtonNameList.Add( this.m_ListButtonInfo[newSelectedButtonIDList[nCount]].ButtonText );
+							CancelSelectButtonNameList.Add( this.m_ListButtonInfo[this.m_CurrentSelectButtonIDList[nCount]].ButtonText );
 						}
 						nCount++;
 					}
@@ -1021,7 +1021,7 @@ namespace DRAVAVEX.DorriNia
 				{
 					nPreIdx = i;
 				}
-				else if( nPostButtonID == this.m_OrderList[i] )
+				if( nPostButtonID == this.m_OrderList[i] )
 				{
 					nPostIdx = i;
 				}

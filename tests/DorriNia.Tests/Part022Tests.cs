@@ -275,5 +275,26 @@ namespace DorriNia.Tests
             panel.GetButtonColor("a", ref color);
             Assert.Equal(panel.ButtonDefaultColor, color);
         }
+
+        [Fact]
+        public void ShiftClickReportsTheButtonsItsNewRangeDeselects()
+        {
+            // c clicked, then Shift+a selects c..a; a Shift-click on b or on c would deselect a, or b and a.
+            CButtonPanel panel = ButtonPanel("a", "b", "c");
+            panel.Button_MouseDown(new CDBAButton { ButtonID = 2 }, Keys.None);
+            panel.Button_MouseDown(new CDBAButton { ButtonID = 0 }, Keys.Shift);
+            // Control.ModifierKeys reads Mono's X11 key table: Shift is held there for the query.
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            byte[] keys = Part002Tests.Field<byte[]>(keyboard, "key_state_table");
+            List<string> names = new List<string>();
+            keys[(int)Keys.ShiftKey] = 0x80;
+            try
+            {
+                panel.GetCancelSelectButtonNameList(new CDBAButton { ButtonID = 1 }, ref names);
+                panel.GetCancelSelectButtonNameList(new CDBAButton { ButtonID = 2 }, ref names);
+            }
+            finally { keys[(int)Keys.ShiftKey] = 0; }
+            Assert.Equal(new[] { "a", "b", "a" }, names);
+        }
     }
 }
