@@ -1412,6 +1412,7 @@ namespace DRAVAVEX.DorriNia
 				// The button area moves back to where the name label was, giving its space to the
 				// buttons.
 				this.m_cButtonPosition.ClientAreaPoint = m_PanelName.Location;
+				this.m_PanelName.Dispose();
 				this.m_PanelName = null;
 				this.m_labelButtonPosition.Visible = false;
 				this.AdjustScrollvar();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DRAVAVEX.DorriNia;
 using Xunit;
@@ -295,6 +296,18 @@ namespace DorriNia.Tests
             }
             finally { keys[(int)Keys.ShiftKey] = 0; }
             Assert.Equal(new[] { "a", "b", "a" }, names);
+        }
+
+        [Fact]
+        public void ButtonPanelKeepsOnlyTheShownPanelNameLabel()
+        {
+            CButtonPanel panel = ButtonPanel("a");
+            Panel back = Part002Tests.Field<Panel>(panel, "m_PanelBackGround");
+            panel.CreatePanelName("orders");
+            panel.CreatePanelName("customers");
+            Assert.DoesNotContain(back.Controls.Cast<Control>(), c => c.Text == "orders");
+            panel.SetButtonName(new List<string> { "b" });
+            Assert.DoesNotContain(back.Controls.Cast<Control>(), c => c.Text == "customers");
         }
     }
 }
