@@ -242,12 +242,12 @@ namespace DRAVAVEX.DorriNia
                         if (bFlgSimpleMnRef == false)
                         {
                             eJoinJointPosItemA = CImportHelper.hsmGetJointPosManyRefItem(
-                                CImportHelper.ESumTable.SUMTABLE_LIST, 0,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS, 0,
                                 CImportHelper.hsmGetCrossManyRefBtnClsId(
                                     CImportHelper.ECrossDir.HSM_COL, unFloorIndex));
 
                             eJoinJointPosMnRefA = CImportHelper.hsmGetJointPosManyRefItem(
-                                CImportHelper.ESumTable.SUMTABLE_LIST, 1,
+                                CImportHelper.ESumTable.SUMTABLE_CROSS, 1,
                                 CImportHelper.hsmGetCrossManyRefBtnClsId(
                                     CImportHelper.ECrossDir.HSM_COL, unFloorIndex));
 

@@ -139,6 +139,25 @@ namespace DorriNia.Tests
             Assert.Equal(18 + 14 + 18, cInfo.MaxColumnItemHeight);
         }
 
+        [Fact]
+        public void CrossPdfColumnHeading_JoinsReferenceItemsWhereTheCrossTableSays()
+        {
+            // one column item, みかん, and no column total; its two reference items are joined below its name in the cross table's setting
+            LoadCross();
+            CImportHelper.EngineLoadCrossTable(new[] { "支店", "商品", "売上" }, new[] { new[] { "東京", "みかん", "100" } }, 1, 1).ShowColTotal = false;
+            for (int n = 0; n < 2; n++)
+            {
+                Give("hsmCrossGetManyRefItemDataString", new object[] { CImportHelper.ECrossDir.HSM_COL, 0u, 0u, n, "R" + n }, CImportHelper.ECrossDir.HSM_COL, 0u, 0u, n);
+                Give("hsmGetJointPosManyRefItem", new object[] { CImportHelper.ESumTable.SUMTABLE_CROSS, n, uint.MaxValue, CImportHelper.EJoinRefItem.HSM_REFJOIN_BOTTOM }, CImportHelper.ESumTable.SUMTABLE_CROSS, n, uint.MaxValue);
+            }
+            CDrawCrossMngr cMngr = new CDrawCrossMngr(PdfSettings(CImportHelper.EExpressKind.EXPRESS_KIND_CROSS, "join.pdf"));
+
+            cMngr.OutputPdf();
+
+            object cell = Part002Tests.Field<object>(cMngr, "m_cColumnItemOfHos");
+            Assert.Equal("みかん\r\nR0\r\nR1", cell.GetType().GetProperty("CellText").GetValue(cell));
+        }
+
         [Theory]
         [InlineData(100, 2)]   // 12 columns of 100 px: 6 fit across the A4 width between 25 mm margins
         [InlineData(50, 1)]    // at half scale all 12 fit
