@@ -609,6 +609,10 @@ namespace DRAVAVEX.DorriNia
 				fResult = false;
 			}
 
+			// The inner-total column and row numbers belong to this export's layout only.
+			m_ColumnInnerTotalList.Clear();
+			m_RowInnerTotalList.Clear();
+
 			// 列集計項目名取得
 			m_ColSumItemNameList.Clear();
 			string Str;

@@ -301,6 +301,22 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void LayeredText_ASecondExportOnTheSameManagerHidesOnlyItsOwnInnerTotals()
+        {
+            CImportHelper.EngineLoadCrossTable(new[] { "地域", "支店", "年", "期", "売上" }, new[]
+            {
+                new[] { "北日本", "札幌", "2023年", "上期", "100" }, new[] { "東日本", "東京", "2024年", "下期", "200" },
+            }, 2, 2);
+            CCrossOutputMngr mngr = new CCrossOutputMngr();
+            mngr.Format = SCOutputCommon.EFormat.CSV;
+            mngr.LayerOutPutToFile(P("first.csv"), 2, 2);   // its inner totals: row 1 and column 1
+
+            mngr.LayerOutPutToFile(P("second.csv"), 1, 1);
+
+            Assert.Equal(new[] { ",2023年,2024年,合計", "北日本,100,,100", "東日本,,200,200", "合計,100,200,300" }, Lines(P("second.csv")));
+        }
+
+        [Fact]
         public void TotalsFirst_PutsTheTotalRowAboveTheData()
         {
             LoadCross().RowTotalFirst = true;
