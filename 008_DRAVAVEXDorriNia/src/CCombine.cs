@@ -450,13 +450,17 @@ namespace DRAVAVEX.DorriNia
 
             StringBuilder sbBuff = new StringBuilder();
 
-            //文字列から空白を全て取る。
+            //文字列から項目の間の空白を取る。
             for (int i = 0; i < m_ItemCombineMethod.Length; i++)
             {
-                // Both half-width and full-width spaces are ignored. MethodAnalysis only skips the
-                // half-width one.
-                if (' ' != m_ItemCombineMethod[i] &&     //半角
-                    '　' != m_ItemCombineMethod[i])      //全角
+                // Both half-width and full-width spaces between items are ignored. MethodAnalysis
+                // only skips the half-width one. A space before a digit or before the C of RC or
+                // the D of SD splits an item that MethodAnalysis does not read, so it is kept and
+                // fails the checks below.
+                if ((' ' != m_ItemCombineMethod[i] &&     //半角
+                     '　' != m_ItemCombineMethod[i]) ||   //全角
+                    (i + 1 < m_ItemCombineMethod.Length &&
+                     (Char.IsDigit(m_ItemCombineMethod[i + 1]) || 'C' == m_ItemCombineMethod[i + 1] || 'D' == m_ItemCombineMethod[i + 1])))
                 {
                     sbBuff.Append(m_ItemCombineMethod[i]);
                 }

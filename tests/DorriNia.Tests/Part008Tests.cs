@@ -494,6 +494,16 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void Combine_ASpaceInsideAColumnReferenceFailsTheCheck()
+        {
+            // spaces between the items pass; one inside RCn or SDn would drop the reference when the step runs
+            Assert.True(new CCombine { ItemCombineMethod = " RC1 + \"No. 1\" +　SD2 " }.IsRightCombineMethod(20, 2));
+            Assert.False(new CCombine { ItemCombineMethod = "RC 1+SD2" }.IsRightCombineMethod(20, 2));
+            Assert.False(new CCombine { ItemCombineMethod = "RC1+S D2" }.IsRightCombineMethod(20, 2));
+            Assert.False(new CCombine { ItemCombineMethod = "RC1 2" }.IsRightCombineMethod(20, 2));
+        }
+
+        [Fact]
         public void DividString_LastPieceKeepsTheDelimitersOfTheRest()
         {
             // three pieces on "/", the third wanted: the rest of the value stays in it with its delimiters
