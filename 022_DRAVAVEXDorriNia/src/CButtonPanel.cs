@@ -1958,7 +1958,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				for( int j=0; j<this.m_ListButtonInfo.Count; j++ )
 				{
-					if( this.m_ListButtonInfo[j].ButtonText == TempButtonText[i] )
+					if( this.m_ListButtonInfo[j].ButtonText == TempButtonText[i] && !this.m_OrderList.Contains( j ) )
 					{
 						this.m_OrderList.Add( j );
 						break;
@@ -1980,7 +1980,7 @@ namespace DRAVAVEX.DorriNia
 			{
 				for( int j=0; j<this.m_ListButtonInfo.Count; j++ )
 				{
-					if( this.m_ListButtonInfo[j].ButtonText == TempButtonText[i] )
+					if( this.m_ListButtonInfo[j].ButtonText == TempButtonText[i] && !this.m_OrderList.Contains( j ) )
 					{
 						this.m_OrderList.Add( j );
 						break;

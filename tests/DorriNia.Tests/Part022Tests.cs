@@ -309,5 +309,15 @@ namespace DorriNia.Tests
             panel.SetButtonName(new List<string> { "b" });
             Assert.DoesNotContain(back.Controls.Cast<Control>(), c => c.Text == "customers");
         }
+
+        [Fact]
+        public void ButtonsWithTheSameTextAreEachShownOnceWhenSorted()
+        {
+            CButtonPanel panel = ButtonPanel("b", "a", "b");
+            panel.ButtonOrder = CButtonPanel.EButtonOrder.ASCEND_ORDER;
+            Assert.Equal(new[] { 1, 0, 2 }, Part002Tests.Field<List<int>>(panel, "m_OrderList"));
+            panel.ButtonOrder = CButtonPanel.EButtonOrder.DESCEND_ORDER;
+            Assert.Equal(new[] { 0, 2, 1 }, Part002Tests.Field<List<int>>(panel, "m_OrderList"));
+        }
     }
 }
