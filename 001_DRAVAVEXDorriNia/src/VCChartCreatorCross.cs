@@ -1956,12 +1956,12 @@ namespace DRAVAVEX.DorriNia
                 rowColName = "【" + rowColName + "】";
                 int drillPassLen = 0;
                 IntPtr drillPassPtr = System.IntPtr.Zero;
-                // The route is requested for the column direction when rows and columns are
-                // switched and for the row direction otherwise. The returned pointer is read as an
-                // ANSI string. A false return or a zero pointer leaves the bracketed axis name
+                // The route is requested for the direction the title names: the rows when rows
+                // and columns are switched, the columns otherwise. The returned pointer is read as
+                // an ANSI string. A false return or a zero pointer leaves the bracketed axis name
                 // from the spec in place.
                 if (CImportHelper.hsmCrossGetDrillDownRouteString(
-                  m_spec.RowColSwitched ? CImportHelper.ECrossDir.HSM_COL : CImportHelper.ECrossDir.HSM_ROW, out drillPassPtr, ref drillPassLen) == true) {
+                  m_spec.RowColSwitched ? CImportHelper.ECrossDir.HSM_ROW : CImportHelper.ECrossDir.HSM_COL, out drillPassPtr, ref drillPassLen) == true) {
                     if (drillPassPtr != System.IntPtr.Zero) {
                         // 正常処理
                         string drillPass = System.

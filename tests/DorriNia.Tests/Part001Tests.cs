@@ -776,5 +776,32 @@ namespace DorriNia.Tests
         {
             CImportHelper.SetNumAxisExt(true, 0.0, 100.0, true, fShow, 40.0, 0u, 1, CImportHelper.ELineDrawStyle.LDS_SOLID, false, 0.0, false, false);
         }
+
+        /// <summary>After drilling, the item axis title shows the drill route of the side it names: the columns' route
+        /// under the column item's name, switched the rows' route under the row item's.</summary>
+        [Fact]
+        public void ItemAxisTitleShowsTheDrillRouteOfItsOwnSide()
+        {
+            CImportHelper.SetChartType(CImportHelper.EChartType.NI_CHTTYPE_2D_BARSTANDARD);
+            object creator = Field<object>(DrawnManager(), "m_chartCreatorCross");
+            CChartSpec spec = Field<CChartSpec>(creator, "m_spec");
+            spec.ItemAxis.LabelKind = CSpecItemAxis.ELabelKind.LK_HIERARCHY_LABEL_ALL;
+            System.Reflection.MethodInfo title = typeof(CChartSpec).Assembly.GetType("DRAVAVEX.DorriNia.VCChartCreatorCross")
+                .GetMethod("SetItemName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.MethodInfo give = typeof(CImportHelper).GetNestedType("EngineStore", System.Reflection.BindingFlags.NonPublic).GetMethod("Set");
+            give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", "東日本", new object[] { CImportHelper.ECrossDir.HSM_ROW } });
+            give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", "りんご", new object[] { CImportHelper.ECrossDir.HSM_COL } });
+            try
+            {
+                Assert.Equal("【りんご】", title.Invoke(creator, null));
+                spec.RowColSwitched = true;
+                Assert.Equal("【東日本】", title.Invoke(creator, null));
+            }
+            finally
+            {
+                give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", null, new object[] { CImportHelper.ECrossDir.HSM_ROW } });
+                give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", null, new object[] { CImportHelper.ECrossDir.HSM_COL } });
+            }
+        }
     }
 }
