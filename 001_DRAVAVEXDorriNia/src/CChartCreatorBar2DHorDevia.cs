@@ -45,16 +45,12 @@ namespace DRAVAVEX.DorriNia
 			if ( ! numAxis.ShowTargetLine ) {
 				return;
 			}
+			// The X axis runs from its minimum, so the target is mapped as it is, below zero too.
 			double axisMagni = numAxis.TargetValue;
-			// With a negative axis minimum the target is shifted by that minimum before mapping;
-			// e.g. minimum -20 and target 30 maps position 50.
-			if ( AxisRange.m_dMin < 0 ) {
-				axisMagni -= AxisRange.m_dMin;
-			}
 			IAdvanceAxis yAxis = e.Grid[ "Y" ] as IAdvanceAxis;
 			IAdvanceAxis xAxis = e.Grid[ "X" ] as IAdvanceAxis;
-			// The shifted value is mapped on the X axis, the numeric axis of this horizontal
-			// chart, so the line is vertical across the plot.
+			// The value is mapped on the X axis, the numeric axis of this horizontal chart, so the
+			// line is vertical across the plot.
 			int nX = (int) xAxis.Map(axisMagni);
 			// Inset 15 pixels from both ends of the Y axis, the opposite of the vertical chart,
 			// which extends past them.
@@ -66,8 +62,6 @@ namespace DRAVAVEX.DorriNia
 			line.PE.StrokeWidth = numAxis.TargetLine.LineAppearance.Thickness;
 			e.SceneGraph.Add(line);
 			Text text = new Text();
-			// The label shows the unshifted target value, so it still reads 30 when the line is
-			// mapped at 50.
 			text.SetTextString(numAxis.TargetValue.ToString());
 			Size size = Size.Ceiling( Platform.GetLabelSizePixels( text.GetTextString(),
 																	text.labelStyle ) );

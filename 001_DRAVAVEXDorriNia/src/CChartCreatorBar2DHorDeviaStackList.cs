@@ -60,10 +60,8 @@ namespace DRAVAVEX.DorriNia
             // With the target line turned off, the handler ends here and adds no primitives.
             if (numAxis.ShowTargetLine == false) return;
 
+            // The X axis runs from its minimum, so the target is mapped as it is, below zero too.
             double targetValue = numAxis.TargetValue;
-            // When the axis minimum is negative, the target is shifted by that minimum before
-            // mapping. For example, with m_dMin = -20 and a target of 50, the value mapped is 70.
-            if (AxisRange.m_dMin < 0) targetValue -= AxisRange.m_dMin;
 
             Infragistics.UltraChart.Core.IAdvanceAxis yAxis = e.Grid["Y"] as Infragistics.UltraChart.Core.IAdvanceAxis;
             Infragistics.UltraChart.Core.IAdvanceAxis xAxis = e.Grid["X"] as Infragistics.UltraChart.Core.IAdvanceAxis;
@@ -79,8 +77,6 @@ namespace DRAVAVEX.DorriNia
             AverageTargetLine.PE.StrokeWidth = numAxis.TargetLine.LineAppearance.Thickness;
             e.SceneGraph.Add(AverageTargetLine);
             Text TargetValueText = new Text();
-            // The label shows the unshifted TargetValue, so its text can differ from the value
-            // used for positioning.
             TargetValueText.SetTextString(numAxis.TargetValue.ToString());
             Size textSize = Size.Ceiling(Platform.GetLabelSizePixels(TargetValueText.GetTextString(), TargetValueText.labelStyle));
             // The label's left edge rests on the line, at its top end.

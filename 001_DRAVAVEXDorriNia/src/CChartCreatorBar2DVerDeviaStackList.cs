@@ -92,10 +92,8 @@ namespace DRAVAVEX.DorriNia
 
             if (numAxis.ShowTargetLine == false) return;
 
+            // The Y axis runs from its minimum, so the target is mapped as it is, below zero too.
             double targetValue = numAxis.TargetValue;
-            // As in the horizontal chart, a negative axis minimum is subtracted from the target
-            // before it is mapped to a pixel position.
-            if (AxisRange.m_dMin < 0) targetValue -= AxisRange.m_dMin;
 
             IAdvanceAxis yAxis = e.Grid["Y"] as IAdvanceAxis;
             IAdvanceAxis xAxis = e.Grid["X"] as IAdvanceAxis;

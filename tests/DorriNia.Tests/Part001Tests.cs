@@ -771,6 +771,52 @@ namespace DorriNia.Tests
             }
         }
 
+        /// <summary>With negative sums the value axis starts below zero, and the target line still stands at the target's
+        /// place on it (the list's upright and lying deviation stacks, the cross's lying deviation bars).</summary>
+        [Theory]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATIONSTACK, false)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATIONSTACK_ROTXY, false)]
+        [InlineData(CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATION_ROTXY, true)]
+        public void TargetLineStandsAtItsValueOnAnAxisBelowZero(CImportHelper.EChartType type, bool fCross)
+        {
+            string csv = Path.Combine(m_strWork, "minus.csv");
+            File.WriteAllText(csv, "地域,商品,支店,売上\n東日本,りんご,東京,90\n東日本,みかん,東京,-30\n西日本,りんご,大阪,20\n西日本,みかん,大阪,-40\n");
+            if (fCross)
+            {
+                CImportHelper.SetPathSourceDataFile(csv, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV, CImportHelper.EReadCharSet.ERDCHRSET_UTF8);
+                CImportHelper.PrologueReadTheSourceData(Environment.Is64BitProcess);
+            }
+            else
+            {
+                CImportHelper.EngineLoadList(csv, 3);
+                CImportHelper.SetCurrentChartMngrHandler(CImportHelper.ESumType.ST_LIST);
+                CImportHelper.SetUnlimitedList(true);
+            }
+            CImportHelper.SetChartType(type);
+            SetTargetLine(true);
+            try
+            {
+                Infragistics.Win.UltraWinChart.UltraChart chart = DrawnChart(DrawnManager(fCross), fCross);
+                string strAxis = type == CImportHelper.EChartType.NI_CHTTYPE_2D_BARDEVIATIONSTACK ? "Y" : "X";
+                System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Line> lines = new System.Collections.Generic.List<Infragistics.UltraChart.Core.Primitives.Line>();
+                int at = 0;
+                chart.FillSceneGraph += (s, e) =>
+                {
+                    at = (int)((Infragistics.UltraChart.Core.IAdvanceAxis)e.Grid[strAxis]).Map(40);
+                    lines.AddRange(System.Linq.Enumerable.OfType<Infragistics.UltraChart.Core.Primitives.Line>(e.SceneGraph));
+                };
+                chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+
+                Assert.True((strAxis == "Y" ? chart.Axis.Y : chart.Axis.X).RangeMin < 0);
+                Infragistics.UltraChart.Core.Primitives.Line line = Assert.Single(lines);
+                Assert.Equal(at, strAxis == "Y" ? line.p1.Y : line.p1.X);
+            }
+            finally
+            {
+                SetTargetLine(false);
+            }
+        }
+
         /// <summary>The document's target line setting as the host keeps it in the engine (the rest as the spec's defaults).</summary>
         private static void SetTargetLine(bool fShow)
         {
