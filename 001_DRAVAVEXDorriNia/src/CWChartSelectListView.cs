@@ -49,103 +49,10 @@ namespace DRAVAVEX.DorriNia
             }
             set
             {
-                switch(value){
-                    case EChartType.CT_2D_BAR_VER:              // 単純棒グラフ（縦）
-                        // Each case selects a fixed item position and does not consult m_limit, so
-                        // the list must already hold items in this full order. The highest
-                        // position used is 27, which needs at least 28 items.
-                        this.listViewChart.Items[0].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_HOR:              // 単純棒グラフ（横）
-                        this.listViewChart.Items[1].Selected=true;
-                        break;
-                    case EChartType.CT_3D_BAR_VER:              // 単純棒グラフ（縦）立体
-                        this.listViewChart.Items[2].Selected=true;
-                        break;
-                    case EChartType.CT_3D_BAR_HOR:              // 単純棒グラフ（横）立体
-                        this.listViewChart.Items[3].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_VER_STACK:        // 積み上げ棒グラフ（縦）
-                        this.listViewChart.Items[4].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_HOR_STACK:        // 積み上げ棒グラフ（横）
-                        this.listViewChart.Items[5].Selected=true;
-                        break;
-                    case EChartType.CT_3D_BAR_VER_STACK:        // 積み上げ棒グラフ（縦）立体
-                        this.listViewChart.Items[6].Selected=true;
-                        break;
-                    case EChartType.CT_3D_BAR_HOR_STACK:        // 積み上げ棒グラフ（横）立体
-                        this.listViewChart.Items[7].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_VER_DEVIA:        // 偏差値棒グラフ（縦）
-                        this.listViewChart.Items[8].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_HOR_DEVIA:        // 偏差値棒グラフ（横）
-                        this.listViewChart.Items[9].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_VER_COMPO:        // 構成比積み上げ棒グラフ（縦）
-                        this.listViewChart.Items[10].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_HOR_COMPO:        // 構成比積み上げ棒グラフ（横）
-                        this.listViewChart.Items[11].Selected=true;
-                        break;
-                    case EChartType.CT_3D_BAR_VER_COMPO:        // 構成比積み上げ棒グラフ（縦）立体
-                        this.listViewChart.Items[12].Selected=true;
-                        break;
-                    case EChartType.CT_3D_BAR_HOR_COMPO:        // 構成比積み上げ棒グラフ（横）立体
-                        this.listViewChart.Items[13].Selected=true;
-                        break;
-                    case EChartType.CT_2D_LINE:                 // 折れ線グラフ
-                        this.listViewChart.Items[14].Selected=true;
-                        break;
-                    case EChartType.CT_3D_LINE:                 // 折れ線グラフ立体
-                        this.listViewChart.Items[15].Selected=true;
-                        break;
-                    case EChartType.CT_2D_PIE:                  // 円グラフ
-                        this.listViewChart.Items[16].Selected=true;
-                        break;
-                    case EChartType.CT_3D_PIE:                  // 円グラフ立体
-                        this.listViewChart.Items[17].Selected=true;
-                        break;
-                    case EChartType.CT_2D_DOUGHNUT:             // ドーナツグラフ
-                        this.listViewChart.Items[18].Selected=true;
-                        break;
-                    case EChartType.CT_3D_DOUGHNUT:             // ドーナツグラフ立体
-                        this.listViewChart.Items[19].Selected=true;
-                        break;
-                    case EChartType.CT_2D_CONCENTRIC:           // 同心円グラフ
-                        this.listViewChart.Items[20].Selected=true;
-                        break;
-                    case EChartType.CT_3D_CONCENTRIC:           // 同心円グラフ立体
-                        this.listViewChart.Items[21].Selected=true;
-                        break;
-                    case EChartType.CT_2D_AREA:                 // 面グラフ
-                        this.listViewChart.Items[22].Selected=true;
-                        break;
-                    case EChartType.CT_2D_AREA_COMPO:           // 構成比面グラフ
-                        this.listViewChart.Items[23].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BAR_LINE:
-                        this.listViewChart.Items[24].Selected=true;
-                        break;
-                    case EChartType.CT_2D_RADAR:                // レーダーチャート
-                        this.listViewChart.Items[25].Selected=true;
-                        break;
-                    case EChartType.CT_2D_SCATTER:              // 散布図
-                        this.listViewChart.Items[26].Selected=true;
-                        break;
-                    case EChartType.CT_2D_BUBBLE:               // バブルチャート
-                        this.listViewChart.Items[27].Selected=true;
-                        break;
-                    // These types, CT_NONE and any unlisted value have no position here, so
-                    // setting them leaves the current selection as it is.
-                    case EChartType.CT_2D_BAR_VER_DEVIA_STACK:  // 偏差値積み上げ棒グラフ（縦）
-                    case EChartType.CT_2D_BAR_HOR_DEVIA_STACK:  // 偏差値積み上げ棒グラフ（横）
-                    case EChartType.CT_2D_PARETO:               // パレート図
-                    case EChartType.CT_NONE:                    // 表
-                    default:
-                      break;
-                }
+                // The position is looked up in the list ShowImageList filled (m_limit). A type that
+                // list does not hold leaves the current selection as it is.
+                int index = ChartTypeIndex(value);
+                if (index >= 0) this.listViewChart.Items[index].Selected = true;
             }
         }
         #endregion
@@ -246,9 +153,7 @@ namespace DRAVAVEX.DorriNia
             if (this.listViewChart.SelectedIndices.Count == 0)
             {
                 // With nothing selected, the text comes from the position ChartTypeIndex gives for
-                // type. That map is separate from the positions in the ChartType setter:
-                // CT_2D_BAR_HOR is 2 there and 1 in the setter, so editing one order does not
-                // change the other.
+                // type, the same position the ChartType setter selects.
                 if (this.listViewChart.Items.Count > 0) return this.listViewChart.Items[ChartTypeIndex(type)].Text;
                 else return null;
             }
@@ -265,8 +170,8 @@ namespace DRAVAVEX.DorriNia
         #endregion
 
         /// <summary>
-        /// Maps a chart type to a list position from 0 to 25. Types not in this switch, such as
-        /// CT_2D_BUBBLE or CT_3D_CONCENTRIC, give -1.
+        /// Maps a chart type to its position in the list ShowImageList filled. Types not in this
+        /// switch, such as CT_2D_BUBBLE or CT_3D_CONCENTRIC, give -1.
         /// </summary>
         private int ChartTypeIndex(EChartType type)
         {
@@ -300,7 +205,9 @@ namespace DRAVAVEX.DorriNia
             case EChartType.CT_2D_SCATTER:       ret = 25; break;
             default:                             ret = -1; break;
             }
-            return ret;
+            // The position above is the one in the full list; the list ShowImageList filled
+            // (m_limit) may hold that item elsewhere, or not at all (-1).
+            return ret < 0 ? ret : CChartPrevListController.GetInstance().GetItemIndex(ret, m_limit);
         }
 
         #region ▼オーバーライド

@@ -771,6 +771,22 @@ namespace DorriNia.Tests
             }
         }
 
+        /// <summary>A chart list narrowed to a family selects the chart type it is given at that type's place in the
+        /// list, and reads the same type back (standard bars: the lying 2D bar is third; all: scatter is last).</summary>
+        [Theory]
+        [InlineData(ELimitType.LT_BAR_STD, EChartType.CT_2D_BAR_HOR)]
+        [InlineData(ELimitType.LT_ALL, EChartType.CT_2D_SCATTER)]
+        public void ChartListSelectsTheGivenTypeInTheListShown(ELimitType limit, EChartType type)
+        {
+            using (CWChartSelectListView view = new CWChartSelectListView())
+            {
+                view.CreateControl();
+                view.ShowImageList(limit);
+                view.ChartType = type;
+                Assert.Equal(type, view.ChartType);
+            }
+        }
+
         /// <summary>With negative sums the value axis starts below zero, and the target line still stands at the target's
         /// place on it (the list's upright and lying deviation stacks, the cross's lying deviation bars).</summary>
         [Theory]
