@@ -594,6 +594,9 @@ namespace DRAVAVEX.DorriNia {
           m_UserAccessLogDataMngr.ListViewItemInfo.Add(Item);
         }
       } catch (System.Exception ex) {
+        // A failed load keeps no size, so the size check never takes it for loaded and switching
+        // back to this log loads it again.
+        m_UserAccessLogDataMngr.LogSize = -1;
         ShowLoadError(string.Format("問題が検出されたため、ユーザーアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
         return false;
       }

@@ -210,6 +210,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
+                m_JobLogDataMngr.LogSize = -1;
                 ShowLoadError(string.Format("問題が検出されたため、ジョブログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
@@ -428,6 +429,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
+                m_OperationLogDataMngr.LogSize = -1;
                 ShowLoadError(string.Format("問題が検出されたため、オペレーションログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
@@ -634,6 +636,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
+                m_FileAccessLogDataMngr.LogSize = -1;
                 ShowLoadError(string.Format("問題が検出されたため、ファイルアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }
@@ -827,6 +830,7 @@ namespace DRAVAVEX.DorriNia
             }
             catch (Exception ex)
             {
+                m_WebAccessLogDataMngr.LogSize = -1;
                 ShowLoadError(string.Format("問題が検出されたため、ファイルアクセスログが取得できませんでした。\r\n{0}", ex.Message), Text);
                 return false;
             }

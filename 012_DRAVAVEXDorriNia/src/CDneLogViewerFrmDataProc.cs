@@ -73,6 +73,7 @@ namespace DRAVAVEX.DorriNia {
           m_SystemLogDataMngr.ListViewItemInfo.Add(Item);
         }
       } catch (System.Exception ex) {
+        m_SystemLogDataMngr.LogSize = -1;
         ShowLoadError(string.Format("問題が検出されたため、システムログが取得できませんでした。\r\n{0}", ex.Message), Text);
         return false;
       }

@@ -496,6 +496,35 @@ namespace DorriNia.Tests
             Assert.DoesNotContain("old " + m_Env.Mark, File.ReadAllText(strDetail));
         }
 
+        /// <summary>
+        /// A user access log that loads but fails in parsing (an entry without its elements) is loaded again, with the
+        /// question and the error again, when the user switches back to its view (a tree selection checks the size).
+        /// </summary>
+        [Fact]
+        public void UserAccessLog_ParseFailed_IsLoadedAgainOnSwitchingBack()
+        {
+            string strBad = Path.Combine(m_Env.Root, "bad.dnlog");
+            File.WriteAllText(strBad, "<DNApp><DneLogViewer><UserAccess dateTime=\"2026/01/01 10:00:00\" category=\"c\" status=\"s\" /></DneLogViewer></DNApp>");
+            CLogViewerDataMngr mngr = Get<CLogViewerDataMngr>(m_Frm, "m_UserAccessLogDataMngr");
+            string strOld = mngr.PathLog;
+            MethodInfo show = typeof(CDneLogViewerFrm).GetMethod("ChangeControlVisible", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<bool> idle = () => !mngr.BackgroundWorker.IsBusy && !Get<CLogViewerDataMngr>(m_Frm, "m_SystemLogDataMngr").BackgroundWorker.IsBusy;
+            try
+            {
+                // opened as a file (no size check, no question), then picked again in the tree (both)
+                Run(idle, () => { mngr.PathLog = strBad; Answer(On(BOX, box => Press(box, "OK"))); show.Invoke(m_Frm, new object[] { CDneLogViewerFrm.ELogKind.USER_ACCESS, false, false }); return true; },
+                    () => idle() && m_listMessage.Count == 1,
+                    () => { Answer(On(BOX, box => Press(box, "Yes")), On(BOX, box => Press(box, "OK"))); show.Invoke(m_Frm, new object[] { CDneLogViewerFrm.ELogKind.USER_ACCESS, true, true }); return true; },
+                    () => idle() && m_listMessage.Count == 3);
+            }
+            finally
+            {
+                mngr.PathLog = strOld;
+                mngr.Loaded = false;
+            }
+            Assert.Contains("ユーザーアクセスログが取得できませんでした", m_listMessage[2]);
+        }
+
         [Fact]
         public void CheckParams_ReadsKindAndAdminFlag_AdminOnlyForAdministrators()
         {
