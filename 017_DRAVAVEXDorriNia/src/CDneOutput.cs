@@ -484,7 +484,8 @@ namespace DRAVAVEX.DorriNia
         private CJobInfo.EErrCode_Execute PrologueReadTheSourceData(CExportFileInfo JobInfo, CImportHelper.ESourceFileType eSourceFileType)
         {
             // Registers the source file with the helper, waits until the helper has opened it, and
-            // remembers its FileInfo. Only an exception gives FAILED_PrologueReadTheSourceData.
+            // remembers its FileInfo. An exception or a helper status other than TEXTFILE_OK gives
+            // FAILED_PrologueReadTheSourceData.
             CJobInfo.EErrCode_Execute eRet = CJobInfo.EErrCode_Execute.EXCEPTION_INVALID;
             try
             {
@@ -503,6 +504,10 @@ namespace DRAVAVEX.DorriNia
                 {
                     // ヘルパーへ渡す元データの準備開始
                     eSourceDataOpen = CImportHelper.PrologueReadTheSourceData(CCommon.IsX64Process());
+                }
+                if (eSourceDataOpen != CImportHelper.ESourceDataOpen.SOURCEDATA_OPEN_TEXTFILE_OK)
+                {
+                    return CJobInfo.EErrCode_Execute.FAILED_PrologueReadTheSourceData;
                 }
 
                 // This source file is what SetTemplateInfo later reads for the file name, full

@@ -260,5 +260,16 @@ namespace DorriNia.Tests
             job.PathExport = P("out/sales.dsf");
             Assert.Equal(Code(CJobInfo.EErrCode_Execute.FAILED_GetTemplateInfo), Run("DATANATURE", job));
         }
+
+        [Fact]
+        public void SourceTheHelperCannotOpen_FailsThePrologueStep()
+        {
+            // the step as ExecuteCommon calls it, on a source the helper reports not found
+            CDneOutput output = (CDneOutput)FormatterServices.GetUninitializedObject(typeof(CDneOutput));
+            CExportDataNatureInfo job = Job(new CExportDataNatureInfo(Sys));
+            job.PathSource = P("gone.csv");
+            Assert.Equal(CJobInfo.EErrCode_Execute.FAILED_PrologueReadTheSourceData, typeof(CDneOutput).GetMethod("PrologueReadTheSourceData",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(output, new object[] { job, CImportHelper.ESourceFileType.SRCFILE_TYPE_CSV }));
+        }
     }
 }
