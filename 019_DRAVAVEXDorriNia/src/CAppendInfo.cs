@@ -429,9 +429,9 @@ namespace DRAVAVEX.DorriNia
                     // Any entry that does not parse becomes -1 and is then read as master column
                     // 1, so a malformed entry still adds a column rather than being skipped.
                     nValue = CCommon.ConvertString2int(strValue, -1);
-                    // Master column 0 cannot be told apart from source column 0, because "-0"
-                    // parses to 0; both load back as SOURCE.
-                    if (nValue >= 0)
+                    // The leading minus marks a master column, so "-0" (master column 0) is told
+                    // apart from source column 0 although both parse to 0.
+                    if (nValue >= 0 && !strValue.StartsWith("-"))
                     {
                         column.ExportFileColumnKind = EExportFileColumnKind.SOURCE;
                         column.RelationalIndex = nValue;

@@ -365,6 +365,19 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void JoinJob_FirstMasterColumnChosen_IsWrittenFromTheMaster()
+        {
+            CSystemInfo s = new CSystemInfo(null);
+            CAppendInfo job = new CAppendInfo(s) { JobID = s.GetID(), Name = "join2", AppendKind = CAppendInfo.EAppendKind.JOIN,
+                PathSource = Csv("a.csv", "コード,名前", "1,佐藤"), PathMaster = Csv("m.csv", "番号,支店", "1,東京"),
+                RelationalIndex_PathSource = 0, RelationalIndex_PathMaster = 0, PathExport = Path.Combine(m_strRoot, "out.csv") };
+            job.ExportColumnProperty.Add(new CExportColumnProperty { ExportFileColumnKind = CAppendInfo.EExportFileColumnKind.MASTER, RelationalIndex = 0 });
+            job.ExportColumnProperty.Add(new CExportColumnProperty { ExportFileColumnKind = CAppendInfo.EExportFileColumnKind.SOURCE, RelationalIndex = 1 });
+            Assert.Equal(0, RunThroughTheJobManager(s, job));
+            Assert.Equal(new[] { "番号,名前", "1,佐藤" }, Lines(job.PathExport));
+        }
+
+        [Fact]
         public void SummaryJob_ByOneKeySummingTwoItems_RunsThroughDnepFileProc()
         {
             CSystemInfo s = new CSystemInfo(null);
