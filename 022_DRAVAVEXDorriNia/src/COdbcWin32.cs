@@ -167,7 +167,7 @@ namespace DRAVAVEX.DorriNia
                     throw new Exception("SQLAllocHandle Error");
                 }
                 //DSN名・ユーザ名・パスワードで接続する
-                m_nResultCode = COdbcWin32Define.SQLConnect(m_hSqlDbc.ToInt32(),
+                m_nResultCode = COdbcWin32Define.SQLConnect(m_hSqlDbc,
                                                             m_sConnectInfo.DataSourceName, COdbcWin32Define.SQL_NTS,
                                                             m_sConnectInfo.UserName, COdbcWin32Define.SQL_NTS,
                                                             m_sConnectInfo.PassWord, COdbcWin32Define.SQL_NTS);

@@ -141,7 +141,7 @@ namespace DRAVAVEX.DorriNia
             StringBuilder sqlState, out int nativeError, StringBuilder errorMsg, Int16 errorMsgMax, out Int16 errorMsgLength);
 
         [DllImport("odbc32.dll", CharSet = CharSet.Unicode)]
-        public static extern Int16 SQLConnect(int connectionHandle, String serverName, Int16 nameLength1, 
+        public static extern Int16 SQLConnect(IntPtr connectionHandle, String serverName, Int16 nameLength1, 
             String userName, Int16 nameLength2, String authentication, Int16 nameLength3);
 
         [DllImport("odbc32.dll", CharSet = CharSet.Unicode)]

@@ -190,6 +190,26 @@ namespace DorriNia.Tests
             Assert.Equal(SCDBAccessCommon.EDBType.MYSQL, SCDBAccessCommon.GetDBType(info.ProductType));
         }
 
+        /// <summary>COdbcWin32 (raw ODBC handles, the path of HKLM ConnectOdbcType = 1) opened on the PostgreSQL DSN.</summary>
+        private static COdbcWin32 OpenWin32(string strPassWord = "dorrinia")
+        {
+            SCDBAccessCommon.SODBCConnectInfo ci = OdbcConnectInfo("DorriNiaPG");
+            ci.PassWord = strPassWord;
+            COdbcWin32 odbc = new COdbcWin32(ci);
+            odbc.Open();
+            return odbc;
+        }
+
+        [Fact]
+        public void OdbcWin32ConnectsAndReadsTheQuery()
+        {
+            COdbcWin32 odbc = OpenWin32();
+            List<object> row = new List<object>();
+            Assert.True(odbc.SQLPublication("SELECT customer_name FROM customers ORDER BY 1") && odbc.GetNextRowDBData(row));
+            odbc.Close();
+            Assert.Equal(new object[] { "Aoki" }, row);
+        }
+
         [Fact]
         public void DialectsQuoteNamesTheirOwnWay()
         {
