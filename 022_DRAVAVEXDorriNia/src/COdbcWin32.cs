@@ -192,6 +192,7 @@ namespace DRAVAVEX.DorriNia
             {
                 //失敗した場合はハンドルを解放する
                 Close();
+                throw;
             }
         }
         #endregion

@@ -211,6 +211,12 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void OdbcWin32WrongPasswordFailsToOpen()
+        {
+            Assert.ThrowsAny<Exception>(() => OpenWin32("wrong"));
+        }
+
+        [Fact]
         public void DialectsQuoteNamesTheirOwnWay()
         {
             Assert.Equal("\"public\".\"orders\".\"amount\"", new CPostgreSQL().CreateSelectColumnName("public", "orders", "amount", true).ToString());
