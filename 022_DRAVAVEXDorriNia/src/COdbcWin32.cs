@@ -241,8 +241,10 @@ namespace DRAVAVEX.DorriNia
         {
             bool bRtn = false;
 
-            // Runs against the statement handle from Open. On success the column count and column
-            // names are cached for GetNextRowDBData.
+            // Runs against the statement handle from Open, after closing the cursor of the previous
+            // statement if it is still open. On success the column count and column names are
+            // cached for GetNextRowDBData.
+            COdbcWin32Define.SQLFreeStmt(m_hSqlStmt, COdbcWin32Define.SQL_CLOSE);
             m_nResultCode = COdbcWin32Define.SQLExecDirect(m_hSqlStmt, SQLString, COdbcWin32Define.SQL_NTS);
 
             if (COdbcWin32Define.IsSuccess(m_nResultCode))

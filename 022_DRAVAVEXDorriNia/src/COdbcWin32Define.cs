@@ -39,6 +39,10 @@ namespace DRAVAVEX.DorriNia
         public const UInt16 SQL_HANDLE_STMT = 3;
         public const UInt16 SQL_HANDLE_DESC = 4;
         /// <summary>
+        /// SQLFreeStmtのオプション: 開いているカーソルを閉じる
+        /// </summary>
+        public const UInt16 SQL_CLOSE = 0;
+        /// <summary>
         /// A length of -3 tells the driver that the string ends at its terminator, so no explicit
         /// length is needed.
         /// </summary>
@@ -161,6 +165,9 @@ namespace DRAVAVEX.DorriNia
 
         [DllImport("odbc32.dll")]
         public static extern Int16 SQLFetch(IntPtr StatementHandle);
+
+        [DllImport("odbc32.dll")]
+        public static extern Int16 SQLFreeStmt(IntPtr StatementHandle, UInt16 Option);
 
         [DllImport("odbc32.dll", CharSet = CharSet.Ansi)]
         public static extern Int16 SQLDisconnect(IntPtr ConnectionHandle);

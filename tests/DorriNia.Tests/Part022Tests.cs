@@ -217,6 +217,18 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void OdbcWin32SecondQueryAfterAPartFetchReadsItsOwnRows()
+        {
+            COdbcWin32 odbc = OpenWin32();
+            List<object> row = new List<object>();
+            odbc.SQLPublication("SELECT customer_name FROM customers ORDER BY 1");
+            odbc.GetNextRowDBData(row);
+            Assert.True(odbc.SQLPublication("SELECT region FROM customers ORDER BY 1") && odbc.GetNextRowDBData(row));
+            odbc.Close();
+            Assert.Equal(new object[] { "East" }, row);
+        }
+
+        [Fact]
         public void DialectsQuoteNamesTheirOwnWay()
         {
             Assert.Equal("\"public\".\"orders\".\"amount\"", new CPostgreSQL().CreateSelectColumnName("public", "orders", "amount", true).ToString());
