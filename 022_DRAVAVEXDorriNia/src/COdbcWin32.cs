@@ -208,8 +208,8 @@ namespace DRAVAVEX.DorriNia
             {
                 COdbcWin32Define.SQLFreeHandle(COdbcWin32Define.SQL_HANDLE_STMT, m_hSqlStmt);
 
-                //CommandのDisConnect
-                COdbcWin32Define.SQLDisconnect(m_hSqlStmt);
+                //接続のDisConnect
+                COdbcWin32Define.SQLDisconnect(m_hSqlDbc);
                 m_hSqlStmt = IntPtr.Zero;
             }
             if (IntPtr.Zero != m_hSqlDbc)

@@ -229,6 +229,24 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void OdbcWin32CloseEndsItsServerSession()
+        {
+            COdbcWin32 odbc = OpenWin32();
+            List<object> row = new List<object>();
+            odbc.SQLPublication("SELECT pg_backend_pid()");
+            odbc.GetNextRowDBData(row);
+            odbc.Close();
+            using (OdbcConnection c = new OdbcConnection("DSN=DorriNiaPG;UID=dorrinia;Pwd=dorrinia;"))
+            using (OdbcCommand cmd = new OdbcCommand("SELECT COUNT(*) FROM pg_stat_activity WHERE pid = " + row[0], c))
+            {
+                c.Open();
+                // the server ends the session a moment after the client leaves
+                for (int i = 0; i < 50 && Convert.ToInt64(cmd.ExecuteScalar()) != 0; i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal(0L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
         public void DialectsQuoteNamesTheirOwnWay()
         {
             Assert.Equal("\"public\".\"orders\".\"amount\"", new CPostgreSQL().CreateSelectColumnName("public", "orders", "amount", true).ToString());
