@@ -157,11 +157,12 @@ namespace DRAVAVEX.DorriNia
         /// <summary>
         /// HandleRef keeps the target alive only for the duration of this call. The driver writes
         /// into the bound buffer on every later SQLFetch, so the buffer has to stay pinned and
-        /// alive until fetching ends.
+        /// alive until fetching ends. The same holds for StrLen_or_Ind: it points to the caller's
+        /// length buffer (IntPtr-sized), where each SQLFetch writes the row's length.
         /// </summary>
         [DllImport("odbc32.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern Int16 SQLBindCol(IntPtr StatementHandle, Int16 ColumnNumber, Int16 TargetType, 
-            HandleRef TargetValue, Int32 BufferLength, out IntPtr StrLen_or_Ind);
+            HandleRef TargetValue, Int32 BufferLength, IntPtr StrLen_or_Ind);
 
         [DllImport("odbc32.dll")]
         public static extern Int16 SQLFetch(IntPtr StatementHandle);

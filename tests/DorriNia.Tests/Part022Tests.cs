@@ -4,6 +4,7 @@ using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DRAVAVEX.DorriNia;
 using Xunit;
@@ -244,6 +245,24 @@ namespace DorriNia.Tests
                 for (int i = 0; i < 50 && Convert.ToInt64(cmd.ExecuteScalar()) != 0; i++) System.Threading.Thread.Sleep(100);
                 Assert.Equal(0L, Convert.ToInt64(cmd.ExecuteScalar()));
             }
+        }
+
+        [Fact]
+        public void OdbcWin32BoundColumnGetsTheLengthOfEachFetchedRow()
+        {
+            COdbcWin32 odbc = OpenWin32();
+            odbc.SQLPublication("SELECT customer_name FROM customers ORDER BY 1");
+            IntPtr stmt = Part002Tests.Field<IntPtr>(odbc, "m_hSqlStmt"), len = Marshal.AllocHGlobal(IntPtr.Size);
+            byte[] value = new byte[16];
+            GCHandle pin = GCHandle.Alloc(value, GCHandleType.Pinned);
+            COdbcWin32Define.SQLBindCol(stmt, 1, (short)COdbcWin32Define.ESQL_C.CHAR, new HandleRef(value, pin.AddrOfPinnedObject()), value.Length, len);
+            for (int i = 0; i < 3; i++) COdbcWin32Define.SQLFetch(stmt);   // Aoki, Baba, Chiba
+            long nLen = Marshal.ReadIntPtr(len).ToInt64();
+            odbc.Close();
+            pin.Free();
+            Marshal.FreeHGlobal(len);
+            Assert.Equal(5L, nLen);
+            Assert.Equal("Chiba", System.Text.Encoding.ASCII.GetString(value, 0, 5));
         }
 
         [Fact]
