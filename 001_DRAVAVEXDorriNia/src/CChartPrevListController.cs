@@ -694,29 +694,6 @@ namespace DRAVAVEX.DorriNia {
 		}
 
     //===********************************************
-    // すべての一覧上の位置を指定した条件の一覧上の位置にする(ない時は-1)
-    //===********************************************
-		public int GetItemIndex(int indexInAll, ELimitType limit) {
-			// The family lists hold the full list's own items, so an item is found by itself in
-			// the list SetListItems fills for the same limit (any other limit: the full list).
-			List<ListViewItem> list;
-			switch (limit) {
-				case ELimitType.LT_BAR:       list = BarItems;            break;
-				case ELimitType.LT_BAR_STD:   list = BarStandardItems;    break;
-				case ELimitType.LT_BAR_STACK: list = BarStackItems;       break;
-				case ELimitType.LT_BAR_COMPO: list = BarCompositionItems; break;
-				case ELimitType.LT_LINE:      list = LineItems;           break;
-				case ELimitType.LT_PIE:       list = PieItems;            break;
-				case ELimitType.LT_PIE_STD:   list = PieStandardItems;    break;
-				case ELimitType.LT_PIE_DOUGHNUT: list = PieDoughnutItems;    break;
-				case ELimitType.LT_PIE_MULTI: list = PieMultiDoughnutItems; break;
-				case ELimitType.LT_LAYER:     list = LayerItems;          break;
-				default:                      list = AllItems;            break;
-			}
-			return list.IndexOf(AllItems[indexInAll]);
-		}
-
-    //===********************************************
     // 選択中のChartTypeを返す
     //===********************************************
 		public EChartType GetSelectedChartType(ListView listViewSrc, ELimitType limit) {

@@ -206,8 +206,13 @@ namespace DRAVAVEX.DorriNia
             default:                             ret = -1; break;
             }
             // The position above is the one in the full list; the list ShowImageList filled
-            // (m_limit) may hold that item elsewhere, or not at all (-1).
-            return ret < 0 ? ret : CChartPrevListController.GetInstance().GetItemIndex(ret, m_limit);
+            // (m_limit) holds copies of its items, so the item is found there by its text, or not
+            // at all (-1).
+            if (ret < 0) return ret;
+            string text = CChartPrevListController.GetInstance().AllItems[ret].Text;
+            for (int i = 0; i < this.listViewChart.Items.Count; i++)
+                if (this.listViewChart.Items[i].Text == text) return i;
+            return -1;
         }
 
         #region ▼オーバーライド
