@@ -850,9 +850,8 @@ namespace DorriNia.Tests
             spec.ItemAxis.LabelKind = CSpecItemAxis.ELabelKind.LK_HIERARCHY_LABEL_ALL;
             System.Reflection.MethodInfo title = typeof(CChartSpec).Assembly.GetType("DRAVAVEX.DorriNia.VCChartCreatorCross")
                 .GetMethod("SetItemName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            System.Reflection.MethodInfo give = typeof(CImportHelper).GetNestedType("EngineStore", System.Reflection.BindingFlags.NonPublic).GetMethod("Set");
-            give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", "東日本", new object[] { CImportHelper.ECrossDir.HSM_ROW } });
-            give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", "りんご", new object[] { CImportHelper.ECrossDir.HSM_COL } });
+            Part007Tests.Give("hsmCrossGetDrillDownRouteString", "東日本", CImportHelper.ECrossDir.HSM_ROW);
+            Part007Tests.Give("hsmCrossGetDrillDownRouteString", "りんご", CImportHelper.ECrossDir.HSM_COL);
             try
             {
                 Assert.Equal("【りんご】", title.Invoke(creator, null));
@@ -861,8 +860,8 @@ namespace DorriNia.Tests
             }
             finally
             {
-                give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", null, new object[] { CImportHelper.ECrossDir.HSM_ROW } });
-                give.Invoke(null, new object[] { "hsmCrossGetDrillDownRouteString", null, new object[] { CImportHelper.ECrossDir.HSM_COL } });
+                Part007Tests.Give("hsmCrossGetDrillDownRouteString", null, CImportHelper.ECrossDir.HSM_ROW);
+                Part007Tests.Give("hsmCrossGetDrillDownRouteString", null, CImportHelper.ECrossDir.HSM_COL);
             }
         }
     }

@@ -64,7 +64,7 @@ namespace DorriNia.Tests
             return typeof(CImportHelper).GetNestedType("EngineStore", BindingFlags.NonPublic).GetMethod(strMethod).Invoke(null, args);
         }
 
-        private static void Give(string strName, object record, params object[] keys)
+        internal static void Give(string strName, object record, params object[] keys)
         {
             Engine("Set", strName, record, keys);
         }
