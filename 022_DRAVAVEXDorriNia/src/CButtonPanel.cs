@@ -1318,7 +1318,10 @@ namespace DRAVAVEX.DorriNia
 		{
 			for( int i=0; i<this.m_DicVisibleBtn.Count; i++ )
 			{
-				this.m_DicVisibleBtn[i].MouseDown -= new MouseEventHandler( this.m_ButtonMouseDown );
+				if( null != this.m_ButtonMouseDown )
+				{
+					this.m_DicVisibleBtn[i].MouseDown -= new MouseEventHandler( this.m_ButtonMouseDown );
+				}
 				if( eh != null )
 				{
 					this.m_DicVisibleBtn[i].MouseDown += new MouseEventHandler( eh );
@@ -1330,7 +1333,10 @@ namespace DRAVAVEX.DorriNia
 		{
 			for( int i=0; i<this.m_DicVisibleBtn.Count; i++ )
 			{
-				this.m_DicVisibleBtn[i].MouseUp -= new MouseEventHandler( this.m_ButtonMouseUp );
+				if( null != this.m_ButtonMouseUp )
+				{
+					this.m_DicVisibleBtn[i].MouseUp -= new MouseEventHandler( this.m_ButtonMouseUp );
+				}
 				if( eh != null )
 				{
 					this.m_DicVisibleBtn[i].MouseUp += new MouseEventHandler( eh );
@@ -1354,8 +1360,14 @@ namespace DRAVAVEX.DorriNia
 			}
 			for( int i=0; i<this.m_DicVisibleBtn.Count; i++ )
 			{
-				this.m_DicVisibleBtn[i].MouseDown -= new MouseEventHandler( this.m_ButtonMouseDown );
-				this.m_DicVisibleBtn[i].MouseUp -= new MouseEventHandler( this.m_ButtonMouseUp );
+				if( null != this.m_ButtonMouseDown )
+				{
+					this.m_DicVisibleBtn[i].MouseDown -= new MouseEventHandler( this.m_ButtonMouseDown );
+				}
+				if( null != this.m_ButtonMouseUp )
+				{
+					this.m_DicVisibleBtn[i].MouseUp -= new MouseEventHandler( this.m_ButtonMouseUp );
+				}
 			}
 		}
 
