@@ -386,6 +386,19 @@ namespace DorriNia.Tests
         }
 
         [Fact]
+        public void ButtonPanelKeepsTheCallersHandlersWhenItsButtonsAreSetAgain()
+        {
+            CButtonPanel panel = ButtonPanel("a");
+            int resized = 0;
+            panel.SetPanelResizeEventHandler((sender, e) => resized++);
+            panel.SetButtonMouseDownEventHandler(null);
+            panel.SetButtonName(new List<string> { "b" });
+            panel.SetButtonMouseDownEventHandler(panel.Button_MouseDown);
+            panel.Size = new System.Drawing.Size(200, 200);
+            Assert.NotEqual(0, resized);
+        }
+
+        [Fact]
         public void ButtonsWithTheSameTextAreEachShownOnceWhenSorted()
         {
             CButtonPanel panel = ButtonPanel("b", "a", "b");
