@@ -1431,14 +1431,12 @@ namespace DRAVAVEX.DorriNia
 			}
 		}
 		/// <summary>
-		/// Unhooks handlers, disposes pooled controls from slot 0 upward and disposes all button
-		/// data, then resets selection, order, the panel name and tooltips. Handler fields are
-		/// kept, so new controls are hooked again, and the panel's own handlers are hooked again
-		/// at the end, as the panel stays.
+		/// Disposes pooled controls from slot 0 upward and disposes all button data, then resets
+		/// selection, order, the panel name and tooltips. Handler fields are kept, so new controls
+		/// are hooked again, and the panel's own handlers stay hooked, as the panel stays.
 		/// </summary>
 		public void Clear()
 		{
-			this.ClearEventHandler();
 			// Button
 			int nIndex = 0;
 			while( 0 < this.m_DicVisibleBtn.Count )
@@ -1465,19 +1463,15 @@ namespace DRAVAVEX.DorriNia
 			this.m_OrderList.Clear();
 			// ToolTip
 			m_ButtonToolTip.RemoveAll();
-			this.SetPanelMouseEnterEventHandler( this.m_PanelMouseEnter );
-			this.SetPanelMouseUpEventHandler( this.m_PanelMouseUp );
-			this.SetPanelResizeEventHandler( this.m_PanelResize );
 		}
 		/// <summary>
-		/// Full teardown on top of Clear: detaches the background panel from its move controller
-		/// and disposes the tooltip. The panel should not be reused afterwards, so its own
-		/// handlers, which Clear hooks again, are unhooked.
+		/// Full teardown on top of Clear: unhooks handlers, detaches the background panel from its
+		/// move controller and disposes the tooltip. The panel should not be reused afterwards.
 		/// </summary>
 		public void Dump()
 		{
-			Clear();
 			this.ClearEventHandler();
+			Clear();
 			this.m_PanelMoveCont.Detach( this.m_PanelBackGround );
 			if( m_ButtonToolTip != null )
 			{
